@@ -1,0 +1,7 @@
+using UnityEngine;
+using Shark;
+using Games.GlobeDefine;
+
+public class LingGangZhiYuanUI : ComponentBase
+{
+}

@@ -1,0 +1,12 @@
+using ProtoBuf;
+
+namespace Shark
+{
+	[Message(985)]
+	[ProtoContract]
+	public class CG_GuildZhaoJi_Ask
+	{
+		
+	}
+	
+}

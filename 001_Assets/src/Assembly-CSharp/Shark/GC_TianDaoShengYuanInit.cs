@@ -1,0 +1,12 @@
+using ProtoBuf;
+
+namespace Shark
+{
+	[Message(965)]
+	[ProtoContract]
+	public class GC_TianDaoShengYuanInit
+	{
+		
+	}
+	
+}

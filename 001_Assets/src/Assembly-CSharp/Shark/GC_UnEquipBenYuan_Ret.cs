@@ -1,0 +1,32 @@
+using System;
+using ProtoBuf;
+
+namespace Shark
+{
+	[Message(974)]
+	[ProtoContract]
+	public class GC_UnEquipBenYuan_Ret
+	{
+		private bool GuidHasVal = false;
+		
+		public long _Guid;
+		
+		[ProtoMember(1, IsRequired = true)]
+		public long Guid
+		{
+			get { return this._Guid; }
+			set
+			{
+				this._Guid = value;
+				this.GuidHasVal = true;
+			}
+		}
+		
+		public bool GuidSpecified
+		{
+			get { long a = this.Guid; return (this.GuidHasVal); }
+		}
+		
+	}
+	
+}

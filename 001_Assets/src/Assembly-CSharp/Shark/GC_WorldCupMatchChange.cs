@@ -1,0 +1,12 @@
+using ProtoBuf;
+
+namespace Shark
+{
+	[Message(961)]
+	[ProtoContract]
+	public class GC_WorldCupMatchChange
+	{
+		
+	}
+	
+}

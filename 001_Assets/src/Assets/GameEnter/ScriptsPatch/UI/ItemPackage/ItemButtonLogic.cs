@@ -1,0 +1,63 @@
+using Games.GlobeDefine;
+using Games.Item;
+using Games.UI;
+using Games.UI.TipsManager;
+using Shark;
+using UIWidgets;
+using UnityEngine;
+
+public class ItemButtonLogic : ComponentBase
+{
+  private int m_WarehouseIndex = -1;
+  private int m_GuildWarehouseIndex = -1;
+  private int m_TreasureWarehouseIndex = -1;
+  public UIScrollView m_BtnScrollView;
+  public UIGrid m_BtnGrid;
+  public GameObject m_ButtonItemObj;
+  public GameObject m_RightBtn;
+  public GameObject m_LeftBtn;
+  public GameObject m_Arrow;
+  public UILabel m_GuildWarehousePoint;
+  public GameObject m_GuildWarehouse;
+  public UILabel m_ExpireTime;
+  public UILabel m_MoneyLabel;
+  public GameObject m_LeftRedPoint;
+  private CItem m_SelectItem;
+  private FB_ItemButtonLogic m_CommonData;
+  private bool m_IsOpen;
+  private int m_nShenShouUnitId = -1;
+  private SMDShenShouItem m_SelectShenShouItem;
+  private SMDBenYuanItemUnit m_SelectBenYuanItem;
+  private SMDJieYuanItemUnit m_SelectJieYuanItem;
+  private SMDTeZhiItem m_SelectTeZhiItem;
+  private ItemButtonLogic.EItemLeftBtnType m_JustOne;
+
+  private enum EItemLeftBtnType
+  {
+    Type_DorveraHua,
+    Type_XiangDorvera,
+    Type_QiLing,
+    Type_XiLian,
+    Type_Sell,
+    Type_Abandon,
+    Type_Auction,
+    Type_BatchUsed,
+    Type_ItemXiangDorvera,
+    Type_Split,
+    Type_EquipSplit,
+    Type_JuHunDecompose,
+    Type_JuHunCompose,
+    Type_JuHunProCompose,
+    Type_JuHunUnEquip,
+    Type_JuHunSplit,
+    Type_BenYuanQH,
+    Type_BenYuanAuction,
+    Type_BenYuanSJ,
+    Type_JieYuanAuction,
+    Type_JieYuanFenJie,
+    Type_JieYuanQH,
+    Type_QiPaoFenJie,
+    Type_JuHunShengLingCompose,
+    Type_BenYuanSell,
+  }
+}

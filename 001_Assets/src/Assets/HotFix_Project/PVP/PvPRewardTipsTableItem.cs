@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PvPRewardTipsTableItem : ComponentBase
+{
+	public UILabel m_tipsLabel;
+}

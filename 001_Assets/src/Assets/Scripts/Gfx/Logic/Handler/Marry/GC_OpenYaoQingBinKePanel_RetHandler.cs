@@ -1,0 +1,12 @@
+namespace Shark
+{
+	/// <summary>
+	/// 打开邀请宾客界面
+	/// </summary>
+	public class GC_OpenYaoQingBinKePanel_RetHandler
+	{
+		public static void Execute(object msg)
+		{
+		}
+	}
+}

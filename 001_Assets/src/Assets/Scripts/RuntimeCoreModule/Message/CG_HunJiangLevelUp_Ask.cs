@@ -1,0 +1,27 @@
+namespace Shark
+{
+    using ProtoBuf;
+
+    [global::MessageAttribute((ushort) 0x4d3)]
+    [ProtoContract]
+    public class CG_HunJiangLevelUp_Ask
+    {
+        private bool IdHasVal;
+        public int _Id;
+
+        [ProtoMember(1, IsRequired=true)]
+        public int Id
+        {
+            get => 
+                this._Id;
+            set
+            {
+                this._Id = value;
+                this.IdHasVal = true;
+            }
+        }
+
+        public bool IdSpecified =>
+            this.IdHasVal;
+    }
+}

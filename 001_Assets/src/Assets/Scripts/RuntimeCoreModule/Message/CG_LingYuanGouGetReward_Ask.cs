@@ -1,0 +1,27 @@
+namespace Shark
+{
+    using ProtoBuf;
+
+    [global::MessageAttribute((ushort) 0x4c1)]
+    [ProtoContract]
+    public class CG_LingYuanGouGetReward_Ask
+    {
+        private bool idHasVal;
+        public int _id;
+
+        [ProtoMember(1, IsRequired=true)]
+        public int id
+        {
+            get => 
+                this._id;
+            set
+            {
+                this._id = value;
+                this.idHasVal = true;
+            }
+        }
+
+        public bool idSpecified =>
+            this.idHasVal;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Shark
+{
+    using ProtoBuf;
+
+    [global::MessageAttribute((ushort) 0x4c5)]
+    [ProtoContract]
+    public class GC_MondayLuckDrawReceive_Ret
+    {
+    }
+}

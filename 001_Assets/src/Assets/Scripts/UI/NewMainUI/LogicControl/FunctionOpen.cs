@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class FunctionOpen : ComponentBase
+{
+	public override void Awake()
+	{
+		CheckFunctionOpen();
+	}
+
+	public override void OnDestroy()
+	{
+		m_LockObjList = null;
+		m_HideObjList = null;
+	}
+
+	public void CheckFunctionOpen()
+	{
+		CheckFunctionOpen_Lock();
+		CheckFunctionOpen_Hide();
+	}
+
+	private void CheckFunctionOpen_Hide()
+	{
+		if (m_HideObjList != null && m_HideObjList.Count > 0)
+		{
+			byte[] functionOpen = GameManager.gameManager.PlayerDataPool.FunctionOpen;
+			for (int i = 0; i < m_HideObjList.Count; i++)
+			{
+				GameObject gameObject = m_HideObjList[i];
+                if (!(gameObject == null))
+                {
+                    int num = Convert.ToInt32(gameObject.transform.Find("FunctionId").GetComponent<UILabel>().text);
+                    FB_FunctionBase datById = FB_FunctionBaseProvider.Instance.GetDataById(num);
+                    if (datById == null)
+                    {
+                        LogModule.ErrorLog("表 FunctionBase ID 為 " + num + "的數據不存在");
+                        return;
+                    }
+                    if (!BitOperator.GetBitFlag(functionOpen, datById.ID))
+                    {
+                        if (gameObject.activeSelf)
+                        {
+                            gameObject.SetActive(false);
+                        }
+                    }
+                    else if (!gameObject.activeSelf)
+                    {
+                        gameObject.SetActive(true);
+                    }
+                }
+			}
+		}
+	}
+
+	private void CheckFunctionOpen_Lock()
+	{
+		if (m_LockObjList != null && m_LockObjList.Count > 0)
+		{
+			byte[] functionOpen = GameManager.gameManager.PlayerDataPool.FunctionOpen;
+			for (int i = 0; i < m_LockObjList.Count; i++)
+			{
+				GameObject gameObject = m_LockObjList[i];
+				int num = Convert.ToInt32(gameObject.name.Split(new char[]
+				{
+					'_'
+				})[1]);
+				FB_FunctionBase datById = FB_FunctionBaseProvider.Instance.GetDataById(num);
+				if (datById == null)
+				{
+					LogModule.ErrorLog("表 FunctionBase ID 為 " + num + "的數據不存在");
+					return;
+				}
+				if (!BitOperator.GetBitFlag(functionOpen, datById.ID))
+				{
+					if (!gameObject.activeSelf)
+					{
+						gameObject.SetActive(true);
+					}
+				}
+				else if (gameObject.activeSelf)
+				{
+					gameObject.SetActive(false);
+				}
+			}
+		}
+	}
+
+	public void LockBtnOnClick(GameObject vObj)
+	{
+		int num = Convert.ToInt32(vObj.name.Split(new char[]
+		{
+			'_'
+		})[1]);
+		FB_FunctionBase datById = FB_FunctionBaseProvider.Instance.GetDataById(num);
+		if (datById == null)
+		{
+			LogModule.ErrorLog("表 FunctionBase ID 為 " + num + "的數據不存在");
+			return;
+		}
+		MessageTipManager.ShowTips(datById.LockedTipsID);
+	}
+
+	public List<GameObject> m_LockObjList;
+
+	public List<GameObject> m_HideObjList;
+}

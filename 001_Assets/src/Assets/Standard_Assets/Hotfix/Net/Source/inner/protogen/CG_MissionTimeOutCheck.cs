@@ -1,0 +1,20 @@
+namespace Shark
+{
+	[global::MessageAttribute((ushort)495)]
+	[global::ProtoBuf.ProtoContract()]
+	public class CG_MissionTimeOutCheck
+	{
+		private bool MissionIdHasVal;
+		public int _MissionId;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = "MissionId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public int MissionId
+		{
+			get { return this._MissionId; }
+			set {MissionIdHasVal = true;  this._MissionId = value; }
+		}
+		public bool MissionIdSpecified
+		{
+			get { bool ret = ((int)this.MissionId!=default(int)); return MissionIdHasVal;  }
+		}
+	}
+}

@@ -1,0 +1,37 @@
+using ProtoBuf;
+
+namespace Shark
+{
+    //该类修改时应保证每次更改Message类型时增量添加数据，而非修改以前数据。
+    //客户端向服务器发送的制作物品的请求信息
+    [global::MessageAttribute(334)]
+    [global::ProtoBuf.ProtoContract()]
+    public class CG_LifeSkillMake_Ask
+    {
+        private bool skillTypeHasVal;
+        public int _skillType;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"skillType", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public int skillType
+        {
+            get { return this._skillType; }
+            set { this._skillType = value; skillTypeHasVal = true; }
+        }
+        public bool skillTypeSpecified
+        {
+            get { var discard = this.skillType; return skillTypeHasVal; }
+        }
+
+        private bool skillIdHasVal;
+        public int _skillId;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"skillId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public int skillId
+        {
+            get { return this._skillId; }
+            set { this._skillId = value; skillIdHasVal = true; }
+        }
+        public bool skillIdSpecified
+        {
+            get { var discard = this.skillId; return skillIdHasVal; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+	[global::Message(579)]
+	[global::ProtoBuf.ProtoContract()]
+	public class CG_FleeBugPostition
+	{
+	}
+}

@@ -1,0 +1,3 @@
+public class Tab_gonggaoProvider : DataInstance<Tab_gonggao>
+{
+}

@@ -1,0 +1,531 @@
+using System;
+using System.Collections.Generic;
+using Games.Item;
+using Shark;
+using UnityEngine;
+
+public class ShenZhuangEquipDecomposeLogic : ComponentBase
+{
+	private UIScrollView m_Scroll_EquipList;
+
+	private UIGrid m_Grid_EquipList;
+
+	private UIScrollView m_Scroll_FliterList;
+
+	private UIGrid m_Grid_FliterList;
+
+	private GameObject itemRoot01;
+
+	private Dictionary<int, int> m_FliterLvnameStrs;
+
+	private int m_EquipItemCtrlBitNum;
+
+	private List<CItem> m_DecomposeList;
+
+	private List<CItem> m_ShowEquipList;
+
+	private List<long> m_DecomposeGuidList;
+
+	private int m_Exp;
+
+	private const int BAGCOUNT = 60;
+
+	private int CurSelectJieLv;
+
+	private bool CurIsSelectAll;
+
+	private int CurSelectPreExp;
+
+	private GameObject m_Panel_ItemScroll;
+
+	private GameObject m_Panel_ItemList;
+
+	private GameObject m_Panel_Fliter;
+
+	private GameObject m_Item_FliterItem;
+
+	private GameObject m_Panel_FliterScroll;
+
+	private GameObject m_Panel_FliterList;
+
+	private GameObject m_Obj_FliterArrowClosed;
+
+	private GameObject m_Obj_FliterArrowOpened;
+
+	private GameObject m_Obj_AllTrue;
+
+	private GameObject m_Obj_UICommonTitle7;
+
+	private GameObject m_Obj_EffectPoint;
+
+	private GameObject m_SquareItemBig;
+
+	private UILabel m_Lb_Fliter;
+
+	private UILabel m_Lb_AddExp;
+
+	private UIButton m_Btn_FliterClose;
+
+	private UIButton m_Btn_Fliter;
+
+	private UIButton m_Btn_All;
+
+	private UIButton m_Btn_Decompose;
+
+	private UIButton m_Btn_Close;
+
+	private CItemContainer m_BackPack
+    {
+        get
+        {
+            return GameManager.gameManager.PlayerDataPool.BackPack;
+        }
+    }
+
+	public override void Awake()
+	{
+		InitAttributes();
+		InitData();
+		BindEvents();
+		OnEnable();
+		Start();
+	}
+
+	private void InitData()
+	{
+		m_EquipItemCtrlBitNum = Utils.GetBitNumOfItemShowTypeList(2003);
+		m_Scroll_EquipList = m_Panel_ItemScroll.GetComponent<UIScrollView>();
+		m_Grid_EquipList = m_Panel_ItemList.GetComponent<UIGrid>();
+		m_Scroll_FliterList = m_Panel_FliterScroll.GetComponent<UIScrollView>();
+		m_Grid_FliterList = m_Panel_FliterList.GetComponent<UIGrid>();
+		m_DecomposeList = new List<CItem>();
+		m_ShowEquipList = new List<CItem>();
+		m_DecomposeGuidList = new List<long>();
+		m_FliterLvnameStrs = new Dictionary<int, int>();
+		if (itemRoot01 == null)
+		{
+			itemRoot01 = UIManager.CreateEmptyNode(base.gameObject);
+		}
+		CurSelectJieLv = 0;
+	}
+
+	private void Start()
+	{
+		UpdateView();
+		InitFliter();
+	}
+
+	private void UpdateView()
+	{
+		SetDecomposeBag();
+		GetShowEquipList();
+		UpdateEquipList();
+	}
+
+	private void InitFliter()
+	{
+		ClientFunctionDisplayDictionaryItem dataById = FB_ClientConfigProvider.Instance.GetDataById(40001);
+		string[] array = dataById.StringParam.Split('#');
+		for (int i = 0; i < array.Length; i++)
+		{
+			string[] array2 = array[i].Split('_');
+			int num = 0;
+			if (array2.Length != 0)
+			{
+				num = int.Parse(array2[0]);
+				if (!m_FliterLvnameStrs.ContainsKey(num) && array2.Length > 1)
+				{
+					m_FliterLvnameStrs.Add(num, int.Parse(array2[1]));
+				}
+			}
+		}
+		UIChecker.SetActive(m_Obj_FliterArrowClosed, true);
+		UIChecker.SetActive(m_Obj_FliterArrowOpened, false);
+		UpdateFliterShowValue();
+	}
+
+	private void UpdateFliterShowValue()
+	{
+		if (m_FliterLvnameStrs.ContainsKey(CurSelectJieLv))
+		{
+			m_Lb_Fliter.text = StrDictionary.GetClientDictionaryString(m_FliterLvnameStrs[CurSelectJieLv]);
+		}
+	}
+
+	private void InitFliterListItem()
+	{
+		if (m_Grid_FliterList.transform.childCount > 0)
+		{
+			return;
+		}
+		List<int> list = new List<int>(m_FliterLvnameStrs.Keys);
+		list.Sort();
+		for (int num = list.Count - 1; num >= 0; num--)
+		{
+			GameObject gameObject = NGUITools.AddChild(m_Grid_FliterList.gameObject, m_Item_FliterItem);
+			string clientDictionaryString = StrDictionary.GetClientDictionaryString(m_FliterLvnameStrs[list[num]]);
+			gameObject.name = list[num].ToString();
+			gameObject.transform.GetChild(0).GetComponent<UILabel>().text = clientDictionaryString;
+			UIEventListener.Get(gameObject).onClick = OnFliterItemClick;
+			UIChecker.SetActive(gameObject, true);
+		}
+		m_Grid_FliterList.Reposition();
+		m_Scroll_FliterList.ResetPosition();
+	}
+
+	private void OnFliterItemClick(GameObject go)
+	{
+		int result = 0;
+		if (!int.TryParse(go.name, out result))
+		{
+			return;
+		}
+		CurSelectJieLv = result;
+		UpdateView();
+		UpdateSelectMoney();
+		Btn_FliterClose_OnClick();
+		UpdateFliterShowValue();
+	}
+
+	private void SetDecomposeBag()
+	{
+		SetIsSelectAll(false);
+		m_DecomposeList.Clear();
+		m_DecomposeGuidList.Clear();
+		CurSelectPreExp = 0;
+	}
+
+	private void GetShowEquipList()
+	{
+		m_ShowEquipList.Clear();
+		List<CItem> list = new List<CItem>();
+		list.AddRange(GetBagListNoOrder());
+		list.Sort(CompareBagUnit);
+		m_ShowEquipList = list;
+	}
+
+	private List<CItem> GetBagListNoOrder()
+	{
+		List<CItem> list = new List<CItem>();
+		List<CItem> itemList = m_BackPack.ItemList;
+		int count = itemList.Count;
+		for (int i = 0; i < count; i++)
+		{
+			FB_EquipAttr dataById = FB_EquipAttrProvider.Instance.GetDataById(itemList[i].ItemId);
+			if (dataById != null && !dataById.IsShenZhuang && itemList[i].IsShenZhuangStrengthenEquip() && (CurSelectJieLv == 0 || CurSelectJieLv >= dataById.JieLvl))
+			{
+				list.Add(itemList[i]);
+			}
+		}
+		return list;
+	}
+
+	private int CompareBagUnit(CItem x, CItem y)
+	{
+		FB_EquipAttr dataById = FB_EquipAttrProvider.Instance.GetDataById(x.ItemId);
+		if (dataById == null)
+		{
+			return 1;
+		}
+		FB_EquipAttr dataById2 = FB_EquipAttrProvider.Instance.GetDataById(y.ItemId);
+		if (dataById2 == null)
+		{
+			return -1;
+		}
+		if (dataById.JieLvl != dataById2.JieLvl)
+		{
+			return dataById.JieLvl - dataById2.JieLvl;
+		}
+		if (dataById.Component != dataById2.Component)
+		{
+			return dataById2.Component - dataById.Component;
+		}
+		return 0;
+	}
+
+	private void UpdateEquipList()
+	{
+		List<CItem> showEquipList = m_ShowEquipList;
+		NGUITools.HideChildren(m_Grid_EquipList, itemRoot01, 0);
+		int count = showEquipList.Count;
+		int num = 0;
+		for (int i = 0; i < 60; i++)
+		{
+			GameObject child = NGUITools.GetChild(m_Panel_ItemList, itemRoot01, m_SquareItemBig);
+			UIItemCtrl uIItemCtrl = this.CheckAndAddComp<UIItemCtrl>(child);
+			if (i < count)
+			{
+				uIItemCtrl.ChangeItem(showEquipList[i], m_EquipItemCtrlBitNum);
+				UIEventListener.Get(child).onClick = OnSelectItem;
+				if (m_DecomposeGuidList.Contains(showEquipList[i].ItemGuid))
+				{
+					uIItemCtrl.SetSelect(true);
+				}
+			}
+			else
+			{
+				uIItemCtrl.ChangeItem(null);
+			}
+			num++;
+		}
+		if (num < m_Grid_EquipList.transform.childCount)
+		{
+			for (int j = num; j < m_Grid_EquipList.transform.childCount; j++)
+			{
+				UIChecker.SetActive(m_Grid_EquipList.transform.GetChild(j).gameObject, false);
+			}
+		}
+		m_Grid_EquipList.Reposition();
+		m_Scroll_EquipList.ResetPosition();
+	}
+
+	private void UpdateAllEquipSelectState()
+	{
+		for (int i = 0; i < m_Grid_EquipList.transform.childCount; i++)
+		{
+			GameObject gameObject = m_Grid_EquipList.transform.GetChild(i).gameObject;
+			if (!gameObject.activeSelf)
+			{
+				continue;
+			}
+			UIItemCtrl uIItemCtrl = this.CheckAndAddComp<UIItemCtrl>(gameObject);
+			if (!(uIItemCtrl == null) && uIItemCtrl.Item != null && uIItemCtrl.Item.ItemGuid >= 0)
+			{
+				if (m_DecomposeGuidList.Contains(uIItemCtrl.Item.ItemGuid))
+				{
+					uIItemCtrl.SetSelect(true);
+				}
+				else
+				{
+					uIItemCtrl.SetSelect(false);
+				}
+			}
+		}
+	}
+
+	private void OnSelectItem(GameObject go)
+	{
+		GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
+		UIItemCtrl uIItemCtrl = this.CheckAndAddComp<UIItemCtrl>(go);
+		if (uIItemCtrl == null || uIItemCtrl.Item == null || uIItemCtrl.Item.ItemGuid < 0)
+		{
+			return;
+		}
+		if (uIItemCtrl.IsSelect)
+		{
+			m_DecomposeGuidList.Remove(uIItemCtrl.Item.ItemGuid);
+			m_DecomposeList.Remove(uIItemCtrl.Item);
+			uIItemCtrl.SetSelect(false);
+		}
+		else
+		{
+			if (!m_DecomposeGuidList.Contains(uIItemCtrl.Item.ItemGuid))
+			{
+				m_DecomposeGuidList.Add(uIItemCtrl.Item.ItemGuid);
+			}
+			if (!m_DecomposeList.Contains(uIItemCtrl.Item))
+			{
+				m_DecomposeList.Add(uIItemCtrl.Item);
+			}
+			uIItemCtrl.SetSelect(true);
+		}
+		bool flag = m_DecomposeGuidList.Count >= m_ShowEquipList.Count;
+		UIChecker.SetActive(m_Obj_AllTrue, flag);
+		UpdateSelectMoney();
+	}
+
+	private void UpdateSelectMoney()
+	{
+		int num = 0;
+		for (int i = 0; i < m_DecomposeList.Count; i++)
+		{
+			CItem cItem = m_DecomposeList[i];
+			FB_EquipAttr dataById = FB_EquipAttrProvider.Instance.GetDataById(cItem.ItemId);
+			if (dataById != null)
+			{
+				num += dataById.FenJieCount;
+			}
+		}
+		m_Lb_AddExp.text = GetMoneyBigCount(num);
+		m_Btn_Decompose.isEnabled = num > 0;
+	}
+
+	public static string GetMoneyBigCount(long nMoney)
+	{
+		if (nMoney / 10000000000000000L > 0)
+		{
+			nMoney /= 10000000000000000L;
+			return nMoney + StrDictionary.GetClientDictionaryString(1663030);
+		}
+		if (nMoney / 1000000000000L > 0)
+		{
+			nMoney /= 1000000000000L;
+			return nMoney + StrDictionary.GetClientDictionaryString(1663031);
+		}
+		if (nMoney / 100000000 > 0)
+		{
+			nMoney /= 100000000;
+			return nMoney + StrDictionary.GetClientDictionaryString(1663032);
+		}
+		if (nMoney / 1000000 > 0)
+		{
+			nMoney /= 10000;
+			return nMoney + StrDictionary.GetClientDictionaryString(1663033);
+		}
+		return nMoney.ToString();
+	}
+
+	private void SetIsSelectAll(bool bIsSelect)
+	{
+		CurIsSelectAll = bIsSelect;
+		UIChecker.SetActive(m_Obj_AllTrue.gameObject, CurIsSelectAll);
+	}
+
+	public override void OnDestroy()
+	{
+		NGUITools.DestroyChildren(itemRoot01.transform);
+		itemRoot01 = null;
+		PartMemberDispose();
+		OnDisable();
+	}
+
+	public override void OnEnable()
+	{
+	}
+
+	public override void OnDisable()
+	{
+	}
+
+	private void Btn_FliterClose_OnClick()
+	{
+		UIChecker.SetActive(m_Panel_Fliter, false);
+	}
+
+	private void Btn_Fliter_OnClick()
+	{
+		if (m_Grid_FliterList.transform.childCount == 0)
+		{
+			InitFliterListItem();
+		}
+		UIChecker.SetActive(m_Panel_Fliter, true);
+	}
+
+	private void Btn_All_OnClick()
+	{
+		if (CurIsSelectAll)
+		{
+			SetDecomposeBag();
+		}
+		else
+		{
+			SetIsSelectAll(true);
+			for (int i = 0; i < m_ShowEquipList.Count; i++)
+			{
+				CItem cItem = m_ShowEquipList[i];
+				if (cItem.ItemGuid >= 0)
+				{
+					if (!m_DecomposeGuidList.Contains(cItem.ItemGuid))
+					{
+						m_DecomposeGuidList.Add(cItem.ItemGuid);
+					}
+					if (!m_DecomposeList.Contains(cItem))
+					{
+						m_DecomposeList.Add(cItem);
+					}
+				}
+			}
+		}
+		UpdateAllEquipSelectState();
+		UpdateSelectMoney();
+	}
+
+	private void Btn_Decompose_OnClick()
+	{
+		if (m_DecomposeGuidList.Count == 0)
+		{
+			MessageTipManager.ShowTips(7230);
+			return;
+		}
+		CG_EquipFenJie_Ask cG_EquipFenJie_Ask = new CG_EquipFenJie_Ask();
+		cG_EquipFenJie_Ask.FenJieList.AddRange(m_DecomposeGuidList);
+		NetworkSystem.Instance.SendMessage(cG_EquipFenJie_Ask);
+		Btn_Close_OnClick();
+	}
+
+	private void Btn_Close_OnClick()
+	{
+		UIManager.CloseUI(EResUI.ShenZhuangEquipDecompose);
+	}
+
+	private void InitAttributes()
+	{
+		AttributeList component = base.transform.GetComponent<AttributeList>();
+		m_Panel_ItemScroll = component.m_lstGameObj[0];
+		m_Panel_ItemList = component.m_lstGameObj[1];
+		m_Panel_Fliter = component.m_lstGameObj[2];
+		m_Item_FliterItem = component.m_lstGameObj[3];
+		m_Panel_FliterScroll = component.m_lstGameObj[4];
+		m_Panel_FliterList = component.m_lstGameObj[5];
+		m_Obj_FliterArrowClosed = component.m_lstGameObj[6];
+		m_Obj_FliterArrowOpened = component.m_lstGameObj[7];
+		m_Obj_AllTrue = component.m_lstGameObj[8];
+		m_Obj_UICommonTitle7 = component.m_lstGameObj[9];
+		m_Obj_EffectPoint = component.m_lstGameObj[10];
+		m_SquareItemBig = component.m_lstGameObj[11];
+		m_Lb_Fliter = component.m_lstLabel[0];
+		m_Lb_AddExp = component.m_lstLabel[1];
+		m_Btn_FliterClose = component.m_lstUIButton[0];
+		m_Btn_Fliter = component.m_lstUIButton[1];
+		m_Btn_All = component.m_lstUIButton[2];
+		m_Btn_Decompose = component.m_lstUIButton[3];
+		m_Btn_Close = component.m_lstUIButton[4];
+	}
+
+	private void BindEvents()
+	{
+		m_Btn_FliterClose.onClick.Add(new EventDelegate(delegate
+		{
+			Btn_FliterClose_OnClick();
+		}));
+		m_Btn_Fliter.onClick.Add(new EventDelegate(delegate
+		{
+			Btn_Fliter_OnClick();
+		}));
+		m_Btn_All.onClick.Add(new EventDelegate(delegate
+		{
+			Btn_All_OnClick();
+		}));
+		m_Btn_Decompose.onClick.Add(new EventDelegate(delegate
+		{
+			Btn_Decompose_OnClick();
+		}));
+		m_Btn_Close.onClick.Add(new EventDelegate(delegate
+		{
+			Btn_Close_OnClick();
+		}));
+	}
+
+	private void PartMemberDispose()
+	{
+		m_Panel_ItemScroll = null;
+		m_Panel_ItemList = null;
+		m_Panel_Fliter = null;
+		m_Item_FliterItem = null;
+		m_Panel_FliterScroll = null;
+		m_Panel_FliterList = null;
+		m_Obj_FliterArrowClosed = null;
+		m_Obj_FliterArrowOpened = null;
+		m_Obj_AllTrue = null;
+		m_Obj_UICommonTitle7 = null;
+		m_Obj_EffectPoint = null;
+		m_SquareItemBig = null;
+		m_Lb_Fliter = null;
+		m_Lb_AddExp = null;
+		m_Btn_FliterClose = null;
+		m_Btn_Fliter = null;
+		m_Btn_All = null;
+		m_Btn_Decompose = null;
+		m_Btn_Close = null;
+	}
+}

@@ -1,0 +1,68 @@
+using Shark;
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// 埋点系统据点心魂HeadInfo
+/// </summary>
+public class MaiDianStarSoulHeadInfo : BaseHeadInfo
+{
+    private UILabel m_LabelName;
+    private UILabel m_OnwerName;
+    private GameObject m_HeadInfo;
+    private AttributeList m_AttriList;
+    private bool m_OriginState = true;
+    public BillBoard m_BillBoard;
+
+    public override void Awake()
+    {
+        InitAttr();
+        OnEnable();
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        OnDisable();
+        m_LabelName = null;
+        m_OnwerName = null;
+        m_BillBoard = null;
+    }
+
+    private void InitAttr()
+    {
+        if(m_AttriList == null)
+        {
+            m_AttriList = GetAttrList();
+            m_LabelName = m_AttriList.m_lstLabel[0];
+            m_OnwerName = m_AttriList.m_lstLabel[1];
+            m_HeadInfo = m_AttriList.m_lstGameObj[0];
+        }
+    }
+
+    public void InitHeadInfo(string strName,string strOwner, bool isXingHun)
+    {
+        InitAttr();
+        UIManager.SetLabel(m_LabelName, strName);
+        int textTableId = 43001019; //归属者
+        UIManager.SetLabel(this.m_OnwerName, StrDictionary.GetClientDictionaryString(textTableId, strOwner));
+    }
+
+    protected override void SetHeadInfoState(bool bShow)
+    {
+        if (m_HeadInfo == null)
+        {
+            return;
+        }
+
+        if (bShow)
+        {
+            m_HeadInfo.SetActive(m_OriginState);
+        }
+        else
+        {
+            m_OriginState = m_HeadInfo.activeSelf;
+            m_HeadInfo.SetActive(false);
+        }
+    }
+}

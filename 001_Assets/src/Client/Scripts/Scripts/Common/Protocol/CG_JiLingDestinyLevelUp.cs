@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+    [Message(1578)]
+    [ProtoContract]
+    public class CG_JiLingDestinyLevelUp
+    {
+    }
+}

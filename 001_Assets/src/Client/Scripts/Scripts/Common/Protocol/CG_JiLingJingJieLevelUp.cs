@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+    [Message(1576)]
+    [ProtoContract]
+    public class CG_JiLingJingJieLevelUp
+    {
+    }
+}

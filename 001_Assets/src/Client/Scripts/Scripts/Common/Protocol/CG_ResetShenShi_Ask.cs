@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+    [Message(1604)]
+    [ProtoContract]
+    public class CG_ResetShenShi_Ask
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+    [Message(1577)]
+    [ProtoContract]
+    public class GC_JiLingJingJieLevelUp
+    {
+    }
+}

@@ -1,0 +1,22 @@
+using ProtoBuf;
+
+namespace Shark
+{
+    [Message(1589)]
+    [ProtoContract]
+    public class GC_XuLingXianZhenBossDead
+    {
+        private bool IdHasVal = false;
+        public int _Id;
+        [ProtoMember(1, IsRequired = true)]
+        public int Id
+        {
+            get { return _Id; }
+            set { IdHasVal=true; _Id = value; }
+        }
+        public bool IdSpecified
+        {
+            get { int obj_Id = Id; return IdHasVal; }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CardChallengeCostDialog : ComponentBase
+{
+	public void CancleBtnOnClick()
+	{
+	}
+
+	public void ContinueBtnOnClick()
+	{
+	}
+}

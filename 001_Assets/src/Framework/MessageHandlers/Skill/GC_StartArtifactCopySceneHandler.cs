@@ -1,0 +1,9 @@
+namespace Shark
+{
+    public class GC_StartArtifactCopySceneHandler
+    {
+        public static void Execute(object msg)
+        {
+        }
+    }
+}

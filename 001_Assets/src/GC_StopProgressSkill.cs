@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+	[global::Message(594)]
+	[global::ProtoBuf.ProtoContract()]
+	public class GC_StopProgressSkill
+	{
+	}
+}

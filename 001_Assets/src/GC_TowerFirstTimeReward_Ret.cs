@@ -1,0 +1,26 @@
+using ProtoBuf;
+
+namespace Shark
+{
+	[global::Message(593)]
+	[global::ProtoBuf.ProtoContract()]
+	public class GC_TowerFirstTimeReward_Ret
+	{
+		public int _TowerId;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"TowerId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public int TowerId
+		{
+			get { return _TowerId; }
+			set 
+			{
+				_TowerId = value;
+				TowerIdHasVal = true;
+			}
+		}
+		public bool TowerIdSpecified
+		{
+			get { var value = TowerId; return TowerIdHasVal; }
+		}
+		internal bool TowerIdHasVal;
+	}
+}

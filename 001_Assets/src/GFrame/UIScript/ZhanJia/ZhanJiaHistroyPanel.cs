@@ -1,0 +1,664 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Shark;
+using UnityEngine;
+
+public class ZhanJiaHistroyPanel : ComponentBase
+{
+	private ZhanJiaData ZhanJiaData
+	{
+		get
+		{
+			return GameManager.gameManager.PlayerDataPool.ZhanJiaData;
+		}
+	}
+	public override void Awake()
+	{
+		if (this.itemRoot01 == null)
+		{
+			this.itemRoot01 = UIManager.CreateEmptyNode(base.gameObject);
+		}
+		this.EquipedList = new ZhanJiaItemCtrl[6];
+		this.BagList = new List<SMDShenWangEquip>();
+		this.attrList = new List<Transform>();
+		this.InitBind();
+		this.OnEnable();
+	}
+	public override void OnEnable()
+	{
+		CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ZhanJiaHistroyLeftSelect, new Action<int>(this.SetLeftTag));
+		CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ZhanJiaActive, new Action<int>(this.UpdateActiveInfo));
+		CEventManager.Instance.RegisterEvent<bool, long>(EEventType.Event_EquipZhanJiaItem, new Action<bool, long>(this.OnEquipedOrUnEquiped));
+	}
+	public override void OnDisable()
+	{
+		CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ZhanJiaHistroyLeftSelect, new Action<int>(this.SetLeftTag));
+		CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ZhanJiaActive, new Action<int>(this.UpdateActiveInfo));
+		CEventManager.Instance.UnRegisterEvent<bool, long>(EEventType.Event_EquipZhanJiaItem, new Action<bool, long>(this.OnEquipedOrUnEquiped));
+	}
+	public override void OnDestroy()
+	{
+		this.OnDisable();
+	}
+	private void InitBind()
+	{
+		AttributeList attrList = this.GetAttrList();
+		this.m_SeasonGrid = attrList.m_lstGameObj[0].GetComponent<UIGrid>();
+		this.m_SeasonItemObj = attrList.m_lstGameObj[1];
+		this.m_Core = base.CheckAndAddComp<ZhanJiaItemCtrl>(attrList.m_lstGameObj[2], true, null);
+		this.EquipedList[0] = base.CheckAndAddComp<ZhanJiaItemCtrl>(attrList.m_lstGameObj[3], true, null);
+		this.EquipedList[1] = base.CheckAndAddComp<ZhanJiaItemCtrl>(attrList.m_lstGameObj[4], true, null);
+		this.EquipedList[2] = base.CheckAndAddComp<ZhanJiaItemCtrl>(attrList.m_lstGameObj[5], true, null);
+		this.EquipedList[3] = base.CheckAndAddComp<ZhanJiaItemCtrl>(attrList.m_lstGameObj[6], true, null);
+		this.EquipedList[4] = base.CheckAndAddComp<ZhanJiaItemCtrl>(attrList.m_lstGameObj[7], true, null);
+		this.EquipedList[5] = base.CheckAndAddComp<ZhanJiaItemCtrl>(attrList.m_lstGameObj[8], true, null);
+		this.BagPanel = attrList.m_lstGameObj[9];
+		this.BagItemList = base.CheckAndAddComp<WrapScrollViewContent>(attrList.m_lstGameObj[10], true, null);
+		this.BagItemUnit = attrList.m_lstGameObj[11];
+		this.attrList.Clear();
+		this.attrList.Add(attrList.m_lstGameObj[12].transform);
+		this.attrList.Add(attrList.m_lstGameObj[13].transform);
+		this.attrList.Add(attrList.m_lstGameObj[14].transform);
+		this.attrList.Add(attrList.m_lstGameObj[15].transform);
+		this.attrList.Add(attrList.m_lstGameObj[16].transform);
+		this.attrList.Add(attrList.m_lstGameObj[17].transform);
+		this.attrList.Add(attrList.m_lstGameObj[23].transform);
+		this.m_attrRoot = attrList.m_lstGameObj[18];
+		this.m_noAttr = attrList.m_lstGameObj[19];
+		this.m_checkBox = attrList.m_lstGameObj[20];
+		this.m_checkBoxSprite = attrList.m_lstGameObj[21];
+		this.m_activeRoot = attrList.m_lstGameObj[22];
+		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnCloseBagPanelBtnClick)));
+		UIEventListener.Get(this.m_checkBox).onClick = new UIEventListener.VoidDelegate(this.OnClickCheckBox);
+	}
+	public void InitSeasonList(int curIndex)
+	{
+		NGUITools.HideChildren(this.m_SeasonGrid, this.itemRoot01, 0);
+		int currSeasonId = this.ZhanJiaData.CurrSeasonId;
+		bool flag = false;
+		List<FB_ShenWangZhanJiaBase> listData = FB_ShenWangZhanJiaBaseProvider.Instance.ListData;
+		for (int i = 0; i < listData.Count; i++)
+		{
+			if (listData[i].Id > currSeasonId)
+			{
+				break;
+			}
+			GameObject child = NGUITools.GetChild(this.m_SeasonGrid.gameObject, this.itemRoot01, this.m_SeasonItemObj);
+			ZhanJiaSeasonItem zhanJiaSeasonItem = base.CheckAndAddComp<ZhanJiaSeasonItem>(child, true, null);
+			zhanJiaSeasonItem.Init(listData[i].Id);
+			if (curIndex == listData[i].Id)
+			{
+				flag = true;
+			}
+		}
+		this.m_SeasonGrid.Reposition();
+		if (flag)
+		{
+			this.SetLeftTag(curIndex);
+			return;
+		}
+		this.SetLeftTag(currSeasonId);
+	}
+	private void InitEquipedZhanJiaItemList()
+	{
+		for (int i = 0; i < this.EquipedList.Length; i++)
+		{
+			int num = i + 2;
+			SMDShenWangEquip equipedZhanJiaByComponent = this.ZhanJiaData.GetEquipedZhanJiaByComponent(this.m_selectedSeasonId, num);
+			if (this.m_selectedSeasonId == this.ZhanJiaData.CurrSeasonId)
+			{
+				equipedZhanJiaByComponent = null;
+				this.EquipedList[i].IsShowRedPoint(false);
+				this.EquipedList[i].SetItem(equipedZhanJiaByComponent);
+			}
+			else
+			{
+				this.EquipedList[i].SetItem(equipedZhanJiaByComponent, num, new ZhanJiaItemCtrl.OnItemNullBtnClickWithComponent(this.OnNullBtnClick), this.m_selectedSeasonId);
+			}
+			this.EquipedList[i].IsShowBtn(true);
+			this.EquipedList[i].IsEquiped(true);
+			this.ResetUnit(this.EquipedList[i], equipedZhanJiaByComponent, num);
+		}
+		SMDShenWangEquip equipedZhanJiaByComponent2 = this.ZhanJiaData.GetEquipedZhanJiaByComponent(this.m_selectedSeasonId, 1);
+		if (this.m_selectedSeasonId == this.ZhanJiaData.CurrSeasonId)
+		{
+			equipedZhanJiaByComponent2 = null;
+			this.m_Core.IsShowRedPoint(false);
+			this.m_Core.SetItem(equipedZhanJiaByComponent2);
+		}
+		else
+		{
+			this.m_Core.SetItem(equipedZhanJiaByComponent2, 1, new ZhanJiaItemCtrl.OnItemNullBtnClickWithComponent(this.OnNullBtnClick), this.m_selectedSeasonId);
+		}
+		this.m_Core.IsShowBtn(true);
+		this.m_Core.IsEquiped(true);
+		this.ResetUnit(this.m_Core, equipedZhanJiaByComponent2, 1);
+	}
+	private void ResetUnit(ZhanJiaItemCtrl ctrl, SMDShenWangEquip nItem, int component)
+	{
+		EffectManager.Instance.RemoveByGroupName("Quality3_" + component);
+		if (nItem == null)
+		{
+			ctrl.transform.Find("QualityIcon").GetComponent<UISprite>().spriteName = "";
+			return;
+		}
+		FB_ShenWangZhanJiaEquip dataById = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(nItem.TabId);
+		if (dataById != null)
+		{
+			Transform transform = ctrl.transform;
+			Transform transform2 = transform.Find("QualityIcon");
+			transform2.GetComponent<UISprite>().spriteName = "quality_" + dataById.Quality;
+			transform2 = transform.Find("EffectRoot");
+			string qualityString = this.GetQualityString(dataById.Quality, 1);
+			EffectManager.Instance.CreateEffect(qualityString, transform2.gameObject, 0, "Quality3_" + dataById.Component, -1, null, false);
+		}
+	}
+	private string GetQualityString(int quality, int layer)
+	{
+		string result = "";
+		if (layer == 1)
+		{
+			switch (quality)
+			{
+			case 2:
+				result = "WSUIeffect/WS_UI_SWzhanjia_02_lan";
+				break;
+			case 3:
+				result = "WSUIeffect/WS_UI_SWzhanjia_02_zi";
+				break;
+			case 4:
+				result = "WSUIeffect/WS_UI_SWzhanjia_02_cheng";
+				break;
+			case 5:
+				result = "WSUIeffect/WS_UI_SWzhanjia_02_hong";
+				break;
+			}
+		}
+		else if (layer == 2)
+		{
+			switch (quality)
+			{
+			case 2:
+				result = "WSUIeffect/WS_UI_SWzhanjia_02_lan_tip";
+				break;
+			case 3:
+				result = "WSUIeffect/WS_UI_SWzhanjia_02_zi_tip";
+				break;
+			case 4:
+				result = "WSUIeffect/WS_UI_SWzhanjia_02_cheng_tip";
+				break;
+			case 5:
+				result = "WSUIeffect/WS_UI_SWzhanjia_02_hong_tip";
+				break;
+			}
+		}
+		return result;
+	}
+	private void UpdateAttrRoot()
+	{
+		List<int> list = new List<int>();
+		List<long> list2 = new List<long>();
+		if (this.m_selectedSeasonId == this.ZhanJiaData.CurrSeasonId)
+		{
+			this.m_attrRoot.SetActive(false);
+			this.m_noAttr.SetActive(true);
+			return;
+		}
+		List<SMDShenWangEquip> sMDShenWangEquip = this.ZhanJiaData.GetSMDShenWangEquip(this.m_selectedSeasonId, 2);
+		if (sMDShenWangEquip == null || sMDShenWangEquip.Count == 0)
+		{
+			this.m_attrRoot.SetActive(false);
+			this.m_noAttr.SetActive(true);
+			return;
+		}
+		this.m_noAttr.SetActive(false);
+		FB_ShenWangZhanJiaBase dataById = FB_ShenWangZhanJiaBaseProvider.Instance.GetDataById(this.m_selectedSeasonId);
+		if (dataById == null)
+		{
+			return;
+		}
+		float num = (float)dataById.AttrRatio / 10000f;
+		for (int i = 0; i < sMDShenWangEquip.Count; i++)
+		{
+			SMDShenWangEquip sMDShenWangEquip2 = sMDShenWangEquip[i];
+			if (sMDShenWangEquip2 != null)
+			{
+				FB_ShenWangZhanJiaEquip dataById2 = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(sMDShenWangEquip2.TabId);
+				if (dataById2 != null)
+				{
+					for (int j = 0; j < dataById2.AttrIdListLength; j++)
+					{
+						if (dataById2.GetAttrIdList(j) < 0)
+						{
+							break;
+						}
+						if (dataById2.GetAttrIdList(j) != 319 && dataById2.GetAttrIdList(j) != 320)
+						{
+							int num2 = (int)((float)dataById2.GetAttrValueList(j) * num);
+							if (list.Contains(dataById2.GetAttrIdList(j)))
+							{
+								for (int k = 0; k < list.Count; k++)
+								{
+									if (list[k] == dataById2.GetAttrIdList(j))
+									{
+										list2[k] += (long)num2;
+										break;
+									}
+								}
+							}
+							else
+							{
+								list.Add(dataById2.GetAttrIdList(j));
+								list2.Add((long)num2);
+							}
+						}
+					}
+				}
+				FB_ShenWangZhanJiaLegendAttr dataById3 = FB_ShenWangZhanJiaLegendAttrProvider.Instance.GetDataById(this.m_selectedSeasonId * 100000 + sMDShenWangEquip2.TabId);
+				if (dataById3 != null)
+				{
+					for (int l = 0; l < dataById3.AttrIdListLength; l++)
+					{
+						if (dataById3.GetAttrIdList(l) < 0)
+						{
+							break;
+						}
+						if (list.Contains(dataById3.GetAttrIdList(l)))
+						{
+							for (int m = 0; m < list.Count; m++)
+							{
+								if (list[m] == dataById3.GetAttrIdList(l))
+								{
+									list2[m] += dataById3.GetAttrValueList(l);
+									break;
+								}
+							}
+						}
+						else
+						{
+							list.Add(dataById3.GetAttrIdList(l));
+							list2.Add((long)dataById3.GetAttrValueList(l));
+						}
+					}
+				}
+				int num3 = sMDShenWangEquip2.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 1, sMDShenWangEquip2.Component);
+				FB_ShenWangZhanJiaMakeLevelUp dataById4 = FB_ShenWangZhanJiaMakeLevelUpProvider.Instance.GetDataById(num3);
+				if (dataById4 != null)
+				{
+					for (int n = 0; n < dataById4.AttrIdListLength; n++)
+					{
+						if (dataById4.GetAttrIdList(n) < 0)
+						{
+							break;
+						}
+						if (dataById4.GetAttrIdList(n) != 319 && dataById4.GetAttrIdList(n) != 320)
+						{
+							int num4 = (int)((float)dataById4.GetAttrValueList(n) * num);
+							if (list.Contains(dataById4.GetAttrIdList(n)))
+							{
+								for (int num5 = 0; num5 < list.Count; num5++)
+								{
+									if (list[num5] == dataById4.GetAttrIdList(n))
+									{
+										list2[num5] += (long)num4;
+										break;
+									}
+								}
+							}
+							else
+							{
+								list.Add(dataById4.GetAttrIdList(n));
+								list2.Add((long)num4);
+							}
+						}
+					}
+				}
+				int num6 = this.m_selectedSeasonId * 100000 + sMDShenWangEquip2.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 2, sMDShenWangEquip2.Component);
+				FB_ShenWangZhanJiaPracticeLevelUp dataById5 = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(num6);
+				if (dataById5 != null)
+				{
+					for (int num7 = 0; num7 < dataById5.AttrIdListLength; num7++)
+					{
+						if (dataById5.GetAttrIdList(num7) < 0)
+						{
+							break;
+						}
+						if (list.Contains(dataById5.GetAttrIdList(num7)))
+						{
+							for (int num8 = 0; num8 < list.Count; num8++)
+							{
+								if (list[num8] == dataById5.GetAttrIdList(num7))
+								{
+									list2[num8] += dataById5.GetAttrValueList(num7);
+									break;
+								}
+							}
+						}
+						else
+						{
+							list.Add(dataById5.GetAttrIdList(num7));
+							list2.Add((long)dataById5.GetAttrValueList(num7));
+						}
+					}
+					for (int num9 = 0; num9 < dataById5.LegendAttrIdListLength; num9++)
+					{
+						if (dataById5.GetLegendAttrIdList(num9) < 0)
+						{
+							break;
+						}
+						if (list.Contains(dataById5.GetLegendAttrIdList(num9)))
+						{
+							for (int num10 = 0; num10 < list.Count; num10++)
+							{
+								if (list[num10] == dataById5.GetLegendAttrIdList(num9))
+								{
+									list2[num10] += dataById5.GetLegendAttrValueList(num9);
+									break;
+								}
+							}
+						}
+						else
+						{
+							list.Add(dataById5.GetLegendAttrIdList(num9));
+							list2.Add((long)dataById5.GetLegendAttrValueList(num9));
+						}
+					}
+				}
+			}
+		}
+		for (int num11 = 0; num11 < this.attrList.Count; num11++)
+		{
+			if (num11 < list.Count)
+			{
+				this.attrList[num11].Find("Attr").GetComponent<UILabel>().text = UIManager.GetAttrNameById(list[num11]);
+				UITool.AdjustLabelXSpace(this.attrList[num11].Find("Attr").GetComponent<UILabel>(), "：");
+				this.attrList[num11].Find("Cur").GetComponent<UILabel>().text = UIManager.GetAttrValueTxt(list2[num11], (EPropertyType)list[num11], 0);
+				this.attrList[num11].gameObject.SetActive(true);
+			}
+			else
+			{
+				this.attrList[num11].gameObject.SetActive(false);
+			}
+		}
+		this.m_attrRoot.SetActive(true);
+	}
+	private void UpdateCheckBox()
+	{
+		if (this.m_selectedSeasonId == this.ZhanJiaData.CurrSeasonId)
+		{
+			this.m_activeRoot.SetActive(false);
+			return;
+		}
+		SMDSeasonData sMDSeasonDataBySeasonId = this.ZhanJiaData.GetSMDSeasonDataBySeasonId(this.m_selectedSeasonId, 2);
+		if (sMDSeasonDataBySeasonId != null)
+		{
+			this.m_isActive = sMDSeasonDataBySeasonId.IsActivation;
+		}
+		else
+		{
+			this.m_isActive = false;
+		}
+		this.m_checkBoxSprite.SetActive(this.m_isActive);
+		this.m_activeRoot.SetActive(true);
+	}
+	private void UpdateActiveInfo(int seasonId)
+	{
+		for (int i = 0; i < this.m_SeasonGrid.GetChildList().Count; i++)
+		{
+			ZhanJiaSeasonItem zhanJiaSeasonItem = base.CheckAndAddComp<ZhanJiaSeasonItem>(this.m_SeasonGrid.GetChildList()[i].gameObject, true, null);
+			if (zhanJiaSeasonItem.m_seasonId == seasonId)
+			{
+				zhanJiaSeasonItem.UpdateInfo();
+			}
+			this.UpdateCheckBox();
+		}
+	}
+	public void SetLeftTag(int nIndex)
+	{
+		for (int i = 0; i < this.m_SeasonGrid.GetChildList().Count; i++)
+		{
+			ZhanJiaSeasonItem zhanJiaSeasonItem = base.CheckAndAddComp<ZhanJiaSeasonItem>(this.m_SeasonGrid.GetChildList()[i].gameObject, true, null);
+			if (zhanJiaSeasonItem.m_seasonId == nIndex)
+			{
+				zhanJiaSeasonItem.SetSelectTrue();
+				this.m_selectedSeasonId = nIndex;
+			}
+			else
+			{
+				zhanJiaSeasonItem.SetSelectFalse();
+			}
+		}
+		this.InitEquipedZhanJiaItemList();
+		this.UpdateAttrRoot();
+		this.UpdateCheckBox();
+	}
+	private void OnNullBtnClick(int component)
+	{
+		this.m_selectedComponent = component;
+		this.ShowBagPanel(component);
+	}
+	private void OnEquipedOrUnEquiped(bool isUnEquip, long guid = -1L)
+	{
+		if (this.BagPanel.activeSelf && this.m_selectedComponent != -1)
+		{
+			this.ResetBagItemPanel(this.m_selectedComponent);
+		}
+		this.InitEquipedZhanJiaItemList();
+		this.UpdateAttrRoot();
+		this.UpdateBtnRedPoint();
+		this.UpdateCheckBox();
+	}
+	private void UpdateBtnRedPoint()
+	{
+		this.UpdateActiveInfo(this.m_selectedSeasonId);
+	}
+	private void ShowBagPanel(int component)
+	{
+		if (this.m_isShowingEquipBag)
+		{
+			return;
+		}
+		this.m_isShowingEquipBag = true;
+		UIAnimationUtil.AddPopUIAnimation(1, this.BagPanel, false, null, null);
+		this.InitBagPanel(component);
+	}
+	private void InitBagPanel(int component)
+	{
+		this.InitBagItemList();
+		this.ResetBagItemPanel(component);
+	}
+	private void InitBagItemList()
+	{
+		for (int i = 0; i < 60; i++)
+		{
+			if (i >= this.BagItemList.transform.childCount)
+			{
+				UnityEngine.Object.Instantiate<GameObject>(this.BagItemUnit, this.BagItemList.transform);
+			}
+		}
+	}
+	private void ResetBagItemPanel(int component)
+	{
+		this.BagList.Clear();
+		for (int i = 0; i < this.ZhanJiaData.ZhanJiaBagList.Count; i++)
+		{
+			if (this.ZhanJiaData.ZhanJiaBagList[i].SeasonId == this.m_selectedSeasonId)
+			{
+				List<SMDShenWangEquip> sMDShenWangEquip = this.ZhanJiaData.GetSMDShenWangEquip(this.ZhanJiaData.ZhanJiaBagList[i].SeasonId, 1);
+				for (int j = 0; j < sMDShenWangEquip.Count; j++)
+				{
+					FB_ShenWangZhanJiaEquip dataById = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(sMDShenWangEquip[j].TabId);
+					if (dataById != null && dataById.Component == component)
+					{
+						this.BagList.Add(sMDShenWangEquip[j]);
+					}
+				}
+			}
+		}
+		this.BagList.Sort(new Comparison<SMDShenWangEquip>(this.SortBagItem));
+		for (int k = 0; k < this.BagItemList.transform.childCount; k++)
+		{
+			SMDShenWangEquip item = null;
+			if (k < this.BagList.Count)
+			{
+				item = this.BagList[k];
+			}
+			ZhanJiaItemCtrl zhanJiaItemCtrl = base.CheckAndAddComp<ZhanJiaItemCtrl>(this.BagItemList.transform.GetChild(k).gameObject, true, null);
+			if (zhanJiaItemCtrl != null)
+			{
+				zhanJiaItemCtrl.SetItemWithSeason(item, this.m_selectedSeasonId);
+				zhanJiaItemCtrl.IsShowBtn(true);
+				zhanJiaItemCtrl.IsEquiped(false);
+				zhanJiaItemCtrl.SetEquipDoubleClick();
+			}
+		}
+		this.BagItemList.ResetPosition();
+	}
+
+	public int SortBagItem(SMDShenWangEquip vItem1, SMDShenWangEquip vItem2)
+	{
+		FB_ShenWangZhanJiaEquip dataById = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(vItem1.TabId);
+		if (dataById == null)
+		{
+			return 1;
+		}
+		FB_ShenWangZhanJiaEquip dataById2 = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(vItem2.TabId);
+		if (dataById2 == null)
+		{
+			return -1;
+		}
+		SMDSeasonData sMDSeasonDataByGuid = this.ZhanJiaData.GetSMDSeasonDataByGuid(1, vItem1.Guid);
+		if (sMDSeasonDataByGuid == null)
+		{
+			return 1;
+		}
+		SMDSeasonData sMDSeasonDataByGuid2 = this.ZhanJiaData.GetSMDSeasonDataByGuid(1, vItem2.Guid);
+		if (sMDSeasonDataByGuid2 == null)
+		{
+			return -1;
+		}
+		if (sMDSeasonDataByGuid.SeasonId != sMDSeasonDataByGuid2.SeasonId)
+		{
+			if (sMDSeasonDataByGuid.SeasonId > sMDSeasonDataByGuid2.SeasonId)
+			{
+				return -1;
+			}
+			return 1;
+		}
+		else
+		{
+			if (dataById.Component != dataById2.Component)
+			{
+				if (dataById.Component == 100)
+				{
+					return -1;
+				}
+				if (dataById.Component == -1)
+				{
+					return 1;
+				}
+				if (dataById2.Component == 100)
+				{
+					return 1;
+				}
+				if (dataById2.Component == -1)
+				{
+					return -1;
+				}
+			}
+			if (dataById.Quality != dataById2.Quality)
+			{
+				if (dataById.Quality > dataById2.Quality)
+				{
+					return -1;
+				}
+				return 1;
+			}
+			else
+			{
+				if (dataById.Component != dataById2.Component)
+				{
+					if (dataById.Component < dataById2.Component)
+					{
+						return -1;
+					}
+					return 1;
+				}
+				else
+				{
+					if (dataById.Stage != dataById2.Stage)
+					{
+						if (dataById.Stage > dataById2.Stage)
+						{
+							return -1;
+						}
+						return 1;
+					}
+					else
+					{
+						return 0;
+					}
+				}
+			}
+		}
+	}
+
+	public void OnCloseBagPanelBtnClick()
+	{
+		GameManager.gameManager.SoundManager.PlaySoundEffect(22002, 1f);
+		UIAnimationUtil.CommonCloseUI(this.BagPanel, new EventDelegate.Callback(this.OnCloseBagPanel), null, false, null);
+		this.m_isShowingEquipBag = false;
+		this.m_selectedComponent = -1;
+	}
+	private void OnCloseBagPanel()
+	{
+		this.BagPanel.SetActive(false);
+	}
+	private void OnClickCheckBox(GameObject vObj)
+	{
+		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
+		if (this.ZhanJiaData.CurrSeasonId <= this.m_selectedSeasonId)
+		{
+			LogModule.DebugLog("所選賽季不是舊賽季", new object[0]);
+			return;
+		}
+		SMDSeasonData sMDSeasonDataBySeasonId = this.ZhanJiaData.GetSMDSeasonDataBySeasonId(this.m_selectedSeasonId, 2);
+		if (!this.m_checkBoxSprite.activeSelf)
+		{
+			if (sMDSeasonDataBySeasonId == null || sMDSeasonDataBySeasonId.EquipList.Count <= 0)
+			{
+				MessageTipManager.ShowTips(1150051, new object[0]);
+				return;
+			}
+			if (this.ZhanJiaData.GetIsActivationCount() >= 2)
+			{
+				MessageTipManager.ShowTips(1150050, new object[0]);
+				return;
+			}
+		}
+		CG_ActivationBeforeZhanJia cg_ActivationBeforeZhanJia = new CG_ActivationBeforeZhanJia();
+		cg_ActivationBeforeZhanJia.Type = ((!this.m_checkBoxSprite.activeSelf) ? 1 : 2);
+		cg_ActivationBeforeZhanJia.SeasonId = this.m_selectedSeasonId;
+		NetworkSystem.Instance.SendMessage(cg_ActivationBeforeZhanJia);
+	}
+	private int m_selectedSeasonId = -1;
+	private UIGrid m_SeasonGrid;
+	private GameObject m_SeasonItemObj;
+	private ZhanJiaItemCtrl[] EquipedList;
+	private ZhanJiaItemCtrl m_Core;
+	private GameObject itemRoot01;
+	private int m_selectedComponent = -1;
+	private bool m_isShowingEquipBag;
+	private List<SMDShenWangEquip> BagList;
+	private GameObject BagPanel;
+	private WrapScrollViewContent BagItemList;
+	private GameObject BagItemUnit;
+	private List<Transform> attrList;
+	private GameObject m_attrRoot;
+	private GameObject m_noAttr;
+	private GameObject m_checkBox;
+	private GameObject m_checkBoxSprite;
+	private GameObject m_activeRoot;
+	private bool m_isActive;
+}

@@ -1,0 +1,8 @@
+using Shark;
+
+public class GC_EquipExAttrSop_RetHandler
+{
+    public static void Execute(object msg)
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using ProtoBuf;
+
+namespace Shark
+{
+    //领取神域峰号称号奖励响应1656
+
+    [global::MessageAttribute(1656)]
+    [global::ProtoBuf.ProtoContract()]
+    public class GC_ReceiveShenYuFengHaoReward
+    {
+
+        private bool IdHasVal = false;
+        public int _Id;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"Id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int Id
+        {
+            get { return _Id; }
+            set { IdHasVal = true; _Id = value; }
+        }
+        public bool IdSpecified { get { int val = Id; return IdHasVal; } }
+    }
+
+}

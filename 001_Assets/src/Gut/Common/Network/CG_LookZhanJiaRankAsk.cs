@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+
+namespace Shark
+{
+	[Message(1480)]
+	[ProtoContract]
+	public class CG_LookZhanJiaRankAsk
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class RideUILogic : ComponentBase
+{
+    public override void Awake()
+    {
+    }
+}

@@ -1,0 +1,479 @@
+using System.Collections.Generic;
+using Shark;
+using Games.Item;
+using UnityEngine;
+
+internal class TipGotoWorldBossUILogic : ComponentBase
+{
+    private WorldBossData WorldBossData
+    {
+        get { return GameManager.gameManager.PlayerDataPool.WorldBossData; }
+    }
+
+    public override void Awake()
+    {
+        AttributeList attrList = GetAttrList();
+        List<GameObject> lstGameObj = attrList.m_lstGameObj;
+        CSDesc = lstGameObj[0].GetComponent<UILabel>();
+        CSNeedItemDesc = lstGameObj[1].GetComponent<UILabel>();
+        CSItemCtrl = CheckAndAddComp<UIItemCtrl>(lstGameObj[2], true, null);
+        CSNeedMoneyDesc = lstGameObj[3].GetComponent<UILabel>();
+        CheckAndAddComp<UICommonTitle>(lstGameObj[4], true, null).Init(
+            296,
+            true,
+            false,
+            MONEYTYPE.MONEYTYPE_NON_BIND_COPPER,
+            MONEYTYPE.MONEYTYPE_NON_BIND_GOLD,
+            MONEYTYPE.MONEYTYPE_BINDING_GOLD,
+            MONEYTYPE.MONEYTYPE_INVALID);
+        m_OptionLabel = lstGameObj[5];
+        m_OptionCheck = lstGameObj[6];
+        List<UIButton> lstUIButton = attrList.m_lstUIButton;
+        lstUIButton[0].onClick.Add(new EventDelegate(OnEnterCopySceneBtnClick));
+        lstUIButton[1].onClick.Add(new EventDelegate(OnOptionBtnClick));
+        OnEnable();
+    }
+
+    public override void OnEnable()
+    {
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateItem, OnItemChange);
+        CEventManager.Instance.RegisterEvent<WorldBossData.PositionData>(EEventType.Event_OnOpenTipWorldBossUI,
+            InitPanel);
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_OnOpenTipWorldBossUIWithDel, InitPanelWithDel);
+    }
+
+    public override void OnDisable()
+    {
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateItem, OnItemChange);
+        CEventManager.Instance.UnRegisterEvent<WorldBossData.PositionData>(EEventType.Event_OnOpenTipWorldBossUI,
+            InitPanel);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_OnOpenTipWorldBossUIWithDel, InitPanelWithDel);
+    }
+
+    private void InitPanel(WorldBossData.PositionData data)
+    {
+        vData = data;
+        ShowEnterCopyScenePanel();
+    }
+
+    private void InitPanelWithDel(int nId)
+    {
+        vData = new WorldBossData.PositionData();
+        vData.IntParam = nId;
+        Del = OnDelScenePointClick;
+        ShowEnterCopyScenePanel();
+    }
+
+    private void OnItemChange()
+    {
+        ShowEnterCopyScenePanel();
+    }
+
+    private void ShowEnterCopyScenePanel()
+    {
+        if (vData == null)
+        {
+            return;
+        }
+
+        FB_WorldBoss dataById = FB_WorldBossProvider.Instance.GetDataById(vData.IntParam);
+        if (dataById == null)
+        {
+            return;
+        }
+
+        int num = dataById.Class / 100;
+        FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(dataById.CostItemID);
+        if (dataById2 != null)
+        {
+            if (num == 3)
+            {
+                UIManager.SetLabel(CSDesc, StrDictionary.GetClientDictionaryString(11171));
+            }
+            else if (num == 4 || num == 100)
+            {
+                UIManager.SetLabel(CSDesc, StrDictionary.GetClientDictionaryString(46002));
+            }
+            else if (num == 7)
+            {
+                UIManager.SetLabel(CSDesc, StrDictionary.GetClientDictionaryString(46205));
+            }
+            else if (num == 9)
+            {
+                UIManager.SetLabel(CSDesc, StrDictionary.GetClientDictionaryString(46316));
+            }
+
+            CItem cItem = CSItemCtrl.Item;
+            if (cItem == null)
+            {
+                cItem = new CItem();
+            }
+
+            int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.CostItemID);
+            int num2 = dataById.CostNum;
+            if (num == 4 || num == 100)
+            {
+                int num3 = -1;
+                if (num == 4)
+                {
+                    int count = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_81);
+                    num3 = 2000 + count;
+                }
+                else if (num == 100)
+                {
+                    int count2 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1760);
+                    num3 = 2100 + count2;
+                }
+
+                FB_PackageUnlock dataById3 = FB_PackageUnlockProvider.Instance.GetDataById(num3);
+                if (dataById3 != null)
+                {
+                    num2 = dataById3.ItemNum;
+                }
+            }
+            else if (num == 7)
+            {
+                int count3 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1067);
+                FB_PackageUnlock dataById4 = FB_PackageUnlockProvider.Instance.GetDataById(4000 + count3);
+                if (dataById4 != null)
+                {
+                    num2 = dataById4.ItemNum;
+                }
+            }
+            else if (num == 9)
+            {
+                int count4 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1094);
+                FB_PackageUnlock dataById5 = FB_PackageUnlockProvider.Instance.GetDataById(5000 + count4);
+                if (dataById5 != null)
+                {
+                    num2 = dataById5.ItemNum;
+                }
+            }
+            else if (num == 11)
+            {
+                int count5 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1273);
+                FB_PackageUnlock dataById6 = FB_PackageUnlockProvider.Instance.GetDataById(7000 + count5);
+                if (dataById6 != null)
+                {
+                    num2 = dataById6.ItemNum;
+                }
+            }
+
+            if (itemCountByDataId < num2)
+            {
+                GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
+                int num4 = num2 - itemCountByDataId;
+                CSNeedMoneyDesc.gameObject.SetActive(true);
+                if (num == 4 || num == 100)
+                {
+                    UIManager.SetLabel(CSNeedMoneyDesc,
+                        StrDictionary.GetClientDictionaryString(46004, dataById.MoneyCost * num4));
+                }
+                else if (num == 7)
+                {
+                    UIManager.SetLabel(CSNeedMoneyDesc,
+                        StrDictionary.GetClientDictionaryString(46206, dataById.MoneyCost * num4));
+                }
+                else if (num == 9)
+                {
+                    UIManager.SetLabel(CSNeedMoneyDesc,
+                        StrDictionary.GetClientDictionaryString(46317, dataById.MoneyCost * num4));
+                }
+                else if (num == 3)
+                {
+                    UIManager.SetLabel(CSNeedMoneyDesc,
+                        StrDictionary.GetClientDictionaryString(2020203, dataById.MoneyCost * num4,
+                            dataById.MoneyCost * num4));
+                }
+                else
+                {
+                    UIManager.SetLabel(CSNeedMoneyDesc,
+                        StrDictionary.GetClientDictionaryString(11164, dataById.MoneyCost * num4));
+                }
+            }
+            else
+            {
+                CSNeedMoneyDesc.gameObject.SetActive(false);
+            }
+
+            cItem.ItemId = dataById.CostItemID;
+            cItem.ItemCount = itemCountByDataId;
+            CSItemCtrl.SetNeedCount(num2, true, false);
+            CSItemCtrl.ChangeItem(cItem, Utils.GetBitNumOfItemShowTypeList(3402));
+            CSItemCtrl.SetBtnOnClickNoneBtn();
+            string text = itemCountByDataId < num2 ? "[FF5D6B]" + num2 : "[FBFFFF]" + num2;
+            UIManager.SetLabel(CSNeedItemDesc,
+                StrDictionary.GetClientDictionaryString(46003, dataById2.Name, text));
+        }
+
+        ShowPiaoMiaoOption();
+    }
+
+    public void OnEnterCopySceneBtnClick()
+    {
+        if (Del != null)
+        {
+            Del(vData.IntParam);
+            UIManager.CloseUI(296, true, false);
+        }
+        else
+        {
+            GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
+            GotoBossScene();
+        }
+    }
+
+    public void OnCloseEnterCopySceneBtnClick()
+    {
+        GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
+        UIManager.CloseUI(296, true, false);
+    }
+
+    public void OnOptionBtnClick()
+    {
+        GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
+        if (m_OptionLabel != null)
+        {
+            WorldBossData.IsPiaoMiaoCount = !WorldBossData.IsPiaoMiaoCount;
+            ShowOptionCheckUpdate();
+        }
+    }
+
+    private void ShowPiaoMiaoOption()
+    {
+        if (m_OptionLabel == null)
+        {
+            return;
+        }
+
+        m_OptionLabel.SetActive(false);
+        m_OptionLabel.GetComponent<UILabel>().text =
+            StrDictionary.GetClientDictionaryString(GameConst.StrID_46212);
+        if (vData == null)
+        {
+            return;
+        }
+
+        FB_WorldBoss dataById = FB_WorldBossProvider.Instance.GetDataById(vData.IntParam);
+        if (dataById == null)
+        {
+            return;
+        }
+
+        int num = dataById.Class / 100;
+        if (num == 7)
+        {
+            m_OptionLabel.SetActive(true);
+            ShowOptionCheckUpdate();
+        }
+    }
+
+    private void ShowOptionCheckUpdate()
+    {
+        if (m_OptionCheck == null)
+        {
+            return;
+        }
+
+        m_OptionCheck.SetActive(WorldBossData.IsPiaoMiaoCount);
+    }
+
+    private void GotoBossScene()
+    {
+        FB_WorldBoss dataById = FB_WorldBossProvider.Instance.GetDataById(vData.IntParam);
+        if (dataById == null)
+        {
+            return;
+        }
+
+        FB_SceneClass dataById2 = FB_SceneClassProvider.Instance.GetDataById(dataById.SceneID);
+        if (dataById2 != null)
+        {
+            int level = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level;
+            if (dataById2.LevelLimit > level)
+            {
+                MessageTipManager.ShowTips(GameConst.StrID_11002, Utils.GetLvlString(dataById2.LevelLimit, true));
+                return;
+            }
+        }
+
+        int num = dataById.Class / 100;
+        int itemCountByDataId =
+            GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.CostItemID);
+        int num2 = dataById.CostNum;
+        if (num == 4)
+        {
+            int count = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_81);
+            FB_PackageUnlock dataById3 = FB_PackageUnlockProvider.Instance.GetDataById(2000 + count);
+            if (dataById3 != null)
+            {
+                num2 = dataById3.ItemNum;
+            }
+        }
+        else if (num == 7)
+        {
+            int count2 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1067);
+            FB_PackageUnlock dataById4 = FB_PackageUnlockProvider.Instance.GetDataById(4000 + count2);
+            if (dataById4 != null)
+            {
+                num2 = dataById4.ItemNum;
+            }
+        }
+        else if (num == 9)
+        {
+            int count3 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1094);
+            FB_PackageUnlock dataById5 = FB_PackageUnlockProvider.Instance.GetDataById(5000 + count3);
+            if (dataById5 != null)
+            {
+                num2 = dataById5.ItemNum;
+            }
+        }
+        else if (num == 11)
+        {
+            int count4 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1273);
+            FB_PackageUnlock dataById6 = FB_PackageUnlockProvider.Instance.GetDataById(7000 + count4);
+            if (dataById6 != null)
+            {
+                num2 = dataById6.ItemNum;
+            }
+        }
+
+        int vipLvl = GameManager.gameManager.PlayerDataPool.VipLvl;
+        if (itemCountByDataId < num2)
+        {
+            if (dataById.Class / 100 == 3 && vipLvl < dataById.VIPLimit)
+            {
+                GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
+                UIManager.ShowUI(281, TipRecharge.OnOpenUI,
+                    StrDictionary.GetClientDictionaryString(11175), dataById.VIPLimit);
+                UIManager.CloseUI(296, true, false);
+                return;
+            }
+
+            PlayerData.MONEY money = GameManager.gameManager.PlayerDataPool.Money;
+            int itemCount = num2 - itemCountByDataId;
+            if (money.GetMoneyByType((int)MONEYTYPE.MONEYTYPE_NON_BIND_GOLD) +
+                money.GetMoneyByType((int)MONEYTYPE.MONEYTYPE_BINDING_GOLD) <
+                dataById.MoneyCost * itemCount)
+            {
+                UIManager.ShowUI(281, null);
+                UIManager.CloseUI(296, true, false);
+                return;
+            }
+        }
+
+        FB_SceneClass dataById7 =
+            FB_SceneClassProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.CurSceneClassId);
+        if (dataById7 != null && dataById7.ExitTextID > 0 && WorldBossData.IsNeedNotick(dataById7.SceneID, vipLvl))
+        {
+            MessageBoxLogic.OpenOKCancelBox(
+                StrDictionary.GetClientDictionaryString(dataById7.ExitTextID),
+                null, WorldBossData.ExitSceneGotoBoss, null, vData, null, NGUIText.Alignment.Left, -1, -1,
+                StrDictionary.GetClientDictionaryString(GameConst.StrID_1672020),
+                StrDictionary.GetClientDictionaryString(1990002), null);
+            return;
+        }
+
+        if (num == 7 && !WorldBossData.IsPiaoMiaoCount)
+        {
+            int num3 = 0;
+            int num4 = dataById.Tired != 5 ? 5 : dataById.Tired;
+            int worldBossTireCount = WorldBossData.GetWorldBossTireCount(num4, out num3);
+            if (worldBossTireCount >= num3)
+            {
+                MessageTipManager.ShowTips(GameConst.StrID_46213);
+                return;
+            }
+        }
+
+        WorldBossData.ExitSceneGotoBoss(vData);
+    }
+
+    public static void OnShowUI(bool bSucc, object[] param)
+    {
+        CEventManager.Instance.FireEvent<WorldBossData.PositionData>(EEventType.Event_OnOpenTipWorldBossUI,
+            param[0] as WorldBossData.PositionData);
+    }
+
+    public static void OnShowUIWithDel(bool bSucc, object[] param)
+    {
+        CEventManager.Instance.FireEvent(EEventType.Event_OnOpenTipWorldBossUIWithDel, (int)param[0]);
+    }
+
+    private void OnDelScenePointClick(int nId)
+    {
+        UIManager.CloseUI(296, true, false);
+        FB_WorldBoss dataById = FB_WorldBossProvider.Instance.GetDataById(nId);
+        if (dataById == null)
+        {
+            return;
+        }
+
+        int num = 0;
+        int num2 = 0;
+        int itemCountByDataId =
+            GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.CostItemID);
+        int num3 = 0;
+        if (dataById.Class / 100 == 11)
+        {
+            num = 7000;
+            num2 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1273);
+        }
+        else if (dataById.Class / 100 == 9)
+        {
+            num = 5000;
+            num2 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1094);
+        }
+
+        LogModule.DebugLog(string.Concat(num, "=======", num2));
+        FB_PackageUnlock dataById2 = FB_PackageUnlockProvider.Instance.GetDataById(num + num2);
+        if (dataById2 != null)
+        {
+            num3 = dataById2.ItemNum;
+        }
+
+        if (itemCountByDataId < num3)
+        {
+            PlayerData.MONEY money = GameManager.gameManager.PlayerDataPool.Money;
+            int itemCount = num3 - itemCountByDataId;
+            if (money.GetMoneyByType((int)MONEYTYPE.MONEYTYPE_NON_BIND_GOLD) +
+                money.GetMoneyByType((int)MONEYTYPE.MONEYTYPE_BINDING_GOLD) <
+                dataById.MoneyCost * itemCount)
+            {
+                MessageTipManager.ShowTips(GameConst.StrID_3103);
+                return;
+            }
+        }
+
+        if (dataById.Class / 100 == 11)
+        {
+            CG_ResetShenShiKuangMaiScenePoint message = new CG_ResetShenShiKuangMaiScenePoint();
+            NetworkSystem.Instance.SendMessage(message);
+            return;
+        }
+
+        if (dataById.Class / 100 == 9)
+        {
+            CG_ResetYiLuoZhanJingScenePoint message2 = new CG_ResetYiLuoZhanJingScenePoint();
+            NetworkSystem.Instance.SendMessage(message2);
+        }
+    }
+
+    public UILabel CSDesc;
+
+    public UILabel CSNeedItemDesc;
+
+    public UIItemCtrl CSItemCtrl;
+
+    public UILabel CSNeedMoneyDesc;
+
+    private GameObject m_OptionLabel;
+
+    private GameObject m_OptionCheck;
+
+    private WorldBossData.PositionData vData = null;
+
+    private OnOkBtnClick Del = null;
+
+    public delegate void OnOkBtnClick(int nId);
+}

@@ -1,0 +1,21 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)736)]
+  [ProtoContract]
+  public class CG_DemountRune_Ask 
+  {
+        private bool PosHasVal = false;
+        [ProtoMember(1, IsRequired = true)]
+        public int Pos
+        { 
+            get{ return _Pos; }
+            set{   _Pos = value;
+                PosHasVal = true; 
+            } 
+        }
+        public bool PosSpecified { get { _ = Pos; return PosHasVal; } }
+        public int _Pos;
+  }
+}

@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)719)]
+  [ProtoContract]
+  public class CG_OpenTreasureWarehouse_Ask 
+  {
+  }
+}

@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)729)]
+  [ProtoContract]
+  public class GC_ClearCopySceneCD_Ret 
+  {
+  }
+}

@@ -1,0 +1,21 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)749)]
+  [ProtoContract]
+  public class GC_EquipJuHun_Ret 
+  {
+        private bool GuidHasVal = false;
+        [ProtoMember(1, IsRequired = true)]
+        public long Guid
+        { 
+            get{ return _Guid; }
+            set{   _Guid = value;
+                GuidHasVal = true; 
+            } 
+        }
+        public bool GuidSpecified { get { _ = Guid; return GuidHasVal; } }
+        public long _Guid;
+  }
+}

@@ -1,0 +1,33 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)731)]
+  [ProtoContract]
+  public class GC_EquipRune_Ret 
+  {
+        private bool PosHasVal = false;
+        [ProtoMember(1, IsRequired = true)]
+        public int Pos
+        { 
+            get{ return _Pos; }
+            set{   _Pos = value;
+                PosHasVal = true; 
+            } 
+        }
+        public bool PosSpecified { get { _ = Pos; return PosHasVal; } }
+        public int _Pos;
+
+        private bool GuidHasVal = false;
+        [ProtoMember(2, IsRequired = true)]
+        public long Guid
+        { 
+            get{ return _Guid; }
+            set{   _Guid = value;
+                GuidHasVal = true; 
+            } 
+        }
+        public bool GuidSpecified { get { _ = Guid; return GuidHasVal; } }
+        public long _Guid;
+  }
+}

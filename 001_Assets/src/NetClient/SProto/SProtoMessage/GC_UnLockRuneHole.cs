@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+  [global::MessageAttribute((ushort)745)]
+  [ProtoContract]
+  public class GC_UnLockRuneHole 
+  {
+  }
+}

@@ -1,0 +1,17 @@
+using Games.GlobeDefine;
+using Shark;
+using UnityEngine;
+
+public class GC_LookNoticeEquip_Ret_Handler
+{
+	public static void Execute(object msg)
+	{
+		GC_LookNoticeEquip_Ret gC_LookNoticeEquip_Ret = msg as GC_LookNoticeEquip_Ret;
+		if (gC_LookNoticeEquip_Ret != null)
+		{
+			ShowItem showItem = new ShowItem(gC_LookNoticeEquip_Ret.Equip);
+			bool flag = GameManager.gameManager.PlayerDataPool.ChatUrlPosition.x > 0f;
+			Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, null, isBag: false, fromSate: false, null, isNPCSell: false, showItem);
+		}
+	}
+}

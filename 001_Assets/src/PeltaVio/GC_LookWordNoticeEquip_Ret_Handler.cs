@@ -1,0 +1,45 @@
+using Games.GlobeDefine;
+using Shark;
+using UnityEngine;
+
+public class GC_LookWordNoticeEquip_Ret_Handler
+{
+	public static void Execute(object msg)
+	{
+		GC_LookWordNoticeEquip_Ret gC_LookWordNoticeEquip_Ret = msg as GC_LookWordNoticeEquip_Ret;
+		if (gC_LookWordNoticeEquip_Ret != null)
+		{
+			ShowItem showItem = new ShowItem(gC_LookWordNoticeEquip_Ret.Equip);
+			bool flag = GameManager.gameManager.PlayerDataPool.ChatUrlPosition.x > 0f;
+			if (showItem.Equip != null)
+			{
+				GameManager.gameManager.OtherPlayerData.IsOtherTips = true;
+				GameManager.gameManager.PlayerDataPool.TipItem = showItem.Equip;
+				GameManager.gameManager.PlayerDataPool.OtherEquip = showItem;
+				GameManager.gameManager.PlayerDataPool.SetOtherTipEquip(showItem);
+				_ = showItem.Equip.GetCommonItemTab;
+				if (showItem.Equip.GetEquipAttrTab != null)
+				{
+					Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, showItem.Equip, isBag: false);
+				}
+				else
+				{
+					Singleton<TipsManager>.Instance.ShowCommonItemTips(showItem.Equip, !flag, GameManager.gameManager.PlayerDataPool.ChatUrlPosition, isBag: false, isArena: false, -1);
+				}
+				Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, showItem.Equip, isBag: false);
+			}
+			else if (showItem.ShenShouItem != null)
+			{
+				GameManager.gameManager.PlayerDataPool.TipShenShouEquipItem = showItem.ShenShouItem;
+				GameManager.gameManager.PlayerDataPool.m_ShenShouEquipId = showItem.ShenShouItem.Id;
+				Singleton<TipsManager>.Instance.ShowShenShouEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, isBag: false, isArena: false, -1);
+			}
+			else if (showItem.WarPetEquipItem != null)
+			{
+				GameManager.gameManager.PlayerDataPool.TipCombatPetEquipItem = showItem.WarPetEquipItem;
+				GameManager.gameManager.PlayerDataPool.m_WarPetEquipId = showItem.WarPetEquipItem.TabId;
+				Singleton<TipsManager>.Instance.ShowWarPetEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, isBag: false, fromSate: false, -1);
+			}
+		}
+	}
+}

@@ -1,0 +1,190 @@
+using Shark;
+using System;
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+
+public class FestivalShopLogicCopy : ComponentBase
+{
+    private UIGrid m_ShopGrid;
+    private UIScrollView m_ShopScrollView;
+    private GameObject m_ShopObj;
+    private GameObject itemRoot01;
+    private UILabel m_DayInfo;
+    private UILabel m_Dic;
+    private UILabel m_TimeLable;
+    private UISprite m_Icon;
+    public FB_SYHXianYuShengHuiAward vInfo;
+
+    public void HandlerOnDisable()
+    {
+        CEventManager.Instance.RegisterEvent(EEventType.Event_ActivityAllPeopleUpdate, UpdateShopInfo);
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_ActivityAllPeopleUpdate, UpdateShopInfo);
+    }
+
+    public bool GetTreasureRecord(int Index)
+    {
+        if ((GameManager.gameManager.MissionManager.Missions.GetMissionDataById(Shark.EMissionDataId.emFestivalShopClickCancel) & (1 << Index)) == 0)
+        {
+            return true;
+        }
+
+        return false;
+    }
+
+    private int Index = -1;
+    private int nTime1 = -1;
+
+    public override void Update()
+    {
+        CountDown();
+    }
+
+    private void InitInspector()
+    {
+        AttributeList list = transform.GetComponent<AttributeList>();
+        List<GameObject> goList = list.m_lstGameObj;
+        m_ShopGrid = goList[0].GetComponent<UIGrid>();
+        m_ShopScrollView = goList[1].GetComponent<UIScrollView>();
+
+        m_ShopObj = goList[2];
+
+        List<UISprite> listSpr = list.m_lstSprite;
+        if (listSpr[0] != null)
+        {
+            m_Icon = listSpr[0];
+        }
+        List<UILabel> labelList = list.m_lstLabel;
+        if (labelList[0] != null)
+        {
+            m_DayInfo = labelList[0];
+        }
+        m_Dic = labelList[1];
+        m_TimeLable = labelList[2];
+        List<UIButton> btnList = list.m_lstUIButton;
+        if (itemRoot01 == null)
+        {
+            itemRoot01 = UIManager.CreateEmptyNode(gameObject);
+        }
+    }
+
+    public void UpdateShopInfo()
+    {
+        for (int i = 0; i < m_ShopGrid.GetChildList().Count; i++)
+        {
+            this.CheckAndAddComp<FestivalShopItemCopy>(m_ShopGrid.GetChildList()[i].gameObject, true).OnEcharge();
+        }
+    }
+
+    public void CountDown()
+    {
+        DateTime end = GameManager.gameManager.ServerCfg.FestivalShopEnd2;
+        DateTime now = new DateTime(ServerTimeHelper.CurServerTime * 10000);
+
+        if (now < end)
+        {
+            TimeSpan temp = end - now;
+            if (nTime1 != temp.Seconds)
+            {
+                nTime1 = temp.Seconds;
+                StringBuilder sb = MyStrBuilder.Get();
+                if (temp.Days != 0)
+                {
+                    sb.Append(temp.Days);
+                    sb.Append(Utils.Day);
+
+                    sb.Append(temp.Hours);
+                    sb.Append(Utils.Hour);
+                }
+                else if (temp.Hours != 0)
+                {
+                    sb.Append(temp.Hours);
+                    sb.Append(Utils.Hour);
+
+                    sb.Append(temp.Minutes);
+                    sb.Append(Utils.Minute);
+                }
+                else
+                {
+                    sb.Append(temp.Minutes);
+                    sb.Append(Utils.Minute);
+                }
+                string str = sb.ToString();
+                MyStrBuilder.Recycle(sb);
+                m_TimeLable.text = str;
+            }
+        }
+        else
+        {
+            m_TimeLable.text = StrDictionary.GetClientDictionaryString(1671001);
+        }
+    }
+
+    public override void Awake()
+    {
+        InitInspector();
+        InitShop();
+        HandlerOnDisable();
+        CreateUpdateTimer(UpdateTimerType.OneThousand);
+    }
+
+    public void OnClickEchange()
+    {
+    }
+
+    public void SetLingQu()
+    {
+    }
+
+    public void InitShop()
+    {
+        if (m_Icon != null)
+        {
+            ServerConfig config = GameManager.gameManager.ServerCfg; // 服务器配置信息
+            FB_SYHFestivalDic activityRes = FB_SYHFestivalDicProvider.Instance.GetDataById(config.ActivityIdExchange); // 获取活动图标的预设对象
+            if (activityRes != null)
+            {
+                if (activityRes.ActivityIcon != null)
+                {
+                    if (!string.IsNullOrEmpty(activityRes.ActivityIcon) && !activityRes.ActivityIcon.Equals("Nil"))
+                    {
+                        EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_JCHD_01", m_Icon.gameObject, 0, "ActivityIconEffect");
+                    }
+                }
+                else
+                {
+                    m_Icon.gameObject.SetActive(false);
+                }
+            }
+        }
+        List<FestivalShopItemInfo> curInfo = GameManager.gameManager.PlayerDataPool.FestivalShopInfo2;
+        FB_SYHXianYuShengHuiBase aData = FB_SYHXianYuShengHuiBaseProvider.Instance.GetDataById(41);
+        if (aData == null)
+        {
+            return;
+        }
+        m_Dic.text = StrDictionary.GetClientDictionaryString(aData.DicId);
+        DateTime curOverTime = GameManager.gameManager.ServerCfg.FestivalShopEnd2.AddDays(-1);
+        DateTime curStartTime = GameManager.gameManager.ServerCfg.FestivalShopStart2;
+        if (m_DayInfo)
+        {
+            m_DayInfo.text = StrDictionary.GetClientDictionaryString(170041,
+                curStartTime.Month, curStartTime.Day, curOverTime.Month, curOverTime.Day);
+        }
+        NGUITools.HideChildren(m_ShopGrid, itemRoot01);
+        for (int i = 0; i < curInfo.Count; i++)
+        {
+            GameObject go = NGUITools.GetChild(m_ShopGrid.gameObject, itemRoot01, m_ShopObj);
+            FestivalShopItemCopy item = this.CheckAndAddComp<FestivalShopItemCopy>(go, true);
+            item.InitItem(curInfo[i]);
+        }
+        m_ShopGrid.Reposition();
+        m_ShopScrollView.ResetPosition();
+    }
+}

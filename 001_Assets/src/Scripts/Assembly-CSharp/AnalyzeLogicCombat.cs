@@ -1,0 +1,51 @@
+public class AnalyzeLogicCombat : AnalyzeLogic
+{
+    public AnalyzeLogicCombat()
+    {
+        this.InitAnalyze(Games.GlobeDefine.EAnalyzeLogiceId.ID_Combat);
+    }
+    public override string GetCurRate(Shark.FB_StrengthenBase vTargetBase = null)
+    {
+        base.GetCurRate(null);
+        string result = string.Empty;
+        this.CurStrengthenBaseData = vTargetBase;
+        long curValue = GameManager.gameManager.PlayerDataPool.AttrData.CombatValue;
+        string strCurValue = Utils.GetBigValueStringWithF2(curValue);
+        string strName = Utils.GetBigValueStringWithF2((long)vTargetBase.GoalNum);
+        this.CurRate = (int)curValue;
+        System.Text.StringBuilder sb = MyStrBuilder.Get();
+        sb.Append(strCurValue);
+        sb.Append("/");
+        sb.Append(strName);
+        this.StrProgress = sb.ToString();
+        MyStrBuilder.Recycle(sb);
+        this.ProgressFull = (curValue >= (long)vTargetBase.GoalNum);
+        int countFull = 0;
+        for (int i = 0; i < this.DataList.Count; i++)
+        {
+            Shark.FB_StrengthenBase tempData = this.DataList[i];
+            this.CurStrengthenBaseData = tempData;
+            if (tempData.GoalNum > this.CurRate)
+            {
+                break;
+            }
+            countFull++;
+        }
+        if (countFull == this.DataList.Count)
+        {
+            this.IsFull = true;
+            result = StrDictionary.GetClientDictionaryString(this.CurStrengthenBaseData.StrDictID, new object[]
+            {
+                strName
+            });
+        }
+        else
+        {
+            result = StrDictionary.GetClientDictionaryString(vTargetBase.StrDictID, new object[]
+            {
+                strName
+            });
+        }
+        return result;
+    }
+}

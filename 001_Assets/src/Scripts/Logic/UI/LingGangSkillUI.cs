@@ -1,0 +1,714 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Games.Item;
+using Shark;
+using UnityEngine;
+
+public class LingGangSkillUI : ComponentBase
+{
+	private GameObject m_firstSkillPrefab;
+
+	private GameObject m_normalSkillPrefab;
+
+	private GameObject m_higherSkillPrefab;
+
+	private GameObject m_finalSkillPrefab;
+
+	private UIItemCtrl m_resetItemCtrl;
+
+	private GameObject m_maxLevel;
+
+	private GameObject m_maxLevelPanel;
+
+	private GameObject m_curLevelPanel;
+
+	private GameObject m_nextLevelPanel;
+
+	private GrayUISprite m_SkillIcon;
+
+	private Transform m_skillListRoot;
+
+	private UILabel m_resetPanelDesc;
+
+	private UILabel m_skillPointLabel;
+
+	private UILabel m_maxLevelPanelDesc;
+
+	private UILabel m_curLevelPanelDesc;
+
+	private UILabel m_nextLevelPanelDesc;
+
+	private UILabel m_dorveraZhiTitle;
+
+	private UILabel m_dorveraZhiSkillDesc;
+
+	private UILabel m_skillLevelLabel;
+
+	private UILabel m_skillNameLabel;
+
+	private const string SKILLDESCCOLOR_GREEN = "[5FFFB9]";
+
+	private const string SKILLDESCCOLOR_RED = "[FF5D6B]";
+
+	private const int ResetBookID = 103057012;
+
+	private GameObject m_resetPanel;
+
+	private UILabel m_levelUpBtnLabel;
+
+	private UIButton m_levelUpBtn;
+
+	private GameObject m_redPointGo;
+
+	private UIScrollView m_skillMaxDescScrollView;
+
+	private UIScrollView m_skillCurDescScrollView;
+
+	private UIScrollView m_skillNextDescScrollView;
+
+	private GameObject m_resetEffectRoot;
+
+	private GameObject m_resetEffectPrefab;
+
+	private GameObject m_resetEffect;
+
+	private GameObject m_skillPathEffectPrefab;
+
+	private Transform m_skillEffectList;
+
+	private Transform[] m_skillsRootArry;
+
+	private Transform[] m_skillEffectsRootArry;
+
+	private const string RealSkillName = "RealSkill";
+
+	private const string ExpBarStr = "ExpBarBg";
+
+	private const string EffectGroupName = "levelUpEffect";
+
+	private int m_BitNum;
+
+	private GameObject RightPanel;
+
+	private GameObject m_pointEffectRoot;
+
+	private int CurId = -1;
+
+	private LingGangData LingGangData => GameManager.gameManager.PlayerDataPool.LingGangData;
+
+	private Games.LogicObj.Obj_MainPlayer vMainPlayer => Singleton<ObjManager>.Instance.MainPlayer;
+
+	public override void Awake()
+	{
+		m_BitNum = Utils.GetBitNumOfItemShowTypeList(10100);
+		InitAttrbutes();
+		InitEffect();
+		HandleOnEnable();
+		Start();
+		UIAnimationUtil.Animation_6(RightPanel, 280f, 0.3f);
+	}
+
+	private void InitEffect()
+	{
+		m_resetEffect = UnityEngine.Object.Instantiate(m_resetEffectPrefab, m_resetEffectRoot.transform);
+		m_resetEffectRoot.SetActive(value: false);
+	}
+
+	public void HandleOnEnable()
+	{
+		CEventManager.Instance.RegisterEvent<int>(EEventType.Event_LingGangSkillLevelUp, OnLingGangLevelUp);
+		CEventManager.Instance.RegisterEvent<bool>(EEventType.Event_LingGangSkillReset, OnResetLingGang);
+	}
+
+	public void HandleOnDisable()
+	{
+		CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_LingGangSkillLevelUp, OnLingGangLevelUp);
+		CEventManager.Instance.UnRegisterEvent<bool>(EEventType.Event_LingGangSkillReset, OnResetLingGang);
+	}
+
+	public override void OnDestroy()
+	{
+		base.OnDestroy();
+		HandleOnDisable();
+	}
+
+	public override void OnDisable()
+	{
+		EffectManager.Instance.RemoveByGroupName("levelUpEffect");
+		m_resetEffectRoot.SetActive(value: false);
+		m_pointEffectRoot.SetActive(value: false);
+	}
+
+	private void InitAttrbutes()
+	{
+		AttributeList attrList = GetAttrList();
+		if (null == attrList)
+		{
+			return;
+		}
+		List<GameObject> lstGameObj = attrList.m_lstGameObj;
+		m_firstSkillPrefab = lstGameObj[0];
+		m_normalSkillPrefab = lstGameObj[1];
+		m_higherSkillPrefab = lstGameObj[2];
+		m_finalSkillPrefab = lstGameObj[3];
+		m_resetItemCtrl = CheckAndAddComp<UIItemCtrl>(lstGameObj[4], isCheck: true);
+		m_maxLevel = lstGameObj[5];
+		m_maxLevelPanel = lstGameObj[6];
+		m_curLevelPanel = lstGameObj[7];
+		m_nextLevelPanel = lstGameObj[8];
+		m_SkillIcon = lstGameObj[9].GetComponent<GrayUISprite>();
+		m_skillListRoot = lstGameObj[10].transform;
+		m_resetPanel = lstGameObj[11];
+		m_redPointGo = lstGameObj[13];
+		m_skillMaxDescScrollView = lstGameObj[14].GetComponent<UIScrollView>();
+		m_skillCurDescScrollView = lstGameObj[15].GetComponent<UIScrollView>();
+		m_skillNextDescScrollView = lstGameObj[16].GetComponent<UIScrollView>();
+		m_resetEffectRoot = lstGameObj[18];
+		m_resetEffectPrefab = lstGameObj[19];
+		m_skillPathEffectPrefab = lstGameObj[20];
+		m_skillEffectList = lstGameObj[21].transform;
+		RightPanel = lstGameObj[22];
+		m_pointEffectRoot = lstGameObj[23];
+		m_pointEffectRoot.SetActive(value: false);
+		List<UILabel> lstLabel = attrList.m_lstLabel;
+		m_resetPanelDesc = lstLabel[0];
+		m_skillPointLabel = lstLabel[1];
+		m_maxLevelPanelDesc = lstLabel[2];
+		m_curLevelPanelDesc = lstLabel[3];
+		m_nextLevelPanelDesc = lstLabel[4];
+		m_dorveraZhiTitle = lstLabel[5];
+		m_dorveraZhiSkillDesc = lstLabel[6];
+		m_skillLevelLabel = lstLabel[7];
+		m_skillNameLabel = lstLabel[8];
+		m_levelUpBtnLabel = lstLabel[9];
+		List<UIButton> lstUIButton = attrList.m_lstUIButton;
+		m_levelUpBtn = lstUIButton[2];
+		lstUIButton[0].onClick.Add(new EventDelegate(OnResetBtnClick));
+		lstUIButton[1].onClick.Add(new EventDelegate(OnClickResetBtn));
+		lstUIButton[2].onClick.Add(new EventDelegate(OnClickLevelUp));
+		lstUIButton[3].onClick.Add(new EventDelegate(OnClickResetPanelCloseBtn));
+		lstUIButton[4].onClick.Add(new EventDelegate(OnCilckResetPanelCancelBtn));
+	}
+
+	private void Start()
+	{
+		if (UIManager.GetCacheUIInfo() / 10 == 3)
+		{
+			OnClickResetBtn();
+		}
+		m_skillsRootArry = SetSkillList(m_skillListRoot);
+		m_skillEffectsRootArry = SetSkillList(m_skillEffectList);
+		InitPanel();
+	}
+
+	private void InitPanel()
+	{
+		InitCenterPanel();
+		int num = GameManager.gameManager.PlayerDataPool.LingGangData.LastLearnSkillId;
+		if (num <= 0)
+		{
+			num = 1;
+		}
+		if (m_skillsRootArry != null)
+		{
+			List<FB_LingGangSkillBase> listData = FB_LingGangSkillBaseProvider.Instance.ListData;
+			for (int i = 0; i < listData.Count; i++)
+			{
+				if (listData[i].ID == num)
+				{
+					OnSkillBtnClick(m_skillsRootArry[listData[i].Position - 1].Find("RealSkill").gameObject);
+					break;
+				}
+			}
+		}
+		CEventManager.Instance.FireEvent(EEventType.Event_LingGangTabRedPoint);
+	}
+
+	private Transform[] SetSkillList(Transform panel)
+	{
+		Transform[] array = new Transform[panel.childCount];
+		for (int i = 0; i < panel.childCount; i++)
+		{
+			Transform child = panel.GetChild(i);
+			array[i] = child;
+		}
+		return array;
+	}
+
+	private void OnLingGangLevelUp(int nId)
+	{
+		GameManager.gameManager.PlayerDataPool.CombatPowerDelayTime = 0.3f;
+		InitCenterPanel();
+		InitRightPanel();
+		FB_LingGangSkillBase dataById = FB_LingGangSkillBaseProvider.Instance.GetDataById(nId);
+		if (dataById != null)
+		{
+			int num = dataById.Position - 1;
+			if (num >= 0 && num < m_skillsRootArry.Length)
+			{
+				Transform transform = m_skillsRootArry[num];
+				Transform transform2 = null;
+				if ((bool)transform.Find("RealSkill"))
+				{
+					transform2 = transform.Find("RealSkill");
+					if ((bool)transform2)
+					{
+						Transform transform3 = transform2.Find("EffectRoot");
+						if ((bool)transform3)
+						{
+							EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_jinengshengji_01", transform3.gameObject, 0, "levelUpEffect", 1300);
+						}
+					}
+				}
+			}
+		}
+		CEventManager.Instance.FireEvent(EEventType.Event_LingGangTabRedPoint);
+	}
+
+	private void OnResetLingGang(bool isShowTips)
+	{
+		GameManager.gameManager.SoundManager.PlaySoundEffect(23028, 1f);
+		if (isShowTips)
+		{
+			MessageTipManager.ShowTips(4590);
+		}
+		m_resetEffectRoot.SetActive(value: false);
+		m_resetEffectRoot.SetActive(value: true);
+		m_pointEffectRoot.SetActive(value: false);
+		m_pointEffectRoot.SetActive(value: true);
+		GameManager.gameManager.PlayerDataPool.LingGangData.LastLearnSkillId = 1;
+		InitPanel();
+		InitRightPanel();
+	}
+
+	public void OnSkillBtnClick(GameObject go)
+	{
+		if (!int.TryParse(go.transform.parent.name, out var result) || result < 0)
+		{
+			return;
+		}
+		ClearAllSelectPanel();
+		List<FB_LingGangSkillBase> listData = FB_LingGangSkillBaseProvider.Instance.ListData;
+		for (int i = 0; i < listData.Count; i++)
+		{
+			if (listData[i].Position == result)
+			{
+				CurId = listData[i].ID;
+				break;
+			}
+		}
+		Transform transform = go.transform.Find("SelectIcon");
+		if (transform != null)
+		{
+			transform.gameObject.SetActive(value: true);
+		}
+		InitRightPanel();
+	}
+
+	public void OnSkillBtnSound(GameObject go)
+	{
+		GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
+		OnSkillBtnClick(go);
+	}
+
+	private void ClearAllSelectPanel()
+	{
+		if (m_skillsRootArry == null)
+		{
+			return;
+		}
+		Transform transform = null;
+		Transform transform2 = null;
+		for (int i = 0; i < m_skillsRootArry.Length; i++)
+		{
+			transform = m_skillsRootArry[i].Find("RealSkill");
+			if (transform != null)
+			{
+				transform2 = transform.Find("SelectIcon");
+				if (transform2 != null)
+				{
+					transform2.gameObject.SetActive(value: false);
+				}
+			}
+		}
+	}
+
+	private void InitCenterPanel()
+	{
+		if (vMainPlayer == null || m_skillsRootArry == null)
+		{
+			return;
+		}
+		Transform transform = null;
+		int menPai = vMainPlayer.MenPai;
+		SMDLingGangSkillData sMDLingGangSkillData = null;
+		List<FB_LingGangSkillBase> listData = FB_LingGangSkillBaseProvider.Instance.ListData;
+		for (int i = 0; i < listData.Count; i++)
+		{
+			FB_LingGangSkillBase fB_LingGangSkillBase = listData[i];
+			if (fB_LingGangSkillBase.MenPai > 0 && fB_LingGangSkillBase.MenPai != menPai)
+			{
+				continue;
+			}
+			int num = fB_LingGangSkillBase.Position - 1;
+			if (num < 0 || num >= m_skillsRootArry.Length)
+			{
+				continue;
+			}
+			Transform transform2 = m_skillEffectsRootArry[num];
+			for (int j = 0; j < transform2.childCount; j++)
+			{
+				if (transform2.GetChild(j).name.Equals("ExpBarBg"))
+				{
+					Transform transform3 = transform2.GetChild(j).Find("EffectRoot");
+					if (transform3.childCount <= 0)
+					{
+						UnityEngine.Object.Instantiate(m_skillPathEffectPrefab, transform3);
+					}
+					if (fB_LingGangSkillBase.ID == 21)
+					{
+						if (LingGangData.CanShowEffect(fB_LingGangSkillBase.ID))
+						{
+							if (fB_LingGangSkillBase.GetUnLockIdList(j) > 0)
+							{
+								SMDLingGangSkillData skillDataById = LingGangData.GetSkillDataById(fB_LingGangSkillBase.GetUnLockIdList(j));
+								if (skillDataById == null)
+								{
+									transform3.gameObject.SetActive(value: false);
+								}
+								else if (skillDataById.Level > 0)
+								{
+									transform3.gameObject.SetActive(value: true);
+								}
+								else
+								{
+									transform3.gameObject.SetActive(value: false);
+								}
+							}
+							else
+							{
+								transform3.gameObject.SetActive(value: false);
+							}
+						}
+						else
+						{
+							transform3.gameObject.SetActive(value: false);
+						}
+					}
+					else
+					{
+						transform3.gameObject.SetActive(LingGangData.CanShowEffect(fB_LingGangSkillBase.ID));
+					}
+				}
+			}
+			Transform transform4 = m_skillsRootArry[num];
+			GameObject gameObject = transform4.Find("RealSkill") ? transform4.Find("RealSkill").gameObject : null;
+			if (gameObject == null)
+			{
+				switch (fB_LingGangSkillBase.BorderType)
+				{
+				case 1:
+					gameObject = NGUITools.AddChild(transform4.gameObject, m_firstSkillPrefab, instantiate: false);
+					break;
+				case 2:
+					gameObject = NGUITools.AddChild(transform4.gameObject, m_normalSkillPrefab, instantiate: false);
+					break;
+				case 3:
+					gameObject = NGUITools.AddChild(transform4.gameObject, m_higherSkillPrefab, instantiate: false);
+					break;
+				case 4:
+					gameObject = NGUITools.AddChild(transform4.gameObject, m_finalSkillPrefab, instantiate: false);
+					break;
+				default:
+					gameObject = null;
+					break;
+				}
+				if (gameObject != null)
+				{
+					gameObject.name = "RealSkill";
+					UIEventListener.Get(gameObject).onClick = OnSkillBtnSound;
+				}
+			}
+			if (gameObject == null)
+			{
+				break;
+			}
+			Transform transform5 = gameObject.transform;
+			transform5.gameObject.SetActive(value: true);
+			sMDLingGangSkillData = LingGangData.GetSkillDataById(fB_LingGangSkillBase.ID);
+			bool flag = sMDLingGangSkillData == null;
+			transform = transform5.Find("SkillIcon");
+			if (transform != null)
+			{
+				GrayUISprite component = transform.GetComponent<GrayUISprite>();
+				if (component != null)
+				{
+					UIManager.SetSprite(component, fB_LingGangSkillBase.Icon);
+					if (flag)
+					{
+						component.SetGray();
+					}
+					else
+					{
+						component.ClearGray();
+					}
+				}
+			}
+			transform = transform5.Find("level");
+			if (transform != null)
+			{
+				int num2 = (flag ? 0 : sMDLingGangSkillData.Level);
+				UIManager.SetLabel(transform.GetComponent<UILabel>(), num2 + "/" + fB_LingGangSkillBase.MaxLevel);
+			}
+			transform = transform5.Find("AddSprite");
+			if (transform != null)
+			{
+				transform.gameObject.SetActive(LingGangData.CanLevelUp(fB_LingGangSkillBase.ID, false));
+			}
+		}
+	}
+
+	private void InitRightPanel()
+	{
+		FB_LingGangSkillBase dataById = FB_LingGangSkillBaseProvider.Instance.GetDataById(CurId);
+		if (dataById == null)
+		{
+			return;
+		}
+		SMDLingGangSkillData skillDataById = LingGangData.GetSkillDataById(CurId);
+		bool num = skillDataById == null;
+		UIManager.SetSprite(m_SkillIcon, dataById.Icon);
+		if (num)
+		{
+			m_SkillIcon.SetGray();
+		}
+		else
+		{
+			m_SkillIcon.ClearGray();
+		}
+		UIManager.SetLabel(m_skillNameLabel, dataById.Name);
+		UIManager.SetLabel(m_skillLevelLabel, ChatTool.SetTextColor(num ? "[FF5D6B]" : "[5FFFB9]", ((!num) ? skillDataById.Level : 0) + "/" + dataById.MaxLevel));
+		int num2 = 0;
+		int num3 = 0;
+		UIManager.SetLabel(m_dorveraZhiTitle, StrDictionary.GetClientDictionaryString(4591));
+		for (int i = 0; i < dataById.UnLockIdListLength; i++)
+		{
+			if (dataById.GetUnLockIdList(i) > 0)
+			{
+				num3++;
+			}
+		}
+		bool flag = false;
+		StringBuilder stringBuilder = new StringBuilder();
+		for (int j = 0; j < dataById.UnLockIdListLength; j++)
+		{
+			if (!flag && dataById.GetUnLockIdList(j) > 0)
+			{
+				flag = true;
+			}
+			FB_LingGangSkillBase dataById2 = FB_LingGangSkillBaseProvider.Instance.GetDataById(dataById.GetUnLockIdList(j));
+			if (dataById2 == null)
+			{
+				continue;
+			}
+			SMDLingGangSkillData skillDataById2 = LingGangData.GetSkillDataById(dataById2.ID);
+			num2 += ((skillDataById2 != null) ? skillDataById2.Level : 0);
+			switch (num3)
+			{
+			case 1:
+				stringBuilder.Append(dataById2.Name);
+				break;
+			case 2:
+				stringBuilder.AppendLine(dataById2.Name);
+				break;
+			case 3:
+				if (j == 0)
+				{
+					stringBuilder.Append(dataById2.Name + "、");
+				}
+				else
+				{
+					stringBuilder.AppendLine(dataById2.Name);
+				}
+				break;
+			case 4:
+				if (j == 0 || j == 2)
+				{
+					stringBuilder.Append(dataById2.Name + "、");
+				}
+				else
+				{
+					stringBuilder.AppendLine(dataById2.Name);
+				}
+				break;
+			}
+		}
+		if (flag)
+		{
+			m_dorveraZhiTitle.gameObject.SetActive(value: true);
+			m_dorveraZhiSkillDesc.gameObject.SetActive(value: true);
+			string text = ((num3 > 1) ? StrDictionary.GetClientDictionaryString(4592) : "") + " " + num2 + "/" + dataById.UnLockValue;
+			stringBuilder.Append(text);
+			UIManager.SetLabel(m_dorveraZhiSkillDesc, ChatTool.SetTextColor((num2 >= dataById.UnLockValue) ? "[5FFFB9]" : "[FF5D6B]", stringBuilder.ToString()));
+		}
+		else
+		{
+			m_dorveraZhiTitle.gameObject.SetActive(value: false);
+			m_dorveraZhiSkillDesc.gameObject.SetActive(value: false);
+		}
+		bool flag2 = !num && skillDataById.Level >= dataById.MaxLevel;
+		m_maxLevelPanel.SetActive(num);
+		m_curLevelPanel.SetActive(!num);
+		List<float> list = new List<float>();
+		for (int k = 0; k < dataById.DescParamListLength; k++)
+		{
+			if (dataById.GetDescParamList(k) > 0f)
+			{
+				list.Add(dataById.GetDescParamList(k));
+			}
+		}
+		if (num)
+		{
+			string descString = GetDescString(dataById.MaxLevel, dataById.StrDescId, list);
+			UIManager.SetLabel(m_maxLevelPanelDesc, descString);
+			m_skillMaxDescScrollView.ResetPosition();
+		}
+		else
+		{
+			string descString2 = GetDescString(skillDataById.Level, dataById.StrDescId, list);
+			UIManager.SetLabel(m_curLevelPanelDesc, descString2);
+			m_skillCurDescScrollView.ResetPosition();
+		}
+		m_nextLevelPanelDesc.gameObject.SetActive(!flag2);
+		m_maxLevel.SetActive(flag2);
+		if (!flag2)
+		{
+			int num4 = ((skillDataById != null) ? skillDataById.Level : 0) + 1;
+			string descString3 = GetDescString(num4, dataById.StrDescId, list);
+			UIManager.SetLabel(m_nextLevelPanelDesc, descString3);
+			m_skillNextDescScrollView.ResetPosition();
+		}
+		m_redPointGo.SetActive(LingGangData.CanLevelUp(CurId, false));
+		if (m_levelUpBtn.isEnabled == flag2)
+		{
+			m_levelUpBtn.isEnabled = !flag2;
+		}
+		UIManager.SetLabel(m_levelUpBtnLabel, flag2 ? StrDictionary.GetClientDictionaryString(1672058) : StrDictionary.GetClientDictionaryString(1672059));
+		InitPoint();
+	}
+
+	private string GetDescString(int nLevel, int nStrId, List<float> list)
+	{
+		string[] array = null;
+		if (list != null && list.Count > 0)
+		{
+			array = new string[list.Count];
+			for (int i = 0; i < list.Count; i++)
+			{
+				array[i] = (list[i] * (float)nLevel).ToString();
+			}
+		}
+		if (array == null)
+		{
+			return StrDictionary.GetClientDictionaryString(nStrId);
+		}
+		return StrDictionary.GetClientDictionaryString(nStrId, array);
+	}
+
+	private void InitPoint()
+	{
+		string text = ChatTool.SetTextColor((LingGangData.UnusePoint > 0) ? "[5FFFB9]" : "[FF5D6B]", LingGangData.UnusePoint.ToString());
+		UIManager.SetLabel(m_skillPointLabel, text);
+	}
+
+	private void OnClickLevelUp()
+	{
+		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
+		CG_LingGangSkillLevelUp_Ask cG_LingGangSkillLevelUp_Ask = new CG_LingGangSkillLevelUp_Ask();
+		cG_LingGangSkillLevelUp_Ask.Id = CurId;
+		NetworkSystem.Instance.SendMessage(cG_LingGangSkillLevelUp_Ask);
+	}
+
+	public void OnResetBtnClick()
+	{
+		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
+		if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(103057012) <= 0)
+		{
+			int itemMoneyCost = ShopHelper.GetItemMoneyCost(103057012, 1);
+			if (itemMoneyCost >= 0)
+			{
+				OnCloseResetPanelBtnClick();
+				MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(4589, itemMoneyCost), null, ResetBtnClick);
+			}
+		}
+		else
+		{
+			CG_ReSetLingGangSkill_Ask message = new CG_ReSetLingGangSkill_Ask();
+			NetworkSystem.Instance.SendMessage(message);
+			OnCloseResetPanelBtnClick();
+		}
+	}
+
+	private void OnCilckResetPanelCancelBtn()
+	{
+		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
+		OnCloseResetPanelBtnClick();
+	}
+
+	private void OnClickResetPanelCloseBtn()
+	{
+		GameManager.gameManager.SoundManager.PlaySoundEffect(22002, 1f);
+		OnCloseResetPanelBtnClick();
+	}
+
+	public void OnCloseResetPanelBtnClick()
+	{
+		UIAnimationUtil.CommonCloseUI(m_resetPanel, CloseResetPanel);
+	}
+
+	public void CloseResetPanel()
+	{
+		m_resetPanel.SetActive(value: false);
+	}
+
+	private void OnClickResetBtn()
+	{
+		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
+		UIManager.AddCacheUIInfo(32);
+		int num = 103057012;
+		if (FB_CommonItemProvider.Instance.GetDataById(num) != null)
+		{
+			if (LingGangData.SkillData.Count <= 0)
+			{
+				MessageTipManager.ShowTips(4595);
+				return;
+			}
+			int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(num);
+			UIAnimationUtil.AddPopUIAnimation(2, m_resetPanel);
+			CItem cItem = m_resetItemCtrl.Item;
+			if (cItem == null)
+			{
+				cItem = new CItem();
+			}
+			cItem.CleanUp();
+			cItem.ItemId = num;
+			cItem.ItemCount = itemCountByDataId;
+			m_resetItemCtrl.SetNeedCount(1);
+			m_resetItemCtrl.ChangeItem(cItem, m_BitNum);
+			m_resetItemCtrl.SetBtnOnClickNoneBtn();
+			UIManager.SetLabel(m_resetPanelDesc, StrDictionary.GetClientDictionaryString(4588));
+		}
+	}
+
+	public void ResetBtnClick()
+	{
+		if (GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao() < ShopHelper.GetItemMoneyCost(103057012, 1))
+		{
+			UIManager.ShowUI(281);
+			return;
+		}
+		CG_ReSetLingGangSkill_Ask message = new CG_ReSetLingGangSkill_Ask();
+		NetworkSystem.Instance.SendMessage(message);
+	}
+}

@@ -1,0 +1,284 @@
+using System;
+using System.Text;
+using Games.GlobeDefine;
+using Games.LevelData;
+using Shark;
+using UnityEngine;
+
+public class LingBaoTreasure : CommonTreasure
+{
+    private GameObject m_Panel_ItemList;
+    private GameObject m_Obj_BlessSliderBar;
+    private GameObject m_Obj_SliderEffectRoot;
+    private GameObject m_Obj_OnceRedPoint;
+    private GameObject m_Obj_AssetCostRoot;
+    private GameObject m_Obj_OnceFreeDesc;
+
+    private UILabel m_Lb_BlessValue;
+    private UILabel m_Lb_FreeCountDown;
+    private UILabel m_Lb_Once_Asset;
+    private UILabel m_Lb_Once_YB;
+    private UILabel m_Lb_Ten_Asset;
+    private UILabel m_Lb_Ten_YB;
+    private UILabel m_Lb_Fifth_Asset;
+    private UILabel m_Lb_Fifth_YB;
+    private UILabel m_Lb_AssetValue;
+
+    private UIButton m_Btn_Once;
+    private UIButton m_Btn_OnceMask;
+    private UIButton m_Btn_Ten;
+    private UIButton m_Btn_Fifty;
+    private UIButton m_Btn_RateDesc;
+
+    private UISprite m_OneSpr;
+    private UISprite m_TenSpr;
+    private UISprite m_FifSpr;
+    private UISprite m_CostSpr;
+
+    private UISlider m_BlessSlider;
+
+    protected override long TreasureFreeTime
+    {
+        get
+        {
+            return GameManager.Instance.PlayerDataPool.LingBaoTreasureFreeTime;
+        }
+        set
+        {
+            GameManager.Instance.PlayerDataPool.LingBaoTreasureFreeTime = value;
+        }
+    }
+
+    public override void Awake()
+    {
+        InitAttributes();
+        InitData();
+        BindEvents();
+        Start();
+        OnEnable();
+    }
+
+    private void InitAttributes()
+    {
+        AttributeList mAttributeList = transform.GetComponent<AttributeList>();
+        m_Panel_ItemList = mAttributeList.m_lstGameObj[0];
+        m_Obj_BlessSliderBar = mAttributeList.m_lstGameObj[1];
+        m_Obj_SliderEffectRoot = mAttributeList.m_lstGameObj[2];
+        m_Obj_OnceRedPoint = mAttributeList.m_lstGameObj[3];
+        m_Obj_AssetCostRoot = mAttributeList.m_lstGameObj[4];
+        m_Obj_OnceFreeDesc = mAttributeList.m_lstGameObj[5];
+
+        m_Lb_BlessValue = mAttributeList.m_lstLabel[0];
+        m_Lb_FreeCountDown = mAttributeList.m_lstLabel[1];
+        m_Lb_Once_Asset = mAttributeList.m_lstLabel[2];
+        m_Lb_Once_YB = mAttributeList.m_lstLabel[3];
+        m_Lb_Ten_Asset = mAttributeList.m_lstLabel[4];
+        m_Lb_Ten_YB = mAttributeList.m_lstLabel[5];
+        m_Lb_Fifth_Asset = mAttributeList.m_lstLabel[6];
+        m_Lb_Fifth_YB = mAttributeList.m_lstLabel[7];
+        m_Lb_AssetValue = mAttributeList.m_lstLabel[8];
+
+        m_Btn_Once = mAttributeList.m_lstUIButton[0];
+        m_Btn_Ten = mAttributeList.m_lstUIButton[1];
+        m_Btn_Fifty = mAttributeList.m_lstUIButton[2];
+        m_Btn_OnceMask = mAttributeList.m_lstUIButton[3];
+        m_Btn_RateDesc = mAttributeList.m_lstUIButton[4];
+
+        m_OneSpr = mAttributeList.m_lstSprite[0];
+        m_TenSpr = mAttributeList.m_lstSprite[1];
+        m_FifSpr = mAttributeList.m_lstSprite[2];
+        m_CostSpr = mAttributeList.m_lstSprite[3];
+    }
+
+    private void BindEvents()
+    {
+        m_Btn_Once.onClick.Add(new EventDelegate(Btn_Once_OnClick));
+        m_Btn_OnceMask.onClick.Add(new EventDelegate(Btn_OnceMask_OnClick));
+        m_Btn_Ten.onClick.Add(new EventDelegate(Btn_Ten_OnClick));
+        m_Btn_Fifty.onClick.Add(new EventDelegate(Btn_Fifty_OnClick));
+        m_Btn_RateDesc.onClick.Add(new EventDelegate(Btn_RateDesc_OnClick));
+    }
+
+    private void PartMemberDispose()
+    {
+        m_Panel_ItemList = null;
+        m_Obj_BlessSliderBar = null;
+        m_Obj_SliderEffectRoot = null;
+        m_Obj_OnceRedPoint = null;
+        m_Obj_AssetCostRoot = null;
+        m_Obj_OnceFreeDesc = null;
+
+        m_Lb_BlessValue = null;
+        m_Lb_FreeCountDown = null;
+        m_Lb_Once_Asset = null;
+        m_Lb_Once_YB = null;
+        m_Lb_Ten_Asset = null;
+        m_Lb_Ten_YB = null;
+        m_Lb_Fifth_Asset = null;
+        m_Lb_Fifth_YB = null;
+        m_Lb_AssetValue = null;
+
+        m_Btn_Once = null;
+        m_Btn_OnceMask = null;
+        m_Btn_Ten = null;
+        m_Btn_Fifty = null;
+        m_Btn_RateDesc = null;
+
+        m_OneSpr = null;
+        m_TenSpr = null;
+        m_FifSpr = null;
+        m_CostSpr = null;
+    }
+
+    protected override void InitData()
+    {
+        FXGROUPNAME = "LingBaoTreasureFx";
+        m_TreasureType = ETreasureType.ETreasureType_LingBao;
+        m_CostYuanBaoDicId = 30200034;
+        base.InitData();
+        m_BlessSlider = m_Obj_BlessSliderBar.GetComponent<UISlider>();
+        m_TreasureAssetCostLbList.Add(m_Lb_Once_Asset);
+        m_TreasureAssetCostLbList.Add(m_Lb_Ten_Asset);
+        m_TreasureAssetCostLbList.Add(m_Lb_Fifth_Asset);
+        m_YuanBaoCostLbList.Add(m_Lb_Once_YB);
+        m_YuanBaoCostLbList.Add(m_Lb_Ten_YB);
+        m_YuanBaoCostLbList.Add(m_Lb_Fifth_YB);
+    }
+
+    private void Start()
+    {
+        SetSpr();
+        InitTreasureItemList();
+        UpdateTreasureInfo();
+        InitYuanBaoCost();
+        UpdateFreeTime();
+    }
+
+    private void SetSpr()
+    {
+        m_OneSpr.spriteName = SetCoinSpr();
+        m_TenSpr.spriteName = SetCoinSpr();
+        m_FifSpr.spriteName = SetCoinSpr();
+        m_CostSpr.spriteName = SetCoinSpr();
+    }
+
+    private void InitTreasureItemList()
+    {
+        InitTreasureItemList(m_Panel_ItemList.transform);
+    }
+
+    protected override void SetOnceMaskActive(bool isShow)
+    {
+        UIChecker.SetActive(m_Btn_OnceMask.gameObject, isShow);
+    }
+
+    protected override void UpdateOnceBtnRedPoint()
+    {
+        bool showRedPoint = GameManager.Instance.UpAndRedPointManager.CheckLingBaoTreasureHunt();
+        UIChecker.SetActive(m_Obj_OnceRedPoint, showRedPoint);
+    }
+
+    protected override void SwitchFreeOnce()
+    {
+        UIChecker.SetActive(m_Lb_FreeCountDown.gameObject, !m_IsFreeTimeOnce);
+        UIChecker.SetActive(m_Obj_AssetCostRoot, !m_IsFreeTimeOnce);
+        UIChecker.SetActive(m_Obj_OnceFreeDesc, m_IsFreeTimeOnce);
+    }
+
+    protected override void SetFreeTime(string timeStr)
+    {
+        UIManager.SetLabel(m_Lb_FreeCountDown, timeStr);
+    }
+
+    protected override void SetAssetValue(int count)
+    {
+        UIManager.SetLabel(m_Lb_AssetValue, count.ToString());
+    }
+
+    protected override void UpdateTreasureBlessValue() 
+    {
+        m_TreasureValueInt = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMissionDataId_LingBaoTreasureValue);
+        var totalBelssValue = (float)m_TreasureData.Blessing;
+        var sliderValue = ((float)m_TreasureValueInt) / totalBelssValue;
+        if (float.IsNaN(sliderValue)) { sliderValue = 0f; }
+        m_BlessSlider.value = sliderValue;
+
+        StringBuilder strBuidler = MyStrBuilder.Get();
+        strBuidler.Append(m_TreasureValueInt);
+        strBuidler.Append("/");
+        strBuidler.Append(totalBelssValue);
+        string labelStr = strBuidler.ToString();
+        MyStrBuilder.Recycle(strBuidler);
+        UIManager.SetLabel(m_Lb_BlessValue, labelStr);
+
+        if (m_TreasureValueInt != 0)
+        {
+            if (m_Obj_SliderEffectRoot.transform.childCount == 0)
+            {
+                EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_jindutiao_huang_01_pop", m_Obj_SliderEffectRoot, 0, FXGROUPNAME, -1, null);
+            }
+            UIChecker.SetActive(m_Obj_SliderEffectRoot, true);
+        }
+        else
+        {
+            UIChecker.SetActive(m_Obj_SliderEffectRoot, false);
+        }
+    }
+
+    protected override void SetItemSelectOrder()
+    {
+        base.SetItemSelectOrder();
+
+        if(m_ItemIndexOrderList.Count < 3) { return; }
+
+        int temp = m_ItemIndexOrderList[2];
+        m_ItemIndexOrderList.RemoveAt(2);
+        m_ItemIndexOrderList.Add(temp);
+    }
+
+    public override void OnEnable()
+    {
+        base.OnEnable();
+    }
+
+    public override void OnDisable()
+    {
+        base.OnDisable();
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        PartMemberDispose();
+    }
+
+    private void Btn_Once_OnClick()
+    {
+        if(m_IsFreeTimeOnce)
+        {
+            SendCheckLevel2PwdMsg(ETreasureCountType.ETreasureCountType_Free);
+            return;
+        }
+        SendCheckLevel2PwdMsg(ETreasureCountType.ETreasureCountType_Once);
+    }
+
+    private void Btn_OnceMask_OnClick()
+    {
+        OnMaskClick();
+    }
+
+    private void Btn_Ten_OnClick()
+    {
+        SendCheckLevel2PwdMsg(ETreasureCountType.ETreasureCountType_Ten);
+    }
+
+    private void Btn_Fifty_OnClick()
+    {
+        SendCheckLevel2PwdMsg(ETreasureCountType.ETreasureCountType_Fifty);
+    }
+
+    private void Btn_RateDesc_OnClick()
+    {
+        RateDescBtnOnClick();
+    }
+}

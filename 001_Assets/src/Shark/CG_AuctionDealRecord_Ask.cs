@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Shark
+{
+	[global::MessageAttribute(373)]
+	[ProtoContract]
+	public class CG_AuctionDealRecord_Ask
+	{
+	}
+}

@@ -1,0 +1,27 @@
+using ProtoBuf;
+
+namespace Shark
+{
+    [global::MessageAttribute((ushort)1794)]
+    [global::ProtoBuf.ProtoContract]
+    public class CG_QQDaWanKaReward_Ask  {
+    
+        private bool IdHasVal;
+        public int _Id;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
+        public int Id
+        {
+            get { return _Id; }
+            set { _Id = value;IdHasVal = true;}
+        }
+        public bool IdSpecified
+        {
+            get
+            {
+                var _obj = Id;
+                return IdHasVal;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,6 @@
+internal class GC_PvpEnd_Handler
+{
+	public static void Execute(object msg)
+	{
+	}
+}

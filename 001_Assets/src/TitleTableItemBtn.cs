@@ -1,0 +1,7 @@
+using Shark;
+using UnityEngine;
+
+public class TitleTableItemBtn : ComponentBase
+{
+    public UILabel m_nameLabel;
+}

@@ -1,0 +1,6 @@
+using Shark;
+using UnityEngine;
+
+public class WorldCupHotGameUI : ComponentBase
+{
+}

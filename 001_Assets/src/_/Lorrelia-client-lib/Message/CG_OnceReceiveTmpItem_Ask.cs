@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace Shark
+{
+    [global::MessageAttribute(51)]
+    [ProtoBuf.ProtoContract()]
+    public class CG_OnceReceiveTmpItem_Ask {
+    }
+}

@@ -1,0 +1,9 @@
+using ProtoBuf;
+namespace Shark
+{
+	[global::MessageAttribute(520)]
+	[global::ProtoBuf.ProtoContract()]
+	public class CG_ActiveBloodAwaken_Ask
+	{
+	}
+}

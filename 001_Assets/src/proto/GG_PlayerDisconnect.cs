@@ -1,0 +1,9 @@
+using ProtoBuf;
+namespace Shark
+{
+	[global::MessageAttribute(526)]
+	[global::ProtoBuf.ProtoContract()]
+	public class GG_PlayerDisconnect
+	{
+	}
+}
