@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Threading;
+using Shark;
+using Xunit;
+
+// NetWorkHelper is one per process: the tests that drive it run one at a time.
+[CollectionDefinition("network", DisableParallelization = true)]
+public class NetworkCollection
+{
+}
+
+// Collects the lines that the game server's stand-in prints.
+public class LineLog : TextWriter
+{
+	readonly StringBuilder m_Line = new StringBuilder();
+	public readonly BlockingCollection<string> Lines = new BlockingCollection<string>();
+
+	public override Encoding Encoding { get { return Encoding.UTF8; } }
+
+	public override void Write(char value)
+	{
+		lock (m_Line)
+		{
+			if (value == '\n')
+			{
+				Lines.Add(m_Line.ToString().TrimEnd('\r'));
+				m_Line.Clear();
+			}
+			else
+			{
+				m_Line.Append(value);
+			}
+		}
+	}
+
+	public string Next(int timeoutMs = 5000)
+	{
+		string line;
+		Assert.True(Lines.TryTake(out line, timeoutMs), "the server printed nothing");
+		return line;
+	}
+}
+
+[Collection("network")]
+public class NetWorkHelperTests
+{
+	[Fact]
+	public void MessagesGoBothWaysOverLoopbackAndAClosedConnectionIsReported()
+	{
+		string replies = Path.GetTempFileName();
+		File.WriteAllText(replies, "# test\nCG_DecomposeJieYuan_Ask -> GC_ENTER_SCENE {\"sceneclass\":1,\"sceneinst\":2,\"mainplayerserverid\":42,\"posX\":1.5}\n");
+		MessageJson json = new MessageJson();
+		LineLog printed = new LineLog();
+		GameServer server = new GameServer(json, ReplyBook.Load(replies, json), printed, TextWriter.Null);
+		server.Start(0);
+		try
+		{
+			NetWorkHelper net = NetWorkHelper.Instance;
+			bool connected = false;
+			List<object> received = new List<object>();
+			List<string> reasons = new List<string>();
+			net.m_ActOnConnect = () => { connected = true; };
+			net.m_ActProcessData = msg => { received.Add(msg); };
+			net.m_ActOnDisConnect = reason => { reasons.Add(reason); };
+			net.ShowConnectFail = desc => { throw new Exception("connect failed: " + desc); };
+
+			net.ConnectServer("127.0.0.1", server.Port);
+			Assert.True(connected);
+			Assert.True(net.IsMainServerIsCurrentServer());
+
+			CG_DecomposeJieYuan_Ask ask = new CG_DecomposeJieYuan_Ask();
+			ask.List.AddRange(new long[] { 5, 40000000000L });
+			Assert.True(net.SendMessage(ask));
+			Assert.Equal("CG_DecomposeJieYuan_Ask {\"List\":[5,40000000000]}", printed.Next());
+
+			DateTime until = DateTime.Now.AddSeconds(5);
+			while (received.Count == 0 && DateTime.Now < until)
+			{
+				net.OnRecvMessage();
+			}
+			GC_ENTER_SCENE enter = Assert.IsType<GC_ENTER_SCENE>(Assert.Single(received));
+			Assert.Equal(1, enter.sceneclass);
+			Assert.Equal(2, enter.sceneinst);
+			Assert.Equal(42, enter.mainplayerserverid);
+			Assert.Equal(1.5f, enter.posX);
+			Assert.True(net.ReceivedBytes > 6);
+
+			server.SendToAll("GC_ENTER_SCENE {\"sceneclass\":3}");
+			server.CloseClients();
+			until = DateTime.Now.AddSeconds(5);
+			while (reasons.Count == 0 && DateTime.Now < until)
+			{
+				net.OnRecvMessage();
+			}
+			Assert.Equal(2, received.Count);
+			Assert.Equal(3, ((GC_ENTER_SCENE)received[1]).sceneclass);
+			Assert.Equal(new List<string> { NetWorkHelper.LostReason }, reasons);
+			Assert.Null(NettyWorkHelper.Instance.tcpClient);
+		}
+		finally
+		{
+			NetWorkHelper.Instance.Disconnect();
+			server.Stop();
+			File.Delete(replies);
+		}
+	}
+}
