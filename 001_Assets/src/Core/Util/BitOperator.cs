@@ -1,0 +1,62 @@
+/// <summary>
+/// Reads and sets single bits of the flag words the server sends (function-open flags, mission data, settings).
+/// Bit 0 is the lowest bit.
+/// </summary>
+public static class BitOperator
+{
+	// named bits of PlayerData.FunctionOpen
+	public enum EBitFlagEnum
+	{
+		EBFE_VipCardFunction = 0,
+	}
+
+	public static bool GetBitFlag(int value, int index)
+	{
+		return (value & (1 << index)) != 0;
+	}
+
+	public static bool GetBitFlag(uint value, int index)
+	{
+		return (value & (1u << index)) != 0;
+	}
+
+	public static bool GetBitFlag(long value, int index)
+	{
+		return (value & (1L << index)) != 0;
+	}
+
+	public static bool GetBitFlag(ulong value, int index)
+	{
+		return (value & (1UL << index)) != 0;
+	}
+
+	public static bool GetBitFlag(int value, EBitFlagEnum flag)
+	{
+		return GetBitFlag(value, (int)flag);
+	}
+
+	public static bool GetBitFlag(long value, EBitFlagEnum flag)
+	{
+		return GetBitFlag(value, (int)flag);
+	}
+
+	public static int SetBitFlag(int value, int index, bool set)
+	{
+		return set ? value | (1 << index) : value & ~(1 << index);
+	}
+
+	public static uint SetBitFlag(uint value, int index, bool set)
+	{
+		return set ? value | (1u << index) : value & ~(1u << index);
+	}
+
+	public static long SetBitFlag(long value, int index, bool set)
+	{
+		return set ? value | (1L << index) : value & ~(1L << index);
+	}
+
+	public static ulong SetBitFlag(ulong value, int index, bool set)
+	{
+		return set ? value | (1UL << index) : value & ~(1UL << index);
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+public class CoreUtilTests
+{
+	[Fact]
+	public void EventReachesRegisteredHandlersWithItsArgumentsAndNotAfterUnRegister()
+	{
+		List<string> got = new List<string>();
+		Action<int, string> handler = (n, s) => got.Add(n + ":" + s);
+		CEventManager.Instance.RegisterEvent<int, string>(EEventType.Event_LoginSuccess, handler);
+		CEventManager.Instance.FireEvent<int, string>(EEventType.Event_LoginSuccess, 3, "a");
+		CEventManager.Instance.UnRegisterEvent<int, string>(EEventType.Event_LoginSuccess, handler);
+		CEventManager.Instance.FireEvent<int, string>(EEventType.Event_LoginSuccess, 4, "b");
+		Assert.Equal(new[] { "3:a" }, got);
+	}
+
+	private int m_Count;
+
+	private void OnLevel()
+	{
+		m_Count++;
+	}
+
+	[Fact]
+	public void MethodGroupHandlerIsRemovedByANewDelegateOfTheSameMethodAndCallbackRunsAfterFiring()
+	{
+		CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateMainPlayerLevel, OnLevel);
+		CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateMainPlayerLevel, OnLevel);
+		int countAtCallback = -1;
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerLevel, () => countAtCallback = m_Count);
+		CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateMainPlayerLevel, OnLevel);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerLevel);
+		Assert.Equal(1, m_Count);
+		Assert.Equal(1, countAtCallback);
+	}
+
+	[Fact]
+	public void HandlerThatUnRegistersWhileFiringDoesNotStopTheOthers()
+	{
+		List<int> got = new List<int>();
+		Action<long> second = v => got.Add(2);
+		Action<long> first = null;
+		first = v =>
+		{
+			got.Add(1);
+			CEventManager.Instance.UnRegisterEvent<long>(EEventType.Event_UpdateExpLabel, first);
+		};
+		CEventManager.Instance.RegisterEvent<long>(EEventType.Event_UpdateExpLabel, first);
+		CEventManager.Instance.RegisterEvent<long>(EEventType.Event_UpdateExpLabel, second);
+		CEventManager.Instance.FireEvent<long>(EEventType.Event_UpdateExpLabel, 5L);
+		CEventManager.Instance.FireEvent<long>(EEventType.Event_UpdateExpLabel, 6L);
+		CEventManager.Instance.UnRegisterEvent<long>(EEventType.Event_UpdateExpLabel, second);
+		Assert.Equal(new[] { 1, 2, 2 }, got);
+	}
+}
