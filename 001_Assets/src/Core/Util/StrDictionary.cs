@@ -1,0 +1,94 @@
+using System.Text;
+using System.Text.RegularExpressions;
+using Shark;
+
+/// <summary>
+/// The game's texts by id (table StrDictionary). An id is written as a number or as "#{id}" (the form the server
+/// sends in GC_Tips and chat). Arguments fill the text's {0}, {1} ... places. The _WithNameSex forms also put the
+/// main player's name for "#N" and choose by the player's sex in "#S(text for a man|text for a woman)".
+/// </summary>
+public class StrDictionary
+{
+	private static readonly Regex m_IdRef = new Regex(@"#\{(\d+)\}");
+	private static readonly Regex m_SexChoice = new Regex(@"#S\(([^|)]*)\|([^)]*)\)");
+
+	private static string GetText(int id)
+	{
+		FB_StrDictionary data = FB_StrDictionaryProvider.Instance.GetDataById(id);
+		if (data == null || data.StrDictionary == null)
+		{
+			return null;
+		}
+		return data.StrDictionary;
+	}
+
+	private static string Format(string text, object[] args)
+	{
+		if (args == null || args.Length == 0)
+		{
+			return text;
+		}
+		return string.Format(text, args);
+	}
+
+	public static string GetClientDictionaryString(int id, params object[] args)
+	{
+		string text = GetText(id);
+		if (text == null)
+		{
+			return "#{" + id + "}";
+		}
+		return Format(text, args);
+	}
+
+	// "#{123}" or "123"
+	public static string GetClientDictionaryString(string id, params object[] args)
+	{
+		if (string.IsNullOrEmpty(id))
+		{
+			return string.Empty;
+		}
+		Match match = m_IdRef.Match(id);
+		int nId;
+		if (match.Success && match.Index == 0 && match.Length == id.Length)
+		{
+			return GetClientDictionaryString(int.Parse(match.Groups[1].Value), args);
+		}
+		if (int.TryParse(id, out nId))
+		{
+			return GetClientDictionaryString(nId, args);
+		}
+		return Format(id, args);
+	}
+
+	public static string GetClientDictionaryString_WithNameSex(int id, params object[] args)
+	{
+		return GetClientString_WithNameSex(GetClientDictionaryString(id, args));
+	}
+
+	public static string GetClientString_WithNameSex(string text)
+	{
+		if (string.IsNullOrEmpty(text))
+		{
+			return text;
+		}
+		string name = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.RoleName;
+		bool isWoman = GameManager.gameManager.PlayerDataPool.AttrData.Sex == 2;
+		text = text.Replace("#N", name);
+		return m_SexChoice.Replace(text, m => isWoman ? m.Groups[2].Value : m.Groups[1].Value);
+	}
+
+	// each "#{id}" in a server text becomes the text of that id
+	public static string GetServerDictionaryFormatString(string text)
+	{
+		if (string.IsNullOrEmpty(text))
+		{
+			return text;
+		}
+		return m_IdRef.Replace(text, m =>
+		{
+			string found = GetText(int.Parse(m.Groups[1].Value));
+			return found ?? m.Value;
+		});
+	}
+}
