@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Games.Scene;
 using UnityEngine;
+using Shark;
 namespace Games.LogicObj
 {
     public class BubbleParam

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Shark;
 
 public partial class TipsBtnItem : ComponentBase
 {

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Shark;
 
 public class DiamondInlayedTips : ComponentBase
 {

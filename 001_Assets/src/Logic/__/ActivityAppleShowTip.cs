@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using hotfix.FB;
 using UnityEngine;
+using Shark;
 
 public class ActivityAppleShowTip : ComponentBase
 {

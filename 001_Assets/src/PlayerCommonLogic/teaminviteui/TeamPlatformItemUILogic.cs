@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using Shark;
 
 //平台玩法
 public class TeamPlatformItemUILogic : ComponentBase

@@ -1,3 +1,4 @@
+using Shark;
 public class AnalyzeLogic : System.IDisposable
 {
     public string Icon { get; set; }

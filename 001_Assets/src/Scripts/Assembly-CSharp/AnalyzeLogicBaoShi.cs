@@ -1,3 +1,4 @@
+using Shark;
 public class AnalyzeLogicBaoShi : AnalyzeLogic
 {
     public AnalyzeLogicBaoShi()

@@ -1,3 +1,4 @@
+using Shark;
 public class AnalyzeLogicBloodMix : AnalyzeLogic
 {
     public AnalyzeLogicBloodMix()

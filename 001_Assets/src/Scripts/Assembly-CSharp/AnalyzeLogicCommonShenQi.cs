@@ -1,3 +1,4 @@
+using Shark;
 public class AnalyzeLogicCommonShenQi : AnalyzeLogic
 {
     public AnalyzeLogicCommonShenQi()

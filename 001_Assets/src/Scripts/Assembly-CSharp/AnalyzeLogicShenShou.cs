@@ -1,3 +1,4 @@
+using Shark;
 public class AnalyzeLogicShenShou : AnalyzeLogic
 {
     public AnalyzeLogicShenShou()

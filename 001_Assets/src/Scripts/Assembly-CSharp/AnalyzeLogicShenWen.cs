@@ -1,3 +1,4 @@
+using Shark;
 public class AnalyzeLogicShenWen : AnalyzeLogic
 {
     public AnalyzeLogicShenWen()

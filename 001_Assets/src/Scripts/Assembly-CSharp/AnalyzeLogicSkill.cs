@@ -1,3 +1,4 @@
+using Shark;
 public class AnalyzeLogicSkill : AnalyzeLogic
 {
     public AnalyzeLogicSkill()

@@ -3,6 +3,7 @@ using Games.LogicObj;
 using Games.Item;
 using Games.Mission;
 using UnityEngine;
+using Shark;
 
 public class FindReward : ComponentBase
 {

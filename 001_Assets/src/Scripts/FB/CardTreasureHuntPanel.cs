@@ -1,3 +1,4 @@
+using Shark;
 #region Using declarations
 
 using FB;

@@ -5,6 +5,7 @@ using Games.Animation_Modle;
 using Games.LogicObj;
 using UnityEngine;
 using UnityEngine.AI;
+using Shark;
 
 public class Obj_StarSoul : ComponentBase
 {

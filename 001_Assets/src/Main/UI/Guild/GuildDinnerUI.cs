@@ -3,6 +3,7 @@ using GameUI.Compose;
 using Games.LogicObj;
 using UnityEngine;
 using System;
+using Shark;
 
 public class GuildDinnerUI : ComponentBase
 {

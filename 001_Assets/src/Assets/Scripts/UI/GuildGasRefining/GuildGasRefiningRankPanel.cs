@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using GameUI = Games.UI;
+using Shark;
 
 /// <summary>
 /// 公会冶炼积分排行面板

@@ -2,6 +2,7 @@ using GCGame;
 using GCGame.Table;
 using Games.Item;
 using UnityEngine;
+using Shark;
 
 public class RingTips : ComponentBase
 {

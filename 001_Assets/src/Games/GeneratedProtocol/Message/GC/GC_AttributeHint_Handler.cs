@@ -1,4 +1,5 @@
 using Games.GlobeDefine;
+using Shark;
 
 public class GC_AttributeHint_Handler
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Games.LogicObj;
 using LitJson;
+using Shark;
 
 public class GC_Player_Relive_Handler
 {

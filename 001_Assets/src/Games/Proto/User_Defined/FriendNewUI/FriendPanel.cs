@@ -4,6 +4,7 @@ using GameCore.UI_AUTOGEN_ENGINE;
 using Games.EventRegister;
 using Games.GlobeDefine;
 using UnityEngine;
+using Shark;
 public class FriendPanel : PopUIControl
 {
     private GameObject m_ParentForGoldItem;

@@ -4,6 +4,7 @@ using System.Text;
 using System.Collections;
 using Games.Item;
 using UnityLog = UnityEngine.Debug;
+using Shark;
 
 public class EquipFusionUILogic : ComponentBase 
 {

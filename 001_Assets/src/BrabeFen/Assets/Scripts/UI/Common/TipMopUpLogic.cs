@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Games.GlobeDefine;
 using Games.Item;
 using UnityEngine;
+using Shark;
 
 public class TipMopUpLogic : ComponentBase 
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using Shark;
 
 public class LeftSubItem : ComponentBase
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Shark;
 
 public class ShenWangZhanLingData
 {

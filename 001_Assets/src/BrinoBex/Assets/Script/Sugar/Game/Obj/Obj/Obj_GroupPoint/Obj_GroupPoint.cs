@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Games.Scene;
 using Games.GlobeDefine;
+using Shark;
 
 namespace Games.LogicObj
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Shark;
 /// <summary>
 /// 聚宝盆数据
 /// </summary>

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_AchievementBaseProvider : FBProvider<FB_AchievementBaseProvider, FB_AchievementBase>
+	{
+	}
+}

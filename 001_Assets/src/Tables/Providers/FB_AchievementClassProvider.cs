@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_AchievementClassProvider : FBProvider<FB_AchievementClassProvider, FB_AchievementClass>
+	{
+	}
+}

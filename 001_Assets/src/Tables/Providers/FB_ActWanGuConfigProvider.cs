@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActWanGuConfigProvider : FBProvider<FB_ActWanGuConfigProvider, FB_ActWanGuConfig>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActWanGuMissionBaseProvider : FBProvider<FB_ActWanGuMissionBaseProvider, FB_ActWanGuMissionBase>
+	{
+	}
+}

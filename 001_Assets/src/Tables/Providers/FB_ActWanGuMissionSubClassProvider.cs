@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActWanGuMissionSubClassProvider : FBProvider<FB_ActWanGuMissionSubClassProvider, FB_ActWanGuMissionSubClass>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActivityAncientSealProessRewardProvider : FBProvider<FB_ActivityAncientSealProessRewardProvider, FB_ActivityAncientSealProessReward>
+	{
+	}
+}

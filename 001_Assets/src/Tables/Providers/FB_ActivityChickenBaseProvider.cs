@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActivityChickenBaseProvider : FBProvider<FB_ActivityChickenBaseProvider, FB_ActivityChickenBase>
+	{
+	}
+}

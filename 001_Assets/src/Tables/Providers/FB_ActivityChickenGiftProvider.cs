@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActivityChickenGiftProvider : FBProvider<FB_ActivityChickenGiftProvider, FB_ActivityChickenGift>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActivityDaZhiGouRewardProvider : FBProvider<FB_ActivityDaZhiGouRewardProvider, FB_ActivityDaZhiGouReward>
+	{
+	}
+}

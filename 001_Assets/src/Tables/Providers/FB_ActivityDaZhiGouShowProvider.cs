@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActivityDaZhiGouShowProvider : FBProvider<FB_ActivityDaZhiGouShowProvider, FB_ActivityDaZhiGouShow>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActivityPrayProvider : FBProvider<FB_ActivityPrayProvider, FB_ActivityPray>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActivityPrayShopProvider : FBProvider<FB_ActivityPrayShopProvider, FB_ActivityPrayShop>
+	{
+	}
+}

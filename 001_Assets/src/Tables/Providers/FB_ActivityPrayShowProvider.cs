@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActivityPrayShowProvider : FBProvider<FB_ActivityPrayShowProvider, FB_ActivityPrayShow>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActivityShowBaseProvider : FBProvider<FB_ActivityShowBaseProvider, FB_ActivityShowBase>
+	{
+	}
+}

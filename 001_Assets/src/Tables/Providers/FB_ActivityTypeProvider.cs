@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ActivityTypeProvider : FBProvider<FB_ActivityTypeProvider, FB_ActivityType>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_AdvancedBaseProvider : FBProvider<FB_AdvancedBaseProvider, FB_AdvancedBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_AllActivityProvider : FBProvider<FB_AllActivityProvider, FB_AllActivity>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_AncientSealShopItemProvider : FBProvider<FB_AncientSealShopItemProvider, FB_AncientSealShopItem>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_AreaCodeProvider : FBProvider<FB_AreaCodeProvider, FB_AreaCode>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ArenaRewardProvider : FBProvider<FB_ArenaRewardProvider, FB_ArenaReward>
+	{
+	}
+}

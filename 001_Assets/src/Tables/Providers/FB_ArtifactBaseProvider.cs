@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ArtifactBaseProvider : FBProvider<FB_ArtifactBaseProvider, FB_ArtifactBase>
+	{
+	}
+}

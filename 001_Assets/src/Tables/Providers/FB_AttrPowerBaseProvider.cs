@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_AttrPowerBaseProvider : FBProvider<FB_AttrPowerBaseProvider, FB_AttrPowerBase>
+	{
+	}
+}

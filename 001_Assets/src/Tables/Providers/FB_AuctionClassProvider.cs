@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_AuctionClassProvider : FBProvider<FB_AuctionClassProvider, FB_AuctionClass>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_AuctionTypeProvider : FBProvider<FB_AuctionTypeProvider, FB_AuctionType>
+	{
+	}
+}

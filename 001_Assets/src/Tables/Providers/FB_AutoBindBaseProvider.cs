@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_AutoBindBaseProvider : FBProvider<FB_AutoBindBaseProvider, FB_AutoBindBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_BenYuanItemLevelUpProvider : FBProvider<FB_BenYuanItemLevelUpProvider, FB_BenYuanItemLevelUp>
+	{
+	}
+}

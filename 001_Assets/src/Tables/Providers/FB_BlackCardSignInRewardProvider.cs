@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_BlackCardSignInRewardProvider : FBProvider<FB_BlackCardSignInRewardProvider, FB_BlackCardSignInReward>
+	{
+	}
+}

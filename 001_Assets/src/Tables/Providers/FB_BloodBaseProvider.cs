@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_BloodBaseProvider : FBProvider<FB_BloodBaseProvider, FB_BloodBase>
+	{
+	}
+}

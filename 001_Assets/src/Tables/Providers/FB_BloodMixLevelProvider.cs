@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_BloodMixLevelProvider : FBProvider<FB_BloodMixLevelProvider, FB_BloodMixLevel>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_BloodMixProvider : FBProvider<FB_BloodMixProvider, FB_BloodMix>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_BloodPossessedProvider : FBProvider<FB_BloodPossessedProvider, FB_BloodPossessed>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_BossInvestProvider : FBProvider<FB_BossInvestProvider, FB_BossInvest>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_BossInvestTypeProvider : FBProvider<FB_BossInvestTypeProvider, FB_BossInvestType>
+	{
+	}
+}

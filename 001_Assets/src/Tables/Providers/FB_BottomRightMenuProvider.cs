@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_BottomRightMenuProvider : FBProvider<FB_BottomRightMenuProvider, FB_BottomRightMenu>
+	{
+	}
+}

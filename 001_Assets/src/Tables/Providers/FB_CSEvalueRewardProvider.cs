@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CSEvalueRewardProvider : FBProvider<FB_CSEvalueRewardProvider, FB_CSEvalueReward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CardBaseProvider : FBProvider<FB_CardBaseProvider, FB_CardBase>
+	{
+	}
+}

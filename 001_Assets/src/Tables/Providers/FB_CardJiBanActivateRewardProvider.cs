@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CardJiBanActivateRewardProvider : FBProvider<FB_CardJiBanActivateRewardProvider, FB_CardJiBanActivateReward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CardXunBaoBaseProvider : FBProvider<FB_CardXunBaoBaseProvider, FB_CardXunBaoBase>
+	{
+	}
+}

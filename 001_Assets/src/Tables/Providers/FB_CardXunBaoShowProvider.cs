@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CardXunBaoShowProvider : FBProvider<FB_CardXunBaoShowProvider, FB_CardXunBaoShow>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ChangeJobPhaseProvider : FBProvider<FB_ChangeJobPhaseProvider, FB_ChangeJobPhase>
+	{
+	}
+}

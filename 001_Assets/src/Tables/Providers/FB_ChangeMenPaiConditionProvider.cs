@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ChangeMenPaiConditionProvider : FBProvider<FB_ChangeMenPaiConditionProvider, FB_ChangeMenPaiCondition>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ChapterCardBaseProvider : FBProvider<FB_ChapterCardBaseProvider, FB_ChapterCardBase>
+	{
+	}
+}

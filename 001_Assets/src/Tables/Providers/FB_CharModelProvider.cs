@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CharModelProvider : FBProvider<FB_CharModelProvider, FB_CharModel>
+	{
+	}
+}

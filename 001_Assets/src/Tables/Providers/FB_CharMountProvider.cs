@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CharMountProvider : FBProvider<FB_CharMountProvider, FB_CharMount>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CharWingProvider : FBProvider<FB_CharWingProvider, FB_CharWing>
+	{
+	}
+}

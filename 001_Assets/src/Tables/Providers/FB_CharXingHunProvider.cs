@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CharXingHunProvider : FBProvider<FB_CharXingHunProvider, FB_CharXingHun>
+	{
+	}
+}

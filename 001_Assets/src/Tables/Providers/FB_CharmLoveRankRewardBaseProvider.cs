@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CharmLoveRankRewardBaseProvider : FBProvider<FB_CharmLoveRankRewardBaseProvider, FB_CharmLoveRankRewardBase>
+	{
+	}
+}

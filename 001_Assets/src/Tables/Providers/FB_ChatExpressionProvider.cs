@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ChatExpressionProvider : FBProvider<FB_ChatExpressionProvider, FB_ChatExpression>
+	{
+	}
+}

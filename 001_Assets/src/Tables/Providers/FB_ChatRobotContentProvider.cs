@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ChatRobotContentProvider : FBProvider<FB_ChatRobotContentProvider, FB_ChatRobotContent>
+	{
+	}
+}

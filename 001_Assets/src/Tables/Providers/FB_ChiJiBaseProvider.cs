@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ChiJiBaseProvider : FBProvider<FB_ChiJiBaseProvider, FB_ChiJiBase>
+	{
+	}
+}

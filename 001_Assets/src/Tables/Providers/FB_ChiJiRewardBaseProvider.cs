@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ChiJiRewardBaseProvider : FBProvider<FB_ChiJiRewardBaseProvider, FB_ChiJiRewardBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ChongJiGiftProvider : FBProvider<FB_ChongJiGiftProvider, FB_ChongJiGift>
+	{
+	}
+}

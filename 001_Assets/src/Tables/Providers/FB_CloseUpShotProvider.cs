@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CloseUpShotProvider : FBProvider<FB_CloseUpShotProvider, FB_CloseUpShot>
+	{
+	}
+}

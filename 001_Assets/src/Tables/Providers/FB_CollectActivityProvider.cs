@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CollectActivityProvider : FBProvider<FB_CollectActivityProvider, FB_CollectActivity>
+	{
+	}
+}

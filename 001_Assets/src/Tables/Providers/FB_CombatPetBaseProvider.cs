@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CombatPetBaseProvider : FBProvider<FB_CombatPetBaseProvider, FB_CombatPetBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CombatPetRewardProvider : FBProvider<FB_CombatPetRewardProvider, FB_CombatPetReward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CombatPetSceneProvider : FBProvider<FB_CombatPetSceneProvider, FB_CombatPetScene>
+	{
+	}
+}

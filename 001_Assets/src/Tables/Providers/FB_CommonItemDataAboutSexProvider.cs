@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CommonItemDataAboutSexProvider : FBProvider<FB_CommonItemDataAboutSexProvider, FB_CommonItemDataAboutSex>
+	{
+	}
+}

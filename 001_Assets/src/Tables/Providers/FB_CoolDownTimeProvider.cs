@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CoolDownTimeProvider : FBProvider<FB_CoolDownTimeProvider, FB_CoolDownTime>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CopySceneMoNengFeiXuProvider : FBProvider<FB_CopySceneMoNengFeiXuProvider, FB_CopySceneMoNengFeiXu>
+	{
+	}
+}

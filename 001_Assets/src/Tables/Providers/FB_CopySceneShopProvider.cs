@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CopySceneShopProvider : FBProvider<FB_CopySceneShopProvider, FB_CopySceneShop>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CopySceneStageDicProvider : FBProvider<FB_CopySceneStageDicProvider, FB_CopySceneStageDic>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CopySceneTowerSkillProvider : FBProvider<FB_CopySceneTowerSkillProvider, FB_CopySceneTowerSkill>
+	{
+	}
+}

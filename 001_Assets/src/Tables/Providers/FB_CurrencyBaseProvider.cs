@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_CurrencyBaseProvider : FBProvider<FB_CurrencyBaseProvider, FB_CurrencyBase>
+	{
+	}
+}

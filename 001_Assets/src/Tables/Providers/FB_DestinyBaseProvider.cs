@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DestinyBaseProvider : FBProvider<FB_DestinyBaseProvider, FB_DestinyBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DestinyBloodBaseProvider : FBProvider<FB_DestinyBloodBaseProvider, FB_DestinyBloodBase>
+	{
+	}
+}

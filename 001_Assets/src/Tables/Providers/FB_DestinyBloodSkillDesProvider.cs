@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DestinyBloodSkillDesProvider : FBProvider<FB_DestinyBloodSkillDesProvider, FB_DestinyBloodSkillDes>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DestinyCultureLevelUpProvider : FBProvider<FB_DestinyCultureLevelUpProvider, FB_DestinyCultureLevelUp>
+	{
+	}
+}

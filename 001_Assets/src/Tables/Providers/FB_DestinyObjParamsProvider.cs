@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DestinyObjParamsProvider : FBProvider<FB_DestinyObjParamsProvider, FB_DestinyObjParams>
+	{
+	}
+}

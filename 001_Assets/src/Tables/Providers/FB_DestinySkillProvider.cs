@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DestinySkillProvider : FBProvider<FB_DestinySkillProvider, FB_DestinySkill>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DiamondBaseProvider : FBProvider<FB_DiamondBaseProvider, FB_DiamondBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DiamondCuiLianProvider : FBProvider<FB_DiamondCuiLianProvider, FB_DiamondCuiLian>
+	{
+	}
+}

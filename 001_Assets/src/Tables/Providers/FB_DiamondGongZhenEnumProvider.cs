@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DiamondGongZhenEnumProvider : FBProvider<FB_DiamondGongZhenEnumProvider, FB_DiamondGongZhenEnum>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DiamondGongZhenProvider : FBProvider<FB_DiamondGongZhenProvider, FB_DiamondGongZhen>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DorveraKunDuoBaoBaseProvider : FBProvider<FB_DorveraKunDuoBaoBaseProvider, FB_DorveraKunDuoBaoBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DorveraKunDuoBaoGetIntegralProvider : FBProvider<FB_DorveraKunDuoBaoGetIntegralProvider, FB_DorveraKunDuoBaoGetIntegral>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EffectProvider : FBProvider<FB_EffectProvider, FB_Effect>
+	{
+	}
+}

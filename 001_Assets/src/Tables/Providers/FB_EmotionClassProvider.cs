@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EmotionClassProvider : FBProvider<FB_EmotionClassProvider, FB_EmotionClass>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipAttrProvider : FBProvider<FB_EquipAttrProvider, FB_EquipAttr>
+	{
+	}
+}

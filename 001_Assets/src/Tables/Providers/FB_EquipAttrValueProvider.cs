@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipAttrValueProvider : FBProvider<FB_EquipAttrValueProvider, FB_EquipAttrValue>
+	{
+	}
+}

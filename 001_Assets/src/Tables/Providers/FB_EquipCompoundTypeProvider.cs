@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipCompoundTypeProvider : FBProvider<FB_EquipCompoundTypeProvider, FB_EquipCompoundType>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipCompoundTypeShenZhuangProvider : FBProvider<FB_EquipCompoundTypeShenZhuangProvider, FB_EquipCompoundTypeShenZhuang>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipExtraAttrProvider : FBProvider<FB_EquipExtraAttrProvider, FB_EquipExtraAttr>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipFavPointProvider : FBProvider<FB_EquipFavPointProvider, FB_EquipFavPoint>
+	{
+	}
+}

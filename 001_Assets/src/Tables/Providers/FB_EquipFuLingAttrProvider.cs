@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipFuLingAttrProvider : FBProvider<FB_EquipFuLingAttrProvider, FB_EquipFuLingAttr>
+	{
+	}
+}

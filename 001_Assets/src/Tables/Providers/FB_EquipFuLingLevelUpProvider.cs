@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipFuLingLevelUpProvider : FBProvider<FB_EquipFuLingLevelUpProvider, FB_EquipFuLingLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipFusionBaseProvider : FBProvider<FB_EquipFusionBaseProvider, FB_EquipFusionBase>
+	{
+	}
+}

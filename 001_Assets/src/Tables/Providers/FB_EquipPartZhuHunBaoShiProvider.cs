@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipPartZhuHunBaoShiProvider : FBProvider<FB_EquipPartZhuHunBaoShiProvider, FB_EquipPartZhuHunBaoShi>
+	{
+	}
+}

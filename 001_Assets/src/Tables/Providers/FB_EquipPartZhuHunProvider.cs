@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipPartZhuHunProvider : FBProvider<FB_EquipPartZhuHunProvider, FB_EquipPartZhuHun>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipSlotResonanceProvider : FBProvider<FB_EquipSlotResonanceProvider, FB_EquipSlotResonance>
+	{
+	}
+}

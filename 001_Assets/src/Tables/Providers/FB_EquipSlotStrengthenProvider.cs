@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipSlotStrengthenProvider : FBProvider<FB_EquipSlotStrengthenProvider, FB_EquipSlotStrengthen>
+	{
+	}
+}

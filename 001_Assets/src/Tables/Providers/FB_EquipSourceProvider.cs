@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipSourceProvider : FBProvider<FB_EquipSourceProvider, FB_EquipSource>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EquipTipsProvider : FBProvider<FB_EquipTipsProvider, FB_EquipTips>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EternalTreasureProvider : FBProvider<FB_EternalTreasureProvider, FB_EternalTreasure>
+	{
+	}
+}

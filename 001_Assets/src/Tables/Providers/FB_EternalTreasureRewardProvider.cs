@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_EternalTreasureRewardProvider : FBProvider<FB_EternalTreasureRewardProvider, FB_EternalTreasureReward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_FakeObjectProvider : FBProvider<FB_FakeObjectProvider, FB_FakeObject>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_FindRewardClassProvider : FBProvider<FB_FindRewardClassProvider, FB_FindRewardClass>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_FittingBaseProvider : FBProvider<FB_FittingBaseProvider, FB_FittingBase>
+	{
+	}
+}

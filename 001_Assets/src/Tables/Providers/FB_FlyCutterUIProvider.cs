@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_FlyCutterUIProvider : FBProvider<FB_FlyCutterUIProvider, FB_FlyCutterUI>
+	{
+	}
+}

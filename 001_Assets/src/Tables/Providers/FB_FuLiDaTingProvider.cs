@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_FuLiDaTingProvider : FBProvider<FB_FuLiDaTingProvider, FB_FuLiDaTing>
+	{
+	}
+}

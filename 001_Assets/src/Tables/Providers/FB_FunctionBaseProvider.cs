@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_FunctionBaseProvider : FBProvider<FB_FunctionBaseProvider, FB_FunctionBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_FunctionPrepareProvider : FBProvider<FB_FunctionPrepareProvider, FB_FunctionPrepare>
+	{
+	}
+}

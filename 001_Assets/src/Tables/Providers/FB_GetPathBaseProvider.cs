@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GetPathBaseProvider : FBProvider<FB_GetPathBaseProvider, FB_GetPathBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GetPathInfoProvider : FBProvider<FB_GetPathInfoProvider, FB_GetPathInfo>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GodWeaponLevelProvider : FBProvider<FB_GodWeaponLevelProvider, FB_GodWeaponLevel>
+	{
+	}
+}

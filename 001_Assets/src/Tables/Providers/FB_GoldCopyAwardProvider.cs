@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GoldCopyAwardProvider : FBProvider<FB_GoldCopyAwardProvider, FB_GoldCopyAward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GoldenBadgeBaseProvider : FBProvider<FB_GoldenBadgeBaseProvider, FB_GoldenBadgeBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GoldenBadgeLevelUpProvider : FBProvider<FB_GoldenBadgeLevelUpProvider, FB_GoldenBadgeLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GroupPointProvider : FBProvider<FB_GroupPointProvider, FB_GroupPoint>
+	{
+	}
+}

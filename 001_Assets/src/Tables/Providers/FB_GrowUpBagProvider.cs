@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GrowUpBagProvider : FBProvider<FB_GrowUpBagProvider, FB_GrowUpBag>
+	{
+	}
+}

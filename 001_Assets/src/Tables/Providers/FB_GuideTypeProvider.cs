@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GuideTypeProvider : FBProvider<FB_GuideTypeProvider, FB_GuideType>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GuildBaseProvider : FBProvider<FB_GuildBaseProvider, FB_GuildBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GuildBlessBaseProvider : FBProvider<FB_GuildBlessBaseProvider, FB_GuildBlessBase>
+	{
+	}
+}

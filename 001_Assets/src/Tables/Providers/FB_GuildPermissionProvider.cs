@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GuildPermissionProvider : FBProvider<FB_GuildPermissionProvider, FB_GuildPermission>
+	{
+	}
+}

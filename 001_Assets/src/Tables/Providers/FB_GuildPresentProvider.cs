@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GuildPresentProvider : FBProvider<FB_GuildPresentProvider, FB_GuildPresent>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_GuildRedPacketProvider : FBProvider<FB_GuildRedPacketProvider, FB_GuildRedPacket>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_HuanJingJiBanProvider : FBProvider<FB_HuanJingJiBanProvider, FB_HuanJingJiBan>
+	{
+	}
+}

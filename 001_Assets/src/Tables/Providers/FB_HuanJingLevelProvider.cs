@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_HuanJingLevelProvider : FBProvider<FB_HuanJingLevelProvider, FB_HuanJingLevel>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_HuanJingObjParamsProvider : FBProvider<FB_HuanJingObjParamsProvider, FB_HuanJingObjParams>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_HuanJingTypeProvider : FBProvider<FB_HuanJingTypeProvider, FB_HuanJingType>
+	{
+	}
+}

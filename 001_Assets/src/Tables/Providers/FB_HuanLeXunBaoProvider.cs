@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_HuanLeXunBaoProvider : FBProvider<FB_HuanLeXunBaoProvider, FB_HuanLeXunBao>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_HunJiangJiBanBaseProvider : FBProvider<FB_HunJiangJiBanBaseProvider, FB_HunJiangJiBanBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_HunJiangJiBanLevelUpProvider : FBProvider<FB_HunJiangJiBanLevelUpProvider, FB_HunJiangJiBanLevelUp>
+	{
+	}
+}

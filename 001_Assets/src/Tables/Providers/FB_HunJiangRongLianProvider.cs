@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_HunJiangRongLianProvider : FBProvider<FB_HunJiangRongLianProvider, FB_HunJiangRongLian>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_HunJiangShangZhenProvider : FBProvider<FB_HunJiangShangZhenProvider, FB_HunJiangShangZhen>
+	{
+	}
+}

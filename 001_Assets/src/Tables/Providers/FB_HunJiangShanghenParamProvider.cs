@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_HunJiangShanghenParamProvider : FBProvider<FB_HunJiangShanghenParamProvider, FB_HunJiangShanghenParam>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_HunJiangXunBaoProvider : FBProvider<FB_HunJiangXunBaoProvider, FB_HunJiangXunBao>
+	{
+	}
+}

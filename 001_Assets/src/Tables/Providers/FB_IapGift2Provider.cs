@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_IapGift2Provider : FBProvider<FB_IapGift2Provider, FB_IapGift2>
+	{
+	}
+}

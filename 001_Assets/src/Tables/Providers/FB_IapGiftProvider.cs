@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_IapGiftProvider : FBProvider<FB_IapGiftProvider, FB_IapGift>
+	{
+	}
+}

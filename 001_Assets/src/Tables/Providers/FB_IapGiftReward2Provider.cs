@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_IapGiftReward2Provider : FBProvider<FB_IapGiftReward2Provider, FB_IapGiftReward2>
+	{
+	}
+}

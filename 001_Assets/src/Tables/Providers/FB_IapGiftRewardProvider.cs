@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_IapGiftRewardProvider : FBProvider<FB_IapGiftRewardProvider, FB_IapGiftReward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_IapGiftUIProvider : FBProvider<FB_IapGiftUIProvider, FB_IapGiftUI>
+	{
+	}
+}

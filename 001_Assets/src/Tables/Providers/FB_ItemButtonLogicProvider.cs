@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ItemButtonLogicProvider : FBProvider<FB_ItemButtonLogicProvider, FB_ItemButtonLogic>
+	{
+	}
+}

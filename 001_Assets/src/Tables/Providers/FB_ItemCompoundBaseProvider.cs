@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ItemCompoundBaseProvider : FBProvider<FB_ItemCompoundBaseProvider, FB_ItemCompoundBase>
+	{
+	}
+}

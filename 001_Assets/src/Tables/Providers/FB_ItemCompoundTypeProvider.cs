@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ItemCompoundTypeProvider : FBProvider<FB_ItemCompoundTypeProvider, FB_ItemCompoundType>
+	{
+	}
+}

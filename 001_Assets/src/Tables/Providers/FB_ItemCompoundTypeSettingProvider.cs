@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ItemCompoundTypeSettingProvider : FBProvider<FB_ItemCompoundTypeSettingProvider, FB_ItemCompoundTypeSetting>
+	{
+	}
+}

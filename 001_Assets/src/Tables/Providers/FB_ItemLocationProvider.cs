@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ItemLocationProvider : FBProvider<FB_ItemLocationProvider, FB_ItemLocation>
+	{
+	}
+}

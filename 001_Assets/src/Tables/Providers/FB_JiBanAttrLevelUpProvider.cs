@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JiBanAttrLevelUpProvider : FBProvider<FB_JiBanAttrLevelUpProvider, FB_JiBanAttrLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JiBanBaseProvider : FBProvider<FB_JiBanBaseProvider, FB_JiBanBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JiLingAttrPercentLevelUpProvider : FBProvider<FB_JiLingAttrPercentLevelUpProvider, FB_JiLingAttrPercentLevelUp>
+	{
+	}
+}

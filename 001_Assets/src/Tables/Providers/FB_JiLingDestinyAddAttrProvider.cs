@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JiLingDestinyAddAttrProvider : FBProvider<FB_JiLingDestinyAddAttrProvider, FB_JiLingDestinyAddAttr>
+	{
+	}
+}

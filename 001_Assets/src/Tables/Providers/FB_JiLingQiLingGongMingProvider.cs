@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JiLingQiLingGongMingProvider : FBProvider<FB_JiLingQiLingGongMingProvider, FB_JiLingQiLingGongMing>
+	{
+	}
+}

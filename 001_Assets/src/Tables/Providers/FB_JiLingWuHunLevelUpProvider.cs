@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JiLingWuHunLevelUpProvider : FBProvider<FB_JiLingWuHunLevelUpProvider, FB_JiLingWuHunLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JieSoulStoneProvider : FBProvider<FB_JieSoulStoneProvider, FB_JieSoulStone>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JieYuanBaseProvider : FBProvider<FB_JieYuanBaseProvider, FB_JieYuanBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JieYuanSlotResonanceProvider : FBProvider<FB_JieYuanSlotResonanceProvider, FB_JieYuanSlotResonance>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JieYuanSuitProvider : FBProvider<FB_JieYuanSuitProvider, FB_JieYuanSuit>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JuBaoPenTreasureProvider : FBProvider<FB_JuBaoPenTreasureProvider, FB_JuBaoPenTreasure>
+	{
+	}
+}

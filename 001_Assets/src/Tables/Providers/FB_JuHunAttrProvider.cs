@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JuHunAttrProvider : FBProvider<FB_JuHunAttrProvider, FB_JuHunAttr>
+	{
+	}
+}

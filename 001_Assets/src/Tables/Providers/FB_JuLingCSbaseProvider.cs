@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_JuLingCSbaseProvider : FBProvider<FB_JuLingCSbaseProvider, FB_JuLingCSbase>
+	{
+	}
+}

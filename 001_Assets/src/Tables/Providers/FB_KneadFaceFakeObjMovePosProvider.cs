@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_KneadFaceFakeObjMovePosProvider : FBProvider<FB_KneadFaceFakeObjMovePosProvider, FB_KneadFaceFakeObjMovePos>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_KneadFaceOfEyeProvider : FBProvider<FB_KneadFaceOfEyeProvider, FB_KneadFaceOfEye>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_KneadFaceOfPrefabProvider : FBProvider<FB_KneadFaceOfPrefabProvider, FB_KneadFaceOfPrefab>
+	{
+	}
+}

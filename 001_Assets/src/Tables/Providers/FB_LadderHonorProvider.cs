@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_LadderHonorProvider : FBProvider<FB_LadderHonorProvider, FB_LadderHonor>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_LadderMissionProvider : FBProvider<FB_LadderMissionProvider, FB_LadderMission>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_LadderProvider : FBProvider<FB_LadderProvider, FB_Ladder>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_LevelExpProvider : FBProvider<FB_LevelExpProvider, FB_LevelExp>
+	{
+	}
+}

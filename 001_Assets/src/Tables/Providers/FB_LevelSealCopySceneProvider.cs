@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_LevelSealCopySceneProvider : FBProvider<FB_LevelSealCopySceneProvider, FB_LevelSealCopyScene>
+	{
+	}
+}

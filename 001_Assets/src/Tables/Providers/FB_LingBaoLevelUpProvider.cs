@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_LingBaoLevelUpProvider : FBProvider<FB_LingBaoLevelUpProvider, FB_LingBaoLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_LingGangSkillBaseProvider : FBProvider<FB_LingGangSkillBaseProvider, FB_LingGangSkillBase>
+	{
+	}
+}

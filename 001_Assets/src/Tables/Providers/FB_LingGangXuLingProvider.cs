@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_LingGangXuLingProvider : FBProvider<FB_LingGangXuLingProvider, FB_LingGangXuLing>
+	{
+	}
+}

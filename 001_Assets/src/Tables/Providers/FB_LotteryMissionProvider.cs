@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_LotteryMissionProvider : FBProvider<FB_LotteryMissionProvider, FB_LotteryMission>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_LuckyRollDailyMissionsProvider : FBProvider<FB_LuckyRollDailyMissionsProvider, FB_LuckyRollDailyMissions>
+	{
+	}
+}

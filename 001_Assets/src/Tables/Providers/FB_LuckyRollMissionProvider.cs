@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_LuckyRollMissionProvider : FBProvider<FB_LuckyRollMissionProvider, FB_LuckyRollMission>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MarryActivityMissionProvider : FBProvider<FB_MarryActivityMissionProvider, FB_MarryActivityMission>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MarryActivityMissionRewardProvider : FBProvider<FB_MarryActivityMissionRewardProvider, FB_MarryActivityMissionReward>
+	{
+	}
+}

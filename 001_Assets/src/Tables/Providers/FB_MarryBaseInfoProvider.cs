@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MarryBaseInfoProvider : FBProvider<FB_MarryBaseInfoProvider, FB_MarryBaseInfo>
+	{
+	}
+}

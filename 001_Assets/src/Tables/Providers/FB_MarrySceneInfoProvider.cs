@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MarrySceneInfoProvider : FBProvider<FB_MarrySceneInfoProvider, FB_MarrySceneInfo>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MarryTitleBaseProvider : FBProvider<FB_MarryTitleBaseProvider, FB_MarryTitleBase>
+	{
+	}
+}

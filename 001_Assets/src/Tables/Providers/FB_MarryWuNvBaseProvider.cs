@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MarryWuNvBaseProvider : FBProvider<FB_MarryWuNvBaseProvider, FB_MarryWuNvBase>
+	{
+	}
+}

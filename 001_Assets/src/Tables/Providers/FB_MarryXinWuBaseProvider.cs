@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MarryXinWuBaseProvider : FBProvider<FB_MarryXinWuBaseProvider, FB_MarryXinWuBase>
+	{
+	}
+}

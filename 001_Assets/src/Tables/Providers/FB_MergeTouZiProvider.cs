@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MergeTouZiProvider : FBProvider<FB_MergeTouZiProvider, FB_MergeTouZi>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MissionBonusProvider : FBProvider<FB_MissionBonusProvider, FB_MissionBonus>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MissionCollectItemProvider : FBProvider<FB_MissionCollectItemProvider, FB_MissionCollectItem>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MissionEnterAreaProvider : FBProvider<FB_MissionEnterAreaProvider, FB_MissionEnterArea>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MissionFailedBaseProvider : FBProvider<FB_MissionFailedBaseProvider, FB_MissionFailedBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MissionKillMonsterProvider : FBProvider<FB_MissionKillMonsterProvider, FB_MissionKillMonster>
+	{
+	}
+}

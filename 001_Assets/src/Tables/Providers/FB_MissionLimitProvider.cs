@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MissionLimitProvider : FBProvider<FB_MissionLimitProvider, FB_MissionLimit>
+	{
+	}
+}

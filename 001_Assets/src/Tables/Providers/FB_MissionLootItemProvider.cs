@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MissionLootItemProvider : FBProvider<FB_MissionLootItemProvider, FB_MissionLootItem>
+	{
+	}
+}

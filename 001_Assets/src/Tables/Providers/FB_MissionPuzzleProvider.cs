@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MissionPuzzleProvider : FBProvider<FB_MissionPuzzleProvider, FB_MissionPuzzle>
+	{
+	}
+}

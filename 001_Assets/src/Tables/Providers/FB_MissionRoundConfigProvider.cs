@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MissionRoundConfigProvider : FBProvider<FB_MissionRoundConfigProvider, FB_MissionRoundConfig>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MissionRoundLevelProvider : FBProvider<FB_MissionRoundLevelProvider, FB_MissionRoundLevel>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MissionSceneEffectProvider : FBProvider<FB_MissionSceneEffectProvider, FB_MissionSceneEffect>
+	{
+	}
+}

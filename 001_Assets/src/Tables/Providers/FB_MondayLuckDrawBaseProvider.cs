@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MondayLuckDrawBaseProvider : FBProvider<FB_MondayLuckDrawBaseProvider, FB_MondayLuckDrawBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MondayLuckDrawItemProvider : FBProvider<FB_MondayLuckDrawItemProvider, FB_MondayLuckDrawItem>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MondayLuckDrawMissionsProvider : FBProvider<FB_MondayLuckDrawMissionsProvider, FB_MondayLuckDrawMissions>
+	{
+	}
+}

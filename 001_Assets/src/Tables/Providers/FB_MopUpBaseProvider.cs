@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MopUpBaseProvider : FBProvider<FB_MopUpBaseProvider, FB_MopUpBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_MountBindPointProvider : FBProvider<FB_MountBindPointProvider, FB_MountBindPoint>
+	{
+	}
+}

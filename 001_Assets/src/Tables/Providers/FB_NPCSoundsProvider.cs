@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_NPCSoundsProvider : FBProvider<FB_NPCSoundsProvider, FB_NPCSounds>
+	{
+	}
+}

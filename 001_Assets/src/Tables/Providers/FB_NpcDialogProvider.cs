@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_NpcDialogProvider : FBProvider<FB_NpcDialogProvider, FB_NpcDialog>
+	{
+	}
+}

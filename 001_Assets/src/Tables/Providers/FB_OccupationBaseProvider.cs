@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_OccupationBaseProvider : FBProvider<FB_OccupationBaseProvider, FB_OccupationBase>
+	{
+	}
+}

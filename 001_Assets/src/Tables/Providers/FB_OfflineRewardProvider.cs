@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_OfflineRewardProvider : FBProvider<FB_OfflineRewardProvider, FB_OfflineReward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_OldGodDiamondBaseProvider : FBProvider<FB_OldGodDiamondBaseProvider, FB_OldGodDiamondBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_OldGodItemLevelUpProvider : FBProvider<FB_OldGodItemLevelUpProvider, FB_OldGodItemLevelUp>
+	{
+	}
+}

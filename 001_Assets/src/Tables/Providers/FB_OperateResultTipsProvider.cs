@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_OperateResultTipsProvider : FBProvider<FB_OperateResultTipsProvider, FB_OperateResultTips>
+	{
+	}
+}

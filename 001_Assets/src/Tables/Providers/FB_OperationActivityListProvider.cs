@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_OperationActivityListProvider : FBProvider<FB_OperationActivityListProvider, FB_OperationActivityList>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_OppoRewardProvider : FBProvider<FB_OppoRewardProvider, FB_OppoReward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ParamCollectionPublicProvider : FBProvider<FB_ParamCollectionPublicProvider, FB_ParamCollectionPublic>
+	{
+	}
+}

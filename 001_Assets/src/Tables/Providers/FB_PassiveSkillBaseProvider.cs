@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PassiveSkillBaseProvider : FBProvider<FB_PassiveSkillBaseProvider, FB_PassiveSkillBase>
+	{
+	}
+}

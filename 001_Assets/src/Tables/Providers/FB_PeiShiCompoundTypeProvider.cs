@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PeiShiCompoundTypeProvider : FBProvider<FB_PeiShiCompoundTypeProvider, FB_PeiShiCompoundType>
+	{
+	}
+}

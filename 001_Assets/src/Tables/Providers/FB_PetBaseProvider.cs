@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PetBaseProvider : FBProvider<FB_PetBaseProvider, FB_PetBase>
+	{
+	}
+}

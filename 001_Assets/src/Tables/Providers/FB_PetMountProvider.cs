@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PetMountProvider : FBProvider<FB_PetMountProvider, FB_PetMount>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PetSoulStoneProvider : FBProvider<FB_PetSoulStoneProvider, FB_PetSoulStone>
+	{
+	}
+}

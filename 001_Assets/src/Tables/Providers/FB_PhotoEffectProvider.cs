@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PhotoEffectProvider : FBProvider<FB_PhotoEffectProvider, FB_PhotoEffect>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PicturePuzzleProvider : FBProvider<FB_PicturePuzzleProvider, FB_PicturePuzzle>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PlayMethodBroadcastProvider : FBProvider<FB_PlayMethodBroadcastProvider, FB_PlayMethodBroadcast>
+	{
+	}
+}

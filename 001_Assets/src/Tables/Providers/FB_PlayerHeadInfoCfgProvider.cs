@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PlayerHeadInfoCfgProvider : FBProvider<FB_PlayerHeadInfoCfgProvider, FB_PlayerHeadInfoCfg>
+	{
+	}
+}

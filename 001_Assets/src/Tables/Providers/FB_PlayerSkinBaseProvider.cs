@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PlayerSkinBaseProvider : FBProvider<FB_PlayerSkinBaseProvider, FB_PlayerSkinBase>
+	{
+	}
+}

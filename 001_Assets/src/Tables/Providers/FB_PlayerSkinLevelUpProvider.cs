@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PlayerSkinLevelUpProvider : FBProvider<FB_PlayerSkinLevelUpProvider, FB_PlayerSkinLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PlayerSkinPartProvider : FBProvider<FB_PlayerSkinPartProvider, FB_PlayerSkinPart>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PoseBaseProvider : FBProvider<FB_PoseBaseProvider, FB_PoseBase>
+	{
+	}
+}

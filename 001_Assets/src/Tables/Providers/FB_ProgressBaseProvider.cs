@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ProgressBaseProvider : FBProvider<FB_ProgressBaseProvider, FB_ProgressBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_PropertyIntroProvider : FBProvider<FB_PropertyIntroProvider, FB_PropertyIntro>
+	{
+	}
+}

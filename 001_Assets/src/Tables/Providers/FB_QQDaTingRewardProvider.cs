@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_QQDaTingRewardProvider : FBProvider<FB_QQDaTingRewardProvider, FB_QQDaTingReward>
+	{
+	}
+}

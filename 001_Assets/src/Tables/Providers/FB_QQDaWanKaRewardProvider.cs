@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_QQDaWanKaRewardProvider : FBProvider<FB_QQDaWanKaRewardProvider, FB_QQDaWanKaReward>
+	{
+	}
+}

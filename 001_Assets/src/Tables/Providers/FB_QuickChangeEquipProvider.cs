@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_QuickChangeEquipProvider : FBProvider<FB_QuickChangeEquipProvider, FB_QuickChangeEquip>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RMBAttributeProvider : FBProvider<FB_RMBAttributeProvider, FB_RMBAttribute>
+	{
+	}
+}

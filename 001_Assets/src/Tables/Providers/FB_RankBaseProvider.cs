@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RankBaseProvider : FBProvider<FB_RankBaseProvider, FB_RankBase>
+	{
+	}
+}

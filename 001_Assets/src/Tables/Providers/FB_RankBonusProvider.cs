@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RankBonusProvider : FBProvider<FB_RankBonusProvider, FB_RankBonus>
+	{
+	}
+}

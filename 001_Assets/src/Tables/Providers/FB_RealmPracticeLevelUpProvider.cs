@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RealmPracticeLevelUpProvider : FBProvider<FB_RealmPracticeLevelUpProvider, FB_RealmPracticeLevelUp>
+	{
+	}
+}

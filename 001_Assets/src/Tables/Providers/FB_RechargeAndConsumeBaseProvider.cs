@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RechargeAndConsumeBaseProvider : FBProvider<FB_RechargeAndConsumeBaseProvider, FB_RechargeAndConsumeBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RechargeNewProvider : FBProvider<FB_RechargeNewProvider, FB_RechargeNew>
+	{
+	}
+}

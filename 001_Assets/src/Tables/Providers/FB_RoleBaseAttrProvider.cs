@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RoleBaseAttrProvider : FBProvider<FB_RoleBaseAttrProvider, FB_RoleBaseAttr>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RoleNameProvider : FBProvider<FB_RoleNameProvider, FB_RoleName>
+	{
+	}
+}

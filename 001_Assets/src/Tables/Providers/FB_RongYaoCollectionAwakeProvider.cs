@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RongYaoCollectionAwakeProvider : FBProvider<FB_RongYaoCollectionAwakeProvider, FB_RongYaoCollectionAwake>
+	{
+	}
+}

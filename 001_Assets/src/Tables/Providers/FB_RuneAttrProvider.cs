@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RuneAttrProvider : FBProvider<FB_RuneAttrProvider, FB_RuneAttr>
+	{
+	}
+}

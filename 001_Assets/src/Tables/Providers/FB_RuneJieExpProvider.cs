@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RuneJieExpProvider : FBProvider<FB_RuneJieExpProvider, FB_RuneJieExp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RuneLevelExpProvider : FBProvider<FB_RuneLevelExpProvider, FB_RuneLevelExp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_RunesTreasureBaseProvider : FBProvider<FB_RunesTreasureBaseProvider, FB_RunesTreasureBase>
+	{
+	}
+}

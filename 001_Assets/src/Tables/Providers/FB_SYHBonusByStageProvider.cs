@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHBonusByStageProvider : FBProvider<FB_SYHBonusByStageProvider, FB_SYHBonusByStage>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHCangBaoHuiAwardProvider : FBProvider<FB_SYHCangBaoHuiAwardProvider, FB_SYHCangBaoHuiAward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHFestivalCarnivalMissionProvider : FBProvider<FB_SYHFestivalCarnivalMissionProvider, FB_SYHFestivalCarnivalMission>
+	{
+	}
+}

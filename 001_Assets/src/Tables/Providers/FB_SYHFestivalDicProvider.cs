@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHFestivalDicProvider : FBProvider<FB_SYHFestivalDicProvider, FB_SYHFestivalDic>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHJuBaoFuDaiItemProvider : FBProvider<FB_SYHJuBaoFuDaiItemProvider, FB_SYHJuBaoFuDaiItem>
+	{
+	}
+}

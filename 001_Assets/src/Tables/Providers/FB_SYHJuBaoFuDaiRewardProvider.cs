@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHJuBaoFuDaiRewardProvider : FBProvider<FB_SYHJuBaoFuDaiRewardProvider, FB_SYHJuBaoFuDaiReward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHJuBaoPenProvider : FBProvider<FB_SYHJuBaoPenProvider, FB_SYHJuBaoPen>
+	{
+	}
+}

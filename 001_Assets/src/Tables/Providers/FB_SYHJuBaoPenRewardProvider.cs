@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHJuBaoPenRewardProvider : FBProvider<FB_SYHJuBaoPenRewardProvider, FB_SYHJuBaoPenReward>
+	{
+	}
+}

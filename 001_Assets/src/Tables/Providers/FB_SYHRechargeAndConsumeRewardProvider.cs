@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHRechargeAndConsumeRewardProvider : FBProvider<FB_SYHRechargeAndConsumeRewardProvider, FB_SYHRechargeAndConsumeReward>
+	{
+	}
+}

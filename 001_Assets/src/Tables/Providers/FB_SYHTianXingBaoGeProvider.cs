@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHTianXingBaoGeProvider : FBProvider<FB_SYHTianXingBaoGeProvider, FB_SYHTianXingBaoGe>
+	{
+	}
+}

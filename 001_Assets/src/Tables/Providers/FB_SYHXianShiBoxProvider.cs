@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHXianShiBoxProvider : FBProvider<FB_SYHXianShiBoxProvider, FB_SYHXianShiBox>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHXianYuMissionProvider : FBProvider<FB_SYHXianYuMissionProvider, FB_SYHXianYuMission>
+	{
+	}
+}

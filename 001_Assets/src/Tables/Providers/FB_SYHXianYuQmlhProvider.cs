@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHXianYuQmlhProvider : FBProvider<FB_SYHXianYuQmlhProvider, FB_SYHXianYuQmlh>
+	{
+	}
+}

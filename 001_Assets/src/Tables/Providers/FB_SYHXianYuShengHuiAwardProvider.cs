@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHXianYuShengHuiAwardProvider : FBProvider<FB_SYHXianYuShengHuiAwardProvider, FB_SYHXianYuShengHuiAward>
+	{
+	}
+}

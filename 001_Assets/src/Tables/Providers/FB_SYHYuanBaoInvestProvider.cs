@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHYuanBaoInvestProvider : FBProvider<FB_SYHYuanBaoInvestProvider, FB_SYHYuanBaoInvest>
+	{
+	}
+}

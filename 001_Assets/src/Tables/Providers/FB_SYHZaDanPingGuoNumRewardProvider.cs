@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHZaDanPingGuoNumRewardProvider : FBProvider<FB_SYHZaDanPingGuoNumRewardProvider, FB_SYHZaDanPingGuoNumReward>
+	{
+	}
+}

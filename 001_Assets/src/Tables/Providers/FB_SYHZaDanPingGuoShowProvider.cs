@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SYHZaDanPingGuoShowProvider : FBProvider<FB_SYHZaDanPingGuoShowProvider, FB_SYHZaDanPingGuoShow>
+	{
+	}
+}

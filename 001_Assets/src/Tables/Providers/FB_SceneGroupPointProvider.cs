@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SceneGroupPointProvider : FBProvider<FB_SceneGroupPointProvider, FB_SceneGroupPoint>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SceneNpcProvider : FBProvider<FB_SceneNpcProvider, FB_SceneNpc>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SevenStartBaseLevelUpProvider : FBProvider<FB_SevenStartBaseLevelUpProvider, FB_SevenStartBaseLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SevenStartBaseProvider : FBProvider<FB_SevenStartBaseProvider, FB_SevenStartBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShakeCameraProvider : FBProvider<FB_ShakeCameraProvider, FB_ShakeCamera>
+	{
+	}
+}

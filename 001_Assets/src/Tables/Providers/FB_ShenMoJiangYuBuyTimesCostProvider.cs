@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenMoJiangYuBuyTimesCostProvider : FBProvider<FB_ShenMoJiangYuBuyTimesCostProvider, FB_ShenMoJiangYuBuyTimesCost>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenQiRenZhuClassProvider : FBProvider<FB_ShenQiRenZhuClassProvider, FB_ShenQiRenZhuClass>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenShouBaseProvider : FBProvider<FB_ShenShouBaseProvider, FB_ShenShouBase>
+	{
+	}
+}

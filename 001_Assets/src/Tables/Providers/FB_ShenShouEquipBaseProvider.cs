@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenShouEquipBaseProvider : FBProvider<FB_ShenShouEquipBaseProvider, FB_ShenShouEquipBase>
+	{
+	}
+}

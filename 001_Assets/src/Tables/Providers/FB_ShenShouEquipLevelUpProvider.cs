@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenShouEquipLevelUpProvider : FBProvider<FB_ShenShouEquipLevelUpProvider, FB_ShenShouEquipLevelUp>
+	{
+	}
+}

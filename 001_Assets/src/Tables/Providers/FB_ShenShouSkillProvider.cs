@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenShouSkillProvider : FBProvider<FB_ShenShouSkillProvider, FB_ShenShouSkill>
+	{
+	}
+}

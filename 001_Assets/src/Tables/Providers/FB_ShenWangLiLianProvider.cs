@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenWangLiLianProvider : FBProvider<FB_ShenWangLiLianProvider, FB_ShenWangLiLian>
+	{
+	}
+}

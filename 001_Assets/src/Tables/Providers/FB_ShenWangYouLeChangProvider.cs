@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenWangYouLeChangProvider : FBProvider<FB_ShenWangYouLeChangProvider, FB_ShenWangYouLeChang>
+	{
+	}
+}

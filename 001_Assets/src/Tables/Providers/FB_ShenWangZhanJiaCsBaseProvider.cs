@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenWangZhanJiaCsBaseProvider : FBProvider<FB_ShenWangZhanJiaCsBaseProvider, FB_ShenWangZhanJiaCsBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenWangZhanJiaCsRewardProvider : FBProvider<FB_ShenWangZhanJiaCsRewardProvider, FB_ShenWangZhanJiaCsReward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenWangZhanJiaCsShopProvider : FBProvider<FB_ShenWangZhanJiaCsShopProvider, FB_ShenWangZhanJiaCsShop>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenWangZhanJiaLegendAttrProvider : FBProvider<FB_ShenWangZhanJiaLegendAttrProvider, FB_ShenWangZhanJiaLegendAttr>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenWangZhanJiaMakeLevelUpProvider : FBProvider<FB_ShenWangZhanJiaMakeLevelUpProvider, FB_ShenWangZhanJiaMakeLevelUp>
+	{
+	}
+}

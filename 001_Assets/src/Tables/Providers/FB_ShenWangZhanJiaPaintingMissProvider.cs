@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenWangZhanJiaPaintingMissProvider : FBProvider<FB_ShenWangZhanJiaPaintingMissProvider, FB_ShenWangZhanJiaPaintingMiss>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenWangZhanJiaPaintingPayProvider : FBProvider<FB_ShenWangZhanJiaPaintingPayProvider, FB_ShenWangZhanJiaPaintingPay>
+	{
+	}
+}

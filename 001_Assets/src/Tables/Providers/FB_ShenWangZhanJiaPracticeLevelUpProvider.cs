@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenWangZhanJiaPracticeLevelUpProvider : FBProvider<FB_ShenWangZhanJiaPracticeLevelUpProvider, FB_ShenWangZhanJiaPracticeLevelUp>
+	{
+	}
+}

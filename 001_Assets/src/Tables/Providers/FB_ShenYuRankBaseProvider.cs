@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenYuRankBaseProvider : FBProvider<FB_ShenYuRankBaseProvider, FB_ShenYuRankBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenZhiJingBaseProvider : FBProvider<FB_ShenZhiJingBaseProvider, FB_ShenZhiJingBase>
+	{
+	}
+}

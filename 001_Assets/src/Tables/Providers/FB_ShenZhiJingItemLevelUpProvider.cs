@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenZhiJingItemLevelUpProvider : FBProvider<FB_ShenZhiJingItemLevelUpProvider, FB_ShenZhiJingItemLevelUp>
+	{
+	}
+}

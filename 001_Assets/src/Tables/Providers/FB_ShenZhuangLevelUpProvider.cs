@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShenZhuangLevelUpProvider : FBProvider<FB_ShenZhuangLevelUpProvider, FB_ShenZhuangLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShengLingBaseProvider : FBProvider<FB_ShengLingBaseProvider, FB_ShengLingBase>
+	{
+	}
+}

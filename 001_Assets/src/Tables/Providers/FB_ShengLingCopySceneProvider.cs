@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShengLingCopySceneProvider : FBProvider<FB_ShengLingCopySceneProvider, FB_ShengLingCopyScene>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShengLingCopySceneTypeProvider : FBProvider<FB_ShengLingCopySceneTypeProvider, FB_ShengLingCopySceneType>
+	{
+	}
+}

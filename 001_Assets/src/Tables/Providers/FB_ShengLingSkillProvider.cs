@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShengLingSkillProvider : FBProvider<FB_ShengLingSkillProvider, FB_ShengLingSkill>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShiLianBossProvider : FBProvider<FB_ShiLianBossProvider, FB_ShiLianBoss>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShieldingSymbolProvider : FBProvider<FB_ShieldingSymbolProvider, FB_ShieldingSymbol>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShouHuBaseProvider : FBProvider<FB_ShouHuBaseProvider, FB_ShouHuBase>
+	{
+	}
+}

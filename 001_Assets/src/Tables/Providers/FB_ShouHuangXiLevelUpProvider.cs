@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ShouHuangXiLevelUpProvider : FBProvider<FB_ShouHuangXiLevelUpProvider, FB_ShouHuangXiLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SignTotalRewardProvider : FBProvider<FB_SignTotalRewardProvider, FB_SignTotalReward>
+	{
+	}
+}

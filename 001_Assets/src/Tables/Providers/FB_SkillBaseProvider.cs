@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SkillBaseProvider : FBProvider<FB_SkillBaseProvider, FB_SkillBase>
+	{
+	}
+}

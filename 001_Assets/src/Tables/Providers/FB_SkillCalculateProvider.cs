@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SkillCalculateProvider : FBProvider<FB_SkillCalculateProvider, FB_SkillCalculate>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SkillDemonstrationProvider : FBProvider<FB_SkillDemonstrationProvider, FB_SkillDemonstration>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SkillListProvider : FBProvider<FB_SkillListProvider, FB_SkillList>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SkillSkinBaseProvider : FBProvider<FB_SkillSkinBaseProvider, FB_SkillSkinBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SoulPowerBaseProvider : FBProvider<FB_SoulPowerBaseProvider, FB_SoulPowerBase>
+	{
+	}
+}

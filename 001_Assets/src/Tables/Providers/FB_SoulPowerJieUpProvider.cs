@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SoulPowerJieUpProvider : FBProvider<FB_SoulPowerJieUpProvider, FB_SoulPowerJieUp>
+	{
+	}
+}

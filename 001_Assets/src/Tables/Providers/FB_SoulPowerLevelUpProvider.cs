@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SoulPowerLevelUpProvider : FBProvider<FB_SoulPowerLevelUpProvider, FB_SoulPowerLevelUp>
+	{
+	}
+}

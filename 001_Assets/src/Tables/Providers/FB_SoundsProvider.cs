@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_SoundsProvider : FBProvider<FB_SoundsProvider, FB_Sounds>
+	{
+	}
+}

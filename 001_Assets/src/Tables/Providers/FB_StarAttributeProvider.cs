@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarAttributeProvider : FBProvider<FB_StarAttributeProvider, FB_StarAttribute>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarCraftSetProvider : FBProvider<FB_StarCraftSetProvider, FB_StarCraftSet>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarSoulLevelProvider : FBProvider<FB_StarSoulLevelProvider, FB_StarSoulLevel>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarSoulPaoPaoProvider : FBProvider<FB_StarSoulPaoPaoProvider, FB_StarSoulPaoPao>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarSoulSkillProvider : FBProvider<FB_StarSoulSkillProvider, FB_StarSoulSkill>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarSoulUnitBaseProvider : FBProvider<FB_StarSoulUnitBaseProvider, FB_StarSoulUnitBase>
+	{
+	}
+}

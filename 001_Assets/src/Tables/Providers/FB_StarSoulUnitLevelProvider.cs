@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarSoulUnitLevelProvider : FBProvider<FB_StarSoulUnitLevelProvider, FB_StarSoulUnitLevel>
+	{
+	}
+}

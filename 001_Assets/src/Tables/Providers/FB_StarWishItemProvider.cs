@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarWishItemProvider : FBProvider<FB_StarWishItemProvider, FB_StarWishItem>
+	{
+	}
+}

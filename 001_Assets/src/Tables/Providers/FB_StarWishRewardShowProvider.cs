@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarWishRewardShowProvider : FBProvider<FB_StarWishRewardShowProvider, FB_StarWishRewardShow>
+	{
+	}
+}

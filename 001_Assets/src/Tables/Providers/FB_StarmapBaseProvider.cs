@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarmapBaseProvider : FBProvider<FB_StarmapBaseProvider, FB_StarmapBase>
+	{
+	}
+}

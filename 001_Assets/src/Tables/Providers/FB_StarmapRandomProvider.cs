@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarmapRandomProvider : FBProvider<FB_StarmapRandomProvider, FB_StarmapRandom>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StarmapSectionProvider : FBProvider<FB_StarmapSectionProvider, FB_StarmapSection>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StoryAnimationProvider : FBProvider<FB_StoryAnimationProvider, FB_StoryAnimation>
+	{
+	}
+}

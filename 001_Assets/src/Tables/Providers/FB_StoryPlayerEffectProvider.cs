@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StoryPlayerEffectProvider : FBProvider<FB_StoryPlayerEffectProvider, FB_StoryPlayerEffect>
+	{
+	}
+}

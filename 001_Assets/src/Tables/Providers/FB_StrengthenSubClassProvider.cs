@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_StrengthenSubClassProvider : FBProvider<FB_StrengthenSubClassProvider, FB_StrengthenSubClass>
+	{
+	}
+}

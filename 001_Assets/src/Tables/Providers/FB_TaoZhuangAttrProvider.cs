@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TaoZhuangAttrProvider : FBProvider<FB_TaoZhuangAttrProvider, FB_TaoZhuangAttr>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TaoZhuangBaseProvider : FBProvider<FB_TaoZhuangBaseProvider, FB_TaoZhuangBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TeamShipProvider : FBProvider<FB_TeamShipProvider, FB_TeamShip>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TheInheritProvider : FBProvider<FB_TheInheritProvider, FB_TheInherit>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TianCiHongFuBaseProvider : FBProvider<FB_TianCiHongFuBaseProvider, FB_TianCiHongFuBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TianDaoShengYuanProvider : FBProvider<FB_TianDaoShengYuanProvider, FB_TianDaoShengYuan>
+	{
+	}
+}

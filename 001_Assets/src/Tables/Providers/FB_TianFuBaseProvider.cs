@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TianFuBaseProvider : FBProvider<FB_TianFuBaseProvider, FB_TianFuBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TianJiBaoGeProvider : FBProvider<FB_TianJiBaoGeProvider, FB_TianJiBaoGe>
+	{
+	}
+}

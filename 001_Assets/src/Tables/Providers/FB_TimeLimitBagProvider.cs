@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TimeLimitBagProvider : FBProvider<FB_TimeLimitBagProvider, FB_TimeLimitBag>
+	{
+	}
+}

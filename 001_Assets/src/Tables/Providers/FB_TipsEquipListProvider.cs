@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TipsEquipListProvider : FBProvider<FB_TipsEquipListProvider, FB_TipsEquipList>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TipsPreviewProvider : FBProvider<FB_TipsPreviewProvider, FB_TipsPreview>
+	{
+	}
+}

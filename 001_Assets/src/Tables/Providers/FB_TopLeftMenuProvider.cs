@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TopLeftMenuProvider : FBProvider<FB_TopLeftMenuProvider, FB_TopLeftMenu>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TreasureHuntMissionsProvider : FBProvider<FB_TreasureHuntMissionsProvider, FB_TreasureHuntMissions>
+	{
+	}
+}

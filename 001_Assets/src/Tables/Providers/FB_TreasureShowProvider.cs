@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_TreasureShowProvider : FBProvider<FB_TreasureShowProvider, FB_TreasureShow>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_UISpecialHideProvider : FBProvider<FB_UISpecialHideProvider, FB_UISpecialHide>
+	{
+	}
+}

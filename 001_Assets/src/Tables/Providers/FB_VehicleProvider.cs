@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_VehicleProvider : FBProvider<FB_VehicleProvider, FB_Vehicle>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_VipDayGiftProvider : FBProvider<FB_VipDayGiftProvider, FB_VipDayGift>
+	{
+	}
+}

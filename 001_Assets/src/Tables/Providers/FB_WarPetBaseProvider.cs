@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WarPetBaseProvider : FBProvider<FB_WarPetBaseProvider, FB_WarPetBase>
+	{
+	}
+}

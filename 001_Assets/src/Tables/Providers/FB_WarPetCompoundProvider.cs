@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WarPetCompoundProvider : FBProvider<FB_WarPetCompoundProvider, FB_WarPetCompound>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WarPetEquipLevelUpProvider : FBProvider<FB_WarPetEquipLevelUpProvider, FB_WarPetEquipLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WarPetEquipProvider : FBProvider<FB_WarPetEquipProvider, FB_WarPetEquip>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WarPetLevelUpProvider : FBProvider<FB_WarPetLevelUpProvider, FB_WarPetLevelUp>
+	{
+	}
+}

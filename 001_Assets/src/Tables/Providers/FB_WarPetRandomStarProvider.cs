@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WarPetRandomStarProvider : FBProvider<FB_WarPetRandomStarProvider, FB_WarPetRandomStar>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WarPetSkillLevelUpProvider : FBProvider<FB_WarPetSkillLevelUpProvider, FB_WarPetSkillLevelUp>
+	{
+	}
+}

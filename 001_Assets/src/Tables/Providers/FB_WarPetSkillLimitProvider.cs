@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WarPetSkillLimitProvider : FBProvider<FB_WarPetSkillLimitProvider, FB_WarPetSkillLimit>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WarPetStarProvider : FBProvider<FB_WarPetStarProvider, FB_WarPetStar>
+	{
+	}
+}

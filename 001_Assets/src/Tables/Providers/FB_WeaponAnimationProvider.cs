@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WeaponAnimationProvider : FBProvider<FB_WeaponAnimationProvider, FB_WeaponAnimation>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WeaponModelProvider : FBProvider<FB_WeaponModelProvider, FB_WeaponModel>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WeekPlanProvider : FBProvider<FB_WeekPlanProvider, FB_WeekPlan>
+	{
+	}
+}

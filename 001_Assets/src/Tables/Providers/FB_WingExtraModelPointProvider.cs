@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WingExtraModelPointProvider : FBProvider<FB_WingExtraModelPointProvider, FB_WingExtraModelPoint>
+	{
+	}
+}

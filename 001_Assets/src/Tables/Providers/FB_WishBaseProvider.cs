@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WishBaseProvider : FBProvider<FB_WishBaseProvider, FB_WishBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WitCompeteProvider : FBProvider<FB_WitCompeteProvider, FB_WitCompete>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WorldBossLikeProvider : FBProvider<FB_WorldBossLikeProvider, FB_WorldBossLike>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WorldBossProvider : FBProvider<FB_WorldBossProvider, FB_WorldBoss>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WorldCupCountryProvider : FBProvider<FB_WorldCupCountryProvider, FB_WorldCupCountry>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_WuXingYuanLiProvider : FBProvider<FB_WuXingYuanLiProvider, FB_WuXingYuanLi>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XianYuZhiYiBaseProvider : FBProvider<FB_XianYuZhiYiBaseProvider, FB_XianYuZhiYiBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XianYuZhiYiChapterBaseProvider : FBProvider<FB_XianYuZhiYiChapterBaseProvider, FB_XianYuZhiYiChapterBase>
+	{
+	}
+}

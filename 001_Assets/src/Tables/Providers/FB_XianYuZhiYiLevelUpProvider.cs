@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XianYuZhiYiLevelUpProvider : FBProvider<FB_XianYuZhiYiLevelUpProvider, FB_XianYuZhiYiLevelUp>
+	{
+	}
+}

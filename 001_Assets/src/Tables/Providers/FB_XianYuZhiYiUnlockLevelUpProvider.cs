@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XianYuZhiYiUnlockLevelUpProvider : FBProvider<FB_XianYuZhiYiUnlockLevelUpProvider, FB_XianYuZhiYiUnlockLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XingHunLevelUpProvider : FBProvider<FB_XingHunLevelUpProvider, FB_XingHunLevelUp>
+	{
+	}
+}

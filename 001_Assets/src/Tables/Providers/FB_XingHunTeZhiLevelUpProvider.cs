@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XingHunTeZhiLevelUpProvider : FBProvider<FB_XingHunTeZhiLevelUpProvider, FB_XingHunTeZhiLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XingHunUnitBaseProvider : FBProvider<FB_XingHunUnitBaseProvider, FB_XingHunUnitBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XingHunZhuanJingBaseProvider : FBProvider<FB_XingHunZhuanJingBaseProvider, FB_XingHunZhuanJingBase>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XingHunZhuanJingLevelUpProvider : FBProvider<FB_XingHunZhuanJingLevelUpProvider, FB_XingHunZhuanJingLevelUp>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XingYuPaiHangProvider : FBProvider<FB_XingYuPaiHangProvider, FB_XingYuPaiHang>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XingYuRewardProvider : FBProvider<FB_XingYuRewardProvider, FB_XingYuReward>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_XingYunGuideEventProvider : FBProvider<FB_XingYunGuideEventProvider, FB_XingYunGuideEvent>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_YueKaProvider : FBProvider<FB_YueKaProvider, FB_YueKa>
+	{
+	}
+}

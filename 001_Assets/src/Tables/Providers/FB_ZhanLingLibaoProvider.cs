@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ZhanLingLibaoProvider : FBProvider<FB_ZhanLingLibaoProvider, FB_ZhanLingLibao>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ZheKouShangDianProvider : FBProvider<FB_ZheKouShangDianProvider, FB_ZheKouShangDian>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_ZhuangBeiXunBaoProvider : FBProvider<FB_ZhuangBeiXunBaoProvider, FB_ZhuangBeiXunBao>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_baiwanjijie2Provider : FBProvider<FB_baiwanjijie2Provider, FB_baiwanjijie2>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_baiwanjijieProvider : FBProvider<FB_baiwanjijieProvider, FB_baiwanjijie>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_teQuanEnumProvider : FBProvider<FB_teQuanEnumProvider, FB_teQuanEnum>
+	{
+	}
+}

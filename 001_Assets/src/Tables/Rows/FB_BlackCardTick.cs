@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the BlackCardTick table (002_Lib/Resources/Tables/FB_BlackCardTick.txt), filled by column name.</summary>
+	public class FB_BlackCardTick
+	{
+		public int ID;
+		public int ClassID;
+		public string Name;
+		public List<int> BonusIDList = new List<int>();
+		public List<int> BonusNumList = new List<int>();
+
+		public int GetBonusIDList(int index)
+		{
+			return BonusIDList[index];
+		}
+
+		public int BonusIDListLength
+		{
+			get { return BonusIDList.Count; }
+		}
+
+		public int GetBonusNumList(int index)
+		{
+			return BonusNumList[index];
+		}
+
+		public int BonusNumListLength
+		{
+			get { return BonusNumList.Count; }
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the CommonItem table (002_Lib/Resources/Tables/FB_CommonItem.txt), filled by column name.</summary>
+	public class FB_CommonItem
+	{
+		public int Id;
+		public int ClassID;
+		public int CooldownId;
+		public int DecomposeId;
+		public int GetPathID;
+		public int ItemButtonID;
+		public int LimitMDId;
+		public int SortId;
+		public int SubClassID;
+		public int UseLogicId;
+		public int BNumConvert;
+		public int BindType;
+		public int CanCompound;
+		public bool CanGift;
+		public bool CanThrow;
+		public bool CanWarehouse;
+		public int ExistTime;
+		public string Icon;
+		public string IconAtlasName;
+		public bool IsAuctionItem;
+		public bool IsCanBatchUse;
+		public int IsDestory;
+		public bool IsQuickUse;
+		public int IsRareItem;
+		public bool IsUseOnGet;
+		public int MaxAdvRequire;
+		public int MaxLevelRequire;
+		public int MaxStackSize;
+		public int MenPaiRequire;
+		public int MinAdvRequire;
+		public int MinLevelRequire;
+		public int MinYuanShenLevel;
+		public string Name;
+		public string NamePrefix;
+		public int Quality;
+		public int SellPrice;
+		public int SystemRemind;
+		public int TipEquipDataList;
+		public int TipItemBtnListType;
+		public string Tips;
+		public string TipsType;
+		public int UseLimitNum;
+		public int UseLimitNumTotal;
+		public int UseParam;
+		public int UseParamSec;
+	}
+}

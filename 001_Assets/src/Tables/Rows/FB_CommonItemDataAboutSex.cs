@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the CommonItemDataAboutSex table (002_Lib/Resources/Tables/FB_CommonItemDataAboutSex.txt), filled by column name.</summary>
+	public class FB_CommonItemDataAboutSex
+	{
+		public string MenAtlasName;
+		public string MenIcon;
+		public string WomenAtlasName;
+		public string WomenIcon;
+	}
+}

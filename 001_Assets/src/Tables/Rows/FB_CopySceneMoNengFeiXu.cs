@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the CopySceneMoNengFeiXu table (002_Lib/Resources/Tables/FB_CopySceneMoNengFeiXu.txt), filled by column name.</summary>
+	public class FB_CopySceneMoNengFeiXu
+	{
+		public int LevelLimit;
+	}
+}

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the EquipAttrValue table (002_Lib/Resources/Tables/FB_EquipAttrValue.txt), filled by column name.</summary>
+	public class FB_EquipAttrValue
+	{
+		public List<int> AttrIdList = new List<int>();
+		public List<int> AttrValueList = new List<int>();
+		public List<int> MaxAttrValueList = new List<int>();
+
+		public int GetAttrIdList(int index)
+		{
+			return AttrIdList[index];
+		}
+
+		public int AttrIdListLength
+		{
+			get { return AttrIdList.Count; }
+		}
+
+		public int GetAttrValueList(int index)
+		{
+			return AttrValueList[index];
+		}
+
+		public int AttrValueListLength
+		{
+			get { return AttrValueList.Count; }
+		}
+
+		public int GetMaxAttrValueList(int index)
+		{
+			return MaxAttrValueList[index];
+		}
+
+		public int MaxAttrValueListLength
+		{
+			get { return MaxAttrValueList.Count; }
+		}
+	}
+}

@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the FindRewardClass table (002_Lib/Resources/Tables/FB_FindRewardClass.txt), filled by column name.</summary>
+	public class FB_FindRewardClass
+	{
+		public int ID;
+		public int BaseID;
+		public int CSLvl;
+		public int ChangeJobLimit;
+		public int HighExp;
+		public int LowExp;
+		public int MaxLvl;
+		public int MinLvl;
+		public List<int> HighItemCountList = new List<int>();
+		public List<int> HighItemIDList = new List<int>();
+		public List<int> LowItemCountList = new List<int>();
+		public List<int> LowItemIDList = new List<int>();
+
+		public int GetHighItemCountList(int index)
+		{
+			return HighItemCountList[index];
+		}
+
+		public int HighItemCountListLength
+		{
+			get { return HighItemCountList.Count; }
+		}
+
+		public int GetHighItemIDList(int index)
+		{
+			return HighItemIDList[index];
+		}
+
+		public int HighItemIDListLength
+		{
+			get { return HighItemIDList.Count; }
+		}
+
+		public int GetLowItemCountList(int index)
+		{
+			return LowItemCountList[index];
+		}
+
+		public int LowItemCountListLength
+		{
+			get { return LowItemCountList.Count; }
+		}
+
+		public int GetLowItemIDList(int index)
+		{
+			return LowItemIDList[index];
+		}
+
+		public int LowItemIDListLength
+		{
+			get { return LowItemIDList.Count; }
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the HuanJingJiBan table (002_Lib/Resources/Tables/FB_HuanJingJiBan.txt), filled by column name.</summary>
+	public class FB_HuanJingJiBan
+	{
+		public int Id;
+		public int PassiveSkillId;
+		public int Group;
+		public int HuanJingJiBanLv;
+		public string RequireInfo;
+		public string SkillTitle;
+		public List<int> CostItemCountList = new List<int>();
+		public List<int> CostItemIdList = new List<int>();
+		public List<int> HuanJingBaseIdList = new List<int>();
+
+		public int GetCostItemCountList(int index)
+		{
+			return CostItemCountList[index];
+		}
+
+		public int CostItemCountListLength
+		{
+			get { return CostItemCountList.Count; }
+		}
+
+		public int GetCostItemIdList(int index)
+		{
+			return CostItemIdList[index];
+		}
+
+		public int CostItemIdListLength
+		{
+			get { return CostItemIdList.Count; }
+		}
+
+		public int GetHuanJingBaseIdList(int index)
+		{
+			return HuanJingBaseIdList[index];
+		}
+
+		public int HuanJingBaseIdListLength
+		{
+			get { return HuanJingBaseIdList.Count; }
+		}
+	}
+}

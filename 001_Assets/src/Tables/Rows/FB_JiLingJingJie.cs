@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the JiLingJingJie table (002_Lib/Resources/Tables/FB_JiLingJingJie.txt), filled by column name.</summary>
+	public class FB_JiLingJingJie
+	{
+		public int ItemID;
+		public int RealityItemID;
+		public string Info;
+		public int ItemCount;
+		public List<int> AttrIDList = new List<int>();
+		public List<int> AttrValueList = new List<int>();
+
+		public int GetAttrIDList(int index)
+		{
+			return AttrIDList[index];
+		}
+
+		public int AttrIDListLength
+		{
+			get { return AttrIDList.Count; }
+		}
+
+		public int GetAttrValueList(int index)
+		{
+			return AttrValueList[index];
+		}
+
+		public int AttrValueListLength
+		{
+			get { return AttrValueList.Count; }
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the JiLingMapBase table (002_Lib/Resources/Tables/FB_JiLingMapBase.txt), filled by column name.</summary>
+	public class FB_JiLingMapBase
+	{
+		public int ID;
+		public List<int> ItemIdList = new List<int>();
+		public List<int> ItemNumList = new List<int>();
+
+		public int GetItemIdList(int index)
+		{
+			return ItemIdList[index];
+		}
+
+		public int ItemIdListLength
+		{
+			get { return ItemIdList.Count; }
+		}
+
+		public int GetItemNumList(int index)
+		{
+			return ItemNumList[index];
+		}
+
+		public int ItemNumListLength
+		{
+			get { return ItemNumList.Count; }
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the JiLingQiLingGongMing table (002_Lib/Resources/Tables/FB_JiLingQiLingGongMing.txt), filled by column name.</summary>
+	public class FB_JiLingQiLingGongMing
+	{
+		public int ItemID;
+		public int RealityItemID;
+		public int ItemCount;
+		public List<int> AttrIDList = new List<int>();
+		public List<float> AttrValueList = new List<float>();
+
+		public int GetAttrIDList(int index)
+		{
+			return AttrIDList[index];
+		}
+
+		public int AttrIDListLength
+		{
+			get { return AttrIDList.Count; }
+		}
+
+		public float GetAttrValueList(int index)
+		{
+			return AttrValueList[index];
+		}
+
+		public int AttrValueListLength
+		{
+			get { return AttrValueList.Count; }
+		}
+	}
+}

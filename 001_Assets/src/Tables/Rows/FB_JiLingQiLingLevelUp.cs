@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the JiLingQiLingLevelUp table (002_Lib/Resources/Tables/FB_JiLingQiLingLevelUp.txt), filled by column name.</summary>
+	public class FB_JiLingQiLingLevelUp
+	{
+		public int CostValue;
+		public List<int> AttrIDList = new List<int>();
+		public List<float> AttrValueList = new List<float>();
+
+		public int GetAttrIDList(int index)
+		{
+			return AttrIDList[index];
+		}
+
+		public int AttrIDListLength
+		{
+			get { return AttrIDList.Count; }
+		}
+
+		public float GetAttrValueList(int index)
+		{
+			return AttrValueList[index];
+		}
+
+		public int AttrValueListLength
+		{
+			get { return AttrValueList.Count; }
+		}
+	}
+}

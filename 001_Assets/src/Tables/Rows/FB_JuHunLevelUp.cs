@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the JuHunLevelUp table (002_Lib/Resources/Tables/FB_JuHunLevelUp.txt), filled by column name.</summary>
+	public class FB_JuHunLevelUp
+	{
+		public List<int> QualityList = new List<int>();
+
+		public int GetQualityList(int index)
+		{
+			return QualityList[index];
+		}
+
+		public int QualityListLength
+		{
+			get { return QualityList.Count; }
+		}
+	}
+}

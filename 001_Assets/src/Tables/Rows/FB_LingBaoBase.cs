@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the LingBaoBase table (002_Lib/Resources/Tables/FB_LingBaoBase.txt), filled by column name.</summary>
+	public class FB_LingBaoBase
+	{
+		public int Id;
+		public int FakeObjId;
+		public string Name;
+		public int Type;
+		public int UnlockParam;
+		public int UnlockParamSec;
+		public int UnlockType;
+		public List<int> AttrIdList = new List<int>();
+		public List<int> AttrValueList = new List<int>();
+
+		public int GetAttrIdList(int index)
+		{
+			return AttrIdList[index];
+		}
+
+		public int AttrIdListLength
+		{
+			get { return AttrIdList.Count; }
+		}
+
+		public int GetAttrValueList(int index)
+		{
+			return AttrValueList[index];
+		}
+
+		public int AttrValueListLength
+		{
+			get { return AttrValueList.Count; }
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the MergeRankReward table (002_Lib/Resources/Tables/FB_MergeRankReward.txt), filled by column name.</summary>
+	public class FB_MergeRankReward
+	{
+		public int ID;
+		public int AcceptType;
+		public int RankMax;
+		public int RankMin;
+		public List<int> ItemIDList = new List<int>();
+		public List<int> ItemNumList = new List<int>();
+
+		public int GetItemIDList(int index)
+		{
+			return ItemIDList[index];
+		}
+
+		public int ItemIDListLength
+		{
+			get { return ItemIDList.Count; }
+		}
+
+		public int GetItemNumList(int index)
+		{
+			return ItemNumList[index];
+		}
+
+		public int ItemNumListLength
+		{
+			get { return ItemNumList.Count; }
+		}
+	}
+}

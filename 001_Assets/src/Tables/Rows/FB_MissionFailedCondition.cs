@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the MissionFailedCondition table (002_Lib/Resources/Tables/FB_MissionFailedCondition.txt), filled by column name.</summary>
+	public class FB_MissionFailedCondition
+	{
+		public int Type;
+		public List<int> ParamList = new List<int>();
+
+		public int GetParamList(int index)
+		{
+			return ParamList[index];
+		}
+
+		public int ParamListLength
+		{
+			get { return ParamList.Count; }
+		}
+	}
+}

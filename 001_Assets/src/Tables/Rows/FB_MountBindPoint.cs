@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the MountBindPoint table (002_Lib/Resources/Tables/FB_MountBindPoint.txt), filled by column name.</summary>
+	public class FB_MountBindPoint
+	{
+		public List<int> BindPointAniIDList = new List<int>();
+		public List<int> BindPointList = new List<int>();
+
+		public int GetBindPointAniIDList(int index)
+		{
+			return BindPointAniIDList[index];
+		}
+
+		public int BindPointAniIDListLength
+		{
+			get { return BindPointAniIDList.Count; }
+		}
+
+		public int GetBindPointList(int index)
+		{
+			return BindPointList[index];
+		}
+
+		public int BindPointListLength
+		{
+			get { return BindPointList.Count; }
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the PlayMethodBroadcast table (002_Lib/Resources/Tables/FB_PlayMethodBroadcast.txt), filled by column name.</summary>
+	public class FB_PlayMethodBroadcast
+	{
+		public int ID;
+		public int StrDic;
+	}
+}

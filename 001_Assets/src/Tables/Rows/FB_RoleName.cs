@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the RoleName table (002_Lib/Resources/Tables/FB_RoleName.txt), filled by column name.</summary>
+	public class FB_RoleName
+	{
+		public string FemaleName;
+		public int FemaleNameNum;
+		public string MaleName;
+		public int MaleNameNum;
+		public int MidSymbol;
+		public int MidSymbolNum;
+		public int PostSymbol;
+		public int PostSymbolNum;
+		public int PreSymbol;
+		public int PreSymbolNum;
+		public int Surnname;
+		public int SurnnameNum;
+	}
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the SYHJuBaoPenReward table (002_Lib/Resources/Tables/FB_SYHJuBaoPenReward.txt), filled by column name.</summary>
+	public class FB_SYHJuBaoPenReward
+	{
+		public int ID;
+		public string Tips;
+		public List<int> ItemIDList = new List<int>();
+		public List<float> ItemRateList = new List<float>();
+
+		public int GetItemIDList(int index)
+		{
+			return ItemIDList[index];
+		}
+
+		public int ItemIDListLength
+		{
+			get { return ItemIDList.Count; }
+		}
+
+		public float GetItemRateList(int index)
+		{
+			return ItemRateList[index];
+		}
+
+		public int ItemRateListLength
+		{
+			get { return ItemRateList.Count; }
+		}
+	}
+}

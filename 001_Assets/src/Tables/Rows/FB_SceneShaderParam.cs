@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the SceneShaderParam table (002_Lib/Resources/Tables/FB_SceneShaderParam.txt), filled by column name.</summary>
+	public class FB_SceneShaderParam
+	{
+		public int Ambient;
+		public float FakeLightDirX;
+		public float FakeLightDirY;
+		public float FakeLightDirZ;
+		public float FirstDiffusePower;
+		public float FirstFinalPower;
+		public float FirstShadowFactor;
+		public int FogEnd;
+		public float FogHightPower;
+		public int FogLowLimit;
+		public int FogPowerLimit;
+		public int FogStart;
+		public bool IsWeather;
+		public int PBRAmbientColorDay;
+		public int PBRBackLightColorDay;
+		public int PBRLightColorDay;
+		public float SecondDiffusePower;
+		public float SecondShadowFactor;
+	}
+}

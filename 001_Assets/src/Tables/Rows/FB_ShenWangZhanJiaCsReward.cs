@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the ShenWangZhanJiaCsReward table (002_Lib/Resources/Tables/FB_ShenWangZhanJiaCsReward.txt), filled by column name.</summary>
+	public class FB_ShenWangZhanJiaCsReward
+	{
+		public int ID;
+		public int RankMax;
+		public string RankNum;
+		public List<int> ItemIdList = new List<int>();
+		public List<int> ItemNumList = new List<int>();
+
+		public int GetItemIdList(int index)
+		{
+			return ItemIdList[index];
+		}
+
+		public int ItemIdListLength
+		{
+			get { return ItemIdList.Count; }
+		}
+
+		public int GetItemNumList(int index)
+		{
+			return ItemNumList[index];
+		}
+
+		public int ItemNumListLength
+		{
+			get { return ItemNumList.Count; }
+		}
+	}
+}

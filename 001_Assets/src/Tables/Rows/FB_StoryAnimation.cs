@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the StoryAnimation table (002_Lib/Resources/Tables/FB_StoryAnimation.txt), filled by column name.</summary>
+	public class FB_StoryAnimation
+	{
+		public int Id;
+		public float Delay;
+		public int IsCanSkip;
+		public bool IsEndBlood;
+		public bool IsOccupationDiff;
+	}
+}

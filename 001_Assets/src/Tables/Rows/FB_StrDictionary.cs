@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the StrDictionary table (002_Lib/Resources/Tables/FB_StrDictionary.txt), filled by column name.</summary>
+	public class FB_StrDictionary
+	{
+		public string StrDictionary;
+	}
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the TianCiHongFuBase table (002_Lib/Resources/Tables/FB_TianCiHongFuBase.txt), filled by column name.</summary>
+	public class FB_TianCiHongFuBase
+	{
+		public int BeiJing;
+		public int MaxNum;
+		public List<float> ContinueTimeList = new List<float>();
+		public List<int> ShowTimeList = new List<int>();
+
+		public float GetContinueTimeList(int index)
+		{
+			return ContinueTimeList[index];
+		}
+
+		public int ContinueTimeListLength
+		{
+			get { return ContinueTimeList.Count; }
+		}
+
+		public int GetShowTimeList(int index)
+		{
+			return ShowTimeList[index];
+		}
+
+		public int ShowTimeListLength
+		{
+			get { return ShowTimeList.Count; }
+		}
+	}
+}

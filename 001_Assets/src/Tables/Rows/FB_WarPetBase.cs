@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the WarPetBase table (002_Lib/Resources/Tables/FB_WarPetBase.txt), filled by column name.</summary>
+	public class FB_WarPetBase
+	{
+		public int ID;
+		public int CharSoulId;
+		public int FakeObjId;
+		public int ItemId;
+		public int PassiveSkilId;
+		public int FixedTalent;
+		public string ItemIcon;
+		public int ItemNum;
+		public int MaxLevel;
+		public string Name;
+		public int Quality;
+		public int ReleaseExp;
+		public List<int> RandomTalentList = new List<int>();
+
+		public int GetRandomTalentList(int index)
+		{
+			return RandomTalentList[index];
+		}
+
+		public int RandomTalentListLength
+		{
+			get { return RandomTalentList.Count; }
+		}
+	}
+}

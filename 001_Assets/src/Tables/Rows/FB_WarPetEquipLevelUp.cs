@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the WarPetEquipLevelUp table (002_Lib/Resources/Tables/FB_WarPetEquipLevelUp.txt), filled by column name.</summary>
+	public class FB_WarPetEquipLevelUp
+	{
+		public int CostExp;
+		public int LevelUpExp;
+		public List<int> AttrIdList = new List<int>();
+		public List<int> AttrValList = new List<int>();
+
+		public int GetAttrIdList(int index)
+		{
+			return AttrIdList[index];
+		}
+
+		public int AttrIdListLength
+		{
+			get { return AttrIdList.Count; }
+		}
+
+		public int GetAttrValList(int index)
+		{
+			return AttrValList[index];
+		}
+
+		public int AttrValListLength
+		{
+			get { return AttrValList.Count; }
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the WeekPlan table (002_Lib/Resources/Tables/FB_WeekPlan.txt), filled by column name.</summary>
+	public class FB_WeekPlan
+	{
+		public List<float> TimeList = new List<float>();
+
+		public float GetTimeList(int index)
+		{
+			return TimeList[index];
+		}
+
+		public int TimeListLength
+		{
+			get { return TimeList.Count; }
+		}
+	}
+}

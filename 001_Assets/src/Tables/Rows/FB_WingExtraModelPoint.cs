@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the WingExtraModelPoint table (002_Lib/Resources/Tables/FB_WingExtraModelPoint.txt), filled by column name.</summary>
+	public class FB_WingExtraModelPoint
+	{
+		public int BindPoint;
+		public string MountModel;
+		public float PosX;
+		public float PosY;
+		public float PosZ;
+		public int RotaX;
+		public int RotaY;
+		public int RotaZ;
+		public float Scale;
+	}
+}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the XingHunLevelUp table (002_Lib/Resources/Tables/FB_XingHunLevelUp.txt), filled by column name.</summary>
+	public class FB_XingHunLevelUp
+	{
+		public int ID;
+		public float EXP;
+		public string Icon;
+		public int Step;
+		public int SubLevel;
+		public List<int> AttrIdList = new List<int>();
+		public List<int> AttrValueList = new List<int>();
+
+		public int GetAttrIdList(int index)
+		{
+			return AttrIdList[index];
+		}
+
+		public int AttrIdListLength
+		{
+			get { return AttrIdList.Count; }
+		}
+
+		public int GetAttrValueList(int index)
+		{
+			return AttrValueList[index];
+		}
+
+		public int AttrValueListLength
+		{
+			get { return AttrValueList.Count; }
+		}
+	}
+}

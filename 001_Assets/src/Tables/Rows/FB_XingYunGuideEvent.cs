@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Shark
+{
+	/// <summary>A row of the XingYunGuideEvent table (002_Lib/Resources/Tables/FB_XingYunGuideEvent.txt), filled by column name.</summary>
+	public class FB_XingYunGuideEvent
+	{
+		public int EvaLevel;
+	}
+}

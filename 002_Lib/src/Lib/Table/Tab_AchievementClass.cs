@@ -1,0 +1,4 @@
+/// <summary>A row of the AchievementClass table.</summary>
+public class Tab_AchievementClass : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the AchievementJump table.</summary>
+public class Tab_AchievementJump : TabRow
+{
+}

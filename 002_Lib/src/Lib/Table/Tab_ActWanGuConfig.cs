@@ -1,0 +1,4 @@
+/// <summary>A row of the ActWanGuConfig table.</summary>
+public class Tab_ActWanGuConfig : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ActWanGuMissionBase table.</summary>
+public class Tab_ActWanGuMissionBase : TabRow
+{
+}

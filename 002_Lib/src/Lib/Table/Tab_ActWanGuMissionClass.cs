@@ -1,0 +1,4 @@
+/// <summary>A row of the ActWanGuMissionClass table.</summary>
+public class Tab_ActWanGuMissionClass : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ActWanGuMissionSubClass table.</summary>
+public class Tab_ActWanGuMissionSubClass : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ActWanGuPropLevelBase table.</summary>
+public class Tab_ActWanGuPropLevelBase : TabRow
+{
+}

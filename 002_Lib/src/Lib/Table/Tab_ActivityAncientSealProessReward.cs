@@ -1,0 +1,4 @@
+/// <summary>A row of the ActivityAncientSealProessReward table.</summary>
+public class Tab_ActivityAncientSealProessReward : TabRow
+{
+}

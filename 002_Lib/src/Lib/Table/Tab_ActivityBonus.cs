@@ -1,0 +1,4 @@
+/// <summary>A row of the ActivityBonus table.</summary>
+public class Tab_ActivityBonus : TabRow
+{
+}

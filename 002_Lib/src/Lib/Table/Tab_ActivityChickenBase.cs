@@ -1,0 +1,4 @@
+/// <summary>A row of the ActivityChickenBase table.</summary>
+public class Tab_ActivityChickenBase : TabRow
+{
+}

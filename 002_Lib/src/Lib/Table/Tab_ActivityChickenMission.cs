@@ -1,0 +1,4 @@
+/// <summary>A row of the ActivityChickenMission table.</summary>
+public class Tab_ActivityChickenMission : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ActivityChickenProessReward table.</summary>
+public class Tab_ActivityChickenProessReward : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ActivityPray table.</summary>
+public class Tab_ActivityPray : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ActivityShowBase table.</summary>
+public class Tab_ActivityShowBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ActivityShowLevel table.</summary>
+public class Tab_ActivityShowLevel : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ActivityType table.</summary>
+public class Tab_ActivityType : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the AdvancedBase table.</summary>
+public class Tab_AdvancedBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the AnimationCurve table.</summary>
+public class Tab_AnimationCurve : TabRow
+{
+}

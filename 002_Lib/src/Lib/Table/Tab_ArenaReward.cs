@@ -1,0 +1,4 @@
+/// <summary>A row of the ArenaReward table.</summary>
+public class Tab_ArenaReward : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ArtifactBaseLevelUpSpecial table.</summary>
+public class Tab_ArtifactBaseLevelUpSpecial : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the AttributeLess table.</summary>
+public class Tab_AttributeLess : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the AuctionClass table.</summary>
+public class Tab_AuctionClass : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the AuctionType table.</summary>
+public class Tab_AuctionType : TabRow
+{
+}

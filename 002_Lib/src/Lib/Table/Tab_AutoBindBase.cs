@@ -1,0 +1,4 @@
+/// <summary>A row of the AutoBindBase table.</summary>
+public class Tab_AutoBindBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the BattlefieldCampRew table.</summary>
+public class Tab_BattlefieldCampRew : TabRow
+{
+}

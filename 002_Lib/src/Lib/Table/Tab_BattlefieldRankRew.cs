@@ -1,0 +1,4 @@
+/// <summary>A row of the BattlefieldRankRew table.</summary>
+public class Tab_BattlefieldRankRew : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the BenYuanItemBase table.</summary>
+public class Tab_BenYuanItemBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the BloodMix table.</summary>
+public class Tab_BloodMix : TabRow
+{
+}

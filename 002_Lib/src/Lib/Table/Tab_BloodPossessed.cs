@@ -1,0 +1,4 @@
+/// <summary>A row of the BloodPossessed table.</summary>
+public class Tab_BloodPossessed : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the BloodPossessedModel table.</summary>
+public class Tab_BloodPossessedModel : TabRow
+{
+}

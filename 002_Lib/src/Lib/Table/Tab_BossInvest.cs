@@ -1,0 +1,4 @@
+/// <summary>A row of the BossInvest table.</summary>
+public class Tab_BossInvest : TabRow
+{
+}

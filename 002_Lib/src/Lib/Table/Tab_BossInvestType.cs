@@ -1,0 +1,4 @@
+/// <summary>A row of the BossInvestType table.</summary>
+public class Tab_BossInvestType : TabRow
+{
+}

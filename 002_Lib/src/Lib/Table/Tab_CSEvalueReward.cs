@@ -1,0 +1,4 @@
+/// <summary>A row of the CSEvalueReward table.</summary>
+public class Tab_CSEvalueReward : TabRow
+{
+}

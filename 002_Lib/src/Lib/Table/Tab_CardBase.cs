@@ -1,0 +1,4 @@
+/// <summary>A row of the CardBase table.</summary>
+public class Tab_CardBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the CardJiBanActivateReward table.</summary>
+public class Tab_CardJiBanActivateReward : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the CardRankRewardBase table.</summary>
+public class Tab_CardRankRewardBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ChangeJob8Mission table.</summary>
+public class Tab_ChangeJob8Mission : TabRow
+{
+}

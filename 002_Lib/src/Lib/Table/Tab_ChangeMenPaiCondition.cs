@@ -1,0 +1,4 @@
+/// <summary>A row of the ChangeMenPaiCondition table.</summary>
+public class Tab_ChangeMenPaiCondition : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ChapterCardLevelUp table.</summary>
+public class Tab_ChapterCardLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the CharAnim table.</summary>
+public class Tab_CharAnim : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the CharXingHun table.</summary>
+public class Tab_CharXingHun : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the CharmLoveRankRewardBase table.</summary>
+public class Tab_CharmLoveRankRewardBase : TabRow
+{
+}

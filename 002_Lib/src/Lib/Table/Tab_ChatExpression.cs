@@ -1,0 +1,4 @@
+/// <summary>A row of the ChatExpression table.</summary>
+public class Tab_ChatExpression : TabRow
+{
+}

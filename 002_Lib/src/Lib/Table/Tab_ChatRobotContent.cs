@@ -1,0 +1,4 @@
+/// <summary>A row of the ChatRobotContent table.</summary>
+public class Tab_ChatRobotContent : TabRow
+{
+}

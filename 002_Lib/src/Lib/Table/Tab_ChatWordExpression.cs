@@ -1,0 +1,4 @@
+/// <summary>A row of the ChatWordExpression table.</summary>
+public class Tab_ChatWordExpression : TabRow
+{
+}

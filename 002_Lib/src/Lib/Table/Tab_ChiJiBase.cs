@@ -1,0 +1,4 @@
+/// <summary>A row of the ChiJiBase table.</summary>
+public class Tab_ChiJiBase : TabRow
+{
+}

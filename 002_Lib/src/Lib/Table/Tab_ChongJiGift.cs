@@ -1,0 +1,4 @@
+/// <summary>A row of the ChongJiGift table.</summary>
+public class Tab_ChongJiGift : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ClientStoryTable table.</summary>
+public class Tab_ClientStoryTable : TabRow
+{
+}

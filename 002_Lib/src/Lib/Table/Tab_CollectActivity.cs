@@ -1,0 +1,4 @@
+/// <summary>A row of the CollectActivity table.</summary>
+public class Tab_CollectActivity : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the CombatPetBase table.</summary>
+public class Tab_CombatPetBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the CombatPetReward table.</summary>
+public class Tab_CombatPetReward : TabRow
+{
+}

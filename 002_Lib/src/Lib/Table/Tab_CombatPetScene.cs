@@ -1,0 +1,4 @@
+/// <summary>A row of the CombatPetScene table.</summary>
+public class Tab_CombatPetScene : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the CommonItemDataAboutSex table.</summary>
+public class Tab_CommonItemDataAboutSex : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the CopySceneLimit table.</summary>
+public class Tab_CopySceneLimit : TabRow
+{
+}

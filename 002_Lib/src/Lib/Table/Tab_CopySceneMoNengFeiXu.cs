@@ -1,0 +1,4 @@
+/// <summary>A row of the CopySceneMoNengFeiXu table.</summary>
+public class Tab_CopySceneMoNengFeiXu : TabRow
+{
+}

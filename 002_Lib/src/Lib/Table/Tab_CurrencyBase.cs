@@ -1,0 +1,4 @@
+/// <summary>A row of the CurrencyBase table.</summary>
+public class Tab_CurrencyBase : TabRow
+{
+}

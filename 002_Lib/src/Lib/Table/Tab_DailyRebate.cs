@@ -1,0 +1,4 @@
+/// <summary>A row of the DailyRebate table.</summary>
+public class Tab_DailyRebate : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the DamageBoardType table.</summary>
+public class Tab_DamageBoardType : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the DestinyBaseLevelUp table.</summary>
+public class Tab_DestinyBaseLevelUp : TabRow
+{
+}

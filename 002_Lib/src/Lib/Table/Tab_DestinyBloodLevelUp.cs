@@ -1,0 +1,4 @@
+/// <summary>A row of the DestinyBloodLevelUp table.</summary>
+public class Tab_DestinyBloodLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the DestinyCultureLevelUp table.</summary>
+public class Tab_DestinyCultureLevelUp : TabRow
+{
+}

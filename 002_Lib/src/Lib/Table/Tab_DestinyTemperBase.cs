@@ -1,0 +1,4 @@
+/// <summary>A row of the DestinyTemperBase table.</summary>
+public class Tab_DestinyTemperBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the DiamondCuiLian table.</summary>
+public class Tab_DiamondCuiLian : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the DiamondGongZhenEnum table.</summary>
+public class Tab_DiamondGongZhenEnum : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the DiamondStrengthen table.</summary>
+public class Tab_DiamondStrengthen : TabRow
+{
+}

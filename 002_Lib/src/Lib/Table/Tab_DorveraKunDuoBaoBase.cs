@@ -1,0 +1,4 @@
+/// <summary>A row of the DorveraKunDuoBaoBase table.</summary>
+public class Tab_DorveraKunDuoBaoBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the EmotionClass table.</summary>
+public class Tab_EmotionClass : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the EquipExchange table.</summary>
+public class Tab_EquipExchange : TabRow
+{
+}

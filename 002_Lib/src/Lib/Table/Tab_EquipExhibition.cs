@@ -1,0 +1,4 @@
+/// <summary>A row of the EquipExhibition table.</summary>
+public class Tab_EquipExhibition : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the EquipFavPoint table.</summary>
+public class Tab_EquipFavPoint : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the EquipPartZhuHun table.</summary>
+public class Tab_EquipPartZhuHun : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the EquipSetStoneGroupAttr table.</summary>
+public class Tab_EquipSetStoneGroupAttr : TabRow
+{
+}

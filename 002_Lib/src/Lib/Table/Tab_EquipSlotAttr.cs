@@ -1,0 +1,4 @@
+/// <summary>A row of the EquipSlotAttr table.</summary>
+public class Tab_EquipSlotAttr : TabRow
+{
+}

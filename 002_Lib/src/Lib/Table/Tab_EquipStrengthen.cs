@@ -1,0 +1,4 @@
+/// <summary>A row of the EquipStrengthen table.</summary>
+public class Tab_EquipStrengthen : TabRow
+{
+}

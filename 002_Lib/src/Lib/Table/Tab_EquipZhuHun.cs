@@ -1,0 +1,4 @@
+/// <summary>A row of the EquipZhuHun table.</summary>
+public class Tab_EquipZhuHun : TabRow
+{
+}

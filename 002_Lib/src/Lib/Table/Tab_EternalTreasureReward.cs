@@ -1,0 +1,4 @@
+/// <summary>A row of the EternalTreasureReward table.</summary>
+public class Tab_EternalTreasureReward : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the FakeObject table.</summary>
+public class Tab_FakeObject : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the FindRewardBase table.</summary>
+public class Tab_FindRewardBase : TabRow
+{
+}

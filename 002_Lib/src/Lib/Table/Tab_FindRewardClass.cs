@@ -1,0 +1,4 @@
+/// <summary>A row of the FindRewardClass table.</summary>
+public class Tab_FindRewardClass : TabRow
+{
+}

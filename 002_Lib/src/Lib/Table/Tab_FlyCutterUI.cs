@@ -1,0 +1,4 @@
+/// <summary>A row of the FlyCutterUI table.</summary>
+public class Tab_FlyCutterUI : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the FunctionBase table.</summary>
+public class Tab_FunctionBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the GetPathInfo table.</summary>
+public class Tab_GetPathInfo : TabRow
+{
+}

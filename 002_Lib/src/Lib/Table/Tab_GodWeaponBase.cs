@@ -1,0 +1,4 @@
+/// <summary>A row of the GodWeaponBase table.</summary>
+public class Tab_GodWeaponBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the GodWeaponLevel table.</summary>
+public class Tab_GodWeaponLevel : TabRow
+{
+}

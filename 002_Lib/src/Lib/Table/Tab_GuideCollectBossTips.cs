@@ -1,0 +1,4 @@
+/// <summary>A row of the GuideCollectBossTips table.</summary>
+public class Tab_GuideCollectBossTips : TabRow
+{
+}

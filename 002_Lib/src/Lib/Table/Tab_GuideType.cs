@@ -1,0 +1,4 @@
+/// <summary>A row of the GuideType table.</summary>
+public class Tab_GuideType : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the GuildBase table.</summary>
+public class Tab_GuildBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the GuildBlessBase table.</summary>
+public class Tab_GuildBlessBase : TabRow
+{
+}

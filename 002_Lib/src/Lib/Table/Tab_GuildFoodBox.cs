@@ -1,0 +1,4 @@
+/// <summary>A row of the GuildFoodBox table.</summary>
+public class Tab_GuildFoodBox : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the GuildFormationLevel table.</summary>
+public class Tab_GuildFormationLevel : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the GuildFormationTypeNew table.</summary>
+public class Tab_GuildFormationTypeNew : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the GuildPresent table.</summary>
+public class Tab_GuildPresent : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the GuildRedPacket table.</summary>
+public class Tab_GuildRedPacket : TabRow
+{
+}

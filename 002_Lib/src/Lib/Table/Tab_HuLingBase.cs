@@ -1,0 +1,4 @@
+/// <summary>A row of the HuLingBase table.</summary>
+public class Tab_HuLingBase : TabRow
+{
+}

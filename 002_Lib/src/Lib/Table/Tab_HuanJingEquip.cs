@@ -1,0 +1,4 @@
+/// <summary>A row of the HuanJingEquip table.</summary>
+public class Tab_HuanJingEquip : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the HuanJingEquipStar table.</summary>
+public class Tab_HuanJingEquipStar : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the HuanJingObjParams table.</summary>
+public class Tab_HuanJingObjParams : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the HunGeBase table.</summary>
+public class Tab_HunGeBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the HunJiangItemBase table.</summary>
+public class Tab_HunJiangItemBase : TabRow
+{
+}

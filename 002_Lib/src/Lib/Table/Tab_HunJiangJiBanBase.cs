@@ -1,0 +1,4 @@
+/// <summary>A row of the HunJiangJiBanBase table.</summary>
+public class Tab_HunJiangJiBanBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the HunJiangJiBanLevelUp table.</summary>
+public class Tab_HunJiangJiBanLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the HunJiangJiBanSkill table.</summary>
+public class Tab_HunJiangJiBanSkill : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the HunJiangRongLian table.</summary>
+public class Tab_HunJiangRongLian : TabRow
+{
+}

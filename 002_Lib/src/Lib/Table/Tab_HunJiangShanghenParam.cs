@@ -1,0 +1,4 @@
+/// <summary>A row of the HunJiangShanghenParam table.</summary>
+public class Tab_HunJiangShanghenParam : TabRow
+{
+}

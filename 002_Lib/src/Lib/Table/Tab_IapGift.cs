@@ -1,0 +1,4 @@
+/// <summary>A row of the IapGift table.</summary>
+public class Tab_IapGift : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the IapGiftUI table.</summary>
+public class Tab_IapGiftUI : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the Impact table.</summary>
+public class Tab_Impact : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ItemButtonLogic table.</summary>
+public class Tab_ItemButtonLogic : TabRow
+{
+}

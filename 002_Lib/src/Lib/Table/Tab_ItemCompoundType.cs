@@ -1,0 +1,4 @@
+/// <summary>A row of the ItemCompoundType table.</summary>
+public class Tab_ItemCompoundType : TabRow
+{
+}

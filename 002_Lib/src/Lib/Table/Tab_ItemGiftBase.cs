@@ -1,0 +1,4 @@
+/// <summary>A row of the ItemGiftBase table.</summary>
+public class Tab_ItemGiftBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ItemLocation table.</summary>
+public class Tab_ItemLocation : TabRow
+{
+}

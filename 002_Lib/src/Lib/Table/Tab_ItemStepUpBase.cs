@@ -1,0 +1,4 @@
+/// <summary>A row of the ItemStepUpBase table.</summary>
+public class Tab_ItemStepUpBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the JiLingAttrPercentLevelUp table.</summary>
+public class Tab_JiLingAttrPercentLevelUp : TabRow
+{
+}

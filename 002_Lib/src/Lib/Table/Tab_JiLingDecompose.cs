@@ -1,0 +1,4 @@
+/// <summary>A row of the JiLingDecompose table.</summary>
+public class Tab_JiLingDecompose : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the JiLingJingJie table.</summary>
+public class Tab_JiLingJingJie : TabRow
+{
+}

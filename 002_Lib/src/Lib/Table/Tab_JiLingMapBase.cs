@@ -1,0 +1,4 @@
+/// <summary>A row of the JiLingMapBase table.</summary>
+public class Tab_JiLingMapBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the JiLingQiLingLevelUp table.</summary>
+public class Tab_JiLingQiLingLevelUp : TabRow
+{
+}

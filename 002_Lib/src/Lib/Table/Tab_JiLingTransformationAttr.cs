@@ -1,0 +1,4 @@
+/// <summary>A row of the JiLingTransformationAttr table.</summary>
+public class Tab_JiLingTransformationAttr : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the JiLingWuHunLevelUp table.</summary>
+public class Tab_JiLingWuHunLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the JiLingWuHunNingHun table.</summary>
+public class Tab_JiLingWuHunNingHun : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the JiYiCard table.</summary>
+public class Tab_JiYiCard : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the JieSoulStone table.</summary>
+public class Tab_JieSoulStone : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the JieYuanSlotResonance table.</summary>
+public class Tab_JieYuanSlotResonance : TabRow
+{
+}

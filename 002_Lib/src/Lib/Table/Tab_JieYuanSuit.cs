@@ -1,0 +1,4 @@
+/// <summary>A row of the JieYuanSuit table.</summary>
+public class Tab_JieYuanSuit : TabRow
+{
+}

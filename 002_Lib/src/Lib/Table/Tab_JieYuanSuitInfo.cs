@@ -1,0 +1,4 @@
+/// <summary>A row of the JieYuanSuitInfo table.</summary>
+public class Tab_JieYuanSuitInfo : TabRow
+{
+}

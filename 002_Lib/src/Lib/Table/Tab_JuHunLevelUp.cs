@@ -1,0 +1,4 @@
+/// <summary>A row of the JuHunLevelUp table.</summary>
+public class Tab_JuHunLevelUp : TabRow
+{
+}

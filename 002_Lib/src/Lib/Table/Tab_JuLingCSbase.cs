@@ -1,0 +1,4 @@
+/// <summary>A row of the JuLingCSbase table.</summary>
+public class Tab_JuLingCSbase : TabRow
+{
+}

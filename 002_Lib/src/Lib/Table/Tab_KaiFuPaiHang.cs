@@ -1,0 +1,4 @@
+/// <summary>A row of the KaiFuPaiHang table.</summary>
+public class Tab_KaiFuPaiHang : TabRow
+{
+}

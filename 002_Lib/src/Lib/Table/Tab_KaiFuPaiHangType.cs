@@ -1,0 +1,4 @@
+/// <summary>A row of the KaiFuPaiHangType table.</summary>
+public class Tab_KaiFuPaiHangType : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the KneadFaceFakeObjMovePos table.</summary>
+public class Tab_KneadFaceFakeObjMovePos : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the KneadFaceOfTatto table.</summary>
+public class Tab_KneadFaceOfTatto : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the Ladder table.</summary>
+public class Tab_Ladder : TabRow
+{
+}

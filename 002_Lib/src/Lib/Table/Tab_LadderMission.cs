@@ -1,0 +1,4 @@
+/// <summary>A row of the LadderMission table.</summary>
+public class Tab_LadderMission : TabRow
+{
+}

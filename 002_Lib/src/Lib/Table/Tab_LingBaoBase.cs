@@ -1,0 +1,4 @@
+/// <summary>A row of the LingBaoBase table.</summary>
+public class Tab_LingBaoBase : TabRow
+{
+}

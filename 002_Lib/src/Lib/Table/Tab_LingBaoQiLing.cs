@@ -1,0 +1,4 @@
+/// <summary>A row of the LingBaoQiLing table.</summary>
+public class Tab_LingBaoQiLing : TabRow
+{
+}

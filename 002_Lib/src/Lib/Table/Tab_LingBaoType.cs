@@ -1,0 +1,4 @@
+/// <summary>A row of the LingBaoType table.</summary>
+public class Tab_LingBaoType : TabRow
+{
+}

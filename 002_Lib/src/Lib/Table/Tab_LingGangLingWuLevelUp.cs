@@ -1,0 +1,4 @@
+/// <summary>A row of the LingGangLingWuLevelUp table.</summary>
+public class Tab_LingGangLingWuLevelUp : TabRow
+{
+}

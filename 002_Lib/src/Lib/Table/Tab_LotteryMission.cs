@@ -1,0 +1,4 @@
+/// <summary>A row of the LotteryMission table.</summary>
+public class Tab_LotteryMission : TabRow
+{
+}

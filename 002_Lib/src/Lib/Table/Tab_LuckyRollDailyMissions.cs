@@ -1,0 +1,4 @@
+/// <summary>A row of the LuckyRollDailyMissions table.</summary>
+public class Tab_LuckyRollDailyMissions : TabRow
+{
+}

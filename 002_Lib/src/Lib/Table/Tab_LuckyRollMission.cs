@@ -1,0 +1,4 @@
+/// <summary>A row of the LuckyRollMission table.</summary>
+public class Tab_LuckyRollMission : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the MaiDianPart table.</summary>
+public class Tab_MaiDianPart : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the MaiDianStarSoulModel table.</summary>
+public class Tab_MaiDianStarSoulModel : TabRow
+{
+}

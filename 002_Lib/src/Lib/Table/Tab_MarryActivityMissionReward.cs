@@ -1,0 +1,4 @@
+/// <summary>A row of the MarryActivityMissionReward table.</summary>
+public class Tab_MarryActivityMissionReward : TabRow
+{
+}

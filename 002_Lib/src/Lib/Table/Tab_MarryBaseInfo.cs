@@ -1,0 +1,4 @@
+/// <summary>A row of the MarryBaseInfo table.</summary>
+public class Tab_MarryBaseInfo : TabRow
+{
+}

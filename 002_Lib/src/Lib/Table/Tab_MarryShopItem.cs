@@ -1,0 +1,4 @@
+/// <summary>A row of the MarryShopItem table.</summary>
+public class Tab_MarryShopItem : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the MarryShowItem table.</summary>
+public class Tab_MarryShowItem : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the MarryTitleBase table.</summary>
+public class Tab_MarryTitleBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the MergeRankReward table.</summary>
+public class Tab_MergeRankReward : TabRow
+{
+}

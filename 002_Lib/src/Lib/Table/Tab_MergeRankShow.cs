@@ -1,0 +1,4 @@
+/// <summary>A row of the MergeRankShow table.</summary>
+public class Tab_MergeRankShow : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the MergeRecharge table.</summary>
+public class Tab_MergeRecharge : TabRow
+{
+}

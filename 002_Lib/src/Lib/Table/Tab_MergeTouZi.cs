@@ -1,0 +1,4 @@
+/// <summary>A row of the MergeTouZi table.</summary>
+public class Tab_MergeTouZi : TabRow
+{
+}

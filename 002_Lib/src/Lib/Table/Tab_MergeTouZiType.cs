@@ -1,0 +1,4 @@
+/// <summary>A row of the MergeTouZiType table.</summary>
+public class Tab_MergeTouZiType : TabRow
+{
+}

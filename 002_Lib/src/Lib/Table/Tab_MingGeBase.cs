@@ -1,0 +1,4 @@
+/// <summary>A row of the MingGeBase table.</summary>
+public class Tab_MingGeBase : TabRow
+{
+}

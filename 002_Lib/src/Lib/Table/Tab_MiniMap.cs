@@ -1,0 +1,4 @@
+/// <summary>A row of the MiniMap table.</summary>
+public class Tab_MiniMap : TabRow
+{
+}

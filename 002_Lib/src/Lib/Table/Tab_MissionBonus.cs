@@ -1,0 +1,4 @@
+/// <summary>A row of the MissionBonus table.</summary>
+public class Tab_MissionBonus : TabRow
+{
+}

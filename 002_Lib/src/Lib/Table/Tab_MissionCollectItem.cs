@@ -1,0 +1,4 @@
+/// <summary>A row of the MissionCollectItem table.</summary>
+public class Tab_MissionCollectItem : TabRow
+{
+}

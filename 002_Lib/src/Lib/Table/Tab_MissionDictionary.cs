@@ -1,0 +1,4 @@
+/// <summary>A row of the MissionDictionary table.</summary>
+public class Tab_MissionDictionary : TabRow
+{
+}

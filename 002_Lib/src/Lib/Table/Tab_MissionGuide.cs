@@ -1,0 +1,4 @@
+/// <summary>A row of the MissionGuide table.</summary>
+public class Tab_MissionGuide : TabRow
+{
+}

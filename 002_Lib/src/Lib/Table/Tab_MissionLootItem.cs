@@ -1,0 +1,4 @@
+/// <summary>A row of the MissionLootItem table.</summary>
+public class Tab_MissionLootItem : TabRow
+{
+}

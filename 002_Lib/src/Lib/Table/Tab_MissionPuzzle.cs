@@ -1,0 +1,4 @@
+/// <summary>A row of the MissionPuzzle table.</summary>
+public class Tab_MissionPuzzle : TabRow
+{
+}

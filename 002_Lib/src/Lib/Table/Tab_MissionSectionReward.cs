@@ -1,0 +1,4 @@
+/// <summary>A row of the MissionSectionReward table.</summary>
+public class Tab_MissionSectionReward : TabRow
+{
+}

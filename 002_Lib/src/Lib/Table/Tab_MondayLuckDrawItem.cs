@@ -1,0 +1,4 @@
+/// <summary>A row of the MondayLuckDrawItem table.</summary>
+public class Tab_MondayLuckDrawItem : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the MountBindPoint table.</summary>
+public class Tab_MountBindPoint : TabRow
+{
+}

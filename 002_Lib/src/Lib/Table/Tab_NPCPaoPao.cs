@@ -1,0 +1,4 @@
+/// <summary>A row of the NPCPaoPao table.</summary>
+public class Tab_NPCPaoPao : TabRow
+{
+}

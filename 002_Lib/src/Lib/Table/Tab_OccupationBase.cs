@@ -1,0 +1,4 @@
+/// <summary>A row of the OccupationBase table.</summary>
+public class Tab_OccupationBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the OfflineCompetitionPlayerShowPostion table.</summary>
+public class Tab_OfflineCompetitionPlayerShowPostion : TabRow
+{
+}

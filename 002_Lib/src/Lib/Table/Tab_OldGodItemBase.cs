@@ -1,0 +1,4 @@
+/// <summary>A row of the OldGodItemBase table.</summary>
+public class Tab_OldGodItemBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the OldGodItemLevelUp table.</summary>
+public class Tab_OldGodItemLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the OldGodSuitAttr table.</summary>
+public class Tab_OldGodSuitAttr : TabRow
+{
+}

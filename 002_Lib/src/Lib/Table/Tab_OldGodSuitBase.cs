@@ -1,0 +1,4 @@
+/// <summary>A row of the OldGodSuitBase table.</summary>
+public class Tab_OldGodSuitBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the OldGodUnitBase table.</summary>
+public class Tab_OldGodUnitBase : TabRow
+{
+}

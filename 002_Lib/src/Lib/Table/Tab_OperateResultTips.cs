@@ -1,0 +1,4 @@
+/// <summary>A row of the OperateResultTips table.</summary>
+public class Tab_OperateResultTips : TabRow
+{
+}

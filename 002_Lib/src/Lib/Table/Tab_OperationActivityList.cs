@@ -1,0 +1,4 @@
+/// <summary>A row of the OperationActivityList table.</summary>
+public class Tab_OperationActivityList : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the PeiShiCompoundBase table.</summary>
+public class Tab_PeiShiCompoundBase : TabRow
+{
+}

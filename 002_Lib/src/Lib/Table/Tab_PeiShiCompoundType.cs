@@ -1,0 +1,4 @@
+/// <summary>A row of the PeiShiCompoundType table.</summary>
+public class Tab_PeiShiCompoundType : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the PetBase table.</summary>
+public class Tab_PetBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the PetSoulStone table.</summary>
+public class Tab_PetSoulStone : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the PlayerSkinLevelUp table.</summary>
+public class Tab_PlayerSkinLevelUp : TabRow
+{
+}

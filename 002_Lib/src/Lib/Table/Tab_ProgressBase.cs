@@ -1,0 +1,4 @@
+/// <summary>A row of the ProgressBase table.</summary>
+public class Tab_ProgressBase : TabRow
+{
+}

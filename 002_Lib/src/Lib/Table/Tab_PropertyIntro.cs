@@ -1,0 +1,4 @@
+/// <summary>A row of the PropertyIntro table.</summary>
+public class Tab_PropertyIntro : TabRow
+{
+}

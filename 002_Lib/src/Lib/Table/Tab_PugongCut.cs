@@ -1,0 +1,4 @@
+/// <summary>A row of the PugongCut table.</summary>
+public class Tab_PugongCut : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the PurchaseAndRestitut table.</summary>
+public class Tab_PurchaseAndRestitut : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the QQDaTingReward table.</summary>
+public class Tab_QQDaTingReward : TabRow
+{
+}

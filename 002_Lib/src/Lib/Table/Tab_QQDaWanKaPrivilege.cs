@@ -1,0 +1,4 @@
+/// <summary>A row of the QQDaWanKaPrivilege table.</summary>
+public class Tab_QQDaWanKaPrivilege : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the RMB table.</summary>
+public class Tab_RMB : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the RMBAttribute table.</summary>
+public class Tab_RMBAttribute : TabRow
+{
+}

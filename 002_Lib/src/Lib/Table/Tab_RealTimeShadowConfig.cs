@@ -1,0 +1,4 @@
+/// <summary>A row of the RealTimeShadowConfig table.</summary>
+public class Tab_RealTimeShadowConfig : TabRow
+{
+}

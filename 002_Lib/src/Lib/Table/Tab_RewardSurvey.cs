@@ -1,0 +1,4 @@
+/// <summary>A row of the RewardSurvey table.</summary>
+public class Tab_RewardSurvey : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the RewardSurveyConfig table.</summary>
+public class Tab_RewardSurveyConfig : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the Robot table.</summary>
+public class Tab_Robot : TabRow
+{
+}

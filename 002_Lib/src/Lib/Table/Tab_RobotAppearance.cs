@@ -1,0 +1,4 @@
+/// <summary>A row of the RobotAppearance table.</summary>
+public class Tab_RobotAppearance : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the RoleName table.</summary>
+public class Tab_RoleName : TabRow
+{
+}

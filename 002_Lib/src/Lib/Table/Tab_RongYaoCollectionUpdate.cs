@@ -1,0 +1,4 @@
+/// <summary>A row of the RongYaoCollectionUpdate table.</summary>
+public class Tab_RongYaoCollectionUpdate : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the RongYaoSuit table.</summary>
+public class Tab_RongYaoSuit : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the RuneAttr table.</summary>
+public class Tab_RuneAttr : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the RunesTreasureBase table.</summary>
+public class Tab_RunesTreasureBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHBonusByStage table.</summary>
+public class Tab_SYHBonusByStage : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHFestivalCarnivalReward table.</summary>
+public class Tab_SYHFestivalCarnivalReward : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHJuBaoFuDaiItem table.</summary>
+public class Tab_SYHJuBaoFuDaiItem : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHJuBaoFuDaiReward table.</summary>
+public class Tab_SYHJuBaoFuDaiReward : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHJuBaoPenPrize table.</summary>
+public class Tab_SYHJuBaoPenPrize : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHJuBaoPenReward table.</summary>
+public class Tab_SYHJuBaoPenReward : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHRechargeAndConsumeReward table.</summary>
+public class Tab_SYHRechargeAndConsumeReward : TabRow
+{
+}

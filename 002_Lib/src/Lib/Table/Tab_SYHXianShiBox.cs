@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHXianShiBox table.</summary>
+public class Tab_SYHXianShiBox : TabRow
+{
+}

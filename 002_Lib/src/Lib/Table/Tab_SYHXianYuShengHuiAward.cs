@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHXianYuShengHuiAward table.</summary>
+public class Tab_SYHXianYuShengHuiAward : TabRow
+{
+}

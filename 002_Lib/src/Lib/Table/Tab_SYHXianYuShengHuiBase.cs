@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHXianYuShengHuiBase table.</summary>
+public class Tab_SYHXianYuShengHuiBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHYuanBaoInvestType table.</summary>
+public class Tab_SYHYuanBaoInvestType : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHZaDanPingGuo table.</summary>
+public class Tab_SYHZaDanPingGuo : TabRow
+{
+}

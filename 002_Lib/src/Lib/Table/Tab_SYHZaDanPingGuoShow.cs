@@ -1,0 +1,4 @@
+/// <summary>A row of the SYHZaDanPingGuoShow table.</summary>
+public class Tab_SYHZaDanPingGuoShow : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SevenStartBaseLevelUp table.</summary>
+public class Tab_SevenStartBaseLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SexDistinction table.</summary>
+public class Tab_SexDistinction : TabRow
+{
+}

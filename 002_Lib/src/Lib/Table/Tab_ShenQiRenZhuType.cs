@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenQiRenZhuType table.</summary>
+public class Tab_ShenQiRenZhuType : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenShouBase table.</summary>
+public class Tab_ShenShouBase : TabRow
+{
+}

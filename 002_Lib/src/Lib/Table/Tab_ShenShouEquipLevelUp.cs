@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenShouEquipLevelUp table.</summary>
+public class Tab_ShenShouEquipLevelUp : TabRow
+{
+}

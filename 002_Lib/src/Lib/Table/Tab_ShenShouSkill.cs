@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenShouSkill table.</summary>
+public class Tab_ShenShouSkill : TabRow
+{
+}

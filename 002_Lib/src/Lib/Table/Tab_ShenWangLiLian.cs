@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenWangLiLian table.</summary>
+public class Tab_ShenWangLiLian : TabRow
+{
+}

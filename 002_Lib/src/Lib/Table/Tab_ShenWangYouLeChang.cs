@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenWangYouLeChang table.</summary>
+public class Tab_ShenWangYouLeChang : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenWangZhanJiaBase table.</summary>
+public class Tab_ShenWangZhanJiaBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenWangZhanJiaPaintingMiss table.</summary>
+public class Tab_ShenWangZhanJiaPaintingMiss : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenWangZhanJiaPaintingPay table.</summary>
+public class Tab_ShenWangZhanJiaPaintingPay : TabRow
+{
+}

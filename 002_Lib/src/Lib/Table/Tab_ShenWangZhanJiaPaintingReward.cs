@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenWangZhanJiaPaintingReward table.</summary>
+public class Tab_ShenWangZhanJiaPaintingReward : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenWangZhanJiaPracticeLevelUp table.</summary>
+public class Tab_ShenWangZhanJiaPracticeLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenYuFengHaoBase table.</summary>
+public class Tab_ShenYuFengHaoBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenZhiJingBase table.</summary>
+public class Tab_ShenZhiJingBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShenZhuangLevelUp table.</summary>
+public class Tab_ShenZhuangLevelUp : TabRow
+{
+}

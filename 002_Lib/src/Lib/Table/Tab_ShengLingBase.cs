@@ -1,0 +1,4 @@
+/// <summary>A row of the ShengLingBase table.</summary>
+public class Tab_ShengLingBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShengLingSkill table.</summary>
+public class Tab_ShengLingSkill : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShiLianBoss table.</summary>
+public class Tab_ShiLianBoss : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShieldingSymbol table.</summary>
+public class Tab_ShieldingSymbol : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShopClass table.</summary>
+public class Tab_ShopClass : TabRow
+{
+}

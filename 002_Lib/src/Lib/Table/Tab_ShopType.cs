@@ -1,0 +1,4 @@
+/// <summary>A row of the ShopType table.</summary>
+public class Tab_ShopType : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShouHuBase table.</summary>
+public class Tab_ShouHuBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the ShouHuangXiLevelUp table.</summary>
+public class Tab_ShouHuangXiLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SkillAddValue table.</summary>
+public class Tab_SkillAddValue : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SkillCalculate table.</summary>
+public class Tab_SkillCalculate : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SkillDelay table.</summary>
+public class Tab_SkillDelay : TabRow
+{
+}

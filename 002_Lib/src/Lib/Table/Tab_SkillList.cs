@@ -1,0 +1,4 @@
+/// <summary>A row of the SkillList table.</summary>
+public class Tab_SkillList : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the SoulPowerDecompose table.</summary>
+public class Tab_SoulPowerDecompose : TabRow
+{
+}

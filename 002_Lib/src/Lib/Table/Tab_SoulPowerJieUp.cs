@@ -1,0 +1,4 @@
+/// <summary>A row of the SoulPowerJieUp table.</summary>
+public class Tab_SoulPowerJieUp : TabRow
+{
+}

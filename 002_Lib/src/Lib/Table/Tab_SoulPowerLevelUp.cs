@@ -1,0 +1,4 @@
+/// <summary>A row of the SoulPowerLevelUp table.</summary>
+public class Tab_SoulPowerLevelUp : TabRow
+{
+}

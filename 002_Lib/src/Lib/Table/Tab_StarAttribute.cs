@@ -1,0 +1,4 @@
+/// <summary>A row of the StarAttribute table.</summary>
+public class Tab_StarAttribute : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the StarCraftSet table.</summary>
+public class Tab_StarCraftSet : TabRow
+{
+}

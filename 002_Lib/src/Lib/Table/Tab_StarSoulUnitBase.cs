@@ -1,0 +1,4 @@
+/// <summary>A row of the StarSoulUnitBase table.</summary>
+public class Tab_StarSoulUnitBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the StarSoulUnitLevel table.</summary>
+public class Tab_StarSoulUnitLevel : TabRow
+{
+}

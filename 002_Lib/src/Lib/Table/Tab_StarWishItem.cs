@@ -1,0 +1,4 @@
+/// <summary>A row of the StarWishItem table.</summary>
+public class Tab_StarWishItem : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the StarmapBase table.</summary>
+public class Tab_StarmapBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the StarmapSection table.</summary>
+public class Tab_StarmapSection : TabRow
+{
+}

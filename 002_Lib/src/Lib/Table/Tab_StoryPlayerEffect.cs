@@ -1,0 +1,4 @@
+/// <summary>A row of the StoryPlayerEffect table.</summary>
+public class Tab_StoryPlayerEffect : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the StrDictionary table.</summary>
+public class Tab_StrDictionary : TabRow
+{
+}

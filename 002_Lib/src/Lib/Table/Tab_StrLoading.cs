@@ -1,0 +1,4 @@
+/// <summary>A row of the StrLoading table.</summary>
+public class Tab_StrLoading : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the StrengthenSubClass table.</summary>
+public class Tab_StrengthenSubClass : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the TaiGuRelicShopItem table.</summary>
+public class Tab_TaiGuRelicShopItem : TabRow
+{
+}

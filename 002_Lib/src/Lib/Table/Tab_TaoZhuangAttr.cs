@@ -1,0 +1,4 @@
+/// <summary>A row of the TaoZhuangAttr table.</summary>
+public class Tab_TaoZhuangAttr : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the TaoZhuangModel table.</summary>
+public class Tab_TaoZhuangModel : TabRow
+{
+}

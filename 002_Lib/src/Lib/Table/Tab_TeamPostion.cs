@@ -1,0 +1,4 @@
+/// <summary>A row of the TeamPostion table.</summary>
+public class Tab_TeamPostion : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the TeamShip table.</summary>
+public class Tab_TeamShip : TabRow
+{
+}

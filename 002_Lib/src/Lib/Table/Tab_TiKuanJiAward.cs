@@ -1,0 +1,4 @@
+/// <summary>A row of the TiKuanJiAward table.</summary>
+public class Tab_TiKuanJiAward : TabRow
+{
+}

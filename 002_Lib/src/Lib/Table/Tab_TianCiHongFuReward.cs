@@ -1,0 +1,4 @@
+/// <summary>A row of the TianCiHongFuReward table.</summary>
+public class Tab_TianCiHongFuReward : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the TianDaoShengYuan table.</summary>
+public class Tab_TianDaoShengYuan : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the TianFuBase table.</summary>
+public class Tab_TianFuBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the TipsEquipList table.</summary>
+public class Tab_TipsEquipList : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the TipsPreview table.</summary>
+public class Tab_TipsPreview : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the TitleClass table.</summary>
+public class Tab_TitleClass : TabRow
+{
+}

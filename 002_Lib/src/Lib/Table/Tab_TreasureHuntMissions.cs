@@ -1,0 +1,4 @@
+/// <summary>A row of the TreasureHuntMissions table.</summary>
+public class Tab_TreasureHuntMissions : TabRow
+{
+}

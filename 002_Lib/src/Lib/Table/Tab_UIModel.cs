@@ -1,0 +1,4 @@
+/// <summary>A row of the UIModel table.</summary>
+public class Tab_UIModel : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the UISpecialHide table.</summary>
+public class Tab_UISpecialHide : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the VIPPower table.</summary>
+public class Tab_VIPPower : TabRow
+{
+}

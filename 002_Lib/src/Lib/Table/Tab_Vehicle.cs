@@ -1,0 +1,4 @@
+/// <summary>A row of the Vehicle table.</summary>
+public class Tab_Vehicle : TabRow
+{
+}

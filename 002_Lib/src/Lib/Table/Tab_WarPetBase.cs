@@ -1,0 +1,4 @@
+/// <summary>A row of the WarPetBase table.</summary>
+public class Tab_WarPetBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the WarPetEquip table.</summary>
+public class Tab_WarPetEquip : TabRow
+{
+}

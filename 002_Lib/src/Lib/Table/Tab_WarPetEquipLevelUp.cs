@@ -1,0 +1,4 @@
+/// <summary>A row of the WarPetEquipLevelUp table.</summary>
+public class Tab_WarPetEquipLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the WarPetLevelUp table.</summary>
+public class Tab_WarPetLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the WarPetModel table.</summary>
+public class Tab_WarPetModel : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the WarPetRandomStar table.</summary>
+public class Tab_WarPetRandomStar : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the WarPetSkillLevelUp table.</summary>
+public class Tab_WarPetSkillLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the WarPetSkillLimit table.</summary>
+public class Tab_WarPetSkillLimit : TabRow
+{
+}

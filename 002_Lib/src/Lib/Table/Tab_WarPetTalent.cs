@@ -1,0 +1,4 @@
+/// <summary>A row of the WarPetTalent table.</summary>
+public class Tab_WarPetTalent : TabRow
+{
+}

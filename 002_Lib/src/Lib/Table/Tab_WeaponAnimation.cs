@@ -1,0 +1,4 @@
+/// <summary>A row of the WeaponAnimation table.</summary>
+public class Tab_WeaponAnimation : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the WeekPlan table.</summary>
+public class Tab_WeekPlan : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the WingTransmog table.</summary>
+public class Tab_WingTransmog : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the WishBase table.</summary>
+public class Tab_WishBase : TabRow
+{
+}

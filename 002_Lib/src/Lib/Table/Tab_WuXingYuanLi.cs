@@ -1,0 +1,4 @@
+/// <summary>A row of the WuXingYuanLi table.</summary>
+public class Tab_WuXingYuanLi : TabRow
+{
+}

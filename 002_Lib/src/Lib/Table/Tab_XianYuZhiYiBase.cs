@@ -1,0 +1,4 @@
+/// <summary>A row of the XianYuZhiYiBase table.</summary>
+public class Tab_XianYuZhiYiBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the XingHunItemBase table.</summary>
+public class Tab_XingHunItemBase : TabRow
+{
+}

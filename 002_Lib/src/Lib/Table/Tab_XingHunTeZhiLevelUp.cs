@@ -1,0 +1,4 @@
+/// <summary>A row of the XingHunTeZhiLevelUp table.</summary>
+public class Tab_XingHunTeZhiLevelUp : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the XingHunTeZhiPassiveSkill table.</summary>
+public class Tab_XingHunTeZhiPassiveSkill : TabRow
+{
+}

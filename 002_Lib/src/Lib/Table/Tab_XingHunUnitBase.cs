@@ -1,0 +1,4 @@
+/// <summary>A row of the XingHunUnitBase table.</summary>
+public class Tab_XingHunUnitBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the XingHunZhuanJingBase table.</summary>
+public class Tab_XingHunZhuanJingBase : TabRow
+{
+}

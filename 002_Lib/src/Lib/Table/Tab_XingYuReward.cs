@@ -1,0 +1,4 @@
+/// <summary>A row of the XingYuReward table.</summary>
+public class Tab_XingYuReward : TabRow
+{
+}

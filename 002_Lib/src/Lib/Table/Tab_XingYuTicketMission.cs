@@ -1,0 +1,4 @@
+/// <summary>A row of the XingYuTicketMission table.</summary>
+public class Tab_XingYuTicketMission : TabRow
+{
+}

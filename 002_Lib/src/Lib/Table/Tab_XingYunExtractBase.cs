@@ -1,0 +1,4 @@
+/// <summary>A row of the XingYunExtractBase table.</summary>
+public class Tab_XingYunExtractBase : TabRow
+{
+}

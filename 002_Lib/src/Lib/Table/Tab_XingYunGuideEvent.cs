@@ -1,0 +1,4 @@
+/// <summary>A row of the XingYunGuideEvent table.</summary>
+public class Tab_XingYunGuideEvent : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the XingYunMission table.</summary>
+public class Tab_XingYunMission : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the XueShiBaoKu table.</summary>
+public class Tab_XueShiBaoKu : TabRow
+{
+}

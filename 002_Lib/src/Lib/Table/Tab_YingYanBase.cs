@@ -1,0 +1,4 @@
+/// <summary>A row of the YingYanBase table.</summary>
+public class Tab_YingYanBase : TabRow
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>A row of the YingYanItem table.</summary>
+public class Tab_YingYanItem : TabRow
+{
+}

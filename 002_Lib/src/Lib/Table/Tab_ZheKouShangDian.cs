@@ -1,0 +1,4 @@
+/// <summary>A row of the ZheKouShangDian table.</summary>
+public class Tab_ZheKouShangDian : TabRow
+{
+}
