@@ -169,7 +169,7 @@ namespace Shark
 				object msg = Serialize.Deserialize(id, body, 0, body.Length);
 				if (msg == null)
 				{
-					Console.Error.WriteLine("NetWorkHelper: no message class has id " + id + ", frame of " + body.Length + " bytes skipped");
+					UnityEngine.Debug.LogWarning("NetWorkHelper: no message class has id " + id + ", frame of " + body.Length + " bytes skipped");
 					continue;
 				}
 				if (m_ActProcessData != null)

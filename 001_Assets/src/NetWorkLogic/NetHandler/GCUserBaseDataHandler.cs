@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Shark
+{
+	// The main player's base data, sent once the client has entered the scene (CG_ENTER_SCENE_OK): experience and
+	// health, bag and warehouse sizes, guild, equipment strengthening and gem levels, passive skills, silence time.
+	// It fills the data pool that the main HUD and the other UIs read, and tells the open UIs through events.
+	public class GCUserBaseDataHandler
+	{
+		public static void Execute(object msg)
+		{
+			GC_UserBaseData data = msg as GC_UserBaseData;
+			if (data == null)
+			{
+				return;
+			}
+			PlayerData pool = GameManager.gameManager.PlayerDataPool;
+
+			if (data.ExpSpecified)
+			{
+				pool.AttrData.CurExp = data.Exp;
+			}
+			if (data.CurHpSpecified)
+			{
+				pool.AttrData.CurHp = data.CurHp;
+			}
+			if (data.BagSizeYBUnlockedSpecified)
+			{
+				pool.BagSizeYBUnlock = data.BagSizeYBUnlocked;
+			}
+			if (data.WarehouseSizeUnlockedSpecified)
+			{
+				pool.WarehouseSizeUnLocked = data.WarehouseSizeUnlocked;
+			}
+			if (data.GuildIdSpecified)
+			{
+				pool.GuildId = data.GuildId;
+			}
+			if (data.SilenceTimeSpecified)
+			{
+				pool.SilenceTime = data.SilenceTime;
+			}
+			if (data.OldVipLvlSpecified)
+			{
+				pool.OldVipLvl = data.OldVipLvl;
+			}
+			if (data.ProcessingChangeJobLevelSpecified)
+			{
+				pool.ProcessingChangeJobLevel = data.ProcessingChangeJobLevel;
+			}
+			if (data.NextFreeWishTickSpecified)
+			{
+				pool.NextFreeWishTick = data.NextFreeWishTick;
+			}
+			Refill(pool.EquipStrengthenLvl, data.EquipStrengthenLvl);
+			Refill(pool.EquipStrengthenExp, data.EquipStrengthenExp);
+			Refill(pool.EquipBaoShiLevel, data.EquipBaoShiLevel);
+			Refill(pool.EquipShenBingLevel, data.EquipShenBingLevel);
+			Refill(pool.PassiveSkillList, data.PassiveSkillList);
+
+			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
+		}
+
+		static void Refill(List<int> target, List<int> source)
+		{
+			target.Clear();
+			target.AddRange(source);
+		}
+	}
+}
