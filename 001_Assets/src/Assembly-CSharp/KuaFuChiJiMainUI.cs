@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Text;
 using UnityEngine;
+using Shark;
 
 public class KuaFuChiJiMainUI : ComponentBase
 {

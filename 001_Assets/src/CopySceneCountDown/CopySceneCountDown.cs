@@ -1,4 +1,5 @@
 using System;
+using Shark;
 
 public class CopySceneCountDown : ComponentBase
 {

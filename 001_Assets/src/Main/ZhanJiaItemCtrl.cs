@@ -3,6 +3,7 @@ using UnityEngine;
 using DataTable;
 using GameCmd;
 using Games.GlobeDefine;
+using Shark;
 
 public class ZhanJiaItemCtrl : ComponentBase
 {

@@ -1,5 +1,6 @@
 using LitJson;
 using System.Collections.Generic;
+using Foundation;
 
 public class SdkEvent
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using WellFired;
+using Shark;
 
 public class StroryChatBubble : ComponentBase
 {

@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Games.LogicObj;
+using Games.GlobeDefine;
 
 namespace Shark
 {

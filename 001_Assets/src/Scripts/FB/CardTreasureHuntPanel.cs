@@ -5,6 +5,7 @@ using Games.Item;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Shark;
 
 #endregion
 

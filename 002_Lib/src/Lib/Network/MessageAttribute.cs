@@ -1,4 +1,5 @@
 using System;
+using Shark;
 
 // Marks a protocol message class with the id that its frames carry on the wire.
 [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
@@ -9,5 +10,10 @@ public class MessageAttribute : Attribute
 	public MessageAttribute(ushort opcode)
 	{
 		Opcode = opcode;
+	}
+
+	public MessageAttribute(GameOpcode opcode)
+	{
+		Opcode = (ushort)opcode;
 	}
 }

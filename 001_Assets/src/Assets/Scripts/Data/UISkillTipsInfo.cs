@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System;
 using System.Collections;
+using Shark;
 
 public class SkillTips : ComponentBase
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using DataPool;
+using Shark;
 
 public class WorldBossStageUILogic : ComponentBase
 {

@@ -1,6 +1,7 @@
 using System.Collections;
 using UnityEngine;
 using System;
+using Shark;
 
 public class ResetAnchor : ComponentBase
 {

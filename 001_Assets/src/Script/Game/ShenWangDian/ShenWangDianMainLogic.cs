@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Shark;
 
 // ================================================
 // 神王殿信息界面主逻辑

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.Assertions;
+using Shark;
 
 public class MaiDianStarSoulChuZhanTip : ComponentBase
 {

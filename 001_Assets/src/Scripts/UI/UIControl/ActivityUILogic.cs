@@ -6,6 +6,7 @@ using hotfix.FB;
 
 using UnityEngine;
 using UnityToolbag;
+using Shark;
 
 public class ActivityUILogic : ComponentBase
 {

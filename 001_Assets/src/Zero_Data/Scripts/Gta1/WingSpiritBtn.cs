@@ -4,6 +4,7 @@ using Games.Pet;
 using Games.UI;
 using System.Text;
 using UnityEngine;
+using Shark;
 
 public class WingSpiritBtn : ComponentBase {
 

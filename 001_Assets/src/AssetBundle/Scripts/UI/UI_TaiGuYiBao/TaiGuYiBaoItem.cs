@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Games.Item;
 using UnityEngine;
+using Shark;
 
 public class TaiGuYiBaoItem : ComponentBase
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Games.GlobeDefine;
 using Games.FakeObject;
 using Games.GlobeData;
+using Shark;
 
 public class BloodShowUI : ComponentBase
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Engine.Utility;
 using ILRuntime.Runtime;
 using UnityEngine;
+using Shark;
 
 public class TopRightMenuUILogic : ComponentBase
 {

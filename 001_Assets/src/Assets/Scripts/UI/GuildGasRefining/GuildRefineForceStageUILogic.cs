@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Games.Item;
+using Shark;
 
 class GuildRefineForceStageUILogic : ComponentBase
 {

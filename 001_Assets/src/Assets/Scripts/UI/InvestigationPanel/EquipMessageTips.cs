@@ -1,6 +1,7 @@
 using Games.Item;
 using System.Collections.Generic;
 using UnityEngine;
+using Shark;
 
 /// <summary>
 /// 

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using Games.Item;
 using Games.LogicObj;
+using Shark;
 
 public class UITmpBagCtrl : ComponentBase
 {

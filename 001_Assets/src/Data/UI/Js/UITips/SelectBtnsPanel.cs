@@ -1,6 +1,7 @@
 using System;
 using GCGame;
 using UnityEngine;
+using Shark;
 
 public class SelectBtnsPanel : ComponentBase
 {

@@ -3,6 +3,7 @@ using System.Text;
 using Common;
 using Games.Item;
 using UnityEngine;
+using Shark;
 
 
 public class MessageTips : ComponentBase

@@ -5,6 +5,7 @@ using GameCore;
 using GameCore.UI_AUTOGEN_ENGINE;
 using Games.EventRegister;
 using Games.GlobeDefine;
+using Shark;
 
 public class FriendItem : ComponentBase
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using Shark;
 
 public class AvatarCustomColor : ComponentBase
 {

@@ -35,6 +35,7 @@ using Net;
 using UnityEngine.Assertions;
 using Games.Events;
 using LitJson;
+using static Games.GlobeDefine.GameDefine_Globe;
 using Object = UnityEngine.Object;
 
 // 客户端角色逻辑对象

@@ -10,6 +10,7 @@ using Games.Pet;
 using Games.StarSoul;
 using UnityEngine;
 using Utility;
+using Shark;
 
 public class GetNewModelUILogic : ComponentBase
 {

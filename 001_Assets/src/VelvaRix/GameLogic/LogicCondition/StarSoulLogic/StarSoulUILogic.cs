@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Games.FakeObject;
 using UnityEngine;
+using Shark;
 
 public class StarSoulUILogic : PopUIControl
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using Shark;
 
 public class MarryLoverActivityPanel : ComponentBase
 {

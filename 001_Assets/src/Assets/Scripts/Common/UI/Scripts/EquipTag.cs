@@ -1,5 +1,6 @@
 using UnityEngine;
 using Games.Item;
+using Shark;
 
 public class EquipTag : ComponentBase {
     public UILabel EquipName; //装备名字

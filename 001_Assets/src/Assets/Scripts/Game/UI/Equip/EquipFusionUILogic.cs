@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Collections;
 using Games.Item;
+using Games.GlobeDefine;
 using UnityLog = UnityEngine.Debug;
 
 public class EquipFusionUILogic : ComponentBase 

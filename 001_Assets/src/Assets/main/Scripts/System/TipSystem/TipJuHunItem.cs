@@ -1,6 +1,7 @@
 using System;
 using Games.Item;
 using UnityEngine;
+using Shark;
 
 public class TipJuHunItem : ComponentBase
 {

@@ -7,6 +7,7 @@ using Games.GlobeDefine;
 using GfxLogicBrige;
 using UnityEngine;
 using activity2;
+using Shark;
 
 public partial class NewMianUIControlLogic : ComponentBase
 {

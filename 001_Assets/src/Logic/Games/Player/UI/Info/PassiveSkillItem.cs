@@ -1,5 +1,6 @@
 using Games.GlobeDefine;
 using UnityEngine;
+using Shark;
 
 /// <summary>
 /// 被动技能描述类

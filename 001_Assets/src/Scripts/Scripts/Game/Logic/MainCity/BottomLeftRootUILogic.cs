@@ -2,6 +2,7 @@ using Games.GlobeDefine;
 using Games.LogicObj;
 using GameUI.MainCity.ToolAssist.TheDestiny;
 using UnityEngine;
+using Shark;
 
 public class BottomLeftRootUILogic : ComponentBase
 {

@@ -4,6 +4,7 @@ using Framework;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Shark;
 
 public class PopStrMsg : ComponentBase
 {

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Games.Guild;
+using Shark;
 
 public class CreatGuildPanel : ComponentBase
 {

@@ -1,6 +1,7 @@
 using Games.Guild;
 using Games.LogicObj;
 using UnityEngine;
+using Shark;
 
 public class DonationPanel : ComponentBase
 {

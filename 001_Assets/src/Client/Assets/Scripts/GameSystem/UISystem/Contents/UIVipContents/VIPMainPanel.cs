@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Games.GlobeDefine;
 using Shark;
+using static Games.GlobeDefine.GameDefine_Globe;
 using EVIPPanelTag = Games.GlobeDefine.GameDefine_Globe.EVIPPanelTag;
 
 public class VIPMainPanel : PopUIControl

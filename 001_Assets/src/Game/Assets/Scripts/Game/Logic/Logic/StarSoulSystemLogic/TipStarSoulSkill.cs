@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using Games.Blood;
+using Shark;
 
 public class TipStarSoulSkill : ComponentBase
 {

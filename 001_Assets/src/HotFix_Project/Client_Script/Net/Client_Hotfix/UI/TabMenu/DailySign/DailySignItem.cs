@@ -1,5 +1,6 @@
 using UnityEngine;
 using LitJson;
+using Shark;
 
 public class DailySignItem : ComponentBase
 {

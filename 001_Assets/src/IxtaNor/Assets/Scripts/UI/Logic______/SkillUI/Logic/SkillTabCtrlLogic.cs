@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Shark;
 public class SkillTabCtrlLogic : PopUIControl
 {
     // 技能面板

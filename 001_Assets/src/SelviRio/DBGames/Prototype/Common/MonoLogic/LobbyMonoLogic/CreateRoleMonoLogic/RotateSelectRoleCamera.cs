@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.Rendering.PostProcessing;
 using Utility;
+using Shark;
 
 public class RotateSelectRoleCamera : ComponentBase
 {

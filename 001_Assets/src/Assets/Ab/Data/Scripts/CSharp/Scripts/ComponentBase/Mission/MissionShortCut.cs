@@ -7,6 +7,7 @@ using System.Text;
 using UnityEngine;
 using WellFired;
 using XLua;
+using Shark;
 
 /**任务快捷界面*/
 

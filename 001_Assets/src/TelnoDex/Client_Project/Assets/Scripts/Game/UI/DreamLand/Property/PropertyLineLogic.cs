@@ -1,5 +1,6 @@
 using Games.GlobeDefine;
 using UnityEngine;
+using Shark;
 
 /// <summary>
 /// 魂界属性行逻辑脚本:

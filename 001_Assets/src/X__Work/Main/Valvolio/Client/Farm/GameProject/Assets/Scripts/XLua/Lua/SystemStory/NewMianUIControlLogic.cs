@@ -1,6 +1,7 @@
 using UnityEngine;
 using Games;
 using System.Collections.Generic;
+using Shark;
 /// <summary>
 /// 主界面UI表现逻辑
 /// </summary>

@@ -1,0 +1,10 @@
+// EClientSE: static class of constants, written from its uses in 3 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class EClientSE
+	{
+		public const int Button = 0;
+	}
+}

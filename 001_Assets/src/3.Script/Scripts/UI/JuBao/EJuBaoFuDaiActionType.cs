@@ -1,0 +1,13 @@
+// EJuBaoFuDaiActionType: enum, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EJuBaoFuDaiActionType
+	{
+		Ask = 0,
+		AskReward = 1,
+		Draw = 2,
+		DrawReward = 3,
+	}
+}

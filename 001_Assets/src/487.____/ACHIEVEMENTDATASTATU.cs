@@ -1,0 +1,11 @@
+// ACHIEVEMENTDATASTATU: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ACHIEVEMENTDATASTATU
+	{
+		GET = 0,
+		NOT_COMPLE = 1,
+	}
+}

@@ -1,0 +1,10 @@
+// IDSeg: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum IDSeg
+	{
+		ID_Game3DView2DViewLevel = 0,
+	}
+}

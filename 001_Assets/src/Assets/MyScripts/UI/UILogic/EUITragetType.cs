@@ -1,0 +1,10 @@
+// EUITragetType: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class EUITragetType
+	{
+		public const int ChuJiPingBiUI = 0;
+	}
+}

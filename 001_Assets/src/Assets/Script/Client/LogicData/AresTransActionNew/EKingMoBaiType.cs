@@ -1,0 +1,11 @@
+// EKingMoBaiType: enum, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EKingMoBaiType
+	{
+		EKingMoBai_Bomb = 0,
+		EKingMoBai_Flower = 1,
+	}
+}

@@ -1,0 +1,11 @@
+// EUIWindow: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class EUIWindow
+	{
+		public const int StructureGemGu = 0;
+		public const int Tower = 1;
+	}
+}

@@ -1,0 +1,12 @@
+// ETopRightMenuType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ETopRightMenuType
+	{
+		Type_DynamicUIVisiable = 0,
+		Type_HideByFirstFuncOpen = 1,
+		Type_TimeLimitUIVisiable = 2,
+	}
+}

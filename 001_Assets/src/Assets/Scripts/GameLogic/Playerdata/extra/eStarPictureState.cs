@@ -1,0 +1,11 @@
+// eStarPictureState: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum eStarPictureState
+	{
+		Redrawed = 0,
+		UnLighted = 1,
+	}
+}

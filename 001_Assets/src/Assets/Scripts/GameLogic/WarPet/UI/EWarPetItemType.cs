@@ -1,0 +1,13 @@
+// EWarPetItemType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EWarPetItemType
+	{
+		JingYanDan = 0,
+		SKill = 1,
+		SuiPian = 2,
+		TianFu = 3,
+	}
+}

@@ -1,0 +1,12 @@
+// ItemShowTypeEnum: enum, written from its uses in 3 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ItemShowTypeEnum
+	{
+		ItemShowType27 = 0,
+		ItemShowType28 = 1,
+		ItemShowType30 = 2,
+	}
+}

@@ -1,0 +1,12 @@
+// EUnLockType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EUnLockType
+	{
+		EUnLockType_UnLockBagItem = 0,
+		EUnLockType_UnLockXingHunLvl = 1,
+		EUnLockType_UnLockZhuanJing = 2,
+	}
+}

@@ -1,0 +1,11 @@
+// CHAR_SEX: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum CHAR_SEX
+	{
+		Sex_Female = 0,
+		Sex_Male = 1,
+	}
+}

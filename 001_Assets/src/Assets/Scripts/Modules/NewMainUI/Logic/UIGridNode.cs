@@ -1,0 +1,38 @@
+// UIGridNode: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum UIGridNode
+{
+	Bottom_AutoFindWay = 0,
+	Bottom_ChatMsg = 1,
+	BOTTOM_LIMITACTIVITY = 2,
+	Bottom_LoverInvite = 3,
+	Bottom_PlayerExp = 4,
+	Bottom_ShowExp = 5,
+	Bottom_SystemNotice = 6,
+	BottomLeft_FlyTakeOff = 7,
+	BottomLeft_PhoneInfo = 8,
+	BottomLeft_Ride = 9,
+	BottomLeft_ZhuJue = 10,
+	BottomRight_Fly = 11,
+	BottomRight_Notice = 12,
+	BottomRight_Skill = 13,
+	Center_GMEventQue = 14,
+	Center_GroupCollect = 15,
+	Center_KuaFu = 16,
+	Center_MissionBottomDesc = 17,
+	Center_NpcBubble = 18,
+	Center_Progress = 19,
+	Left_FindExpBall = 20,
+	Left_FreeVip = 21,
+	Left_KillingBoss = 22,
+	Left_LiaoTianConfig = 23,
+	Left_XSMSMonthly = 24,
+	PassiveSkillPanel = 25,
+	Top_LadderTarget = 26,
+	Top_OfflineCompetition = 27,
+	Top_TargetBoss = 28,
+	Top_TargetPram = 29,
+	TopLeft_PlayerInfo = 30,
+	TopRight_Minimap = 31,
+}

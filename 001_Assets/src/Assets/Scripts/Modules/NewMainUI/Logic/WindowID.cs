@@ -1,0 +1,8 @@
+// WindowID: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum WindowID
+{
+	WINDOW_AUTOEQUIPREMIND = 0,
+	WINDOW_WORLDBOSSATTENTION = 1,
+}

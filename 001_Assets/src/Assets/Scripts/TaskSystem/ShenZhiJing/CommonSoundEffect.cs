@@ -1,0 +1,11 @@
+// CommonSoundEffect: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum CommonSoundEffect
+	{
+		Button_Auxiliary = 0,
+		Button_Common = 1,
+	}
+}

@@ -1,0 +1,11 @@
+// ViewIDDefine: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class ViewIDDefine
+	{
+		public const int View_XianYuMainPanel340 = 0;
+		public const int View_XianYuRootPanel1600 = 1;
+	}
+}

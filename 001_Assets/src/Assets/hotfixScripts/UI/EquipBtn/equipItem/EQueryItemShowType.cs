@@ -1,0 +1,7 @@
+// EQueryItemShowType: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public static class EQueryItemShowType
+{
+	public const int eST_EuqipCanQiangHua = 0;
+}

@@ -1,0 +1,13 @@
+// EPlayerNumConfig: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EPlayerNumConfig
+	{
+		None = 0,
+		Hight = 1,
+		Low = 2,
+		Middle = 3,
+	}
+}

@@ -1,0 +1,12 @@
+// EnumSceneQuality: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EnumSceneQuality
+	{
+		High = 0,
+		Low = 1,
+		Medium = 2,
+	}
+}

@@ -1,0 +1,14 @@
+// EIapLimitTimeType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EIapLimitTimeType
+	{
+		None = 0,
+		Day = 1,
+		Month = 2,
+		Timer = 3,
+		Week = 4,
+	}
+}

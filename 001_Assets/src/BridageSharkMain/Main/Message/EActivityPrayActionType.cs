@@ -1,0 +1,13 @@
+// EActivityPrayActionType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EActivityPrayActionType
+	{
+		ClickBtnOne = 0,
+		ClickBtnTen = 1,
+		ExChangeShop = 2,
+		SyncData = 3,
+	}
+}

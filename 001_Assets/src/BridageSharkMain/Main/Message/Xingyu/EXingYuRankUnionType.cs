@@ -1,0 +1,12 @@
+// EXingYuRankUnionType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EXingYuRankUnionType
+	{
+		Personal_Local = 0,
+		Server_Cross = 1,
+		Server_Local = 2,
+	}
+}

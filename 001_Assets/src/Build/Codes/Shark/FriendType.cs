@@ -1,0 +1,10 @@
+// FriendType: enum, written from its uses in 4 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum FriendType
+	{
+		FRIEND_ZONE = 0,
+	}
+}

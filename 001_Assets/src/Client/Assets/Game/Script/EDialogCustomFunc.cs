@@ -1,0 +1,12 @@
+// EDialogCustomFunc: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EDialogCustomFunc
+	{
+		RoundMission = 0,
+		Team = 1,
+		TeamCopy = 2,
+	}
+}

@@ -1,0 +1,10 @@
+// ENUM_ITEM_SHOW_TYPE: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ENUM_ITEM_SHOW_TYPE
+	{
+		ENUM_ITEM_SHOW_TYPE_COMMAN_EQUI = 0,
+	}
+}

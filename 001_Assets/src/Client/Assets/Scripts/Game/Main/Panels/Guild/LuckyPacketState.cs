@@ -1,0 +1,12 @@
+// LuckyPacketState: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum LuckyPacketState
+	{
+		Init = 0,
+		Ready = 1,
+		End = 2,
+	}
+}

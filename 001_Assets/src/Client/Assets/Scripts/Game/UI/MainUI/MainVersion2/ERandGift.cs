@@ -1,0 +1,11 @@
+// ERandGift: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ERandGift
+	{
+		QQHall_20180828 = 0,
+		QQHall_20180829 = 1,
+	}
+}

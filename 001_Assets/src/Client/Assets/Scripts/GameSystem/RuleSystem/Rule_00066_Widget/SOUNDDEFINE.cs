@@ -1,0 +1,10 @@
+// SOUNDDEFINE: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class SOUNDDEFINE
+	{
+		public const int CS_MENUSHRINK = 0;
+	}
+}

@@ -1,0 +1,11 @@
+// UITipId: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class UITipId
+	{
+		public const int CHONGJI = 0;
+		public const int YoullPurchaseHighle = 1;
+	}
+}

@@ -1,0 +1,19 @@
+// ShopSys: static class of constants and nested types, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class ShopSys
+	{
+		public enum EShopSwapCondition
+		{
+			GuildLv = 0,
+		}
+
+		public enum EShopType
+		{
+			EX = 0,
+			EXSWAP = 1,
+		}
+	}
+}

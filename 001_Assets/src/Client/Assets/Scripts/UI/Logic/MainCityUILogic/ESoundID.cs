@@ -1,0 +1,11 @@
+// ESoundID: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class ESoundID
+	{
+		public const int eSound_ActivityTabPage2 = 0;
+		public const int eSound_ExitCreateGuide = 1;
+	}
+}

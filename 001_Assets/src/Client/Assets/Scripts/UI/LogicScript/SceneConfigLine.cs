@@ -1,0 +1,11 @@
+// SceneConfigLine: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Games.GlobeDefine
+{
+	public enum SceneConfigLine
+	{
+		SCENE_FLYORROAD = 0,
+		SCENE_MARRY = 1,
+	}
+}

@@ -1,0 +1,13 @@
+// SoulAnalysisView: partial class holding Quality, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public partial class SoulAnalysisView
+	{
+		public enum Quality
+		{
+			GOLD = 0,
+		}
+	}
+}

@@ -1,0 +1,7 @@
+// ItemConst: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public static class ItemConst
+{
+	public const int ActivityItemShowTypeList = 0;
+}

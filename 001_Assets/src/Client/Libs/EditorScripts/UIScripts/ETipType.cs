@@ -1,0 +1,11 @@
+// ETipType: enum, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ETipType
+	{
+		eTipType_YuanBaoNotEnough = 0,
+		Tip_Lucky_RollOne = 1,
+	}
+}

@@ -1,0 +1,12 @@
+// ETreasureActivityTabType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ETreasureActivityTabType
+	{
+		AllPeopleTreasurePanel = 0,
+		TimeLimitedTreasurePanel = 1,
+		TreasureHunterPanel = 2,
+	}
+}

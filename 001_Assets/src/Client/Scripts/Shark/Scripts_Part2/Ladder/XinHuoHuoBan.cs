@@ -1,0 +1,8 @@
+// XinHuoHuoBan: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum XinHuoHuoBan
+{
+	HUOBAN_BANGYIN = 0,
+	HUOBAN_BANGYUAN = 1,
+}

@@ -1,0 +1,11 @@
+// OperLevel2Pwd: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum OperLevel2Pwd
+	{
+		DEL_BAG = 0,
+		SAIL_ITEM = 1,
+	}
+}

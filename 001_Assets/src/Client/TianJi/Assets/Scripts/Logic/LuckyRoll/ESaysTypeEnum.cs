@@ -1,0 +1,10 @@
+// ESaysTypeEnum: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ESaysTypeEnum
+	{
+		LuckyRoll_Free = 0,
+	}
+}

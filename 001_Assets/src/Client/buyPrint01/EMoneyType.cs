@@ -1,0 +1,15 @@
+// EMoneyType: enum, written from its uses in 6 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EMoneyType
+	{
+		Coin = 0,
+		Diamond = 1,
+		EGameMoney = 2,
+		Money = 3,
+		MT_MONEY = 4,
+		NiuDanJi = 5,
+	}
+}

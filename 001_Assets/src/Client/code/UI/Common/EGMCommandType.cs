@@ -1,0 +1,7 @@
+// EGMCommandType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum EGMCommandType
+{
+	EGCT_ADDITEM = 0,
+}

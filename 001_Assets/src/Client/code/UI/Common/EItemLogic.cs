@@ -1,0 +1,8 @@
+// EItemLogic: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum EItemLogic
+{
+	EIL_SELLMONEY = 0,
+	EIL_TITLE = 1,
+}

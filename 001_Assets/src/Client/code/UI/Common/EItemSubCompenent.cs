@@ -1,0 +1,8 @@
+// EItemSubCompenent: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum EItemSubCompenent
+{
+	EISC_BTN_SCALE = 0,
+	EISC_COLLIDER = 1,
+}

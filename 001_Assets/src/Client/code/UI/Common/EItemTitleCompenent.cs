@@ -1,0 +1,8 @@
+// EItemTitleCompenent: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum EItemTitleCompenent
+{
+	EITC_Expired = 0,
+	EITC_ShouHuTitle = 1,
+}

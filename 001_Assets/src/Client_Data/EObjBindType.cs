@@ -1,0 +1,11 @@
+// EObjBindType: enum, written from its uses in 5 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EObjBindType
+	{
+		Cape = 0,
+		TeamShip = 1,
+	}
+}

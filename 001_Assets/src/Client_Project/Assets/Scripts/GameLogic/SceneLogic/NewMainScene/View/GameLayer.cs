@@ -1,0 +1,7 @@
+// GameLayer: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum GameLayer
+{
+	NamedCharPage = 0,
+}

@@ -1,0 +1,7 @@
+// GfxActionPriority: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum GfxActionPriority
+{
+	ES_ALL_MESH_SPLIT_ALPHAZ_STAGE_BG = 0,
+}

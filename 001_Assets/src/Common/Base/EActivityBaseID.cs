@@ -1,0 +1,37 @@
+// EActivityBaseID: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EActivityBaseID
+	{
+		ActivityAllPeopleTreasure = 0,
+		ActivityBaiWanJiJie = 1,
+		ActivityBaiWanJiJie2 = 2,
+		ActivityBlackCardGe = 3,
+		ActivityBuyTempGroupStart = 4,
+		ActivityCardRankActivity = 5,
+		ActivityCardTreasureHunt = 6,
+		ActivityChickenLittle = 7,
+		ActivityDorveraKunDuoBao = 8,
+		ActivityFaGuoGongDian = 9,
+		ActivityGreetingCart = 10,
+		ActivityIapGift = 11,
+		ActivityJuBaoPen = 12,
+		ActivityJuBaoPen2 = 13,
+		ActivityLevelReward = 14,
+		ActivityLimitSpecialDiscount = 15,
+		ActivityMarryPerfectLover = 16,
+		ActivityMergeRank = 17,
+		ActivityNewIapGift = 18,
+		ActivityNewRecharge = 19,
+		ActivityQiYuanBaoGe = 20,
+		ActivityRechargeGift = 21,
+		ActivityXianShiQiangGou = 22,
+		ActivityXingYunShuangDan = 23,
+		ActivityXYRacing = 24,
+		ActivityZhaoCaiMao = 25,
+		ActivityZhuTianBaoLun = 26,
+		ActMeiRiTeHui = 27,
+	}
+}

@@ -1,0 +1,12 @@
+// EFBRealmPracticeLevelUpType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EFBRealmPracticeLevelUpType
+	{
+		EFBRP_JieBreak = 0,
+		EFBTP_Tupo = 1,
+		EFBRP_Max = 2,
+	}
+}

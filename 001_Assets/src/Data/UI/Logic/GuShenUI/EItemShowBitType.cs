@@ -1,0 +1,10 @@
+// EItemShowBitType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EItemShowBitType
+	{
+		GuShen_Component = 0,
+	}
+}

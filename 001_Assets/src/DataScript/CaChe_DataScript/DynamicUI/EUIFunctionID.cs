@@ -1,0 +1,10 @@
+// EUIFunctionID: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EUIFunctionID
+	{
+		UIFuncID_DyUI_CharacterInfoCommon = 0,
+	}
+}

@@ -1,0 +1,13 @@
+// ActivityLogic: partial class holding Tab, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public partial class ActivityLogic
+	{
+		public enum Tab
+		{
+			Prison = 0,
+		}
+	}
+}

@@ -1,0 +1,14 @@
+// CardGameMainPanelLogic: partial class holding TabIndex, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public partial class CardGameMainPanelLogic
+	{
+		public enum TabIndex
+		{
+			Active = 0,
+			Fetter = 1,
+		}
+	}
+}

@@ -1,0 +1,10 @@
+// EFmodEventId: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class EFmodEventId
+	{
+		public const int OpenButton = 0;
+	}
+}

@@ -1,0 +1,12 @@
+// TeZhiOpType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum TeZhiOpType
+	{
+		Equip = 0,
+		UnEquip = 1,
+		UpgradeEquip = 2,
+	}
+}

@@ -1,0 +1,11 @@
+// ZhuanJingOpType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Games.GlobeDefine
+{
+	public enum ZhuanJingOpType
+	{
+		ZhuanJingOpType_Clear = 0,
+		ZhuanJingOpType_Update = 1,
+	}
+}

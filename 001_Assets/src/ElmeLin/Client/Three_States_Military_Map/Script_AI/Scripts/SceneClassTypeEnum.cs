@@ -1,0 +1,7 @@
+// SceneClassTypeEnum: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum SceneClassTypeEnum
+{
+	SCENE_BALLDREAM = 0,
+}

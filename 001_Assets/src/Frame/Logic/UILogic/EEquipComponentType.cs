@@ -1,0 +1,12 @@
+// EEquipComponentType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EEquipComponentType
+	{
+		All = 0,
+		Ornament = 1,
+		Weapon = 2,
+	}
+}

@@ -1,0 +1,12 @@
+// ClientConfigValueID: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ClientConfigValueID
+	{
+		ConfigValueId_414 = 0,
+		ConfigValueId_415 = 1,
+		ConfigValueId_416 = 2,
+	}
+}

@@ -1,0 +1,11 @@
+// EOpenFuncType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EOpenFuncType
+	{
+		QiLingDecompose = 0,
+		TianMingDecompose = 1,
+	}
+}

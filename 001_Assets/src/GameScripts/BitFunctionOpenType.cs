@@ -1,0 +1,11 @@
+// BitFunctionOpenType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum BitFunctionOpenType
+	{
+		BFO_DestinyMingYuanOpen = 0,
+		BFO_FishingDestinyOpen = 1,
+	}
+}

@@ -1,0 +1,11 @@
+// EPushSetType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EPushSetType
+	{
+		EPushSetType_Get = 0,
+		EPushSetType_Set = 1,
+	}
+}

@@ -1,0 +1,12 @@
+// EffectMode: enum, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EffectMode
+	{
+		High = 0,
+		Low = 1,
+		Medium = 2,
+	}
+}

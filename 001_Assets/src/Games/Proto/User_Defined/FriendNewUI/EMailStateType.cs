@@ -1,0 +1,11 @@
+// EMailStateType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Games.GlobeDefine
+{
+	public enum EMailStateType
+	{
+		MailState_Read = 0,
+		MailState_UnRead = 1,
+	}
+}

@@ -1,0 +1,12 @@
+// EntertainmentStatua: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EntertainmentStatua
+	{
+		FollowLeader = 0,
+		Success = 1,
+		TeamLeaderNotExit = 2,
+	}
+}

@@ -1,0 +1,11 @@
+// EMailboxType: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class EMailboxType
+	{
+		public const int ECan_Diamond_1 = 0;
+		public const int ECan_Diamond_2 = 1;
+	}
+}

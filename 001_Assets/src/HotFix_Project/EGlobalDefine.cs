@@ -1,0 +1,11 @@
+// EGlobalDefine: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EGlobalDefine
+	{
+		JUHUN_TOWER = 0,
+		JUZUI_TOWER = 1,
+	}
+}

@@ -1,0 +1,11 @@
+// EJuLingCsMinFloor: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EJuLingCsMinFloor
+	{
+		JULING_CS11_MINFLOOR = 0,
+		JULING_CS_MINFLOOR = 1,
+	}
+}

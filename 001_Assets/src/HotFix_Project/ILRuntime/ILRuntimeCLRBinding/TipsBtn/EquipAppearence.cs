@@ -1,0 +1,13 @@
+// EquipAppearence: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EquipAppearence
+	{
+		Clothes = 0,
+		ClothesEx = 1,
+		Shoes = 2,
+		Weapon = 3,
+	}
+}

@@ -1,0 +1,13 @@
+// ETreasureType: enum, written from its uses in 5 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ETreasureType
+	{
+		ChaoFan = 0,
+		ETreasureType_LingBao = 1,
+		ETreasureType_ZhanHun = 2,
+		HuaShenTreasure = 3,
+	}
+}

@@ -1,0 +1,10 @@
+// Level2pwdType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum Level2pwdType
+	{
+		Level2pwdType_Treasure = 0,
+	}
+}

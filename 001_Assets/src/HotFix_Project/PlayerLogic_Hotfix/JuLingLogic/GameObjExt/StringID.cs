@@ -1,0 +1,14 @@
+// StringID: enum, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum StringID
+	{
+		STRID_COPYSCENE_LEVEL_NO_ENOUGH = 0,
+		STRID_COPYSCENE_LOCK = 1,
+		STRID_JUNLIN_0 = 2,
+		STRID_JUNLIN_1 = 3,
+		STRID_LEVEL_LIMIT = 4,
+	}
+}

@@ -1,0 +1,29 @@
+// UI_INDEX: static class of constants, written from its uses in 3 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class UI_INDEX
+	{
+		public const int BIG_MAP = 0;
+		public const int CYCLE_ONLINE_NOTICE = 1;
+		public const int EQUIP_DESCRIPTION = 2;
+		public const int EQUIPOVER_CHANGE_LVUP = 3;
+		public const int GODDESS = 4;
+		public const int INTRODUCE_TIPS = 5;
+		public const int INVITATION_CODE = 6;
+		public const int MAIN = 7;
+		public const int MESSAGE_BOX = 8;
+		public const int MISSION = 9;
+		public const int OTHER_USER_INFO = 10;
+		public const int PLAYER_INFO_CHANGE = 11;
+		public const int ROLE_TIPS = 12;
+		public const int SET_CHAT = 13;
+		public const int SHOW_ITEM_TIPS = 14;
+		public const int SYSTEM_SET_DIALOG = 15;
+		public const int TASK_ROUND_TIPS = 16;
+		public const int TOCK_CROSS = 17;
+		public const int TWO_YIWOTAI = 18;
+		public const int UI_COMBATPET_COMPOUND = 19;
+	}
+}

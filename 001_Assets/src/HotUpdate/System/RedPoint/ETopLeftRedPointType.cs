@@ -1,0 +1,51 @@
+// ETopLeftRedPointType: enum, written from its uses in 6 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Games.GlobeDefine
+{
+	public enum ETopLeftRedPointType
+	{
+		Type_Artifact = 0,
+		Type_Avatar = 1,
+		Type_Avatar_New = 2,
+		Type_BenYuan = 3,
+		Type_Blessing = 4,
+		Type_Blood = 5,
+		Type_Card = 6,
+		Type_CollectSuit = 7,
+		Type_DestinyBlood = 8,
+		Type_DiamondSystem = 9,
+		Type_Equip = 10,
+		Type_EquipCollect = 11,
+		Type_Expblessing = 12,
+		Type_Guild = 13,
+		Type_GuShen = 14,
+		Type_HeCheng = 15,
+		Type_HuaShen = 16,
+		Type_JieYuan = 17,
+		Type_JiLing = 18,
+		Type_JuHun = 19,
+		Type_LingBao = 20,
+		Type_LingGang = 21,
+		Type_LongHun = 22,
+		Type_MaiDianGZLY = 23,
+		Type_MaiDianStarSoul = 24,
+		Type_Marry = 25,
+		Type_Pet = 26,
+		Type_QiYuan = 27,
+		Type_Realm = 28,
+		Type_Role = 29,
+		Type_Role_New = 30,
+		Type_RongYaoAwake = 31,
+		Type_Rune = 32,
+		Type_SevenStar = 33,
+		Type_ShenShou = 34,
+		Type_ShenWangDian = 35,
+		Type_Skill = 36,
+		Type_SoulPower = 37,
+		Type_StarSoul = 38,
+		Type_WarPet = 39,
+		Type_Wing = 40,
+		Type_XingHun = 41,
+	}
+}

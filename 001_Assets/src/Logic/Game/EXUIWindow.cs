@@ -1,0 +1,12 @@
+// EXUIWindow: static class of constants, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class EXUIWindow
+	{
+		public const int PaintBuyMessage = 0;
+		public const int PaintRewardPreview = 1;
+		public const int PaintShowPanel = 2;
+	}
+}

@@ -1,0 +1,12 @@
+// StrDictionaryFinal: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum StrDictionaryFinal
+	{
+		EStrId_AddBasePro = 0,
+		EStrId_RenewTime = 1,
+		EStrId_ShenBing = 2,
+	}
+}

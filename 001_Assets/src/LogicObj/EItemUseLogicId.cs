@@ -1,0 +1,24 @@
+// EItemUseLogicId: enum, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EItemUseLogicId
+	{
+		AddHp = 0,
+		CreateBuff = 1,
+		DelPkValue = 2,
+		EItemUseLogicId_StarSoul = 3,
+		Event = 4,
+		OpenBagGift = 5,
+		OpenDiamondResGift = 6,
+		OpenRuneBox = 7,
+		SetSect = 8,
+		SkinMount = 9,
+		UseAvatar = 10,
+		UseEmotion = 11,
+		UseFlower = 12,
+		UseTeleToEvent = 13,
+		UseWing = 14,
+	}
+}

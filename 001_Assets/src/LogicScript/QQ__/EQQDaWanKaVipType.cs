@@ -1,0 +1,13 @@
+// EQQDaWanKaVipType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EQQDaWanKaVipType
+	{
+		Gold = 0,
+		OldLife = 1,
+		OldLifeBlackGold = 2,
+		Silver = 3,
+	}
+}

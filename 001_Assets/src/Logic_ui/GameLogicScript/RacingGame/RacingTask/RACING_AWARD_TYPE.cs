@@ -1,0 +1,11 @@
+// RACING_AWARD_TYPE: enum, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum RACING_AWARD_TYPE
+	{
+		TASK = 0,
+		TICKET = 1,
+	}
+}

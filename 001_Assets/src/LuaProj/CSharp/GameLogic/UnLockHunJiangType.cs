@@ -1,0 +1,12 @@
+// UnLockHunJiangType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum UnLockHunJiangType
+	{
+		BuyGold = 0,
+		BuyItem = 1,
+		BuyYokeByYoke = 2,
+	}
+}

@@ -1,0 +1,10 @@
+// FUNCTION_OPEN: enum, written from its uses in 3 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum FUNCTION_OPEN
+	{
+		WS = 0,
+	}
+}

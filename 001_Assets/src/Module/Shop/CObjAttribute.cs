@@ -1,0 +1,13 @@
+// CObjAttribute: static class of constants and nested types, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class CObjAttribute
+	{
+		public enum SexType
+		{
+			Male = 0,
+		}
+	}
+}

@@ -1,0 +1,12 @@
+// EChickenLittleEndStatus: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EChickenLittleEndStatus
+	{
+		CurrentIdentityDefeated = 0,
+		CurrentIdentityRetreat = 1,
+		CurrentIdentityWin = 2,
+	}
+}

@@ -1,0 +1,11 @@
+// ItemShowSettingType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ItemShowSettingType
+	{
+		ShopDisplayCItem = 0,
+		ShopJiFenItem = 1,
+	}
+}

@@ -1,0 +1,12 @@
+// RechargeIapGiftIndex: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum RechargeIapGiftIndex
+	{
+		EDiyuCard = 0,
+		ERengKangCard = 1,
+		ETianjCard = 2,
+	}
+}

@@ -1,0 +1,11 @@
+// EItemOfShowType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EItemOfShowType
+	{
+		EItemOfShowType_GTDFBMainPanelFirstItem = 0,
+		EItemOfShowType_GTDFBMainPanelSecondItem = 1,
+	}
+}

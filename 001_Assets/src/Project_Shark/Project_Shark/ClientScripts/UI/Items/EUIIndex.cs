@@ -1,0 +1,13 @@
+// EUIIndex: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EUIIndex
+	{
+		CombatPetStarUpgradeView = 0,
+		WXPetDecomposeUI = 1,
+		WXPetStrengthUI = 2,
+		WXQiBaoUI = 3,
+	}
+}

@@ -1,0 +1,12 @@
+// ArtifactPanelType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ArtifactPanelType
+	{
+		Invalid = 0,
+		Artifactdesc = 1,
+		Artifactlevelup = 2,
+	}
+}

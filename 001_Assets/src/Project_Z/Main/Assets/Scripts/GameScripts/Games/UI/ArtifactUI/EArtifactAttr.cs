@@ -1,0 +1,13 @@
+// EArtifactAttr: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EArtifactAttr
+	{
+		First = 0,
+		Second = 1,
+		Third = 2,
+		Max = 3,
+	}
+}

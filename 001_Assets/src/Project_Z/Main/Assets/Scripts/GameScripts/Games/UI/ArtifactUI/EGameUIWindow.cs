@@ -1,0 +1,12 @@
+// EGameUIWindow: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EGameUIWindow
+	{
+		UI_IAPReChargePanel = 0,
+		UI_KLDSPanel = 1,
+		UI_VIPComparePanel = 2,
+	}
+}

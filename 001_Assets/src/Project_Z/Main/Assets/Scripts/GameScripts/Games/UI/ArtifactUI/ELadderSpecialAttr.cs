@@ -1,0 +1,12 @@
+// ELadderSpecialAttr: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ELadderSpecialAttr
+	{
+		First = 0,
+		Second = 1,
+		Max = 2,
+	}
+}

@@ -1,0 +1,11 @@
+// ActivtiyOpenType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ActivtiyOpenType
+	{
+		ActivityOpenType_LvlShow = 0,
+		ActivityOpenType_RealmShow = 1,
+	}
+}

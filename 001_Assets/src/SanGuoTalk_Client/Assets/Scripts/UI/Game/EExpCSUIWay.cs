@@ -1,0 +1,12 @@
+// EExpCSUIWay: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EExpCSUIWay
+	{
+		Way_GetEncourage = 0,
+		Way_GetPotion = 1,
+		Way_GetShouHu = 2,
+	}
+}

@@ -1,0 +1,12 @@
+// EItemDlgShowType: enum, written from its uses in 3 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EItemDlgShowType
+	{
+		NoBtn = 0,
+		StaticBtn = 1,
+		Max = 2,
+	}
+}

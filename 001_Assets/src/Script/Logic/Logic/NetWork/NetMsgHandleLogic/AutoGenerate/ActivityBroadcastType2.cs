@@ -1,0 +1,10 @@
+// ActivityBroadcastType2: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ActivityBroadcastType2
+	{
+		ActivityBroadcast_Marry = 0,
+	}
+}

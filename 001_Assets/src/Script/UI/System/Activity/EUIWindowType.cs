@@ -1,0 +1,10 @@
+// EUIWindowType: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class EUIWindowType
+	{
+		public const int OppoPrivilegeUI = 0;
+	}
+}

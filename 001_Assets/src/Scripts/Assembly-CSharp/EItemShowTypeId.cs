@@ -1,0 +1,7 @@
+// EItemShowTypeId: static class of constants, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public static class EItemShowTypeId
+{
+	public const int IST_CommonDesc = 0;
+}

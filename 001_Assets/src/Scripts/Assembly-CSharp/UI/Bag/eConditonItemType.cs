@@ -1,0 +1,12 @@
+// eConditonItemType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum eConditonItemType
+	{
+		Item = 0,
+		Level = 1,
+		Zhuanjing = 2,
+	}
+}

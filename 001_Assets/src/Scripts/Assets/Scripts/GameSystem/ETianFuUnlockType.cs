@@ -1,0 +1,11 @@
+// ETianFuUnlockType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ETianFuUnlockType
+	{
+		Unlock_SkillLevel = 0,
+		Unlock_Type = 1,
+	}
+}

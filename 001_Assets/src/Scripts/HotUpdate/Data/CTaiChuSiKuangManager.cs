@@ -1,0 +1,12 @@
+// CTaiChuSiKuangManager: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum CTaiChuSiKuangManager
+	{
+		TaiChuSiKuangSceneId = 0,
+		TaiChuSiKuangSceneId2 = 1,
+		TaiChuSiKuangSceneId3 = 2,
+	}
+}

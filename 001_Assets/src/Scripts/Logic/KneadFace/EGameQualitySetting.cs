@@ -1,0 +1,14 @@
+// EGameQualitySetting: enum, written from its uses in 5 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EGameQualitySetting
+	{
+		Custom = 0,
+		High = 1,
+		Low = 2,
+		Medium = 3,
+		VeryHigh = 4,
+	}
+}

@@ -1,0 +1,8 @@
+// LAYER: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum LAYER
+{
+	GUIDE_LAYER = 0,
+	PANEL_LAYER = 1,
+}

@@ -1,0 +1,12 @@
+// ETriggerType: enum, written from its uses in 4 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ETriggerType
+	{
+		EEveryDay = 0,
+		ETT_YunGouTime = 1,
+		Week = 2,
+	}
+}

@@ -1,0 +1,11 @@
+// EUIButtonTypeTXSMS2: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EUIButtonTypeTXSMS2
+	{
+		Buy = 0,
+		Close = 1,
+	}
+}

@@ -1,0 +1,12 @@
+// OperObjType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum OperObjType
+	{
+		EObjType_GuildInvite = 0,
+		EObjType_Pay = 1,
+		EObjType_TeamGroup = 2,
+	}
+}

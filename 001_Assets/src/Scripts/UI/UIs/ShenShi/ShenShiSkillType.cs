@@ -1,0 +1,12 @@
+// ShenShiSkillType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ShenShiSkillType
+	{
+		ShenShiSkillType_Best = 0,
+		ShenShiSkillType_Higher = 1,
+		ShenShiSkillType_Passive = 2,
+	}
+}

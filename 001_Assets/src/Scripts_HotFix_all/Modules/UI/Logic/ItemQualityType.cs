@@ -1,0 +1,11 @@
+// ItemQualityType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ItemQualityType
+	{
+		None = 0,
+		Quality_Orange = 1,
+	}
+}

@@ -1,0 +1,7 @@
+// ITEM_TEMPLATE_ID: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum ITEM_TEMPLATE_ID
+{
+	TEMP_FACE = 0,
+}

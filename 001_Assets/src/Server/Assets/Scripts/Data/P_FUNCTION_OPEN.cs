@@ -1,0 +1,10 @@
+// P_FUNCTION_OPEN: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum P_FUNCTION_OPEN
+	{
+		P_S_B_FOPEN_SZJ = 0,
+	}
+}

@@ -1,0 +1,9 @@
+// EQuipHandleUIType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum EQuipHandleUIType
+{
+	Refine = 0,
+	StarUp = 1,
+	XiangDorvera = 2,
+}

@@ -1,0 +1,12 @@
+// EMarryGiftType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EMarryGiftType
+	{
+		EMarryGiftType = 0,
+		EMarryType = 1,
+		EQQType = 2,
+	}
+}

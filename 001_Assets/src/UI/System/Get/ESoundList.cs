@@ -1,0 +1,11 @@
+// ESoundList: static class of constants, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class ESoundList
+	{
+		public const int SoundButton = 0;
+		public const int SoundWidget = 1;
+	}
+}

@@ -1,0 +1,10 @@
+// ItemConstId: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ItemConstId
+	{
+		ITEM_CHANGE_NAME_ID = 0,
+	}
+}

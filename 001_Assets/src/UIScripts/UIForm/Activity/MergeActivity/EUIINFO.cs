@@ -1,0 +1,12 @@
+// EUIINFO: enum, written from its uses in 3 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EUIINFO
+	{
+		UI_MergeActivity = 0,
+		UI_PublicWelfert = 1,
+		UI_Recharge = 2,
+	}
+}

@@ -1,0 +1,10 @@
+// UIAnimationType: static class of constants, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public static class UIAnimationType
+	{
+		public const int ALPHA_SCALE = 0;
+	}
+}

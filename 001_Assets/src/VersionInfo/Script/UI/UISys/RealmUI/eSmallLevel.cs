@@ -1,0 +1,10 @@
+// eSmallLevel: enum, written from its uses in 7 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum eSmallLevel
+	{
+		PinOne = 0,
+	}
+}

@@ -1,0 +1,12 @@
+// EDrawItemRewardShowPanelButton: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum EDrawItemRewardShowPanelButton
+	{
+		ConfirmBtn0 = 0,
+		ConfirmBtn2 = 1,
+		OkBtn = 2,
+	}
+}

@@ -1,0 +1,10 @@
+// DefineOther: static class of constants and nested types, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public static class DefineOther
+{
+	public enum EUIType
+	{
+		SkillEffectUI = 0,
+	}
+}

@@ -1,0 +1,11 @@
+// KeyEventState: enum, written from its uses in 4 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum KeyEventState
+	{
+		Down = 0,
+		Down_Press = 1,
+	}
+}

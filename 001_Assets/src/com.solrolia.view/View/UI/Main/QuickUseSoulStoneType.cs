@@ -1,0 +1,11 @@
+// QuickUseSoulStoneType: enum, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Games.Pet
+{
+	public enum QuickUseSoulStoneType
+	{
+		ShenWen = 0,
+		Wing = 1,
+	}
+}
