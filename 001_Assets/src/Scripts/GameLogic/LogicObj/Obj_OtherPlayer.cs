@@ -7,7 +7,7 @@ using Shark;
 using Games.Animation_Modle;
 using Games.GlobeDefine;
 using Games.LogicObj;
-using Games.GlobeDefine.CharacterDefine;
+using static Games.GlobeDefine.CharacterDefine;
 
 
 namespace Games.LogicObj

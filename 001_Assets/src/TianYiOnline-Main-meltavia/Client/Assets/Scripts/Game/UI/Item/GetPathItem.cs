@@ -1,5 +1,5 @@
 using Cross;
-using Foundation.GameCommon;
+using static Foundation.GameCommon;
 using Games.DiamondCompound;
 using Games.Events;
 using Games.ExcelConfig;
