@@ -6,6 +6,7 @@ using Games.Item;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Shark;
 
 #endregion
 
