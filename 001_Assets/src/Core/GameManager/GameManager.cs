@@ -1,0 +1,313 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Games.GlobeDefine;
+using Shark;
+
+/// <summary>
+/// 游戏逻辑总管理
+/// HotFixStart.Init 中 new 出来后调用 Awake，之后由 GameManager.gameManager / GameManager.Instance 访问。
+/// 持有玩家数据、登录信息、声音、预加载和各系统管理器；UnityInvoke / UnityPlayerInvoke 每帧驱动 UIUpdate、LateUpdate、ObjUpdate。
+/// 其它系统在各自的 partial 文件里添加成员（GameManager.Tables.cs ...）。
+/// </summary>
+public partial class GameManager
+{
+	// 全局唯一的游戏管理器
+	public static GameManager gameManager;
+
+	public static GameManager Instance
+	{
+		get { return gameManager; }
+	}
+
+	// 界面上的全局开关
+	public static bool IsShowMain = false;
+	public static bool PeiShiOpRedPoint = false;
+	public static bool FirstVipInvestRedPoint = false;
+	public static bool IsDelayProcessMsg = false;
+	// 上次弹提示的帧，-1 表示没有
+	public static int TipFrameCount = -1;
+	// NPC 根节点模板（假模型等由它实例化）
+	public static GameObject NpcRootPrefab;
+
+	// 玩家数据
+	private PlayerData m_PlayerDataPool;
+	public PlayerData PlayerDataPool
+	{
+		get { return m_PlayerDataPool; }
+	}
+
+	// 登录数据（账号、服务器列表、公告）
+	public LoginData m_LoginData;
+	public LoginData LoginInfo
+	{
+		get { return m_LoginData; }
+	}
+
+	private SoundManager m_SoundManager;
+	public SoundManager SoundManager
+	{
+		get { return m_SoundManager; }
+	}
+
+	private PreLoadMgr m_PreLoadMgr;
+	public PreLoadMgr PreLoadMgr
+	{
+		get { return m_PreLoadMgr; }
+	}
+
+	// 资源加载由引擎端的 ABManager 负责
+	public ABManager ABManager
+	{
+		get { return GfxLogicBrige.Instance.ABManager; }
+	}
+
+	private ProjectorManager m_ProjectorManager;
+	public ProjectorManager ProjectorManager
+	{
+		get { return m_ProjectorManager; }
+	}
+
+	// 服务器下发的活动配置
+	private ServerConfig m_ServerCfg;
+	public ServerConfig ServerCfg
+	{
+		get { return m_ServerCfg; }
+	}
+
+	// 当前运行的场景
+	public int m_RunningScene = (int)GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN;
+	public FB_SceneClass m_RunningSceneClass;
+	public int RunningScene
+	{
+		get { return m_RunningScene; }
+		set
+		{
+			m_RunningScene = value;
+			m_RunningSceneClass = FB_SceneClassProvider.Instance.GetDataById(value);
+		}
+	}
+
+	// 挂在 GameManager 上逐帧更新的逻辑组件（区域、网格控制、守护 ...）
+	private List<ComponentBase> m_ComponentBases = new List<ComponentBase>();
+	public List<MeshControlHelper> m_MeshCtrHelpers = new List<MeshControlHelper>();
+	public bool m_bChangeMeshData = false;
+
+	// 返回键/退出时执行的函数
+	private Action m_QuitFunction;
+
+	private GameObject m_GameRoot;
+
+	// 状态
+	public bool IsAutoCombat = false;
+	public bool IsLadderMatch = false;
+	public bool IsAutoCreateRole = false;
+	public bool IsFisrtEnterGame = true;
+	public bool IsSDKOnSwitchUserWhileLoading = false;
+	public bool IsSwitchAccountByUserCenter = false;
+	public bool IsUpdateBatteryStateNow = false;
+	public bool IsZhuHunFirst = true;
+	public bool OnLineState = true;
+	public bool BuyLadderCountCommit = false;
+	public bool m_bIsOpenMainChatUI = false;
+	public bool StarSoulMySoul = false;
+	public bool StarSoulSoul = false;
+	public bool TaiGuYiBaoPanel = false;
+	public bool IsInCopyScene = false;
+	public bool IsCopySceneEnd = false;
+	public long CopySceneStartTime = 0;
+	public int SelectRoleNum = 0;
+	public bool IsDownLoadFirstZip = false;
+	public bool IsDownLoadSecondZip = false;
+	public bool IsDownLoadThirdZip = false;
+	public string BatchSubVersion = string.Empty;
+	// 测试用：网络线程下一次收消息时抛出异常
+	public bool throwex = false;
+
+	// 各系统管理器（GameManager.Managers.cs）
+	partial void CreateManagers();
+	partial void ResetManagers();
+	partial void UpdateManagers();
+	partial void UpdateObjManagers();
+
+	public void Awake()
+	{
+		gameManager = this;
+		m_PlayerDataPool = new PlayerData();
+		m_LoginData = new LoginData();
+		m_SoundManager = new SoundManager();
+		m_PreLoadMgr = new PreLoadMgr();
+		m_ServerCfg = new ServerConfig();
+	}
+
+	public void SetProjectManager(ProjectorManager projectorManager)
+	{
+		m_ProjectorManager = projectorManager;
+	}
+
+	// 表格读完之后创建各系统管理器
+	public void InitManagerScript()
+	{
+		CreateManagers();
+	}
+
+	public void InitGame(GameObject root)
+	{
+		m_GameRoot = root;
+		NetworkSystem.Instance.Init();
+	}
+
+	// UnityInvoke 每帧调用
+	public void UIUpdate()
+	{
+		// 主线程处理收到的网络消息，分派给各消息处理器
+		NetworkSystem.Instance.Tick();
+
+		UpdateManagers();
+
+		if (m_QuitFunction != null && Input.GetKeyDown(KeyCode.Escape))
+		{
+			m_QuitFunction();
+		}
+	}
+
+	// 捏脸改骨骼数据时，在动画之后重新套用骨骼修改
+	public void LateUpdate()
+	{
+		if (!m_bChangeMeshData)
+		{
+			return;
+		}
+		for (int i = 0; i < m_MeshCtrHelpers.Count; i++)
+		{
+			if (m_MeshCtrHelpers[i] != null)
+			{
+				m_MeshCtrHelpers[i].UpdateBones();
+			}
+		}
+	}
+
+	// UnityPlayerInvoke 每帧调用：场景里的逻辑组件
+	public void ObjUpdate()
+	{
+		for (int i = m_ComponentBases.Count - 1; i >= 0; i--)
+		{
+			if (i >= m_ComponentBases.Count)
+			{
+				continue;
+			}
+			ComponentBase comp = m_ComponentBases[i];
+			if (comp == null)
+			{
+				m_ComponentBases.RemoveAt(i);
+				continue;
+			}
+			comp.Update();
+		}
+		UpdateObjManagers();
+	}
+
+	public void AddComponentBase<T>(T comp) where T : ComponentBase
+	{
+		if (comp != null && !m_ComponentBases.Contains(comp))
+		{
+			m_ComponentBases.Add(comp);
+		}
+	}
+
+	public void RemoveComponentBase<T>(T comp) where T : ComponentBase
+	{
+		m_ComponentBases.Remove(comp);
+	}
+
+	public void RegQuitFunction(Action quitFunction)
+	{
+		m_QuitFunction = quitFunction;
+	}
+
+	public void UnRegQuitFunction()
+	{
+		m_QuitFunction = null;
+	}
+
+	public void QuitApp()
+	{
+		NetworkSystem.Instance.Shutdown();
+		Application.Quit();
+	}
+
+	public void OnApplicationQuit()
+	{
+		NetworkSystem.Instance.Shutdown();
+	}
+
+	// 切回前台时，如果后台期间断了线而会话还在，重新连上
+	public void OnApplicationPause(bool pause)
+	{
+		if (!pause && !NetworkSystem.Instance.IsConnected && !string.IsNullOrEmpty(NetworkSystem.Instance.Session))
+		{
+			NetworkSystem.Instance.ClientReconnect();
+		}
+	}
+
+	// 断线、被顶号、切换账号：清掉这个角色的一切，回到登录场景
+	public void BackToLogin()
+	{
+		NetworkSystem.Instance.Reset(true);
+		NetworkSystem.Instance.ClearQueuedMsg();
+		NetworkSystem.Instance.CanProcessMsg = true;
+
+		Singleton<ObjManager>.Instance.RemoveAllObj();
+		m_ComponentBases.Clear();
+
+		m_PlayerDataPool = new PlayerData();
+		ResetManagers();
+
+		IsAutoCombat = false;
+		IsLadderMatch = false;
+		IsInCopyScene = false;
+		IsCopySceneEnd = false;
+		CopySceneStartTime = 0;
+		IsFisrtEnterGame = true;
+		m_bIsOpenMainChatUI = false;
+		IsShowMain = false;
+
+		LoadingWindow.LoadScene(GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN);
+	}
+
+	// 切换场景前：场景内挂的逻辑组件随场景销毁
+	public void BeforeChangeScene()
+	{
+		m_ComponentBases.Clear();
+		m_MeshCtrHelpers.Clear();
+	}
+
+	public void SetHeadIcon(UISprite sprite, int menPai, int sex)
+	{
+		if (sprite == null)
+		{
+			return;
+		}
+		sprite.spriteName = string.Format("touxiang_icon_{0}_0{1}", menPai / 10 * 10, sex);
+	}
+
+	// 灰色头像（离线、不可用）
+	public void SetHeadIconHui(UISprite sprite, int menPai, int sex)
+	{
+		if (sprite == null)
+		{
+			return;
+		}
+		SetHeadIcon(sprite, menPai, sex);
+		sprite.color = Color.gray;
+	}
+
+	public bool CheckIsSceneCopyMap()
+	{
+		if (m_RunningSceneClass == null)
+		{
+			return false;
+		}
+		return m_RunningSceneClass.Type == (int)ESceneClassType.SCT_Copy;
+	}
+}

@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Shark;
+
+/// <summary>
+/// 预加载管理：把接下来要用的资源提前交给 ABManager 读进来（载入界面背景、公共资源、坐骑模型 ...），
+/// 记住已预加载的路径，同一资源只提交一次。
+/// </summary>
+public class PreLoadMgr
+{
+	// 刚创建的角色第一次进场景
+	public bool IsNewBorn = false;
+	// 公共资源（PreloadLst）已提交
+	public bool IsPublicLoaded = false;
+
+	private Dictionary<string, PreloadRsTask> m_dictPreload = new Dictionary<string, PreloadRsTask>();
+
+	private void Preload(string path, uint priority)
+	{
+		if (string.IsNullOrEmpty(path) || m_dictPreload.ContainsKey(path))
+		{
+			return;
+		}
+		PreloadRsTask task = new PreloadRsTask(path, priority);
+		m_dictPreload.Add(path, task);
+		GameManager.gameManager.ABManager.AddLoadTask(task);
+	}
+
+	// 载入界面：先把载入背景读进来
+	public void PreLoadUILoading()
+	{
+		Preload(SelectRoleUILogic.FakeLoadingPath, (uint)EResPriority.RP_UI_PRELOAD_PATHRES);
+	}
+
+	// 场景表里该场景的载入背景
+	public void PreloadLoadingBGTex(string loadingPath)
+	{
+		Preload(loadingPath, (uint)EResPriority.RP_UI_PRELOAD_PATHRES);
+	}
+
+	// LoadingWindow 已提交公共资源列表（UI/PreloadLst）
+	public void PreLoadPublicRes()
+	{
+		IsPublicLoaded = true;
+	}
+
+	// 坐骑模型
+	public void PreloadMountAnim(FB_CharMount charMount)
+	{
+		if (charMount == null)
+		{
+			return;
+		}
+		FB_CharModel charModel = FB_CharModelProvider.Instance.GetDataById(charMount.ModelId);
+		if (charModel != null)
+		{
+			Preload(charModel.ResPath, (uint)EResPriority.RP_UI_PRELOAD_PATHRES);
+		}
+	}
+}
