@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// 引擎侧启动脚本：挂在第一个GameObject上，引擎起来后进入热更逻辑
+/// </summary>
+public class GameLauncher : MonoBehaviour
+{
+	void Awake()
+	{
+		DontDestroyOnLoad(gameObject);
+		gameObject.AddComponent<UnityInvoke>();
+		gameObject.AddComponent<UnityPlayerInvoke>();
+	}
+
+	void Start()
+	{
+		HotFixStart.Start();
+	}
+}
