@@ -4,7 +4,7 @@ using UnityEngine;
 /// 登录界面上当前选中的区服：显示区服名与状态图标，记下区服的地址与表行
 /// 子节点：ServerName（UILabel）、StateIcon（UISprite）
 /// </summary>
-public class SelectedServerInfo : MonoBehaviour
+public class SelectedServerInfo : ComponentBase
 {
 	public int IndexNumber = -1;
 	public string ServerIP;

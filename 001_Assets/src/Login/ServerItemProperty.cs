@@ -5,7 +5,7 @@ using UnityEngine;
 /// 子节点：Name、Flag、Selected、New、TuiJian、OpenTime、SvrTitle、
 ///         RoleInfo（RoleName、RoleLevel、DianFeng、ServerName）、Face（Icon）
 /// </summary>
-public class ServerItemProperty : MonoBehaviour
+public class ServerItemProperty : ComponentBase
 {
 	public int IndexNumber;
 	public string ServerIP;
@@ -32,7 +32,7 @@ public class ServerItemProperty : MonoBehaviour
 	private string m_ServerName = string.Empty;
 	private bool m_bSelected;
 
-	void Awake()
+	public override void Awake()
 	{
 		m_NameLabel = FindChild<UILabel>("Name");
 		m_flag = FindChild<UISprite>("Flag");
