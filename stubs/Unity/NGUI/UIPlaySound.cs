@@ -1,0 +1,24 @@
+// Stand-in for NGUI's UIPlaySound: would play a clip on a UI event; there is no sound here.
+using UnityEngine;
+
+public class UIPlaySound : MonoBehaviour
+{
+	public enum Trigger
+	{
+		OnClick,
+		OnMouseOver,
+		OnMouseOut,
+		OnPress,
+		OnRelease,
+		Custom,
+		OnEnable,
+		OnDisable
+	}
+
+	public AudioClip audioClip;
+	public Trigger trigger = Trigger.OnClick;
+	[Range(0f, 1f)] public float volume = 1f;
+	[Range(0f, 2f)] public float pitch = 1f;
+
+	public void Play() { NGUITools.PlaySound(audioClip, volume, pitch); }
+}
