@@ -10,7 +10,7 @@ namespace Shark
 		public int StrDictID;
 		public int SubClassID;
 		public int AchievementPoint;
-		public float GoalNum;
+		public long GoalNum;
 		public string Icon;
 		public string Name;
 		public bool ShowAtClient;

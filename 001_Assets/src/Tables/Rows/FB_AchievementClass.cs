@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_AchievementClass
 	{
 		public int ID;
-		public float CountPoint;
+		public int CountPoint;
 		public string Name;
 		public List<int> SubClassIDList = new List<int>();
 

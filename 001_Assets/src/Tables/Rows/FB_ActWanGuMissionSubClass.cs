@@ -7,5 +7,16 @@ namespace Shark
 	{
 		public int ID;
 		public string Name;
+		public List<int> MissionIDList = new List<int>();
+
+		public int GetMissionIDList(int index)
+		{
+			return MissionIDList[index];
+		}
+
+		public int MissionIDListLength
+		{
+			get { return MissionIDList.Count; }
+		}
 	}
 }

@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_ActWanGuPropLevelBase
 	{
 		public int ActWanGuId;
-		public float Exp;
+		public int Exp;
 		public int Level;
 		public List<int> LevelLimitList = new List<int>();
 		public List<int> LevelRewardList = new List<int>();

@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int ID;
 		public int BonusIndex;
-		public int ScoreLimit;
+		public float ScoreLimit;
 		public int ShowLimit;
 	}
 }

@@ -46,7 +46,7 @@ namespace Shark
 		public int SearchType;
 		public int ShowLevel;
 		public int ShowType;
-		public float SortWeight;
+		public int SortWeight;
 		public float TargetNpcPosX;
 		public float TargetNpcPosZ;
 		public string TimeDesc;

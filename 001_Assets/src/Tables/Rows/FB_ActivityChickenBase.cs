@@ -6,8 +6,10 @@ namespace Shark
 	public class FB_ActivityChickenBase
 	{
 		public int ActivityDesc;
+		public int ChickenNum;
+		public int EagleNum;
 		public int EndTime;
 		public int JoinCount;
-		public float OpenTime;
+		public int OpenTime;
 	}
 }

@@ -7,5 +7,7 @@ namespace Shark
 	{
 		public int Id;
 		public int ShowId;
+		public int TriggerId;
+		public int MDIndex;
 	}
 }

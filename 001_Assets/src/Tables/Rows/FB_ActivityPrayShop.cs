@@ -5,6 +5,9 @@ namespace Shark
 	/// <summary>A row of the ActivityPrayShop table (002_Lib/Resources/Tables/FB_ActivityPrayShop.txt), filled by column name.</summary>
 	public class FB_ActivityPrayShop
 	{
+		public int TriggerId;
+		public int WorldLvMax;
+		public int WorldLvMin;
 		public List<int> ChangeItemList = new List<int>();
 		public List<int> CostNumList = new List<int>();
 		public List<int> LimitList = new List<int>();

@@ -12,10 +12,10 @@ namespace Shark
 		public string LableColor;
 		public string Name;
 		public int PayItem;
-		public List<int> AddAttrList = new List<int>();
+		public List<float> AddAttrList = new List<float>();
 		public List<int> AddAttrTypeList = new List<int>();
 
-		public int GetAddAttrList(int index)
+		public float GetAddAttrList(int index)
 		{
 			return AddAttrList[index];
 		}

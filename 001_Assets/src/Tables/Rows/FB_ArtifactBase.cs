@@ -7,6 +7,7 @@ namespace Shark
 	{
 		public int Id;
 		public int AttributeLessId;
+		public int CopySceneID;
 		public int DescId;
 		public int FakeobjID;
 		public int MissionID;

@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_AttributeLess
 	{
 		public int Attack;
-		public float CombatPower;
+		public int CombatPower;
 		public int Defence;
 	}
 }

@@ -5,9 +5,9 @@ namespace Shark
 	/// <summary>A row of the BloodBase table (002_Lib/Resources/Tables/FB_BloodBase.txt), filled by column name.</summary>
 	public class FB_BloodBase
 	{
-		public int Attack;
-		public int Defence;
+		public long Attack;
+		public long Defence;
 		public int Exp;
-		public int HP;
+		public long HP;
 	}
 }

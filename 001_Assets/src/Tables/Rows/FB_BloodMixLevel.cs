@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_BloodMixLevel
 	{
 		public List<int> AttrIdList = new List<int>();
-		public List<int> AttrValueList = new List<int>();
+		public List<long> AttrValueList = new List<long>();
 
 		public int GetAttrIdList(int index)
 		{
@@ -18,7 +18,7 @@ namespace Shark
 			get { return AttrIdList.Count; }
 		}
 
-		public int GetAttrValueList(int index)
+		public long GetAttrValueList(int index)
 		{
 			return AttrValueList[index];
 		}

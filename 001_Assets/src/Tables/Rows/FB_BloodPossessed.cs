@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int ID;
 		public int CoolDownTimeID;
-		public float DurationTime;
+		public int DurationTime;
 		public List<int> JobModelIDList = new List<int>();
 
 		public int GetJobModelIDList(int index)

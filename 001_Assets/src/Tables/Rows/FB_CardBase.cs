@@ -5,7 +5,7 @@ namespace Shark
 	/// <summary>A row of the CardBase table (002_Lib/Resources/Tables/FB_CardBase.txt), filled by column name.</summary>
 	public class FB_CardBase
 	{
-		public string ID;
+		public int ID;
 		public int CompoundId;
 		public int DecomposeId;
 		public int GetWayStrId;

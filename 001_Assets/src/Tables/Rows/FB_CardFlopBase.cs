@@ -6,6 +6,7 @@ namespace Shark
 	public class FB_CardFlopBase
 	{
 		public int Id;
-		public int ActiveLimit;
+		public float ActiveLimit;
+		public string CardSpriteName;
 	}
 }

@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_CardRankRewardBase
 	{
 		public int ID;
-		public int IsBind;
+		public bool IsBind;
 		public string Label;
 		public List<int> GoalList = new List<int>();
 		public List<int> RewardByJobList = new List<int>();

@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_ChangeJobPhase
 	{
 		public int ID;
-		public int DictID;
+		public string DictID;
 		public int EndMissionID;
 		public int ItemID;
 		public string Name;

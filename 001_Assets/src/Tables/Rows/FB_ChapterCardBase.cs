@@ -5,7 +5,7 @@ namespace Shark
 	/// <summary>A row of the ChapterCardBase table (002_Lib/Resources/Tables/FB_ChapterCardBase.txt), filled by column name.</summary>
 	public class FB_ChapterCardBase
 	{
-		public string ID;
+		public int ID;
 		public int ChapterID;
 		public int FakeObjID;
 		public int FragmentItemID;

@@ -6,20 +6,21 @@ namespace Shark
 	public class FB_CharMount
 	{
 		public int BindID;
+		public int IdleAnimId;
 		public int ModelId;
 		public int UIModelId;
 		public float CameraDis;
 		public float EffectOffsetX;
-		public int EffectOffsetY;
+		public float EffectOffsetY;
 		public float EffectOffsetZ;
 		public float FlyAddHeight;
 		public float PlayerScale;
-		public int SoulStarOffsetY;
-		public List<int> EffecOffsetYList = new List<int>();
+		public float SoulStarOffsetY;
+		public List<float> EffecOffsetYList = new List<float>();
 		public List<float> FemaleHeadInfoAddHeightList = new List<float>();
 		public List<float> HeadInfoAddHeightList = new List<float>();
 
-		public int GetEffecOffsetYList(int index)
+		public float GetEffecOffsetYList(int index)
 		{
 			return EffecOffsetYList[index];
 		}

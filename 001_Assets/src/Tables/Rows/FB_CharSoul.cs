@@ -10,6 +10,6 @@ namespace Shark
 		public int CharModelId;
 		public string Name;
 		public float PaoPaoHeight;
-		public string UIModel;
+		public int UIModel;
 	}
 }

@@ -12,6 +12,6 @@ namespace Shark
 		public float ScaleX;
 		public float ScaleY;
 		public float ScaleZ;
-		public string UIModel;
+		public int UIModel;
 	}
 }

@@ -8,7 +8,7 @@ namespace Shark
 		public int AppearEffectId;
 		public int CharModelId;
 		public int DisappearEffectId;
-		public int FlyOffsetY;
+		public float FlyOffsetY;
 		public float ModelOffsetY;
 		public string Name;
 	}

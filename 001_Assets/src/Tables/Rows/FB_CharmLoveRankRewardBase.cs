@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_CharmLoveRankRewardBase
 	{
 		public int ActivityType;
-		public int IsBind;
+		public bool IsBind;
 		public string Label;
 		public List<int> RewardByJobList = new List<int>();
 		public List<int> RewardList = new List<int>();

@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_ChiJiBase
 	{
 		public int Id;
-		public float PosX;
+		public int PosX;
 		public float PosY;
 		public float Radii;
 	}

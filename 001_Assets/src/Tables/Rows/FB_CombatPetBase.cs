@@ -8,12 +8,12 @@ namespace Shark
 		public int ID;
 		public int CopySceneId;
 		public int MinLvl;
-		public List<int> HighItemCountList = new List<int>();
+		public List<long> HighItemCountList = new List<long>();
 		public List<int> HighItemIDList = new List<int>();
-		public List<int> LowItemCountList = new List<int>();
+		public List<long> LowItemCountList = new List<long>();
 		public List<int> LowItemIDList = new List<int>();
 
-		public int GetHighItemCountList(int index)
+		public long GetHighItemCountList(int index)
 		{
 			return HighItemCountList[index];
 		}
@@ -33,7 +33,7 @@ namespace Shark
 			get { return HighItemIDList.Count; }
 		}
 
-		public int GetLowItemCountList(int index)
+		public long GetLowItemCountList(int index)
 		{
 			return LowItemCountList[index];
 		}

@@ -5,9 +5,9 @@ namespace Shark
 	/// <summary>A row of the CommonItemDataAboutSex table (002_Lib/Resources/Tables/FB_CommonItemDataAboutSex.txt), filled by column name.</summary>
 	public class FB_CommonItemDataAboutSex
 	{
-		public string MenAtlasName;
+		public int MenAtlasName;
 		public string MenIcon;
-		public string WomenAtlasName;
+		public int WomenAtlasName;
 		public string WomenIcon;
 	}
 }

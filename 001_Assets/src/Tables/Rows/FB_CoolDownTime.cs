@@ -5,6 +5,6 @@ namespace Shark
 	/// <summary>A row of the CoolDownTime table (002_Lib/Resources/Tables/FB_CoolDownTime.txt), filled by column name.</summary>
 	public class FB_CoolDownTime
 	{
-		public float CDTime;
+		public int CDTime;
 	}
 }

@@ -22,21 +22,21 @@ namespace Shark
 		public int AttendTimes;
 		public int CSBonusTimes;
 		public int ChangeJobLimit;
-		public float CoolDownTime;
+		public int CoolDownTime;
 		public int CopySceneType;
 		public int CostNum;
 		public int EvaluationLogic;
 		public int ExtraPassReward;
 		public bool IsShowAutoExit;
 		public bool IsShowMov;
-		public float LogicTime;
+		public int LogicTime;
 		public int MaxLvl;
 		public int MinLvl;
 		public int MinMenCount;
 		public string Name;
 		public int PassIndex;
 		public int ReliveTimes;
-		public float WaitEndTime;
+		public int WaitEndTime;
 		public List<int> GuideDictIDList = new List<int>();
 
 		public int GetGuideDictIDList(int index)

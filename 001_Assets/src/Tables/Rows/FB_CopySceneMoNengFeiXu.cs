@@ -6,5 +6,17 @@ namespace Shark
 	public class FB_CopySceneMoNengFeiXu
 	{
 		public int LevelLimit;
+		public int PassIndex;
+		public List<int> ItemIDList = new List<int>();
+
+		public int GetItemIDList(int index)
+		{
+			return ItemIDList[index];
+		}
+
+		public int ItemIDListLength
+		{
+			get { return ItemIDList.Count; }
+		}
 	}
 }

@@ -10,9 +10,9 @@ namespace Shark
 		public int ConsumItemId;
 		public int Component;
 		public int ConsumNum;
-		public int IsBind;
+		public bool IsBind;
 		public int JieLvl;
 		public int LevelLimit;
-		public long Score;
+		public int Score;
 	}
 }

@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_DestinyObjParams
 	{
 		public int Id;
-		public int DefaultFOV;
+		public float DefaultFOV;
 		public int FreeOrFixed;
 		public string ModelPath;
 		public string Path;

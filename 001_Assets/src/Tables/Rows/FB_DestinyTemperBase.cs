@@ -8,9 +8,9 @@ namespace Shark
 		public int Id;
 		public int CostItemId;
 		public int CostItemNum;
-		public float MaxPercent;
+		public int MaxPercent;
 		public List<int> AttrIdList = new List<int>();
-		public List<int> AttrValueList = new List<int>();
+		public List<float> AttrValueList = new List<float>();
 
 		public int GetAttrIdList(int index)
 		{
@@ -22,7 +22,7 @@ namespace Shark
 			get { return AttrIdList.Count; }
 		}
 
-		public int GetAttrValueList(int index)
+		public float GetAttrValueList(int index)
 		{
 			return AttrValueList[index];
 		}

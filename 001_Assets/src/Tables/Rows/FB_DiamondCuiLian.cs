@@ -7,6 +7,7 @@ namespace Shark
 	{
 		public int CostItemId;
 		public int CostItemNum;
+		public int Rate;
 		public List<int> AttrIdList = new List<int>();
 		public List<int> AttrValueList = new List<int>();
 

@@ -5,6 +5,7 @@ namespace Shark
 	/// <summary>A row of the DorveraKunDuoBaoBase table (002_Lib/Resources/Tables/FB_DorveraKunDuoBaoBase.txt), filled by column name.</summary>
 	public class FB_DorveraKunDuoBaoBase
 	{
+		public int MenPai;
 		public List<int> RewItemListList = new List<int>();
 		public List<int> RewItemNumList = new List<int>();
 

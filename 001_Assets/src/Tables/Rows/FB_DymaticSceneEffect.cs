@@ -9,7 +9,7 @@ namespace Shark
 		public int WSSceneID;
 		public float Distance;
 		public float FaceDir;
-		public int IsDefaultShow;
+		public bool IsDefaultShow;
 		public string Path;
 		public float Scale;
 		public float UpOrDownAngle;

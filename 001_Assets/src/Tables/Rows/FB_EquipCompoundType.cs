@@ -6,9 +6,11 @@ namespace Shark
 	public class FB_EquipCompoundType
 	{
 		public string EquipPoint;
+		public int FirstPage;
 		public int MenPai;
 		public string Name;
 		public int Quality;
+		public int SecondPage;
 		public int StarNum;
 	}
 }

@@ -7,9 +7,11 @@ namespace Shark
 	{
 		public int EquipGrade;
 		public string EquipPoint;
+		public int FirstPage;
 		public int MenPai;
 		public string Name;
 		public int Quality;
+		public int SecondPage;
 		public int StarNum;
 	}
 }

@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int ID;
 		public int AttrId;
-		public float AttrValue;
+		public int AttrValue;
 		public int Component;
 		public int UnlockLevel;
 	}

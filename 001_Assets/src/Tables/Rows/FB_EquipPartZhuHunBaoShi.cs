@@ -6,7 +6,33 @@ namespace Shark
 	public class FB_EquipPartZhuHunBaoShi
 	{
 		public int ItemId;
+		public int NextSkillStrId;
+		public int PassiveSkillId;
+		public bool IsStep;
 		public int ItemCount;
 		public int StarNeed;
+		public int UnlockSkill;
+		public List<int> AttrIdList = new List<int>();
+		public List<int> AttrValueList = new List<int>();
+
+		public int GetAttrIdList(int index)
+		{
+			return AttrIdList[index];
+		}
+
+		public int AttrIdListLength
+		{
+			get { return AttrIdList.Count; }
+		}
+
+		public int GetAttrValueList(int index)
+		{
+			return AttrValueList[index];
+		}
+
+		public int AttrValueListLength
+		{
+			get { return AttrValueList.Count; }
+		}
 	}
 }

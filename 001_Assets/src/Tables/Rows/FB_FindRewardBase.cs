@@ -12,11 +12,11 @@ namespace Shark
 		public int AddYuanShenExpIndex;
 		public int FindType;
 		public int HighCost;
-		public int HighGoldItemCount;
+		public long HighGoldItemCount;
 		public float HighRatio;
 		public bool IsVIP;
 		public int LowCost;
-		public int LowGoldItemCount;
+		public long LowGoldItemCount;
 		public float LowRatio;
 		public string Name;
 		public float Ratio;

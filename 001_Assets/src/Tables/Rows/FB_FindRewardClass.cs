@@ -9,16 +9,16 @@ namespace Shark
 		public int BaseID;
 		public int CSLvl;
 		public int ChangeJobLimit;
-		public int HighExp;
-		public int LowExp;
+		public long HighExp;
+		public long LowExp;
 		public int MaxLvl;
 		public int MinLvl;
-		public List<int> HighItemCountList = new List<int>();
+		public List<long> HighItemCountList = new List<long>();
 		public List<int> HighItemIDList = new List<int>();
-		public List<int> LowItemCountList = new List<int>();
+		public List<long> LowItemCountList = new List<long>();
 		public List<int> LowItemIDList = new List<int>();
 
-		public int GetHighItemCountList(int index)
+		public long GetHighItemCountList(int index)
 		{
 			return HighItemCountList[index];
 		}
@@ -38,7 +38,7 @@ namespace Shark
 			get { return HighItemIDList.Count; }
 		}
 
-		public int GetLowItemCountList(int index)
+		public long GetLowItemCountList(int index)
 		{
 			return LowItemCountList[index];
 		}

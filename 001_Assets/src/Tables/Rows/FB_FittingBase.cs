@@ -8,14 +8,16 @@ namespace Shark
 		public int Id;
 		public int DescId;
 		public int ItemID;
+		public int SortId;
 		public int TypeID;
+		public bool Appearance;
 		public float Distance;
-		public int Down;
+		public float Down;
 		public string Name;
 		public int Type;
 		public int Unlock;
 		public int UnlockParam;
-		public int Xangle;
+		public float Xangle;
 		public int Yangle;
 	}
 }

@@ -16,7 +16,7 @@ namespace Shark
 		public int NormalMoneyCost;
 		public string NormalMoneyShow;
 		public int NormalMoneyType;
-		public float YBAddExpRate;
+		public int YBAddExpRate;
 		public int YBMoneyCost;
 		public string YBMoneyShow;
 		public int YBMoneyType;

@@ -10,6 +10,7 @@ namespace Shark
 		public int LockedTipsID;
 		public int MFId;
 		public int StrId;
+		public int UIId;
 		public int UIModelID;
 		public int DelayTime;
 		public string FuncIcon;

@@ -32,9 +32,11 @@ namespace Shark
 		public int LimitNum;
 		public string Name;
 		public float PLifeTime;
-		public int PShowInChat;
+		public bool PShowInChat;
 		public int PlayerInBloodEffect;
+		public int ProgressBase;
 		public float StopRange;
+		public int Subtype;
 		public int Type;
 		public List<int> ParamList = new List<int>();
 

@@ -6,7 +6,9 @@ namespace Shark
 	public class FB_GrowUpBag
 	{
 		public int ID;
+		public int ConsumeMoney;
 		public int Days;
+		public int Type;
 		public List<int> ItemIDList = new List<int>();
 		public List<int> ItemNumList = new List<int>();
 

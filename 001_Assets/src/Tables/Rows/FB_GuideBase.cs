@@ -14,7 +14,7 @@ namespace Shark
 		public float ArrowPosY;
 		public int ArrowRotate;
 		public float BgAlpha;
-		public int CanSkip;
+		public bool CanSkip;
 		public bool DialogMirror;
 		public float DialogPosX;
 		public float DialogPosY;
@@ -23,7 +23,7 @@ namespace Shark
 		public bool IsInfoGuide;
 		public int IsShowArrow;
 		public bool IsShowDialog;
-		public float LiveTime;
+		public int LiveTime;
 		public float MaskChangeTime;
 		public float MaskMaxScale;
 		public float MaskOffHeight;
@@ -31,9 +31,9 @@ namespace Shark
 		public float MaskOffX;
 		public float MaskOffY;
 		public bool MaskPlayTween;
-		public int NeedRetry;
+		public bool NeedRetry;
 		public bool ShowMask;
-		public int UIName;
+		public string UIName;
 		public int UIType;
 		public List<string> ParamList = new List<string>();
 

@@ -6,6 +6,7 @@ namespace Shark
 	public class FB_GuideType
 	{
 		public int Id;
+		public int FuncId;
 		public int GuideID;
 		public int GuideType;
 		public int OpenDepUI;

@@ -8,6 +8,6 @@ namespace Shark
 		public int CostMoney;
 		public int LevelExp;
 		public int UpgradeExp;
-		public float UpgradeTime;
+		public int UpgradeTime;
 	}
 }

@@ -1,7 +1,32 @@
+using System.Collections.Generic;
+
 namespace Shark
 {
-	/// <summary>A row of the HuLingBase table (002_Lib/Resources/Tables/FB_HuLingBase.txt).</summary>
+	/// <summary>A row of the HuLingBase table (002_Lib/Resources/Tables/FB_HuLingBase.txt), filled by column name.</summary>
 	public class FB_HuLingBase
 	{
+		public int MoneyNum;
+		public List<int> AttrIdList = new List<int>();
+		public List<int> AttrValueList = new List<int>();
+
+		public int GetAttrIdList(int index)
+		{
+			return AttrIdList[index];
+		}
+
+		public int AttrIdListLength
+		{
+			get { return AttrIdList.Count; }
+		}
+
+		public int GetAttrValueList(int index)
+		{
+			return AttrValueList[index];
+		}
+
+		public int AttrValueListLength
+		{
+			get { return AttrValueList.Count; }
+		}
 	}
 }

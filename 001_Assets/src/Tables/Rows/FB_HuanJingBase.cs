@@ -12,9 +12,10 @@ namespace Shark
 		public string StoryInfo;
 		public string StoryTitle;
 		public int Type;
-		public List<int> IconButtonList = new List<int>();
+		public int UnlockParam;
+		public List<string> IconButtonList = new List<string>();
 
-		public int GetIconButtonList(int index)
+		public string GetIconButtonList(int index)
 		{
 			return IconButtonList[index];
 		}

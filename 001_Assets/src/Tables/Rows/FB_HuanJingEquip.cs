@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int ID;
 		public int Quality;
-		public int TitleEquip;
+		public string TitleEquip;
 		public string TitleEquipInfo;
 		public List<int> HuanJingBaseIdList = new List<int>();
 

@@ -10,10 +10,14 @@ namespace Shark
 		public int Group;
 		public int HuanJingJiBanLv;
 		public string RequireInfo;
+		public string SkillInfo;
 		public string SkillTitle;
 		public List<int> CostItemCountList = new List<int>();
 		public List<int> CostItemIdList = new List<int>();
 		public List<int> HuanJingBaseIdList = new List<int>();
+		public List<int> HuanJingEquipStarList = new List<int>();
+		public List<int> HuanJingLevelList = new List<int>();
+		public List<int> HuanJingSkillLevelList = new List<int>();
 
 		public int GetCostItemCountList(int index)
 		{
@@ -43,6 +47,36 @@ namespace Shark
 		public int HuanJingBaseIdListLength
 		{
 			get { return HuanJingBaseIdList.Count; }
+		}
+
+		public int GetHuanJingEquipStarList(int index)
+		{
+			return HuanJingEquipStarList[index];
+		}
+
+		public int HuanJingEquipStarListLength
+		{
+			get { return HuanJingEquipStarList.Count; }
+		}
+
+		public int GetHuanJingLevelList(int index)
+		{
+			return HuanJingLevelList[index];
+		}
+
+		public int HuanJingLevelListLength
+		{
+			get { return HuanJingLevelList.Count; }
+		}
+
+		public int GetHuanJingSkillLevelList(int index)
+		{
+			return HuanJingSkillLevelList[index];
+		}
+
+		public int HuanJingSkillLevelListLength
+		{
+			get { return HuanJingSkillLevelList.Count; }
 		}
 	}
 }

@@ -9,6 +9,7 @@ namespace Shark
 		public int DefaultFOV;
 		public int FreeOrFixed;
 		public string ModelPath;
+		public string ResPath;
 		public int Type;
 	}
 }

@@ -9,6 +9,8 @@ namespace Shark
 		public int WorldId;
 		public string LeftEffect;
 		public string Name;
+		public string UIIcon;
+		public string WorldName;
 		public List<string> IconList = new List<string>();
 
 		public string GetIconList(int index)

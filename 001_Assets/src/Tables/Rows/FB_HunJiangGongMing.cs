@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_HunJiangGongMing
 	{
 		public string Name;
-		public bool Quality;
+		public int Quality;
 		public int StarCount;
 		public List<int> AttrList = new List<int>();
 		public List<int> AttrValueList = new List<int>();

@@ -10,7 +10,7 @@ namespace Shark
 		public int StarCount;
 		public List<int> AttrIdList = new List<int>();
 		public List<int> AttrValueList = new List<int>();
-		public List<int> SkillDesList = new List<int>();
+		public List<string> SkillDesList = new List<string>();
 
 		public int GetAttrIdList(int index)
 		{
@@ -32,7 +32,7 @@ namespace Shark
 			get { return AttrValueList.Count; }
 		}
 
-		public int GetSkillDesList(int index)
+		public string GetSkillDesList(int index)
 		{
 			return SkillDesList[index];
 		}

@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_HunJiangShangZhen
 	{
 		public int ID;
-		public float ShangZhenAttrmultiple;
+		public int ShangZhenAttrmultiple;
 		public int UnLockType;
 		public List<int> UnLockParamList = new List<int>();
 

@@ -7,6 +7,7 @@ namespace Shark
 	{
 		public int IapId;
 		public List<int> RmbIdList = new List<int>();
+		public List<int> WorldLvList = new List<int>();
 
 		public int GetRmbIdList(int index)
 		{
@@ -16,6 +17,16 @@ namespace Shark
 		public int RmbIdListLength
 		{
 			get { return RmbIdList.Count; }
+		}
+
+		public int GetWorldLvList(int index)
+		{
+			return WorldLvList[index];
+		}
+
+		public int WorldLvListLength
+		{
+			get { return WorldLvList.Count; }
 		}
 	}
 }

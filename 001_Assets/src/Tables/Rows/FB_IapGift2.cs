@@ -7,11 +7,15 @@ namespace Shark
 	{
 		public int AllBuyRmbId;
 		public int IapId;
-		public int EType;
 		public float Power;
 		public int Type;
 		public List<int> RmbIdList = new List<int>();
 		public List<int> WorldLvList = new List<int>();
+
+		public enum EType
+		{
+			XianShi_MissionGifts2,
+		}
 
 		public int GetRmbIdList(int index)
 		{

@@ -6,17 +6,24 @@ namespace Shark
 	public class FB_IapGiftReward2
 	{
 		public int Id;
-		public int ERefreshType;
 		public int Infor;
 		public int LimitValue;
 		public int RefreshType;
 		public int ShowModel;
-		public int ShowPassiveSkillMain;
+		public string ShowPassiveSkillMain;
 		public string ShowPassiveSkillMinor;
 		public List<int> DailyItemCountList = new List<int>();
 		public List<int> DailyItemIdList = new List<int>();
 		public List<int> ItemCountList = new List<int>();
 		public List<int> ItemIdList = new List<int>();
+
+		public enum ERefreshType
+		{
+			Day,
+			Forever,
+			Month,
+			Week,
+		}
 
 		public int GetDailyItemCountList(int index)
 		{

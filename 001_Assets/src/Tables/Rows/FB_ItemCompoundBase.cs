@@ -12,7 +12,7 @@ namespace Shark
 		public int CostValue;
 		public int LevelVisible;
 		public string Name;
-		public float Rate;
+		public int Rate;
 		public int Type;
 		public int WuHunCostType;
 		public int WuHunCostValue;

@@ -6,6 +6,7 @@ namespace Shark
 	public class FB_ItemCompoundType
 	{
 		public int ID;
+		public int FirstPage;
 		public int MenPai;
 		public string Name;
 		public int Page;

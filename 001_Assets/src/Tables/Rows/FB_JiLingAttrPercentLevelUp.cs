@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_JiLingAttrPercentLevelUp
 	{
 		public int CostItemId;
-		public float AddAttrPercent;
+		public int AddAttrPercent;
 		public int CostItemNum;
 	}
 }

@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int CostValue;
 		public List<int> AttrIDList = new List<int>();
-		public List<int> AttrValueList = new List<int>();
+		public List<long> AttrValueList = new List<long>();
 
 		public int GetAttrIDList(int index)
 		{
@@ -19,7 +19,7 @@ namespace Shark
 			get { return AttrIDList.Count; }
 		}
 
-		public int GetAttrValueList(int index)
+		public long GetAttrValueList(int index)
 		{
 			return AttrValueList[index];
 		}

@@ -9,6 +9,7 @@ namespace Shark
 		public int RealityItemID;
 		public string Info;
 		public int ItemCount;
+		public int Level;
 		public List<int> AttrIDList = new List<int>();
 		public List<int> AttrValueList = new List<int>();
 

@@ -6,6 +6,9 @@ namespace Shark
 	public class FB_JiLingMapBase
 	{
 		public int ID;
+		public int DoubleRewIndex;
+		public int MaPexplain;
+		public string Name;
 		public List<int> ItemIdList = new List<int>();
 		public List<int> ItemNumList = new List<int>();
 

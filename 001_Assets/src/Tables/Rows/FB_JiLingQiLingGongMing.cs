@@ -9,7 +9,7 @@ namespace Shark
 		public int RealityItemID;
 		public int ItemCount;
 		public List<int> AttrIDList = new List<int>();
-		public List<float> AttrValueList = new List<float>();
+		public List<int> AttrValueList = new List<int>();
 
 		public int GetAttrIDList(int index)
 		{
@@ -21,7 +21,7 @@ namespace Shark
 			get { return AttrIDList.Count; }
 		}
 
-		public float GetAttrValueList(int index)
+		public int GetAttrValueList(int index)
 		{
 			return AttrValueList[index];
 		}

@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int CostValue;
 		public List<int> AttrIDList = new List<int>();
-		public List<float> AttrValueList = new List<float>();
+		public List<int> AttrValueList = new List<int>();
 
 		public int GetAttrIDList(int index)
 		{
@@ -19,7 +19,7 @@ namespace Shark
 			get { return AttrIDList.Count; }
 		}
 
-		public float GetAttrValueList(int index)
+		public int GetAttrValueList(int index)
 		{
 			return AttrValueList[index];
 		}

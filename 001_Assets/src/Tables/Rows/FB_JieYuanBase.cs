@@ -12,6 +12,7 @@ namespace Shark
 		public int Decompose;
 		public string Describe;
 		public string Icon;
+		public int MaxLevelUp;
 		public string Name;
 		public int Quality;
 		public int SpecialSymbol;

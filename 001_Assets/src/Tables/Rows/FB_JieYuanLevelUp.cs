@@ -5,6 +5,8 @@ namespace Shark
 	/// <summary>A row of the JieYuanLevelUp table (002_Lib/Resources/Tables/FB_JieYuanLevelUp.txt), filled by column name.</summary>
 	public class FB_JieYuanLevelUp
 	{
+		public int ExpByTime;
+		public int ExpNeed;
 		public List<int> AttrIdList = new List<int>();
 		public List<int> AttrValueList = new List<int>();
 

@@ -5,10 +5,11 @@ namespace Shark
 	/// <summary>A row of the JuBaoPenTreasure table (002_Lib/Resources/Tables/FB_JuBaoPenTreasure.txt), filled by column name.</summary>
 	public class FB_JuBaoPenTreasure
 	{
+		public int Cost;
 		public int Recharge;
-		public List<float> TimesList = new List<float>();
+		public List<int> TimesList = new List<int>();
 
-		public float GetTimesList(int index)
+		public int GetTimesList(int index)
 		{
 			return TimesList[index];
 		}

@@ -13,7 +13,7 @@ namespace Shark
 		public int Type;
 		public List<int> AttrIDList = new List<int>();
 		public List<int> AttrValueIncList = new List<int>();
-		public List<float> AttrValueIncRangeList = new List<float>();
+		public List<int> AttrValueIncRangeList = new List<int>();
 		public List<int> AttrValueList = new List<int>();
 
 		public int GetAttrIDList(int index)
@@ -36,7 +36,7 @@ namespace Shark
 			get { return AttrValueIncList.Count; }
 		}
 
-		public float GetAttrValueIncRangeList(int index)
+		public int GetAttrValueIncRangeList(int index)
 		{
 			return AttrValueIncRangeList[index];
 		}

@@ -13,7 +13,7 @@ namespace Shark
 		public string CSName;
 		public string LimitDesc;
 		public string RankDesc;
-		public int Totaljifen;
+		public float Totaljifen;
 		public string TowerName;
 	}
 }

@@ -9,6 +9,7 @@ namespace Shark
 		public int ItemId;
 		public int RankId;
 		public int EndDays;
+		public float OpenDay;
 		public string RecommendName;
 		public int ShowModelType;
 		public int ShowParam;

@@ -5,9 +5,10 @@ namespace Shark
 	/// <summary>A row of the LevelSealAttr table (002_Lib/Resources/Tables/FB_LevelSealAttr.txt), filled by column name.</summary>
 	public class FB_LevelSealAttr
 	{
-		public int Exp;
+		public int ID;
+		public long Exp;
 		public List<int> AttrIdList = new List<int>();
-		public List<int> AttrValueList = new List<int>();
+		public List<float> AttrValueList = new List<float>();
 
 		public int GetAttrIdList(int index)
 		{
@@ -19,7 +20,7 @@ namespace Shark
 			get { return AttrIdList.Count; }
 		}
 
-		public int GetAttrValueList(int index)
+		public float GetAttrValueList(int index)
 		{
 			return AttrValueList[index];
 		}

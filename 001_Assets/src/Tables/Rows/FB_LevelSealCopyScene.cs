@@ -7,7 +7,18 @@ namespace Shark
 	{
 		public int ID;
 		public int CopySceneId;
+		public List<int> CostValueList = new List<int>();
 		public List<int> ShowItemList = new List<int>();
+
+		public int GetCostValueList(int index)
+		{
+			return CostValueList[index];
+		}
+
+		public int CostValueListLength
+		{
+			get { return CostValueList.Count; }
+		}
 
 		public int GetShowItemList(int index)
 		{

@@ -10,7 +10,7 @@ namespace Shark
 		public string ActivityIcon;
 		public int CountDownTime;
 		public string Path;
-		public float TriggerTime;
+		public int TriggerTime;
 		public int TriggerType;
 		public string UIName;
 	}

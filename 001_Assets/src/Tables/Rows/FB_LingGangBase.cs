@@ -5,7 +5,7 @@ namespace Shark
 	/// <summary>A row of the LingGangBase table (002_Lib/Resources/Tables/FB_LingGangBase.txt), filled by column name.</summary>
 	public class FB_LingGangBase
 	{
-		public float DamageDelPercent;
+		public int DamageDelPercent;
 		public long Exp;
 		public int MaxLingGangPoint;
 		public List<int> AttrIdList = new List<int>();

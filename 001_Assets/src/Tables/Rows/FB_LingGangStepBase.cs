@@ -9,11 +9,33 @@ namespace Shark
 		public int EffectId;
 		public int FakeObjId;
 		public int JianKeEffectId;
-		public float Exp;
+		public long Exp;
 		public int Star;
 		public int Step;
 		public int UnLockItem;
 		public int UnLockItemNum;
 		public int UnLockLevel;
+		public List<int> AttrIdList = new List<int>();
+		public List<int> AttrValueList = new List<int>();
+
+		public int GetAttrIdList(int index)
+		{
+			return AttrIdList[index];
+		}
+
+		public int AttrIdListLength
+		{
+			get { return AttrIdList.Count; }
+		}
+
+		public int GetAttrValueList(int index)
+		{
+			return AttrValueList[index];
+		}
+
+		public int AttrValueListLength
+		{
+			get { return AttrValueList.Count; }
+		}
 	}
 }

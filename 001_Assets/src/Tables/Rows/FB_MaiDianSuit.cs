@@ -20,7 +20,7 @@ namespace Shark
 		public int Switch;
 		public int System;
 		public int Wear;
-		public float XOffSet;
+		public int XOffSet;
 		public float YOffSet;
 		public List<int> ItemList = new List<int>();
 		public List<int> SkillList = new List<int>();

@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_MarrySceneInfo
 	{
 		public int ID;
-		public float EndTime;
-		public float StartTime;
+		public int EndTime;
+		public int StartTime;
 	}
 }

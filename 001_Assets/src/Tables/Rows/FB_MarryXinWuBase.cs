@@ -8,6 +8,7 @@ namespace Shark
 		public int PayItemID;
 		public int Exp;
 		public int Level;
+		public int Step;
 		public List<int> AttrIDList = new List<int>();
 		public List<int> AttrValueList = new List<int>();
 		public List<int> SpecAttrIDList = new List<int>();

@@ -6,9 +6,13 @@ namespace Shark
 	public class FB_MergeRankReward
 	{
 		public int ID;
+		public int ShowModelId;
 		public int AcceptType;
+		public int Group;
+		public int Index;
 		public int RankMax;
 		public int RankMin;
+		public int Tpye;
 		public List<int> ItemIDList = new List<int>();
 		public List<int> ItemNumList = new List<int>();
 

@@ -8,7 +8,7 @@ namespace Shark
 		public int Id;
 		public int NpcID;
 		public int OfflineRewardID;
-		public int IsShowFlyShoe;
+		public bool IsShowFlyShoe;
 		public int MaxLvl;
 		public int MinLvl;
 		public string Name;

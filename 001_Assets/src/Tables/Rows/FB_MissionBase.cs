@@ -35,11 +35,12 @@ namespace Shark
 		public int DelayAffterCommit;
 		public int DimChangeOnAccept;
 		public bool IsAutoAptMission;
-		public int IsCanUseShoe;
+		public bool IsAutoComplete;
+		public bool IsCanUseShoe;
 		public bool IsMissionComplete;
 		public bool IsNeedTransmit;
-		public int IsUseFlyPath;
-		public int IsUseMount;
+		public bool IsUseFlyPath;
+		public bool IsUseMount;
 		public int LogicType;
 		public int MissionType;
 		public float TargetNpcPosX;

@@ -5,14 +5,14 @@ namespace Shark
 	/// <summary>A row of the MissionBonus table (002_Lib/Resources/Tables/FB_MissionBonus.txt), filled by column name.</summary>
 	public class FB_MissionBonus
 	{
-		public int BindMoney;
+		public long BindMoney;
 		public int DoubleBonusCost;
-		public int Exp;
+		public long Exp;
 		public int ItemFlagIndex;
 		public int SectionProcess;
-		public int YuanShenExp;
+		public long YuanShenExp;
 		public List<int> ItemIDList = new List<int>();
-		public List<int> ItemNumList = new List<int>();
+		public List<long> ItemNumList = new List<long>();
 		public List<int> MenPaiItemIDList = new List<int>();
 		public List<int> MenPaiNumList = new List<int>();
 
@@ -26,7 +26,7 @@ namespace Shark
 			get { return ItemIDList.Count; }
 		}
 
-		public int GetItemNumList(int index)
+		public long GetItemNumList(int index)
 		{
 			return ItemNumList[index];
 		}

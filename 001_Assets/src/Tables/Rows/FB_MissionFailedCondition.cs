@@ -6,9 +6,9 @@ namespace Shark
 	public class FB_MissionFailedCondition
 	{
 		public int Type;
-		public List<int> ParamList = new List<int>();
+		public List<float> ParamList = new List<float>();
 
-		public int GetParamList(int index)
+		public float GetParamList(int index)
 		{
 			return ParamList[index];
 		}

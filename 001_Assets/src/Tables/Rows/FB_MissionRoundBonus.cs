@@ -5,7 +5,7 @@ namespace Shark
 	/// <summary>A row of the MissionRoundBonus table (002_Lib/Resources/Tables/FB_MissionRoundBonus.txt), filled by column name.</summary>
 	public class FB_MissionRoundBonus
 	{
-		public float YuanShenExpRate;
+		public long YuanShenExpRate;
 		public List<long> BindMoneyRateList = new List<long>();
 		public List<int> BossItemCountList = new List<int>();
 		public List<long> ExpRateList = new List<long>();

@@ -6,9 +6,11 @@ namespace Shark
 	public class FB_MissionRoundConfig
 	{
 		public int Id;
+		public int CooldownType;
 		public int DoubleExp;
 		public int GetMissionCost;
 		public int GetMissionCostType;
+		public int LevelLimit;
 		public string Name;
 		public int RoundTitle;
 		public int Rounds;

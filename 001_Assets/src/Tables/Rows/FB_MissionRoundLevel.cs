@@ -6,12 +6,12 @@ namespace Shark
 	public class FB_MissionRoundLevel
 	{
 		public int ItemId;
-		public int BindMoney;
-		public int BossItemCount;
-		public int Exp;
-		public int ItemCount;
+		public float BindMoney;
+		public float BossItemCount;
+		public float Exp;
+		public float ItemCount;
 		public int PlayerLv;
 		public int ShiliShopCount;
-		public int YuanShenExp;
+		public float YuanShenExp;
 	}
 }

@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_MountBindPoint
 	{
 		public List<int> BindPointAniIDList = new List<int>();
-		public List<int> BindPointList = new List<int>();
+		public List<string> BindPointList = new List<string>();
 
 		public int GetBindPointAniIDList(int index)
 		{
@@ -18,7 +18,7 @@ namespace Shark
 			get { return BindPointAniIDList.Count; }
 		}
 
-		public int GetBindPointList(int index)
+		public string GetBindPointList(int index)
 		{
 			return BindPointList[index];
 		}

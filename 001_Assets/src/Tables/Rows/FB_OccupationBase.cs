@@ -10,7 +10,7 @@ namespace Shark
 		public int DefaultModel;
 		public int DefaultWeapon;
 		public int FemaleModel;
-		public int HghtAdjstNmbrd;
+		public float HghtAdjstNmbrd;
 		public List<int> SkillList = new List<int>();
 
 		public int GetSkillList(int index)

@@ -9,8 +9,8 @@ namespace Shark
 		public int RecMinDef;
 		public int RecMinLv;
 		public int SceneType;
-		public int StandardExp;
-		public int YuanShenExp;
+		public long StandardExp;
+		public long YuanShenExp;
 		public List<int> RecAttrIdList = new List<int>();
 		public List<int> RecAttrValueList = new List<int>();
 		public List<int> ViewDropNumList = new List<int>();

@@ -5,7 +5,7 @@ namespace Shark
 	/// <summary>A row of the OldGodItemLevelUp table (002_Lib/Resources/Tables/FB_OldGodItemLevelUp.txt), filled by column name.</summary>
 	public class FB_OldGodItemLevelUp
 	{
-		public float MoneyCost;
+		public int MoneyCost;
 		public int MoneyType;
 		public int PerTimeMoneyCost;
 		public List<int> BaseAttrIdList = new List<int>();

@@ -9,6 +9,6 @@ namespace Shark
 		public int GiftType;
 		public string Name;
 		public int OpenLevel;
-		public float RewardTime;
+		public int RewardTime;
 	}
 }

@@ -5,9 +5,9 @@ namespace Shark
 	/// <summary>A row of the ParamCollectionPublic table (002_Lib/Resources/Tables/FB_ParamCollectionPublic.txt), filled by column name.</summary>
 	public class FB_ParamCollectionPublic
 	{
-		public List<int> ParamList = new List<int>();
+		public List<long> ParamList = new List<long>();
 
-		public int GetParamList(int index)
+		public long GetParamList(int index)
 		{
 			return ParamList[index];
 		}

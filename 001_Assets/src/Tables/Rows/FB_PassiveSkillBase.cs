@@ -9,7 +9,7 @@ namespace Shark
 		public int DamageBoardID;
 		public int SkillDescId;
 		public int SoundId;
-		public float CoolDownTime;
+		public int CoolDownTime;
 		public string Icon;
 		public string Name;
 	}

@@ -6,6 +6,7 @@ namespace Shark
 	public class FB_PeiShiCompoundType
 	{
 		public int ID;
+		public int FirstTab;
 		public string Name;
 		public int Page;
 		public int SecondTab;

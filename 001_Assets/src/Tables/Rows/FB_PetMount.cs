@@ -9,6 +9,7 @@ namespace Shark
 		public int DescStrId;
 		public int FakeObjID;
 		public int ModelID;
+		public int RankFakeObjID;
 		public int UnlockDescStrId;
 		public int AvatarDesc;
 		public int AvatarExp;

@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int TimeLinit;
 		public int ViewLimit;
-		public float ViewLimitRate;
+		public int ViewLimitRate;
 		public List<int> PictureHeightList = new List<int>();
 		public List<string> PictureList = new List<string>();
 		public List<int> PictureWidthList = new List<int>();

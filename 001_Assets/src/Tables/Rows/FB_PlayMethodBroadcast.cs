@@ -6,6 +6,8 @@ namespace Shark
 	public class FB_PlayMethodBroadcast
 	{
 		public int ID;
+		public int MaxLvl;
+		public int MinLvl;
 		public int StrDic;
 	}
 }

@@ -5,6 +5,6 @@ namespace Shark
 	/// <summary>A row of the PlayerHeadInfoCfg table (002_Lib/Resources/Tables/FB_PlayerHeadInfoCfg.txt), filled by column name.</summary>
 	public class FB_PlayerHeadInfoCfg
 	{
-		public float Height;
+		public int Height;
 	}
 }

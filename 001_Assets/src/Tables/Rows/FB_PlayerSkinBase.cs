@@ -7,6 +7,7 @@ namespace Shark
 	{
 		public int ID;
 		public int ModelID;
+		public int UnLockItemId;
 		public int AvatarExp;
 		public int EquipType;
 		public int OccupationLimit;

@@ -5,6 +5,28 @@ namespace Shark
 	/// <summary>A row of the PlayerSkinLevelUp table (002_Lib/Resources/Tables/FB_PlayerSkinLevelUp.txt), filled by column name.</summary>
 	public class FB_PlayerSkinLevelUp
 	{
-		public float Exp;
+		public int Exp;
+		public List<int> AttrIdList = new List<int>();
+		public List<float> AttrValueList = new List<float>();
+
+		public int GetAttrIdList(int index)
+		{
+			return AttrIdList[index];
+		}
+
+		public int AttrIdListLength
+		{
+			get { return AttrIdList.Count; }
+		}
+
+		public float GetAttrValueList(int index)
+		{
+			return AttrValueList[index];
+		}
+
+		public int AttrValueListLength
+		{
+			get { return AttrValueList.Count; }
+		}
 	}
 }

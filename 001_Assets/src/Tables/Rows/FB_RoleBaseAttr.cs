@@ -10,7 +10,7 @@ namespace Shark
 		public int DialogID;
 		public int AttackType;
 		public int Level;
-		public int LogicRadius;
+		public float LogicRadius;
 		public int MaxAP;
 		public string Name;
 		public int NpcType;

@@ -9,13 +9,13 @@ namespace Shark
 		public int FemaleNameNum;
 		public string MaleName;
 		public int MaleNameNum;
-		public int MidSymbol;
+		public string MidSymbol;
 		public int MidSymbolNum;
-		public int PostSymbol;
+		public string PostSymbol;
 		public int PostSymbolNum;
-		public int PreSymbol;
+		public string PreSymbol;
 		public int PreSymbolNum;
-		public int Surnname;
+		public string Surnname;
 		public int SurnnameNum;
 	}
 }

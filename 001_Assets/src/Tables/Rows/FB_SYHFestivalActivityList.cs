@@ -9,10 +9,10 @@ namespace Shark
 		public int NPCID;
 		public int SceneID;
 		public string Describe;
-		public float EndTime;
+		public int EndTime;
 		public int NPCX;
 		public int NPCZ;
 		public string Name;
-		public float OpenTime;
+		public int OpenTime;
 	}
 }

@@ -8,10 +8,10 @@ namespace Shark
 		public int ID;
 		public int FakeObjId;
 		public int ShopItemId;
-		public float BuyManyTime;
+		public int BuyManyTime;
 		public int CostItem;
 		public int LevelLimit;
-		public float MaxTime;
+		public int MaxTime;
 		public List<int> ItemIdList = new List<int>();
 		public List<int> ItemNumList = new List<int>();
 

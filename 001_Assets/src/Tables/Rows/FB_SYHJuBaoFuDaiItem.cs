@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_SYHJuBaoFuDaiItem
 	{
 		public int ID;
-		public float ItemRate;
+		public int ItemRate;
 		public int Type;
 	}
 }

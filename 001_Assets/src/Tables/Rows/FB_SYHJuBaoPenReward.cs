@@ -8,7 +8,7 @@ namespace Shark
 		public int ID;
 		public string Tips;
 		public List<int> ItemIDList = new List<int>();
-		public List<float> ItemRateList = new List<float>();
+		public List<int> ItemRateList = new List<int>();
 
 		public int GetItemIDList(int index)
 		{
@@ -20,7 +20,7 @@ namespace Shark
 			get { return ItemIDList.Count; }
 		}
 
-		public float GetItemRateList(int index)
+		public int GetItemRateList(int index)
 		{
 			return ItemRateList[index];
 		}

@@ -5,7 +5,7 @@ namespace Shark
 	/// <summary>A row of the SYHQiYuanBaoGe table (002_Lib/Resources/Tables/FB_SYHQiYuanBaoGe.txt), filled by column name.</summary>
 	public class FB_SYHQiYuanBaoGe
 	{
-		public string Model;
+		public int Model;
 		public int Param;
 		public string ShenPuName;
 		public List<int> ItemIdList = new List<int>();

@@ -8,27 +8,29 @@ namespace Shark
 		public int ExitTextID;
 		public int SceneID;
 		public int ShaderParamID;
-		public float AutoReliveTime;
+		public int AutoReliveTime;
 		public int BGMusic;
 		public bool CanBloodAwake;
 		public bool CanEnterCopyScene;
-		public int CanShowDeathUI;
+		public bool CanShowDeathUI;
 		public bool CanTransmit;
-		public int EType;
+		public bool CanUseMedicine;
+		public bool ChangeSceneFlyEffect;
 		public int FirstLightMap;
-		public int FlyHeightDefault;
-		public int FlyHeightMax;
-		public int FlyHeightMin;
-		public int FlyPathMin;
+		public float FlyHeightDefault;
+		public float FlyHeightMax;
+		public float FlyHeightMin;
+		public float FlyPathMin;
 		public int FogColorMoringOrDusk;
 		public int FogColorNight;
 		public int FogColorNoon;
 		public bool IsArtifact;
 		public bool IsCanFly;
 		public bool IsCanMount;
-		public int Length;
+		public bool IsShowBossMov;
+		public float Length;
 		public int LevelLimit;
-		public float LevelRange;
+		public string LevelRange;
 		public string LoadingPath;
 		public float MiniMapXOffset;
 		public float MiniMapYOffset;
@@ -36,20 +38,29 @@ namespace Shark
 		public int OffX;
 		public int OffZ;
 		public string Path;
+		public int PkDefault;
 		public int PkModeAutoChange;
 		public int PowerLimit;
 		public string PowerLimitShow;
 		public bool RecoverCamera;
 		public string ResName;
-		public int SceneMapLogicDeltaX;
+		public float SceneMapLogicDeltaX;
 		public float SceneMapLogicHeight;
 		public float SceneMapLogicWidth;
 		public string SceneMapTexture;
 		public int SecondLightMap;
+		public int ShadowRotateX;
+		public int ShadowRotateY;
 		public bool TiredDeath;
 		public int Type;
 		public float Width;
 		public int WorldMap;
 		public int YuanShenLevelLimit;
+
+		public enum EType
+		{
+			City,
+			Event,
+		}
 	}
 }

@@ -5,20 +5,20 @@ namespace Shark
 	/// <summary>A row of the SceneCullingParam table (002_Lib/Resources/Tables/FB_SceneCullingParam.txt), filled by column name.</summary>
 	public class FB_SceneCullingParam
 	{
-		public int HighLOD;
-		public int LowLOD;
-		public int LowestLOD;
-		public int MidLOD;
-		public List<int> HighFogList = new List<int>();
+		public float HighLOD;
+		public float LowLOD;
+		public float LowestLOD;
+		public float MidLOD;
+		public List<float> HighFogList = new List<float>();
 		public List<float> HighRangeList = new List<float>();
-		public List<int> LowFogList = new List<int>();
+		public List<float> LowFogList = new List<float>();
 		public List<float> LowRangeList = new List<float>();
-		public List<int> LowestFogList = new List<int>();
+		public List<float> LowestFogList = new List<float>();
 		public List<float> LowestRangeList = new List<float>();
-		public List<int> MidFogList = new List<int>();
+		public List<float> MidFogList = new List<float>();
 		public List<float> MidRangeList = new List<float>();
 
-		public int GetHighFogList(int index)
+		public float GetHighFogList(int index)
 		{
 			return HighFogList[index];
 		}
@@ -38,7 +38,7 @@ namespace Shark
 			get { return HighRangeList.Count; }
 		}
 
-		public int GetLowFogList(int index)
+		public float GetLowFogList(int index)
 		{
 			return LowFogList[index];
 		}
@@ -58,7 +58,7 @@ namespace Shark
 			get { return LowRangeList.Count; }
 		}
 
-		public int GetLowestFogList(int index)
+		public float GetLowestFogList(int index)
 		{
 			return LowestFogList[index];
 		}
@@ -78,7 +78,7 @@ namespace Shark
 			get { return LowestRangeList.Count; }
 		}
 
-		public int GetMidFogList(int index)
+		public float GetMidFogList(int index)
 		{
 			return MidFogList[index];
 		}

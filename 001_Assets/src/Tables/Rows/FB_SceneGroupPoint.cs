@@ -8,7 +8,7 @@ namespace Shark
 		public int Id;
 		public int GroupPointID;
 		public int SceneID;
-		public int FaceDirection;
+		public float FaceDirection;
 		public float PosX;
 		public float PosZ;
 	}

@@ -8,7 +8,7 @@ namespace Shark
 		public float Delay;
 		public float ReduceFactor;
 		public int ShakeCount;
-		public int ShakeInterval;
+		public float ShakeInterval;
 		public int ShakeMode;
 		public float ShakePower;
 	}

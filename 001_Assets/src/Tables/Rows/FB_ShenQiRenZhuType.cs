@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int ID;
 		public int DicStrId;
-		public string RewaredId;
+		public int RewaredId;
 		public int GoalNum;
 		public int GoalType;
 		public int Param;

@@ -12,6 +12,8 @@ namespace Shark
 		public int MenPai;
 		public string Name;
 		public int Position;
+		public int SkillType;
+		public int Type;
 		public List<int> DescParamList = new List<int>();
 		public List<int> UnLockIdList = new List<int>();
 		public List<int> UnLockTypeList = new List<int>();

@@ -13,6 +13,7 @@ namespace Shark
 		public string Icon;
 		public string Name;
 		public int Quality;
+		public int SellPrice;
 		public int StarCount;
 		public string Tips;
 		public List<int> AttrIdList = new List<int>();

@@ -6,6 +6,7 @@ namespace Shark
 	public class FB_ShenShouSkill
 	{
 		public int PassiveSkillId;
+		public int SkillDescId;
 		public int Level;
 	}
 }

@@ -6,6 +6,7 @@ namespace Shark
 	public class FB_ShenWangZhanJiaCsReward
 	{
 		public int ID;
+		public int SeasonId;
 		public int RankMax;
 		public string RankNum;
 		public List<int> ItemIdList = new List<int>();

@@ -7,11 +7,11 @@ namespace Shark
 	{
 		public int CostPractice;
 		public int CostType;
-		public long Exp;
+		public int Exp;
 		public List<int> AttrIdList = new List<int>();
-		public List<int> AttrValueList = new List<int>();
+		public List<long> AttrValueList = new List<long>();
 		public List<int> LegendAttrIdList = new List<int>();
-		public List<int> LegendAttrValueList = new List<int>();
+		public List<long> LegendAttrValueList = new List<long>();
 
 		public int GetAttrIdList(int index)
 		{
@@ -23,7 +23,7 @@ namespace Shark
 			get { return AttrIdList.Count; }
 		}
 
-		public int GetAttrValueList(int index)
+		public long GetAttrValueList(int index)
 		{
 			return AttrValueList[index];
 		}
@@ -43,7 +43,7 @@ namespace Shark
 			get { return LegendAttrIdList.Count; }
 		}
 
-		public int GetLegendAttrValueList(int index)
+		public long GetLegendAttrValueList(int index)
 		{
 			return LegendAttrValueList[index];
 		}

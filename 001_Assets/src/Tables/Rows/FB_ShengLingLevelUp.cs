@@ -7,6 +7,7 @@ namespace Shark
 	{
 		public int Id;
 		public int ItemId;
+		public int EffectIndex;
 		public int ItemCount;
 		public List<int> AttrIdList = new List<int>();
 		public List<int> AttrValueList = new List<int>();

@@ -13,9 +13,9 @@ namespace Shark
 		public int SkillExID;
 		public int SkillTipId;
 		public int TheurgyUpID;
-		public float AttackFlyRange;
+		public int AttackFlyRange;
 		public float AttackFlyRate;
-		public float AttackFlyTime;
+		public int AttackFlyTime;
 		public string BigSkillTex;
 		public bool CanUseInNotIdle;
 		public int Forced;

@@ -7,10 +7,13 @@ namespace Shark
 	{
 		public int ID;
 		public int GateCostNum;
+		public int Group;
+		public string Icon;
 		public string Link;
 		public int MarkIndex;
 		public string Name;
 		public string Position;
+		public int Quality;
 		public int Score;
 		public int Type;
 		public List<int> OccupyRewardList = new List<int>();

@@ -10,6 +10,11 @@ namespace Shark
 		public int MarkSpriteCount;
 		public string MarkSpriteName;
 		public int RightLimit;
+		public int Star0Num;
+		public int Star1Num;
+		public int Star2Num;
+		public int Star3Num;
+		public int Star4Num;
 		public string Texture;
 		public int UpLimit;
 		public List<string> MarkSpritePosList = new List<string>();

@@ -7,22 +7,27 @@ namespace Shark
 	{
 		public int ID;
 		public int CharSoulId;
+		public int DescStrId;
 		public int FakeObjId;
 		public int GetPathId;
 		public int GetPathStrId;
 		public int JuHunItemId;
+		public int RankFakeObjID;
 		public int ShangZhenFakeObjID;
 		public int ShopItemId;
 		public int UnlockDescStrId;
 		public int GetItemNum;
 		public bool IsShowOnUI;
-		public string ItemIcon;
+		public int ItemIcon;
 		public int JuHunItemCount;
 		public int MaxLevel;
 		public string Name;
 		public int OpenServerDay;
 		public int Quality;
 		public int Race;
+		public string RaceIcon;
+		public int UnLockAttr;
+		public string UnLockModel;
 		public int UnLockType;
 		public List<int> ExtSkillList = new List<int>();
 		public List<int> ItemIdList = new List<int>();

@@ -6,8 +6,9 @@ namespace Shark
 	public class FB_StarSoulUnitLevel
 	{
 		public int CostItemId;
-		public int Attack;
-		public float CombatPower;
+		public float Attack;
+		public long CombatPower;
+		public int CostItemCount;
 		public List<int> AttrIdList = new List<int>();
 		public List<int> AttrValueList = new List<int>();
 

@@ -24,7 +24,7 @@ namespace Shark
 		public string Name;
 		public int PowerMax;
 		public int Quality;
-		public float RequireNum;
+		public int RequireNum;
 		public string Tips;
 		public List<int> RequireIDList = new List<int>();
 

@@ -5,9 +5,9 @@ namespace Shark
 	/// <summary>A row of the StarmapSection table (002_Lib/Resources/Tables/FB_StarmapSection.txt), filled by column name.</summary>
 	public class FB_StarmapSection
 	{
-		public string ID;
+		public int ID;
 		public string MainGridName;
-		public string MainGridType;
+		public int MainGridType;
 		public int MaxStarmap;
 		public string Name;
 		public string OrderName;

@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int Id;
 		public float Delay;
-		public int IsCanSkip;
+		public bool IsCanSkip;
 		public bool IsEndBlood;
 		public bool IsOccupationDiff;
 	}

@@ -13,6 +13,6 @@ namespace Shark
 		public string Text;
 		public int VIPMax;
 		public int VIPMin;
-		public float Weight;
+		public int Weight;
 	}
 }

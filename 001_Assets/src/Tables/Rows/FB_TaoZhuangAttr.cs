@@ -5,7 +5,9 @@ namespace Shark
 	/// <summary>A row of the TaoZhuangAttr table (002_Lib/Resources/Tables/FB_TaoZhuangAttr.txt), filled by column name.</summary>
 	public class FB_TaoZhuangAttr
 	{
-		public bool Quantity;
+		public int ID;
+		public int TaoZhuangId;
+		public int Quantity;
 		public List<int> AttrList = new List<int>();
 		public List<int> AttrValueList = new List<int>();
 

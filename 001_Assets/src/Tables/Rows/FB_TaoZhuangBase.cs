@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_TaoZhuangBase
 	{
 		public int ID;
-		public string Icon;
+		public int Icon;
 		public int Level;
 		public string Name;
 		public string PeiShiQiPao;

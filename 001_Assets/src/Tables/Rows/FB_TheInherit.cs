@@ -11,7 +11,7 @@ namespace Shark
 		public int LevelLimit;
 		public List<int> AchievementIDList = new List<int>();
 		public List<int> FakeObjIDList = new List<int>();
-		public List<int> InheritDesList = new List<int>();
+		public List<string> InheritDesList = new List<string>();
 		public List<int> InheritRewardList = new List<int>();
 		public List<int> InheritRewardNumList = new List<int>();
 
@@ -35,7 +35,7 @@ namespace Shark
 			get { return FakeObjIDList.Count; }
 		}
 
-		public int GetInheritDesList(int index)
+		public string GetInheritDesList(int index)
 		{
 			return InheritDesList[index];
 		}

@@ -5,12 +5,14 @@ namespace Shark
 	/// <summary>A row of the TianCiHongFuBase table (002_Lib/Resources/Tables/FB_TianCiHongFuBase.txt), filled by column name.</summary>
 	public class FB_TianCiHongFuBase
 	{
+		public int ID;
+		public int ActType;
 		public int BeiJing;
 		public int MaxNum;
-		public List<float> ContinueTimeList = new List<float>();
+		public List<int> ContinueTimeList = new List<int>();
 		public List<int> ShowTimeList = new List<int>();
 
-		public float GetContinueTimeList(int index)
+		public int GetContinueTimeList(int index)
 		{
 			return ContinueTimeList[index];
 		}

@@ -7,5 +7,16 @@ namespace Shark
 	{
 		public string Name;
 		public int TitleNum;
+		public List<int> TitleIDList = new List<int>();
+
+		public int GetTitleIDList(int index)
+		{
+			return TitleIDList[index];
+		}
+
+		public int TitleIDListLength
+		{
+			get { return TitleIDList.Count; }
+		}
 	}
 }

@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_Treasure
 	{
 		public int CostItemID;
-		public int Blessing;
+		public float Blessing;
 		public int FreeCd;
 		public int ItemPrice;
 		public int ItemPriceMoney;

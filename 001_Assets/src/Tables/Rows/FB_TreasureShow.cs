@@ -5,8 +5,11 @@ namespace Shark
 	/// <summary>A row of the TreasureShow table (002_Lib/Resources/Tables/FB_TreasureShow.txt), filled by column name.</summary>
 	public class FB_TreasureShow
 	{
+		public int LevelMax;
+		public int LevelMin;
 		public int RateShowDesc;
 		public int RateShowTitle;
+		public int TreasureType;
 		public List<int> ItemNumList = new List<int>();
 		public List<int> ShowItemIDList = new List<int>();
 

@@ -5,8 +5,12 @@ namespace Shark
 	/// <summary>A row of the VIPLimit table (002_Lib/Resources/Tables/FB_VIPLimit.txt), filled by column name.</summary>
 	public class FB_VIPLimit
 	{
-		public int COOLDOWNID;
 		public List<int> VIPList = new List<int>();
+
+		public enum COOLDOWNID
+		{
+			GETXY,
+		}
 
 		public int GetVIPList(int index)
 		{

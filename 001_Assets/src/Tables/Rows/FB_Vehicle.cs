@@ -12,5 +12,6 @@ namespace Shark
 		public bool CanBattle;
 		public bool CanFly;
 		public bool CanQuit;
+		public int ExistTime;
 	}
 }

@@ -8,7 +8,7 @@ namespace Shark
 		public float IconHeight;
 		public string IconPath;
 		public float IconWidth;
-		public int Power;
+		public long Power;
 		public List<int> ItemIdList = new List<int>();
 		public List<int> NumberList = new List<int>();
 		public List<int> ParamIdList = new List<int>();

@@ -6,6 +6,7 @@ namespace Shark
 	public class FB_WarPetRandomStar
 	{
 		public List<float> AttributeMultiplierList = new List<float>();
+		public List<int> StarLevelList = new List<int>();
 		public List<int> StarList = new List<int>();
 
 		public float GetAttributeMultiplierList(int index)
@@ -16,6 +17,16 @@ namespace Shark
 		public int AttributeMultiplierListLength
 		{
 			get { return AttributeMultiplierList.Count; }
+		}
+
+		public int GetStarLevelList(int index)
+		{
+			return StarLevelList[index];
+		}
+
+		public int StarLevelListLength
+		{
+			get { return StarLevelList.Count; }
 		}
 
 		public int GetStarList(int index)

@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int AnimCount;
 		public List<string> AnimNameList = new List<string>();
-		public List<float> AnimTimeList = new List<float>();
+		public List<int> AnimTimeList = new List<int>();
 
 		public string GetAnimNameList(int index)
 		{
@@ -19,7 +19,7 @@ namespace Shark
 			get { return AnimNameList.Count; }
 		}
 
-		public float GetAnimTimeList(int index)
+		public int GetAnimTimeList(int index)
 		{
 			return AnimTimeList[index];
 		}

@@ -5,9 +5,9 @@ namespace Shark
 	/// <summary>A row of the WeekPlan table (002_Lib/Resources/Tables/FB_WeekPlan.txt), filled by column name.</summary>
 	public class FB_WeekPlan
 	{
-		public List<float> TimeList = new List<float>();
+		public List<int> TimeList = new List<int>();
 
-		public float GetTimeList(int index)
+		public int GetTimeList(int index)
 		{
 			return TimeList[index];
 		}

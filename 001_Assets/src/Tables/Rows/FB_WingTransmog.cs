@@ -22,7 +22,7 @@ namespace Shark
 		public string Name;
 		public int OpenServerDay;
 		public int UnLockItemNum;
-		public bool UnlockType;
+		public int UnlockType;
 		public int WingLevel;
 		public int WingStep;
 		public List<int> WingModelIDList = new List<int>();

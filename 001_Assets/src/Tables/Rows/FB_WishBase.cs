@@ -5,9 +5,9 @@ namespace Shark
 	/// <summary>A row of the WishBase table (002_Lib/Resources/Tables/FB_WishBase.txt), filled by column name.</summary>
 	public class FB_WishBase
 	{
-		public int Addition;
+		public float Addition;
 		public int AdditionCount;
-		public int AwardMoney;
+		public float AwardMoney;
 		public int GratisCount;
 		public List<int> ConsumMoneyList = new List<int>();
 

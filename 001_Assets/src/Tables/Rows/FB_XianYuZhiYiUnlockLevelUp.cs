@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int AttrId;
 		public int UnlockItemId;
-		public int AttrValue;
+		public long AttrValue;
 		public int UnlockItemNum;
 	}
 }

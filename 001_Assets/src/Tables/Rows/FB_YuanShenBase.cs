@@ -5,7 +5,7 @@ namespace Shark
 	/// <summary>A row of the YuanShenBase table (002_Lib/Resources/Tables/FB_YuanShenBase.txt), filled by column name.</summary>
 	public class FB_YuanShenBase
 	{
-		public int Exp;
+		public long Exp;
 		public int Jie;
 		public int NextJieLevel;
 		public List<int> AttrIdList = new List<int>();

@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_ZheKouShangDian
 	{
 		public int ID;
-		public int KaiFuPaiHangId;
+		public float KaiFuPaiHangId;
 		public int Discount;
 		public int MaxCount;
 		public int OriginPrice;

@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int ID;
 		public int Combat;
-		public string ResPath;
+		public int ResPath;
 		public List<int> ItemIdList = new List<int>();
 		public List<int> MaxIiemList = new List<int>();
 		public List<int> NameIdList = new List<int>();
