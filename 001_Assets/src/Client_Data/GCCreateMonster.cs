@@ -64,7 +64,7 @@ public class GCCreateMonster
         }
         if (vMsg.OwnerName != null && vMsg.OwnerId != Constants.INVALID_ID && vMsg.OwnerId != 0)
         {
-            vInit.OwnerName = Shark.StrDictionary.GetClientDictionaryString(2003278, new object[] { vMsg.OwnerName });
+            vInit.OwnerName = StrDictionary.GetClientDictionaryString(2003278, new object[] { vMsg.OwnerName });
             vInit.OwnerId = vMsg.OwnerId;
             vInit.OwnerTeamId = vMsg.OwnerTeamId;
         }

@@ -23,11 +23,11 @@ public class GC_BossCallTheRoll_Handler
 
         if (vMsg.UserNameSpecified)
         {
-            vString = Shark.StrDictionary.GetClientDictionaryString_WithNameSex(vMsg.nIdString, new object[] { vMsg.UserName });
+            vString = StrDictionary.GetClientDictionaryString_WithNameSex(vMsg.nIdString, new object[] { vMsg.UserName });
         }
         else
         {
-            vString = Shark.StrDictionary.GetClientDictionaryString_WithNameSex(vMsg.nIdString);
+            vString = StrDictionary.GetClientDictionaryString_WithNameSex(vMsg.nIdString);
         }
 
 
@@ -35,7 +35,7 @@ public class GC_BossCallTheRoll_Handler
         //添加本地聊天
         EChannalType vChatType = EChannalType.Notice;
 
-        GameManager.gameManager.ChatManager.AddLocalChat(vChatType, vString, Shark.StrDictionary.GetClientDictionaryString(1672014));
+        GameManager.gameManager.ChatManager.AddLocalChat(vChatType, vString, StrDictionary.GetClientDictionaryString(1672014));
 
 
         UIManager.ShowUI(UIName.BossTipWindow, (bool bSync, object[] vParams) =>

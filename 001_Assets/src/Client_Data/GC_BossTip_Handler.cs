@@ -19,15 +19,15 @@ public class GC_BossTip_Handler
         string vString = null;
         if (vMsg.DividendSpecified)
         {
-            vString = Shark.StrDictionary.GetClientDictionaryString_WithNameSex(vMsg.nIdString, new object[] {vMsg.Capital.ToString(), vMsg.Dividend.ToString()});
+            vString = StrDictionary.GetClientDictionaryString_WithNameSex(vMsg.nIdString, new object[] {vMsg.Capital.ToString(), vMsg.Dividend.ToString()});
         }
         else if (vMsg.CapitalSpecified)
         {
-            vString = Shark.StrDictionary.GetClientDictionaryString_WithNameSex(vMsg.nIdString, new object[] {vMsg.Capital.ToString()});
+            vString = StrDictionary.GetClientDictionaryString_WithNameSex(vMsg.nIdString, new object[] {vMsg.Capital.ToString()});
         }
         else
         {
-            vString = Shark.StrDictionary.GetClientDictionaryString_WithNameSex(vMsg.nIdString);
+            vString = StrDictionary.GetClientDictionaryString_WithNameSex(vMsg.nIdString);
         }
 
         int nSoundId = -1;
@@ -67,7 +67,7 @@ public class GC_BossTip_Handler
         }
         else
         {
-            string vName = Shark.StrDictionary.GetClientDictionaryString(1672014);
+            string vName = StrDictionary.GetClientDictionaryString(1672014);
             if (vMsg.nIdBossSpecified)
             {
                 var vFakeData = FB_FakeObjectProvider.Instance.GetDataById(vMsg.nIdBoss);

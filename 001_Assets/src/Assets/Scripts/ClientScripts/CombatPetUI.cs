@@ -12,7 +12,7 @@ using StatesMachine;
 using Games.GlobalDefine;
 using Games.HighlinessCollection;
 using Cutscene;
-using Utils = Games.GlobalDefine.Utils;
+using Utils = global::Utils;
 using Excel2Json;
 using Games;
 using ShopSlotDataInfo = ShopSlotInfoEntry;

@@ -210,14 +210,14 @@ class YokeInfoPanel : ComponentBase
             string str = null;
             if (UnitData == null)
             {
-                str = Games.StrDictionary.GetClientDictionaryString(2001093, new object[]
+                str = StrDictionary.GetClientDictionaryString(2001093, new object[]
                 {
                     ChatTool.SetTextColor(ColorManager.ItemQualityColor[vData.Quality], vData.Name),
                 });
             }
             else if (UnitData.IsAllIn)
             {
-                str = Games.StrDictionary.GetClientDictionaryString(2001094, new object[]
+                str = StrDictionary.GetClientDictionaryString(2001094, new object[]
                 {
                     ChatTool.SetTextColor(ColorManager.ItemQualityColor[vData.Quality], vData.Name),
                     UnitData.Level,
@@ -225,7 +225,7 @@ class YokeInfoPanel : ComponentBase
             }
             else
             {
-                str = Games.StrDictionary.GetClientDictionaryString(2001095, new object[]
+                str = StrDictionary.GetClientDictionaryString(2001095, new object[]
                 {
                     ChatTool.SetTextColor(ColorManager.ItemQualityColor[vData.Quality], vData.Name),
                     UnitData.Level,
@@ -271,7 +271,7 @@ class YokeInfoPanel : ComponentBase
                                 id = 2001206;
                                 break;
                         }
-                        builder.Append(Games.StrDictionary.GetClientDictionaryString(id, new object[]
+                        builder.Append(StrDictionary.GetClientDictionaryString(id, new object[]
                         {
                             tempUnit.Name,
                         }) + "、");
@@ -279,7 +279,7 @@ class YokeInfoPanel : ComponentBase
                 }
             }
             builder.Remove(builder.Length - 1, 1);
-            UIManager.SetLabel(mLabel, Games.StrDictionary.GetClientDictionaryString(2001096, new object[]
+            UIManager.SetLabel(mLabel, StrDictionary.GetClientDictionaryString(2001096, new object[]
             {
                 builder.ToString(),
             }));

@@ -148,11 +148,11 @@ public class ActivityBuyMiddleUILogic : ComponentBase
                 nTime1 = span.Seconds;
                 if(span.Days != 0)
                 {
-                    m_TimeLable.text = span.Days + Games.Utils.Day + span.Hours + Games.Utils.Hour + span.Minutes + Games.Utils.Minute + span.Seconds + Games.Utils.Second;
+                    m_TimeLable.text = span.Days + Utils.Day + span.Hours + Utils.Hour + span.Minutes + Utils.Minute + span.Seconds + Utils.Second;
                 }
                 else
                 {
-                    m_TimeLable.text = span.Hours + Games.Utils.Hour + span.Minutes + Games.Utils.Minute + span.Seconds + Games.Utils.Second;
+                    m_TimeLable.text = span.Hours + Utils.Hour + span.Minutes + Utils.Minute + span.Seconds + Utils.Second;
                 }
             }
         }

@@ -67,7 +67,7 @@ public class ActivityDaZhiGouData
         {
             if (serverCfg.DirectBuyActivitys[i].BaseId == baseId)
             {
-                var nowTime = new DateTime(Shark.ServerTimeHelper.CurServerTime * 10000);
+                var nowTime = new DateTime(ServerTimeHelper.CurServerTime * 10000);
                 var activity = serverCfg.DirectBuyActivitys[i];
 
                 var start = new DateTime(activity.StartTime);

@@ -6,7 +6,7 @@ using Shark;
 using Shark.Libs;
 using UnityEngine;
 using System.Text;
-using Utils = Games.GlobeDefine.Utils;
+using Utils = global::Utils;
 
 public class ChickenLittleUILogic : ComponentBase
 {

@@ -10,7 +10,7 @@ using CommonUtility;
 using Games.FakeObject;
 using GameDefine;
 using Games.AudioEffectSystem;
-using Utils = Games.GlobeDefine.Utils;
+using Utils = global::Utils;
 
 public class ChickenLittleWaitRoom : ComponentBase
 {

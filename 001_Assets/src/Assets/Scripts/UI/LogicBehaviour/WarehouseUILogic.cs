@@ -53,7 +53,7 @@ public class WarehouseUILogic : ComponentBase
     {
         get
         {
-            return Games.GlobeDefine.Singleton<Games.LogicObj.ObjManager>.Instance.MainPlayer;
+            return Singleton<Games.LogicObj.ObjManager>.Instance.MainPlayer;
         }
     }
 
@@ -173,7 +173,7 @@ public class WarehouseUILogic : ComponentBase
             MessageTipManager.ShowTips(2132);
             return;
         }
-        Games.GlobeDefine.Singleton<Games.LogicObj.ObjManager>.Instance.MainPlayer.SortItem(CurIndex, false, true);
+        Singleton<Games.LogicObj.ObjManager>.Instance.MainPlayer.SortItem(CurIndex, false, true);
         CleanUpTime = Time.time;
     }
 
@@ -364,11 +364,11 @@ public class WarehouseUILogic : ComponentBase
         }
         if (newItem.Item.GetEquipAttrTab == null)
         {
-            Games.GlobeDefine.Singleton<TipsManager>.Instance.ShowCommonItemTips(newItem.Item, bIsLeft, itemPos, true, true, true, tips);
+            Singleton<TipsManager>.Instance.ShowCommonItemTips(newItem.Item, bIsLeft, itemPos, true, true, true, tips);
         }
         else
         {
-            Games.GlobeDefine.Singleton<TipsManager>.Instance.ShowCommonEquipTips(itemPos, bIsLeft, newItem.Item, true, true, tips);
+            Singleton<TipsManager>.Instance.ShowCommonEquipTips(itemPos, bIsLeft, newItem.Item, true, true, tips);
         }
     }
 

@@ -40,7 +40,7 @@ public class HuiJiLogic : ComponentBase
 
   public override void Awake()
   {
-    this.m_BitNum = Games.UI.Utils.GetBitNumOfItemShowTypeList(3902);
+    this.m_BitNum = Utils.GetBitNumOfItemShowTypeList(3902);
     this.InitSpr();
     this.SetLeftAllUn();
     this.m_CurSelectId = 1;
@@ -188,7 +188,7 @@ public class HuiJiLogic : ComponentBase
           if ((UnityEngine.Object) uiLabel != (UnityEngine.Object) null)
           {
             uiLabel.text = StrDictionary.GetClientDictionaryString(dataById2.GetAttrIdList(index));
-            uiLabel.color = Games.UI.Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "FFFFFF" : "818181");
+            uiLabel.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "FFFFFF" : "818181");
           }
           UILabel component = transform.transform.Find("AttrValue").GetComponent<UILabel>();
           if ((UnityEngine.Object) component != (UnityEngine.Object) null)
@@ -196,7 +196,7 @@ public class HuiJiLogic : ComponentBase
             string str = string.Empty;
             string strValue = index != 1 ? dataById2.GetAttrValueList(index).ToString() : ((float) dataById2.GetAttrValueList(index) / 10000f * 100f).ToString("f2") + "%";
             component.text = str + strValue;
-            component.color = Games.UI.Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "5FFFB9" : "818181");
+            component.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "5FFFB9" : "818181");
           }
         }
       }
@@ -216,7 +216,7 @@ public class HuiJiLogic : ComponentBase
           if ((UnityEngine.Object) uiLabel != (UnityEngine.Object) null)
           {
             uiLabel.text = StrDictionary.GetClientDictionaryString(dataById3.GetAttrIdList(index));
-            uiLabel.color = Games.UI.Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "FFFFFF" : "818181");
+            uiLabel.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "FFFFFF" : "818181");
           }
           UILabel component = transform.transform.Find("AttrValue").GetComponent<UILabel>();
           if ((UnityEngine.Object) component != (UnityEngine.Object) null)
@@ -224,7 +224,7 @@ public class HuiJiLogic : ComponentBase
             string str = string.Empty;
             string strValue = index != 1 ? dataById3.GetAttrValueList(index).ToString() : ((float) dataById3.GetAttrValueList(index) / 10000f * 100f).ToString("f2") + "%";
             component.text = str + strValue;
-            component.color = Games.UI.Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "5FFFB9" : "818181");
+            component.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "5FFFB9" : "818181");
           }
         }
       }

@@ -33,7 +33,7 @@ public class Level2PwdClearPwd : ComponentBase
         list.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickTrue));
         list.m_lstUIButton[2].onClick.Add(new EventDelegate(InputClick));
 
-        m_DescLabel.text = Shark.StrDictionary.GetClientDictionaryString(1669389);
+        m_DescLabel.text = StrDictionary.GetClientDictionaryString(1669389);
 
     }
 
@@ -41,7 +41,7 @@ public class Level2PwdClearPwd : ComponentBase
     public override void OnEnable()
     {
         //安全问题
-        m_QuestionLabel.text = Shark.StrDictionary.GetClientDictionaryString(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDID_SETTING_SAFETY_QUESTION) - 1 + 1669404).Replace("[1851a6]", "");
+        m_QuestionLabel.text = StrDictionary.GetClientDictionaryString(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDID_SETTING_SAFETY_QUESTION) - 1 + 1669404).Replace("[1851a6]", "");
     }
 
 

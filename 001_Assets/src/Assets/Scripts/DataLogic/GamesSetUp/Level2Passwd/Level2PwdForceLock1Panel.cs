@@ -34,7 +34,7 @@ public class Level2PwdForceLock1Panel : ComponentBase
         list.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickTrue));
         list.m_lstUIButton[2].onClick.Add(new EventDelegate(OnClickClose));
 
-        m_DescLabel.text = Shark.StrDictionary.GetClientDictionaryString(1669363);
+        m_DescLabel.text = StrDictionary.GetClientDictionaryString(1669363);
 
     }
 
@@ -52,11 +52,11 @@ public class Level2PwdForceLock1Panel : ComponentBase
                 nTime1 = deltaTime.Minutes;
                 if (deltaTime.TotalHours >= 1)
                 {
-                    m_TimeLabel.text = Shark.StrDictionary.GetClientDictionaryString(1669364, Math.Ceiling(deltaTime.TotalHours));
+                    m_TimeLabel.text = StrDictionary.GetClientDictionaryString(1669364, Math.Ceiling(deltaTime.TotalHours));
                 }
                 else
                 {
-                    m_TimeLabel.text = Shark.StrDictionary.GetClientDictionaryString(1669365, Math.Ceiling(deltaTime.TotalMinutes));
+                    m_TimeLabel.text = StrDictionary.GetClientDictionaryString(1669365, Math.Ceiling(deltaTime.TotalMinutes));
                 }
             }
         }

@@ -25,7 +25,7 @@ public class Level2PwdForceLock2Panel : ComponentBase
         list.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickTrue));
         list.m_lstUIButton[2].onClick.Add(new EventDelegate(OnClickClose));
 
-        m_DescLabel.text = Shark.StrDictionary.GetClientDictionaryString(1669355); ;
+        m_DescLabel.text = StrDictionary.GetClientDictionaryString(1669355); ;
 
     }
 

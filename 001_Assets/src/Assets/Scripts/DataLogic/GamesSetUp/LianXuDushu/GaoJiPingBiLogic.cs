@@ -46,8 +46,8 @@ public class GaoJiPingBiLogic : ComponentBase
 
     private void InitLabel()
     {
-        m_TipLabel.text = Shark.StrDictionary.GetClientDictionaryString(60011);
-        m_SubTipLabel.text = Shark.StrDictionary.GetClientDictionaryString(60012);
+        m_TipLabel.text = StrDictionary.GetClientDictionaryString(60011);
+        m_SubTipLabel.text = StrDictionary.GetClientDictionaryString(60012);
     }
 
     private void DefaultSetting()

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Shark;
 using UnityEngine;
-using Utils = Zenrito.Common.Utils;
+using Utils = global::Utils;
 using hotfix.FB;
 
 public class TipGuShenItem : ComponentBase

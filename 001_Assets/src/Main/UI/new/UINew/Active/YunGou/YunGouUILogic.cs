@@ -310,7 +310,7 @@ public class YunGouUILogic : PopUIControl
         }
         else
         {
-            Shark.LogModule.ErrorLog("GetBaoDiYunGouGift is Null");
+            LogModule.ErrorLog("GetBaoDiYunGouGift is Null");
         }
 
     }
@@ -352,7 +352,7 @@ public class YunGouUILogic : PopUIControl
         }
         else
         {
-            Shark.LogModule.ErrorLog("GetBaoDiYunGouGift is Null");
+            LogModule.ErrorLog("GetBaoDiYunGouGift is Null");
         }
     }
 

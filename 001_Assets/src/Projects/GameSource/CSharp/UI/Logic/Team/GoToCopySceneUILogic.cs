@@ -161,7 +161,7 @@ internal class GoToCopySceneUILogic : ComponentBase
 
             if (data != null && data.IsShowAddHp)
             {
-                Games.LogModule.LogModule.DebugLog("SetHp");
+                LogModule.DebugLog("SetHp");
                 int rate = 100;
                 if (TeamManager.MemberCount > 2)
                 {
