@@ -66,13 +66,13 @@ public class EquipGhostUILogic : ComponentBase
 
 	public override void OnEnable()
 	{
-		CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateEquipGhostItem, UpdateEquipGhostItem);
+		CEventManager.Instance.RegisterEvent<int>(EEventType.Event_UpdateEquipGhostItem, UpdateEquipGhostItem);
 		CEventManager.Instance.RegisterEvent(EEventType.Event_SetEquipGhostSelectAllFalse, SetEquipGhostSelectAllFalse);
-		CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateCurGhost, UpdateCurGhost);
-		CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateBottomMoney, UpdateBottomMoney);
-		CEventManager.Instance.RegisterEvent(EEventType.Event_OnGhostLevelUp, OnGhostLevelUp);
+		CEventManager.Instance.RegisterEvent<int>(EEventType.Event_UpdateCurGhost, UpdateCurGhost);
+		CEventManager.Instance.RegisterEvent<MONEYTYPE>(EEventType.Event_UpdateBottomMoney, UpdateBottomMoney);
+		CEventManager.Instance.RegisterEvent<int>(EEventType.Event_OnGhostLevelUp, OnGhostLevelUp);
 		CEventManager.Instance.RegisterEvent(EEventType.Event_CheckEquipGhostRedPoint, CheckEquipGhostRedPoint);
-		CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateGhostLevelUpRedPoint, UpdateGhostLevelUpRedPoint);
+		CEventManager.Instance.RegisterEvent<bool>(EEventType.Event_UpdateGhostLevelUpRedPoint, UpdateGhostLevelUpRedPoint);
 		ResetEquipRoleList();
 		UpdateLeftList();
 		SelectFitst();
@@ -81,13 +81,13 @@ public class EquipGhostUILogic : ComponentBase
 
 	public override void OnDisable()
 	{
-		CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateEquipGhostItem, UpdateEquipGhostItem);
+		CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_UpdateEquipGhostItem, UpdateEquipGhostItem);
 		CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetEquipGhostSelectAllFalse, SetEquipGhostSelectAllFalse);
-		CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateCurGhost, UpdateCurGhost);
-		CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateBottomMoney, UpdateBottomMoney);
-		CEventManager.Instance.UnRegisterEvent(EEventType.Event_OnGhostLevelUp, OnGhostLevelUp);
+		CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_UpdateCurGhost, UpdateCurGhost);
+		CEventManager.Instance.UnRegisterEvent<MONEYTYPE>(EEventType.Event_UpdateBottomMoney, UpdateBottomMoney);
+		CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_OnGhostLevelUp, OnGhostLevelUp);
 		CEventManager.Instance.UnRegisterEvent(EEventType.Event_CheckEquipGhostRedPoint, CheckEquipGhostRedPoint);
-		CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateGhostLevelUpRedPoint, UpdateGhostLevelUpRedPoint);
+		CEventManager.Instance.UnRegisterEvent<bool>(EEventType.Event_UpdateGhostLevelUpRedPoint, UpdateGhostLevelUpRedPoint);
 	}
 
 	public override void OnDestroy()
