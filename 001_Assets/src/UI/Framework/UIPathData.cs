@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+/// <summary>
+/// 一个界面的登记信息：编号、名字、预制体路径、所在层（uiType）与层的深度起点（nLayer）。
+/// 每个 UIInfo / UIType 编号一条：名字即常量名，路径默认 "UI/" + 名字，层由名字判断（Tip 为提示层，MessageBox 为消息层……），
+/// 个别界面的路径、层在 s_Special 里指定。界面实例化后的 GameObject 以名字命名，GetUIPathData(name) 按它找回。
+/// </summary>
+public class UIPathData
+{
+	public enum UIType
+	{
+		TYPE_BASE = 0,		// 主界面
+		TYPE_POP,			// 弹出的功能界面（同时只开一个，前一个进缓存）
+		TYPE_STORY,			// 剧情
+		TYPE_TIP,			// 提示
+		TYPE_MENUPOP,		// 菜单弹出
+		TYPE_MESSAGE,		// 消息框
+		TYPE_DEATH,			// 死亡
+		TYPE_MESSAGETIP,	// 飘字
+		TYPE_LOADING,		// 加载
+		TYPE_MAX,
+	}
+
+	/// <summary>每层的排序层名，按 UIType 取</summary>
+	public static readonly string[] LayerName =
+	{
+		"BaseUI", "PopUI", "StoryUI", "TipUI", "MenuPopUI", "MessageUI", "DeathUI", "MessageTip", "LoadingUI",
+	};
+
+	/// <summary>每层的 UIPanel 深度起点</summary>
+	static readonly int[] s_LayerDepth = { 0, 100, 200, 300, 400, 500, 600, 700, 800 };
+
+	public int id;
+	public string name;
+	public string path;
+	public UIType uiType;
+	public int nLayer;
+
+	public UIPathData(int id, string name, string path, UIType uiType)
+	{
+		this.id = id;
+		this.name = name;
+		this.path = path;
+		this.uiType = uiType;
+		this.nLayer = s_LayerDepth[(int)uiType];
+	}
+
+	// 名字 -> (路径, 层)：与默认不同的界面
+	static readonly Dictionary<string, KeyValuePair<string, UIType>> s_Special = new Dictionary<string, KeyValuePair<string, UIType>>
+	{
+		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
+		{ "LoginNewPanel", new KeyValuePair<string, UIType>("UI/Login/LoginNewPanel", UIType.TYPE_BASE) },
+		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_BASE) },
+		{ "CustomLoading", new KeyValuePair<string, UIType>("UI/Loading/CustomLoading", UIType.TYPE_LOADING) },
+		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
+		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
+	};
+
+	static Dictionary<int, UIPathData> s_ById;
+	static Dictionary<string, UIPathData> s_ByName;
+
+	static void Build()
+	{
+		s_ById = new Dictionary<int, UIPathData>();
+		s_ByName = new Dictionary<string, UIPathData>();
+		foreach (Type t in new[] { typeof(UIInfo), typeof(global::UIType) })
+		{
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Static))
+			{
+				if (!f.IsLiteral || f.FieldType != typeof(int))
+				{
+					continue;
+				}
+				int id = (int)f.GetRawConstantValue();
+				if (s_ById.ContainsKey(id))
+				{
+					continue;
+				}
+				UIPathData data;
+				KeyValuePair<string, UIType> special;
+				if (s_Special.TryGetValue(f.Name, out special))
+				{
+					data = new UIPathData(id, f.Name, special.Key, special.Value);
+				}
+				else
+				{
+					data = new UIPathData(id, f.Name, "UI/" + f.Name, TypeByName(f.Name));
+				}
+				s_ById[id] = data;
+				s_ByName[data.name] = data;
+			}
+		}
+	}
+
+	// 名字里带 MainUI / MainPanel 的是主界面层，Tip 为提示层，MessageBox 为消息层，Loading 为加载层，其余为弹出层
+	static UIType TypeByName(string name)
+	{
+		if (name.IndexOf("MessageBox", StringComparison.OrdinalIgnoreCase) >= 0)
+		{
+			return UIType.TYPE_MESSAGE;
+		}
+		if (name.IndexOf("Loading", StringComparison.OrdinalIgnoreCase) >= 0)
+		{
+			return UIType.TYPE_LOADING;
+		}
+		if (name.IndexOf("Tip", StringComparison.OrdinalIgnoreCase) >= 0)
+		{
+			return UIType.TYPE_TIP;
+		}
+		if (name.StartsWith("MainUI", StringComparison.Ordinal) || name == "MainUI")
+		{
+			return UIType.TYPE_BASE;
+		}
+		return UIType.TYPE_POP;
+	}
+
+	public static UIPathData GetUIPathData(int id)
+	{
+		if (s_ById == null)
+		{
+			Build();
+		}
+		UIPathData data;
+		return s_ById.TryGetValue(id, out data) ? data : null;
+	}
+
+	public static UIPathData GetUIPathData(string name)
+	{
+		if (s_ByName == null)
+		{
+			Build();
+		}
+		UIPathData data;
+		return name != null && s_ByName.TryGetValue(name, out data) ? data : null;
+	}
+}

@@ -1,0 +1,39 @@
+/// <summary>
+/// 活动、福利等入口用到的界面编号（与 UIInfo 同名的取 UIInfo 的编号；其余从 1001 起）。
+/// </summary>
+public static class UIType
+{
+	public const int eAllServerWelfareHallUI = 1001;
+	public const int eTaiGuJiTanXu = 1002;
+	public const int eUI_EnterPanelUI = 1003;
+	public const int eUIType_Attend = 1004;
+	public const int eUIType_AutoCombatSettingUI = 1005;
+	public const int eUIType_BuyCopySceneCount = 1006;
+	public const int eUIType_CombatPet_CopyScene = 1007;
+	public const int eUIType_Diamond = 1008;
+	public const int eUIType_ExpCopyScene = 1009;
+	public const int eUIType_GodeGate = 1010;
+	public const int eUIType_GuDiMiJing = 1011;
+	public const int eUIType_GuildBattle = 1012;
+	public const int eUIType_HuoDongPanel = 1013;
+	public const int eUIType_JiuChiData = 1014;
+	public const int eUIType_JuLingData = 1015;
+	public const int eUIType_JuLingSoulMonster = 1016;
+	public const int eUIType_LvalanceHuanJing = 1017;
+	public const int eUIType_OpenDiamondPannel = 1018;
+	public const int eUIType_OpenMiniMapOfAutoGua = 1019;
+	public const int eUIType_RuleMall = 1020;
+	public const int eUIType_TongTianMiShi = 1021;
+	public const int eUIType_WelfareCenter = 1022;
+	public const int eUIType_WorldBossUI = 1023;
+	public const int eUIType_XueShiBaoKu = 1024;
+	public const int eUIType_XuLingXianZhen = 1025;
+	public const int GameMallMainUI = 1026;
+	public const int OpenKaiFuActivityTip = 1027;
+	public const int POPUI = 1028;
+	public const int PurchaseAndRestitutUI = 1029;
+	public const int UI_CoinScene_Enter = 1030;
+	public const int UI_CoinSceneEnd = 1031;
+	public const int UI_Massage = 1032;
+	public const int UI_Team = 1033;
+}
