@@ -4,6 +4,7 @@ using System.Text;
 using UnityEngine;
 using Shark;
 using GameUI = Games.UI;
+using Shark;
 
 /// <summary>
 /// 公会冶炼积分排行面板
