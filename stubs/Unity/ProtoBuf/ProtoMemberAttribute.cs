@@ -5,7 +5,7 @@ using System;
 namespace ProtoBuf
 {
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
-    public sealed class ProtoMemberAttribute : Attribute
+    public class ProtoMemberAttribute : Attribute
     {
         public ProtoMemberAttribute(int tag)
         {

@@ -58,7 +58,8 @@ public class ProtoNetSerialize
 		const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 		foreach (MemberInfo member in type.GetMembers(flags))
 		{
-			ProtoMemberAttribute attr = member.GetCustomAttribute<ProtoMemberAttribute>(false);
+			// the base type, so that the global-namespace form of the attribute is read too
+			ProtoBuf.ProtoMemberAttribute attr = member.GetCustomAttribute<ProtoBuf.ProtoMemberAttribute>(false);
 			if (attr == null || (member.MemberType != MemberTypes.Property && member.MemberType != MemberTypes.Field))
 			{
 				continue;

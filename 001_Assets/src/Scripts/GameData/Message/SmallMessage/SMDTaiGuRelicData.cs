@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Shark
+{
+	[global::ProtoBuf.ProtoContract()]
+	public class SMDTaiGuRelicData
+	{
+	}
+}
