@@ -26,17 +26,28 @@ def save(entries):
     with open(PROPS, "w", encoding="utf-8") as f:
         f.write("\n".join(lines))
 
+def declares(path, name):
+    try:
+        text = open(os.path.join(ROOT, path), encoding="utf-8", errors="replace").read()
+    except OSError:
+        return False
+    return re.search(r"\b(class|struct|enum|interface|delegate [\w<>\[\],.]+) %s\b" % re.escape(name), text) is not None
+
 def error_files():
     r = subprocess.run(["dotnet", "build", os.path.join(ROOT, "Shark.csproj"), "--no-restore", "-nologo",
                         "-v:q", "-clp:NoSummary;ErrorsOnly", "-p:TreatWarningsAsErrors=false"],
                        capture_output=True, text=True, cwd=ROOT)
-    files = set()
+    files = {}
     for line in r.stdout.splitlines():
-        m = re.match(r"\s*(.+?)\(\d+,\d+\): error ", line)
+        m = re.match(r"\s*(.+?)\(\d+,\d+\): error (CS\d+): (.*)", line)
         if m:
             path = os.path.relpath(m.group(1), ROOT)
             if not path.startswith(".."):
-                files.add(path.replace(os.sep, "/"))
+                path = path.replace(os.sep, "/")
+                files.setdefault(path, NOT_YET)
+                d = re.match(r"The namespace '.*' already contains a definition for '(\w+)'", m.group(3))
+                if m.group(2) == "CS0101" and d:
+                    files[path] = ("dup", d.group(1))
     if r.returncode != 0 and not files:
         sys.stdout.write(r.stdout + r.stderr)
         sys.exit("the build fails outside the tree's files")
@@ -64,8 +75,16 @@ def main():
         if not bad:
             break
         outside = [f for f in bad if f not in taken]
-        for f in bad:
-            entries[f] = NOT_YET
+        included = None
+        for f, why in bad.items():
+            if why != NOT_YET:
+                if included is None:
+                    included = [p.replace(os.sep, "/") for p in subprocess.run(["git", "ls-files", "*.cs"], capture_output=True,
+                                text=True, cwd=ROOT).stdout.split() if p not in entries and p not in bad]
+                others = [p for p in included if p != f and declares(p, why[1])]
+                why = "duplicate of %s" % others[0] if others else NOT_YET
+                print("  %s: %s (%s)" % (f, why, "class " + bad[f][1]))
+            entries[f] = why
         save(entries)
         print("left out again: %d%s" % (len(bad), " (%d were in the build before)" % len(outside) if outside else ""), flush=True)
         for f in sorted(outside)[:20]:
