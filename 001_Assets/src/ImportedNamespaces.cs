@@ -96,7 +96,6 @@ namespace Fantasy { }
 namespace FastBuf { }
 namespace FightingICE { }
 namespace Foundation { }
-namespace Foundation.GameCommon { }
 namespace Fps_Config { }
 namespace Framework { }
 namespace Framework.Event { }
@@ -240,7 +239,6 @@ namespace Games.GlobalDefine { }
 namespace Games.GlobaleEvent { }
 namespace Games.GlobeData { }
 namespace Games.GlobeDefine { }
-namespace Games.GlobeDefine.CharacterDefine { }
 namespace Games.GlobeDefine.Event { }
 namespace Games.GlobeDefine.GlobeFile { }
 namespace Games.GlobleDefine { }
