@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using ProtoBuf;
 
 public class MessageJson
 {
@@ -14,7 +13,7 @@ public class MessageJson
 		protected override IList<JsonProperty> CreateProperties(Type type, MemberSerialization memberSerialization)
 		{
 			IList<JsonProperty> all = base.CreateProperties(type, memberSerialization);
-			if (type.GetCustomAttribute<ProtoContractAttribute>(false) == null)
+			if (type.GetCustomAttribute<ProtoBuf.ProtoContractAttribute>(false) == null)
 			{
 				return all;
 			}
@@ -22,7 +21,7 @@ public class MessageJson
 			foreach (JsonProperty property in all)
 			{
 				MemberInfo member = FindMember(type, property.UnderlyingName);
-				if (member != null && member.GetCustomAttribute<ProtoMemberAttribute>(true) != null)
+				if (member != null && member.GetCustomAttribute<ProtoBuf.ProtoMemberAttribute>(true) != null)
 				{
 					carried.Add(property);
 				}
