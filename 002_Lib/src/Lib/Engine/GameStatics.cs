@@ -1,5 +1,7 @@
+using Shark;
+
 /// <summary>
-/// 设备激活统计：启动流程走到某一步时上报步骤号（渠道统计接口）
+/// 设备激活统计：启动流程走到某一步时上报步骤号，设备激活时上报激活命令（渠道统计接口）
 /// </summary>
 public static class GameStatics
 {
@@ -13,5 +15,10 @@ public static class GameStatics
 		}
 		s_LastStep = step;
 		ChanConnector.CustomizedEvent("DeviceActivation", step.ToString(), "");
+	}
+
+	public static void DeviceActivationMonitor(ReportCmd cmd)
+	{
+		ChanConnector.CustomizedEvent("DeviceActivation", cmd.ToString(), "");
 	}
 }

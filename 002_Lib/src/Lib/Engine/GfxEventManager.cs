@@ -9,9 +9,9 @@ namespace GfxFramework
 	/// </summary>
 	public class GfxEventManager
 	{
-		private readonly Dictionary<GfxEventType, List<Delegate>> m_Events = new Dictionary<GfxEventType, List<Delegate>>();
+		private readonly Dictionary<int, List<Delegate>> m_Events = new Dictionary<int, List<Delegate>>();
 
-		void Add(GfxEventType type, Delegate handler)
+		void Add(int type, Delegate handler)
 		{
 			if (handler == null)
 			{
@@ -29,7 +29,7 @@ namespace GfxFramework
 			}
 		}
 
-		void Remove(GfxEventType type, Delegate handler)
+		void Remove(int type, Delegate handler)
 		{
 			List<Delegate> list;
 			if (handler != null && m_Events.TryGetValue(type, out list))
@@ -38,17 +38,17 @@ namespace GfxFramework
 			}
 		}
 
-		public void RegisterEvent(GfxEventType type, Action handler) { Add(type, handler); }
-		public void RegisterEvent<T>(GfxEventType type, Action<T> handler) { Add(type, handler); }
-		public void RegisterEvent<T1, T2>(GfxEventType type, Action<T1, T2> handler) { Add(type, handler); }
-		public void RegisterEvent<T1, T2, T3>(GfxEventType type, Action<T1, T2, T3> handler) { Add(type, handler); }
+		public void RegisterEvent(int type, Action handler) { Add(type, handler); }
+		public void RegisterEvent<T>(int type, Action<T> handler) { Add(type, handler); }
+		public void RegisterEvent<T1, T2>(int type, Action<T1, T2> handler) { Add(type, handler); }
+		public void RegisterEvent<T1, T2, T3>(int type, Action<T1, T2, T3> handler) { Add(type, handler); }
 
-		public void UnRegisterEvent(GfxEventType type, Action handler) { Remove(type, handler); }
-		public void UnRegisterEvent<T>(GfxEventType type, Action<T> handler) { Remove(type, handler); }
-		public void UnRegisterEvent<T1, T2>(GfxEventType type, Action<T1, T2> handler) { Remove(type, handler); }
-		public void UnRegisterEvent<T1, T2, T3>(GfxEventType type, Action<T1, T2, T3> handler) { Remove(type, handler); }
+		public void UnRegisterEvent(int type, Action handler) { Remove(type, handler); }
+		public void UnRegisterEvent<T>(int type, Action<T> handler) { Remove(type, handler); }
+		public void UnRegisterEvent<T1, T2>(int type, Action<T1, T2> handler) { Remove(type, handler); }
+		public void UnRegisterEvent<T1, T2, T3>(int type, Action<T1, T2, T3> handler) { Remove(type, handler); }
 
-		public void FireEvent(GfxEventType type, params object[] args)
+		public void FireEvent(int type, params object[] args)
 		{
 			List<Delegate> list;
 			if (!m_Events.TryGetValue(type, out list))

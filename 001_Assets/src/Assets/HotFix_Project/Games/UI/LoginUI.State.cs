@@ -27,37 +27,32 @@ public partial class LoginUI : ComponentBase
 	float fLastClickTime = 0f;
 	DateTime beginShowTime = DateTime.Now;
 
+	// 用户协议与隐私政策：按版本（通用、联运BT、联运QQ）选用，一行一段
+	const string CommonUserPolicy = "用户协议\n进入游戏即表示同意本协议。\n请妥善保管账号，不要转借他人。";
+	const string CommonPrivacyPolicy = "隐私政策\n本游戏只保存账号、区服与游戏设置。\n这些信息不会提供给第三方。";
+	const string LyUserPolicy = "用户协议（联运版）\n进入游戏即表示同意本协议及联运平台的用户协议。";
+	const string LyPrivacyPolicy = "隐私政策（联运版）\n账号由联运平台提供，本游戏只保存区服与游戏设置。";
+
 	string UserPolicy = string.Empty;
 	string PrivacyPolicy = string.Empty;
-	string LenovoPrivacyPolicy = string.Empty;
+	string LenovoPrivacyPolicy = "\n联想渠道：账号信息由联想账号服务提供。";
 	string realPrivacyPolicy = string.Empty;
 
 	void BTPolicy()
 	{
-		LoadPolicy("BT");
+		UserPolicy = LyUserPolicy;
+		PrivacyPolicy = LyPrivacyPolicy;
 	}
 
 	void QQPolicy()
 	{
-		LoadPolicy("QQ");
+		UserPolicy = LyUserPolicy;
+		PrivacyPolicy = LyPrivacyPolicy;
 	}
 
 	void CommonPolicy()
 	{
-		LoadPolicy("Common");
-	}
-
-	// 用户协议与隐私政策的文本：Resources/Policy/<版本>/ 下的 UserPolicy、PrivacyPolicy、LenovoPrivacyPolicy
-	void LoadPolicy(string version)
-	{
-		UserPolicy = LoadPolicyText(version, "UserPolicy");
-		PrivacyPolicy = LoadPolicyText(version, "PrivacyPolicy");
-		LenovoPrivacyPolicy = LoadPolicyText(version, "LenovoPrivacyPolicy");
-	}
-
-	static string LoadPolicyText(string version, string name)
-	{
-		TextAsset text = Resources.Load("Policy/" + version + "/" + name, typeof(TextAsset)) as TextAsset;
-		return text != null ? text.text : string.Empty;
+		UserPolicy = CommonUserPolicy;
+		PrivacyPolicy = CommonPrivacyPolicy;
 	}
 }
