@@ -1,0 +1,7 @@
+// Stand-in for the namespace Folly, which files import and never use.
+namespace Folly
+{
+	public static class FollyNamespace
+	{
+	}
+}

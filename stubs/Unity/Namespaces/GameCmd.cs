@@ -1,0 +1,7 @@
+// Stand-in for the namespace GameCmd, which files import and never use.
+namespace GameCmd
+{
+	public static class GameCmdNamespace
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the namespace GameMessageHandler, which files import and never use.
+namespace GameMessageHandler
+{
+	public static class GameMessageHandlerNamespace
+	{
+	}
+}

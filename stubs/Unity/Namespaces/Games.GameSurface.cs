@@ -1,0 +1,7 @@
+// Stand-in for the namespace Games.GameSurface, which files import and never use.
+namespace Games.GameSurface
+{
+	public static class GameSurfaceNamespace
+	{
+	}
+}

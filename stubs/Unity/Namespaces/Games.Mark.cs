@@ -1,0 +1,7 @@
+// Stand-in for the namespace Games.Mark, which files import and never use.
+namespace Games.Mark
+{
+	public static class MarkNamespace
+	{
+	}
+}
