@@ -1,0 +1,8 @@
+// Stand-in for FingerGestures' ContinuousGesturePhase.
+public enum ContinuousGesturePhase
+{
+	None,
+	Started,
+	Updated,
+	Ended
+}

@@ -1,0 +1,4 @@
+// Stand-in for FingerGestures' DragRecognizer.
+public class DragRecognizer : GestureRecognizer
+{
+}

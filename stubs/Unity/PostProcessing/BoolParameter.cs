@@ -1,0 +1,7 @@
+// Stand-in for PostProcessing's BoolParameter.
+namespace UnityEngine.Rendering.PostProcessing
+{
+	public class BoolParameter : ParameterOverride<bool>
+	{
+	}
+}

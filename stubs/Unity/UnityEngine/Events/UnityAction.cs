@@ -1,0 +1,5 @@
+// Stand-in for UnityEngine.Events.UnityAction.
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+}
