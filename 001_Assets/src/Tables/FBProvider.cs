@@ -41,6 +41,11 @@ namespace Shark
 			return null;
 		}
 
+		public TRow GetDataById(long id)
+		{
+			return GetDataById((int)id);
+		}
+
 		public override Type RowType
 		{
 			get { return typeof(TRow); }
