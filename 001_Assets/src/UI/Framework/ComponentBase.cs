@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Games.GlobeDefine;
+using Shark;
 using UnityEngine;
 
 /// <summary>

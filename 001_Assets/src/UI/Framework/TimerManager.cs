@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Games.GlobeDefine;
+using Shark;
 using UnityEngine;
 
 /// <summary>
