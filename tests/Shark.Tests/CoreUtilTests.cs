@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Shark;
 using Xunit;
 
 public class CoreUtilTests
@@ -53,5 +54,21 @@ public class CoreUtilTests
 		CEventManager.Instance.FireEvent<long>(EEventType.Event_UpdateExpLabel, 6L);
 		CEventManager.Instance.UnRegisterEvent<long>(EEventType.Event_UpdateExpLabel, second);
 		Assert.Equal(new[] { 1, 2, 2 }, got);
+	}
+
+	[Fact]
+	public void DictionaryTextIsFoundByIdOrReferenceAndFilledWithItsArguments()
+	{
+		FB_StrDictionary row = new FB_StrDictionary();
+		row.StrDictionary = "[FF5D6B]{0}[-] needs level {1}";
+		FB_StrDictionaryProvider.Instance.AddRow(990001, row);
+		FB_StrDictionary other = new FB_StrDictionary();
+		other.StrDictionary = "Not enough gold";
+		FB_StrDictionaryProvider.Instance.AddRow(990002, other);
+
+		Assert.Equal("[FF5D6B]Sword[-] needs level 30", StrDictionary.GetClientDictionaryString(990001, "Sword", 30));
+		Assert.Equal("[FF5D6B]Bow[-] needs level 5", StrDictionary.GetClientDictionaryString("#{990001}", "Bow", 5));
+		Assert.Equal("Tip: Not enough gold", StrDictionary.GetServerDictionaryFormatString("Tip: #{990002}"));
+		Assert.Equal("#{990003}", StrDictionary.GetClientDictionaryString(990003, 1));
 	}
 }

@@ -4,13 +4,12 @@ using Shark;
 
 /// <summary>
 /// The game's texts by id (table StrDictionary). An id is written as a number or as "#{id}" (the form the server
-/// sends in GC_Tips and chat). Arguments fill the text's {0}, {1} ... places. The _WithNameSex forms also put the
-/// main player's name for "#N" and choose by the player's sex in "#S(text for a man|text for a woman)".
+/// sends in GC_Tips and chat). Arguments fill the text's {0}, {1} ... places. The forms that also put in the main
+/// player's name and sex are in StrDictionary.NameSex.cs.
 /// </summary>
-public class StrDictionary
+public partial class StrDictionary
 {
 	private static readonly Regex m_IdRef = new Regex(@"#\{(\d+)\}");
-	private static readonly Regex m_SexChoice = new Regex(@"#S\(([^|)]*)\|([^)]*)\)");
 
 	private static string GetText(int id)
 	{
@@ -59,23 +58,6 @@ public class StrDictionary
 			return GetClientDictionaryString(nId, args);
 		}
 		return Format(id, args);
-	}
-
-	public static string GetClientDictionaryString_WithNameSex(int id, params object[] args)
-	{
-		return GetClientString_WithNameSex(GetClientDictionaryString(id, args));
-	}
-
-	public static string GetClientString_WithNameSex(string text)
-	{
-		if (string.IsNullOrEmpty(text))
-		{
-			return text;
-		}
-		string name = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.RoleName;
-		bool isWoman = GameManager.gameManager.PlayerDataPool.AttrData.Sex == 2;
-		text = text.Replace("#N", name);
-		return m_SexChoice.Replace(text, m => isWoman ? m.Groups[2].Value : m.Groups[1].Value);
 	}
 
 	// each "#{id}" in a server text becomes the text of that id
