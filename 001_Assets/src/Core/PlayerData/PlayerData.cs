@@ -8,6 +8,13 @@ using Shark;
 /// </summary>
 public partial class PlayerData
 {
+	// 主角属性
+	public RoleAttrData m_AttrData = new RoleAttrData();
+	public RoleAttrData AttrData
+	{
+		get { return m_AttrData; }
+	}
+
 	// 当前场景
 	public int CurSceneClassId = -1;
 	public int m_nCurSceneInstId = -1;
