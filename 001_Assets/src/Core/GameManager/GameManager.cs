@@ -37,6 +37,13 @@ public partial class GameManager
 		get { return m_PlayerDataPool; }
 	}
 
+	// 查看的其他玩家
+	public OtherPlayerData m_OtherPlayerData;
+	public OtherPlayerData OtherPlayerData
+	{
+		get { return m_OtherPlayerData; }
+	}
+
 	// 登录数据（账号、服务器列表、公告）
 	public LoginData m_LoginData;
 	public LoginData LoginInfo
@@ -135,6 +142,7 @@ public partial class GameManager
 		gameManager = this;
 		m_PlayerDataPool = new PlayerData();
 		m_LoginData = new LoginData();
+		m_OtherPlayerData = new OtherPlayerData();
 		m_SoundManager = new SoundManager();
 		m_PreLoadMgr = new PreLoadMgr();
 		m_ServerCfg = new ServerConfig();
@@ -261,6 +269,7 @@ public partial class GameManager
 		m_ComponentBases.Clear();
 
 		m_PlayerDataPool = new PlayerData();
+		m_OtherPlayerData.CleanUp();
 		ResetManagers();
 
 		IsAutoCombat = false;
