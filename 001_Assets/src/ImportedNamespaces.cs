@@ -378,7 +378,6 @@ namespace Games.World { }
 namespace Games.YYPay { }
 namespace Gap { }
 namespace GfxFramework { }
-namespace GfxLogicBrige { }
 namespace GfxModule { }
 namespace GlobeDefine { }
 namespace Gst.World { }

@@ -6,7 +6,7 @@ using Shark;
 using LitJson;
 using System.Collections.Generic;
 using ILRuntime.Runtime;
-using GfxLogicBrige;
+using static GfxLogicBrige;
 using VideoTest;
 
 public partial class LoginUI : ComponentBase
@@ -52,7 +52,7 @@ public partial class LoginUI : ComponentBase
         {
             PlayerPreferenceData.LastServer = m_selectedServerObj.IndexNumber;
             GameManager.gameManager.LoginInfo.AccData.m_strServerName = tab.ServerName;
-            GfxLogicBrige.GfxLogicBrige.Instance.ServerName = tab.ServerName;
+            GfxLogicBrige.Instance.ServerName = tab.ServerName;
             NetworkSystem.Instance.ConnectServer(tab.Ip, tab.Port);
             PlayerPreferenceData.HaveLogin = false;
         }
