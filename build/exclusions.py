@@ -8,6 +8,7 @@
 import os, re, subprocess, sys
 
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
+FIRST = "802642f6f822a24c4850319e025e6c88533f6b72"
 PROPS = os.path.join(ROOT, "build", "Excluded.props")
 NOT_YET = "not compiled yet"
 
@@ -66,6 +67,8 @@ def main():
         take = [p for p in entries if any(p == q or p.startswith(q.rstrip("/") + "/") for q in paths)]
     else:
         take = [p for p, why in entries.items() if why == NOT_YET]
+    first = set(subprocess.run(["git", "ls-tree", "-r", "--name-only", FIRST], capture_output=True, text=True,
+                               cwd=ROOT).stdout.split())
     taken = set(take)
     for p in take:
         del entries[p]
@@ -74,6 +77,11 @@ def main():
         bad = error_files()
         if not bad:
             break
+        written = sorted(f for f in bad if f not in first)
+        if written:
+            # files written since the first commit are never left out: mend them, then try again
+            save(entries)
+            sys.exit("errors in files written since the first commit: " + " ".join(written))
         outside = [f for f in bad if f not in taken]
         included = None
         for f, why in bad.items():

@@ -77,14 +77,11 @@ namespace DashFire { }
 namespace Data { }
 namespace DataCenter { }
 namespace DataPool { }
-namespace DataProvider { }
 namespace DataTable { }
 namespace Decode { }
-namespace DestinyCamera { }
 namespace ETClient { }
 namespace ETSerialize { }
 namespace ETSerialize.ETDatabase { }
-namespace Effect { }
 namespace Engine { }
 namespace Engine.Utility { }
 namespace Enums { }
@@ -378,9 +375,7 @@ namespace Games.World { }
 namespace Games.YYPay { }
 namespace Gap { }
 namespace GfxFramework { }
-namespace GfxLogicBrige { }
 namespace GfxModule { }
-namespace GlobeDefine { }
 namespace Gst.World { }
 namespace ILRuntimeWrap { }
 namespace IxleVo { }
