@@ -7,7 +7,7 @@ using Newtonsoft.Json.Linq;
 
 namespace LitJson
 {
-	public class JsonData : IEnumerable
+	public class JsonData : IDictionary
 	{
 		JToken m_Token;
 
@@ -156,6 +156,48 @@ namespace LitJson
 			{
 				foreach (JToken t in a) yield return Wrap(t);
 			}
+		}
+
+		// ---- IDictionary, over the members of a JSON object ----
+
+		bool IDictionary.Contains(object key) { return key is string k && ContainsKey(k); }
+		void IDictionary.Add(object key, object value) { AsObject()[(string)key] = value is JsonData d ? Unwrap(d) : (value == null ? JValue.CreateNull() : JToken.FromObject(value)); }
+		void IDictionary.Remove(object key) { Remove((string)key); }
+		bool IDictionary.IsFixedSize { get { return false; } }
+		bool IDictionary.IsReadOnly { get { return false; } }
+		ICollection IDictionary.Keys { get { return (ICollection)Keys; } }
+
+		ICollection IDictionary.Values
+		{
+			get
+			{
+				List<JsonData> values = new List<JsonData>();
+				foreach (JProperty p in AsObject().Properties()) values.Add(Wrap(p.Value));
+				return values;
+			}
+		}
+
+		object IDictionary.this[object key]
+		{
+			get { return this[(string)key]; }
+			set { ((IDictionary)this).Add(key, value); }
+		}
+
+		IDictionaryEnumerator IDictionary.GetEnumerator()
+		{
+			Hashtable table = new Hashtable();
+			if (m_Token is JObject o)
+				foreach (JProperty p in o.Properties()) table[p.Name] = Wrap(p.Value);
+			return table.GetEnumerator();
+		}
+
+		int ICollection.Count { get { return Count; } }
+		bool ICollection.IsSynchronized { get { return false; } }
+		object ICollection.SyncRoot { get { return this; } }
+
+		void ICollection.CopyTo(System.Array array, int index)
+		{
+			foreach (object item in this) array.SetValue(item, index++);
 		}
 
 		public static implicit operator JsonData(bool data) { return new JsonData(data); }

@@ -94,7 +94,9 @@ public static class NGUITools
 		return comp;
 	}
 
-	public static T GetAndAddComponent<T>(GameObject go) where T : Component { return go.AddMissingComponent<T>(); }
+	public static T GetAndAddComponent<T>(this GameObject go) where T : Component { return go.AddMissingComponent<T>(); }
+
+	public static T GetAndAddComponent<T>(this Component c) where T : Component { return c.gameObject.AddMissingComponent<T>(); }
 
 	public static T FindInParents<T>(GameObject go) where T : Component
 	{
@@ -152,6 +154,8 @@ public static class NGUITools
 		Transform t = go.transform;
 		for (int i = 0; i < t.childCount; i++) t.GetChild(i).gameObject.SetActive(state);
 	}
+
+	public static int GetActiveChildCount(Component c) { return GetActiveChildCount(c.gameObject); }
 
 	public static int GetActiveChildCount(GameObject go)
 	{
@@ -237,9 +241,9 @@ public static class NGUITools
 	// ---- pooling of list items under a hidden node ----
 
 	// moves the children of parent, from index startIndex on, under the pool node, inactive
-	public static void HideChildren(GameObject parent, GameObject pool) { HideChildren(parent, pool, 0); }
+	public static void HideChildren(this GameObject parent, GameObject pool) { HideChildren(parent, pool, 0); }
 
-	public static void HideChildren(GameObject parent, GameObject pool, int startIndex)
+	public static void HideChildren(this GameObject parent, GameObject pool, int startIndex)
 	{
 		if (parent == null || pool == null) return;
 		Transform t = parent.transform;
@@ -247,8 +251,8 @@ public static class NGUITools
 			HideChild(pool, t.GetChild(t.childCount - 1).gameObject);
 	}
 
-	public static void HideChildren(Component parent, GameObject pool) { HideChildren(parent != null ? parent.gameObject : null, pool, 0); }
-	public static void HideChildren(Component parent, GameObject pool, int startIndex) { HideChildren(parent != null ? parent.gameObject : null, pool, startIndex); }
+	public static void HideChildren(this Component parent, GameObject pool) { HideChildren(parent != null ? parent.gameObject : null, pool, 0); }
+	public static void HideChildren(this Component parent, GameObject pool, int startIndex) { HideChildren(parent != null ? parent.gameObject : null, pool, startIndex); }
 
 	public static void HideChild(GameObject pool, GameObject child)
 	{
@@ -258,7 +262,7 @@ public static class NGUITools
 	}
 
 	// an item under parent: one taken back from the pool, or a new copy of prefab
-	public static GameObject GetChild(GameObject parent, GameObject pool, GameObject prefab)
+	public static GameObject GetChild(this GameObject parent, GameObject pool, GameObject prefab)
 	{
 		GameObject go;
 		if (pool != null && pool.transform.childCount > 0)
@@ -271,5 +275,5 @@ public static class NGUITools
 		return go;
 	}
 
-	public static GameObject GetChild(Component parent, GameObject pool, GameObject prefab) { return GetChild(parent.gameObject, pool, prefab); }
+	public static GameObject GetChild(this Component parent, GameObject pool, GameObject prefab) { return GetChild(parent.gameObject, pool, prefab); }
 }

@@ -74,7 +74,7 @@ public class UIProgressBar : UIWidgetContainer
 
 	protected void Start() { ForceUpdate(); }
 
-	public void Set(float val, bool notify)
+	public void Set(float val, bool notify = true)
 	{
 		val = Mathf.Clamp01(val);
 		if (mValue == val) return;

@@ -1,7 +1,0 @@
-// Stand-in for the namespace UnityEngine.UI, which files import and never use.
-namespace UnityEngine.UI
-{
-	public static class UINamespace
-	{
-	}
-}
