@@ -194,14 +194,14 @@ namespace UnityEngine
 		}
 
 		// SendMessage: the named method on every script of the GameObject
-		internal static bool SendMessageTo(GameObject go, string methodName, object value)
+		internal static bool SendMessageTo(GameObject go, string methodName, object value, bool hasValue)
 		{
 			bool received = false;
 			foreach (Component c in go.m_Components.ToArray())
 			{
 				if (c.m_Destroyed || !(c is MonoBehaviour)) continue;
 				object ignored;
-				received |= TryCall(c, methodName, value, true, out ignored);
+				received |= TryCall(c, methodName, value, hasValue, out ignored);
 			}
 			return received;
 		}

@@ -280,42 +280,48 @@ namespace UnityEngine
 
 		// ---- messages ----
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		public void SendMessage(string methodName) { Send(methodName, null, false, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value) { Send(methodName, value, true, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, SendMessageOptions options) { Send(methodName, null, false, options); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options) { Send(methodName, value, true, options); }
+
+		void Send(string methodName, object value, bool hasValue, SendMessageOptions options)
 		{
-			if (!EngineLoop.SendMessageTo(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
+			if (!EngineLoop.SendMessageTo(this, methodName, value, hasValue) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+		public void SendMessageUpwards(string methodName) { SendUpwards(methodName, null, false, SendMessageOptions.RequireReceiver); }
+		public void SendMessageUpwards(string methodName, object value) { SendUpwards(methodName, value, true, SendMessageOptions.RequireReceiver); }
+		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendUpwards(methodName, null, false, options); }
+		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { SendUpwards(methodName, value, true, options); }
+
+		void SendUpwards(string methodName, object value, bool hasValue, SendMessageOptions options)
 		{
 			bool received = false;
 			for (Transform t = m_Transform; t != null; t = t.parent)
-				received |= EngineLoop.SendMessageTo(t.gameObject, methodName, value);
+				received |= EngineLoop.SendMessageTo(t.gameObject, methodName, value, hasValue);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+		public void BroadcastMessage(string methodName) { BroadcastTo(methodName, null, false, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, object parameter) { BroadcastTo(methodName, parameter, true, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastTo(methodName, null, false, options); }
+		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { BroadcastTo(methodName, parameter, true, options); }
+
+		void BroadcastTo(string methodName, object parameter, bool hasValue, SendMessageOptions options)
 		{
-			if (!Broadcast(methodName, parameter) && options == SendMessageOptions.RequireReceiver)
+			if (!Broadcast(methodName, parameter, hasValue) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
 		}
 
-		bool Broadcast(string methodName, object parameter)
+		bool Broadcast(string methodName, object parameter, bool hasValue)
 		{
 			if (!activeInHierarchy) return false;
-			bool received = EngineLoop.SendMessageTo(this, methodName, parameter);
-			for (int i = 0; i < m_Transform.childCount; i++)
-				received |= m_Transform.GetChild(i).gameObject.Broadcast(methodName, parameter);
+			bool received = EngineLoop.SendMessageTo(this, methodName, parameter, hasValue);
+			foreach (Transform child in m_Transform.m_Children.ToArray())
+				received |= child.gameObject.Broadcast(methodName, parameter, hasValue);
 			return received;
 		}
 
