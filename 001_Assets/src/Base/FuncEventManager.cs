@@ -9,7 +9,7 @@ using Games.GlobeDefine;
 using GUITextureUtilNamespace;
 using Sharks;
 
-public class FuncEventManager
+public partial class FuncEventManager
 {
 	public FuncEventManager()
     {

@@ -1,10 +1,10 @@
-// Constants: enum, written from its uses in 3 files of the tree.
+// Constants: static class of constants, written from its uses in 3 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum Constants
+	public static class Constants
 	{
-		INVALID_ID = 0,
+		public const int INVALID_ID = 0;
 	}
 }

@@ -202,8 +202,12 @@ namespace Games.GlobeDefine
 
 		public enum MainProperUITabType
 		{
-			AchievementTab = 0,
-			TitleTab = 1,
+			InvalidTab = 0,
+			AchievementTab = 1,
+			JuHunTab = 2,
+			LingBaoTab = 3,
+			MainPropertyTab = 4,
+			TitleTab = 5,
 		}
 
 		public enum MemberState

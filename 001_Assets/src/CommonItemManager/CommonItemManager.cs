@@ -1,3 +1,4 @@
+using Shark;
 public class CommonItemManager
 {
     private static CommonItemManager instance = null;

@@ -1,10 +1,10 @@
-// GameParamConst: enum, written from its uses in 1 file of the tree.
+// GameParamConst: static class of constants, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum GameParamConst
+	public static class GameParamConst
 	{
-		JingLianCaiLiaoId = 0,
+		public const int JingLianCaiLiaoId = 0;
 	}
 }

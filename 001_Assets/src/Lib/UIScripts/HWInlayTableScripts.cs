@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Shark;
 
 public class DiamondTableItem : ComponentBase
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Shark;
+using Games.Item;
 
 public class ActivityPrayShopInfo : ComponentBase
 {

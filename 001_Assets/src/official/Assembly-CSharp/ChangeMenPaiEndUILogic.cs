@@ -1,6 +1,7 @@
 using UnityEngine;
 using Shark;
 using System.Collections;
+using Games;
 
 public class ChangeMenPaiEndUILogic : ComponentBase
 {

@@ -1,7 +1,7 @@
 // ESex: enum, written from its uses in 5 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
-namespace Shark
+namespace Games
 {
 	public enum ESex
 	{

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Module.Log;
 using UnityEngine;
 using Games.Item;
+using Shark;
 
 public struct CacheTipInfo
 {

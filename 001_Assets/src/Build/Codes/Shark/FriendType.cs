@@ -1,10 +1,10 @@
-// FriendType: enum, written from its uses in 4 files of the tree.
+// FriendType: static class of constants, written from its uses in 4 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum FriendType
+	public static class FriendType
 	{
-		FRIEND_ZONE = 0,
+		public const int FRIEND_ZONE = 0;
 	}
 }

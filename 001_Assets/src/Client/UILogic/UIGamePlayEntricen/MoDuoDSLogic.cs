@@ -5,6 +5,7 @@ using Games.Mission;
 using Games.Team;
 using Shark;
 using UnityEngine;
+using Games.Item;
 
 public class MoDuoDSLogic : ComponentBase
 {

@@ -17,6 +17,7 @@ using Snapshot.SnapshotCheckersV5;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Shark;
 
 public enum EPaletteStatus
 {

@@ -1,6 +1,7 @@
 using Games.LogicObj;
 using System.Collections.Generic;
 using UnityEngine;
+using Shark;
 
 public class ArtifactLosePanel : CopyEndBasePanel
 {

@@ -1,10 +1,10 @@
-// ItemConstId: enum, written from its uses in 1 file of the tree.
+// ItemConstId: static class of constants, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum ItemConstId
+	public static class ItemConstId
 	{
-		ITEM_CHANGE_NAME_ID = 0,
+		public const int ITEM_CHANGE_NAME_ID = 0;
 	}
 }

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Games.GlobeDefine;
 using UnityEngine;
+using Shark;
 public class BloodSkillItem : ComponentBase
 {
     private UISprite m_Icon;

@@ -1,5 +1,6 @@
 using System.Text;
 using UnityEngine;
+using Shark;
 public class DestinySkill : ComponentBase {
     private UISprite spIcon;
     private UISprite spLock;

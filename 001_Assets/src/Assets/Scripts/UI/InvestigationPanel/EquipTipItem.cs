@@ -1,5 +1,6 @@
 using Games.Item;
 using UnityEngine;
+using Shark;
 
 /// <summary>
 /// 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Games.GlobeDefine;
+using Shark;
 
 /// <summary>
 /// 羁绊技组件(问号 和 技能图标)

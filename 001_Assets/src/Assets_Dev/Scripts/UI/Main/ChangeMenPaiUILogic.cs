@@ -5,6 +5,7 @@ using Games.FakeObject;
 using Games.Item;
 using Games.GlobeDefine;
 using CustomData;
+using Games;
 
 /// <summary>
 /// 门派转换界面

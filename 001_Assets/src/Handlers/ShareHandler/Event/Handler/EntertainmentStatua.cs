@@ -1,12 +1,12 @@
-// EntertainmentStatua: enum, written from its uses in 1 file of the tree.
+// EntertainmentStatua: static class of constants, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum EntertainmentStatua
+	public static class EntertainmentStatua
 	{
-		FollowLeader = 0,
-		Success = 1,
-		TeamLeaderNotExit = 2,
+		public const int FollowLeader = 0;
+		public const int Success = 1;
+		public const int TeamLeaderNotExit = 2;
 	}
 }

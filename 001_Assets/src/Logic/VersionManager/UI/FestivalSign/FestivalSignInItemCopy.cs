@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Shark;
 using UnityEngine;
+using Games.Item;
 
 public class FestivalSignInItemCopy : ComponentBase
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Shark;
 
 public class CardsExpandPanel:ComponentBase {
 	/** 卡册选择的道具ID */

@@ -1,4 +1,4 @@
-// FuncEventType: enum, written from its uses in 2 files of the tree.
+// FuncEventType: enum, written from its uses in 4 files of the tree (FuncEventManager.FuncEventType hands EnterWuYanJue on as an int).
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
@@ -17,5 +17,6 @@ namespace Shark
 		Event_Tunshi = 9,
 		Event_VipEventExpires = 10,
 		FT_JoystickMove = 11,
+		EnterWuYanJue = 12,
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Shark;
+using GameSystem;
 
 public class MiniMapControlLogic : ComponentBase
 {

@@ -1,3 +1,4 @@
+using Shark;
 public class Obj_Trap_Init_Data
 {
     public float m_fX = 0;                                              //  掉落物的位置

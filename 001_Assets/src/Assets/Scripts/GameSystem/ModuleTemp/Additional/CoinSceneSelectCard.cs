@@ -2,6 +2,7 @@ using UnityEngine;
 using DataTable;
 using System.Text;
 using Shark;
+using Games.Item;
 
 public class CoinSceneSelectCard : ComponentBase
 {

@@ -1,10 +1,10 @@
-// Mission_Main: enum, written from its uses in 1 file of the tree.
+// Mission_Main: static class of constants, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum Mission_Main
+	public static class Mission_Main
 	{
-		MISSION_ID_ZHAOCAI = 0,
+		public const int MISSION_ID_ZHAOCAI = 0;
 	}
 }

@@ -6,6 +6,7 @@ using Games.Item;
 using LuaInterface;
 using Module.Log;
 using UnityEngine.UI;
+using Shark;
 
 public class UIEquipRing : ComponentBase
     {

@@ -1,4 +1,5 @@
 using Games.Item; using Shark; using System.Collections.Generic; using System.Text; using UnityEngine;
+using Shark;
 
 public partial class SessionTargetItem : ComponentBase
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Shark;
 
 public class Gfx_ModifyData
 {

@@ -1,7 +1,7 @@
 // EUnlockType: enum, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
-namespace Shark
+namespace Games.GlobeDefine
 {
 	public enum EUnlockType
 	{

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Shark;
 using Shark.Packet;
 using UnityEngine;
+using Games.Item;
 
 public class RandomShopItem : ComponentBase {
     private UIItemCtrl m_ShowItem;

@@ -1,10 +1,10 @@
-// ItemClass: enum, written from its uses in 2 files of the tree.
+// ItemClass: static class of constants, written from its uses in 2 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum ItemClass
+	public static class ItemClass
 	{
-		STARSOUL = 0,
+		public const int STARSOUL = 0;
 	}
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Games.GlobeDefine;
 using UnityEngine;
+using Shark;
 
 public class UIModel : ComponentBase
 {

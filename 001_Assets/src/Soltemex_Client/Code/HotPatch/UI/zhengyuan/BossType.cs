@@ -1,11 +1,11 @@
-// BossType: enum, written from its uses in 1 file of the tree.
+// BossType: static class of constants, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum BossType
+	public static class BossType
 	{
-		BOSS_NORMAL = 0,
-		BOSS_SMALL = 1,
+		public const int BOSS_NORMAL = 0;
+		public const int BOSS_SMALL = 1;
 	}
 }

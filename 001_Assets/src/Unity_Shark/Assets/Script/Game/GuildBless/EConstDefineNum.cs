@@ -1,10 +1,10 @@
-// EConstDefineNum: enum, written from its uses in 1 file of the tree.
+// EConstDefineNum: static class of constants, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum EConstDefineNum
+	public static class EConstDefineNum
 	{
-		ECDNum_InvalidGuildId = 0,
+		public const int ECDNum_InvalidGuildId = 0;
 	}
 }

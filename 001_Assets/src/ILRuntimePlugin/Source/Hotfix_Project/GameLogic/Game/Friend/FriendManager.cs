@@ -5,6 +5,7 @@ using UnityEngine;
 using Shark;
 using LitJson;
 using System.Text;
+using Games;
 
 
 public class FriendManager

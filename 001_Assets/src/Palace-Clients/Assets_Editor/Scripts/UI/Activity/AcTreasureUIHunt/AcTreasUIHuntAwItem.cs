@@ -1,4 +1,5 @@
 using UnityEngine;
+using Shark;
 
 /// <summary>
 /// 珍宝阁寻宝

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Text;
 using Shark;
+using Games.Item;
 
 public class ZheKouItem :ComponentBase
 {

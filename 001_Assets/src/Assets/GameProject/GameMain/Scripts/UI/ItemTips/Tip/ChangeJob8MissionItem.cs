@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Shark;
 using UnityEngine;
+using Games.Item;
 
 public class ChangeJob8MissionItem : ComponentBase
 {

@@ -7,6 +7,7 @@ using Games.GlobeDefine;
 using Shark;
 using Games.FakeObject;
 using Games.LogicObj;
+using Games;
 
 public class CollectSuitUILogic : ComponentBase
 {

@@ -5,6 +5,7 @@ using Shark;
 using Games;
 using Games.GlobeDefine;
 using Games.Item;
+using Games.FakeObject;
 
 public class GuiZeLingYuUI : ComponentBase
 {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using LitJson;
 using Shark;
+using Games.Item;
 
 public class DailySignItem : ComponentBase
 {

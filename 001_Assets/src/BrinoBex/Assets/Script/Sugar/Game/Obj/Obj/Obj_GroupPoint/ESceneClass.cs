@@ -1,10 +1,10 @@
-// ESceneClass: enum, written from its uses in 1 file of the tree.
+// ESceneClass: static class of constants, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum ESceneClass
+	public static class ESceneClass
 	{
-		ESC_TuTeng = 0,
+		public const int ESC_TuTeng = 0;
 	}
 }

@@ -1,4 +1,4 @@
-// UIName: static class of constants (UI ids handed to UIManager.ShowUI/CloseUI as plain ints), written from its uses in 5 files of the tree.
+// UIName: static class of constants, written from its uses in 8 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark

@@ -1,0 +1,12 @@
+// AnimNameDefine: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Games.Animation_Modle
+{
+	public enum AnimNameDefine
+	{
+		Idle = 0,
+		Run = 1,
+		XiuXian = 2,
+	}
+}

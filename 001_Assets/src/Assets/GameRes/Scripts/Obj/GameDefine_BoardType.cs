@@ -1,0 +1,10 @@
+// GameDefine_BoardType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Games.GlobeDefine
+{
+	public enum GameDefine_BoardType
+	{
+		BOARD_SKILLNAME = 0,
+	}
+}

@@ -1,0 +1,11 @@
+// eSceneType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum eSceneType
+	{
+		eScene_32 = 0,
+		eScene_PVP = 1,
+	}
+}

@@ -1,0 +1,11 @@
+// GuildActiveTargetType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum GuildActiveTargetType
+	{
+		GATT_Mission = 0,
+		GATT_NPCMove = 1,
+	}
+}

@@ -1,0 +1,12 @@
+// eQQDaWanKaGetRewardType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum eQQDaWanKaGetRewardType
+	{
+		AlreadyGet = 0,
+		CanGet = 1,
+		UnGet = 2,
+	}
+}

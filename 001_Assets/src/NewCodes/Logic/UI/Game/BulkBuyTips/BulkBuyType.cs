@@ -1,0 +1,12 @@
+// BulkBuyType: enum, written from its uses in 2 files of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum BulkBuyType
+	{
+		Default = 0,
+		StarGrainShop = 1,
+		ZheKouShop = 2,
+	}
+}

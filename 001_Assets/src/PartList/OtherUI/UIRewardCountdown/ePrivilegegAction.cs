@@ -1,0 +1,11 @@
+// ePrivilegegAction: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum ePrivilegegAction
+	{
+		PRIVILEGE_ACTION_ASK_ALL = 0,
+		PRIVILEGE_ACTION_FETCH_DAILY = 1,
+	}
+}

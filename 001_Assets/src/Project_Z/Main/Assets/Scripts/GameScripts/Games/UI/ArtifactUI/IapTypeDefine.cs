@@ -1,0 +1,10 @@
+// IapTypeDefine: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Games.GlobeDefine
+{
+	public enum IapTypeDefine
+	{
+		SpiritWquanCard = 0,
+	}
+}

@@ -1,0 +1,10 @@
+// SignalLevelType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum SignalLevelType
+{
+	Full = 0,
+	Good = 1,
+	Low = 2,
+	Mid = 3,
+}

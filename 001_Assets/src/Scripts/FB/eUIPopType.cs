@@ -1,0 +1,7 @@
+// eUIPopType: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+public enum eUIPopType
+{
+	NormalUIPop = 0,
+}

@@ -1,0 +1,10 @@
+// enFontStyle: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum enFontStyle
+	{
+		EFS_ZhuiJia = 0,
+	}
+}

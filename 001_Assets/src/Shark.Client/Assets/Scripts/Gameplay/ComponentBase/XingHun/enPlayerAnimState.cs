@@ -1,0 +1,12 @@
+// enPlayerAnimState: enum, written from its uses in 1 file of the tree.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
+
+namespace Shark
+{
+	public enum enPlayerAnimState
+	{
+		fainting = 0,
+		idle = 1,
+		jump_run = 2,
+	}
+}
