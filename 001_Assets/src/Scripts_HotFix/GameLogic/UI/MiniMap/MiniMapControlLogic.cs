@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Shark;
+using GameSystem;
 
 public class MiniMapControlLogic : ComponentBase
 {
