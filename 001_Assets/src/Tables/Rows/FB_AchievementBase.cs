@@ -17,7 +17,7 @@ namespace Shark
 		public bool ShowNearList;
 		public List<int> BonusIDList = new List<int>();
 		public List<int> BonusNumList = new List<int>();
-		public List<int> BonusTypeList = new List<int>();
+		public List<global::Shark.EAchievementBonusType> BonusTypeList = new List<global::Shark.EAchievementBonusType>();
 
 		public int GetBonusIDList(int index)
 		{
@@ -39,7 +39,7 @@ namespace Shark
 			get { return BonusNumList.Count; }
 		}
 
-		public int GetBonusTypeList(int index)
+		public global::Shark.EAchievementBonusType GetBonusTypeList(int index)
 		{
 			return BonusTypeList[index];
 		}

@@ -13,7 +13,7 @@ namespace Shark
 		public int MissionID;
 		public int SceneGroupPointId;
 		public int Class;
-		public int Getpath;
+		public string Getpath;
 		public string GetpathName;
 		public int Index;
 		public int LevelLimit;

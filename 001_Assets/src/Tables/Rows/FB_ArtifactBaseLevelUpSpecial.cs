@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_ArtifactBaseLevelUpSpecial
 	{
 		public int Id;
-		public int Exp;
+		public long Exp;
 		public List<int> AttrValueList = new List<int>();
 
 		public int GetAttrValueList(int index)

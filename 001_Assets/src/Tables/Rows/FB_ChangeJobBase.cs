@@ -18,8 +18,8 @@ namespace Shark
 		public string HeadPic;
 		public string HeadPicFemale;
 		public string MenPaiName;
-		public int ShowIcon;
-		public int ShowIconFemale;
+		public string ShowIcon;
+		public string ShowIconFemale;
 		public int SkipMoney;
 		public string TargetHeadPic;
 		public string TargetHeadPicFemale;

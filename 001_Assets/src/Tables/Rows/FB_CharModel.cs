@@ -12,8 +12,8 @@ namespace Shark
 		public float CamYRota;
 		public float CamZDis;
 		public float DamageInfoHeight;
-		public int FresnelPower;
-		public int FresnelSize;
+		public float FresnelPower;
+		public float FresnelSize;
 		public float HeadInfoHeight;
 		public string HeadPic;
 		public float ModelHeight;

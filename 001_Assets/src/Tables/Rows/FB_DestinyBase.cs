@@ -14,7 +14,7 @@ namespace Shark
 		public int SceneGroupPointId;
 		public int SkillOpenId;
 		public int Class;
-		public int Getpath;
+		public string Getpath;
 		public string GetpathName;
 		public long GoldAttackFire;
 		public long GoldAttackIce;

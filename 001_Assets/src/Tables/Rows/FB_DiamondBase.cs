@@ -12,7 +12,7 @@ namespace Shark
 		public int MountType;
 		public int SetType;
 		public List<int> AttributeIDList = new List<int>();
-		public List<float> AttributeValueList = new List<float>();
+		public List<int> AttributeValueList = new List<int>();
 
 		public int GetAttributeIDList(int index)
 		{
@@ -24,7 +24,7 @@ namespace Shark
 			get { return AttributeIDList.Count; }
 		}
 
-		public float GetAttributeValueList(int index)
+		public int GetAttributeValueList(int index)
 		{
 			return AttributeValueList[index];
 		}

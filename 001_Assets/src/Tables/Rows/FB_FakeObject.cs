@@ -10,7 +10,7 @@ namespace Shark
 		public int CharModelId;
 		public string BGPath;
 		public float CamFieldOfView;
-		public int CameraRotationX;
+		public float CameraRotationX;
 		public bool HasShadow;
 		public bool IsPlayer;
 		public float SCamSize;

@@ -13,11 +13,11 @@ namespace Shark
 		public int FindType;
 		public int HighCost;
 		public long HighGoldItemCount;
-		public float HighRatio;
+		public int HighRatio;
 		public bool IsVIP;
 		public int LowCost;
 		public long LowGoldItemCount;
-		public float LowRatio;
+		public int LowRatio;
 		public string Name;
 		public float Ratio;
 		public List<int> ActicityBaseIDList = new List<int>();

@@ -12,11 +12,11 @@ namespace Shark
 		public bool ArrowMirror;
 		public float ArrowPosX;
 		public float ArrowPosY;
-		public int ArrowRotate;
+		public float ArrowRotate;
 		public float BgAlpha;
 		public bool CanSkip;
 		public bool DialogMirror;
-		public float DialogPosX;
+		public int DialogPosX;
 		public float DialogPosY;
 		public bool FinishGuide;
 		public bool FinishOnSkip;
@@ -26,8 +26,8 @@ namespace Shark
 		public int LiveTime;
 		public float MaskChangeTime;
 		public float MaskMaxScale;
-		public float MaskOffHeight;
-		public float MaskOffWidth;
+		public int MaskOffHeight;
+		public int MaskOffWidth;
 		public float MaskOffX;
 		public float MaskOffY;
 		public bool MaskPlayTween;

@@ -5,7 +5,7 @@ namespace Shark
 	/// <summary>A row of the HuanJingSkill table (002_Lib/Resources/Tables/FB_HuanJingSkill.txt), filled by column name.</summary>
 	public class FB_HuanJingSkill
 	{
-		public int SkillDes;
+		public string SkillDes;
 		public List<int> CostItemCountList = new List<int>();
 		public List<int> CostItemIdList = new List<int>();
 		public List<int> PassiveSkillIdList = new List<int>();

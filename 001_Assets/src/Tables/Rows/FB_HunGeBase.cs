@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int NeedItemId;
 		public string Name;
-		public int NeedExp;
+		public long NeedExp;
 		public int NeedItemCount;
 		public List<int> AttrIdList = new List<int>();
 		public List<int> AttrValueList = new List<int>();

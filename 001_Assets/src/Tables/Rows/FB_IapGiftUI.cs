@@ -6,11 +6,11 @@ namespace Shark
 	public class FB_IapGiftUI
 	{
 		public int Help;
-		public int PicSlogan;
+		public string PicSlogan;
 		public string PicTitle;
 		public List<string> GifeNameList = new List<string>();
 		public List<int> PicBackList = new List<int>();
-		public List<int> PicPriceList = new List<int>();
+		public List<string> PicPriceList = new List<string>();
 
 		public string GetGifeNameList(int index)
 		{
@@ -32,7 +32,7 @@ namespace Shark
 			get { return PicBackList.Count; }
 		}
 
-		public int GetPicPriceList(int index)
+		public string GetPicPriceList(int index)
 		{
 			return PicPriceList[index];
 		}

@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int Id;
 		public int CostType;
-		public int CostValue;
+		public long CostValue;
 		public int RealityCostType;
 		public List<int> AttrIDList = new List<int>();
 		public List<int> AttrValueList = new List<int>();

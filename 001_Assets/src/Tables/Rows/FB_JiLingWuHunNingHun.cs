@@ -8,7 +8,7 @@ namespace Shark
 		public int AttrId;
 		public int AttrValue;
 		public int CostType;
-		public int CostValue;
+		public long CostValue;
 		public int DefaultVaule;
 		public int RealityCostType;
 	}

@@ -13,7 +13,7 @@ namespace Shark
 		public string CSName;
 		public string LimitDesc;
 		public string RankDesc;
-		public float Totaljifen;
+		public string Totaljifen;
 		public string TowerName;
 	}
 }

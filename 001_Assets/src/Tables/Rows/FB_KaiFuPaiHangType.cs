@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_KaiFuPaiHangType
 	{
 		public int ID;
-		public int IsBind;
+		public bool IsBind;
 		public string Label;
 		public int PaiHangIndex;
 		public List<int> GoalList = new List<int>();

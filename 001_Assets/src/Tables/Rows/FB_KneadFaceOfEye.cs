@@ -7,15 +7,15 @@ namespace Shark
 	{
 		public int Id;
 		public string EyeIcon;
-		public int EyeOffX;
-		public int EyeOffY;
+		public float EyeOffX;
+		public float EyeOffY;
 		public string EyeResPath;
-		public int EyeScaleX;
-		public int EyeScaleY;
-		public int EyeXLimitMax;
-		public int EyeXLimitMin;
-		public int EyeYLimitMax;
-		public int EyeYLimitMin;
+		public float EyeScaleX;
+		public float EyeScaleY;
+		public float EyeXLimitMax;
+		public float EyeXLimitMin;
+		public float EyeYLimitMax;
+		public float EyeYLimitMin;
 		public int MenPai;
 		public int Sex;
 	}

@@ -7,15 +7,15 @@ namespace Shark
 	{
 		public int Id;
 		public string EyeBrowIcon;
-		public int EyeBrowOffX;
-		public int EyeBrowOffY;
+		public float EyeBrowOffX;
+		public float EyeBrowOffY;
 		public string EyeBrowResPath;
-		public int EyeBrowScaleX;
-		public int EyeBrowScaleY;
-		public int EyeBrowXLimitMax;
-		public int EyeBrowXLimitMin;
-		public int EyeBrowYLimitMax;
-		public int EyeBrowYLimitMin;
+		public float EyeBrowScaleX;
+		public float EyeBrowScaleY;
+		public float EyeBrowXLimitMax;
+		public float EyeBrowXLimitMin;
+		public float EyeBrowYLimitMax;
+		public float EyeBrowYLimitMin;
 		public int MenPai;
 		public int Sex;
 	}

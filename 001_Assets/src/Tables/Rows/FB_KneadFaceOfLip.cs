@@ -7,13 +7,13 @@ namespace Shark
 	{
 		public int Id;
 		public string LipIcon;
-		public int LipOffX;
-		public int LipOffY;
+		public float LipOffX;
+		public float LipOffY;
 		public string LipResPath;
-		public int LipXLimitMax;
-		public int LipXLimitMin;
-		public int LipYLimitMax;
-		public int LipYLimitMin;
+		public float LipXLimitMax;
+		public float LipXLimitMin;
+		public float LipYLimitMax;
+		public float LipYLimitMin;
 		public int MenPai;
 		public int Sex;
 	}

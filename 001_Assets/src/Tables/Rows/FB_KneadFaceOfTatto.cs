@@ -9,14 +9,14 @@ namespace Shark
 		public int MenPai;
 		public int Sex;
 		public string TattoIcon;
-		public int TattoOffX;
-		public int TattoOffY;
+		public float TattoOffX;
+		public float TattoOffY;
 		public string TattoResPath;
-		public int TattoScaleX;
-		public int TattoScaleY;
-		public int TattoXLimitMax;
-		public int TattoXLimitMin;
-		public int TattoYLimitMax;
-		public int TattoYLimitMin;
+		public float TattoScaleX;
+		public float TattoScaleY;
+		public float TattoXLimitMax;
+		public float TattoXLimitMin;
+		public float TattoYLimitMax;
+		public float TattoYLimitMin;
 	}
 }

@@ -8,7 +8,7 @@ namespace Shark
 		public int ID;
 		public long Exp;
 		public List<int> AttrIdList = new List<int>();
-		public List<float> AttrValueList = new List<float>();
+		public List<int> AttrValueList = new List<int>();
 
 		public int GetAttrIdList(int index)
 		{
@@ -20,7 +20,7 @@ namespace Shark
 			get { return AttrIdList.Count; }
 		}
 
-		public float GetAttrValueList(int index)
+		public int GetAttrValueList(int index)
 		{
 			return AttrValueList[index];
 		}

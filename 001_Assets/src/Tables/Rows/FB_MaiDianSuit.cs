@@ -14,7 +14,7 @@ namespace Shark
 		public string Nameicon;
 		public string NameiconSelect;
 		public int OpenServerDay;
-		public int Photo;
+		public string Photo;
 		public float PositionX;
 		public float PositionY;
 		public int Switch;

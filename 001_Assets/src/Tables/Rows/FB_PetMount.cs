@@ -23,7 +23,7 @@ namespace Shark
 		public int UnLockParam;
 		public int UnLockParamSec;
 		public int UnLockType;
-		public int UnlockStep;
+		public string UnlockStep;
 		public List<int> BattleSkillList = new List<int>();
 
 		public int GetBattleSkillList(int index)

@@ -7,16 +7,16 @@ namespace Shark
 	{
 		public int EffectID;
 		public int SortId;
-		public int Brightness;
+		public float Brightness;
 		public string BtnBgIconName;
 		public string BtnLabelColor;
-		public int Contrast;
-		public int HueShift;
+		public float Contrast;
+		public float HueShift;
 		public string Name;
 		public string PhotoEffectFilterColor;
 		public string PhotoEffectName;
-		public int Saturation;
-		public int Temperature;
-		public int Tint;
+		public float Saturation;
+		public float Temperature;
+		public float Tint;
 	}
 }

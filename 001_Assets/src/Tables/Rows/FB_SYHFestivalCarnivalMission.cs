@@ -7,6 +7,6 @@ namespace Shark
 	{
 		public int ID;
 		public int ShowItemId;
-		public float ScoreLimit;
+		public int ScoreLimit;
 	}
 }

@@ -49,8 +49,8 @@ namespace Shark
 		public float SceneMapLogicWidth;
 		public string SceneMapTexture;
 		public int SecondLightMap;
-		public int ShadowRotateX;
-		public int ShadowRotateY;
+		public float ShadowRotateX;
+		public float ShadowRotateY;
 		public bool TiredDeath;
 		public int Type;
 		public float Width;

@@ -12,11 +12,11 @@ namespace Shark
 		public float FirstDiffusePower;
 		public float FirstFinalPower;
 		public float FirstShadowFactor;
-		public int FogEnd;
+		public float FogEnd;
 		public float FogHightPower;
-		public int FogLowLimit;
-		public int FogPowerLimit;
-		public int FogStart;
+		public float FogLowLimit;
+		public float FogPowerLimit;
+		public float FogStart;
 		public bool IsWeather;
 		public int PBRAmbientColorDay;
 		public int PBRBackLightColorDay;

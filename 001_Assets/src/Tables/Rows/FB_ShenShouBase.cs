@@ -9,7 +9,7 @@ namespace Shark
 		public string Icon;
 		public string Name;
 		public List<int> AttrIdList = new List<int>();
-		public List<float> AttrValueList = new List<float>();
+		public List<int> AttrValueList = new List<int>();
 		public List<int> EquipQualityList = new List<int>();
 		public List<int> SkillList = new List<int>();
 
@@ -23,7 +23,7 @@ namespace Shark
 			get { return AttrIdList.Count; }
 		}
 
-		public float GetAttrValueList(int index)
+		public int GetAttrValueList(int index)
 		{
 			return AttrValueList[index];
 		}

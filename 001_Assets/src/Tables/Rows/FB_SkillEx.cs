@@ -14,7 +14,7 @@ namespace Shark
 		public int SkillTipId;
 		public int TheurgyUpID;
 		public int AttackFlyRange;
-		public float AttackFlyRate;
+		public int AttackFlyRate;
 		public int AttackFlyTime;
 		public string BigSkillTex;
 		public bool CanUseInNotIdle;

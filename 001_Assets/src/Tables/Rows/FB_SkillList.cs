@@ -8,7 +8,7 @@ namespace Shark
 		public int Id;
 		public int PassiveSkillID;
 		public string GetPathName;
-		public int Introduce;
+		public string Introduce;
 		public bool IsAddMenPai;
 		public string PathItemName;
 	}

@@ -9,5 +9,6 @@ namespace Shark
 		public int Count;
 		public int LvlMax;
 		public int LvlMin;
+		public string Text;
 	}
 }

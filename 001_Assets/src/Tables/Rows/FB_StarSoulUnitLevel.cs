@@ -6,7 +6,7 @@ namespace Shark
 	public class FB_StarSoulUnitLevel
 	{
 		public int CostItemId;
-		public float Attack;
+		public int Attack;
 		public long CombatPower;
 		public int CostItemCount;
 		public List<int> AttrIdList = new List<int>();

@@ -11,7 +11,7 @@ namespace Shark
 		public string Name;
 		public string PeiShiQiPao;
 		public string PeiShiTouXiang;
-		public bool Quantity;
+		public int Quantity;
 		public List<int> ItemIdList = new List<int>();
 		public List<int> MenPaiClothesList = new List<int>();
 		public List<int> MenPaiHairList = new List<int>();

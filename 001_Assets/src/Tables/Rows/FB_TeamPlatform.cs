@@ -22,10 +22,10 @@ namespace Shark
 		public string Name;
 		public int OpenType;
 		public int WaitingTime;
-		public List<float> EndTimeList = new List<float>();
+		public List<int> EndTimeList = new List<int>();
 		public List<int> OpenTimeList = new List<int>();
 
-		public float GetEndTimeList(int index)
+		public int GetEndTimeList(int index)
 		{
 			return EndTimeList[index];
 		}

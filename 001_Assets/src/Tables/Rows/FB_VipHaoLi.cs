@@ -5,9 +5,9 @@ namespace Shark
 	/// <summary>A row of the VipHaoLi table (002_Lib/Resources/Tables/FB_VipHaoLi.txt), filled by column name.</summary>
 	public class FB_VipHaoLi
 	{
-		public float IconHeight;
+		public int IconHeight;
 		public string IconPath;
-		public float IconWidth;
+		public int IconWidth;
 		public long Power;
 		public List<int> ItemIdList = new List<int>();
 		public List<int> NumberList = new List<int>();

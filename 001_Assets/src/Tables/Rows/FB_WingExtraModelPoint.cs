@@ -10,9 +10,9 @@ namespace Shark
 		public float PosX;
 		public float PosY;
 		public float PosZ;
-		public int RotaX;
-		public int RotaY;
-		public int RotaZ;
+		public float RotaX;
+		public float RotaY;
+		public float RotaZ;
 		public float Scale;
 	}
 }

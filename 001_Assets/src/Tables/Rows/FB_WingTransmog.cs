@@ -24,7 +24,7 @@ namespace Shark
 		public int UnLockItemNum;
 		public int UnlockType;
 		public int WingLevel;
-		public int WingStep;
+		public string WingStep;
 		public List<int> WingModelIDList = new List<int>();
 
 		public int GetWingModelIDList(int index)

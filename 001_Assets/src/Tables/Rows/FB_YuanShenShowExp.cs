@@ -6,9 +6,9 @@ namespace Shark
 	public class FB_YuanShenShowExp
 	{
 		public int PlayerLv;
-		public List<int> ParamList = new List<int>();
+		public List<long> ParamList = new List<long>();
 
-		public int GetParamList(int index)
+		public long GetParamList(int index)
 		{
 			return ParamList[index];
 		}
