@@ -140,7 +140,6 @@ public partial class GameManager
 	public void Awake()
 	{
 		gameManager = this;
-		m_PlayerDataPool = new PlayerData();
 		m_LoginData = new LoginData();
 		m_OtherPlayerData = new OtherPlayerData();
 		m_SoundManager = new SoundManager();
@@ -153,9 +152,10 @@ public partial class GameManager
 		m_ProjectorManager = projectorManager;
 	}
 
-	// 表格读完之后创建各系统管理器
+	// 表格读完之后创建玩家数据和各系统管理器（它们的构造会读表）
 	public void InitManagerScript()
 	{
+		m_PlayerDataPool = new PlayerData();
 		CreateManagers();
 	}
 

@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using Shark;
+
+/// <summary>
+/// 各玩法系统的数据：登录后服务器下发、各系统的消息处理器填写，界面读取；回登录时随 PlayerData 一起换新。
+/// </summary>
+public partial class PlayerData
+{
+	public ZhanJiaData ZhanJiaData = new ZhanJiaData();
+	public XingHunData XingHunData = new XingHunData();
+	public WorldBossData WorldBossData = new WorldBossData();
+	public AcWGQiBaoDataList AcWGQiBaoDataList = new AcWGQiBaoDataList();
+	public WarPetData WarPetData = new WarPetData();
+	public YuanShenData YuanShenData = new YuanShenData();
+	public HonorData HonorData = new HonorData();
+	public CardGameData CardGameData = new CardGameData();
+	public InlayData InlayData = new InlayData();
+	public JiLingData JiLingData = new JiLingData();
+	public MiniMapData MiniMapData = new MiniMapData();
+	public JieYuanData JieYuanData = new JieYuanData();
+	public QQGameData QQGameData = new QQGameData();
+	public AcTreasureHuntDataList AcTreasureHuntDataList = new AcTreasureHuntDataList();
+	public ShenShouData ShenShouData = new ShenShouData();
+	public ArtifactData ArtifactData = new ArtifactData();
+	public WingData WingData = new WingData();
+	public RealmData RealmData = new RealmData();
+	public RuneData RuneData = new RuneData();
+	public LingGangData LingGangData = new LingGangData();
+	public EquipGhostData EquipGhostData = new EquipGhostData();
+	public DorveraFaMoKuData DorveraFaMoKuData = new DorveraFaMoKuData();
+	public ShenYuData ShenYuData = new ShenYuData();
+	public LingBaoData LingBaoData = new LingBaoData();
+	public ExpCSData ExpCSData = new ExpCSData();
+	public BenYuanData BenYuanData = new BenYuanData();
+	public SuitEquipData SuitEquipData = new SuitEquipData();
+	public MarryBaseData MarryBaseData = new MarryBaseData();
+	public ActivityAvatarData ActivityAvatarData = new ActivityAvatarData();
+	public JuHunData JuHunData = new JuHunData();
+	public CSQingXuanData CSQingXuanData = new CSQingXuanData();
+	public ShenWangDianData ShenWangDianData = new ShenWangDianData();
+	public PvPContestData PvPContestData = new PvPContestData();
+	public MissionSectionData MissionSectionData = new MissionSectionData();
+	public SoulPowerData SoulPowerData = new SoulPowerData();
+	public JieSoulStoneData JieSoulStoneData = new JieSoulStoneData();
+	public AcRedBagData AcRedBagData = new AcRedBagData();
+	public CopySceneEndData CopySceneEndData = new CopySceneEndData();
+	public PetSoulStoneData PetSoulStoneData = new PetSoulStoneData();
+	public TianFuData TianFuData = new TianFuData();
+	public ShenWangZhanLingData ShenWangZhanLingData = new ShenWangZhanLingData();
+	public ActivityZaDanData ActivityZaDanData = new ActivityZaDanData();
+	public VIPInvestData VIPInvestData = new VIPInvestData();
+	public CardExpandData CardExpandData = new CardExpandData();
+	public ActivityTimeManager ActivityTimeManager = new ActivityTimeManager();
+	public TreasureActivityData TreasureActivityData = new TreasureActivityData();
+	public TeamShipData TeamShipData = new TeamShipData();
+	public ShenShiData ShenShiData = new ShenShiData();
+	public MergeConsumeRankData MergeConsumeRankData = new MergeConsumeRankData();
+	public FindExpBallData FindExpBallData = new FindExpBallData();
+	public ShenZhuangData ShenZhuangData = new ShenZhuangData();
+	public CombatUpData CombatUpData = new CombatUpData();
+	public ActivityPrayData ActivityPrayData = new ActivityPrayData();
+	public XianShiMiaoShaData XianShiMiaoShaData = new XianShiMiaoShaData();
+	public LongHunData LongHunData = new LongHunData();
+	public JuHunCSData JuHunCSData = new JuHunCSData();
+	public GuiZeLingYuData GuiZeLingYuData = new GuiZeLingYuData();
+	public ActivityDaZhiGouData ActivityDaZhiGouData = new ActivityDaZhiGouData();
+	public ZhenFaData ZhenFaData = new ZhenFaData();
+	public LuckyRollNewData LuckyRollNewData = new LuckyRollNewData();
+	public KaiFuActivityData KaiFuActivityData = new KaiFuActivityData();
+	public ChangeJobData ChangeJobData = new ChangeJobData();
+	public ChiJiData ChiJiData = new ChiJiData();
+	public ZhongShenDianData ZhongShenDianData = new ZhongShenDianData();
+	public SealCSData SealCSData = new SealCSData();
+	public MaiDianStarSoulData MaiDianStarSoulData = new MaiDianStarSoulData();
+	public KuaFuActivityData KuaFuActivityData = new KuaFuActivityData();
+	public BrawlCSData BrawlCSData = new BrawlCSData();
+}
