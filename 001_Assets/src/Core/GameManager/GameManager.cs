@@ -100,6 +100,16 @@ public partial class GameManager
 	public List<MeshControlHelper> m_MeshCtrHelpers = new List<MeshControlHelper>();
 	public bool m_bChangeMeshData = false;
 
+	// 键盘快捷键
+	private KeyEvent m_KeyEvent = new KeyEvent();
+	public KeyEvent KeyEvent
+	{
+		get { return m_KeyEvent; }
+	}
+
+	// 挂机设置（服务器 GC_GuaJiSet_Ret 的 GuajiSetValue），每种设置一位
+	public int GuaJiSetValue = 0;
+
 	// 返回键/退出时执行的函数
 	private Action m_QuitFunction;
 
@@ -172,6 +182,7 @@ public partial class GameManager
 		NetworkSystem.Instance.Tick();
 
 		UpdateManagers();
+		m_KeyEvent.Update();
 
 		if (m_QuitFunction != null && Input.GetKeyDown(KeyCode.Escape))
 		{
@@ -309,6 +320,17 @@ public partial class GameManager
 		}
 		SetHeadIcon(sprite, menPai, sex);
 		sprite.color = Color.gray;
+	}
+
+	public bool IsGuaJiOpen(EGuaJiGameSetType eType)
+	{
+		return BitOperator.GetBitFlag(GuaJiSetValue, (int)eType);
+	}
+
+	// 离开时自动挂机的开关（本地设置）
+	public bool GoToAutoCombatSwitch
+	{
+		get { return PlayerPreferenceData.AutoCombatWhenAFK; }
 	}
 
 	public bool CheckIsSceneCopyMap()
