@@ -376,7 +376,6 @@ namespace Games.World { }
 namespace Games.YYPay { }
 namespace Gap { }
 namespace GfxFramework { }
-namespace GfxLogicBrige { }
 namespace GfxModule { }
 namespace GlobeDefine { }
 namespace Gst.World { }
