@@ -38,6 +38,7 @@ public partial class GameManager
 	public NewSkillSceneManager NewSkillManager { get; private set; }
 	public DestinyManager TheDestinyManager { get; private set; }
 	public AuctionManager AuctionManager { get; private set; }
+	public RankManager RankManager { get; private set; }
 
 	partial void CreateManagers()
 	{
@@ -73,6 +74,7 @@ public partial class GameManager
 		NewSkillManager = new NewSkillSceneManager();
 		TheDestinyManager = new DestinyManager();
 		AuctionManager = new AuctionManager();
+		RankManager = new RankManager();
 	}
 
 	// 回登录：清掉上一个角色留下的队伍、聊天、提示、寻路和区域缓存
@@ -88,6 +90,7 @@ public partial class GameManager
 		AutoSearch.ClearData();
 		m_EquioSetStoneManger.ClearData();
 		AreaItemManager.ClearAreaItem();
+		RankManager.CacheRankeBaseId = -1;
 	}
 
 	// 界面帧：红点检查
