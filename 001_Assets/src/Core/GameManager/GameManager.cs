@@ -100,6 +100,16 @@ public partial class GameManager
 	public List<MeshControlHelper> m_MeshCtrHelpers = new List<MeshControlHelper>();
 	public bool m_bChangeMeshData = false;
 
+	// 键盘快捷键
+	private KeyEvent m_KeyEvent = new KeyEvent();
+	public KeyEvent KeyEvent
+	{
+		get { return m_KeyEvent; }
+	}
+
+	// 挂机设置（服务器 GC_GuaJiSet_Ret 的 GuajiSetValue），每种设置一位
+	public int GuaJiSetValue = 0;
+
 	// 返回键/退出时执行的函数
 	private Action m_QuitFunction;
 
@@ -140,7 +150,6 @@ public partial class GameManager
 	public void Awake()
 	{
 		gameManager = this;
-		m_PlayerDataPool = new PlayerData();
 		m_LoginData = new LoginData();
 		m_OtherPlayerData = new OtherPlayerData();
 		m_SoundManager = new SoundManager();
@@ -153,9 +162,10 @@ public partial class GameManager
 		m_ProjectorManager = projectorManager;
 	}
 
-	// 表格读完之后创建各系统管理器
+	// 表格读完之后创建玩家数据和各系统管理器（它们的构造会读表）
 	public void InitManagerScript()
 	{
+		m_PlayerDataPool = new PlayerData();
 		CreateManagers();
 	}
 
@@ -172,6 +182,7 @@ public partial class GameManager
 		NetworkSystem.Instance.Tick();
 
 		UpdateManagers();
+		m_KeyEvent.Update();
 
 		if (m_QuitFunction != null && Input.GetKeyDown(KeyCode.Escape))
 		{
@@ -309,6 +320,17 @@ public partial class GameManager
 		}
 		SetHeadIcon(sprite, menPai, sex);
 		sprite.color = Color.gray;
+	}
+
+	public bool IsGuaJiOpen(EGuaJiGameSetType eType)
+	{
+		return BitOperator.GetBitFlag(GuaJiSetValue, (int)eType);
+	}
+
+	// 离开时自动挂机的开关（本地设置）
+	public bool GoToAutoCombatSwitch
+	{
+		get { return PlayerPreferenceData.AutoCombatWhenAFK; }
 	}
 
 	public bool CheckIsSceneCopyMap()
