@@ -389,8 +389,10 @@ public partial class UIManager
 
 	// ---------------- 预制体 ----------------
 
+	public delegate void OnLoadUIPrefab(GameObject instGo, object param1, object param2, object param3);
+
 	/// <summary>实例化 path 处的预制体到 parent 下并回调</summary>
-	public static void LoadUIPrefab(string path, PrefabLoadTask.OnPrefabLoadDelegate delLoad, GameObject parent = null, object param1 = null, object param2 = null, object param3 = null)
+	public static void LoadUIPrefab(string path, OnLoadUIPrefab delLoad, GameObject parent = null, object param1 = null, object param2 = null, object param3 = null)
 	{
 		GameObject res = Resources.Load(path) as GameObject;
 		if (res == null)
