@@ -75,13 +75,15 @@ public class SoundManager
 		m_SFXPaused = false;
 	}
 
+	// the callers look at EnableBGM themselves (the settings turn it on after starting the music)
 	public void PlayBGMusic(int nMusicId, float fFadeOutTime, float fFadeInTime)
 	{
-		if (!EnableBGM)
-		{
-			return;
-		}
 		m_CurBGMusicId = nMusicId;
+	}
+
+	public void StopBGMusic()
+	{
+		m_CurBGMusicId = -1;
 	}
 
 	public void BGMPause()

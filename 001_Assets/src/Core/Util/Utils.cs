@@ -8,7 +8,7 @@ using UnityEngine;
 /// Small helpers shared by the UIs: units and number texts (萬, 億 ...), level and time texts, colours written as hex,
 /// lists read from table columns without their unused (-1) entries.
 /// </summary>
-public class Utils
+public partial class Utils
 {
 	// units that follow a number ("3" + Utils.Day)
 	public static string Day = "天";
@@ -199,6 +199,13 @@ public class Utils
 	public static void RejectDefaultRecycleList(List<int> list)
 	{
 		MyListPool<int>.Recycle(list);
+	}
+
+	// Which parts of an item cell a place shows (bits of UIItemCtrl's ItemOfShowType / EItemQualityCompenent ...).
+	// The game's show-type table is not in the tree: every place shows every part.
+	public static int GetBitNumOfItemShowTypeList(int nShowTypeId)
+	{
+		return ~0;
 	}
 
 	// item border sprite of a quality
