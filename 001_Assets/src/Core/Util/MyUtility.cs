@@ -1,0 +1,27 @@
+using Shark;
+using UnityEngine;
+
+/// <summary>
+/// Combat power of attributes and distances on the ground.
+/// </summary>
+public class MyUtility
+{
+	// what nValue points of attribute nAttrId add to the combat power (FB_AttrPowerBase.Ratio per point)
+	public static float CalcCombatPowerByAdd(int nValue, int nAttrId)
+	{
+		FB_AttrPowerBase power = FB_AttrPowerBaseProvider.Instance.GetDataById(nAttrId);
+		if (power == null)
+		{
+			return 0f;
+		}
+		return nValue * power.Ratio;
+	}
+
+	// distance on the ground plane (height left out)
+	public static float GetDistance2D(Vector3 a, Vector3 b)
+	{
+		float dx = a.x - b.x;
+		float dz = a.z - b.z;
+		return Mathf.Sqrt(dx * dx + dz * dz);
+	}
+}
