@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using StrDictionary = StringDictionary.StringDictionaryProvider;
+using StrDictionary = global::StrDictionary;
 using ILRuntime.Runtime;
 using ILRuntime.CLR.Method;
 using Shark;
