@@ -141,6 +141,7 @@ namespace GameProtocol { }
 namespace GameRes { }
 namespace GameResource { }
 namespace GameStateData { }
+namespace GameSystem { }
 namespace GameStruct { }
 namespace GameTable { }
 namespace GameTool.Forge_Begin { }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using GfxFramework;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 /// <summary>
 /// 表现层与逻辑层之间的桥：表现层的状态与开关放在这里，两边通过 GfxEventManager 互发事件
@@ -47,6 +48,25 @@ public partial class GfxLogicBrige
 	public string Idfa = string.Empty;
 	public string UMID = string.Empty;
 	public string MacAddr = string.Empty;
+
+	private ABManager m_ABManager;
+
+	/// <summary>
+	/// 资源加载管理：第一次用到时挂在它自己的常驻物体上，每帧执行加载任务
+	/// </summary>
+	public ABManager ABManager
+	{
+		get
+		{
+			if (m_ABManager == null)
+			{
+				GameObject go = new GameObject("ABManager");
+				Object.DontDestroyOnLoad(go);
+				m_ABManager = go.AddComponent<ABManager>();
+			}
+			return m_ABManager;
+		}
+	}
 
 	public CameraEffectManager CameraEffectManager;
 	public GameObject GoMainPlayer;
@@ -119,7 +139,7 @@ public partial class GfxLogicBrige
 	/// </summary>
 	public List<Type> GetHotfixTypes()
 	{
-		return new List<Type>(typeof(HotFixStart).Assembly.GetTypes());
+		return new List<Type>(typeof(GfxLogicBrige).Assembly.GetTypes());
 	}
 
 	/// <summary>
