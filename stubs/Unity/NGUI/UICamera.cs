@@ -1,5 +1,6 @@
 // Stand-in for NGUI's UICamera: the UI event camera's static state (current touch, last hit, control scheme).
-// There is no touch input here: the Player delivers clicks by sending "OnClick" to a GameObject (as Notify does).
+// There is no touch input here: the Player delivers clicks by sending "OnClick" to a GameObject (as Notify does);
+// currentTouch is then the one pointer, and current/currentCamera the first enabled UI camera.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -57,7 +58,8 @@ public class UICamera : MonoBehaviour
 	public delegate void OnCustomInput();
 
 	public static List<UICamera> list = new List<UICamera>();
-	public static MouseOrTouch currentTouch;
+	// the console player's one pointer: UI events here all come from it
+	public static MouseOrTouch currentTouch = new MouseOrTouch();
 	public static int currentTouchID = -100;
 	public static Vector3 lastWorldPosition = Vector3.zero;
 	public static Vector2 lastEventPosition = Vector2.zero;
@@ -93,8 +95,17 @@ public class UICamera : MonoBehaviour
 	public float touchClickThreshold = 40f;
 	public float rangeDistance = -1f;
 
-	void OnEnable() { if (!list.Contains(this)) list.Add(this); }
-	void OnDisable() { list.Remove(this); }
+	void OnEnable()
+	{
+		if (!list.Contains(this)) list.Add(this);
+		if (current == null) current = this;
+		if (currentCamera == null) currentCamera = cachedCamera;
+	}
+	void OnDisable()
+	{
+		list.Remove(this);
+		if (current == this) current = null;
+	}
 
 	public Camera cachedCamera { get { return GetComponent<Camera>(); } }
 
