@@ -1,5 +1,5 @@
 // GameDefine_Globe: static class of constants and nested types, written from its uses in 159 files of the tree.
-// Values fixed by the code: NUM_100 (the name).
+// Values fixed by the code: NUM_100 (the number in its name).
 // The other members are only ordered (as their names suggest); their numbers are not fixed by the code.
 
 namespace Games.GlobeDefine

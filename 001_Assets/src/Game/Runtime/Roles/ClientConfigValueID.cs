@@ -1,12 +1,13 @@
 // ClientConfigValueID: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Values fixed by the code: ConfigValueId_414 (the number in its name); ConfigValueId_415 (the number in its name); ConfigValueId_416 (the number in its name).
+// The other members are only ordered (as their names suggest); their numbers are not fixed by the code.
 
 namespace Shark
 {
 	public enum ClientConfigValueID
 	{
-		ConfigValueId_414 = 0,
-		ConfigValueId_415 = 1,
-		ConfigValueId_416 = 2,
+		ConfigValueId_414 = 414,
+		ConfigValueId_415 = 415,
+		ConfigValueId_416 = 416,
 	}
 }

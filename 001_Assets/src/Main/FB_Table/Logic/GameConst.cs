@@ -1,14 +1,15 @@
 // GameConst: static class of constants, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Values fixed by the code: StrID_11002 (the number in its name); StrID_1672020 (the number in its name); StrID_3103 (the number in its name); StrID_46212 (the number in its name); StrID_46213 (the number in its name).
+// The other members are only ordered (as their names suggest); their numbers are not fixed by the code.
 
 namespace Shark
 {
 	public static class GameConst
 	{
-		public const int StrID_3103 = 0;
-		public const int StrID_11002 = 1;
-		public const int StrID_46212 = 2;
-		public const int StrID_46213 = 3;
-		public const int StrID_1672020 = 4;
+		public const int StrID_3103 = 3103;
+		public const int StrID_11002 = 11002;
+		public const int StrID_46212 = 46212;
+		public const int StrID_46213 = 46213;
+		public const int StrID_1672020 = 1672020;
 	}
 }

@@ -1,27 +1,28 @@
 // EFunctionOpenId: enum, written from its uses in 2 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Values fixed by the code: Compound (the comment after its use: 1); Halt (the comment after its use: 8); Seek (the comment after its use: 13); Tick (the comment after its use: 10).
+// The other members are only ordered (as their names suggest); their numbers are not fixed by the code.
 
 namespace Shark
 {
 	public enum EFunctionOpenId
 	{
 		Achv = 0,
-		CardGame = 1,
-		Compound = 2,
+		Compound = 1,
+		CardGame = 2,
 		eFO_Fly = 3,
 		eFO_WarPet = 4,
 		Equipment = 5,
 		Guild = 6,
-		Halt = 7,
-		Pet = 8,
+		Pet = 7,
+		Halt = 8,
 		Realm = 9,
-		Rune = 10,
-		Seek = 11,
+		Tick = 10,
+		Rune = 11,
 		Skill = 12,
-		SoulCreate = 13,
-		StarSoul = 14,
-		State = 15,
-		Tick = 16,
+		Seek = 13,
+		SoulCreate = 14,
+		StarSoul = 15,
+		State = 16,
 		Title = 17,
 		Wing = 18,
 	}

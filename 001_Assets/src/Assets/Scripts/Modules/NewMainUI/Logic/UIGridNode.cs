@@ -1,5 +1,6 @@
 // UIGridNode: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Values fixed by the code: Left_KillingBoss (the comment after its use: 198); Left_LiaoTianConfig (the comment after its use: 197).
+// The other members are only ordered (as their names suggest); their numbers are not fixed by the code.
 
 public enum UIGridNode
 {
@@ -25,14 +26,14 @@ public enum UIGridNode
 	Center_Progress = 19,
 	Left_FindExpBall = 20,
 	Left_FreeVip = 21,
-	Left_KillingBoss = 22,
-	Left_LiaoTianConfig = 23,
-	Left_XSMSMonthly = 24,
-	PassiveSkillPanel = 25,
-	Top_LadderTarget = 26,
-	Top_OfflineCompetition = 27,
-	Top_TargetBoss = 28,
-	Top_TargetPram = 29,
-	TopLeft_PlayerInfo = 30,
-	TopRight_Minimap = 31,
+	Left_XSMSMonthly = 22,
+	PassiveSkillPanel = 23,
+	Top_LadderTarget = 24,
+	Top_OfflineCompetition = 25,
+	Top_TargetBoss = 26,
+	Top_TargetPram = 27,
+	TopLeft_PlayerInfo = 28,
+	TopRight_Minimap = 29,
+	Left_LiaoTianConfig = 197,
+	Left_KillingBoss = 198,
 }
