@@ -1,0 +1,44 @@
+using UnityEngine;
+using Xunit;
+
+// The message box through the real path: MessageBoxLogic asks UIManager to show UIInfo.MessageBox, UIManager loads the
+// view file UI/MessageBox/MessageBox from 002_Lib/Resources and instantiates it, MessageBoxLogic.Awake binds the
+// AttributeList; a click on the OK button runs the caller's callback and closes the box.
+public class UIManagerTests
+{
+	static UILabel Label(GameObject box, string path)
+	{
+		return box.transform.Find(path).GetComponent<UILabel>();
+	}
+
+	[Fact]
+	public void AnOpenBoxIsReusedAndOkRunsTheCallbackAndClosesIt()
+	{
+		int okCount = 0;
+		MessageBoxLogic.OpenOKCancelBox("first", "title", () => okCount++, null);
+		GameObject box = UIManager.GetUIByUIInfo(UIInfo.MessageBox);
+		Assert.NotNull(box);
+		Assert.Equal("first", Label(box, "Content").text);
+		Assert.True(box.transform.Find("CancelBtn").gameObject.activeSelf);
+
+		// a second box while one is open: the same UI, not a second copy, showing the new text
+		MessageBoxLogic.OpenOKBox("second", null, () => okCount += 10);
+		Assert.Same(box, UIManager.GetUIByUIInfo(UIInfo.MessageBox));
+		int copies = 0;
+		foreach (Transform child in box.transform.parent)
+		{
+			if (child.name == box.name)
+			{
+				copies++;
+			}
+		}
+		Assert.Equal(1, copies);
+		Assert.Equal("second", Label(box, "Content").text);
+		Assert.False(box.transform.Find("CancelBtn").gameObject.activeSelf);
+
+		box.transform.Find("OKBtn").gameObject.SendMessage("OnClick");
+		Assert.Equal(10, okCount);
+		Assert.Null(UIManager.GetUIByUIInfo(UIInfo.MessageBox));
+		Assert.False(UIManager.IsAlreadyOpen(UIInfo.MessageBox));
+	}
+}
