@@ -44,6 +44,9 @@ public partial class GameManager
 		get { return m_OtherPlayerData; }
 	}
 
+	// 查看的不在线玩家的外观
+	public OfflinePlayerData OfflinePlayerData = new OfflinePlayerData();
+
 	// 登录数据（账号、服务器列表、公告）
 	public LoginData m_LoginData;
 	public LoginData LoginInfo
