@@ -103,6 +103,23 @@ public partial class GameManager
 	public List<MeshControlHelper> m_MeshCtrHelpers = new List<MeshControlHelper>();
 	public bool m_bChangeMeshData = false;
 
+	// 输入、场景、寻路查询
+	private PhysicHelper m_PhysicHelper = new PhysicHelper();
+	public PhysicHelper PhysicHelper
+	{
+		get { return m_PhysicHelper; }
+	}
+	private SceneHelper m_SceneHelper = new SceneHelper();
+	public SceneHelper SceneHelper
+	{
+		get { return m_SceneHelper; }
+	}
+	private NavHelper m_NavHelper = new NavHelper();
+	public NavHelper NavHelper
+	{
+		get { return m_NavHelper; }
+	}
+
 	// 键盘快捷键
 	private KeyEvent m_KeyEvent = new KeyEvent();
 	public KeyEvent KeyEvent
