@@ -44,6 +44,9 @@ public partial class GameManager
 		get { return m_OtherPlayerData; }
 	}
 
+	// 查看的不在线玩家的外观
+	public OfflinePlayerData OfflinePlayerData = new OfflinePlayerData();
+
 	// 登录数据（账号、服务器列表、公告）
 	public LoginData m_LoginData;
 	public LoginData LoginInfo
@@ -99,6 +102,23 @@ public partial class GameManager
 	private List<ComponentBase> m_ComponentBases = new List<ComponentBase>();
 	public List<MeshControlHelper> m_MeshCtrHelpers = new List<MeshControlHelper>();
 	public bool m_bChangeMeshData = false;
+
+	// 输入、场景、寻路查询
+	private PhysicHelper m_PhysicHelper = new PhysicHelper();
+	public PhysicHelper PhysicHelper
+	{
+		get { return m_PhysicHelper; }
+	}
+	private SceneHelper m_SceneHelper = new SceneHelper();
+	public SceneHelper SceneHelper
+	{
+		get { return m_SceneHelper; }
+	}
+	private NavHelper m_NavHelper = new NavHelper();
+	public NavHelper NavHelper
+	{
+		get { return m_NavHelper; }
+	}
 
 	// 键盘快捷键
 	private KeyEvent m_KeyEvent = new KeyEvent();
