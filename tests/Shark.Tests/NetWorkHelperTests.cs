@@ -108,4 +108,41 @@ public class NetWorkHelperTests
 			File.Delete(replies);
 		}
 	}
+
+	[Fact]
+	public void AFailedConnectIsReportedAndAClientCloseIsAQuit()
+	{
+		System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		probe.Start();
+		int freePort = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+
+		NetWorkHelper net = NetWorkHelper.Instance;
+		bool connected = false;
+		string failure = null;
+		List<string> reasons = new List<string>();
+		net.m_ActOnConnect = () => { connected = true; };
+		net.m_ActOnDisConnect = reason => { reasons.Add(reason); };
+		net.ShowConnectFail = desc => { failure = desc; };
+
+		net.ConnectServer("127.0.0.1", freePort);
+		Assert.False(connected);
+		Assert.False(string.IsNullOrEmpty(failure));
+		Assert.Null(NettyWorkHelper.Instance.tcpClient);
+
+		GameServer server = new GameServer(new MessageJson(), new ReplyBook(), TextWriter.Null, TextWriter.Null);
+		server.Start(0);
+		try
+		{
+			net.ConnectServer("127.0.0.1", server.Port);
+			Assert.True(connected);
+			net.Disconnect();
+			Assert.Equal(new List<string> { NetWorkHelper.QuitReason }, reasons);
+			Assert.False(net.SendMessage(new CG_DecomposeJieYuan_Ask()));
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
 }
