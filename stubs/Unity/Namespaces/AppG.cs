@@ -1,7 +1,0 @@
-// Stand-in for the namespace AppG, which files import and never use.
-namespace AppG
-{
-	public static class AppGNamespace
-	{
-	}
-}

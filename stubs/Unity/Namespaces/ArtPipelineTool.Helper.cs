@@ -1,7 +1,0 @@
-// Stand-in for the namespace ArtPipelineTool.Helper, which files import and never use.
-namespace ArtPipelineTool.Helper
-{
-	public static class HelperNamespace
-	{
-	}
-}

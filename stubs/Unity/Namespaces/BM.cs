@@ -1,7 +1,0 @@
-// Stand-in for the namespace BM, which files import and never use.
-namespace BM
-{
-	public static class BMNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Ball, which files import and never use.
-namespace Ball
-{
-	public static class BallNamespace
-	{
-	}
-}

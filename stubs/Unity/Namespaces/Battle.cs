@@ -1,7 +1,0 @@
-// Stand-in for the namespace Battle, which files import and never use.
-namespace Battle
-{
-	public static class BattleNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace BraneNo.UI, which files import and never use.
-namespace BraneNo.UI
-{
-	public static class UINamespace
-	{
-	}
-}

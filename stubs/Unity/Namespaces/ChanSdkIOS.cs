@@ -1,7 +1,0 @@
-// Stand-in for the namespace ChanSdkIOS, which files import and never use.
-namespace ChanSdkIOS
-{
-	public static class ChanSdkIOSNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Client.UI.Common, which files import and never use.
-namespace Client.UI.Common
-{
-	public static class CommonNamespace
-	{
-	}
-}

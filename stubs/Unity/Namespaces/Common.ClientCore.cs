@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common.ClientCore, which files import and never use.
-namespace Common.ClientCore
-{
-	public static class ClientCoreNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common.Data, which files import and never use.
-namespace Common.Data
-{
-	public static class DataNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common.DataPool, which files import and never use.
-namespace Common.DataPool
-{
-	public static class DataPoolNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common.ExtraComponent, which files import and never use.
-namespace Common.ExtraComponent
-{
-	public static class ExtraComponentNamespace
-	{
-	}
-}

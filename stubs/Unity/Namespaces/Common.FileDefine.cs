@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common.FileDefine, which files import and never use.
-namespace Common.FileDefine
-{
-	public static class FileDefineNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common.Localization, which files import and never use.
-namespace Common.Localization
-{
-	public static class LocalizationNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common.Message, which files import and never use.
-namespace Common.Message
-{
-	public static class MessageNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common.NewActivityModule, which files import and never use.
-namespace Common.NewActivityModule
-{
-	public static class NewActivityModuleNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common.Res, which files import and never use.
-namespace Common.Res
-{
-	public static class ResNamespace
-	{
-	}
-}

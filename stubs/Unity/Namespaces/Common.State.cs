@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common.State, which files import and never use.
-namespace Common.State
-{
-	public static class StateNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common.Value, which files import and never use.
-namespace Common.Value
-{
-	public static class ValueNamespace
-	{
-	}
-}

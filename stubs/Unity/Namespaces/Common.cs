@@ -1,7 +1,0 @@
-// Stand-in for the namespace Common, which files import and never use.
-namespace Common
-{
-	public static class CommonNamespace
-	{
-	}
-}

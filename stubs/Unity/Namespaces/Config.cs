@@ -1,7 +1,0 @@
-// Stand-in for the namespace Config, which files import and never use.
-namespace Config
-{
-	public static class ConfigNamespace
-	{
-	}
-}

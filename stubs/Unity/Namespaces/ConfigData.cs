@@ -1,7 +1,0 @@
-// Stand-in for the namespace ConfigData, which files import and never use.
-namespace ConfigData
-{
-	public static class ConfigDataNamespace
-	{
-	}
-}

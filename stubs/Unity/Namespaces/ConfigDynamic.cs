@@ -1,7 +1,0 @@
-// Stand-in for the namespace ConfigDynamic, which files import and never use.
-namespace ConfigDynamic
-{
-	public static class ConfigDynamicNamespace
-	{
-	}
-}

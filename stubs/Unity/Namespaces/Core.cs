@@ -1,7 +1,0 @@
-// Stand-in for the namespace Core, which files import and never use.
-namespace Core
-{
-	public static class CoreNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace CoroutineMachine, which files import and never use.
-namespace CoroutineMachine
-{
-	public static class CoroutineMachineNamespace
-	{
-	}
-}

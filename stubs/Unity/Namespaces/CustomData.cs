@@ -1,7 +1,0 @@
-// Stand-in for the namespace CustomData, which files import and never use.
-namespace CustomData
-{
-	public static class CustomDataNamespace
-	{
-	}
-}

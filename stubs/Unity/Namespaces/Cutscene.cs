@@ -1,7 +1,0 @@
-// Stand-in for the namespace Cutscene, which files import and never use.
-namespace Cutscene
-{
-	public static class CutsceneNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace DashFire, which files import and never use.
-namespace DashFire
-{
-	public static class DashFireNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Data, which files import and never use.
-namespace Data
-{
-	public static class DataNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace DataCenter, which files import and never use.
-namespace DataCenter
-{
-	public static class DataCenterNamespace
-	{
-	}
-}

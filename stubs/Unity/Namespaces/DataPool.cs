@@ -1,7 +1,0 @@
-// Stand-in for the namespace DataPool, which files import and never use.
-namespace DataPool
-{
-	public static class DataPoolNamespace
-	{
-	}
-}

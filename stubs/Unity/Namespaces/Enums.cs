@@ -1,7 +1,0 @@
-// Stand-in for the namespace Enums, which files import and never use.
-namespace Enums
-{
-	public static class EnumsNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace FB.PB, which files import and never use.
-namespace FB.PB
-{
-	public static class PBNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Fantasy, which files import and never use.
-namespace Fantasy
-{
-	public static class FantasyNamespace
-	{
-	}
-}

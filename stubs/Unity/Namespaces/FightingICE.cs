@@ -1,7 +1,0 @@
-// Stand-in for the namespace FightingICE, which files import and never use.
-namespace FightingICE
-{
-	public static class FightingICENamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Framework.EventSystem, which files import and never use.
-namespace Framework.EventSystem
-{
-	public static class EventSystemNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Framework.ResourcesLoader, which files import and never use.
-namespace Framework.ResourcesLoader
-{
-	public static class ResourcesLoaderNamespace
-	{
-	}
-}

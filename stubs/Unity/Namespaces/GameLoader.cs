@@ -1,7 +1,0 @@
-// Stand-in for the namespace GameLoader, which files import and never use.
-namespace GameLoader
-{
-	public static class GameLoaderNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace GameLogicModule, which files import and never use.
-namespace GameLogicModule
-{
-	public static class GameLogicModuleNamespace
-	{
-	}
-}

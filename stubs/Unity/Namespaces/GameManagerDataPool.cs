@@ -1,7 +1,0 @@
-// Stand-in for the namespace GameManagerDataPool, which files import and never use.
-namespace GameManagerDataPool
-{
-	public static class GameManagerDataPoolNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace GameMessageHandler, which files import and never use.
-namespace GameMessageHandler
-{
-	public static class GameMessageHandlerNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace GameRes, which files import and never use.
-namespace GameRes
-{
-	public static class GameResNamespace
-	{
-	}
-}

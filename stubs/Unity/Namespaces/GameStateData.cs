@@ -1,7 +1,0 @@
-// Stand-in for the namespace GameStateData, which files import and never use.
-namespace GameStateData
-{
-	public static class GameStateDataNamespace
-	{
-	}
-}

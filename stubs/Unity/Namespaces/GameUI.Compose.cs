@@ -1,7 +1,0 @@
-// Stand-in for the namespace GameUI.Compose, which files import and never use.
-namespace GameUI.Compose
-{
-	public static class ComposeNamespace
-	{
-	}
-}

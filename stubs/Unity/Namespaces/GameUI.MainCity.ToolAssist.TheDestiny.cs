@@ -1,7 +1,0 @@
-// Stand-in for the namespace GameUI.MainCity.ToolAssist.TheDestiny, which files import and never use.
-namespace GameUI.MainCity.ToolAssist.TheDestiny
-{
-	public static class TheDestinyNamespace
-	{
-	}
-}

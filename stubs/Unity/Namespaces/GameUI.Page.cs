@@ -1,7 +1,0 @@
-// Stand-in for the namespace GameUI.Page, which files import and never use.
-namespace GameUI.Page
-{
-	public static class PageNamespace
-	{
-	}
-}

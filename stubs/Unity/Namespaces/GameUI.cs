@@ -1,7 +1,0 @@
-// Stand-in for the namespace GameUI, which files import and never use.
-namespace GameUI
-{
-	public static class GameUINamespace
-	{
-	}
-}

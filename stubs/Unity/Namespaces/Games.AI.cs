@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.AI, which files import and never use.
-namespace Games.AI
-{
-	public static class AINamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.ActivityManager, which files import and never use.
-namespace Games.ActivityManager
-{
-	public static class ActivityManagerNamespace
-	{
-	}
-}

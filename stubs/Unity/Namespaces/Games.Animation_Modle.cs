@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Animation_Modle, which files import and never use.
-namespace Games.Animation_Modle
-{
-	public static class Animation_ModleNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Battle, which files import and never use.
-namespace Games.Battle
-{
-	public static class BattleNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Blood, which files import and never use.
-namespace Games.Blood
-{
-	public static class BloodNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Buff, which files import and never use.
-namespace Games.Buff
-{
-	public static class BuffNamespace
-	{
-	}
-}

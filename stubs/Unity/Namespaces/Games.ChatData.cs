@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.ChatData, which files import and never use.
-namespace Games.ChatData
-{
-	public static class ChatDataNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.CloneObj, which files import and never use.
-namespace Games.CloneObj
-{
-	public static class CloneObjNamespace
-	{
-	}
-}

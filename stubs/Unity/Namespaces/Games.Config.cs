@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Config, which files import and never use.
-namespace Games.Config
-{
-	public static class ConfigNamespace
-	{
-	}
-}

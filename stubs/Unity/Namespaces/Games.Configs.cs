@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Configs, which files import and never use.
-namespace Games.Configs
-{
-	public static class ConfigsNamespace
-	{
-	}
-}

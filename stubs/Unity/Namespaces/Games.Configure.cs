@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Configure, which files import and never use.
-namespace Games.Configure
-{
-	public static class ConfigureNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Currency, which files import and never use.
-namespace Games.Currency
-{
-	public static class CurrencyNamespace
-	{
-	}
-}

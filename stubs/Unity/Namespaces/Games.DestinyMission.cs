@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.DestinyMission, which files import and never use.
-namespace Games.DestinyMission
-{
-	public static class DestinyMissionNamespace
-	{
-	}
-}

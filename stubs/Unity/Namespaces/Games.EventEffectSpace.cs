@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.EventEffectSpace, which files import and never use.
-namespace Games.EventEffectSpace
-{
-	public static class EventEffectSpaceNamespace
-	{
-	}
-}

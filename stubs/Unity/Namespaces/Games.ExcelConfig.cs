@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.ExcelConfig, which files import and never use.
-namespace Games.ExcelConfig
-{
-	public static class ExcelConfigNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Figure, which files import and never use.
-namespace Games.Figure
-{
-	public static class FigureNamespace
-	{
-	}
-}

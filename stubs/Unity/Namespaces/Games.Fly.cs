@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Fly, which files import and never use.
-namespace Games.Fly
-{
-	public static class FlyNamespace
-	{
-	}
-}

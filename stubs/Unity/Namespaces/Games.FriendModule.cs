@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.FriendModule, which files import and never use.
-namespace Games.FriendModule
-{
-	public static class FriendModuleNamespace
-	{
-	}
-}

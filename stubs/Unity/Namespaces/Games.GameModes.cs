@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.GameModes, which files import and never use.
-namespace Games.GameModes
-{
-	public static class GameModesNamespace
-	{
-	}
-}

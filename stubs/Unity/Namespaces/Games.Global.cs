@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Global, which files import and never use.
-namespace Games.Global
-{
-	public static class GlobalNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.GlobalDefine, which files import and never use.
-namespace Games.GlobalDefine
-{
-	public static class GlobalDefineNamespace
-	{
-	}
-}

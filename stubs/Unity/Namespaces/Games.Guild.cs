@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Guild, which files import and never use.
-namespace Games.Guild
-{
-	public static class GuildNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.HighlinessCollection, which files import and never use.
-namespace Games.HighlinessCollection
-{
-	public static class HighlinessCollectionNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.HookAI, which files import and never use.
-namespace Games.HookAI
-{
-	public static class HookAINamespace
-	{
-	}
-}

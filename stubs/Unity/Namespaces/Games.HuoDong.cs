@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.HuoDong, which files import and never use.
-namespace Games.HuoDong
-{
-	public static class HuoDongNamespace
-	{
-	}
-}

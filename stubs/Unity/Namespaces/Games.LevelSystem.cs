@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.LevelSystem, which files import and never use.
-namespace Games.LevelSystem
-{
-	public static class LevelSystemNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.LogicManager, which files import and never use.
-namespace Games.LogicManager
-{
-	public static class LogicManagerNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Login, which files import and never use.
-namespace Games.Login
-{
-	public static class LoginNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Lottery, which files import and never use.
-namespace Games.Lottery
-{
-	public static class LotteryNamespace
-	{
-	}
-}

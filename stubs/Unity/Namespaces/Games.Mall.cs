@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Mall, which files import and never use.
-namespace Games.Mall
-{
-	public static class MallNamespace
-	{
-	}
-}

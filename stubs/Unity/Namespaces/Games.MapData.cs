@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.MapData, which files import and never use.
-namespace Games.MapData
-{
-	public static class MapDataNamespace
-	{
-	}
-}

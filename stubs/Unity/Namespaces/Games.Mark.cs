@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Mark, which files import and never use.
-namespace Games.Mark
-{
-	public static class MarkNamespace
-	{
-	}
-}

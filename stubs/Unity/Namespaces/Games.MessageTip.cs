@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.MessageTip, which files import and never use.
-namespace Games.MessageTip
-{
-	public static class MessageTipNamespace
-	{
-	}
-}

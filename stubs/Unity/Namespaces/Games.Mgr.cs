@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Mgr, which files import and never use.
-namespace Games.Mgr
-{
-	public static class MgrNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.MissionCtrl, which files import and never use.
-namespace Games.MissionCtrl
-{
-	public static class MissionCtrlNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Network.UITool, which files import and never use.
-namespace Games.Network.UITool
-{
-	public static class UIToolNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.NewBackPack, which files import and never use.
-namespace Games.NewBackPack
-{
-	public static class NewBackPackNamespace
-	{
-	}
-}

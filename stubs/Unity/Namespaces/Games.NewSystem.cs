@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.NewSystem, which files import and never use.
-namespace Games.NewSystem
-{
-	public static class NewSystemNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.OperationActivity, which files import and never use.
-namespace Games.OperationActivity
-{
-	public static class OperationActivityNamespace
-	{
-	}
-}

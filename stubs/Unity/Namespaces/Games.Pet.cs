@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Pet, which files import and never use.
-namespace Games.Pet
-{
-	public static class PetNamespace
-	{
-	}
-}

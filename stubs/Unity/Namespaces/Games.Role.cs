@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Role, which files import and never use.
-namespace Games.Role
-{
-	public static class RoleNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Service, which files import and never use.
-namespace Games.Service
-{
-	public static class ServiceNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Shared.JuLing, which files import and never use.
-namespace Games.Shared.JuLing
-{
-	public static class JuLingNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.SkillAfxTrack, which files import and never use.
-namespace Games.SkillAfxTrack
-{
-	public static class SkillAfxTrackNamespace
-	{
-	}
-}

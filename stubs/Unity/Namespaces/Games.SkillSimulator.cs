@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.SkillSimulator, which files import and never use.
-namespace Games.SkillSimulator
-{
-	public static class SkillSimulatorNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Strengthen, which files import and never use.
-namespace Games.Strengthen
-{
-	public static class StrengthenNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.SubSystem_Item, which files import and never use.
-namespace Games.SubSystem_Item
-{
-	public static class SubSystem_ItemNamespace
-	{
-	}
-}

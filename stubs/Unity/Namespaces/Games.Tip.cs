@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Tip, which files import and never use.
-namespace Games.Tip
-{
-	public static class TipNamespace
-	{
-	}
-}

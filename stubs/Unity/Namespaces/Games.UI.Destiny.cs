@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.UI.Destiny, which files import and never use.
-namespace Games.UI.Destiny
-{
-	public static class DestinyNamespace
-	{
-	}
-}

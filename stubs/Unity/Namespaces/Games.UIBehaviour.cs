@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.UIBehaviour, which files import and never use.
-namespace Games.UIBehaviour
-{
-	public static class UIBehaviourNamespace
-	{
-	}
-}

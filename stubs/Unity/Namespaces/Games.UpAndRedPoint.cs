@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.UpAndRedPoint, which files import and never use.
-namespace Games.UpAndRedPoint
-{
-	public static class UpAndRedPointNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Utility, which files import and never use.
-namespace Games.Utility
-{
-	public static class UtilityNamespace
-	{
-	}
-}

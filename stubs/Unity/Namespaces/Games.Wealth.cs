@@ -1,7 +1,0 @@
-// Stand-in for the namespace Games.Wealth, which files import and never use.
-namespace Games.Wealth
-{
-	public static class WealthNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Gst.World, which files import and never use.
-namespace Gst.World
-{
-	public static class WorldNamespace
-	{
-	}
-}

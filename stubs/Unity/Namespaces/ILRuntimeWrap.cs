@@ -1,7 +1,0 @@
-// Stand-in for the namespace ILRuntimeWrap, which files import and never use.
-namespace ILRuntimeWrap
-{
-	public static class ILRuntimeWrapNamespace
-	{
-	}
-}

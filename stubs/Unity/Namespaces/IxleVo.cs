@@ -1,7 +1,0 @@
-// Stand-in for the namespace IxleVo, which files import and never use.
-namespace IxleVo
-{
-	public static class IxleVoNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace JaldeLio, which files import and never use.
-namespace JaldeLio
-{
-	public static class JaldeLioNamespace
-	{
-	}
-}

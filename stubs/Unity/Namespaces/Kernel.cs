@@ -1,7 +1,0 @@
-// Stand-in for the namespace Kernel, which files import and never use.
-namespace Kernel
-{
-	public static class KernelNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Lib.Core, which files import and never use.
-namespace Lib.Core
-{
-	public static class CoreNamespace
-	{
-	}
-}

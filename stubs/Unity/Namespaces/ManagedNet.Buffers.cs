@@ -1,7 +1,0 @@
-// Stand-in for the namespace ManagedNet.Buffers, which files import and never use.
-namespace ManagedNet.Buffers
-{
-	public static class BuffersNamespace
-	{
-	}
-}

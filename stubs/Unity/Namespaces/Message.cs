@@ -1,7 +1,0 @@
-// Stand-in for the namespace Message, which files import and never use.
-namespace Message
-{
-	public static class MessageNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace MessageCenter, which files import and never use.
-namespace MessageCenter
-{
-	public static class MessageCenterNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace MessageSvrDefine_Imp_Client, which files import and never use.
-namespace MessageSvrDefine_Imp_Client
-{
-	public static class MessageSvrDefine_Imp_ClientNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace MobaFrame, which files import and never use.
-namespace MobaFrame
-{
-	public static class MobaFrameNamespace
-	{
-	}
-}

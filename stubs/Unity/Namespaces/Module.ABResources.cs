@@ -1,7 +1,0 @@
-// Stand-in for the namespace Module.ABResources, which files import and never use.
-namespace Module.ABResources
-{
-	public static class ABResourcesNamespace
-	{
-	}
-}

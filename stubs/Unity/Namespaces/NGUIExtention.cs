@@ -1,7 +1,0 @@
-// Stand-in for the namespace NGUIExtention, which files import and never use.
-namespace NGUIExtention
-{
-	public static class NGUIExtentionNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Net.GateService, which files import and never use.
-namespace Net.GateService
-{
-	public static class GateServiceNamespace
-	{
-	}
-}

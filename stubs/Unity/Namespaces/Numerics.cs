@@ -1,7 +1,0 @@
-// Stand-in for the namespace Numerics, which files import and never use.
-namespace Numerics
-{
-	public static class NumericsNamespace
-	{
-	}
-}

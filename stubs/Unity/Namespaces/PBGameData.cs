@@ -1,7 +1,0 @@
-// Stand-in for the namespace PBGameData, which files import and never use.
-namespace PBGameData
-{
-	public static class PBGameDataNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace PEUtil, which files import and never use.
-namespace PEUtil
-{
-	public static class PEUtilNamespace
-	{
-	}
-}

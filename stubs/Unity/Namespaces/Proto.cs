@@ -1,7 +1,0 @@
-// Stand-in for the namespace Proto, which files import and never use.
-namespace Proto
-{
-	public static class ProtoNamespace
-	{
-	}
-}

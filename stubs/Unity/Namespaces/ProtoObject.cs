@@ -1,7 +1,0 @@
-// Stand-in for the namespace ProtoObject, which files import and never use.
-namespace ProtoObject
-{
-	public static class ProtoObjectNamespace
-	{
-	}
-}

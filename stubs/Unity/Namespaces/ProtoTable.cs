@@ -1,7 +1,0 @@
-// Stand-in for the namespace ProtoTable, which files import and never use.
-namespace ProtoTable
-{
-	public static class ProtoTableNamespace
-	{
-	}
-}

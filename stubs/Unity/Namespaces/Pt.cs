@@ -1,7 +1,0 @@
-// Stand-in for the namespace Pt, which files import and never use.
-namespace Pt
-{
-	public static class PtNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace ResData, which files import and never use.
-namespace ResData
-{
-	public static class ResDataNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace SPGame, which files import and never use.
-namespace SPGame
-{
-	public static class SPGameNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace ShaderUtils, which files import and never use.
-namespace ShaderUtils
-{
-	public static class ShaderUtilsNamespace
-	{
-	}
-}

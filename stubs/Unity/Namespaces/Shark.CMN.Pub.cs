@@ -1,7 +1,0 @@
-// Stand-in for the namespace Shark.CMN.Pub, which files import and never use.
-namespace Shark.CMN.Pub
-{
-	public static class PubNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Shark.Config, which files import and never use.
-namespace Shark.Config
-{
-	public static class ConfigNamespace
-	{
-	}
-}

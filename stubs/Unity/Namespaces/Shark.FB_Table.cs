@@ -1,7 +1,0 @@
-// Stand-in for the namespace Shark.FB_Table, which files import and never use.
-namespace Shark.FB_Table
-{
-	public static class FB_TableNamespace
-	{
-	}
-}

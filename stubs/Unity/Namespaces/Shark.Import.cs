@@ -1,7 +1,0 @@
-// Stand-in for the namespace Shark.Import, which files import and never use.
-namespace Shark.Import
-{
-	public static class ImportNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Shark.Net.Command, which files import and never use.
-namespace Shark.Net.Command
-{
-	public static class CommandNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Shark.Net.Http, which files import and never use.
-namespace Shark.Net.Http
-{
-	public static class HttpNamespace
-	{
-	}
-}

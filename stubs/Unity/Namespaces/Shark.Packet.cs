@@ -1,7 +1,0 @@
-// Stand-in for the namespace Shark.Packet, which files import and never use.
-namespace Shark.Packet
-{
-	public static class PacketNamespace
-	{
-	}
-}

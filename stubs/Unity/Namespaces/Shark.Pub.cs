@@ -1,7 +1,0 @@
-// Stand-in for the namespace Shark.Pub, which files import and never use.
-namespace Shark.Pub
-{
-	public static class PubNamespace
-	{
-	}
-}

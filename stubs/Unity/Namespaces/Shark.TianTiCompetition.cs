@@ -1,7 +1,0 @@
-// Stand-in for the namespace Shark.TianTiCompetition, which files import and never use.
-namespace Shark.TianTiCompetition
-{
-	public static class TianTiCompetitionNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Sharks, which files import and never use.
-namespace Sharks
-{
-	public static class SharksNamespace
-	{
-	}
-}

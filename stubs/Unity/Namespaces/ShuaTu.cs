@@ -1,7 +1,0 @@
-// Stand-in for the namespace ShuaTu, which files import and never use.
-namespace ShuaTu
-{
-	public static class ShuaTuNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace SolleVia, which files import and never use.
-namespace SolleVia
-{
-	public static class SolleViaNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace StORY, which files import and never use.
-namespace StORY
-{
-	public static class StORYNamespace
-	{
-	}
-}

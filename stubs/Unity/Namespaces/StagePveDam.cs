@@ -1,7 +1,0 @@
-// Stand-in for the namespace StagePveDam, which files import and never use.
-namespace StagePveDam
-{
-	public static class StagePveDamNamespace
-	{
-	}
-}

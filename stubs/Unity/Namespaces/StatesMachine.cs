@@ -1,7 +1,0 @@
-// Stand-in for the namespace StatesMachine, which files import and never use.
-namespace StatesMachine
-{
-	public static class StatesMachineNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace StoryScriptClass, which files import and never use.
-namespace StoryScriptClass
-{
-	public static class StoryScriptClassNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace Strings, which files import and never use.
-namespace Strings
-{
-	public static class StringsNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace SuperPlayer, which files import and never use.
-namespace SuperPlayer
-{
-	public static class SuperPlayerNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace TableConfig, which files import and never use.
-namespace TableConfig
-{
-	public static class TableConfigNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace UI.Guild, which files import and never use.
-namespace UI.Guild
-{
-	public static class GuildNamespace
-	{
-	}
-}

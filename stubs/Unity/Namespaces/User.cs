@@ -1,7 +1,0 @@
-// Stand-in for the namespace User, which files import and never use.
-namespace User
-{
-	public static class UserNamespace
-	{
-	}
-}

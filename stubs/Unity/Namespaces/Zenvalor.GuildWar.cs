@@ -1,7 +1,0 @@
-// Stand-in for the namespace Zenvalor.GuildWar, which files import and never use.
-namespace Zenvalor.GuildWar
-{
-	public static class GuildWarNamespace
-	{
-	}
-}

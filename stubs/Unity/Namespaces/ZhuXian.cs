@@ -1,7 +1,0 @@
-// Stand-in for the namespace ZhuXian, which files import and never use.
-namespace ZhuXian
-{
-	public static class ZhuXianNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace cmd, which files import and never use.
-namespace cmd
-{
-	public static class cmdNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace common.tools, which files import and never use.
-namespace common.tools
-{
-	public static class toolsNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace dataconfig, which files import and never use.
-namespace dataconfig
-{
-	public static class dataconfigNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace datetime, which files import and never use.
-namespace datetime
-{
-	public static class datetimeNamespace
-	{
-	}
-}

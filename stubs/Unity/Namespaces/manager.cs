@@ -1,7 +1,0 @@
-// Stand-in for the namespace manager, which files import and never use.
-namespace manager
-{
-	public static class managerNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace notBase, which files import and never use.
-namespace notBase
-{
-	public static class notBaseNamespace
-	{
-	}
-}

@@ -1,7 +1,0 @@
-// Stand-in for the namespace soe, which files import and never use.
-namespace soe
-{
-	public static class soeNamespace
-	{
-	}
-}
