@@ -1,0 +1,10 @@
+// Stand-in for NGUI's AnimationOrTween.EnableCondition.
+namespace AnimationOrTween
+{
+	public enum EnableCondition
+	{
+		DoNothing = 0,
+		EnableThenPlay,
+		IgnoreDisabledState
+	}
+}
