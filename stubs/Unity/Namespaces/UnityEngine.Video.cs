@@ -1,7 +1,0 @@
-// Stand-in for the namespace UnityEngine.Video, which files import and never use.
-namespace UnityEngine.Video
-{
-	public static class VideoNamespace
-	{
-	}
-}

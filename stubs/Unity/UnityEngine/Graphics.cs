@@ -1,0 +1,11 @@
+// Stand-in for UnityEngine.Graphics: drawing calls, which do nothing here.
+namespace UnityEngine
+{
+	public static class Graphics
+	{
+		public static void Blit(Texture source, RenderTexture dest) { }
+		public static void Blit(Texture source, RenderTexture dest, Material mat) { }
+		public static void Blit(Texture source, RenderTexture dest, Material mat, int pass) { }
+		public static void Blit(Texture source, Material mat) { }
+	}
+}
