@@ -8,6 +8,7 @@
 import os, re, subprocess, sys
 
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
+FIRST = "802642f6f822a24c4850319e025e6c88533f6b72"
 PROPS = os.path.join(ROOT, "build", "Excluded.props")
 NOT_YET = "not compiled yet"
 
@@ -26,17 +27,28 @@ def save(entries):
     with open(PROPS, "w", encoding="utf-8") as f:
         f.write("\n".join(lines))
 
+def declares(path, name):
+    try:
+        text = open(os.path.join(ROOT, path), encoding="utf-8", errors="replace").read()
+    except OSError:
+        return False
+    return re.search(r"\b(class|struct|enum|interface|delegate [\w<>\[\],.]+) %s\b" % re.escape(name), text) is not None
+
 def error_files():
     r = subprocess.run(["dotnet", "build", os.path.join(ROOT, "Shark.csproj"), "--no-restore", "-nologo",
                         "-v:q", "-clp:NoSummary;ErrorsOnly", "-p:TreatWarningsAsErrors=false"],
                        capture_output=True, text=True, cwd=ROOT)
-    files = set()
+    files = {}
     for line in r.stdout.splitlines():
-        m = re.match(r"\s*(.+?)\(\d+,\d+\): error ", line)
+        m = re.match(r"\s*(.+?)\(\d+,\d+\): error (CS\d+): (.*)", line)
         if m:
             path = os.path.relpath(m.group(1), ROOT)
             if not path.startswith(".."):
-                files.add(path.replace(os.sep, "/"))
+                path = path.replace(os.sep, "/")
+                files.setdefault(path, NOT_YET)
+                d = re.match(r"The namespace '.*' already contains a definition for '(\w+)'", m.group(3))
+                if m.group(2) == "CS0101" and d:
+                    files[path] = ("dup", d.group(1))
     if r.returncode != 0 and not files:
         sys.stdout.write(r.stdout + r.stderr)
         sys.exit("the build fails outside the tree's files")
@@ -55,6 +67,8 @@ def main():
         take = [p for p in entries if any(p == q or p.startswith(q.rstrip("/") + "/") for q in paths)]
     else:
         take = [p for p, why in entries.items() if why == NOT_YET]
+    first = set(subprocess.run(["git", "ls-tree", "-r", "--name-only", FIRST], capture_output=True, text=True,
+                               cwd=ROOT).stdout.split())
     taken = set(take)
     for p in take:
         del entries[p]
@@ -63,9 +77,22 @@ def main():
         bad = error_files()
         if not bad:
             break
+        written = sorted(f for f in bad if f not in first)
+        if written:
+            # files written since the first commit are never left out: mend them, then try again
+            save(entries)
+            sys.exit("errors in files written since the first commit: " + " ".join(written))
         outside = [f for f in bad if f not in taken]
-        for f in bad:
-            entries[f] = NOT_YET
+        included = None
+        for f, why in bad.items():
+            if why != NOT_YET:
+                if included is None:
+                    included = [p.replace(os.sep, "/") for p in subprocess.run(["git", "ls-files", "*.cs"], capture_output=True,
+                                text=True, cwd=ROOT).stdout.split() if p not in entries and p not in bad]
+                others = [p for p in included if p != f and declares(p, why[1])]
+                why = "duplicate of %s" % others[0] if others else NOT_YET
+                print("  %s: %s (%s)" % (f, why, "class " + bad[f][1]))
+            entries[f] = why
         save(entries)
         print("left out again: %d%s" % (len(bad), " (%d were in the build before)" % len(outside) if outside else ""), flush=True)
         for f in sorted(outside)[:20]:

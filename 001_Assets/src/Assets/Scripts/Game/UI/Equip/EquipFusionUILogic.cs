@@ -5,6 +5,7 @@ using System.Collections;
 using Games.Item;
 using Games.GlobeDefine;
 using UnityLog = UnityEngine.Debug;
+using Shark;
 
 public class EquipFusionUILogic : ComponentBase 
 {
