@@ -302,7 +302,6 @@ namespace Games.PetUI { }
 namespace Games.Pets { }
 namespace Games.Pk { }
 namespace Games.Player { }
-namespace Games.PlayerData { }
 namespace Games.PlayerDataDefine { }
 namespace Games.QTE { }
 namespace Games.RM { }
@@ -312,7 +311,6 @@ namespace Games.RealmMission { }
 namespace Games.RedPoint { }
 namespace Games.Render { }
 namespace Games.RenderIT { }
-namespace Games.ResourceManager { }
 namespace Games.ResourcesManager { }
 namespace Games.Role { }
 namespace Games.Scene { }
@@ -327,7 +325,6 @@ namespace Games.ShopMall { }
 namespace Games.Skill { }
 namespace Games.SkillAfxTrack { }
 namespace Games.SkillManage { }
-namespace Games.SkillModle { }
 namespace Games.SkillSimulator { }
 namespace Games.SkillSys { }
 namespace Games.Skill_New { }
