@@ -599,9 +599,9 @@ namespace Shark
         public List<AvatarColorInfo> AvatarColors = new List<AvatarColorInfo>();
 
         private bool AvatarDataHasVal = false;
-        public SM.SMDAvatarData _AvatarData = default(SM.SMDAvatarData);
+        public SMDAvatarData _AvatarData = default(SMDAvatarData);
         [global::ProtoBuf.ProtoMember(17, IsRequired=false)]
-        public SM.SMDAvatarData AvatarData
+        public SMDAvatarData AvatarData
         {
             get{ return _AvatarData;}
             set{ _AvatarData = value; AvatarDataHasVal=true;}
@@ -664,9 +664,9 @@ namespace Shark
         }
 
         private bool QQDataHasVal = false;
-        public SM.SMDQQGameData _QQData = default(SM.SMDQQGameData);
+        public SMDQQGameData _QQData = default(SMDQQGameData);
         [global::ProtoBuf.ProtoMember(22, IsRequired=false)]
-        public SM.SMDQQGameData QQData
+        public SMDQQGameData QQData
         {
             get{ return _QQData;}
             set{ _QQData = value; QQDataHasVal=true;}
