@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Shark
 {
 	/// <summary>A row of the CommonItem table (002_Lib/Resources/Tables/FB_CommonItem.txt), filled by column name.</summary>
-	public class FB_CommonItem
+	public class FB_CommonItem : FB_CommonItemDataRecord
 	{
 		public int Id;
 		public int ClassID;

@@ -1,6 +1,6 @@
 namespace Shark
 {
-	/// <summary>A row of the CommonItemDataRecord table (002_Lib/Resources/Tables/FB_CommonItemDataRecord.txt).</summary>
+	/// <summary>What every row of the CommonItem table is (FB_CommonItem derives from it).</summary>
 	public class FB_CommonItemDataRecord
 	{
 	}
