@@ -26,10 +26,25 @@ public class PreLoadMgr
 		GameManager.gameManager.ABManager.AddLoadTask(task);
 	}
 
-	// 载入界面：先把载入背景读进来
+	private void PreloadUI(int uiId)
+	{
+		UIPathData pathData = UIPathData.GetUIPathData(uiId);
+		if (pathData != null)
+		{
+			Preload(pathData.path, (uint)EResPriority.RP_UI_PRELOAD_PATHRES);
+		}
+	}
+
+	// 载入界面
 	public void PreLoadUILoading()
 	{
-		Preload(SelectRoleUILogic.FakeLoadingPath, (uint)EResPriority.RP_UI_PRELOAD_PATHRES);
+		PreloadUI(UIInfo.LoadingWindow);
+	}
+
+	// 回登录场景时要显示的账号登录界面
+	public void PreLoadLoginUI()
+	{
+		PreloadUI(UIInfo.LoginAccount);
 	}
 
 	// 场景表里该场景的载入背景
