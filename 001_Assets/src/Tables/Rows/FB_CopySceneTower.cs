@@ -10,7 +10,7 @@ namespace Shark
 		public int LevelLimit;
 		public string Name;
 		public string RankTowerName;
-		public float RecommendPower;
+		public int RecommendPower;
 		public string TowerName;
 		public int TowerNumString;
 		public List<int> MonsterIDList = new List<int>();

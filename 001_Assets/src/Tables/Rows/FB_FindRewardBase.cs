@@ -19,7 +19,7 @@ namespace Shark
 		public long LowGoldItemCount;
 		public int LowRatio;
 		public string Name;
-		public float Ratio;
+		public int Ratio;
 		public List<int> ActicityBaseIDList = new List<int>();
 		public List<int> ParamList = new List<int>();
 

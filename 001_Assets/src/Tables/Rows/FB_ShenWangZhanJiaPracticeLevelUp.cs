@@ -11,7 +11,7 @@ namespace Shark
 		public List<int> AttrIdList = new List<int>();
 		public List<long> AttrValueList = new List<long>();
 		public List<int> LegendAttrIdList = new List<int>();
-		public List<long> LegendAttrValueList = new List<long>();
+		public List<int> LegendAttrValueList = new List<int>();
 
 		public int GetAttrIdList(int index)
 		{
@@ -43,7 +43,7 @@ namespace Shark
 			get { return LegendAttrIdList.Count; }
 		}
 
-		public long GetLegendAttrValueList(int index)
+		public int GetLegendAttrValueList(int index)
 		{
 			return LegendAttrValueList[index];
 		}

@@ -6,6 +6,7 @@ namespace Shark
 	public class FB_UIInfo
 	{
 		public int Id;
+		public int DiamondTabCount;
 		public List<string> CommonTitleTextList = new List<string>();
 		public List<string> DiamondTabDefaultSpriteList = new List<string>();
 		public List<string> DiamondTabSelectSpriteList = new List<string>();
