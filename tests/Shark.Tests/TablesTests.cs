@@ -1,6 +1,11 @@
 using Shark;
 using Xunit;
 
+// The game keeps its tables, managers and connections in statics (providers' Instance, GameManager ...), and the tests
+// go through them: LoadFBTable empties and refills every table. Tests run one at a time so that none sees another's
+// half-done state.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class TablesTests
 {
 	[Fact]

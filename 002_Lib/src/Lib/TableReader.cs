@@ -35,7 +35,6 @@ public static class TableReader
 			}
 			return s_ResourcesFolder;
 		}
-		set { s_ResourcesFolder = value; }
 	}
 
 	private static string FindResourcesFolder()
