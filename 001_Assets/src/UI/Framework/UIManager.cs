@@ -346,7 +346,7 @@ public partial class UIManager
 		{
 			return;
 		}
-		label.color = getColorByString(colorStr);
+		label.color = Instance().getColorByString(colorStr);
 	}
 
 	public static void SetSprite(UISprite sprite, string spriteName, UIAtlas atlas = null)
@@ -363,7 +363,7 @@ public partial class UIManager
 	}
 
 	/// <summary>"[rrggbbaa]" / "[rrggbb]" / "rrggbb" 转成颜色</summary>
-	public static Color getColorByString(string colorStr)
+	public Color getColorByString(string colorStr)
 	{
 		string hex = colorStr.Trim().TrimStart('[').TrimEnd(']');
 		float[] c = { 1f, 1f, 1f, 1f };
