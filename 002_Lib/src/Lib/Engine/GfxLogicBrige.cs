@@ -80,6 +80,12 @@ public partial class GfxLogicBrige
 	public bool OutOfAutoOnMainMissionLevel;
 	public int CurMainMissionId;
 	public int SceneSpecialEffectState;
+
+	// 当前场景：场景上的逻辑脚本（启动时登记），两张光照贴图的编号，远处物体的裁剪距离（按层）
+	public MonoBehaviour SceneLogic;
+	public int FirstLightMap;
+	public int SecLightMap;
+	public List<float> SceneCullParams = new List<float>();
 	public int SceneSpecialModelAndEffectState;
 
 	private bool m_bIsDynamicBone;

@@ -583,10 +583,10 @@ public class GfxEventHandler
                 strItemID = RmbData.PlatformProductId;
             }
 
-            LitJson.JsonData jsonData = SDK.ChanConnector.GetJsonData();
+            LitJson.JsonData jsonData = ChanConnector.GetJsonData();
             jsonData["event_type"] = "EventPurchaseOK";
             jsonData["ItemID"] = strItemID;
-            SDK.SdkEvent.Dot(jsonData);
+            SdkEvent.Dot(jsonData);
         }
         CEventManager.Instance.FireEvent(Shark.EEventType.Event_ShowRechargeRedPoint);
         CEventManager.Instance.FireEvent(Shark.EEventType.Event_ShowTianYuRechargeRedPoint);
