@@ -8,6 +8,13 @@ using Shark;
 /// </summary>
 public partial class GameManager
 {
+	// 服务器下发的活动配置
+	private ServerConfig m_ServerCfg = new ServerConfig();
+	public ServerConfig ServerCfg
+	{
+		get { return m_ServerCfg; }
+	}
+
 	public MissionManager MissionManager { get; private set; }
 	public TeamManager m_TeamManager;
 	public TeamManager TeamManager { get { return m_TeamManager; } }

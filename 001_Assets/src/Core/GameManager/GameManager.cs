@@ -37,40 +37,13 @@ public partial class GameManager
 		get { return m_PlayerDataPool; }
 	}
 
-	// 查看的其他玩家
-	public OtherPlayerData m_OtherPlayerData;
-	public OtherPlayerData OtherPlayerData
-	{
-		get { return m_OtherPlayerData; }
-	}
-
-	// 查看的不在线玩家的外观
-	public OfflinePlayerData OfflinePlayerData = new OfflinePlayerData();
-
-	// 登录数据（账号、服务器列表、公告）
-	public LoginData m_LoginData;
-	public LoginData LoginInfo
-	{
-		get { return m_LoginData; }
-	}
-
 	private SoundManager m_SoundManager;
 	public SoundManager SoundManager
 	{
 		get { return m_SoundManager; }
 	}
 
-	private PreLoadMgr m_PreLoadMgr;
-	public PreLoadMgr PreLoadMgr
-	{
-		get { return m_PreLoadMgr; }
-	}
 
-	// 资源加载由引擎端的 ABManager 负责
-	public ABManager ABManager
-	{
-		get { return GfxLogicBrige.Instance.ABManager; }
-	}
 
 	private ProjectorManager m_ProjectorManager;
 	public ProjectorManager ProjectorManager
@@ -78,12 +51,6 @@ public partial class GameManager
 		get { return m_ProjectorManager; }
 	}
 
-	// 服务器下发的活动配置
-	private ServerConfig m_ServerCfg;
-	public ServerConfig ServerCfg
-	{
-		get { return m_ServerCfg; }
-	}
 
 	// 当前运行的场景
 	public int m_RunningScene = (int)GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN;
@@ -100,8 +67,6 @@ public partial class GameManager
 
 	// 挂在 GameManager 上逐帧更新的逻辑组件（区域、网格控制、守护 ...）
 	private List<ComponentBase> m_ComponentBases = new List<ComponentBase>();
-	public List<MeshControlHelper> m_MeshCtrHelpers = new List<MeshControlHelper>();
-	public bool m_bChangeMeshData = false;
 
 	// 输入、场景、寻路查询
 	private PhysicHelper m_PhysicHelper = new PhysicHelper();
@@ -166,15 +131,16 @@ public partial class GameManager
 	partial void ResetManagers();
 	partial void UpdateManagers();
 	partial void UpdateObjManagers();
+	// 网络（GameManager.Network.cs）
+	partial void InitNetwork();
+	partial void TickNetwork();
+	// 捏脸网格（GameManager.Mesh.cs）
+	partial void UpdateMeshBones();
 
 	public void Awake()
 	{
 		gameManager = this;
-		m_LoginData = new LoginData();
-		m_OtherPlayerData = new OtherPlayerData();
 		m_SoundManager = new SoundManager();
-		m_PreLoadMgr = new PreLoadMgr();
-		m_ServerCfg = new ServerConfig();
 	}
 
 	public void SetProjectManager(ProjectorManager projectorManager)
@@ -192,14 +158,14 @@ public partial class GameManager
 	public void InitGame(GameObject root)
 	{
 		m_GameRoot = root;
-		NetworkSystem.Instance.Init();
+		InitNetwork();
 	}
 
 	// UnityInvoke 每帧调用
 	public void UIUpdate()
 	{
 		// 主线程处理收到的网络消息，分派给各消息处理器
-		NetworkSystem.Instance.Tick();
+		TickNetwork();
 
 		UpdateManagers();
 		m_KeyEvent.Update();
@@ -210,20 +176,9 @@ public partial class GameManager
 		}
 	}
 
-	// 捏脸改骨骼数据时，在动画之后重新套用骨骼修改
 	public void LateUpdate()
 	{
-		if (!m_bChangeMeshData)
-		{
-			return;
-		}
-		for (int i = 0; i < m_MeshCtrHelpers.Count; i++)
-		{
-			if (m_MeshCtrHelpers[i] != null)
-			{
-				m_MeshCtrHelpers[i].UpdateBones();
-			}
-		}
+		UpdateMeshBones();
 	}
 
 	// UnityPlayerInvoke 每帧调用：场景里的逻辑组件
@@ -269,59 +224,6 @@ public partial class GameManager
 		m_QuitFunction = null;
 	}
 
-	public void QuitApp()
-	{
-		NetworkSystem.Instance.Shutdown();
-		Application.Quit();
-	}
-
-	public void OnApplicationQuit()
-	{
-		NetworkSystem.Instance.Shutdown();
-	}
-
-	// 切回前台时，如果后台期间断了线而会话还在，重新连上
-	public void OnApplicationPause(bool pause)
-	{
-		if (!pause && !NetworkSystem.Instance.IsConnected && !string.IsNullOrEmpty(NetworkSystem.Instance.Session))
-		{
-			NetworkSystem.Instance.ClientReconnect();
-		}
-	}
-
-	// 断线、被顶号、切换账号：清掉这个角色的一切，回到登录场景
-	public void BackToLogin()
-	{
-		NetworkSystem.Instance.Reset(true);
-		NetworkSystem.Instance.ClearQueuedMsg();
-		NetworkSystem.Instance.CanProcessMsg = true;
-
-		Singleton<ObjManager>.Instance.RemoveAllObj();
-		m_ComponentBases.Clear();
-
-		m_PlayerDataPool = new PlayerData();
-		m_OtherPlayerData.CleanUp();
-		ResetManagers();
-
-		IsAutoCombat = false;
-		IsLadderMatch = false;
-		IsInCopyScene = false;
-		IsCopySceneEnd = false;
-		CopySceneStartTime = 0;
-		IsFisrtEnterGame = true;
-		m_bIsOpenMainChatUI = false;
-		IsShowMain = false;
-
-		LoadingWindow.LoadScene(GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN);
-	}
-
-	// 切换场景前：场景内挂的逻辑组件随场景销毁
-	public void BeforeChangeScene()
-	{
-		m_ComponentBases.Clear();
-		m_MeshCtrHelpers.Clear();
-	}
-
 	public void SetHeadIcon(UISprite sprite, int menPai, int sex)
 	{
 		if (sprite == null)
@@ -345,12 +247,6 @@ public partial class GameManager
 	public bool IsGuaJiOpen(EGuaJiGameSetType eType)
 	{
 		return BitOperator.GetBitFlag(GuaJiSetValue, (int)eType);
-	}
-
-	// 离开时自动挂机的开关（本地设置）
-	public bool GoToAutoCombatSwitch
-	{
-		get { return PlayerPreferenceData.AutoCombatWhenAFK; }
 	}
 
 	public bool CheckIsSceneCopyMap()

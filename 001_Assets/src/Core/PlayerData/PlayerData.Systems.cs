@@ -6,6 +6,8 @@ using Shark;
 /// </summary>
 public partial class PlayerData
 {
+	// 捏脸
+	public KneadFaceData KneadFaceData = new KneadFaceData();
 	public ZhanJiaData ZhanJiaData = new ZhanJiaData();
 	public XingHunData XingHunData = new XingHunData();
 	public WorldBossData WorldBossData = new WorldBossData();

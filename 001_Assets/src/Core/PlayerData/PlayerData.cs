@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Shark;
-using Games.Item;
 
 /// <summary>
 /// 主角色的数据池（GameManager.gameManager.PlayerDataPool）：服务器消息的处理器填写，界面读取。
@@ -15,42 +14,6 @@ public partial class PlayerData
 	{
 		get { return m_AttrData; }
 	}
-
-	// 背包：格子数 = 默认格子 + 元宝解锁的格子
-	public CItemContainer m_oBackPack = new CItemContainer(0);
-	public CItemContainer BackPack
-	{
-		get { return m_oBackPack; }
-	}
-	private int m_nBagSizeDefault = 0;
-	public int BagSizeDefault
-	{
-		get { return m_nBagSizeDefault; }
-		set
-		{
-			m_nBagSizeDefault = value;
-			m_oBackPack.ContainerSize = TotalBagSize;
-		}
-	}
-	private int m_nBagSizeYBUnlock = 0;
-	public int BagSizeYBUnlock
-	{
-		get { return m_nBagSizeYBUnlock; }
-		set
-		{
-			m_nBagSizeYBUnlock = value;
-			m_oBackPack.ContainerSize = TotalBagSize;
-		}
-	}
-	public int TotalBagSize
-	{
-		get { return m_nBagSizeDefault + m_nBagSizeYBUnlock; }
-	}
-
-	// 身上的装备（一套 8 个部位）
-	public CItemContainer EquipPack = new CItemContainer(8);
-	// 临时背包：放不进背包的物品先放这里
-	public CItemContainer TmpBackPack = new CItemContainer(0);
 
 	// 当前场景
 	public int CurSceneClassId = -1;
@@ -67,8 +30,7 @@ public partial class PlayerData
 	// 进入场景时服务器下发的主角信息
 	public EnterSceneCache EnterSceneCache = new EnterSceneCache();
 
-	// 捏脸 / 创建角色
-	public KneadFaceData KneadFaceData = new KneadFaceData();
+	// 创建角色
 	public int CreatePlayerRandomId = 1;
 	public bool IsFirstChar = false;
 
