@@ -1,17 +1,17 @@
-// MoneyType: enum, written from its uses in 18 files of the tree.
+// MoneyType: static class of constants (the code hands its members to int parameters and compares them with ints), written from its uses in 18 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum MoneyType
+	public static class MoneyType
 	{
-		BindGold = 0,
-		GameMoney = 1,
-		MONEY_HAXLECOIN = 2,
-		MONEY_ITEM = 3,
-		MONEY_TICKET = 4,
-		MoneyType_JieYuanPoint = 5,
-		MoneyType_XiuWei = 6,
-		MoneyType_ZaoHua = 7,
+		public const int BindGold = 0;
+		public const int GameMoney = 1;
+		public const int MONEY_HAXLECOIN = 2;
+		public const int MONEY_ITEM = 3;
+		public const int MONEY_TICKET = 4;
+		public const int MoneyType_JieYuanPoint = 5;
+		public const int MoneyType_XiuWei = 6;
+		public const int MoneyType_ZaoHua = 7;
 	}
 }

@@ -1,10 +1,10 @@
-// LayerDefine: enum, written from its uses in 1 file of the tree.
+// LayerDefine: static class of constants (the code hands its members to int parameters and compares them with ints), written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum LayerDefine
+	public static class LayerDefine
 	{
-		UI_ALL = 0,
+		public const int UI_ALL = 0;
 	}
 }

@@ -1,10 +1,10 @@
-// DestinyUI_Unlocking: enum, written from its uses in 1 file of the tree.
+// DestinyUI_Unlocking: static class of constants (the code hands its members to int parameters and compares them with ints), written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum DestinyUI_Unlocking
+	public static class DestinyUI_Unlocking
 	{
-		LT_NatalChart = 0,
+		public const int LT_NatalChart = 0;
 	}
 }

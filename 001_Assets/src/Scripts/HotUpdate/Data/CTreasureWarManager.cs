@@ -1,11 +1,11 @@
-// CTreasureWarManager: enum, written from its uses in 1 file of the tree.
+// CTreasureWarManager: static class of constants (the code hands its members to int parameters and compares them with ints), written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum CTreasureWarManager
+	public static class CTreasureWarManager
 	{
-		TreasureSceneId = 0,
-		TreasureSceneId2 = 1,
+		public const int TreasureSceneId = 0;
+		public const int TreasureSceneId2 = 1;
 	}
 }

@@ -1,10 +1,10 @@
-// XianDongWorldBossList: enum, written from its uses in 1 file of the tree.
+// XianDongWorldBossList: static class of constants (the code hands its members to int parameters and compares them with ints), written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum XianDongWorldBossList
+	public static class XianDongWorldBossList
 	{
-		WorldBossCDTime = 0,
+		public const int WorldBossCDTime = 0;
 	}
 }

@@ -1,10 +1,10 @@
-// ENPCINTERACTION: enum, written from its uses in 1 file of the tree.
+// ENPCINTERACTION: static class of constants (the code hands its members to int parameters and compares them with ints), written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum ENPCINTERACTION
+	public static class ENPCINTERACTION
 	{
-		ENPCINTERACTION_TEAMBUILD = 0,
+		public const int ENPCINTERACTION_TEAMBUILD = 0;
 	}
 }

@@ -1,13 +1,13 @@
-// EquipAppearence: enum, written from its uses in 1 file of the tree.
+// EquipAppearence: static class of constants (the code hands its members to int parameters and compares them with ints), written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum EquipAppearence
+	public static class EquipAppearence
 	{
-		Clothes = 0,
-		ClothesEx = 1,
-		Shoes = 2,
-		Weapon = 3,
+		public const int Clothes = 0;
+		public const int ClothesEx = 1;
+		public const int Shoes = 2;
+		public const int Weapon = 3;
 	}
 }

@@ -1,7 +1,7 @@
-// eUpAndRedPointType: enum, written from its uses in 1 file of the tree.
+// eUpAndRedPointType: static class of constants (the code hands its members to int parameters and compares them with ints), written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
-public enum eUpAndRedPointType
+public static class eUpAndRedPointType
 {
-	eUpAndRedPointType_StarSoulShenPuJinHuaUp = 0,
+	public const int eUpAndRedPointType_StarSoulShenPuJinHuaUp = 0;
 }

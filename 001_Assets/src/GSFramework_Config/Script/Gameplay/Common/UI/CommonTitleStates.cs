@@ -1,10 +1,10 @@
-// CommonTitleStates: enum, written from its uses in 1 file of the tree.
+// CommonTitleStates: static class of constants (the code hands its members to int parameters and compares them with ints), written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum CommonTitleStates
+	public static class CommonTitleStates
 	{
-		BtnWiki = 0,
+		public const int BtnWiki = 0;
 	}
 }

@@ -7,12 +7,12 @@ namespace Shark
 	{
 		public const int Tab_WarPetEvolve = 0;
 
-		public enum TabType
+		public static class TabType
 		{
-			EvolveInfo = 0,
-			TianFu = 1,
-			WarPetStarUpgradeView = 2,
-			WarPetTactical = 3,
+			public const int EvolveInfo = 0;
+			public const int TianFu = 1;
+			public const int WarPetStarUpgradeView = 2;
+			public const int WarPetTactical = 3;
 		}
 	}
 }

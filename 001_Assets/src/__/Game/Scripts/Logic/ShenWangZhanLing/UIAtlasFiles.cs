@@ -1,7 +1,7 @@
-// UIAtlasFiles: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// UIAtlasFiles: static class of atlas names (UIManager.SetSprite takes the atlas by name), written from its use in 1 file of the tree.
+// Each value is the atlas name that the member names; no other value is fixed by the code.
 
-public enum UIAtlasFiles
+public static class UIAtlasFiles
 {
-	ShenWangZhanLing = 0,
+	public const string ShenWangZhanLing = "ShenWangZhanLing";
 }

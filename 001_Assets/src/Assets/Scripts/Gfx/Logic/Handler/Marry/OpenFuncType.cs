@@ -1,13 +1,13 @@
-// OpenFuncType: enum, written from its uses in 3 files of the tree.
+// OpenFuncType: static class of constants (the code hands its members to int parameters and compares them with ints), written from its uses in 3 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Shark
 {
-	public enum OpenFuncType
+	public static class OpenFuncType
 	{
-		MergeEquip = 0,
-		OpenWenYuTiShi = 1,
-		OpenWenYuTiShi2 = 2,
-		OpenWenYuTiShi3 = 3,
+		public const int MergeEquip = 0;
+		public const int OpenWenYuTiShi = 1;
+		public const int OpenWenYuTiShi2 = 2;
+		public const int OpenWenYuTiShi3 = 3;
 	}
 }

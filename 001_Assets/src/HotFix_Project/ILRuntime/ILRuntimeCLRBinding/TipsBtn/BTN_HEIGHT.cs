@@ -1,9 +1,0 @@
-// BTN_HEIGHT: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
-
-namespace Games.Common
-{
-	public enum BTN_HEIGHT
-	{
-	}
-}
