@@ -77,14 +77,11 @@ namespace DashFire { }
 namespace Data { }
 namespace DataCenter { }
 namespace DataPool { }
-namespace DataProvider { }
 namespace DataTable { }
 namespace Decode { }
-namespace DestinyCamera { }
 namespace ETClient { }
 namespace ETSerialize { }
 namespace ETSerialize.ETDatabase { }
-namespace Effect { }
 namespace Engine { }
 namespace Engine.Utility { }
 namespace Enums { }
@@ -141,6 +138,7 @@ namespace GameProtocol { }
 namespace GameRes { }
 namespace GameResource { }
 namespace GameStateData { }
+namespace GameSystem { }
 namespace GameStruct { }
 namespace GameTable { }
 namespace GameTool.Forge_Begin { }
@@ -377,7 +375,6 @@ namespace Games.YYPay { }
 namespace Gap { }
 namespace GfxFramework { }
 namespace GfxModule { }
-namespace GlobeDefine { }
 namespace Gst.World { }
 namespace ILRuntimeWrap { }
 namespace IxleVo { }
