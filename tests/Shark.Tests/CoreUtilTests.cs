@@ -71,4 +71,16 @@ public class CoreUtilTests
 		Assert.Equal("Tip: Not enough gold", StrDictionary.GetServerDictionaryFormatString("Tip: #{990002}"));
 		Assert.Equal("#{990003}", StrDictionary.GetClientDictionaryString(990003, 1));
 	}
+
+	[Fact]
+	public void FunctionOpenBitsAreReadFromTheServersBytesLowestBitFirst()
+	{
+		byte[] flags = new byte[] { 0x05, 0x80 };
+		Assert.True(BitOperator.GetBitFlag(flags, 0));
+		Assert.False(BitOperator.GetBitFlag(flags, 1));
+		Assert.True(BitOperator.GetBitFlag(flags, 2));
+		Assert.True(BitOperator.GetBitFlag(flags, 15));
+		Assert.False(BitOperator.GetBitFlag(flags, 16));
+		Assert.Equal(6, BitOperator.SetBitFlag(BitOperator.SetBitFlag(7, 0, false), 2, true));
+	}
 }

@@ -1,6 +1,6 @@
 /// <summary>
 /// Reads and sets single bits of the flag words the server sends (function-open flags, mission data, settings).
-/// Bit 0 is the lowest bit.
+/// Bit 0 is the lowest bit; in a byte array, bit 8 is the lowest bit of the second byte.
 /// </summary>
 public static class BitOperator
 {
@@ -30,14 +30,19 @@ public static class BitOperator
 		return (value & (1UL << index)) != 0;
 	}
 
-	public static bool GetBitFlag(int value, EBitFlagEnum flag)
+	// flags sent as bytes (PlayerData.FunctionOpen): bit index of byte index / 8, lowest bit first
+	public static bool GetBitFlag(byte[] flags, int index)
 	{
-		return GetBitFlag(value, (int)flag);
+		if (flags == null || index < 0 || index / 8 >= flags.Length)
+		{
+			return false;
+		}
+		return (flags[index / 8] & (1 << (index % 8))) != 0;
 	}
 
-	public static bool GetBitFlag(long value, EBitFlagEnum flag)
+	public static bool GetBitFlag(byte[] flags, EBitFlagEnum flag)
 	{
-		return GetBitFlag(value, (int)flag);
+		return GetBitFlag(flags, (int)flag);
 	}
 
 	public static int SetBitFlag(int value, int index, bool set)

@@ -37,7 +37,7 @@ namespace Shark
 		}
 
 		// the stamp of the period that is running now (the stored stamp nOld is compared with it by the caller)
-		public static int CheckRefreshTime(int nOld, ERefreshType type = ERefreshType.ERT_NULL)
+		public static int CheckRefreshTime(long nOld, ERefreshType type = ERefreshType.ERT_NULL)
 		{
 			DateTime now = GetCurServerDateTime();
 			string name = type.ToString();
