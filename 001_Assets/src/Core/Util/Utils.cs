@@ -201,6 +201,19 @@ public partial class Utils
 		MyListPool<int>.Recycle(list);
 	}
 
+	// places that name their item show type here
+	public enum ItemShowType
+	{
+		BaiWan,
+		parentHongBaoPanel,
+		PayGiftPack,
+	}
+
+	public static int GetBitNumOfItemShowTypeList(ItemShowType type)
+	{
+		return GetBitNumOfItemShowTypeList((int)type);
+	}
+
 	// Which parts of an item cell a place shows (bits of UIItemCtrl's ItemOfShowType / EItemQualityCompenent ...).
 	// The game's show-type table is not in the tree: every place shows every part.
 	public static int GetBitNumOfItemShowTypeList(int nShowTypeId)
