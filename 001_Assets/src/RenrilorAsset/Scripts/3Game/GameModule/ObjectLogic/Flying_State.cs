@@ -1,10 +1,11 @@
-// Flying_State: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Flying_State: static class naming fly states, written from its use in 1 file of the tree, where Flying_State.Land is compared
+// with the player's GameDefine_Globe.FLY_STATE; so its member is that state (Land = STATE_LAND), not a number of its own.
+using Games.GlobeDefine;
 
 namespace Shark
 {
-	public enum Flying_State
+	public static class Flying_State
 	{
-		Land = 0,
+		public const GameDefine_Globe.FLY_STATE Land = GameDefine_Globe.FLY_STATE.STATE_LAND;
 	}
 }
