@@ -7,6 +7,7 @@ using Shark;
 using System.Text;
 using UnityEngine;
 using System.Collections.Generic;
+using GlobeDefine = Games.GlobeDefine;
 
 public class XianShiMiaoSha2 : ComponentBase
 {

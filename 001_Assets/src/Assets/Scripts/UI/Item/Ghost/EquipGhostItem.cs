@@ -3,6 +3,7 @@ using Games.Item;
 using Shark;
 using System.Text;
 using UnityEngine;
+using GlobeDefine = Games.GlobeDefine;
 
 public class EquipGhostItem : ComponentBase
 {

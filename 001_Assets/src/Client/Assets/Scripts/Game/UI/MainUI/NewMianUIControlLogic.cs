@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Games;
 using Shark;
+using GlobeDefine = Games.GlobeDefine;
 
 public partial class NewMianUIControlLogic : ComponentBase
 {

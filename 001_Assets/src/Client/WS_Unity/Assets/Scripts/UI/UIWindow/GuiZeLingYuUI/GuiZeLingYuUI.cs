@@ -6,6 +6,7 @@ using Games;
 using Games.GlobeDefine;
 using Games.Item;
 using Games.FakeObject;
+using GlobeDefine = Games.GlobeDefine;
 
 public class GuiZeLingYuUI : ComponentBase
 {
