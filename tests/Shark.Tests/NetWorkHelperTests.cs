@@ -145,4 +145,90 @@ public class NetWorkHelperTests
 			server.Stop();
 		}
 	}
+
+	static string ShippedReplyFile()
+	{
+		for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+		{
+			string path = Path.Combine(dir.FullName, "stubs", "GameServer", "login-path.replies");
+			if (File.Exists(path))
+			{
+				return path;
+			}
+		}
+		throw new FileNotFoundException("stubs/GameServer/login-path.replies");
+	}
+
+	static List<object> Receive(NetWorkHelper net, List<object> received, int count)
+	{
+		DateTime until = DateTime.Now.AddSeconds(5);
+		while (received.Count < count && DateTime.Now < until)
+		{
+			net.OnRecvMessage();
+		}
+		Assert.Equal(count, received.Count);
+		List<object> got = new List<object>(received);
+		received.Clear();
+		return got;
+	}
+
+	// The way from login to the scene as the shipped reply file plays it: each client message is printed by the
+	// server and answered with the path's next server messages.
+	[Fact]
+	public void TheLoginPathReplyFileAnswersEachStep()
+	{
+		MessageJson json = new MessageJson();
+		LineLog printed = new LineLog();
+		GameServer server = new GameServer(json, ReplyBook.Load(ShippedReplyFile(), json), printed, TextWriter.Null);
+		server.Start(0);
+		try
+		{
+			NetWorkHelper net = NetWorkHelper.Instance;
+			List<object> received = new List<object>();
+			net.m_ActOnConnect = () => { };
+			net.m_ActProcessData = msg => { received.Add(msg); };
+			net.m_ActOnDisConnect = reason => { };
+			net.ShowConnectFail = desc => { throw new Exception("connect failed: " + desc); };
+			net.ConnectServer("127.0.0.1", server.Port);
+
+			Msg_CS_Ask_Login login = new Msg_CS_Ask_Login();
+			login.strAccount = "tester";
+			net.SendMessage(login);
+			Assert.StartsWith("Msg_CS_Ask_Login {", printed.Next());
+			List<object> got = Receive(net, received, 2);
+			GC_LOGIN_RET ret = Assert.IsType<GC_LOGIN_RET>(got[0]);
+			Assert.Equal(0, ret.result);
+			Assert.False(string.IsNullOrEmpty(ret.session));
+			GC_CharList list = Assert.IsType<GC_CharList>(got[1]);
+			Assert.Equal(2, list.CharLst.Count);
+			Assert.False(string.IsNullOrEmpty(list.CharLst[0].CharName));
+			Assert.True(list.CharLst[0].CharLvl > 0);
+
+			CG_CreateChar create = new CG_CreateChar();
+			create.CharName = "Qingyun";
+			net.SendMessage(create);
+			Assert.StartsWith("CG_CreateChar {", printed.Next());
+			GC_RetCreateChar created = Assert.IsType<GC_RetCreateChar>(Assert.Single(Receive(net, received, 1)));
+			Assert.Equal(0, created.CreateResult);
+			Assert.Equal("Qingyun", created.CharData.CharName);
+
+			CG_SelectChar select = new CG_SelectChar();
+			select.SelectCharGuid = list.CharLst[0].CharGuid;
+			net.SendMessage(select);
+			Assert.Equal("CG_SelectChar {\"SelectCharGuid\":" + list.CharLst[0].CharGuid + "}", printed.Next());
+			Assert.IsType<GC_ENTER_SCENE>(Assert.Single(Receive(net, received, 1)));
+
+			net.SendMessage(new CG_ENTER_SCENE_OK());
+			Assert.StartsWith("CG_ENTER_SCENE_OK {", printed.Next());
+			got = Receive(net, received, 2);
+			GC_CREATE_PLAYER player = Assert.IsType<GC_CREATE_PLAYER>(got[0]);
+			Assert.Equal(list.CharLst[0].CharName, player.name);
+			Assert.IsType<GC_UserBaseData>(got[1]);
+		}
+		finally
+		{
+			NetWorkHelper.Instance.Disconnect();
+			server.Stop();
+		}
+	}
 }
