@@ -7,7 +7,7 @@ public class GC_ZhanJiaMakeOrPracticeHandler
 	public static void Execute(object msg)
 	{
 		GC_ZhanJiaMakeOrPractice vMsg = msg as GC_ZhanJiaMakeOrPractice;
-		if (vMsg == null || vMsg.LevelData == null)
+		if (vMsg == null)
 		{
 			return;
 		}
