@@ -1,4 +1,5 @@
 using UnityEngine;
+using Shark;
 
 public class ArtifactUIBlur : ComponentBase
 {

@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using Shark;
 
 public class LockCardExpandPanel:ComponentBase {
 	private int m_ItemBitNum;// 列表红心位数
