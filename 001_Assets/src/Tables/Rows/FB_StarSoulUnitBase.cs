@@ -18,7 +18,7 @@ namespace Shark
 		public int UnlockDescStrId;
 		public int GetItemNum;
 		public bool IsShowOnUI;
-		public int ItemIcon;
+		public string ItemIcon;
 		public int JuHunItemCount;
 		public int MaxLevel;
 		public string Name;
