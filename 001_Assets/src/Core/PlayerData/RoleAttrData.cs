@@ -7,7 +7,12 @@ using Shark;
 public class RoleAttrData
 {
 	public int Level = 0;
-	public int MenPai = -1;
+	public int m_MenPai = -1;
+	public int MenPai
+	{
+		get { return m_MenPai; }
+		set { m_MenPai = value; }
+	}
 	public int m_Sex = 0;
 	public int Sex
 	{
