@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Games.GlobeDefine;
 using Shark;
+using Games.Scene;
 
 /// <summary>
 /// 游戏逻辑总管理
@@ -67,6 +68,13 @@ public partial class GameManager
 
 	// 挂在 GameManager 上逐帧更新的逻辑组件（区域、网格控制、守护 ...）
 	private List<ComponentBase> m_ComponentBases = new List<ComponentBase>();
+
+	// 当前场景的各类根节点和假模型节点，场景逻辑启动时建好
+	private ActiveScene m_ActiveScene = new ActiveScene();
+	public ActiveScene ActiveScene
+	{
+		get { return m_ActiveScene; }
+	}
 
 	// 输入、场景、寻路查询
 	private PhysicHelper m_PhysicHelper = new PhysicHelper();
