@@ -76,6 +76,9 @@ public partial class GameManager
 		get { return m_ActiveScene; }
 	}
 
+	// 场景的表现层逻辑（GfxLogicBrige.Instance.SceneLogic），场景逻辑启动时记下，销毁时清空
+	public MonoBehaviour SceneLogic;
+
 	// 输入、场景、寻路查询
 	private PhysicHelper m_PhysicHelper = new PhysicHelper();
 	public PhysicHelper PhysicHelper
