@@ -6,12 +6,10 @@ using UnityEngine;
 //   m_lstUIButton[1] MoreInfo       说明按钮（有说明文字时显示）
 //   m_lstLabel[0]    Title          标题
 //   m_lstLabel[1..4] Money0..3/Num  四个货币的数量
-//   m_lstSprite[0..3] Money0..3/Icon 四个货币的图标
 //   m_lstGameObj[0..3] Money0..3    四个货币栏（类型无效时隐藏）
 //   m_lstGameObj[4..7] Money0..3/Add 货币栏上的 "+"
 //   m_lstGameObj[8]  MoneyOpt       可选的第五个货币栏（SetMoneyOpt / SetMoneyOptShow）
 //   m_lstLabel[5]    MoneyOpt/Num
-//   m_lstSprite[4]   MoneyOpt/Icon
 
 /// <summary>
 /// 界面通用标题栏：标题取 UI 表（FB_UIInfo）的 CommonTitleText，关闭按钮关闭所属界面（或调用 closeCallBack），
@@ -34,12 +32,10 @@ public class UICommonTitle : ComponentBase
 	private GameObject[] m_MoneyObj = new GameObject[MONEY_SLOT_COUNT];
 	private GameObject[] m_MoneyAdd = new GameObject[MONEY_SLOT_COUNT];
 	private UILabel[] m_MoneyNum = new UILabel[MONEY_SLOT_COUNT];
-	private UISprite[] m_MoneyIcon = new UISprite[MONEY_SLOT_COUNT];
 	private MONEYTYPE[] m_MoneyType = new MONEYTYPE[MONEY_SLOT_COUNT];
 	private bool[] m_MoneyValid = new bool[MONEY_SLOT_COUNT];
 	private GameObject m_MoneyOptObj;
 	private UILabel m_MoneyOptNum;
-	private UISprite m_MoneyOptIcon;
 	private MONEYTYPE m_MoneyOptType;
 	private bool m_bMoneyOpt;
 	private bool m_bBound;
@@ -64,13 +60,11 @@ public class UICommonTitle : ComponentBase
 		for (int i = 0; i < MONEY_SLOT_COUNT; i++)
 		{
 			m_MoneyNum[i] = attrList.m_lstLabel[1 + i];
-			m_MoneyIcon[i] = attrList.m_lstSprite[i];
 			m_MoneyObj[i] = attrList.m_lstGameObj[i];
 			m_MoneyAdd[i] = attrList.m_lstGameObj[4 + i];
 		}
 		m_MoneyOptObj = attrList.m_lstGameObj[8];
 		m_MoneyOptNum = attrList.m_lstLabel[5];
-		m_MoneyOptIcon = attrList.m_lstSprite[4];
 		m_MoneyOptObj.SetActive(false);
 	}
 
@@ -123,7 +117,6 @@ public class UICommonTitle : ComponentBase
 			if (valid)
 			{
 				m_MoneyType[i] = moneyTypes[i];
-				UIManager.SetSprite(m_MoneyIcon[i], Utils.GetMoneyIcon(moneyTypes[i]));
 			}
 		}
 		RefreshMoney();
@@ -144,7 +137,6 @@ public class UICommonTitle : ComponentBase
 	{
 		Bind();
 		m_MoneyOptType = moneyType;
-		UIManager.SetSprite(m_MoneyOptIcon, Utils.GetMoneyIcon(moneyType));
 		RefreshMoney();
 	}
 
