@@ -195,11 +195,12 @@ public class NetWorkHelperTests
 			login.strAccount = "tester";
 			net.SendMessage(login);
 			Assert.StartsWith("Msg_CS_Ask_Login {", printed.Next());
-			List<object> got = Receive(net, received, 2);
+			List<object> got = Receive(net, received, 3);
 			GC_LOGIN_RET ret = Assert.IsType<GC_LOGIN_RET>(got[0]);
 			Assert.Equal(0, ret.result);
 			Assert.False(string.IsNullOrEmpty(ret.session));
-			GC_CharList list = Assert.IsType<GC_CharList>(got[1]);
+			Assert.Equal(20261201, Assert.IsType<GC_ServerConfig>(got[1]).DataServerOpen);
+			GC_CharList list = Assert.IsType<GC_CharList>(got[2]);
 			Assert.Equal(2, list.CharLst.Count);
 			Assert.False(string.IsNullOrEmpty(list.CharLst[0].CharName));
 			Assert.True(list.CharLst[0].CharLvl > 0);

@@ -6,7 +6,8 @@ namespace Shark
 	// base ids of the running activities (recharge, festival shop/drop/sign-in, merged-server events, card events, ...).
 	// GCServerConfigHandler copies it into GameManager.ServerCfg (ServerConfig). Times are DateTime ticks, the opening
 	// date is yyyymmdd. The members are the ones the client reads; the tags follow the order they are read in.
-	// The message id is not known from the client: the class carries no [Message] until one is given.
+	// No file of the tree gives its message id: it takes the first id above all others (GameOpcode, EMessageCode).
+	[global::Message(2228)]
 	[global::ProtoBuf.ProtoContract()]
 	public class GC_ServerConfig
 	{
