@@ -44,14 +44,11 @@ public partial class GameManager
 		get { return m_SoundManager; }
 	}
 
-
-
 	private ProjectorManager m_ProjectorManager;
 	public ProjectorManager ProjectorManager
 	{
 		get { return m_ProjectorManager; }
 	}
-
 
 	// 当前运行的场景
 	public int m_RunningScene = (int)GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN;
