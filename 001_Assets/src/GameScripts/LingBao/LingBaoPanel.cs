@@ -10,7 +10,7 @@ using Games.GlobeDefine;
 using Shark;
 using UnityEngine;
 using Games.FakeObject;
-using StrDictionary = GameMain.GlobefDefine.StrDictionary;
+using StrDictionary = global::StrDictionary;
 using ClientConstDefine;
 
 public class LingBaoPanel : ComponentBase
