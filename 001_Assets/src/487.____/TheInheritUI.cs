@@ -547,7 +547,7 @@ public partial class TheInheritUI : ComponentBase
         {
 
             FB_TheInherit data = FB_TheInheritProvider.Instance.GetDataById(curChapter); 
-            PlayerDataPool pdp = GameManager.gameManager.PlayerDataPool;
+            PlayerData pdp = GameManager.gameManager.PlayerDataPool;
             SMDHonorData hd = pdp.HonorData;
             bool isUpate = true;
             for (int i = 0; i < data.AchievementIDListLength; i++)
@@ -714,7 +714,7 @@ public partial class TheInheritUI : ComponentBase
                 rewardHasGot.SetActive(false);
                 progressLabel.gameObject.SetActive(true);
                 int prog = 0, total = 0;
-                PlayerDataPool pdp = GameManager.gameManager.PlayerDataPool;
+                PlayerData pdp = GameManager.gameManager.PlayerDataPool;
                 SMDHonorData hd = pdp.HonorData;
                 for (int i = 0; i < data.Count; i++)
                 {

@@ -504,7 +504,7 @@ namespace Games.Item
                     if (ObjManager.GetInstance() == null || ObjManager.GetInstance().m_MainPlayer == null) {
                         return false;
                     }
-                    PlayerDataPool pool = GameManager.gameManager.PlayerDataPool;
+                    PlayerData pool = GameManager.gameManager.PlayerDataPool;
                     FB_OccupationBase occBase = FB_OccupationBaseProvider.Instance.GetDataById(pool.m_AttrData.m_MenPai);
                     if (occBase != null) {
                         FB_RoleBaseAttr rolebase = FB_RoleBaseAttrProvider.Instance.GetDataById(occBase.RoleBaseId);
