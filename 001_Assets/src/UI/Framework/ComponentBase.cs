@@ -14,7 +14,15 @@ public class ComponentBase : MonoBehaviour
 	private bool m_bInited;
 	private readonly List<int> m_lstTimer = new List<int>();
 	private readonly List<IEnumerator> m_lstCoroutine = new List<IEnumerator>();
-	private UpdateTimerType m_UpdateTimerType = UpdateTimerType.FRAME;
+	/// <summary>CreateUpdateTimer 登记的刷新节奏（TimerManager.RemoveUpdateTimer 用它注销）</summary>
+	protected Shark.UpdateTimerType updateTimerType = Shark.UpdateTimerType.FRAME;
+
+	/// <summary>刷新节奏的常量（子类写 UpdateTimerType.FRAME 或 ComponentBase.UpdateTimerType.FRAME）</summary>
+	public static class UpdateTimerType
+	{
+		public const Shark.UpdateTimerType FRAME = Shark.UpdateTimerType.FRAME;
+		public const Shark.UpdateTimerType OneThousand = Shark.UpdateTimerType.OneThousand;
+	}
 
 	/// <summary>Awake 已经跑过（由 ProcessInit / ComponentFactory 挂载时记下）</summary>
 	public bool IsInited
@@ -130,7 +138,7 @@ public class ComponentBase : MonoBehaviour
 			StopCoroutine(m_lstCoroutine[i]);
 		}
 		m_lstCoroutine.Clear();
-		TimerManager.Inst.RemoveUpdateTimer(m_UpdateTimerType, this);
+		TimerManager.Inst.RemoveUpdateTimer(updateTimerType, this);
 	}
 
 	public void SetRootObjActive(bool active)
@@ -142,9 +150,9 @@ public class ComponentBase : MonoBehaviour
 	}
 
 	/// <summary>登记本组件的 Update 刷新（FRAME 每帧，OneThousand 每秒）；组件是 MonoBehaviour，Update 由引擎每帧调用，登记供 TimerManager.RemoveUpdateTimer 注销</summary>
-	public void CreateUpdateTimer(UpdateTimerType type = UpdateTimerType.FRAME)
+	public void CreateUpdateTimer(Shark.UpdateTimerType type = Shark.UpdateTimerType.FRAME)
 	{
-		m_UpdateTimerType = type;
+		updateTimerType = type;
 		TimerManager.Inst.CreateUpdateTimer(type, this);
 	}
 
