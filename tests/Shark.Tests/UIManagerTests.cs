@@ -41,4 +41,28 @@ public class UIManagerTests
 		Assert.Null(UIManager.GetUIByUIInfo(UIInfo.MessageBox));
 		Assert.False(UIManager.IsAlreadyOpen(UIInfo.MessageBox));
 	}
+
+	[Fact]
+	public void ACountDownBoxPressesOkByItselfWhenTheTimeIsUp()
+	{
+		int okCount = 0;
+		MessageBoxLogic.OpenOKCancelCountDownBox("leave?", null, () => okCount++, null, NGUIText.Alignment.Left, 3);
+		GameObject box = UIManager.GetUIByUIInfo(UIInfo.MessageBox);
+		Assert.NotNull(box);
+		Assert.EndsWith("(3)", Label(box, "OKBtn/Label").text);
+
+		for (int frame = 0; frame < 25; frame++)
+		{
+			EngineLoop.Tick(0.1f);
+		}
+		Assert.EndsWith("(1)", Label(box, "OKBtn/Label").text);
+		Assert.Equal(0, okCount);
+
+		for (int frame = 0; frame < 10; frame++)
+		{
+			EngineLoop.Tick(0.1f);
+		}
+		Assert.Equal(1, okCount);
+		Assert.Null(UIManager.GetUIByUIInfo(UIInfo.MessageBox));
+	}
 }
