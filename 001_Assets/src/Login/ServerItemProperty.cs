@@ -57,6 +57,9 @@ public class ServerItemProperty : ComponentBase
 		{
 			m_faceContainer.SetActive(false);
 		}
+		// 显示在 Awake 之前设下的区服名与选中状态
+		ServerName = m_ServerName;
+		Selected = m_bSelected;
 	}
 
 	public string ServerName
