@@ -62,13 +62,13 @@ def main():
         return
     if len(sys.argv) < 2 or sys.argv[1] != "try":
         sys.exit(__doc__)
+    first = set(subprocess.run(["git", "ls-tree", "-r", "--name-only", FIRST], capture_output=True, text=True,
+                               cwd=ROOT).stdout.split())
     paths = sys.argv[2:]
     if paths:
         take = [p for p in entries if any(p == q or p.startswith(q.rstrip("/") + "/") for q in paths)]
     else:
-        take = [p for p, why in entries.items() if why == NOT_YET]
-    first = set(subprocess.run(["git", "ls-tree", "-r", "--name-only", FIRST], capture_output=True, text=True,
-                               cwd=ROOT).stdout.split())
+        take = [p for p, why in entries.items() if why == NOT_YET and p in first]
     taken = set(take)
     for p in take:
         del entries[p]
