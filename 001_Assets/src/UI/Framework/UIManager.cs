@@ -429,4 +429,26 @@ public partial class UIManager
 			delLoad(instGo, param);
 		}
 	}
+
+	/// <summary>实例化编号 uiId 的格子预制体并回调（同 LoadUISubPanel）</summary>
+	public static void LoadItem(int uiId, UILoadTask.OnLoadUIItemDelegate delLoad, object param = null)
+	{
+		LoadUISubPanel(uiId, delLoad, param);
+	}
+
+	/// <summary>把滚动区移到裁剪偏移 (fOffsetX, fOffsetY) 处；bSpring 为缓动过去（这里直接到位）</summary>
+	public static void SetScrollViewOffset(UIScrollView scrollView, float fOffsetY, bool bSpring, float fOffsetX = 0f)
+	{
+		if (scrollView == null)
+		{
+			return;
+		}
+		UIPanel panel = scrollView.panel;
+		if (panel == null)
+		{
+			return;
+		}
+		Vector2 cur = panel.clipOffset;
+		scrollView.MoveRelative(new Vector3(cur.x - fOffsetX, cur.y - fOffsetY, 0f));
+	}
 }
