@@ -2,7 +2,7 @@ using Shark;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using GfxLogicBrige;
+using static GfxLogicBrige;
 using UI.Guild;
 using UI;
 using UnityEngine;

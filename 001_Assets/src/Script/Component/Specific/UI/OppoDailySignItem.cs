@@ -1,7 +1,7 @@
 using UnityEngine;
 using Shark;
 using Games.Item;
-using GfxLogicBrige;
+using static GfxLogicBrige;
 
 public class OppoDailySignItem : ComponentBase
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Shark;
 using Games.Item;
-using GfxLogicBrige;
+using static GfxLogicBrige;
 using System;
 
 public class OppoPrivilegeUI : ComponentBase

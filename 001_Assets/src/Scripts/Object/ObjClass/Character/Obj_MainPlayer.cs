@@ -1,5 +1,5 @@
 using UnityEngine;
-using GfxLogicBrige;
+using static GfxLogicBrige;
 using Shark;
 using Games;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using LitJson;
 using System.Linq;
 using Games.GlobeDefine;
-using GfxLogicBrige;
+using static GfxLogicBrige;
 using UnityEngine;
 using activity2;
 using Shark;
