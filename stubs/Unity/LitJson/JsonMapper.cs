@@ -11,6 +11,8 @@ namespace LitJson
 
 		public static JsonData ToObject(string json)
 		{
+			// no text, no data: callers test the result for null (LoginUI's SDK login with an empty message)
+			if (string.IsNullOrWhiteSpace(json)) return null;
 			using (JsonTextReader reader = new JsonTextReader(new StringReader(json)) { DateParseHandling = DateParseHandling.None })
 				return new JsonData(JToken.ReadFrom(reader));
 		}
