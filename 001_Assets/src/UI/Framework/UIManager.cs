@@ -45,7 +45,7 @@ public partial class UIManager
 
 	private void InitRoot()
 	{
-		m_UIRoot = new GameObject("UIRoot");
+		m_UIRoot = new GameObject("UI Root");
 		Object.DontDestroyOnLoad(m_UIRoot);
 		m_UIRoot.AddComponent<UIRoot>();
 		GameObject camObj = new GameObject("UICamera");
