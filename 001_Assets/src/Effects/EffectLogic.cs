@@ -28,7 +28,6 @@ public class EffectLogic : ComponentBase
 	// 对象根节点，和挂特效的模型节点
 	private GameObject m_EffectRoot;
 	private GameObject m_ModelObj;
-	private int m_nModelId = -1;
 
 	private Vector3 m_Offset = Vector3.zero;
 	// 特效挂在模型上（随模型缩放），否则挂在对象根上
@@ -67,10 +66,10 @@ public class EffectLogic : ComponentBase
 	}
 
 	#region 初始化
+	// root：对象根（模型在它的 Model 子节点下，没有时特效直接挂在根上）；nModelId：模型表 ID
 	public void InitEffect(GameObject root, int nModelId = -1)
 	{
 		m_EffectRoot = root;
-		m_nModelId = nModelId;
 		m_ModelObj = null;
 		if (root != null)
 		{
@@ -87,7 +86,6 @@ public class EffectLogic : ComponentBase
 			return;
 		}
 		m_EffectRoot = obj.gameObject;
-		m_nModelId = obj.ModelID;
 		m_ModelObj = obj.ModelNode != null ? obj.ModelNode : obj.gameObject;
 		if (bChangeModel)
 		{
