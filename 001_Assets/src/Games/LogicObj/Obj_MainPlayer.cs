@@ -172,7 +172,7 @@ namespace Games.LogicObj
             EnterAutoCombat();
         }
 
-        delegate void OnFindNoEnemy();
+        // delegate void OnFindNoEnemy(); (declared public in Code_Design_Games/module_Games.LogicObj/Mainplayer/Obj_MainPlayer.cs)
 
         public override void SetHeadZhanLingIcon(bool bShow)
         {
