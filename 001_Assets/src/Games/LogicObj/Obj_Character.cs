@@ -398,6 +398,8 @@ namespace Games.LogicObj
 		#region 绑定（乘骑、队伍船）
 		// 绑定的父对象 ServerID，没有为 -1
 		public int BindParent { get; set; } = -1;
+		// 绑在父对象上的方式（披风、队伍船）
+		public EObjBindType BindType { get; set; }
 		// 绑在自己身上的子对象 ServerID，空位为 -1
 		public List<int> BindChildren = new List<int>();
 		// 经 BindObj 绑上的子对象本身（跟着自己走）
@@ -556,6 +558,48 @@ namespace Games.LogicObj
 		public bool CanActiveXingHun()
 		{
 			return CanActiveModel();
+		}
+
+		// 跟在身后的任务 NPC（角色之魂）
+		public Obj_NpcMission NpcMissionObj;
+		private int m_nNpcMissionSoulId = -1;
+
+		// nCharSoulId 不大于 0 时收起
+		public void InitNpcMissionModel(int nCharSoulId)
+		{
+			m_nNpcMissionSoulId = nCharSoulId;
+			FB_CharSoul charSoul = nCharSoulId > 0 ? FB_CharSoulProvider.Instance.GetDataById(nCharSoulId) : null;
+			if (charSoul == null)
+			{
+				if (NpcMissionObj != null)
+				{
+					Object.Destroy(NpcMissionObj.gameObject);
+					NpcMissionObj = null;
+				}
+				return;
+			}
+			if (NpcMissionObj == null)
+			{
+				GameObject go = new GameObject("NpcMission");
+				NpcMissionObj = CheckAndAddComp<Obj_NpcMission>(go);
+			}
+			NpcMissionObj.Init(NpcMissionObj.gameObject, this, charSoul, !CanActiveModel());
+		}
+
+		public void SetNpcMissionActiveFalse()
+		{
+			if (NpcMissionObj != null)
+			{
+				NpcMissionObj.SetModelActive(false);
+			}
+		}
+
+		public void ResetNpcMissionActive()
+		{
+			if (NpcMissionObj != null && m_nNpcMissionSoulId > 0)
+			{
+				NpcMissionObj.SetModelActive(CanActiveModel());
+			}
 		}
 
 		public virtual void SetXingHunActiveFalse()
@@ -765,7 +809,7 @@ namespace Games.LogicObj
 		#endregion
 
 		#region 飘字、泡泡
-		public void ShowDamageBoard(GameDefine_Globe.DAMAGEBOARD_TYPE eType, int nValue, string strSkillName, int nCritical, int nSkillId, int nImpactId)
+		public void ShowDamageBoard(GameDefine_Globe.DAMAGEBOARD_TYPE eType, long nValue, string strSkillName, int nCritical, int nSkillId, int nImpactId)
 		{
 		}
 
