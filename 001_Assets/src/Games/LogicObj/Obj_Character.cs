@@ -191,6 +191,20 @@ namespace Games.LogicObj
 		{
 		}
 
+		// 血脉觉醒的动作播完后回到普通状态
+		protected void UpdateBloodAwakeState()
+		{
+			if (m_CurObjAnimState != GameDefine_Globe.OBJ_ANIMSTATE.STATE_BLOODAWAKE || m_AnimLogic == null)
+			{
+				return;
+			}
+			if (m_AnimLogic.LoadingCount > 0 || m_AnimLogic.Animation == null || m_AnimLogic.Animation.isPlaying)
+			{
+				return;
+			}
+			ResetObjAnimState(GameDefine_Globe.OBJ_ANIMSTATE.STATE_BLOODAWAKE, -1);
+		}
+
 		protected void UpdateAnimation()
 		{
 			if (m_AnimLogic != null)
@@ -814,6 +828,11 @@ namespace Games.LogicObj
 		}
 
 		public void ShowDamageBoard_SkillName(GameDefine_Globe.DAMAGEBOARD_TYPE eType, string strSkillName, bool bIsSender)
+		{
+		}
+
+		// 头顶技能名只管绘制
+		protected void UpdateSkillName()
 		{
 		}
 
