@@ -517,6 +517,16 @@ namespace make { }
 namespace manager { }
 namespace notBase { }
 namespace soe { }
+namespace Common.Id2Resource { }
+namespace Excel2Json { }
+namespace FB.CA171 { }
+namespace Games.SkillAnd07 { }
+namespace NG2.Animation { }
+namespace NG2.Item { }
+namespace Snapshot.SnapshotCheckersV5 { }
+namespace StKitV2 { }
+namespace U3D_Render.Common { }
+namespace activity2 { }
 
 namespace Resource
 {
