@@ -262,7 +262,6 @@ namespace Games.LevelSystem { }
 namespace Games.Logic { }
 namespace Games.LogicManager { }
 namespace Games.LogicObj.PlayerAI { }
-namespace Games.LogicObj.SkillCore { }
 namespace Games.Login { }
 namespace Games.Lottery { }
 namespace Games.Magic { }

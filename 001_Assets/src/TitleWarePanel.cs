@@ -60,7 +60,7 @@ public class TitleWarePanel : ComponentBase
         m_descriptionLabel.gameObject.GetComponent<UIButton>().onClick.Add(new EventDelegate(DescriptionOnClick));
     }
 
-    public void Init(TitlePanel parent)
+    public void Init(TitlePanel parent = null)
     {
         m_parentPanel = parent;
 

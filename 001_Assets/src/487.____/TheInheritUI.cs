@@ -548,7 +548,7 @@ public partial class TheInheritUI : ComponentBase
 
             FB_TheInherit data = FB_TheInheritProvider.Instance.GetDataById(curChapter); 
             PlayerData pdp = GameManager.gameManager.PlayerDataPool;
-            SMDHonorData hd = pdp.HonorData;
+            HonorData hd = pdp.HonorData;
             bool isUpate = true;
             for (int i = 0; i < data.AchievementIDListLength; i++)
             {
@@ -715,7 +715,7 @@ public partial class TheInheritUI : ComponentBase
                 progressLabel.gameObject.SetActive(true);
                 int prog = 0, total = 0;
                 PlayerData pdp = GameManager.gameManager.PlayerDataPool;
-                SMDHonorData hd = pdp.HonorData;
+                HonorData hd = pdp.HonorData;
                 for (int i = 0; i < data.Count; i++)
                 {
                     List<int> achv = FBTools.GetListInt(data[i].GetAchievementIDList, data[i].AchievementIDListLength);

@@ -8,7 +8,7 @@ namespace Games.Animation_Modle
 	/// 模型的动作逻辑：按动作表 ID 播放模型上的动作，动作片段不在模型上时从 AnimResFilePath 下加载；
 	/// 拥有者每帧调用 AnimationUpdate，当前动作播完时回调 AnimationFinished。
 	/// </summary>
-	public class AnimationLogic : ComponentBase
+	public partial class AnimationLogic : ComponentBase
 	{
 		public delegate void AnimationFinishedDelegate(int nAnimId);
 

@@ -56,7 +56,7 @@ public class TipGetSkillLogic : ComponentBase
         m_HidePanel = goList[4];
         m_EffectRoot = goList[5];
 
-        UIButton[] uiButtons = attributeList.m_lstUIButton;
+        UIButton[] uiButtons = attributeList.m_lstUIButton.ToArray();
         uiButtons[0].onClick.Add(new EventDelegate(CloseBtnOnClick));
         uiButtons[1].onClick.Add(new EventDelegate(CloseBtnOnClick));
 

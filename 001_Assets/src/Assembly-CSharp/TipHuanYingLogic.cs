@@ -12,7 +12,7 @@ public class TipHuanYingLogic : ComponentBase
     public override void Awake()
     {
         AttributeList attributeList = GetAttrList();
-        UIButton[] uiButtons = attributeList.m_lstUIButton;
+        UIButton[] uiButtons = attributeList.m_lstUIButton.ToArray();
         m_BtnEffect = attributeList.m_lstGameObj[0];
         m_TimeLabel = attributeList.m_lstLabel[0];
         uiButtons[0].onClick.Add(new EventDelegate(CloseUI));

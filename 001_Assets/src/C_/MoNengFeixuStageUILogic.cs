@@ -14,12 +14,12 @@ public class MoNengFeixuStageUILogic : ComponentBase
 
     public override void OnEnable()
     {
-        CEventManager.Instance.RegisterEvent<int>(Games.GlobeDefine.EEventType.Event_UpdateMoNengFeiXuStage, UpdateStage);
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_UpdateMoNengFeiXuStage, UpdateStage);
         Init();
     }
     public override void OnDisable()
     {
-        CEventManager.Instance.UnRegisterEvent<int>(Games.GlobeDefine.EEventType.Event_UpdateMoNengFeiXuStage, UpdateStage);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_UpdateMoNengFeiXuStage, UpdateStage);
     }
 
 

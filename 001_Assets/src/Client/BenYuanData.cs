@@ -5,6 +5,8 @@ using UnityEngine.UI;
 
 public class BenYuanData
 {
+    // 每天最多转化的次数（界面显示 "已转化/S_ConvertMAX"）；代码里没有定值
+    public const int S_ConvertMAX = 10;
     private List<SMDBenYuanItemUnit> m_BagList;
     private List<SMDBenYuanItemUnit> m_EquipList;
     public List<SMDBenYuanItemUnit> EquipList => m_EquipList;

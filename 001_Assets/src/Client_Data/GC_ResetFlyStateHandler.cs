@@ -17,7 +17,7 @@ class GC_ResetFlyStateHandler
 
         if (vMsg.IsFlying)
         {
-            objPlayer.GoToFlyIdle(new Vector3(vMsg.PosX, vMsg.PosY, vMsg.PosZ), Vector3.zero, Vector3.zero, 0f);
+            objPlayer.GoToFlyIdle(new Vector3(vMsg.PosX, vMsg.PosY, vMsg.PosZ), Vector3.zero, Vector3.zero, 0f, -1, false);
         }
         else
         {

@@ -726,7 +726,7 @@ public class DestinyUI_Galaxy : ComponentBase
     {
         #region 满足弹窗条件
         //判断是否开启星系界面
-        if (BitOperator.GetBitFlag((uint)GameManager.gameManager.PlayerDataPool.FunctionOpen, (int)FunctionOpenType.FT_DestinyGalaxy))
+        if (BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, (int)FunctionOpenType.FT_DestinyGalaxy))
         {
             //轮询弹出
             List<FB_DestinyBase> destinyDB = GameManager.gameManager.TheDestinyManager.GetDestinyBaseList((int)DestinyType.Galaxy);
@@ -821,7 +821,7 @@ public class DestinyUI_Galaxy : ComponentBase
             }
 
             FB_DestinyBase destinyBase3 = FB_DestinyBaseProvider.Instance.GetDataById(id);
-            if (destinyBase3 != null && destinyBase3.SkillOpenId != -1 && BitOperator.GetBitFlag((uint)GameManager.gameManager.PlayerDataPool.FunctionOpen, destinyBase3.SkillOpenId))
+            if (destinyBase3 != null && destinyBase3.SkillOpenId != -1 && BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, destinyBase3.SkillOpenId))
             {
                 List<int> cultureData = GameManager.gameManager.TheDestinyManager.GetCultureLevel(id);
                 int currentTemperCount = GameManager.gameManager.TheDestinyManager.GetTemperTotalCount(id);
@@ -1064,7 +1064,7 @@ public class DestinyUI_Galaxy : ComponentBase
             }
 
             FB_DestinyBase destinyBase3 = FB_DestinyBaseProvider.Instance.GetDataById(CurSelectId);
-            if (destinyBase3 != null && destinyBase3.SkillOpenId != -1 && BitOperator.GetBitFlag((uint)GameManager.gameManager.PlayerDataPool.FunctionOpen, destinyBase3.SkillOpenId))
+            if (destinyBase3 != null && destinyBase3.SkillOpenId != -1 && BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, destinyBase3.SkillOpenId))
             {
                 List<int> cultureData = GameManager.gameManager.TheDestinyManager.GetCultureLevel(CurSelectId);
                 int currentTemperCount = GameManager.gameManager.TheDestinyManager.GetTemperTotalCount(CurSelectId);
@@ -1622,7 +1622,7 @@ public class DestinyUI_Galaxy : ComponentBase
     //打开命源界面
     private void OpenMingYuanPanelDeActiveBtnClick()
     {
-        if (!BitOperator.GetBitFlag((uint)GameManager.gameManager.PlayerDataPool.FunctionOpen, (int)FunctionOpenType.FT_DestinyTemper))
+        if (!BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, (int)FunctionOpenType.FT_DestinyTemper))
         {
             MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(FB_FunctionBaseProvider.Instance.GetDataById((int)FunctionOpenType.FT_DestinyTemper).LockedTipsID));
             return;
@@ -2999,7 +2999,7 @@ public class DestinyUI_Galaxy : ComponentBase
             return;
         }
 
-        if (destinyBase.SkillOpenId != -1 && BitOperator.GetBitFlag((uint)GameManager.gameManager.PlayerDataPool.FunctionOpen, destinyBase.SkillOpenId))
+        if (destinyBase.SkillOpenId != -1 && BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, destinyBase.SkillOpenId))
         {
             if (!m_CuiLianRoot.activeSelf)
             {

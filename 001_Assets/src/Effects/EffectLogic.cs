@@ -210,6 +210,24 @@ public class EffectLogic : ComponentBase
 		m_lstKeep.Clear();
 	}
 
+	// 进入血脉觉醒（换模型）：挂在旧模型上的特效停掉，挂在对象根上的保留
+	public void RemoveEffectOnAvtiveBlood()
+	{
+		if (m_ModelObj == null)
+		{
+			return;
+		}
+		Transform modelTrans = m_ModelObj.transform;
+		for (int i = m_lstPlaying.Count - 1; i >= 0; i--)
+		{
+			GameObject effectObj = m_lstPlaying[i].EffectObj;
+			if (effectObj != null && effectObj.transform.IsChildOf(modelTrans))
+			{
+				StopAt(i, false);
+			}
+		}
+	}
+
 	// 实例已经被销毁（随旧模型一起）的特效，从记录里去掉
 	public void ClearEmptyEffect()
 	{
@@ -260,6 +278,24 @@ public class EffectLogic : ComponentBase
 			}
 		}
 		return count;
+	}
+
+	// 正在播放的这个特效（最早播放的一个已载入的实例）上的 FXController，没有时为 null
+	public FXController GetTargetEffectIdFx(int effectID)
+	{
+		for (int i = 0; i < m_lstPlaying.Count; i++)
+		{
+			if (m_lstPlaying[i].EffectId != effectID || m_lstPlaying[i].EffectObj == null)
+			{
+				continue;
+			}
+			FXController fx = m_lstPlaying[i].EffectObj.GetComponentInChildren<FXController>(true);
+			if (fx != null)
+			{
+				return fx;
+			}
+		}
+		return null;
 	}
 
 	// 模型上有没有这个挂点

@@ -6,6 +6,7 @@ namespace Shark
 	public static class GameDefines
 	{
 		public const int BagMaxUnlock = 0;
-		public const int BlessingMax = 1;
+		// highest blessing level: ExpBlessing sets it from the FB_LevelSealAttr rows once the table is read
+		public static int BlessingMax = 1;
 	}
 }

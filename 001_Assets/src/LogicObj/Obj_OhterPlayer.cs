@@ -29,7 +29,7 @@ namespace Games.LogicObj
         {
             if (GameManager.gameManager.PlayerDataPool.CurSceneClassId == 101)
             {
-                if (!GameManager.gameManager.GuildManager.GuildBattle.IsGuildBattleBegin || UI.UIManager.GetUIByUIInfo(170))
+                if (!GameManager.gameManager.GuildManager.GuildBattle.IsGuildBattleBegin || UIManager.GetUIByUIInfo(170))
                 {
                     return false;
                 }
@@ -46,14 +46,14 @@ namespace Games.LogicObj
             {
                 if (UIManager.GetUIByUIInfo(145) == null)
                 {
-                    UI.UIManager.ShowUI(75, null, null);
-                    UI.UIManager.CloseAllTipUI();
+                    UIManager.ShowUI(75, null, null);
+                    UIManager.CloseAllTipUI();
                 }
                 if (!GameManager.gameManager.FuncEventManager.IsContainsCurList(0))
                 {
                     GameManager.gameManager.FuncEventManager.AddCacheEventQueue(0);
                 }
-                UI.UIManager.CloseMainUI();
+                UIManager.CloseMainUI();
             }
         }
         #region 组队
@@ -262,7 +262,7 @@ namespace Games.LogicObj
                     UseItemCreateBuff(vItem, nNum, CommonItem);
                     break;
                 case EItemUseLogicId.SetSect:
-                    UI.UIManager.ShowUI(348, ChangeMenPaiUILogic.OnShowUI, vItem.ItemGuid);
+                    UIManager.ShowUI(348, ChangeMenPaiUILogic.OnShowUI, vItem.ItemGuid);
                     break;
                 case EItemUseLogicId.AddHp:
                     {
@@ -391,7 +391,7 @@ namespace Games.LogicObj
                                 RequestStopMove(true);
                                 AskUnMount();
                                 UIManager.Instance().CloseAllPopUI();
-                                UI.UIManager.ClearAllCacheUI();
+                                UIManager.ClearAllCacheUI();
                                 FittingManager.Instance.ShowFittingCamera(3f, false, -0.6f);
                                 StartCoroutineManager.inst.StartCoroutine(UseAvatarItem(vItem, nNum, bConfirmed));
                                 UIManager.ShowUI(336, SpecialFittingUILogic.OnShowUI, 1100041, 4f);
@@ -606,7 +606,7 @@ namespace Games.LogicObj
                 return;
             }
 
-            UI.UIManager.CloseUI(77); // 关闭道具提示UI
+            UIManager.CloseUI(77); // 关闭道具提示UI
             // 如果不在寻路点
             if (vData.SceneID != GameManager.gameManager.RunningScene ||
                 MyUtility.GetDistance2D(this.Position, ActiveScene.GetTerrainPosition(new Vector3(vData.PosX, 0.0f, vData.PosZ))) > 1.0f)
@@ -840,7 +840,7 @@ namespace Games.LogicObj
             CItemContainer EquipPack = GameManager.gameManager.PlayerDataPool.EquipPack;
             if (vAttrTab.Component == 8 && EquipPack.GetEquipedItemByComponent(8) != null)
             {
-                UI.UIManager.ShowUI(238, UIEquipRing.OnOpenUI, item, false);
+                UIManager.ShowUI(238, UIEquipRing.OnOpenUI, item, false);
             }
             else
             {
@@ -906,7 +906,7 @@ namespace Games.LogicObj
             CItemContainer EquipPack = vSuit.GetSuitEquipData(vSuit.CurrentFavIndex);
             if (vAttrTab.Component == 8 && EquipPack.GetEquipedItemByComponent(8) != null)
             {
-                UI.UIManager.ShowUI(238, UIEquipRing.OnOpenUI, item, true);
+                UIManager.ShowUI(238, UIEquipRing.OnOpenUI, item, true);
             }
             else
             {
@@ -942,9 +942,9 @@ namespace Games.LogicObj
             LeaveAutoCombat();
             RequestStopMove(true);
             AskUnMount();
-            UI.UIManager.Instance().CloseAllPopUI();
-            UI.UIManager.ClearAllCacheUI();
-            UI.UIManager.CloseMainUI();
+            UIManager.Instance().CloseAllPopUI();
+            UIManager.ClearAllCacheUI();
+            UIManager.CloseMainUI();
             if (GameManager.gameManager.AutoSearch.IsAutoSearching)
             {
                 GameManager.gameManager.AutoSearch.Stop();

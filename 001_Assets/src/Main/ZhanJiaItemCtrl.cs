@@ -985,7 +985,7 @@ public class ZhanJiaItemCtrl : ComponentBase
                 position.x += Quality.width / 2;
             }
             position.y += Quality.height / 2;
-            Singleton<TipsManager>.Instance.ShowZhanJiaEquipTips(position, isHorizontalScreen, m_bIsShowBtn, m_bIsEquiped, showSame: false);
+            Singleton<TipsManager>.Instance.ShowZhanJiaEquipTips(position, isHorizontalScreen, m_bIsShowBtn, m_bIsEquiped);
         }
     }
 

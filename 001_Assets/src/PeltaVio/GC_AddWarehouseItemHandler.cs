@@ -19,7 +19,7 @@ public class GC_AddWarehouseItemHandler
 		CItem itemByGuid = backPack.GetItemByGuid(gC_AddWarehouseItem.DeleteItemGuid);
 		if (itemByGuid != null)
 		{
-			backPack.DeleteItem(itemByGuid);
+			backPack.DeleteItem(itemByGuid, itemByGuid.ItemCount);
 		}
 		List<long> guid = MyListPool<long>.Get();
 		for (int i = 0; i < gC_AddWarehouseItem.AddItemList.Count; i++)

@@ -112,7 +112,7 @@ public class GC_EQUIP_ITEM_RETHandler
 			playerDataPool.EquipPack.DeleteItem(gc_EQUIP_ITEM_RET.UnEquipGuid, 1);
 			int equipStarCount3 = playerDataPool.EquipPack.GetEquipStarCount();
 			Utils.OnEquipStarCountChange(mainPlayer, playerDataPool.OldStarCount, equipStarCount3, mainPlayer.MenPai);
-			GameManager.gameManager.FuncEventManager.CheckNewEventQueue(isRequestUI: false);
+			GameManager.gameManager.FuncEventManager.CheckNewEventQueue();
 			CItem itemByGuid2 = playerDataPool.BackPack.GetItemByGuid(gc_EQUIP_ITEM_RET.UnEquipGuid);
 			if (itemByGuid2 != null)
 			{

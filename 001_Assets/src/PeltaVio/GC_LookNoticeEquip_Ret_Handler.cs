@@ -11,7 +11,7 @@ public class GC_LookNoticeEquip_Ret_Handler
 		{
 			ShowItem showItem = new ShowItem(gC_LookNoticeEquip_Ret.Equip);
 			bool flag = GameManager.gameManager.PlayerDataPool.ChatUrlPosition.x > 0f;
-			Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, null, isBag: false, fromSate: false, null, isNPCSell: false, showItem);
+			Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, null, bNeedBtn: false, bWarehouse: false, null, bIsOther: false, showItem);
 		}
 	}
 }

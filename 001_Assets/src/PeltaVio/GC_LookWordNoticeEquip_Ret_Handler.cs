@@ -20,25 +20,25 @@ public class GC_LookWordNoticeEquip_Ret_Handler
 				_ = showItem.Equip.GetCommonItemTab;
 				if (showItem.Equip.GetEquipAttrTab != null)
 				{
-					Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, showItem.Equip, isBag: false);
+					Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, showItem.Equip);
 				}
 				else
 				{
-					Singleton<TipsManager>.Instance.ShowCommonItemTips(showItem.Equip, !flag, GameManager.gameManager.PlayerDataPool.ChatUrlPosition, isBag: false, isArena: false, -1);
+					Singleton<TipsManager>.Instance.ShowCommonItemTips(showItem.Equip, !flag, GameManager.gameManager.PlayerDataPool.ChatUrlPosition);
 				}
-				Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, showItem.Equip, isBag: false);
+				Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, showItem.Equip);
 			}
 			else if (showItem.ShenShouItem != null)
 			{
 				GameManager.gameManager.PlayerDataPool.TipShenShouEquipItem = showItem.ShenShouItem;
 				GameManager.gameManager.PlayerDataPool.m_ShenShouEquipId = showItem.ShenShouItem.Id;
-				Singleton<TipsManager>.Instance.ShowShenShouEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, isBag: false, isArena: false, -1);
+				Singleton<TipsManager>.Instance.ShowShenShouEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag);
 			}
 			else if (showItem.WarPetEquipItem != null)
 			{
 				GameManager.gameManager.PlayerDataPool.TipCombatPetEquipItem = showItem.WarPetEquipItem;
 				GameManager.gameManager.PlayerDataPool.m_WarPetEquipId = showItem.WarPetEquipItem.TabId;
-				Singleton<TipsManager>.Instance.ShowWarPetEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, isBag: false, fromSate: false, -1);
+				Singleton<TipsManager>.Instance.ShowWarPetEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag);
 			}
 		}
 	}

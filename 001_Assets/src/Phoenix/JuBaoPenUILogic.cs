@@ -5,7 +5,6 @@ using NGUI.UI;
 using Shark;
 using Games.Item;
 using UnityEngine;
-using TweenPosition = NGUI.UI.TweenPosition;
 
 public class JuBaoPenUILogic : ComponentBase
 {

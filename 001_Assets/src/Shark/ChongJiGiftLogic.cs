@@ -34,12 +34,12 @@ public class ChongJiGiftLogic : ComponentBase
 
     public override void OnEnable()
     {
-        CEventManager.Instance.RegisterEvent(Games.EEventType.Event_ChongJiGiftBtnUpdate, UpdateBtnState);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_ChongJiGiftBtnUpdate, UpdateBtnState);
     }
 
     public override void OnDisable()
     {
-        CEventManager.Instance.UnRegisterEvent(Games.EEventType.Event_ChongJiGiftBtnUpdate, UpdateBtnState);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_ChongJiGiftBtnUpdate, UpdateBtnState);
     }
 
     public override void OnDestroy()

@@ -86,9 +86,9 @@ public class TreasurePlaceLogic : ComponentBase
 
     private void HandlerOnEnable()
     {
-        CEventManager.Instance.RegisterEvent(Games.EEventType.Event_UpdateTreasurePlaceNextLayer, UpdateTreasurePlaceNextLayer);
-        CEventManager.Instance.RegisterEvent(Games.EEventType.Event_UpdateTreasurePlaceGift, UpdateTreasurePlaceGift);
-        CEventManager.Instance.RegisterEvent(Games.EEventType.Event_UpdateTreasurePlaceMission, UpdateTreasurePlaceMission);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateTreasurePlaceNextLayer, UpdateTreasurePlaceNextLayer);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateTreasurePlaceGift, UpdateTreasurePlaceGift);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateTreasurePlaceMission, UpdateTreasurePlaceMission);
     }
 
     public override void OnEnable()
@@ -100,9 +100,9 @@ public class TreasurePlaceLogic : ComponentBase
     {
         base.OnDestroy();
 
-        CEventManager.Instance.UnRegisterEvent(Games.EEventType.Event_UpdateTreasurePlaceNextLayer, UpdateTreasurePlaceNextLayer);
-        CEventManager.Instance.UnRegisterEvent(Games.EEventType.Event_UpdateTreasurePlaceGift, UpdateTreasurePlaceGift);
-        CEventManager.Instance.UnRegisterEvent(Games.EEventType.Event_UpdateTreasurePlaceMission, UpdateTreasurePlaceMission);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateTreasurePlaceNextLayer, UpdateTreasurePlaceNextLayer);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateTreasurePlaceGift, UpdateTreasurePlaceGift);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateTreasurePlaceMission, UpdateTreasurePlaceMission);
     }
 
     public override void Update()

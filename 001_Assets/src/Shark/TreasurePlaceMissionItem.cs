@@ -132,11 +132,11 @@ public class TreasurePlaceMissionItem : ComponentBase
                         //根据当前活动Id从福利大厅活动界面进入福利大厅界面
                         if (GameManager.gameManager.PlayerDataPool.FuLiDaTing.IsFuLiDaTingActivity(m_Data.ActivityId))
                         {
-                            CEventManager.Instance.FireEvent(Games.EEventType.Event_ActivityJump, (int)Common.AllEnum.ACTIVITY.WELFARE_HALL);
+                            CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, (int)Common.AllEnum.ACTIVITY.WELFARE_HALL);
                         }
                         else
                         {
-                            CEventManager.Instance.FireEvent(Games.EEventType.Event_ActivityJump, m_Data.ActivityId);
+                            CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, m_Data.ActivityId);
                         }
 
                     });

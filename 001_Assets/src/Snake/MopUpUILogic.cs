@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DataProvider;
 using Games.GlobeDefine;
 using Shark;
 using UnityEngine;

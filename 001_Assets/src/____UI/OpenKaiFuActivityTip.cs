@@ -96,7 +96,7 @@ public class OpenKaiFuActivityTip : ComponentBase
                 obj = NGUITools.AddChild(m_grid.gameObject, m_itemPrefab, false);
             }
             CItem item = new CItem();
-            item.BindFlag = (int)pData.IsBind;
+            item.BindFlag = pData.IsBind;
             item.ItemId = num2;
             item.ItemCount = 1;
             UIItemCtrl ctrl1 = CheckAndAddComp<UIItemCtrl> (obj);
@@ -122,7 +122,7 @@ public class OpenKaiFuActivityTip : ComponentBase
                 obj2.SetActive(true);
 
                 CItem item2 = new CItem();
-                item2.BindFlag = (int)pData.IsBind;
+                item2.BindFlag = pData.IsBind;
                 item2.ItemId = pData.GetRewardList(j);
                 item2.ItemCount = pData.GetRewardNumList(j);
                 UIItemCtrl ctrl2 = CheckAndAddComp<UIItemCtrl>(obj2);

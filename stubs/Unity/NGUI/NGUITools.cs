@@ -33,21 +33,35 @@ public static class NGUITools
 
 	public static GameObject AddChild(GameObject parent, GameObject prefab) { return AddChild(parent, prefab, true); }
 
-	// setLayer: give the child the parent's layer
-	public static GameObject AddChild(GameObject parent, GameObject prefab, bool setLayer)
+	// setLayer: give the child the parent's layer.
+	// The project's callers name the other options:
+	// instantiate: make the copy in world space (it keeps the prefab's world placement) instead of at the parent's
+	//   local origin;
+	// isActiveChild: false leaves the copy inactive (the caller activates it when it is filled);
+	// destroyImmediateByTime: the copy is removed at once by NGUITools.Destroy, not at the end of the frame.
+	public static GameObject AddChild(GameObject parent, GameObject prefab, bool setLayer = true, bool instantiate = false,
+		bool isActiveChild = true, bool destroyImmediateByTime = false)
 	{
-		GameObject go = Object.Instantiate(prefab, parent != null ? parent.transform : null, false);
+		GameObject go = Object.Instantiate(prefab, parent != null ? parent.transform : null, instantiate);
 		go.name = prefab.name;
 		if (parent != null)
 		{
 			Transform t = go.transform;
-			t.localPosition = Vector3.zero;
-			t.localRotation = Quaternion.identity;
-			t.localScale = Vector3.one;
+			if (!instantiate)
+			{
+				t.localPosition = Vector3.zero;
+				t.localRotation = Quaternion.identity;
+				t.localScale = Vector3.one;
+			}
 			if (setLayer) SetLayer(go, parent.layer);
 		}
+		if (!isActiveChild) go.SetActive(false);
+		if (destroyImmediateByTime) s_DestroyImmediately.Add(go);
 		return go;
 	}
+
+	// copies made with destroyImmediateByTime
+	static readonly HashSet<GameObject> s_DestroyImmediately = new HashSet<GameObject>();
 
 	public static GameObject AddChild(GameObject parent, GameObject prefab, int layer)
 	{
@@ -117,7 +131,15 @@ public static class NGUITools
 		{
 			obj = t.gameObject;
 		}
-		if (obj is GameObject go) go.transform.parent = null;
+		if (obj is GameObject go)
+		{
+			go.transform.parent = null;
+			if (s_DestroyImmediately.Remove(go))
+			{
+				Object.DestroyImmediate(go);
+				return;
+			}
+		}
 		Object.Destroy(obj);
 	}
 

@@ -75,6 +75,12 @@ namespace UnityEngine
 			EngineLoop.RefreshTree(this);
 		}
 
+		// the project's shorthand for transform.SetParent(parent.transform, worldPositionStays)
+		public void SetParent(GameObject parent, bool worldPositionStays)
+		{
+			m_Transform.SetParent(parent != null ? parent.transform : null, worldPositionStays);
+		}
+
 		// ---- components ----
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }

@@ -218,7 +218,7 @@ public class StoryManager : Singleton<StoryManager>
 
         Shader.EnableKeyword("NPCDIALOG_ON");
         Shader.DisableKeyword("FAKEOBJ_ON");
-        GameObject obj2 = GameManager.gameManager.ActiveScene.MainCamera;
+        GameObject obj2 = GameManager.gameManager.ActiveScene.MainCamera != null ? GameManager.gameManager.ActiveScene.MainCamera.gameObject : null;
         if (obj2 != null)
         {
             this.m_MainCamera = obj2.GetComponent<Camera>();

@@ -1785,7 +1785,7 @@ public class TopRightActivityMenuUILogic : ComponentBase
 		bool bOk = false;
 		if(bInTime)
 		{
-			MissionData vLevelRewardFlag = GameManager.gameManager.MissionManager.Missions;
+			MissionContainer vLevelRewardFlag = GameManager.gameManager.MissionManager.Missions;
 			bool bFlag = vLevelRewardFlag.GetMissionFlagById(EMissionFlagId.EMFID_LevelCompensateFlag);
 			int nId = vLevelRewardFlag.GetMissionDataById(EMissionDataId.EMDID_LevelCompensateNtf);
 			bool bHavaData = FB_LevelCompensateProvider.Instance.GetDataById(nId) != null;

@@ -112,6 +112,7 @@ public partial class GameManager
 	// 场景帧：自动寻路
 	partial void UpdateObjManagers()
 	{
+		ObjManager.Instance.Update();
 		if (AutoSearch != null)
 		{
 			AutoSearch.Update();

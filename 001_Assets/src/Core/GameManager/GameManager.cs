@@ -206,6 +206,7 @@ public partial class GameManager
 			}
 			comp.Update();
 		}
+		m_ActiveScene.Update();
 		UpdateObjManagers();
 	}
 

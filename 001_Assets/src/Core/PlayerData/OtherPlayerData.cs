@@ -264,6 +264,32 @@ public class OtherPlayerData
 		ShowEquipList.Clear();
 	}
 
+	// 查看的玩家身上各部位的装备（装备提示用），按部位取
+	public List<ShowItem> ShowItemList = new List<ShowItem>();
+
+	public ShowItem GetShowItemByComponent(int nComponent)
+	{
+		for (int i = 0; i < ShowItemList.Count; i++)
+		{
+			if (ShowItemList[i] != null && ShowItemList[i].Componet == nComponent)
+			{
+				return ShowItemList[i];
+			}
+		}
+		return null;
+	}
+
+	// 假模型显示的身体模型与武器模型：穿的外观
+	public int ShowModel
+	{
+		get { return ClothModelId; }
+	}
+
+	public int ShowWeapon
+	{
+		get { return WeaponModelId; }
+	}
+
 	public void FillOtherEquips(List<ChatShowEquip> equipList)
 	{
 		ShowEquipList.Clear();

@@ -6,13 +6,18 @@ public partial class PlayerData
 	/// <summary>
 	/// 主角的各种货币，按货币类型（MONEYTYPE）记数量。
 	/// </summary>
-	public class MONEY
+	public partial class MONEY
 	{
 		private Dictionary<int, int> m_dicMoney = new Dictionary<int, int>();
 
 		public void SetMoney(int nMoneyType, int nValue)
 		{
 			m_dicMoney[nMoneyType] = nValue;
+		}
+
+		public void SetMoney(MONEYTYPE eMoneyType, int nValue)
+		{
+			SetMoney((int)eMoneyType, nValue);
 		}
 
 		public int GetMoneyByType(int nMoneyType)
@@ -25,6 +30,11 @@ public partial class PlayerData
 			return 0;
 		}
 
+		public int GetMoneyByType(MONEYTYPE eMoneyType)
+		{
+			return GetMoneyByType((int)eMoneyType);
+		}
+
 		public bool CanDelMoney(MONEYTYPE eMoneyType, long nCount)
 		{
 			return GetMoneyByType((int)eMoneyType) >= nCount;
@@ -33,25 +43,25 @@ public partial class PlayerData
 		// 金币
 		public int GetMoney_Money()
 		{
-			return GetMoneyByType(0);
+			return GetMoneyByType(MONEYTYPE.MONEY_COIN);
 		}
 
 		// 元宝
 		public int GetMoney_YuanBao()
 		{
-			return GetMoneyByType(1);
+			return GetMoneyByType(MONEYTYPE.MONEY_YUANBAO);
 		}
 
 		// 绑定金币
 		public int GetMoney_BindMoney()
 		{
-			return GetMoneyByType(2);
+			return GetMoneyByType(MONEYTYPE.BIND_MONEY);
 		}
 
 		// 卡牌积分
 		public int GetMoney_CardScore()
 		{
-			return GetMoneyByType(8);
+			return GetMoneyByType(MONEYTYPE.MONEY_CARDSCORE);
 		}
 	}
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Shark;
+using Games.Item;
 
 /// <summary>
 /// 各玩法系统的数据：登录后服务器下发、各系统的消息处理器填写，界面读取；回登录时随 PlayerData 一起换新。
@@ -73,7 +74,39 @@ public partial class PlayerData
 	public ChiJiData ChiJiData = new ChiJiData();
 	public ZhongShenDianData ZhongShenDianData = new ZhongShenDianData();
 	public SealCSData SealCSData = new SealCSData();
-	public MaiDianStarSoulData MaiDianStarSoulData = new MaiDianStarSoulData();
+	public MaiDianStarSoulShowData MaiDianStarSoulData = new MaiDianStarSoulShowData();
 	public KuaFuActivityData KuaFuActivityData = new KuaFuActivityData();
 	public BrawlCSData BrawlCSData = new BrawlCSData();
+
+	// 时装：已获得的时装与新获得提示（数据在 m_AvatarData）
+	public AvatarData AvatarData
+	{
+		get { return m_AvatarData; }
+	}
+	// 古神装备、宝石
+	public GuShenData GuShenData = new GuShenData();
+	// 血脉
+	public BloodData BloodData = new BloodData();
+	// 表情
+	public EmotionData EmotionData = new EmotionData();
+	// 传承（章节、领奖列表、动画状态）
+	public SMDInheritData InheritData = new SMDInheritData();
+	// 物品与技能的冷却
+	public CCoolDownData CoolDownData = new CCoolDownData();
+	// 福利大厅
+	public FuLiDaTingData FuLiDaTing = new FuLiDaTingData();
+	// 乾坤夺宝（GC_DorveraKunDuoBao 整条消息）
+	public GC_DorveraKunDuoBao DorveraKunDuoBaoData = new GC_DorveraKunDuoBao();
+	// 黑卡
+	public SMDBlackCardData BlackCardData = new SMDBlackCardData();
+	// 八转：任务与领悟
+	public SMDChangeJobEightUserData ChangeJobEightUserData = new SMDChangeJobEightUserData();
+	// 无双套装收集
+	public SMDFanLiFuData CollectSuitData = new SMDFanLiFuData();
+	// 自动穿戴/使用物品的提示队列
+	public AutoEquipItem AutoEquip = new AutoEquipItem();
+	// 飞行
+	public FlyData FlyData = new FlyData();
+	// 拍卖行
+	public AuctionData AuctionData = new AuctionData();
 }

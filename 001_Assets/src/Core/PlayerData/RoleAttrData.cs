@@ -7,6 +7,12 @@ using Shark;
 public class RoleAttrData
 {
 	public int Level = 0;
+	// 等级（m_nLevel 是 Level 的另一个名字）
+	public int m_nLevel
+	{
+		get { return Level; }
+		set { Level = value; }
+	}
 	public int m_MenPai = -1;
 	public int MenPai
 	{
@@ -33,6 +39,8 @@ public class RoleAttrData
 	public long BaseMaxHp = 0;
 
 	public float AttackSpeed = 0f;
+	// 移动速度（界面上按 x20 显示）
+	public float MoveSpeed = 0f;
 
 	// 神王战甲
 	public int m_ShenWangZhanJiaAttack = 0;
@@ -110,6 +118,24 @@ public class RoleAttrData
 	public int ShenJiDamIncPercent = 0;
 	public int ShenJiDamDelPercent = 0;
 	public int HuiXinHitDecRate = 0;
+	public int HuiXinDamageDecPercent = 0;
+	public int DamageIncPercent1 = 0;
+	public int BlockIncPercent = 0;
+	public int DamageUpPercent = 0;
+	public int PMDamageDownPercent = 0;
+
+	// 神通伤害加成
+	public int ShenTongPVPDamageIncPercent = 0;
+	public int ShenTongPVEDamageIncPercent1 = 0;
+	public int ShenTongPVEDamageIncPercent2 = 0;
+
+	// 星火、星辉、星魂的攻防
+	public int XingHuoAttack = 0;
+	public int XingHuoDefense = 0;
+	public int XingHuiAttack = 0;
+	public int XingHuiDefense = 0;
+	public int XingHunAttack = 0;
+	public int XingHunDefense = 0;
 
 	// 其它
 	public int PVPDamDelPercent1 = 0;
@@ -177,5 +203,17 @@ public class RoleAttrData
 	public int GetPMDamageDecPercent()
 	{
 		return PMDamageDecPercent;
+	}
+
+	// 伤害提升百分比
+	public int GetDamageUpPercent()
+	{
+		return DamageUpPercent;
+	}
+
+	// 伤害降低百分比
+	public int GetPMDamageDownPercent()
+	{
+		return PMDamageDownPercent;
 	}
 }

@@ -23,6 +23,9 @@ public class RankManager
 		public int HairModelID;
 		public SMDKneadFaceFinalData kneadFaceFinalData;
 		public List<AvatarColorInfo> avatarColorInfos = new List<AvatarColorInfo>();
+		// 战宠榜：战宠表 ID
+		public int warPet = -1;
+		public List<SMDMaiDianData> MaiDianDataList = new List<SMDMaiDianData>();
 	}
 
 	// 当前打开的榜，没有为 -1
@@ -59,6 +62,8 @@ public class RankManager
 		info.HairModelID = msg.HairModelID;
 		info.kneadFaceFinalData = msg.KneadFaceFinalData;
 		info.avatarColorInfos.AddRange(msg.AvatarColorInfo);
+		info.warPet = msg.WarPetTableId;
+		info.MaiDianDataList.AddRange(msg.MaiDianList);
 		CEventManager.Instance.FireEvent<RankPlayerInfo>(EEventType.Event_UpdateRankPlayerInfo, info);
 	}
 

@@ -16,7 +16,7 @@ namespace Games.Scene
 
 		private GameObject m_SceneRoot;
 
-		public GameObject MainCamera;
+		public Camera MainCamera;
 
 		public GameObject DropItemBoardRoot;
 		public GameObject DropSoulRoot;
@@ -27,18 +27,34 @@ namespace Games.Scene
 
 		// 界面上显示的假模型：相机在根节点上，模型挂在 Trans 下
 		public GameObject FakeObjRoot;
-		public Transform FakeObjTrans;
+		public GameObject FakeObjTrans;
 		public Camera FakeObjCam;
 		public GameObject FakeObjShadowPlane;
 		public GameObject TeamFakeObjRoot;
 		public Transform TeamFakeObjTrans;
 		public GameObject OfflineCompetitionFakeObjRoot;
+		public Transform OfflineCompetitionFakeObjTrans;
+
+		// 界面上正在显示的假模型，场景清掉时一起清
+		public FakeObjectHelper FakeObjHelper;
+
+		// 场景后处理（PostProcessVolume 所在的物体），默认关着，界面需要时打开
+		public GameObject PostProcess;
+
+		// 采集点触发的场景 buff 请求，逐个发给服务器
+		public GroupPointMessage GroupPointMessage;
+
+		// 神器界面的相机
+		public ArtifactUICameraLogic ArtifactCameraLogic;
+
+		// 场景里的飘字
+		public DamageBoardManager DamageBoardManager = new DamageBoardManager();
 
 		public void Init()
 		{
 			RelaseActiveSceneData();
 			m_SceneRoot = new GameObject("ActiveScene");
-			MainCamera = Camera.main != null ? Camera.main.gameObject : null;
+			MainCamera = Camera.main;
 
 			DropItemBoardRoot = CreateRoot("DropItemBoardRoot", m_SceneRoot.transform);
 			DropSoulRoot = CreateRoot("DropSoulRoot", m_SceneRoot.transform);
@@ -47,12 +63,22 @@ namespace Games.Scene
 			MissionSceneEffect = CreateRoot("MissionSceneEffect", m_SceneRoot.transform);
 			GroupPoints = CreateRoot("GroupPoints", m_SceneRoot.transform);
 
-			FakeObjRoot = CreateFakeObjRoot("FakeObjRoot", out FakeObjTrans);
+			Transform fakeObjTrans;
+			FakeObjRoot = CreateFakeObjRoot("FakeObjRoot", out fakeObjTrans);
+			FakeObjTrans = fakeObjTrans.gameObject;
 			FakeObjCam = FakeObjRoot.GetComponent<Camera>();
-			FakeObjShadowPlane = CreateRoot("FakeObjShadowPlane", FakeObjTrans);
+			FakeObjShadowPlane = CreateRoot("FakeObjShadowPlane", fakeObjTrans);
 			TeamFakeObjRoot = CreateFakeObjRoot("TeamFakeObjRoot", out TeamFakeObjTrans);
-			Transform offlineTrans;
-			OfflineCompetitionFakeObjRoot = CreateFakeObjRoot("OfflineCompetitionFakeObjRoot", out offlineTrans);
+			OfflineCompetitionFakeObjRoot = CreateFakeObjRoot("OfflineCompetitionFakeObjRoot", out OfflineCompetitionFakeObjTrans);
+			FakeObjHelper = new FakeObjectHelper();
+
+			PostProcess = CreateRoot("PostProcess", m_SceneRoot.transform);
+			PostProcess.AddComponent<UnityEngine.Rendering.PostProcessing.PostProcessVolume>();
+			PostProcess.SetActive(false);
+
+			GameObject groupPointMessage = CreateRoot("GroupPointMessage", m_SceneRoot.transform);
+			GroupPointMessage = groupPointMessage.AddComponent<GroupPointMessage>();
+			ArtifactCameraLogic = new ArtifactUICameraLogic();
 
 			HideFakeObj();
 			HideTeamFakeObj();
@@ -96,6 +122,42 @@ namespace Games.Scene
 			TeamFakeObjRoot = null;
 			TeamFakeObjTrans = null;
 			OfflineCompetitionFakeObjRoot = null;
+			OfflineCompetitionFakeObjTrans = null;
+			if (FakeObjHelper != null)
+			{
+				FakeObjHelper.Clear();
+			}
+			FakeObjHelper = null;
+			PostProcess = null;
+			GroupPointMessage = null;
+			ArtifactCameraLogic = null;
+			DamageBoardManager.Clear();
+		}
+
+		// 每帧（GameManager.ObjUpdate）：逐个发出采集点的场景 buff 请求
+		public void Update()
+		{
+			DamageBoardManager.Update();
+			if (GroupPointMessage != null)
+			{
+				GroupPointMessage.MyUpdate();
+			}
+		}
+
+		public void ShowPostPrccess()
+		{
+			if (PostProcess != null)
+			{
+				PostProcess.SetActive(true);
+			}
+		}
+
+		public void HidePostPrccess()
+		{
+			if (PostProcess != null)
+			{
+				PostProcess.SetActive(false);
+			}
 		}
 
 		public void ShowFakeObj()

@@ -8,7 +8,7 @@ using Shark;
 /// 供消息处理器和界面查找；换场景时清掉主角以外的对象，回登录时全部清掉。
 /// 用 ObjManager.Instance 或 Singleton&lt;ObjManager&gt;.Instance 访问。
 /// </summary>
-public class ObjManager : Singleton<ObjManager>
+public partial class ObjManager : Singleton<ObjManager>
 {
 	// 对象池：ServerID 与对象一一对应，两张表同序
 	private List<int> m_ObjPoolsKeys = new List<int>();

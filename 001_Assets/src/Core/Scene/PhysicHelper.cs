@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -41,5 +42,20 @@ public class PhysicHelper
 			return new RaycastHit[0];
 		}
 		return Physics.RaycastAll(camera.ScreenPointToRay(screenPos));
+	}
+
+	// 从屏幕点发出的射线打到的所有物体
+	public List<GameObject> GetGameObjectsByRayCastPos(Vector3 screenPos)
+	{
+		List<GameObject> lstObj = new List<GameObject>();
+		RaycastHit[] hits = RaycastAll(screenPos);
+		for (int i = 0; i < hits.Length; i++)
+		{
+			if (hits[i].collider != null && hits[i].collider.gameObject != null)
+			{
+				lstObj.Add(hits[i].collider.gameObject);
+			}
+		}
+		return lstObj;
 	}
 }

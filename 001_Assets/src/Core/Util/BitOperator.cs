@@ -31,7 +31,7 @@ public static class BitOperator
 	}
 
 	// flags sent as bytes (PlayerData.FunctionOpen): bit index of byte index / 8, lowest bit first
-	public static bool GetBitFlag(byte[] flags, int index)
+	public static bool GetBitFlag(this byte[] flags, int index)
 	{
 		if (flags == null || index < 0 || index / 8 >= flags.Length)
 		{
@@ -40,9 +40,20 @@ public static class BitOperator
 		return (flags[index / 8] & (1 << (index % 8))) != 0;
 	}
 
-	public static bool GetBitFlag(byte[] flags, EBitFlagEnum flag)
+	public static bool GetBitFlag(this byte[] flags, EBitFlagEnum flag)
 	{
 		return GetBitFlag(flags, (int)flag);
+	}
+
+	// callers pass bit numbers cast to ushort/byte; a constant 0 would otherwise fit both the int and the enum form
+	public static bool GetBitFlag(this byte[] flags, ushort index)
+	{
+		return GetBitFlag(flags, (int)index);
+	}
+
+	public static bool GetBitFlag(this byte[] flags, byte index)
+	{
+		return GetBitFlag(flags, (int)index);
 	}
 
 	public static int SetBitFlag(int value, int index, bool set)
@@ -63,5 +74,23 @@ public static class BitOperator
 	public static ulong SetBitFlag(ulong value, int index, bool set)
 	{
 		return set ? value | (1UL << index) : value & ~(1UL << index);
+	}
+
+	// sets or clears bit index of a byte array in place (MissionContainer mission flags)
+	public static void SetBitFlag(this byte[] flags, int index, bool set)
+	{
+		if (flags == null || index < 0 || index / 8 >= flags.Length)
+		{
+			return;
+		}
+		int mask = 1 << (index % 8);
+		if (set)
+		{
+			flags[index / 8] = (byte)(flags[index / 8] | mask);
+		}
+		else
+		{
+			flags[index / 8] = (byte)(flags[index / 8] & ~mask);
+		}
 	}
 }

@@ -123,4 +123,10 @@ public class GameObjPool : Singleton<GameObjPool>
 		go.SetActive(bActive);
 		return ComponentFactory.Inst.CheckAndCreateComponent<T>(go);
 	}
+
+	// the same, hung under a parent object
+	public T AddChild<T>(string name, GameObject parent, bool bActive = true, GameObject objPrefab = null) where T : ComponentBase
+	{
+		return AddChild<T>(name, parent != null ? parent.transform : null, bActive, objPrefab);
+	}
 }

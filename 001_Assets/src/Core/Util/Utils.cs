@@ -47,13 +47,34 @@ public partial class Utils
 		return new Color(r / 255f, g / 255f, b / 255f, a / 255f);
 	}
 
-	public static string GetLvlString(int nLevel, bool bIsNeedPrefix = false)
+	// bColorName: the colour of the item quality (int)fParam (strColor is not read); otherwise strColor with alpha fParam
+	public static Color GetColorByString(string strColor, bool bColorName, float fParam = 1f)
 	{
+		if (bColorName)
+		{
+			return GetColorByString(GetItemNameColor((int)fParam));
+		}
+		Color color = GetColorByString(strColor);
+		if (strColor != null && strColor.Length == 6)
+		{
+			color.a = fParam;
+		}
+		return color;
+	}
+
+	// bAddSpace: the level stands with a space on each side, to sit inside a sentence (ChatManager system text)
+	public static string GetLvlString(int nLevel, bool bIsNeedPrefix = false, bool bAddSpace = false)
+	{
+		string text;
 		if (nLevel > DianFengLevel)
 		{
-			return bIsNeedPrefix ? DianFeng + (nLevel - DianFengLevel) : (nLevel - DianFengLevel).ToString();
+			text = bIsNeedPrefix ? DianFeng + (nLevel - DianFengLevel) : (nLevel - DianFengLevel).ToString();
 		}
-		return nLevel.ToString();
+		else
+		{
+			text = nLevel.ToString();
+		}
+		return bAddSpace ? " " + text + " " : text;
 	}
 
 	public static string GetExpString(long nExp)

@@ -5,6 +5,12 @@ using UnityEngine;
 
 public class ActivityTimeManager
 {
+    // 活动组号（GetOpenActivityByGroup / GetActivityABId 的参数）；代码里没有定值，按名字给号
+    public enum EGroupId
+    {
+        ExChangeShopGroupId = 0,
+    }
+
     public struct ActivityTimer
     {
         public int activityBaseID;

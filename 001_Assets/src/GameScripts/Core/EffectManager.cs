@@ -14,6 +14,13 @@ using Object = UnityEngine.Object;
 
 class EffectManager
 {
+    // 特效怎么销毁：到时间自动删，或一直留着直到按特效组名（SpecialID）RemoveByGroupName；代码里没有定值
+    public enum EffectDestroyType
+    {
+        ByTime = 0,
+        BySpecialID = 1,
+    }
+
     private List<UIEffectUnit> m_lstEffects = new List<UIEffectUnit>();
     private Dictionary<string, string> mStrDict = new Dictionary<string, string>();
     int m_nLastLoadedLevel = -1;
@@ -55,6 +62,104 @@ class EffectManager
             }
         }
         GameManager.gameManager.ABManager.AddLoadTask(new EffectLoadTask(path, vObjToAttach, -1, delPlayEffect, null, nDelayTime, nDeleteTime, OnEffectLoad, vObjToAttach, strGroupName));
+    }
+
+    // 按销毁方式创建：BySpecialID 的特效不限时（删除时间 -1），用 strSpecialID 作组名，RemoveByGroupName(strSpecialID) 时删
+    public void CreateEffect(string strEffectPath, GameObject vObjToAttach, EffectDestroyType eDestroyType, string strSpecialID)
+    {
+        int nDeleteTime = eDestroyType == EffectDestroyType.BySpecialID ? -1 : 5 * 1000;
+        CreateEffect(strEffectPath, vObjToAttach, 0, strSpecialID, nDeleteTime, null, false);
+    }
+
+    // 旧版本的调用：第六个参数是否缓存路径
+    public void CreateEffect(string strEffectPath, GameObject vObjToAttach, int nDelayTime, string strGroupName, int nDeleteTime, bool usePathCache)
+    {
+        CreateEffect(strEffectPath, vObjToAttach, nDelayTime, strGroupName, nDeleteTime, null, usePathCache);
+    }
+
+    // 按参数名创建：groupName/removeTag 是移除用的组名，sorting/sort/layer 是渲染顺序，sortLayer 是渲染层名，effectName 是实例名
+    public void CreateEffect(string strEffectPath, GameObject vObjToAttach, int nDelayTime = 0, int sorting = 0, string groupName = null,
+        string removeTag = null, int sort = 0, int layer = 0, string sortLayer = null, string effectName = null)
+    {
+        int nOrder = sorting != 0 ? sorting : (sort != 0 ? sort : layer);
+        CreateEffect(strEffectPath, vObjToAttach, nDelayTime, groupName ?? removeTag, 5 * 1000,
+            (GameObject effectObject, object param) => ApplyEffectSetting(effectObject, nOrder, sortLayer, effectName));
+    }
+
+    // 挂点创建：effectOffsetName 是 vObjToAttach 下作挂点的子节点名（找不到就挂在 vObjToAttach 上）；
+    // bBind 为 false 时特效放在挂点的位置上、挂到挂点的父节点下，不跟着挂点移动与隐藏
+    public void CreateEffect(string strEffectPath, GameObject vObjToAttach, bool bBind, string effectOffsetName = null, int nDelayTime = 0, string groupName = null)
+    {
+        if (vObjToAttach == null)
+        {
+            return;
+        }
+        GameObject vAnchor = vObjToAttach;
+        if (!string.IsNullOrEmpty(effectOffsetName))
+        {
+            Transform vOffset = FindChildByName(vObjToAttach.transform, effectOffsetName);
+            if (vOffset != null)
+            {
+                vAnchor = vOffset.gameObject;
+            }
+        }
+        CreateEffect(strEffectPath, vAnchor, nDelayTime, groupName, 5 * 1000,
+            (GameObject effectObject, object param) => DetachEffect(effectObject, vAnchor, bBind));
+    }
+
+    private static Transform FindChildByName(Transform vRoot, string strName)
+    {
+        if (vRoot.name == strName)
+        {
+            return vRoot;
+        }
+        for (int i = 0; i < vRoot.childCount; i++)
+        {
+            Transform vFound = FindChildByName(vRoot.GetChild(i), strName);
+            if (vFound != null)
+            {
+                return vFound;
+            }
+        }
+        return null;
+    }
+
+    private static void DetachEffect(GameObject vEffect, GameObject vAnchor, bool bBind)
+    {
+        if (bBind || vEffect == null || vAnchor == null || vAnchor.transform.parent == null)
+        {
+            return;
+        }
+        Vector3 vPos = vAnchor.transform.position;
+        vEffect.transform.parent = vAnchor.transform.parent;
+        vEffect.transform.position = vPos;
+    }
+
+    private static void ApplyEffectSetting(GameObject vEffect, int nOrder, string strSortLayer, string strName)
+    {
+        if (vEffect == null)
+        {
+            return;
+        }
+        if (!string.IsNullOrEmpty(strName))
+        {
+            vEffect.name = strName;
+        }
+        if (nOrder == 0 && string.IsNullOrEmpty(strSortLayer))
+        {
+            return;
+        }
+        foreach (Renderer renderer in vEffect.GetComponentsInChildren<Renderer>(true))
+        {
+            if (nOrder != 0)
+            {
+                renderer.sortingOrder = nOrder;
+            }
+            if (!string.IsNullOrEmpty(strSortLayer))
+            {
+                renderer.sortingLayerName = strSortLayer;
+            }
+        }
     }
 
     /// <summary>

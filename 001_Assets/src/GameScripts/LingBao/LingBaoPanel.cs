@@ -10,7 +10,6 @@ using Games.GlobeDefine;
 using Shark;
 using UnityEngine;
 using Games.FakeObject;
-using StrDictionary = global::StrDictionary;
 using ClientConstDefine;
 
 public class LingBaoPanel : ComponentBase

@@ -11,7 +11,7 @@ namespace Games.LogicObj
 	/// 角色类场景对象（主角、其他玩家、NPC）的基类：基础属性、生死、动画状态、移动/停止、绑定（乘骑、队伍船）、
 	/// 头顶名字板和受限状态（眩晕、冰冻、禁锢）。这里没有模型：只保留数据和状态，只管绘制的部分什么也不做。
 	/// </summary>
-	public class Obj_Character : Obj
+	public partial class Obj_Character : Obj
 	{
 		#region 基础属性
 		public BaseAttr m_BaseAttr = new BaseAttr();

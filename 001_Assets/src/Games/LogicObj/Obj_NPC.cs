@@ -8,7 +8,7 @@ namespace Games.LogicObj
 	/// 场景里的 NPC 和怪物：角色基础表（FB_RoleBaseAttr）那一行、NPC 类型、身上的任务、
 	/// 王城雕像的国王外观数据、世界首领死后的奖励对象。
 	/// </summary>
-	public class Obj_NPC : Obj_Character
+	public partial class Obj_NPC : Obj_Character
 	{
 		private int m_RoleBaseId = -1;
 		public int RoleBaseId

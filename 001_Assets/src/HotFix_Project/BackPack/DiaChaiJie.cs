@@ -474,7 +474,7 @@ public class DiaChaiJie : ComponentBase
     bool IsSuccess = false;
     void ChaiJieSuccess()
     {
-        EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_DiamondChaiJie_01_chaijie", m_EffectRoot, rootName: "WS_UI_DiamondChaiJie_01_chaijie",isUseFrameOut:false);
+        EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_DiamondChaiJie_01_chaijie", m_EffectRoot, effectName: "WS_UI_DiamondChaiJie_01_chaijie");
         MainTypeOnClick(m_MainTagItem.gameObject);
         m_SubGrid.gameObject.SetActive(false);
         IsSuccess = true;

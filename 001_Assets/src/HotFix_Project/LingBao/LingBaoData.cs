@@ -229,7 +229,7 @@ public class LingBaoData
         return baseCombat;
     }
 
-    public long GetQiLingCombatPower(int nId, bool bActualCombat)
+    public long GetQiLingCombatPower(int nId, bool bActualCombat = false)
     {
         SMDLingBaoUnit nUnit = GetLingBaoUnitById(nId);
         if (nUnit == null)

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using Shark;
-using DestinyCamera;
+using static DestinyCamera;
 
 public class DestinyGameObjectItem : ComponentBase
 {
@@ -37,7 +37,7 @@ public class DestinyGameObjectItem : ComponentBase
     /// 格式解析
     /// </summary>
     /// <param name="data"></param>
-    public void InitData(FB_DestinyObjParams data,Transform model,Transform effectRoot)
+    public void InitData(FB_DestinyObjParams data,Transform model = null,Transform effectRoot = null)
     {
         this.model = model;
         this.effectRoot = effectRoot;

@@ -368,7 +368,7 @@ public class KingMoBaiUILogic:ComponentBase
                 CG_KingMessage_Ask msg = new CG_KingMessage_Ask();
                 msg.Type = 3;
                 msg.KingGuid = m_King.m_KingAvatarData.Guid;
-                string tmp = Games.GlobeDefine.ChatTool.CheckShieldString(m_KingMessage.value, null, EChannalType.ECT_KingMessage, false);
+                string tmp = ChatTool.CheckShieldString(m_KingMessage.value, null, EChannalType.ECT_KingMessage, false);
                 msg.Message = tmp;
                 msg.KingIndex = m_KingIndex;
                 NetworkSystem.Instance.SendMessage(msg);

@@ -73,7 +73,7 @@ public class AccountSetLogic : ComponentBase
         UIChecker.SetActive(tmpLst.m_lstUIButton[13].gameObject, bActive);
         tmpLst.m_lstUIButton[14].gameObject.SetActive(false);
 
-        int chanId = ChanConnector.GetChannelId();
+        string chanId = ChanConnector.GetChannelId();
         if (ChanConnector.IsEnglishAnyChannel() || ChanConnector.IsChuJianAnyChannel())
         {
             m_UserCenterBtn.gameObject.SetActive(true);

@@ -446,7 +446,7 @@ namespace Shark
 	}
 	[Message(836)]
 	[ProtoContract]
-	public class CG_YueKa_Ask 
+	public partial class CG_YueKa_Ask 
 	{
 		private bool AskTypeHasVal;
 		public int _AskType;

@@ -153,7 +153,7 @@ public class MarryStageUI : ComponentBase {
 
     void PlayMov(object param)
     {
-        UIInfoCacheMsg UIInfo = UIManager.GetUIByUIInfo((int)EUIType.EUIType_LevelReward);
+        GameObject UIInfo = UIManager.GetUIByUIInfo((int)EUIType.EUIType_LevelReward);
         if (UIInfo != null)
         {
             UIManager.CloseUI((int)EUIType.EUIType_LevelReward);

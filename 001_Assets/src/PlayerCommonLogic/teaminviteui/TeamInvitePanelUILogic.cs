@@ -349,7 +349,7 @@ public class TeamInvitePanelUILogic : ComponentBase
         //如果队伍中有这个玩家，则移除列表
         for (int i = list.Count - 1; i >= 0; i--)
         {
-            TeamMember mem = TeamManager.GetMemberByGuid(list[i].Guid);
+            TeamMemberUnit mem = TeamManager.GetMemberByGuid(list[i].Guid);
             if (mem != null)
             {
                 list.RemoveAt(i);
@@ -394,7 +394,7 @@ public class TeamInvitePanelUILogic : ComponentBase
                 break;
             }
 
-            TeamMember mem = TeamManager.GetMemberByGuid(etr.Current.Key);
+            TeamMemberUnit mem = TeamManager.GetMemberByGuid(etr.Current.Key);
             if(mem != null)
             {
                 continue;
@@ -454,7 +454,7 @@ public class TeamInvitePanelUILogic : ComponentBase
                 continue;
             }
 
-            TeamMember mem = TeamManager.GetMemberByGuid(etr.Current.Value.CharGuid);
+            TeamMemberUnit mem = TeamManager.GetMemberByGuid(etr.Current.Value.CharGuid);
             if (mem != null)
             {
                 continue;

@@ -627,7 +627,7 @@ namespace Games.FakeObject
             }
         }
 
-        public void HideFakeObj(bool bNeedDestroy)
+        public void HideFakeObj(bool bNeedDestroy = true)
         {
             if (bNeedDestroy)
             {
@@ -1322,7 +1322,7 @@ namespace Games.FakeObject
             m_nAnimaId = -1;
         }
 
-        public void PlayLeisureAnim(bool bPlay)
+        public void PlayLeisureAnim(bool bPlay = true)
         {
             PlayLeisure = bPlay;
         }

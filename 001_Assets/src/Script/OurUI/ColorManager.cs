@@ -7,6 +7,12 @@ using Games;
 
 public class ColorManager
 {
+    // UITextColor 的下标；代码里没有定值，按名字给号
+    public enum EUITextColor
+    {
+        GREY_O = 0,
+    }
+
     private string[] m_vecStrAttrColor = new string[4];
 
     public static string[] ItemQualityColor = new string[GlobeVar.ItemQualityColor.Length];

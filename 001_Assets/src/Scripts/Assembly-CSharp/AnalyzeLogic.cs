@@ -46,7 +46,7 @@ public class AnalyzeLogic : System.IDisposable
             this.Icon = this.DataList[0].Icon;
         }
     }
-    public string SetCurRate(int updateValue, string strName, bool hasProgress, string param0 = null)
+    public string SetCurRate(int updateValue, string strName, bool hasProgress = true, string param0 = null)
     {
         string result = string.Empty;
         this.CurRate = updateValue;

@@ -171,6 +171,12 @@ namespace Shark
             return EMission_State.E_MISSION_DEFAULT;
         }
 
+        // 按数据编号（表里填的整数）取
+        public int GetMissionDataById(int nMDId)
+        {
+            return GetMissionDataById((EMissionDataId)nMDId);
+        }
+
         /// <summary>
         /// 通过任务数据ID获取任务数据
         /// </summary>
@@ -209,6 +215,11 @@ namespace Shark
 
                 CEventManager.Instance.FireEvent(EEventType.Event_MissionChange);
             }
+        }
+
+        public bool GetMissionFlagById(int nMFId)
+        {
+            return GetMissionFlagById((EMissionFlagId)nMFId);
         }
 
         /// <summary>

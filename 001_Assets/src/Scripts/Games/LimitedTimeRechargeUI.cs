@@ -499,7 +499,7 @@ public class RechargeGiftTag : ComponentBase
         }
         else
         {
-            CEventManager.Instance.FireEvent<GameObject>(EEventType.Event_OpenRechargeUI);
+            CEventManager.Instance.FireEvent<GameObject>(EEventType.Event_OpenRechargeUI, null);
         }
     }
 

@@ -176,7 +176,7 @@ public class ActivityMenuItem : ComponentBase
         m_SecondUpdate = 0f;
         InitInspector();
         OnEnable();
-        CEventManager.Instance.RegisterEvent<int>(Games.GlobeDefine.EEventType.Event_ActivityTip, ActivityTip);
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ActivityTip, ActivityTip);
     }
 
     public override void OnEnable()
@@ -197,7 +197,7 @@ public class ActivityMenuItem : ComponentBase
     public override void OnDestroy()
     {
         OnDisable();
-        CEventManager.Instance.UnRegisterEvent<int>(Games.GlobeDefine.EEventType.Event_ActivityTip, ActivityTip);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ActivityTip, ActivityTip);
     }
     //帧数调控
     public override void Update()

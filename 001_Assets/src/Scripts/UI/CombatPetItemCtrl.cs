@@ -401,7 +401,7 @@ public class CombatPetItemCtrl : ComponentBase
         }
 
         int nIconId = m_EquipData.Icon;
-        UIManager.SetSprite(this.Icon, nIconId, this.Atlas);
+        UIManager.SetSprite(this.Icon, nIconId.ToString(), this.Atlas);
     }
 
     // 更新强化等级

@@ -8,7 +8,7 @@ namespace Shark
 		public int ID;
 		public int ItemID;
 		public int AdvancedLevel;
-		public int Icon;
+		public string Icon;
 		public string LableColor;
 		public string Name;
 		public int PayItem;

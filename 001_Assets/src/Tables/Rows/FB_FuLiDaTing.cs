@@ -14,11 +14,11 @@ namespace Shark
 		public int MoneyType;
 		public string Name;
 		public int NormalMoneyCost;
-		public string NormalMoneyShow;
+		public int NormalMoneyShow;
 		public int NormalMoneyType;
 		public int YBAddExpRate;
 		public int YBMoneyCost;
-		public string YBMoneyShow;
+		public int YBMoneyShow;
 		public int YBMoneyType;
 		public List<int> NormalItemCountList = new List<int>();
 		public List<int> NormalItemIdList = new List<int>();

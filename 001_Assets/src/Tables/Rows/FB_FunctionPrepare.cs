@@ -11,7 +11,7 @@ namespace Shark
 		public int FuncClass;
 		public string FuncIcon;
 		public string FuncName;
-		public int FuncSpeaker;
+		public string FuncSpeaker;
 		public string FunctionName;
 		public int PassIndex;
 		public int UnlockType;

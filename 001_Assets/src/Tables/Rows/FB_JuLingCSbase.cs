@@ -13,7 +13,7 @@ namespace Shark
 		public string CSName;
 		public string LimitDesc;
 		public string RankDesc;
-		public string Totaljifen;
+		public int Totaljifen;
 		public string TowerName;
 	}
 }

@@ -15,6 +15,7 @@ namespace Shark
 		public string Name;
 		public int Quality;
 		public int StarCount;
+		public int Decompose;
 		public List<int> BaseAttrIdList = new List<int>();
 		public List<int> BaseAttrValueList = new List<int>();
 

@@ -10,5 +10,27 @@ namespace Shark
 		public int Level;
 		public int MoneyType;
 		public int Step;
+		public List<int> AttrIdList = new List<int>();
+		public List<int> AttrValueList = new List<int>();
+
+		public int GetAttrIdList(int index)
+		{
+			return AttrIdList[index];
+		}
+
+		public int AttrIdListLength
+		{
+			get { return AttrIdList.Count; }
+		}
+
+		public int GetAttrValueList(int index)
+		{
+			return AttrValueList[index];
+		}
+
+		public int AttrValueListLength
+		{
+			get { return AttrValueList.Count; }
+		}
 	}
 }

@@ -9,6 +9,7 @@ namespace Shark
 		public int CharModelID;
 		public int DialogID;
 		public int AttackType;
+		public bool CanAttackFly;
 		public int Level;
 		public float LogicRadius;
 		public int MaxAP;

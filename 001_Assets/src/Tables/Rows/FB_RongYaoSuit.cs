@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public int Id;
 		public int SkillID;
-		public int Background;
+		public string Background;
 		public string SuitName;
 		public List<int> ItemIdList = new List<int>();
 		public List<int> MenPaiClothesList = new List<int>();

@@ -56,11 +56,13 @@ namespace Shark
 		public float Width;
 		public int WorldMap;
 		public int YuanShenLevelLimit;
+		public int ZoneSize;
 
 		public enum EType
 		{
 			City,
 			Event,
+			BossHome,
 		}
 	}
 }

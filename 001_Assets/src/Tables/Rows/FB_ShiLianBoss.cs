@@ -12,7 +12,7 @@ namespace Shark
 		public int TeamPlatformId;
 		public string BgName;
 		public string BossName;
-		public int Bossicon;
+		public string Bossicon;
 		public string CSName;
 		public int LevelLimit;
 		public string TitalName;

@@ -11,5 +11,7 @@ namespace Shark
 		public int SelLogic;
 		public int SkillClass;
 		public int TargetType;
+		public int IsMove;
+		public int IsMoveBreak;
 	}
 }

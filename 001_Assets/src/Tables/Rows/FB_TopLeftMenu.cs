@@ -10,5 +10,19 @@ namespace Shark
 		public int SortId;
 		public bool IsStillShow;
 		public int Type;
+		public int RowNum;
+		public string Icon;
+		public string NameLabel;
+		public List<int> ParamList = new List<int>();
+
+		public int GetParamList(int index)
+		{
+			return ParamList[index];
+		}
+
+		public int ParamListLength
+		{
+			get { return ParamList.Count; }
+		}
 	}
 }

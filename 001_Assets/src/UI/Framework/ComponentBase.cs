@@ -100,6 +100,16 @@ public class ComponentBase : MonoBehaviour
 		return ComponentFactory.Inst.CheckAndCreateComponent<T>(go, bInit, param);
 	}
 
+	/// <summary>同上；addnew 为真时没有就挂上，为假时只取已挂着的</summary>
+	public T CheckAndAddComp<T>(GameObject go, bool addnew) where T : ComponentBase
+	{
+		if (!addnew)
+		{
+			return go == null ? null : go.GetComponent<T>();
+		}
+		return ComponentFactory.Inst.CheckAndCreateComponent<T>(go, true, null);
+	}
+
 	/// <summary>初始化：第一次调用时让组件所在的物体显示出来，引擎随之调用它的 Awake / OnEnable</summary>
 	public void ProcessInit(object param = null)
 	{
@@ -162,6 +172,12 @@ public class ComponentBase : MonoBehaviour
 		int id = TimerManager.Inst.CreateTimer(fTime, fInterval, nCount, bUpdateWhilePaused, func, param, endFunc, endParam, this);
 		m_lstTimer.Add(id);
 		return id;
+	}
+
+	/// <summary>同上，暂停时不走（bUpdateWhilePaused 为假）</summary>
+	public int CreateAndAddTimer(float fTime, float fInterval, int nCount, Timer.ProcessOnceCallBack func, object param = null, Timer.ProcessOnceCallBack endFunc = null, object endParam = null)
+	{
+		return CreateAndAddTimer(fTime, fInterval, nCount, false, func, param, endFunc, endParam);
 	}
 
 	public void RemoveTimer(int nTimerId)

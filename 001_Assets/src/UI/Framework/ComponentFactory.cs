@@ -41,13 +41,13 @@ public class ComponentFactory
 		return go.GetComponentInChildren<T>(includeInactive);
 	}
 
-	public T[] GetComponentsInChildren<T>(GameObject go, bool includeInactive = false) where T : Component
+	public List<T> GetComponentsInChildren<T>(GameObject go, bool includeInactive = false) where T : Component
 	{
 		if (go == null)
 		{
-			return new T[0];
+			return new List<T>();
 		}
-		return go.GetComponentsInChildren<T>(includeInactive);
+		return new List<T>(go.GetComponentsInChildren<T>(includeInactive));
 	}
 
 	/// <summary>取 go 上的 T，没有就挂上；bInit 时让它初始化（物体未显示时显示出来）</summary>

@@ -49,6 +49,7 @@ public class MessageBoxLogic : ComponentBase
 		public string okText;
 		public string cancelText;
 		public OnCancelClick closeClick;
+		public MessageBoxPriority priority = MessageBoxPriority.None;
 	}
 
 	private static BoxData s_Pending;
@@ -115,6 +116,24 @@ public class MessageBoxLogic : ComponentBase
 		Open(data);
 	}
 
+	/// <summary>带优先级的确定取消框：已开着的框优先级更高时，这个框不替换它</summary>
+	public static void OpenOKCancelBox(string text, string title, OnOKClick okClick, OnCancelClick cancelClick, NGUIText.Alignment alignment, int okCountDown, MessageBoxPriority priority, string customOk = null, string customCancel = null, OnCancelClick closeClick = null)
+	{
+		BoxData data = new BoxData();
+		data.text = text;
+		data.title = title;
+		data.bCancel = true;
+		data.okClick = okClick;
+		data.cancelClick = cancelClick;
+		data.alignment = alignment;
+		data.okCountDown = okCountDown;
+		data.okText = customOk;
+		data.cancelText = customCancel;
+		data.closeClick = closeClick;
+		data.priority = priority;
+		Open(data);
+	}
+
 	/// <summary>正文、标题取字典里的字（titleId 为 -1 时无标题）</summary>
 	public static void OpenOKCancelBox(int textId, int titleId, OnOKClick okClick = null, OnCancelClick cancelClick = null, NGUIText.Alignment alignment = NGUIText.Alignment.Left)
 	{
@@ -122,7 +141,7 @@ public class MessageBoxLogic : ComponentBase
 	}
 
 	/// <summary>确定、取消的回调带参数 okParam / cancelParam</summary>
-	public static void OpenOKCancelBox(string text, string title, OnOKClickParam okClick, OnCancelClickParam cancelClick, object okParam = null, object cancelParam = null, NGUIText.Alignment alignment = NGUIText.Alignment.Left, int okCountDown = -1, int cancelCountDown = -1, string customOk = null, string customCancel = null, OnCancelClick closeClick = null, string actionText = null, object itemList = null, object extraParam = null, int width = -1)
+	public static void OpenOKCancelBox(string text, string title, OnOKClickParam okClick, OnCancelClickParam cancelClick = null, object okParam = null, object cancelParam = null, NGUIText.Alignment alignment = NGUIText.Alignment.Left, int okCountDown = -1, int cancelCountDown = -1, string customOk = null, string customCancel = null, OnCancelClick closeClick = null, string actionText = null, object itemList = null, object extraParam = null, int width = -1)
 	{
 		BoxData data = new BoxData();
 		data.text = actionText == null ? text : text + "\n" + actionText;
@@ -142,13 +161,13 @@ public class MessageBoxLogic : ComponentBase
 	}
 
 	/// <summary>带勾选项的确定取消框：确定时回调 okClick(是否勾上)</summary>
-	public static void OpenOptionOkCancelBox(string text, string title, OnOKClickParam okClick, OnCancelClickParam cancelClick, string optionText, NGUIText.Alignment alignment = NGUIText.Alignment.Left, int okCountDown = -1, int cancelCountDown = -1, string customOk = null, string customCancel = null, bool bOptionChecked = false)
+	public static void OpenOptionOkCancelBox(string text, string title, OnOKClickParam okClick, OnCancelClickParam cancelClick = null, string optionText = null, NGUIText.Alignment alignment = NGUIText.Alignment.Left, int okCountDown = -1, int cancelCountDown = -1, string customOk = null, string customCancel = null, bool bOptionChecked = false)
 	{
 		Open(OptionBox(text, title, okClick, cancelClick, optionText, alignment, okCountDown, cancelCountDown, customOk, customCancel, bOptionChecked, false));
 	}
 
 	/// <summary>同 OpenOptionOkCancelBox，取消在前、确定在后</summary>
-	public static void OpenOptionCancelOkBox(string text, string title, OnOKClickParam okClick, OnCancelClickParam cancelClick, string optionText, NGUIText.Alignment alignment = NGUIText.Alignment.Left, int okCountDown = -1, int cancelCountDown = -1, string customOk = null, string customCancel = null, bool bOptionChecked = false)
+	public static void OpenOptionCancelOkBox(string text, string title, OnOKClickParam okClick, OnCancelClickParam cancelClick = null, string optionText = null, NGUIText.Alignment alignment = NGUIText.Alignment.Left, int okCountDown = -1, int cancelCountDown = -1, string customOk = null, string customCancel = null, bool bOptionChecked = false)
 	{
 		Open(OptionBox(text, title, okClick, cancelClick, optionText, alignment, okCountDown, cancelCountDown, customOk, customCancel, bOptionChecked, true));
 	}
@@ -176,7 +195,7 @@ public class MessageBoxLogic : ComponentBase
 	/// <summary>确定取消框，countDown 秒后自动按确定</summary>
 	public static void OpenOKCancelCountDownBox(string text, string title, OnOKClick okClick, OnCancelClick cancelClick, NGUIText.Alignment alignment, int countDown, MessageBoxPriority priority = MessageBoxPriority.None)
 	{
-		OpenOKCancelBox(text, title, okClick, cancelClick, alignment, countDown);
+		OpenOKCancelBox(text, title, okClick, cancelClick, alignment, countDown, priority);
 	}
 
 	public static void CloseBox()
@@ -186,6 +205,15 @@ public class MessageBoxLogic : ComponentBase
 
 	private static void Open(BoxData data)
 	{
+		GameObject openBox = UIManager.GetUIByUIInfo(UIInfo.MessageBox);
+		if (openBox != null && openBox.activeSelf)
+		{
+			MessageBoxLogic openLogic = openBox.GetComponent<MessageBoxLogic>();
+			if (openLogic != null && openLogic.m_Data != null && openLogic.m_Data.priority > data.priority)
+			{
+				return;
+			}
+		}
 		s_Pending = data;
 		UIManager.ShowUI(UIInfo.MessageBox, OnBoxShow);
 	}

@@ -48,8 +48,9 @@ public static class UIAnimationUtil
 		ToBigger,
 	}
 
-	/// <summary>弹出面板：显示出来、缩放为 1，再回调 onFinish</summary>
-	public static void AddPopUIAnimation(object animType, GameObject go, bool bFromSide = false, EventDelegate.Callback onFinish = null, object param = null)
+	/// <summary>弹出面板：显示出来、缩放为 1，再回调 onFinish。enableCollider：动画期间面板的碰撞体是否可点；
+	/// 动画在这里立即结束，结束时碰撞体总是可点的，所以它不改变终态。</summary>
+	public static void AddPopUIAnimation(object animType, GameObject go, bool enableCollider = false, EventDelegate.Callback onFinish = null, object param = null)
 	{
 		if (go == null)
 		{

@@ -13,12 +13,12 @@ public static class UIChecker
 		}
 	}
 
-	/// <summary>go 上没有按钮就加一个，再挂上点击回调</summary>
-	public static void AddBtnAndClick(GameObject go, EventDelegate.Callback onClick)
+	/// <summary>go 上没有按钮就加一个，再挂上点击回调；返回该按钮</summary>
+	public static UIButton AddBtnAndClick(GameObject go, EventDelegate.Callback onClick)
 	{
 		if (go == null)
 		{
-			return;
+			return null;
 		}
 		UIButton btn = go.GetComponent<UIButton>();
 		if (btn == null)
@@ -26,6 +26,26 @@ public static class UIChecker
 			btn = go.AddComponent<UIButton>();
 		}
 		AddClick(btn, onClick);
+		return btn;
+	}
+
+	/// <summary>go 上没有按钮就加一个，点击时以 go 回调 onClick；返回该按钮</summary>
+	public static UIButton AddBtnAndClick(GameObject go, UIEventListener.VoidDelegate onClick)
+	{
+		if (go == null)
+		{
+			return null;
+		}
+		UIButton btn = go.GetComponent<UIButton>();
+		if (btn == null)
+		{
+			btn = go.AddComponent<UIButton>();
+		}
+		if (onClick != null)
+		{
+			UIEventListener.Get(go).onClick = onClick;
+		}
+		return btn;
 	}
 
 	public static void AddClick(UIButton btn, EventDelegate.Callback onClick)

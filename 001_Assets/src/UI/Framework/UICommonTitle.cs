@@ -29,6 +29,12 @@ public class UICommonTitle : ComponentBase
 	private int m_nUIId = -1;
 	private UILabel m_TitleLabel;
 	private GameObject m_MoreInfoBtn;
+
+	/// <summary>说明按钮（界面可自行隐藏）</summary>
+	public GameObject moreInfo
+	{
+		get { return m_MoreInfoBtn; }
+	}
 	private GameObject[] m_MoneyObj = new GameObject[MONEY_SLOT_COUNT];
 	private GameObject[] m_MoneyAdd = new GameObject[MONEY_SLOT_COUNT];
 	private UILabel[] m_MoneyNum = new UILabel[MONEY_SLOT_COUNT];

@@ -184,6 +184,12 @@ public partial class UIManager
 		}
 	}
 
+	/// <summary>关闭界面；bMultiCheck：调用方关完随即打开另一个界面（多界面切换），这时不把缓存栈顶的界面重新显示出来</summary>
+	public static void CloseUI(int uiId, bool bShowCacheUI = true, bool bImmediately = false, bool bMultiCheck = false)
+	{
+		Instance().DoCloseUI(uiId, bShowCacheUI && !bMultiCheck);
+	}
+
 	private bool DoCloseUI(int uiId, bool bShowCacheUI)
 	{
 		GameObject uiObj;
@@ -286,8 +292,8 @@ public partial class UIManager
 		mgr.m_dicCacheUIInfo[mgr.m_CurUIId] = nInfo;
 	}
 
-	/// <summary>给指定界面留一个页签号，它打开后取用</summary>
-	public static void AddCacheUIInfoToUI(int uiId, int nInfo)
+	/// <summary>给指定界面留一个页签号，它打开后取用（不给时为第一页 0）</summary>
+	public static void AddCacheUIInfoToUI(int uiId, int nInfo = 0)
 	{
 		UIManager mgr = Instance();
 		mgr.m_nCacheTargetId = uiId;
@@ -437,7 +443,7 @@ public partial class UIManager
 	}
 
 	/// <summary>把滚动区移到裁剪偏移 (fOffsetX, fOffsetY) 处；bSpring 为缓动过去（这里直接到位）</summary>
-	public static void SetScrollViewOffset(UIScrollView scrollView, float fOffsetY, bool bSpring, float fOffsetX = 0f)
+	public static void SetScrollViewOffset(UIScrollView scrollView, float fOffsetY, bool bSpring = false, float fOffsetX = 0f)
 	{
 		if (scrollView == null)
 		{

@@ -74,7 +74,7 @@ public class FuDaiRewardShowPanel : ComponentBase
     {
         if (ItemList == null)
         {
-            GameCore.LogModule.DebugLog("后端传过来的道具为空。");
+            LogModule.DebugLog("后端传过来的道具为空。");
             return;
         }
         vItemList.Clear();

@@ -6,5 +6,8 @@ namespace Shark
 	public enum EChangeNameResule
 	{
 		Success = 0,
+		Empty = 1,
+		TooLong = 2,
+		InvalidChar = 3,
 	}
 }

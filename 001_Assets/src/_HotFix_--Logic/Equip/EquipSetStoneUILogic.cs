@@ -489,8 +489,8 @@ public class EquipSetStoneUILogic : ComponentBase
         {
             m_SelectEquipCtrl.ChangeItem(null, equipItemBitNum);
 
-            CheckAndAddComp<HoleItem>(m_HoleList.transform.GetChild(0).gameObject).InitHole(null, 0);
-            CheckAndAddComp<HoleItem>(m_HoleList.transform.GetChild(1).gameObject).InitHole(null, 1);
+            CheckAndAddComp<HoleItem>(m_HoleList.transform.GetChild(0).gameObject).InitHole(null, 0, true, 0);
+            CheckAndAddComp<HoleItem>(m_HoleList.transform.GetChild(1).gameObject).InitHole(null, 1, true, 0);
 
             m_StoneItemCtrl.ChangeItem(null, usedItemBitNum);
             m_CommonLock.SetActive(false);

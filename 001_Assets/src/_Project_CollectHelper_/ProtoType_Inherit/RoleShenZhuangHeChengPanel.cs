@@ -199,7 +199,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				equipPointTableItem.m_EquipAttr = dataById;
 				equipPointTableItem.SetTuiJianActive(CheckNeedShowTuiJian(dataById, equipPointTableItem.m_commonItem));
 			}
-			equipPointTableItem.m_itemCtrl.ChangeItem(cItem, equipPointTableItem.m_equipItemCtrlBitNum, false);
+			equipPointTableItem.m_itemCtrl.ChangeItem(cItem, equipPointTableItem.m_equipItemCtrlBitNum);
 			equipPointTableItem.m_itemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
 			equipPointTableItem.m_itemCtrl.SetShowGetWay(false);
 			equipPointTableItem.SetName(equipPointTableItem.m_commonItem.Name);
@@ -1288,7 +1288,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		bool bIsMaterialShortage = num < num2;
 		cItem.BindFlag = !CheckUseUnBindMaterial(cItem.ItemId, num2);
 		m_leftItemCtrl_1.SetNeedCount(num2, true, false);
-		m_leftItemCtrl_1.ChangeItem(cItem, equipLeftItemBitNum, false);
+		m_leftItemCtrl_1.ChangeItem(cItem, equipLeftItemBitNum);
 		m_leftItemCtrl_1.SetBtnOnClickNoneBtn();
 		m_leftItemCtrl_1.SetShowGetWay(true);
 		UIManager.SetItemNumLabelByTowColor(m_leftItemCtrl_1.m_ItemCount, num, num2);
@@ -1321,7 +1321,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			m_effectContainer2.SetActive(false);
 			if (m_leftItemCtrl_1.gameObject.activeSelf)
 			{
-				m_leftItemCtrl_1.ChangeItem(null, equipLeftItemBitNum, false);
+				m_leftItemCtrl_1.ChangeItem(null, equipLeftItemBitNum);
 				m_leftItemCtrl_1.SetBtnOnClickNoneBtn();
 			}
 		}
@@ -1338,7 +1338,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		{
 			cItem.StartCount = dataById.StarCount;
 		}
-		m_tgtItemCtrl.ChangeItem(cItem, equipItemBitNum, false);
+		m_tgtItemCtrl.ChangeItem(cItem, equipItemBitNum);
 		m_tgtItemCtrl.SetNoneBtnOnClick();
 		m_tgtItemCtrl.SetShowGetWay(false);
 		m_tgtItemCtrl.m_Combat.gameObject.SetActive(false);
@@ -1524,7 +1524,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 						equipPointTableItem.m_EquipAttr = dataById5;
 						equipPointTableItem.SetTuiJianActive(CheckNeedShowTuiJian(dataById5, equipPointTableItem.m_commonItem));
 					}
-					equipPointTableItem.m_itemCtrl.ChangeItem(cItem, equipPointTableItem.m_equipItemCtrlBitNum, false);
+					equipPointTableItem.m_itemCtrl.ChangeItem(cItem, equipPointTableItem.m_equipItemCtrlBitNum);
 					equipPointTableItem.m_itemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
 					equipPointTableItem.m_itemCtrl.SetShowGetWay(false);
 					equipPointTableItem.SetName(equipPointTableItem.m_commonItem.Name);

@@ -121,7 +121,7 @@ public class YuanShenTips : ComponentBase {
             if (commonItemData == null) {
                 return;
             }
-            Shark.MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(2713, commonItemData.Name));
+            MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(2713, commonItemData.Name));
 
         }
     }

@@ -12,6 +12,21 @@ public class ProjectorManager : MonoBehaviour
 	public Camera m_Camera;
 	private bool m_bShowFakeObjShadow = true;
 
+	// 阴影档位（画面设置）：0 关闭投影，只用角色脚下的圆形阴影；1 打开投影相机
+	private int m_nLevel = 1;
+	public int Level
+	{
+		get { return m_nLevel; }
+		set
+		{
+			m_nLevel = value;
+			if (m_Camera != null)
+			{
+				m_Camera.enabled = m_nLevel >= 1;
+			}
+		}
+	}
+
 	void Awake()
 	{
 		Instance = this;

@@ -3,8 +3,6 @@ using Engine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using DRField = Table.DRField;
-using BWHelper = BattleHelper;
 using Games.AztecDance;
 using Shark;
 using Games.FakeObject;
@@ -15,7 +13,6 @@ using Cutscene;
 using Utils = global::Utils;
 using Excel2Json;
 using Games;
-using ShopSlotDataInfo = ShopSlotInfoEntry;
 
 public class CombatPetUI : PopUIControl
 {

@@ -1,8 +1,6 @@
 using System;
 using Engine;
 using UnityEngine;
-using DRField = Table.DRField;
-using BWHelper = BattleHelper;
 using Games.AztecDance;
 using Shark;
 using Games.FakeObject;
@@ -13,7 +11,6 @@ using Cutscene;
 using Utils = global::Utils;
 using Excel2Json;
 using Games;
-using ShopSlotDataInfo = ShopSlotInfoEntry;
 
 public class TacticalItem : ComponentBase
 {
@@ -100,7 +97,7 @@ public class TacticalItem : ComponentBase
         if (sprite != null)
         {
             sprite.gameObject.SetActive(true);
-            UIManager.SetSprite(sprite.GetComponent<UISprite>(), Utils.GetItemQualityContent(vData.Quality));
+            UIManager.SetSprite(sprite.GetComponent<UISprite>(), global::Utils.GetItemQualityContent(vData.Quality));
         }
 
         sprite = tran.Find("Icon");

@@ -70,7 +70,7 @@ public struct CacheTipInfo
     }
 }
 
-public class MessageTipManager
+public partial class MessageTipManager
 {
     Queue<CacheTipInfo> m_lstCachedTips = new Queue<CacheTipInfo>();
     Queue<CItem> m_CacheItemFlyList = new Queue<CItem>();

@@ -435,7 +435,7 @@ namespace Games.LogicObj
                         return -1;
                     }
 
-                    if (a.NPCType == GameDefine_Globe.NpcType.NT_SPECIAL)
+                    if ((int)a.NPCType == (int)GameDefine_Globe.NpcType.NT_SPECIAL)
                     {
                         return -1;
                     }

@@ -520,7 +520,7 @@ public class Obj_StarSoul : ComponentBase
         if (Time.time - m_PassedTime > m_Interval)
         {
             m_Interval = UnityEngine.Random.Range(5f, 10f);
-            bool bIsYinuXian = Shark.RandomHelper.Instance.Range(0, 2) > 0;
+            bool bIsYinuXian = RandomHelper.Instance.Range(0, 2) > 0;
             SetState(bIsYinuXian ? State.XiuXian : State.Patrol);
             return;
         }
@@ -780,7 +780,7 @@ public class Obj_StarSoul : ComponentBase
         {
             return;
         }
-        if (Shark.RandomHelper.Instance.Range(0, 99) >= m_PaoPoaRate)
+        if (RandomHelper.Instance.Range(0, 99) >= m_PaoPoaRate)
         {
             return;
         }
@@ -809,7 +809,7 @@ public class Obj_StarSoul : ComponentBase
             return;
         }
 
-        int Ran = Shark.RandomHelper.Instance.Range(0, listinfo.Count);
+        int Ran = RandomHelper.Instance.Range(0, listinfo.Count);
 
         if (Ran < 0 || Ran >= listinfo.Count)
         {
@@ -899,7 +899,7 @@ public class Obj_StarSoul : ComponentBase
             {
                 this.HeadInfo.gameObject.SetActive(true);
             }
-            HeadInfo.InitHeadInfo(m_CharSoul.Name, m_ObjChar.BaseAttr.RoleName);
+            HeadInfo.InitHeadInfo(m_CharSoul.Name, m_ObjChar.BaseAttr.RoleName, false);
 
             var billBoard = HeadInfo.gameObject.GetComponent<BillBoard>();
             if (billBoard != null)

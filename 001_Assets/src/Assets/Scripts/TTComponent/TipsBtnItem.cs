@@ -139,7 +139,7 @@ public partial class TipsBtnItem : ComponentBase
         return false;
     }
 
-    public static void ClosePopUI()
+    public void ClosePopUI()
     {
         UIManager.CloseAllTipUI();
         if (null != GameManager.gameManager.PlayerDataPool.ItemCtrl)

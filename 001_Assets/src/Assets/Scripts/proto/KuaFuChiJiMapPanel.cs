@@ -341,7 +341,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
         UIManager.CloseUI(449);
     }
 
-    Shark.Games.LogicObj.Obj_MainPlayer MainPlayer
+    Games.LogicObj.Obj_MainPlayer MainPlayer
     {
         get { return Singleton<ObjManager>.GetInstance().MainPlayer; }
     }
@@ -1616,7 +1616,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
     string m_strMapPlaceName;
     public override void Update()
     {
-        Shark.Games.LogicObj.Obj_MainPlayer mainPlayer = Singleton<ObjManager>.GetInstance().MainPlayer;
+        Games.LogicObj.Obj_MainPlayer mainPlayer = Singleton<ObjManager>.GetInstance().MainPlayer;
         if (mainPlayer == null)
             return;
 
@@ -1702,7 +1702,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
 
     void UpdateTeamerPosits(GC_RetTeamerPosits vMsg)
     {
-        Shark.Games.LogicObj.Obj_MainPlayer mainPlayer = Singleton<ObjManager>.GetInstance().MainPlayer;
+        Games.LogicObj.Obj_MainPlayer mainPlayer = Singleton<ObjManager>.GetInstance().MainPlayer;
         if (mainPlayer == null)
             return;
 

@@ -1,5 +1,6 @@
 using System;
 using Shark;
+using MainPlayer = Games.LogicObj.Obj_MainPlayer;
 
 public class GC_MaiDianSuit_RetHandler
 {

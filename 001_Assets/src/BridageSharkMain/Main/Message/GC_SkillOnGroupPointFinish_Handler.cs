@@ -1,4 +1,5 @@
 using Shark;
+using CGroupPoint = Games.LogicObj.Obj_GroupPoint;
 
 /// <summary>
 /// 目标点技能指定完成

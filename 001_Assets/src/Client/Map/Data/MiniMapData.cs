@@ -14,6 +14,7 @@ public class MiniMapData
         ZTT_NPC,
         ZTT_MONSTER,
         ZTT_TRANSFER,
+        ZTT_NONE = ZIT_NONE, // added: the name ShiLiZhanMapPanel gives it
     }
 
     public List<Vector3> m_currentPathVectorPoint;

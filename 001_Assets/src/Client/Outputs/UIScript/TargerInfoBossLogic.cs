@@ -162,7 +162,7 @@ public class TargerInfoBossLogic : ComponentBase
         if (charModelData != null)
         {
             if(!string.IsNullOrEmpty(charModelData.HeadPic) && !charModelData.HeadPic.Contains("Nil"))
-                GameManager.gameManager.ABManager.AddLoadTask<TexutrueLoadTask>(new TexutrueLoadTask("Texture/BossIcon/" + charModelData.HeadPic, m_BossTex));
+                GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask("Texture/BossIcon/" + charModelData.HeadPic, m_BossTex));
         }
 
         //计算m_fPercet

@@ -324,7 +324,7 @@ public class TipFuncPer : ComponentBase
         {
             m_FuncTex.gameObject.SetActive(true);
             m_UIModel.gameObject.SetActive(false);
-            GameManager.gameManager.ABManager.AddLoadTask<TexutrueLoadTask>(new TexutrueLoadTask(m_Data.FuncSpeaker, m_FuncTex));
+            GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask(m_Data.FuncSpeaker, m_FuncTex));
         }
     }
 

@@ -750,7 +750,7 @@ namespace Shark
 	
   [Message(1869)]
 [global::ProtoBuf.ProtoContract()]
-	public  class SMDAuctionItem
+	public  partial class SMDAuctionItem
 	{
     private bool ComItemHasVal;
     public  SMDComItem _ComItem = default(SMDComItem);

@@ -2197,19 +2197,19 @@ public class DestinyUI_Spirit : ComponentBase
                     }
                     else
                     {
-                        Shark.FB_MissionBase item2 = FB_MissionBaseProvider.Instance.GetDataById(item.MissionID);
-                        if (item2 != null)
+                        Shark.FB_MissionBase missionBase = FB_MissionBaseProvider.Instance.GetDataById(item.MissionID);
+                        if (missionBase != null)
                         {
                             m_ChangePanelBtn.gameObject.SetActive(true);
-                            if (item2.MissionType == 0)
+                            if (missionBase.MissionType == 0)
                             {
-                                Shark.FB_MissionLimit item4 = FB_MissionLimitProvider.Instance.GetDataById(item2.LimitID);
+                                Shark.FB_MissionLimit item4 = FB_MissionLimitProvider.Instance.GetDataById(missionBase.LimitID);
 
                                 UIManager.SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160042, item4.LowLevel));
                                 m_MissionId = item.MissionID;
                                 return;
                             }
-                            else if (item2.MissionType == 1)
+                            else if (missionBase.MissionType == 1)
                             {
                                 Shark.FB_MissionDictionary itemMission = FB_MissionDictionaryProvider.Instance.GetDataById(item1.MissionID);
                                 if (itemMission != null)

@@ -26,7 +26,8 @@ public enum EPaletteStatus
     Status_Price = 2,
     Status_LowMoney = 3,
     Status_Collection = 4,
-    Status_Count = 5
+    Status_Count = 5,
+    Status_Custom = 6 // added: the custom palette that FittingDyeLogic names
 }
 
 public enum EFittingViewStatus
@@ -34,7 +35,8 @@ public enum EFittingViewStatus
     Fitting = 0,
     Suit = 1,
     List = 2,
-    Count = 3
+    Count = 3,
+    Dye = 4 // added: the dye view that FittingMainLogic / FittingDesc name
 }
 
 public enum EDyeType
@@ -422,7 +424,7 @@ public class FittingManager : Singleton<FittingManager>
             ChangeWeaponColor(true);
 
         bChangeEffect = true;
-        Snapshot.Utils.OnEquipStarCountChange(Singleton<ObjManager>.Instance.MainPlayer, GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipStarCount(),
+        Utils.OnEquipStarCountChange(Singleton<ObjManager>.Instance.MainPlayer, GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipStarCount(),
             GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipStarCount(), GameManager.gameManager.PlayerDataPool.AttrData.MenPai);        
     }
 

@@ -8,6 +8,7 @@ using Games.Item;
 using Shark;
 using Common.Config;
 using hotfix.FB;
+using SceneClass = Shark.FB_SceneClass;
 
 #pragma warning disable 0612
 
@@ -1114,7 +1115,7 @@ namespace Games.LogicObj
 
             if (GameManager.gameManager.OnLineState)
             {
-                StaticData sd = BindParent;
+                int sd = BindParent;
             }
 
             UpdateNextBehavior();

@@ -184,6 +184,13 @@ namespace Games.Item
 			return item;
 		}
 
+		// 服务器下发的一件普通物品（拆分出的新堆等），放不下的数量不管
+		public CItem AddItem(SMDComItem nItem)
+		{
+			int nLeftCount;
+			return AddItem(nItem, out nLeftCount);
+		}
+
 		public void AddItem(List<SMDComItem> lstItem)
 		{
 			if (lstItem == null)
@@ -263,26 +270,27 @@ namespace Games.Item
 		}
 
 		// 减少数量，减到 0 拿掉这一格
-		public bool DeleteItem(long lGuid, int nCount = 1)
+		// 去掉 nCount 个：数量减到 0 的物品移出容器；返回被删的物品（调用方常把它放进另一个容器），找不到返回 null
+		public CItem DeleteItem(long lGuid, int nCount = 1)
 		{
 			CItem item = GetItemByGuid(lGuid);
 			if (item == null)
 			{
-				return false;
+				return null;
 			}
 			item.ItemCount -= nCount;
 			if (item.ItemCount <= 0)
 			{
 				m_Items.Remove(item);
 			}
-			return true;
+			return item;
 		}
 
-		public bool DeleteItem(CItem item, int nCount)
+		public CItem DeleteItem(CItem item, int nCount = 1)
 		{
 			if (item == null)
 			{
-				return false;
+				return null;
 			}
 			return DeleteItem(item.ItemGuid, nCount);
 		}
@@ -324,6 +332,113 @@ namespace Games.Item
 				return -1;
 			}
 			return item.GetEquipAttrTab.Component;
+		}
+
+		// 格子数变了（开格子）
+		public void SetContainerSize(int nContainerSize)
+		{
+			m_nContainerSize = nContainerSize;
+		}
+
+		// 服务器更新一件装备：同 GUID 的那件就地重新填，不在容器里就放进来
+		public void UpdateItem(SMDEquipItem nEquip)
+		{
+			if (nEquip == null)
+			{
+				return;
+			}
+			CItem old = GetItemByGuid(nEquip.ItemGuid);
+			if (old != null)
+			{
+				old.InitEquipItem(nEquip);
+				return;
+			}
+			m_Items.Add(new CItem(nEquip));
+		}
+
+		public void UpdateItemUseCount(long lGuid, int nUseCount)
+		{
+			CItem item = GetItemByGuid(lGuid);
+			if (item != null)
+			{
+				item.ItemUseCount = nUseCount;
+			}
+		}
+
+		// 宝石淬炼等级同步
+		public void SyncDiamondCuiLianLevel(long lGuid, int nCuiLianLevel)
+		{
+			CItem item = GetItemByGuid(lGuid);
+			if (item != null)
+			{
+				item.CuiLianLevel = nCuiLianLevel;
+			}
+		}
+
+		// 淬炼过的宝石（淬炼等级大于 0）的数量
+		public int GetCuiLianDiaByDataId(int nItemId)
+		{
+			int nCount = 0;
+			for (int i = 0; i < m_Items.Count; i++)
+			{
+				if (m_Items[i].ItemId == nItemId && m_Items[i].CuiLianLevel > 0)
+				{
+					nCount += m_Items[i].ItemCount;
+				}
+			}
+			return nCount;
+		}
+
+		// 第一件该 ID 物品的 GUID，没有为 -1
+		public long GetItemGuidByDataID(int nItemId)
+		{
+			CItem item = GetItemByItemId(nItemId);
+			return item == null ? -1 : item.ItemGuid;
+		}
+
+		// 身上装备的星数合计
+		public int GetEquipStarCount()
+		{
+			int nCount = 0;
+			for (int i = 0; i < m_Items.Count; i++)
+			{
+				if (m_Items[i].IsEquipMent())
+				{
+					nCount += m_Items[i].StartCount;
+				}
+			}
+			return nCount;
+		}
+
+		// 戒指（饰品部位）有两个位置：按在容器里的先后是第 0、1 个
+		public const int RingComponent = 8;
+
+		public List<CItem> GetEquipedRings()
+		{
+			return GetEquipedListByComponent(RingComponent);
+		}
+
+		// 装备在自己部位里的第几个（只有戒指有两个位置，其余都是 0）；不在容器里为 -1
+		public int GetEquipRingIdx(CItem item)
+		{
+			if (item == null || GetItemByGuid(item.ItemGuid) == null)
+			{
+				return -1;
+			}
+			FB_EquipAttr equipTab = item.GetEquipAttrTab;
+			if (equipTab == null || equipTab.Component != RingComponent)
+			{
+				return 0;
+			}
+			List<CItem> rings = GetEquipedRings();
+			for (int i = 0; i < rings.Count; i++)
+			{
+				if (rings[i].ItemGuid == item.ItemGuid)
+				{
+					return i;
+				}
+			}
+			return -1;
 		}
 	}
 }

@@ -69,6 +69,13 @@ namespace Games.LogicObj
 			return CheckAndAddComp<T>(comp.gameObject);
 		}
 
+		// 在 go 上（go 为空时在 comp 所在的物体上）取 T，没有就挂上
+		public T CheckAndAddComp<T>(ComponentBase comp, GameObject go, bool bInit = true, object param = null) where T : ComponentBase
+		{
+			GameObject target = go != null ? go : comp.gameObject;
+			return CheckAndAddComp<T>(target, bInit, param);
+		}
+
 		protected new virtual void Update()
 		{
 			if (m_ObjEffectLogic != null)

@@ -610,7 +610,7 @@ public class InlayPanel : ComponentBase
 			{
 				diamondTableItem.item_diamond = vListDiamond[j];
 				UIEventListener.Get(child).onClick = DiamondTableItemOnClick;
-				diamondTableItem.Init(vListDiamond[j].ItemId, vListDiamond[j].ItemCount, isRedCountLabel: false, m_slotItemInfoList[0].m_equipInfo, m_slotItemInfoList[0].SlotIndex, vListDiamond[j].CuiLianLevel);
+				diamondTableItem.Init(vListDiamond[j].ItemId, vListDiamond[j].ItemCount, bIsLevelUp: false, m_slotItemInfoList[0].m_equipInfo, m_slotItemInfoList[0].SlotIndex, vListDiamond[j].CuiLianLevel);
 			}
 		}
 		rightDiamondList.Reposition();

@@ -19,12 +19,12 @@ public class GC_LevelSeal_Handler
         if (data.EndTime == -1)
         {
             GameManager.gameManager.PlayerDataPool.Seal = false;
-            List<Games.ImpactModle.ClientImpactInfo> listImpactInfo = GameManager.gameManager.PlayerDataPool.ClientImpactInfo;
-            for (int i = 0; i < listImpactInfo.Count; i++)
+            List<Games.ImpactModle.ClientImpactInfo> lstSealImpactInfo = GameManager.gameManager.PlayerDataPool.ClientImpactInfo;
+            for (int i = 0; i < lstSealImpactInfo.Count; i++)
             {
-                if (listImpactInfo[i].ImpactId == 11101)
+                if (lstSealImpactInfo[i].ImpactId == 11101)
                 {
-                    listImpactInfo.RemoveAt(i);
+                    lstSealImpactInfo.RemoveAt(i);
 
                     CEventManager.Instance.FireEvent(EEventType.Event_DeleteImpact);
                 }

@@ -5,6 +5,8 @@ using Shark;
 // 符印数据
 public class RuneData
 {
+    // 武魂符印的类型（FB_RuneAttr.RuneType）
+    public const ERuneType RUNE_TYPE_WuHun = ERuneType.WuHun;
     // 装备的符印
     public List<SMDRuneDataUnit> EquipedRuneList = new List<SMDRuneDataUnit>();
     // 符印背包的符印

@@ -130,7 +130,7 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
     #region 封印副本
 
     //源数据信息传进来，UI布局（按钮、组件、封印内容）
-    public void InitEnterPanel(FB_ActivityBase vData, bool bIsCanBuyCount, bool bIsNeedMenPiao)
+    public void InitEnterPanel(FB_ActivityBase vData, bool bIsCanBuyCount, bool bIsNeedMenPiao = false)
     {
         m_bIsEnougth = false;//默认是False
         m_bCanJoin = false;
@@ -275,12 +275,12 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
             if (NowCount > missionId)
             {
                 NowCount = missionCount - missionId * 100;
-                int nCount = m_Data.Rounds + addCount + buyMissionCount % 100;
-                int curNum = nCount - NowCount;
+                int nTotalCount = m_Data.Rounds + addCount + buyMissionCount % 100;
+                int curNum = nTotalCount - NowCount;
                 curNum = curNum >= 0 ? curNum : 0;
 
                 StringBuilder lvl = MyStrBuilder.Get();
-                lvl.Append(curNum).Append("/").Append(nCount);
+                lvl.Append(curNum).Append("/").Append(nTotalCount);
 
                 string strlvl = lvl.ToString();
                 MyStrBuilder.Recycle(lvl);

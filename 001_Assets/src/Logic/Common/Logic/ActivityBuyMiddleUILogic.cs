@@ -42,7 +42,7 @@ public class ActivityBuyMiddleUILogic : ComponentBase
     private FB_ActivityDaZhiGouReward m_DaZhiGouReward = null;
 
 
-    private ActivityDaZhiGouData ActivityDaZhiGouData { get { return Games.GameManager.gameManager.PlayerDataPool.ActivityDaZhiGouData; } }
+    private ActivityDaZhiGouData ActivityDaZhiGouData { get { return GameManager.gameManager.PlayerDataPool.ActivityDaZhiGouData; } }
     private FB_RMB m_RMB = null;
 
     public override void Awake()
@@ -370,7 +370,7 @@ public class ActivityBuyMiddleUILogic : ComponentBase
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
 
         var pos = UIRoot.list[0].gameObject.transform.InverseTransformPoint(go.transform.position);
-        Singleton<TipsManager>.Instance.ShowCommonSkillTips(Games.GlobeDefine.SkillTipType.PassiveSkill, pos, m_SkillID);
+        Singleton<TipsManager>.Instance.ShowCommonSkillTips(Shark.SkillTipType.PassiveSkill, pos, m_SkillID);
     }
 
     private void OnCloseBtnClick()

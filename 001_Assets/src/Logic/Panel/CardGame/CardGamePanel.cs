@@ -43,6 +43,7 @@ public class CardGamePanel : PopUIControl
         /// 星绘卷标签
         /// </summary>
         StarPictureTab = 0,
+        StarPicture = StarPictureTab, // added: the name CardGame callers give 星绘卷
         /// <summary>
         /// 羁绊页签
         /// </summary>

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using Shark;
 using UnityEngine;
-namespace Games
-{
+using Games;
     public partial class UpAndRedPointManager
     {
         private bool GetMergeSignInRecord(int Index)
@@ -928,4 +927,3 @@ namespace Games
     }
 
 
-}

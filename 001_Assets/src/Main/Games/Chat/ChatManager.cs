@@ -5,7 +5,6 @@ using Games.Chat;
 using Games.Global;
 using Games.Item;
 using Games.Mission;
-using Games.PlayerData;
 using GameWealth;
 using Shark;
 using UnityEngine;

@@ -57,7 +57,7 @@ public class TeZhiItemCtrl : ComponentBase
         SetSelect(false);
     }
 
-    public void ChangeItem(SMDTeZhiItem vItem,bool bIsShowBtn,bool bIsBetter)
+    public void ChangeItem(SMDTeZhiItem vItem,bool bIsShowBtn = false,bool bIsBetter = false)
     {
         InitAttr();
         if (vItem != null)

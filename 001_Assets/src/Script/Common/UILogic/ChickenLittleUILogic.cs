@@ -6,7 +6,6 @@ using Shark;
 using Shark.Libs;
 using UnityEngine;
 using System.Text;
-using Utils = global::Utils;
 
 public class ChickenLittleUILogic : ComponentBase
 {

@@ -263,7 +263,7 @@ public class ShenZhuangHeChengItemInfo : ComponentBase
         {
             //是当前角色的装备，则需要判断等级是否符合穿戴条件
             if ((GameManager.gameManager.PlayerDataPool.ChangeJobId < tCItem.GetCommonItemTab.MenPaiRequire) ||
-                Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.BigLevel < tCItem.GetMinAdvRequire() || Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.BigLevel > tCItem.GetMaxAdvRequire())
+                (int)Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.BigLevel < tCItem.GetMinAdvRequire() || (int)Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.BigLevel > tCItem.GetMaxAdvRequire())
             {
                 label.text = $"[FF5D6B]{tCItem.GetEquipAttrTab.JieLvl}階[-]";
             }

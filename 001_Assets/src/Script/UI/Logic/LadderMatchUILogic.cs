@@ -238,7 +238,7 @@ public class LadderMatchUILogic : ComponentBase
             this.m_MyName.text = mainPlayer.BaseAttr.RoleName;
         }
 
-        int iRandom = Shark.RandomHelper.Instance.Range(0, serverArr.Length);
+        int iRandom = RandomHelper.Instance.Range(0, serverArr.Length);
         string strArea = serverArr[iRandom];
         this.m_MyServerName.text = StrDictionary.GetClientDictionaryString(71308, strArea);
         if (350 < GameManager.gameManager.PlayerDataPool.AttrData.Level)
@@ -332,7 +332,7 @@ public class LadderMatchUILogic : ComponentBase
         }
         else
         {
-            int iRandom = Shark.RandomHelper.Instance.Range(0, serverArr.Length);
+            int iRandom = RandomHelper.Instance.Range(0, serverArr.Length);
             string strArea = serverArr[iRandom];
             this.m_TargetServerName.text = StrDictionary.GetClientDictionaryString(71308, strArea);
 
@@ -456,7 +456,7 @@ public class LadderMatchUILogic : ComponentBase
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
 
-        GameManager.gameManager.RankManager.CacheRankeBaseId = (eRankDataIndex)24;
+        GameManager.gameManager.RankManager.CacheRankeBaseId = (int)(eRankDataIndex)24;
         UIManager.ShowUI(EUIType.RankingList);
     }
 

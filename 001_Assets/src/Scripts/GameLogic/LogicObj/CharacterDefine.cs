@@ -1,5 +1,6 @@
 // CharacterDefine: static class of constants and nested types, written from its uses in 4 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// REPUTATION_TYPE.REPUTATION_FRIENDLY added (next in order) for Reputation, which tells friends apart.
 
 namespace Games.GlobeDefine
 {
@@ -26,6 +27,7 @@ namespace Games.GlobeDefine
 		{
 			REPUTATION_HOSTILE = 0,
 			REPUTATION_NEUTRAL = 1,
+			REPUTATION_FRIENDLY = 2,
 		}
 	}
 }

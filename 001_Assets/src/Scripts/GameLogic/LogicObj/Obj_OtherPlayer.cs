@@ -2663,7 +2663,7 @@ namespace Games.LogicObj
         public void ResetRecreations()
         {
             m_RecStartTime = Time.time;
-            m_RecDuration = Shark.RandomHelper.Instance.Range(1000, 2001) / 100f;
+            m_RecDuration = RandomHelper.Instance.Range(1000, 2001) / 100f;
         }
 
         protected void UpdateRecreations()

@@ -10,6 +10,12 @@ using TableConfig;
 
 public class WorldBossData
 {
+    // 世界首领的刷新方式（FB_WorldBoss.RefreshType）；代码里没有定值，0 留给表里的默认（按时刷新）
+    public enum REFRESH_TYPE
+    {
+        AFTER_DEATH = 1,
+    }
+
     private List<int> m_DicWorldBossDataKeys = new List<int>();
     private List<SMDBossData> m_DicWorldBossDataValues = new List<SMDBossData>();
     private List<SMDBossData> m_WorldAttentionList = new List<SMDBossData>();
@@ -1432,7 +1438,7 @@ public class WorldBossData
             if (nVLvl < vData.VIPLimit)
             {
                 PlayerData.MONEY cash = GameManager.gameManager.PlayerDataPool.Money;
-                if (cash.GetMoneyByType((MONEYTYPE)21) + cash.GetMoneyByType(MONEYTYPE.Gold) < vData.MoneyCost)
+                if (cash.GetMoneyByType(21) + cash.GetMoneyByType((int)MONEYTYPE.Gold) < vData.MoneyCost)
                 {
                     UIManager.ShowUI(UIInfo.TipRecharge, null);
                     return;
@@ -1844,7 +1850,7 @@ public class WorldBossData
         {
             PlayerData.MONEY cash = GameManager.gameManager.PlayerDataPool.Money;
             int buyCount = nNedTimes - nHaveItemCnt;
-            if (cash.GetMoneyByType((MONEYTYPE)21) + cash.GetMoneyByType(MONEYTYPE.Gold) < worldBoss.MoneyCost * buyCount)
+            if (cash.GetMoneyByType(21) + cash.GetMoneyByType((int)MONEYTYPE.Gold) < worldBoss.MoneyCost * buyCount)
             {
                 MessageTipManager.ShowTips(3103);
                 return;
@@ -1950,7 +1956,7 @@ public class WorldBossData
         {
             PlayerData.MONEY cash = GameManager.gameManager.PlayerDataPool.Money;
             int buyCount = nNedTimes - nHaveItemCnt;
-            if (cash.GetMoneyByType((MONEYTYPE)21) + cash.GetMoneyByType(MONEYTYPE.Gold) < worldBoss.MoneyCost * buyCount)
+            if (cash.GetMoneyByType(21) + cash.GetMoneyByType((int)MONEYTYPE.Gold) < worldBoss.MoneyCost * buyCount)
             {
                 MessageTipManager.ShowTips(3103);
                 return;

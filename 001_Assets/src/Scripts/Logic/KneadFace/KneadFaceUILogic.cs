@@ -981,7 +981,7 @@ public class KneadFaceUILogic : ComponentBase
     //设备网卡地址
     public static string GetMacAddress()
     {
-        return GameClient.GfxLogicBrige.Instance.MacAddr;
+        return GfxLogicBrige.Instance.MacAddr;
     }
     public void StopPreSound()
     {

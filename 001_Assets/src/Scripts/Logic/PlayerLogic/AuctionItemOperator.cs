@@ -93,7 +93,7 @@ public class AuctionItemOperator
         GameManager.gameManager.AuctionManager.ReSatllOn(lItemGuid, nItemId, nPrice, password);
     }
 
-    public static void BuyItem(long lItemGuid, int nCount, string password)
+    public static void BuyItem(long lItemGuid, int nCount, string password = "")
     {
         GameManager.gameManager.AuctionManager.BuyItem(lItemGuid, nCount, password);
     }

@@ -152,7 +152,7 @@ public class LingGangSkillUI : ComponentBase
 		m_normalSkillPrefab = lstGameObj[1];
 		m_higherSkillPrefab = lstGameObj[2];
 		m_finalSkillPrefab = lstGameObj[3];
-		m_resetItemCtrl = CheckAndAddComp<UIItemCtrl>(lstGameObj[4], isCheck: true);
+		m_resetItemCtrl = CheckAndAddComp<UIItemCtrl>(lstGameObj[4], true);
 		m_maxLevel = lstGameObj[5];
 		m_maxLevelPanel = lstGameObj[6];
 		m_curLevelPanel = lstGameObj[7];

@@ -4,6 +4,12 @@ using Shark;
 
 public class PetSoulStoneData // 宠物魂石的数据
 {
+    // 魂石分页（FB_PetSoulStone.Type）；代码里没有定值，按名字给号
+    public enum PAGE_TYPE_ID
+    {
+        WING = 0,
+    }
+
     public List<Shark.SMDPetSoulStoneUnit> PetSoulStoneList //服务器发送的数据
     {
         get { return m_lstPetSoulStoneList; }
@@ -48,6 +54,20 @@ public class PetSoulStoneData // 宠物魂石的数据
         }
         return 0;
     }
+    // 不分页：任何一颗魂石可以升级就显示红点
+    public bool CanShowRedPoint()
+    {
+        List<Shark.FB_PetSoulStone> lstStone = FB_PetSoulStoneProvider.Instance.ListData;
+        for (int i = 0; i < lstStone.Count; i++)
+        {
+            if (CanLevelUp(lstStone[i].Id))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
     public bool CanShowRedPoint(int nType)
     {
         List<Shark.FB_PetSoulStone> lstStone = FB_PetSoulStoneProvider.Instance.ListData;

@@ -623,6 +623,15 @@ public class ShenWangDianData
         return false;
     }
 
+    // CheckOneEquipHint 的返回值
+    public enum EquipHintType
+    {
+        Hint_CanUp = 0,         //材料足够，可以升星
+        Hint_NoEnoughItem = 2,  //材料不足
+        Hint_Unactive = 3,      //所需神王未激活
+        Hint_MaxEquipLevel = 4, //已满级
+    }
+
     //返回值为0表示提示
     //返回值为2表示星银不足
     //返回值为3表示未集齐英雄

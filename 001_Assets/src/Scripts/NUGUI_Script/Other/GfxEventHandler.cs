@@ -96,7 +96,7 @@ public class GfxEventHandler
     public static void UpdateCameraOnChat()
     {
         CEventManager.Instance.FireEvent(EEventType.Event_CloseOrOpenNpcPaoPaoRoot, false);
-        GameObject target = CameraLogic.Instance.GetTarget();
+        GameObject target = CameraLogic.Instance.GetTarget()?.gameObject;
         if (target == null)
         {
             return;
@@ -567,7 +567,7 @@ public class GfxEventHandler
                     break;
                 }
             }
-            CEventManager.Instance.FireEvent(Shark.EEventType.Event_UpdateRechargeFirstBuyFlag, nProductId);
+            CEventManager.Instance.FireEvent(EEventType.Event_UpdateRechargeFirstBuyFlag, nProductId);
 
             string strItemID = "";
             if (ChanConnector.GetChannelId() == "7713")
@@ -588,8 +588,8 @@ public class GfxEventHandler
             jsonData["ItemID"] = strItemID;
             SdkEvent.Dot(jsonData);
         }
-        CEventManager.Instance.FireEvent(Shark.EEventType.Event_ShowRechargeRedPoint);
-        CEventManager.Instance.FireEvent(Shark.EEventType.Event_ShowTianYuRechargeRedPoint);
+        CEventManager.Instance.FireEvent(EEventType.Event_ShowRechargeRedPoint);
+        CEventManager.Instance.FireEvent(EEventType.Event_ShowTianYuRechargeRedPoint);
     }
 
     //发送充值验证

@@ -718,7 +718,7 @@ public class JuHunData
         {
             return false;
         }
-        PlayerBaseData baseData = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr;
+        BaseAttr baseData = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr;
         if (baseData.Level < itemCompound.LevelVisible)
         {
             if (bShowTips)

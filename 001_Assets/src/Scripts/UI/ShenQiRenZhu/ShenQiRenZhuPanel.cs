@@ -409,7 +409,7 @@ class ShenQiRenZhuPanel : ComponentBase
         var vClass = FB_ShenQiRenZhuClassProvider.Instance.GetDataById(vClassId);
 
         ushort nID = (ushort)(998 + vTab.ID / 100 - 1);
-        MissionData missionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)nID);
+        int missionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)nID);
         int nBit = vTab.ID % 10;
         if (BitOperator.GetBitFlag(missionData, nBit) || ArtifactData.IsArtifactActivated(vClass.RewardId))
         {

@@ -49,8 +49,8 @@ public class StartSoulIllusion : ComponentBase
 
     public override void OnEnable()
     {
-        CEventManager.Instance.RegisterEvent(Shark.EEventType.Event_UpdataStarSoulPanel, RefreshPanel);
-        CEventManager.Instance.RegisterEvent<int>(Shark.EEventType.Event_UpdataStarSoulHuanHua, SetSelectStarSoul);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdataStarSoulPanel, RefreshPanel);
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_UpdataStarSoulHuanHua, SetSelectStarSoul);
 
         if (null != FakeObj)
         {
@@ -68,8 +68,8 @@ public class StartSoulIllusion : ComponentBase
 
     public override void OnDisable()
     {
-        CEventManager.Instance.UnRegisterEvent(Shark.EEventType.Event_UpdataStarSoulPanel, RefreshPanel);
-        CEventManager.Instance.UnRegisterEvent<int>(Shark.EEventType.Event_UpdataStarSoulHuanHua, SetSelectStarSoul);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdataStarSoulPanel, RefreshPanel);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_UpdataStarSoulHuanHua, SetSelectStarSoul);
 
         if (null != FakeObj)
         {
@@ -565,7 +565,7 @@ public class StartSoulIllusion : ComponentBase
             {
                 if(vItemData.GetUnLockTypeList(i) == (int)EXingHunUnLockType.ZhuanJing)
                 {
-                    CEventManager.Instance.FireEvent<int>(Shark.EEventType.Event_SwitchToZhuanJingPanel, vItemData.GetUnLockParamList(i));
+                    CEventManager.Instance.FireEvent<int>(EEventType.Event_SwitchToZhuanJingPanel, vItemData.GetUnLockParamList(i));
                     break;
                 }
             }

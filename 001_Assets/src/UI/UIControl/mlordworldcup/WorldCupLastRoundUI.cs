@@ -80,7 +80,7 @@ public class WorldCupLastRoundUI : ComponentBase
         List<GameObject> objectList = ctrolList.m_lstGameObj;
         List<UILabel> labelList = ctrolList.m_lstLabel;
         List<UISprite> spriteList = ctrolList.m_lstSprite;
-        List<Texture> textureList = ctrolList.m_lstTexture;
+        List<UITexture> textureList = ctrolList.m_lstTexture;
         List<UIButton> btnList = ctrolList.m_lstUIButton;
 
 

@@ -47,7 +47,7 @@ public class ShenYuNotice : ComponentBase
     {
         CG_WorldDropNotice_Ask vMessage = new CG_WorldDropNotice_Ask();
         vMessage.AskType = 0;
-        vMessage.WorldServerType = (uint)EWorldServerType.EWST_Cross;
+        vMessage.WorldServerType = (int)EWorldServerType.EWST_Cross;
         NetworkSystem.Instance.SendMessage(vMessage);
     }
 

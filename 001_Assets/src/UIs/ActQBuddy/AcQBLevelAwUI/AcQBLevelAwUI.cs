@@ -284,7 +284,7 @@ public class AcQBLevelAwUI : ComponentBase
                 string desStr = StrDictionary.GetClientDictionaryString(2464);
                 string titleStr = StrDictionary.GetClientDictionaryString(173004);
                 string committonStr = StrDictionary.GetClientDictionaryString(173005);
-                MessageBoxLogic.OpenOptionOkCancelBox(titleStr, desStr, DoOption, null, committonStr, NGUIText.Alignment.Center, optionSelected:GameManager.gameManager.PlayerDataPool.AcWGQiBaoDataList.IsCheckSelected);
+                MessageBoxLogic.OpenOptionOkCancelBox(titleStr, desStr, DoOption, null, committonStr, NGUIText.Alignment.Center, bOptionChecked:GameManager.gameManager.PlayerDataPool.AcWGQiBaoDataList.IsCheckSelected);
                 return;
             }
         }

@@ -41,6 +41,6 @@ public class JuBaoWarehouseItem : ComponentBase
     public void Reset()
     {
         m_ItemCtrl.ChangeItem(null, m_BitNum);
-        m_ItemCtrl.SetButtonClick(null);
+        m_ItemCtrl.SetButtonClick((UIEventListener.VoidDelegate)null);
     }
 }

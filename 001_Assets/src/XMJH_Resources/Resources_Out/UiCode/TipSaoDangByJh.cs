@@ -234,7 +234,7 @@ public class TipSaoDangByJh : ComponentBase
             {
                 m_CostItem.Item.ItemCount = itemCountByDataId;
                 m_CostItem.ChangeItem(m_CostItem.Item, m_BitNum);
-                m_CostItem.SetNeedCount(num2, needFlag: true, isRefreshDb: true);
+                m_CostItem.SetNeedCount(num2, bShowAddSprite: true, atOnce: true);
             }
         }
     }

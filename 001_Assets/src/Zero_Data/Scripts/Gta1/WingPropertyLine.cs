@@ -25,7 +25,7 @@ public class WingPropertyLine : ComponentBase
             m_TweenPos = NGUITools.GetAndAddComponent<TweenPosition>(m_arrow);
         }
     }
-    public void Init(string sName, string sCurValue, string sNextValue, bool isInit,bool isJiban = false,bool isLose = false)
+    public void Init(string sName, string sCurValue, string sNextValue, bool isInit = true,bool isJiban = false,bool isLose = false)
     {
         InitAttr();
 

@@ -136,7 +136,7 @@ public class CardRankUI : ComponentBase
 
 	private void InitAttr()
 	{
-		ComponentBase.AttributeList attrList = base.GetAttrList();
+		AttributeList attrList = base.GetAttrList();
 		List<GameObject> lstGameObj = attrList.m_lstGameObj;
 		List<UILabel> lstLabel = attrList.m_lstLabel;
 		this.m_ScrollView = lstGameObj[0].GetComponent<UIScrollView>();

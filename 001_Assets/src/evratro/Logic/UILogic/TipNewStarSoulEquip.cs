@@ -260,7 +260,7 @@ public class TipNewStarSoulEquip : ComponentBase
         itemInstance.ItemId = m_Data.ItemId;
         m_EquipCtrl.ChangeItem(itemInstance);
         
-        CommonItemTable itemTable = FB_CommonItemProvider.Instance.GetDataById(m_Data.ItemId);
+        FB_CommonItem itemTable = FB_CommonItemProvider.Instance.GetDataById(m_Data.ItemId);
 
         if(itemTable == null)
             return;

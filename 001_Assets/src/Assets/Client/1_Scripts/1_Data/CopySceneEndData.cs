@@ -39,7 +39,7 @@ public class CopySceneEndData
         else if (vObj is GC_PvpBattleResult)
         {
             StartCoroutineManager.inst.StartCoroutine(IE_OpenUICSEndUI(vObj as GC_PvpBattleResult));
-            Games.GameManager.gameManager.FuncEventManager.SetLeaveCopySceneEvent(ELeaveCopySceneEventType.Type_TianJiaoZhan, 8);
+            GameManager.gameManager.FuncEventManager.SetLeaveCopySceneEvent(ELeaveCopySceneEventType.Type_TianJiaoZhan, 8);
         }
         else if (vObj is GC_CopySceneEnd)
         {

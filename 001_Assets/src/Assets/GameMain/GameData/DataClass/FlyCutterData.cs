@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using StrDictionary = global::StrDictionary;
 using ILRuntime.Runtime;
 using ILRuntime.CLR.Method;
 using Shark;

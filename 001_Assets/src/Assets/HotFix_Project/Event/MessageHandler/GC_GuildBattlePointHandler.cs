@@ -25,7 +25,7 @@ public class GC_GuildBattlePointHandler{
         {
             //帮派战开始
             if (data.IsBeginSpecified) {
-                gb.SetGuildBattleTime(data.EndTime);
+                gb.SetGuildBattleTime(data.EndTime, data.IsBegin);
                 MessageTipManager.ShowTips(14009);
                 CEventManager.Instance.FireEvent(EEventType.Event_GuildBattleUpdateInfo);
                 CEventManager.Instance.FireEvent(EEventType.Event_GuildBattleTimeChange);

@@ -658,7 +658,7 @@ internal class StarSoulSelectPanel : ComponentBase
 
 	private void OnCloseBtnClicked()
 	{
-		UIManager.CloseUI(856, isRecovery: true, isDestroy: false);
+		UIManager.CloseUI(856, bShowCacheUI: true, bImmediately: false);
 	}
 
 	private void OnJBBtnClicked(GameObject go)
@@ -690,7 +690,7 @@ internal class StarSoulSelectPanel : ComponentBase
 		NetworkSystem.Instance.SendMessage(cG_HunJiangShangZhen_Ask);
 		mCurHJId = -1;
 		mCurSZId = -1;
-		UIManager.CloseUI(856, isRecovery: true, isDestroy: false);
+		UIManager.CloseUI(856, bShowCacheUI: true, bImmediately: false);
 	}
 
 	private void UpdateGrid()

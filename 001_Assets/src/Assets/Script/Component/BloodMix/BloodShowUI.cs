@@ -97,7 +97,7 @@ public class BloodShowUI : ComponentBase
         var func = FB_FunctionBaseProvider.Instance.GetDataById(60);
         if (func != null)
         {
-            UIManager.ShowUI((UIWindowsEnums)func.UIId, (bool bSync, object[] vParam) =>
+            UIManager.ShowUI((int)func.UIId, (bool bSync, object[] vParam) =>
             {
                 CEventManager.Instance.FireEvent(EEventType.Event_InitGetSkill, func, 0);
             });

@@ -393,7 +393,7 @@ public class XueShiBaoKuEnterPanelLogic : EnterModelPanelLogic
             GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1.0f);
 
             string str2 = StrDictionary.GetClientDictionaryString("#{24033}");
-            MessageBoxLogic.OpenOKCancelBox(str2, string.Empty, LeaveTeamAndGoCopyScene, JumpTeamUI, info.CopySceneId, param1: null, alignText: NGUIText.Alignment.Center, okName: StrDictionary.GetClientDictionaryString("#{1990001}"), cancelName: StrDictionary.GetClientDictionaryString("#{1671020}"), onExitClick: OnExit);
+            MessageBoxLogic.OpenOKCancelBox(str2, string.Empty, LeaveTeamAndGoCopyScene, JumpTeamUI, info.CopySceneId, cancelParam: null, alignment: NGUIText.Alignment.Center, customOk: StrDictionary.GetClientDictionaryString("#{1990001}"), customCancel: StrDictionary.GetClientDictionaryString("#{1671020}"), closeClick: OnExit);
         }
         else
         {

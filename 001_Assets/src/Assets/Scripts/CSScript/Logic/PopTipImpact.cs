@@ -154,7 +154,7 @@ class PopTipImpact : ComponentBase
                             else
                             {
                                 int extraRate = 0;
-                                GameManager.gameManager.PlayerDataPool.GetExtraExpRate(level, out extraRate);
+                                GameManager.gameManager.PlayerDataPool.GetExtraExpRate(level, ref extraRate);
                                 UIManager.SetLabel(label,  StrDictionary.GetClientDictionaryString(7014, serverLevel, extraRate + "%"));
                             }
                         }

@@ -114,7 +114,7 @@ public class GC_Level2PwdShowHandeler
                                 }
                                 else
                                 {
-                                    vMainPlayer.SellItem(citem, 1);
+                                    vMainPlayer.SellItem(citem, 1, false);
                                 }
                             }
                             GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
@@ -646,7 +646,7 @@ public class GC_Level2PwdShowHandeler
         }
         else
         {
-            vMainPlayer.SellItem(citem, 1);
+            vMainPlayer.SellItem(citem, 1, false);
         }
     }
 

@@ -41,7 +41,7 @@ public class JieYuanSuitAttrTip : ComponentBase
     /// </summary>
     /// <param name="vData"></param>
     /// <param name="bIsPower">是否是战力属性加成</param>
-    public void InitSuitAttr(FB_JieYuanBase vData, bool bIsPower)
+    public void InitSuitAttr(FB_JieYuanBase vData, bool bIsPower = false)
     {
         FB_JieYuanSuitInfo vInfo = FB_JieYuanSuitInfoProvider.Instance.GetDataById(vData.SuitId);
         if(vInfo == null)

@@ -1129,7 +1129,7 @@ public class TeamManager
 				{
 					break;
 				}
-				result = TimeCheckHelp.IsInOpenTime(openType, vData.GetOpenTimeList(i), vData.GetEndTimeList(i));
+				result = TimeCheckHelp.IsInOpenTime((int)openType, vData.GetOpenTimeList(i), vData.GetEndTimeList(i));
 				if (result)
 				{
 					break;

@@ -10,7 +10,7 @@ public class CopysceneShopTag : ComponentBase
     {
         List<UnityEngine.GameObject> vGameObjList = transform.GetComponent<AttributeList>().m_lstGameObj;
 
-        List<UnityEngine.UILabel> vLabelList = transform.GetComponent<AttributeList>().m_lstLabel;
+        List<UILabel> vLabelList = transform.GetComponent<AttributeList>().m_lstLabel;
         m_TagName = vLabelList[0];
 
         List<UIButton> vUIBtnLit = transform.GetComponent<AttributeList>().m_lstUIButton;

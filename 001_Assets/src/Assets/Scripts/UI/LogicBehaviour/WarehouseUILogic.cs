@@ -53,7 +53,7 @@ public class WarehouseUILogic : ComponentBase
     {
         get
         {
-            return Singleton<Games.LogicObj.ObjManager>.Instance.MainPlayer;
+            return Singleton<ObjManager>.Instance.MainPlayer;
         }
     }
 
@@ -173,7 +173,7 @@ public class WarehouseUILogic : ComponentBase
             MessageTipManager.ShowTips(2132);
             return;
         }
-        Singleton<Games.LogicObj.ObjManager>.Instance.MainPlayer.SortItem(CurIndex, false, true);
+        Singleton<ObjManager>.Instance.MainPlayer.SortItem(CurIndex, false, true);
         CleanUpTime = Time.time;
     }
 
@@ -556,7 +556,7 @@ public class WarehouseUILogic : ComponentBase
             int cost = (sum - property) * PackageUnlockCfg.RequireValue;
             GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
             MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(11623, m_AddCount, cost),
-            null, AddBackPack, CloseLockItemSelect, NGUIText.Alignment.Center, exitHandler: CloseLockItemSelect);
+            null, AddBackPack, CloseLockItemSelect, NGUIText.Alignment.Center, closeClick: CloseLockItemSelect);
         }
         else
         {

@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 using Shark;
 
 public class GC_TianJiBaoGe_Ret_Handler

@@ -185,7 +185,7 @@ public class FirstRecharge : ComponentBase
 
 
         OnEnable();
-        UIInfo tShareUI = UIManager.GetUIByUIInfo(320);
+        GameObject tShareUI = UIManager.GetUIByUIInfo(320);
         if (tShareUI)
         {
             UIManager.CloseUI(320, true);

@@ -124,7 +124,7 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 
 	private void InitFliter()
 	{
-		ClientFunctionDisplayDictionaryItem dataById = FB_ClientConfigProvider.Instance.GetDataById(40001);
+		FB_ClientConfig dataById = FB_ClientConfigProvider.Instance.GetDataById(40001);
 		string[] array = dataById.StringParam.Split('#');
 		for (int i = 0; i < array.Length; i++)
 		{

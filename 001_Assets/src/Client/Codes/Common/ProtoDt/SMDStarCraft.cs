@@ -149,7 +149,7 @@ namespace Shark
 
     [global::MessageAttribute(2128)]
     [global::ProtoBuf.ProtoContract()]
-    public class SMDStarCraftStarStatus
+    public partial class SMDStarCraftStarStatus
     {
         private bool StarIDHasVal;
         public int _StarID;

@@ -138,7 +138,7 @@ public class TipEquipCompare : ComponentBase
 
     void Start()
     {
-        UIInfo uiInfo = UIManager.GetUIByUIInfo(ENUMUILevel.Tips116);
+        GameObject uiInfo = UIManager.GetUIByUIInfo(ENUMUILevel.Tips116);
         if (uiInfo != null)
         {
             gameObject.transform.localPosition = new Vector3(150, 0, 0);
@@ -997,7 +997,7 @@ public class TipEquipCompare : ComponentBase
     {
         if (m_ItemCtrl != null)
         {
-            UIInfo uiInfo = UIManager.GetUIByUIInfo(ENUMUILevel.Tips116);
+            GameObject uiInfo = UIManager.GetUIByUIInfo(ENUMUILevel.Tips116);
             if (uiInfo == null)
             {
                 m_ItemCtrl.SetSelect(false);

@@ -370,7 +370,7 @@ public class UIItemCtrl : ComponentBase
 
 	#region Public
 
-	public void ChangeItem(Games.Item.CItem nItem)
+	public void ChangeItem(Games.Item.CItem nItem = null)
 	{
 		Item = nItem;
 		if (nItem != null)

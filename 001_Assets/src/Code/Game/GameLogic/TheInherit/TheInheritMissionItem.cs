@@ -191,7 +191,7 @@ public class TheInheritMissionItem
         int index = 0;
         for (int i = 0; i < achievementBase.BonusIDListLength; i++)
         {
-            if (achievementBase.GetBonusTypeList(i) == (int)Games.Item.ItemActionApi.EItemActionType.LOOT &&
+            if ((int)achievementBase.GetBonusTypeList(i) == (int)Games.Item.ItemActionApi.EItemActionType.LOOT &&
                 achievementBase.GetBonusIDList(i) != -1)
             {
                 int unitId = achievementBase.GetBonusIDList(i) / 10000000;
@@ -202,8 +202,8 @@ public class TheInheritMissionItem
                 }
             }
         }
-        if (achievementBase.GetBonusTypeList(0) == (int)Games.Item.ItemActionApi.EItemActionType.LOOT ||
-            achievementBase.GetBonusTypeList(1) == (int)Games.Item.ItemActionApi.EItemActionType.LOOT)
+        if ((int)achievementBase.GetBonusTypeList(0) == (int)Games.Item.ItemActionApi.EItemActionType.LOOT ||
+            (int)achievementBase.GetBonusTypeList(1) == (int)Games.Item.ItemActionApi.EItemActionType.LOOT)
         {
             int unitId0 = achievementBase.GetBonusIDList(0) / 10000000;
             int unitId1 = achievementBase.GetBonusIDList(1) / 10000000;

@@ -5,7 +5,6 @@ using Games.GlobeDefine;
 using Games.Item;
 using Games.LogicObj;
 using Games.SkillModle;
-using GlobeDefine;
 using Shark;
 
 //斗宠主数据

@@ -19,6 +19,17 @@ public class ZhanJiaData
     private SMDZhanJiaPainting m_ZhanJiaPaintingData;
     private SMDShenWangZhanJingData m_TotalData;
 
+    // GetSMDShenWangEquip / GetZhanJiaByComponent 的 nType：身上穿着的战甲（Define.k_ZhanJiaEquiped）
+    public enum ZhangJiaShowSate
+    {
+        Show = Define.k_ZhanJiaEquiped,
+    }
+
+    public enum ZhangJiaState
+    {
+        Have = Define.k_ZhanJiaEquiped,
+    }
+
     public List<int> m_CSShopItems = new List<int>();
     private int m_CurCSChapterId; //血钻培训-当前章节
     public bool m_CanNext; //血钻培训-当前推关数是否能跳关 

@@ -37,7 +37,7 @@ public class TipUILogic : ComponentBase
         bShowRecharge = false;
         m_FirstRecharge.SetActive(false);
 
-        UIBase uiBase = UIManager.GetUIByUIInfo(UIInfo.ActivityMainUI);
+        GameObject uiBase = UIManager.GetUIByUIInfo(UIInfo.ActivityMainUI);
         if (uiBase == null)
         {
             gameObject.GetComponent<UIPanel>().sortingLayerName = "TYPE_BASE";
@@ -1019,7 +1019,7 @@ public class TipUILogic : ComponentBase
     void DiamondBtnOnClick(GameObject vObj)
     {
         CloseBtnOnClick();
-        if (false == BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, (int)Shark.FunctionOpen.Setting))
+        if (false == BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, (int)FunctionOpen.Setting))
         {
             UIManager.AddCacheUIInfoToUI(UIInfo.EquipEnhancePanel, 1);
             UIManager.ShowUI(UIInfo.EquipEnhancePanel, (bool bSync, params object[] vParam) =>
@@ -1184,7 +1184,7 @@ public class TipUILogic : ComponentBase
     void RichangOnClick(GameObject vObj)
     {
         CloseBtnOnClick();
-        UIBase uiBase = UIManager.GetUIByUIInfo(UIInfo.ActivityMainUI);
+        GameObject uiBase = UIManager.GetUIByUIInfo(UIInfo.ActivityMainUI);
         if (uiBase != null)
         {
             UIManager.CloseUI(UIInfo.ActivityMainUI);

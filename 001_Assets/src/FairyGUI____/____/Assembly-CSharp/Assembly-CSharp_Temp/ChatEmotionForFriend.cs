@@ -451,8 +451,8 @@ public class ChatEmotionForFriend : ComponentBase
             if (uiitemCtrl != null)
             {
                 uiitemCtrl.m_TmpTime = null;
-                uiitemCtrl.ChangeItem(list[i], this.m_BtiNum, false, false, null, false, false, true, false, EItemGetPathType.ITP_ITEMTIP);
-                uiitemCtrl.SetEquiped(i < count, null);
+                uiitemCtrl.ChangeItem(list[i], this.m_BtiNum);
+                uiitemCtrl.SetEquiped(i < count);
             }
             if (gameObject.GetComponent<UIButton>() != null)
             {

@@ -40,7 +40,7 @@ public class GuildMemberItem : ComponentBase
         List<GameObject> gameobjlist = obj.m_lstGameObj;
         List<UILabel> labelList = obj.m_lstLabel;
         List<UISprite> spriteList = obj.m_lstSprite;
-        List<UnityEngine.Texture> textList = obj.m_lstTexture;
+        List<UITexture> textList = obj.m_lstTexture;
         List<UIButton> btnList = obj.m_lstUIButton;
 
         m_Paragon = gameobjlist[0].GetComponent<GrayUISprite>();

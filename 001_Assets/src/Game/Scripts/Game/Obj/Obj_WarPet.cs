@@ -669,7 +669,7 @@ public class Obj_WarPet : ComponentBase
             FB_CharModel charModel = FB_CharModelProvider.Instance.GetDataById(m_WarPet.ModelId);
             if (null != charModel)
             {
-                HeadInfo.InitHeadInfo(charModel.Name, m_ObjChar.BaseAttr.RoleName);
+                HeadInfo.InitHeadInfo(charModel.Name, m_ObjChar.BaseAttr.RoleName, false);
             }
             BillBoard billBoard = HeadInfo.gameObject.GetComponent<BillBoard>();
             if (null != billBoard)

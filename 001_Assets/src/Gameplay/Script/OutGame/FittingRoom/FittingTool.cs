@@ -423,7 +423,7 @@ public class FittingTool
     /// <param name="vGameObject"></param>
     public static void FixedPlayerViewDir(GameObject vGameObject)
     {
-        FixedPlayerParam(vGameObject, ShaderProp.FixedViewDir, 1);
+        FixedPlayerParam(vGameObject, Shader.PropertyToID(ShaderProp.FixedViewDir), 1);
     }
 
     /// <summary>
@@ -432,7 +432,7 @@ public class FittingTool
     /// <param name="vGameObject"></param>
     public static void FixedTeamPlayerViewDir(GameObject vGameObject)
     {
-        FixedPlayerParam(vGameObject, ShaderProp.TeamFixedViewDir, 1);
+        FixedPlayerParam(vGameObject, Shader.PropertyToID(ShaderProp.TeamFixedViewDir), 1);
     }
 
     /// <summary>

@@ -52,7 +52,7 @@ namespace Shark
 
                                 playerOther.PartnerGuid = ret.lSenderGuid;
                                 playerOther.PartnerName = ret.SenderPartnerName;
-                                playerOther.m_playerHeadInfo.UpdatePartner(strOtherPartnerName);
+                                playerOther.m_playerHeadInfo.UpdatePartner(strOtherPartnerName, !string.IsNullOrEmpty(playerOther.GuildName));
                             }
                         }
                         
@@ -93,7 +93,7 @@ namespace Shark
 
                                 playerOther.PartnerGuid = ret.lRecGuid;
                                 playerOther.PartnerName = ret.RecPartnerName;
-                                playerOther.m_playerHeadInfo.UpdatePartner(strPartnerName);
+                                playerOther.m_playerHeadInfo.UpdatePartner(strPartnerName, !string.IsNullOrEmpty(playerOther.GuildName));
                             }
                             
                         }

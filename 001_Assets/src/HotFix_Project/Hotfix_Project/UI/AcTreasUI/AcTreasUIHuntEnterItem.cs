@@ -1,7 +1,6 @@
 using Shark;
 using Games;
 using UnityEngine;
-using Effect;
 using Games.GlobeDefine;
 using GCGame;
 

@@ -1,7 +1,6 @@
 using Shark;
 using Games;
 using UnityEngine;
-using Effect;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -4,7 +4,7 @@ using Shark;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class TipsBtnListUILogic : ComponentBase
+public partial class TipsBtnListUILogic : ComponentBase
 {
     private UIGrid m_Grid = null;
     private Transform m_GridTr = null;

@@ -10,5 +10,6 @@ namespace Shark
 		Special2 = 2,
 		SpecialRune1 = 3,
 		SpecialRune2 = 4,
+		WuHun = 5,
 	}
 }

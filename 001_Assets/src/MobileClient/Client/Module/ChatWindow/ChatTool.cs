@@ -788,7 +788,7 @@ internal class ChatTool
                     IsLevel = false;
                 }
 
-                int teamLevel = IsLevel ? mainPlayer.BaseAttr.Level : mainPlayer.BaseAttr.BigLevel;
+                int teamLevel = IsLevel ? mainPlayer.BaseAttr.Level : (int)mainPlayer.BaseAttr.BigLevel;
                 if (teamLevel < nMinLevel || teamLevel > nMaxLevel)
                 {
                     if(IsLevel)
@@ -1168,7 +1168,7 @@ internal class ChatTool
                     // 点券商城
                     case 4:
                         {
-                            if (BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, (byte)EOpenFunctionIndex.DianquanShop))
+                            if (BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, (int)EOpenFunctionIndex.DianquanShop))
                             {
                                 if (UIManager.IsAlreadyOpen(UIInfo.WelfareActivityUI))
                                 {

@@ -1,5 +1,4 @@
 using System;
-using 冒泡;
 using Shark;
 using UnityEngine;
 

@@ -49,7 +49,7 @@ public class BossCopyScene : ComponentBase
         m_ComTitle.Init(248, true, false, MONEYTYPE.MONEY_GOLDCRYSTAL, MONEYTYPE.MONEY_LIFE,
         MONEYTYPE.MONEY_GOLD, MONEYTYPE.INVALID);
 
-        List<UnityEngine.UILabel> vLabelList = transform.GetComponent<AttributeList>().m_lstLabel;
+        List<UILabel> vLabelList = transform.GetComponent<AttributeList>().m_lstLabel;
 
         m_CountLabel = vLabelList[0];
 

@@ -47,7 +47,7 @@ public class BossCopySceneInfo : ComponentBase
         m_title.Init(252, true, false, MONEYTYPE.MONEY_GOLDCRYSTAL, MONEYTYPE.MONEY_LIFE,
        MONEYTYPE.MONEY_GOLD, MONEYTYPE.INVALID);
         m_SaoDangBtn= vGameObjList[4];
-        List<UnityEngine.UILabel> vLabelList = transform.GetComponent<AttributeList>().m_lstLabel;
+        List<UILabel> vLabelList = transform.GetComponent<AttributeList>().m_lstLabel;
 
         m_CountLable2 = vLabelList[4];
 
@@ -59,7 +59,7 @@ public class BossCopySceneInfo : ComponentBase
 
         m_BossName = vLabelList[3];
 
-        List<UnityEngine.UITexture> vTextureList = transform.GetComponent<AttributeList>().m_lstTexture;
+        List<UITexture> vTextureList = transform.GetComponent<AttributeList>().m_lstTexture;
 
         m_TexFakeObj = vTextureList[0];
 

@@ -460,7 +460,7 @@ public class AutoSearch
 						CG_UseFlyShoe_Ask cg_UseFlyShoe_Ask = new CG_UseFlyShoe_Ask();
 						cg_UseFlyShoe_Ask.Type = endPoint.FlyShoeType;
 						cg_UseFlyShoe_Ask.BindId = endPoint.ChangeBindId;
-						Singleton<Shark.NetworkSystem>.Instance.SendMessage(cg_UseFlyShoe_Ask);
+						Shark.NetworkSystem.Instance.SendMessage(cg_UseFlyShoe_Ask);
 						result = false;
 					}
 				}
@@ -954,7 +954,7 @@ public class AutoSearch
 			CG_RequestTeamShip_Ask cg_RequestTeamShip_Ask = new CG_RequestTeamShip_Ask();
 			cg_RequestTeamShip_Ask.IsBoard = true;
 			cg_RequestTeamShip_Ask.IsAutoAccept = true;
-			Singleton<Shark.NetworkSystem>.Instance.SendMessage(cg_RequestTeamShip_Ask);
+			Shark.NetworkSystem.Instance.SendMessage(cg_RequestTeamShip_Ask);
 			this.m_fRequestTeamShip = Time.time + 1f;
 			result = true;
 		}

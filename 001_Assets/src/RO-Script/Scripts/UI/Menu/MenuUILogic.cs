@@ -248,7 +248,7 @@ public class MenuUILogic : ComponentBase
     /// <summary>技能</summary>
     public void SkillBtnOnClick()
     {
-        UIManager.ShowUI((int)Games.UI.EUIID.UISkillPanel);
+        UIManager.ShowUI((int)EUIID.UISkillPanel);
     }
 
     /// <summary>修为</summary>

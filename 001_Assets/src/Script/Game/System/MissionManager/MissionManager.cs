@@ -11,7 +11,7 @@ using UnityEngine;
 
 namespace Shark
 {
-    public class MissionManager
+    public partial class MissionManager
     {
         public delegate void MissionDelegate(int nMissionId);
 

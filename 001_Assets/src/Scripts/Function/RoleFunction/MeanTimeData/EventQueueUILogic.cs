@@ -570,7 +570,7 @@ public class EventQueueUILogic : ComponentBase
             AutoSearchPoint endTargetPoint = new AutoSearchPoint(loacDate.TargetNpcSceneID, loacDate.TargetNpcPosX, loacDate.TargetNpcPosZ, -1);
             endTargetPoint.ChangeSenceType = (int) E_SceneChangeType.GoToMainCitySharding;
             endTargetPoint.ChangeBindId = GameManager.gameManager.PlayerDataPool.GuildSceneInstId;
-            GameManager.gameManager.AutoSearch.BuildPath(endTargetPoint);
+            GameManager.gameManager.AutoSearch.BuildPath(endTargetPoint, true, true);
         }
         else
         {

@@ -4,7 +4,7 @@ using ProtoBuf;
 namespace Shark
 {
 	[global::ProtoBuf.ProtoContract()]
-	public class SMDDestinyLevelUpData
+	public partial class SMDDestinyLevelUpData
 	{
 		public int _Id;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]

@@ -145,7 +145,7 @@ public class TreasureRewardLogic : ComponentBase
 			{
 				if (dataById.GetItemIDList(i) > 0)
 				{
-					UIItemCtrl uIItemCtrl = Singleton<GameObjPool>.Instance.AddChild<UIItemCtrl>("SquareItemSmall", m_RewardGrid.transform, isTimerKill: true, commonItemByCommonItemType);
+					UIItemCtrl uIItemCtrl = Singleton<GameObjPool>.Instance.AddChild<UIItemCtrl>("SquareItemSmall", m_RewardGrid.transform, objPrefab: commonItemByCommonItemType);
 					CItem vItem = new CItem();
 					vItem.ItemShowGetPath = false;
 					vItem.ItemId = dataById.GetItemIDList(i);

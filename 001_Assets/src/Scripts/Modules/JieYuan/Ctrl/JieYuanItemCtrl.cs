@@ -91,7 +91,7 @@ public class JieYuanItemCtrl : ComponentBase
         }
     }
 
-    public void ChangeItem(int nItemId,bool bIsBgIcon,bool bIsShowBtn = true)
+    public void ChangeItem(int nItemId,bool bIsBgIcon = true,bool bIsShowBtn = true)
     {
         m_IsDouble = false;
         m_JieYuanData = FB_JieYuanBaseProvider.Instance.GetDataById(nItemId);
@@ -116,7 +116,7 @@ public class JieYuanItemCtrl : ComponentBase
         UpdateNewTitle();
         SetNoneBtnOnClick();
     }
-    public void ChangeItem(SMDJieYuanItemUnit vItem, bool bIsBgIcon, bool bIsShowBtn = true)
+    public void ChangeItem(SMDJieYuanItemUnit vItem, bool bIsBgIcon = true, bool bIsShowBtn = true)
     {
         m_IsDouble = false;
         if (vItem != null)

@@ -208,7 +208,7 @@ public class ActivityAllPeopleMisItem : ComponentBase
     {
         if (this.vInfo.FuntionOpenID != -1)
         {
-            bool bitFlag = BitOperator.GetBitFlag((long)GameManager.gameManager.PlayerDataPool.FunctionOpen, this.vInfo.FuntionOpenID);
+            bool bitFlag = BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, this.vInfo.FuntionOpenID);
             if (!bitFlag)
             {
                 FB_FunctionBase dataById = FB_FunctionBaseProvider.Instance.GetDataById((long)this.vInfo.FuntionOpenID);

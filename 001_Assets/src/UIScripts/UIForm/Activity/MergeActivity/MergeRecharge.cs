@@ -245,7 +245,7 @@ public class MergeRecharge : ComponentBase
         }
         else
         {
-            CEventManager.Instance.FireEvent<GameObject>(EEventType.Event_OpenRechargeUI);
+            CEventManager.Instance.FireEvent<GameObject>(EEventType.Event_OpenRechargeUI, null);
         }
     }
 

@@ -50,7 +50,7 @@ public class BuyGiftPanel : ComponentBase
 		m_Grid = m_lstGameObj[0].GetComponent<UIGrid>();
 		m_ItemRoot = m_lstGameObj[1];
 		m_commonTitle = this.CheckAndAddComp<UICommonTitle>(m_lstGameObj[2]);
-		m_commonTitle.Init(290, closeUIBtnIsActive: true, moneyStyleIsActive: false, (MONEYTYPE)2, (MONEYTYPE)21, (MONEYTYPE)1);
+		m_commonTitle.Init(290, closeUIBtnIsActive: true, showRefreshBtn: false, (MONEYTYPE)2, (MONEYTYPE)21, (MONEYTYPE)1);
 		m_Grid_2 = m_lstGameObj[3].GetComponent<UIGrid>();
 		List<UILabel> m_lstLabel = attrList.m_lstLabel;
 		m_OldMoney = m_lstLabel[0].GetComponent<UILabel>();

@@ -693,7 +693,7 @@ public class SendGiftPanelLogic : ComponentBase
         var enumerator = GameManager.gameManager.FriendManager.FriendDict.GetEnumerator();
         while (enumerator.MoveNext())
         {
-            (enumerator.Value as FriendUnit).IsSelect = false;
+            (enumerator.Current.Value as FriendUnit).IsSelect = false;
         }
         List<FriendUnit> recentList = GameManager.gameManager.FriendManager.RecentList;
         for (int i = 0; i < recentList.Count; i++)

@@ -37,7 +37,7 @@ public class MainChatUILogic : ComponentBase
         InitVar();
         OnEnable();
         Start();
-        CreateUpdateTimer(Games.GlobeDefine.UpdateTimerType.FRAME);
+        CreateUpdateTimer(Shark.UpdateTimerType.FRAME);
     }
 
     public override void OnDestroy()

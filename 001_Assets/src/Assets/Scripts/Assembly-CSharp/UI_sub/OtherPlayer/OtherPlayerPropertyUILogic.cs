@@ -328,7 +328,7 @@ public class OtherPlayerPropertyUILogic : ComponentBase
         List<EPropertyType> proIDLst = new List<EPropertyType>();
         for (int i = 0; i < listProAttribute.Count; i++)
         {
-            if (listProAttribute[i].Type == (int)UI.EAT_Property)
+            if (listProAttribute[i].Type == (int)EAttrIntroType.EAT_Property)
             {
                 proIDLst.Add((EPropertyType)listProAttribute[i].ID);
             }

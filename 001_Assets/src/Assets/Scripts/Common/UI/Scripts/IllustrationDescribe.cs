@@ -3,6 +3,8 @@ using Shark;
 
 public class EquipSource : ComponentBase
 {
+    // 装备来源表 FB_EquipSource 里洗练那一行的编号；代码里没有定值
+    public const int XILIAN = 1;
     private GameObject m_OldAttrInfo;
     private GameObject m_NewAttrInfo;
     public GameObject m_CloseBtn;

@@ -121,7 +121,7 @@ public class ZhuTianBaoLunDrawNoticeItem : ComponentBase
                 ChatTool.GetUrlPositionInLabel(m_NoticeLabel, m_Url2, out uiClickPos);
                 uiClickPos = UIRoot.list[0].transform.InverseTransformPoint(m_NoticeLabel.cachedTransform.TransformPoint(uiClickPos));
                 itemId = int.Parse(urlParams[1]);
-                ItemKindInfo kindInfo = ItemTool.GetItemClass(itemId);
+                EItemClass kindInfo = ItemTool.GetItemClass(itemId);
 
                 atLeft = uiClickPos.x > 0 ? false : true;
 

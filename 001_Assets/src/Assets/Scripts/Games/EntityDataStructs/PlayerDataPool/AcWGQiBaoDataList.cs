@@ -138,7 +138,7 @@ public class AcWGQiBaoDataList
         return null;
     }
 
-    public void SetOldLvAndExp(bool isPlaying)
+    public void SetOldLvAndExp(bool isPlaying = false)
     {
         IsSliderPlaying = isPlaying;
         if (!isPlaying)

@@ -9,7 +9,6 @@ using Games.CopyScene;
 using Games.GlobeDefine;
 using Games.Item;
 using Games.LogicObj.PlayerAI;
-using Games.LogicObj.SkillCore;
 using Games.Map;
 using Games.ServerConstData;
 using Games.SkillModle;

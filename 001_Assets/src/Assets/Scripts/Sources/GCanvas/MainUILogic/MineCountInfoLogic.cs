@@ -7,7 +7,6 @@ using Games.LogicObj;
 using Games.Scene;
 using Games.UI;
 using Games.Mission;
-using Games.ResourceManager;
 using Games.UserGuideStep.CustomDefine;
 using Games.GlobeDefine.GlobeFile;
 using Games.FakeObject;

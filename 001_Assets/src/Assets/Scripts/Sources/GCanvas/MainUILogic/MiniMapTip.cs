@@ -8,7 +8,6 @@ using Games.GlobeDefine;
 using Games.LogicObj;
 using Games.Mark;
 using Games.Mission;
-using Games.ResourceManager;
 using Games.Scene;
 using Shark;
 using UnityEngine;

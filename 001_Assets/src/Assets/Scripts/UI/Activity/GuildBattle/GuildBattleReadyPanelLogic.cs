@@ -51,8 +51,8 @@ class GuildBattleReadyPanelLogic : ComponentBase
 
 		List<GameObject> objectList = list.m_lstGameObj;
 		List<UILabel> labelList = list.m_lstLabel;
-		List<Sprite> spriteList = list.m_lstSprite;
-		List<Texture> textureList = list.m_lstTexture;
+		List<UISprite> spriteList = list.m_lstSprite;
+		List<UITexture> textureList = list.m_lstTexture;
 		List<UIButton> buttomList = list.m_lstUIButton;
 
 		Tips = objectList[0];

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Shark;
 
-public class FunctionOpen : ComponentBase
+public partial class FunctionOpen : ComponentBase
 {
 	public override void Awake()
 	{

@@ -164,7 +164,7 @@ public class TargetInfoBoardLogic_Other : ComponentBase
         else
         {
             //根据光环判定主角关系获得show_Head
-            Reputation.REPUTATION_TYPE type = Reputation.GetObjReputionType(objchar);
+            Reputation.REPUTATION_TYPE type = Reputation.GetReputationType(objchar);
             m_HeadIcon.spriteName = type == Reputation.REPUTATION_TYPE.RT_FRIENDLY ? "npc_01" : "moster_01";
             m_HeadIcon.transform.localPosition = new Vector3(-124, -47, 0);
             FB_RoleBaseAttr roleattr = FB_RoleBaseAttrProvider.Instance.GetDataById(objchar.BaseAttr.RoleBaseID);

@@ -23,7 +23,7 @@ public class TipsManager : Singleton<TipsManager>
         });
     }
 
-    public void ShowCommonItemTips(Games.Item.CItem vItem, bool isRight, UnityEngine.Vector3 nPos, bool bNeedBtn, UIItemCtrl target = null)
+    public void ShowCommonItemTips(Games.Item.CItem vItem, bool isRight, UnityEngine.Vector3 nPos, bool bNeedBtn = false, UIItemCtrl target = null)
     {
         if (vItem.GetCommonItemTab.ClassID == 17 || vItem.GetCommonItemTab.ClassID == 25)
         {
@@ -143,7 +143,7 @@ public class TipsManager : Singleton<TipsManager>
         MyListPool<object>.Recycle(list);
     }
 
-    public void ShowZhanJiaEquipTips(UnityEngine.Vector3 nPos, bool isRight, bool bNeedBtn, bool bIsEquiped, UIItemCtrl closeItem = null, bool bOnlyShow = false)
+    public void ShowZhanJiaEquipTips(UnityEngine.Vector3 nPos, bool isRight, bool bNeedBtn = false, bool bIsEquiped = false, UIItemCtrl closeItem = null, bool bOnlyShow = false)
     {
         List<object> list = MyListPool<object>.Get();
         list.Add(nPos);
@@ -179,7 +179,7 @@ public class TipsManager : Singleton<TipsManager>
         }
     }
 
-    public void ShowShenShouEquipTips(UnityEngine.Vector3 nPos, bool isRight, bool bNeedBtn, bool bIsEquiped, int nUnitId, UIItemCtrl closeItem = null)
+    public void ShowShenShouEquipTips(UnityEngine.Vector3 nPos, bool isRight, bool bNeedBtn = false, bool bIsEquiped = false, int nUnitId = -1, UIItemCtrl closeItem = null)
     {
         List<object> list = MyListPool<object>.Get();
         list.Add(nPos);
@@ -215,7 +215,7 @@ public class TipsManager : Singleton<TipsManager>
         }
     }
 
-    public void ShowWarPetEquipTips(UnityEngine.Vector3 nPos, bool isRight, bool bNeedBtn, bool bIsEquiped, int nUnitId, bool isHeCheng = false, UIItemCtrl closeItem = null)
+    public void ShowWarPetEquipTips(UnityEngine.Vector3 nPos, bool isRight, bool bNeedBtn = false, bool bIsEquiped = false, int nUnitId = -1, bool isHeCheng = false, UIItemCtrl closeItem = null)
     {
         List<object> list = MyListPool<object>.Get();
         list.Add(nPos);
@@ -252,7 +252,7 @@ public class TipsManager : Singleton<TipsManager>
         }
     }
 
-    public void ShowCommonEquipTips(UnityEngine.Vector3 nPos, bool isRight, Games.Item.CItem nCItem, bool bNeedBtn, UIItemCtrl closeItem = null, bool isCollect = false)
+    public void ShowCommonEquipTips(UnityEngine.Vector3 nPos, bool isRight, Games.Item.CItem nCItem, bool bNeedBtn = false, UIItemCtrl closeItem = null, bool isCollect = false)
     {
         FB_CommonItem commonItemTab = nCItem.GetCommonItemTab;
         FB_TipsEquipList dataById = FB_TipsEquipListProvider.Instance.GetDataById(commonItemTab.TipEquipDataList);
@@ -636,7 +636,7 @@ public class TipsManager : Singleton<TipsManager>
         return result;
     }
 
-    public void ShowCommonSkillTips(SkillTipType type, UnityEngine.Vector3 nPos, int nSkillId, int nBoolMixId, int destinyType = 1, bool isMingHunSkill = false, string nCondition = "")
+    public void ShowCommonSkillTips(SkillTipType type, UnityEngine.Vector3 nPos, int nSkillId, int nBoolMixId = -1, int destinyType = 1, bool isMingHunSkill = false, string nCondition = "")
     {
         List<object> list = MyListPool<object>.Get();
         list.Add(type);
@@ -803,7 +803,7 @@ public class TipsManager : Singleton<TipsManager>
         });
     }
 
-    public void ShowWarPetSkillTips(SkillTipType type, UnityEngine.Vector3 nPos, int nSkillId, int nBoolMixId, int destinyType = 1, bool isMingHunSkill = false, string nCondition = "")
+    public void ShowWarPetSkillTips(SkillTipType type, UnityEngine.Vector3 nPos, int nSkillId, int nBoolMixId = -1, int destinyType = 1, bool isMingHunSkill = false, string nCondition = "")
     {
         List<object> list = MyListPool<object>.Get();
         list.Add(type);
@@ -1219,7 +1219,7 @@ public class TipsManager : Singleton<TipsManager>
         MyListPool<object>.Recycle(list);
     }
 
-    public void ShowCommonJieYuanTips(UnityEngine.Vector3 nPos, bool isRight, SMDJieYuanItemUnit nItem, bool bNeedBtn, bool bIsGetPath)
+    public void ShowCommonJieYuanTips(UnityEngine.Vector3 nPos, bool isRight, SMDJieYuanItemUnit nItem, bool bNeedBtn = false, bool bIsGetPath = false)
     {
         if (nItem == null)
         {

@@ -4,7 +4,6 @@ using GameMain;
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Games.Mission;
-using Games.ResourceManager;
 using Shark;
 using UnityEngine;
 

@@ -273,7 +273,7 @@ public class OfflineCompetitionMainUI : ComponentBase
     void OnChallengeCountAddBtnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
-        UIBase ui = UIManager.GetUIByUIInfo(847);
+        GameObject ui = UIManager.GetUIByUIInfo(847);
         if (ui != null)
         {
             return;
@@ -314,7 +314,7 @@ public class OfflineCompetitionMainUI : ComponentBase
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
         //显示战绩界面
-        UIBase ui = UIManager.GetUIByUIInfo(849);
+        GameObject ui = UIManager.GetUIByUIInfo(849);
         if (ui != null)
         {
             return;

@@ -193,7 +193,7 @@ public class ShenWangLegendLogic : ComponentBase
             Games.Item.CItem item = new Games.Item.CItem();
             item.ItemId = dataId;
             long num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataId);
-            item.ItemCount = num;
+            item.ItemCount = (int)num;
             itemCtrl.SetNeedCount(heroSkillDataConfig.GetCostItemCountList(i));
             itemCtrl.ChangeItem(item, m_BitNum);          
             itemCtrl.SetBtnOnClickNoneBtn();

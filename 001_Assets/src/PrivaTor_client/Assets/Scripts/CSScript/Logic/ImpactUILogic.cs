@@ -94,7 +94,7 @@ public class ImpactUILogic : ComponentBase
         int serverLevel = GameManager.gameManager.PlayerDataPool.ServerLevel;
         int level = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level;
         int extraRate = -1;
-        GameManager.gameManager.PlayerDataPool.GetExtraExpRate(level, out extraRate);
+        GameManager.gameManager.PlayerDataPool.GetExtraExpRate(level, ref extraRate);
         if (serverLevel < 150 || level < 110 || extraRate <= 0)
         {
             --showCount;

@@ -65,7 +65,7 @@ public class KaiFuPaiHangShopItem : ComponentBase
 
     #region public function
 
-    public void Init( Shark.FB_ShopItem vTab, Shark.ShopGoodsInfo goods)
+    public void Init( Shark.FB_ShopItem vTab, ShopGoodsInfo goods)
     {
         if (null == vTab || null == goods)
         {

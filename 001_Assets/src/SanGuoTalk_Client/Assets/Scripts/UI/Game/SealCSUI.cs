@@ -8,6 +8,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Shark;
+using MainPlayer = Games.LogicObj.Obj_MainPlayer;
 
 public class SealCSUI : ComponentBase
 {

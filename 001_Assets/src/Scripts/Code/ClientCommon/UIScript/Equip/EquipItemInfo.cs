@@ -233,8 +233,8 @@ public class EquipItemInfo : ComponentBase
         if (GameManager.gameManager.PlayerDataPool.ChangeJobId/10== tItem.GetMenPaiRequire()/10 && tItem.GetMenPaiRequire()>0)
         {
             if (GameManager.gameManager.PlayerDataPool.ChangeJobId < tItem.GetCommonItemTab.MenPaiRequire ||
-                Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.BigLevel < tItem.GetMinAdvRequire() ||
-                Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.BigLevel > tItem.GetMaxAdvRequire())
+                (int)Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.BigLevel < tItem.GetMinAdvRequire() ||
+                (int)Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.BigLevel > tItem.GetMaxAdvRequire())
             {
                 label.text = string.Format("[FF5D6B]{0}階[-]", tItem.GetEquipAttrTab.JieLvl);
             }

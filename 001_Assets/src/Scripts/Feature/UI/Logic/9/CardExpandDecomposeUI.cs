@@ -111,7 +111,7 @@ public class CardExpandDecomposeUI : ComponentBase
 		m_ScrollView = attrList.m_lstGameObj[0].GetComponent<UIScrollView>();
 		m_Grid = attrList.m_lstGameObj[1].GetComponent<UIGrid>();
 		m_title = CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[2]);
-		m_title.Init(617, isBackBtn: true, isShowCancelBtn: false, MONEYTYPE.MT_XIANJIE, MONEYTYPE.MT_XIANYU, MONEYTYPE.MT_YINLIANG);
+		m_title.Init(617, closeUIBtnIsActive: true, showRefreshBtn: false, MONEYTYPE.MT_XIANJIE, MONEYTYPE.MT_XIANYU, MONEYTYPE.MT_YINLIANG);
 		m_EffectPoint = attrList.m_lstGameObj[3];
 		m_ItemPrefab = attrList.m_lstGameObj[4];
 		m_MoneyLabel1 = attrList.m_lstLabel[0];
@@ -173,7 +173,7 @@ public class CardExpandDecomposeUI : ComponentBase
 					{
 						m_SelectList.Add(uIItemCtrl);
 					}
-					uIItemCtrl.SetSelect(_isSelect: true);
+					uIItemCtrl.SetSelect(true);
 					UpdateSelectMoney();
 				}
 			}
@@ -194,7 +194,7 @@ public class CardExpandDecomposeUI : ComponentBase
 	{
 		for (int i = 0; i < m_SelectList.Count; i++)
 		{
-			m_SelectList[i].SetSelect(_isSelect: true);
+			m_SelectList[i].SetSelect(true);
 			UpdateSelectMoney();
 		}
 	}
@@ -266,7 +266,7 @@ public class CardExpandDecomposeUI : ComponentBase
 			if (uIItemCtrl.IsSelect)
 			{
 				m_SelectList.Remove(uIItemCtrl);
-				uIItemCtrl.SetSelect(_isSelect: false);
+				uIItemCtrl.SetSelect(false);
 			}
 			else
 			{
@@ -274,7 +274,7 @@ public class CardExpandDecomposeUI : ComponentBase
 				{
 					m_SelectList.Add(uIItemCtrl);
 				}
-				uIItemCtrl.SetSelect(_isSelect: true);
+				uIItemCtrl.SetSelect(true);
 			}
 			bool active = m_SelectList.Count >= m_ShowItemList.Count;
 			m_CheckSprit.SetActive(active);

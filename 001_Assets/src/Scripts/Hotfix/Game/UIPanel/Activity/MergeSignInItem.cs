@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ILRuntime.Runtime;
 using Shark;
 using UnityEngine;
-using Timer = NetWork.Timer;
 using Games.Item;
 using Network;
 

@@ -621,7 +621,7 @@ public class StarSoulJiBanPanel : ComponentBase
         Transform _tempTrans = trans.Find("Icon");
         if (_tempTrans != null)
         {
-            UIManager.SetItemIcon(_tempTrans.GetComponent<UISprite>(), (int)vData.ItemIcon, 0);
+            UIManager.SetItemIcon(_tempTrans.GetComponent<UISprite>(), vData.ItemIcon, 0);
         }
         _tempTrans = trans.Find("QualityIcon");
         if (_tempTrans != null)

@@ -13,6 +13,29 @@ public class MergeConsumeRankData
 
     public int CurOpenBaseID = -1;
 
+    // 领奖方式（FB_MergeRankReward.AcceptType）：按排名领取，或每日领取
+    public enum EMergeRankGetWay
+    {
+        Way_Rank = 0,
+        Way_Daily = 1,
+    }
+
+    // 排名奖励的状态（GetRankAwardStateById 的返回值）
+    public enum ERankBoxState
+    {
+        Box_None = 0,
+        Box_Get = 1,
+        Box_Got = 2,
+    }
+
+    // CG_MergeRankActivity_Ask.Action：0 请求活动数据，其后是领排名奖励、领每日奖励
+    public enum EMergeRankAskType
+    {
+        Get_Data = 0,
+        Get_Award = 1,
+        Get_DailyAward = 2,
+    }
+
     public MergeConsumeRankData()
     {
         m_MergeConsumeRankDic = new Dictionary<int, SMDRankActivityData>();

@@ -27,7 +27,7 @@ public class ChiJiMainUI : ComponentBase
         List<GameObject> objs = attr_tList.m_lstGameObj;
         List<UILabel> labels = attr_tList.m_lstLabel;
         List<UISprite> sprites = attr_tList.m_lstSprite;
-        List<Texture> textures = attr_tList.m_lstTexture;
+        List<UITexture> textures = attr_tList.m_lstTexture;
         List<UIButton> buttonts = attr_tList.m_lstUIButton;
 
         m_MatchPanel = objs[0];

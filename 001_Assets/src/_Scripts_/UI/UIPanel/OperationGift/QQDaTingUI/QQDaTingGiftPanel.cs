@@ -58,7 +58,7 @@ public class QQDaTingGiftPanel : ComponentBase
     {
     }
 
-    public void UpdateList(QQDaTingUI.TabType nType,bool reset)
+    public void UpdateList(QQDaTingUI.TabType nType,bool reset = true)
     {
         m_LabelDaily.SetActive(nType == QQDaTingUI.TabType.Daily);
         m_LabelLevel.SetActive(nType == QQDaTingUI.TabType.Level);

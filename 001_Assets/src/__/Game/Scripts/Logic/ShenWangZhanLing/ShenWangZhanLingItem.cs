@@ -55,7 +55,7 @@ internal class ShenWangZhanLingItem : ComponentBase
         this.m_Title = itemAttr.m_lstLabel[0];
     }
 
-    public void OnInitData(Shark.FB_ZhanLingLibao config, bool isLastDay, bool isDailyAward = false)
+    public void OnInitData(Shark.FB_ZhanLingLibao config, bool isLastDay = false, bool isDailyAward = false)
     {
         if (config == null)
         {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Shark;
 using UnityEngine;
-using Utils = global::Utils;
 using hotfix.FB;
 
 public class TipGuShenItem : ComponentBase

@@ -1418,7 +1418,7 @@ public class FreeViewCameraLogic : ComponentBase
 
     public Games.FakeObject.FakeObject FakeObj
     {
-        get { return Singleton<Framework.Managers.FittingManager>.Instance.Fakeobj; }
+        get { return Singleton<FittingManager>.Instance.Fakeobj; }
     }
     void SetPanelState(bool bShowEffect = false, bool bShowFilter = false)
     {

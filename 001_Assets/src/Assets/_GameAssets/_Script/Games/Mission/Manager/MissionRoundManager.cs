@@ -5,7 +5,7 @@ using Games.LogicObj;
 using Framework;
 using Games.Mission;
 
-public class MissionRoundManager
+public partial class MissionRoundManager
 {
     int m_nRoundConfigId = -1;
     public static MissionRoundManager Instance

@@ -339,7 +339,7 @@ public class UnLockCardExpandPanel : ComponentBase
 		if (dataById2 != null)
 		{
 			m_BookModel.gameObject.name = dataById.ModelId.ToString();
-			m_BookModel.ShowUIModel(dataById2.ResPath, dataById.UnLockModelId, dataById.ModelId, waitLoaded: false);
+			m_BookModel.ShowUIModel(dataById2.ResPath, dataById.UnLockModelId, dataById.ModelId, excuteAnimUpdate: false);
 		}
 		m_TweenAlpha.PlayForward();
 		m_TweenScale.ResetToBeginning();
@@ -434,7 +434,7 @@ public class UnLockCardExpandPanel : ComponentBase
 	private void CloseBtnClick()
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
-		SetRootObjActive(value: false);
+		SetRootObjActive(active: false);
 		m_AlphaPanel.alpha = 0f;
 	}
 

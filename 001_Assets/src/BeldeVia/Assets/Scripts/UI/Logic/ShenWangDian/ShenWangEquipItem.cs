@@ -359,14 +359,14 @@ public class ShenWangEquipItem : ComponentBase
                 string title = StrDictionary.GetClientDictionaryString(30300036);
                 string desc = StrDictionary.GetClientDictionaryString(30300024);
                 MessageBoxLogic.OpenOKCancelBox(title, desc, ToSendEquipMsg, ToUnlockSlot,
-                    okBtnName: StrDictionary.GetClientDictionaryString(30300025), cancleBtnName: StrDictionary.GetClientDictionaryString(30300026));
+                    customOk: StrDictionary.GetClientDictionaryString(30300025), customCancel: StrDictionary.GetClientDictionaryString(30300026));
             }
             else if (equippedCount >= slotCount)
             {
                 string title = StrDictionary.GetClientDictionaryString(30300023);
                 string desc = StrDictionary.GetClientDictionaryString(30300024);
                 MessageBoxLogic.OpenOKCancelBox(title, desc, ToSendEquipMsg, ToUnlockSlot,
-                    okBtnName: StrDictionary.GetClientDictionaryString(30300025), cancleBtnName: StrDictionary.GetClientDictionaryString(30300026));
+                    customOk: StrDictionary.GetClientDictionaryString(30300025), customCancel: StrDictionary.GetClientDictionaryString(30300026));
             }
             else
             {

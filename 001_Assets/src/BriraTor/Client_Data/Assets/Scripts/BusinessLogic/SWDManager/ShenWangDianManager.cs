@@ -194,7 +194,7 @@ public class ShenWangDianManager
         }
     }
     //显示某子项
-    public void SetShowSubOneModel(int id, bool otherShow)
+    public void SetShowSubOneModel(int id, bool otherShow = false)
     {
         var lastData = FB_HuanJingBaseProvider.Instance.GetDataById(id);
         if (lastData == null)
@@ -279,7 +279,7 @@ public class ShenWangDianManager
         ShenWangDianCamera.Instance.ChangeTarget(rotateCenter, m_Cam_MainDefaultTrans.rotation, fixedPos, 0, kk);
     }
     //锁定子项默认角度和镜头
-    public void SetCameraSubDefaultPos(int id, int durationIndex)
+    public void SetCameraSubDefaultPos(int id, int durationIndex = 1)
     {
         if (!m_SubObjIdDic.ContainsKey(id))
         {
@@ -315,7 +315,7 @@ public class ShenWangDianManager
         }
     }
     //设置面朝镜头
-    public void ChangeTargetToFront(int id, int durationIndex, int lastid = -1)
+    public void ChangeTargetToFront(int id, int durationIndex = 1, int lastid = -1)
     {
         if (m_SubObjIdDic.ContainsKey(id))
         {
@@ -327,7 +327,7 @@ public class ShenWangDianManager
         }
     }
     //设置主界面某格子目标
-    public void ChangeMainTarget(int id, int durationIndex, int lastid = -1)
+    public void ChangeMainTarget(int id, int durationIndex = 1, int lastid = -1)
     {
         if (m_ChessboardObjIdDic.ContainsKey(id))
         {

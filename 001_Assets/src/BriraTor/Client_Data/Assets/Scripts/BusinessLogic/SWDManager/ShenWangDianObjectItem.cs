@@ -8,6 +8,8 @@ public enum ShenWangDianCameraShowItemType
     SubObject = 1,
     // 子项
     OneObject = 2,
+    // 主项 (added: ShenWangItemSecondLogic names it)
+    MainObject = 3,
 }
 
 public class ShenWangDianObjectItem : ComponentBase

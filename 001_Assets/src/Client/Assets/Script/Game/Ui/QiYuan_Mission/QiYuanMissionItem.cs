@@ -107,7 +107,7 @@ public class QiYuanMissionItem : ComponentBase
 
     public void GetBtnOnClick(GameObject go)
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect((uint)SOUNDEFFECT.PUBLIC_SFX_216);
+        GameManager.gameManager.SoundManager.PlaySoundEffect((int)SOUNDEFFECT.PUBLIC_SFX_216);
 
         if (m_Data.IsFinishState == 1)
         {

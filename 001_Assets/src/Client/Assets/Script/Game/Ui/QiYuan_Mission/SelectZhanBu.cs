@@ -157,7 +157,7 @@ public class SelectZhanBu : ComponentBase {
 
     void OnReSelectBtn()
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect((uint)SOUNDEFFECT.PUBLIC_SFX_216);
+        GameManager.gameManager.SoundManager.PlaySoundEffect((int)SOUNDEFFECT.PUBLIC_SFX_216);
         if (mXingYunData.HasEnoughBangYuan())
         {
             var mData = FB_XingYunGuideEventProvider.Instance.GetDataById(mXingYunData.ExtraEventData.ExtraEventId);
@@ -215,7 +215,7 @@ public class SelectZhanBu : ComponentBase {
 
     void OnAcceptBtn()
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect((uint)SOUNDEFFECT.PUBLIC_SFX_216);
+        GameManager.gameManager.SoundManager.PlaySoundEffect((int)SOUNDEFFECT.PUBLIC_SFX_216);
 
         var mData = FB_XingYunGuideEventProvider.Instance.GetDataById(mXingYunData.ExtraEventData.ExtraEventId);
         if (mData != null)
@@ -248,7 +248,7 @@ public class SelectZhanBu : ComponentBase {
 
     void OnExitBtn()
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect((uint)SOUNDEFFECT.PUBLIC_SFX_215);
+        GameManager.gameManager.SoundManager.PlaySoundEffect((int)SOUNDEFFECT.PUBLIC_SFX_215);
         UIManager.CloseUI((int)EUIType.UI_QiYuan_ZhanBu);
     }
 }

@@ -3,6 +3,7 @@ using UnityEngine;
 using Games;
 using Shark;
 using GlobeDefine = Games.GlobeDefine;
+using Item = Games.Item;
 
 public partial class NewMianUIControlLogic : ComponentBase
 {

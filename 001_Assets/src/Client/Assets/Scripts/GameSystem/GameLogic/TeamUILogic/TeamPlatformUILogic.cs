@@ -260,7 +260,7 @@ public class TeamPlatformUILogic : ComponentBase
         {
             if (vMainPlayer.TeamId != nTeamId)
             {
-                MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(1052), onOKClick: TeamManager.RequestJoinTeamByTeamId, okValue: nTeamId);
+                MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(1052), null, okClick: TeamManager.RequestJoinTeamByTeamId, okParam: nTeamId);
             }
             return;
         }

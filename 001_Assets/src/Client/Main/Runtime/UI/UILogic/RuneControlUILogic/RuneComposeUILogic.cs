@@ -459,9 +459,9 @@ class RuneComposeUILogic : ComponentBase
 
             RateObj.SetActive(false);
 
-            for (int i = 0; i < RuneAttr.Length; ++i)
+            for (int i = 0; i < this.RuneAttr.Length; ++i)
             {
-                RuneAttr[i].gameObject.SetActive(false);
+                this.RuneAttr[i].gameObject.SetActive(false);
             }
 
             return;

@@ -38,7 +38,7 @@ public class GC_ReconnectSyncDataHandler
         // State Sync
         if (message.IsFlying)
         {
-            player.GoToFlyIdle(new Vector3(message.PosX, message.PosY, message.PosZ), Vector3.zero, Vector3.zero, 0);
+            player.GoToFlyIdle(new Vector3(message.PosX, message.PosY, message.PosZ), Vector3.zero, Vector3.zero, 0, -1, false);
         }
         else if (player.IsFlying)
         {           

@@ -22,6 +22,6 @@ public class GuildApplyItem : ComponentBase {
 		UnityEngine.Vector3 scrPos = UIRoot.list[0].transform.InverseTransformPoint(pos);
 		scrPos.y -= transform.Find("SelectIcon").GetComponent<UISprite>().height / 2;
 		GameManager.gameManager.PlayerDataPool.ChatUrlPosition = scrPos;
-		CEventManager.Instance.FireEvent(Games.GlobeDefine.EEventType.Event_GuildMemberItemClickedGameobject, this.gameObject);
+		CEventManager.Instance.FireEvent(EEventType.Event_GuildMemberItemClickedGameobject, this.gameObject);
 	}
 }

@@ -741,7 +741,7 @@ public class JiLingWuHunUILogic : ComponentBase
                 string strCancel = StrDictionary.GetClientDictionaryString(11415);
 
                 MessageBoxLogic.OpenOptionOkCancelBox(strCotent,
-                    null, SetIsLevelUpEnough, null, strCancel, strAlignment: NGUIText.Alignment.Center, strTitle:StrDictionary.GetClientDictionaryString(2010013), strOk: StrDictionary.GetClientDictionaryString(2010014));
+                    StrDictionary.GetClientDictionaryString(2010013), SetIsLevelUpEnough, null, strCancel, alignment: NGUIText.Alignment.Center, customOk: StrDictionary.GetClientDictionaryString(2010014));
                 GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
 
             }
@@ -791,7 +791,7 @@ public class JiLingWuHunUILogic : ComponentBase
                 string strCancel = StrDictionary.GetClientDictionaryString(11415);
 
                 MessageBoxLogic.OpenOptionOkCancelBox(strCotent,
-                    null, SetIsNingHunEnough, null, strCancel, strAlignment: NGUIText.Alignment.Center, strTitle: StrDictionary.GetClientDictionaryString(2010013), strOk: StrDictionary.GetClientDictionaryString(2010014));
+                    StrDictionary.GetClientDictionaryString(2010013), SetIsNingHunEnough, null, strCancel, alignment: NGUIText.Alignment.Center, customOk: StrDictionary.GetClientDictionaryString(2010014));
                 GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
             }
         }

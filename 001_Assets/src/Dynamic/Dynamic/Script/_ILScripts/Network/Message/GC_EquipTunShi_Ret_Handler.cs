@@ -18,7 +18,7 @@ class GC_EquipTunShi_Ret_Handler
 		}
 		
 		starSoulData.SetLevelAnExp(vMsg.StarSoulLevel, vMsg.StarSoulCurExp);
-		CEventManager.Instance.FireEvent(Games.GlobeDefine.EEventType.Event_UpdateStarSoulAttr);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateStarSoulAttr);
 
         GameManager.gameManager.UpAndRedPointManager.CheckUpAndRedPointData();
     }

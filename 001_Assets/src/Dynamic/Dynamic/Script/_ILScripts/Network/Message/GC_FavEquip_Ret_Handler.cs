@@ -3,6 +3,7 @@ using Games.Data;
 using Games.Item;
 using Games.GlobeDefine;
 using Shark;
+using CMainPlayer = Games.LogicObj.Obj_MainPlayer;
 
 public class GC_FavEquip_Ret_Handler
 {

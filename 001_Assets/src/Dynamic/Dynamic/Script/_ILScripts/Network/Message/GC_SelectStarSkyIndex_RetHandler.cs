@@ -11,7 +11,7 @@ class GC_SelectStarSkyIndex_RetHandler
 			return;
 		}
 		GameManager.gameManager.PlayerDataPool.SelStarSkyIndex = vMsg.Index;
-		CEventManager.Instance.FireEvent(Games.GlobeDefine.EEventType.Event_SelectStarSkyIndex);
+		CEventManager.Instance.FireEvent(EEventType.Event_SelectStarSkyIndex);
 
 		var data = GameManager.gameManager.PlayerDataPool.AttrData;
 		FB_SkillSkinBase skinBase = FB_SkillSkinBaseProvider.Instance.GetDataById(vMsg.Index);
@@ -37,6 +37,6 @@ class GC_SelectStarSkyIndex_RetHandler
 			data.CurAp = data.MaxAp;
 		}
 
-		CEventManager.Instance.FireEvent(Games.GlobeDefine.EEventType.Event_ResetApMax);
+		CEventManager.Instance.FireEvent(EEventType.Event_ResetApMax);
 	}
 }

@@ -114,7 +114,7 @@ public class ShengLingBossItem : ComponentBase
         string path2 = pathBuilder.ToString();
         MyStrBuilder.Recycle(pathBuilder);
         GameManager.gameManager.ABManager.AddLoadTask(
-            new UIUtils.TexutrueLoadTask(path2, m_HeadIcon, null));
+            new TexutrueLoadTask(path2, m_HeadIcon, null));
 
         if (this.IsLock) { m_HeadIcon.SetGray(); }
         else { m_HeadIcon.ClearGary(); }

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using DataProvider;
 using Games.GlobeDefine;
 using Shark;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DataProvider;
 using Shark;
 using UnityEngine;
 

@@ -166,7 +166,7 @@ public class Level2PwdUnLockUILogic:ComponentBase
                     }
                     else
                     {
-                        tMainPlayer.SellItem(tCurCItem);
+                        tMainPlayer.SellItem(tCurCItem, 1, false);
                     }
                     GameManager.gameManager.SoundManager.PlaySoundEffect((int)SoundEffectTable.UI_CLICK_YEWAI);
                 }
@@ -675,7 +675,7 @@ public class Level2PwdUnLockUILogic:ComponentBase
         }
         else
         {
-            tMainPlayer.SellItem(tCurCItem);
+            tMainPlayer.SellItem(tCurCItem, 1, false);
         }
     }
 

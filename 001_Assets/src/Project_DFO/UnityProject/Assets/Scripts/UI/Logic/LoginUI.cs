@@ -24,14 +24,14 @@ public partial class LoginUI : ComponentBase
 		GameObject lastLoginBtn = NGUITools.GetChild(m_CommonServerGrid.gameObject, itemRoot01, m_CommonServerBtn);
 		m_RecommendBtn = lastLoginBtn;
 		m_RecommendBtn.name = "LastLogin";
-		string lastLoginText = StrDictionary.GetClientDictionaryString(1667009u);
+		string lastLoginText = StrDictionary.GetClientDictionaryString(1667009);
 		m_RecommendBtn.transform.Find("Label").GetComponent<UILabel>().text = lastLoginText;
 		m_RecommendBtn.transform.Find("Sprite").GetComponent<UISprite>().gameObject.transform.Find("Label").GetComponent<UILabel>().text = lastLoginText;
 		UIEventListener.Get(m_RecommendBtn).onClick = RecommendServierBtnOnClick;
 		GameObject tuiJianBtn = NGUITools.GetChild(m_CommonServerGrid.gameObject, itemRoot01, m_CommonServerBtn);
 		m_TuiJianBtn = tuiJianBtn;
 		m_TuiJianBtn.name = "TuiJian";
-		string tuiJianText = StrDictionary.GetClientDictionaryString(1667010u);
+		string tuiJianText = StrDictionary.GetClientDictionaryString(1667010);
 		m_TuiJianBtn.transform.Find("Label").GetComponent<UILabel>().text = tuiJianText;
 		m_TuiJianBtn.transform.Find("Sprite").GetComponent<UISprite>().gameObject.transform.Find("Label").GetComponent<UILabel>().text = tuiJianText;
 		UIEventListener.Get(m_TuiJianBtn).onClick = TuiJianServerBtnOnclick;
@@ -43,7 +43,7 @@ public partial class LoginUI : ComponentBase
 		int beginIndex = (groupCount - 1) * 10;
 		for (int groupIdx = groupCount - 1; groupIdx >= 0; groupIdx--)
 		{
-			string rangeText = beginIndex + 1 + "~" + (groupIdx + 1) * 10 + StrDictionary.GetClientDictionaryString(1667011u);
+			string rangeText = beginIndex + 1 + "~" + (groupIdx + 1) * 10 + StrDictionary.GetClientDictionaryString(1667011);
 			GameObject btnGo = NGUITools.GetChild(m_CommonServerGrid.gameObject, itemRoot01, m_CommonServerBtn);
 			CommonServerBtnInfo commonServerBtnInfo = CheckAndAddComp<CommonServerBtnInfo>(btnGo);
 			commonServerBtnInfo.Begin = beginIndex + 1;
@@ -367,7 +367,7 @@ public partial class LoginUI : ComponentBase
 
 	private void HideLoginTip()
 	{
-		UIChecker.SetActive(m_TipLabelGo, IsShow: false);
+		UIChecker.SetActive(m_TipLabelGo, active: false);
 	}
 
 	public void OnClickCloseServerButton()
@@ -529,7 +529,7 @@ public partial class LoginUI : ComponentBase
 		{
 			if (!m_MessageTips.gameObject.activeSelf)
 			{
-				m_MessageTips.SetRootObjActive(isActive: true);
+				m_MessageTips.SetRootObjActive(active: true);
 			}
 			MessageTipManager.ShowTips(2003236);
 		}
@@ -549,12 +549,12 @@ public partial class LoginUI : ComponentBase
 					if (GetNowTime() < serverStartTime)
 					{
 						string openTime = GetOpenTime(serverStartTime);
-						string content = StrDictionary.GetClientDictionaryString(11149u, openTime);
+						string content = StrDictionary.GetClientDictionaryString(11149, openTime);
 						if (!string.IsNullOrEmpty(GfxLogicBrige.Instance.TxtMaintainInfo))
 						{
 							content = GfxLogicBrige.Instance.TxtMaintainInfo;
 						}
-						string okText = StrDictionary.GetClientDictionaryString(1667012u);
+						string okText = StrDictionary.GetClientDictionaryString(1667012);
 						MessageBoxLogic.OpenOKBox(content, null, null, NGUIText.Alignment.Center, okText, -1f);
 						return;
 					}

@@ -42,7 +42,7 @@ public class OfflineCompetitionRecordPanel : ComponentBase
 				tempObj.SetActive (true);
 				tempObj.transform.Find ("Bg").gameObject.SetActive (i % 2 == 0);
 				UILabel content = tempObj.GetComponentInChildren<UILabel> ();
-				if (recordList [i].Challenger.Guid == Singleton<Games.LogicObj.ObjManager>.Instance.MainPlayer.GUID) {
+				if (recordList [i].Challenger.Guid == Singleton<ObjManager>.Instance.MainPlayer.GUID) {
 					switch (recordList[i].Winner) {
 					case 0:
 						content.text = StrDictionary.GetClientDictionaryString (71431, recordList [i].Defender.Name, recordList [i].Challenger.Rank);

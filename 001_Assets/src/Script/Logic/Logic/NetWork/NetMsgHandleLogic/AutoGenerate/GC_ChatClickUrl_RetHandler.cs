@@ -6,6 +6,7 @@ using Games;
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Games.NewBackPack;
+using HeroPlayer = Games.LogicObj.Obj_MainPlayer;
 class GC_ChatClickUrl_RetHandler
     {
         public static void Execute(object msg)

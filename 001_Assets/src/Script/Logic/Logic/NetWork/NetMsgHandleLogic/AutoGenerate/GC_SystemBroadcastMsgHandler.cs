@@ -7,6 +7,7 @@ using Games;
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Games.NewBackPack;
+using HeroPlayer = Games.LogicObj.Obj_MainPlayer;
 class GC_SystemBroadcastMsgHandler
     {
         public static List<string> FormatGetItemMsg(string userName, List<string> paramsList)

@@ -20,7 +20,8 @@ public class EquipTypeItem : ComponentBase
         Normal = 0,      // 装备
         TaiGuWeapond=1,   // 枕戈泣血 - 武器
         Ring = 2,        // 结婚戒指
-        TaiGuStepUp = 3  //枕戈泣血升阶
+        TaiGuStepUp = 3,  //枕戈泣血升阶
+        Equip = Normal   // added: the name other callers give 装备
     }
 
     public EEquipType m_equipType;                              // 装备类别  

@@ -58,7 +58,7 @@ public class GuildListPanel : ComponentBase
         List<GameObject> objs = attributeComponent.m_lstGameObj;
         List<UILabel> labels = attributeComponent.m_lstLabel;
         List<UISprite> sprites = attributeComponent.m_lstSprite;
-        List<Texture> textures = attributeComponent.m_lstTexture;
+        List<UITexture> textures = attributeComponent.m_lstTexture;
         List<UIButton> uiBtn = attributeComponent.m_lstUIButton;
         m_SearchGuildName = labels[0];
         m_GuildDesc = labels[1];

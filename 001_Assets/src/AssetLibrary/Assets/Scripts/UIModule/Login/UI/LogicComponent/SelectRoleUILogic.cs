@@ -12,6 +12,7 @@ using UnityEngine;
 using Shark.Asset;
 using GameLoader;
 using UnityEngine.EventSystems;
+using CharData = Shark.CharListUnit;
 
 public class GCRetCreateCharHandler
 {

@@ -127,7 +127,7 @@ public class TeamRobotMemberUI : ComponentBase
         UIManager.SetSprite(go.transform.Find("LevelBg").GetComponent<UISprite>(), (roleData.Level > 350) ? "DianFengLvl_00" : "DianFengLvl_01");
         UIManager.SetLabel(go.transform.Find("NameLabel").GetComponent<UILabel>(), roleData.Name.ToString());
         CombatShow combatItem = this.CheckAndAddComp<CombatShow>(go.transform.Find("CombatRoot/Combat").gameObject, true);
-        combatItem.SetCombat(combat, isShowWhite: false, isAutoSet: true, (int)UIInfo.TeamRobotMemberUI);
+        combatItem.SetCombat(combat, isSmall: false, hasEffect: true, (int)UIInfo.TeamRobotMemberUI);
     }
 
     //机器人加入队伍

@@ -40,7 +40,7 @@ public class ActivityAllPeopleLogic : ComponentBase
         m_RewardGrid = goLst[4].GetComponent<UIGrid>();
         m_RewardObj = goLst[5];
 
-        List<Sprite> spLst = attlist.m_lstSprite;
+        List<UISprite> spLst = attlist.m_lstSprite;
         List<UILabel> lbLst = attlist.m_lstLabel;
         m_Dic = lbLst[0];
         m_MoneyNum = lbLst[1];

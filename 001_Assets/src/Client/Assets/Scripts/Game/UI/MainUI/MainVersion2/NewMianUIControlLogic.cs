@@ -156,7 +156,7 @@ public partial class NewMianUIControlLogic : ComponentBase
         CommonItemManager.Instacne.Init();
 
         LoginData.AccountData acountData = GameManager.gameManager.LoginInfo.AccData;
-        Shark.BaseAttr roleBaseData = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr;
+        BaseAttr roleBaseData = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr;
         string gameRoleGuid = string.Empty;
         if (Singleton<ObjManager>.Instance.MainPlayer != null)
         {

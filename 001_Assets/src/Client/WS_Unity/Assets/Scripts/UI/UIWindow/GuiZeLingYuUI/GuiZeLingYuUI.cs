@@ -71,7 +71,7 @@ public class GuiZeLingYuUI : ComponentBase
     private int m_lastStarLevel = -1;
     private List<FB_MaiDianSuit> m_ShowList;
     private List<FB_MaiDianPart> m_PartList;
-    private FakeObject.FakeObject m_FakeObj;
+    private Games.FakeObject.FakeObject m_FakeObj;
     private GameObject m_EffectParent;
 
     private void InitVariables()
@@ -84,7 +84,7 @@ public class GuiZeLingYuUI : ComponentBase
         m_CurSkillId = -1;
         m_ShowList = new List<FB_MaiDianSuit>();
         m_PartList = new List<FB_MaiDianPart>();
-        m_FakeObj = new FakeObject.FakeObject();
+        m_FakeObj = new Games.FakeObject.FakeObject();
     }
 
     private void InitInspector()
@@ -792,7 +792,7 @@ public class GuiZeLingYuUI : ComponentBase
         int curModId = data.Model;
         if (m_FakeObj.FakeObjectById == null || m_FakeObj.FakeObjectById.Id != curModId)
         {
-            m_FakeObj.initFakeObject(curModId, GameManager.gameManager.ActiveScene.FakeObjTrans,
+            m_FakeObj.initFakeObject(curModId, GameManager.gameManager.ActiveScene.FakeObjTrans.gameObject,
             GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1,
             -1, -1, GlobeDefine.EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1);
         }

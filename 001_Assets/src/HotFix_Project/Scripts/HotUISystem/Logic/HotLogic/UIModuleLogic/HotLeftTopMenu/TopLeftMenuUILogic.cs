@@ -395,7 +395,7 @@ public class TopLeftMenuUILogic : ComponentBase
                             else if (vData.FunctionBaseID == 552)//仙界 500级才显示
                             {
                                 List<FB_TheInherit> theInheritTable = FB_TheInheritProvider.Instance.ListData;
-                                InheritData data = GameManager.gameManager.PlayerDataPool.InheritData;
+                                SMDInheritData data = GameManager.gameManager.PlayerDataPool.InheritData;
 
                                 if (data.SectionId >= theInheritTable.Count && GameManager.Instance.PlayerDataPool.AttrData.Level >= 500)
                                 {

@@ -316,7 +316,7 @@ public class SkillLevelUpRedPointManager  {
     private int GetSkillLevel(int skillid)
     {
         int nLevel = 0;
-        GameDataPool playerData = GameManager.gameManager.PlayerDataPool;
+        PlayerData playerData = GameManager.gameManager.PlayerDataPool;
 
         OwnSkillData[] sSkillData = playerData.m_OwnSkillInfo;
 

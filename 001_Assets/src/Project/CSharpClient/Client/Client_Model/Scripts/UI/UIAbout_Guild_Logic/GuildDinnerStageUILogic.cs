@@ -33,11 +33,11 @@ public class GuildDinnerStageUILogic : ComponentBase
 
     public override void OnEnable()
     {
-        CEventManager.Instance.RegisterEvent<bool>(Shark.EEventType.Event_UpdateGuildDinnerStageCount, UpdatePanel);
+        CEventManager.Instance.RegisterEvent<bool>(EEventType.Event_UpdateGuildDinnerStageCount, UpdatePanel);
     }
     public override void OnDisable()
     {
-        CEventManager.Instance.UnRegisterEvent<bool>(Shark.EEventType.Event_UpdateGuildDinnerStageCount, UpdatePanel);
+        CEventManager.Instance.UnRegisterEvent<bool>(EEventType.Event_UpdateGuildDinnerStageCount, UpdatePanel);
     }
     public override void OnDestroy()
     {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Framework;
-using Games.ResourceManager;
 using Games.Item;
 using Games.Fashion;
 using Games.GlobeDefine;
@@ -13,7 +12,6 @@ using Shark;
 using Games.Mall;
 using JaldeLio;
 using JaldeLio.Table;
-using Alert = JaldeLio.Alert;
 using JaldeLio.UI;
 using Games;
 using TattooPanelTabType = Games.GlobeDefine.GameDefine_Globe.TattooPanelTabType;

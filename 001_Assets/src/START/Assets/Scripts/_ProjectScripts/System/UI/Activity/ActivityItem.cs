@@ -66,6 +66,16 @@ public class ActivityItem : ComponentBase
 
     }
 
+    // InitItem 的 nType：活动在列表中的状态
+    public enum EActivityState
+    {
+        CANCALL = 0,    //可参加
+        PERMANENT = 1,  //常驻
+        NOOPENED = 2,   //今日未开启
+        DONE = 3,       //已完成
+        NOOPEN = 4,     //未达到开启条件
+    }
+
     #region 公有
     public int ActivityState
     {

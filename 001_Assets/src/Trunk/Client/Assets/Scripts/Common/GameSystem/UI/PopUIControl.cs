@@ -255,6 +255,11 @@ public abstract class PopUIControl : ComponentBase
         return;
     }
 
+    protected void SetPageRedPoint(uint nIndex, UIPageControl.CanShowRedPoint redPoint)
+    {
+        SetPageRedPoint((int)nIndex, redPoint);
+    }
+
     protected void SetPageRedPoint(int nIndex, UIPageControl.CanShowRedPoint redPoint)
     {
         if (null == redPoint)

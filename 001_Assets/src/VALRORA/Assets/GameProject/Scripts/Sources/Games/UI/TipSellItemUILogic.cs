@@ -77,12 +77,12 @@ public class TipSellItemUILogic : ComponentBase
 
     public override void OnEnable()
     {
-        CEventManager.Instance.RegisterEvent<List<CItem>>(Shark.EEventType.Event_InitTipSellItem, InitTipSellItem);
+        CEventManager.Instance.RegisterEvent<List<CItem>>(EEventType.Event_InitTipSellItem, InitTipSellItem);
     }
 
     public override void OnDisable()
     {
-        CEventManager.Instance.UnRegisterEvent<List<CItem>>(Shark.EEventType.Event_InitTipSellItem, InitTipSellItem);
+        CEventManager.Instance.UnRegisterEvent<List<CItem>>(EEventType.Event_InitTipSellItem, InitTipSellItem);
     }
 
     public override void OnDestroy()

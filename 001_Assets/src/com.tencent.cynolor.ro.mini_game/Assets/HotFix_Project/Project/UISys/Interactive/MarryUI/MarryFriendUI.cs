@@ -102,7 +102,7 @@ public class MarryFriendUI : ComponentBase
       this.m_Label_2.text = GameManager.gameManager.PlayerDataPool.PartnerName;
       if (GameManager.gameManager.PlayerDataPool.PartnerGuid > 0L)
       {
-        this.m_FakeObj1.initFakeObject((GameManager.gameManager.MarryManager.GetParnetMenPai() / 10 - 1) * 2 + 2 + 92000 - 1, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MarryModel, menpaiId: GameManager.gameManager.MarryManager.GetParnetMenPai(), kneadfaceData: GameManager.Instance.PlayerDataPool.PartnerKneadfaceData, hairId: GameManager.Instance.PlayerDataPool.PartnerHairId);
+        this.m_FakeObj1.initFakeObject((GameManager.gameManager.MarryManager.GetParnetMenPai() / 10 - 1) * 2 + 2 + 92000 - 1, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MarryModel, nMenPai: GameManager.gameManager.MarryManager.GetParnetMenPai(), kneadfaceData: GameManager.Instance.PlayerDataPool.PartnerKneadfaceData, haidId: GameManager.Instance.PlayerDataPool.PartnerHairId);
         this.m_Texture1.mainTexture = GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
         if (!this.m_Texture1.gameObject.activeSelf)
           this.m_Texture1.gameObject.SetActive(true);
@@ -151,7 +151,7 @@ public class MarryFriendUI : ComponentBase
           this.m_Go_1.SetActive(true);
       }
       if (FB_PlayerSkinBaseProvider.Instance.GetDataById(GameManager.Instance.PlayerDataPool.AvatarData.EquipHairId) is FB_PlayerSkinBase playerSkinBase)
-        this.m_FakeObj1.initFakeObject((GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 - 1) * 2 + 2 + 92000 - 1, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MarryModel, menpaiId: GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 * 10, kneadfaceData: GameManager.Instance.PlayerDataPool.KneadFaceData.m_KneadfaceFinalData, hairId: playerSkinBase.ModelID);
+        this.m_FakeObj1.initFakeObject((GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 - 1) * 2 + 2 + 92000 - 1, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MarryModel, nMenPai: GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 * 10, kneadfaceData: GameManager.Instance.PlayerDataPool.KneadFaceData.m_KneadfaceFinalData, haidId: playerSkinBase.ModelID);
       this.m_Texture1.mainTexture = GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
       if (this.m_Texture1.gameObject.activeSelf)
         return;
@@ -197,7 +197,7 @@ public class MarryFriendUI : ComponentBase
     int roleBaseId = (int) vParams[0];
     Obj_Character characterInSceneByRoleBaseId = (Obj_Character) Singleton<ObjManager>.Instance.FindObjCharacterInSceneByRoleBaseId(roleBaseId);
     if (characterInSceneByRoleBaseId != null)
-      Singleton<ObjManager>.Instance.MainPlayer.OnSelectTarget((Obj) characterInSceneByRoleBaseId);
+      Singleton<ObjManager>.Instance.MainPlayer.OnSelectTarget(characterInSceneByRoleBaseId);
     UIManager.CloseUI(158);
   }
 

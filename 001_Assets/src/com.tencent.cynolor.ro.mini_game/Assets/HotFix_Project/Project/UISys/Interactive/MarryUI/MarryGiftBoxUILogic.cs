@@ -177,7 +177,7 @@ public class MarryGiftBoxUILogic : ComponentBase
       this.m_PartnerNameLabel.text = this.vPlayData.PartnerName;
       objId = (GameManager.gameManager.MarryManager.GetParnetMenPai() / 10 - 1) * 2 + 2 + 92000 - this.vMainPlayer.Sex;
       if (this.m_FakeObj.FakeObjectById == null || this.m_FakeObj.FakeObjectById.Id != objId)
-        this.m_FakeObj.initFakeObject(objId, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MarryModel, menpaiId: GameManager.gameManager.MarryManager.GetParnetMenPai(), kneadfaceData: GameManager.Instance.PlayerDataPool.PartnerKneadfaceData, hairId: GameManager.Instance.PlayerDataPool.PartnerHairId);
+        this.m_FakeObj.initFakeObject(objId, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MarryModel, nMenPai: GameManager.gameManager.MarryManager.GetParnetMenPai(), kneadfaceData: GameManager.Instance.PlayerDataPool.PartnerKneadfaceData, haidId: GameManager.Instance.PlayerDataPool.PartnerHairId);
     }
     else
     {

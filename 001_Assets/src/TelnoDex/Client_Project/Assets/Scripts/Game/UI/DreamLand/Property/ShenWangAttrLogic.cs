@@ -98,7 +98,7 @@ public class ShenWangAttrLogic : ComponentBase
                 continue;
             if (idx >= m_PropertyList.Count)
             {
-                Module.Log.LogModule.WarningLog("Check HuanJingLevel！Too many attribute entries！");
+                LogModule.WarningLog("Check HuanJingLevel！Too many attribute entries！");
                 break;
             }
             propertyLineLogic = m_PropertyList[idx];
@@ -171,7 +171,7 @@ public class ShenWangAttrLogic : ComponentBase
                 else
                 {
                     GameObject itemObj =  CommonItemManager.Instacne.GetCommonItemByCommonItemType( CommonItemType.Square_Big);
-                    item = Singleton<GameObjPool>.Instance.AddChild<UIItemCtrl>("SquareItemBig", m_Panel_ConsumeRoot, itemObj: itemObj);
+                    item = Singleton<GameObjPool>.Instance.AddChild<UIItemCtrl>("SquareItemBig", m_Panel_ConsumeRoot.transform, objPrefab: itemObj);
                 }
                 UIChecker.SetActive(item.gameObject, true);
                 CItem citem = new CItem();

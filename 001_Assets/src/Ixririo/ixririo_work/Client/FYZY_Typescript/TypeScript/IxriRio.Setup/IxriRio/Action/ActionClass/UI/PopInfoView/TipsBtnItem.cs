@@ -8,10 +8,6 @@ using Games.LevelData;
 using Shark;
 using Games.Wish;
 
-using Client_SoulThreeChange = Games.SoulThreeChange.Client_SoulThreeChange;
-using SoulData = Games.SoulEquip.SoulData;
-using SoulEquipmentSystem = Games.SoulEquip.SoulEquipmentSystem;
-using MyTimer = Games.GlobeDefine.Timer;
 using GCGame.UI;
 
 

@@ -1,9 +1,0 @@
-// EAT_Property: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
-
-namespace Games.UI
-{
-	public enum EAT_Property
-	{
-	}
-}

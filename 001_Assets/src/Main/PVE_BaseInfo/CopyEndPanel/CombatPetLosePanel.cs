@@ -1,0 +1,4 @@
+/// <summary>战宠副本的失败面板（PveCopyEndUI 里），做法见 CopyEndResultLosePanel。</summary>
+public class CombatPetLosePanel : CopyEndResultLosePanel
+{
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using Shark;
+
+// 货币同步: 金币/元宝/绑金等 (Money 按 MONEY 的类型号存), VIP 与 PK 值
+public class GCSyncCoinHandler
+{
+	public static void Execute(object msg)
+	{
+		GC_Sync_Coin vMsg = msg as GC_Sync_Coin;
+		if (vMsg == null)
+		{
+			return;
+		}
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		pool.Money.SetMoney(0, (int)vMsg.m_Money);
+		pool.Money.SetMoney(1, vMsg.m_YuanBao);
+		pool.Money.SetMoney(2, (int)vMsg.m_BindMoney);
+		pool.Money.SetMoney(8, vMsg.m_CardScore);
+		pool.VipLvl = vMsg.m_VipLvl;
+		pool.PkValue = vMsg.m_PkValue;
+		pool.CardGameData.UpdateCardScore(vMsg.m_CardScore, vMsg.m_IsNoTip);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateYuanBao);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateBindYuanBao);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdatePvpMoney);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateGuildMoney);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdataChivalrousMoney);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdataTeamMoney);
+	}
+}

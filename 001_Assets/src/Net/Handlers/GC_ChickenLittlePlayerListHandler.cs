@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using Shark;
+
+// 小鸡快跑: 结算列表
+public class GC_ChickenLittlePlayerListHandler
+{
+	public static void Execute(object msg)
+	{
+		GC_ChickenLittlePlayerList vMsg = msg as GC_ChickenLittlePlayerList;
+		if (vMsg == null)
+		{
+			return;
+		}
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		pool.ChickenLittleEndUIData = vMsg;
+		pool.IsChickenLittleGaming = false;
+		CEventManager.Instance.FireEvent(EEventType.Event_ChickenLittleGameOver);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateChickenLittleEndUi);
+	}
+}

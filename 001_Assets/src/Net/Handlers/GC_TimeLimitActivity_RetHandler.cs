@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using Shark;
+
+// 限时活动: 操作结果 (RetType 0 成功), 刷新限时活动界面与红点
+public class GC_TimeLimitActivity_RetHandler
+{
+	public static void Execute(object msg)
+	{
+		GC_TimeLimitActivity_Ret vMsg = msg as GC_TimeLimitActivity_Ret;
+		if (vMsg == null)
+		{
+			return;
+		}
+		if (vMsg.RetType != 0)
+		{
+			CEventManager.Instance.FireEvent(EEventType.Event_LimitActivityTimeOutReset);
+			return;
+		}
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateTimeLimitedTreasurePanel);
+		CEventManager.Instance.FireEvent(EEventType.Event_CheckTimeLimitActRetPoint);
+	}
+}

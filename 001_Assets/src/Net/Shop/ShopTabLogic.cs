@@ -1,0 +1,21 @@
+using Games.GlobeDefine;
+
+/// <summary>
+/// The shop tab state that the shop panels and the shop messages share: the panel that asks for goods
+/// (CG_RequestShopGoods / CG_ShopRefresh_Ask) sets the tab it asks for, GCRetShopGoodsHandler routes the answer
+/// by it (積分 tab -> Event_ShopJifen, otherwise Event_ShopCheng) and resets it.
+/// </summary>
+public class ShopTabLogic
+{
+	public static GameDefine_Globe.ShopPanelTabType m_currentTabIndex = GameDefine_Globe.ShopPanelTabType.InvalidTab;
+
+	// 物品品质框的图名 (品质 1-6), 其余品质没有框
+	public static string GetItemQualityContent(int nQuality)
+	{
+		if (nQuality > 0 && nQuality < 7)
+		{
+			return "common_border_" + nQuality;
+		}
+		return string.Empty;
+	}
+}

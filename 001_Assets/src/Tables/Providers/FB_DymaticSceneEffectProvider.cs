@@ -1,0 +1,6 @@
+namespace Shark
+{
+	public class FB_DymaticSceneEffectProvider : FBProvider<FB_DymaticSceneEffectProvider, FB_DymaticSceneEffect>
+	{
+	}
+}
