@@ -1,0 +1,34 @@
+using System.Diagnostics;
+using System.Threading;
+using UnityEngine;
+using Shark;
+using Xunit;
+
+// The program's start, as the player runs it: the first GameObject carries GameLauncher, whose Start calls
+// HotFixStart.Start(); the frames then load the tables on their thread, create the managers and open the login UI,
+// which shows the server of the shipped server list.
+public class BootTests
+{
+	[Fact]
+	public void TheStartLoadsTheTablesAndOpensTheLoginUIWithTheServerName()
+	{
+		GameObject first = new GameObject("GameLauncher");
+		first.AddComponent<GameLauncher>();
+		GameObject login = null;
+		// the tables load on their own thread while the frames run, as in the player
+		Stopwatch clock = Stopwatch.StartNew();
+		while (login == null && clock.Elapsed.TotalSeconds < 60)
+		{
+			EngineLoop.Tick(1f / 30f);
+			Thread.Sleep(2);
+			login = UIManager.GetUIByUIInfo(UIInfo.LogOnUI);
+		}
+
+		Assert.NotNull(login);
+		Assert.True(GameManager.IsFinishReadTables);
+		Assert.NotNull(GameManager.gameManager);
+		UILabel serverName = login.transform.Find("LoginMount/AfterLogin/SelectedServer/ServerName").GetComponent<UILabel>();
+		Assert.Equal(FB_fwqlistProvider.Instance.ListData[0].ServerName, serverName.text);
+		Assert.False(string.IsNullOrEmpty(serverName.text));
+	}
+}
