@@ -19,7 +19,7 @@ public class CreatGuildPanel : ComponentBase
 	private int mNeedMoneyType = (int)Shark.MONEYTYPE.MONEYTYPE_YUANSHEN_892115;
 	private bool mHaveEnoughMoney;
 	private string NameTrueString;
-	private Lookinu.UICommonTitle m_title;
+	private UICommonTitle m_title;
 
 	public override void Awake()
 	{
@@ -46,7 +46,7 @@ public class CreatGuildPanel : ComponentBase
 		//3 m_HaveMoney
 		this.m_HaveMoney = lstGameObject[3];
 		//4 m_title
-		this.m_title = this.CheckAndAddComp<Lookinu.UICommonTitle>(lstGameObject[4]);
+		this.m_title = this.CheckAndAddComp<UICommonTitle>(lstGameObject[4]);
         this.m_title.Init(99, true, false,Shark.MONEYTYPE.MONEYTYPE_UNBIND_YUANBAO,Shark.MONEYTYPE.MONEYTYPE_YUANSHEN_892115,Shark.MONEYTYPE.MONEYTYPE_BIND_GOLD,Shark.MONEYTYPE.MONEYTYPE_INVALID);
         
         //5 m_ItemCtrl
