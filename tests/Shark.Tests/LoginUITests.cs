@@ -58,8 +58,15 @@ public class LoginUITests
 		string server = FB_fwqlistProvider.Instance.ListData[0].ServerName;
 		string notice = FB_gonggaoProvider.Instance.ListData[0].Name;
 
-		// the view's message tips: every tip item bound in MessageTips.Awake
-		Assert.Equal(4, login.transform.Find("MessageTips").GetComponent<MessageTips>().m_lstLabel.Count);
+		// the view's message tips: every tip item bound in MessageTips.Awake, and a tip shows in one of them
+		MessageTips tips = login.transform.Find("MessageTips").GetComponent<MessageTips>();
+		Assert.Equal(4, tips.m_lstLabel.Count);
+		tips.SetRootObjActive(true);
+		MessageTipManager.ShowTips(2003236);
+		Frames(3);
+		Assert.Contains(tips.m_lstLabel, item => item.m_Label.gameObject.activeInHierarchy
+			&& item.m_Label.text == StrDictionary.GetClientDictionaryString(2003236));
+		tips.SetRootObjActive(false);
 
 		Assert.Equal(server, login.transform.Find("LoginMount/AfterLogin/SelectedServer/ServerName").GetComponent<UILabel>().text);
 
