@@ -27,6 +27,7 @@ public partial class UIManager
 
 	/// <summary>主界面层的根节点</summary>
 	public Transform BaseUIRoot;
+	/// <summary>登录场景的主相机（登录、选角背后的画面），进第一个场景时加载界面把它关掉</summary>
 	public Camera _mainCam;
 
 	/// <summary>当前显示的弹出界面，没有时为 -1</summary>
@@ -50,7 +51,10 @@ public partial class UIManager
 		m_UIRoot.AddComponent<UIRoot>();
 		GameObject camObj = new GameObject("UICamera");
 		camObj.transform.parent = m_UIRoot.transform;
-		_mainCam = camObj.AddComponent<Camera>();
+		camObj.AddComponent<Camera>();
+		// the login scene's camera (the view behind login and role select): the loading window turns it off when the
+		// first world scene loads, while the UI camera under "UI Root" stays on
+		_mainCam = new GameObject("Main Camera").AddComponent<Camera>();
 		m_LayerRoots = new Transform[(int)UIPathData.UIType.TYPE_MAX];
 		for (int i = 0; i < m_LayerRoots.Length; i++)
 		{
