@@ -230,7 +230,8 @@ public partial class GameManager
 		m_NPCSoundPlayedList.Clear();
 	}
 
-	// 场景加载完成（Event_OnSceneLoadEnd）：上一个场景的特效挂点作废
+	// 场景加载完成（Event_OnSceneLoadEnd，加载界面在场景载入后发出）：上一个场景的特效挂点作废；
+	// 进的是服务器让进的场景（GC_ENTER_SCENE）时告诉服务器已经进入（CG_ENTER_SCENE_OK），服务器随后发来主角（GC_CREATE_PLAYER）与其数据
 	public void OnSceneLoadEnd()
 	{
 		m_ShowingSceneEffects.Clear();
@@ -238,5 +239,11 @@ public partial class GameManager
 		m_CameraEffectLogic = null;
 		m_DymaticEffectModels.Clear();
 		ObjManager.Instance.OnEnterScene();
+		if (RunningScene != (int)GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN)
+		{
+			CG_ENTER_SCENE_OK enterSceneOK = new CG_ENTER_SCENE_OK();
+			enterSceneOK.isOK = 1;
+			NetworkSystem.Instance.SendMessage(enterSceneOK);
+		}
 	}
 }

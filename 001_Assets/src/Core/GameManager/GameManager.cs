@@ -149,6 +149,8 @@ public partial class GameManager
 	{
 		gameManager = this;
 		m_SoundManager = new SoundManager();
+		// 引擎侧事件与常驻的游戏事件（场景加载完成等）的监听
+		GfxEventHandler.RegistEvent();
 	}
 
 	public void SetProjectManager(ProjectorManager projectorManager)
