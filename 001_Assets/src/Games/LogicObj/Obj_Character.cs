@@ -535,10 +535,17 @@ namespace Games.LogicObj
 		{
 			this.bShowModel = bShowModel;
 			this.bShowEffect = bShowEffect;
-			ResetVisibal();
+			ApplyVisible();
 		}
 
+		// a player class's ResetVisibal works out the flags from the settings and calls SetVisible with them: SetVisible
+		// only applies them (not through the virtual ResetVisibal, which would come back here)
 		public override void ResetVisibal()
+		{
+			ApplyVisible();
+		}
+
+		void ApplyVisible()
 		{
 			m_bVisibleModel = CanActiveModel();
 			SetEffectActive(CanActiveEffect());
