@@ -58,7 +58,7 @@ public partial class GameManager
 		CopySceneStartTime = 0;
 		IsFisrtEnterGame = true;
 		m_bIsOpenMainChatUI = false;
-		IsShowMain = false;
+		IsShowMain = true;
 
 		LoadingWindow.LoadScene(GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN);
 	}

@@ -22,7 +22,7 @@ public partial class GameManager
 	}
 
 	// 界面上的全局开关
-	public static bool IsShowMain = false;
+	public static bool IsShowMain = true;
 	public static bool PeiShiOpRedPoint = false;
 	public static bool FirstVipInvestRedPoint = false;
 	public static bool IsDelayProcessMsg = false;

@@ -56,6 +56,7 @@ public class UIPathData
 		{ "CustomLoading", new KeyValuePair<string, UIType>("UI/Loading/CustomLoading", UIType.TYPE_LOADING) },
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
+		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
@@ -65,7 +66,8 @@ public class UIPathData
 	{
 		s_ById = new Dictionary<int, UIPathData>();
 		s_ByName = new Dictionary<string, UIPathData>();
-		foreach (Type t in new[] { typeof(UIInfo), typeof(global::UIType) })
+		// EUIID's ids that UIInfo doesn't have (the main HUD, UI_MainUI) come after UIInfo's
+		foreach (Type t in new[] { typeof(UIInfo), typeof(global::UIType), typeof(Shark.EUIID) })
 		{
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Static))
 			{

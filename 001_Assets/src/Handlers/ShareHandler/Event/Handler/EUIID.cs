@@ -43,7 +43,8 @@ namespace Shark
 		public const int UI_GamCoinShop = 35;
 		public const int UI_GanEnHuiKui = 36;
 		public const int UI_GuaJiMode = 37;
-		public const int UI_MainUI = 38;
+		// the main HUD (NewMianUIControlLogic): an id of its own beside UIInfo's, mapped by UIPathData
+		public const int UI_MainUI = 1000;
 		public const int UI_Marry_Messida = 39;
 		public const int UI_Marry_WuNv = 40;
 		public const int UI_MissionDialogue = 41;
