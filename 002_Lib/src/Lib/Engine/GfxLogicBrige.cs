@@ -39,7 +39,8 @@ public partial class GfxLogicBrige
 
 	// 提审包（应用商店审核用的包）
 	public bool IsTiShen = false;
-	public bool UseTcp = false;
+	// the game connection is TCP (NetWorkHelper over NettyWorkHelper's TcpClient): the server's kick (GC_KickMe_Ret) closes it
+	public bool UseTcp = true;
 
 	public string GameVersion = "1.0.0";
 	public float GameStartTime = 0f;
