@@ -112,6 +112,12 @@ public partial class ObjManager
 			RemoveObj(initData.m_ServerID);
 		}
 		GameObject go = new GameObject(string.Format("{0}_{1}", eType, initData.m_ServerID));
+		// 主角的 Awake 会打开主界面，主界面读 MainPlayer：主角先不激活，登记好了再激活（Awake 在激活时才跑）
+		bool bMainPlayer = eType == GameDefine_Globe.OBJ_TYPE.OBJ_MAIN_PLAYER;
+		if (bMainPlayer)
+		{
+			go.SetActive(false);
+		}
 		Obj_Character obj;
 		switch (eType)
 		{
@@ -119,7 +125,7 @@ public partial class ObjManager
 				obj = ComponentFactory.Inst.CheckAndCreateComponent<Obj_NPC>(go);
 				break;
 			case GameDefine_Globe.OBJ_TYPE.OBJ_MAIN_PLAYER:
-				obj = ComponentFactory.Inst.CheckAndCreateComponent<Obj_MainPlayer>(go);
+				obj = ComponentFactory.Inst.CheckAndCreateComponent<Obj_MainPlayer>(go, false);
 				break;
 			default:
 				obj = ComponentFactory.Inst.CheckAndCreateComponent<Obj_OtherPlayer>(go);
@@ -132,6 +138,11 @@ public partial class ObjManager
 			return null;
 		}
 		AddPoolObj(obj);
+		if (bMainPlayer)
+		{
+			m_MainPlayer = obj as Obj_MainPlayer;
+			obj.ProcessInit();
+		}
 		return obj;
 	}
 
