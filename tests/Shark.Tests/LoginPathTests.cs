@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using UnityEngine;
+using Games.GlobeDefine;
 using Shark;
 using Xunit;
 
@@ -95,7 +96,7 @@ public class LoginPathTests
 
 	// One boot for the whole way (the statics the start fills are the process's): log in and get the role list
 	// (name, level, class); select a role: the scene to enter, the loading window, then the client says it is in
-	// (CG_ENTER_SCENE_OK) and the server's main player fills the player's data and creates the main player.
+	// (CG_ENTER_SCENE_OK) and the server's main player fills the player's data and creates the main player, whose main HUD shows the name and level.
 	[Fact]
 	public void TheLoginClickShowsTheRoleListAndSelectingARoleEntersTheWorld()
 	{
@@ -123,6 +124,11 @@ public class LoginPathTests
 			Assert.Equal("Lanxi", GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.RoleName);
 			Assert.Equal(35, GameManager.gameManager.PlayerDataPool.AttrData.Level);
 			Assert.Null(UIManager.GetUIByUIInfo(UIInfo.LoadingWindow));
+			// the main HUD is up: its top-left player board shows the name and level
+			Assert.NotNull(UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI));
+			GameObject board = NewMianUIControlLogic.Instance.GetObjByAnchor(EMainUIAchorType.Type_TopLeft, (int)EUIId.PlayerInfPanel);
+			Assert.Equal("Lanxi", Label(board, "Name"));
+			Assert.Equal("35", Label(board, "Level"));
 		}
 		finally
 		{
