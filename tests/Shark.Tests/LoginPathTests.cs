@@ -132,6 +132,8 @@ public class LoginPathTests
 		}
 		finally
 		{
+			// the HUD's panels listen to the process's events: close it for the tests that fire them
+			UIManager.CloseUI((int)EUIID.UI_MainUI, false, true);
 			NetWorkHelper.Instance.Disconnect();
 			server.Stop();
 		}
