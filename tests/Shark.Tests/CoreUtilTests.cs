@@ -27,12 +27,12 @@ public class CoreUtilTests
 	[Fact]
 	public void MethodGroupHandlerIsRemovedByANewDelegateOfTheSameMethodAndCallbackRunsAfterFiring()
 	{
-		CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateMainPlayerLevel, OnLevel);
-		CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateMainPlayerLevel, OnLevel);
+		CEventManager.Instance.RegisterEvent(EEventType.Event_TatooLevelUp, OnLevel);
+		CEventManager.Instance.RegisterEvent(EEventType.Event_TatooLevelUp, OnLevel);
 		int countAtCallback = -1;
-		CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerLevel, () => countAtCallback = m_Count);
-		CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateMainPlayerLevel, OnLevel);
-		CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerLevel);
+		CEventManager.Instance.FireEvent(EEventType.Event_TatooLevelUp, () => countAtCallback = m_Count);
+		CEventManager.Instance.UnRegisterEvent(EEventType.Event_TatooLevelUp, OnLevel);
+		CEventManager.Instance.FireEvent(EEventType.Event_TatooLevelUp);
 		Assert.Equal(1, m_Count);
 		Assert.Equal(1, countAtCallback);
 	}

@@ -134,7 +134,7 @@ public class LoginPathTests
 		{
 			// the HUD's panels listen to the process's events: close it for the tests that fire them
 			UIManager.CloseUI((int)EUIID.UI_MainUI, false, true);
-			NetWorkHelper.Instance.Disconnect();
+			NetworkSystem.Instance.Reset();
 			server.Stop();
 		}
 	}
