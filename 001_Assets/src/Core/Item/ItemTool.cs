@@ -43,10 +43,11 @@ namespace Games.Item
 			return true;
 		}
 
-		// the model a dropped item lies on the ground as; the item table names none, so a drop shows its name board only
+		// the model a dropped item lies on the ground as (the item table's DropModel); none: the drop shows its name board only
 		public static string GetDropModel(int nItemId)
 		{
-			return string.Empty;
+			FB_CommonItem tab = FB_CommonItemProvider.Instance.GetDataById(nItemId);
+			return tab != null && tab.DropModel != null ? tab.DropModel : string.Empty;
 		}
 
 		// bag order: the table's sort id, then the better quality first, then the item id, bound ones after unbound

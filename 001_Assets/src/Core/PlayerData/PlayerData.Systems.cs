@@ -74,7 +74,7 @@ public partial class PlayerData
 	public ChiJiData ChiJiData = new ChiJiData();
 	public ZhongShenDianData ZhongShenDianData = new ZhongShenDianData();
 	public SealCSData SealCSData = new SealCSData();
-	public MaiDianStarSoulShowData MaiDianStarSoulData = new MaiDianStarSoulShowData();
+	public MaiDianStarSoul MaiDianStarSoulData = new MaiDianStarSoul();
 	public KuaFuActivityData KuaFuActivityData = new KuaFuActivityData();
 	public BrawlCSData BrawlCSData = new BrawlCSData();
 

@@ -23,6 +23,8 @@ namespace Shark
 		public bool CanWarehouse;
 		public int ExistTime;
 		public string Icon;
+		// the model a dropped item lies on the ground as (ItemTool.GetDropModel); empty: the name board only
+		public string DropModel;
 		public int IconAtlasName;
 		public bool IsAuctionItem;
 		public bool IsCanBatchUse;
