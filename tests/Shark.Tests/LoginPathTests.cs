@@ -4,6 +4,7 @@ using System.IO;
 using System.Threading;
 using UnityEngine;
 using Games.GlobeDefine;
+using Games.LogicObj;
 using Shark;
 using Xunit;
 
@@ -72,9 +73,10 @@ public class LoginPathTests
 		return roles;
 	}
 
-	// The client's next message as the server printed it (the pings that go out meanwhile are skipped); the frames
-	// run meanwhile, since the client sends and handles messages in them.
-	static string NextSent(LineLog printed, double seconds = 10)
+	// The client's next message of that name as the server printed it (the pings and the requests of an earlier
+	// world that go out meanwhile are skipped); the frames run meanwhile, since the client sends and handles messages
+	// in them.
+	static string Sent(LineLog printed, string name, double seconds = 10)
 	{
 		Stopwatch clock = Stopwatch.StartNew();
 		while (clock.Elapsed.TotalSeconds < seconds)
@@ -82,7 +84,7 @@ public class LoginPathTests
 			string line;
 			if (printed.Lines.TryTake(out line))
 			{
-				if (!line.StartsWith("Msg_Ping "))
+				if (line.StartsWith(name + " "))
 				{
 					return line;
 				}
@@ -91,23 +93,44 @@ public class LoginPathTests
 			EngineLoop.Tick(1f / 30f);
 			Thread.Sleep(2);
 		}
-		throw new Xunit.Sdk.XunitException("the client sent nothing");
+		throw new Xunit.Sdk.XunitException("the client sent no " + name);
 	}
 
-	// One boot for the whole way (the statics the start fills are the process's): log in and get the role list
-	// (name, level, class); select a role: the scene to enter, the loading window, then the client says it is in
-	// (CG_ENTER_SCENE_OK) and the server's main player fills the player's data and creates the main player, whose main HUD shows the name and level.
+	static GameServer StartServer(LineLog printed, bool answersCreate = true)
+	{
+		MessageJson json = new MessageJson();
+		string replies = ShippedReplyFile();
+		if (!answersCreate)
+		{
+			// the create-role answers come from the test, as typed on the server's stdin
+			replies = Path.GetTempFileName();
+			File.WriteAllLines(replies, Array.FindAll(File.ReadAllLines(ShippedReplyFile()), l => !l.StartsWith("CG_CreateChar")));
+		}
+		GameServer server = new GameServer(json, ReplyBook.Load(replies, json), printed, TextWriter.Null);
+		server.Start(0);
+		return server;
+	}
+
+	static void Stop(GameServer server)
+	{
+		// the HUD's panels listen to the process's events: close it for the tests that fire them; the next login
+		// opens a new role list
+		UIManager.CloseUI((int)EUIID.UI_MainUI, false, true);
+		UIManager.CloseUI(UIInfo.SelCharCreateSelectRoot, false, true);
+		NetworkSystem.Instance.Reset();
+		server.Stop();
+	}
+
+	// Log in and get the role list: each role's name, level and class (FB_ChangeJobBase of its class).
 	[Fact]
-	public void TheLoginClickShowsTheRoleListAndSelectingARoleEntersTheWorld()
+	public void TheLoginClickShowsTheRoleList()
 	{
 		LineLog printed = new LineLog();
-		MessageJson json = new MessageJson();
-		GameServer server = new GameServer(json, ReplyBook.Load(ShippedReplyFile(), json), printed, TextWriter.Null);
-		server.Start(0);
+		GameServer server = StartServer(printed);
 		try
 		{
 			GameObject roles = LogIn(server);
-			Assert.StartsWith("Msg_CS_Ask_Login {", NextSent(printed));
+			Sent(printed, "Msg_CS_Ask_Login");
 			Assert.Equal("Lanxi", Label(roles, "SelectPanel/Roles/Role0/Name"));
 			Assert.Equal("35", Label(roles, "SelectPanel/Roles/Role0/Level"));
 			Assert.Equal(FB_ChangeJobBaseProvider.Instance.GetDataById(1).MenPaiName, Label(roles, "SelectPanel/Roles/Role0/MenPai"));
@@ -115,11 +138,64 @@ public class LoginPathTests
 			Assert.Equal("12", Label(roles, "SelectPanel/Roles/Role1/Level"));
 			Assert.False(string.IsNullOrEmpty(Label(roles, "SelectPanel/Roles/Role1/MenPai")));
 			Assert.False(roles.transform.Find("SelectPanel/Roles/Role2").gameObject.activeSelf);
+		}
+		finally
+		{
+			Stop(server);
+		}
+	}
 
+	// Create a role: the name goes out in CG_CreateChar; a name the server refuses (118) shows the code's tip and a
+	// new random name; the role the server creates is selected at once (CG_SelectChar with its guid).
+	[Fact]
+	public void CreatingARoleShowsARefusedNameAndSelectsTheCreatedRole()
+	{
+		LineLog printed = new LineLog();
+		GameServer server = StartServer(printed, false);
+		try
+		{
+			GameObject roles = LogIn(server);
+			Sent(printed, "Msg_CS_Ask_Login");
+			Click(roles, "SelectPanel/CreateBtn");
+			RunFrames(5);
+			UIInput name = roles.transform.Find("CreatePanel/Bottom/NameInput").GetComponent<UIInput>();
+			name.value = "Qingyun";
+			Click(roles, "CreatePanel/Bottom/EnterBtn");
+			Assert.Contains("\"CharName\":\"Qingyun\"", Sent(printed, "CG_CreateChar"));
+
+			server.SendToAll("GC_RetCreateChar {\"CreateResult\":118}");
+			string refused = StrDictionary.GetClientDictionaryString(11303);
+			Assert.True(RunUntil(() => Array.Exists(roles.transform.Find("MessageTips").GetComponentsInChildren<UILabel>(), l => l.text.Contains(refused)), 10));
+			Assert.NotEqual("Qingyun", name.value);
+
+			Click(roles, "CreatePanel/Bottom/EnterBtn");
+			Sent(printed, "CG_CreateChar");
+			server.SendToAll("GC_RetCreateChar {\"CreateResult\":0,\"CharData\":{\"CharGuid\":100003,\"CharName\":\"Qingyun\",\"CharLvl\":1,\"CharMenPai\":3,\"CharSex\":1}}");
+			Assert.Equal("CG_SelectChar {\"SelectCharGuid\":100003}", Sent(printed, "CG_SelectChar", 30));
+		}
+		finally
+		{
+			Stop(server);
+		}
+	}
+
+	// Enter the world: select a role, the scene to enter, the loading window, then the client says it is in
+	// (CG_ENTER_SCENE_OK); the server's main player fills the player's data and creates the main player, whose main
+	// HUD shows the name and level.
+	[Fact]
+	public void SelectingARoleEntersTheWorldToTheMainHUD()
+	{
+		LineLog printed = new LineLog();
+		GameServer server = StartServer(printed);
+		try
+		{
+			GameObject roles = LogIn(server);
+			Sent(printed, "Msg_CS_Ask_Login");
+			Obj_MainPlayer earlier = ObjManager.Instance.MainPlayer;
 			Click(roles, "SelectPanel/EnterBtn");
-			Assert.Equal("CG_SelectChar {\"SelectCharGuid\":100001}", NextSent(printed));
-			Assert.Equal("CG_ENTER_SCENE_OK {\"isOK\":1}", NextSent(printed, 30));
-			Assert.True(RunUntil(() => ObjManager.Instance.MainPlayer != null));
+			Assert.Equal("CG_SelectChar {\"SelectCharGuid\":100001}", Sent(printed, "CG_SelectChar"));
+			Assert.Equal("CG_ENTER_SCENE_OK {\"isOK\":1}", Sent(printed, "CG_ENTER_SCENE_OK", 30));
+			Assert.True(RunUntil(() => ObjManager.Instance.MainPlayer != null && ObjManager.Instance.MainPlayer != earlier));
 			Assert.Equal(10, GameManager.gameManager.RunningScene);
 			Assert.Equal("Lanxi", GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.RoleName);
 			Assert.Equal(35, GameManager.gameManager.PlayerDataPool.AttrData.Level);
@@ -132,10 +208,7 @@ public class LoginPathTests
 		}
 		finally
 		{
-			// the HUD's panels listen to the process's events: close it for the tests that fire them
-			UIManager.CloseUI((int)EUIID.UI_MainUI, false, true);
-			NetworkSystem.Instance.Reset();
-			server.Stop();
+			Stop(server);
 		}
 	}
 }

@@ -12,7 +12,7 @@ using UnityEngine;
 //
 // View: m_lstGameObj[0] the select panel, [1] the create panel (CreateRoleUILogic), [2] the root the models hang
 // under, [3...] the role slots (children "Name", "Level", "MenPai" labels and "Selected"); m_lstUIButton[0] enter,
-// [1] create.
+// [1] create; the child "MessageTips" shows the floating tips.
 public class SelectRoleUILogic : ComponentBase
 {
 	// Set while a create or select request is on its way, so that the buttons don't send it twice.
@@ -56,6 +56,8 @@ public class SelectRoleUILogic : ComponentBase
 		}
 		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnEnterBtnClick));
 		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnCreateBtnClick));
+		// the floating tips of the select and create panels (a refused name ...), as the login UI holds its own
+		CheckAndAddComp<MessageTips>(transform.Find("MessageTips").gameObject);
 		ButtonLocked = false;
 	}
 
