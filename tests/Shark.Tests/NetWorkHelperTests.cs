@@ -217,11 +217,12 @@ public class NetWorkHelperTests
 			select.SelectCharGuid = list.CharLst[0].CharGuid;
 			net.SendMessage(select);
 			Assert.Equal("CG_SelectChar {\"SelectCharGuid\":" + list.CharLst[0].CharGuid + "}", printed.Next());
-			Assert.IsType<GC_ENTER_SCENE>(Assert.Single(Receive(net, received, 1)));
+			// the scene to enter, then the functions open for the role
+			Assert.IsType<GC_ENTER_SCENE>(Receive(net, received, 2)[0]);
 
 			net.SendMessage(new CG_ENTER_SCENE_OK());
 			Assert.StartsWith("CG_ENTER_SCENE_OK {", printed.Next());
-			got = Receive(net, received, 2);
+			got = Receive(net, received, 3);
 			GC_CREATE_PLAYER player = Assert.IsType<GC_CREATE_PLAYER>(got[0]);
 			Assert.Equal(list.CharLst[0].CharName, player.name);
 			Assert.IsType<GC_UserBaseData>(got[1]);
