@@ -1,22 +1,32 @@
 // FuncEventType: enum, written from its uses in 4 files of the tree (FuncEventManager.FuncEventType hands EnterWuYanJue on as an int).
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The event queue's one int: the same numbers as EFunEventType and EFunctionEventType (one number per event).
+// Values the code fixes:
+//   Event_Dead = 0: Obj_OhterPlayer.cs:52-54 raises the dead event (relive UI 75) as 0; FindEevtUnit.PlayerRelife ends it.
+//   FT_JoystickMove = 0: Obj_MainPlayer.cs:902-904 raises it where the relive UI opens: the dead event.
+//   Event_Pk = 2: PK-_____.cs:183 ends 2 on PK value 0 without the death-PK buff, as CheckPkState (EventQueueUILogic.cs:200-202).
+//   Event_Mail = 13: ReciveMail_RetHandler.cs:19-27 and MailPanel.cs:131/199 raise and end the mail event as 13.
+// Values paired with EFunEventType (FuncEventManager raises them into the new queue, InitNewEventPanel shows them):
+//   Event_Guaji = GuaJi, Event_BuyMedicine = Shouwei (CheckMedicne), Event_Renew_Unlimited = Guard, Event_ActivityFind =
+//   Findbaobei, Event_VipEventExpires = VipExpires, Event_Tunshi = BackHouseTunShi; Event_ActivityBegin = Shark.EventType.
+//   EventType_SuccessJionGuild (GC_SystemBroadcastMsgHandler.cs:370-373 gives it an AcitivityID, read only there).
+// Event_GuildWanYanDaTi and EnterWuYanJue are fixed by nothing: numbers no other event uses.
 
 namespace Shark
 {
 	public enum FuncEventType
 	{
-		Event_ActivityBegin = 0,
-		Event_ActivityFind = 1,
-		Event_BuyMedicine = 2,
-		Event_Dead = 3,
-		Event_Guaji = 4,
-		Event_GuildWanYanDaTi = 5,
-		Event_Mail = 6,
-		Event_Pk = 7,
-		Event_Renew_Unlimited = 8,
-		Event_Tunshi = 9,
-		Event_VipEventExpires = 10,
-		FT_JoystickMove = 11,
-		EnterWuYanJue = 12,
+		Event_ActivityBegin = 23,
+		Event_ActivityFind = 20,
+		Event_BuyMedicine = 18,
+		Event_Dead = 0,
+		Event_Guaji = 17,
+		Event_GuildWanYanDaTi = 24,
+		Event_Mail = 13,
+		Event_Pk = 2,
+		Event_Renew_Unlimited = 19,
+		Event_Tunshi = 22,
+		Event_VipEventExpires = 21,
+		FT_JoystickMove = 0,
+		EnterWuYanJue = 16,
 	}
 }

@@ -1,5 +1,6 @@
 // FindEevtUnit: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// PlayerRelife = 0, fixed by the code: on relife it ends the event queue's dead event, which Obj_OhterPlayer.cs:52-54
+// raises as 0 (FuncEventType.Event_Dead).
 
 namespace Shark
 {

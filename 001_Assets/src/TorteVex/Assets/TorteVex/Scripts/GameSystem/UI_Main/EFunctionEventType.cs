@@ -1,23 +1,32 @@
-// EFunctionEventType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// EFunctionEventType: enum, written from its uses in 1 file of the tree (EventItem, GUIWorldCreateMain.cs, the event
+// queue's cells). The event queue's one int: the same numbers as EFunEventType and FuncEventType (one number per event).
+// Values the code fixes:
+//   EFET_CombatTraining = 0: the dead event (its cell opens relive UI 75 and closes the main UI, as Obj_OhterPlayer.cs:47-56 raising 0).
+//   EFET_Wanted = 1: the temp bag event (its cell adds the temp bag effect and opens UI 81): GC_AddTmpItemHandler.cs:19-21
+//   and Obj_MainPlayer.cs:1032-1034 (Code_Design_Games) raise 1, GC_DeleteTmpItemHandler.cs:24-25 closes UI 81 and ends 1.
+//   EFET_InviteTeam = 3: GC_TeamInviteHandler.cs:22-30, TipInvite.cs:85.
+//   EFET_InviteGuild = 4: TipInvite.cs:101.
+//   EFET_Email = 13: ReciveMail_RetHandler.cs:19-27, MailPanel.cs:131/199.
+//   EFET_Marry_PK = 15: MarryManager.cs:72-77 raises 15 with the proposal time its cell counts down; WoMenJieHunBa.cs:168/180 ends 15.
+// EFET_ActivityTips = EFunEventType.Activity (AcitivityID). The others are fixed by nothing: numbers no other event uses.
 
 namespace Shark
 {
 	public enum EFunctionEventType
 	{
-		EFET_ActivityTips = 0,
-		EFET_CombatTraining = 1,
-		EFET_Email = 2,
-		EFET_HomeWorldBoos = 3,
-		EFET_HotUpdate = 4,
-		EFET_InviteGuild = 5,
-		EFET_InviteTeam = 6,
-		EFET_Marry_Activity = 7,
-		EFET_Marry_Gift = 8,
-		EFET_Marry_LYFU = 9,
-		EFET_Marry_PK = 10,
-		EFET_Wanted = 11,
-		EFET_WorldBoss = 12,
-		EFET_Marry_Total = 13,
+		EFET_ActivityTips = 5,
+		EFET_CombatTraining = 0,
+		EFET_Email = 13,
+		EFET_HomeWorldBoos = 7,
+		EFET_HotUpdate = 8,
+		EFET_InviteGuild = 4,
+		EFET_InviteTeam = 3,
+		EFET_Marry_Activity = 9,
+		EFET_Marry_Gift = 10,
+		EFET_Marry_LYFU = 11,
+		EFET_Marry_PK = 15,
+		EFET_Wanted = 1,
+		EFET_WorldBoss = 14,
+		EFET_Marry_Total = 12,
 	}
 }
