@@ -29,9 +29,16 @@ public class RoleAttrData
 	// 战斗力
 	public long CombatValue = 0;
 
-	// 经验
+	// 经验（MaxExp：当前等级升级所需的经验，取自升级经验表 LevelExp，Id 为 10000+等级）
 	public long CurExp = 0;
-	public long MaxExp = 0;
+	public long MaxExp
+	{
+		get
+		{
+			FB_LevelExp row = FB_LevelExpProvider.Instance.GetDataById(10000 + Level);
+			return row != null ? row.Exp : 0;
+		}
+	}
 
 	// 血量
 	public long CurHp = 0;

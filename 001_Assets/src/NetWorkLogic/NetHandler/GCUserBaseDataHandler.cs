@@ -60,6 +60,7 @@ namespace Shark
 			Refill(pool.PassiveSkillList, data.PassiveSkillList);
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
+			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);
 		}
 
 		static void Refill(List<int> target, List<int> source)
