@@ -44,6 +44,8 @@ public partial class GameManager
 		NetworkSystem.Instance.ClearQueuedMsg();
 		NetworkSystem.Instance.CanProcessMsg = true;
 
+		// 主界面随角色一起关掉；登录场景载入后 LoadingWindow 显示登录界面
+		UIManager.CloseUI((int)EUIID.UI_MainUI);
 		Singleton<ObjManager>.Instance.RemoveAllObj();
 		m_ComponentBases.Clear();
 

@@ -15,7 +15,8 @@ public partial class PlayerData
 	public AcWGQiBaoDataList AcWGQiBaoDataList = new AcWGQiBaoDataList();
 	public WarPetData WarPetData = new WarPetData();
 	public YuanShenData YuanShenData = new YuanShenData();
-	public HonorData HonorData = new HonorData();
+	// 成就与称号：表和队列在 CleanUp 里建好
+	public HonorData HonorData = NewHonorData();
 	public CardGameData CardGameData = new CardGameData();
 	public InlayData InlayData = new InlayData();
 	public JiLingData JiLingData = new JiLingData();
@@ -109,4 +110,11 @@ public partial class PlayerData
 	public FlyData FlyData = new FlyData();
 	// 拍卖行
 	public AuctionData AuctionData = new AuctionData();
+
+	private static HonorData NewHonorData()
+	{
+		HonorData data = new HonorData();
+		data.CleanUp();
+		return data;
+	}
 }

@@ -141,6 +141,8 @@ public partial class ObjManager
 		if (bMainPlayer)
 		{
 			m_MainPlayer = obj as Obj_MainPlayer;
+			// 表现层（主相机、输入）从 GfxLogicBrige 取主角
+			GfxLogicBrige.Instance.GoMainPlayer = go;
 			obj.ProcessInit();
 		}
 		return obj;
@@ -185,6 +187,11 @@ public partial class ObjManager
 		initData.m_ExtraTitleID = cache.ExtraTitleID;
 		initData.m_PkModel = cache.PkModelId;
 		m_MainPlayer = CreateCharacterObj(GameDefine_Globe.OBJ_TYPE.OBJ_MAIN_PLAYER, initData) as Obj_MainPlayer;
+		if (m_MainPlayer != null)
+		{
+			// 放到进场景的位置，相机跟上主角
+			m_MainPlayer.OnPlayerEnterScene();
+		}
 		return m_MainPlayer;
 	}
 

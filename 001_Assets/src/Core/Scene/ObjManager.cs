@@ -64,6 +64,7 @@ public partial class ObjManager : Singleton<ObjManager>
 		if (obj == m_MainPlayer)
 		{
 			m_MainPlayer = null;
+			GfxLogicBrige.Instance.GoMainPlayer = null;
 		}
 		DestroyObj(obj);
 		return true;
@@ -95,6 +96,7 @@ public partial class ObjManager : Singleton<ObjManager>
 		m_ObjPoolsKeys.Clear();
 		m_ObjPoolsValues.Clear();
 		m_MainPlayer = null;
+		GfxLogicBrige.Instance.GoMainPlayer = null;
 	}
 
 	private void DestroyObj(Obj obj)

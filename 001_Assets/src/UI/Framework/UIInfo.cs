@@ -265,11 +265,12 @@ public static class UIInfo
 	public const int LinkUrlMessageBox = 260;
 	public const int LoadingEffect = 261;
 	public const int LoadingWindow = 262;
-	public const int LoginAccount = 263;
 	public const int LoginNewPanel = 264;
 	public const int LoginUI = 265;
 	public const int LogoMov = 266;
 	public const int LogOnUI = 168;
+	// 回到登录场景时 LoadingWindow 显示的账号登录界面，就是登录界面（UIPathData 按先登记的 LogOnUI 找它）
+	public const int LoginAccount = LogOnUI;
 	public const int LoveRingEquipPanel = 267;
 	public const int LuckyRollShowTen = 268;
 	public const int LunHuiHeroListUI = 269;

@@ -70,8 +70,13 @@ public class CameraLogic : MonoBehaviour
 		Instance = this;
 	}
 
+	/// <summary>主角进场景时（Obj_MainPlayer.OnPlayerEnterScene）：跟随主角（GfxLogicBrige.GoMainPlayer），回到默认距离与角度</summary>
 	public void Init()
 	{
+		if (GfxLogicBrige.Instance.GoMainPlayer != null)
+		{
+			m_Target = GfxLogicBrige.Instance.GoMainPlayer.transform;
+		}
 		m_fDistance = m_fDesiredDistance = DefaultDistance;
 		m_fCurXAngle = m_fDesiredXAngle = m_CustomXAngle;
 		m_bIsLock = false;

@@ -1,30 +1,35 @@
 // EUIID: static class of constants, written from its uses in 35 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The main HUD's anchor ids are fixed by the code (NewMianUIControlLogic registers and looks its panels up by number):
+// the Center panels CenterCollectUI 191 (CollectItemIcon), CenterEventQueueUI 193, CenterProgressBarUI 196,
+// CenterBottomMissionUI 307, CenterNpcPaoPaoUI 339, CenterKuaFuActivity 453, CenterPassiveSkillPanel 475; in the
+// BottomRight MainUI_FlyRoot 189, MainUI_AutoEquip 91, BossAttentionUI 240 (EUIId.FlyPanel, AutoEquipTip, BossAttentionUI);
+// MainUI_BattleMircoMapUI 206 (the TopLeft's only panel), MainUI_TopRightUI 207 (the TopRight's only panel).
+// The other values are fixed by nothing: the members are only ordered (as their names suggest); UI_MainUI has an id of its own.
 
 namespace Shark
 {
 	public static class EUIID
 	{
-		public const int BossAttentionUI = 0;
-		public const int CenterBottomMissionUI = 1;
-		public const int CenterCollectUI = 2;
-		public const int CenterEventQueueUI = 3;
-		public const int CenterKuaFuActivity = 4;
-		public const int CenterNpcPaoPaoUI = 5;
-		public const int CenterPassiveSkillPanel = 6;
-		public const int CenterProgressBarUI = 7;
+		public const int BossAttentionUI = 240;
+		public const int CenterBottomMissionUI = 307;
+		public const int CenterCollectUI = 191;
+		public const int CenterEventQueueUI = 193;
+		public const int CenterKuaFuActivity = 453;
+		public const int CenterNpcPaoPaoUI = 339;
+		public const int CenterPassiveSkillPanel = 475;
+		public const int CenterProgressBarUI = 196;
 		public const int CloseSceneUI = 8;
 		public const int EUI_GetPathUI = 9;
 		public const int EUI_TipItem = 10;
-		public const int MainUI_AutoEquip = 11;
-		public const int MainUI_BattleMircoMapUI = 12;
+		public const int MainUI_AutoEquip = 91;
+		public const int MainUI_BattleMircoMapUI = 206;
 		public const int MainUI_BodyUI = 13;
 		public const int MainUI_CharacterPanel = 14;
 		public const int MainUI_CutSceneButton = 15;
-		public const int MainUI_FlyRoot = 16;
+		public const int MainUI_FlyRoot = 189;
 		public const int MainUI_FunctionButtonUI = 17;
 		public const int MainUI_TopCenter = 18;
-		public const int MainUI_TopRightUI = 19;
+		public const int MainUI_TopRightUI = 207;
 		public const int MainUIBangZuan = 20;
 		public const int Mercenary = 21;
 		public const int NewHot = 22;
