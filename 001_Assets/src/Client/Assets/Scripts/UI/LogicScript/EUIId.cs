@@ -1,5 +1,6 @@
 // EUIId: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members are ordered (as their names suggest); ChatRoom is 197, the number under which MainChatUILogic.Start
+// and the ladder layout (GetObjByAnchor(Type_Left, 197)) look the left chat room up.
 
 namespace Games.GlobeDefine
 {
@@ -12,7 +13,7 @@ namespace Games.GlobeDefine
 		BottomRightMenu = 4,
 		BottomRightNotice = 5,
 		Center_MarryUI = 6,
-		ChatRoom = 7,
+		ChatRoom = 197,
 		FindExpBallBtn = 8,
 		FlyPanel = 9,
 		FreeVipTip = 10,
