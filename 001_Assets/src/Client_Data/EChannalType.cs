@@ -1,5 +1,9 @@
 // EChannalType: enum, written from its uses in 35 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The chat room's channels (CT*, named only in ChatWindow) are the chat manager's numbers: world 1 (the chat robot's
+// MsgType), guild 3 (the guild call's MsgType), private 8 (the friend chat's MsgType), KuaFu 11, ShenYu 12 and 13
+// (ChatManager.CanReceiveChannalMsg / CanReceiveShenYuMsg); 8 and 9 (private, system) have no chat buffer; the other
+// channels take the free numbers in the order of the chat room's channel buttons; CTNone is 0.
 
 namespace Shark
 {
@@ -34,18 +38,18 @@ namespace Shark
 		Channal_World = 26,
 		CHAT_TYPE_SYSTEM = 27,
 		CT_Guild = 28,
-		CTCurrent = 29,
-		CTFLAT = 30,
-		CTGuild = 31,
-		CTKuaFu = 32,
-		CTNone = 33,
-		CTPersonal = 34,
-		CTShout = 35,
-		CTSY = 36,
-		CTSYCamp = 37,
-		CTSys = 38,
-		CTTeam = 39,
-		CTWorld = 40,
+		CTCurrent = 4,
+		CTFLAT = 6,
+		CTGuild = 3,
+		CTKuaFu = 11,
+		CTNone = 0,
+		CTPersonal = 8,
+		CTShout = 2,
+		CTSY = 12,
+		CTSYCamp = 13,
+		CTSys = 9,
+		CTTeam = 5,
+		CTWorld = 1,
 		eChannal_System = 41,
 		EChannalType_Clan = 42,
 		eChannalType_CurZone = 43,
