@@ -222,10 +222,12 @@ public class NetWorkHelperTests
 
 			net.SendMessage(new CG_ENTER_SCENE_OK());
 			Assert.StartsWith("CG_ENTER_SCENE_OK {", printed.Next());
-			got = Receive(net, received, 3);
+			got = Receive(net, received, 4);
 			GC_CREATE_PLAYER player = Assert.IsType<GC_CREATE_PLAYER>(got[0]);
 			Assert.Equal(list.CharLst[0].CharName, player.name);
 			Assert.IsType<GC_UserBaseData>(got[1]);
+			// then the star-racing data and a world chat line
+			Assert.IsType<GC_ChatGetMsg>(got[3]);
 		}
 		finally
 		{
