@@ -1,6 +1,5 @@
 // EUIId: enum, written from its uses in 1 file of the tree.
-// The members are ordered (as their names suggest); ChatRoom is 197, the number under which MainChatUILogic.Start
-// and the ladder layout (GetObjByAnchor(Type_Left, 197)) look the left chat room up.
+// No value is fixed by the code: the members are only ordered (as their names suggest).
 
 namespace Games.GlobeDefine
 {
