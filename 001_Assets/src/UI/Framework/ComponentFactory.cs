@@ -65,12 +65,14 @@ public class ComponentFactory
 		ComponentBase comp = go.GetComponent(type) as ComponentBase;
 		if (comp == null)
 		{
+			// 挂上时物体显示着，引擎即调用 Awake（Awake 可能把物体自己隐藏：那也已初始化过）
+			bool bActive = go.activeInHierarchy;
 			comp = go.AddComponent(type) as ComponentBase;
 			if (comp == null)
 			{
 				return null;
 			}
-			if (go.activeInHierarchy)
+			if (bActive)
 			{
 				comp.MarkInited();
 			}
