@@ -217,8 +217,8 @@ public class NetWorkHelperTests
 			select.SelectCharGuid = list.CharLst[0].CharGuid;
 			net.SendMessage(select);
 			Assert.Equal("CG_SelectChar {\"SelectCharGuid\":" + list.CharLst[0].CharGuid + "}", printed.Next());
-			// the scene to enter, then the functions open for the role
-			Assert.IsType<GC_ENTER_SCENE>(Receive(net, received, 2)[0]);
+			// the scene to enter, then the functions open for the role and its missions
+			Assert.IsType<GC_ENTER_SCENE>(Receive(net, received, 4)[0]);
 
 			net.SendMessage(new CG_ENTER_SCENE_OK());
 			Assert.StartsWith("CG_ENTER_SCENE_OK {", printed.Next());
