@@ -357,7 +357,7 @@ namespace UnityEngine
 			obj.m_Destroyed = true;
 		}
 
-		static void DestroyComponent(Component c)
+		static void DestroyComponent(Component c, bool markDestroyed = true)
 		{
 			Behaviour b = c as Behaviour;
 			if (b != null)
@@ -366,7 +366,7 @@ namespace UnityEngine
 				if (b.m_Awoken) CallMessage(b, "OnDestroy", null, false);
 				if (b is MonoBehaviour mb) { StopAllCoroutines(mb); CancelInvoke(mb, null); }
 			}
-			c.m_Destroyed = true;
+			if (markDestroyed) c.m_Destroyed = true;
 		}
 
 		static void DestroyGameObject(GameObject go)
@@ -377,9 +377,12 @@ namespace UnityEngine
 			foreach (GameObject g in tree)
 				foreach (Component c in g.m_Components.ToArray())
 					if (c is Behaviour b && b.m_OnEnabled) { b.m_OnEnabled = false; CallMessage(b, "OnDisable", null, false); }
+			// as in Unity, an OnDestroy still finds the other components of the objects going away
+			List<Component> going = new List<Component>();
 			foreach (GameObject g in tree)
 				foreach (Component c in g.m_Components.ToArray())
-					if (!c.m_Destroyed) DestroyComponent(c);
+					if (!c.m_Destroyed) { DestroyComponent(c, false); going.Add(c); }
+			foreach (Component c in going) c.m_Destroyed = true;
 			Transform t = go.transform;
 			if (t.m_Parent != null) t.m_Parent.m_Children.Remove(t);
 			else s_Roots.Remove(go);

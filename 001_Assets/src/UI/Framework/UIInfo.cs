@@ -265,12 +265,13 @@ public static class UIInfo
 	public const int LinkUrlMessageBox = 260;
 	public const int LoadingEffect = 261;
 	public const int LoadingWindow = 262;
-	public const int LoginNewPanel = 264;
 	public const int LoginUI = 265;
 	public const int LogoMov = 266;
 	public const int LogOnUI = 168;
 	// 回到登录场景时 LoadingWindow 显示的账号登录界面，就是登录界面（UIPathData 按先登记的 LogOnUI 找它）
 	public const int LoginAccount = LogOnUI;
+	// GCCharListHandler closes the login panel under this name when the role list opens: the login UI too
+	public const int LoginNewPanel = LogOnUI;
 	public const int LoveRingEquipPanel = 267;
 	public const int LuckyRollShowTen = 268;
 	public const int LunHuiHeroListUI = 269;

@@ -51,8 +51,8 @@ public class UIPathData
 	static readonly Dictionary<string, KeyValuePair<string, UIType>> s_Special = new Dictionary<string, KeyValuePair<string, UIType>>
 	{
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
-		{ "LoginNewPanel", new KeyValuePair<string, UIType>("UI/Login/LoginNewPanel", UIType.TYPE_BASE) },
-		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_BASE) },
+		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
+		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
 		{ "CustomLoading", new KeyValuePair<string, UIType>("UI/Loading/CustomLoading", UIType.TYPE_LOADING) },
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
