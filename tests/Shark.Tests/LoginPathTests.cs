@@ -57,11 +57,19 @@ public class LoginPathTests
 		return ui.transform.Find(path).GetComponent<UILabel>().text;
 	}
 
-	// Boots to the login UI, points the server list at the stand-in and clicks "enter game": the role list.
+	// To the login UI (the process's one start, or back from where an earlier test left the game, the game's own way),
+	// points the server list at the stand-in and clicks "enter game": the role list.
 	static GameObject LogIn(GameServer server)
 	{
-		GameObject first = new GameObject("GameLauncher");
-		first.AddComponent<GameLauncher>();
+		if (GameManager.gameManager == null)
+		{
+			GameObject first = new GameObject("GameLauncher");
+			first.AddComponent<GameLauncher>();
+		}
+		else
+		{
+			BackToLogin();
+		}
 		GameObject login = null;
 		Assert.True(RunUntil(() => (login = UIManager.GetUIByUIInfo(UIInfo.LogOnUI)) != null, 60));
 		DataInstance<Tab_fwqlist>.Instance.ListData[0].Port = server.Port;
@@ -111,13 +119,18 @@ public class LoginPathTests
 		return server;
 	}
 
+	static void BackToLogin()
+	{
+		MessageBoxLogic.CloseBox();
+		GameManager.gameManager.BackToLogin();
+		RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LogOnUI) != null && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null);
+	}
+
 	static void Stop(GameServer server)
 	{
-		// the HUD's panels listen to the process's events: close it for the tests that fire them; the next login
-		// opens a new role list
-		UIManager.CloseUI((int)EUIID.UI_MainUI, false, true);
-		UIManager.CloseUI(UIInfo.SelCharCreateSelectRoot, false, true);
-		NetworkSystem.Instance.Reset();
+		// back to the login UI, as the kick box's confirm does: the HUD, whose panels listen to the process's events,
+		// closes for the tests that fire them
+		BackToLogin();
 		server.Stop();
 	}
 
@@ -146,7 +159,7 @@ public class LoginPathTests
 	}
 
 	// Create a role: the name goes out in CG_CreateChar; a name the server refuses (118) shows the code's tip and a
-	// new random name; the role the server creates is selected at once (CG_SelectChar with its guid).
+	// new random name; the role the server creates is selected at once (CG_SelectChar with its guid) and enters the world.
 	[Fact]
 	public void CreatingARoleShowsARefusedNameAndSelectsTheCreatedRole()
 	{
@@ -172,6 +185,8 @@ public class LoginPathTests
 			Sent(printed, "CG_CreateChar");
 			server.SendToAll("GC_RetCreateChar {\"CreateResult\":0,\"CharData\":{\"CharGuid\":100003,\"CharName\":\"Qingyun\",\"CharLvl\":1,\"CharMenPai\":3,\"CharSex\":1}}");
 			Assert.Equal("CG_SelectChar {\"SelectCharGuid\":100003}", Sent(printed, "CG_SelectChar", 30));
+			Sent(printed, "CG_ENTER_SCENE_OK", 30);
+			Assert.True(RunUntil(() => UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI) != null));
 		}
 		finally
 		{
@@ -205,6 +220,37 @@ public class LoginPathTests
 			GameObject board = NewMianUIControlLogic.Instance.GetObjByAnchor(EMainUIAchorType.Type_TopLeft, (int)EUIId.PlayerInfPanel);
 			Assert.Equal("Lanxi", Label(board, "Name"));
 			Assert.Equal("35", Label(board, "Level"));
+		}
+		finally
+		{
+			Stop(server);
+		}
+	}
+
+	// Kicked in the world (the account logged in elsewhere): OnDisconnected shows the "replaced" box, and its confirm
+	// goes back to login: the HUD closes and the login UI opens again.
+	[Fact]
+	public void AKickInTheWorldShowsItsBoxAndItsConfirmGoesBackToTheLoginUI()
+	{
+		LineLog printed = new LineLog();
+		GameServer server = StartServer(printed);
+		try
+		{
+			GameObject roles = LogIn(server);
+			Sent(printed, "Msg_CS_Ask_Login");
+			Click(roles, "SelectPanel/EnterBtn");
+			Sent(printed, "CG_ENTER_SCENE_OK", 30);
+			Assert.True(RunUntil(() => UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI) != null));
+			Assert.Null(UIManager.GetUIByUIInfo(UIInfo.LogOnUI));
+
+			server.SendToAll("GC_KickMe_Ret {\"reason\":\"Del_For_Replaced\"}");
+			GameObject box = null;
+			Assert.True(RunUntil(() => (box = UIManager.GetUIByUIInfo(UIInfo.MessageBox)) != null, 10));
+			Assert.Equal(StrDictionary.GetClientDictionaryString(11154), Label(box, "Content"));
+			Click(box, "OKBtn");
+			Assert.True(RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LogOnUI) != null && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null));
+			Assert.Null(UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI));
+			Assert.Null(UIManager.GetUIByUIInfo(UIInfo.SelCharCreateSelectRoot));
 		}
 		finally
 		{

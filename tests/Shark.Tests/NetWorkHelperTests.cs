@@ -45,6 +45,34 @@ public class LineLog : TextWriter
 	}
 }
 
+// NetWorkHelper's callbacks are the game's (NetworkSystem sets them at the start): a test that sets its own gives them
+// back at its end, so that the game still logs in afterwards.
+sealed class LentCallbacks : IDisposable
+{
+	readonly NetWorkHelper m_Net;
+	readonly Action m_OnConnect;
+	readonly Action<string> m_OnDisConnect;
+	readonly Action<object> m_ProcessData;
+	readonly Action<string> m_ConnectFail;
+
+	public LentCallbacks(NetWorkHelper net)
+	{
+		m_Net = net;
+		m_OnConnect = net.m_ActOnConnect;
+		m_OnDisConnect = net.m_ActOnDisConnect;
+		m_ProcessData = net.m_ActProcessData;
+		m_ConnectFail = net.ShowConnectFail;
+	}
+
+	public void Dispose()
+	{
+		m_Net.m_ActOnConnect = m_OnConnect;
+		m_Net.m_ActOnDisConnect = m_OnDisConnect;
+		m_Net.m_ActProcessData = m_ProcessData;
+		m_Net.ShowConnectFail = m_ConnectFail;
+	}
+}
+
 [Collection("network")]
 public class NetWorkHelperTests
 {
@@ -57,6 +85,7 @@ public class NetWorkHelperTests
 		LineLog printed = new LineLog();
 		GameServer server = new GameServer(json, ReplyBook.Load(replies, json), printed, TextWriter.Null);
 		server.Start(0);
+		LentCallbacks lent = new LentCallbacks(NetWorkHelper.Instance);
 		try
 		{
 			NetWorkHelper net = NetWorkHelper.Instance;
@@ -104,6 +133,7 @@ public class NetWorkHelperTests
 		finally
 		{
 			NetWorkHelper.Instance.Disconnect();
+			lent.Dispose();
 			server.Stop();
 			File.Delete(replies);
 		}
@@ -118,6 +148,7 @@ public class NetWorkHelperTests
 		probe.Stop();
 
 		NetWorkHelper net = NetWorkHelper.Instance;
+		using LentCallbacks lent = new LentCallbacks(net);
 		bool connected = false;
 		string failure = null;
 		List<string> reasons = new List<string>();
@@ -181,6 +212,7 @@ public class NetWorkHelperTests
 		LineLog printed = new LineLog();
 		GameServer server = new GameServer(json, ReplyBook.Load(ShippedReplyFile(), json), printed, TextWriter.Null);
 		server.Start(0);
+		using LentCallbacks lent = new LentCallbacks(NetWorkHelper.Instance);
 		try
 		{
 			NetWorkHelper net = NetWorkHelper.Instance;
