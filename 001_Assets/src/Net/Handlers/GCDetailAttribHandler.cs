@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Games.LogicObj;
 using Shark;
 
-// 主角: 详细属性 (只改发来的项), 战力变化时刷新
+// 主角: 详细属性 (只改发来的项), 血量上限变化时刷新血条, 战力变化时刷新
 public class GCDetailAttribHandler
 {
 	public static void Execute(object msg)
@@ -17,6 +17,7 @@ public class GCDetailAttribHandler
 		{
 			attr.MaxHP = vMsg.HpMax;
 			GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.HpMax = vMsg.HpMax;
+			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 		}
 		if (vMsg.PAttackSpecified)
 		{
