@@ -1,10 +1,186 @@
 /// <summary>
 /// 界面编号：每个界面一个编号，UIManager.ShowUI / CloseUI / GetUIByUIInfo 用它找界面；
 /// 编号对应的预制体路径、层级见 UIPathData（默认路径 "UI/<名字>"）。
+/// 编号规则：代码里直接写的编号（ShowUI(77)、CloseUI(49)、UICommonTitle.Init(654) ……）就是那个界面的编号：
+/// 前一段每个常量的注释写着定下它的那处代码（哪个类的关闭按钮关它、GetUIByUIInfo(n) 取的是哪个逻辑类、
+/// ShowUI(n) 的回调发的事件由哪个类接）。代码只用编号打开的界面按它的逻辑类起名。
+/// 几个名字指同一个界面时，先写的那个是它的名字（UIPathData 按先登记的名字定预制体路径 "UI/<名字>"），
+/// 其余写成 = 那个名字。没有代码定编号的名字保留原值，原值被代码占用的从 3000 起重排
+/// （避开 UIType 1001-1033、EUIID 2001-2069 与各 PopUIControl 子页基数）。
 /// 登录界面 168、选角界面 90 是 LoginUI 里直接写的编号。
 /// </summary>
 public static class UIInfo
 {
+	// ---- 代码直接写定的编号 ----
+	// ShowUI(17): FunctionMenuItem.SkillBtnOnClick -> skill window (SkillTabCtrlLogic, its title eUIID.Skill; MainChatUILogic K key opens UI_NewSkillModule)
+	public const int UI_NewSkillModule = 17;
+	// ShowUI(18): MiniMapLogic.ShopBtnOnClick, ShopHelper -> exchange shop (ShopJiFenOnlyPanel, Event_ExShopOpenTab/BuyTab)
+	public const int ExchangeShopUI = 18;
+	// ShowUI(41): MiniMapLogic.EnterMiniMapPanelBtnOnClick -> world map; MiniMapPanel.CloseBtnOnClick closes 41
+	public const int MiniMapUI = 41;
+	// UICommonTitle.Init(45): CardGamePanel; FunctionMenuItem.CardBtnOnClick ShowUI(45)
+	public const int CardGamePanel = 45;
+	// ShowUI(46): FunctionMenuItem.RealmBtnOnClick, PlayerInfoBoardLogic.CombatPowetBtnOnClick -> RealmRootUI (its title, Event_SwitchPanel)
+	public const int RealmRootUI = 46;
+	// ShowUI(48): FunctionMenuItem.WingBtnOnClick -> wing window (WingPanel)
+	public const int WingUI = 48;
+	// UICommonTitle.Init(49): TattooPanel; FunctionMenuItem.EquipBtnOnClick ShowUI(49)
+	public const int TattooPanel = 49;
+	// ShowUI(73): FunctionMenuItem.GameSetBtnOnClick; ActivityUtils ShowUI(73) fires Event_GotoCombatSetPanel, which GameSetUpLogic handles -> settings window
+	public const int GameSetUpLogic = 73;
+	// ShowUI(77): FunctionMenuItem.PersionBtnOnClick, PlayerInfoBoardLogic.OnClick (head), C key -> character/bag window; GetUIByUIInfo(77).GetComponent<UIBagCtrl>, UIBagCtrl.OnClickCloseBackPack closes UIInfo.BAG
+	public const int BAG = 77;
+	// UICommonTitle.Init(86): CardTreasureHuntPanel; FunctionMenuItem.LingPuBtnOnClick ShowUI(86)
+	public const int CardTreasureHuntPanel = 86;
+	// Title(89): SevenStarUILogic.cs:102 SevenStarUILogic.InitInspector -> SevenStarUILogic
+	public const int SevenStarUILogic = 89;
+	// ShowUI(90): LoginUI.OpenSelectRoleOK -> role select (SelectRoleUILogic)
+	public const int SelCharCreateSelectRoot = 90;
+	// ShowUI(92): FunctionMenuItem.ZuoJiBtnOnClick -> mount/pet window (Event_JumpZuoJiShouHun: PetTrainUILogic)
+	public const int PetTrainUILogic = 92;
+	// ShowUI(98): FunctionMenuItem.GuildBtnOnClick -> guild list; GuildListPanel closes 98
+	public const int GuildListPanel = 98;
+	// ShowUI(100): EventQueueUILogic -> guild main window (GuildChooseTabUI, its tabs base 1500)
+	public const int GuildMain = 100;
+	// ShowUI(107): MiniMapLogic.AuctionBtnonClick -> auction (NewAuctionUIControl: Event_JumpWantSaleUIStep0; its base 500)
+	public const int AuctionUI = 107;
+	// ShowUI(125): TowerPanel.cs:1205 TowerPanel.JumpTeamUI -> MyTeamUILogic
+	public const int MyTeamUILogic = 125;
+	// ShowUI(128): GameMenuItem.ShowTongTianTa -> tower (TowerPanel: Event_FirstFunOpenTower)
+	public const int TowerPanel = 128;
+	// Title(134): RankUILogic.cs:97 RankUILogic.Awake -> RankUILogic
+	public const int RankUILogic = 134;
+	// CloseUI(135): PvPContestPanel.cs:313 PvPContestPanel.UpdateTime -> PvPContestPanel
+	public const int PvPContestPanel = 135;
+	// ShowUI(142): MiniMapLogic.ActivityBtnOnClick -> activity hall (ActivityUIControl: Event_ActivityJump)
+	public const int ActivityUI = 142;
+	// CloseUI(147): RosefinchUILogic.cs:259 RosefinchUILogic.CloseUIBtnOnClick -> RosefinchUILogic
+	public const int RosefinchUILogic = 147;
+	// ShowUI(159): MiniMapLogic.ShopJiFenBtnOnClick, ShopHelper.OpenShopBuyItemById -> ShopJiFenOnlyPanel (Event_ExShopOpenTab)
+	public const int ShopJiFenOnlyPanel = 159;
+	// ShowUI(168): LoginUI -> login window
+	public const int LogOnUI = 168;
+	// ShowUI(208): PlayerInfoBoardLogic.CombatPowetBtnOnClick, GameMenuItem -> TipUILogic (Event_ShowRechargeBtn)
+	public const int TipUILogic = 208;
+	// ShowUI(211): FunctionMenuItem.HeChengBtnOnClick -> GetUIByUIInfo(211) DiamondCompoundPanel
+	public const int DiamondCompoundPanel = 211;
+	// ShowUI(230): FunctionMenuItem.ArtifactBtnOnClick; ArtifactUILogic.OnCloseBtnClick closes 230
+	public const int ArtifactUI = 230;
+	// Title(243): ChangeJobLogic.cs:636 ChangeJobLogic.InitInspector -> ChangeJobLogic
+	public const int ChangeJobUI = 243;
+	// CloseUI(245): TipStarSoulMessageLogic.cs:62 TipStarSoulMessageLogic.InitStarSoulMessage -> TipStarSoulMessageLogic
+	public const int TipStarSoulMessageLogic = 245;
+	// Title(250): TreasureUI.cs:47 TreasureUI.InitInspector -> TreasureUI
+	public const int TreasureUI = 250;
+	// ShowUI(258): EventQueueUILogic.cs:544 EventQueueUILogic.RenewShouHuBtnOnClick -> ShouHuRenew
+	public const int ShouHuCardPanel = 258;
+	// CloseUI(286): FuLiPanel.cs:318 FuLiPanel.Init -> FuLiPanel
+	public const int FuLiPanel = 286;
+	// ShowUI(306): MiniMapLogic.EnterMiniMapPanelBtnOnClick (faction-war scene map); ShiLiZhanMapPanel closes 306
+	public const int ShiLiZhanMapPanel = 306;
+	// ShowUI(309): PlayerInfoBoardLogic.VipBtnOnClick -> VIP/recharge main (VIPMainPanel: Event_SwitchPanel; its tabs base 200)
+	public const int VIPMainPanel = 309;
+	// ShowUI(314): PaintMissionItem.cs:317 PaintMissionItem.BeStrongBtnOnClick -> CopySceneEnterControlLogic
+	public const int CopySceneEnterControlLogic = 314;
+	// CloseUI(319): FirstRecharge.cs:819 FirstRecharge.OnClickClose -> FirstRecharge
+	public const int FirstRechargePanel = 319;
+	// ShowUI(327): TipsManager.cs:649 TipsManager.ShowCommonSkillTips -> SkillTips
+	public const int SkillTips = 327;
+	// Title(330): BloodCultureLogic.cs:56 BloodCultureLogic.InitInspector -> BloodCultureLogic
+	public const int BloodCultureLogic = 330;
+	// ShowUI(340): PaintMissionItem.cs:711 PaintMissionItem.OnOpenUI -> XianYuMainPanel
+	public const int XianYuMainPanel = 340;
+	// ShowUI(358): TipsManager.cs:533 TipsManager.ToPopShenQiEquipTip -> TipShenQi
+	public const int TipShenQi = 358;
+	// ShowUI(369): BenYuanItemCtrl.cs:416 BenYuanItemCtrl.BtnOnClickByAuction -> TipBenYuanEquipCompare
+	public const int TipBenYuanEquipCompare = 369;
+	// CloseUI(370): BenYuanMainUI.cs:970 BenYuanMainUI.OnCloseBtnClick -> BenYuanMainUI
+	public const int BenYuanMainUI = 370;
+	// ShowUI(371): TipsBtnItem.cs:603 TipsBtnItem.BenYuanQHBtnOnClick -> BenYuanQiangHuaPanel
+	public const int BenYuanQiangHuaPanel = 371;
+	// CloseUI(373): BenYuanStepUpUI.cs:378 BenYuanStepUpUI.OnCloseBtnClick -> BenYuanStepUpUI
+	public const int BenYuanStepUpUI = 373;
+	// ShowUI(409): TipsManager.cs:1299 TipsManager.ShowJieYuanJingHuaTips -> JieYuanJingHuaItemTips
+	public const int JieYuanJingHuaItemTips = 409;
+	// ShowUI(422): PlayerInfoBoardLogic.OnLevelSealBtnClick -> LevelSeal (its title 422)
+	public const int LevelSeal = 422;
+	// ShowUI(429): FunctionMenuItem.StarSoulBtnOnClick -> star-soul window (NewStarSoulUIControl: Event_OnItemZhuanJingClick)
+	public const int StarSoulMainUI = 429;
+	// CloseUI(430): TeZhiQiangHuaUI.cs:269 TeZhiQiangHuaUI.CloseUIBtnOnClick -> TeZhiQiangHuaUI
+	public const int TeZhiQiangHuaUI = 430;
+	// CloseUI(431): TeZhiFenJieUILogic.cs:488 FenJieCompare.CloseBtnOnClick -> FenJieCompare
+	public const int FenJieCompare = 431;
+	// ShowUI(468): TipsBtnItem.cs:388 TipsBtnItem.KneadFaceBtnOnClick -> KneadFaceUILogic
+	public const int KneadFaceUI = 468;
+	// ShowUI(470): TipsManager.cs:20 TipsManager.ShowCommonItemTipsForZhanJia -> CommonItemTipsUILogic
+	public const int CommonItemTipsUI = 470;
+	// ShowUI(471): TipsManager.cs:155 TipsManager.ShowZhanJiaEquipTips -> CommonEquipTipsUILogic
+	public const int CommonEquipTipsUI = 471;
+	// ShowUI(474): TipsManager.cs:862 TipsManager.ShowOnlyGetPathTips -> OnlyGetPathTipsUILogic
+	public const int OnlyGetPathTipsUILogic = 474;
+	// ShowUI(476): TipsManager.cs:891 TipsManager.ShowPropertyIntroTips -> PropertyDetailInfo
+	public const int PropertyDetailInfo = 476;
+	// ShowUI(477): TipsManager.cs:921 TipsManager.ShowAttrTips -> TipsAttrUILogic
+	public const int TipsAttrUILogic = 477;
+	// ShowUI(482): TipsManager.cs:1010 TipsManager.ShowSelectListTips -> StarSoulEquipListPanel
+	public const int StarSoulEquipListPanel = 482;
+	// ShowUI(484): TipsManager.ShowBossAttrTips -> TipsAttrUILogic (boss attributes); TipsAttrUILogic closes 477 and 484
+	public const int BossAttrTipsUI = 484;
+	// ShowUI(485): TipsManager.ShowStarSoulTips -> CommonItemTipsUILogic on the star-soul item tip
+	public const int StarSoulItemTipsUI = 485;
+	// ShowUI(491): LingGangAccumlatePanel.cs:587 LingGangAccumlatePanel.CanCGXuLing -> Level2PwdUnLockUILogic
+	public const int Level2PwdUnLockUILogic = 491;
+	// Title(497): LingGangMainUI.cs:108 LingGangMainUI.InitInspect -> LingGangMainUI
+	public const int LingGangMainPanel = 497;
+	// CloseUI(506): DestinyUI.cs:567 DestinyUI.OnClickClose -> DestinyUI
+	public const int DestinyUI = 506;
+	// ShowUI(517): TipsManager.cs:1196 TipsManager.ShowBulkBuyTips -> BulkBuyTipsUILogic
+	public const int BulkBuyTipsUI = 517;
+	// ShowUI(519): FunctionMenuItem.MarryBtnOnClick -> marry main window; MarryInfoUILogic closes 519
+	public const int MarryInfoUILogic = 519;
+	// Title(584): XiLianFuBenEnterUI.cs:29 XiLianFuBenEnterUI.Init -> XiLianFuBenEnterUI
+	public const int XiLianFuBenEnterUI = 584;
+	// Title(585): CombatPetUI.cs:79 CombatPetUI.Init -> CombatPetUI
+	public const int CombatPetUI = 585;
+	// ShowUI(591): TipsManager.ShowWarPetSkillTips -> SkillTips of a war pet skill
+	public const int WarPetSkillTips = 591;
+	// ShowUI(612): FunctionMenuItem.JiLingBtnOnClick -> JiLing window (JiLingUILogic: Event_JiLingAttrShowType)
+	public const int JiLingUILogic = 612;
+	// UICommonTitle.Init(625): DiamondMainPanel; FunctionMenuItem.DiaBtnOnClick ShowUI(625)
+	public const int DiamondMainPanel = 625;
+	// ShowUI(627): FunctionMenuItem.ShenWangDianBtnOnClick; ShenWangDianMainLogic.Btn_Close_OnClick closes 627
+	public const int ShenWangDianMainUI = 627;
+	// UICommonTitle.Init(628): ShenYuUILogic; GameMenuItem ShowUI(628)
+	public const int ShenYuUILogic = 628;
+	// CloseUI(631): ShenWangZhanLingLogic.cs:320 ShenWangZhanLingLogic.OnCloseBtnClick -> ShenWangZhanLingLogic
+	public const int ShenWangZhanLingLogic = 631;
+	// CloseUI(652): QiYuanBaoGeUILogic.cs:193 QiYuanBaoGeUILogic.OnClickClose -> QiYuanBaoGeUILogic
+	public const int QiYuanBaoGeUI = 652;
+	// UICommonTitle.Init(654): GuShenUILogic; FunctionMenuItem.GuShenBtnOnClick ShowUI(654)
+	public const int GuShenUI = 654;
+	// ShowUI(656): TipsManager.cs:1376 TipsManager.ToPopGuShenEquipTip -> TipGuShenEquip
+	public const int TipGuShenEquip = 656;
+	// ShowUI(658): TipsManager.cs:1346 TipsManager.ToPopGuShenItemTip -> TipGuShenItem
+	public const int TipGuShenItem = 658;
+	// ShowUI(662): TipsManager.cs:1407 TipsManager.ToPopGuShenDiamondEquipTip -> TipGuShenDiamondEquip
+	public const int TipGuShenDiamondEquip = 662;
+	// Title(668): CollectSuitUILogic.cs:71 CollectSuitUILogic.InitInspector -> CollectSuitUILogic
+	public const int CollectSuitUILogic = 668;
+	// UICommonTitle.Init(701): YuanShenMainUI; FunctionMenuItem.HuaShenBtnOnClick ShowUI(701)
+	public const int YuanShenMainUI = 701;
+	// Title(812): GuiZeLingYuUI.cs:99 GuiZeLingYuUI.InitInspector -> GuiZeLingYuUI
+	public const int GuiZeLingYuUI = 812;
+	// Title(825): HuiJi.cs:87 HuiJiLogic.InitSpr -> HuiJiLogic
+	public const int HUIJIPANEL = 825;
+	// ShowUI(843): TipsManager.cs:827 TipsManager.ShowNewSkillTips -> NewSkillIcon
+	public const int NewSkillIcon = 843;
+	// Title(844): LongHunUILogic.cs:141 LongHunUILogic.InitInspector -> LongHunUILogic
+	public const int LongHunUILogic = 844;
+	// ShowUI(860): PlayerInfoBoardLogic.OnOpenDaWanKaClick -> QQ DaWanKa privilege window (QQDaWanKaPrivilegeItem closes 309 inside it)
+	public const int QQDaWanKaUI = 860;
+	// ShowUI(861): PlayerInfoBoardLogic.OnOpenQQDaTingClick -> QQ game hall window
+	public const int QQDaTingUI = 861;
+	// ---- 其余界面 ----
 	public const int AchievementNotify = 1;
 	public const int AchievementPanel = 2;
 	public const int AchievementShare = 3;
@@ -20,40 +196,22 @@ public static class UIInfo
 	public const int ActivityBoardUI = 13;
 	public const int ActivityBuyMiddleUI = 14;
 	public const int ActivityGroupBuyFightingUI = 15;
-	public const int ActivityItemDetailUI = 16;
-	public const int ActivityMain = 17;
-	public const int ActivityMainUI = 18;
-	public const int ActivityPanel = 19;
 	public const int ActivityPrayPanel = 20;
 	public const int ActivityPrayShopTip = 21;
-	public const int ActivityPrayShowPanel = 22;
-	public const int ActivityUI = 23;
 	public const int ActivityYuYueSuccessPanel = 24;
 	public const int AcTreasHuntMainUI = 25;
 	public const int AcWarGod_ItemLackUI = 26;
 	public const int AddFriend_AddOrDel_UI = 27;
-	public const int AngelLevelUp = 28;
 	public const int AniLevelUpCurLayerPanel = 29;
-	public const int ArtifactPanel = 30;
-	public const int ArtifactUI = 31;
-	public const int ArtificePopSystem = 32;
 	public const int AuctionBuyTip = 33;
 	public const int AuctionPanel = 34;
 	public const int AuctionPanelUI = 35;
 	public const int AuctionPasswordUI = 36;
-	public const int AuctionUI = 37;
 	public const int AutoPkMainPanel = 38;
 	public const int BackPackUIPanel = 39;
-	public const int BAG = 40;
-	public const int BAG_PANEL = 41;
 	public const int BAG_POPUIBASE = 42;
 	public const int BAG_SETUP_POP = 43;
 	public const int BAG_STRENGTH = 44;
-	public const int BAGMAINPLAYERSHOW = 45;
-	public const int BagsUI = 46;
-	public const int BagUI = 47;
-	public const int BaiWanJiJieUI2 = 48;
-	public const int BaoWuBuyPanel = 49;
 	public const int BaoWuGiftDescripPanel = 50;
 	public const int BattlefieldCampUI = 51;
 	public const int BindGoldExchange = 52;
@@ -68,49 +226,22 @@ public static class UIInfo
 	public const int BossRankPanelNew = 61;
 	public const int BossRankUI = 62;
 	public const int BrawlCSUI = 63;
-	public const int BulkBuyTipsUI = 64;
 	public const int BuyMoneySuggestPanel = 65;
 	public const int BuyUI = 66;
 	public const int BuyYuanBaoPanel = 67;
-	public const int BZYTipsUI = 68;
 	public const int CardGameMainPanel = 69;
 	public const int CardsExpandPanel = 70;
-	public const int CardTreasureHunt = 71;
-	public const int CardTreasureUI = 72;
-	public const int CashTip = 73;
 	public const int CBTQFuliPanel = 74;
-	public const int CGUIInputNewUI = 75;
-	public const int ChangeGuildNameUI = 76;
-	public const int ChangeJobSkillTip = 77;
-	public const int ChangeJobUI = 78;
-	public const int ChangeMenPaiUI = 79;
-	public const int ChangeMoneyTips = 80;
-	public const int ChangeNameInfo = 81;
-	public const int ChangePlayerNameUI = 82;
-	public const int CHANGETITLEPANEL = 83;
 	public const int ChickenLittleDailyMission = 84;
-	public const int ChickenLittleHelpTips = 85;
-	public const int ChickenLittleHowToPlayPanel = 86;
 	public const int ChickenLittleMysteriousGift = 87;
-	public const int ChickenLittleMysteriousGiftPanel = 88;
-	public const int ChickenLittleUI = 89;
 	public const int ChiJiEndUI = 91;
-	public const int ChongJiFanliUI = 92;
 	public const int CHONGZHI = 93;
 	public const int ChooseYiBaoUI = 94;
 	public const int CollectUI = 95;
-	public const int COMBATNUMBER = 96;
 	public const int CombatPetEquipDecomposeUI = 97;
-	public const int CombatPetEquipPanel = 98;
-	public const int CombatPetEquipStrengthenBase = 99;
-	public const int CombatPetEquipStrengthenUI = 100;
 	public const int CombatPetEquipUI = 101;
 	public const int CombatPetSoulPanel = 102;
-	public const int CommonEquipTipsUI = 103;
-	public const int CommonItemTipsUI = 104;
-	public const int ComposeDescribePanel = 105;
 	public const int ConnectError_UI = 106;
-	public const int ConnectingUI = 107;
 	public const int CopyScenePanel = 108;
 	public const int CopySceneTargetUI = 109;
 	public const int CoupleTestIconPanel = 110;
@@ -121,73 +252,37 @@ public static class UIInfo
 	public const int DestinyUI_NatalChart = 115;
 	public const int Diamond_UI = 116;
 	public const int DiamondActivityShopUI = 117;
-	public const int DiamondCompoundPanel = 118;
 	public const int DiamondHomeText = 119;
 	public const int DiamondShopWithBuy = 120;
 	public const int DiamondShow = 121;
 	public const int DorveraFaMoKu = 122;
 	public const int DorveraFaMoKuRankUI = 123;
-	public const int DrawItemRewardShowPanel = 124;
-	public const int DrawSelectItemUI = 125;
 	public const int EndStoryUI = 126;
 	public const int EnterGameNew = 127;
-	public const int EnterSceneMission = 128;
-	public const int EQUIPDECOMPOSEPANEL = 129;
 	public const int EquipEnhancePanel = 130;
 	public const int EquipTransferPanel = 131;
 	public const int ErrorUI_UI = 132;
 	public const int ExChangeArtifactAlert = 133;
-	public const int ExchangePanel = 134;
-	public const int ExChangeShopUI = 135;
-	public const int ExchangeShopUI = 136;
 	public const int EXP_BLESSING = 137;
 	public const int ExpCSOpUI = 138;
 	public const int ExpPotionMallPanel = 139;
 	public const int ExShopPanel = 140;
-	public const int FateActivityPanel = 141;
-	public const int FateBreakGetNew = 142;
 	public const int FestivalShopUI = 143;
-	public const int FindAwardPanel = 144;
-	public const int FindExpBallGetExpPanel = 145;
-	public const int FirstRechargePanel = 146;
-	public const int FlowerMainUI = 147;
-	public const int FLowerRetUI = 148;
-	public const int FlowerUI = 149;
 	public const int FormationPanel = 150;
-	public const int FreeBossPanel = 151;
 	public const int FriendContactsUI = 152;
-	public const int FriendNewUI = 153;
 	public const int FriendUI = 154;
 	public const int FuDaiRewardShowPanel = 155;
-	public const int FuncPerTipUI = 156;
-	public const int FunctionForm = 157;
-	public const int FunctionOpenInitPanel = 158;
-	public const int FuwenShowUI = 159;
 	public const int GetActivity = 160;
 	public const int GetDimondTabLabelList = 161;
-	public const int GetModifyWin = 162;
-	public const int GetNewArtifact = 163;
 	public const int GetNewModelUI = 164;
 	public const int GetNewModelUIPanel = 165;
-	public const int GetSkill = 166;
-	public const int GiftMarket_Direct = 167;
-	public const int GodWeaponQGPanel = 169;
-	public const int GodWenPanel = 170;
-	public const int GoldBattle = 171;
 	public const int GoldNotEnoughPanel = 172;
 	public const int GoldRedPackShowPanel = 173;
 	public const int Guide_32 = 174;
-	public const int GuideUI = 175;
 	public const int GuildBattleEnterUI = 176;
-	public const int GuildBattleRules = 177;
 	public const int GuildBlessPanel = 178;
-	public const int GuildBossUI = 179;
-	public const int GuildCreateWindow = 180;
 	public const int GuildFormation = 181;
-	public const int GuildGroupMemTip = 182;
-	public const int GuildHornBuyUI = 183;
 	public const int GuildLuckyPacketUI = 184;
-	public const int GuildMain = 185;
 	public const int GuildManagerPanel = 186;
 	public const int GuildMemberDetailInfo = 187;
 	public const int GuildMemberPop = 188;
@@ -208,74 +303,29 @@ public static class UIInfo
 	public const int GuShenLevelUpUI = 203;
 	public const int GuShenSuitInfoPanel = 204;
 	public const int GuShenTipsCompare = 205;
-	public const int GuShenUI = 206;
 	public const int HCYBShop = 207;
-	public const int HelpTipsUI = 208;
-	public const int HeritagePanel = 209;
-	public const int HonorSelectPanel = 210;
-	public const int HonorUnlockPanel = 211;
 	public const int HornQuickGetUI = 212;
-	public const int Huanying = 213;
-	public const int HUIJIPANEL = 214;
 	public const int HunGeTips = 215;
 	public const int HunliUnlockTipsPanel = 216;
 	public const int IapChargeUI = 217;
 	public const int IllustrationDescribe = 218;
 	public const int ImmortalRankPanel = 219;
-	public const int IngotConsign = 220;
 	public const int InitInfo = 221;
-	public const int InputSceneMirrorPanel = 222;
 	public const int ItemUpStarUI = 223;
 	public const int JEWELRY_SYSTEM_POP = 224;
-	public const int JieChuGuanXi = 225;
-	public const int JieHunLiuCheng = 226;
 	public const int JieSoulStoneForm = 227;
-	public const int JieYuanAttrForm = 228;
 	public const int JieyuanAttrInfoUI = 229;
-	public const int JieyuanDecomposeUI = 230;
-	public const int JieYuanEquipPanel = 231;
-	public const int JieyuanJieSoulUI = 232;
 	public const int JieyuanLevelUI = 233;
-	public const int JieYuanLevelUp = 234;
-	public const int JieyuanLevelUpInfoUI = 235;
-	public const int JieYuanMainUI = 236;
-	public const int JieyuanSetUI = 237;
-	public const int JieYuanSoulPanel = 238;
 	public const int JieYuanStrengthenBase = 239;
 	public const int JieYuanSuitUI = 240;
-	public const int JiLingAllAttrUpTip = 241;
 	public const int JiLingAttrUI = 242;
-	public const int JIPIN = 243;
 	public const int JoinGUildUI = 244;
-	public const int KaiFuActivityTip = 245;
 	public const int KaiFuActivityTipUI = 246;
-	public const int KaiFuActivityUI = 247;
-	public const int KneadFaceUI = 248;
-	public const int KuaFuChiJiMapPanel = 249;
-	public const int LadderEndResUI = 250;
-	public const int LadderSmallResUI = 251;
-	public const int Level2PwdUnLockUILogic = 252;
-	public const int LevelGiftCopySceneUIPanel = 253;
-	public const int LevelUpLabel = 254;
-	public const int LifeSkillUI = 255;
-	public const int LimitSpecialDiscount = 256;
-	public const int LingBaoDecomposeUI = 257;
-	public const int LingGangMainPanel = 258;
 	public const int LingGangUI = 259;
-	public const int LinkUrlMessageBox = 260;
-	public const int LoadingEffect = 261;
 	public const int LoadingWindow = 262;
-	public const int LoginUI = 265;
-	public const int LogoMov = 266;
-	public const int LogOnUI = 168;
-	// 回到登录场景时 LoadingWindow 显示的账号登录界面，就是登录界面（UIPathData 按先登记的 LogOnUI 找它）
-	public const int LoginAccount = LogOnUI;
-	// GCCharListHandler closes the login panel under this name when the role list opens: the login UI too
-	public const int LoginNewPanel = LogOnUI;
 	public const int LoveRingEquipPanel = 267;
 	public const int LuckyRollShowTen = 268;
 	public const int LunHuiHeroListUI = 269;
-	public const int LunHuiLiaoTianUI = 270;
 	public const int MailOperateUi = 271;
 	public const int MainCityScanRookUI = 272;
 	public const int MainPetSoulStoneTabPanel = 273;
@@ -286,184 +336,57 @@ public static class UIInfo
 	public const int MedalForgeUI = 278;
 	public const int MemoryChallengeRewardPanel = 279;
 	public const int MergeActivityPanel = 280;
-	public const int MergeConsumeRankUI = 281;
 	public const int MessageBox = 282;
-	public const int MingGeTips = 283;
-	public const int MiniMapUI = 284;
 	public const int MissionAwardPanel = 285;
-	public const int MissionChap = 286;
 	public const int MissionCompletePanel = 287;
 	public const int MissionPanel = 288;
-	public const int MissionUI = 289;
-	public const int MLDSelectRewardPanel = 290;
-	public const int MondayLuckDrawPanel = 291;
-	public const int MondayLuckDrawShowPanel = 292;
-	public const int MoneyNot = 293;
 	public const int MonsterAttackedUI = 294;
-	public const int MopUpNeedUI = 295;
-	public const int MopUpUI = 296;
 	public const int MosaicForm = 297;
-	public const int MoveUI = 298;
 	public const int name = 299;
-	public const int NationalDayActivityUI = 300;
-	public const int NavigationUI = 301;
-	public const int NewDreamShop = 302;
-	public const int NewSkillIcon = 303;
 	public const int NewTitleUnlockPanel = 304;
 	public const int NpcDialogUI = 305;
-	public const int ObjectAdaption = 306;
 	public const int OCSliverShopUI = 307;
-	public const int OfflineCompetitionDescription = 308;
-	public const int OnHookNewSystemPanel = 309;
 	public const int OpenAddRobMember = 310;
 	public const int OpenDialog = 311;
 	public const int OpenShenQiRenZhuTip = 312;
-	public const int OtherPlayerSummolPartnerUI = 313;
-	public const int OtherRankingUI = 314;
 	public const int PastStudyConfirmUI = 315;
 	public const int PeiShiUIPanel = 316;
 	public const int PetSkillLevelUpPanel = 317;
 	public const int PetSoulPanel = 318;
-	public const int PlayerBagUI = 319;
-	public const int PlayerDetail = 320;
-	public const int PlayerDetailUI = 321;
 	public const int PlayerInfoDlog = 322;
-	public const int POP_TIP_STAR_PICTURE = 323;
 	public const int PopWeddingInvitationPanel = 324;
-	public const int PreDestinyGetArea = 325;
-	public const int PromptBuyCountUI = 326;
-	public const int PuzzlePanel = 327;
-	public const int PuzzleUI = 328;
-	public const int PveCopyEndUI = 329;
-	public const int QiYuanBaoGeRewardUI = 330;
-	public const int QiYuanBaoGeUI = 331;
-	public const int QiYuanPanel = 332;
 	public const int QQConfidantsPanel = 333;
-	public const int QQDaTingUI = 334;
-	public const int QQDaWanKaUI = 335;
-	public const int QualityPanel = 336;
 	public const int RaisePawn = 337;
 	public const int RandomListUI = 338;
 	public const int RealmPanel = 339;
-	public const int Recharge = 340;
-	public const int RechargeBackUI = 341;
-	public const int RechargeNowBox = 342;
 	public const int RechargePanel = 343;
-	public const int RechargeShopUI = 344;
-	public const int RechargeView = 345;
-	public const int ReliveUI = 346;
-	public const int RESOLVEITEMPANEL = 347;
-	public const int RINGTIPS = 348;
-	public const int ROLEBINDMONEY = 349;
-	public const int RoleCultivationUI = 350;
-	public const int RoleDetailsGuShenUI = 351;
-	public const int RoleGuidePromptDialog = 352;
 	public const int RoleInfo = 353;
 	public const int RoleInfoForm = 354;
-	public const int RoleInfoUI = 355;
 	public const int RoleUI = 356;
-	public const int RoleWindow = 357;
-	public const int RongYaoAwakeJJC = 358;
 	public const int SDirPurchaseUI = 359;
-	public const int SealCSOpUI = 360;
-	public const int SearchResult = 361;
-	public const int SelCharCreateSelectRoot = 90;
-	public const int SelectMissionPanel = 362;
-	public const int SelectServerUI = 363;
-	public const int SEVEN_STAR_MAIN_PANEL = 364;
-	public const int ShangCheng = 365;
-	public const int SharePanel = 366;
-	public const int ShendShou_Develop_EquipDetail = 367;
-	public const int ShenShouAddSlotCountPanel = 368;
-	public const int ShenShouDonateNotePanel = 369;
-	public const int ShenShouWeaponItemSellPanel = 370;
-	public const int ShenWangDianMainUI = 371;
-	public const int ShenWangZhanLingBuyTip = 372;
-	public const int ShilnUnlock = 373;
-	public const int ShilnUnlock2 = 374;
-	public const int SHOP_TIP_SELLITEM = 375;
 	public const int ShopBuy = 376;
 	public const int ShopHintUI = 377;
-	public const int ShopPanel = 378;
-	public const int ShopTypeCountPanel = 379;
-	public const int ShopUI = 380;
-	public const int ShouHuCardPanel = 381;
-	public const int SkyBookEquipCmpPanel = 382;
-	public const int SkyBookEquipListPanel = 383;
 	public const int SkyBookPanel = 384;
-	public const int SMDTianCiHongFuPanel = 385;
 	public const int SoulPowerPanel = 386;
-	public const int SparPanel = 387;
-	public const int STAR_ATTRIBUTE = 388;
-	public const int StarSecretLevelUpUI = 389;
-	public const int StarSoulRoll = 390;
-	public const int StarSoulUI = 391;
-	public const int StarSoulUnlockPanel = 392;
 	public const int StarTreasureBoxTipUI = 393;
-	public const int StepRewardActivityShowUI = 394;
-	public const int StockCharacteristics = 395;
-	public const int StorageMainUI = 396;
-	public const int StoryTalkAutoBattleInfo = 397;
-	public const int SuitCollectUI = 398;
-	public const int SystemSettingUI = 399;
 	public const int SystemTipsUI = 400;
 	public const int TakePhoto = 401;
 	public const int TaozhuangReplacingUI = 402;
-	public const int TattooTagPanel = 403;
-	public const int TeamCopyUI = 404;
-	public const int TeamRobotMemberUI = 405;
-	public const int TeamRootUI = 406;
-	public const int TeamRootUILogic = 407;
-	public const int TeamToCopySceneConfirmUI = 408;
-	public const int TeamUI = 409;
-	public const int TheNatalChartUI = 410;
-	public const int TianJiBaoHePanel = 411;
-	public const int TipAcRedBag = 412;
-	public const int TipBenYuanEquipCompare = 413;
 	public const int TipBossEquip = 414;
-	public const int TipEmotion = 415;
-	public const int TipEquipUI = 416;
 	public const int TipEquipUIPanel = 417;
-	public const int TipGotoWorldBossUI = 418;
-	public const int TipGuShenItem = 419;
 	public const int TipMessageBox = 420;
 	public const int TipOldGodEquip = 421;
-	public const int TipRecharge = 422;
-	public const int TipShengLingSkill = 423;
-	public const int TipShengLingSpecail = 424;
 	public const int TipSkillPanel = 425;
 	public const int TipsUI = 426;
-	public const int TipTeZhiItem = 427;
-	public const int TipTeZhiSkill = 428;
-	public const int TipWorldServer = 429;
-	public const int TitlesInAchvPanel = 430;
-	public const int TmpBag = 431;
-	public const int TongGongSpeedErrorAlert = 432;
-	public const int TreasureActivity = 433;
 	public const int TreasureHuntMainUI = 434;
-	public const int TreasureShowUI = 435;
-	public const int UI_ATR = 436;
-	public const int UI_FirstBattlePanel = 437;
 	public const int UI_Mail = 438;
-	public const int UI_MapMarked = 439;
-	public const int UI_MoreFunctionList = 440;
-	public const int UI_NewSkillModule = 441;
-	public const int UI_QAndA = 442;
-	public const int UI_Survey = 443;
-	public const int UIBattleList = 444;
 	public const int UIChangeGuildNameNew = 445;
 	public const int UICreateTeam = 446;
-	public const int UIEquipRing = 447;
-	public const int UIExitConfirm = 448;
-	public const int UIGoodsDetailsPopUpControl = 449;
-	public const int UnBindMoneyTab = 450;
-	public const int UnionMainPanel = 451;
 	public const int UNLOCK_PANEL = 452;
 	public const int ViewShareImagePanel = 453;
 	public const int Vip = 454;
 	public const int VipBuyUI = 455;
 	public const int VipIntroductionUI = 456;
-	public const int VIPMainPanel = 457;
 	public const int VipPanel = 458;
 	public const int VipPriceUI = 459;
 	public const int VipProbationUI = 460;
@@ -474,47 +397,269 @@ public static class UIInfo
 	public const int WAREHOUSE_ITEMLIST = 465;
 	public const int WarPatternPanel = 466;
 	public const int WarPetEquipSynthesisPanel = 467;
-	public const int WeddingActivityPanel = 468;
 	public const int WeekPlanUI = 469;
-	public const int WelfareActivityUI = 470;
-	public const int WingCoatPlotUILogic = 471;
 	public const int WingPanel2 = 472;
-	public const int WingUI = 473;
-	public const int WinPvPContestMain = 474;
 	public const int WinShowNewFashion = 475;
-	public const int WishingStarUI = 476;
-	public const int WishUI = 477;
 	public const int WoMenJieHunBa = 478;
 	public const int WonderfulActivityUIPanel = 479;
 	public const int WorldBoss = 480;
 	public const int WorldBossArea = 481;
-	public const int WorldBossFreeAndPersonUI = 482;
 	public const int WorldBossOldPanel = 483;
-	public const int WorldCupShopUI = 484;
-	public const int WorldServerUI = 485;
 	public const int WuNvUI = 486;
-	public const int XianShiMiaoSha = 487;
 	public const int XianShiMiaoSha2 = 488;
 	public const int XianShiQiangGouUI = 489;
-	public const int XianShiTeMaiLogicUI = 490;
-	public const int XingHunType = 491;
-	public const int XingYunBuQi = 492;
-	public const int XinHunDaJi = 493;
-	public const int XMasFuliPanel = 494;
 	public const int XYMainPanel = 495;
 	public const int YuanBaoExChangeTip = 496;
-	public const int YuanBaoPanel = 497;
-	public const int YuanBaoTouZiPanel = 498;
 	public const int YuanShenTips = 499;
-	public const int YueKaPanel = 500;
 	public const int YunGouJinBiGame = 501;
-	public const int YuYueChengGong = 502;
-	public const int YVipPanel = 503;
 	public const int ZhanBuUI = 504;
-	public const int ZhanJiaPaintingBuyLevel = 505;
-	public const int ZhanJiaPaintingBuyPanel = 506;
-	public const int ZhanJiaPaintingRewardPreview = 507;
-	public const int ZhuanJingFenJie = 508;
 	public const int ZhuanJingFenJieBag = 509;
-	public const int ZhuanJingResetTipsUI = 510;
+	public const int ActivityItemDetailUI = 3000;
+	public const int ActivityMain = 3001;
+	public const int ActivityMainUI = 3002;
+	public const int ActivityPanel = 3003;
+	public const int ActivityPrayShowPanel = 3004;
+	public const int AngelLevelUp = 3005;
+	public const int ArtifactPanel = 3006;
+	public const int ArtificePopSystem = 3007;
+	public const int BAG_PANEL = 3008;
+	public const int BAGMAINPLAYERSHOW = 3009;
+	public const int BagsUI = 3010;
+	public const int BaiWanJiJieUI2 = 3012;
+	public const int BaoWuBuyPanel = 3013;
+	public const int BZYTipsUI = 3014;
+	public const int CardTreasureHunt = 3015;
+	public const int CardTreasureUI = 3016;
+	public const int CashTip = 3017;
+	public const int CGUIInputNewUI = 3018;
+	public const int ChangeGuildNameUI = 3019;
+	public const int ChangeJobSkillTip = 3020;
+	public const int ChangeMenPaiUI = 3021;
+	public const int ChangeMoneyTips = 3022;
+	public const int ChangeNameInfo = 3023;
+	public const int ChangePlayerNameUI = 3024;
+	public const int CHANGETITLEPANEL = 3025;
+	public const int ChickenLittleHelpTips = 3026;
+	public const int ChickenLittleHowToPlayPanel = 3027;
+	public const int ChickenLittleMysteriousGiftPanel = 3028;
+	public const int ChickenLittleUI = 3029;
+	public const int ChongJiFanliUI = 3030;
+	public const int COMBATNUMBER = 3031;
+	public const int CombatPetEquipPanel = 3032;
+	public const int CombatPetEquipStrengthenBase = 3033;
+	public const int CombatPetEquipStrengthenUI = 3034;
+	public const int ComposeDescribePanel = 3035;
+	public const int ConnectingUI = 3036;
+	public const int DrawItemRewardShowPanel = 3037;
+	public const int DrawSelectItemUI = 3038;
+	public const int EnterSceneMission = 3039;
+	public const int EQUIPDECOMPOSEPANEL = 3040;
+	public const int ExchangePanel = 3041;
+	public const int ExChangeShopUI = 3042;
+	public const int FateActivityPanel = 3043;
+	public const int FateBreakGetNew = 3044;
+	public const int FindAwardPanel = 3045;
+	public const int FindExpBallGetExpPanel = 3046;
+	public const int FlowerMainUI = 3047;
+	public const int FLowerRetUI = 3048;
+	public const int FlowerUI = 3049;
+	public const int FreeBossPanel = 3050;
+	public const int FriendNewUI = 3051;
+	public const int FuncPerTipUI = 3052;
+	public const int FunctionForm = 3053;
+	public const int FunctionOpenInitPanel = 3054;
+	public const int FuwenShowUI = 3055;
+	public const int GetModifyWin = 3056;
+	public const int GetNewArtifact = 3057;
+	public const int GetSkill = 3058;
+	public const int GiftMarket_Direct = 3059;
+	public const int GodWeaponQGPanel = 3060;
+	public const int GodWenPanel = 3061;
+	public const int GoldBattle = 3062;
+	public const int GuideUI = 3063;
+	public const int GuildBattleRules = 3064;
+	public const int GuildBossUI = 3065;
+	public const int GuildCreateWindow = 3066;
+	public const int GuildGroupMemTip = 3067;
+	public const int GuildHornBuyUI = 3068;
+	public const int HelpTipsUI = 3069;
+	public const int HeritagePanel = 3070;
+	public const int HonorSelectPanel = 3071;
+	public const int HonorUnlockPanel = 3072;
+	public const int Huanying = 3073;
+	public const int IngotConsign = 3074;
+	public const int InputSceneMirrorPanel = 3075;
+	public const int JieChuGuanXi = 3076;
+	public const int JieHunLiuCheng = 3077;
+	public const int JieYuanAttrForm = 3078;
+	public const int JieyuanDecomposeUI = 3079;
+	public const int JieYuanEquipPanel = 3080;
+	public const int JieyuanJieSoulUI = 3081;
+	public const int JieYuanLevelUp = 3082;
+	public const int JieyuanLevelUpInfoUI = 3083;
+	public const int JieYuanMainUI = 3084;
+	public const int JieyuanSetUI = 3085;
+	public const int JieYuanSoulPanel = 3086;
+	public const int JiLingAllAttrUpTip = 3087;
+	public const int JIPIN = 3088;
+	public const int KaiFuActivityTip = 3089;
+	public const int KaiFuActivityUI = 3090;
+	public const int KuaFuChiJiMapPanel = 3091;
+	public const int LadderEndResUI = 3092;
+	public const int LadderSmallResUI = 3093;
+	public const int LevelGiftCopySceneUIPanel = 3094;
+	public const int LevelUpLabel = 3095;
+	public const int LifeSkillUI = 3096;
+	public const int LimitSpecialDiscount = 3097;
+	public const int LingBaoDecomposeUI = 3098;
+	public const int LinkUrlMessageBox = 3099;
+	public const int LoadingEffect = 3100;
+	public const int LoginUI = 3101;
+	public const int LogoMov = 3102;
+	public const int LunHuiLiaoTianUI = 3103;
+	public const int MergeConsumeRankUI = 3104;
+	public const int MingGeTips = 3105;
+	public const int MissionChap = 3106;
+	public const int MissionUI = 3107;
+	public const int MLDSelectRewardPanel = 3108;
+	public const int MondayLuckDrawPanel = 3109;
+	public const int MondayLuckDrawShowPanel = 3110;
+	public const int MoneyNot = 3111;
+	public const int MopUpNeedUI = 3112;
+	public const int MopUpUI = 3113;
+	public const int MoveUI = 3114;
+	public const int NationalDayActivityUI = 3115;
+	public const int NavigationUI = 3116;
+	public const int NewDreamShop = 3117;
+	public const int ObjectAdaption = 3118;
+	public const int OfflineCompetitionDescription = 3119;
+	public const int OnHookNewSystemPanel = 3120;
+	public const int OtherPlayerSummolPartnerUI = 3121;
+	public const int OtherRankingUI = 3122;
+	public const int PlayerBagUI = 3123;
+	public const int PlayerDetail = 3124;
+	public const int PlayerDetailUI = 3125;
+	public const int POP_TIP_STAR_PICTURE = 3126;
+	public const int PreDestinyGetArea = 3127;
+	public const int PromptBuyCountUI = 3128;
+	public const int PuzzlePanel = 3129;
+	public const int PuzzleUI = 3130;
+	public const int PveCopyEndUI = 3131;
+	public const int QiYuanBaoGeRewardUI = 3132;
+	public const int QiYuanPanel = 3133;
+	public const int QualityPanel = 3134;
+	public const int Recharge = 3135;
+	public const int RechargeBackUI = 3136;
+	public const int RechargeNowBox = 3137;
+	public const int RechargeShopUI = 3138;
+	public const int RechargeView = 3139;
+	public const int ReliveUI = 3140;
+	public const int RESOLVEITEMPANEL = 3141;
+	public const int RINGTIPS = 3142;
+	public const int ROLEBINDMONEY = 3143;
+	public const int RoleCultivationUI = 3144;
+	public const int RoleDetailsGuShenUI = 3145;
+	public const int RoleGuidePromptDialog = 3146;
+	public const int RoleInfoUI = 3147;
+	public const int RoleWindow = 3148;
+	public const int RongYaoAwakeJJC = 3149;
+	public const int SealCSOpUI = 3150;
+	public const int SearchResult = 3151;
+	public const int SelectMissionPanel = 3152;
+	public const int SelectServerUI = 3153;
+	public const int SEVEN_STAR_MAIN_PANEL = 3154;
+	public const int ShangCheng = 3155;
+	public const int SharePanel = 3156;
+	public const int ShendShou_Develop_EquipDetail = 3157;
+	public const int ShenShouAddSlotCountPanel = 3158;
+	public const int ShenShouDonateNotePanel = 3159;
+	public const int ShenShouWeaponItemSellPanel = 3160;
+	public const int ShenWangZhanLingBuyTip = 3161;
+	public const int ShilnUnlock = 3162;
+	public const int ShilnUnlock2 = 3163;
+	public const int SHOP_TIP_SELLITEM = 3164;
+	public const int ShopPanel = 3165;
+	public const int ShopTypeCountPanel = 3166;
+	public const int ShopUI = 3167;
+	public const int SkyBookEquipCmpPanel = 3168;
+	public const int SkyBookEquipListPanel = 3169;
+	public const int SMDTianCiHongFuPanel = 3170;
+	public const int SparPanel = 3171;
+	public const int STAR_ATTRIBUTE = 3172;
+	public const int StarSecretLevelUpUI = 3173;
+	public const int StarSoulRoll = 3174;
+	public const int StarSoulUI = 3175;
+	public const int StarSoulUnlockPanel = 3176;
+	public const int StepRewardActivityShowUI = 3177;
+	public const int StockCharacteristics = 3178;
+	public const int StorageMainUI = 3179;
+	public const int StoryTalkAutoBattleInfo = 3180;
+	public const int SuitCollectUI = 3181;
+	public const int SystemSettingUI = 3182;
+	public const int TattooTagPanel = 3183;
+	public const int TeamCopyUI = 3184;
+	public const int TeamRobotMemberUI = 3185;
+	public const int TeamRootUI = 3186;
+	public const int TeamRootUILogic = 3187;
+	public const int TeamToCopySceneConfirmUI = 3188;
+	public const int TeamUI = 3189;
+	public const int TheNatalChartUI = 3190;
+	public const int TianJiBaoHePanel = 3191;
+	public const int TipAcRedBag = 3192;
+	public const int TipEmotion = 3193;
+	public const int TipEquipUI = 3194;
+	public const int TipGotoWorldBossUI = 3195;
+	public const int TipRecharge = 3196;
+	public const int TipShengLingSkill = 3197;
+	public const int TipShengLingSpecail = 3198;
+	public const int TipTeZhiItem = 3199;
+	public const int TipTeZhiSkill = 3200;
+	public const int TipWorldServer = 3201;
+	public const int TitlesInAchvPanel = 3202;
+	public const int TmpBag = 3203;
+	public const int TongGongSpeedErrorAlert = 3204;
+	public const int TreasureActivity = 3205;
+	public const int TreasureShowUI = 3206;
+	public const int UI_ATR = 3207;
+	public const int UI_FirstBattlePanel = 3208;
+	public const int UI_MapMarked = 3209;
+	public const int UI_MoreFunctionList = 3210;
+	public const int UI_QAndA = 3211;
+	public const int UI_Survey = 3212;
+	public const int UIBattleList = 3213;
+	public const int UIEquipRing = 3214;
+	public const int UIExitConfirm = 3215;
+	public const int UIGoodsDetailsPopUpControl = 3216;
+	public const int UnBindMoneyTab = 3217;
+	public const int UnionMainPanel = 3218;
+	public const int WeddingActivityPanel = 3219;
+	public const int WelfareActivityUI = 3220;
+	public const int WingCoatPlotUILogic = 3221;
+	public const int WinPvPContestMain = 3222;
+	public const int WishingStarUI = 3223;
+	public const int WishUI = 3224;
+	public const int WorldBossFreeAndPersonUI = 3225;
+	public const int WorldCupShopUI = 3226;
+	public const int WorldServerUI = 3227;
+	public const int XianShiMiaoSha = 3228;
+	public const int XianShiTeMaiLogicUI = 3229;
+	public const int XingHunType = 3230;
+	public const int XingYunBuQi = 3231;
+	public const int XinHunDaJi = 3232;
+	public const int XMasFuliPanel = 3233;
+	public const int YuanBaoPanel = 3234;
+	public const int YuanBaoTouZiPanel = 3235;
+	public const int YueKaPanel = 3236;
+	public const int YuYueChengGong = 3237;
+	public const int YVipPanel = 3238;
+	public const int ZhanJiaPaintingBuyLevel = 3239;
+	public const int ZhanJiaPaintingBuyPanel = 3240;
+	public const int ZhanJiaPaintingRewardPreview = 3241;
+	public const int ZhuanJingFenJie = 3242;
+	public const int ZhuanJingResetTipsUI = 3243;
+	public const int BagUI = BAG;
+	// 回到登录场景时 LoadingWindow 显示的账号登录界面，就是登录界面（UIPathData 按先登记的 LogOnUI 找它）
+	public const int LoginAccount = LogOnUI;
+	// GCCharListHandler closes the login panel under this name when the role list opens: the login UI too
+	public const int LoginNewPanel = LogOnUI;
 }
