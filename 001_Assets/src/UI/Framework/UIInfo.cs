@@ -26,10 +26,26 @@ public static class UIInfo
 	public const int WingUI = 48;
 	// UICommonTitle.Init(49): TattooPanel; FunctionMenuItem.EquipBtnOnClick ShowUI(49)
 	public const int TattooPanel = 49;
+	// Title(68): OtherPlayerPropertyUILogic.cs:90 OtherPlayerPropertyUILogic.InitInspector -> OtherPlayerPropertyUILogic
+	public const int OtherPlayerPropertyUILogic = 68;
+	// CloseUI(71): MissionCompleteLogic.cs:32 MissionCompleteLogic.CloseUI -> MissionCompleteLogic
+	public const int MissionCompletePanel = 71;
+	// ShowUI(72): MissionCompleteLogic.cs:38 MissionCompleteLogic.CloseUI -> EndStoryUILogic
+	public const int EndStoryUILogic = 72;
 	// ShowUI(73): FunctionMenuItem.GameSetBtnOnClick; ActivityUtils ShowUI(73) fires Event_GotoCombatSetPanel, which GameSetUpLogic handles -> settings window
 	public const int GameSetUpLogic = 73;
+	// CloseUI(75): RelifeUILogic.cs:623 RelifeUILogic.CloseRelifeUI -> RelifeUILogic
+	public const int RelifeUILogic = 75;
 	// ShowUI(77): FunctionMenuItem.PersionBtnOnClick, PlayerInfoBoardLogic.OnClick (head), C key -> character/bag window; GetUIByUIInfo(77).GetComponent<UIBagCtrl>, UIBagCtrl.OnClickCloseBackPack closes UIInfo.BAG
 	public const int BAG = 77;
+	// Title(80): PopBatchUsed.cs:226 PopBatchUsed.SetAttributes -> PopBatchUsed
+	public const int PopBatchUsed = 80;
+	// CloseUI(81): GC_DeleteTmpItemHandler, Obj_MainPlayer.UpdateTmpBagRemainTime close it when the temporary bag is empty -> temporary bag
+	public const int TmpBag = 81;
+	// ShowUI(82): MissionShortCutItem.OnMissionItemClick, SwitchMissionTeamUILogic Q key -> mission window (MissionLogic: Event_SetMissionListSelect)
+	public const int MissionPanel = 82;
+	// CloseUI(85): ItemMissionLogic.cs:169 ItemMissionLogic.OnSubmitClick -> ItemMissionLogic
+	public const int ItemMissionLogic = 85;
 	// UICommonTitle.Init(86): CardTreasureHuntPanel; FunctionMenuItem.LingPuBtnOnClick ShowUI(86)
 	public const int CardTreasureHuntPanel = 86;
 	// Title(89): SevenStarUILogic.cs:102 SevenStarUILogic.InitInspector -> SevenStarUILogic
@@ -38,16 +54,26 @@ public static class UIInfo
 	public const int SelCharCreateSelectRoot = 90;
 	// ShowUI(92): FunctionMenuItem.ZuoJiBtnOnClick -> mount/pet window (Event_JumpZuoJiShouHun: PetTrainUILogic)
 	public const int PetTrainUILogic = 92;
+	// CloseUI(96): AddOrDelPanelLogic.cs:159 AddOrDelPanelLogic.CloseUI -> AddOrDelPanelLogic
+	public const int AddOrDelPanelLogic = 96;
 	// ShowUI(98): FunctionMenuItem.GuildBtnOnClick -> guild list; GuildListPanel closes 98
 	public const int GuildListPanel = 98;
+	// Title(99): CreatGuildPanel.cs:50 CreatGuildPanel.InitInspector -> CreatGuildPanel
+	public const int CreatGuildPanel = 99;
 	// ShowUI(100): EventQueueUILogic -> guild main window (GuildChooseTabUI, its tabs base 1500)
 	public const int GuildMain = 100;
+	// ShowUI(105): GuildMemberItem.cs:255 GuildMemberItem.GuildMemberItemBtnOnClick -> GuildMemberPopTip
+	public const int GuildMemberPop = 105;
 	// ShowUI(107): MiniMapLogic.AuctionBtnonClick -> auction (NewAuctionUIControl: Event_JumpWantSaleUIStep0; its base 500)
 	public const int AuctionUI = 107;
+	// CloseUI(124): RealRecordPanelLogic.cs:42 RealRecordPanelLogic.OnCloseClick -> RealRecordPanelLogic
+	public const int RealRecordPanelLogic = 124;
 	// ShowUI(125): TowerPanel.cs:1205 TowerPanel.JumpTeamUI -> MyTeamUILogic
 	public const int MyTeamUILogic = 125;
 	// ShowUI(128): GameMenuItem.ShowTongTianTa -> tower (TowerPanel: Event_FirstFunOpenTower)
 	public const int TowerPanel = 128;
+	// CloseUI(129): TowerCountDownEnterPanel.ClosePanel; GCCopySceneStartHandler ShowUI(129) fires Event_UpdateTowerCountDownEnterPanel
+	public const int TowerCountDownEnterPanel = 129;
 	// Title(134): RankUILogic.cs:97 RankUILogic.Awake -> RankUILogic
 	public const int RankUILogic = 134;
 	// CloseUI(135): PvPContestPanel.cs:313 PvPContestPanel.UpdateTime -> PvPContestPanel
@@ -56,42 +82,164 @@ public static class UIInfo
 	public const int ActivityUI = 142;
 	// CloseUI(147): RosefinchUILogic.cs:259 RosefinchUILogic.CloseUIBtnOnClick -> RosefinchUILogic
 	public const int RosefinchUILogic = 147;
+	// CloseUI(148): PopStrMsg.cs:132 PopStrMsg.ClosePopStrMsgUI -> PopStrMsg
+	public const int PopStrMsg = 148;
+	// CloseUI(149): PopTipImpact.cs:326 PopTipImpact.ClosePopImpactUI -> PopTipImpact
+	public const int PopTipImpact = 149;
+	// CloseUI(151): GuildDinnerUI.cs:232 GuildDinnerUI.OnClickEnterGuildSceneBtn -> GuildDinnerUI
+	public const int GuildDinnerUI = 151;
+	// CloseUI(156): GuildCretorTip.cs:92 GuildCretorTip.ClosePopEquipUI -> GuildCretorTip
+	public const int GuildCretorTip = 156;
+	// CloseUI(157): PopTipGetPath.cs:197 PopTipGetPath.ClosePopGetPathUI -> PopTipGetPath
+	public const int PopTipGetPath = 157;
+	// ShowUI(158): TipsBtnItem.ItemFriendBtnOnClick, MarryInfoUILogic -> friend window (FriendPanel in FriendNewUI/: Event_OnDiamondTabSelect, its tabs base 900)
+	public const int FriendNewUI = 158;
 	// ShowUI(159): MiniMapLogic.ShopJiFenBtnOnClick, ShopHelper.OpenShopBuyItemById -> ShopJiFenOnlyPanel (Event_ExShopOpenTab)
 	public const int ShopJiFenOnlyPanel = 159;
+	// CloseUI(162): IntegralUILogic.cs:228 IntegralUILogic.CLoseUIBtnOnClick -> IntegralUILogic
+	public const int IntegralUILogic = 162;
+	// CloseUI(163): IntegralUILogic.cs:256 TipIntegral.CloseUIBtnOnClick -> TipIntegral
+	public const int TipIntegral = 163;
+	// Title(166): TipInvite.cs:35 TipInvite.InitAttr -> TipInvite
+	public const int TipInvite = 166;
+	// Title(167): PK-_____.cs:106 TipPkState.InitAttr -> TipPkState
+	public const int TipPkState = 167;
 	// ShowUI(168): LoginUI -> login window
 	public const int LogOnUI = 168;
+	// Title(169): GuildFormationUpgradeUI.cs:98 GuildFormationUpgradeUI.Awake -> GuildFormationUpgradeUI
+	public const int GuildFormationUpgradeUI = 169;
+	// CloseUI(170): GuildBattleEndUI.cs:161 GuildBattleEndUILogic.OnExit -> GuildBattleEndUILogic
+	public const int GuildBattleEndUILogic = 170;
+	// ShowUI(175): GC_ShowAlertTip_Handler.cs:17 GC_ShowAlertTip_Handler.Execute -> BossShutUILogic
+	public const int BossShutUILogic = 175;
+	// ShowUI(179): GC_LadderMatch_Ret_Handler.cs:68 GC_LadderMatch_Ret_Handler.Execute -> PveCopyEndUI
+	public const int PveCopyEndUI = 179;
+	// CloseUI(182): OpenFunctionUILogic.cs:382 OpenFunctionUILogic.HideUI -> OpenFunctionUILogic
+	public const int OpenFunctionUILogic = 182;
+	// ShowUI(183): HonorData.cs:551 HonorData.PushNewAchvOnPlaying -> AchievementNotify
+	public const int AchievementNotify = 183;
 	// ShowUI(208): PlayerInfoBoardLogic.CombatPowetBtnOnClick, GameMenuItem -> TipUILogic (Event_ShowRechargeBtn)
 	public const int TipUILogic = 208;
+	// Title(209): WeekPlanLogic.cs:47 WeekPlanUILogic.InitInspector -> WeekPlanUILogic
+	public const int WeekPlanUI = 209;
+	// CloseUI(210): TipStoneEffect.cs:94 TipStoneEffect.CloseUIBtnOnClick -> TipStoneEffect
+	public const int TipStoneEffect = 210;
 	// ShowUI(211): FunctionMenuItem.HeChengBtnOnClick -> GetUIByUIInfo(211) DiamondCompoundPanel
 	public const int DiamondCompoundPanel = 211;
+	// Title(225): TipMopUpLogic.cs:39 TipMopUpLogic.InitInspector -> TipMopUpLogic
+	public const int TipMopUpLogic = 225;
+	// Title(226): GuildWarehousePanel.cs:169 GuildWarehousePanel.Awake -> GuildWarehousePanel
+	public const int GuildWarehousePanel = 226;
+	// Title(228): TipButCopySceneCountLogic.cs:63 TipButCopySceneCountLogic.InitInspector -> TipButCopySceneCountLogic
+	public const int TipButCopySceneCountLogic = 228;
 	// ShowUI(230): FunctionMenuItem.ArtifactBtnOnClick; ArtifactUILogic.OnCloseBtnClick closes 230
 	public const int ArtifactUI = 230;
+	// Title(231): WorldBossUILogic.cs:56 WorldBossUILogic.GetTabBtns -> WorldBossUILogic
+	public const int WorldBoss = 231;
+	// CloseUI(241): SealCSUI.cs:381 SealCSUI.CloseEndUI -> SealCSUI
+	public const int SealCSUI = 241;
 	// Title(243): ChangeJobLogic.cs:636 ChangeJobLogic.InitInspector -> ChangeJobLogic
 	public const int ChangeJobUI = 243;
 	// CloseUI(245): TipStarSoulMessageLogic.cs:62 TipStarSoulMessageLogic.InitStarSoulMessage -> TipStarSoulMessageLogic
 	public const int TipStarSoulMessageLogic = 245;
+	// Title(248): BossCopyScene.cs:49 BossCopyScene.InitInspector -> BossCopyScene
+	public const int BossCopyScene = 248;
+	// CloseUI(249): TipEnterCopySceneUILogic.cs:38 TipEnterCopySceneUILogic.OnCloseBtnClick -> TipEnterCopySceneUILogic
+	public const int TipEnterCopySceneUILogic = 249;
 	// Title(250): TreasureUI.cs:47 TreasureUI.InitInspector -> TreasureUI
 	public const int TreasureUI = 250;
-	// ShowUI(258): EventQueueUILogic.cs:544 EventQueueUILogic.RenewShouHuBtnOnClick -> ShouHuRenew
-	public const int ShouHuCardPanel = 258;
+	// ShowUI(251): CommonTreasure/EquipTreasurePanel.ShowTreasureShowUI -> TreasureShowPanel
+	public const int TreasureShowUI = 251;
+	// Title(252): BossCopySceneInfo.cs:47 BossCopySceneInfo.InitInspector -> BossCopySceneInfo
+	public const int BossCopySceneInfo = 252;
+	// Title(255): TipSellItemUILogic.cs:48 TipSellItemUILogic.SetAttributes -> TipSellItemUILogic
+	public const int TipSellItemUILogic = 255;
+	// ShowUI(258, UpdateShouHuRenew): EventQueueUILogic.RenewShouHuBtnOnClick -> ShouHuRenew (Event_UpdateShouHuPanel)
+	public const int ShouHuRenew = 258;
+	// CloseUI(260): NewAuctionItemTip.cs:679 NewAuctionItemTip.CloseUIBtnOnClick -> NewAuctionItemTip
+	public const int NewAuctionItemTip = 260;
+	// ShowUI(261): AuctionManagerHelper.cs:625 AuctionManager.OnGetItemRecommendPrice -> OtherPlayerSalePanelLogic
+	public const int OtherPlayerSalePanelLogic = 261;
+	// CloseUI(263): StarAttribute.cs:206 StarAttribute.CloseUI -> StarAttribute
+	public const int StarAttribute = 263;
+	// CloseUI(265): Baoxiang2.cs:602 baoxiang.LingquBtn -> baoxiang
+	public const int baoxiang = 265;
+	// CloseUI(266): TipStarSoulSkill.cs:383 TipStarSoulSkill.OnCloseBtnClick -> TipStarSoulSkill
+	public const int TipStarSoulSkill = 266;
+	// CloseUI(284): TipSuiCong.cs:287 TipSuiCong.ClosePopItemUI -> TipSuiCong
+	public const int TipSuiCong = 284;
 	// CloseUI(286): FuLiPanel.cs:318 FuLiPanel.Init -> FuLiPanel
 	public const int FuLiPanel = 286;
+	// CloseUI(290): BuyGiftPanel.cs:201 BuyGiftPanel.OnClickClose -> BuyGiftPanel
+	public const int BuyGiftPanel = 290;
+	// ShowUI(291): Obj_OhterPlayer.cs:310 Obj_MainPlayer.UseItemByUseLogic -> SelectGiftPanel
+	public const int SelectGiftPanel = 291;
+	// CloseUI(295): PkModeChangeUI.cs:99 PkModeChangeUI.OnClickCloseBtn -> PkModeChangeUI
+	public const int PkModeChangeUI = 295;
+	// CloseUI(296): TipGotoWorldBossUILogic.cs:217 TipGotoWorldBossUILogic.OnEnterCopySceneBtnClick -> TipGotoWorldBossUILogic
+	public const int TipGotoWorldBossUI = 296;
+	// CloseUI(298): KingMoBaiUILogic.cs:407 KingMoBaiUILogic.CloseUIBtnOnClick -> KingMoBaiUILogic
+	public const int KingMoBaiUILogic = 298;
+	// Title(301): MoDuoDSLogic.cs:69 MoDuoDSLogic.InitAttr -> MoDuoDSLogic
+	public const int MoDuoDSLogic = 301;
+	// Title(302): KingStartLogic.cs:66 KingStartLogic.InitAttr -> KingStartLogic
+	public const int KingStartLogic = 302;
+	// Title(303): GuildBattleWSUI.cs:67 GuildBattleWSUI.Awake -> GuildBattleWSUI
+	public const int GuildBattleWSUI = 303;
 	// ShowUI(306): MiniMapLogic.EnterMiniMapPanelBtnOnClick (faction-war scene map); ShiLiZhanMapPanel closes 306
 	public const int ShiLiZhanMapPanel = 306;
+	// Title(308): GuildLuckyPacketUI.cs:188 GuildLuckyPacketUI.Awake -> GuildLuckyPacketUI
+	public const int GuildLuckyPacketUI = 308;
 	// ShowUI(309): PlayerInfoBoardLogic.VipBtnOnClick -> VIP/recharge main (VIPMainPanel: Event_SwitchPanel; its tabs base 200)
 	public const int VIPMainPanel = 309;
 	// ShowUI(314): PaintMissionItem.cs:317 PaintMissionItem.BeStrongBtnOnClick -> CopySceneEnterControlLogic
 	public const int CopySceneEnterControlLogic = 314;
 	// CloseUI(319): FirstRecharge.cs:819 FirstRecharge.OnClickClose -> FirstRecharge
 	public const int FirstRechargePanel = 319;
+	// CloseUI(321): YunGouUILogic.cs:469 YunGouUILogic.CloseUIBtnOnClick -> YunGouUILogic
+	public const int YunGouUILogic = 321;
+	// CloseUI(325): TipJuHunZhaoHuan.cs:99 TipJuHunZhaoHuan.CloseBtn -> TipJuHunZhaoHuan
+	public const int TipJuHunZhaoHuan = 325;
+	// CloseUI(326): TipSaoDangByJh.cs:210 TipSaoDangByJh.CloseUIBtnOnClick -> TipSaoDangByJh
+	public const int TipSaoDangByJh = 326;
 	// ShowUI(327): TipsManager.cs:649 TipsManager.ShowCommonSkillTips -> SkillTips
 	public const int SkillTips = 327;
+	// ShowUI(328): GC_Function_Open_Handler.cs:44 GC_SyncFunctionOpen_Handler.Execute -> ShowFunctionUI
+	public const int ShowFunctionUI = 328;
+	// CloseUI(329): HunGeTips.cs:202 HunGeTips.OnClickClose -> HunGeTips
+	public const int HunGeTips = 329;
 	// Title(330): BloodCultureLogic.cs:56 BloodCultureLogic.InitInspector -> BloodCultureLogic
 	public const int BloodCultureLogic = 330;
+	// CloseUI(331): TipGotoOffLineCard.cs:149 TipGotoOffLineCard.ConfigBtnOnClick -> TipGotoOffLineCard
+	public const int TipGotoOffLineCard = 331;
+	// CloseUI(335): GetNewModelUILogic.cs:862 GetNewModelUILogic.OnCloseGetNewModelPanelBtnClick -> GetNewModelUILogic
+	public const int GetNewModelUILogic = 335;
 	// ShowUI(340): PaintMissionItem.cs:711 PaintMissionItem.OnOpenUI -> XianYuMainPanel
 	public const int XianYuMainPanel = 340;
+	// UICommonTitle.Init(341): ShenShouUIRoot; FunctionMenuItem.ShenShouBtnOnClick ShowUI(341)
+	public const int ShenShouUIRoot = 341;
+	// CloseUI(342): BuyFireWorksTips.cs:150 BuyFireWorksTips.ConfirmBtnOnClick -> BuyFireWorksTips
+	public const int BuyFireWorksTips = 342;
+	// CloseUI(344): TipPetEquip.cs:624 TipPetEquip.ClosePopEquipUI -> TipPetEquip
+	public const int TipPetEquip = 344;
+	// CloseUI(345): TipPetEquip.cs:682 TipPetEquipCompare.CloseUIBtnOnClick -> TipPetEquipCompare
+	public const int TipPetEquipCompare = 345;
+	// Title(346): ActivityAvatarUI.cs:232 ActivityAvatarUI.InitInspector -> ActivityAvatarUI
+	public const int ActivityAvatarUI = 346;
+	// CloseUI(350): TipTreasurePlace.cs:116 TipTreasurePlace.CloseUIBtnOnClick -> TipTreasurePlace
+	public const int TipTreasurePlace = 350;
+	// ShowUI(355): EventQueueUILogic.ShowVipExpiresPanelOnClick, PlayerInfoBoardLogic.SetVipLevel -> VIP renew window (VipRenew)
+	public const int VipRenew = 355;
 	// ShowUI(358): TipsManager.cs:533 TipsManager.ToPopShenQiEquipTip -> TipShenQi
 	public const int TipShenQi = 358;
+	// CloseUI(363): WorldCupLastRoundUI.cs:170 WorldCupLastRoundUI.OnCloseBtnClick -> WorldCupLastRoundUI
+	public const int WorldCupLastRoundUI = 363;
+	// CloseUI(364): WorldCupRewardUI.cs:65 WorldCupRewardUI.OnCloseBtnClick -> WorldCupRewardUI
+	public const int WorldCupRewardUI = 364;
+	// Title(366): TipHuLing.cs:133 TipHuLing.InitInspector -> TipHuLing
+	public const int TipHuLing = 366;
+	// Title(367): JuLingCopySceneEnterPanel.cs:139 JuLingCopySceneEnterPanel.InitInspector -> JuLingCopySceneEnterPanel
+	public const int JuLingCopySceneEnterPanel = 367;
 	// ShowUI(369): BenYuanItemCtrl.cs:416 BenYuanItemCtrl.BtnOnClickByAuction -> TipBenYuanEquipCompare
 	public const int TipBenYuanEquipCompare = 369;
 	// CloseUI(370): BenYuanMainUI.cs:970 BenYuanMainUI.OnCloseBtnClick -> BenYuanMainUI
@@ -100,16 +248,94 @@ public static class UIInfo
 	public const int BenYuanQiangHuaPanel = 371;
 	// CloseUI(373): BenYuanStepUpUI.cs:378 BenYuanStepUpUI.OnCloseBtnClick -> BenYuanStepUpUI
 	public const int BenYuanStepUpUI = 373;
+	// CloseUI(374): TianDaoShengYuanPanel.cs:279 TianDaoShengYuanPanel.OnClickClose -> TianDaoShengYuanPanel
+	public const int TianDaoShengYuanPanel = 374;
+	// CloseUI(375): TianDaoShengYuanRank.cs:39 TianDaoShengYuanRank.OnClickClose -> TianDaoShengYuanRank
+	public const int TianDaoShengYuanRank = 375;
+	// CloseUI(378): ActivityStepRewardUILogic.cs:120 ActivityStepRewardUILogic.CloseUIBtnOnClick -> ActivityStepRewardUILogic
+	public const int ActivityStepRewardUILogic = 378;
+	// Title(380): LingBaoQiLing.cs:88 LingBaoQiLing.InitInspector -> LingBaoQiLing
+	public const int LingBaoQiLing = 380;
+	// CloseUI(383): TipAuctionPassword.cs:279 TipAuctionPassword.ClosePanel -> TipAuctionPassword
+	public const int TipAuctionPassword = 383;
+	// ShowUI(385): GameMenuItem, PaintMissionItem -> cross-server window
+	public const int WorldServerUI = 385;
+	// Title(387): FuLiDaTingPanel.cs:54 FuLiDaTingPanel.InitInspector -> FuLiDaTingPanel
+	public const int FuLiDaTingPanel = 387;
+	// CloseUI(388): MarryMainUI.cs:57 MarryMainUI.OnClickClose -> MarryMainUI
+	public const int MarryMainUI = 388;
+	// CloseUI(389): AskMarryPanel.cs:179 AskMarryPanel.OnClickCloseUI -> AskMarryPanel
+	public const int AskMarryPanel = 389;
+	// CloseUI(391): DiJieYinYuan.cs:107 DiJieYinYuan.OnClickClose -> DiJieYinYuan
+	public const int DiJieYinYuan = 391;
+	// CloseUI(392): MarryYuYuePanel.cs:276 MarryYuYuePanel.OnClickClose -> MarryYuYuePanel
+	public const int MarryYuYuePanel = 392;
+	// CloseUI(394): MarryYaoQingPanel.cs:355 MarryYaoQingPanel.OnClickClose -> MarryYaoQingPanel
+	public const int MarryYaoQingPanel = 394;
+	// ShowUI(396): LimitActivityLogic.cs:423 LimitActivityLogic.GoBtnOnClick -> XinHunDaJi
+	public const int XinHunDaJi = 396;
+	// CloseUI(397): HongNiangPanel.cs:31 HongNiangPanel.OnClickClose -> HongNiangPanel
+	public const int HongNiangPanel = 397;
+	// CloseUI(398): DailyRechargeLogic.cs:368 DailyRechargeLogic.OnCloseBtn -> DailyRechargeLogic
+	public const int DailyRechargeLogic = 398;
+	// ShowUI(399): GC_GetFlower_Ret_Handler.cs:14 GC_GetFlower_Ret_Handler.Execute -> FlowerMainUI
+	public const int FlowerMainUI = 399;
+	// CloseUI(404): BinKeGuanLi.cs:66 BinKeGuanLi.OnClickClose -> BinKeGuanLi
+	public const int BinKeGuanLi = 404;
+	// CloseUI(406): MarryJiNianRi.cs:51 MarryJiNianRi.OnClickClose -> MarryJiNianRi
+	public const int MarryJiNianRi = 406;
+	// ShowUI(408): FunctionMenuItem.JieYuanBtnOnClick -> JieYuan main window; TipsBtnItem.JieSoulBtnOnClick_n opens 408 then its JieSoul panel 415
+	public const int JieYuanMainUI = 408;
 	// ShowUI(409): TipsManager.cs:1299 TipsManager.ShowJieYuanJingHuaTips -> JieYuanJingHuaItemTips
 	public const int JieYuanJingHuaItemTips = 409;
+	// CloseUI(410): TipJieYuanEquipCompare.cs:38 TipJieYuanEquipCompare.CloseUIBtnOnClick -> TipJieYuanEquipCompare
+	public const int TipJieYuanEquipCompare = 410;
+	// CloseUI(412): JieYuanDecomposeUI.cs:428 JieYuanDecomposeUI.OnCloseBtnClick -> JieYuanDecomposeUI
+	public const int JieyuanDecomposeUI = 412;
+	// ShowUI(416): PetShengLingUILogic.cs:887 PetShengLingUILogic.HelpBtnOnClick -> ShengLingItem
+	public const int ShengLingItem = 416;
+	// Title(418): ShengLingCopySceneUILogic.cs:58 ShengLingCopySceneUILogic.InitInspector -> ShengLingCopySceneUILogic
+	public const int ShengLingCopySceneUILogic = 418;
+	// Title(419): TipShengLingDropBox.cs:26 TipShengLingDropBox.InitInspector -> TipShengLingDropBox
+	public const int TipShengLingDropBox = 419;
 	// ShowUI(422): PlayerInfoBoardLogic.OnLevelSealBtnClick -> LevelSeal (its title 422)
 	public const int LevelSeal = 422;
+	// Title(423): ExpBlessing.cs:283 ExpBlessing.Init -> ExpBlessing
+	public const int ExpBlessing = 423;
+	// ShowUI(424): LevelSeal.cs:186 LevelSeal.OnJoinBtnClick -> LevelSealCopySceneEnterPanelLogic
+	public const int LevelSealCopySceneEnterPanelLogic = 424;
+	// Title(427): PeiShiUILogic.cs:101 PeiShiUILogic.InitInspector -> PeiShiUILogic
+	public const int PeiShiUIPanel = 427;
+	// CloseUI(428): TempLeavePanel.cs:192 TempLeavePanel.OnGoToBtnClick -> TempLeavePanel
+	public const int TempLeavePanel = 428;
 	// ShowUI(429): FunctionMenuItem.StarSoulBtnOnClick -> star-soul window (NewStarSoulUIControl: Event_OnItemZhuanJingClick)
 	public const int StarSoulMainUI = 429;
 	// CloseUI(430): TeZhiQiangHuaUI.cs:269 TeZhiQiangHuaUI.CloseUIBtnOnClick -> TeZhiQiangHuaUI
 	public const int TeZhiQiangHuaUI = 430;
 	// CloseUI(431): TeZhiFenJieUILogic.cs:488 FenJieCompare.CloseBtnOnClick -> FenJieCompare
 	public const int FenJieCompare = 431;
+	// ShowUI(435): TeZhiSkillItem.cs:54 TeZhiSkillItem.ItemBtnOnClick -> TipTeZhiSkillItem
+	public const int TipTeZhiSkillItem = 435;
+	// ShowUI(436): ChangeJobLogic.cs:2054 ChangeJobLogic.OnClickMingge -> MingGeTips
+	public const int MingGeTips = 436;
+	// ShowUI(437): TeZhiItemCtrl.cs:295 TeZhiItemCtrl.BtnOnClick -> TipTeZhiEquipCompare
+	public const int TipTeZhiEquipCompare = 437;
+	// CloseUI(439): ChiJiMainUI.cs:147 ChiJiMainUI.OnCloseBtnClick -> ChiJiMainUI
+	public const int ChiJiMainUI = 439;
+	// CloseUI(440): TipResetZhuanJing.cs:64 TipResetZhuanJing.CloseUIBtnOnClick -> TipResetZhuanJing
+	public const int TipResetZhuanJing = 440;
+	// ShowUI(442): KuaFuChiJiMainUI.cs:170 KuaFuChiJiMainUI.WaitShowUI -> ChiJiEndUI
+	public const int ChiJiEndUI = 442;
+	// CloseUI(443): TipNewStarSoulEquip.cs:399 TipNewStarSoulEquip.ClosePopEquipUI -> TipNewStarSoulEquip
+	public const int TipNewStarSoulEquip = 443;
+	// CloseUI(448): BenYuanSellUI.cs:179 BenYuanSellUI.ConfirmSell -> BenYuanSellUI
+	public const int BenYuanSellUI = 448;
+	// CloseUI(449): KuaFuChiJiMapPanel.OnClickCloseMap; KuaFuChiJiMainUI.OnClickShowMap opens 449
+	public const int KuaFuChiJiMapPanel = 449;
+	// CloseUI(450): ChiJiRankUI.cs:172 ChiJiRankUI.OnClickCloseRankUI -> ChiJiRankUI
+	public const int ChiJiRankUI = 450;
+	// CloseUI(451): TipEmotion.cs:88 TipEmotion.OnCloseBtnClick -> TipEmotion
+	public const int TipEmotion = 451;
 	// ShowUI(468): TipsBtnItem.cs:388 TipsBtnItem.KneadFaceBtnOnClick -> KneadFaceUILogic
 	public const int KneadFaceUI = 468;
 	// ShowUI(470): TipsManager.cs:20 TipsManager.ShowCommonItemTipsForZhanJia -> CommonItemTipsUILogic
@@ -128,60 +354,227 @@ public static class UIInfo
 	public const int BossAttrTipsUI = 484;
 	// ShowUI(485): TipsManager.ShowStarSoulTips -> CommonItemTipsUILogic on the star-soul item tip
 	public const int StarSoulItemTipsUI = 485;
+	// ShowUI(487): CardItem.cs:402 CardItem.CardBtnOnClick -> CardTrainPanel
+	public const int CardTrainPanel = 487;
+	// Title(490): ZhiLiBiPinUILogic.cs:127 ZhiLiBiPinUILogic.InitAttr -> ZhiLiBiPinUILogic
+	public const int ZhiLiBiPinUILogic = 490;
 	// ShowUI(491): LingGangAccumlatePanel.cs:587 LingGangAccumlatePanel.CanCGXuLing -> Level2PwdUnLockUILogic
 	public const int Level2PwdUnLockUILogic = 491;
+	// Title(493): TipKneadfaceItem.cs:27 TipKneadfaceItem.InitInspector -> TipKneadfaceItem
+	public const int TipKneadfaceItem = 493;
+	// CloseUI(494): Vip1GetUI.cs:87 Vip1GetUI.OnClickClose -> Vip1GetUI
+	public const int Vip1GetUI = 494;
 	// Title(497): LingGangMainUI.cs:108 LingGangMainUI.InitInspect -> LingGangMainUI
 	public const int LingGangMainPanel = 497;
+	// Title(498): LingGangFenJieUI.cs:86 LingGangFenJieUI.Init -> LingGangFenJieUI
+	public const int LingGangFenJieUI = 498;
+	// CloseUI(502): MondayLuckDrawSelectItemPanel.cs:474 MondayLuckDrawSelectItemPanel.OnClickClose -> MondayLuckDrawSelectItemPanel
+	public const int MondayLuckDrawSelectItemPanel = 502;
+	// CloseUI(503): MondayLuckDrawShowPanel.cs:99 MondayLuckDrawShowPanel.OnClickOk -> MondayLuckDrawShowPanel
+	public const int MondayLuckDrawShowPanel = 503;
+	// CloseUI(505): LevelReward.cs:74 LevelRewardUI.CloseUI -> LevelRewardUI
+	public const int LevelRewardUI = 505;
 	// CloseUI(506): DestinyUI.cs:567 DestinyUI.OnClickClose -> DestinyUI
 	public const int DestinyUI = 506;
+	// Title(507): TaiGuYiBaoUILogic.cs:30 TaiGuYiBaoUILogic.GetAttr -> TaiGuYiBaoUILogic
+	public const int TaiGuYiBaoUILogic = 507;
+	// ShowUI(510): ShenQiRenZhuPanel.cs:456 ShenQiRenZhuPanel.SwitchTag -> OpenShenQiRenZhuTip
+	public const int OpenShenQiRenZhuTip = 510;
+	// Title(512): GuildShopUI.cs:69 GuildShopUI.Awake -> GuildShopUI
+	public const int GuildShopUI = 512;
+	// CloseUI(516): CardRankUI.cs:616 CardRankUI.OnClickClose -> CardRankUI
+	public const int CardRankUI = 516;
 	// ShowUI(517): TipsManager.cs:1196 TipsManager.ShowBulkBuyTips -> BulkBuyTipsUILogic
 	public const int BulkBuyTipsUI = 517;
+	// CloseUI(518): TipLogic_JuLing.cs:110 TipJulingEnter.OnBtnChallenge -> TipJulingEnter
+	public const int TipJulingEnter = 518;
 	// ShowUI(519): FunctionMenuItem.MarryBtnOnClick -> marry main window; MarryInfoUILogic closes 519
 	public const int MarryInfoUILogic = 519;
+	// CloseUI(524): MarryLoverActivityPanel.cs:269 MarryLoverActivityPanel.ClosePanelOnClick -> MarryLoverActivityPanel
+	public const int MarryLoverActivityPanel = 524;
+	// CloseUI(525): AcTreasureHuntMainPanel.cs:185 AcTreasureHuntMainPanel.OnClickClose -> AcTreasureHuntMainPanel
+	public const int AcTreasureHuntMainPanel = 525;
+	// ShowUI(526): AcTreasUIHuntEnterItem.cs:168 AcTreasUIHuntEnterItem.OnBtnPreview -> TipAcTreasPreview
+	public const int TipAcTreasPreview = 526;
+	// CloseUI(530): ChickenLittleDailyMissionPanel.cs:99 ChickenLittleDailyMissionPanel.OnClickCloseBtn -> ChickenLittleDailyMissionPanel
+	public const int ChickenLittleDailyMission = 530;
+	// Title(540): HomeShopUI.cs:62 HomeShopUI.Awake -> HomeShopUI
+	public const int HomeShopUI = 540;
+	// CloseUI(560): XingYuUILogic.cs:597 XingYuUILogic.CloseUI -> XingYuUILogic
+	public const int XingYuUILogic = 560;
+	// CloseUI(561): XinYuanReward.cs:217 XinYuanReward.CloseRewardUI -> XinYuanReward
+	public const int XinYuanReward = 561;
+	// Title(572): JieYuanShopUI.cs:71 JieYuanShopUI.Awake -> JieYuanShopUI
+	public const int JieYuanShopUI = 572;
+	// Title(582): GreetingCardUIRoot.cs:48 GreetingCardUIRoot.InitInspector -> GreetingCardUIRoot
+	public const int GreetingCardUIRoot = 582;
 	// Title(584): XiLianFuBenEnterUI.cs:29 XiLianFuBenEnterUI.Init -> XiLianFuBenEnterUI
 	public const int XiLianFuBenEnterUI = 584;
 	// Title(585): CombatPetUI.cs:79 CombatPetUI.Init -> CombatPetUI
 	public const int CombatPetUI = 585;
+	// CloseUI(586): ShenWangZhanJiaUILogic.cs:1101 ShenWangZhanJiaUILogic.CloseBtnOnClick -> ShenWangZhanJiaUILogic
+	public const int ShenWangZhanJiaUILogic = 586;
+	// CloseUI(587): CombatPetCopySceneEnter.cs:515 CombatPetCopySceneEnter.CloseBtnOnClick -> CombatPetCopySceneEnter
+	public const int CombatPetCopySceneEnter = 587;
+	// CloseUI(588): ZhanJiaDecomposeUI.cs:400 ZhanJiaDecomposeUI.OnCloseBtnClick -> ZhanJiaDecomposeUI
+	public const int ZhanJiaDecomposeUI = 588;
+	// CloseUI(590): AcWGQiBaoMainPanel.cs:147 AcWGQiBaoMainPanel.OnBtnClose -> AcWGQiBaoMainPanel
+	public const int AcWGQiBaoMainPanel = 590;
 	// ShowUI(591): TipsManager.ShowWarPetSkillTips -> SkillTips of a war pet skill
 	public const int WarPetSkillTips = 591;
+	// Title(593): WarPetDecomposeUI.cs:101 WarPetDecomposeUI.Init -> WarPetDecomposeUI
+	public const int WarPetDecomposeUI = 593;
+	// CloseUI(594): ZhanJiaCSShop.cs:104 ZhanJiaCSShop.ClosePanel -> ZhanJiaCSShop
+	public const int ZhanJiaCSShop = 594;
+	// CloseUI(595): ZhanJiaItemShop.cs:37 ZhanJiaItemShop.CloseOnClick -> ZhanJiaItemShop
+	public const int ZhanJiaItemShop = 595;
+	// CloseUI(596): ZhanJiaCSNextTip.cs:24 ZhanJiaCSNextTip.CloseOnClick -> ZhanJiaCSNextTip
+	public const int ZhanJiaCSNextTip = 596;
+	// CloseUI(597): BuyPaintPanel.cs:344 BuyPaintPanel.OnClickClose -> BuyPaintPanel
+	public const int BuyPaintPanel = 597;
+	// CloseUI(600): BuyPaintLevelPanel.cs:317 BuyPaintLevelPanel.OnCloseBtnClick -> BuyPaintLevelPanel
+	public const int BuyPaintLevelPanel = 600;
+	// CloseUI(601): CombatPetEquipDecomposeUILogic.cs:386 CombatPetEquipDecomposeUILogic.OnCloseBtnClick -> CombatPetEquipDecomposeUILogic
+	public const int CombatPetEquipDecomposeUI = 601;
+	// CloseUI(602): CombatPetEquipStrengthenPanelLogic.cs:1087 CombatPetEquipStrengthenPanelLogic.OnCloseBtnClick -> CombatPetEquipStrengthenPanelLogic
+	public const int CombatPetEquipPanel = 602;
+	// ShowUI(604): FunctionMenuItem.SoulPowerBtnOnClick -> soul power window
+	public const int SoulPowerPanel = 604;
+	// ShowUI(605): FunctionMenuItem.QiYuanBtnOnClick -> QiYuan window
+	public const int QiYuanPanel = 605;
+	// CloseUI(610): ZhuTianBaoLunUILogic.cs:485 ZhuTianBaoLunUILogic.OnClickCloseBtn -> ZhuTianBaoLunUILogic
+	public const int ZhuTianBaoLunUILogic = 610;
+	// CloseUI(611): ChangeJob6Tip.cs:228 ChangeJob6Tip.OnCloseTip -> ChangeJob6Tip
+	public const int ChangeJob6Tip = 611;
 	// ShowUI(612): FunctionMenuItem.JiLingBtnOnClick -> JiLing window (JiLingUILogic: Event_JiLingAttrShowType)
 	public const int JiLingUILogic = 612;
+	// Title(613): JiLingJingJieUI.cs:98 JiLingJingJieUI.InitInspector -> JiLingJingJieUI
+	public const int JiLingJingJieUI = 613;
+	// Title(614): JiLingQiLingUILogic.cs:135 JiLingQiLingUILogic.InitAttr -> JiLingQiLingUILogic
+	public const int JiLingQiLingUILogic = 614;
+	// Title(615): JiLingTianMingUILogic.cs:100 JiLingTianMingUILogic.InitAttr -> JiLingTianMingUILogic
+	public const int JiLingTianMingUILogic = 615;
+	// Title(616): JiLingWuHunUILogic.cs:237 JiLingWuHunUILogic.InitAttrbutes -> JiLingWuHunUILogic
+	public const int JiLingWuHunUILogic = 616;
+	// CloseUI(617): CardExpandDecomposeUI.cs:346 CardExpandDecomposeUI.OnCloseBtnClick -> CardExpandDecomposeUI
+	public const int CardExpandDecomposeUI = 617;
+	// CloseUI(622): JiLingMapTips.cs:140 JiLingMapTips.ClosePanel -> JiLingMapTips
+	public const int JiLingMapTips = 622;
+	// CloseUI(623): BagSetUpUILogic.cs:319 BagSetUpUILogic.OnClickCloseBtn -> BagSetUpUILogic
+	public const int BagSetUpUILogic = 623;
+	// ShowUI(624): ShenShouHuangXiLogic.cs:678 LockAttrData.OnSkillItemClick -> ShouHuangXiSkillTip
+	public const int ShouHuangXiSkillTip = 624;
 	// UICommonTitle.Init(625): DiamondMainPanel; FunctionMenuItem.DiaBtnOnClick ShowUI(625)
 	public const int DiamondMainPanel = 625;
+	// CloseUI(626): DiaGongZhenAttr.cs:116 DiaGongZhenAttr.CloseUI -> DiaGongZhenAttr
+	public const int DiaGongZhenAttr = 626;
 	// ShowUI(627): FunctionMenuItem.ShenWangDianBtnOnClick; ShenWangDianMainLogic.Btn_Close_OnClick closes 627
 	public const int ShenWangDianMainUI = 627;
 	// UICommonTitle.Init(628): ShenYuUILogic; GameMenuItem ShowUI(628)
 	public const int ShenYuUILogic = 628;
+	// Title(629): ShenYuRank.cs:145 ShenYuRank.InitAttribute -> ShenYuRank
+	public const int ShenYuRank = 629;
+	// CloseUI(630): ShenWangDianAttrSource.cs:188 ShenWangDianAttrSource.Close -> ShenWangDianAttrSource
+	public const int ShenWangDianAttrSource = 630;
 	// CloseUI(631): ShenWangZhanLingLogic.cs:320 ShenWangZhanLingLogic.OnCloseBtnClick -> ShenWangZhanLingLogic
 	public const int ShenWangZhanLingLogic = 631;
+	// Title(633): XingYuTuStarInfoPanel.cs:346 XingYuTuStarInfoPanel.InitVariables -> XingYuTuStarInfoPanel
+	public const int XingYuTuStarInfoPanel = 633;
+	// Title(634): RacingTaskLogic.cs:63 RacingTaskLogic.InitInspector -> RacingTaskLogic
+	public const int RacingTaskLogic = 634;
+	// Title(636): RacingPointAwardLogic.cs:45 RacingPointAwardLogic.InitInspector -> RacingPointAwardLogic
+	public const int RacingPointAwardLogic = 636;
+	// CloseUI(637): RacingShopLogic.cs:59 RacingShopLogic.CloseRacingShopBtnClick -> RacingShopLogic
+	public const int RacingShopLogic = 637;
+	// CloseUI(638): YuanShenLevelTip.cs:126 YuanShenLevelTip.OnCloseBtnClick -> YuanShenLevelTip
+	public const int YuanShenLevelTip = 638;
+	// CloseUI(643): XingYuSceneSelect.cs:141 XingYuSceneSelect.DelayClose -> XingYuSceneSelect
+	public const int XingYuSceneSelect = 643;
+	// CloseUI(646): ChangeJob8Tips.cs:287 ChangeJob8Tips.ClosePanel -> ChangeJob8Tips
+	public const int ChangeJob8Tips = 646;
+	// CloseUI(648): ZheKouShopUI.cs:134 ZheKouShopUI.OnClickCloseUI -> ZheKouShopUI
+	public const int ZheKouShopUI = 648;
+	// CloseUI(651): LuckyRollActivitytips.cs:66 LuckyRollActivityTip.OnClickCloseBtn -> LuckyRollActivityTip
+	public const int LuckyRollActivityTip = 651;
 	// CloseUI(652): QiYuanBaoGeUILogic.cs:193 QiYuanBaoGeUILogic.OnClickClose -> QiYuanBaoGeUILogic
 	public const int QiYuanBaoGeUI = 652;
+	// CloseUI(653): QiYuanResultUI.cs:315 QiYuanResultUI.closeBtn -> QiYuanResultUI
+	public const int QiYuanResultUI = 653;
 	// UICommonTitle.Init(654): GuShenUILogic; FunctionMenuItem.GuShenBtnOnClick ShowUI(654)
 	public const int GuShenUI = 654;
+	// UICommonTitle.Init(655): GuShenZhuZhanTip
+	public const int GuShenZhuZhanTip = 655;
 	// ShowUI(656): TipsManager.cs:1376 TipsManager.ToPopGuShenEquipTip -> TipGuShenEquip
 	public const int TipGuShenEquip = 656;
 	// ShowUI(658): TipsManager.cs:1346 TipsManager.ToPopGuShenItemTip -> TipGuShenItem
 	public const int TipGuShenItem = 658;
+	// Title(660): GuShenDecomposeTip.cs:91 GuShenDecomposeTip.InitInspector -> GuShenDecomposeTip
+	public const int GuShenDecomposeTip = 660;
+	// Title(661): GuShenLevelUpTip.cs:260 GuShenLevelUpTip.InitInspector -> GuShenLevelUpTip
+	public const int GuShenLevelUpTip = 661;
 	// ShowUI(662): TipsManager.cs:1407 TipsManager.ToPopGuShenDiamondEquipTip -> TipGuShenDiamondEquip
 	public const int TipGuShenDiamondEquip = 662;
 	// Title(668): CollectSuitUILogic.cs:71 CollectSuitUILogic.InitInspector -> CollectSuitUILogic
 	public const int CollectSuitUILogic = 668;
+	// ShowUI(700): ChangeJobLogic.cs:816 ChangeJobLogic.OnClickYuanShen -> YuanShenTips
+	public const int YuanShenTips = 700;
 	// UICommonTitle.Init(701): YuanShenMainUI; FunctionMenuItem.HuaShenBtnOnClick ShowUI(701)
 	public const int YuanShenMainUI = 701;
+	// CloseUI(760): IapGiftUILogic.cs:76 IapGiftUILogic.CloseBtnOnClick -> IapGiftUILogic
+	public const int IapGiftUILogic = 760;
+	// CloseUI(806): ActivityPrayUILogic.cs:522 ActivityPrayUILogic.OnCloseBtnClick -> ActivityPrayUILogic
+	public const int ActivityPrayPanel = 806;
+	// Title(808): ActivityPrayShopTip.cs:58 ActivityPrayShopTip.InitInspector -> ActivityPrayShopTip
+	public const int ActivityPrayShopTip = 808;
+	// ShowUI(809): FunctionMenuItem.MaiDianStarSoulBtnOnClick -> MaiDian star-soul window (MaiDianStarSoul; its tips 810/811)
+	public const int MaiDianStarSoul = 809;
+	// CloseUI(810): MaiDianStarSoulComponentTip.cs:260 MaiDianStarSoulComponentTip.OnClickCloseBtn -> MaiDianStarSoulComponentTip
+	public const int MaiDianStarSoulComponentTip = 810;
+	// CloseUI(811): MaiDianStarSoulChuZhanTip.cs:140 MaiDianStarSoulChuZhanTip.OnClickCloseBtn -> MaiDianStarSoulChuZhanTip
+	public const int MaiDianStarSoulChuZhanTip = 811;
 	// Title(812): GuiZeLingYuUI.cs:99 GuiZeLingYuUI.InitInspector -> GuiZeLingYuUI
 	public const int GuiZeLingYuUI = 812;
+	// CloseUI(815): JingPinTeHuiLogic.cs:198 JingPinTeHuiLogic.OnClickClose -> JingPinTeHuiLogic
+	public const int JingPinTeHuiLogic = 815;
+	// CloseUI(819): JianBaoGePanel.cs:361 JianBaoGePanel.OnCloseBtnClick -> JianBaoGePanel
+	public const int JianBaoGePanel = 819;
 	// Title(825): HuiJi.cs:87 HuiJiLogic.InitSpr -> HuiJiLogic
 	public const int HUIJIPANEL = 825;
+	// Title(830): ui_MergeConsumeRankTip.cs:49 MergeConsumeRankTip.InitAttribute -> MergeConsumeRankTip
+	public const int MergeConsumeRankTip = 830;
+	// CloseUI(834): VIPLuxuryGifts.cs:319 VIPLuxuryGifts.OnClickClose -> VIPLuxuryGifts
+	public const int VIPLuxuryGifts = 834;
+	// CloseUI(835): TianZunCardPanel.cs:87 TianZunCardPanel.OnClickClose -> TianZunCardPanel
+	public const int TianZunCardPanel = 835;
+	// CloseUI(836): ActivityZaDanUILogic.cs:519 ActivityZaDanUILogic.OnCloseBtnClick -> ActivityZaDanUILogic
+	public const int ActivityZaDanUILogic = 836;
+	// CloseUI(837): ActivityZaDanShowTip.cs:82 ActivityZaDanShowTip.OnCloseBtnClick -> ActivityZaDanShowTip
+	public const int ActivityZaDanShowTip = 837;
+	// CloseUI(841): BaiWanJiJieLogic.cs:316 BaiWanJiJieLogic.CloseBtnOnClick -> BaiWanJiJieLogic
+	public const int BaiWanJiJieLogic = 841;
+	// ShowUI(842): FunctionMenuItem.RongYaoAwakeBtnOnClick -> RongYaoAwakeUILogic
+	public const int RongYaoAwakeUILogic = 842;
 	// ShowUI(843): TipsManager.cs:827 TipsManager.ShowNewSkillTips -> NewSkillIcon
 	public const int NewSkillIcon = 843;
 	// Title(844): LongHunUILogic.cs:141 LongHunUILogic.InitInspector -> LongHunUILogic
 	public const int LongHunUILogic = 844;
+	// Title(846): OfflineCompetitionRankRewardShowPanel.cs:25 OfflineCompetitionRankRewardShowPanel.InitInspector -> OfflineCompetitionRankRewardShowPanel
+	public const int OfflineCompetitionRankRewardShowPanel = 846;
+	// Title(849): OfflineCompetitionRecordPanel.cs:15 OfflineCompetitionRecordPanel.InitInspector -> OfflineCompetitionRecordPanel
+	public const int OfflineCompetitionRecordPanel = 849;
+	// CloseUI(856): FunctionType_StarSoulPanel.cs:661 StarSoulSelectPanel.OnCloseBtnClicked -> StarSoulSelectPanel
+	public const int StarSoulSelectPanel = 856;
+	// ShowUI(857): FunctionType_StarSoulPanel.cs:672 StarSoulSelectPanel.OnJBBtnClicked -> YokeInfoPanel
+	public const int YokeInfoPanel = 857;
+	// ShowUI(858): FunctionType_StarSoulPanel.cs:95 StarSoulBattleInfo.OnLockBtnClicked -> StarSoulUnlockPanel
+	public const int StarSoulUnlockPanel = 858;
 	// ShowUI(860): PlayerInfoBoardLogic.OnOpenDaWanKaClick -> QQ DaWanKa privilege window (QQDaWanKaPrivilegeItem closes 309 inside it)
 	public const int QQDaWanKaUI = 860;
 	// ShowUI(861): PlayerInfoBoardLogic.OnOpenQQDaTingClick -> QQ game hall window
 	public const int QQDaTingUI = 861;
+	// Title(863): MoYuUILogic.cs:26 MoYuUILogic.InitInspector -> MoYuUILogic
+	public const int MoYuUILogic = 863;
 	// ---- 其余界面 ----
-	public const int AchievementNotify = 1;
 	public const int AchievementPanel = 2;
 	public const int AchievementShare = 3;
 	public const int AchievementShareUI = 4;
@@ -196,8 +589,6 @@ public static class UIInfo
 	public const int ActivityBoardUI = 13;
 	public const int ActivityBuyMiddleUI = 14;
 	public const int ActivityGroupBuyFightingUI = 15;
-	public const int ActivityPrayPanel = 20;
-	public const int ActivityPrayShopTip = 21;
 	public const int ActivityYuYueSuccessPanel = 24;
 	public const int AcTreasHuntMainUI = 25;
 	public const int AcWarGod_ItemLackUI = 26;
@@ -220,8 +611,6 @@ public static class UIInfo
 	public const int BindYuanBao = 55;
 	public const int BlackCardUI = 56;
 	public const int BlessingUI = 57;
-	public const int BossCopyScene = 58;
-	public const int BossCopySceneInfo = 59;
 	public const int BossRankingList = 60;
 	public const int BossRankPanelNew = 61;
 	public const int BossRankUI = 62;
@@ -232,13 +621,10 @@ public static class UIInfo
 	public const int CardGameMainPanel = 69;
 	public const int CardsExpandPanel = 70;
 	public const int CBTQFuliPanel = 74;
-	public const int ChickenLittleDailyMission = 84;
 	public const int ChickenLittleMysteriousGift = 87;
-	public const int ChiJiEndUI = 91;
 	public const int CHONGZHI = 93;
 	public const int ChooseYiBaoUI = 94;
 	public const int CollectUI = 95;
-	public const int CombatPetEquipDecomposeUI = 97;
 	public const int CombatPetEquipUI = 101;
 	public const int CombatPetSoulPanel = 102;
 	public const int ConnectError_UI = 106;
@@ -282,17 +668,14 @@ public static class UIInfo
 	public const int GuildBattleEnterUI = 176;
 	public const int GuildBlessPanel = 178;
 	public const int GuildFormation = 181;
-	public const int GuildLuckyPacketUI = 184;
 	public const int GuildManagerPanel = 186;
 	public const int GuildMemberDetailInfo = 187;
-	public const int GuildMemberPop = 188;
 	public const int GuildRight = 189;
 	public const int GuildShopWithBuy = 190;
 	public const int GuildTempAttrCanDonatePanel = 191;
 	public const int GuildTempAttrPanel = 192;
 	public const int GuildWareHouseExChangePanel = 193;
 	public const int GuildWarehouseMustItem = 194;
-	public const int GuildWarehousePanel = 195;
 	public const int GuildWarehouseUI = 196;
 	public const int GuShen_DecomposeUI = 197;
 	public const int GuShen_ZhuZhanUI = 198;
@@ -305,7 +688,6 @@ public static class UIInfo
 	public const int GuShenTipsCompare = 205;
 	public const int HCYBShop = 207;
 	public const int HornQuickGetUI = 212;
-	public const int HunGeTips = 215;
 	public const int HunliUnlockTipsPanel = 216;
 	public const int IapChargeUI = 217;
 	public const int IllustrationDescribe = 218;
@@ -338,8 +720,6 @@ public static class UIInfo
 	public const int MergeActivityPanel = 280;
 	public const int MessageBox = 282;
 	public const int MissionAwardPanel = 285;
-	public const int MissionCompletePanel = 287;
-	public const int MissionPanel = 288;
 	public const int MonsterAttackedUI = 294;
 	public const int MosaicForm = 297;
 	public const int name = 299;
@@ -348,9 +728,7 @@ public static class UIInfo
 	public const int OCSliverShopUI = 307;
 	public const int OpenAddRobMember = 310;
 	public const int OpenDialog = 311;
-	public const int OpenShenQiRenZhuTip = 312;
 	public const int PastStudyConfirmUI = 315;
-	public const int PeiShiUIPanel = 316;
 	public const int PetSkillLevelUpPanel = 317;
 	public const int PetSoulPanel = 318;
 	public const int PlayerInfoDlog = 322;
@@ -367,7 +745,6 @@ public static class UIInfo
 	public const int ShopBuy = 376;
 	public const int ShopHintUI = 377;
 	public const int SkyBookPanel = 384;
-	public const int SoulPowerPanel = 386;
 	public const int StarTreasureBoxTipUI = 393;
 	public const int SystemTipsUI = 400;
 	public const int TakePhoto = 401;
@@ -397,12 +774,10 @@ public static class UIInfo
 	public const int WAREHOUSE_ITEMLIST = 465;
 	public const int WarPatternPanel = 466;
 	public const int WarPetEquipSynthesisPanel = 467;
-	public const int WeekPlanUI = 469;
 	public const int WingPanel2 = 472;
 	public const int WinShowNewFashion = 475;
 	public const int WoMenJieHunBa = 478;
 	public const int WonderfulActivityUIPanel = 479;
-	public const int WorldBoss = 480;
 	public const int WorldBossArea = 481;
 	public const int WorldBossOldPanel = 483;
 	public const int WuNvUI = 486;
@@ -410,21 +785,21 @@ public static class UIInfo
 	public const int XianShiQiangGouUI = 489;
 	public const int XYMainPanel = 495;
 	public const int YuanBaoExChangeTip = 496;
-	public const int YuanShenTips = 499;
 	public const int YunGouJinBiGame = 501;
 	public const int ZhanBuUI = 504;
 	public const int ZhuanJingFenJieBag = 509;
-	public const int ActivityItemDetailUI = 3000;
-	public const int ActivityMain = 3001;
-	public const int ActivityMainUI = 3002;
-	public const int ActivityPanel = 3003;
-	public const int ActivityPrayShowPanel = 3004;
-	public const int AngelLevelUp = 3005;
-	public const int ArtifactPanel = 3006;
-	public const int ArtificePopSystem = 3007;
-	public const int BAG_PANEL = 3008;
-	public const int BAGMAINPLAYERSHOW = 3009;
-	public const int BagsUI = 3010;
+	public const int ShouHuCardPanel = 3000;
+	public const int ActivityItemDetailUI = 3001;
+	public const int ActivityMain = 3002;
+	public const int ActivityMainUI = 3003;
+	public const int ActivityPanel = 3004;
+	public const int ActivityPrayShowPanel = 3005;
+	public const int AngelLevelUp = 3006;
+	public const int ArtifactPanel = 3007;
+	public const int ArtificePopSystem = 3008;
+	public const int BAG_PANEL = 3009;
+	public const int BAGMAINPLAYERSHOW = 3010;
+	public const int BagsUI = 3011;
 	public const int BaiWanJiJieUI2 = 3012;
 	public const int BaoWuBuyPanel = 3013;
 	public const int BZYTipsUI = 3014;
@@ -445,7 +820,6 @@ public static class UIInfo
 	public const int ChickenLittleUI = 3029;
 	public const int ChongJiFanliUI = 3030;
 	public const int COMBATNUMBER = 3031;
-	public const int CombatPetEquipPanel = 3032;
 	public const int CombatPetEquipStrengthenBase = 3033;
 	public const int CombatPetEquipStrengthenUI = 3034;
 	public const int ComposeDescribePanel = 3035;
@@ -460,11 +834,9 @@ public static class UIInfo
 	public const int FateBreakGetNew = 3044;
 	public const int FindAwardPanel = 3045;
 	public const int FindExpBallGetExpPanel = 3046;
-	public const int FlowerMainUI = 3047;
 	public const int FLowerRetUI = 3048;
 	public const int FlowerUI = 3049;
 	public const int FreeBossPanel = 3050;
-	public const int FriendNewUI = 3051;
 	public const int FuncPerTipUI = 3052;
 	public const int FunctionForm = 3053;
 	public const int FunctionOpenInitPanel = 3054;
@@ -492,19 +864,16 @@ public static class UIInfo
 	public const int JieChuGuanXi = 3076;
 	public const int JieHunLiuCheng = 3077;
 	public const int JieYuanAttrForm = 3078;
-	public const int JieyuanDecomposeUI = 3079;
 	public const int JieYuanEquipPanel = 3080;
 	public const int JieyuanJieSoulUI = 3081;
 	public const int JieYuanLevelUp = 3082;
 	public const int JieyuanLevelUpInfoUI = 3083;
-	public const int JieYuanMainUI = 3084;
 	public const int JieyuanSetUI = 3085;
 	public const int JieYuanSoulPanel = 3086;
 	public const int JiLingAllAttrUpTip = 3087;
 	public const int JIPIN = 3088;
 	public const int KaiFuActivityTip = 3089;
 	public const int KaiFuActivityUI = 3090;
-	public const int KuaFuChiJiMapPanel = 3091;
 	public const int LadderEndResUI = 3092;
 	public const int LadderSmallResUI = 3093;
 	public const int LevelGiftCopySceneUIPanel = 3094;
@@ -518,12 +887,10 @@ public static class UIInfo
 	public const int LogoMov = 3102;
 	public const int LunHuiLiaoTianUI = 3103;
 	public const int MergeConsumeRankUI = 3104;
-	public const int MingGeTips = 3105;
 	public const int MissionChap = 3106;
 	public const int MissionUI = 3107;
 	public const int MLDSelectRewardPanel = 3108;
 	public const int MondayLuckDrawPanel = 3109;
-	public const int MondayLuckDrawShowPanel = 3110;
 	public const int MoneyNot = 3111;
 	public const int MopUpNeedUI = 3112;
 	public const int MopUpUI = 3113;
@@ -544,9 +911,7 @@ public static class UIInfo
 	public const int PromptBuyCountUI = 3128;
 	public const int PuzzlePanel = 3129;
 	public const int PuzzleUI = 3130;
-	public const int PveCopyEndUI = 3131;
 	public const int QiYuanBaoGeRewardUI = 3132;
-	public const int QiYuanPanel = 3133;
 	public const int QualityPanel = 3134;
 	public const int Recharge = 3135;
 	public const int RechargeBackUI = 3136;
@@ -589,7 +954,6 @@ public static class UIInfo
 	public const int StarSecretLevelUpUI = 3173;
 	public const int StarSoulRoll = 3174;
 	public const int StarSoulUI = 3175;
-	public const int StarSoulUnlockPanel = 3176;
 	public const int StepRewardActivityShowUI = 3177;
 	public const int StockCharacteristics = 3178;
 	public const int StorageMainUI = 3179;
@@ -606,9 +970,7 @@ public static class UIInfo
 	public const int TheNatalChartUI = 3190;
 	public const int TianJiBaoHePanel = 3191;
 	public const int TipAcRedBag = 3192;
-	public const int TipEmotion = 3193;
 	public const int TipEquipUI = 3194;
-	public const int TipGotoWorldBossUI = 3195;
 	public const int TipRecharge = 3196;
 	public const int TipShengLingSkill = 3197;
 	public const int TipShengLingSpecail = 3198;
@@ -616,10 +978,8 @@ public static class UIInfo
 	public const int TipTeZhiSkill = 3200;
 	public const int TipWorldServer = 3201;
 	public const int TitlesInAchvPanel = 3202;
-	public const int TmpBag = 3203;
 	public const int TongGongSpeedErrorAlert = 3204;
 	public const int TreasureActivity = 3205;
-	public const int TreasureShowUI = 3206;
 	public const int UI_ATR = 3207;
 	public const int UI_FirstBattlePanel = 3208;
 	public const int UI_MapMarked = 3209;
@@ -640,12 +1000,10 @@ public static class UIInfo
 	public const int WishUI = 3224;
 	public const int WorldBossFreeAndPersonUI = 3225;
 	public const int WorldCupShopUI = 3226;
-	public const int WorldServerUI = 3227;
 	public const int XianShiMiaoSha = 3228;
 	public const int XianShiTeMaiLogicUI = 3229;
 	public const int XingHunType = 3230;
 	public const int XingYunBuQi = 3231;
-	public const int XinHunDaJi = 3232;
 	public const int XMasFuliPanel = 3233;
 	public const int YuanBaoPanel = 3234;
 	public const int YuanBaoTouZiPanel = 3235;
