@@ -4,7 +4,8 @@
 // that CG_Name comes in) and from stdin ("GC_Name {json}", sent at once to every client). The stdin line "close"
 // closes the clients' connections. Status lines go to stderr.
 //
-//   GameServer [port] [reply-file]      port: default 7001, the server list's (FB_fwqlist) port
+//   GameServer [port] [reply-file ...]  port: default 7001, the server list's (FB_fwqlist) port; any number of reply
+//                                       files (login-path.replies and one a part), read in the order given
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,8 +44,9 @@ public class GameServer
 		ReplyBook replies = new ReplyBook();
 		if (args.Length > 1)
 		{
-			replies = ReplyBook.Load(args[1], json);
-			Console.Error.WriteLine("replies: " + replies.Count + " from " + args[1]);
+			string[] files = args[1..];
+			replies = ReplyBook.Load(files, json);
+			Console.Error.WriteLine("replies: " + replies.Count + " from " + string.Join(", ", files));
 			foreach (string skipped in replies.Skipped)
 			{
 				Console.Error.WriteLine("skipped " + skipped);

@@ -1,5 +1,6 @@
 // Part of the game server's stand-in: the reply file. Each line "CG_Name -> GC_Name {json}" says: when the client sends
-// CG_Name, send it GC_Name with those values. Several lines for one CG_Name are sent in the file's order.
+// CG_Name, send it GC_Name with those values. Several lines for one CG_Name are sent in the file's order; several files
+// (one a part of the game) are read one after another, so their lines for one CG_Name go out file by file.
 // Blank lines and lines starting with '#' are skipped; so are lines naming a message class that the build does not
 // hold (yet): each is listed in Skipped.
 using System;
@@ -15,7 +16,21 @@ public class ReplyBook
 
 	public static ReplyBook Load(string path, MessageJson json)
 	{
+		return Load(new[] { path }, json);
+	}
+
+	public static ReplyBook Load(IEnumerable<string> paths, MessageJson json)
+	{
 		ReplyBook book = new ReplyBook();
+		foreach (string path in paths)
+		{
+			book.Read(path, json);
+		}
+		return book;
+	}
+
+	void Read(string path, MessageJson json)
+	{
 		int number = 0;
 		foreach (string raw in File.ReadAllLines(path))
 		{
@@ -35,20 +50,19 @@ public class ReplyBook
 			string replyName = reply.Split(' ')[0];
 			if (json.FindType(request) == null || json.FindType(replyName) == null)
 			{
-				book.Skipped.Add(path + ":" + number + ": no message class is named " + (json.FindType(request) == null ? request : replyName));
+				Skipped.Add(path + ":" + number + ": no message class is named " + (json.FindType(request) == null ? request : replyName));
 				continue;
 			}
 			json.FromLine(reply);
 			List<string> list;
-			if (!book.m_Replies.TryGetValue(request, out list))
+			if (!m_Replies.TryGetValue(request, out list))
 			{
 				list = new List<string>();
-				book.m_Replies[request] = list;
+				m_Replies[request] = list;
 			}
 			list.Add(reply);
-			book.Count++;
+			Count++;
 		}
-		return book;
 	}
 
 	public IList<string> RepliesTo(string request)

@@ -25,5 +25,13 @@ namespace UnityEngine
 		internal bool m_Awoken;
 		internal bool m_Started;
 		internal bool m_OnEnabled;
+		internal bool m_FirstEnableDone;
+
+		/// <summary>Not Unity's: the engine side's adapter of hot-fix components. Asked once for "OnEnable" (the one that
+		/// comes with Awake) and once for "Start": false when the component delivers that message itself.</summary>
+		protected internal virtual bool TakesFirstMessage(string message)
+		{
+			return true;
+		}
 	}
 }

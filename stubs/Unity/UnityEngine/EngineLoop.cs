@@ -69,6 +69,7 @@ namespace UnityEngine
 			{
 				if (b.m_Destroyed || b.m_Started || !b.isActiveAndEnabled) continue;
 				b.m_Started = true;
+				if (!b.TakesFirstMessage("Start")) continue;
 				object r = CallMessage(b, "Start", null, false);
 				IEnumerator routine = r as IEnumerator;
 				if (routine != null && b is MonoBehaviour mb) StartCoroutine(mb, routine, "Start");
@@ -104,7 +105,9 @@ namespace UnityEngine
 			if (should && !b.m_OnEnabled)
 			{
 				b.m_OnEnabled = true;
-				CallMessage(b, "OnEnable", null, false);
+				bool first = !b.m_FirstEnableDone;
+				b.m_FirstEnableDone = true;
+				if (!first || b.TakesFirstMessage("OnEnable")) CallMessage(b, "OnEnable", null, false);
 			}
 			else if (!should && b.m_OnEnabled)
 			{

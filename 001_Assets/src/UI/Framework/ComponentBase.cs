@@ -1,5 +1,7 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using Shark;
 using UnityEngine;
 
@@ -32,6 +34,71 @@ public class ComponentBase : MonoBehaviour
 
 	public virtual void Awake()
 	{
+	}
+
+	// 热更组件由引擎侧的适配器驱动：适配器只转交 Awake，组件在自己的 Awake 末尾调用 OnEnable()、Start() 完成第一次显示；
+	// 之后再显示时适配器才转交 OnEnable。Awake 里没有自己调用的（只写了 Start 或 OnEnable 的组件），仍由引擎第一次调用。
+	static readonly Dictionary<Type, HashSet<string>> s_AwakeDelivers = new Dictionary<Type, HashSet<string>>();
+
+	protected override bool TakesFirstMessage(string message)
+	{
+		return !AwakeDelivers(GetType()).Contains(message);
+	}
+
+	// 组件的 Awake（及它调用的基类 Awake）里直接调用的本组件的 OnEnable / Start
+	static HashSet<string> AwakeDelivers(Type type)
+	{
+		HashSet<string> found;
+		if (!s_AwakeDelivers.TryGetValue(type, out found))
+		{
+			found = new HashSet<string>();
+			ScanAwake(type, type.GetMethod("Awake", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null), found, new HashSet<MethodBase>());
+			s_AwakeDelivers[type] = found;
+		}
+		return found;
+	}
+
+	static void ScanAwake(Type type, MethodBase awake, HashSet<string> found, HashSet<MethodBase> seen)
+	{
+		if (awake == null || !seen.Add(awake))
+		{
+			return;
+		}
+		MethodBody body = awake.GetMethodBody();
+		byte[] il = body != null ? body.GetILAsByteArray() : null;
+		if (il == null)
+		{
+			return;
+		}
+		// call (0x28) / callvirt (0x6F) 后跟 4 字节的方法记号
+		for (int i = 0; i + 4 < il.Length; i++)
+		{
+			if (il[i] != 0x28 && il[i] != 0x6F)
+			{
+				continue;
+			}
+			MethodBase callee;
+			try
+			{
+				callee = awake.Module.ResolveMethod(BitConverter.ToInt32(il, i + 1));
+			}
+			catch (Exception)
+			{
+				continue;
+			}
+			if (callee == null || callee.IsStatic || callee.GetParameters().Length != 0 || !callee.DeclaringType.IsAssignableFrom(type))
+			{
+				continue;
+			}
+			if (callee.Name == "OnEnable" || callee.Name == "Start")
+			{
+				found.Add(callee.Name);
+			}
+			else if (callee.Name == "Awake")
+			{
+				ScanAwake(type, callee, found, seen);
+			}
+		}
 	}
 
 	public virtual void OnEnable()

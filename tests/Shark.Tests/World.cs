@@ -1,0 +1,304 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Shark;
+using Xunit;
+
+// The tests' one way into the world, shared by every part: the game's real start (GameLauncher -> HotFixStart.Start()),
+// the login UI's enter-game click against the game server's stand-in, which answers with the login path's reply file
+// and every part's (stubs/GameServer/*.replies), the first role's enter button, and the main HUD. The world is entered
+// once per test process; a later Enter() finds the HUD up and closes the windows an earlier test left open. Test
+// classes that use it carry [Collection("network")].
+public static class World
+{
+	static GameServer s_Server;
+	static LineLog s_Printed;
+
+	public static GameServer Server
+	{
+		get { return s_Server; }
+	}
+
+	static string ServerDir()
+	{
+		for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+		{
+			string path = Path.Combine(dir.FullName, "stubs", "GameServer");
+			if (File.Exists(Path.Combine(path, "login-path.replies")))
+			{
+				return path;
+			}
+		}
+		throw new FileNotFoundException("stubs/GameServer/login-path.replies");
+	}
+
+	// login-path.replies first, then the parts' files in name order, as the README's start lists them
+	public static string[] ReplyFiles()
+	{
+		string dir = ServerDir();
+		List<string> files = new List<string> { Path.Combine(dir, "login-path.replies") };
+		string[] parts = Directory.GetFiles(dir, "*.replies");
+		Array.Sort(parts, StringComparer.Ordinal);
+		foreach (string file in parts)
+		{
+			if (Path.GetFileName(file) != "login-path.replies")
+			{
+				files.Add(file);
+			}
+		}
+		return files.ToArray();
+	}
+
+	/// <summary>The game at the main HUD, logged in to the server's stand-in as the first role.</summary>
+	public static void Enter()
+	{
+		if (s_Server == null)
+		{
+			s_Printed = new LineLog();
+			MessageJson json = new MessageJson();
+			s_Server = new GameServer(json, ReplyBook.Load(ReplyFiles(), json), s_Printed, TextWriter.Null);
+			s_Server.Start(0);
+		}
+		if (UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI) != null && NetWorkHelper.Instance.IsConnected)
+		{
+			MessageBoxLogic.CloseBox();
+			UIManager.Instance().CloseAllPopUI();
+			UIManager.CloseAllTipUI();
+			RunFrames(2);
+			Drain();
+			return;
+		}
+		if (GameManager.gameManager == null)
+		{
+			GameObject first = new GameObject("GameLauncher");
+			first.AddComponent<GameLauncher>();
+		}
+		else
+		{
+			MessageBoxLogic.CloseBox();
+			GameManager.gameManager.BackToLogin();
+			RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30);
+		}
+		GameObject login = null;
+		Assert.True(RunUntil(() => (login = UIManager.GetUIByUIInfo(UIInfo.LogOnUI)) != null, 60), "no login UI");
+		DataInstance<Tab_fwqlist>.Instance.ListData[0].Port = s_Server.Port;
+		// the enter-game button takes one click in five seconds
+		RunFrames(160);
+		Click(login, "LoginMount/AfterLogin/EnterGameBtn");
+		GameObject roles = null;
+		Assert.True(RunUntil(() => (roles = UIManager.GetUIByUIInfo(UIInfo.SelCharCreateSelectRoot)) != null, 30), "no role list");
+		Click(roles, "SelectPanel/EnterBtn");
+		Assert.True(RunUntil(() => UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI) != null, 30), "no main HUD");
+		// the HUD's panels and the data the server sends on entering settle
+		// the HUD's panels and the data the server sends on entering settle
+		RunFrames(30);
+		Drain();
+	}
+
+	/// <summary>Forgets what the server printed so far.</summary>
+	public static void Drain()
+	{
+		string line;
+		while (s_Printed.Lines.TryTake(out line))
+		{
+		}
+	}
+
+	/// <summary>Runs frames until done() holds (at most the seconds given); whether it holds.</summary>
+	public static bool RunUntil(Func<bool> done, double seconds = 10)
+	{
+		Stopwatch clock = Stopwatch.StartNew();
+		while (!done() && clock.Elapsed.TotalSeconds < seconds)
+		{
+			EngineLoop.Tick(1f / 30f);
+			Thread.Sleep(2);
+		}
+		return done();
+	}
+
+	public static void RunFrames(int frames)
+	{
+		for (int i = 0; i < frames; i++)
+		{
+			EngineLoop.Tick(1f / 30f);
+		}
+	}
+
+	/// <summary>The active GameObject at path, as the Player finds it: the first name is any active GameObject's
+	/// (the shallowest wins), the rest are active children.</summary>
+	public static GameObject Find(string path)
+	{
+		string[] names = path.Split('/');
+		List<GameObject> level = new List<GameObject>(EngineLoop.Roots);
+		for (int i = 0; i < level.Count; i++)
+		{
+			GameObject go = level[i];
+			if (!go.activeSelf)
+			{
+				continue;
+			}
+			if (go.name == names[0])
+			{
+				Transform t = go.transform;
+				for (int n = 1; n < names.Length && t != null; n++)
+				{
+					t = ActiveChild(t, names[n]);
+				}
+				if (t != null)
+				{
+					return t.gameObject;
+				}
+			}
+			for (int c = 0; c < go.transform.childCount; c++)
+			{
+				level.Add(go.transform.GetChild(c).gameObject);
+			}
+		}
+		return null;
+	}
+
+	static Transform ActiveChild(Transform t, string name)
+	{
+		for (int i = 0; i < t.childCount; i++)
+		{
+			Transform c = t.GetChild(i);
+			if (c.name == name && c.gameObject.activeSelf)
+			{
+				return c;
+			}
+		}
+		return null;
+	}
+
+	static GameObject Must(string path)
+	{
+		GameObject go = Find(path);
+		Assert.True(go != null, "no active GameObject at " + path);
+		return go;
+	}
+
+	static GameObject Must(GameObject root, string path)
+	{
+		Transform t = root.transform.Find(path);
+		Assert.True(t != null, "no " + path + " under " + root.name);
+		return t.gameObject;
+	}
+
+	/// <summary>Clicks the GameObject at path (NGUI's OnClick), then lets a frame run.</summary>
+	public static void Click(string path)
+	{
+		Must(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		RunFrames(1);
+	}
+
+	public static void Click(GameObject root, string path)
+	{
+		Must(root, path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		RunFrames(1);
+	}
+
+	public static string Label(string path)
+	{
+		return Must(path).GetComponent<UILabel>().text;
+	}
+
+	public static string Label(GameObject root, string path)
+	{
+		return Must(root, path).GetComponent<UILabel>().text;
+	}
+
+	/// <summary>Types text into the UIInput at path.</summary>
+	public static void Type(string path, string text)
+	{
+		Must(path).GetComponent<UIInput>().value = text;
+	}
+
+	public static GameObject UI(int id)
+	{
+		return UIManager.GetUIByUIInfo(id);
+	}
+
+	/// <summary>The UI of that id once it is open (frames running meanwhile).</summary>
+	public static GameObject WaitUI(int id, double seconds = 10)
+	{
+		GameObject ui = null;
+		Assert.True(RunUntil(() => (ui = UIManager.GetUIByUIInfo(id)) != null, seconds), "UI " + id + " did not open");
+		return ui;
+	}
+
+	/// <summary>The client's next message of that name as the server printed it ("CG_Name {json}"); the frames run
+	/// meanwhile, and other messages printed before it are skipped.</summary>
+	public static string Sent(string name, double seconds = 10)
+	{
+		Stopwatch clock = Stopwatch.StartNew();
+		while (clock.Elapsed.TotalSeconds < seconds)
+		{
+			string line;
+			if (s_Printed.Lines.TryTake(out line))
+			{
+				if (line.StartsWith(name + " "))
+				{
+					return line;
+				}
+				continue;
+			}
+			EngineLoop.Tick(1f / 30f);
+			Thread.Sleep(2);
+		}
+		throw new Xunit.Sdk.XunitException("the client sent no " + name);
+	}
+
+	/// <summary>Every message the client sends while the frames run for the seconds given.</summary>
+	public static List<string> SentDuring(double seconds)
+	{
+		List<string> lines = new List<string>();
+		Stopwatch clock = Stopwatch.StartNew();
+		while (clock.Elapsed.TotalSeconds < seconds)
+		{
+			string line;
+			while (s_Printed.Lines.TryTake(out line))
+			{
+				lines.Add(line);
+			}
+			EngineLoop.Tick(1f / 30f);
+			Thread.Sleep(2);
+		}
+		return lines;
+	}
+
+	/// <summary>Sends "GC_Name {json}" to the client, as typed on the server's stdin, and lets frames run for it to
+	/// arrive and be handled.</summary>
+	public static void Send(string line)
+	{
+		s_Server.SendToAll(line);
+		RunFrames(10);
+	}
+
+	/// <summary>Whether an active label anywhere shows the text of that string id (a floating tip, a box ...),
+	/// waiting for it up to the seconds given.</summary>
+	public static bool TipShown(int strId, double seconds = 5)
+	{
+		return TextShown(StrDictionary.GetClientDictionaryString(strId), seconds);
+	}
+
+	public static bool TextShown(string text, double seconds = 5)
+	{
+		return RunUntil(() =>
+		{
+			foreach (GameObject root in EngineLoop.Roots)
+			{
+				foreach (UILabel label in root.GetComponentsInChildren<UILabel>())
+				{
+					if (label.text != null && label.text.Contains(text))
+					{
+						return true;
+					}
+				}
+			}
+			return false;
+		}, seconds);
+	}
+}
