@@ -1,11 +1,12 @@
 // UI_INDEX: static class of constants, written from its uses in 3 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public static class UI_INDEX
 	{
-		public const int BIG_MAP = 0;
+		public const int BIG_MAP = 41; // UIInfo.MiniMapUI (world map)
 		public const int CYCLE_ONLINE_NOTICE = 1;
 		public const int EQUIP_DESCRIPTION = 2;
 		public const int EQUIPOVER_CHANGE_LVUP = 3;
@@ -21,9 +22,9 @@ namespace Shark
 		public const int SET_CHAT = 13;
 		public const int SHOW_ITEM_TIPS = 14;
 		public const int SYSTEM_SET_DIALOG = 15;
-		public const int TASK_ROUND_TIPS = 16;
+		public const int TASK_ROUND_TIPS = 3386; // new UIInfo.TASK_ROUND_TIPS
 		public const int TOCK_CROSS = 17;
 		public const int TWO_YIWOTAI = 18;
-		public const int UI_COMBATPET_COMPOUND = 19;
+		public const int UI_COMBATPET_COMPOUND = 3387; // new UIInfo.UI_COMBATPET_COMPOUND
 	}
 }

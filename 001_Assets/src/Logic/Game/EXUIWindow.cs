@@ -1,12 +1,13 @@
 // EXUIWindow: static class of constants, written from its uses in 2 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public static class EXUIWindow
 	{
-		public const int PaintBuyMessage = 0;
-		public const int PaintRewardPreview = 1;
-		public const int PaintShowPanel = 2;
+		public const int PaintBuyMessage = 3349; // new UIInfo.PaintBuyMessage
+		public const int PaintRewardPreview = 3350; // new UIInfo.PaintRewardPreview
+		public const int PaintShowPanel = 3351; // new UIInfo.PaintShowPanel
 	}
 }

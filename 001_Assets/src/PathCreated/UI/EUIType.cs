@@ -1,34 +1,35 @@
 // EUIType: static class of constants, written from its uses in 18 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public static class EUIType
 	{
-		public const int BuyCopySceneCount = 0;
-		public const int CopySceneEnter = 1;
-		public const int EUIType_LevelReward = 2;
-		public const int EUIType_Marry = 3;
-		public const int EUIType_MarryTest = 4;
-		public const int EUIType_MarryTitle = 5;
-		public const int EUT_ChangeMenPai_Panel = 6;
-		public const int ExpBlessWnd = 7;
-		public const int ItemInfo = 8;
-		public const int KnapsackPanel = 9;
-		public const int LadderMissionUI = 10;
-		public const int MainPropertyPanel = 11;
-		public const int PeiShiWnd = 12;
-		public const int PVPChange = 13;
-		public const int RankingList = 14;
-		public const int TeamRootUI = 15;
-		public const int UI_ActivityPray = 16;
-		public const int UI_JianBaoGe = 17;
-		public const int UI_QIYUAN_MISSIONE = 18;
-		public const int UI_QiYuan_ZhanBu = 19;
-		public const int UI_TianJiBaoHe_SpecialItemPanel = 20;
-		public const int UI_XingYu_CopySceneFanPai = 21;
+		public const int BuyCopySceneCount = 3327; // new UIInfo.BuyCopySceneCount
+		public const int CopySceneEnter = 3328; // new UIInfo.ExpEnterPanelLogic
+		public const int EUIType_LevelReward = 505; // UIInfo.LevelRewardUI
+		public const int EUIType_Marry = 3329; // new UIInfo.MarryUIRoot
+		public const int EUIType_MarryTest = 3330; // new UIInfo.EUIType_MarryTest
+		public const int EUIType_MarryTitle = 3331; // new UIInfo.MarryTitlePanel
+		public const int EUT_ChangeMenPai_Panel = 3332; // new UIInfo.EUT_ChangeMenPai_Panel
+		public const int ExpBlessWnd = 3333; // new UIInfo.ExpBlessWnd
+		public const int ItemInfo = 3334; // new UIInfo.ItemInfo
+		public const int KnapsackPanel = 77; // UIInfo.BAG
+		public const int LadderMissionUI = 3336; // new UIInfo.LadderMissionUI
+		public const int MainPropertyPanel = 3337; // new UIInfo.MainPlayerPropertyPanel
+		public const int PeiShiWnd = 427; // logic PeiShiUILogic
+		public const int PVPChange = 3338; // new UIInfo.PVPChange
+		public const int RankingList = 3339; // new UIInfo.RankingList
+		public const int TeamRootUI = 3186; // UIInfo.TeamRootUI
+		public const int UI_ActivityPray = 806; // UIInfo.ActivityPrayPanel
+		public const int UI_JianBaoGe = 819; // UIInfo.JianBaoGePanel
+		public const int UI_QIYUAN_MISSIONE = 3340; // new UIInfo.TipQiYuanMission
+		public const int UI_QiYuan_ZhanBu = 3341; // new UIInfo.SelectZhanBu
+		public const int UI_TianJiBaoHe_SpecialItemPanel = 3342; // new UIInfo.UI_TianJiBaoHe_SpecialItemPanel
+		public const int UI_XingYu_CopySceneFanPai = 3343; // new UIInfo.UI_XingYu_CopySceneFanPai
 		public const int UITypeByKeyWindow = 22;
-		public const int WarPetDecomposeUI = 23;
-		public const int WarPetEquipListUI = 24;
+		public const int WarPetDecomposeUI = 593; // logic WarPetDecomposeUI
+		public const int WarPetEquipListUI = 3344; // new UIInfo.WarPetEquipListPanel
 	}
 }

@@ -1,40 +1,41 @@
 // UI_Index: static class of constants, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public static class UI_Index
 	{
-		public const int UI_ActiveRebate = 0;
-		public const int UI_ActivityItemList = 1;
-		public const int UI_ActivityWorld = 2;
-		public const int UI_ActivityWorldServer = 3;
-		public const int UI_BattleSetMain = 4;
-		public const int UI_BuyResWindow = 5;
-		public const int UI_Chiji = 6;
-		public const int UI_ContributionRank = 7;
+		public const int UI_ActiveRebate = 3388; // new UIInfo.UI_ActiveRebate
+		public const int UI_ActivityItemList = 142; // UIInfo.ActivityUI (its item list ActivityUILogic)
+		public const int UI_ActivityWorld = 3390; // new UIInfo.WorldServerUIControlcs
+		public const int UI_ActivityWorldServer = 3391; // new UIInfo.LimitActivityLogic
+		public const int UI_BattleSetMain = 73; // logic GameSetUpLogic
+		public const int UI_BuyResWindow = 3392; // new UIInfo.UI_BuyResWindow
+		public const int UI_Chiji = 3394; // new UIInfo.UI_Chiji
+		public const int UI_ContributionRank = 3395; // new UIInfo.UI_ContributionRank
 		public const int UI_CrossServerDaZhiGouMain = 8;
 		public const int UI_CSQingXuanPanel = 9;
 		public const int UI_DailyDaZhiGouMain = 10;
 		public const int UI_GivingWindow = 11;
-		public const int UI_GuildBattleMain = 12;
+		public const int UI_GuildBattleMain = 100; // UIInfo.GuildMain (GuildChooseTabUI)
 		public const int UI_GuildBoss = 13;
-		public const int UI_InstanceMain = 14;
+		public const int UI_InstanceMain = 3397; // new UIInfo.UI_InstanceMain
 		public const int UI_JYBQPanel = 15;
-		public const int UI_LevelSealCopySceneEnter = 16;
-		public const int UI_LingYuan_Main = 17;
-		public const int UI_LuckyRoll = 18;
-		public const int UI_MemoryPurchase = 19;
+		public const int UI_LevelSealCopySceneEnter = 424; // logic LevelSealCopySceneEnterPanelLogic
+		public const int UI_LingYuan_Main = 3398; // new UIInfo.UI_LingYuan_Main
+		public const int UI_LuckyRoll = 3399; // new UIInfo.UI_LuckyRoll
+		public const int UI_MemoryPurchase = 3400; // new UIInfo.UI_MemoryPurchase
 		public const int UI_MergeRankMain = 20;
 		public const int UI_NewRechExchange = 21;
 		public const int UI_NewRechMain = 22;
 		public const int UI_NewRechShop = 23;
 		public const int UI_PandoraWindow = 24;
-		public const int UI_TaiGuTreasureMain = 25;
-		public const int UI_VipMainWindow = 26;
-		public const int UI_WanGuQiBao = 27;
+		public const int UI_TaiGuTreasureMain = 3401; // new UIInfo.UI_TaiGuTreasureMain
+		public const int UI_VipMainWindow = 309; // logic VIPMainPanel
+		public const int UI_WanGuQiBao = 3402; // new UIInfo.UI_WanGuQiBao
 		public const int UI_WorldServer = 28;
-		public const int UI_XinHunDaJi = 29;
-		public const int UI_ChangeProfessionRecommend = 30;
+		public const int UI_XinHunDaJi = 396; // logic XinHunDaJi
+		public const int UI_ChangeProfessionRecommend = 3393; // new UIInfo.UI_ChangeProfessionRecommend
 	}
 }

@@ -1020,4 +1020,203 @@ public static class UIInfo
 	public const int LoginAccount = LogOnUI;
 	// GCCharListHandler closes the login panel under this name when the role list opens: the login UI too
 	public const int LoginNewPanel = LogOnUI;
+	// ---- 界面编号类（EaseWindow、UIConfig、EUIType ……）里指的界面，UIInfo 原来没有的 ----
+	// MiniMapLogic.ShowFreeCameraUI ShowUI(30); EGameUIBuildInfo.FreeViewCameraPanel
+	public const int FreeViewCameraPanel = 30;
+	// DialogType.FLYCUTTER
+	public const int FlyCutterUI = 3300;
+	// EGameUIWindow.UI_IAPReChargePanel
+	public const int UI_IAPReChargePanel = 3302;
+	// EGameUIWindow.UI_KLDSPanel
+	public const int UI_KLDSPanel = 3303;
+	// EGameUIWindow.UI_VIPComparePanel
+	public const int UI_VIPComparePanel = 3304;
+	// ENPCINTERACTION.ENPCINTERACTION_TEAMBUILD
+	public const int ENPCINTERACTION_TEAMBUILD = 3305;
+	// ENUMUILevel.Tips116
+	public const int Tips116 = 3306;
+	// ENUMUILevel.Tips237
+	public const int TipEquipCompare = 3307;
+	// ENUMUILevel.Warehouse
+	public const int Warehouse = 3308;
+	// EResId.UI_JuBao
+	public const int JuBaoMainUILogic = 3309;
+	// EResType.Guild_Donation
+	public const int DonationPanel = 3310;
+	// EResType.UI_UnBindMoneyPanel
+	public const int UI_UnBindMoneyPanel = 3313;
+	// EResUI.FUNCTION_PREVIEW
+	public const int TipFuncPer = 3314;
+	// EResUI.ShenZhuangEquipDecompose
+	public const int ShenZhuangEquipDecomposeLogic = 3315;
+	// EUIFunctionID.UIFuncID_DyUI_CharacterInfoCommon
+	public const int UIFuncID_DyUI_CharacterInfoCommon = 3316;
+	// EUIINFO.UI_PublicWelfert
+	public const int UI_PublicWelfert = 3317;
+	// EUIIndex.CombatPetStarUpgradeView
+	public const int CombatPetStarUpgradeView = 3318;
+	// EUIIndex.WXPetDecomposeUI
+	public const int WXPetDecomposeUI = 3319;
+	// EUIIndex.WXPetStrengthUI
+	public const int WXPetStrengthUI = 3320;
+	// EUIIndex.WXQiBaoUI
+	public const int WXQiBaoUI = 3321;
+	// EUIModel.TipEquipTunShi
+	public const int TipEquipTunShi = 3322;
+	// EUIPanel.U_TakePohonoPanel
+	public const int U_TakePohonoPanel = 3323;
+	// EUIPrefabID.PanelSpecialFitting
+	public const int SpecialFittingUILogic = 3324;
+	// EUITragetType.ChuJiPingBiUI
+	public const int ChuJiPingBiLogic = 3326;
+	// EUIType.BuyCopySceneCount
+	public const int BuyCopySceneCount = 3327;
+	// EUIType.CopySceneEnter
+	public const int ExpEnterPanelLogic = 3328;
+	// EUIType.EUIType_Marry
+	public const int MarryUIRoot = 3329;
+	// EUIType.EUIType_MarryTest
+	public const int EUIType_MarryTest = 3330;
+	// EUIType.EUIType_MarryTitle
+	public const int MarryTitlePanel = 3331;
+	// EUIType.EUT_ChangeMenPai_Panel
+	public const int EUT_ChangeMenPai_Panel = 3332;
+	// EUIType.ExpBlessWnd
+	public const int ExpBlessWnd = 3333;
+	// EUIType.ItemInfo
+	public const int ItemInfo = 3334;
+	// EUIType.LadderMissionUI
+	public const int LadderMissionUI = 3336;
+	// EUIType.MainPropertyPanel
+	public const int MainPlayerPropertyPanel = 3337;
+	// EUIType.PVPChange
+	public const int PVPChange = 3338;
+	// EUIType.RankingList
+	public const int RankingList = 3339;
+	// EUIType.UI_QIYUAN_MISSIONE
+	public const int TipQiYuanMission = 3340;
+	// EUIType.UI_QiYuan_ZhanBu
+	public const int SelectZhanBu = 3341;
+	// EUIType.UI_TianJiBaoHe_SpecialItemPanel
+	public const int UI_TianJiBaoHe_SpecialItemPanel = 3342;
+	// EUIType.UI_XingYu_CopySceneFanPai
+	public const int UI_XingYu_CopySceneFanPai = 3343;
+	// EUIType.WarPetEquipListUI
+	public const int WarPetEquipListPanel = 3344;
+	// EUIWinID.StoryTime
+	public const int StoryTime = 3345;
+	// EUIWindow.StructureGemGu
+	public const int StructureGemGu = 3346;
+	// EUIWindowType.OppoPrivilegeUI
+	public const int OppoPrivilegeUI = 3347;
+	// EViewType.ViewActivity
+	public const int FestivalItemCompare = 3348;
+	// EXUIWindow.PaintBuyMessage
+	public const int PaintBuyMessage = 3349;
+	// EXUIWindow.PaintRewardPreview
+	public const int PaintRewardPreview = 3350;
+	// EXUIWindow.PaintShowPanel
+	public const int PaintShowPanel = 3351;
+	// EaseWindow.ER_Level2Pwd
+	public const int ER_Level2Pwd = 3352;
+	// EaseWindow.EW_050001
+	public const int EW_050001 = 3353;
+	// EaseWindow.EW_Action_FanLi
+	public const int EW_Action_FanLi = 3354;
+	// EaseWindow.EW_ArtifactNew
+	public const int EW_ArtifactNew = 3355;
+	// EaseWindow.EW_Level2PwdSetWin
+	public const int EW_Level2PwdSetWin = 3356;
+	// EaseWindow.EW_ShenWangLiLian
+	public const int EW_ShenWangLiLian = 3359;
+	// FunctionPanelID.CSSCOPE_UI
+	public const int CsShop = 3360;
+	// PanelID.FindTwicePanel
+	public const int FindTwicePanel = 3361;
+	// UIASSETS.JIBAN_PANEL
+	public const int JIBAN_PANEL = 3362;
+	// UIASSETS.JiBanGetAwardUsePanel
+	public const int JiBanGetAwardUsePanel = 3363;
+	// UIConfig.GaoJiPingBiLogic
+	public const int GaoJiPingBiLogic = 3364;
+	// UIConfig.JL_QiLingDecompose
+	public const int JLQiLingDecomposeLogic = 3365;
+	// UIConfig.JL_TianMingDecompose
+	public const int JLTianMingDecomposeLogic = 3366;
+	// UIConfig.Level2PwdForceLock1Panel
+	public const int Level2PwdForceLock1Panel = 3367;
+	// UIConfig.ShenWangEquipOptTips
+	public const int ShenWangEquipOptTips = 3368;
+	// UIConfig.TeamCreate
+	public const int TeamCreate = 3369;
+	// UIControllID.UnLockEquipQuickChangePanel
+	public const int UnLockEquipQuickChangePanel = 3370;
+	// UIDefine.POPTIPFORACTIVITY
+	public const int PopTipActivity = 3371;
+	// UIDefine.UI_PICTURE_PUZZLE_ID
+	public const int PicturePuzzleUI = 3372;
+	// UIInfo2.ZhuTianBaoLunZiYuan
+	public const int ZhuTianBaoLunZiYuan = 3373;
+	// UILayoutConfig.ENUM_COMPOUNDPANEL
+	public const int NormalCompoundPanel = 3374;
+	// UIName.DecomposeSelectPanel
+	public const int DecomposeSelectPanel = 3375;
+	// UINameConst.MainFuncButton
+	public const int MainFuncButton = 3376;
+	// UINameConst.PrivilegeUI
+	public const int PrivilegeUI = 3377;
+	// UINameConst.equipCompoundPanel
+	public const int equipCompoundPanel = 3378;
+	// UIWIDGET.GUSHEN_DIAMOND_INFO
+	public const int GuShenDiamondSuitTip = 3379;
+	// UIWidgetID.DecomposeSoulPower
+	public const int SoulPowerDecomposeUI = 3380;
+	// UIWindowsEnums.BLOODSHOW
+	public const int BloodShowUI = 3381;
+	// UIWindowsEnums.BLOODTIPS
+	public const int BloodTips = 3382;
+	// UI_Defined.UI_WarPetMainView
+	public const int UI_WarPetMainView = 3384;
+	// UI_INDEX.TASK_ROUND_TIPS
+	public const int TASK_ROUND_TIPS = 3386;
+	// UI_INDEX.UI_COMBATPET_COMPOUND
+	public const int UI_COMBATPET_COMPOUND = 3387;
+	// UI_Index.UI_ActiveRebate
+	public const int UI_ActiveRebate = 3388;
+	// UI_Index.UI_ActivityWorld
+	public const int WorldServerUIControlcs = 3390;
+	// UI_Index.UI_ActivityWorldServer
+	public const int LimitActivityLogic = 3391;
+	// UI_Index.UI_BuyResWindow
+	public const int UI_BuyResWindow = 3392;
+	// UI_Index.UI_ChangeProfessionRecommend
+	public const int UI_ChangeProfessionRecommend = 3393;
+	// UI_Index.UI_Chiji
+	public const int UI_Chiji = 3394;
+	// UI_Index.UI_ContributionRank
+	public const int UI_ContributionRank = 3395;
+	// UI_Index.UI_InstanceMain
+	public const int UI_InstanceMain = 3397;
+	// UI_Index.UI_LingYuan_Main
+	public const int UI_LingYuan_Main = 3398;
+	// UI_Index.UI_LuckyRoll
+	public const int UI_LuckyRoll = 3399;
+	// UI_Index.UI_MemoryPurchase
+	public const int UI_MemoryPurchase = 3400;
+	// UI_Index.UI_TaiGuTreasureMain
+	public const int UI_TaiGuTreasureMain = 3401;
+	// UI_Index.UI_WanGuQiBao
+	public const int UI_WanGuQiBao = 3402;
+	// eUIID.BroadSword
+	public const int BroadSword = 3403;
+	// eUIID.EquipRefine
+	public const int EquipRefine = 3404;
+	// eUIID.MissionReward
+	public const int MissionReward = 3405;
+	// eUIID.TheInherit
+	public const int TheInherit = 3407;
+	// eUIName.ExpCSUI
+	public const int ExpCSUI = 3408;
+	// eUIName.RechargeGiftPanel
+	public const int RechargeGiftPanel = 3409;
 }

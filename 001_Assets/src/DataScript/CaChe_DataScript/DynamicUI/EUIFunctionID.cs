@@ -1,10 +1,11 @@
 // EUIFunctionID: enum, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public enum EUIFunctionID
 	{
-		UIFuncID_DyUI_CharacterInfoCommon = 0,
+		UIFuncID_DyUI_CharacterInfoCommon = 3316, // new UIInfo.UIFuncID_DyUI_CharacterInfoCommon
 	}
 }

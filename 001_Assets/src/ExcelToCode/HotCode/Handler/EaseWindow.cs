@@ -1,17 +1,18 @@
 // EaseWindow: enum, written from its uses in 6 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public enum EaseWindow
 	{
-		ER_Level2Pwd = 0,
-		EW_050001 = 1,
-		EW_Action_FanLi = 2,
-		EW_ArtifactNew = 3,
-		EW_Level2PwdSetWin = 4,
-		EW_RechargePanel_Index = 5,
-		EW_SetName = 6,
-		EW_ShenWangLiLian = 7,
+		ER_Level2Pwd = 3352, // new UIInfo.ER_Level2Pwd
+		EW_050001 = 3353, // new UIInfo.EW_050001
+		EW_Action_FanLi = 3354, // new UIInfo.EW_Action_FanLi
+		EW_ArtifactNew = 3355, // new UIInfo.EW_ArtifactNew
+		EW_Level2PwdSetWin = 3356, // new UIInfo.EW_Level2PwdSetWin
+		EW_RechargePanel_Index = 343, // UIInfo.RechargePanel
+		EW_SetName = 3024, // UIInfo.ChangePlayerNameUI
+		EW_ShenWangLiLian = 3359, // new UIInfo.EW_ShenWangLiLian
 	}
 }

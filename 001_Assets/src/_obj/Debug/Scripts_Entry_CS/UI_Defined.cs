@@ -1,12 +1,13 @@
 // UI_Defined: enum, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public enum UI_Defined
 	{
-		UI_Bag = 0,
-		UI_LIANXIREN_CANSAI = 1,
-		UI_WarPetMainView = 2,
+		UI_Bag = 77, // UIInfo.BAG
+		UI_LIANXIREN_CANSAI = 158, // UIInfo.FriendNewUI (the HUD friend button)
+		UI_WarPetMainView = 3384, // new UIInfo.UI_WarPetMainView
 	}
 }

@@ -1,10 +1,11 @@
 // ENPCINTERACTION: static class of constants (the code hands its members to int parameters and compares them with ints), written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public static class ENPCINTERACTION
 	{
-		public const int ENPCINTERACTION_TEAMBUILD = 0;
+		public const int ENPCINTERACTION_TEAMBUILD = 3305; // new UIInfo.ENPCINTERACTION_TEAMBUILD
 	}
 }

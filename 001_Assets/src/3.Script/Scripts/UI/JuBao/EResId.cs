@@ -1,11 +1,12 @@
 // EResId: enum, written from its uses in 2 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public enum EResId
 	{
-		UI_ExchangeShop = 0,
-		UI_JuBao = 1,
+		UI_ExchangeShop = 3042, // UIInfo.ExChangeShopUI
+		UI_JuBao = 3309, // new UIInfo.JuBaoMainUILogic
 	}
 }

@@ -1,11 +1,12 @@
 // UIWindowsEnums: static class of constants, written from its uses in 2 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public static class UIWindowsEnums
 	{
-		public const int BLOODSHOW = 0;
-		public const int BLOODTIPS = 1;
+		public const int BLOODSHOW = 3381; // new UIInfo.BloodShowUI
+		public const int BLOODTIPS = 3382; // new UIInfo.BloodTips
 	}
 }

@@ -1,11 +1,12 @@
 // EResUI: static class of constants, written from its uses in 2 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public static class EResUI
 	{
-		public const int FUNCTION_PREVIEW = 0;
-		public const int ShenZhuangEquipDecompose = 1;
+		public const int FUNCTION_PREVIEW = 3314; // new UIInfo.TipFuncPer
+		public const int ShenZhuangEquipDecompose = 3315; // new UIInfo.ShenZhuangEquipDecomposeLogic
 	}
 }

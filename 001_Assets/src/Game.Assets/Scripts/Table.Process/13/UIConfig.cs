@@ -1,21 +1,22 @@
 // UIConfig: static class of constants, written from its uses in 11 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public static class UIConfig
 	{
-		public const int CopySceneEnter = 0;
+		public const int CopySceneEnter = 314; // logic CopySceneEnterControlLogic
 		public const int Find = 1;
-		public const int GameSetUpLogic = 2;
-		public const int GaoJiPingBiLogic = 3;
-		public const int GuildWarehouseMustItem = 4;
+		public const int GameSetUpLogic = 73; // logic GameSetUpLogic
+		public const int GaoJiPingBiLogic = 3364; // new UIInfo.GaoJiPingBiLogic
+		public const int GuildWarehouseMustItem = 194; // logic GuildWarehouseMustItem = UIInfo.GuildWarehouseMustItem
 		public const int JiLingUISubPanel_Base = 5;
-		public const int JL_QiLingDecompose = 6;
-		public const int JL_TianMingDecompose = 7;
-		public const int Level2PwdForceLock1Panel = 8;
-		public const int ShenWangEquipOptTips = 9;
-		public const int TeamCreate = 10;
-		public const int TeamInfoUI = 11;
+		public const int JL_QiLingDecompose = 3365; // new UIInfo.JLQiLingDecomposeLogic
+		public const int JL_TianMingDecompose = 3366; // new UIInfo.JLTianMingDecomposeLogic
+		public const int Level2PwdForceLock1Panel = 3367; // new UIInfo.Level2PwdForceLock1Panel
+		public const int ShenWangEquipOptTips = 3368; // new UIInfo.ShenWangEquipOptTips
+		public const int TeamCreate = 3369; // new UIInfo.TeamCreate
+		public const int TeamInfoUI = 125; // logic MyTeamUILogic
 	}
 }

@@ -7,6 +7,7 @@
 // The other values are fixed by nothing: the HUD panels' members are only ordered (as their names suggest); the UIs'
 // ids (what ShowUI / CloseUI / GetUIByUIInfo are given) follow from 2001, clear of UIInfo's and UIType's ids, so that
 // UIPathData maps each to its own UI (WishUI is UIInfo.WishUI); UI_MainUI has an id of its own.
+// Members that mean a window UIInfo numbers (WishUI, UIDiamondCompound, UISkillPanel, UI_VipRenew) take its number.
 
 namespace Shark
 {
@@ -75,10 +76,10 @@ namespace Shark
 		public const int UI_SpVIP = 2043;
 		public const int UI_TipShenShou = 2044;
 		public const int UI_VipProbation = 2045;
-		public const int UI_VipRenew = 2046;
+		public const int UI_VipRenew = 355; // UIInfo.VipRenew
 		public const int UI_XingHunTeZhi = 2047;
 		public const int UI_YingYanLevelRewards = 2048;
-		public const int UIDiamondCompound = 2049;
+		public const int UIDiamondCompound = 211; // UIInfo.DiamondCompoundPanel: its logic DiamondCompoundPanel
 		public const int UIEquipmentAll = 2050;
 		public const int UIEquipmentSet = 2051;
 		public const int UIFaQiMain = 2052;
@@ -94,11 +95,11 @@ namespace Shark
 		public const int UIRealm = 2062;
 		public const int UIRunenMain = 2063;
 		public const int UISelectOption = 2064;
-		public const int UISkillPanel = 2065;
+		public const int UISkillPanel = 17; // UIInfo.UI_NewSkillModule (the skill window)
 		public const int UIStarMain = 2066;
 		public const int UIStateMainPanel = 2067;
 		public const int UIWingStarMain = 2068;
 		public const int UnlockUI = 2069;
-		public const int WishUI = 477;
+		public const int WishUI = 3224; // UIInfo.WishUI
 	}
 }

@@ -1,11 +1,12 @@
 // EUIWindow: static class of constants, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public static class EUIWindow
 	{
-		public const int StructureGemGu = 0;
-		public const int Tower = 1;
+		public const int StructureGemGu = 3346; // new UIInfo.StructureGemGu
+		public const int Tower = 128; // UIInfo.TowerPanel
 	}
 }

@@ -1,12 +1,13 @@
 // EUIPrefabID: static class of constants, written from its uses in 2 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public static class EUIPrefabID
 	{
-		public const int PanelSpecialFitting = 0;
-		public const int TipAcRedBag = 1;
-		public const int WorldMap = 2;
+		public const int PanelSpecialFitting = 3324; // new UIInfo.SpecialFittingUILogic
+		public const int TipAcRedBag = 3192; // UIInfo.TipAcRedBag
+		public const int WorldMap = 41; // UIInfo.MiniMapUI (world map)
 	}
 }

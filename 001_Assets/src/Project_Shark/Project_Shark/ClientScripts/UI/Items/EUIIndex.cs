@@ -1,13 +1,14 @@
 // EUIIndex: enum, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public enum EUIIndex
 	{
-		CombatPetStarUpgradeView = 0,
-		WXPetDecomposeUI = 1,
-		WXPetStrengthUI = 2,
-		WXQiBaoUI = 3,
+		CombatPetStarUpgradeView = 3318, // new UIInfo.CombatPetStarUpgradeView
+		WXPetDecomposeUI = 3319, // new UIInfo.WXPetDecomposeUI
+		WXPetStrengthUI = 3320, // new UIInfo.WXPetStrengthUI
+		WXQiBaoUI = 3321, // new UIInfo.WXQiBaoUI
 	}
 }

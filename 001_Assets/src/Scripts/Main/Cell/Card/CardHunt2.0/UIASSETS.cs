@@ -1,8 +1,9 @@
 // UIASSETS: enum, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 public enum UIASSETS
 {
-	JIBAN_PANEL = 0,
-	JiBanGetAwardUsePanel = 1,
+	JIBAN_PANEL = 3362, // new UIInfo.JIBAN_PANEL
+	JiBanGetAwardUsePanel = 3363, // new UIInfo.JiBanGetAwardUsePanel
 }

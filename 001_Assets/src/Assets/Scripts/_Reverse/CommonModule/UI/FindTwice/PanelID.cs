@@ -1,10 +1,11 @@
 // PanelID: static class of constants, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public static class PanelID
 	{
-		public const int FindTwicePanel = 0;
+		public const int FindTwicePanel = 3361; // new UIInfo.FindTwicePanel
 	}
 }

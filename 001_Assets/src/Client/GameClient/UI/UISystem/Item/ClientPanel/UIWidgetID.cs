@@ -1,10 +1,11 @@
 // UIWidgetID: enum, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public enum UIWidgetID
 	{
-		DecomposeSoulPower = 0,
+		DecomposeSoulPower = 3380, // new UIInfo.SoulPowerDecomposeUI
 	}
 }

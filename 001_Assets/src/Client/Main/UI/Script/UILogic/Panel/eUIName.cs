@@ -1,12 +1,13 @@
 // eUIName: enum, written from its uses in 2 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public enum eUIName
 	{
-		ExpCSUI = 0,
+		ExpCSUI = 3408, // new UIInfo.ExpCSUI
 		PersonBossPanelUI = 1,
-		RechargeGiftPanel = 2,
+		RechargeGiftPanel = 3409, // new UIInfo.RechargeGiftPanel
 	}
 }

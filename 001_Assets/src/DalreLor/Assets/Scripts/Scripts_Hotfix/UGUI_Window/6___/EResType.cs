@@ -1,15 +1,16 @@
 // EResType: enum, written from its uses in 4 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public enum EResType
 	{
-		Guild_Donation = 0,
-		Guild_Guild_Creat = 1,
-		Guild_Guild_Main = 2,
-		Guild_GuildMainPanel = 3,
-		UI_UnBindMoneyPanel = 4,
+		Guild_Donation = 3310, // new UIInfo.DonationPanel
+		Guild_Guild_Creat = 99, // logic CreatGuildPanel
+		Guild_Guild_Main = 100, // UIInfo.GuildMain
+		Guild_GuildMainPanel = 100, // UIInfo.GuildMain
+		UI_UnBindMoneyPanel = 3313, // new UIInfo.UI_UnBindMoneyPanel
 		WarBoss = 5,
 	}
 }

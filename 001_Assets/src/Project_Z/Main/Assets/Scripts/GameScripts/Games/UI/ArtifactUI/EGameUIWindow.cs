@@ -1,12 +1,13 @@
 // EGameUIWindow: enum, written from its uses in 1 file of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
 {
 	public enum EGameUIWindow
 	{
-		UI_IAPReChargePanel = 0,
-		UI_KLDSPanel = 1,
-		UI_VIPComparePanel = 2,
+		UI_IAPReChargePanel = 3302, // new UIInfo.UI_IAPReChargePanel
+		UI_KLDSPanel = 3303, // new UIInfo.UI_KLDSPanel
+		UI_VIPComparePanel = 3304, // new UIInfo.UI_VIPComparePanel
 	}
 }
