@@ -1,13 +1,13 @@
 // EMessageTips: static class of constants, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// String ids (MessageTipManager.ShowTips / StrDictionary.GetClientDictionaryString): their texts stand in FB_StrDictionary.
 
 namespace Shark
 {
 	public static class EMessageTips
 	{
-		public const int NameChangeError = 0;
-		public const int NameChangeNoItem = 1;
-		public const int NameChangeTheSame = 2;
-		public const int NameChangeTheType = 3;
+		public const int NameChangeError = 9870001;
+		public const int NameChangeNoItem = 9870002;
+		public const int NameChangeTheSame = 9870003;
+		public const int NameChangeTheType = 9870004;
 	}
 }

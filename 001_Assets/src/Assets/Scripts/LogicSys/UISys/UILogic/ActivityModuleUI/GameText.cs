@@ -1,14 +1,14 @@
 // GameText: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// String ids (MessageTipManager.ShowTips / StrDictionary.GetClientDictionaryString): their texts stand in FB_StrDictionary.
 
 namespace Shark
 {
 	public enum GameText
 	{
-		Photo_Tips_1 = 0,
-		Photo_Tips_2 = 1,
-		Photo_Tips_3 = 2,
-		Photo_Tips_4 = 3,
-		Photo_Tips_5 = 4,
+		Photo_Tips_1 = 9870011,
+		Photo_Tips_2 = 9870012,
+		Photo_Tips_3 = 9870013,
+		Photo_Tips_4 = 9870014,
+		Photo_Tips_5 = 9870015,
 	}
 }
