@@ -1,0 +1,78 @@
+using Shark;
+using Xunit;
+
+// The UI ids the code writes as numbers (ShowUI(77), CloseUI(81), UICommonTitle.Init(654) ...) are the windows they
+// mean: UIPathData maps each number to its window's name and prefab path "UI/<name>", and the id classes' members
+// give UIManager the same number as the window's UIInfo constant.
+public class CoreUIIdTests
+{
+	[Theory]
+	[InlineData(41, "MiniMapUI")]             // the minimap's map button: the world map
+	[InlineData(73, "GameSetUpLogic")]        // the menu's settings item
+	[InlineData(77, "BAG")]                   // the head and "Persion": the character/bag window (UIBagCtrl)
+	[InlineData(17, "UI_NewSkillModule")]     // the menu's skill item
+	[InlineData(422, "LevelSeal")]            // the level seal on the player board
+	[InlineData(107, "AuctionUI")]            // the minimap's auction button (NewAuctionUIControl)
+	[InlineData(82, "MissionPanel")]          // the mission window (Q key, the tracker)
+	[InlineData(81, "TmpBag")]                // the temporary bag, closed when it runs empty
+	[InlineData(519, "MarryInfoUILogic")]
+	[InlineData(612, "JiLingUILogic")]
+	[InlineData(627, "ShenWangDianMainUI")]
+	[InlineData(701, "YuanShenMainUI")]
+	[InlineData(860, "QQDaWanKaUI")]
+	[InlineData(861, "QQDaTingUI")]
+	[InlineData(168, "LogOnUI")]
+	[InlineData(90, "SelCharCreateSelectRoot")]
+	[InlineData(1000, "UI_MainUI")]
+	public void ANumberTheCodeFixesMapsToItsWindow(int id, string name)
+	{
+		UIPathData data = UIPathData.GetUIPathData(id);
+		Assert.NotNull(data);
+		Assert.Equal(name, data.name);
+		if (id != 168 && id != 90 && id != 1000)
+		{
+			// where the view is still missing, UIManager's failed load names this path
+			Assert.Equal("UI/" + name, data.path);
+		}
+	}
+
+	[Fact]
+	public void IdClassMembersOpenAndCloseUnderTheirWindowsNumber()
+	{
+		Assert.Equal(UIInfo.GameSetUpLogic, UIConfig.GameSetUpLogic);
+		Assert.Equal(UIInfo.FriendNewUI, (int)UI_Defined.UI_LIANXIREN_CANSAI);   // the HUD friend button
+		Assert.Equal(UIInfo.ChangePlayerNameUI, (int)EaseWindow.EW_SetName);     // the rename reply closes it
+		Assert.Equal(UIInfo.UI_NewSkillModule, (int)eUIID.Skill);
+		Assert.Equal(UIInfo.BAG, UIInfo.BagUI);
+		Assert.Equal("BAG", UIPathData.GetUIPathData(UIInfo.BagUI).name);
+	}
+}
+
+// A HUD entry through the real path: the player board's head opens 77, the character/bag window (UIBagCtrl's); its
+// view is not in the tree yet, so UIManager's failed load names that window's own prefab.
+[Collection("network")]
+public class CoreUIIdWorldTests
+{
+	[Fact]
+	public void TheHeadOnThePlayerBoardOpensTheCharacterWindowsId()
+	{
+		World.Enter();
+		var logs = new System.Collections.Generic.List<string>();
+		UnityEngine.Application.LogCallback onLog = (condition, stack, type) => logs.Add(condition);
+		UnityEngine.Application.logMessageReceived += onLog;
+		try
+		{
+			PlayerInfoBoardLogic board = UnityEngine.Object.FindObjectOfType<PlayerInfoBoardLogic>();
+			Assert.NotNull(board);
+			World.Click(board.gameObject, "Head");
+			World.RunFrames(2);
+		}
+		finally
+		{
+			UnityEngine.Application.logMessageReceived -= onLog;
+		}
+		Assert.Equal("UI/BAG", UIPathData.GetUIPathData(77).path);
+		Assert.Contains(logs, l => l.Contains("ShowUI: no prefab UI/BAG"));
+		UIManager.CloseUI(77);
+	}
+}
