@@ -168,6 +168,7 @@ public partial class GameManager
 	public void InitGame(GameObject root)
 	{
 		m_GameRoot = root;
+		ColorManager.InitColor();
 		InitNetwork();
 	}
 
