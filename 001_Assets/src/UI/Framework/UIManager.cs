@@ -433,7 +433,8 @@ public partial class UIManager
 			return;
 		}
 		GameObject instGo = Object.Instantiate(res) as GameObject;
-		instGo.name = pathData.name;
+		// 子面板以其预制体命名（UIBagCtrl 按 "MainPlayerShow/TitleShow" 找主角展示的节点）
+		instGo.name = res.name;
 		if (delLoad != null)
 		{
 			delLoad(instGo, param);
