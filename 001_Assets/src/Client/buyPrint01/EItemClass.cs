@@ -1,5 +1,7 @@
 // EItemClass: enum, written from its uses in 21 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// EIC_DIAMON is the gem class, 6 (CItem.IsDiamond; class 4 is equipment, CItem.GetEquipAttrTab); the member that had 6
+// takes a number clear of the others.
 
 namespace Shark
 {
@@ -9,9 +11,9 @@ namespace Shark
 		CAMP_SIGN = 1,
 		CommonItem = 2,
 		EIC_BOX = 3,
-		EIC_DIAMON = 4,
+		EIC_DIAMON = 6,
 		EIC_GODWEAPON = 5,
-		EIC_GODWEAPON_STRENGTHEN_ITEM = 6,
+		EIC_GODWEAPON_STRENGTHEN_ITEM = 51,
 		EIC_KAPAI_ITEM = 7,
 		EIC_LEGEND_REFINE_ITEM = 8,
 		EIC_MoNengFeiXu = 9,

@@ -25,6 +25,10 @@ namespace Shark
 			{
 				pool.AttrData.CurHp = data.CurHp;
 			}
+			if (data.BagSizeDefaultSpecified)
+			{
+				pool.BagSizeDefault = data.BagSizeDefault;
+			}
 			if (data.BagSizeYBUnlockedSpecified)
 			{
 				pool.BagSizeYBUnlock = data.BagSizeYBUnlocked;

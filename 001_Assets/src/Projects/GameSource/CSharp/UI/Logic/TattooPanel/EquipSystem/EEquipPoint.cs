@@ -1,5 +1,7 @@
 // EEquipPoint: enum, written from its uses in 8 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
+// The Model* members are the slots 0..10 in the order MainPlayerShowRoot lists them (the equipment table's Component, the
+// silhouette UIItemCtrl.ChangeItem draws for each), since it walks the slots as (EEquipPoint)0..10.
 
 namespace Shark
 {
@@ -40,17 +42,17 @@ namespace Shark
 		EEQUIP_Weapon = 32,
 		EEquipPointNone = 33,
 		HEAD = 34,
-		ModelBelt = 35,
-		ModelCoat = 36,
-		ModelGlove = 37,
-		ModelHutui = 38,
-		ModelNecklace = 39,
-		ModelRing = 40,
-		ModelRingAssist = 41,
-		ModelShoe = 42,
-		ModelShouhu = 43,
-		ModelWeapon = 44,
-		ModelWeaponAssist = 45,
+		ModelBelt = 6,
+		ModelCoat = 1,
+		ModelGlove = 4,
+		ModelHutui = 5,
+		ModelNecklace = 2,
+		ModelRing = 8,
+		ModelRingAssist = 9,
+		ModelShoe = 7,
+		ModelShouhu = 10,
+		ModelWeapon = 0,
+		ModelWeaponAssist = 3,
 		Necklace = 46,
 		Pants = 47,
 		Ring = 48,
