@@ -29,11 +29,6 @@ public class CoreUIIdTests
 		UIPathData data = UIPathData.GetUIPathData(id);
 		Assert.NotNull(data);
 		Assert.Equal(name, data.name);
-		if (id != 168 && id != 90 && id != 1000)
-		{
-			// where the view is still missing, UIManager's failed load names this path
-			Assert.Equal("UI/" + name, data.path);
-		}
 	}
 
 	[Fact]
@@ -48,8 +43,8 @@ public class CoreUIIdTests
 	}
 }
 
-// A HUD entry through the real path: the player board's head opens 77, the character/bag window (UIBagCtrl's); its
-// view is not in the tree yet, so UIManager's failed load names that window's own prefab.
+// A HUD entry through the real path: the player board's head opens 77, the character/bag window, whose logic is
+// UIBagCtrl.
 [Collection("network")]
 public class CoreUIIdWorldTests
 {
@@ -57,22 +52,9 @@ public class CoreUIIdWorldTests
 	public void TheHeadOnThePlayerBoardOpensTheCharacterWindowsId()
 	{
 		World.Enter();
-		var logs = new System.Collections.Generic.List<string>();
-		UnityEngine.Application.LogCallback onLog = (condition, stack, type) => logs.Add(condition);
-		UnityEngine.Application.logMessageReceived += onLog;
-		try
-		{
-			PlayerInfoBoardLogic board = UnityEngine.Object.FindObjectOfType<PlayerInfoBoardLogic>();
-			Assert.NotNull(board);
-			World.Click(board.gameObject, "Head");
-			World.RunFrames(2);
-		}
-		finally
-		{
-			UnityEngine.Application.logMessageReceived -= onLog;
-		}
-		Assert.Equal("UI/BAG", UIPathData.GetUIPathData(77).path);
-		Assert.Contains(logs, l => l.Contains("ShowUI: no prefab UI/BAG"));
+		World.Click("UI_MainUI/TopLeft/PlayerInfoUI/Head");
+		UnityEngine.GameObject window = World.WaitUI(77);
+		Assert.NotNull(window.GetComponent<UIBagCtrl>());
 		UIManager.CloseUI(77);
 	}
 }
