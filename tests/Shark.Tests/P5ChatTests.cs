@@ -1,0 +1,56 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// Chat: the chat box's input opens the chat room on the HUD's left; a line sent on the world channel goes out as
+// CG_ChatSendMsg and the server's echo shows in the room and in the chat box.
+[Collection("network")]
+public class P5ChatTests
+{
+	const string Room = "UI_MainUI/Left/ChatRoomUI/ChatRoom";
+
+	static bool RoomShows(string text)
+	{
+		return World.RunUntil(() => Array.Exists(World.Find(Room + "/Talk/ScrollView/NormalList").GetComponentsInChildren<UILabel>(), l => l.text.Contains(text)), 5);
+	}
+
+	[Fact]
+	public void ALineSentOnTheWorldChannelComesBackInTheRoomAndTheChatBox()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/BottomLeft/ChatUI/InputBtn");
+		try
+		{
+			// the world line the server sent on entering
+			Assert.True(RoomShows("有人一起去打副本吗？"));
+
+			World.Type(Room + "/Bottom/InputContainer/NormalInput", "大家好");
+			World.Click(Room + "/Bottom/InputContainer/SendBtn");
+			Assert.Equal("CG_ChatSendMsg {\"UrlData\":[],\"Message\":\"大家好\",\"MsgType\":1}", World.Sent("CG_ChatSendMsg"));
+			Assert.True(RoomShows("大家好"));
+			Assert.True(World.RunUntil(() => Array.Exists(World.Find("UI_MainUI/BottomLeft/ChatUI/ScrollView/MessageTable").GetComponentsInChildren<UILabel>(), l => l.text.Contains("[Lanxi]") && l.text.Contains("大家好")), 5));
+		}
+		finally
+		{
+			World.Click(Room + "/CloseBtn");
+		}
+	}
+
+	[Fact]
+	public void ALineLongerThanFiftyCharactersIsNotSentAndShowsItsTip()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/BottomLeft/ChatUI/InputBtn");
+		try
+		{
+			World.Type(Room + "/Bottom/InputContainer/NormalInput", new string('a', 51));
+			World.Click(Room + "/Bottom/InputContainer/SendBtn");
+			Assert.True(P5Tips.Shown(2220));
+			Assert.DoesNotContain(World.SentDuring(0.5), l => l.StartsWith("CG_ChatSendMsg"));
+		}
+		finally
+		{
+			World.Click(Room + "/CloseBtn");
+		}
+	}
+}
