@@ -1,19 +1,24 @@
 using Shark;
 
 // The floating tips the P5 jobs' code shows: MessageTipManager queues each tip for a floating-tip panel, which the
-// main HUD of this tree does not clone; a tip counts as shown when a label shows it or it waits in the queue.
+// main HUD of this tree does not clone; a tip counts as shown when a label shows it or it comes into the queue
+// (frames running meanwhile, for a tip that a server's reply brings).
 public static class P5Tips
 {
-	public static bool Shown(int strId)
+	public static bool Shown(int strId, double seconds = 3)
 	{
 		string text = StrDictionary.GetClientDictionaryString(strId);
 		MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
 		bool queued = false;
-		while (tips.ContainCachedTips())
+		World.RunUntil(() =>
 		{
-			string message = tips.DequeueTips().Message;
-			queued |= message != null && message.Contains(text);
-		}
-		return queued || World.TextShown(text, 1);
+			while (tips.ContainCachedTips())
+			{
+				string message = tips.DequeueTips().Message;
+				queued |= message != null && message.Contains(text);
+			}
+			return queued;
+		}, seconds);
+		return queued || World.TextShown(text, 0.1);
 	}
 }

@@ -58,6 +58,8 @@ public class UIPathData
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
 		{ "UI_Mail", new KeyValuePair<string, UIType>("UI/Mail/UI_Mail", UIType.TYPE_POP) },
+		{ "GuildListPanel", new KeyValuePair<string, UIType>("UI/Guild/GuildListPanel", UIType.TYPE_POP) },
+		{ "CreatGuildPanel", new KeyValuePair<string, UIType>("UI/Guild/CreatGuildPanel", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

@@ -601,6 +601,9 @@ namespace Games.LogicObj
         /// <returns></returns>
         public override bool Init(Obj_Init_Data initData)
         {
+            // 主角的 guid 与等级（BaseAttr 即数据池的 MainPlayerBaseAttr）
+            GUID = initData.m_Guid;
+            BaseAttr.Level = initData.m_nLevel;
             return true;
         }
 

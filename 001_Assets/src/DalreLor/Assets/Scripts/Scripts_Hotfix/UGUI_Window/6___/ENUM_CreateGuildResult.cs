@@ -1,14 +1,15 @@
 // ENUM_CreateGuildResult: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// ECGR_Success is 0: GC_CreateGuild_RetHandler takes the created guild's data when GC_CreateGuild_Ret.Result is 0 and
+// hands the same result to CreatGuildPanel. The other members are only ordered (as their names suggest).
 
 namespace Shark
 {
 	public enum ENUM_CreateGuildResult
 	{
-		ECGR_Money_Not_Enough = 0,
-		ECGR_Name_Legal = 1,
-		ECGR_Name_Repeat = 2,
-		ECGR_Success = 3,
+		ECGR_Success = 0,
+		ECGR_Money_Not_Enough = 1,
+		ECGR_Name_Legal = 2,
+		ECGR_Name_Repeat = 3,
 		ECGR_System_No_Open = 4,
 	}
 }

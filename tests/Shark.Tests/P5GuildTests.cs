@@ -1,0 +1,70 @@
+using Xunit;
+
+// Guild: the bottom-right menu's guild item, for a role in no guild, opens the guild list (98) with the server's
+// guilds (CG_GetAllGuildData); its create button opens the create window (99), whose create sends CG_CreateGuild
+// and the server's new guild closes it with its tip; an empty search shows its tip.
+[Collection("network")]
+public class P5GuildTests
+{
+	const string GuildItem = "UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Guild/Close/Open/Btn";
+
+	static void OpenGuildList()
+	{
+		if (World.Find(GuildItem) == null)
+		{
+			World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		}
+		World.Click(GuildItem);
+		World.WaitUI(UIInfo.GuildListPanel);
+	}
+
+	[Fact]
+	public void TheMenusGuildItemListsTheServersGuildsAndCreatesOne()
+	{
+		World.Enter();
+		try
+		{
+			OpenGuildList();
+			Assert.Equal("CG_GetAllGuildData {}", World.Sent("CG_GetAllGuildData"));
+			Assert.True(World.RunUntil(() => World.Find("GuildListPanel/GridList/ScrollView/Grid/5002/Name") != null, 5));
+			Assert.Equal("青云阁", World.Label("GuildListPanel/GridList/ScrollView/Grid/5001/Name"));
+			Assert.Equal("38/50", World.Label("GuildListPanel/GridList/ScrollView/Grid/5001/MemberCount"));
+			Assert.Equal("天剑门", World.Label("GuildListPanel/GridList/ScrollView/Grid/5002/Name"));
+			// the first guild is selected: its declaration
+			Assert.Equal("青云之上，共赴山河。", World.Label("GuildListPanel/Desc/Label"));
+
+			World.Click("GuildListPanel/Btns/CreateGuildBtn");
+			World.WaitUI(UIInfo.CreatGuildPanel);
+			World.RunFrames(2);
+			World.Type("CreatGuildPanel/NameInput", "沙城盟");
+			World.Click("CreatGuildPanel/CreateBtn");
+			Assert.Equal("CG_CreateGuild {\"GuildName\":\"沙城盟\",\"GuildDesc\":\"" + StrDictionary.GetClientDictionaryString(520007) + "\"}", World.Sent("CG_CreateGuild"));
+			Assert.True(P5Tips.Shown(3230));
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.CreatGuildPanel) == null, 5));
+			Assert.Equal(5003L, GameManager.gameManager.PlayerDataPool.GuildId);
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.CreatGuildPanel);
+			UIManager.CloseUI(UIInfo.GuildListPanel);
+			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+		}
+	}
+
+	[Fact]
+	public void AnEmptySearchShowsItsTip()
+	{
+		World.Enter();
+		try
+		{
+			OpenGuildList();
+			World.Click("GuildListPanel/Search/SearchBtn");
+			Assert.True(P5Tips.Shown(3213));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_SearchGuild"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.GuildListPanel);
+		}
+	}
+}
