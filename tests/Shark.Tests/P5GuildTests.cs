@@ -52,7 +52,7 @@ public class P5GuildTests
 	}
 
 	[Fact]
-	public void AnEmptySearchShowsItsTip()
+	public void AnEmptySearchShowsItsTipAndANameListsTheGuildsFound()
 	{
 		World.Enter();
 		try
@@ -61,6 +61,13 @@ public class P5GuildTests
 			World.Click("GuildListPanel/Search/SearchBtn");
 			Assert.True(P5Tips.Shown(3213));
 			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_SearchGuild"));
+
+			World.Type("GuildListPanel/Search/Input", "天剑门");
+			World.Click("GuildListPanel/Search/SearchBtn");
+			Assert.Equal("CG_SearchGuild {\"SearchString\":\"天剑门\",\"SearchType\":2}", World.Sent("CG_SearchGuild"));
+			Assert.True(World.RunUntil(() => World.Find("GuildListPanel/GridList/ScrollView/Grid/5001") == null, 5));
+			Assert.Equal("天剑门", World.Label("GuildListPanel/GridList/ScrollView/Grid/5002/Name"));
+			Assert.NotNull(World.Find("GuildListPanel/Search/BackBtn"));
 		}
 		finally
 		{
