@@ -1,7 +1,8 @@
 using Xunit;
 
 // Team: the mission tracker's team tab on the HUD; its create button sends CG_BuildTeam_Ask and the server's team
-// (GC_JoinTeam) shows its members in the tab; the server's refusals (GC_TeamResult) show their tips.
+// (GC_JoinTeam) shows its members in the tab; a member's buttons: add as a friend (below level 125: its tip), leave
+// (CG_QuitTeam_Ask, the server's GC_QuitTeam brings the create button back); the server's refusals show their tips.
 [Collection("network")]
 public class P5TeamTests
 {
@@ -17,12 +18,22 @@ public class P5TeamTests
 			World.Click(Tab + "/Btns/TeamBtn");
 			World.Click(Team + "/CreateTeamPanel/CreateBtn");
 			Assert.Equal("CG_BuildTeam_Ask {}", World.Sent("CG_BuildTeam_Ask"));
-			Assert.True(World.RunUntil(() => World.Find(Team + "/HaveTeamPanel/Members/Member1/Name") != null, 5));
-			Assert.Equal("Lanxi", World.Label(Team + "/HaveTeamPanel/Members/Member0/Name"));
-			Assert.Equal("Yunhe", World.Label(Team + "/HaveTeamPanel/Members/Member1/Name"));
-			Assert.Equal("40" + StrDictionary.GetClientDictionaryString(1662039), World.Label(Team + "/HaveTeamPanel/Members/Member1/Level/DianFengLevel(Clone)/Level"));
-			Assert.Null(World.Find(Team + "/HaveTeamPanel/Members/Member2"));
+			Assert.True(World.RunUntil(() => World.Find(Team + "/HaveTeamPanel/Members/1/Name") != null, 5));
+			Assert.Equal("Lanxi", World.Label(Team + "/HaveTeamPanel/Members/0/Name"));
+			Assert.Equal("Yunhe", World.Label(Team + "/HaveTeamPanel/Members/1/Name"));
+			Assert.Equal("40" + StrDictionary.GetClientDictionaryString(1662039), World.Label(Team + "/HaveTeamPanel/Members/1/Level/DianFengLevel(Clone)/Level"));
+			Assert.Null(World.Find(Team + "/HaveTeamPanel/Members/2"));
 			Assert.Null(World.Find(Team + "/CreateTeamPanel"));
+
+			// the other member: add as a friend needs level 125 (the role is 35)
+			World.Click(Team + "/HaveTeamPanel/Members/1");
+			World.Click(Team + "/HaveTeamPanel/ButtonPanel/ButtonList/AddFriendBtn");
+			Assert.True(P5Tips.Shown(1662219));
+			// the main player: leave
+			World.Click(Team + "/HaveTeamPanel/Members/0");
+			World.Click(Team + "/HaveTeamPanel/ButtonPanel/ButtonList/QuitTeamBtn");
+			Assert.Equal("CG_QuitTeam_Ask {\"UserGuid\":100001}", World.Sent("CG_QuitTeam_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Team + "/CreateTeamPanel/CreateBtn") != null, 5));
 		}
 		finally
 		{
