@@ -53,4 +53,25 @@ public class P5ChatTests
 			World.Click(Room + "/CloseBtn");
 		}
 	}
+
+	[Fact]
+	public void ASilencedRoleCannotSpeakAndIsToldForHowLong()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/BottomLeft/ChatUI/InputBtn");
+		try
+		{
+			// silenced for ten minutes (the server's attribute sync)
+			World.Send("GC_SyncAttr {\"SilenceTime\":" + (ServerTimeHelper.CurServerTime + 630000) + "}");
+			World.Type(Room + "/Bottom/InputContainer/NormalInput", "大家好");
+			World.Click(Room + "/Bottom/InputContainer/SendBtn");
+			Assert.True(P5Tips.Shown(2228, 10));
+			Assert.DoesNotContain(World.SentDuring(0.5), l => l.StartsWith("CG_ChatSendMsg"));
+		}
+		finally
+		{
+			World.Send("GC_SyncAttr {\"SilenceTime\":0}");
+			World.Click(Room + "/CloseBtn");
+		}
+	}
 }

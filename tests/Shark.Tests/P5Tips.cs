@@ -5,9 +5,13 @@ using Shark;
 // (frames running meanwhile, for a tip that a server's reply brings).
 public static class P5Tips
 {
-	public static bool Shown(int strId, double seconds = 3)
+	public static bool Shown(int strId, params object[] args)
 	{
-		string text = StrDictionary.GetClientDictionaryString(strId);
+		return ShownText(StrDictionary.GetClientDictionaryString(strId, args), 3);
+	}
+
+	public static bool ShownText(string text, double seconds)
+	{
 		MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
 		bool queued = false;
 		World.RunUntil(() =>
