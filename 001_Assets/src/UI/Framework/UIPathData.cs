@@ -63,6 +63,9 @@ public class UIPathData
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
 		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
 		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
+		{ "UI_Mail", new KeyValuePair<string, UIType>("UI/Mail/UI_Mail", UIType.TYPE_POP) },
+		{ "GuildListPanel", new KeyValuePair<string, UIType>("UI/Guild/GuildListPanel", UIType.TYPE_POP) },
+		{ "CreatGuildPanel", new KeyValuePair<string, UIType>("UI/Guild/CreatGuildPanel", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
