@@ -57,6 +57,9 @@ public class UIPathData
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
+		// 等级封印（HUD 头像板的 SealBtn，422）与封印副本进入界面（424）
+		{ "LevelSeal", new KeyValuePair<string, UIType>("UI/Realm/LevelSeal", UIType.TYPE_POP) },
+		{ "LevelSealCopySceneEnterPanel", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanel", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
