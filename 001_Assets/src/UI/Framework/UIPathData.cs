@@ -59,7 +59,7 @@ public class UIPathData
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
 		// 等级封印（HUD 头像板的 SealBtn，422）与封印副本进入界面（424）
 		{ "LevelSeal", new KeyValuePair<string, UIType>("UI/Realm/LevelSeal", UIType.TYPE_POP) },
-		{ "LevelSealCopySceneEnterPanel", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanel", UIType.TYPE_POP) },
+		{ "LevelSealCopySceneEnterPanelLogic", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanelLogic", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
