@@ -69,6 +69,9 @@ public class UIPathData
 		// 等级封印（HUD 头像板的 SealBtn，422）与封印副本进入界面（424）
 		{ "LevelSeal", new KeyValuePair<string, UIType>("UI/Realm/LevelSeal", UIType.TYPE_POP) },
 		{ "LevelSealCopySceneEnterPanelLogic", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanelLogic", UIType.TYPE_POP) },
+		// 通天塔（右上角菜单，128）与开战倒计时（129）
+		{ "TowerPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerPanel", UIType.TYPE_POP) },
+		{ "TowerCountDownEnterPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerCountDownEnterPanel", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
