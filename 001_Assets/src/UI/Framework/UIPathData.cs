@@ -66,8 +66,7 @@ public class UIPathData
 		{ "BAGMAINPLAYERSHOW", new KeyValuePair<string, UIType>("UI/Bag/BAGMAINPLAYERSHOW", UIType.TYPE_POP) },
 		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Common/COMBATNUMBER", UIType.TYPE_POP) },
 		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
-		// 等级封印（HUD 头像板的 SealBtn，422）与封印副本进入界面（424）
-		{ "LevelSeal", new KeyValuePair<string, UIType>("UI/Realm/LevelSeal", UIType.TYPE_POP) },
+		// 等级封印的副本进入界面（424，等级封印 UI/LevelSeal 的“前往”打开）
 		{ "LevelSealCopySceneEnterPanelLogic", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanelLogic", UIType.TYPE_POP) },
 		// 通天塔（右上角菜单，128）与开战倒计时（129）
 		{ "TowerPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerPanel", UIType.TYPE_POP) },
