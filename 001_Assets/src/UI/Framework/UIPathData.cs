@@ -66,6 +66,11 @@ public class UIPathData
 		{ "UI_Mail", new KeyValuePair<string, UIType>("UI/Mail/UI_Mail", UIType.TYPE_POP) },
 		{ "GuildListPanel", new KeyValuePair<string, UIType>("UI/Guild/GuildListPanel", UIType.TYPE_POP) },
 		{ "CreatGuildPanel", new KeyValuePair<string, UIType>("UI/Guild/CreatGuildPanel", UIType.TYPE_POP) },
+		// 等级封印的副本进入界面（424，等级封印 UI/LevelSeal 的“前往”打开）
+		{ "LevelSealCopySceneEnterPanelLogic", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanelLogic", UIType.TYPE_POP) },
+		// 通天塔（右上角菜单，128）与开战倒计时（129）
+		{ "TowerPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerPanel", UIType.TYPE_POP) },
+		{ "TowerCountDownEnterPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerCountDownEnterPanel", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
