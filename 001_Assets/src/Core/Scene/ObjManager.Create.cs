@@ -137,6 +137,8 @@ public partial class ObjManager
 			Object.Destroy(go);
 			return null;
 		}
+		// 主角的 Init 不设 ServerID（它的 ProcessInit 才设）：按服务器给的 ID 登记，服务器消息的 ObjId 才找得到主角
+		obj.ServerID = initData.m_ServerID;
 		AddPoolObj(obj);
 		if (bMainPlayer)
 		{

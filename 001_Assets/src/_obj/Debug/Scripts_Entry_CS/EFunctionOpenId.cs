@@ -1,5 +1,5 @@
 // EFunctionOpenId: enum, written from its uses in 2 files of the tree.
-// Values fixed by the code: Compound (the comment after its use: 1); Halt (the comment after its use: 8); Seek (the comment after its use: 13); Tick (the comment after its use: 10).
+// Values fixed by the code: Compound (the comment after its use: 1); Halt (the comment after its use: 8); Seek (the comment after its use: 13); Tick (the comment after its use: 10); eFO_Fly (the fly button's FunctionId label and Obj_OtherPlayer.IsCanFly: 39).
 // The other members are only ordered (as their names suggest); their numbers are not fixed by the code.
 
 namespace Shark
@@ -9,7 +9,7 @@ namespace Shark
 		Achv = 0,
 		Compound = 1,
 		CardGame = 2,
-		eFO_Fly = 3,
+		eFO_Fly = 39,
 		eFO_WarPet = 4,
 		Equipment = 5,
 		Guild = 6,
