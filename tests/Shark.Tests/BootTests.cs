@@ -7,13 +7,23 @@ using Xunit;
 // The program's start, as the player runs it: the first GameObject carries GameLauncher, whose Start calls
 // HotFixStart.Start(); the frames then load the tables on their thread, create the managers and open the login UI,
 // which shows the server of the shipped server list.
+[Collection("network")]
 public class BootTests
 {
 	[Fact]
 	public void TheStartLoadsTheTablesAndOpensTheLoginUIWithTheServerName()
 	{
-		GameObject first = new GameObject("GameLauncher");
-		first.AddComponent<GameLauncher>();
+		if (GameManager.gameManager == null)
+		{
+			GameObject first = new GameObject("GameLauncher");
+			first.AddComponent<GameLauncher>();
+		}
+		else
+		{
+			// the process's one start was made by an earlier test: back to the login UI the game's own way
+			MessageBoxLogic.CloseBox();
+			GameManager.gameManager.BackToLogin();
+		}
 		GameObject login = null;
 		// the tables load on their own thread while the frames run, as in the player
 		Stopwatch clock = Stopwatch.StartNew();

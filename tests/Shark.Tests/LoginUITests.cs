@@ -7,6 +7,7 @@ using Xunit;
 // The login screen as the player uses it, through the real start: the server name and the notice come from the
 // shipped tables, the notice button opens the notice, the selected-server button opens the server list, the login
 // view's message tips bind their items, and the enter-game click with an empty account shows LoginUI's tip.
+[Collection("network")]
 public class LoginUITests
 {
 	static GameObject BootToLogin()
@@ -14,8 +15,16 @@ public class LoginUITests
 		GameObject login = UIManager.GetUIByUIInfo(UIInfo.LogOnUI);
 		if (login == null)
 		{
-			GameObject first = new GameObject("GameLauncher");
-			first.AddComponent<GameLauncher>();
+			if (GameManager.gameManager == null)
+			{
+				GameObject first = new GameObject("GameLauncher");
+				first.AddComponent<GameLauncher>();
+			}
+			else
+			{
+				MessageBoxLogic.CloseBox();
+				GameManager.gameManager.BackToLogin();
+			}
 			Stopwatch clock = Stopwatch.StartNew();
 			while (login == null && clock.Elapsed.TotalSeconds < 60)
 			{

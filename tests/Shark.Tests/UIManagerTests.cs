@@ -4,6 +4,7 @@ using Xunit;
 // The message box through the real path: MessageBoxLogic asks UIManager to show UIInfo.MessageBox, UIManager loads the
 // view file UI/MessageBox/MessageBox from 002_Lib/Resources and instantiates it, MessageBoxLogic.Awake binds the
 // AttributeList; a click on the OK button runs the caller's callback and closes the box.
+[Collection("network")]
 public class UIManagerTests
 {
 	static UILabel Label(GameObject box, string path)
