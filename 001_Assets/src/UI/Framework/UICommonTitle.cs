@@ -12,7 +12,7 @@ using UnityEngine;
 //   m_lstLabel[5]    MoneyOpt/Num
 
 /// <summary>
-/// 界面通用标题栏：标题取 UI 表（FB_UIInfo）的 CommonTitleText，关闭按钮关闭所属界面（或调用 closeCallBack），
+/// 界面通用标题栏：标题取 UI 表（FB_UIInfo）的 CommonTitleText，关闭按钮先调用 closeCallBack、再关闭所属界面，
 /// 货币栏显示主角对应货币的数量，说明按钮弹出 UI 表里的说明。
 /// </summary>
 public class UICommonTitle : ComponentBase
@@ -21,7 +21,7 @@ public class UICommonTitle : ComponentBase
 
 	private const int MONEY_SLOT_COUNT = 4;
 
-	/// <summary>设了就由它处理关闭，否则关闭 Init 时给的界面</summary>
+	/// <summary>关闭按钮按下时先调用它，再关闭 Init 时给的界面</summary>
 	public OnClickClose closeCallBack;
 	/// <summary>所属界面在 UI 表里的一行</summary>
 	public FB_UIInfo uiInfo;
@@ -186,12 +186,12 @@ public class UICommonTitle : ComponentBase
 		}
 	}
 
+	// 回调做界面关闭前的事（多数只收尾：SetMainPanelClose、清分页、存设置），界面随后照样关闭
 	private void OnCloseBtnClick()
 	{
 		if (closeCallBack != null)
 		{
 			closeCallBack();
-			return;
 		}
 		if (m_nUIId >= 0)
 		{

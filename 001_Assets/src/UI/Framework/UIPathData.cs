@@ -54,6 +54,7 @@ public class UIPathData
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
 		{ "CustomLoading", new KeyValuePair<string, UIType>("UI/Loading/CustomLoading", UIType.TYPE_LOADING) },
+		{ "GameSetUpLogic", new KeyValuePair<string, UIType>("UI/GameSetUp/GameSetUpLogic", UIType.TYPE_POP) },
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
