@@ -137,6 +137,11 @@ public partial class NewMianUIControlLogic : ComponentBase
         CheckAndAddComp<EventQueueUILogic>(go);
         m_CenterDict.Add((int)EUIID.CenterEventQueueUI, go);
 
+        //中央提示区域（飘字）
+        go = NGUITools.AddChild(m_CenterRoot, m_Center_MessageTipUI, false);
+        ResetObjName(go);
+        CheckAndAddComp<MessageTips>(go);
+
         m_progressBarGo = NGUITools.AddChild(m_CenterRoot, m_Center_ProgressBarUI, false);
         ResetObjName(m_progressBarGo);
         CheckAndAddComp<ProgressBarLogic>(m_progressBarGo);

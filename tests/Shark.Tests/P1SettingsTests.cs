@@ -1,0 +1,55 @@
+using System;
+using Xunit;
+
+// The settings window (GameSetUpLogic, 73) as the player opens it from the HUD's bottom-right menu: its tabs, the
+// combat tab's idle-combat switches that go to the server and back, and the auto-devour switch's function gate.
+[Collection("network")]
+public class P1SettingsTests
+{
+	const string Window = "GameSetUpLogic";
+
+	static void OpenSettings()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/GameSet/Close/Open/Btn");
+		World.WaitUI(UIInfo.GameSetUpLogic);
+	}
+
+	[Fact]
+	public void TheCombatTabsAutoSaleSwitchGoesToTheServerAndTheReplyTurnsItOn()
+	{
+		OpenSettings();
+		Assert.Equal("挂机", World.Label(Window + "/LeftBtns/CombatSet/Name"));
+		World.Click(Window + "/LeftBtns/CombatSet");
+		string sale = Window + "/CombatSetPanel/ScrollView/Switch/AutoSale/";
+		World.Click(World.Find(sale + "Close") != null ? sale + "Close" : sale + "Open");
+		Assert.Contains("\"Type\":7", World.Sent("CG_GuaJiSet_Ask"));
+		// GC_GuaJiSet_Ret: auto-sell (bit 7) on
+		Assert.True(World.RunUntil(() => World.Find(sale + "Open") != null && World.Find(sale + "Close") == null));
+
+		World.Click(Window + "/UICommonTitle/Close");
+		Assert.Null(World.UI(UIInfo.GameSetUpLogic));
+	}
+
+	[Fact]
+	public void AutoDevourWithItsFunctionClosedShowsItsTip()
+	{
+		OpenSettings();
+		byte[] before = GameManager.gameManager.PlayerDataPool.FunctionOpen;
+		try
+		{
+			byte[] closed = (byte[])before.Clone();
+			closed[68 / 8] = (byte)(closed[68 / 8] & ~(1 << (68 % 8)));
+			World.Send("GC_SyncFunctionOpen {\"FunctionOpenData\":\"" + Convert.ToBase64String(closed) + "\"}");
+			World.Click(Window + "/LeftBtns/CombatSet");
+			string devour = Window + "/CombatSetPanel/ScrollView/Switch/AutoTunShi/";
+			World.Click(World.Find(devour + "Close") != null ? devour + "Close" : devour + "Open");
+			Assert.True(World.TipShown(60008));
+		}
+		finally
+		{
+			World.Send("GC_SyncFunctionOpen {\"FunctionOpenData\":\"" + Convert.ToBase64String(before) + "\"}");
+		}
+	}
+}
