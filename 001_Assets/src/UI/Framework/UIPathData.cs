@@ -56,6 +56,8 @@ public class UIPathData
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
+		// 横幅提示在提示层：不顶掉开着的弹出界面
+		{ "BossShutUILogic", new KeyValuePair<string, UIType>("UI/MainCity/BossShutUILogic", UIType.TYPE_TIP) },
 		{ "CustomLoading", new KeyValuePair<string, UIType>("UI/Loading/CustomLoading", UIType.TYPE_LOADING) },
 		{ "GameSetUpLogic", new KeyValuePair<string, UIType>("UI/GameSetUp/GameSetUpLogic", UIType.TYPE_POP) },
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
