@@ -51,7 +51,6 @@ namespace Shark
 		MF_JiYiRoundFinger3 = 43,
 		MFI_CardFilter = 44,
 		MFI_Mission_Daily = 45,
-		MFI_Number = 46,
 		MFID_KUIHUODIANREWARD = 47,
 		MFID_SendCardCountReward_1 = 48,
 		MFID_SendCardCountReward_3 = 49,
@@ -77,5 +76,7 @@ namespace Shark
 		MFGuideUIOpend = 69,
 		EMFID_MAX = 70,
 		enumMFID_Wwusy_End = 71,
+		// MissionContainer takes the flags below MFI_Number: it comes after them all
+		MFI_Number = 72,
 	}
 }

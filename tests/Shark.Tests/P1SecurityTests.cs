@@ -1,0 +1,34 @@
+using Xunit;
+
+// The settings window's second-password tab (Level2PwdMainPanel): a role without a second password sets one
+// (Level2PwdSetUpPanel -> CG_SetLevel2Pwd_Ask), and the server's answer turns the tab to the set password's buttons.
+[Collection("network")]
+public class P1SecurityTests
+{
+	const string Tab = "GameSetUpLogic/Level2PwdPanel";
+
+	[Fact]
+	public void SettingTheSecondPasswordGoesToTheServerAndTheTabShowsItSet()
+	{
+		World.Enter();
+		// the role has no second password yet (mission flag 75 off)
+		World.Send("GC_Sync_MF {\"m_nIdx\":56,\"m_bFlag\":false}");
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/GameSet/Close/Open/Btn");
+		World.WaitUI(UIInfo.GameSetUpLogic);
+		World.Click("GameSetUpLogic/LeftBtns/Level2Pwd");
+		Assert.Equal(StrDictionary.GetClientDictionaryString(1669320), World.Label(Tab + "/Stage1/LabelTop/Label1"));
+
+		World.Click(Tab + "/BtnInfo2/SetPwdBtn");
+		World.Type(Tab + "/SetUpPanel/Input1", "135790");
+		World.Type(Tab + "/SetUpPanel/Input2", "135790");
+		World.Click(Tab + "/SetUpPanel/OKBtn");
+		string sent = World.Sent("CG_SetLevel2Pwd_Ask");
+		Assert.Contains("\"strParam_1\":\"135790\"", sent);
+		Assert.Contains("\"intParam_1\":1", sent);
+
+		// GC_Sync_MF (flag 75 on) and GC_Level2Pwd_Ret: the tab redraws and the set-up panel closes
+		Assert.True(World.RunUntil(() => World.Find(Tab + "/SetUpPanel") == null));
+		World.Click("GameSetUpLogic/UICommonTitle/Close");
+	}
+}
