@@ -52,6 +52,7 @@ public partial class UIManager
 		GameObject camObj = new GameObject("UICamera");
 		camObj.transform.parent = m_UIRoot.transform;
 		camObj.AddComponent<Camera>();
+		camObj.AddComponent<UICamera>();
 		// the login scene's camera (the view behind login and role select): the loading window turns it off when the
 		// first world scene loads, while the UI camera under "UI Root" stays on
 		_mainCam = new GameObject("Main Camera").AddComponent<Camera>();

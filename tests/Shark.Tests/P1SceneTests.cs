@@ -1,0 +1,53 @@
+using Xunit;
+
+// The world map (MiniMapPanel, 41) from the HUD minimap's map button: the scene's targets (FB_MiniMap), the world
+// page's scenes (FB_SceneClass.WorldMap); a scene too high for the role shows 11002, another sends CG_WorldTrans and
+// the server's GC_WorldTrans / GC_ENTER_SCENE load it.
+[Collection("network")]
+public class P1SceneTests
+{
+	const string Map = "MiniMapUI";
+
+	static void OpenWorldPage()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/MapBtn");
+		World.WaitUI(UIInfo.MiniMapUI);
+		Assert.Equal("野猪", World.Label(Map + "/Zone/Targets/Grid/TargetItem/UnSelectedBg/Name"));
+		World.Click(Map + "/SwitchPageBtn");
+	}
+
+	[Fact]
+	public void ASceneTooHighForTheRoleShowsItsLevel()
+	{
+		OpenWorldPage();
+		Assert.Equal("云梦泽", World.Label(Map + "/World/Scroll/Scenes/Btn_3/Gray/Name"));
+		World.Click(Map + "/World/Scroll/Scenes/Btn_3");
+		Assert.True(World.TextShown(StrDictionary.GetClientDictionaryString(11002, Utils.GetLvlString(60, true))));
+		World.Click(Map + "/CloseBtn");
+		Assert.Null(World.UI(UIInfo.MiniMapUI));
+	}
+
+	[Fact]
+	public void AnotherSceneOfTheWorldPageIsRequestedAndEntered()
+	{
+		OpenWorldPage();
+		Assert.Equal("落霞谷", World.Label(Map + "/World/Scroll/Scenes/Btn_2/Normal/Name"));
+		// the scene buttons take one click in two seconds
+		World.RunUntil(() => false, 2.2);
+		World.Click(Map + "/World/Scroll/Scenes/Btn_2");
+		try
+		{
+			Assert.Equal("CG_WorldTrans {\"SceneId\":11}", World.Sent("CG_WorldTrans"));
+			World.Sent("CG_ENTER_SCENE_OK", 30);
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11, 30));
+		}
+		finally
+		{
+			// back to the scene the other tests play in, as the server would move the role
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0}");
+			World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30);
+			World.RunFrames(30);
+		}
+	}
+}
