@@ -59,10 +59,8 @@ public class UIPathData
 		// 横幅提示在提示层：不顶掉开着的弹出界面
 		{ "BossShutUILogic", new KeyValuePair<string, UIType>("UI/MainCity/BossShutUILogic", UIType.TYPE_TIP) },
 		{ "CustomLoading", new KeyValuePair<string, UIType>("UI/Loading/CustomLoading", UIType.TYPE_LOADING) },
-		{ "GameSetUpLogic", new KeyValuePair<string, UIType>("UI/GameSetUp/GameSetUpLogic", UIType.TYPE_POP) },
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
-		{ "MiniMapUI", new KeyValuePair<string, UIType>("UI/MiniMap/MiniMapUI", UIType.TYPE_POP) },
 		{ "UI_ATR", new KeyValuePair<string, UIType>("UI/Role/AttGroup", UIType.TYPE_POP) },
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
 		{ "BAG", new KeyValuePair<string, UIType>("UI/Bag/BAG", UIType.TYPE_POP) },

@@ -495,6 +495,12 @@ public class LoadingWindow : ComponentBase
         // 每次进入场景都要重置特效开关状态
         GameManager.gameManager.GameSettingManager.ResetEffectNum();
 
+        // 玩法前置与新手引导：进入游戏场景时按表与任务标记建好待触发的列表
+        if ((int)GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN != GameManager.gameManager.RunningScene)
+        {
+            GameManager.gameManager.FuncPerManager.InitFuncPerManager();
+            GameManager.gameManager.GuideManager.InitGuide();
+        }
         // 新手引导
         GameManager.gameManager.GuideManager.OnUIChange();
 
