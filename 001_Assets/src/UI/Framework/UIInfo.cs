@@ -811,7 +811,8 @@ public static class UIInfo
 	public const int ChangeJobSkillTip = 3020;
 	public const int ChangeMenPaiUI = 3021;
 	public const int ChangeMoneyTips = 3022;
-	public const int ChangeNameInfo = 3023;
+	// the rename window (ChangeNameUILogic) opens as ChangePlayerNameUI and closes itself as ChangeNameInfo: one window
+	public const int ChangeNameInfo = 3024;
 	public const int ChangePlayerNameUI = 3024;
 	public const int CHANGETITLEPANEL = 3025;
 	public const int ChickenLittleHelpTips = 3026;
