@@ -27,6 +27,7 @@ public class UICommonTitle : ComponentBase
 	public FB_UIInfo uiInfo;
 
 	private int m_nUIId = -1;
+	private int m_nInfoIndex;
 	private UILabel m_TitleLabel;
 	private GameObject m_MoreInfoBtn;
 
@@ -87,20 +88,21 @@ public class UICommonTitle : ComponentBase
 	{
 		Bind();
 		GetAttrList().m_lstUIButton[0].gameObject.SetActive(closeUIBtnIsActive);
-		SetTitleAndInfo(uiId);
+		m_nUIId = uiId;
+		uiInfo = uiId >= 0 ? FB_UIInfoProvider.Instance.GetDataById(uiId) : null;
+		SetTitleAndInfo(0);
 		SetMoney(moneyType0, moneyType1, moneyType2, moneyType3);
 		SetSetMoneyAddShow(showRefreshBtn, showRefreshBtn, showRefreshBtn, showRefreshBtn);
 	}
 
-	/// <summary>换成 uiId 那一行的标题与说明</summary>
-	public void SetTitleAndInfo(int uiId)
+	/// <summary>换成第 index 个页签的标题与说明（UICommonRightDiamondTabs 切页签时给页签号；UI 表一行只写一个标题时各页共用它）</summary>
+	public void SetTitleAndInfo(int index)
 	{
 		Bind();
-		m_nUIId = uiId;
-		uiInfo = uiId >= 0 ? FB_UIInfoProvider.Instance.GetDataById(uiId) : null;
+		m_nInfoIndex = index;
 		if (uiInfo != null && uiInfo.CommonTitleTextListLength > 0)
 		{
-			SetTitle(uiInfo.GetCommonTitleTextList(0));
+			SetTitle(uiInfo.GetCommonTitleTextList(index < uiInfo.CommonTitleTextListLength ? index : 0));
 		}
 		m_MoreInfoBtn.SetActive(uiInfo != null && uiInfo.MoreInfoContentIdListLength > 0);
 	}
@@ -186,12 +188,12 @@ public class UICommonTitle : ComponentBase
 		}
 	}
 
+	// 回调做关闭前的收尾（UIBagCtrl、SkillTabCtrlLogic 的 CloseBtnOnClick 只卸下页签），随后关闭所属界面
 	private void OnCloseBtnClick()
 	{
 		if (closeCallBack != null)
 		{
 			closeCallBack();
-			return;
 		}
 		if (m_nUIId >= 0)
 		{
@@ -205,7 +207,8 @@ public class UICommonTitle : ComponentBase
 		{
 			return;
 		}
-		string title = uiInfo.MoreInfoTitleIdListLength > 0 ? StrDictionary.GetClientDictionaryString(uiInfo.GetMoreInfoTitleIdList(0)) : null;
-		MessageBoxLogic.OpenOKBox(StrDictionary.GetClientDictionaryString(uiInfo.GetMoreInfoContentIdList(0)), title);
+		int index = m_nInfoIndex < uiInfo.MoreInfoContentIdListLength ? m_nInfoIndex : 0;
+		string title = uiInfo.MoreInfoTitleIdListLength > index ? StrDictionary.GetClientDictionaryString(uiInfo.GetMoreInfoTitleIdList(index)) : null;
+		MessageBoxLogic.OpenOKBox(StrDictionary.GetClientDictionaryString(uiInfo.GetMoreInfoContentIdList(index)), title);
 	}
 }
