@@ -4,9 +4,10 @@ using System.Diagnostics;
 // panel (MessageTips, which NoLimitUILogic attaches; nothing opens that UI in the tree yet).
 static class P2Tips
 {
-	public static bool Shown(int strId, double seconds = 3)
+	public static bool Shown(int strId, params object[] args)
 	{
-		string text = StrDictionary.GetClientDictionaryString(strId);
+		double seconds = 3;
+		string text = StrDictionary.GetClientDictionaryString(strId, args);
 		Stopwatch clock = Stopwatch.StartNew();
 		MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
 		while (clock.Elapsed.TotalSeconds < seconds)

@@ -53,6 +53,7 @@ public class UIPathData
 		{ "BAG", new KeyValuePair<string, UIType>("UI/Role/BAG", UIType.TYPE_POP) },
 		{ "BAGMAINPLAYERSHOW", new KeyValuePair<string, UIType>("UI/Role/MainPlayerShow", UIType.TYPE_POP) },
 		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Role/Combat", UIType.TYPE_POP) },
+		{ "CHANGETITLEPANEL", new KeyValuePair<string, UIType>("UI/Role/TitleWarePanel", UIType.TYPE_POP) },
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
