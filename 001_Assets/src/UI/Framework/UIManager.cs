@@ -420,7 +420,7 @@ public partial class UIManager
 	/// <summary>实例化编号 uiId 的子面板预制体并回调（由调用者挂到自己的节点下）</summary>
 	public static void LoadUISubPanel(int uiId, UILoadTask.OnLoadUIItemDelegate delLoad, object param = null)
 	{
-		UIPathData pathData = UIPathData.GetUIPathData(uiId);
+		UIPathData pathData = UIPathData.GetSubPanelPathData(uiId);
 		if (pathData == null)
 		{
 			Debug.LogError("LoadUISubPanel: no UI " + uiId);

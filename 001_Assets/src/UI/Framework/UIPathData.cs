@@ -62,8 +62,16 @@ public class UIPathData
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
 		{ "UI_ATR", new KeyValuePair<string, UIType>("UI/Role/AttGroup", UIType.TYPE_POP) },
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
+		{ "UI_NewSkillModule", new KeyValuePair<string, UIType>("UI/Skill/UI_NewSkillModule", UIType.TYPE_POP) },
 		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
 		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
+	};
+
+	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
+	// （技能界面 SkillTabCtrlLogic 的页签 300 + n 与 MoDuoDSLogic 的界面 301 ……），LoadUISubPanel 先查这里
+	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
+	{
+		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
@@ -133,6 +141,17 @@ public class UIPathData
 		}
 		UIPathData data;
 		return s_ById.TryGetValue(id, out data) ? data : null;
+	}
+
+	/// <summary>子面板的登记信息：子面板表里有的按它，否则同界面编号</summary>
+	public static UIPathData GetSubPanelPathData(int id)
+	{
+		KeyValuePair<string, string> sub;
+		if (s_SubPanels.TryGetValue(id, out sub))
+		{
+			return new UIPathData(id, sub.Key, sub.Value, UIType.TYPE_POP);
+		}
+		return GetUIPathData(id);
 	}
 
 	public static UIPathData GetUIPathData(string name)
