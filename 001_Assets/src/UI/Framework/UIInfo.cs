@@ -932,7 +932,8 @@ public static class UIInfo
 	public const int SearchResult = 3151;
 	public const int SelectMissionPanel = 3152;
 	public const int SelectServerUI = 3153;
-	public const int SEVEN_STAR_MAIN_PANEL = 3154;
+	// UIBagCtrl.OnBtnSevenStar opens it; SevenStarUILogic's own title closes 89
+	public const int SEVEN_STAR_MAIN_PANEL = SevenStarUILogic;
 	public const int ShangCheng = 3155;
 	public const int SharePanel = 3156;
 	public const int ShendShou_Develop_EquipDetail = 3157;
