@@ -62,6 +62,10 @@ namespace Shark
 			Refill(pool.EquipBaoShiLevel, data.EquipBaoShiLevel);
 			Refill(pool.EquipShenBingLevel, data.EquipShenBingLevel);
 			Refill(pool.PassiveSkillList, data.PassiveSkillList);
+			if (data.SevenStartData != null)
+			{
+				GameManager.gameManager.SevenStarData.SyncSevenStarData(data.SevenStartData);
+			}
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);
