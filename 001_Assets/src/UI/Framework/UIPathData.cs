@@ -57,10 +57,10 @@ public class UIPathData
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
-		{ "BAG", new KeyValuePair<string, UIType>("UI/Bag/BAG", UIType.TYPE_POP) },
+		{ "BAG", new KeyValuePair<string, UIType>("UI/Role/BAG", UIType.TYPE_POP) },
+		{ "BAGMAINPLAYERSHOW", new KeyValuePair<string, UIType>("UI/Role/MainPlayerShow", UIType.TYPE_POP) },
+		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Role/Combat", UIType.TYPE_POP) },
 		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
-		{ "BAGMAINPLAYERSHOW", new KeyValuePair<string, UIType>("UI/Bag/BAGMAINPLAYERSHOW", UIType.TYPE_POP) },
-		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Common/COMBATNUMBER", UIType.TYPE_POP) },
 		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
 	};
 

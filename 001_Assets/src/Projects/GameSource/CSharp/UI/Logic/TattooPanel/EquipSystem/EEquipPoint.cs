@@ -1,7 +1,5 @@
 // EEquipPoint: enum, written from its uses in 8 files of the tree.
 // No value is fixed by the code: the members are only ordered (as their names suggest).
-// The Model* members are the slots 0..10 in the order MainPlayerShowRoot lists them (the equipment table's Component, the
-// silhouette UIItemCtrl.ChangeItem draws for each), since it walks the slots as (EEquipPoint)0..10.
 
 namespace Shark
 {
@@ -42,6 +40,8 @@ namespace Shark
 		EEQUIP_Weapon = 32,
 		EEquipPointNone = 33,
 		HEAD = 34,
+		// the model's equip points are FB_EquipAttr.Component 0-10: MainPlayerShowRoot walks them as (EEquipPoint)0..10
+		// and UIItemCtrl.ChangeItem draws component 0 a main weapon, 1 a cloth, 2 a necklace ... 8 a ring, 10 a guard
 		ModelBelt = 6,
 		ModelCoat = 1,
 		ModelGlove = 4,

@@ -1,0 +1,60 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The bag, as the player opens it: the skill bar's bag button opens the role window (UIInfo.BAG) on its bag page with
+// the items the server sent on entering (GC_ItemList), an item's cell opens its tip (UIInfo.CommonItemTipsUI) with the
+// buttons its table rows give it, and the tip's use button sends CG_USE_ITEM; the server's answer takes one away.
+[Collection("network")]
+public class P3BagTests
+{
+	const string BagButton = "UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag";
+	const string Cells = "BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table";
+
+	// the bag cell showing the item with that table id
+	static UIItemCtrl Cell(int itemId)
+	{
+		return World.Find(Cells).GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemId == itemId);
+	}
+
+	static GameObject OpenTipOf(int itemId)
+	{
+		Cell(itemId).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		World.RunFrames(1);
+		return World.WaitUI(UIInfo.CommonItemTipsUI);
+	}
+
+	[Fact]
+	public void TheBagButtonShowsTheItemsAndTheTipsUseButtonSendsTheUse()
+	{
+		World.Enter();
+		World.Click(BagButton);
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		Assert.Equal("5/40", World.Label("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/Capacity"));
+		// the exp pills: three of them
+		Assert.Contains("3", Cell(101000003).m_ItemCount.text);
+
+		GameObject tip = OpenTipOf(101000003);
+		Assert.Equal("经验丹", World.Label(tip, "Panel/Left/Name"));
+		Assert.Equal(StrDictionary.GetClientDictionaryString(1662147), World.Label(tip, "Panel/BtnList/BtnList/Grid/TipsBtnItem/Label"));
+		World.Click(tip, "Panel/BtnList/BtnList/Grid/TipsBtnItem");
+		Assert.Contains("\"ItemGuid\":3000003", World.Sent("CG_USE_ITEM"));
+		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(3000003).ItemCount == 2));
+		Assert.True(World.RunUntil(() => Cell(101000003).m_ItemCount.text.Contains("2")));
+		UIManager.CloseUI(UIInfo.BAG);
+	}
+
+	// Medicine at full health: the use is refused with its tip, nothing is sent.
+	[Fact]
+	public void MedicineAtFullHealthShowsItsTip()
+	{
+		World.Enter();
+		World.Click(BagButton);
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		GameObject tip = OpenTipOf(101000002);
+		World.Click(tip, "Panel/BtnList/BtnList/Grid/TipsBtnItem");
+		Assert.True(P3Tips.Shown(1710));
+		Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_USE_ITEM "));
+		UIManager.CloseUI(UIInfo.BAG);
+	}
+}
