@@ -30,17 +30,19 @@ public class P3BagTests
 		World.Enter();
 		World.Click(BagButton);
 		Assert.NotNull(World.WaitUI(UIInfo.BAG));
-		Assert.Equal("5/40", World.Label("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/Capacity"));
-		// the exp pills: three of them
-		Assert.Contains("3", Cell(101000003).m_ItemCount.text);
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		Assert.Equal(pool.BackPack.GetItemCount() + "/40", World.Label("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/Capacity"));
+		// the exp pills: three of them (fewer when an earlier test of this process used one)
+		int pills = pool.BackPack.GetItemByGuid(3000003).ItemCount;
+		Assert.Contains(pills.ToString(), Cell(101000003).m_ItemCount.text);
 
 		GameObject tip = OpenTipOf(101000003);
 		Assert.Equal("经验丹", World.Label(tip, "Panel/Left/Name"));
 		Assert.Equal(StrDictionary.GetClientDictionaryString(1662147), World.Label(tip, "Panel/BtnList/BtnList/Grid/TipsBtnItem/Label"));
 		World.Click(tip, "Panel/BtnList/BtnList/Grid/TipsBtnItem");
 		Assert.Contains("\"ItemGuid\":3000003", World.Sent("CG_USE_ITEM"));
-		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(3000003).ItemCount == 2));
-		Assert.True(World.RunUntil(() => Cell(101000003).m_ItemCount.text.Contains("2")));
+		Assert.True(World.RunUntil(() => pool.BackPack.GetItemByGuid(3000003).ItemCount == pills - 1));
+		Assert.True(World.RunUntil(() => Cell(101000003).m_ItemCount.text.Contains((pills - 1).ToString())));
 		UIManager.CloseUI(UIInfo.BAG);
 	}
 

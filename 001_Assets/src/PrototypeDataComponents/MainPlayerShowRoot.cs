@@ -43,6 +43,7 @@ public class MainPlayerShowRoot : ComponentBase
     public override void Awake()
     {
         this.SetAttributes();
+        this.RegisterEvent();
     }
     public override void OnReUse()
     {

@@ -50,18 +50,20 @@ public class UIPathData
 	// 名字 -> (路径, 层)：与默认不同的界面
 	static readonly Dictionary<string, KeyValuePair<string, UIType>> s_Special = new Dictionary<string, KeyValuePair<string, UIType>>
 	{
+		{ "BAG", new KeyValuePair<string, UIType>("UI/Role/BAG", UIType.TYPE_POP) },
+		{ "BAGMAINPLAYERSHOW", new KeyValuePair<string, UIType>("UI/Role/MainPlayerShow", UIType.TYPE_POP) },
+		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Role/Combat", UIType.TYPE_POP) },
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
 		{ "CustomLoading", new KeyValuePair<string, UIType>("UI/Loading/CustomLoading", UIType.TYPE_LOADING) },
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
+		{ "UI_ATR", new KeyValuePair<string, UIType>("UI/Role/AttGroup", UIType.TYPE_POP) },
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
-		{ "BAG", new KeyValuePair<string, UIType>("UI/Role/BAG", UIType.TYPE_POP) },
-		{ "BAGMAINPLAYERSHOW", new KeyValuePair<string, UIType>("UI/Role/MainPlayerShow", UIType.TYPE_POP) },
-		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Role/Combat", UIType.TYPE_POP) },
 		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
 		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
+		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
