@@ -304,17 +304,19 @@ namespace Games.GlobeDefine
 			JiFenTab = 1,
 		}
 
+		// the equipment window's tabs in the order FunctionMenuItem.EquipBtnOnClick selects them (Event_OnDiamondTabSelect
+		// 0..7); TattooPanel loads tab n as sub-panel 1701 + n
 		public enum TattooPanelTabType
 		{
-			InvalidTab = 0,
-			EquipFusion = 1,
-			EquipGhost = 2,
+			InvalidTab = -1,
+			Strengthen = 0,
+			Inlay = 1,
+			EquipFusion = 2,
 			EquipSetStone = 3,
-			EquipShenZhuangStrengthen = 4,
-			EquipZhuHun = 5,
-			EquQipXiLian = 6,
-			Inlay = 7,
-			Strengthen = 8,
+			EquQipXiLian = 4,
+			EquipGhost = 5,
+			EquipZhuHun = 6,
+			EquipShenZhuangStrengthen = 7,
 		}
 
 		public enum TreasureUITag

@@ -1219,4 +1219,8 @@ public static class UIInfo
 	public const int ExpCSUI = 3408;
 	// eUIName.RechargeGiftPanel
 	public const int RechargeGiftPanel = 3409;
+
+	// ---- PopUIControl 的子页：代码按 SubPanelBaseId + 页签号加载（LoadUISubPanel） ----
+	// TattooPanel.SubPanelBaseId 1701 + TattooPanelTabType.Strengthen (0) -> StrengthenEquipPanel
+	public const int StrengthenEquipPanel = 1701;
 }

@@ -64,6 +64,8 @@ public class UIPathData
 		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
 		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
 		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
+		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
+		{ "StrengthenEquipPanel", new KeyValuePair<string, UIType>("UI/Equip/StrengthenEquipPanel", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
