@@ -20,6 +20,8 @@ public class P3StrengthenTests
 		World.Enter();
 		GameObject window = OpenEquipWindow();
 		Assert.NotNull(window);
+		// the menu opens the tab whose red point shows first; the first tab is the strengthening
+		World.Click(window, "Tabs/Grid/Tab(Clone)");
 		const string Page = "PanelContainer/StrengthenEquipPanel";
 		Assert.True(World.RunUntil(() => World.Find("TattooPanel/" + Page) != null));
 		int level = GameManager.gameManager.PlayerDataPool.EquipStrengthenLvl[0];

@@ -4,7 +4,8 @@ using UnityEngine;
 namespace Shark
 {
 	// The main player's base data, sent once the client has entered the scene (CG_ENTER_SCENE_OK): experience and
-	// health, bag and warehouse sizes, guild, equipment strengthening and gem levels, passive skills, silence time.
+	// health, bag and warehouse sizes, guild, equipment strengthening and gem levels, passive skills, silence time, and
+	// the item systems' data (inlaid gems, runes, BenYuan, JieYuan, LingGang, ShenZhuang, GuShen).
 	// It fills the data pool that the main HUD and the other UIs read, and tells the open UIs through events.
 	public class GCUserBaseDataHandler
 	{
@@ -62,6 +63,40 @@ namespace Shark
 			Refill(pool.EquipBaoShiLevel, data.EquipBaoShiLevel);
 			Refill(pool.EquipShenBingLevel, data.EquipShenBingLevel);
 			Refill(pool.PassiveSkillList, data.PassiveSkillList);
+			// the systems' own data that comes with the base data: gems (inlaid gems, resonance levels), runes, BenYuan,
+			// JieYuan, LingGang, ShenZhuang and GuShen items, each where its windows read it
+			if (data.EquipInlayData.Count > 0)
+			{
+				pool.InlayData.m_Data = data.EquipInlayData;
+			}
+			if (data.EquipGongZhenLevel.Count > 0)
+			{
+				pool.InlayData.GongZhenLevelList = data.EquipGongZhenLevel;
+			}
+			if (data.RuneDataSpecified)
+			{
+				pool.RuneData.Init(data.RuneData);
+			}
+			if (data.BenYuanDataSpecified)
+			{
+				pool.BenYuanData.FillBenYuanData(data.BenYuanData.BagList, data.BenYuanData.EquipList);
+			}
+			if (data.JieYuanDataSpecified)
+			{
+				pool.JieYuanData.FillJieYuanData(data.JieYuanData);
+			}
+			if (data.LingGangDataSpecified)
+			{
+				pool.LingGangData.Init(data.LingGangData);
+			}
+			if (data.ShenZhuangDataSpecified)
+			{
+				pool.ShenZhuangData.Init(data.ShenZhuangData);
+			}
+			if (data.OldGodDataSpecified)
+			{
+				pool.GuShenData.FillGuShenData(data.OldGodData);
+			}
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);

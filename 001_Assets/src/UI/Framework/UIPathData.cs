@@ -66,6 +66,9 @@ public class UIPathData
 		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
 		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
 		{ "StrengthenEquipPanel", new KeyValuePair<string, UIType>("UI/Equip/StrengthenEquipPanel", UIType.TYPE_POP) },
+		{ "DiamondMainPanel", new KeyValuePair<string, UIType>("UI/Diamond/DiamondMainPanel", UIType.TYPE_POP) },
+		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
+		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
