@@ -83,6 +83,14 @@ public class UIPathData
 	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
+		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
+		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
+		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
+		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
+		{ "StrengthenEquipPanel", new KeyValuePair<string, UIType>("UI/Equip/StrengthenEquipPanel", UIType.TYPE_POP) },
+		{ "DiamondMainPanel", new KeyValuePair<string, UIType>("UI/Diamond/DiamondMainPanel", UIType.TYPE_POP) },
+		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
+		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
