@@ -74,4 +74,24 @@ public class P5ChatTests
 			World.Click(Room + "/CloseBtn");
 		}
 	}
+
+	[Fact]
+	public void TheHornSendsItsLineOnTheShoutChannel()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/BottomLeft/ChatUI/InputBtn");
+		try
+		{
+			World.Click(Room + "/Bottom/HornBtn");
+			Assert.NotNull(World.Find(Room + "/ShoutPanel"));
+			World.Type(Room + "/ShoutPanel/ShoutInput", "沙城见");
+			World.Click(Room + "/ShoutPanel/SendBtn");
+			Assert.Equal("CG_ChatSendMsg {\"UrlData\":[],\"Message\":\"沙城见\",\"MsgType\":" + (int)Shark.EChannalType.CTShout + "}", World.Sent("CG_ChatSendMsg"));
+			Assert.True(World.RunUntil(() => World.Find(Room + "/ShoutPanel") == null, 5));
+		}
+		finally
+		{
+			World.Click(Room + "/CloseBtn");
+		}
+	}
 }
