@@ -50,16 +50,27 @@ public class UIPathData
 	// 名字 -> (路径, 层)：与默认不同的界面
 	static readonly Dictionary<string, KeyValuePair<string, UIType>> s_Special = new Dictionary<string, KeyValuePair<string, UIType>>
 	{
+		{ "BAG", new KeyValuePair<string, UIType>("UI/Role/BAG", UIType.TYPE_POP) },
+		{ "BAGMAINPLAYERSHOW", new KeyValuePair<string, UIType>("UI/Role/MainPlayerShow", UIType.TYPE_POP) },
+		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Role/Combat", UIType.TYPE_POP) },
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
 		{ "CustomLoading", new KeyValuePair<string, UIType>("UI/Loading/CustomLoading", UIType.TYPE_LOADING) },
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
+		{ "UI_ATR", new KeyValuePair<string, UIType>("UI/Role/AttGroup", UIType.TYPE_POP) },
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
+		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
+		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
 		{ "UI_Mail", new KeyValuePair<string, UIType>("UI/Mail/UI_Mail", UIType.TYPE_POP) },
 		{ "GuildListPanel", new KeyValuePair<string, UIType>("UI/Guild/GuildListPanel", UIType.TYPE_POP) },
 		{ "CreatGuildPanel", new KeyValuePair<string, UIType>("UI/Guild/CreatGuildPanel", UIType.TYPE_POP) },
+		// 等级封印的副本进入界面（424，等级封印 UI/LevelSeal 的“前往”打开）
+		{ "LevelSealCopySceneEnterPanelLogic", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanelLogic", UIType.TYPE_POP) },
+		// 通天塔（右上角菜单，128）与开战倒计时（129）
+		{ "TowerPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerPanel", UIType.TYPE_POP) },
+		{ "TowerCountDownEnterPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerCountDownEnterPanel", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
