@@ -44,6 +44,12 @@ public partial class GameManager
 		get { return m_SoundManager; }
 	}
 
+	private SoundDataPool m_SoundDataPool = new SoundDataPool();
+	public SoundDataPool SoundDataPool
+	{
+		get { return m_SoundDataPool; }
+	}
+
 	private ProjectorManager m_ProjectorManager;
 	public ProjectorManager ProjectorManager
 	{
