@@ -87,22 +87,22 @@ public class UICommonTitle : ComponentBase
 	{
 		Bind();
 		GetAttrList().m_lstUIButton[0].gameObject.SetActive(closeUIBtnIsActive);
-		SetTitleAndInfo(uiId);
+		m_nUIId = uiId;
+		uiInfo = uiId >= 0 ? FB_UIInfoProvider.Instance.GetDataById(uiId) : null;
+		SetTitleAndInfo(0);
 		SetMoney(moneyType0, moneyType1, moneyType2, moneyType3);
 		SetSetMoneyAddShow(showRefreshBtn, showRefreshBtn, showRefreshBtn, showRefreshBtn);
 	}
 
-	/// <summary>换成 uiId 那一行的标题与说明</summary>
-	public void SetTitleAndInfo(int uiId)
+	/// <summary>换成第 index 个页签（右侧菱形页签切换时）在 UI 表那一行里的标题与说明</summary>
+	public void SetTitleAndInfo(int index)
 	{
 		Bind();
-		m_nUIId = uiId;
-		uiInfo = uiId >= 0 ? FB_UIInfoProvider.Instance.GetDataById(uiId) : null;
-		if (uiInfo != null && uiInfo.CommonTitleTextListLength > 0)
+		if (uiInfo != null && index >= 0 && index < uiInfo.CommonTitleTextListLength)
 		{
-			SetTitle(uiInfo.GetCommonTitleTextList(0));
+			SetTitle(uiInfo.GetCommonTitleTextList(index));
 		}
-		m_MoreInfoBtn.SetActive(uiInfo != null && uiInfo.MoreInfoContentIdListLength > 0);
+		m_MoreInfoBtn.SetActive(uiInfo != null && index >= 0 && index < uiInfo.MoreInfoContentIdListLength);
 	}
 
 	public void SetTitle(string title)
