@@ -1,12 +1,13 @@
 // EMissionType: enum, written from its uses in 2 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// FB_MissionBase.MissionType is one numbering: 0 the main line (MissionShortCut takes MissionType 0 as the main mission),
+// 1 a branch (MissionManager.EShark_MissionType); the other members are only ordered.
 
 namespace Shark
 {
 	public enum EMissionType
 	{
-		Branch = 0,
-		Daily = 1,
-		Sectinon = 2,
+		Branch = 1,
+		Daily = 2,
+		Sectinon = 3,
 	}
 }
