@@ -56,6 +56,8 @@ namespace Games.LogicObj
 				BaseAttr.Level = m_RoleBaseData.Level;
 			}
 			BaseAttr.m_nRoleBaseID = m_RoleBaseId;
+			// 服务器给的阵营（选中、名字板、对话按它判断敌友）
+			BaseAttr.Force = initData.m_Force;
 			RobotId = initData.m_RobotId;
 			m_KingAvatarData = initData.m_KingData;
 			if (m_KingAvatarData != null)

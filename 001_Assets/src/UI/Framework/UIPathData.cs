@@ -58,6 +58,7 @@ public class UIPathData
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
 		{ "MissionPanel", new KeyValuePair<string, UIType>("UI/Mission/MissionPanel", UIType.TYPE_POP) },
+		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

@@ -6,18 +6,18 @@ using Shark;
 /// NPC 对话的入口（Singleton&lt;DialogCore&gt;）：ShowNpcDialog 打开 NPC 对话界面（NpcDialogUI），界面打开后把 NPC 交给它
 /// （有 CurMissionUnit 时直接进这个任务的对话页，用过即清）；SetStoryDialog 播任务前后的剧情对话（MissionDialogue 界面听
 /// Event_OpenMissionStory），不播时直接执行后续；ShowItemSumbitDialog 找到任务的交付 NPC，打开它的任务页交物品。
-/// IsShow：对话界面开着（或被特殊场景设为正在对话，此时不再弹 NPC 对话）。
+/// IsShow：可以选中 NPC、弹出对话（主角选中目标时查它；副本的剧情镜头结束时设回 true）。
 /// </summary>
 public class DialogCore
 {
-	private bool m_bIsShow;
+	private bool m_bIsShow = true;
 
 	/// <summary>下一次打开 NPC 对话时直接进入的任务</summary>
 	public MissionUnit CurMissionUnit;
 
 	public bool IsShow
 	{
-		get { return m_bIsShow || UIManager.UIIsOpenedById(UIInfo.NpcDialogUI); }
+		get { return m_bIsShow; }
 		set { m_bIsShow = value; }
 	}
 
