@@ -104,7 +104,7 @@ public class UICommonTitle : ComponentBase
 		{
 			SetTitle(uiInfo.GetCommonTitleTextList(index < uiInfo.CommonTitleTextListLength ? index : 0));
 		}
-		m_MoreInfoBtn.SetActive(uiInfo != null && uiInfo.MoreInfoContentIdListLength > 0);
+		m_MoreInfoBtn.SetActive(uiInfo != null && index >= 0 && index < uiInfo.MoreInfoContentIdListLength);
 	}
 
 	public void SetTitle(string title)

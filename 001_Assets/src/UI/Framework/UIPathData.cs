@@ -91,6 +91,8 @@ public class UIPathData
 		{ "DiamondMainPanel", new KeyValuePair<string, UIType>("UI/Diamond/DiamondMainPanel", UIType.TYPE_POP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
+		{ "MissionPanel", new KeyValuePair<string, UIType>("UI/Mission/MissionPanel", UIType.TYPE_POP) },
+		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
