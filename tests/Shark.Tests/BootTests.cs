@@ -13,7 +13,7 @@ public class BootTests
 	[Fact]
 	public void TheStartLoadsTheTablesAndOpensTheLoginUIWithTheServerName()
 	{
-		if (GameManager.gameManager == null)
+		if (UnityInvoke.Instance == null)
 		{
 			GameObject first = new GameObject("GameLauncher");
 			first.AddComponent<GameLauncher>();

@@ -61,7 +61,7 @@ public class LoginPathTests
 	// points the server list at the stand-in and clicks "enter game": the role list.
 	static GameObject LogIn(GameServer server)
 	{
-		if (GameManager.gameManager == null)
+		if (UnityInvoke.Instance == null)
 		{
 			GameObject first = new GameObject("GameLauncher");
 			first.AddComponent<GameLauncher>();
@@ -146,7 +146,7 @@ public class LoginPathTests
 			Sent(printed, "Msg_CS_Ask_Login");
 			Assert.Equal("Lanxi", Label(roles, "SelectPanel/Roles/Role0/Name"));
 			Assert.Equal("35", Label(roles, "SelectPanel/Roles/Role0/Level"));
-			Assert.Equal(FB_ChangeJobBaseProvider.Instance.GetDataById(1).MenPaiName, Label(roles, "SelectPanel/Roles/Role0/MenPai"));
+			Assert.Equal(FB_ChangeJobBaseProvider.Instance.GetDataById(20).MenPaiName, Label(roles, "SelectPanel/Roles/Role0/MenPai"));
 			Assert.Equal("Mobai", Label(roles, "SelectPanel/Roles/Role1/Name"));
 			Assert.Equal("12", Label(roles, "SelectPanel/Roles/Role1/Level"));
 			Assert.False(string.IsNullOrEmpty(Label(roles, "SelectPanel/Roles/Role1/MenPai")));
@@ -183,7 +183,7 @@ public class LoginPathTests
 
 			Click(roles, "CreatePanel/Bottom/EnterBtn");
 			Sent(printed, "CG_CreateChar");
-			server.SendToAll("GC_RetCreateChar {\"CreateResult\":0,\"CharData\":{\"CharGuid\":100003,\"CharName\":\"Qingyun\",\"CharLvl\":1,\"CharMenPai\":3,\"CharSex\":1}}");
+			server.SendToAll("GC_RetCreateChar {\"CreateResult\":0,\"CharData\":{\"CharGuid\":100003,\"CharName\":\"Qingyun\",\"CharLvl\":1,\"CharMenPai\":40,\"CharSex\":1}}");
 			Assert.Equal("CG_SelectChar {\"SelectCharGuid\":100003}", Sent(printed, "CG_SelectChar", 30));
 			Sent(printed, "CG_ENTER_SCENE_OK", 30);
 			Assert.True(RunUntil(() => UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI) != null));

@@ -15,7 +15,7 @@ public class LoginUITests
 		GameObject login = UIManager.GetUIByUIInfo(UIInfo.LogOnUI);
 		if (login == null)
 		{
-			if (GameManager.gameManager == null)
+			if (UnityInvoke.Instance == null)
 			{
 				GameObject first = new GameObject("GameLauncher");
 				first.AddComponent<GameLauncher>();

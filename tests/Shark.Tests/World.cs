@@ -71,7 +71,8 @@ public static class World
 			Drain();
 			return;
 		}
-		if (GameManager.gameManager == null)
+		// the process's one start (a test may have made a bare GameManager without it)
+		if (UnityInvoke.Instance == null)
 		{
 			GameObject first = new GameObject("GameLauncher");
 			first.AddComponent<GameLauncher>();
