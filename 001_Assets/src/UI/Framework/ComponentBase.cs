@@ -167,14 +167,10 @@ public class ComponentBase : MonoBehaviour
 		return ComponentFactory.Inst.CheckAndCreateComponent<T>(go, bInit, param);
 	}
 
-	/// <summary>同上；addnew 为真时没有就挂上，为假时只取已挂着的</summary>
+	/// <summary>同上；第二个参数为假时挂上而先不初始化（调用方随后 ProcessInit，如 YuanShenMainUI、ShenYuUILogic 的页签）</summary>
 	public T CheckAndAddComp<T>(GameObject go, bool addnew) where T : ComponentBase
 	{
-		if (!addnew)
-		{
-			return go == null ? null : go.GetComponent<T>();
-		}
-		return ComponentFactory.Inst.CheckAndCreateComponent<T>(go, true, null);
+		return ComponentFactory.Inst.CheckAndCreateComponent<T>(go, addnew, null);
 	}
 
 	/// <summary>初始化：第一次调用时让组件所在的物体显示出来，引擎随之调用它的 Awake / OnEnable</summary>
