@@ -64,6 +64,7 @@ public class UIPathData
 		{ "UI_ATR", new KeyValuePair<string, UIType>("UI/Role/AttGroup", UIType.TYPE_POP) },
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
 		{ "UI_NewSkillModule", new KeyValuePair<string, UIType>("UI/Skill/UI_NewSkillModule", UIType.TYPE_POP) },
+		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
 		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
 		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
 	};
@@ -73,6 +74,7 @@ public class UIPathData
 	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
+		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
