@@ -811,7 +811,8 @@ public static class UIInfo
 	public const int ChangeJobSkillTip = 3020;
 	public const int ChangeMenPaiUI = 3021;
 	public const int ChangeMoneyTips = 3022;
-	public const int ChangeNameInfo = 3023;
+	// the rename window (ChangeNameUILogic) opens as ChangePlayerNameUI and closes itself as ChangeNameInfo: one window
+	public const int ChangeNameInfo = 3024;
 	public const int ChangePlayerNameUI = 3024;
 	public const int CHANGETITLEPANEL = 3025;
 	public const int ChickenLittleHelpTips = 3026;
@@ -1220,4 +1221,12 @@ public static class UIInfo
 	public const int ExpCSUI = 3408;
 	// eUIName.RechargeGiftPanel
 	public const int RechargeGiftPanel = 3409;
+
+	// ---- PopUIControl 的子页：代码按 SubPanelBaseId + 页签号加载（LoadUISubPanel） ----
+	// TattooPanel.SubPanelBaseId 1701 + TattooPanelTabType.Strengthen (0) -> StrengthenEquipPanel
+	public const int StrengthenEquipPanel = 1701;
+	// TattooPanel 1701 + TattooPanelTabType.Inlay (1) -> InlayPanel, the same page as the gem window's first tab
+	public const int TattooInlayPanel = 1702;
+	// DiamondMainPanel.SubPanelBaseId 10000 + 1 (its first tab) -> InlayPanel
+	public const int InlayPanel = 10001;
 }

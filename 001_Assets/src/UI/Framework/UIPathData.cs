@@ -58,6 +58,8 @@ public class UIPathData
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
 		{ "SevenStarUILogic", new KeyValuePair<string, UIType>("UI/SevenStar/SevenStarUILogic", UIType.TYPE_POP) },
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
+		// 横幅提示在提示层：不顶掉开着的弹出界面
+		{ "BossShutUILogic", new KeyValuePair<string, UIType>("UI/MainCity/BossShutUILogic", UIType.TYPE_TIP) },
 		{ "CustomLoading", new KeyValuePair<string, UIType>("UI/Loading/CustomLoading", UIType.TYPE_LOADING) },
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
@@ -67,6 +69,14 @@ public class UIPathData
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
 		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
 		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
+		{ "UI_Mail", new KeyValuePair<string, UIType>("UI/Mail/UI_Mail", UIType.TYPE_POP) },
+		{ "GuildListPanel", new KeyValuePair<string, UIType>("UI/Guild/GuildListPanel", UIType.TYPE_POP) },
+		{ "CreatGuildPanel", new KeyValuePair<string, UIType>("UI/Guild/CreatGuildPanel", UIType.TYPE_POP) },
+		// 等级封印的副本进入界面（424，等级封印 UI/LevelSeal 的“前往”打开）
+		{ "LevelSealCopySceneEnterPanelLogic", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanelLogic", UIType.TYPE_POP) },
+		// 通天塔（右上角菜单，128）与开战倒计时（129）
+		{ "TowerPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerPanel", UIType.TYPE_POP) },
+		{ "TowerCountDownEnterPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerCountDownEnterPanel", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -75,6 +85,16 @@ public class UIPathData
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
+		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
+		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
+		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
+		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
+		{ "StrengthenEquipPanel", new KeyValuePair<string, UIType>("UI/Equip/StrengthenEquipPanel", UIType.TYPE_POP) },
+		{ "DiamondMainPanel", new KeyValuePair<string, UIType>("UI/Diamond/DiamondMainPanel", UIType.TYPE_POP) },
+		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
+		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
+		{ "MissionPanel", new KeyValuePair<string, UIType>("UI/Mission/MissionPanel", UIType.TYPE_POP) },
+		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
