@@ -17,7 +17,7 @@ public class GC_DeleteTmpItemHandler
 			CItem itemByGuid = tmpBackPack.GetItemByGuid(gC_DeleteTmpItem.ItemGuid);
 			if (itemByGuid != null && itemByGuid.ItemId == gC_DeleteTmpItem.ItemId)
 			{
-				tmpBackPack.DeleteItem(itemByGuid);
+				tmpBackPack.DeleteItem(itemByGuid, itemByGuid.ItemCount);
 			}
 			if (tmpBackPack.GetList().Count <= 0)
 			{
