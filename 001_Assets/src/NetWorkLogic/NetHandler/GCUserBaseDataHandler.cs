@@ -63,6 +63,10 @@ namespace Shark
 			Refill(pool.EquipBaoShiLevel, data.EquipBaoShiLevel);
 			Refill(pool.EquipShenBingLevel, data.EquipShenBingLevel);
 			Refill(pool.PassiveSkillList, data.PassiveSkillList);
+			if (data.SevenStartData != null)
+			{
+				GameManager.gameManager.SevenStarData.SyncSevenStarData(data.SevenStartData);
+			}
 			// the systems' own data that comes with the base data: gems (inlaid gems, resonance levels), runes, BenYuan,
 			// JieYuan, LingGang, ShenZhuang and GuShen items, each where its windows read it
 			if (data.EquipInlayData.Count > 0)

@@ -12,7 +12,7 @@ using UnityEngine;
 //   m_lstLabel[5]    MoneyOpt/Num
 
 /// <summary>
-/// 界面通用标题栏：标题取 UI 表（FB_UIInfo）的 CommonTitleText，关闭按钮关闭所属界面（或调用 closeCallBack），
+/// 界面通用标题栏：标题取 UI 表（FB_UIInfo）的 CommonTitleText，关闭按钮先调用 closeCallBack、再关闭所属界面，
 /// 货币栏显示主角对应货币的数量，说明按钮弹出 UI 表里的说明。
 /// </summary>
 public class UICommonTitle : ComponentBase
@@ -21,12 +21,13 @@ public class UICommonTitle : ComponentBase
 
 	private const int MONEY_SLOT_COUNT = 4;
 
-	/// <summary>设了就由它处理关闭，否则关闭 Init 时给的界面</summary>
+	/// <summary>关闭按钮按下时先调用它，再关闭 Init 时给的界面</summary>
 	public OnClickClose closeCallBack;
 	/// <summary>所属界面在 UI 表里的一行</summary>
 	public FB_UIInfo uiInfo;
 
 	private int m_nUIId = -1;
+	private int m_nInfoIndex;
 	private UILabel m_TitleLabel;
 	private GameObject m_MoreInfoBtn;
 
@@ -87,22 +88,23 @@ public class UICommonTitle : ComponentBase
 	{
 		Bind();
 		GetAttrList().m_lstUIButton[0].gameObject.SetActive(closeUIBtnIsActive);
-		SetTitleAndInfo(uiId);
+		m_nUIId = uiId;
+		uiInfo = uiId >= 0 ? FB_UIInfoProvider.Instance.GetDataById(uiId) : null;
+		SetTitleAndInfo(0);
 		SetMoney(moneyType0, moneyType1, moneyType2, moneyType3);
 		SetSetMoneyAddShow(showRefreshBtn, showRefreshBtn, showRefreshBtn, showRefreshBtn);
 	}
 
-	/// <summary>换成 uiId 那一行的标题与说明</summary>
-	public void SetTitleAndInfo(int uiId)
+	/// <summary>换成第 index 个页签的标题与说明（UICommonRightDiamondTabs 切页签时给页签号；UI 表一行只写一个标题时各页共用它）</summary>
+	public void SetTitleAndInfo(int index)
 	{
 		Bind();
-		m_nUIId = uiId;
-		uiInfo = uiId >= 0 ? FB_UIInfoProvider.Instance.GetDataById(uiId) : null;
+		m_nInfoIndex = index;
 		if (uiInfo != null && uiInfo.CommonTitleTextListLength > 0)
 		{
-			SetTitle(uiInfo.GetCommonTitleTextList(0));
+			SetTitle(uiInfo.GetCommonTitleTextList(index < uiInfo.CommonTitleTextListLength ? index : 0));
 		}
-		m_MoreInfoBtn.SetActive(uiInfo != null && uiInfo.MoreInfoContentIdListLength > 0);
+		m_MoreInfoBtn.SetActive(uiInfo != null && index >= 0 && index < uiInfo.MoreInfoContentIdListLength);
 	}
 
 	public void SetTitle(string title)
@@ -186,12 +188,12 @@ public class UICommonTitle : ComponentBase
 		}
 	}
 
+	// 回调做界面关闭前的事（多数只收尾：SetMainPanelClose、清分页、存设置），界面随后照样关闭
 	private void OnCloseBtnClick()
 	{
 		if (closeCallBack != null)
 		{
 			closeCallBack();
-			return;
 		}
 		if (m_nUIId >= 0)
 		{
@@ -205,7 +207,8 @@ public class UICommonTitle : ComponentBase
 		{
 			return;
 		}
-		string title = uiInfo.MoreInfoTitleIdListLength > 0 ? StrDictionary.GetClientDictionaryString(uiInfo.GetMoreInfoTitleIdList(0)) : null;
-		MessageBoxLogic.OpenOKBox(StrDictionary.GetClientDictionaryString(uiInfo.GetMoreInfoContentIdList(0)), title);
+		int index = m_nInfoIndex < uiInfo.MoreInfoContentIdListLength ? m_nInfoIndex : 0;
+		string title = uiInfo.MoreInfoTitleIdListLength > index ? StrDictionary.GetClientDictionaryString(uiInfo.GetMoreInfoTitleIdList(index)) : null;
+		MessageBoxLogic.OpenOKBox(StrDictionary.GetClientDictionaryString(uiInfo.GetMoreInfoContentIdList(index)), title);
 	}
 }

@@ -52,6 +52,7 @@ public partial class UIManager
 		GameObject camObj = new GameObject("UICamera");
 		camObj.transform.parent = m_UIRoot.transform;
 		camObj.AddComponent<Camera>();
+		camObj.AddComponent<UICamera>();
 		// the login scene's camera (the view behind login and role select): the loading window turns it off when the
 		// first world scene loads, while the UI camera under "UI Root" stays on
 		_mainCam = new GameObject("Main Camera").AddComponent<Camera>();
@@ -420,7 +421,7 @@ public partial class UIManager
 	/// <summary>实例化编号 uiId 的子面板预制体并回调（由调用者挂到自己的节点下）</summary>
 	public static void LoadUISubPanel(int uiId, UILoadTask.OnLoadUIItemDelegate delLoad, object param = null)
 	{
-		UIPathData pathData = UIPathData.GetUIPathData(uiId);
+		UIPathData pathData = UIPathData.GetSubPanelPathData(uiId);
 		if (pathData == null)
 		{
 			Debug.LogError("LoadUISubPanel: no UI " + uiId);

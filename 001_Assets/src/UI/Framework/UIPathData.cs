@@ -53,14 +53,36 @@ public class UIPathData
 		{ "BAG", new KeyValuePair<string, UIType>("UI/Role/BAG", UIType.TYPE_POP) },
 		{ "BAGMAINPLAYERSHOW", new KeyValuePair<string, UIType>("UI/Role/MainPlayerShow", UIType.TYPE_POP) },
 		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Role/Combat", UIType.TYPE_POP) },
+		{ "CHANGETITLEPANEL", new KeyValuePair<string, UIType>("UI/Role/TitleWarePanel", UIType.TYPE_POP) },
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
+		{ "SevenStarUILogic", new KeyValuePair<string, UIType>("UI/SevenStar/SevenStarUILogic", UIType.TYPE_POP) },
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
+		// 横幅提示在提示层：不顶掉开着的弹出界面
+		{ "BossShutUILogic", new KeyValuePair<string, UIType>("UI/MainCity/BossShutUILogic", UIType.TYPE_TIP) },
 		{ "CustomLoading", new KeyValuePair<string, UIType>("UI/Loading/CustomLoading", UIType.TYPE_LOADING) },
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
 		{ "UI_ATR", new KeyValuePair<string, UIType>("UI/Role/AttGroup", UIType.TYPE_POP) },
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
+		{ "UI_NewSkillModule", new KeyValuePair<string, UIType>("UI/Skill/UI_NewSkillModule", UIType.TYPE_POP) },
+		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
+		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
+		{ "UI_Mail", new KeyValuePair<string, UIType>("UI/Mail/UI_Mail", UIType.TYPE_POP) },
+		{ "GuildListPanel", new KeyValuePair<string, UIType>("UI/Guild/GuildListPanel", UIType.TYPE_POP) },
+		{ "CreatGuildPanel", new KeyValuePair<string, UIType>("UI/Guild/CreatGuildPanel", UIType.TYPE_POP) },
+		// 等级封印的副本进入界面（424，等级封印 UI/LevelSeal 的“前往”打开）
+		{ "LevelSealCopySceneEnterPanelLogic", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanelLogic", UIType.TYPE_POP) },
+		// 通天塔（右上角菜单，128）与开战倒计时（129）
+		{ "TowerPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerPanel", UIType.TYPE_POP) },
+		{ "TowerCountDownEnterPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerCountDownEnterPanel", UIType.TYPE_POP) },
+	};
+
+	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
+	// （技能界面 SkillTabCtrlLogic 的页签 300 + n 与 MoDuoDSLogic 的界面 301 ……），LoadUISubPanel 先查这里
+	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
+	{
+		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
 		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
 		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
 		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
@@ -69,6 +91,8 @@ public class UIPathData
 		{ "DiamondMainPanel", new KeyValuePair<string, UIType>("UI/Diamond/DiamondMainPanel", UIType.TYPE_POP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
+		{ "MissionPanel", new KeyValuePair<string, UIType>("UI/Mission/MissionPanel", UIType.TYPE_POP) },
+		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
@@ -138,6 +162,17 @@ public class UIPathData
 		}
 		UIPathData data;
 		return s_ById.TryGetValue(id, out data) ? data : null;
+	}
+
+	/// <summary>子面板的登记信息：子面板表里有的按它，否则同界面编号</summary>
+	public static UIPathData GetSubPanelPathData(int id)
+	{
+		KeyValuePair<string, string> sub;
+		if (s_SubPanels.TryGetValue(id, out sub))
+		{
+			return new UIPathData(id, sub.Key, sub.Value, UIType.TYPE_POP);
+		}
+		return GetUIPathData(id);
 	}
 
 	public static UIPathData GetUIPathData(string name)
