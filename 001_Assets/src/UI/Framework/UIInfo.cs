@@ -1222,11 +1222,4 @@ public static class UIInfo
 	// eUIName.RechargeGiftPanel
 	public const int RechargeGiftPanel = 3409;
 
-	// ---- PopUIControl 的子页：代码按 SubPanelBaseId + 页签号加载（LoadUISubPanel） ----
-	// TattooPanel.SubPanelBaseId 1701 + TattooPanelTabType.Strengthen (0) -> StrengthenEquipPanel
-	public const int StrengthenEquipPanel = 1701;
-	// TattooPanel 1701 + TattooPanelTabType.Inlay (1) -> InlayPanel, the same page as the gem window's first tab
-	public const int TattooInlayPanel = 1702;
-	// DiamondMainPanel.SubPanelBaseId 10000 + 1 (its first tab) -> InlayPanel
-	public const int InlayPanel = 10001;
 }
