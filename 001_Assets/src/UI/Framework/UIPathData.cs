@@ -93,6 +93,9 @@ public class UIPathData
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
+		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
+		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
+		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
