@@ -888,7 +888,8 @@ public static class UIInfo
 	public const int LunHuiLiaoTianUI = 3103;
 	public const int MergeConsumeRankUI = 3104;
 	public const int MissionChap = 3106;
-	public const int MissionUI = 3107;
+	// CloseUI(MissionUI): MissionLogic_Infos.OnGotoClick closes the mission window (82) before the path search
+	public const int MissionUI = 82;
 	public const int MLDSelectRewardPanel = 3108;
 	public const int MondayLuckDrawPanel = 3109;
 	public const int MoneyNot = 3111;
