@@ -21,8 +21,8 @@ public static class P5Tips
 				string message = tips.DequeueTips().Message;
 				queued |= message != null && message.Contains(text);
 			}
-			return queued;
+			return queued || World.TextShown(text, 0);
 		}, seconds);
-		return queued || World.TextShown(text, 0.1);
+		return queued || World.TextShown(text, 0);
 	}
 }
