@@ -82,7 +82,9 @@ public class UIPathData
 		{ "DiamondMainPanel", new KeyValuePair<string, UIType>("UI/Diamond/DiamondMainPanel", UIType.TYPE_POP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
+		{ "MissionPanel", new KeyValuePair<string, UIType>("UI/Mission/MissionPanel", UIType.TYPE_POP) },
 		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
+		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -90,6 +92,10 @@ public class UIPathData
 	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
+		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
+		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
+		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
+		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
