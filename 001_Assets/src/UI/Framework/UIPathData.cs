@@ -80,6 +80,7 @@ public class UIPathData
 		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
 		{ "StrengthenEquipPanel", new KeyValuePair<string, UIType>("UI/Equip/StrengthenEquipPanel", UIType.TYPE_POP) },
 		{ "DiamondMainPanel", new KeyValuePair<string, UIType>("UI/Diamond/DiamondMainPanel", UIType.TYPE_POP) },
+		{ "DiamondCompoundPanel", new KeyValuePair<string, UIType>("UI/Compound/DiamondCompoundPanel", UIType.TYPE_POP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
@@ -91,6 +92,7 @@ public class UIPathData
 	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
+		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
 		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
