@@ -84,6 +84,8 @@ public class UIPathData
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
+		// 拍照模式在主界面层：它打开时 ShowNoLimitUI(false) 藏起其余各层
+		{ "FreeViewCameraPanel", new KeyValuePair<string, UIType>("UI/FreeViewCameraPanel", UIType.TYPE_BASE) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
