@@ -39,6 +39,9 @@ public class P5TeamTests
 		{
 			World.Send("GC_DismissTeam {}");
 			World.Click(Tab + "/Btns/MissionBtn");
+			// the create button left tab 1 for the team window (ENPCINTERACTION_TEAMBUILD), which has no view to open and
+			// take it: dropped, so that the next window opened does not read it as its own
+			UIManager.RemoveCacheUIInfo();
 		}
 	}
 

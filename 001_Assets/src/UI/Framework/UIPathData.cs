@@ -84,6 +84,7 @@ public class UIPathData
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
+		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -95,6 +96,8 @@ public class UIPathData
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
 		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
+		// VIP 窗口（309）的页签 200 + n：1 充值
+		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
