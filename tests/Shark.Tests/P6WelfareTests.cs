@@ -1,0 +1,72 @@
+using Shark;
+using UnityEngine;
+using Xunit;
+
+// Welfare hall (286) from the HUD's top-right menu: the role (level 35, below the sign-in's 60) lands on the level gift
+// page, whose tiers come from FB_OperationActivityGift and the server's counts.
+[Collection("network")]
+public class P6WelfareTests
+{
+	const string Menu = "UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/FuLi";
+	const string Grid = "FuLiPanel/MainPanelInfo/LevelGiftPanel/ScrollView/Grid";
+
+	static GameObject OpenLevelGifts()
+	{
+		World.Enter();
+		World.Click(Menu);
+		GameObject ui = World.WaitUI(UIInfo.FuLiPanel);
+		World.Sent("CG_OpenLevelGiftPanel_Ask");
+		Assert.True(World.RunUntil(() => World.Find(Grid) != null && World.Find(Grid).transform.childCount == 2));
+		return ui;
+	}
+
+	static GameObject Tier(int i)
+	{
+		return World.Find(Grid).transform.GetChild(i).gameObject;
+	}
+
+	static void Close()
+	{
+		World.Click("FuLiPanel/Panel/Close");
+		Assert.Null(World.UI(UIInfo.FuLiPanel));
+	}
+
+	[Fact]
+	public void TheMenusWelfareRowOpensTheLevelGifts()
+	{
+		OpenLevelGifts();
+		try
+		{
+			// the level gift tab selected, the sign-in tab hidden below its level
+			Assert.NotNull(World.Find("FuLiPanel/Scrollview/Grid/Level/Active"));
+			Assert.Null(World.Find("FuLiPanel/Scrollview/Grid/Sign"));
+			// tier 1 (level 30): unlimited, its two gifts; tier 2 (level 50): 60 of 100 left
+			Assert.Equal("30", World.Label(Tier(0), "Level"));
+			Assert.Equal("不限量", World.Label(Tier(0), "Limit"));
+			Assert.Equal(2, Tier(0).transform.Find("Gifts").childCount);
+			Assert.Equal("50", World.Label(Tier(1), "Level"));
+			Assert.Contains("60", World.Label(Tier(1), "Limit"));
+		}
+		finally
+		{
+			Close();
+		}
+	}
+
+	[Fact]
+	public void ATierAboveTheLevelIsNotClaimedButTipped()
+	{
+		OpenLevelGifts();
+		try
+		{
+			// the level 50 tier's claim button (hidden at level 35): no request, the tip "level too low"
+			World.Click(Tier(1), "CanOpen");
+			Assert.DoesNotContain(World.SentDuring(0.3), line => line.StartsWith("CG_RewardType "));
+			Assert.True(P6Tips.Shown(8703));
+		}
+		finally
+		{
+			Close();
+		}
+	}
+}
