@@ -102,6 +102,7 @@ public class UIPathData
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
+		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
