@@ -101,6 +101,12 @@ namespace Shark
 			{
 				pool.GuShenData.FillGuShenData(data.OldGodData);
 			}
+			// the wing's stage, stars, experience and shown wing, and the wings owned (the wing window reads them)
+			if (data.WingBigLvlSpecified)
+			{
+				pool.WingData.InitData((eWingBigLevel)data.WingBigLvl, (eWingSmallLevel)data.WingSmallLvl, data.WingExp, data.WingId);
+			}
+			pool.WingData.InitWingUnits(data.WingUnits);
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);
@@ -108,6 +114,12 @@ namespace Shark
 
 		static void Refill(List<int> target, List<int> source)
 		{
+			// the base data may come in several messages (the server stand-in sends each part's share): a list a message
+			// doesn't carry stays as it is
+			if (source.Count == 0)
+			{
+				return;
+			}
 			target.Clear();
 			target.AddRange(source);
 		}

@@ -1,5 +1,6 @@
 // eWingBigLevel: enum, written from its uses in 4 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// A big level is the wing's stage, counted from 1: WingData.CleanUp's WingBigLevel_1 is the first stage, and WingPanel's
+// next stage is WING_BIG_LEVEL_1 + (int)level, i.e. level + 1.
 
 namespace Shark
 {
@@ -7,6 +8,6 @@ namespace Shark
 	{
 		WING_BIG_LEVEL_0 = 0,
 		WING_BIG_LEVEL_1 = 1,
-		WingBigLevel_1 = 2,
+		WingBigLevel_1 = 1,
 	}
 }
