@@ -107,6 +107,11 @@ namespace Shark
 				pool.WingData.InitData((eWingBigLevel)data.WingBigLvl, (eWingSmallLevel)data.WingSmallLvl, data.WingExp, data.WingId);
 			}
 			pool.WingData.InitWingUnits(data.WingUnits);
+			// the divine beasts: their soul bag, the souls each beast wears, the beasts sent out and how many may go
+			if (data.ShenShouDataSpecified)
+			{
+				pool.ShenShouData.Init(data.ShenShouData);
+			}
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);

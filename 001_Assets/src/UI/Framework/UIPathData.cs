@@ -85,6 +85,7 @@ public class UIPathData
 		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
+		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -96,6 +97,7 @@ public class UIPathData
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
 		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
+		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

@@ -1,0 +1,73 @@
+using Xunit;
+
+// Divine beasts: the HUD menu's beast item opens the beast window (341) on its beast tab (sub-panel 2901) with the
+// server's beasts (each wearing five souls, beast 1 out, two may go out); the go-out button for beast 2 asks the server
+// (CG_SelectShenShou_Ask), whose reply marks it out. With every place taken the button shows its tip and sends nothing.
+[Collection("network")]
+public class P4ShenShouTests
+{
+	const string Tab = "ShenShouUIRoot/ShenShouUnitUILogic/";
+
+	static void OpenBeastWindow()
+	{
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/ShenShou/Close/Open/Btn");
+		World.WaitUI(UIInfo.ShenShouUIRoot);
+		Assert.True(World.RunUntil(() => World.Find(Tab + "Left/ScrollView/Grid/2") != null));
+	}
+
+	static void CloseBeastWindow()
+	{
+		if (World.UI(UIInfo.ShenShouUIRoot) != null)
+		{
+			World.Click("ShenShouUIRoot/UICommonTitle/Close");
+		}
+		// beast 2 back to rest, as after the server's answer to its rest button
+		World.Send("GC_SelectShenShou_Ret {\"Id\":2,\"IsUnSelect\":true}");
+	}
+
+	[Fact]
+	public void TheMenusBeastItemShowsTheBeastsAndGoOutSendsTheChosenBeast()
+	{
+		World.Enter();
+		OpenBeastWindow();
+		try
+		{
+			Assert.Equal("白虎", World.Label(Tab + "Left/ScrollView/Grid/2/Active/Name"));
+			Assert.NotNull(World.Find(Tab + "Left/ScrollView/Grid/1/Select"));
+			Assert.Equal("1/2", World.Label(Tab + "Left/SelectCount"));
+
+			World.Click(Tab + "Left/ScrollView/Grid/2");
+			World.Click(Tab + "Attr/SelectBtn");
+			Assert.Equal("CG_SelectShenShou_Ask {\"Id\":2}", World.Sent("CG_SelectShenShou_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Tab + "Left/ScrollView/Grid/2/Select") != null));
+			// the soul panel and the count refresh a moment after the beast goes out
+			Assert.True(World.RunUntil(() => World.Label(Tab + "Left/SelectCount") == "2/2"));
+		}
+		finally
+		{
+			CloseBeastWindow();
+		}
+		Assert.Null(World.UI(UIInfo.ShenShouUIRoot));
+	}
+
+	[Fact]
+	public void WithEveryPlaceTakenGoOutShowsItsTipAndSendsNothing()
+	{
+		World.Enter();
+		World.Send("GC_SelectShenShou_Ret {\"Id\":2}");
+		try
+		{
+			OpenBeastWindow();
+			World.Click(Tab + "Left/ScrollView/Grid/3");
+			World.Drain();
+			World.Click(Tab + "Attr/SelectBtn");
+			Assert.True(World.TipShown(7105));
+			Assert.DoesNotContain(World.SentDuring(0.2), line => line.StartsWith("CG_SelectShenShou_Ask "));
+		}
+		finally
+		{
+			CloseBeastWindow();
+		}
+	}
+}
