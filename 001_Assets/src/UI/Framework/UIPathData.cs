@@ -89,6 +89,8 @@ public class UIPathData
 		// 拍照模式在主界面层：它打开时 ShowNoLimitUI(false) 藏起其余各层
 		{ "FreeViewCameraPanel", new KeyValuePair<string, UIType>("UI/FreeViewCameraPanel", UIType.TYPE_BASE) },
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
+		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
+		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -104,6 +106,7 @@ public class UIPathData
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
+		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
