@@ -127,6 +127,8 @@ public partial class UIManager
 		if (pathData.uiType == UIPathData.UIType.TYPE_POP)
 		{
 			HideCurPopUI(uiId);
+			// 界面的 Awake 里留的页签号（AddCacheUIInfo）记在它自己名下
+			m_CurUIId = uiId;
 		}
 		uiObj = Object.Instantiate(res, m_LayerRoots[(int)pathData.uiType]) as GameObject;
 		uiObj.name = pathData.name;
