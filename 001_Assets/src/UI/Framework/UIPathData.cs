@@ -92,6 +92,7 @@ public class UIPathData
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
+		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
 		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },

@@ -813,7 +813,7 @@ public class GameMenuItem : ComponentBase
                     {
                         UIManager.ShowUI(142, (bSync, vParam) =>
                         {
-                            CEventManager.Instance.FireEvent(EEventType.Event_InitActivityItemList, 1);
+                            CEventManager.Instance.FireEvent(EEventType.Event_InitActivityItemList, 1, -1);
                         });
                     }
                     else if (m_Data.GetParamList(0) == 309)
