@@ -80,10 +80,14 @@ public class UIPathData
 		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
 		{ "StrengthenEquipPanel", new KeyValuePair<string, UIType>("UI/Equip/StrengthenEquipPanel", UIType.TYPE_POP) },
 		{ "DiamondMainPanel", new KeyValuePair<string, UIType>("UI/Diamond/DiamondMainPanel", UIType.TYPE_POP) },
+		{ "DiamondCompoundPanel", new KeyValuePair<string, UIType>("UI/Compound/DiamondCompoundPanel", UIType.TYPE_POP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
+		// 拍照模式在主界面层：它打开时 ShowNoLimitUI(false) 藏起其余各层
+		{ "FreeViewCameraPanel", new KeyValuePair<string, UIType>("UI/FreeViewCameraPanel", UIType.TYPE_BASE) },
+		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -91,12 +95,15 @@ public class UIPathData
 	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
-		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
+		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
 		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
+		// VIP 窗口（309）的页签 200 + n：1 充值
+		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
+		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
