@@ -34,8 +34,10 @@ public class P6ActivityTests
 			Assert.Equal("除魔任务", World.Label(Activity(0), "Name"));
 			Assert.Equal("0/10", World.Label(Activity(0), "Count"));
 			Assert.Equal("0/20", World.Label(Activity(0), "Num"));
-			Assert.True(Activity(0).transform.Find("CanJoinBtn").gameObject.activeSelf);
+			Assert.Equal("参加", World.Label(Activity(0), "CanJoinBtn/Label"));
+			// without rounds or points: no limit
 			Assert.Equal("野外挂机", World.Label(Activity(1), "Name"));
+			Assert.Equal("不限次数", World.Label(Activity(1), "Count"));
 		}
 		finally
 		{
