@@ -98,6 +98,7 @@ public class UIPathData
 	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
+		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
 		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
