@@ -76,6 +76,8 @@ public class UIPathData
 		// 通天塔（右上角菜单，128）与开战倒计时（129）
 		{ "TowerPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerPanel", UIType.TYPE_POP) },
 		{ "TowerCountDownEnterPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerCountDownEnterPanel", UIType.TYPE_POP) },
+		// 通山寺比武（右上角菜单“通山寺”，135）
+		{ "PvPContestPanel", new KeyValuePair<string, UIType>("UI/PvP/PvPContestPanel", UIType.TYPE_POP) },
 		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
 		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
 		{ "StrengthenEquipPanel", new KeyValuePair<string, UIType>("UI/Equip/StrengthenEquipPanel", UIType.TYPE_POP) },
