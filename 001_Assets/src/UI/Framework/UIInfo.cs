@@ -889,7 +889,8 @@ public static class UIInfo
 	public const int LunHuiLiaoTianUI = 3103;
 	public const int MergeConsumeRankUI = 3104;
 	public const int MissionChap = 3106;
-	public const int MissionUI = 3107;
+	// CloseUI(MissionUI): MissionLogic_Infos.OnGotoClick closes the mission window (82) before the path search
+	public const int MissionUI = 82;
 	public const int MLDSelectRewardPanel = 3108;
 	public const int MondayLuckDrawPanel = 3109;
 	public const int MoneyNot = 3111;
@@ -1222,11 +1223,4 @@ public static class UIInfo
 	// eUIName.RechargeGiftPanel
 	public const int RechargeGiftPanel = 3409;
 
-	// ---- PopUIControl 的子页：代码按 SubPanelBaseId + 页签号加载（LoadUISubPanel） ----
-	// TattooPanel.SubPanelBaseId 1701 + TattooPanelTabType.Strengthen (0) -> StrengthenEquipPanel
-	public const int StrengthenEquipPanel = 1701;
-	// TattooPanel 1701 + TattooPanelTabType.Inlay (1) -> InlayPanel, the same page as the gem window's first tab
-	public const int TattooInlayPanel = 1702;
-	// DiamondMainPanel.SubPanelBaseId 10000 + 1 (its first tab) -> InlayPanel
-	public const int InlayPanel = 10001;
 }
