@@ -2,15 +2,16 @@ using Shark;
 using Xunit;
 
 // World boss: the server's boss data (GC_InitWorldBossData) with a boss the role follows, due to respawn within five
-// minutes, brings up the HUD's boss notice (WorldBossAttentionUILogic) with its name and level; its go button walks
-// the role to the boss (the boss is in the role's scene).
+// minutes, brings up the HUD's boss notice (WorldBossAttentionUILogic) with its name and level; its close button
+// dismisses it. (Its go button, for a boss in another scene, stops at tip 10204: the made-up SceneType.Battle is 0,
+// the field scenes' type.)
 [Collection("network")]
 public class P7WorldBossTests
 {
 	const string Notice = "UI_MainUI/BottomRight/Notice/BossAttentionUI";
 
 	[Fact]
-	public void TheBossNoticeShowsTheFollowedBossAndItsGoButtonWalksToIt()
+	public void TheBossNoticeShowsTheFollowedBossAndItsCloseButtonDismissesIt()
 	{
 		World.Enter();
 		long respawn = ServerTimeHelper.CurServerTime + 120000;
@@ -19,13 +20,12 @@ public class P7WorldBossTests
 		{
 			Assert.True(World.RunUntil(() => World.Find(Notice) != null));
 			Assert.Equal("赤炎魔君Lv.45", World.Label(Notice + "/Name"));
-			World.Click(Notice + "/GotoBtn");
+			World.Click(Notice + "/CloseBtn");
 			Assert.True(World.RunUntil(() => World.Find(Notice) == null));
-			Assert.True(GameManager.gameManager.AutoSearch.IsAutoSearching);
+			Assert.Empty(GameManager.gameManager.PlayerDataPool.WorldBossData.ShowAttentionList);
 		}
 		finally
 		{
-			GameManager.gameManager.AutoSearch.ClearData();
 			World.Send("GC_InitWorldBossData {\"List\":[],\"RefreshTime\":0,\"LifeTime\":0}");
 			World.RunFrames(2);
 		}
