@@ -15,7 +15,7 @@ public class P2CombatTests
 		World.Click(Skills + "Skill1");
 		Assert.Contains("\"skillId\":1102001", World.Sent("CG_SKILL_USE"));
 		// the reply file's answer: out of range
-		Assert.True(P2Tips.Shown(12115));
+		Assert.True(World.TipShown(12115));
 	}
 
 	[Fact]
@@ -30,7 +30,7 @@ public class P2CombatTests
 			closed[140 / 8] = (byte)(closed[140 / 8] & ~(1 << (140 % 8)));
 			World.Send("GC_SyncFunctionOpen {\"FunctionOpenData\":\"" + System.Convert.ToBase64String(closed) + "\"}");
 			World.Click(Skills + "Skill1");
-			Assert.True(P2Tips.Shown(1662379));
+			Assert.True(World.TipShown(1662379));
 		}
 		finally
 		{

@@ -38,7 +38,7 @@ public class P2PlayerInfoTests
 		try
 		{
 			World.Click("UI_MainUI/TopLeft/PlayerInfoUI/Head");
-			Assert.True(P2Tips.Shown(99115));
+			Assert.True(World.TipShown(99115));
 			Assert.Null(World.UI(UIInfo.BAG));
 		}
 		finally

@@ -53,7 +53,7 @@ public class P2SevenStarTests
 			World.RunFrames(1);
 			Assert.Equal("天璇  0级", World.Label(Window + "Info/Name"));
 			World.Click(Window + "ActiveBtn");
-			Assert.True(P2Tips.Shown(1428));
+			Assert.True(World.TipShown(1428));
 		}
 		finally
 		{

@@ -37,7 +37,7 @@ public class P2TitleTests
 			Assert.Equal("角色达到 30 级获得", World.Label(Panel + "Description"));
 			World.Click(Panel + "WareBtn");
 			Assert.Contains("\"Id\":101", World.Sent("CG_ChangeTitle"));
-			Assert.True(P2Tips.Shown(7005, "初入江湖"));
+			Assert.True(World.TipShown(7005, "初入江湖"));
 			Assert.Equal(101, GameManager.gameManager.PlayerDataPool.HonorData.CurrentTitleId);
 			Assert.True(items[1].WareFlag.activeSelf);
 		}
@@ -55,7 +55,7 @@ public class P2TitleTests
 		try
 		{
 			World.Send("GC_RetChangeTitle {\"Id\":102,\"Result\":0}");
-			Assert.True(P2Tips.Shown(7008));
+			Assert.True(World.TipShown(7008));
 			Assert.NotEqual(102, GameManager.gameManager.PlayerDataPool.HonorData.CurrentTitleId);
 		}
 		finally

@@ -49,7 +49,7 @@ public class P2YuanShenTests
 		try
 		{
 			World.Click(Page + "LevelUpBtn");
-			Assert.True(P2Tips.Shown(194003));
+			Assert.True(World.TipShown(194003));
 		}
 		finally
 		{

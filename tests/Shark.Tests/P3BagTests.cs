@@ -55,7 +55,7 @@ public class P3BagTests
 		Assert.NotNull(World.WaitUI(UIInfo.BAG));
 		GameObject tip = OpenTipOf(101000002);
 		World.Click(tip, "Panel/BtnList/BtnList/Grid/TipsBtnItem");
-		Assert.True(P3Tips.Shown(1710));
+		Assert.True(World.TipShown(1710));
 		Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_USE_ITEM "));
 		UIManager.CloseUI(UIInfo.BAG);
 	}

@@ -47,7 +47,7 @@ public class P3CompoundTests
 		gem2.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		World.RunFrames(1);
 		page.transform.Find("CompoundBtn").gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-		Assert.True(P3Tips.Shown(1539));
+		Assert.True(World.TipShown(1539));
 		UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
 	}
 }

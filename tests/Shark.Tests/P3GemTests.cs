@@ -45,7 +45,7 @@ public class P3GemTests
 		Assert.Contains("\"equipPoint\":8", ask);
 		Assert.Contains("\"slotIndex\":1", ask);
 		Assert.True(World.RunUntil(() => Hole(window, 1).TableItemType == SlotItemInfo.eTableItemType.DIAMOND_INLAYED));
-		Assert.True(P3Tips.Shown(1610));
+		Assert.True(World.TipShown(1610));
 		UIManager.CloseUI(UIInfo.DiamondMainPanel);
 	}
 }

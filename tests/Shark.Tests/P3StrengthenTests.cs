@@ -41,7 +41,7 @@ public class P3StrengthenTests
 		World.Enter();
 		Assert.NotNull(OpenEquipWindow());
 		World.Send("GC_StrengthenEquipQH_Ret {\"Result\":0,\"EquipComponent\":0}");
-		Assert.True(P3Tips.Shown(2149));
+		Assert.True(World.TipShown(2149));
 		UIManager.CloseUI(UIInfo.TattooPanel);
 	}
 }

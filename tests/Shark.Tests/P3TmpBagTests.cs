@@ -26,7 +26,7 @@ public class P3TmpBagTests
 
 		// nothing chosen: the tip
 		World.Click(bag, "TemBag/ReceiveBtn");
-		Assert.True(P3Tips.Shown(11669));
+		Assert.True(World.TipShown(11669));
 
 		long guid = first.Item.ItemGuid;
 		World.Click(bag, "TemBag/ScrollView/Table/Item_0");

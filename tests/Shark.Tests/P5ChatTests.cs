@@ -45,7 +45,7 @@ public class P5ChatTests
 		{
 			World.Type(Room + "/Bottom/InputContainer/NormalInput", new string('a', 51));
 			World.Click(Room + "/Bottom/InputContainer/SendBtn");
-			Assert.True(P5Tips.Shown(2220));
+			Assert.True(World.TipShown(2220));
 			Assert.DoesNotContain(World.SentDuring(0.5), l => l.StartsWith("CG_ChatSendMsg"));
 		}
 		finally
@@ -65,7 +65,7 @@ public class P5ChatTests
 			World.Send("GC_SyncAttr {\"SilenceTime\":" + (ServerTimeHelper.CurServerTime + 630000) + "}");
 			World.Type(Room + "/Bottom/InputContainer/NormalInput", "大家好");
 			World.Click(Room + "/Bottom/InputContainer/SendBtn");
-			Assert.True(P5Tips.Shown(2228, 10));
+			Assert.True(World.TipShown(2228, 10));
 			Assert.DoesNotContain(World.SentDuring(0.5), l => l.StartsWith("CG_ChatSendMsg"));
 		}
 		finally

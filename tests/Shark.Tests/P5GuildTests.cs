@@ -39,7 +39,7 @@ public class P5GuildTests
 			World.Type("CreatGuildPanel/NameInput", "沙城盟");
 			World.Click("CreatGuildPanel/CreateBtn");
 			Assert.Equal("CG_CreateGuild {\"GuildName\":\"沙城盟\",\"GuildDesc\":\"" + StrDictionary.GetClientDictionaryString(520007) + "\"}", World.Sent("CG_CreateGuild"));
-			Assert.True(P5Tips.Shown(3230));
+			Assert.True(World.TipShown(3230));
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.CreatGuildPanel) == null, 5));
 			Assert.Equal(5003L, GameManager.gameManager.PlayerDataPool.GuildId);
 		}
@@ -59,7 +59,7 @@ public class P5GuildTests
 		{
 			OpenGuildList();
 			World.Click("GuildListPanel/Search/SearchBtn");
-			Assert.True(P5Tips.Shown(3213));
+			Assert.True(World.TipShown(3213));
 			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_SearchGuild"));
 
 			World.Type("GuildListPanel/Search/Input", "天剑门");

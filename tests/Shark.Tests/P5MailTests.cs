@@ -29,7 +29,7 @@ public class P5MailTests
 			Assert.True(World.RunUntil(() => World.Find("UI_Mail/Left/NoMail") != null, 5));
 
 			World.Click("UI_Mail/Bottom/GetAllBtn");
-			Assert.True(P5Tips.Shown(36200));
+			Assert.True(World.TipShown(36200));
 		}
 		finally
 		{

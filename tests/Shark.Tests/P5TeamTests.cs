@@ -28,7 +28,7 @@ public class P5TeamTests
 			// the other member: add as a friend needs level 125 (the role is 35)
 			World.Click(Team + "/HaveTeamPanel/Members/1");
 			World.Click(Team + "/HaveTeamPanel/ButtonPanel/ButtonList/AddFriendBtn");
-			Assert.True(P5Tips.Shown(1662219));
+			Assert.True(World.TipShown(1662219));
 			// the main player: leave
 			World.Click(Team + "/HaveTeamPanel/Members/0");
 			World.Click(Team + "/HaveTeamPanel/ButtonPanel/ButtonList/QuitTeamBtn");
@@ -50,6 +50,6 @@ public class P5TeamTests
 	{
 		World.Enter();
 		World.Send("GC_TeamResult {\"Result\":40}");
-		Assert.True(P5Tips.Shown(1001));
+		Assert.True(World.TipShown(1001));
 	}
 }

@@ -62,7 +62,7 @@ public class P6WelfareTests
 			// the level 50 tier's claim button (hidden at level 35): no request, the tip "level too low"
 			World.Click(Tier(1), "CanOpen");
 			Assert.DoesNotContain(World.SentDuring(0.3), line => line.StartsWith("CG_RewardType "));
-			Assert.True(P6Tips.Shown(8703));
+			Assert.True(World.TipShown(8703));
 		}
 		finally
 		{

@@ -61,7 +61,7 @@ public class P7RealmTests
 			Assert.Equal("0/3", World.Label("LevelSealCopySceneEnterPanelLogic/Info/CountLimit"));
 			World.Drain();
 			World.Click("LevelSealCopySceneEnterPanelLogic/Btn3");
-			Assert.True(P7Tips.Shown(16522));
+			Assert.True(World.TipShown(16522));
 			Assert.DoesNotContain(World.SentDuring(0.5), l => l.StartsWith("CG_RequestGoToCopyScene"));
 			World.Click("LevelSealCopySceneEnterPanelLogic/CloseBtn");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.LevelSealCopySceneEnterPanelLogic) == null));

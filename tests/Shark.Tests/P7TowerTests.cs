@@ -52,7 +52,7 @@ public class P7TowerTests
 			World.Click("TowerPanel/Bottom/EnterBtn");
 			// floor 105 asks level 50, the role is 35
 			Assert.Equal("第5层  等级要求：50", World.Label("TowerPanel/Bottom/LevelLimit"));
-			Assert.True(P7Tips.Shown(4958));
+			Assert.True(World.TipShown(4958));
 			Assert.DoesNotContain(World.SentDuring(0.5), l => l.StartsWith("CG_RequestTower"));
 			// the title's close hands over to TowerPanel.CloseBtnOnClick, which only hides the models (UICommonTitle calls
 			// the callback instead of closing): closed as the HUD closes pop-ups

@@ -278,11 +278,23 @@ public static class World
 		RunFrames(10);
 	}
 
-	/// <summary>Whether an active label anywhere shows the text of that string id (a floating tip, a box ...),
-	/// waiting for it up to the seconds given.</summary>
-	public static bool TipShown(int strId, double seconds = 5)
+	/// <summary>Whether the floating tip (or any active label) shows the text of that string id (formatted with args),
+	/// frames running meanwhile up to three seconds; a tip still waiting in MessageTipManager's queue for the HUD's
+	/// tip panel counts as shown.</summary>
+	public static bool TipShown(int strId, params object[] args)
 	{
-		return TextShown(StrDictionary.GetClientDictionaryString(strId), seconds);
+		string text = StrDictionary.GetClientDictionaryString(strId, args);
+		MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+		bool queued = false;
+		return RunUntil(() =>
+		{
+			while (tips.ContainCachedTips())
+			{
+				string message = tips.DequeueTips().Message;
+				queued |= message != null && message.Contains(text);
+			}
+			return queued || TextShown(text, 0);
+		}, 3);
 	}
 
 	public static bool TextShown(string text, double seconds = 5)
