@@ -39,4 +39,33 @@ public class P1CreateRoleTests
 		// back into the world for the tests after this one
 		World.Enter();
 	}
+	// The class picked on the left (FB_CreatePlayer 3, 逍遥, a class with both sexes) and the sex picked top right go out
+	// as CG_CreateChar's CreateId (3 male, 4 female); the server's GC_RetCreateChar logs the new role in.
+	[Fact]
+	public void TheClassAndSexPickedGoOutInCreateChar()
+	{
+		World.Enter();
+		GameManager.gameManager.BackToLogin();
+		GameObject login = null;
+		Assert.True(World.RunUntil(() => (login = UIManager.GetUIByUIInfo(UIInfo.LogOnUI)) != null
+			&& UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		World.RunFrames(160);
+		World.Click(login, "LoginMount/AfterLogin/EnterGameBtn");
+		GameObject roles = World.WaitUI(UIInfo.SelCharCreateSelectRoot);
+		World.Click(roles, "SelectPanel/CreateBtn");
+		World.RunFrames(5);
+		World.Click(roles, "CreatePanel/Left/3");
+		Assert.True(roles.transform.Find("CreatePanel/Left/3/HeighLight").gameObject.activeSelf);
+		Assert.True(roles.transform.Find("CreatePanel/TopRight/FemaleBtn").gameObject.activeSelf);
+		World.Click(roles, "CreatePanel/TopRight/MaleBtn");
+		World.Click(roles, "CreatePanel/TopRight/FemaleBtn");
+		Assert.True(roles.transform.Find("CreatePanel/TopRight/FemaleBtn/Selected").gameObject.activeSelf);
+		roles.transform.Find("CreatePanel/Bottom/NameInput").GetComponent<UIInput>().value = "Qingyun";
+		World.Drain();
+		World.Click(roles, "CreatePanel/Bottom/EnterBtn");
+		Assert.Contains("\"CreateId\":4,\"CharName\":\"Qingyun\"", World.Sent("CG_CreateChar"));
+		Assert.Contains("100003", World.Sent("CG_SelectChar"));
+		// back into the world for the tests after this one
+		World.Enter();
+	}
 }
