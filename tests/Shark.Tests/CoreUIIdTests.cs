@@ -23,7 +23,7 @@ public class CoreUIIdTests
 	[InlineData(861, "QQDaTingUI")]
 	[InlineData(168, "LogOnUI")]
 	[InlineData(90, "SelCharCreateSelectRoot")]
-	[InlineData(1000, "UI_MainUI")]
+	[InlineData(28, "UI_MainUI")]             // the death window re-opens the HUD as 28
 	public void ANumberTheCodeFixesMapsToItsWindow(int id, string name)
 	{
 		UIPathData data = UIPathData.GetUIPathData(id);

@@ -1,7 +1,9 @@
+using Shark;
 using Xunit;
 
 // The HUD's skill bar: a skill button sends the main player's use-skill request and shows the server's answer; a skill
-// whose function is not open shows its tip and sends nothing.
+// whose function is not open, or cooling, shows its tip and sends nothing. Death opens the revive window, whose revive
+// brings the HUD back; the HUD's PK button changes the PK mode.
 [Collection("network")]
 public class P2CombatTests
 {
@@ -35,6 +37,61 @@ public class P2CombatTests
 		finally
 		{
 			World.Send("GC_SyncFunctionOpen {\"FunctionOpenData\":\"" + System.Convert.ToBase64String(before) + "\"}");
+		}
+	}
+
+	[Fact]
+	public void ACooldownTheServerStartsShowsItsTip()
+	{
+		World.Enter();
+		try
+		{
+			// GC_CDTIME_UPDATE starts the first skill's cooldown (FB_SkillEx 1102001: CDTimeId 1102)
+			World.Send("GC_CDTIME_UPDATE {\"CDTimeId\":1102,\"CDTime\":30000}");
+			World.RunFrames(2);
+			World.Click(Skills + "Skill1");
+			Assert.True(World.TipShown(1662380));
+		}
+		finally
+		{
+			World.Send("GC_CDTIME_UPDATE {\"CDTimeId\":1102,\"CDTime\":0}");
+		}
+	}
+
+	[Fact]
+	public void DeathOpensTheReviveWindowAndTheReviveBringsTheHudBack()
+	{
+		World.Enter();
+		World.Send("GC_BroadCastAttr {\"ObjId\":1,\"IsDie\":true}");
+		World.WaitUI(UIInfo.RelifeUILogic);
+		Assert.False(UIManager.GetUIByUIInfo(EUIID.UI_MainUI).activeInHierarchy);
+		// the role is below level 60: the free revive on the spot
+		Assert.Equal(StrDictionary.GetClientDictionaryString(12131), World.Label("RelifeUILogic/Novice/Desc"));
+		World.Click("RelifeUILogic/Novice/Btn");
+		Assert.Contains("\"Type\":2", World.Sent("CG_Player_ReLive"));
+		Assert.True(World.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.RelifeUILogic) == null
+			&& UIManager.GetUIByUIInfo(EUIID.UI_MainUI).activeInHierarchy));
+	}
+
+	[Fact]
+	public void ThePkButtonChangesThePkMode()
+	{
+		const string Pvp = "UI_MainUI/TopLeft/PlayerInfoUI/Pvp/";
+		World.Enter();
+		try
+		{
+			World.Click(Pvp + "Peace");
+			World.WaitUI(UIInfo.PkModeChangeUI);
+			Assert.NotNull(World.Find("PkModeChangeUI/Anchor/PositionRoot/PeaceBtn/Selected"));
+			World.Click("PkModeChangeUI/Anchor/PositionRoot/ForceBtn");
+			Assert.Contains("\"PkModelId\":4", World.Sent("CG_ChangePkModel"));
+			Assert.True(World.RunUntil(() => World.Find(Pvp + "Force") != null));
+			Assert.True(World.TipShown(12105));
+			Assert.Null(UIManager.GetUIByUIInfo(UIInfo.PkModeChangeUI));
+		}
+		finally
+		{
+			World.Send("GC_ChangePkModel {\"Result\":0,\"PkModelId\":0,\"IsNoTips\":true}");
 		}
 	}
 }

@@ -920,7 +920,8 @@ public static class UIInfo
 	public const int RechargeNowBox = 3137;
 	public const int RechargeShopUI = 3138;
 	public const int RechargeView = 3139;
-	public const int ReliveUI = 3140;
+	// Obj_MainPlayer.OnCorpse shows the death window that OpenReliveUI shows as 75
+	public const int ReliveUI = RelifeUILogic;
 	public const int RESOLVEITEMPANEL = 3141;
 	public const int RINGTIPS = 3142;
 	public const int ROLEBINDMONEY = 3143;

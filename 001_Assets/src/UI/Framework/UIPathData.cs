@@ -93,6 +93,10 @@ public class UIPathData
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
+		// 死亡复活界面在死亡层：主界面层关着时它还在
+		{ "RelifeUILogic", new KeyValuePair<string, UIType>("UI/Combat/RelifeUILogic", UIType.TYPE_DEATH) },
+		// PK 模式选择是主界面上的弹出菜单：不顶掉开着的弹出界面
+		{ "PkModeChangeUI", new KeyValuePair<string, UIType>("UI/Combat/PkModeChangeUI", UIType.TYPE_MENUPOP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套

@@ -44,15 +44,15 @@ namespace Shark
 		public const int UI_Buy_New_Tip = 2013;
 		public const int UI_CopySceneEndPanel = 2014;
 		public const int UI_DailySignPanel = 2015;
-		public const int UI_DeadMain = 2016;
+		public const int UI_DeadMain = UIInfo.RelifeUILogic; // the death window (OpenReliveUI ShowUI(75))
 		public const int UI_Diamond = 2017;
 		public const int UI_DirectShop = 2018;
 		public const int UI_Embed_Assist = 2019;
 		public const int UI_GamCoinShop = 2020;
 		public const int UI_GanEnHuiKui = 2021;
 		public const int UI_GuaJiMode = 2022;
-		// the main HUD (NewMianUIControlLogic): an id of its own beside UIInfo's, mapped by UIPathData
-		public const int UI_MainUI = 1000;
+		// the main HUD (NewMianUIControlLogic): RelifeUILogic re-opens it as ShowUI(28) / GetUIByUIInfo(28)
+		public const int UI_MainUI = 28;
 		public const int UI_Marry_Messida = 2023;
 		public const int UI_Marry_WuNv = 2024;
 		public const int UI_MissionDialogue = 2025;
@@ -60,7 +60,7 @@ namespace Shark
 		public const int UI_NewSevenDayPanel = 2027;
 		public const int UI_NiuDanJi = 2028;
 		public const int UI_NpcDialogRight = 2029;
-		public const int UI_NPCSelectMode = 2030;
+		public const int UI_NPCSelectMode = UIInfo.PkModeChangeUI; // PvpModelUILogic's chooser: PkModeChangeUI closes 295
 		public const int UI_NpcTalk = 2031;
 		public const int UI_PlayerTab_CreateRole = 2032;
 		public const int UI_PlayerTab_SelectRole = 2033;

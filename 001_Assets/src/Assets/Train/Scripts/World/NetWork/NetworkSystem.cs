@@ -494,6 +494,7 @@ namespace Shark
             RegisterMsgHandler(typeof(GC_UserBaseData), GCUserBaseDataHandler.Execute);
             RegisterMsgHandler(typeof(GC_UserByteData), GCUserByteDataHandler.Execute);
             RegisterMsgHandler(typeof(GC_UpdateCoolDown), GCUpdateCooldownHandler.Execute);
+            RegisterMsgHandler(typeof(GC_CDTIME_UPDATE), GC_CDTIME_UPDATEHandler.Execute);
             RegisterMsgHandler(typeof(GC_Charge_Over), GC_Charge_Over_Handler.Execute);
 
             //角色卡牌数据
