@@ -112,6 +112,11 @@ namespace Shark
 			{
 				pool.ShenShouData.Init(data.ShenShouData);
 			}
+			// the talents: the points left and the talents learnt (the skill window's talent page reads them)
+			if (data.TianFuDataSpecified)
+			{
+				pool.TianFuData.Init(data.TianFuData.UnUsePoint, data.TianFuData.TianFuUnitList);
+			}
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);
