@@ -97,6 +97,8 @@ public class UIPathData
 		{ "RelifeUILogic", new KeyValuePair<string, UIType>("UI/Combat/RelifeUILogic", UIType.TYPE_DEATH) },
 		// PK 模式选择是主界面上的弹出菜单：不顶掉开着的弹出界面
 		{ "PkModeChangeUI", new KeyValuePair<string, UIType>("UI/Combat/PkModeChangeUI", UIType.TYPE_MENUPOP) },
+		// 神王战令（右上角菜单，631）
+		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
