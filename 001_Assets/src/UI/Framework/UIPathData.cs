@@ -93,6 +93,12 @@ public class UIPathData
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
+		// 死亡复活界面在死亡层：主界面层关着时它还在
+		{ "RelifeUILogic", new KeyValuePair<string, UIType>("UI/Combat/RelifeUILogic", UIType.TYPE_DEATH) },
+		// PK 模式选择是主界面上的弹出菜单：不顶掉开着的弹出界面
+		{ "PkModeChangeUI", new KeyValuePair<string, UIType>("UI/Combat/PkModeChangeUI", UIType.TYPE_MENUPOP) },
+		// 神王战令（右上角菜单，631）
+		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -100,6 +106,8 @@ public class UIPathData
 	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
+		// 技能界面的天赋页签（300 + 6）
+		{ 306, new KeyValuePair<string, string>("TianFuUI", "UI/Skill/TianFuUI") },
 		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
 		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
