@@ -110,6 +110,8 @@ public static class UIInfo
 	public const int GuildFormationUpgradeUI = 169;
 	// CloseUI(170): GuildBattleEndUI.cs:161 GuildBattleEndUILogic.OnExit -> GuildBattleEndUILogic
 	public const int GuildBattleEndUILogic = 170;
+	// ShowUI(171): FittingManager.ShowFittingUI (menu item Fitting, the character window's avatar button), HideFittingUI closes 171 -> fitting room (FittingMainLogic)
+	public const int FittingMainLogic = 171;
 	// ShowUI(175): GC_ShowAlertTip_Handler.cs:17 GC_ShowAlertTip_Handler.Execute -> BossShutUILogic
 	public const int BossShutUILogic = 175;
 	// ShowUI(179): GC_LadderMatch_Ret_Handler.cs:68 GC_LadderMatch_Ret_Handler.Execute -> PveCopyEndUI
