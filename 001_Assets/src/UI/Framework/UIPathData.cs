@@ -99,6 +99,7 @@ public class UIPathData
 		{ "PkModeChangeUI", new KeyValuePair<string, UIType>("UI/Combat/PkModeChangeUI", UIType.TYPE_MENUPOP) },
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
+		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
