@@ -1,13 +1,13 @@
 // EFriendGroup: enum, written from its uses in 2 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// FriendContainer keeps the groups 0 (friends: a friend of group 1-4 is also in 0) and 5 (the black list, IsBlackList).
 
 namespace Shark
 {
 	public enum EFriendGroup
 	{
 		EFG_NONE = 0,
-		Black = 1,
-		EFG_BLACK_NAME = 2,
-		t1 = 3,
+		Black = 5,
+		EFG_BLACK_NAME = 5,
+		t1 = 0,
 	}
 }

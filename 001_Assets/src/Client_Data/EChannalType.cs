@@ -2,7 +2,7 @@
 // No value is fixed by the code: the members are only ordered (as their names suggest).
 // The chat room's channels (CT*, named only in ChatWindow) are the chat manager's numbers: world 1 (the chat robot's
 // MsgType), guild 3 (the guild call's MsgType), private 8 (the friend chat's MsgType), KuaFu 11, ShenYu 12 and 13
-// (ChatManager.CanReceiveChannalMsg / CanReceiveShenYuMsg); 8 and 9 (private, system) have no chat buffer; the other
+// (ChatManager.CanReceiveChannalMsg / CanReceiveShenYuMsg; EChannalType_Private and Private name 8 too); 8 and 9 (private, system) have no chat buffer; the other
 // channels take the free numbers in the order of the chat room's channel buttons; CTNone is 0.
 
 namespace Shark
@@ -57,7 +57,7 @@ namespace Shark
 		EChannalType_Guild = 45,
 		EChannalType_GUILD = 46,
 		EChannalType_NationCountry = 47,
-		EChannalType_Private = 48,
+		EChannalType_Private = 8,
 		EChannalType_Region = 49,
 		EChannalType_SYSTIP = 50,
 		EChannalType_Team = 51,
@@ -77,7 +77,7 @@ namespace Shark
 		ECT_Team = 65,
 		Guild = 66,
 		Notice = 67,
-		Private = 68,
+		Private = 8,
 		System = 69,
 		Team = 70,
 		World = 71,

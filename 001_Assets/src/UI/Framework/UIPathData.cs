@@ -93,6 +93,8 @@ public class UIPathData
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
+		// 好友界面（158，技能栏的好友按钮）
+		{ "FriendNewUI", new KeyValuePair<string, UIType>("UI/Friend/FriendNewUI", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -110,6 +112,8 @@ public class UIPathData
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
+		// 好友界面（158）的页签 900 + n：1 好友
+		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

@@ -1,12 +1,12 @@
 // EFriendTabType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// FriendPanel's tabs: 0 friends, 1 mail, 2 marriage (its comments; InitPageOfCommond loads page n + 1).
 
 namespace Games.GlobeDefine
 {
 	public enum EFriendTabType
 	{
-		EmailTab = 0,
-		FriendTab = 1,
+		FriendTab = 0,
+		EmailTab = 1,
 		MarryTab = 2,
 	}
 }

@@ -1,5 +1,5 @@
 // SheetSystem: static class of constants and nested types, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// FriendSys is the friend window's title id: UIInfo.FriendNewUI (158), so that its close button closes it.
 
 namespace Games.GlobeDefine
 {
@@ -7,7 +7,7 @@ namespace Games.GlobeDefine
 	{
 		public enum Systems
 		{
-			FriendSys = 0,
+			FriendSys = 158,
 		}
 	}
 }

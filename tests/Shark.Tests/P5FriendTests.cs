@@ -1,0 +1,43 @@
+using Xunit;
+
+// Friend: the skill bar's friend button asks for the friends (CG_SyncFriends) and opens the friend window (158) on
+// its friend page: the server's two friends; a friend picked opens the private chat, whose line goes out as
+// CG_ChatSendMsg on the private channel (8) and the friend's answer shows in it; deleting a friend below level 125
+// shows the friend level's tip.
+[Collection("network")]
+public class P5FriendTests
+{
+	const string Page = "FriendNewUI/MainPanel/PanelContainer/FriendPage/FriendPanel";
+
+	[Fact]
+	public void TheFriendButtonListsTheServersFriendsAndChatsWithOne()
+	{
+		World.Enter();
+		try
+		{
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Friend");
+			Assert.Equal("CG_SyncFriends {}", World.Sent("CG_SyncFriends"));
+			World.WaitUI(UIInfo.FriendNewUI);
+			Assert.True(World.RunUntil(() => World.Find(Page + "/FriendList/Grid/200002/Name") != null, 5));
+			Assert.Equal("Qingyue", World.Label(Page + "/FriendList/Grid/200001/Name"));
+			Assert.Equal("Mochou", World.Label(Page + "/FriendList/Grid/200002/Name"));
+
+			World.Click(Page + "/FriendList/Grid/200001");
+			Assert.True(World.RunUntil(() => World.Label(Page + "/SendMessagePanel/Relation/Value") == "120", 5));
+			World.Type(Page + "/SendMessagePanel/Input", "你好");
+			World.Click(Page + "/SendMessagePanel/SendBtn");
+			Assert.Equal("CG_ChatSendMsg {\"UrlData\":[],\"Message\":\"你好\",\"MsgType\":8,\"TargetId\":200001}", World.Sent("CG_ChatSendMsg"));
+			Assert.True(World.RunUntil(() => World.Find(Page + "/SendMessagePanel/ScrollView/List/MsgLeft(Clone)/Label") != null, 5));
+			Assert.Equal("在的，一起组队吧[-]", World.Label(Page + "/SendMessagePanel/ScrollView/List/MsgLeft(Clone)/Label"));
+
+			// deleting the friend: the role (level 35) is below the friends' level
+			World.Click(Page + "/DelBtn");
+			Assert.True(World.TipShown(1662219));
+		}
+		finally
+		{
+			World.Click("FriendNewUI/UICommonTitle/Close");
+			World.RunFrames(2);
+		}
+	}
+}
