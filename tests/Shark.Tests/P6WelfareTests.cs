@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Welfare hall (286) from the HUD's top-right menu: the role (level 35, below the sign-in's 60) lands on the level gift
-// page, whose tiers come from FB_OperationActivityGift and the server's counts.
+// page, whose tiers come from FB_OperationActivityGift and the server's counts; a tier reached is claimed.
 [Collection("network")]
 public class P6WelfareTests
 {
@@ -46,6 +46,12 @@ public class P6WelfareTests
 			Assert.Equal(2, Tier(0).transform.Find("Gifts").childCount);
 			Assert.Equal("50", World.Label(Tier(1), "Level"));
 			Assert.Contains("60", World.Label(Tier(1), "Limit"));
+			// tier 1 claimed: the request, then the server's claimed bits (mission data 339) and counts
+			Assert.True(Tier(0).transform.Find("CanOpen").gameObject.activeSelf);
+			World.Click(Tier(0), "CanOpen");
+			Assert.Contains("\"Type\":3", World.Sent("CG_RewardType"));
+			Assert.True(World.RunUntil(() => Tier(0).transform.Find("Opened").gameObject.activeSelf));
+			Assert.False(Tier(0).transform.Find("CanOpen").gameObject.activeSelf);
 		}
 		finally
 		{
