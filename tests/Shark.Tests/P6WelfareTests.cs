@@ -13,6 +13,9 @@ public class P6WelfareTests
 	static GameObject OpenLevelGifts()
 	{
 		World.Enter();
+		// no tier claimed yet (a claim of either kind sets both kinds' bits on the stand-in)
+		World.Send("GC_Sync_MD {\"m_nIdx\":339,\"m_nData\":0}");
+		World.Send("GC_Sync_MD {\"m_nIdx\":434,\"m_nData\":0}");
 		World.Click(Menu);
 		GameObject ui = World.WaitUI(UIInfo.FuLiPanel);
 		World.Sent("CG_OpenLevelGiftPanel_Ask");
@@ -69,6 +72,36 @@ public class P6WelfareTests
 			World.Click(Tier(1), "CanOpen");
 			Assert.DoesNotContain(World.SentDuring(0.3), line => line.StartsWith("CG_RewardType "));
 			Assert.True(World.TipShown(8703));
+		}
+		finally
+		{
+			Close();
+		}
+	}
+
+	[Fact]
+	public void TheOnlineTabsReachedGiftIsClaimed()
+	{
+		OpenLevelGifts();
+		const string Online = "FuLiPanel/MainPanelInfo/OnLineGiftPanel/ScrollView/Grid";
+		try
+		{
+			World.Click("FuLiPanel/Scrollview/Grid/OnLine/UnActive");
+			Assert.True(World.RunUntil(() => World.Find(Online) != null && World.Find(Online).transform.childCount == 2));
+			// 15 minutes online: the 10-minute gift is ready, the 30-minute one counts down
+			GameObject first = World.Find(Online).transform.GetChild(0).gameObject;
+			GameObject second = World.Find(Online).transform.GetChild(1).gameObject;
+			Assert.Equal("累计在线10分钟", World.Label(first, "AllTime"));
+			Assert.True(first.transform.Find("ActivityBtn").gameObject.activeSelf);
+			Assert.Equal("累计在线30分钟", World.Label(second, "AllTime"));
+			Assert.True(second.transform.Find("TimeBtn").gameObject.activeSelf);
+			Assert.StartsWith("1", World.Label(second, "TimeBtn/Time"));
+
+			World.Click(first, "ActivityBtn/Bg");
+			Assert.Contains("\"Type\":2", World.Sent("CG_RewardType"));
+			// the claimed gift goes last, marked done
+			Assert.True(World.RunUntil(() => World.Label(World.Find(Online).transform.GetChild(1).gameObject, "AllTime") == "累计在线10分钟"));
+			Assert.True(World.Find(Online).transform.GetChild(1).Find("Done").gameObject.activeSelf);
 		}
 		finally
 		{

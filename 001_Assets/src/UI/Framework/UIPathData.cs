@@ -109,6 +109,7 @@ public class UIPathData
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
+		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 	};
 

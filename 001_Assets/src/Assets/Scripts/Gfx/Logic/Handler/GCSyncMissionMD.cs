@@ -10,6 +10,10 @@ namespace Shark
 				return;
 			}
 			GameManager.gameManager.MissionManager.Missions.SetMissionDataById((EMissionDataId)vMsg.m_nIdx, vMsg.m_nData);
+			if (vMsg.m_nIdx == (int)EMissionDataId.OnLine_StepComplete)
+			{
+				CEventManager.Instance.FireEvent(EEventType.Event_SetOnLineDone);
+			}
 			if (vMsg.m_nIdx == 306)
             {
                 CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint);
