@@ -3,7 +3,8 @@ using UnityEngine;
 using Xunit;
 
 // Activity hall (142) from the HUD's top-right menu: its activity page (sub-panel 2601) lists the activity kinds of
-// FB_ActivityType and the day's activities of the selected kind (FB_ActivityBase), with the role's counts.
+// FB_ActivityType and the day's activities of the selected kind (FB_ActivityBase), with the role's counts; an
+// activity's join button takes its round mission.
 [Collection("network")]
 public class P6ActivityTests
 {
@@ -44,5 +45,34 @@ public class P6ActivityTests
 			World.Click("ActivityUI/UICommonTitle/Close");
 		}
 		Assert.Null(World.UI(UIInfo.ActivityUI));
+	}
+
+	[Fact]
+	public void AnActivitysJoinButtonTakesItsRoundMissionOnce()
+	{
+		World.Enter();
+		World.Click(Menu);
+		World.WaitUI(UIInfo.ActivityUI);
+		try
+		{
+			// 除魔任务: its round mission (1001) accepted, the hall closes as the role goes off with it
+			World.Click(Activity(0), "CanJoinBtn");
+			Assert.Contains("\"roundId\":1001", World.Sent("CG_MissionAccept"));
+			Assert.Null(World.UI(UIInfo.ActivityUI));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.MissionDict.ContainsKey(3)));
+			// the mission held: joining again only tips
+			World.Click(Menu);
+			World.WaitUI(UIInfo.ActivityUI);
+			World.Click(Activity(0), "CanJoinBtn");
+			Assert.True(World.TipShown(8710));
+		}
+		finally
+		{
+			World.Send("GC_DelMission {\"missionId\":3}");
+			if (World.UI(UIInfo.ActivityUI) != null)
+			{
+				World.Click("ActivityUI/UICommonTitle/Close");
+			}
+		}
 	}
 }

@@ -15,7 +15,7 @@ public static class UIType
 	public const int eUIType_GodeGate = 1010;
 	public const int eUIType_GuDiMiJing = 1011;
 	public const int eUIType_GuildBattle = 1012;
-	public const int eUIType_HuoDongPanel = 1013;
+	public const int eUIType_HuoDongPanel = UIInfo.ActivityUI; // ActivityItem closes its own window, the activity hall, before it leads the role off
 	public const int eUIType_JiuChiData = 1014;
 	public const int eUIType_JuLingData = 1015;
 	public const int eUIType_JuLingSoulMonster = 1016;
