@@ -4,7 +4,7 @@ using Xunit;
 
 // Activity hall (142) from the HUD's top-right menu: its activity page (sub-panel 2601) lists the activity kinds of
 // FB_ActivityType and the day's activities of the selected kind (FB_ActivityBase), with the role's counts; an
-// activity's join button takes its round mission.
+// activity's join button takes its round mission; the activity points' chests.
 [Collection("network")]
 public class P6ActivityTests
 {
@@ -73,6 +73,32 @@ public class P6ActivityTests
 			{
 				World.Click("ActivityUI/UICommonTitle/Close");
 			}
+		}
+	}
+
+	[Fact]
+	public void APointChestReachedIsClaimedAndOneBeyondShowsItsReward()
+	{
+		World.Enter();
+		World.Click(Menu);
+		World.WaitUI(UIInfo.ActivityUI);
+		const string Gifts = Page + "RightDown/Gifts/";
+		try
+		{
+			// 30 points today: the 20-point chest is claimed (marked at once), the 50-point one only shows its reward
+			Assert.Equal("30", World.Label(Page + "RightDown/Active/Num"));
+			Assert.Equal("20活跃", World.Label(Gifts + "Gift_1/Label"));
+			World.Click(Gifts + "Gift_1");
+			Assert.Contains("\"Type\":1", World.Sent("CG_CheckActivityNum"));
+			Assert.True(World.Find(Gifts + "Gift_1/Mark").activeSelf);
+			World.Click(Gifts + "Gift_2");
+			Assert.NotNull(World.WaitUI(UIInfo.CommonItemTipsUI));
+			Assert.DoesNotContain(World.SentDuring(0.3), line => line.StartsWith("CG_CheckActivityNum "));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.CommonItemTipsUI);
+			World.Click("ActivityUI/UICommonTitle/Close");
 		}
 	}
 }
