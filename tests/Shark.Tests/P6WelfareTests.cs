@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Welfare hall (286) from the HUD's top-right menu: the role (level 35, below the sign-in's 60) lands on the level gift
-// page, whose tiers come from FB_OperationActivityGift and the server's counts.
+// page, whose tiers come from FB_OperationActivityGift and the server's counts; a tier reached is claimed.
 [Collection("network")]
 public class P6WelfareTests
 {
@@ -13,6 +13,9 @@ public class P6WelfareTests
 	static GameObject OpenLevelGifts()
 	{
 		World.Enter();
+		// no tier claimed yet (a claim of either kind sets both kinds' bits on the stand-in)
+		World.Send("GC_Sync_MD {\"m_nIdx\":339,\"m_nData\":0}");
+		World.Send("GC_Sync_MD {\"m_nIdx\":434,\"m_nData\":0}");
 		World.Click(Menu);
 		GameObject ui = World.WaitUI(UIInfo.FuLiPanel);
 		World.Sent("CG_OpenLevelGiftPanel_Ask");
@@ -46,6 +49,12 @@ public class P6WelfareTests
 			Assert.Equal(2, Tier(0).transform.Find("Gifts").childCount);
 			Assert.Equal("50", World.Label(Tier(1), "Level"));
 			Assert.Contains("60", World.Label(Tier(1), "Limit"));
+			// tier 1 claimed: the request, then the server's claimed bits (mission data 339) and counts
+			Assert.True(Tier(0).transform.Find("CanOpen").gameObject.activeSelf);
+			World.Click(Tier(0), "CanOpen");
+			Assert.Contains("\"Type\":3", World.Sent("CG_RewardType"));
+			Assert.True(World.RunUntil(() => Tier(0).transform.Find("Opened").gameObject.activeSelf));
+			Assert.False(Tier(0).transform.Find("CanOpen").gameObject.activeSelf);
 		}
 		finally
 		{
@@ -63,6 +72,36 @@ public class P6WelfareTests
 			World.Click(Tier(1), "CanOpen");
 			Assert.DoesNotContain(World.SentDuring(0.3), line => line.StartsWith("CG_RewardType "));
 			Assert.True(World.TipShown(8703));
+		}
+		finally
+		{
+			Close();
+		}
+	}
+
+	[Fact]
+	public void TheOnlineTabsReachedGiftIsClaimed()
+	{
+		OpenLevelGifts();
+		const string Online = "FuLiPanel/MainPanelInfo/OnLineGiftPanel/ScrollView/Grid";
+		try
+		{
+			World.Click("FuLiPanel/Scrollview/Grid/OnLine/UnActive");
+			Assert.True(World.RunUntil(() => World.Find(Online) != null && World.Find(Online).transform.childCount == 2));
+			// 15 minutes online: the 10-minute gift is ready, the 30-minute one counts down
+			GameObject first = World.Find(Online).transform.GetChild(0).gameObject;
+			GameObject second = World.Find(Online).transform.GetChild(1).gameObject;
+			Assert.Equal("累计在线10分钟", World.Label(first, "AllTime"));
+			Assert.True(first.transform.Find("ActivityBtn").gameObject.activeSelf);
+			Assert.Equal("累计在线30分钟", World.Label(second, "AllTime"));
+			Assert.True(second.transform.Find("TimeBtn").gameObject.activeSelf);
+			Assert.StartsWith("1", World.Label(second, "TimeBtn/Time"));
+
+			World.Click(first, "ActivityBtn/Bg");
+			Assert.Contains("\"Type\":2", World.Sent("CG_RewardType"));
+			// the claimed gift goes last, marked done
+			Assert.True(World.RunUntil(() => World.Label(World.Find(Online).transform.GetChild(1).gameObject, "AllTime") == "累计在线10分钟"));
+			Assert.True(World.Find(Online).transform.GetChild(1).Find("Done").gameObject.activeSelf);
 		}
 		finally
 		{
