@@ -226,6 +226,8 @@ public static class UIInfo
 	public const int TipPetEquipCompare = 345;
 	// Title(346): ActivityAvatarUI.cs:232 ActivityAvatarUI.InitInspector -> ActivityAvatarUI
 	public const int ActivityAvatarUI = 346;
+	// ShowUI(347): GC_LadderData_Handler (LadderType 1) -> ladder window (LadderUIControl, its tabs base 6201)
+	public const int LadderUIControl = 347;
 	// CloseUI(350): TipTreasurePlace.cs:116 TipTreasurePlace.CloseUIBtnOnClick -> TipTreasurePlace
 	public const int TipTreasurePlace = 350;
 	// ShowUI(355): EventQueueUILogic.ShowVipExpiresPanelOnClick, PlayerInfoBoardLogic.SetVipLevel -> VIP renew window (VipRenew)

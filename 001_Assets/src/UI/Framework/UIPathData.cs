@@ -93,6 +93,8 @@ public class UIPathData
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
+		// 天梯（活动大厅“天梯”，347）
+		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -110,6 +112,8 @@ public class UIPathData
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
+		// 天梯（347）的页签 6201 + n：0 匹配
+		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

@@ -1,0 +1,94 @@
+using System;
+using Shark;
+using UnityEngine;
+using Xunit;
+
+// Ladder (天梯): the activity hall's time-limited 天梯 sends CG_LadderData {1}; the server's ladder data opens the ladder
+// window (347) on its match tab (sub-panel 6201) with the role's record, rank and tries. In ladder time (Monday
+// 21:00-22:00 on the server's clock) the match button sends CG_ApplySoloMatch and the opponent found shows; outside
+// it the match shows its tip (1662278) and sends nothing.
+[Collection("network")]
+public class P7LadderTests
+{
+	const string Tab = "LadderUIControl/MainPanel/LadderMatchUILogic/";
+
+	// the server's clock set to the given local time (a pong answering a ping sent now)
+	static void SetServerClock(DateTime at)
+	{
+		long now = ServerTimeHelper.CurLocalTime;
+		World.Send("Msg_Pong {\"send_ping_time\":" + now + ",\"send_pong_time\":" + at.Ticks / TimeSpan.TicksPerMillisecond + "}");
+	}
+
+	static void OpenLadder()
+	{
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
+		World.WaitUI(UIInfo.ActivityUI);
+		Transform kinds = World.Find("ActivityUI/ActivityUILogic/TypeScrollView/Grid").transform;
+		kinds.GetChild(1).gameObject.SendMessage("OnClick");
+		World.RunFrames(2);
+		Transform items = World.Find("ActivityUI/ActivityUILogic/ItemScrollView/Grid").transform;
+		GameObject ladder = null;
+		for (int i = 0; i < items.childCount; i++)
+		{
+			if (World.Label(items.GetChild(i).gameObject, "Name") == "天梯")
+			{
+				ladder = items.GetChild(i).gameObject;
+			}
+		}
+		Assert.NotNull(ladder);
+		World.Drain();
+		World.Click(ladder, "CanJoinBtn");
+		Assert.Equal("CG_LadderData {\"LadderType\":1}", World.Sent("CG_LadderData"));
+		World.WaitUI(UIInfo.LadderUIControl);
+		Assert.True(World.RunUntil(() => World.Find(Tab + "MatchBtn") != null));
+	}
+
+	[Fact]
+	public void TheHallsLadderShowsTheRecordAndInLadderTimeTheMatchFindsAnOpponent()
+	{
+		World.Enter();
+		DateTime now = DateTime.Now;
+		SetServerClock(now.Date.AddDays(((int)DayOfWeek.Monday - (int)now.DayOfWeek + 7) % 7).AddHours(21.5));
+		try
+		{
+			OpenLadder();
+			Assert.Equal("20", World.Label(Tab + "Record/Total"));
+			Assert.Equal("60%", World.Label(Tab + "Record/WinRate"));
+			Assert.Equal("青铜", World.Label(Tab + "Rank/Name"));
+			Assert.Equal("1200/1500", World.Label(Tab + "Rank/JiFen"));
+			Assert.Equal("[FCFFCEFF]10/10", World.Label(Tab + "Count"));
+			World.Drain();
+			World.Click(Tab + "MatchBtn");
+			Assert.Equal("CG_ApplySoloMatch {}", World.Sent("CG_ApplySoloMatch"));
+			Assert.True(World.RunUntil(() => World.Label(Tab + "Target/Name") == "Mobai"));
+			Assert.Equal("Lv.40", World.Label(Tab + "Target/Level"));
+		}
+		finally
+		{
+			GameManager.gameManager.IsLadderMatch = false;
+			World.Click("LadderUIControl/UICommonTitle/Close");
+			SetServerClock(DateTime.Now);
+		}
+	}
+
+	[Fact]
+	public void OutsideLadderTimeTheMatchShowsItsTipAndAsksNothing()
+	{
+		World.Enter();
+		DateTime now = DateTime.Now;
+		SetServerClock(now.Date.AddDays(((int)DayOfWeek.Tuesday - (int)now.DayOfWeek + 7) % 7).AddHours(10));
+		try
+		{
+			OpenLadder();
+			World.Drain();
+			World.Click(Tab + "MatchBtn");
+			Assert.True(World.TipShown(1662278));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_ApplySoloMatch"));
+		}
+		finally
+		{
+			World.Click("LadderUIControl/UICommonTitle/Close");
+			SetServerClock(DateTime.Now);
+		}
+	}
+}
