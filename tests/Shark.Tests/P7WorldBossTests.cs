@@ -3,8 +3,8 @@ using Xunit;
 
 // World boss: the server's boss data (GC_InitWorldBossData) with a boss the role follows, due to respawn within five
 // minutes, brings up the HUD's boss notice (WorldBossAttentionUILogic) with its name and level; its close button
-// dismisses it. (Its go button, for a boss in another scene, stops at tip 10204: the made-up SceneType.Battle is 0,
-// the field scenes' type.)
+// dismisses it; its go button, for a boss in another scene, sends CG_RequestGoToWorldBoss and the server moves the role
+// there; for a boss in a scene above the role's level it shows 11002 and sends nothing.
 [Collection("network")]
 public class P7WorldBossTests
 {
@@ -23,6 +23,57 @@ public class P7WorldBossTests
 			World.Click(Notice + "/CloseBtn");
 			Assert.True(World.RunUntil(() => World.Find(Notice) == null));
 			Assert.Empty(GameManager.gameManager.PlayerDataPool.WorldBossData.ShowAttentionList);
+		}
+		finally
+		{
+			World.Send("GC_InitWorldBossData {\"List\":[],\"RefreshTime\":0,\"LifeTime\":0}");
+			World.RunFrames(2);
+		}
+	}
+
+	static void Follow(int bossId)
+	{
+		// a notice shown before (another test) is forgotten once the boss has respawned
+		World.Send("GC_InitWorldBossData {\"List\":[{\"BossId\":" + bossId + ",\"RespawnTime\":1,\"Data\":0,\"AttentionInfo\":{\"BossId\":" + bossId + ",\"AttentionUser\":[{\"Guid\":100001,\"UserName\":\"Lanxi\"}]}}],\"RefreshTime\":0,\"LifeTime\":0}");
+		Assert.True(World.RunUntil(() => !GameManager.gameManager.PlayerDataPool.WorldBossData.WorldAttentionedList.Contains(bossId)));
+		long respawn = ServerTimeHelper.CurServerTime + 120000;
+		World.Send("GC_InitWorldBossData {\"List\":[{\"BossId\":" + bossId + ",\"RespawnTime\":" + respawn + ",\"Data\":0,\"AttentionInfo\":{\"BossId\":" + bossId + ",\"AttentionUser\":[{\"Guid\":100001,\"UserName\":\"Lanxi\"}]}}],\"RefreshTime\":0,\"LifeTime\":0}");
+		Assert.True(World.RunUntil(() => World.Find(Notice) != null));
+	}
+
+	[Fact]
+	public void TheNoticesGoButtonTakesTheRoleToTheBossScene()
+	{
+		World.Enter();
+		Follow(9001);
+		try
+		{
+			World.Drain();
+			World.Click(Notice + "/GotoBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":9001}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			Assert.Null(World.Find(Notice));
+		}
+		finally
+		{
+			World.Send("GC_InitWorldBossData {\"List\":[],\"RefreshTime\":0,\"LifeTime\":0}");
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
+	[Fact]
+	public void ForABossInASceneAboveTheRolesLevelTheGoButtonShowsItsTip()
+	{
+		World.Enter();
+		Follow(9002);
+		try
+		{
+			World.Drain();
+			World.Click(Notice + "/GotoBtn");
+			Assert.True(World.TipShown(11002, Utils.GetLvlString(60, true)));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToWorldBoss"));
 		}
 		finally
 		{
