@@ -102,6 +102,8 @@ public class UIPathData
 		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_POP) },
 		// 好友界面（158，技能栏的好友按钮）
 		{ "FriendNewUI", new KeyValuePair<string, UIType>("UI/Friend/FriendNewUI", UIType.TYPE_POP) },
+		// 天梯（活动大厅“天梯”，347）
+		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -124,6 +126,8 @@ public class UIPathData
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 		// 好友界面（158）的页签 900 + n：1 好友
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
+		// 天梯（347）的页签 6201 + n：0 匹配
+		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
