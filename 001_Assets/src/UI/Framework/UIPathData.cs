@@ -93,6 +93,8 @@ public class UIPathData
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
+		// 跨服（右上角菜单"跨服"，385）
+		{ "WorldServerUI", new KeyValuePair<string, UIType>("UI/WorldServer/WorldServerUI", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -110,6 +112,8 @@ public class UIPathData
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
+		// 跨服窗口（385）的页签 5000 + 页签号 + 1：1 仙域（各服排行）
+		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/WorldServer/WorldServerUILogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

@@ -10,7 +10,8 @@ namespace Games.GlobeDefine
 			CAN_NOT_THIS_SCENE = 0,
 			ENTER_NEED_LEVEL = 1,
 			OUT_CROSS_WORLD_NO = 2,
-			XIANMO_OPEN_TIME_STR = 3,
+			// WorldServerUIControlcs's title (UICommonTitle.Init): the window's own id, 385, as every window's title
+			XIANMO_OPEN_TIME_STR = 385,
 		}
 	}
 }

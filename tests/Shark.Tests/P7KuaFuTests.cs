@@ -1,0 +1,67 @@
+using Shark;
+using Xunit;
+
+// The cross-server window (跨服), as the player reaches it: the top-right menu's KuaFu item opens WorldServerUI (385) on
+// its XianYu page: the servers' ranking the server sent on entering (the role's own server first, the others below) and
+// the next match; its go button (level 351 and up) sends CG_GoToWanMoDao {BossId 899} and the server moves the role
+// into 万魔岛.
+[Collection("network")]
+public class P7KuaFuTests
+{
+	const string KuaFuItem = "UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/KuaFu";
+	const string Page = "WorldServerUI/MainPanel/WorldServerUILogic/";
+
+	static void Open()
+	{
+		World.Click(KuaFuItem);
+		Assert.NotNull(World.WaitUI(UIInfo.WorldServerUI));
+		Assert.True(World.RunUntil(() => World.Find(Page + "DaoBtn") != null));
+	}
+
+	static void SetLevel(int level)
+	{
+		World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":" + level + ",\"ExpLeft\":0}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.AttrData.Level == level));
+	}
+
+	[Fact]
+	public void TheMenuOpensTheServersRankingAndItsGoButtonEntersWanMoDao()
+	{
+		World.Enter();
+		int level = GameManager.gameManager.PlayerDataPool.AttrData.Level;
+		Open();
+		Assert.Equal("跨服", World.Label("WorldServerUI/UICommonTitle/Title"));
+		Assert.Equal("Shark一服", World.Label(Page + "MyRank/Name"));
+		Assert.Equal("Shark二服", World.Label(Page + "Servers/0/Name"));
+		Assert.Equal("Shark三服", World.Label(Page + "Servers/1/Name"));
+		Assert.Equal("03天20时0000", World.Label(Page + "NextMatchTime"));
+		try
+		{
+			SetLevel(351);
+			World.Drain();
+			World.Click(Page + "DaoBtn");
+			Assert.Contains("\"BossId\":899", World.Sent("CG_GoToWanMoDao"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1500 && World.UI(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			SetLevel(level);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
+	[Fact]
+	public void BelowLevel351TheGoButtonShowsItsTipAndAsksNothing()
+	{
+		World.Enter();
+		Open();
+		World.Drain();
+		World.Click(Page + "DaoBtn");
+		Assert.True(World.TipShown((int)Games.GlobeDefine.StrDictTable.E_StrId.ENTER_NEED_LEVEL));
+		Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_GoToWanMoDao"));
+		World.Click("WorldServerUI/UICommonTitle/Close");
+		Assert.True(World.RunUntil(() => World.UI(UIInfo.WorldServerUI) == null));
+	}
+}
