@@ -95,6 +95,8 @@ public class UIPathData
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
 		// 跨服（右上角菜单"跨服"，385）
 		{ "WorldServerUI", new KeyValuePair<string, UIType>("UI/WorldServer/WorldServerUI", UIType.TYPE_POP) },
+		// 神域（右上角菜单"神域"，628）
+		{ "ShenYuUILogic", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuUILogic", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -114,6 +116,8 @@ public class UIPathData
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 		// 跨服窗口（385）的页签 5000 + 页签号 + 1：1 仙域（各服排行）
 		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/WorldServer/WorldServerUILogic") },
+		// 神域窗口（628）的页签 12001 + 页签号：0 神域（阵营排行、今日战功、进入）
+		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

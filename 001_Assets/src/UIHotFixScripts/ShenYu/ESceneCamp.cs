@@ -12,8 +12,9 @@ namespace Shark
 		eSCAMP_BLUE = 4,
 		eSCAMP_RED = 5,
 		eSCAMP_YELLOW = 6,
-		SSC_Blue = 7,
-		SSC_Red = 8,
-		SSC_Yellow = 9,
+		// the ShenYu camps' ranking (TopLeftItem): the indexes GC_ShenYuDataRetHandler gives its camps (1 red, 2 blue, 3 yellow)
+		SSC_Blue = 2,
+		SSC_Red = 1,
+		SSC_Yellow = 3,
 	}
 }

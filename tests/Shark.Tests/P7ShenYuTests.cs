@@ -1,0 +1,76 @@
+using Shark;
+using Xunit;
+
+// ShenYu (神域), as the player reaches it: the top-right menu's ShenYu item opens ShenYuUILogic (628) on its ShenYu page,
+// which asks CG_ShenYuDataAsk: the three camps ranked by merit (the role's own camp marked), today's merit, flags, title
+// and kills; the salary's claim sends CG_RequestShenYuFengLuReward (no reply: the page marks it claimed itself).
+[Collection("network")]
+public class P7ShenYuTests
+{
+	const string ShenYuItem = "UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/ShenYu";
+	const string Page = "ShenYuUILogic/MainPanel/ShenYuMainPanel/";
+
+	static void Open()
+	{
+		World.Click(ShenYuItem);
+		Assert.NotNull(World.WaitUI(UIInfo.ShenYuUILogic));
+		World.Sent("CG_ShenYuDataAsk");
+		Assert.True(World.RunUntil(() => World.Label(Page + "Today/Kill") == "7"));
+	}
+
+	[Fact]
+	public void TheMenuOpensTheCampsAndTheSalaryIsClaimed()
+	{
+		World.Enter();
+		Open();
+		try
+		{
+			Assert.Equal("苍澜营", World.Label(Page + "Left/Grid/0/Name"));
+			Assert.Equal("4100", World.Label(Page + "Left/Grid/0/ZhanGong"));
+			Assert.Equal("赤焰营", World.Label(Page + "Left/Grid/1/Name"));
+			Assert.NotNull(World.Find(Page + "Left/Grid/1/MyCamp"));
+			Assert.Null(World.Find(Page + "Left/Grid/0/MyCamp"));
+			Assert.Equal("[f9d50f]300[-]/1000", World.Label(Page + "Today/ZhanGong"));
+			Assert.Equal("神域勇士[f9d50f]1500[-]/3000", World.Label(Page + "Today/XunXian"));
+
+			World.Click(Page + "SalaryBtn");
+			Assert.Equal("俸禄封号：神域勇士", World.Label(Page + "Salary/Content/XunXian"));
+			Assert.Equal("上周结果：胜利", World.Label(Page + "Salary/Content/Result"));
+			Assert.Null(World.Find(Page + "Salary/Content/YiLingQu"));
+			World.Click(Page + "Salary/Content/GetBtn");
+			World.Sent("CG_RequestShenYuFengLuReward");
+			Assert.NotNull(World.Find(Page + "Salary/Content/YiLingQu"));
+			Assert.Null(World.Find(Page + "Salary/Content/GetBtn"));
+		}
+		finally
+		{
+			GameManager.gameManager.PlayerDataPool.ShenYuData.bGetSalary = false;
+			World.Click("ShenYuUILogic/UICommonTitle/Close");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ShenYuUILogic) == null));
+		}
+	}
+
+	[Fact]
+	public void InsideShenYuTheEnterButtonShowsItsTipAndAsksNothing()
+	{
+		World.Enter();
+		// the server has moved the role into ShenYu
+		World.Send("GC_ENTER_SCENE {\"sceneclass\":1360,\"sceneinst\":1,\"mainplayerserverid\":1,\"posX\":20.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+		try
+		{
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1360 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.RunFrames(10);
+			Open();
+			World.Drain();
+			World.Click(Page + "EnterBtn");
+			Assert.True(World.TipShown(99245));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_GoToWanMoDao"));
+		}
+		finally
+		{
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+}
