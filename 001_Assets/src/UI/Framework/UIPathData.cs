@@ -104,6 +104,10 @@ public class UIPathData
 		{ "FriendNewUI", new KeyValuePair<string, UIType>("UI/Friend/FriendNewUI", UIType.TYPE_POP) },
 		// 天梯（活动大厅“天梯”，347）
 		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
+		// 跨服（右上角菜单"跨服"，385）
+		{ "WorldServerUI", new KeyValuePair<string, UIType>("UI/WorldServer/WorldServerUI", UIType.TYPE_POP) },
+		// 神域（右上角菜单"神域"，628）
+		{ "ShenYuUILogic", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuUILogic", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -128,6 +132,10 @@ public class UIPathData
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
 		// 天梯（347）的页签 6201 + n：0 匹配
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
+		// 跨服窗口（385）的页签 5000 + 页签号 + 1：1 仙域（各服排行）
+		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/WorldServer/WorldServerUILogic") },
+		// 神域窗口（628）的页签 12001 + 页签号：0 神域（阵营排行、今日战功、进入）
+		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
