@@ -1013,8 +1013,9 @@ public static class UIInfo
 	public const int YueKaPanel = 3236;
 	public const int YuYueChengGong = 3237;
 	public const int YVipPanel = 3238;
-	public const int ZhanJiaPaintingBuyLevel = 3239;
-	public const int ZhanJiaPaintingBuyPanel = 3240;
+	// ZhanJiaCSPaint opens the painting's level and buy panels under these names; the panels close themselves as 600 and 597
+	public const int ZhanJiaPaintingBuyLevel = BuyPaintLevelPanel;
+	public const int ZhanJiaPaintingBuyPanel = BuyPaintPanel;
 	public const int ZhanJiaPaintingRewardPreview = 3241;
 	public const int ZhuanJingFenJie = 3242;
 	public const int ZhuanJingResetTipsUI = 3243;

@@ -97,6 +97,8 @@ public class UIPathData
 		{ "WorldServerUI", new KeyValuePair<string, UIType>("UI/WorldServer/WorldServerUI", UIType.TYPE_POP) },
 		// 神域（右上角菜单"神域"，628）
 		{ "ShenYuUILogic", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuUILogic", UIType.TYPE_POP) },
+		// 神王战令（右上角菜单"星域"，631）
+		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/XingYu/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
