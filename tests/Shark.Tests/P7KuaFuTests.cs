@@ -18,10 +18,10 @@ public class P7KuaFuTests
 		Assert.True(World.RunUntil(() => World.Find(Page + "DaoBtn") != null));
 	}
 
+	// the role's level as the server's data gives it (a level-up message would also run the level-up's effects)
 	static void SetLevel(int level)
 	{
-		World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":" + level + ",\"ExpLeft\":0}");
-		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.AttrData.Level == level));
+		GameManager.gameManager.PlayerDataPool.AttrData.Level = level;
 	}
 
 	[Fact]
