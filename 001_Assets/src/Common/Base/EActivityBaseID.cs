@@ -12,7 +12,8 @@ namespace Shark
 		ActivityBuyTempGroupStart = 4,
 		ActivityCardRankActivity = 5,
 		ActivityCardTreasureHunt = 6,
-		ActivityChickenLittle = 7,
+		// the chicken event's menu entry: the activity id its menu item reads (ActivityBaseID.ChickenLittle, its red point)
+		ActivityChickenLittle = (int)ActivityBaseID.ChickenLittle,
 		ActivityDorveraKunDuoBao = 8,
 		ActivityFaGuoGongDian = 9,
 		ActivityGreetingCart = 10,

@@ -15,6 +15,6 @@ public class GC_OpenChickenLittleUIHandler
 		pool.ChickenLittleGiftData = vMsg.ChickenLittleGiftData;
 		pool.ChickenLittleMissionData = vMsg.ChickenLittleMissionData;
 		CEventManager.Instance.FireEvent(EEventType.Event_GetChickenLittleGiftReward, vMsg.ChickenLittleGiftData);
-		CEventManager.Instance.FireEvent(EEventType.Event_GetChickenLittleMissionReward);
+		CEventManager.Instance.FireEvent(EEventType.Event_GetChickenLittleMissionReward, vMsg.ChickenLittleMissionData);
 	}
 }

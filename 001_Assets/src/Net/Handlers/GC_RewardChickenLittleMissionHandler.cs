@@ -12,6 +12,6 @@ public class GC_RewardChickenLittleMissionHandler
 			return;
 		}
 		GameManager.gameManager.PlayerDataPool.ChickenLittleMissionData = vMsg.ChickenLittleMissionData;
-		CEventManager.Instance.FireEvent(EEventType.Event_GetChickenLittleMissionReward);
+		CEventManager.Instance.FireEvent(EEventType.Event_GetChickenLittleMissionReward, vMsg.ChickenLittleMissionData);
 	}
 }

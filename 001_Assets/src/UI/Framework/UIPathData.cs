@@ -99,6 +99,9 @@ public class UIPathData
 		{ "ShenYuUILogic", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuUILogic", UIType.TYPE_POP) },
 		// 神王战令（右上角菜单"星域"，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/XingYu/ShenWangZhanLingLogic", UIType.TYPE_POP) },
+		// 小鸡快跑（右上角活动菜单，3029）与其每日任务（530）
+		{ "ChickenLittleUI", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleUI", UIType.TYPE_POP) },
+		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
