@@ -108,8 +108,6 @@ public class UIPathData
 		{ "WorldServerUI", new KeyValuePair<string, UIType>("UI/WorldServer/WorldServerUI", UIType.TYPE_POP) },
 		// 神域（右上角菜单"神域"，628）
 		{ "ShenYuUILogic", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuUILogic", UIType.TYPE_POP) },
-		// 神王战令（右上角菜单"星域"，631）
-		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/XingYu/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 		// 小鸡快跑（右上角活动菜单，3029）与其每日任务（530）
 		{ "ChickenLittleUI", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleUI", UIType.TYPE_POP) },
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
