@@ -44,6 +44,8 @@ public static class UIInfo
 	public const int TmpBag = 81;
 	// ShowUI(82): MissionShortCutItem.OnMissionItemClick, SwitchMissionTeamUILogic Q key -> mission window (MissionLogic: Event_SetMissionListSelect)
 	public const int MissionPanel = 82;
+	// ShowUI(83) / CloseUI(83): GCStoryEventHandler (GC_StoryEvent's client story) -> story dialogue (MissionDialogue, Event_ShowFubenStory; it closes EUIID.UI_MissionDialogue)
+	public const int MissionDialogue = 83;
 	// CloseUI(85): ItemMissionLogic.cs:169 ItemMissionLogic.OnSubmitClick -> ItemMissionLogic
 	public const int ItemMissionLogic = 85;
 	// UICommonTitle.Init(86): CardTreasureHuntPanel; FunctionMenuItem.LingPuBtnOnClick ShowUI(86)

@@ -7,7 +7,7 @@
 // The other values are fixed by nothing: the HUD panels' members are only ordered (as their names suggest); the UIs'
 // ids (what ShowUI / CloseUI / GetUIByUIInfo are given) follow from 2001, clear of UIInfo's and UIType's ids, so that
 // UIPathData maps each to its own UI (WishUI is UIInfo.WishUI); UI_MainUI has an id of its own.
-// Members that mean a window UIInfo numbers (WishUI, UIDiamondCompound, UISkillPanel, UI_VipRenew) take its number.
+// Members that mean a window UIInfo numbers (WishUI, UIDiamondCompound, UISkillPanel, UI_VipRenew, UI_MissionDialogue) take its number.
 
 namespace Shark
 {
@@ -55,7 +55,7 @@ namespace Shark
 		public const int UI_MainUI = 1000;
 		public const int UI_Marry_Messida = 2023;
 		public const int UI_Marry_WuNv = 2024;
-		public const int UI_MissionDialogue = 2025;
+		public const int UI_MissionDialogue = 83; // UIInfo.MissionDialogue
 		public const int UI_MyPlayerCharacter = 2026;
 		public const int UI_NewSevenDayPanel = 2027;
 		public const int UI_NiuDanJi = 2028;
