@@ -183,8 +183,9 @@ public class GameServer
 						m_Out.WriteLine("? {\"id\":" + id + ",\"bytes\":" + body.Length + "}");
 						continue;
 					}
-					m_Out.WriteLine(m_Json.ToLine(msg));
-					foreach (string reply in m_Replies.RepliesTo(msg.GetType().Name))
+					string line = m_Json.ToLine(msg);
+					m_Out.WriteLine(line);
+					foreach (string reply in m_Replies.RepliesTo(msg.GetType().Name, line))
 					{
 						Send(client, m_Json.FromLine(reply));
 					}

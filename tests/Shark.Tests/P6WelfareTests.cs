@@ -13,7 +13,7 @@ public class P6WelfareTests
 	static GameObject OpenLevelGifts()
 	{
 		World.Enter();
-		// no tier claimed yet (a claim of either kind sets both kinds' bits on the stand-in)
+		// no tier claimed yet (an earlier test of this process may have claimed one)
 		World.Send("GC_Sync_MD {\"m_nIdx\":339,\"m_nData\":0}");
 		World.Send("GC_Sync_MD {\"m_nIdx\":434,\"m_nData\":0}");
 		World.Click(Menu);
