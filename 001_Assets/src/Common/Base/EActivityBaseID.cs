@@ -1,5 +1,6 @@
 // EActivityBaseID: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Values fixed by the code: ActivityJuBaoPen 2400 (the server config's JuBaoPenId, which JuBaoPenUILogic compares with
+// 2400). The other members are only ordered (as their names suggest).
 
 namespace Shark
 {
@@ -17,7 +18,7 @@ namespace Shark
 		ActivityFaGuoGongDian = 9,
 		ActivityGreetingCart = 10,
 		ActivityIapGift = 11,
-		ActivityJuBaoPen = 12,
+		ActivityJuBaoPen = 2400,
 		ActivityJuBaoPen2 = 13,
 		ActivityLevelReward = 14,
 		ActivityLimitSpecialDiscount = 15,

@@ -1,5 +1,6 @@
 // ActivityBaseID: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Values fixed by the code: JuBaoPenBase 2400 (the JuBaoPen row of FB_ActivityBase, EActivityBaseID.ActivityJuBaoPen).
+// The other members are only ordered (as their names suggest).
 
 namespace Shark
 {
@@ -43,7 +44,7 @@ namespace Shark
 		HJTZActivity = 35,
 		IapGiftActivityId = 36,
 		JuBaoFreeLottery = 37,
-		JuBaoPenBase = 38,
+		JuBaoPenBase = 2400,
 		JuBaoPenNewBase = 39,
 		JuBaoRichLottery = 40,
 		JYBQ = 41,

@@ -524,6 +524,8 @@ public static class UIInfo
 	public const int YuanShenMainUI = 701;
 	// CloseUI(760): IapGiftUILogic.cs:76 IapGiftUILogic.CloseBtnOnClick -> IapGiftUILogic
 	public const int IapGiftUILogic = 760;
+	// CloseUI(804): JuBaoPenUILogic.OnClickClose (the 2400 bowl, without the count label) -> JuBaoPen bowl; the activity menu's row 2400 opens it
+	public const int JuBaoPenUI = 804;
 	// CloseUI(806): ActivityPrayUILogic.cs:522 ActivityPrayUILogic.OnCloseBtnClick -> ActivityPrayUILogic
 	public const int ActivityPrayPanel = 806;
 	// Title(808): ActivityPrayShopTip.cs:58 ActivityPrayShopTip.InitInspector -> ActivityPrayShopTip

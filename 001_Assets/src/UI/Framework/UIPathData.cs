@@ -88,6 +88,7 @@ public class UIPathData
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 		{ "MissionDialogue", new KeyValuePair<string, UIType>("UI/Mission/MissionDialogue", UIType.TYPE_POP) },
+		{ "JuBaoPenUI", new KeyValuePair<string, UIType>("UI/JuBao/JuBaoPenUI", UIType.TYPE_POP) },
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
 		// 拍照模式在主界面层：它打开时 ShowNoLimitUI(false) 藏起其余各层
 		{ "FreeViewCameraPanel", new KeyValuePair<string, UIType>("UI/FreeViewCameraPanel", UIType.TYPE_BASE) },
