@@ -44,6 +44,8 @@ public static class UIInfo
 	public const int TmpBag = 81;
 	// ShowUI(82): MissionShortCutItem.OnMissionItemClick, SwitchMissionTeamUILogic Q key -> mission window (MissionLogic: Event_SetMissionListSelect)
 	public const int MissionPanel = 82;
+	// ShowUI(83) / CloseUI(83): GCStoryEventHandler (GC_StoryEvent's client story) -> story dialogue (MissionDialogue, Event_ShowFubenStory; it closes EUIID.UI_MissionDialogue)
+	public const int MissionDialogue = 83;
 	// CloseUI(85): ItemMissionLogic.cs:169 ItemMissionLogic.OnSubmitClick -> ItemMissionLogic
 	public const int ItemMissionLogic = 85;
 	// UICommonTitle.Init(86): CardTreasureHuntPanel; FunctionMenuItem.LingPuBtnOnClick ShowUI(86)
@@ -526,6 +528,8 @@ public static class UIInfo
 	public const int YuanShenMainUI = 701;
 	// CloseUI(760): IapGiftUILogic.cs:76 IapGiftUILogic.CloseBtnOnClick -> IapGiftUILogic
 	public const int IapGiftUILogic = 760;
+	// CloseUI(804): JuBaoPenUILogic.OnClickClose (the 2400 bowl, without the count label) -> JuBaoPen bowl; the activity menu's row 2400 opens it
+	public const int JuBaoPenUI = 804;
 	// CloseUI(806): ActivityPrayUILogic.cs:522 ActivityPrayUILogic.OnCloseBtnClick -> ActivityPrayUILogic
 	public const int ActivityPrayPanel = 806;
 	// Title(808): ActivityPrayShopTip.cs:58 ActivityPrayShopTip.InitInspector -> ActivityPrayShopTip
