@@ -3,6 +3,8 @@ using Xunit;
 
 // The character window (77, UIBagCtrl) as the player opens it from the HUD's head: its attribute page shows the main
 // player's name, level, exp and HP from the server's data; opening it asks the server for the titles and achievements.
+// Another player: the skill bar's target button selects a hostile player near by, the HUD's target board shows it and
+// its head asks the server for the player's details, which the info panel shows.
 [Collection("network")]
 public class P2PlayerInfoTests
 {
@@ -44,6 +46,33 @@ public class P2PlayerInfoTests
 		finally
 		{
 			role.CurSceneClassId = scene;
+		}
+	}
+
+	[Fact]
+	public void TheTargetBoardsHeadShowsTheOtherPlayersInfo()
+	{
+		World.Enter();
+		// a player of another camp beside the role, and a PK mode in which players may be targets
+		World.Send("GC_CREATE_PLAYER {\"serverId\":2,\"guid\":100009,\"sceneClass\":10,\"posX\":10.5,\"posZ\":20.0,\"name\":\"Yunhe\",\"nMenPai\":20,\"nLevel\":40,\"nCamp\":2,\"ClothModelID\":3}");
+		World.Send("GC_ChangePkModel {\"Result\":0,\"PkModelId\":4,\"IsNoTips\":true}");
+		try
+		{
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/BtnGrid/SelectTarget");
+			Assert.Contains("\"ObjId\":2", World.Sent("CG_SelectTarget"));
+			Assert.True(World.RunUntil(() => World.Find("UI_MainUI/Top/TargetPlayerUI/Board/Name") != null));
+			Assert.Equal("Yunhe", World.Label("UI_MainUI/Top/TargetPlayerUI/Board/Name"));
+			World.Click("UI_MainUI/Top/TargetPlayerUI/Board/Head");
+			Assert.Contains("\"Guid\":100009", World.Sent("CG_CheckOtherPlayerInfo"));
+			World.WaitUI(UIInfo.PlayerDetail);
+			Assert.Equal("Lv.40", World.Label("PlayerInfoDlog/Panel/Level"));
+			Assert.Equal("12345", World.Label("PlayerInfoDlog/Panel/Combat"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.PlayerDetail);
+			World.Send("GC_DELETE_OBJ {\"serverId\":2}");
+			World.Send("GC_ChangePkModel {\"Result\":0,\"PkModelId\":0,\"IsNoTips\":true}");
 		}
 	}
 }

@@ -23,6 +23,8 @@ public class GC_SelectTarget_RetHandler
 		bool isPlayer = target.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_OTHER_PLAYER;
 		if (isPlayer)
 		{
+			// the HUD's player target board (NewMianUIControlLogic keeps it hidden until a player is selected)
+			CEventManager.Instance.FireEvent(EEventType.Event_ShowTargetInfoBoard_Player);
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateTargetInfo_Other, target, vMsg, true);
 		}
 		else

@@ -906,8 +906,9 @@ public static class UIInfo
 	public const int OtherPlayerSummolPartnerUI = 3121;
 	public const int OtherRankingUI = 3122;
 	public const int PlayerBagUI = 3123;
-	public const int PlayerDetail = 3124;
-	public const int PlayerDetailUI = 3125;
+	// the other player's info panel (PlayerDetailLogic) that ChatTool shows as PlayerInfoDlog
+	public const int PlayerDetail = PlayerInfoDlog;
+	public const int PlayerDetailUI = PlayerInfoDlog;
 	public const int POP_TIP_STAR_PICTURE = 3126;
 	public const int PreDestinyGetArea = 3127;
 	public const int PromptBuyCountUI = 3128;

@@ -97,6 +97,8 @@ public class UIPathData
 		{ "RelifeUILogic", new KeyValuePair<string, UIType>("UI/Combat/RelifeUILogic", UIType.TYPE_DEATH) },
 		// PK 模式选择是主界面上的弹出菜单：不顶掉开着的弹出界面
 		{ "PkModeChangeUI", new KeyValuePair<string, UIType>("UI/Combat/PkModeChangeUI", UIType.TYPE_MENUPOP) },
+		// 他人信息小面板（目标头像、聊天里的名字打开）：菜单层，不顶掉开着的弹出界面
+		{ "PlayerInfoDlog", new KeyValuePair<string, UIType>("UI/Role/PlayerInfoDlog", UIType.TYPE_MENUPOP) },
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 	};
