@@ -1,5 +1,5 @@
 // FunctionUnLock: static class of constants and nested types, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Only the JiLing system's id is fixed: it is the JiLing window's title (UICommonTitle.Init), the window 612.
 
 namespace Shark
 {
@@ -7,7 +7,7 @@ namespace Shark
 	{
 		public enum FunctionID
 		{
-			eFunctionID_JILINGSYSTEM = 0,
+			eFunctionID_JILINGSYSTEM = UIInfo.JiLingUILogic, // JiLingUILogic's title: the JiLing window 612
 		}
 	}
 }

@@ -1,14 +1,15 @@
 // UIDef: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The tree's panels are the JiLing windows whose titles fix their numbers (JiLingJingJieUI 613, JiLingQiLingUILogic 614,
+// JiLingTianMingUILogic 615, JiLingWuHunUILogic 616); the attribute panel's number is fixed by nothing.
 
 namespace Shark
 {
 	public enum UIDef
 	{
 		JiLingTreeUIAttrAddPanel = 0,
-		JiLingTreeUIJingJiePanel = 1,
-		JiLingTreeUIQiLingPanel = 2,
-		JiLingTreeUITianMingPanel = 3,
-		JiLingTreeUIWuHunPanel = 4,
+		JiLingTreeUIJingJiePanel = UIInfo.JiLingJingJieUI,
+		JiLingTreeUIQiLingPanel = UIInfo.JiLingQiLingUILogic,
+		JiLingTreeUITianMingPanel = UIInfo.JiLingTianMingUILogic,
+		JiLingTreeUIWuHunPanel = UIInfo.JiLingWuHunUILogic,
 	}
 }

@@ -117,6 +117,11 @@ namespace Shark
 			{
 				pool.TianFuData.Init(data.TianFuData.UnUsePoint, data.TianFuData.TianFuUnitList);
 			}
+			// the JiLing data: realm, QiLing, WuHun, the bag and the tree's opened plays (the JiLing window reads them)
+			if (data.JiLingDataSpecified)
+			{
+				pool.JiLingData.InitJiLing(data.JiLingData);
+			}
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);
