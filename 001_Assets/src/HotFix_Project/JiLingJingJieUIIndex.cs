@@ -1,28 +1,30 @@
 // JiLingJingJieUIIndex: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// No value is fixed by the code. JiLingJingJieUI indexes three lists with them: the game objects (the twelve level
+// icons 0-11 come first, then the cost cells, title, panels, four effect points, four arrows, the big effect), the labels
+// (level, costs, levels, three current, next and name labels) and the buttons (the level-up).
 
 namespace Shark
 {
 	public enum JiLingJingJieUIIndex
 	{
-		Index_Arrow1 = 0,
-		Index_AttrEffectPoint1 = 1,
-		Index_AttrName1 = 2,
-		Index_BigEffect = 3,
-		Index_Cost = 4,
-		Index_Cost2 = 5,
-		Index_CostGo = 6,
-		Index_CurAttr1 = 7,
-		Index_CurLevel = 8,
-		Index_Level = 9,
-		Index_MaxGo = 10,
-		Index_Money1 = 11,
-		Index_Money2 = 12,
-		Index_NextAttr1 = 13,
-		Index_NextLevel = 14,
-		Index_RealityMoneyGo = 15,
-		Index_RedPoint = 16,
-		Index_Title = 17,
-		LevelUpButton = 18,
+		Index_Arrow1 = 23,
+		Index_AttrEffectPoint1 = 19,
+		Index_AttrName1 = 11,
+		Index_BigEffect = 27,
+		Index_Cost = 12,
+		Index_Cost2 = 13,
+		Index_CostGo = 15,
+		Index_CurAttr1 = 5,
+		Index_CurLevel = 3,
+		Index_Level = 0,
+		Index_MaxGo = 16,
+		Index_Money1 = 1,
+		Index_Money2 = 2,
+		Index_NextAttr1 = 8,
+		Index_NextLevel = 4,
+		Index_RealityMoneyGo = 18,
+		Index_RedPoint = 17,
+		Index_Title = 14,
+		LevelUpButton = 0,
 	}
 }

@@ -99,6 +99,9 @@ public class UIPathData
 		{ "PkModeChangeUI", new KeyValuePair<string, UIType>("UI/Combat/PkModeChangeUI", UIType.TYPE_MENUPOP) },
 		// 他人信息小面板（目标头像、聊天里的名字打开）：菜单层，不顶掉开着的弹出界面
 		{ "PlayerInfoDlog", new KeyValuePair<string, UIType>("UI/Role/PlayerInfoDlog", UIType.TYPE_MENUPOP) },
+		// 纪灵（菜单"纪灵"，612）与灵树的境界界面（613）
+		{ "JiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingUILogic", UIType.TYPE_POP) },
+		{ "JiLingJingJieUI", new KeyValuePair<string, UIType>("UI/JiLing/JiLingJingJieUI", UIType.TYPE_POP) },
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 	};
@@ -120,6 +123,8 @@ public class UIPathData
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
+		// 纪灵界面（612）的页签 6120 + n：1 灵树
+		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

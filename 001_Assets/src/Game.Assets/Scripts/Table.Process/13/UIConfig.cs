@@ -11,7 +11,7 @@ namespace Shark
 		public const int GameSetUpLogic = 73; // logic GameSetUpLogic
 		public const int GaoJiPingBiLogic = 3364; // new UIInfo.GaoJiPingBiLogic
 		public const int GuildWarehouseMustItem = 194; // logic GuildWarehouseMustItem = UIInfo.GuildWarehouseMustItem
-		public const int JiLingUISubPanel_Base = 5;
+		public const int JiLingUISubPanel_Base = 6120; // JiLingUILogic's pages: 6120 + tab (map, tree), clear of UIInfo's ids
 		public const int JL_QiLingDecompose = 3365; // new UIInfo.JLQiLingDecomposeLogic
 		public const int JL_TianMingDecompose = 3366; // new UIInfo.JLTianMingDecomposeLogic
 		public const int Level2PwdForceLock1Panel = 3367; // new UIInfo.Level2PwdForceLock1Panel
