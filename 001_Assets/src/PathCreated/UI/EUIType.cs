@@ -12,7 +12,7 @@ namespace Shark
 		public const int EUIType_Marry = 3329; // new UIInfo.MarryUIRoot
 		public const int EUIType_MarryTest = 3330; // new UIInfo.EUIType_MarryTest
 		public const int EUIType_MarryTitle = 3331; // new UIInfo.MarryTitlePanel
-		public const int EUT_ChangeMenPai_Panel = 3332; // new UIInfo.EUT_ChangeMenPai_Panel
+		public const int EUT_ChangeMenPai_Panel = UIInfo.ChangeMenPaiUI; // ChangeMenPaiUILogic closes the sect window 348 by it
 		public const int ExpBlessWnd = 3333; // new UIInfo.ExpBlessWnd
 		public const int ItemInfo = 3334; // new UIInfo.ItemInfo
 		public const int KnapsackPanel = 77; // UIInfo.BAG

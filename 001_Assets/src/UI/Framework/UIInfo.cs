@@ -809,7 +809,10 @@ public static class UIInfo
 	public const int CGUIInputNewUI = 3018;
 	public const int ChangeGuildNameUI = 3019;
 	public const int ChangeJobSkillTip = 3020;
-	public const int ChangeMenPaiUI = 3021;
+	// ShowUI(348): the sect item's use (Obj_MainPlayer SetSect, TipsBtnItem.ShowChangeMenPaiUI); UICommonTitle.Init(348) -> ChangeMenPaiUILogic
+	public const int ChangeMenPaiUI = 348;
+	// ShowUI(349): GC_ChangeMenPai_RetHandler -> ChangeMenPaiEndUILogic
+	public const int ChangeMenPaiEndUILogic = 349;
 	public const int ChangeMoneyTips = 3022;
 	// the rename window (ChangeNameUILogic) opens as ChangePlayerNameUI and closes itself as ChangeNameInfo: one window
 	public const int ChangeNameInfo = 3024;
@@ -1085,7 +1088,7 @@ public static class UIInfo
 	// EUIType.EUIType_MarryTitle
 	public const int MarryTitlePanel = 3331;
 	// EUIType.EUT_ChangeMenPai_Panel
-	public const int EUT_ChangeMenPai_Panel = 3332;
+	public const int EUT_ChangeMenPai_Panel = ChangeMenPaiUI;
 	// EUIType.ExpBlessWnd
 	public const int ExpBlessWnd = 3333;
 	// EUIType.ItemInfo
