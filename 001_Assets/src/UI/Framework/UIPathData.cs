@@ -99,6 +99,11 @@ public class UIPathData
 		{ "RelifeUILogic", new KeyValuePair<string, UIType>("UI/Combat/RelifeUILogic", UIType.TYPE_DEATH) },
 		// PK 模式选择是主界面上的弹出菜单：不顶掉开着的弹出界面
 		{ "PkModeChangeUI", new KeyValuePair<string, UIType>("UI/Combat/PkModeChangeUI", UIType.TYPE_MENUPOP) },
+		// 他人信息小面板（目标头像、聊天里的名字打开）：菜单层，不顶掉开着的弹出界面
+		{ "PlayerInfoDlog", new KeyValuePair<string, UIType>("UI/Role/PlayerInfoDlog", UIType.TYPE_MENUPOP) },
+		// 纪灵（菜单"纪灵"，612）与灵树的境界界面（613）
+		{ "JiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingUILogic", UIType.TYPE_POP) },
+		{ "JiLingJingJieUI", new KeyValuePair<string, UIType>("UI/JiLing/JiLingJingJieUI", UIType.TYPE_POP) },
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_POP) },
@@ -141,6 +146,8 @@ public class UIPathData
 		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/WorldServer/WorldServerUILogic") },
 		// 神域窗口（628）的页签 12001 + 页签号：0 神域（阵营排行、今日战功、进入）
 		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
+		// 纪灵界面（612）的页签 6120 + n：1 灵树
+		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
