@@ -958,7 +958,8 @@ public static class UIInfo
 	public const int STAR_ATTRIBUTE = 3172;
 	public const int StarSecretLevelUpUI = 3173;
 	public const int StarSoulRoll = 3174;
-	public const int StarSoulUI = 3175;
+	// NewStarSoulUIControl.CloseUIBtnOnClick closes UIInfo.StarSoulUI: the star-soul window shown as 429
+	public const int StarSoulUI = StarSoulMainUI;
 	public const int StepRewardActivityShowUI = 3177;
 	public const int StockCharacteristics = 3178;
 	public const int StorageMainUI = 3179;

@@ -94,6 +94,7 @@ public class UIPathData
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
 		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_POP) },
+		{ "StarSoulMainUI", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulMainUI", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套

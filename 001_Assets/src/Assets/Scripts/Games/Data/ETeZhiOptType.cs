@@ -1,12 +1,12 @@
 // ETeZhiOptType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The server answers an ask with the same number in GC_TeZhiOpt_Ret's Type (TeZhiOpType: Equip 0, UnEquip 1, UpgradeEquip 2).
 
 namespace Shark
 {
 	public enum ETeZhiOptType
 	{
-		ETeZhiOptType_StrengthenLvl = 0,
-		ETeZhiOptType_Take = 1,
-		ETeZhiOptType_TakeOff = 2,
+		ETeZhiOptType_StrengthenLvl = 2,
+		ETeZhiOptType_Take = 0,
+		ETeZhiOptType_TakeOff = 1,
 	}
 }

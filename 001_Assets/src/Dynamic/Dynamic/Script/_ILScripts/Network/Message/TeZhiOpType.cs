@@ -1,5 +1,5 @@
 // TeZhiOpType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The number the server sends back for CG_TeZhiOpt_Ask's Type (ETeZhiOptType: Take 0, TakeOff 1, StrengthenLvl 2).
 
 namespace Shark
 {

@@ -1,0 +1,31 @@
+using Xunit;
+
+// Traits: the star-soul window's trait tab (429, tab 3) shows the server's traits (GC_SyncXingHunData on entering): the
+// trait worn in place 1 with its attribute (its own and its place's strengthening) and the trait points.
+[Collection("network")]
+public class P4TeZhiTests
+{
+	const string Tab = "StarSoulMainUI/Panels/TeZhi/";
+
+	[Fact]
+	public void TheTraitTabShowsTheWornTraitItsAttributeAndThePoints()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/StarSoul/Close/Open/Btn");
+		World.WaitUI(UIInfo.StarSoulMainUI);
+		try
+		{
+			World.Click("StarSoulMainUI/RightTab/TeZhiBtn");
+			Assert.NotNull(World.Find(Tab + "Slots/Slot1/Icon"));
+			Assert.NotNull(World.Find(Tab + "Slots/Slot2/Add"));
+			Assert.Equal("100", World.Label(Tab + "Attrs/Attr0/AttrValue"));
+			Assert.Equal("120", World.Label(Tab + "Point"));
+		}
+		finally
+		{
+			World.Click("StarSoulMainUI/CloseBtn");
+		}
+		Assert.Null(World.UI(UIInfo.StarSoulMainUI));
+	}
+}
