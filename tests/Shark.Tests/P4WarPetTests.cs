@@ -3,7 +3,9 @@ using Xunit;
 
 // War pets: the skill bar's war-pet skill (function eFO_WarPet) sends CG_UseWarPetSkill; the server's
 // GC_UseWarPetSkill gives the cooldown's end, which the button shows; a click while it cools shows its tip.
-// The server's stand-in keeps no clock, so the test gives the cooldown's end as its stdin would.
+// The server's stand-in keeps no clock, so the test gives the cooldown's end as its stdin would. The HUD menu's war-pet
+// item opens the war-pet window (585) on its level-up tab (sub-panel 7001) with the server's war pets; level-up asks the
+// server (CG_WarPetCulture), whose reply raises the pet's level; a pet at its stars' level cap shows its tip instead.
 [Collection("network")]
 public class P4WarPetTests
 {
@@ -22,5 +24,56 @@ public class P4WarPetTests
 		World.Click(Skill);
 		Assert.True(World.TipShown(1662380));
 		Assert.DoesNotContain(World.SentDuring(0.2), line => line.StartsWith("CG_UseWarPetSkill "));
+	}
+
+	const string LevelUp = "CombatPetUI/CombatPetLevelUpLogic/";
+
+	static void OpenLevelUpTab()
+	{
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/WarPet/Close/Open/Btn");
+		World.WaitUI(UIInfo.CombatPetUI);
+	}
+
+	[Fact]
+	public void TheMenusWarPetItemShowsThePetsAndLevelUpRaisesTheChosenOne()
+	{
+		World.Enter();
+		OpenLevelUpTab();
+		try
+		{
+			Assert.Equal("火灵狐", World.Label(LevelUp + "Left/ScrollView/Grid/7000001/NameLabel"));
+			Assert.Equal("玄冰龟", World.Label(LevelUp + "Right/Name"));
+			Assert.Equal("150", World.Label(LevelUp + "Right/Attrs/Attr0/Value"));
+			World.Click(LevelUp + "Right/Bottom/LevelUpBtn");
+			Assert.Equal("CG_WarPetCulture {\"Guid\":7000002}", World.Sent("CG_WarPetCulture"));
+			Assert.True(World.RunUntil(() => World.Label(LevelUp + "Left/ScrollView/Grid/7000002/Level") == "2"));
+			Assert.Equal("180", World.Label(LevelUp + "Right/Attrs/Attr0/Value"));
+		}
+		finally
+		{
+			World.Click("CombatPetUI/UICommonTitle/Close");
+			World.Send("GC_WarPetCulture {\"Guid\":7000002,\"Level\":1,\"CurrIntegral\":600}");
+		}
+		Assert.Null(World.UI(UIInfo.CombatPetUI));
+	}
+
+	[Fact]
+	public void LevelUpAtTheStarsLevelCapShowsItsTipAndSendsNothing()
+	{
+		World.Enter();
+		OpenLevelUpTab();
+		try
+		{
+			World.Click(LevelUp + "Left/ScrollView/Grid/7000001");
+			World.Drain();
+			World.Click(LevelUp + "Right/Bottom/LevelUpBtn");
+			Assert.True(World.TipShown(30008216));
+			Assert.DoesNotContain(World.SentDuring(0.2), line => line.StartsWith("CG_WarPetCulture "));
+		}
+		finally
+		{
+			World.Click("CombatPetUI/UICommonTitle/Close");
+		}
 	}
 }

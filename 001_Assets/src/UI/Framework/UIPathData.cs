@@ -95,6 +95,7 @@ public class UIPathData
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
 		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_POP) },
 		{ "StarSoulMainUI", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulMainUI", UIType.TYPE_POP) },
+		{ "CombatPetUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetUI", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -112,6 +113,7 @@ public class UIPathData
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
+		{ 7001, new KeyValuePair<string, string>("CombatPetLevelUpLogic", "UI/WarPet/CombatPetLevelUpLogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

@@ -5,6 +5,6 @@ namespace Shark
 {
 	public enum WarPetRandomStarType
 	{
-		PetLevel = 0,
+		PetLevel = 1, // the FB_WarPetRandomStar row CombatPetLevelUpLogic reads as 1
 	}
 }

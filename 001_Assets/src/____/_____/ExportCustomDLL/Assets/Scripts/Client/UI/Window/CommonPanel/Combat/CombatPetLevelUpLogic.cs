@@ -50,7 +50,7 @@ public class CombatPetLevelUpLogic : ComponentBase
     private GameObject DescPanel;
     private GameObject AttrEffectPrefab;
     private int HaveCount;
-    public Games.FakeObject.FakeObject FakeObj;
+    public Games.FakeObject.FakeObject FakeObj = new Games.FakeObject.FakeObject(); // its Awake runs as the window attaches it, before the window hands on its own (as CombatPetSkillLogic)
     private int DecAdd;
     private GameObject lastSelect;
     private int NowSelectID;
