@@ -1,7 +1,9 @@
 using Xunit;
 
 // Blood: the skill bar's blood-awaken button (function 60) checks the scene first; the city (FB_SceneClass row 10,
-// no CanBloodAwake) forbids awakening, so the click shows its tip and sends nothing.
+// no CanBloodAwake) forbids awakening, so the click shows its tip and sends nothing. The HUD menu's blood item opens the
+// bloodline window (330) on its level-up tab (sub-panel 2701): the level-up button shows the pills to decompose and their
+// exp; decomposing asks the server (CG_BloodDecompose_Ask), whose reply raises the bloodline's level.
 [Collection("network")]
 public class P4BloodTests
 {
@@ -13,5 +15,36 @@ public class P4BloodTests
 		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/layermask/BloodBtn");
 		Assert.True(World.TipShown(1662382));
 		Assert.DoesNotContain(World.SentDuring(0.2), line => line.StartsWith("CG_ActiveBloodAwaken_Ask "));
+	}
+
+	[Fact]
+	public void TheBloodWindowsDecomposeRaisesTheBloodlinesLevel()
+	{
+		const string Tab = "BloodCultureLogic/MainPanelInfo/BloodLevelUpPanel/";
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Blood/Close/Open/Btn");
+		World.WaitUI(UIInfo.BloodCultureLogic);
+		try
+		{
+			Assert.Equal("Lv.0", World.Label(Tab + "Exp/Level"));
+			Assert.Equal("+50", World.Label(Tab + "Attr/NextAttack"));
+			World.Click(Tab + "FenJie/CloseBtn");
+			World.Click(Tab + "Bottom/LevelBtn");
+			Assert.Equal("5", World.Label(Tab + "FenJie/Items/Item1/Count"));
+			Assert.Equal("50", World.Label(Tab + "FenJie/Money"));
+			World.Click(Tab + "FenJie/DeBtn");
+			Assert.Equal("CG_BloodDecompose_Ask {}", World.Sent("CG_BloodDecompose_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Tab + "Exp/Level") == "Lv.1"));
+			Assert.Equal("50", World.Label(Tab + "Attr/Attack"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.BloodCultureLogic);
+			World.Send("GC_BloodDecompose_Ret {\"Level\":0,\"Exp\":0}");
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":4000004,\"ItemId\":103000600,\"ItemCount\":5}],\"IsNoTip\":true}");
+		}
+		World.RunFrames(2);
+		Assert.Null(World.UI(UIInfo.BloodCultureLogic));
 	}
 }

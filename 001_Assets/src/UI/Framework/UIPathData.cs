@@ -96,6 +96,7 @@ public class UIPathData
 		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_POP) },
 		{ "StarSoulMainUI", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulMainUI", UIType.TYPE_POP) },
 		{ "CombatPetUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetUI", UIType.TYPE_POP) },
+		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -114,6 +115,7 @@ public class UIPathData
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 		{ 7001, new KeyValuePair<string, string>("CombatPetLevelUpLogic", "UI/WarPet/CombatPetLevelUpLogic") },
+		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
