@@ -1,11 +1,11 @@
 // EMaiDianType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The MaiDian numbers the windows send and the server answers with (GC_MaiDianSuit_RetHandler; LongHun is its case 605).
 
 namespace Shark
 {
 	public enum EMaiDianType
 	{
-		MaiDian_GuiZeLingYu = 0,
-		MaiDian_StarSoul = 1,
+		MaiDian_GuiZeLingYu = 601, // GuiZeLingYuUI sends MaiDian 601
+		MaiDian_StarSoul = 602, // MaiDianStarSoulChuZhanTipItem sends MaiDian 602
 	}
 }

@@ -1,10 +1,10 @@
 // enReasonId: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The MaiDian number the LongHun window sends (EMaiDianType: GuiZeLingYu 601, StarSoul 602).
 
 namespace Shark
 {
 	public enum enReasonId
 	{
-		LongHun = 0,
+		LongHun = 605, // the MaiDian number GC_MaiDianSuit_RetHandler answers LongHun under (case 605)
 	}
 }
