@@ -118,6 +118,9 @@ public class UIPathData
 		// 小鸡快跑（右上角活动菜单，3029）与其每日任务（530）
 		{ "ChickenLittleUI", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleUI", UIType.TYPE_POP) },
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
+		{ "StarSoulMainUI", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulMainUI", UIType.TYPE_POP) },
+		{ "CombatPetUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetUI", UIType.TYPE_POP) },
+		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -148,6 +151,8 @@ public class UIPathData
 		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
 		// 纪灵界面（612）的页签 6120 + n：1 灵树
 		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
+		{ 7001, new KeyValuePair<string, string>("CombatPetLevelUpLogic", "UI/WarPet/CombatPetLevelUpLogic") },
+		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
