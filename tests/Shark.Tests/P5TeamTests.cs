@@ -39,9 +39,48 @@ public class P5TeamTests
 		{
 			World.Send("GC_DismissTeam {}");
 			World.Click(Tab + "/Btns/MissionBtn");
-			// the create button left tab 1 for the team window (ENPCINTERACTION_TEAMBUILD), which has no view to open and
-			// take it: dropped, so that the next window opened does not read it as its own
-			UIManager.RemoveCacheUIInfo();
+			UIManager.CloseUI(UIInfo.TeamRootUI);
+		}
+	}
+
+	// the team window the create button also opens (125), on its my-team page: the members; an empty seat's invite lists
+	// the friends, inviting one sends CG_InviteJoinTeam_Ask and the server's new member (GC_AddTeamMember) takes the seat;
+	// a member's add-friend below level 125 shows its tip; leaving (CG_QuitTeam_Ask) brings the create page back
+	[Fact]
+	public void TheTeamWindowListsTheMembersInvitesAFriendAndLeaves()
+	{
+		const string My = "TeamRootUI/MyTeam";
+		World.Enter();
+		try
+		{
+			World.Click(Tab + "/Btns/TeamBtn");
+			World.Click(Team + "/CreateTeamPanel/CreateBtn");
+			World.WaitUI(UIInfo.TeamRootUI);
+			Assert.True(World.RunUntil(() => World.Find(My + "/Members/1/Name") != null, 5));
+			Assert.Equal("Yunhe", World.Label(My + "/Members/1/Name"));
+			Assert.Equal("Lanxi", World.Label(My + "/Members/0/Name"));
+			Assert.Null(World.Find(My + "/Members/2/Name"));
+
+			World.Click(My + "/Members/2/AddMember");
+			Assert.Equal("Qingyue", World.Label(My + "/InvitePanel/ScrollView/Grid/0/Name"));
+			World.Click(My + "/InvitePanel/ScrollView/Grid/0/InviteBtn");
+			Assert.Equal("CG_InviteJoinTeam_Ask {\"InviteeGuid\":200001,\"InviteeName\":\"Qingyue\",\"InviteeTargetid\":-1}", World.Sent("CG_InviteJoinTeam_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(My + "/Members/2/Name") != null, 5));
+			Assert.Equal("Qingyue", World.Label(My + "/Members/2/Name"));
+
+			World.Click(My + "/Members/1");
+			World.Click(My + "/ButtonContral/List/MakeFriendBtn");
+			Assert.True(World.TipShown(1662219));
+
+			World.Click(My + "/Members/0/Quit");
+			Assert.Equal("CG_QuitTeam_Ask {\"UserGuid\":100001}", World.Sent("CG_QuitTeam_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(My + "/BuildTeamPanel/BuildBtn") != null, 5));
+		}
+		finally
+		{
+			World.Send("GC_DismissTeam {}");
+			World.Click(Tab + "/Btns/MissionBtn");
+			UIManager.CloseUI(UIInfo.TeamRootUI);
 		}
 	}
 

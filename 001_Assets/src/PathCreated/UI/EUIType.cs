@@ -21,7 +21,7 @@ namespace Shark
 		public const int PeiShiWnd = 427; // logic PeiShiUILogic
 		public const int PVPChange = 3338; // new UIInfo.PVPChange
 		public const int RankingList = 3339; // new UIInfo.RankingList
-		public const int TeamRootUI = 3186; // UIInfo.TeamRootUI
+		public const int TeamRootUI = 125; // UIInfo.TeamRootUI
 		public const int UI_ActivityPray = 806; // UIInfo.ActivityPrayPanel
 		public const int UI_JianBaoGe = 819; // UIInfo.JianBaoGePanel
 		public const int UI_QIYUAN_MISSIONE = 3340; // new UIInfo.TipQiYuanMission

@@ -68,8 +68,10 @@ public static class UIInfo
 	public const int AuctionUI = 107;
 	// CloseUI(124): RealRecordPanelLogic.cs:42 RealRecordPanelLogic.OnCloseClick -> RealRecordPanelLogic
 	public const int RealRecordPanelLogic = 124;
-	// ShowUI(125): TowerPanel.cs:1205 TowerPanel.JumpTeamUI -> MyTeamUILogic
-	public const int MyTeamUILogic = 125;
+	// ShowUI(125): TowerPanel.JumpTeamUI, SwitchMissionTeamUILogic, ChatWindow, MoDuoDSLogic ... -> the team window (TeamRootUILogic,
+	// tabs TeamPlatformUILogic / MyTeamUILogic / TeamApplicantUILogic); GC_JoinTeamHandler opens it as TeamRootUI, its title
+	// closes TeamRootUILogic, MarryCopySceneUILogic opens UICreateTeam, TeamShortCut ENPCINTERACTION_TEAMBUILD: one window
+	public const int TeamRootUI = 125;
 	// ShowUI(128): GameMenuItem.ShowTongTianTa -> tower (TowerPanel: Event_FirstFunOpenTower)
 	public const int TowerPanel = 128;
 	// CloseUI(129): TowerCountDownEnterPanel.ClosePanel; GCCopySceneStartHandler ShowUI(129) fires Event_UpdateTowerCountDownEnterPanel
@@ -758,7 +760,7 @@ public static class UIInfo
 	public const int TreasureHuntMainUI = 434;
 	public const int UI_Mail = 438;
 	public const int UIChangeGuildNameNew = 445;
-	public const int UICreateTeam = 446;
+	public const int UICreateTeam = 125; // the team window (TeamRootUI)
 	public const int UNLOCK_PANEL = 452;
 	public const int ViewShareImagePanel = 453;
 	public const int Vip = 454;
@@ -966,8 +968,7 @@ public static class UIInfo
 	public const int TattooTagPanel = 3183;
 	public const int TeamCopyUI = 3184;
 	public const int TeamRobotMemberUI = 3185;
-	public const int TeamRootUI = 3186;
-	public const int TeamRootUILogic = 3187;
+	public const int TeamRootUILogic = 125; // the team window (TeamRootUI)
 	public const int TeamToCopySceneConfirmUI = 3188;
 	public const int TeamUI = 3189;
 	public const int TheNatalChartUI = 3190;
@@ -1035,7 +1036,7 @@ public static class UIInfo
 	// EGameUIWindow.UI_VIPComparePanel
 	public const int UI_VIPComparePanel = 3304;
 	// ENPCINTERACTION.ENPCINTERACTION_TEAMBUILD
-	public const int ENPCINTERACTION_TEAMBUILD = 3305;
+	public const int ENPCINTERACTION_TEAMBUILD = 125; // the team window (TeamRootUI)
 	// ENUMUILevel.Tips116
 	public const int Tips116 = 3306;
 	// ENUMUILevel.Tips237

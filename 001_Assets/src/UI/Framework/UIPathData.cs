@@ -95,6 +95,8 @@ public class UIPathData
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
 		// 好友界面（158，技能栏的好友按钮）
 		{ "FriendNewUI", new KeyValuePair<string, UIType>("UI/Friend/FriendNewUI", UIType.TYPE_POP) },
+		// 组队界面（125：任务栏的队伍页、创建队伍、加入队伍）
+		{ "TeamRootUI", new KeyValuePair<string, UIType>("UI/Team/TeamRootUI", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套

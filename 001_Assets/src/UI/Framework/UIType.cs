@@ -35,5 +35,5 @@ public static class UIType
 	public const int UI_CoinScene_Enter = 1030;
 	public const int UI_CoinSceneEnd = 1031;
 	public const int UI_Massage = 1032;
-	public const int UI_Team = 1033;
+	public const int UI_Team = 125; // UIInfo.TeamRootUI, the team window
 }
