@@ -84,6 +84,35 @@ public class P5TeamTests
 		}
 	}
 
+	// the team window's apply list (its third tab): the player who applied (GC_TeamApplicant); yes sends
+	// CG_RequestJoinTeam_Ret and the server's new member joins (its tip)
+	[Fact]
+	public void TheApplyListTakesTheApplicantIn()
+	{
+		World.Enter();
+		try
+		{
+			World.Click(Tab + "/Btns/TeamBtn");
+			World.Click(Team + "/CreateTeamPanel/CreateBtn");
+			World.WaitUI(UIInfo.TeamRootUI);
+			Assert.True(World.RunUntil(() => World.Find("TeamRootUI/MyTeam/Members/1/Name") != null, 5));
+			World.Find("TeamRootUI/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick", UnityEngine.SendMessageOptions.DontRequireReceiver);
+			Assert.True(World.RunUntil(() => World.Find("TeamRootUI/ApplyList/Applicants/0/Name") != null, 5));
+			Assert.Equal("Mochou", World.Label("TeamRootUI/ApplyList/Applicants/0/Name"));
+
+			World.Click("TeamRootUI/ApplyList/Applicants/0/AgreeBtn");
+			Assert.Equal("CG_RequestJoinTeam_Ret {\"UserGuid\":200002}", World.Sent("CG_RequestJoinTeam_Ret"));
+			Assert.True(World.TipShown(1005, "Mochou", Utils.GetLvlString(48, true)));
+			Assert.NotNull(GameManager.gameManager.TeamManager.GetMemberByGuid(200002));
+		}
+		finally
+		{
+			World.Send("GC_DismissTeam {}");
+			World.Click(Tab + "/Btns/MissionBtn");
+			UIManager.CloseUI(UIInfo.TeamRootUI);
+		}
+	}
+
 	[Fact]
 	public void TheServersRefusalShowsItsTip()
 	{
