@@ -47,7 +47,54 @@ public class P5GuildTests
 		{
 			UIManager.CloseUI(UIInfo.CreatGuildPanel);
 			UIManager.CloseUI(UIInfo.GuildListPanel);
+			UIManager.CloseUI(UIInfo.GuildMain);
+			World.SentDuring(0.3);
 			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
+		}
+	}
+
+	// the guild main window (100) the new guild opens: its member tab (sub-panel 1502) asks for the members
+	// (CG_GetAllGuildMembersData) and lists the server's; an empty search shows its tip; the chief's dissolve, confirmed,
+	// sends CG_DisbandGuild and the server's answer shows its tip
+	[Fact]
+	public void TheGuildWindowsMemberTabListsTheMembersAndDisbands()
+	{
+		const string Page = "GuildMain/MainPanel/GuildMemberPanel";
+		World.Enter();
+		try
+		{
+			OpenGuildList();
+			World.Click("GuildListPanel/Btns/CreateGuildBtn");
+			World.WaitUI(UIInfo.CreatGuildPanel);
+			World.RunFrames(2);
+			World.Type("CreatGuildPanel/NameInput", "沙城盟");
+			World.Click("CreatGuildPanel/CreateBtn");
+			World.WaitUI(UIInfo.GuildMain);
+			// the window asks for the guild's data on opening; the member tab asks again
+			Assert.Contains("CG_GetAllGuildMembersData {\"GuildId\":5003,\"Stage\":2}", World.SentDuring(0.3));
+			World.Find("GuildMain/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick", UnityEngine.SendMessageOptions.DontRequireReceiver);
+			Assert.Equal("CG_GetAllGuildMembersData {\"GuildId\":5003}", World.Sent("CG_GetAllGuildMembersData"));
+			Assert.True(World.RunUntil(() => World.Find(Page + "/MemberList/ScrollView/Grid/100011") != null, 5));
+			Assert.Equal("[FFEAC5]Lanxi", World.Label(Page + "/MemberList/ScrollView/Grid/100001/LeftNames/Name"));
+			Assert.Equal("[818181]Yunhe", World.Label(Page + "/MemberList/ScrollView/Grid/100009/LeftNames/Name"));
+
+			World.Click(Page + "/Search/SearchBtn");
+			Assert.True(World.TipShown(3213));
+
+			World.Click(Page + "/DissolveBtn");
+			World.Click("MessageBox/OKBtn");
+			Assert.Equal("CG_DisbandGuild {\"GuildId\":5003}", World.Sent("CG_DisbandGuild"));
+			Assert.True(World.TipShown(2003179));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.CreatGuildPanel);
+			UIManager.CloseUI(UIInfo.GuildListPanel);
+			UIManager.CloseUI(UIInfo.GuildMain);
+			World.SentDuring(0.3);
+			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
 		}
 	}
 

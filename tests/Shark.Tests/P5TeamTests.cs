@@ -40,6 +40,10 @@ public class P5TeamTests
 			World.Send("GC_DismissTeam {}");
 			World.Click(Tab + "/Btns/MissionBtn");
 			UIManager.CloseUI(UIInfo.TeamRootUI);
+			// the team window asked for the guild's members: the server's answer put the role in a guild
+			World.SentDuring(0.3);
+			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
 		}
 	}
 
@@ -81,6 +85,10 @@ public class P5TeamTests
 			World.Send("GC_DismissTeam {}");
 			World.Click(Tab + "/Btns/MissionBtn");
 			UIManager.CloseUI(UIInfo.TeamRootUI);
+			// the team window asked for the guild's members: the server's answer put the role in a guild
+			World.SentDuring(0.3);
+			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
 		}
 	}
 
@@ -103,13 +111,17 @@ public class P5TeamTests
 			World.Click("TeamRootUI/ApplyList/Applicants/0/AgreeBtn");
 			Assert.Equal("CG_RequestJoinTeam_Ret {\"UserGuid\":200002}", World.Sent("CG_RequestJoinTeam_Ret"));
 			Assert.True(World.TipShown(1005, "Mochou", Utils.GetLvlString(48, true)));
-			Assert.NotNull(GameManager.gameManager.TeamManager.GetMemberByGuid(200002));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.TeamManager.GetMemberByGuid(200002) != null, 5));
 		}
 		finally
 		{
 			World.Send("GC_DismissTeam {}");
 			World.Click(Tab + "/Btns/MissionBtn");
 			UIManager.CloseUI(UIInfo.TeamRootUI);
+			// the team window asked for the guild's members: the server's answer put the role in a guild
+			World.SentDuring(0.3);
+			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
 		}
 	}
 

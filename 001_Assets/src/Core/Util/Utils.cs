@@ -33,9 +33,10 @@ public partial class Utils
 	// unused entries of a table's list columns
 	private const int DefaultListValue = -1;
 
-	// "FF5D6B" or "FF5D6BFF"
+	// "FF5D6B" or "FF5D6BFF" (callers also pass it as NGUI's colour code, "[2D303C]")
 	public static Color GetColorByString(string strColor)
 	{
+		strColor = strColor == null ? null : strColor.Trim('[', ']');
 		if (string.IsNullOrEmpty(strColor) || (strColor.Length != 6 && strColor.Length != 8))
 		{
 			return Color.white;

@@ -97,6 +97,8 @@ public class UIPathData
 		{ "FriendNewUI", new KeyValuePair<string, UIType>("UI/Friend/FriendNewUI", UIType.TYPE_POP) },
 		// 组队界面（125：任务栏的队伍页、创建队伍、加入队伍）
 		{ "TeamRootUI", new KeyValuePair<string, UIType>("UI/Team/TeamRootUI", UIType.TYPE_POP) },
+		// 帮会主界面（100：菜单的帮会项在帮会里时、建帮之后）
+		{ "GuildMain", new KeyValuePair<string, UIType>("UI/Guild/GuildMain", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -116,6 +118,8 @@ public class UIPathData
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 		// 好友界面（158）的页签 900 + n：1 好友
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
+		// 帮会主界面（100）的页签 1500 + n：2 成员
+		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

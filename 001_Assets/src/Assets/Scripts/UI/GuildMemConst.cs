@@ -61,10 +61,11 @@ public static class GuildMemConst
 		SUCESS = 1,
 	}
 
+	// GC_GetAllGuildMembersData_RetHandler passes the server's Result on: 0 is the success it opens the guild window on
 	public enum GetGuildMems
 	{
-		NoPermission = 0,
-		SUCESS = 1,
+		SUCESS = 0,
+		NoPermission = 1,
 	}
 
 	public enum GetProposers
