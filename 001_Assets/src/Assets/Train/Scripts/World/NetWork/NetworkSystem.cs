@@ -678,7 +678,7 @@ namespace Shark
             RegisterMsgHandler(typeof(GC_DonateGuildBossItem_Ret), GC_DonateGuildBossItem_RetHandler.Execute);
             RegisterMsgHandler(typeof(GC_StartGuildBoss_Ret), GC_StartGuildBoss_RetHandler.Execute);
             RegisterMsgHandler(typeof(GC_GuildBossStart), GC_GuildBossStart_Handler.Execute);
-            RegisterMsgHandler(typeof(GC_GuildDinnerEnroll_Ret), GC_DonateGuildFood_RetHandler.Execute);
+            RegisterMsgHandler(typeof(GC_DonateGuildFood_Ret), GC_DonateGuildFood_RetHandler.Execute);
             RegisterMsgHandler(typeof(GC_GuildDinnerEnroll_Ret), GC_GuildDinnerEnroll_RetHandler.Execute);
             RegisterMsgHandler(typeof(GC_ClickGuildDinnerUrl_Ret), GC_ClickGuildDinnerUrl_RetHandler.Execute);
             RegisterMsgHandler(typeof(GC_AgreeInviteGuild_Ret), GC_AgreeInviteGuild_RetHandler.Execute);
