@@ -3,7 +3,7 @@ using Xunit;
 // Friend: the skill bar's friend button asks for the friends (CG_SyncFriends) and opens the friend window (158) on
 // its friend page: the server's two friends; a friend picked opens the private chat, whose line goes out as
 // CG_ChatSendMsg on the private channel (8) and the friend's answer shows in it; deleting a friend below level 125
-// shows the friend level's tip.
+// shows the friend level's tip; its second tab (902) lists the mails.
 [Collection("network")]
 public class P5FriendTests
 {
@@ -33,6 +33,11 @@ public class P5FriendTests
 			// deleting the friend: the role (level 35) is below the friends' level
 			World.Click(Page + "/DelBtn");
 			Assert.True(World.TipShown(1662219));
+
+			// the second tab: the role's mails
+			World.Find("FriendNewUI/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick", UnityEngine.SendMessageOptions.DontRequireReceiver);
+			Assert.True(World.RunUntil(() => World.Find("FriendNewUI/MainPanel/PanelContainer/FriendMailPage/MailPanel/Left/MailScrollView/Grid/9002/Title") != null, 5));
+			Assert.Equal("欢迎来到沙城", World.Label("FriendNewUI/MainPanel/PanelContainer/FriendMailPage/MailPanel/Left/MailScrollView/Grid/9002/Title"));
 		}
 		finally
 		{

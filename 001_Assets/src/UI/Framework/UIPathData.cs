@@ -116,8 +116,9 @@ public class UIPathData
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
-		// 好友界面（158）的页签 900 + n：1 好友
+		// 好友界面（158）的页签 900 + n：1 好友、2 邮件
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
+		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },
 		// 帮会主界面（100）的页签 1500 + n：2 成员
 		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },
 	};
