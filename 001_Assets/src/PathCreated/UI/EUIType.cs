@@ -20,7 +20,7 @@ namespace Shark
 		public const int MainPropertyPanel = 3337; // new UIInfo.MainPlayerPropertyPanel
 		public const int PeiShiWnd = 427; // logic PeiShiUILogic
 		public const int PVPChange = 3338; // new UIInfo.PVPChange
-		public const int RankingList = 3339; // new UIInfo.RankingList
+		public const int RankingList = 134; // UIInfo.RankUILogic, the rankings window
 		public const int TeamRootUI = 125; // UIInfo.TeamRootUI
 		public const int UI_ActivityPray = 806; // UIInfo.ActivityPrayPanel
 		public const int UI_JianBaoGe = 819; // UIInfo.JianBaoGePanel

@@ -1096,7 +1096,7 @@ public static class UIInfo
 	// EUIType.PVPChange
 	public const int PVPChange = 3338;
 	// EUIType.RankingList
-	public const int RankingList = 3339;
+	public const int RankingList = 134; // the rankings window (RankUILogic)
 	// EUIType.UI_QIYUAN_MISSIONE
 	public const int TipQiYuanMission = 3340;
 	// EUIType.UI_QiYuan_ZhanBu
