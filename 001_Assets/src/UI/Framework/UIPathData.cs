@@ -121,6 +121,10 @@ public class UIPathData
 		{ "StarSoulMainUI", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulMainUI", UIType.TYPE_POP) },
 		{ "CombatPetUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetUI", UIType.TYPE_POP) },
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
+		// 组队界面（125：任务栏的队伍页、创建队伍、加入队伍）
+		{ "TeamRootUI", new KeyValuePair<string, UIType>("UI/Team/TeamRootUI", UIType.TYPE_POP) },
+		// 帮会主界面（100：菜单的帮会项在帮会里时、建帮之后）
+		{ "GuildMain", new KeyValuePair<string, UIType>("UI/Guild/GuildMain", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -141,7 +145,7 @@ public class UIPathData
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
-		// 好友界面（158）的页签 900 + n：1 好友
+		// 好友界面（158）的页签 900 + n：1 好友、2 邮件
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
 		// 天梯（347）的页签 6201 + n：0 匹配
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
@@ -153,6 +157,9 @@ public class UIPathData
 		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
 		{ 7001, new KeyValuePair<string, string>("CombatPetLevelUpLogic", "UI/WarPet/CombatPetLevelUpLogic") },
 		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
+		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },
+		// 帮会主界面（100）的页签 1500 + n：2 成员
+		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
