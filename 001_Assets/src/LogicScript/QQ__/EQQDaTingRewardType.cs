@@ -1,12 +1,12 @@
 // EQQDaTingRewardType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The QQ hall's tabs fix the values (QQDaTingUI.TabType, compared with FB_QQDaTingReward.Type): 1 new-hand, 2 daily, 3 level.
 
 namespace Shark
 {
 	public enum EQQDaTingRewardType
 	{
-		Day = 0,
 		Normal = 1,
-		Week = 2,
+		Day = 2,
+		Week = 3,
 	}
 }

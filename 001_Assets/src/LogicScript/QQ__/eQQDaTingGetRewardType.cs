@@ -1,12 +1,12 @@
 // eQQDaTingGetRewardType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The QQ hall's gift list fixes the values: 1 can be taken, 2 taken (QQDaTingGiftPanel.GetGiftList), 0 not yet (QQDaTingGiftTag).
 
 namespace Shark
 {
 	public enum eQQDaTingGetRewardType
 	{
-		AlreadyGet = 0,
+		NotGet = 0,
 		CanGet = 1,
-		NotGet = 2,
+		AlreadyGet = 2,
 	}
 }

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using Shark;
+using UnityEngine;
+using Xunit;
+
+// The QQ hall (QQDaTingUI, 861) from the HUD's QQDaTingBtn: the hall's gifts by tab (FB_QQDaTingReward); the new-hand
+// gift's take button sends CG_QQDaTingReward_Ask and the server's flag and GC_QQDaTingReward_Ret mark it taken; a
+// level gift above the role's level cannot be taken. The QQ game data sent on entering gives the HUD its big-card icon.
+[Collection("network")]
+public class P1SdkTests
+{
+	const string Hall = "QQDaTingUI";
+
+	static List<GameObject> Gifts()
+	{
+		List<GameObject> gifts = new List<GameObject>();
+		foreach (Transform gift in World.Find(Hall + "/GiftPanel/ScrollView/Grid").transform)
+		{
+			if (gift.gameObject.activeSelf)
+			{
+				gifts.Add(gift.gameObject);
+			}
+		}
+		return gifts;
+	}
+
+	[Fact]
+	public void TheQQHallButtonOpensTheHallAndATakenGiftComesBackTaken()
+	{
+		World.Enter();
+		try
+		{
+			Assert.Equal("blueIcon2", World.Find("UI_MainUI/TopLeft/PlayerInfoUI/DaWanKaBtn/Icon").GetComponent<UISprite>().spriteName);
+			World.Click("UI_MainUI/TopLeft/PlayerInfoUI/QQDaTingBtn");
+			World.WaitUI(UIInfo.QQDaTingUI);
+			GameObject gift = Gifts()[0];
+			Assert.Equal(StrDictionary.GetClientDictionaryString(9870101), World.Label(gift, "Label"));
+			World.Click(gift, "TakeBtn");
+			Assert.Equal("CG_QQDaTingReward_Ask {\"Id\":1}", World.Sent("CG_QQDaTingReward_Ask"));
+			Assert.True(World.RunUntil(() => gift.transform.Find("Taken").gameObject.activeSelf));
+			Assert.False(gift.transform.Find("TakeBtn").gameObject.activeSelf);
+
+			World.Click(Hall + "/Tabs/Level/UnActive");
+			List<GameObject> levels = Gifts();
+			Assert.Equal(new[] { "30", "60" }, levels.ConvertAll(g => World.Label(g, "Label")));
+			Assert.True(levels[0].transform.Find("TakeBtn").gameObject.activeSelf);
+			Assert.True(levels[1].transform.Find("CannotTakeBtn").gameObject.activeSelf);
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.QQDaTingUI);
+		}
+	}
+}
