@@ -1,0 +1,41 @@
+using Games.LogicObj;
+using UnityEngine;
+using Xunit;
+
+// The players around the role, as the server sends them: the one sent on entering (GC_CREATE_PLAYER) stands in
+// ObjManager under his server id; GC_MOVE sets him walking, GC_STOP puts him where the server says, GC_DELETE_OBJ
+// takes him away.
+[Collection("network")]
+public class P1SceneObjectsTests
+{
+	[Fact]
+	public void AnotherPlayerAppearsMovesStopsAndLeaves()
+	{
+		World.Enter();
+		ObjManager objs = ObjManager.Instance;
+		try
+		{
+			Obj_OtherPlayer other = objs.FindObjCharacterInScene(2) as Obj_OtherPlayer;
+			Assert.NotNull(other);
+			Assert.Equal("Mobai", other.BaseAttr.RoleName);
+
+			World.Send("GC_MOVE {\"serverid\":2,\"posx\":20.0,\"posz\":25.0,\"curx\":12.0,\"curz\":22.0}");
+			Assert.True(World.RunUntil(() => other.IsMoving));
+			World.Send("GC_STOP {\"serverid\":2,\"posx\":15.0,\"posz\":23.0}");
+			Assert.True(World.RunUntil(() => !other.IsMoving));
+			Assert.Equal(15f, other.Position.x, 1);
+			Assert.Equal(23f, other.Position.z, 1);
+
+			World.Send("GC_DELETE_OBJ {\"serverId\":2}");
+			Assert.Null(objs.FindObjInScene(2));
+		}
+		finally
+		{
+			// the player back for the tests after this one
+			if (objs.FindObjInScene(2) == null)
+			{
+				World.Send("GC_CREATE_PLAYER {\"serverId\":2,\"guid\":100002,\"sceneInst\":0,\"sceneClass\":10,\"dataId\":1,\"posX\":12.0,\"posZ\":22.0,\"name\":\"Mobai\",\"nMenPai\":30,\"nLevel\":12,\"ClothModelID\":5}");
+			}
+		}
+	}
+}
