@@ -900,7 +900,8 @@ public static class UIInfo
 	public const int NationalDayActivityUI = 3115;
 	public const int NavigationUI = 3116;
 	public const int NewDreamShop = 3117;
-	public const int ObjectAdaption = 3118;
+	// the layer a guide shows on while nothing filters the input (GuideManager.OnUIChange): the main HUD, not a window of its own
+	public static readonly int ObjectAdaption = Shark.EUIID.UI_MainUI;
 	public const int OfflineCompetitionDescription = 3119;
 	public const int OnHookNewSystemPanel = 3120;
 	public const int OtherPlayerSummolPartnerUI = 3121;
