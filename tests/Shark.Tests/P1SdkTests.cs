@@ -51,4 +51,28 @@ public class P1SdkTests
 			UIManager.CloseUI(UIInfo.QQDaTingUI);
 		}
 	}
+	// The big-card window (QQDaWanKaUI, 860) from the HUD's DaWanKaBtn: the role's QQ level (2, super big card) and
+	// its tab's gifts with their rewards (FB_QQDaWanKaReward); a gift's take button sends CG_QQDaWanKaReward_Ask and comes back taken.
+	[Fact]
+	public void TheBigCardButtonOpensItsGiftsAndATakenGiftComesBackTaken()
+	{
+		World.Enter();
+		try
+		{
+			World.Click("UI_MainUI/TopLeft/PlayerInfoUI/DaWanKaBtn");
+			World.WaitUI(UIInfo.QQDaWanKaUI);
+			Assert.Equal(StrDictionary.GetClientDictionaryString(13071), World.Label("QQDaWanKaUI/Info/Level"));
+			Transform grid = World.Find("QQDaWanKaUI/Gifts/Grid").transform;
+			Assert.True(grid.GetChild(1).gameObject.activeSelf);
+			GameObject gift = grid.GetChild(0).gameObject;
+			Assert.Equal(101000003, gift.transform.Find("Scroll/Grid").GetChild(0).GetComponent<UIItemCtrl>().Item.ItemId);
+			World.Click(gift, "ActiveBtn");
+			Assert.Equal("CG_QQDaWanKaReward_Ask {\"Id\":1}", World.Sent("CG_QQDaWanKaReward_Ask"));
+			Assert.True(World.RunUntil(() => gift.transform.Find("MissBtn").gameObject.activeSelf));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.QQDaWanKaUI);
+		}
+	}
 }

@@ -1,11 +1,11 @@
 // EQQDaWanKaRewardType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The big-card gift cells fix Normal (FB_QQDaWanKaReward.Type 1 shows the normal title; QQDaWanKaRewardItem.InitItem).
 
 namespace Shark
 {
 	public enum EQQDaWanKaRewardType
 	{
-		DayReset = 0,
 		Normal = 1,
+		DayReset = 2,
 	}
 }

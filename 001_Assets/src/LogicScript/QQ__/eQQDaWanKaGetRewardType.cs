@@ -1,12 +1,12 @@
 // eQQDaWanKaGetRewardType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The big-card gift cells fix the values (QQDaWanKaRewardItem.InitBtnActives): 0 not yet, 1 can be taken, 2 taken.
 
 namespace Shark
 {
 	public enum eQQDaWanKaGetRewardType
 	{
-		AlreadyGet = 0,
+		UnGet = 0,
 		CanGet = 1,
-		UnGet = 2,
+		AlreadyGet = 2,
 	}
 }

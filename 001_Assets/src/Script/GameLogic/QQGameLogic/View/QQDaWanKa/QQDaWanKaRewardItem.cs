@@ -46,15 +46,10 @@ public class QQDaWanKaRewardItem : ComponentBase
         m_SpriteTitleSuper = lstGo[10];
     }
 
+    // the window hides its cells before it fills them again (QQDaWanKaUI.InitItemGrid): the controls Awake bound stay
     public override void OnDisable()
     {
-        m_UIScroll = null;
-        m_UIGrid = null;
-        m_ActiveBtn = null;
-        m_NoActiveBtn = null;
-        m_MissBtn = null;
         m_Data = null;
-        m_Title = null;
     }
 
     /**领取大玩咖父奖励 */
