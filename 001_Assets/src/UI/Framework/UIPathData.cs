@@ -125,6 +125,8 @@ public class UIPathData
 		{ "TeamRootUI", new KeyValuePair<string, UIType>("UI/Team/TeamRootUI", UIType.TYPE_POP) },
 		// 帮会主界面（100：菜单的帮会项在帮会里时、建帮之后）
 		{ "GuildMain", new KeyValuePair<string, UIType>("UI/Guild/GuildMain", UIType.TYPE_POP) },
+		// 新手引导在剧情层：盖在弹出界面之上，不顶掉它们
+		{ "GuideUI", new KeyValuePair<string, UIType>("UI/GuideUI", UIType.TYPE_STORY) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
