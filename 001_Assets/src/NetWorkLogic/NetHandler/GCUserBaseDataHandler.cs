@@ -37,6 +37,7 @@ namespace Shark
 			if (data.WarehouseSizeUnlockedSpecified)
 			{
 				pool.WarehouseSizeUnLocked = data.WarehouseSizeUnlocked;
+				pool.WarehouseData.ChangeSize(pool.TotalWarehouseSize);
 			}
 			if (data.GuildIdSpecified)
 			{
