@@ -82,4 +82,30 @@ public class P3WarehouseTests
 			UIManager.CloseUI(UIInfo.BAG);
 		}
 	}
+
+	// A stack's tip: 拆分 opens the count window (PopBatchUsed, 80); its OK sends CG_SplitItem_Ask, the answer adds the new stack.
+	[Fact]
+	public void TheSplitButtonSplitsAStack()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		try
+		{
+			UIItemCtrl cell = World.Find(Bag + "/RightItemsPanel/ItemsBg/Scroll View/Table").GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 3000005);
+			cell.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			GameObject tip = World.WaitUI(UIInfo.CommonItemTipsUI);
+			Press(tip.GetComponentsInChildren<TipsBtnItem>().First(b => b.GetComponentInChildren<UILabel>().text == "拆分").gameObject);
+			GameObject pop = World.WaitUI(UIInfo.PopBatchUsed);
+			Assert.Equal("1", World.Label(pop, "Num/Label"));
+			World.Click(pop, "OkBtn");
+			Assert.Contains("\"ItemCount\":1", World.Sent("CG_SplitItem_Ask"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(3000007) != null));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.PopBatchUsed);
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
 }

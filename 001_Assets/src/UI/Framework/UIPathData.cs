@@ -67,6 +67,7 @@ public class UIPathData
 		{ "UI_MainUI", new KeyValuePair<string, UIType>("UI/MainUIControl/MainUI", UIType.TYPE_BASE) },
 		{ "UI_NewSkillModule", new KeyValuePair<string, UIType>("UI/Skill/UI_NewSkillModule", UIType.TYPE_POP) },
 		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
+		{ "PopBatchUsed", new KeyValuePair<string, UIType>("UI/Bag/PopBatchUsed", UIType.TYPE_TIP) },
 		{ "WAREHOUSE_ITEMLIST", new KeyValuePair<string, UIType>("UI/Bag/WAREHOUSE_ITEMLIST", UIType.TYPE_POP) },
 		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
 		{ "UI_Mail", new KeyValuePair<string, UIType>("UI/Mail/UI_Mail", UIType.TYPE_POP) },
