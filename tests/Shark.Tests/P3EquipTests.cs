@@ -36,4 +36,30 @@ public class P3EquipTests
 		Assert.Null(GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(3000011));
 		UIManager.CloseUI(UIInfo.BAG);
 	}
+
+	// A bag ring while a ring is worn: the tip compares the two (One: the worn ring, Two: the bag's, with its buttons);
+	// the server's GC_UpdateEquip changes the worn ring's stars.
+	[Fact]
+	public void ASecondRingsTipComparesWithTheWornRingAndTheServerUpdatesTheWornOne()
+	{
+		World.Enter();
+		World.Click(BagButton);
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		try
+		{
+			World.Find(Cells).GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 3000013).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			GameObject tip = World.WaitUI(UIInfo.CommonEquipTipsUI);
+			Assert.True(World.RunUntil(() => tip.transform.Find("Two").gameObject.activeSelf));
+			Assert.False(tip.transform.Find("One/EquipTips").gameObject.activeInHierarchy);
+			Assert.Equal(2, tip.GetComponentsInChildren<EquipTipsUILogic>().Length);
+
+			World.Send("GC_UpdateEquip {\"EquipItem\":{\"ItemGuid\":3000021,\"ItemId\":201000003,\"StarCount\":3,\"ActiveTime\":-1}}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(3000021).StartCount == 3));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
 }
