@@ -38,7 +38,7 @@ namespace Shark
 		public const int NewHot = 2007;
 		public const int RuneSetUI = 2008;
 		public const int UI_Another_Player = 2009;
-		public const int UI_BenYuanQiangHua = 2010;
+		public const int UI_BenYuanQiangHua = 371;
 		public const int UI_BenYuanTuPo = 2011;
 		public const int UI_Buy_New_Check = 2012;
 		public const int UI_Buy_New_Tip = 2013;
