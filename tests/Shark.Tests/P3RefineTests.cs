@@ -1,0 +1,41 @@
+using UnityEngine;
+using Xunit;
+
+// The equipment window's ghost tab (装备之魂, EquipGhostUILogic, sub-panel 1706): the worn pieces whose part has a ghost
+// (GC_EquipGhost_Ret on entering), the first one chosen with its level and cost (FB_EquipFuLingLevelUp); the level-up
+// button sends CG_EquipGhost_Ask, the answer shows the next level; its cost unpaid, the tip says so.
+[Collection("network")]
+public class P3RefineTests
+{
+	[Fact]
+	public void TheGhostTabLevelsUpTheClothsGhostAndThenLacksTheMoney()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Equip/Close/Open/Btn");
+		GameObject window = World.WaitUI(UIInfo.TattooPanel);
+		try
+		{
+			World.Find("TattooPanel/Tabs/Grid").transform.GetChild(5).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			const string Page = "TattooPanel/PanelContainer/EquipGhostUILogic";
+			Assert.True(World.RunUntil(() => World.Find(Page) != null));
+			Assert.Equal("布衣", World.Label(World.Find(Page + "/Left/ScrollView/Grid").transform.GetChild(0).gameObject, "Name"));
+			Assert.Equal("一阶1级", World.Label(Page + "/GhostLvl/Level"));
+			Assert.Equal("0", World.Label(Page + "/Center/Cost"));
+
+			World.Click(Page + "/LevelUpBtn");
+			string ask = World.Sent("CG_EquipGhost_Ask");
+			Assert.Contains("\"OptType\":1", ask);
+			Assert.Contains("\"Param\":1", ask);
+			Assert.True(World.RunUntil(() => World.Label(Page + "/GhostLvl/Level") == "一阶2级"));
+			Assert.Equal("100", World.Label(Page + "/Center/Cost"));
+
+			World.Click(Page + "/LevelUpBtn");
+			Assert.True(World.TipShown(1662425));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TattooPanel);
+		}
+	}
+}
