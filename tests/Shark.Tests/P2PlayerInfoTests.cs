@@ -54,12 +54,12 @@ public class P2PlayerInfoTests
 	{
 		World.Enter();
 		// a player of another camp beside the role, and a PK mode in which players may be targets
-		World.Send("GC_CREATE_PLAYER {\"serverId\":2,\"guid\":100009,\"sceneClass\":10,\"posX\":10.5,\"posZ\":20.0,\"name\":\"Yunhe\",\"nMenPai\":20,\"nLevel\":40,\"nCamp\":2,\"ClothModelID\":3}");
+		World.Send("GC_CREATE_PLAYER {\"serverId\":3,\"guid\":100009,\"sceneClass\":10,\"posX\":10.5,\"posZ\":20.0,\"name\":\"Yunhe\",\"nMenPai\":20,\"nLevel\":40,\"nCamp\":2,\"ClothModelID\":3}");
 		World.Send("GC_ChangePkModel {\"Result\":0,\"PkModelId\":4,\"IsNoTips\":true}");
 		try
 		{
 			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/BtnGrid/SelectTarget");
-			Assert.Contains("\"ObjId\":2", World.Sent("CG_SelectTarget"));
+			Assert.Contains("\"ObjId\":3", World.Sent("CG_SelectTarget"));
 			Assert.True(World.RunUntil(() => World.Find("UI_MainUI/Top/TargetPlayerUI/Board/Name") != null));
 			Assert.Equal("Yunhe", World.Label("UI_MainUI/Top/TargetPlayerUI/Board/Name"));
 			World.Click("UI_MainUI/Top/TargetPlayerUI/Board/Head");
@@ -71,7 +71,7 @@ public class P2PlayerInfoTests
 		finally
 		{
 			UIManager.CloseUI(UIInfo.PlayerDetail);
-			World.Send("GC_DELETE_OBJ {\"serverId\":2}");
+			World.Send("GC_DELETE_OBJ {\"serverId\":3}");
 			World.Send("GC_ChangePkModel {\"Result\":0,\"PkModelId\":0,\"IsNoTips\":true}");
 		}
 	}
