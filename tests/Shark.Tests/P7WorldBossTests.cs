@@ -1,10 +1,12 @@
 using Shark;
+using UnityEngine;
 using Xunit;
 
 // World boss: the server's boss data (GC_InitWorldBossData) with a boss the role follows, due to respawn within five
 // minutes, brings up the HUD's boss notice (WorldBossAttentionUILogic) with its name and level; its close button
 // dismisses it; its go button, for a boss in another scene, sends CG_RequestGoToWorldBoss and the server moves the role
-// there; for a boss in a scene above the role's level it shows 11002 and sends nothing.
+// there; for a boss in a scene above the role's level it shows 11002 and sends nothing. The activity hall's 世界首领
+// opens the world-boss window (231) on its world tab (801): the bosses of FB_WorldBoss class 1, the one picked and its go.
 [Collection("network")]
 public class P7WorldBossTests
 {
@@ -79,6 +81,47 @@ public class P7WorldBossTests
 		{
 			World.Send("GC_InitWorldBossData {\"List\":[],\"RefreshTime\":0,\"LifeTime\":0}");
 			World.RunFrames(2);
+		}
+	}
+
+	[Fact]
+	public void TheHallsWorldBossOpensTheBossListAndItsGoButtonGoesToThePickedBoss()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
+		World.WaitUI(UIInfo.ActivityUI);
+		World.Find("ActivityUI/ActivityUILogic/TypeScrollView/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+		World.RunFrames(2);
+		Transform items = World.Find("ActivityUI/ActivityUILogic/ItemScrollView/Grid").transform;
+		for (int i = 0; i < items.childCount; i++)
+		{
+			if (World.Label(items.GetChild(i).gameObject, "Name") == "世界首领")
+			{
+				World.Click(items.GetChild(i).gameObject, "CanJoinBtn");
+			}
+		}
+		World.WaitUI(UIInfo.WorldBoss);
+		const string Tab = "WorldBoss/MainPanel/WorldBossPanelUILogic/";
+		try
+		{
+			Assert.True(World.RunUntil(() => World.Find(Tab + "LeftRoot/LeftList/Scroll View/List/9102") != null));
+			Assert.NotNull(World.Find(Tab + "LeftRoot/LeftList/Scroll View/List/9101"));
+			Assert.Equal("赤炎魔君 等级30", World.Label(Tab + "Right/Info"));
+			World.Click(Tab + "LeftRoot/LeftList/Scroll View/List/9102");
+			Assert.Equal("玄冰魔将 等级60", World.Label(Tab + "Right/Info"));
+			World.Drain();
+			World.Click(Tab + "Right/GotoBtn");
+			Assert.True(World.TipShown(11002, Utils.GetLvlString(60, true)));
+			World.Click(Tab + "LeftRoot/LeftList/Scroll View/List/9101");
+			World.Click(Tab + "Right/GotoBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":9101}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
 		}
 	}
 }

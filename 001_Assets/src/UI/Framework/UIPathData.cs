@@ -93,6 +93,8 @@ public class UIPathData
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
+		// 世界首领（活动大厅“世界首领”，231）
+		{ "WorldBoss", new KeyValuePair<string, UIType>("UI/WorldBoss/WorldBoss", UIType.TYPE_POP) },
 		// 天梯（活动大厅“天梯”，347）
 		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
 	};
@@ -113,6 +115,8 @@ public class UIPathData
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 		// 天梯（347）的页签 6201 + n：0 匹配
+		// 世界首领（231）的页签 800 + n：1 世界首领
+		{ 801, new KeyValuePair<string, string>("WorldBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 	};
 

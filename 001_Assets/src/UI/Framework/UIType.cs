@@ -25,7 +25,8 @@ public static class UIType
 	public const int eUIType_RuleMall = 1020;
 	public const int eUIType_TongTianMiShi = 1021;
 	public const int eUIType_WelfareCenter = 1022;
-	public const int eUIType_WorldBossUI = 1023;
+	// the world-boss window (WorldBossUILogic, its own title 231)
+	public const int eUIType_WorldBossUI = UIInfo.WorldBoss;
 	public const int eUIType_XueShiBaoKu = 1024;
 	public const int eUIType_XuLingXianZhen = 1025;
 	public const int GameMallMainUI = 1026;
