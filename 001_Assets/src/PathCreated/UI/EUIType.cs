@@ -7,7 +7,7 @@ namespace Shark
 	public static class EUIType
 	{
 		public const int BuyCopySceneCount = 3327; // new UIInfo.BuyCopySceneCount
-		public const int CopySceneEnter = 3328; // new UIInfo.ExpEnterPanelLogic
+		public const int CopySceneEnter = 314; // UIInfo.CopySceneEnterControlLogic (the entry window the exp panel sits in)
 		public const int EUIType_LevelReward = 505; // UIInfo.LevelRewardUI
 		public const int EUIType_Marry = 3329; // new UIInfo.MarryUIRoot
 		public const int EUIType_MarryTest = 3330; // new UIInfo.EUIType_MarryTest

@@ -95,6 +95,8 @@ public class UIPathData
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
 		// 世界首领（活动大厅“世界首领”，231）
 		{ "WorldBoss", new KeyValuePair<string, UIType>("UI/WorldBoss/WorldBoss", UIType.TYPE_POP) },
+		// 副本进入界面（活动大厅副本的“副本”按钮，314）
+		{ "CopySceneEnterControlLogic", new KeyValuePair<string, UIType>("UI/Dungeon/CopySceneEnterControlLogic", UIType.TYPE_POP) },
 		// 天梯（活动大厅“天梯”，347）
 		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
 	};

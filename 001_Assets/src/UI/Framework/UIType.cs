@@ -6,7 +6,8 @@ public static class UIType
 	public const int eAllServerWelfareHallUI = 1001;
 	public const int eTaiGuJiTanXu = 1002;
 	public const int eUI_EnterPanelUI = 1003;
-	public const int eUIType_Attend = 1004;
+	// the copy-scene entry window (CopySceneEnterControlLogic, which its panels close as 314)
+	public const int eUIType_Attend = UIInfo.CopySceneEnterControlLogic;
 	public const int eUIType_AutoCombatSettingUI = 1005;
 	public const int eUIType_BuyCopySceneCount = 1006;
 	public const int eUIType_CombatPet_CopyScene = 1007;

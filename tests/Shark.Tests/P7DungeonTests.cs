@@ -1,0 +1,80 @@
+using Shark;
+using UnityEngine;
+using Xunit;
+
+// Dungeons: the activity hall's copy scene 唤神成长坪 (FB_ActivityBase 1009, FB_CopySceneLimit 702) has a copy-scene button
+// that opens the entry window (314) on its exp page: time, tries, level, description; its challenge sends
+// CG_RequestGoToCopyScene and the server moves the role into a copy scene. With today's tries used the challenge
+// shows its tip (24022) and sends nothing.
+[Collection("network")]
+public class P7DungeonTests
+{
+	const string Page = "CopySceneEnterControlLogic/Exp/";
+
+	static void OpenEntry()
+	{
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
+		World.WaitUI(UIInfo.ActivityUI);
+		World.Find("ActivityUI/ActivityUILogic/TypeScrollView/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+		World.RunFrames(2);
+		Transform items = World.Find("ActivityUI/ActivityUILogic/ItemScrollView/Grid").transform;
+		for (int i = 0; i < items.childCount; i++)
+		{
+			if (World.Label(items.GetChild(i).gameObject, "Name") == "唤神成长坪")
+			{
+				World.Click(items.GetChild(i).gameObject, "CopySceneBtn");
+			}
+		}
+		World.WaitUI(UIInfo.CopySceneEnterControlLogic);
+		Assert.True(World.RunUntil(() => World.Find(Page + "Btn3") != null));
+	}
+
+	[Fact]
+	public void TheHallsCopySceneOpensItsEntryAndTheChallengeEntersIt()
+	{
+		World.Enter();
+		OpenEntry();
+		try
+		{
+			Assert.Equal("唤神成长坪", World.Label("CopySceneEnterControlLogic/UICommonTitle/Title"));
+			Assert.Equal("全天开放", World.Label(Page + "Info/TimeLimit"));
+			Assert.Equal("0/2", World.Label(Page + "Info/CountLimit"));
+			Assert.Equal("30转", World.Label(Page + "Info/LevelLimit"));
+			Assert.Equal("击败成长坪的守护者，获得大量经验", World.Label(Page + "Info/Desc"));
+			Assert.Equal("挑战", World.Label(Page + "Btn3/Label"));
+			World.Drain();
+			World.Click(Page + "Btn3");
+			Assert.Contains("\"CopySceneId\":702", World.Sent("CG_RequestGoToCopyScene"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1402 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			Assert.Null(World.UI(UIInfo.CopySceneEnterControlLogic));
+		}
+		finally
+		{
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
+	[Fact]
+	public void WithTodaysTriesUsedTheChallengeShowsItsTipAndAsksNothing()
+	{
+		World.Enter();
+		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+		World.Send("GC_Sync_MD {\"m_nIdx\":204,\"m_nData\":" + (today * 100 + 2) + "}");
+		try
+		{
+			OpenEntry();
+			Assert.Equal("2/2", World.Label(Page + "Info/CountLimit"));
+			World.Drain();
+			World.Click(Page + "Btn3");
+			Assert.True(World.TipShown(24022));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToCopyScene"));
+		}
+		finally
+		{
+			World.Send("GC_Sync_MD {\"m_nIdx\":204,\"m_nData\":0}");
+			World.Enter();
+		}
+	}
+}
