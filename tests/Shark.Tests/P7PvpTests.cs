@@ -1,9 +1,12 @@
+using System;
 using Shark;
+using UnityEngine;
 using Xunit;
 
 // PvP (通山寺比武), as the player reaches it: standing by the contest's NPC (FB_ActivityBase 8), the top-right menu's
 // TongShanSi item opens PvPContestPanel (135) with the activity's time, tries left, level and introduction; its match
-// button sends CG_PvpMatch and the server's matching state turns the button to cancel.
+// button sends CG_PvpMatch and the server's matching state turns the button to cancel. In the contest's time the
+// activity hall's 通山寺比武 asks the server for the ranks (CG_GetPvpRankData), whose answer opens the panel with them.
 [Collection("network")]
 public class P7PvpTests
 {
@@ -56,6 +59,48 @@ public class P7PvpTests
 		finally
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":202,\"m_nData\":0}");
+		}
+	}
+
+	[Fact]
+	public void InTheContestsTimeTheHallAsksForTheRanksAndThePanelShowsThem()
+	{
+		World.Enter();
+		// the server's clock at 20:10 (the contest runs 20:00-20:30): a pong answering a ping sent now
+		World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + DateTime.Now.Date.AddHours(20).AddMinutes(10).Ticks / TimeSpan.TicksPerMillisecond + "}");
+		try
+		{
+			World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
+			World.WaitUI(UIInfo.ActivityUI);
+			World.Find("ActivityUI/ActivityUILogic/TypeScrollView/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			World.RunFrames(2);
+			Transform items = World.Find("ActivityUI/ActivityUILogic/ItemScrollView/Grid").transform;
+			GameObject contest = null;
+			for (int i = 0; i < items.childCount; i++)
+			{
+				if (World.Label(items.GetChild(i).gameObject, "Name") == "通山寺比武")
+				{
+					contest = items.GetChild(i).gameObject;
+				}
+			}
+			World.Drain();
+			World.Click(contest, "CanJoinBtn");
+			Assert.Equal("CG_GetPvpRankData {}", World.Sent("CG_GetPvpRankData"));
+			Assert.NotNull(World.WaitUI(UIInfo.PvPContestPanel));
+			Assert.True(World.RunUntil(() => World.Label("PvPContestPanel/My/Name") == "Lanxi"));
+			Assert.Equal("5/8", World.Label("PvPContestPanel/My/SuccRate"));
+			Assert.Equal("1260", World.Label("PvPContestPanel/My/Score"));
+			Assert.Equal("未上榜", World.Label("PvPContestPanel/My/Order"));
+			Assert.Equal("2", World.Label("PvPContestPanel/Battle/ComboSuccess"));
+			string grid = "PvPContestPanel/Rank/ScrollView/Grid/";
+			Assert.Equal(new[] { "Mobai", "Qingfeng" }, new[] { World.Label(grid + "Item0/RoleNameLabel"), World.Label(grid + "Item1/RoleNameLabel") });
+			Assert.Equal("9/10", World.Label(grid + "Item0/SuccRateLabel"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.PvPContestPanel);
+			World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond + "}");
+			World.Enter();
 		}
 	}
 }

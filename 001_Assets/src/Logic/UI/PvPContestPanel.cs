@@ -111,12 +111,16 @@ public class PvPContestPanel : ComponentBase
     private UIWrapContentHelper m_rewardTipsWrapContentHelper;
     public override void Awake()
     {
+        m_pvpContestData = GameManager.gameManager.PlayerDataPool.PvPContestData;
         SetAttributes();
         m_rankWrapContentHelper = UIWrapContentHelper.Create(m_rankWrapContent);
         m_rankWrapContentHelper.OnRenderEvent = OnRenderRankWrapContent;
         m_leftHidePosit = new Vector3(-10000, -10000, 0);
         m_leftShowPosit = m_rankWrapContent.transform.localPosition;
         m_rankWrapContent.transform.localPosition = m_leftHidePosit;
+        m_rewardTipsWrapContentHelper = UIWrapContentHelper.Create(m_rewardTipsWrapContent);
+        m_rewardTipsWrapContentHelper.OnRenderEvent = OnRenderRewardTipsWrapContent;
+        m_rightShowPosit = m_rewardTipsWrapContent.transform.localPosition;
 
         FB_ActivityBase data = FB_ActivityBaseProvider.Instance.GetDataById(8);
 

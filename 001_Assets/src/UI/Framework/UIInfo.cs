@@ -1000,7 +1000,8 @@ public static class UIInfo
 	public const int WeddingActivityPanel = 3219;
 	public const int WelfareActivityUI = 3220;
 	public const int WingCoatPlotUILogic = 3221;
-	public const int WinPvPContestMain = 3222;
+	// GC_GetPvpRankData_RetHandler: the contest panel (PvPContestPanel), with the rank data it shows
+	public const int WinPvPContestMain = PvPContestPanel;
 	public const int WishingStarUI = 3223;
 	public const int WishUI = 3224;
 	public const int WorldBossFreeAndPersonUI = 3225;

@@ -23,7 +23,7 @@ internal class GC_GetPvpRankData_RetHandler
         GameManager.gameManager.PlayerDataPool.PvPContestData.FiveBattleReward = vMsg.FiveBattleGift;
         if (GameManager.gameManager.RunningScene != 53)
         {
-            UIManager.ShowUI(UIInfo.WinPvPContestMain);
+            UIManager.ShowUI(UIInfo.WinPvPContestMain, (bSync, vParam) => CEventManager.Instance.FireEvent(EEventType.Event_UpdatePvpContestPanelByRequestMsg, vMsg));
         }
     }
 }
