@@ -97,6 +97,8 @@ public class UIPathData
 		{ "WorldBoss", new KeyValuePair<string, UIType>("UI/WorldBoss/WorldBoss", UIType.TYPE_POP) },
 		// 副本进入界面（活动大厅副本的“副本”按钮，314）
 		{ "CopySceneEnterControlLogic", new KeyValuePair<string, UIType>("UI/Dungeon/CopySceneEnterControlLogic", UIType.TYPE_POP) },
+		// 神域（右上角菜单“神域”，628）
+		{ "ShenYuUILogic", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuUILogic", UIType.TYPE_POP) },
 		// 天梯（活动大厅“天梯”，347）
 		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
 	};
@@ -119,6 +121,8 @@ public class UIPathData
 		// 天梯（347）的页签 6201 + n：0 匹配
 		// 世界首领（231）的页签 800 + n：1 世界首领
 		{ 801, new KeyValuePair<string, string>("WorldBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
+		// 神域（628）的页签 12001 + n：0 神域
+		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 	};
 
