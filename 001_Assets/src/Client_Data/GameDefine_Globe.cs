@@ -341,15 +341,16 @@ namespace Games.GlobeDefine
 			Button_Close = 2,
 		}
 
+		// the cross-server window's tabs in the order WorldServerUIControlcs.InitPageOfCommond loads them (tab n: sub-panel 5001 + n)
 		public enum WorldServerUITag
 		{
-			DorveraFaMoKu = 0,
-			Notice = 1,
-			QingXuanBattle = 2,
-			TaiChuGuKuang = 3,
-			WanMoDao = 4,
-			XianYu = 5,
-			YiLuoZhanJing = 6,
+			DorveraFaMoKu = 6,
+			Notice = 5,
+			QingXuanBattle = 3,
+			TaiChuGuKuang = 4,
+			WanMoDao = 1,
+			XianYu = 0,
+			YiLuoZhanJing = 2,
 		}
 	}
 }

@@ -99,6 +99,8 @@ public class UIPathData
 		{ "CopySceneEnterControlLogic", new KeyValuePair<string, UIType>("UI/Dungeon/CopySceneEnterControlLogic", UIType.TYPE_POP) },
 		// 神域（右上角菜单“神域”，628）
 		{ "ShenYuUILogic", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuUILogic", UIType.TYPE_POP) },
+		// 跨服（右上角菜单“跨服”，385）
+		{ "WorldServerUI", new KeyValuePair<string, UIType>("UI/KuaFu/WorldServerUI", UIType.TYPE_POP) },
 		// 天梯（活动大厅“天梯”，347）
 		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
 	};
@@ -123,6 +125,8 @@ public class UIPathData
 		{ 801, new KeyValuePair<string, string>("WorldBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
 		// 神域（628）的页签 12001 + n：0 神域
 		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
+		// 跨服（385）的页签 5001 + n：0 跨服服务器
+		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/KuaFu/WorldServerUILogic") },
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 	};
 
