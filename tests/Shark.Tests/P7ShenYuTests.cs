@@ -51,13 +51,16 @@ public class P7ShenYuTests
 	}
 
 	[Fact]
-	public void InsideShenYuTheEnterButtonShowsItsTipAndAsksNothing()
+	public void TheEnterButtonTakesTheRoleIntoShenYuWhereItShowsItsTip()
 	{
 		World.Enter();
-		// the server has moved the role into ShenYu
-		World.Send("GC_ENTER_SCENE {\"sceneclass\":1360,\"sceneinst\":1,\"mainplayerserverid\":1,\"posX\":20.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+		// the enter button asks the server, which moves the role into ShenYu
+		Open();
+		World.Drain();
+		World.Click(Page + "EnterBtn");
 		try
 		{
+			Assert.Contains("\"BossId\":1351", World.Sent("CG_GoToWanMoDao"));
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1360 && World.UI(UIInfo.LoadingWindow) == null, 30));
 			World.RunFrames(10);
 			Open();

@@ -111,6 +111,10 @@ public class UIPathData
 		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_POP) },
 		// 好友界面（158，技能栏的好友按钮）
 		{ "FriendNewUI", new KeyValuePair<string, UIType>("UI/Friend/FriendNewUI", UIType.TYPE_POP) },
+		// 世界首领（活动大厅“世界首领”，231）
+		{ "WorldBoss", new KeyValuePair<string, UIType>("UI/WorldBoss/WorldBoss", UIType.TYPE_POP) },
+		// 副本进入界面（活动大厅副本的“副本”按钮，314）
+		{ "CopySceneEnterControlLogic", new KeyValuePair<string, UIType>("UI/Dungeon/CopySceneEnterControlLogic", UIType.TYPE_POP) },
 		// 天梯（活动大厅“天梯”，347）
 		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
 		// 跨服（右上角菜单"跨服"，385）
@@ -153,6 +157,8 @@ public class UIPathData
 		// 好友界面（158）的页签 900 + n：1 好友、2 邮件
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
 		// 天梯（347）的页签 6201 + n：0 匹配
+		// 世界首领（231）的页签 800 + n：1 世界首领
+		{ 801, new KeyValuePair<string, string>("WorldBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 		// 跨服窗口（385）的页签 5000 + 页签号 + 1：1 仙域（各服排行）
 		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/WorldServer/WorldServerUILogic") },
