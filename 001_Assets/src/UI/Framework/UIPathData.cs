@@ -148,6 +148,8 @@ public class UIPathData
 		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
 		// 纪灵界面（612）的页签 6120 + n：1 灵树
 		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
+		// 角色界面（77）的页签 42 + n：3 成就
+		{ 45, new KeyValuePair<string, string>("AchievementPanel", "UI/Role/AchievementPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

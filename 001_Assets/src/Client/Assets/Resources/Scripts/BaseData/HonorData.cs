@@ -116,6 +116,7 @@ public class HonorData
             SMDAchievementUnitData vAchvData = GetAchvSMDDataById(vMsg.Id);
             if (null != vAchvData)
                 vAchvData.Status = (int)eAchvState.ACHIEVED_AND_DRAWN;
+            CEventManager.Instance.FireEvent(EEventType.Event_UpdatePanelByAchievementReward, vMsg.Id);
 
             FB_AchievementBase vAchievementBase = FB_AchievementBaseProvider.Instance.GetDataById(vMsg.Id);
             if (null != vAchievementBase)
