@@ -2,7 +2,8 @@ using Xunit;
 
 // ShenWang ZhanLing from the top-right menu's 631 item: the days' rewards of both passes (the ShenWang pass, not bought,
 // masked), the day's reward and the last day's; a waiting reward's cell sends CG_ZhanLingLibao_Ask and the answer marks
-// it taken.
+// it taken. The hall (627, the menu's ShenWangDian item): its groups, a group's heroes, a hero's legend page, whose
+// button sends CG_Dreamland_Ask and the answer shows the skill learnt; a hero not yet active shows its tip.
 [Collection("network")]
 public class P2ShenWangTests
 {
@@ -27,6 +28,46 @@ public class P2ShenWangTests
 		finally
 		{
 			World.Click("ShenWangZhanLingLogic/CloseBtn");
+		}
+	}
+
+	[Fact]
+	public void TheHallTeachesAHeroItsLegendSkill()
+	{
+		const string Hall = "ShenWangDianMainUI/Container/";
+		const string Item = Hall + "ShenWangOverviewLogic/Bottom/Grid/ThirdItem";
+		const string Legend = Hall + "ShenWangDetailLogic/Container/ShenWangLegendLogic/";
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/ShenWangDian/Close/Open/Btn");
+		World.WaitUI(UIInfo.ShenWangDianMainUI);
+		try
+		{
+			Assert.True(World.RunUntil(() => World.Find(Item) != null));
+			Assert.Equal("白虎殿", World.Label(World.Find(Item).transform.parent.GetChild(1).gameObject, "Name"));
+			// a bottom item chosen twice opens its group, then its hero
+			for (int i = 0; i < 4; i++)
+			{
+				World.Click(Item);
+				World.RunFrames(3);
+			}
+			Assert.True(World.RunUntil(() => World.Find(Legend + "Opt/GetSkillBtn") != null));
+			Assert.Equal("孟章神君", World.Label(Hall + "ShenWangDetailLogic/Name"));
+			Assert.Equal("Lv.0", World.Label(Legend + "Skill/Level"));
+			World.Click(Legend + "Opt/GetSkillBtn");
+			Assert.Contains("\"TableId\":101", World.Sent("CG_Dreamland_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Legend + "Skill/Level") == "Lv.1"));
+
+			// the next hero of the group is not active yet
+			World.Click(Hall + "ShenWangDetailLogic/RightArrow");
+			World.Click(Hall + "ShenWangDetailLogic/Tabs/TabLegend/InactiveBtn");
+			World.RunFrames(3);
+			World.Click(Legend + "Opt/GetSkillBtn");
+			Assert.True(World.TipShown(30300010));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ShenWangDianMainUI);
 		}
 	}
 }

@@ -122,6 +122,11 @@ namespace Shark
 			{
 				pool.JiLingData.InitJiLing(data.JiLingData);
 			}
+			// the ShenWang hall's heroes and bonds (the hall reads them)
+			if (data.DreamlandSpecified)
+			{
+				pool.ShenWangDianData.UpdateData(data.Dreamland);
+			}
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);

@@ -106,6 +106,7 @@ public class UIPathData
 		{ "JiLingJingJieUI", new KeyValuePair<string, UIType>("UI/JiLing/JiLingJingJieUI", UIType.TYPE_POP) },
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
+		{ "ShenWangDianMainUI", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangDianMainUI", UIType.TYPE_POP) },
 		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_POP) },
 		// 好友界面（158，技能栏的好友按钮）
 		{ "FriendNewUI", new KeyValuePair<string, UIType>("UI/Friend/FriendNewUI", UIType.TYPE_POP) },
@@ -150,6 +151,11 @@ public class UIPathData
 		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
 		// 角色界面（77）的页签 42 + n：3 成就
 		{ 45, new KeyValuePair<string, string>("AchievementPanel", "UI/Role/AchievementPanel") },
+		// 神王殿（627）的总览、细节面板
+		{ 13001, new KeyValuePair<string, string>("ShenWangOverviewLogic", "UI/ShenWang/ShenWangOverviewLogic") },
+		{ 13002, new KeyValuePair<string, string>("ShenWangDetailLogic", "UI/ShenWang/ShenWangDetailLogic") },
+		// 神王殿细节的页签 13003 + n：1 传奇
+		{ 13004, new KeyValuePair<string, string>("ShenWangLegendLogic", "UI/ShenWang/ShenWangLegendLogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
