@@ -68,4 +68,44 @@ public class P1CreateRoleTests
 		// back into the world for the tests after this one
 		World.Enter();
 	}
+	// The create panel's 创建角色 (BottomRight/CreateRoleBtn, OnCreateRoleBtnClick) opens the face panel (KneadFaceRoot,
+	// KneadFaceUILogic): the class's face presets (FB_KneadFaceOfPrefab), the one clicked marked; a name of digits shows
+	// tip 2460; its enter button sends CG_CreateChar with the face data gathered (empty: no model has a MeshControlHelper).
+	[Fact]
+	public void TheFacePanelShowsItsPresetsAndItsEnterSendsCreateChar()
+	{
+		World.Enter();
+		GameManager.gameManager.BackToLogin();
+		GameObject login = null;
+		Assert.True(World.RunUntil(() => (login = UIManager.GetUIByUIInfo(UIInfo.LogOnUI)) != null
+			&& UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		World.RunFrames(160);
+		World.Click(login, "LoginMount/AfterLogin/EnterGameBtn");
+		GameObject roles = World.WaitUI(UIInfo.SelCharCreateSelectRoot);
+		World.Click(roles, "SelectPanel/CreateBtn");
+		World.RunFrames(5);
+		World.Click(roles, "CreatePanel/Left/3");
+		World.Click(roles, "CreatePanel/TopRight/MaleBtn");
+		World.Click(roles, "CreatePanel/TopRight/FemaleBtn");
+		World.Click(roles, "CreatePanel/BottomRight/CreateRoleBtn");
+		World.RunFrames(5);
+		Assert.False(roles.transform.Find("CreatePanel").gameObject.activeSelf);
+		const string grid = "KneadFaceRoot/Content/Prefab/Scroll/Grid/";
+		Assert.Equal("清秀", World.Label(roles, grid + "Item1/Label"));
+		Assert.Equal("英气", World.Label(roles, grid + "Item2/Label"));
+		World.Click(roles, grid + "Item2");
+		Assert.True(roles.transform.Find(grid + "Item2/Selected").gameObject.activeSelf);
+		Assert.False(roles.transform.Find(grid + "Item1/Selected").gameObject.activeSelf);
+
+		UIInput name = roles.transform.Find("KneadFaceRoot/Bottom/Name/NameInput").GetComponent<UIInput>();
+		name.value = "12345";
+		World.Click(roles, "KneadFaceRoot/Bottom/OKBtn");
+		Assert.True(World.TipShown(2460));
+		name.value = "Yunmian";
+		World.Drain();
+		World.Click(roles, "KneadFaceRoot/Bottom/OKBtn");
+		Assert.Contains("\"CreateId\":4,\"CharName\":\"Yunmian\"", World.Sent("CG_CreateChar"));
+		// back into the world for the tests after this one
+		World.Enter();
+	}
 }

@@ -1,5 +1,6 @@
 // KneadFaceDataType: enum, written from its uses in 6 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Prefab, Hair and MakeUp are fixed by the ranges KneadFaceSelectItemCtr reads (1..99 a preset, 101..199 a hair,
+// MakeUp + 50, + 100 ... its five kinds); the others are only ordered (as their names suggest).
 
 namespace Shark
 {
@@ -28,8 +29,8 @@ namespace Shark
 		Face_Nose_Height = 20,
 		Face_Nose_Position = 21,
 		Face_Nose_Scale = 22,
-		Hair = 23,
-		MakeUp = 24,
-		Prefab = 25,
+		Hair = 100,
+		MakeUp = 200,
+		Prefab = 0,
 	}
 }

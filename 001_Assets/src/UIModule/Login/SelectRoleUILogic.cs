@@ -12,7 +12,7 @@ using UnityEngine;
 //
 // View: m_lstGameObj[0] the select panel, [1] the create panel (CreateRoleUILogic), [2] the root the models hang
 // under, [3...] the role slots (children "Name", "Level", "MenPai" labels and "Selected"); m_lstUIButton[0] enter,
-// [1] create; the child "MessageTips" shows the floating tips.
+// [1] create (the slots end at the first empty entry: the root is also the camera, RotateSelectRoleCamera reads [10]); the child "MessageTips" shows the floating tips.
 public class SelectRoleUILogic : ComponentBase
 {
 	// Set while a create or select request is on its way, so that the buttons don't send it twice.
@@ -48,7 +48,7 @@ public class SelectRoleUILogic : ComponentBase
 		m_SelectPanel = attrList.m_lstGameObj[0];
 		m_CreatePanel = attrList.m_lstGameObj[1];
 		m_ModelRoot = attrList.m_lstGameObj[2];
-		for (int i = FirstSlot; i < attrList.m_lstGameObj.Count; i++)
+		for (int i = FirstSlot; i < attrList.m_lstGameObj.Count && attrList.m_lstGameObj[i] != null; i++)
 		{
 			GameObject slot = attrList.m_lstGameObj[i];
 			m_Slots.Add(slot);

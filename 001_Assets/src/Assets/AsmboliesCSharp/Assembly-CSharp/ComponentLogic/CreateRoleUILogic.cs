@@ -146,6 +146,7 @@ public class CreateRoleUILogic : ComponentBase
 		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnMaleBtnClick));
 		attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(OnFemaleBtnClick));
 		attrList.m_lstUIButton[3].onClick.Add(new EventDelegate(NameRandomBtnOnClick));
+		attrList.m_lstUIButton[4].onClick.Add(new EventDelegate(OnCreateRoleBtnClick));
 		UIEventListener.Get(m_Mask.gameObject).onClick = OnSkipMaskClick;
 		male_btn = attrList.m_lstUIButton[1].gameObject;
 		female_btn = attrList.m_lstUIButton[2].gameObject;
