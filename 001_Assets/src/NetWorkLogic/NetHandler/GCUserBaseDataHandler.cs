@@ -117,6 +117,11 @@ namespace Shark
 			{
 				pool.TianFuData.Init(data.TianFuData.UnUsePoint, data.TianFuData.TianFuUnitList);
 			}
+			// the artifacts owned and the ones carried (the artifact window reads them)
+			if (data.ArtifactDataSpecified)
+			{
+				pool.ArtifactData.Init(data.ArtifactData);
+			}
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);

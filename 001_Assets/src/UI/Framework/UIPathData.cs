@@ -111,6 +111,8 @@ public class UIPathData
 		// 小鸡快跑（右上角活动菜单，3029）与其每日任务（530）
 		{ "ChickenLittleUI", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleUI", UIType.TYPE_POP) },
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
+		// 神器（右下角菜单"神器"，230）
+		{ "ArtifactUI", new KeyValuePair<string, UIType>("UI/Artifact/ArtifactUI", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套

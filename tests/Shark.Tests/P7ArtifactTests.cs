@@ -1,0 +1,69 @@
+using Shark;
+using Xunit;
+
+// 神器 (artifacts), as the player reaches it: the bottom-right menu's 神器 opens ArtifactUI (230) on the 箭魂 class,
+// the artifact in front with its neighbour; the 魔魂 tab shows the ones owned (the login data) and the one carried;
+// carrying the next sends CG_SelectArtifact_Ask and the server's answer marks it carried; a third shows tip 71017.
+[Collection("network")]
+public class P7ArtifactTests
+{
+	const string Info = "ArtifactUI/MainPanel/Info/";
+
+	static void Open()
+	{
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Artifact/Close/Open/Btn");
+		Assert.NotNull(World.WaitUI(UIInfo.ArtifactUI));
+		Assert.Equal("后羿弓", World.Label(Info + "Center/Name"));
+		Assert.Equal("落日弓", World.Label(Info + "RightPanel/Name"));
+		World.Click("ArtifactUI/Tabs/4");
+		Assert.Equal("噬魂", World.Label(Info + "Center/Name"));
+		Assert.NotNull(World.Find(Info + "Center/Ladder/Select/Arrow"));
+	}
+
+	static void Close()
+	{
+		World.Click("ArtifactUI/CloseBtn");
+		Assert.True(World.RunUntil(() => World.UI(UIInfo.ArtifactUI) == null));
+	}
+
+	[Fact]
+	public void TheMenuShowsTheArtifactsAndTheNextIsCarried()
+	{
+		World.Enter();
+		Open();
+		try
+		{
+			Assert.Equal("血饮", World.Label(Info + "RightPanel/Name"));
+			Assert.Null(World.Find(Info + "RightPanel/Ladder/Select/Arrow"));
+			World.Click(Info + "RightPanel/SelectBtn");
+			Assert.Contains("\"Id\":402", World.Sent("CG_SelectArtifact_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Info + "RightPanel/Ladder/Select/Arrow") != null));
+		}
+		finally
+		{
+			World.Send("GC_SelectArtifact_Ret {\"Id\":402,\"IsSelect\":false}");
+			Close();
+		}
+	}
+
+	[Fact]
+	public void WithTwoCarriedAThirdShowsItsTipAndAsksNothing()
+	{
+		World.Enter();
+		World.Send("GC_SelectArtifact_Ret {\"Id\":403,\"IsSelect\":true}");
+		Open();
+		try
+		{
+			World.Drain();
+			World.Click(Info + "RightPanel/SelectBtn");
+			Assert.True(World.TipShown(71017));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_SelectArtifact_Ask"));
+		}
+		finally
+		{
+			World.Send("GC_SelectArtifact_Ret {\"Id\":403,\"IsSelect\":false}");
+			Close();
+		}
+	}
+}
