@@ -916,7 +916,8 @@ public static class UIInfo
 	public const int PreDestinyGetArea = 3127;
 	public const int PromptBuyCountUI = 3128;
 	public const int PuzzlePanel = 3129;
-	public const int PuzzleUI = 3130;
+	// GC_ShowPuzzleNextHandler shows the puzzle as PuzzlePanel; PuzzleLogic closes it as PuzzleUI
+	public const int PuzzleUI = PuzzlePanel;
 	public const int QiYuanBaoGeRewardUI = 3132;
 	public const int QualityPanel = 3134;
 	public const int Recharge = 3135;

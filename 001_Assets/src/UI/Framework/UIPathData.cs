@@ -113,6 +113,8 @@ public class UIPathData
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
 		// 神器（右下角菜单"神器"，230）
 		{ "ArtifactUI", new KeyValuePair<string, UIType>("UI/Artifact/ArtifactUI", UIType.TYPE_POP) },
+		// 答题（服务器的 GC_ShowPuzzleNext 打开）
+		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
