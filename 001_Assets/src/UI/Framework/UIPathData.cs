@@ -134,6 +134,8 @@ public class UIPathData
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
+		// 福利大厅（286）的问卷页（100 + 9）
+		{ 109, new KeyValuePair<string, string>("SurveyPanel", "UI/FuLi/SurveyPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 		// 好友界面（158）的页签 900 + n：1 好友
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
