@@ -66,4 +66,36 @@ public class P7ArtifactTests
 			Close();
 		}
 	}
+
+	[Fact]
+	public void TheSwordSoulLevelsUpAndThenLacksItsItems()
+	{
+		const string Unit = "ArtifactUI/UnitLogic/";
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Artifact/Close/Open/Btn");
+		Assert.NotNull(World.WaitUI(UIInfo.ArtifactUI));
+		try
+		{
+			World.Click("ArtifactUI/Tabs/1");
+			World.Click(Info + "Center/Btn");
+			Assert.Equal("1", World.Label(Unit + "Labels/LevelLabel"));
+			Assert.Equal("2", World.Label(Unit + "Labels/NextLevel"));
+			World.Click(Unit + "Btns/LevelUpButton");
+			Assert.Contains("\"Id\":1", World.Sent("CG_ArtifactLevelUp_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Unit + "Labels/LevelLabel") == "2"));
+
+			// level 2 asks 99 of an item the bag holds 5 of
+			World.Drain();
+			World.Click(Unit + "Btns/LevelUpButton");
+			Assert.True(World.TipShown(11718));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_ArtifactLevelUp_Ask"));
+		}
+		finally
+		{
+			World.Send("GC_ArtifactLevelUp_Ret {\"vUnit\":{\"Id\":1,\"Level\":1}}");
+			UIManager.CloseUI(UIInfo.ArtifactUI);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ArtifactUI) == null));
+		}
+	}
 }

@@ -155,6 +155,9 @@ public partial class GameManager
 	{
 		gameManager = this;
 		m_SoundManager = new SoundManager();
+		// NPC 根节点模板：假模型等由它实例化（一个隐藏的空物体）
+		NpcRootPrefab = new GameObject("NpcRoot");
+		NpcRootPrefab.SetActive(false);
 		// 引擎侧事件与常驻的游戏事件（场景加载完成等）的监听
 		GfxEventHandler.RegistEvent();
 	}
