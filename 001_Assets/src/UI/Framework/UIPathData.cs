@@ -134,6 +134,10 @@ public class UIPathData
 		{ "GuildMain", new KeyValuePair<string, UIType>("UI/Guild/GuildMain", UIType.TYPE_POP) },
 		// 新手引导在剧情层：盖在弹出界面之上，不顶掉它们
 		{ "GuideUI", new KeyValuePair<string, UIType>("UI/GuideUI", UIType.TYPE_STORY) },
+		// 神器（右下角菜单"神器"，230）
+		{ "ArtifactUI", new KeyValuePair<string, UIType>("UI/Artifact/ArtifactUI", UIType.TYPE_POP) },
+		// 答题（服务器的 GC_ShowPuzzleNext 打开）
+		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -154,6 +158,8 @@ public class UIPathData
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
+		// 福利大厅（286）的问卷页（100 + 9）
+		{ 109, new KeyValuePair<string, string>("SurveyPanel", "UI/FuLi/SurveyPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 		// 好友界面（158）的页签 900 + n：1 好友、2 邮件
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
