@@ -14,6 +14,10 @@ namespace Shark
 			{
 				CEventManager.Instance.FireEvent(EEventType.Event_SetOnLineDone);
 			}
+			if (vMsg.m_nIdx == (int)EMissionDataId.EMDI_LastSignInDay)
+			{
+				CEventManager.Instance.FireEvent(EEventType.Event_SetDailyDone);
+			}
 			if (vMsg.m_nIdx == 306)
             {
                 CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint);
