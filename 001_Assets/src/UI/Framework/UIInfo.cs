@@ -793,7 +793,8 @@ public static class UIInfo
 	public const int XianShiQiangGouUI = 489;
 	public const int XYMainPanel = 495;
 	public const int YuanBaoExChangeTip = 496;
-	public const int YunGouJinBiGame = 501;
+	// ShowUI(UIInfo.YunGouJinBiGame): GC_YunGou_Ret_Handler (OptType 0) -> YunGouUILogic, which closes itself as 321: one window
+	public const int YunGouJinBiGame = YunGouUILogic;
 	public const int ZhanBuUI = 504;
 	public const int ZhuanJingFenJieBag = 509;
 	public const int ShouHuCardPanel = 3000;
