@@ -1,0 +1,44 @@
+using Shark;
+using UnityEngine;
+using Xunit;
+
+// 鉴宝阁 (819) from the HUD's top-right activity menu while the server's JianBaoGe activity (2500) runs: the window asks
+// for its data and shows this round's FB_SYHJianBaoGe row (prizes, draws left, the cost of one and ten draws); a draw
+// without the cost item asks to pay YuanBao, its OK sends CG_JianBaoGe_Ask 1 and the server's result counts the draw.
+[Collection("network")]
+public class P6JianBaoGeTests
+{
+	const string Item = "UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/ActivityMenuRoot/MenuRoot/JianBaoGe";
+
+	[Fact]
+	public void TheActivityMenusJianBaoGeDrawsOnce()
+	{
+		World.Enter();
+		World.Send("GC_Sync_MD {\"m_nIdx\":415,\"m_nData\":3}");
+		Assert.True(World.RunUntil(() => World.Find(Item) != null));
+		World.Click(Item);
+		World.WaitUI(UIInfo.JianBaoGePanel);
+		try
+		{
+			Assert.Contains("\"RequestType\":-1", World.Sent("CG_JianBaoGe_Ask"));
+			// 50 draws in the round, 3 made; the big prize and three more in the pool; the cost item missing: its price
+			Assert.Equal("剩余47次必得大奖", World.Label("JianBaoGePanel/Left/Count"));
+			Assert.Equal(3, World.Find("JianBaoGePanel/Right/ScrollView/Grid").transform.childCount);
+			Assert.Equal("鉴宝10次", World.Label("JianBaoGePanel/Ten/Name"));
+			Assert.Equal("20", World.Label("JianBaoGePanel/One/Price/Cost"));
+			Assert.Equal("200", World.Label("JianBaoGePanel/Ten/Price/Cost"));
+
+			World.Click("JianBaoGePanel/One/Btn");
+			World.WaitUI(UIInfo.MessageBox);
+			Assert.Equal("道具不足，是否花费20元宝鉴宝？", World.Label("MessageBox/Content"));
+			World.Click("MessageBox/OKBtn");
+			Assert.Contains("\"RequestType\":1", World.Sent("CG_JianBaoGe_Ask"));
+			Assert.True(World.RunUntil(() => World.Label("JianBaoGePanel/Left/Count") == "剩余46次必得大奖"));
+		}
+		finally
+		{
+			World.Click("JianBaoGePanel/CloseBtn");
+		}
+		Assert.Null(World.UI(UIInfo.JianBaoGePanel));
+	}
+}
