@@ -4,7 +4,8 @@ using Xunit;
 
 // 鉴宝阁 (819) from the HUD's top-right activity menu while the server's JianBaoGe activity (2500) runs: the window asks
 // for its data and shows this round's FB_SYHJianBaoGe row (prizes, draws left, the cost of one and ten draws); a draw
-// without the cost item asks to pay YuanBao, its OK sends CG_JianBaoGe_Ask 1 and the server's result counts the draw.
+// without the cost item asks to pay YuanBao, its OK sends CG_JianBaoGe_Ask 1 and the server's result counts the draw
+// and opens the result window (822) on the items drawn.
 [Collection("network")]
 public class P6JianBaoGeTests
 {
@@ -34,11 +35,20 @@ public class P6JianBaoGeTests
 			World.Click("MessageBox/OKBtn");
 			Assert.Contains("\"RequestType\":1", World.Sent("CG_JianBaoGe_Ask"));
 			Assert.True(World.RunUntil(() => World.Label("JianBaoGePanel/Left/Count") == "剩余46次必得大奖"));
+			// the items drawn in the result window
+			World.WaitUI(UIInfo.JianBaoGeTip);
+			Assert.True(World.RunUntil(() => World.Find("JianBaoGeTip/ScrollView/Grid").transform.childCount == 1));
+			Assert.Equal("鉴宝10次", World.Label("JianBaoGeTip/TenBtn/Name"));
 		}
 		finally
 		{
+			if (World.UI(UIInfo.JianBaoGeTip) != null)
+			{
+				World.Click("JianBaoGeTip/CloseBtn");
+			}
 			World.Click("JianBaoGePanel/CloseBtn");
 		}
 		Assert.Null(World.UI(UIInfo.JianBaoGePanel));
+		Assert.Null(World.UI(UIInfo.JianBaoGeTip));
 	}
 }

@@ -23,7 +23,7 @@ namespace Shark
 		public const int RankingList = 3339; // new UIInfo.RankingList
 		public const int TeamRootUI = 3186; // UIInfo.TeamRootUI
 		public const int UI_ActivityPray = 806; // UIInfo.ActivityPrayPanel
-		public const int UI_JianBaoGe = 819; // UIInfo.JianBaoGePanel
+		public const int UI_JianBaoGe = 822; // UIInfo.JianBaoGeTip (the draw result the handler fires is JianBaoGeTip's)
 		public const int UI_QIYUAN_MISSIONE = 3340; // new UIInfo.TipQiYuanMission
 		public const int UI_QiYuan_ZhanBu = 3341; // new UIInfo.SelectZhanBu
 		public const int UI_TianJiBaoHe_SpecialItemPanel = 3342; // new UIInfo.UI_TianJiBaoHe_SpecialItemPanel

@@ -546,6 +546,8 @@ public static class UIInfo
 	public const int JingPinTeHuiLogic = 815;
 	// CloseUI(819): JianBaoGePanel.cs:361 JianBaoGePanel.OnCloseBtnClick -> JianBaoGePanel
 	public const int JianBaoGePanel = 819;
+	// ShowUI(EUIType.UI_JianBaoGe): GC_JianBaoGe_RetHandler, whose draw result (Event_JianBaoGeResult) JianBaoGeTip shows; CloseUI(822): JianBaoGeTip
+	public const int JianBaoGeTip = 822;
 	// Title(825): HuiJi.cs:87 HuiJiLogic.InitSpr -> HuiJiLogic
 	public const int HUIJIPANEL = 825;
 	// Title(830): ui_MergeConsumeRankTip.cs:49 MergeConsumeRankTip.InitAttribute -> MergeConsumeRankTip
