@@ -138,6 +138,7 @@ public class UIPathData
 		{ 101, new KeyValuePair<string, string>("DailySignPanel", "UI/FuLi/DailySignPanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
+		{ 105, new KeyValuePair<string, string>("CollectLogic", "UI/FuLi/CollectLogic") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 		// 好友界面（158）的页签 900 + n：1 好友
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
