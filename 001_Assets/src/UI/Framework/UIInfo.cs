@@ -548,6 +548,8 @@ public static class UIInfo
 	public const int JingPinTeHuiLogic = 815;
 	// CloseUI(819): JianBaoGePanel.cs:361 JianBaoGePanel.OnCloseBtnClick -> JianBaoGePanel
 	public const int JianBaoGePanel = 819;
+	// ShowUI(EUIType.UI_JianBaoGe): GC_JianBaoGe_RetHandler, whose draw result (Event_JianBaoGeResult) JianBaoGeTip shows; CloseUI(822): JianBaoGeTip
+	public const int JianBaoGeTip = 822;
 	// Title(825): HuiJi.cs:87 HuiJiLogic.InitSpr -> HuiJiLogic
 	public const int HUIJIPANEL = 825;
 	// Title(830): ui_MergeConsumeRankTip.cs:49 MergeConsumeRankTip.InitAttribute -> MergeConsumeRankTip
@@ -795,7 +797,8 @@ public static class UIInfo
 	public const int XianShiQiangGouUI = 489;
 	public const int XYMainPanel = 495;
 	public const int YuanBaoExChangeTip = 496;
-	public const int YunGouJinBiGame = 501;
+	// ShowUI(UIInfo.YunGouJinBiGame): GC_YunGou_Ret_Handler (OptType 0) -> YunGouUILogic, which closes itself as 321: one window
+	public const int YunGouJinBiGame = YunGouUILogic;
 	public const int ZhanBuUI = 504;
 	public const int ZhuanJingFenJieBag = 509;
 	public const int ShouHuCardPanel = 3000;

@@ -156,10 +156,12 @@ public class UIPathData
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
+		{ 101, new KeyValuePair<string, string>("DailySignPanel", "UI/FuLi/DailySignPanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
 		// 福利大厅（286）的问卷页（100 + 9）
 		{ 109, new KeyValuePair<string, string>("SurveyPanel", "UI/FuLi/SurveyPanel") },
+		{ 105, new KeyValuePair<string, string>("CollectLogic", "UI/FuLi/CollectLogic") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 		// 好友界面（158）的页签 900 + n：1 好友、2 邮件
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
