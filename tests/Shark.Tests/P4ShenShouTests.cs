@@ -13,6 +13,8 @@ public class P4ShenShouTests
 		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
 		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/ShenShou/Close/Open/Btn");
 		World.WaitUI(UIInfo.ShenShouUIRoot);
+		// with strengthen material in the bag the window opens on its strengthen tab: the beast tab is the first
+		World.Find("ShenShouUIRoot/Tabs/Grid").transform.GetChild(0).gameObject.SendMessage("OnClick", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		Assert.True(World.RunUntil(() => World.Find(Tab + "Left/ScrollView/Grid/2") != null));
 	}
 

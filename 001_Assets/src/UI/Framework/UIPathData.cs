@@ -150,6 +150,7 @@ public class UIPathData
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
+		{ 2902, new KeyValuePair<string, string>("ShenShouEquipUILogic", "UI/ShenShou/ShenShouEquipUILogic") },
 		// 好友界面（158）的页签 900 + n：1 好友、2 邮件
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
 		// 天梯（347）的页签 6201 + n：0 匹配
