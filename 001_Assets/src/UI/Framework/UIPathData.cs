@@ -151,6 +151,7 @@ public class UIPathData
 		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 		{ 2902, new KeyValuePair<string, string>("ShenShouEquipUILogic", "UI/ShenShou/ShenShouEquipUILogic") },
+		{ 2903, new KeyValuePair<string, string>("ShenShouHuangXiLogic", "UI/ShenShou/ShenShouHuangXiLogic") },
 		// 好友界面（158）的页签 900 + n：1 好友、2 邮件
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
 		// 天梯（347）的页签 6201 + n：0 匹配
