@@ -163,6 +163,8 @@ public class UIPathData
 		{ 109, new KeyValuePair<string, string>("SurveyPanel", "UI/FuLi/SurveyPanel") },
 		{ 105, new KeyValuePair<string, string>("CollectLogic", "UI/FuLi/CollectLogic") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
+		{ 2902, new KeyValuePair<string, string>("ShenShouEquipUILogic", "UI/ShenShou/ShenShouEquipUILogic") },
+		{ 2903, new KeyValuePair<string, string>("ShenShouHuangXiLogic", "UI/ShenShou/ShenShouHuangXiLogic") },
 		// 好友界面（158）的页签 900 + n：1 好友、2 邮件
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
 		// 天梯（347）的页签 6201 + n：0 匹配
