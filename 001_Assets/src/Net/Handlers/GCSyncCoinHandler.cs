@@ -13,6 +13,7 @@ public class GCSyncCoinHandler
 		}
 		PlayerData pool = GameManager.gameManager.PlayerDataPool;
 		pool.Money.SetMoney(0, (int)vMsg.m_Money);
+		pool.Money.SetMoney(MONEYTYPE.MONEY_COIN, (int)vMsg.m_Money);
 		pool.Money.SetMoney(1, vMsg.m_YuanBao);
 		pool.Money.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, vMsg.m_YuanBao);
 		pool.Money.SetMoney(2, (int)vMsg.m_BindMoney);

@@ -1,10 +1,10 @@
 // EPwdWindType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Sent as CG_Level2PwdShow.type: each member carries ELevel2PwdUnLockType's number for the same request.
 
 namespace Shark
 {
 	public enum EPwdWindType
 	{
-		PwdWindType_XF_VIP = 0,
+		PwdWindType_XF_VIP = 19,
 	}
 }

@@ -1,11 +1,11 @@
 // OperLevel2Pwd: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Sent as CG_Level2PwdShow.type: each member carries ELevel2PwdUnLockType's number for the same request.
 
 namespace Shark
 {
 	public enum OperLevel2Pwd
 	{
-		DEL_BAG = 0,
-		SAIL_ITEM = 1,
+		DEL_BAG = 1,
+		SAIL_ITEM = 5,
 	}
 }

@@ -1,10 +1,10 @@
 // EntryLevel2Type: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Sent as CG_Level2PwdShow.type: each member carries ELevel2PwdUnLockType's number for the same request.
 
 namespace GameCmd
 {
 	public enum EntryLevel2Type
 	{
-		XingYun = 0,
+		XingYun = 23,
 	}
 }

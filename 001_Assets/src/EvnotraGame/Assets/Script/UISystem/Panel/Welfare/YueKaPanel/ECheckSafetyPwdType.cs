@@ -1,10 +1,10 @@
 // ECheckSafetyPwdType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Sent as CG_Level2PwdShow.type: each member carries ELevel2PwdUnLockType's number for the same request.
 
 namespace Shark
 {
 	public enum ECheckSafetyPwdType
 	{
-		Activate_Yue_Ka = 0,
+		Activate_Yue_Ka = 25,
 	}
 }

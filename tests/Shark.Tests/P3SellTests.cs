@@ -1,0 +1,42 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The bag's sale: an item tip's 出售 asks the server whether a second password guards the sale (CG_Level2PwdShow,
+// type 5 = ELevel2PwdUnLockType.UI_Sell); the answer (show 0) goes on: a stack opens the count window on its sell
+// page, whose OK sells (CG_ShopSell_Ask); the server takes the stack out and syncs the coin.
+[Collection("network")]
+public class P3SellTests
+{
+	[Fact]
+	public void TheTipsSellButtonSellsTheIronOre()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		try
+		{
+			UIItemCtrl cell = World.Find("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table")
+				.GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 3000008);
+			cell.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			GameObject tip = World.WaitUI(UIInfo.CommonItemTipsUI);
+			tip.GetComponentsInChildren<TipsBtnItem>().First(b => b.GetComponentInChildren<UILabel>().text == "出售")
+				.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			string ask = World.Sent("CG_Level2PwdShow");
+			Assert.Contains("\"type\":5", ask);
+			Assert.Contains("3000008", ask);
+			GameObject pop = World.WaitUI(UIInfo.PopBatchUsed);
+			Assert.Equal("4", World.Label(pop, "Num/Label"));
+			World.Click(pop, "OkBtn");
+			Assert.Contains("\"ItemNums\":[4]", World.Sent("CG_ShopSell_Ask"));
+			Assert.True(World.RunUntil(() => pool.BackPack.GetItemByGuid(3000008) == null));
+			Assert.True(World.RunUntil(() => pool.Money.GetMoney_Money() == 20));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.PopBatchUsed);
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
+}
