@@ -976,7 +976,8 @@ public static class UIInfo
 	public const int StarSoulUI = StarSoulMainUI;
 	public const int StepRewardActivityShowUI = 3177;
 	public const int StockCharacteristics = 3178;
-	public const int StorageMainUI = 3179;
+	// TipsBtnItem (Tips_new) finds, shows and closes the bag window (UIBagCtrl) under this name
+	public const int StorageMainUI = BAG;
 	public const int StoryTalkAutoBattleInfo = 3180;
 	public const int SuitCollectUI = 3181;
 	public const int SystemSettingUI = 3182;

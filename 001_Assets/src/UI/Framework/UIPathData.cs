@@ -144,6 +144,8 @@ public class UIPathData
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
 		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		{ 1706, new KeyValuePair<string, string>("EquipGhostUILogic", "UI/Equip/EquipGhostUILogic") },
+		// 背包的装备分解框（UIInfo.EQUIPDECOMPOSEPANEL）
+		{ 3040, new KeyValuePair<string, string>("EquipDecomposePanel", "UI/Bag/EquipDecomposePanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
