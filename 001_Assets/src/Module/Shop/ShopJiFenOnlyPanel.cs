@@ -90,7 +90,7 @@ public class ShopJiFenOnlyPanel : ComponentBase
         CEventManager.Instance.RegisterEvent<bool, int, int, int>(EEventType.Event_ShopBuy, ShowBoughtItem);
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ChangeShopMoney, SetBuyMoneyLabelByType);
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ShopRefresh, ShowRefreshResult);
-        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ExShopOpenTab, OnExShopOpen);
+        CEventManager.Instance.RegisterEvent<int, int>(EEventType.Event_ExShopOpenTab, OnExShopOpen);
 
         CEventManager.Instance.RegisterEvent<int, EKeyBoardType>(EEventType.Event_GetKeyBoardNum, GetBuyKeyBoardNum);
         CEventManager.Instance.RegisterEvent<EKeyBoardType>(EEventType.Event_GetKeyBoardBack, BuyKeyBoardBack);
@@ -103,7 +103,7 @@ public class ShopJiFenOnlyPanel : ComponentBase
         CEventManager.Instance.UnRegisterEvent<bool, int, int, int>(EEventType.Event_ShopBuy, ShowBoughtItem);
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ChangeShopMoney, SetBuyMoneyLabelByType);
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ShopRefresh, ShowRefreshResult);
-        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ExShopOpenTab, OnExShopOpen);
+        CEventManager.Instance.UnRegisterEvent<int, int>(EEventType.Event_ExShopOpenTab, OnExShopOpen);
 
         CEventManager.Instance.UnRegisterEvent<int, EKeyBoardType>(EEventType.Event_GetKeyBoardNum, GetBuyKeyBoardNum);
         CEventManager.Instance.UnRegisterEvent<EKeyBoardType>(EEventType.Event_GetKeyBoardBack, BuyKeyBoardBack);
@@ -218,7 +218,7 @@ public class ShopJiFenOnlyPanel : ComponentBase
             ExHaveStart = true;
         }
     }
-    void OnExShopOpen(int mshopBaseId)
+    void OnExShopOpen(int shopClass, int mshopBaseId)
     {
         if (mshopBaseId != 6)
         {

@@ -963,7 +963,7 @@ public static class UIInfo
 	public const int ShilnUnlock2 = 3163;
 	public const int SHOP_TIP_SELLITEM = 3164;
 	public const int ShopPanel = 3165;
-	public const int ShopTypeCountPanel = 3166;
+	public const int ShopTypeCountPanel = ExchangeShopUI; // ShopJiFenOnlyPanel.Close: the shop opened as 18
 	public const int ShopUI = 3167;
 	public const int SkyBookEquipCmpPanel = 3168;
 	public const int SkyBookEquipListPanel = 3169;

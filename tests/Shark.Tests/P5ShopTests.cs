@@ -1,0 +1,54 @@
+using Shark;
+using Xunit;
+
+// Shops: the ShenYu window's shop button opens the exchange shop (18, ShopJiFenOnlyPanel) on its ShenYu page (type
+// 105), which asks CG_RequestShopGoods: the server's goods listed, the first selected with its text; the buy button
+// sends CG_ShopBuy_Ask and the answer shows tip 3117; a good dearer than the role's points shows tip 2003103.
+[Collection("network")]
+public class P5ShopTests
+{
+	const string Shop = "ExchangeShopUI/";
+	const string Goods = Shop + "Middle/ScrollView/Grid/";
+
+	[Fact]
+	public void TheShenYuShopListsItsGoodsBuysOneAndTellsOfTooFewPoints()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/ShenYu");
+		World.WaitUI(UIInfo.ShenYuUILogic);
+		// the role's arena points (this server has no message for them)
+		GameManager.gameManager.PlayerDataPool.Money.SetMoney(MONEYTYPE.MONEYTYPE_ARENA, 500);
+		try
+		{
+			World.Drain();
+			World.Click("ShenYuUILogic/MainPanel/ShenYuMainPanel/StoreBtn");
+			World.WaitUI(UIInfo.ExchangeShopUI);
+			Assert.Equal("CG_RequestShopGoods {\"ShopId\":105}", World.Sent("CG_RequestShopGoods"));
+			Assert.True(World.RunUntil(() => World.Find(Goods + "105000002") != null));
+			Assert.Equal("神域商店", World.Label(Shop + "Left/ScrollView/Grid/105/Hover/LabelType"));
+			Assert.Equal("强化石", World.Label(Goods + "105000001/LabelName"));
+			Assert.Equal("1000", World.Label(Goods + "105000002/LabelMoney"));
+			Assert.Equal("5", World.Label(Goods + "105000002/LimitCount"));
+			Assert.Equal("强化装备所需的材料。", World.Label(Shop + "Right/ShopBuy/Item/LabelDescribe/LabelDescribe"));
+
+			World.Click(Shop + "Right/BuyBtn");
+			Assert.Equal("CG_ShopBuy_Ask {\"shopItemId\":105000001,\"shopItemNum\":1}", World.Sent("CG_ShopBuy_Ask"));
+			Assert.True(World.RunUntil(() => World.TipShown(3117)));
+
+			World.Click(Goods + "105000002");
+			Assert.Equal("金创药", World.Label(Shop + "Right/ShopBuy/Item/LabelName"));
+			World.Drain();
+			World.Click(Shop + "Right/BuyBtn");
+			Assert.True(World.TipShown(2003103, "竞技积分"));
+			Assert.DoesNotContain(World.SentDuring(0.5), line => line.StartsWith("CG_ShopBuy_Ask"));
+		}
+		finally
+		{
+			GameManager.gameManager.PlayerDataPool.Money.SetMoney(MONEYTYPE.MONEYTYPE_ARENA, 0);
+			if (World.UI(UIInfo.ExchangeShopUI) != null) World.Click(Shop + "CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ExchangeShopUI) == null));
+			if (World.UI(UIInfo.ShenYuUILogic) != null) World.Click("ShenYuUILogic/UICommonTitle/Close");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ShenYuUILogic) == null));
+		}
+	}
+}
