@@ -75,4 +75,33 @@ public class P1SdkTests
 			UIManager.CloseUI(UIInfo.QQDaWanKaUI);
 		}
 	}
+	// The channel and push SDKs' stand-ins (ChanConnector, PushNotificationConnector) log each call: logging in and
+	// entering the world makes the login, role and push-registration calls in the player's order.
+	[Fact]
+	public void LoggingInAndEnteringTheWorldMakesTheSdkCallsOnTheWay()
+	{
+		World.Enter();
+		List<string> calls = new List<string>();
+		Application.LogCallback keep = (text, stack, type) => { if (!text.Contains("CustomizedEvent")) calls.Add(text); };
+		Application.logMessageReceived += keep;
+		try
+		{
+			GameManager.gameManager.BackToLogin();
+			World.Enter();
+		}
+		finally
+		{
+			Application.logMessageReceived -= keep;
+		}
+		string[] way = { "[ChanConnector] onLoginSuccess(", "[ChanConnector] GameServerLoggedin(succ)",
+			"[ChanConnector] RoleLoginRequested(100001, 1)", "[PushNotificationConnector] requestRegistrationID(",
+			"[ChanConnector] SetUserId(100001)", "[ChanConnector] setAccountInfo(", "[ChanConnector] RoleLoggedin(succ)",
+			"[PushNotificationConnector] SetTags(4, 9)" };
+		int at = 0;
+		foreach (string call in way)
+		{
+			at = calls.FindIndex(at, c => c.StartsWith(call));
+			Assert.True(at >= 0, call);
+		}
+	}
 }

@@ -62,8 +62,8 @@ namespace Shark
 		public const int UI_NpcDialogRight = 2029;
 		public const int UI_NPCSelectMode = UIInfo.PkModeChangeUI; // PvpModelUILogic's chooser: PkModeChangeUI closes 295
 		public const int UI_NpcTalk = 2031;
-		public const int UI_PlayerTab_CreateRole = 2032;
-		public const int UI_PlayerTab_SelectRole = 2033;
+		public const int UI_PlayerTab_CreateRole = UIInfo.KneadFaceUI; // the in-game face window (KneadFaceUILogic), opened as 468
+		public const int UI_PlayerTab_SelectRole = UIInfo.TipKneadfaceItem; // its confirm (TipKneadfaceItem), closed as 493
 		public const int UI_ProgressBar = 2034;
 		public const int UI_QiangHuaShouHu = 2035;
 		public const int UI_RenewShouHu_Ask = 2036;
