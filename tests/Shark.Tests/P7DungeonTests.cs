@@ -1,3 +1,4 @@
+using System.Linq;
 using Shark;
 using UnityEngine;
 using Xunit;
@@ -5,13 +6,14 @@ using Xunit;
 // Dungeons: the activity hall's copy scene 唤神成长坪 (FB_ActivityBase 1009, FB_CopySceneLimit 702) has a copy-scene button
 // that opens the entry window (314) on its exp page: time, tries, level, description; its challenge sends
 // CG_RequestGoToCopyScene and the server moves the role into a copy scene. With today's tries used the challenge
-// shows its tip (24022) and sends nothing.
+// shows its tip (24022) and sends nothing. 杀狸除煞 (1017, copy scene 704) opens the entry on its page (LiTian); its mop-up (扫荡)
+// opens the confirm (225), whose OK sends CG_MopUpCopyScene_Ask; the reply opens MopUpUI with the rewards. Never cleared: a tip.
 [Collection("network")]
 public class P7DungeonTests
 {
 	const string Page = "CopySceneEnterControlLogic/Exp/";
 
-	static void OpenEntry()
+	static void OpenEntry(string name = "唤神成长坪", string page = Page)
 	{
 		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
 		World.WaitUI(UIInfo.ActivityUI);
@@ -20,13 +22,13 @@ public class P7DungeonTests
 		Transform items = World.Find("ActivityUI/ActivityUILogic/ItemScrollView/Grid").transform;
 		for (int i = 0; i < items.childCount; i++)
 		{
-			if (World.Label(items.GetChild(i).gameObject, "Name") == "唤神成长坪")
+			if (World.Label(items.GetChild(i).gameObject, "Name") == name)
 			{
 				World.Click(items.GetChild(i).gameObject, "CopySceneBtn");
 			}
 		}
 		World.WaitUI(UIInfo.CopySceneEnterControlLogic);
-		Assert.True(World.RunUntil(() => World.Find(Page + "Btn3") != null));
+		Assert.True(World.RunUntil(() => World.Find(page + "Btn3") != null));
 	}
 
 	[Fact]
@@ -74,6 +76,52 @@ public class P7DungeonTests
 		finally
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":204,\"m_nData\":0}");
+			World.Enter();
+		}
+	}
+
+	[Fact]
+	public void TheMopUpConfirmSendsItsAskAndTheReplyShowsTheRewards()
+	{
+		World.Enter();
+		OpenEntry("杀狸除煞", "CopySceneEnterControlLogic/LiTian/");
+		try
+		{
+			Assert.Equal("扫荡", World.Label("CopySceneEnterControlLogic/LiTian/Btn2/Label"));
+			World.Click("CopySceneEnterControlLogic/LiTian/Btn2");
+			World.WaitUI(UIInfo.TipMopUpLogic);
+			World.Drain();
+			World.Click("TipMopUpLogic/OKBtn");
+			Assert.Contains("\"CopySceneId\":704", World.Sent("CG_MopUpCopyScene_Ask"));
+			World.WaitUI(UIInfo.MopUpUI);
+			Transform grid = World.Find("MopUpUI/Reward/ScrollView/Grid").transform;
+			Assert.Equal(2, Enumerable.Range(0, grid.childCount).Count(i => grid.GetChild(i).gameObject.activeSelf));
+			Assert.Equal("强化石", World.Label(grid.GetChild(0).gameObject, "Name"));
+			Assert.Equal("[FBFFFF]5[-]", World.Label(grid.GetChild(1).gameObject, "Count"));
+			Assert.Equal(Utils.GetExpString(120000), World.Label("MopUpUI/Exp"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.MopUpUI);
+			World.Enter();
+		}
+	}
+
+	[Fact]
+	public void NeverClearedTheMopUpShowsItsTip()
+	{
+		World.Enter();
+		World.Send("GC_Sync_MD {\"m_nIdx\":205,\"m_nData\":0}");
+		try
+		{
+			OpenEntry("杀狸除煞", "CopySceneEnterControlLogic/LiTian/");
+			World.Click("CopySceneEnterControlLogic/LiTian/Btn2");
+			Assert.True(World.TipShown(2003272));
+			Assert.Null(World.UI(UIInfo.TipMopUpLogic));
+		}
+		finally
+		{
+			World.Send("GC_Sync_MD {\"m_nIdx\":205,\"m_nData\":26010101}");
 			World.Enter();
 		}
 	}

@@ -116,6 +116,9 @@ public class UIPathData
 		{ "WorldBoss", new KeyValuePair<string, UIType>("UI/WorldBoss/WorldBoss", UIType.TYPE_POP) },
 		// 副本进入界面（活动大厅副本的“副本”按钮，314）
 		{ "CopySceneEnterControlLogic", new KeyValuePair<string, UIType>("UI/Dungeon/CopySceneEnterControlLogic", UIType.TYPE_POP) },
+		// 扫荡确认（副本进入界面的“扫荡”，225）与扫荡结果（GC_MopUpCopyScene_Ret，MopUpUI）
+		{ "TipMopUpLogic", new KeyValuePair<string, UIType>("UI/Dungeon/TipMopUpLogic", UIType.TYPE_TIP) },
+		{ "MopUpUI", new KeyValuePair<string, UIType>("UI/Dungeon/MopUpUI", UIType.TYPE_POP) },
 		// 天梯（活动大厅“天梯”，347）
 		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
 		// 跨服（右上角菜单"跨服"，385）

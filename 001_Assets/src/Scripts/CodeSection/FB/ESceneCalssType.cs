@@ -5,6 +5,6 @@ namespace Shark
 {
 	public enum ESceneCalssType
 	{
-		Activity = 0,
+		Activity = 2, // EnterModelPanelLogic.JugleGotoCopyScene tells an activity scene (tip 24021) by FB_SceneClass.Type 2
 	}
 }

@@ -11,7 +11,7 @@ namespace Shark
             if (vMsg == null) return;
             CEventManager.Instance.FireEvent(EEventType.Event_UpdateAfterBuyCopySceneCount);
             UIManager.ShowUI(
-                    UIConfig.Find,
+                    UIInfo.MopUpUI,
                     (bSync, vParams) =>
                     {
                         CEventManager.Instance.FireEvent(EEventType.Event_InitAfterMopUpUI, vMsg);
