@@ -38,4 +38,37 @@ public class P3RefineTests
 			UIManager.CloseUI(UIInfo.TattooPanel);
 		}
 	}
+
+	// The ZhuHun tab (铸魂, EquipZhuHunUILogic, sub-panel 1707): the worn helmet and cloth (FB_EquipPartZhuHun levels from
+	// the base data); no ZhuHun attribute yet, the total-attribute button's tip; ZhuHun sends CG_EquipPartZhuHun_Ask and
+	// the answer shows the helmet at level 1.
+	[Fact]
+	public void TheZhuHunTabRaisesTheHelmetAfterTheEmptyTotalsTip()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Equip/Close/Open/Btn");
+		World.WaitUI(UIInfo.TattooPanel);
+		try
+		{
+			World.Find("TattooPanel/Tabs/Grid").transform.GetChild(6).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			const string Page = "TattooPanel/PanelContainer/EquipZhuHunUILogic";
+			Assert.True(World.RunUntil(() => World.Find(Page) != null));
+			Assert.Equal("铁盔", World.Label(Page + "/Left/ScrollView/Grid/3/Name"));
+			Assert.Equal("布衣", World.Label(Page + "/Left/ScrollView/Grid/1/Name"));
+			World.Click(Page + "/LookAllBtn");
+			Assert.True(World.TipShown(2071022));
+
+			World.Click(Page + "/Left/ScrollView/Grid/3");
+			Assert.Equal("0", World.Label(Page + "/AttrPanel/Low/Level/Cur"));
+			World.Click(Page + "/ZhuHunBtn");
+			Assert.Contains("\"EquipPartid\":3", World.Sent("CG_EquipPartZhuHun_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Page + "/AttrPanel/Low/Level/Cur") == "1"));
+			Assert.Equal("40", World.Label(Page + "/AttrPanel/Low/Attr/Cur"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TattooPanel);
+		}
+	}
 }

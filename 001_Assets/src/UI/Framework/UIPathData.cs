@@ -153,6 +153,7 @@ public class UIPathData
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
 		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		{ 1706, new KeyValuePair<string, string>("EquipGhostUILogic", "UI/Equip/EquipGhostUILogic") },
+		{ 1707, new KeyValuePair<string, string>("EquipZhuHunUILogic", "UI/Equip/EquipZhuHunUILogic") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
