@@ -71,4 +71,44 @@ public class P3RefineTests
 			UIManager.CloseUI(UIInfo.TattooPanel);
 		}
 	}
+
+	// The fusion tab (融合, EquipFusionUILogic, sub-panel 1703): the worn pieces, the helmet chosen (its material in the
+	// bag, FB_EquipFusionAttr); fusing sends CG_EquipFusion and the answer counts it in the suit; the cloth's material short, the tip.
+	[Fact]
+	public void TheFusionTabFusesTheHelmetAndLacksTheClothsMaterial()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Equip/Close/Open/Btn");
+		World.WaitUI(UIInfo.TattooPanel);
+		try
+		{
+			World.Find("TattooPanel/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			const string Page = "TattooPanel/PanelContainer/EquipFusionUILogic";
+			Assert.True(World.RunUntil(() => World.Find(Page) != null));
+			Transform grid = World.Find(Page + "/Left/Grid").transform;
+			Assert.True(grid.childCount >= 3);
+			Assert.Equal("蓝玉套装", World.Label(Page + "/Right/SuitName"));
+			Assert.Equal("(0/10)", World.Label(Page + "/Right/SuitCount"));
+			World.Click(Page + "/ActiveBtn");
+			string ask = World.Sent("CG_EquipFusion");
+			Assert.Contains("\"FustionIndex\":3", ask);
+			Assert.True(World.RunUntil(() => World.Label(Page + "/Right/SuitCount") == "(1/10)"));
+
+			for (int i = 0; i < grid.childCount; i++)
+			{
+				if (World.Label(grid.GetChild(i).gameObject, "Name") == "布衣")
+				{
+					grid.GetChild(i).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				}
+			}
+			World.RunFrames(2);
+			World.Click(Page + "/ActiveBtn");
+			Assert.True(World.TipShown(30003015));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TattooPanel);
+		}
+	}
 }

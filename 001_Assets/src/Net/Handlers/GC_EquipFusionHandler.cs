@@ -25,7 +25,7 @@ public class GC_EquipFusionHandler
 		{
 			list.Add(vMsg.EquipFusionData);
 		}
-		CEventManager.Instance.FireEvent(EEventType.Event_EquipFusionLeftSelect, vMsg.EquipFusionData.FustionBaseId);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateFusionData);
 		CEventManager.Instance.FireEvent(EEventType.Event_CheckEquipFusionRedPoint);
 	}
 }

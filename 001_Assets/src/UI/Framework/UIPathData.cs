@@ -152,6 +152,7 @@ public class UIPathData
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
 		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
+		{ 1703, new KeyValuePair<string, string>("EquipFusionUILogic", "UI/Equip/EquipFusionUILogic") },
 		{ 1706, new KeyValuePair<string, string>("EquipGhostUILogic", "UI/Equip/EquipGhostUILogic") },
 		{ 1707, new KeyValuePair<string, string>("EquipZhuHunUILogic", "UI/Equip/EquipZhuHunUILogic") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
