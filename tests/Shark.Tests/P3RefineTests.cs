@@ -38,4 +38,77 @@ public class P3RefineTests
 			UIManager.CloseUI(UIInfo.TattooPanel);
 		}
 	}
+
+	// The ZhuHun tab (铸魂, EquipZhuHunUILogic, sub-panel 1707): the worn helmet and cloth (FB_EquipPartZhuHun levels from
+	// the base data); no ZhuHun attribute yet, the total-attribute button's tip; ZhuHun sends CG_EquipPartZhuHun_Ask and
+	// the answer shows the helmet at level 1.
+	[Fact]
+	public void TheZhuHunTabRaisesTheHelmetAfterTheEmptyTotalsTip()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Equip/Close/Open/Btn");
+		World.WaitUI(UIInfo.TattooPanel);
+		try
+		{
+			World.Find("TattooPanel/Tabs/Grid").transform.GetChild(6).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			const string Page = "TattooPanel/PanelContainer/EquipZhuHunUILogic";
+			Assert.True(World.RunUntil(() => World.Find(Page) != null));
+			Assert.Equal("铁盔", World.Label(Page + "/Left/ScrollView/Grid/3/Name"));
+			Assert.Equal("布衣", World.Label(Page + "/Left/ScrollView/Grid/1/Name"));
+			World.Click(Page + "/LookAllBtn");
+			Assert.True(World.TipShown(2071022));
+
+			World.Click(Page + "/Left/ScrollView/Grid/3");
+			Assert.Equal("0", World.Label(Page + "/AttrPanel/Low/Level/Cur"));
+			World.Click(Page + "/ZhuHunBtn");
+			Assert.Contains("\"EquipPartid\":3", World.Sent("CG_EquipPartZhuHun_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Page + "/AttrPanel/Low/Level/Cur") == "1"));
+			Assert.Equal("40", World.Label(Page + "/AttrPanel/Low/Attr/Cur"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TattooPanel);
+		}
+	}
+
+	// The fusion tab (融合, EquipFusionUILogic, sub-panel 1703): the worn pieces, the helmet chosen (its material in the
+	// bag, FB_EquipFusionAttr); fusing sends CG_EquipFusion and the answer counts it in the suit; the cloth's material short, the tip.
+	[Fact]
+	public void TheFusionTabFusesTheHelmetAndLacksTheClothsMaterial()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Equip/Close/Open/Btn");
+		World.WaitUI(UIInfo.TattooPanel);
+		try
+		{
+			World.Find("TattooPanel/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			const string Page = "TattooPanel/PanelContainer/EquipFusionUILogic";
+			Assert.True(World.RunUntil(() => World.Find(Page) != null));
+			Transform grid = World.Find(Page + "/Left/Grid").transform;
+			Assert.True(grid.childCount >= 3);
+			Assert.Equal("蓝玉套装", World.Label(Page + "/Right/SuitName"));
+			Assert.Equal("(0/10)", World.Label(Page + "/Right/SuitCount"));
+			World.Click(Page + "/ActiveBtn");
+			string ask = World.Sent("CG_EquipFusion");
+			Assert.Contains("\"FustionIndex\":3", ask);
+			Assert.True(World.RunUntil(() => World.Label(Page + "/Right/SuitCount") == "(1/10)"));
+
+			for (int i = 0; i < grid.childCount; i++)
+			{
+				if (World.Label(grid.GetChild(i).gameObject, "Name") == "布衣")
+				{
+					grid.GetChild(i).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				}
+			}
+			World.RunFrames(2);
+			World.Click(Page + "/ActiveBtn");
+			Assert.True(World.TipShown(30003015));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TattooPanel);
+		}
+	}
 }
