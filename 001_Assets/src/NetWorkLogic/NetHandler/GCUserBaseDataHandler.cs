@@ -128,6 +128,11 @@ namespace Shark
 			{
 				pool.ShenWangDianData.UpdateData(data.Dreamland);
 			}
+			// the artifacts owned and the ones carried (the artifact window reads them)
+			if (data.ArtifactDataSpecified)
+			{
+				pool.ArtifactData.Init(data.ArtifactData);
+			}
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);

@@ -548,6 +548,8 @@ public static class UIInfo
 	public const int JingPinTeHuiLogic = 815;
 	// CloseUI(819): JianBaoGePanel.cs:361 JianBaoGePanel.OnCloseBtnClick -> JianBaoGePanel
 	public const int JianBaoGePanel = 819;
+	// ShowUI(EUIType.UI_JianBaoGe): GC_JianBaoGe_RetHandler, whose draw result (Event_JianBaoGeResult) JianBaoGeTip shows; CloseUI(822): JianBaoGeTip
+	public const int JianBaoGeTip = 822;
 	// Title(825): HuiJi.cs:87 HuiJiLogic.InitSpr -> HuiJiLogic
 	public const int HUIJIPANEL = 825;
 	// Title(830): ui_MergeConsumeRankTip.cs:49 MergeConsumeRankTip.InitAttribute -> MergeConsumeRankTip
@@ -795,7 +797,8 @@ public static class UIInfo
 	public const int XianShiQiangGouUI = 489;
 	public const int XYMainPanel = 495;
 	public const int YuanBaoExChangeTip = 496;
-	public const int YunGouJinBiGame = 501;
+	// ShowUI(UIInfo.YunGouJinBiGame): GC_YunGou_Ret_Handler (OptType 0) -> YunGouUILogic, which closes itself as 321: one window
+	public const int YunGouJinBiGame = YunGouUILogic;
 	public const int ZhanBuUI = 504;
 	public const int ZhuanJingFenJieBag = 509;
 	public const int ShouHuCardPanel = 3000;
@@ -927,7 +930,8 @@ public static class UIInfo
 	public const int PreDestinyGetArea = 3127;
 	public const int PromptBuyCountUI = 3128;
 	public const int PuzzlePanel = 3129;
-	public const int PuzzleUI = 3130;
+	// GC_ShowPuzzleNextHandler shows the puzzle as PuzzlePanel; PuzzleLogic closes it as PuzzleUI
+	public const int PuzzleUI = PuzzlePanel;
 	public const int QiYuanBaoGeRewardUI = 3132;
 	public const int QualityPanel = 3134;
 	public const int Recharge = 3135;
@@ -963,7 +967,7 @@ public static class UIInfo
 	public const int ShilnUnlock2 = 3163;
 	public const int SHOP_TIP_SELLITEM = 3164;
 	public const int ShopPanel = 3165;
-	public const int ShopTypeCountPanel = 3166;
+	public const int ShopTypeCountPanel = ExchangeShopUI; // ShopJiFenOnlyPanel.Close: the shop opened as 18
 	public const int ShopUI = 3167;
 	public const int SkyBookEquipCmpPanel = 3168;
 	public const int SkyBookEquipListPanel = 3169;
@@ -976,7 +980,8 @@ public static class UIInfo
 	public const int StarSoulUI = StarSoulMainUI;
 	public const int StepRewardActivityShowUI = 3177;
 	public const int StockCharacteristics = 3178;
-	public const int StorageMainUI = 3179;
+	// TipsBtnItem (Tips_new) finds, shows and closes the bag window (UIBagCtrl) under this name
+	public const int StorageMainUI = BAG;
 	public const int StoryTalkAutoBattleInfo = 3180;
 	public const int SuitCollectUI = 3181;
 	public const int SystemSettingUI = 3182;

@@ -134,6 +134,10 @@ public class UIPathData
 		{ "GuildMain", new KeyValuePair<string, UIType>("UI/Guild/GuildMain", UIType.TYPE_POP) },
 		// 新手引导在剧情层：盖在弹出界面之上，不顶掉它们
 		{ "GuideUI", new KeyValuePair<string, UIType>("UI/GuideUI", UIType.TYPE_STORY) },
+		// 神器（右下角菜单"神器"，230）
+		{ "ArtifactUI", new KeyValuePair<string, UIType>("UI/Artifact/ArtifactUI", UIType.TYPE_POP) },
+		// 答题（服务器的 GC_ShowPuzzleNext 打开）
+		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -149,12 +153,20 @@ public class UIPathData
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
 		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		{ 1706, new KeyValuePair<string, string>("EquipGhostUILogic", "UI/Equip/EquipGhostUILogic") },
+		// 背包的装备分解框（UIInfo.EQUIPDECOMPOSEPANEL）
+		{ 3040, new KeyValuePair<string, string>("EquipDecomposePanel", "UI/Bag/EquipDecomposePanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
+		{ 101, new KeyValuePair<string, string>("DailySignPanel", "UI/FuLi/DailySignPanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
+		// 福利大厅（286）的问卷页（100 + 9）
+		{ 109, new KeyValuePair<string, string>("SurveyPanel", "UI/FuLi/SurveyPanel") },
+		{ 105, new KeyValuePair<string, string>("CollectLogic", "UI/FuLi/CollectLogic") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
+		{ 2902, new KeyValuePair<string, string>("ShenShouEquipUILogic", "UI/ShenShou/ShenShouEquipUILogic") },
+		{ 2903, new KeyValuePair<string, string>("ShenShouHuangXiLogic", "UI/ShenShou/ShenShouHuangXiLogic") },
 		// 好友界面（158）的页签 900 + n：1 好友、2 邮件
 		{ 901, new KeyValuePair<string, string>("FriendPage", "UI/Friend/FriendPage") },
 		// 天梯（347）的页签 6201 + n：0 匹配
