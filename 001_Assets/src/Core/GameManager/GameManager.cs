@@ -177,8 +177,6 @@ public partial class GameManager
 	public void InitGame(GameObject root)
 	{
 		m_GameRoot = root;
-		NpcRootPrefab = new GameObject("NpcRoot");
-		NpcRootPrefab.transform.parent = root.transform;
 		ColorManager.InitColor();
 		InitNetwork();
 	}
