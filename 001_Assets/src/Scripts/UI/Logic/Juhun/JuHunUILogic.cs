@@ -31,6 +31,7 @@ public class JuHunUILogic : ComponentBase
 		if (m_ComposeLogic == null)
 		{
 			m_ComposeLogic = CheckAndAddComp<JuHunComposeUILogic>(m_ComposeRoot);
+			m_ComposeLogic.Init(Shark.FB_ItemCompoundTypeProvider.Instance.ListData.FindAll(t => t.FirstPage == 4));
 		}
 		else
 		{

@@ -27,7 +27,7 @@ public class InlayData
 
     public bool IsGoToShopFromQuickCompound { get; set; }
 
-    public int CurrentItemId;
+    public int CurrentItemId = -1;
 
     public Dictionary<eQCDataIndex, int> QCDataDict { get; set; }
 
