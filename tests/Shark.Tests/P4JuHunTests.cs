@@ -22,11 +22,12 @@ public class P4JuHunTests
 			World.RunFrames(2);
 			Assert.Equal("二阶魂晶", World.Label(C + "Compound/TargetName"));
 			Assert.Equal("一阶魂晶", World.Label(C + "Compound/Mat1/Slot/Name"));
-			Assert.Equal(2, GameManager.gameManager.PlayerDataPool.JuHunData.GetJuHunCount(108100001));
+			Assert.Equal("[FBFFFF]2/2[-]", World.Label(C + "Compound/Mat1/Slot/Item/Count"));
 
 			World.Click(C + "Compound/ComposeBtn");
 			Assert.Contains("\"TargetId\":108100002", World.Sent("CG_ComposeJuHun_Ask"));
-			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.JuHunData.GetJuHunCount(108100002) == 1));
+			Assert.True(World.RunUntil(() => World.Label(C + "Compound/Mat1/Slot/Item/Count") != "[FBFFFF]2/2[-]"));
+			Assert.Equal(1, GameManager.gameManager.PlayerDataPool.JuHunData.GetJuHunCount(108100002));
 			World.Click(C + "Compound/ComposeBtn");
 			Assert.True(World.TipShown(85011));
 		}
