@@ -5,6 +5,7 @@ namespace Games.GlobeDefine
 {
 	public static class GameDefine_Time
 	{
-		public const int TIMESPAN_TICK = 0;
+		// ServerTimeHelper's milliseconds to DateTime ticks (new DateTime(ms * 10000), as ActivityUtils reads the server time)
+		public const int TIMESPAN_TICK = 10000;
 	}
 }

@@ -5,6 +5,7 @@ namespace Shark
 {
 	public enum UI816_GameObjectType
 	{
-		PnBuyed = 0,
+		// XianShiMiaoShaLogic reads its five reward cells at 0..4 first
+		PnBuyed = 5,
 	}
 }

@@ -14,7 +14,8 @@ namespace Shark
 
 		public enum EType
 		{
-			XianShi_MissionGifts2,
+			// TopRightActivityMenuUILogic.AddXianShiMiaoShaActivity asks IsXianshiActOopen(2801, 21) for the same sale
+			XianShi_MissionGifts2 = 21,
 		}
 
 		public int GetRmbIdList(int index)

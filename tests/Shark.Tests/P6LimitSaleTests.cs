@@ -1,0 +1,54 @@
+using Shark;
+using UnityEngine;
+using Xunit;
+
+// 限时秒杀 (XianShiMiaoSha) while GC_ServerConfig's DirectPurchaseActivities runs sale kind 21: it pops up on the first
+// entry and the top-right activity menu's item (FB_ActivityBase 2801) opens it; it shows FB_IapGiftReward2's rewards
+// and FB_RMB's price; its buy goes to the payment stand-in, which answers unpaid (nothing is granted, buy stays);
+// past the sale's end (the server's clock) the buy tips 139013.
+[Collection("network")]
+public class P6LimitSaleTests
+{
+	const string Item = "UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/ActivityMenuRoot/MenuRoot/XianShiMiaoSha";
+
+	[Fact]
+	public void TheActivityMenusSaleShowsItsGoodsAndPaysUnpaid()
+	{
+		World.Enter();
+		Assert.True(World.RunUntil(() => World.Find(Item) != null));
+		if (World.UI(UIInfo.XianShiMiaoSha) != null)
+		{
+			World.Click("XianShiMiaoSha/CloseBtn");
+		}
+		World.Click(Item);
+		World.WaitUI(UIInfo.XianShiMiaoSha);
+		try
+		{
+			Assert.True(World.Find("XianShiMiaoSha/Items/Item1").activeSelf);
+			Assert.True(World.Find("XianShiMiaoSha/Items/Item2").activeSelf);
+			Assert.Equal("￥30", World.Label("XianShiMiaoSha/Price"));
+			Assert.True(World.Find("XianShiMiaoSha/BuyBtn").activeSelf);
+			World.Click("XianShiMiaoSha/BuyBtn");
+			Assert.Contains("|101|shark.gift.xianshi|0|1|30|", Utils.LastPayOrder);
+			Assert.False(Utils.LastPayPaid);
+			World.RunFrames(10);
+			Assert.True(World.Find("XianShiMiaoSha/BuyBtn").GetComponent<UIButton>().isEnabled);
+			// the server's clock (its pong) past the sale's end: the buy tips 活动已结束 and pays nothing
+			long now = System.DateTime.Now.Ticks / 10000;
+			World.Send("Msg_Pong {\"send_ping_time\":" + now + ",\"send_pong_time\":" + (now + 5000L * 86400000) + "}");
+			World.RunFrames(5);
+			Utils.LastPayOrder = string.Empty;
+			World.Click("XianShiMiaoSha/BuyBtn");
+			Assert.True(World.TipShown(139013));
+			Assert.Equal(string.Empty, Utils.LastPayOrder);
+		}
+		finally
+		{
+			long now = System.DateTime.Now.Ticks / 10000;
+			World.Send("Msg_Pong {\"send_ping_time\":" + now + ",\"send_pong_time\":" + now + "}");
+			World.RunFrames(5);
+			World.Click("XianShiMiaoSha/CloseBtn");
+		}
+		Assert.Null(World.UI(UIInfo.XianShiMiaoSha));
+	}
+}
