@@ -12,6 +12,10 @@ public class GC_AddShenWanItemHandler
 			return;
 		}
 		GameManager.gameManager.PlayerDataPool.ZhanJiaData.AddZhanJiaItem(vMsg.ShenWangEquipList);
+		for (int i = 0; i < vMsg.ShenWangEquipList.Count; ++i)
+		{
+			GameManager.gameManager.PlayerDataPool.AutoEquip.AddZhanJia(vMsg.ShenWangEquipList[i]);
+		}
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateShenWangEquipSlot);
 	}
 }
