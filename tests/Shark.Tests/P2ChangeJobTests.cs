@@ -27,10 +27,11 @@ public class P2ChangeJobTests
 			Assert.Equal("九幽", World.Label(grid.GetChild(0).gameObject, "Name"));
 			Assert.Contains("引龙", Enumerable.Range(0, grid.childCount).Select(i => World.Label(grid.GetChild(i).gameObject, "Name")));
 
-			World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":20,\"ExpLeft\":0}");
+			// a role under the conditions' level 30 (set as data: a level-up message also brings the time-limited sale's window up)
+			GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level = 20;
 			World.Click("ChangeMenPaiUI/ChangeMePaiPanel/RightPanel/ChangeBtn");
 			Assert.True(World.TipShown(48007));
-			World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":" + level + ",\"ExpLeft\":0}");
+			GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level = level;
 
 			World.Drain();
 			World.Click("ChangeMenPaiUI/ChangeMePaiPanel/RightPanel/ChangeBtn");
@@ -39,7 +40,7 @@ public class P2ChangeJobTests
 		}
 		finally
 		{
-			World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":" + level + ",\"ExpLeft\":0}");
+			GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level = level;
 			UIManager.CloseUI(349);
 			UIManager.CloseUI(UIInfo.ChangeMenPaiUI);
 			UIManager.Instance().CloseAllPopUI();
