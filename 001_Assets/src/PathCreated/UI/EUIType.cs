@@ -9,7 +9,7 @@ namespace Shark
 		public const int BuyCopySceneCount = 3327; // new UIInfo.BuyCopySceneCount
 		public const int CopySceneEnter = 314; // UIInfo.CopySceneEnterControlLogic (the entry window the exp panel sits in)
 		public const int EUIType_LevelReward = 505; // UIInfo.LevelRewardUI
-		public const int EUIType_Marry = 3329; // new UIInfo.MarryUIRoot
+		public const int EUIType_Marry = UIInfo.MarryInfoUILogic; // the marry window 519 (menu item 23 opens it; its tabs colour 519's title, whose close button closes it)
 		public const int EUIType_MarryTest = 3330; // new UIInfo.EUIType_MarryTest
 		public const int EUIType_MarryTitle = 3331; // new UIInfo.MarryTitlePanel
 		public const int EUT_ChangeMenPai_Panel = UIInfo.ChangeMenPaiUI; // ChangeMenPaiUILogic closes the sect window 348 by it

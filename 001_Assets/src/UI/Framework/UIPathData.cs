@@ -141,6 +141,8 @@ public class UIPathData
 		{ "ArtifactUI", new KeyValuePair<string, UIType>("UI/Artifact/ArtifactUI", UIType.TYPE_POP) },
 		// 答题（服务器的 GC_ShowPuzzleNext 打开）
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
+		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
+		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -194,6 +196,8 @@ public class UIPathData
 		{ 13002, new KeyValuePair<string, string>("ShenWangDetailLogic", "UI/ShenWang/ShenWangDetailLogic") },
 		// 神王殿细节的页签 13003 + n：1 传奇
 		{ 13004, new KeyValuePair<string, string>("ShenWangLegendLogic", "UI/ShenWang/ShenWangLegendLogic") },
+		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息
+		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
