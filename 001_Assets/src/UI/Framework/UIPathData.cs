@@ -196,8 +196,9 @@ public class UIPathData
 		{ 13002, new KeyValuePair<string, string>("ShenWangDetailLogic", "UI/ShenWang/ShenWangDetailLogic") },
 		// 神王殿细节的页签 13003 + n：1 传奇
 		{ 13004, new KeyValuePair<string, string>("ShenWangLegendLogic", "UI/ShenWang/ShenWangLegendLogic") },
-		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息
+		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息、2 信物
 		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
+		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
