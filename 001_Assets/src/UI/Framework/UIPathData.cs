@@ -162,6 +162,7 @@ public class UIPathData
 		// 背包的装备分解框（UIInfo.EQUIPDECOMPOSEPANEL）
 		{ 3040, new KeyValuePair<string, string>("EquipDecomposePanel", "UI/Bag/EquipDecomposePanel") },
 		{ 1707, new KeyValuePair<string, string>("EquipZhuHunUILogic", "UI/Equip/EquipZhuHunUILogic") },
+		{ 1708, new KeyValuePair<string, string>("EquipShenZhuangStrengthenPanel", "UI/Equip/EquipShenZhuangStrengthenPanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
