@@ -132,6 +132,7 @@ public class UIPathData
 		{ "CombatPetUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetUI", UIType.TYPE_POP) },
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },
+		{ "GuiZeLingYuUI", new KeyValuePair<string, UIType>("UI/MaiDian/GuiZeLingYuUI", UIType.TYPE_POP) },
 		// 组队界面（125：任务栏的队伍页、创建队伍、加入队伍）
 		{ "TeamRootUI", new KeyValuePair<string, UIType>("UI/Team/TeamRootUI", UIType.TYPE_POP) },
 		// 帮会主界面（100：菜单的帮会项在帮会里时、建帮之后）
