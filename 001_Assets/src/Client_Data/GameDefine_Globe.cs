@@ -321,7 +321,8 @@ namespace Games.GlobeDefine
 
 		public enum TreasureUITag
 		{
-			InvalidTab = 0,
+			InvalidTab = -1,
+			TreasureTag = 0,
 			ChaoFanTreasure = 1,
 			EquipTreasure = 2,
 			HuaShenTreasure = 3,
@@ -329,7 +330,6 @@ namespace Games.GlobeDefine
 			RunesTreasure = 5,
 			ShenPuTreasure = 6,
 			ShopTag = 7,
-			TreasureTag = 8,
 			WarehouseTag = 9,
 			ZhanHunTreasure = 10,
 		}

@@ -316,7 +316,8 @@ public partial class UIManager
 		{
 			return nInfo;
 		}
-		if (mgr.m_dicCacheUIInfo.TryGetValue(mgr.m_nCacheTargetId, out nInfo))
+		// 另一个仍打开着的界面（被盖住的背包……）留的页签号不给新界面
+		if (!mgr.m_dicOpenUI.ContainsKey(mgr.m_nCacheTargetId) && mgr.m_dicCacheUIInfo.TryGetValue(mgr.m_nCacheTargetId, out nInfo))
 		{
 			return nInfo;
 		}

@@ -203,6 +203,8 @@ public class UIPathData
 		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息、2 信物
 		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
+		// 寻宝（TreasureUI）的道具寻宝页（1901 + TreasureUIEnum.ItemTreasure）
+		{ 1904, new KeyValuePair<string, string>("ItemTreasurePanel", "UI/Treasure/ItemTreasurePanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

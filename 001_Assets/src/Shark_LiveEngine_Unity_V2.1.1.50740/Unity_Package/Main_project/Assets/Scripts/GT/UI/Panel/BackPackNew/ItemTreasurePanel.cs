@@ -534,7 +534,7 @@ public class ItemTreasurePanel : ComponentBase
         List < int > starNums = MyListPool<int>.Get();
         starNums.Add(nStarNum);
 
-        CEventManager.Instance.FireEvent(EEventType.Event_InitTreasureShowPanel, items, starNums, nAddTreasureMoney, nAddRuneMoney, m_TreasureValueInt);
+        CEventManager.Instance.FireEvent(EEventType.Event_InitTreasureShowPanel, items, starNums, nAddTreasureMoney, nAddRuneMoney, m_TreasureValueInt, 0);
     }
 
     public void OnClickOk(System.Object param)
