@@ -47,4 +47,34 @@ public class P4BloodTests
 		World.RunFrames(2);
 		Assert.Null(World.UI(UIInfo.BloodCultureLogic));
 	}
+
+	[Fact]
+	public void TheBloodWindowsMixTabMixesTheFirstBloodline()
+	{
+		const string Tab = "BloodCultureLogic/MainPanelInfo/BloodMixPanel/";
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Blood/Close/Open/Btn");
+		World.WaitUI(UIInfo.BloodCultureLogic);
+		try
+		{
+			World.Find("BloodCultureLogic/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Tab + "MixBtn") != null));
+			Assert.Equal("少阳脉", World.Label(Tab + "Left/XingPanel/BtnList/Btn1/Label"));
+			Assert.Equal("太阴脉", World.Label(Tab + "Left/XingPanel/BtnList/Btn2/Label"));
+			Assert.Equal("+30", World.Label(Tab + "Attrs/Name0/Value"));
+			World.Click(Tab + "Left/XingPanel/BtnList/Btn2/Sprite");
+			Assert.Equal("[FF5D6B]血脉等级： 0/1", World.Label(Tab + "Limit/Level"));
+			Assert.Null(World.Find(Tab + "MixBtn"));
+			World.Click(Tab + "Left/XingPanel/BtnList/Btn1/Sprite");
+			World.Click(Tab + "MixBtn");
+			Assert.Equal("CG_BloodMis_Ask {\"Id\":1}", World.Sent("CG_BloodMis_Ask"));
+			Assert.True(World.TipShown(3434, "少阳脉"));
+			Assert.True(World.RunUntil(() => World.Find(Tab + "Act").activeSelf));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.BloodCultureLogic);
+		}
+	}
 }

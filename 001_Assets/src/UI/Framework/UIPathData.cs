@@ -191,6 +191,7 @@ public class UIPathData
 		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
 		{ 7001, new KeyValuePair<string, string>("CombatPetLevelUpLogic", "UI/WarPet/CombatPetLevelUpLogic") },
 		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
+		{ 2702, new KeyValuePair<string, string>("BloodMixPanel", "UI/Blood/BloodMixPanel") },
 		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },
 		// 帮会主界面（100）的页签 1500 + n：2 成员
 		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },
