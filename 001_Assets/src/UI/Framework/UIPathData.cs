@@ -82,6 +82,7 @@ public class UIPathData
 		{ "PvPContestPanel", new KeyValuePair<string, UIType>("UI/PvP/PvPContestPanel", UIType.TYPE_POP) },
 		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
 		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
+		{ "LingGangMainPanel", new KeyValuePair<string, UIType>("UI/LingGang/LingGangMainPanel", UIType.TYPE_POP) },
 		{ "StrengthenEquipPanel", new KeyValuePair<string, UIType>("UI/Equip/StrengthenEquipPanel", UIType.TYPE_POP) },
 		{ "DiamondMainPanel", new KeyValuePair<string, UIType>("UI/Diamond/DiamondMainPanel", UIType.TYPE_POP) },
 		{ "DiamondCompoundPanel", new KeyValuePair<string, UIType>("UI/Compound/DiamondCompoundPanel", UIType.TYPE_POP) },
@@ -165,6 +166,7 @@ public class UIPathData
 		{ 3040, new KeyValuePair<string, string>("EquipDecomposePanel", "UI/Bag/EquipDecomposePanel") },
 		{ 1707, new KeyValuePair<string, string>("EquipZhuHunUILogic", "UI/Equip/EquipZhuHunUILogic") },
 		{ 1708, new KeyValuePair<string, string>("EquipShenZhuangStrengthenPanel", "UI/Equip/EquipShenZhuangStrengthenPanel") },
+		{ 1801, new KeyValuePair<string, string>("LingGangTrainPanel", "UI/LingGang/LingGangTrainPanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
