@@ -76,4 +76,35 @@ public class P4WarPetTests
 			World.Click("CombatPetUI/UICommonTitle/Close");
 		}
 	}
+
+	// The tactics tab (sub-panel 7006): the second position is locked; unlocking it needs two 阵位解锁令, else its tip;
+	// with them it sends CG_WarPetArrayActive and the reply frees the position (its add button, renamed by its index).
+	[Fact]
+	public void UnlockingATacticsPositionNeedsTwoTokensThenTheReplyFreesIt()
+	{
+		const string Tac = "CombatPetUI/CombatPetTacticalLogic/";
+		World.Enter();
+		OpenLevelUpTab();
+		try
+		{
+			World.Click(World.Find("CombatPetUI/Tabs/Grid").transform.GetChild(5).gameObject, "");
+			Assert.True(World.RunUntil(() => World.Find(Tac + "Left/Items/Item1/Lock") != null));
+
+			World.Click(Tac + "Left/Items/Item1/Lock");
+			World.Click(Tac + "UnLockPanel/ActiveBtn");
+			Assert.True(World.TipShown(30008166));
+			Assert.DoesNotContain(World.SentDuring(0.2), line => line.StartsWith("CG_WarPetArrayActive "));
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":4000010,\"ItemId\":109200006,\"ItemCount\":2}],\"IsNoTip\":true}");
+			World.Click(Tac + "Left/Items/Item1/Lock");
+			World.Click(Tac + "UnLockPanel/ActiveBtn");
+			Assert.Equal("CG_WarPetArrayActive {}", World.Sent("CG_WarPetArrayActive"));
+			Assert.True(World.RunUntil(() => World.Find(Tac + "Left/Items/Item1/1") != null));
+			Assert.True(World.TipShown(30008222));
+		}
+		finally
+		{
+			World.Click("CombatPetUI/UICommonTitle/Close");
+		}
+	}
 }
+

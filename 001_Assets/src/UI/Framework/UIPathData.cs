@@ -190,6 +190,7 @@ public class UIPathData
 		// 纪灵界面（612）的页签 6120 + n：1 灵树
 		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
 		{ 7001, new KeyValuePair<string, string>("CombatPetLevelUpLogic", "UI/WarPet/CombatPetLevelUpLogic") },
+		{ 7006, new KeyValuePair<string, string>("CombatPetTacticalLogic", "UI/WarPet/CombatPetTacticalLogic") },
 		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
 		{ 2702, new KeyValuePair<string, string>("BloodMixPanel", "UI/Blood/BloodMixPanel") },
 		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },

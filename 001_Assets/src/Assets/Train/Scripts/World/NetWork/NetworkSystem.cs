@@ -1521,6 +1521,7 @@ namespace Shark
             RegisterMsgHandler(typeof(GC_WarPetDevourRet), GC_WarPetDevourRetHandler.Execute);
 
             RegisterMsgHandler(typeof(GC_WarPetArrayGoDown_Ret), GC_WarPetArrayGoDown_RetHandler.Execute);
+            RegisterMsgHandler(typeof(GC_WarPetArrayActive), GC_WarPetArrayActiveHandler.Execute);
             RegisterMsgHandler(typeof(GC_WarPetArrayLevelUp_Ret), GC_WarPetArrayLevelUp_Ret_RetHandler.Execute);
 
             RegisterMsgHandler(typeof(GC_WearWarPetEquip), GC_WearWarPetEquipHandler.Execute);
