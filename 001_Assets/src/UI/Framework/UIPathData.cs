@@ -140,6 +140,8 @@ public class UIPathData
 		{ "GuildMain", new KeyValuePair<string, UIType>("UI/Guild/GuildMain", UIType.TYPE_POP) },
 		// 新手引导在剧情层：盖在弹出界面之上，不顶掉它们
 		{ "GuideUI", new KeyValuePair<string, UIType>("UI/GuideUI", UIType.TYPE_STORY) },
+		// 新功能开启：CloseAllTipUI(182) 不关它自己，是提示层
+		{ "OpenFunctionUILogic", new KeyValuePair<string, UIType>("UI/OpenFunctionUILogic", UIType.TYPE_TIP) },
 		// 神器（右下角菜单"神器"，230）
 		{ "ArtifactUI", new KeyValuePair<string, UIType>("UI/Artifact/ArtifactUI", UIType.TYPE_POP) },
 		// 答题（服务器的 GC_ShowPuzzleNext 打开）
