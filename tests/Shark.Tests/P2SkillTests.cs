@@ -18,8 +18,8 @@ public class P2SkillTests
 		try
 		{
 			Assert.Equal("技能", World.Label("UI_NewSkillModule/UICommonTitle/Title"));
-			// six tabs less the two ShenTong tabs the code hides before mission 101
-			Assert.Equal(4, skill.GetComponentsInChildren<UICommonRightDiamondTabItem>().Length);
+			// six tabs: the main mission has reached 101 (the ShenTong tabs show)
+			Assert.Equal(6, skill.GetComponentsInChildren<UICommonRightDiamondTabItem>().Length);
 
 			// the first tab: the skill page
 			World.Click("UI_NewSkillModule/Tabs/Grid/Tab(Clone)");

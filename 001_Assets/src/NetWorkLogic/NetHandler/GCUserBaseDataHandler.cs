@@ -128,6 +128,12 @@ namespace Shark
 			{
 				pool.ShenWangDianData.UpdateData(data.Dreamland);
 			}
+			// the ShenTong plans (each plan's active ShenTong skills) and the active plan (the skill bar and ShenTong page read them)
+			if (data.ChangeShenTongInfo.Count > 0)
+			{
+				pool.ActiveChangeShenTongId = data.ActiveChangeShenTongId;
+				pool.InitChangeShenTongInfo(data.ChangeShenTongInfo);
+			}
 			// the artifacts owned and the ones carried (the artifact window reads them)
 			if (data.ArtifactDataSpecified)
 			{

@@ -153,6 +153,8 @@ public class UIPathData
 	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
+		// 技能界面的神通页签（300 + 2）
+		{ 302, new KeyValuePair<string, string>("ShenTongUI", "UI/Skill/ShenTongUI") },
 		// 技能界面的天赋页签（300 + 6）
 		{ 306, new KeyValuePair<string, string>("TianFuUI", "UI/Skill/TianFuUI") },
 		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
