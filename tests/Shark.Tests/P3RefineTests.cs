@@ -111,4 +111,42 @@ public class P3RefineTests
 			UIManager.CloseUI(UIInfo.TattooPanel);
 		}
 	}
+	// The XiLian tab (洗练, EquipXiLianPanel, sub-panel 1705): the worn pieces by part (FB_FunctionBase 71 + part), the cloth
+	// opened for XiLian (mission data 85/170) and chosen, its rows from the base data; washing sends CG_XiLianAttr_Ask and
+	// the answer shows the new values; the helmet's part opens at level 60: its tip.
+	[Fact]
+	public void TheXiLianTabWashesTheClothAndTheHelmetIsTooLow()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Equip/Close/Open/Btn");
+		World.WaitUI(UIInfo.TattooPanel);
+		try
+		{
+			World.Find("TattooPanel/Tabs/Grid").transform.GetChild(4).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			const string Page = "TattooPanel/PanelContainer/EquipXiLianPanel";
+			Assert.True(World.RunUntil(() => World.Find(Page) != null));
+			Transform grid = World.Find(Page + "/Left/ScrollView/Grid").transform;
+			Assert.True(grid.childCount >= 3);
+			Assert.Equal("布衣", World.Label(grid.GetChild(0).gameObject, "OpenName"));
+			Assert.EndsWith("+30", World.Label(Page + "/AttrInfo/0/Active/AttrInfo/AttrValue"));
+
+			World.Click(Page + "/XiLianBtn");
+			Assert.Contains("\"Component\":1", World.Sent("CG_XiLianAttr_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Page + "/AttrInfo/0/Active/AttrInfo/AttrValue").EndsWith("+55")));
+
+			for (int i = 0; i < grid.childCount; i++)
+			{
+				if (World.Label(grid.GetChild(i).gameObject, "OpenName") == "铁盔")
+				{
+					grid.GetChild(i).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				}
+			}
+			Assert.True(World.TipShown(9111, 60));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TattooPanel);
+		}
+	}
 }

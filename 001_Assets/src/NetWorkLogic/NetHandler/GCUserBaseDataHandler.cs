@@ -64,6 +64,12 @@ namespace Shark
 			Refill(pool.EquipBaoShiLevel, data.EquipBaoShiLevel);
 			Refill(pool.EquipShenBingLevel, data.EquipShenBingLevel);
 			Refill(pool.PassiveSkillList, data.PassiveSkillList);
+			// the XiLian attributes of the eleven parts (the equipment window's XiLian page reads them)
+			if (data.EquipXiLianAttrAndValue.Count > 0)
+			{
+				pool.EquipXiLianAttrAndValue.Clear();
+				pool.EquipXiLianAttrAndValue.AddRange(data.EquipXiLianAttrAndValue);
+			}
 			if (data.SevenStartData != null)
 			{
 				GameManager.gameManager.SevenStarData.SyncSevenStarData(data.SevenStartData);

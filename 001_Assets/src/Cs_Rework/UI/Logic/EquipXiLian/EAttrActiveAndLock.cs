@@ -1,5 +1,5 @@
 // EAttrActiveAndLock: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// END: the XiLian page's four attribute rows (m_attrs[0..3], AttrInfo/0..3).
 
 namespace Shark
 {
@@ -7,6 +7,6 @@ namespace Shark
 	{
 		FIRST = 0,
 		SECOND = 1,
-		END = 2,
+		END = 4,
 	}
 }

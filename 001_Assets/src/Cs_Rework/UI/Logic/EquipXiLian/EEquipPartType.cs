@@ -1,11 +1,12 @@
 // EEquipPartType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The XiLian page takes the parts HEAD .. WEAPON - 1 (FB_FunctionBase 71 + part opens each): the eleven parts of the
+// equipment data (0 the weapon, 1 the cloth, 3 the helmet, 8 the ring ...).
 
 namespace Shark
 {
 	public enum EEquipPartType
 	{
 		HEAD = 0,
-		WEAPON = 1,
+		WEAPON = 11,
 	}
 }

@@ -1,11 +1,11 @@
 // ERecastType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The XiLian quality types: 0 none, 1 coin (ChangeMoneyQualityItem), 2 low item (OnClickLowQualityItem, 9105), 3 high (9106).
 
 namespace Shark
 {
 	public enum ERecastType
 	{
-		High = 0,
-		Low = 1,
+		High = 3,
+		Low = 2,
 	}
 }

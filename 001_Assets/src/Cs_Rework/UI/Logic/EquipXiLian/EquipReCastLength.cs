@@ -1,10 +1,10 @@
 // EquipReCastLength: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// END: the parts a XiLian attribute row holds (EquipXiLianAttrAndValue is part + row * END; XiLianEquipTag steps by 11).
 
 namespace Shark
 {
 	public enum EquipReCastLength
 	{
-		END = 0,
+		END = 11,
 	}
 }
