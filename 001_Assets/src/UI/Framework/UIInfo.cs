@@ -248,6 +248,8 @@ public static class UIInfo
 	public const int TipHuLing = 366;
 	// Title(367): JuLingCopySceneEnterPanel.cs:139 JuLingCopySceneEnterPanel.InitInspector -> JuLingCopySceneEnterPanel
 	public const int JuLingCopySceneEnterPanel = 367;
+	// CloseUI(368): GC_BenYuan_Handler.cs:17, TipsBtnItem.cs:601 -> TipBenYuanEquip (the BenYuan item tip)
+	public const int TipBenYuanEquip = 368;
 	// ShowUI(369): BenYuanItemCtrl.cs:416 BenYuanItemCtrl.BtnOnClickByAuction -> TipBenYuanEquipCompare
 	public const int TipBenYuanEquipCompare = 369;
 	// CloseUI(370): BenYuanMainUI.cs:970 BenYuanMainUI.OnCloseBtnClick -> BenYuanMainUI

@@ -146,6 +146,10 @@ public class UIPathData
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
+		// 本源（右下角菜单"本源"，370）、本源提示（368）、本源强化（371）
+		{ "BenYuanMainUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanMainUI", UIType.TYPE_POP) },
+		{ "TipBenYuanEquip", new KeyValuePair<string, UIType>("UI/BenYuan/TipBenYuanEquip", UIType.TYPE_TIP) },
+		{ "BenYuanQiangHuaPanel", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanQiangHuaPanel", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套

@@ -79,6 +79,14 @@ public partial class TipsBtnItem : ComponentBase
 
     private SMDBenYuanItemUnit m_SelectBenYuanItem;
 
+    public SMDBenYuanItemUnit SelectBenYuanItem
+    {
+        set
+        {
+            m_SelectBenYuanItem = value;
+        }
+    }
+
     public SMDJieYuanItemUnit m_SelectJieYuanItem;
 
     private SMDTeZhiItem m_SelectTeZhiItem;

@@ -496,6 +496,16 @@ public class BenYuanItemCtrl : ComponentBase
 				vector2.x += this.m_Quality.width / 2f;
 			}
 			vector2.y += this.m_Quality.height / 2f;
+			// the item's tip (368, TipBenYuanEquip) at the cell, on the side away from it
+			bool bIsRight = vector2.x <= 0f;
+			UIManager.ShowUI(368, delegate(bool bSync, object[] vParam)
+			{
+				UnityEngine.GameObject tip = UIManager.GetUIByUIInfo(368);
+				if (tip != null)
+				{
+					this.CheckAndAddComp<TipBenYuanEquip>(tip, true, null).Init(vector2, bIsRight, true);
+				}
+			}, new object[0]);
 		}
 	}
 

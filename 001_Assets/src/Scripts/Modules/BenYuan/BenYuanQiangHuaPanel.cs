@@ -176,6 +176,7 @@ public class BenYuanQiangHuaPanel : ComponentBase
     #region Base Callbacks
     public override void Awake()
     {
+        InitVariables();
         InitInspector();
         m_WrapContentHelper = UIWrapContentHelper.Create(m_WrapContent);
 

@@ -32,6 +32,16 @@ public class ItemButtonLogic : ComponentBase
   private SMDTeZhiItem m_SelectTeZhiItem;
   private ItemButtonLogic.EItemLeftBtnType m_JustOne;
 
+  // The BenYuan item tip's buttons (TipBenYuanEquip.ShowBtn): the left one strengthens (TipsBtnItem, Type_BenYuanQH).
+  public void InitBenYuanBtn(SMDBenYuanItemUnit vItem, bool bIsEquiped)
+  {
+    m_SelectBenYuanItem = vItem;
+    m_JustOne = ItemButtonLogic.EItemLeftBtnType.Type_BenYuanQH;
+    TipsBtnItem left = CheckAndAddComp<TipsBtnItem>(m_LeftBtn, true);
+    left.SelectBenYuanItem = vItem;
+    left.InitItemBtnList(Shark.EItemLeftBtnType.Type_BenYuanQH);
+  }
+
   private enum EItemLeftBtnType
   {
     Type_DorveraHua,

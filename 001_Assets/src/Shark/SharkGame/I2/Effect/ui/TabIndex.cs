@@ -1,10 +1,10 @@
 // TabIndex: static class of constants, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// UI_TIP_BENYUAN: the BenYuan item tip that GC_BenYuan_Handler and TipsBtnItem close as 368.
 
 namespace Shark
 {
 	public static class TabIndex
 	{
-		public const int UI_TIP_BENYUAN = 0;
+		public const int UI_TIP_BENYUAN = 368;
 	}
 }

@@ -54,6 +54,7 @@ public class TipBenYuanEquip : ComponentBase
         m_EquipScrollView = attr_list.m_lstGameObj[9].GetComponent<UIScrollView>();
         m_LeftLimitLabel = attr_list.m_lstGameObj[10].GetComponent<UILabel>();
         m_RightLimitLabel = attr_list.m_lstGameObj[11].GetComponent<UILabel>();
+        m_ButtonControl = CheckAndAddComp<ItemButtonLogic>(attr_list.m_lstGameObj[12], true);
         m_CenterBox = attr_list.m_lstGameObj[13].GetComponent<BoxCollider>();
         m_AnchorWidget = attr_list.m_lstGameObj[14].GetComponent<UIWidget>();
         m_AnchorWidgetTr = m_AnchorWidget.transform;
@@ -425,6 +426,7 @@ public class TipBenYuanEquip : ComponentBase
         }
         m_ButtonObj.SetActive(true);
         bool isEquip = GameManager.gameManager.PlayerDataPool.BenYuanData.IsEquiped(m_EquipItem.Guid);
+        m_ButtonControl.InitBenYuanBtn(m_EquipItem, isEquip);
     }
     public void CheckToClose()
     {
