@@ -150,6 +150,8 @@ public class UIPathData
 		{ "BenYuanMainUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanMainUI", UIType.TYPE_POP) },
 		{ "TipBenYuanEquip", new KeyValuePair<string, UIType>("UI/BenYuan/TipBenYuanEquip", UIType.TYPE_TIP) },
 		{ "BenYuanQiangHuaPanel", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanQiangHuaPanel", UIType.TYPE_POP) },
+		// 古神（右下角菜单"古神"，654）
+		{ "GuShenUI", new KeyValuePair<string, UIType>("UI/GuShen/GuShenUI", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -171,6 +173,8 @@ public class UIPathData
 		{ 1707, new KeyValuePair<string, string>("EquipZhuHunUILogic", "UI/Equip/EquipZhuHunUILogic") },
 		{ 1708, new KeyValuePair<string, string>("EquipShenZhuangStrengthenPanel", "UI/Equip/EquipShenZhuangStrengthenPanel") },
 		{ 1801, new KeyValuePair<string, string>("LingGangTrainPanel", "UI/LingGang/LingGangTrainPanel") },
+		// 古神界面（654）的页签 4001 + n：0 古神主战
+		{ 4001, new KeyValuePair<string, string>("GuShenMainPanel", "UI/GuShen/GuShenMainPanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },

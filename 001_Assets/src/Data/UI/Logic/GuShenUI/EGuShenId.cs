@@ -1,10 +1,10 @@
 // EGuShenId: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// ChiLong: the first god of FB_OldGodUnitBase (the GuShen window selects it first).
 
 namespace Shark
 {
 	public enum EGuShenId
 	{
-		ChiLong = 0,
+		ChiLong = 1,
 	}
 }

@@ -1,10 +1,10 @@
 // ESortFunctionIndexType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// EffectScore: GuShenMainPanel refreshes its bag with it as the row count (BAG_CAPACITY 600 / BAG_COLUMNS 3).
 
 namespace Shark
 {
 	public enum ESortFunctionIndexType
 	{
-		EffectScore = 0,
+		EffectScore = 200,
 	}
 }
