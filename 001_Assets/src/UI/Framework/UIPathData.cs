@@ -148,6 +148,12 @@ public class UIPathData
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
+		// 本源（右下角菜单"本源"，370）、本源提示（368）、本源强化（371）
+		{ "BenYuanMainUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanMainUI", UIType.TYPE_POP) },
+		{ "TipBenYuanEquip", new KeyValuePair<string, UIType>("UI/BenYuan/TipBenYuanEquip", UIType.TYPE_TIP) },
+		{ "BenYuanQiangHuaPanel", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanQiangHuaPanel", UIType.TYPE_POP) },
+		// 古神（右下角菜单"古神"，654）
+		{ "GuShenUI", new KeyValuePair<string, UIType>("UI/GuShen/GuShenUI", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -172,6 +178,8 @@ public class UIPathData
 		{ 1707, new KeyValuePair<string, string>("EquipZhuHunUILogic", "UI/Equip/EquipZhuHunUILogic") },
 		{ 1708, new KeyValuePair<string, string>("EquipShenZhuangStrengthenPanel", "UI/Equip/EquipShenZhuangStrengthenPanel") },
 		{ 1801, new KeyValuePair<string, string>("LingGangTrainPanel", "UI/LingGang/LingGangTrainPanel") },
+		// 古神界面（654）的页签 4001 + n：0 古神主战
+		{ 4001, new KeyValuePair<string, string>("GuShenMainPanel", "UI/GuShen/GuShenMainPanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
