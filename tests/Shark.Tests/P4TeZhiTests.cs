@@ -1,7 +1,8 @@
 using Xunit;
 
 // Traits: the star-soul window's trait tab (429, tab 3) shows the server's traits (GC_SyncXingHunData on entering): the
-// trait worn in place 1 with its attribute (its own and its place's strengthening) and the trait points.
+// trait worn in place 1 with its attribute (its own and its place's strengthening) and the trait points; its bag lists the
+// traits, and one whose place is taken opens the compare tip.
 [Collection("network")]
 public class P4TeZhiTests
 {
@@ -21,6 +22,15 @@ public class P4TeZhiTests
 			Assert.NotNull(World.Find(Tab + "Slots/Slot2/Add"));
 			Assert.Equal("100", World.Label(Tab + "Attrs/Attr0/AttrValue"));
 			Assert.Equal("120", World.Label(Tab + "Point"));
+
+			// The bag (432): 七杀 (second, after the better 贪狼) shares place 1 with 破军: its click opens the compare tip (437).
+			World.Click(Tab + "BagBtn");
+			World.WaitUI(Shark.EUIID.UI_XingHunTeZhi);
+			World.Click("UI_XingHunTeZhi/ScrollView/Grid/Row0/Item1");
+			World.WaitUI(UIInfo.TipTeZhiEquipCompare);
+			World.Click("TipTeZhiEquipCompare/CloseBtn");
+			World.Click("UI_XingHunTeZhi/CloseBtn");
+			Assert.Null(World.UI(Shark.EUIID.UI_XingHunTeZhi));
 		}
 		finally
 		{

@@ -21,6 +21,10 @@ public class GCSyncCoinHandler
 		pool.VipLvl = vMsg.m_VipLvl;
 		pool.PkValue = vMsg.m_PkValue;
 		pool.CardGameData.UpdateCardScore(vMsg.m_CardScore, vMsg.m_IsNoTip);
+		if (vMsg.m_TeZhiPointSpecified)
+		{
+			pool.XingHunData.UpdateTeZhiPoint(vMsg.m_TeZhiPoint);
+		}
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateYuanBao);
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateBindYuanBao);
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdatePvpMoney);

@@ -130,6 +130,11 @@ public class UIPathData
 		{ "ChickenLittleUI", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleUI", UIType.TYPE_POP) },
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
 		{ "StarSoulMainUI", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulMainUI", UIType.TYPE_POP) },
+		// 特质分解（星魂界面特质页的“分解”，431：TeZhiFenJieUILogic）
+		{ "FenJieCompare", new KeyValuePair<string, UIType>("UI/StarSoul/TeZhiFenJieUILogic", UIType.TYPE_POP) },
+		// 特质背包（432，关时用 EUIID.UI_XingHunTeZhi）与特质对比提示（437）
+		{ "UI_XingHunTeZhi", new KeyValuePair<string, UIType>("UI/StarSoul/TeZhiBagUILogiccs", UIType.TYPE_POP) },
+		{ "TipTeZhiEquipCompare", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiEquipCompare", UIType.TYPE_TIP) },
 		{ "CombatPetUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetUI", UIType.TYPE_POP) },
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },

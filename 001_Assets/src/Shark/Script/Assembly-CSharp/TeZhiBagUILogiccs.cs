@@ -117,6 +117,7 @@ public class TeZhiBagUILogiccs : ComponentBase
                     if (vData[j] != null)
                     {
                         TeZhiItemCtrl itemCtrl = this.CheckAndAddComp<TeZhiItemCtrl>(uiItem);
+                        itemCtrl.ChangeItem(vData[j], true);
                         itemCtrl.SetCommonBtn();
                     }
                 }

@@ -77,7 +77,7 @@ namespace Shark
 		public const int UI_TipShenShou = 2044;
 		public const int UI_VipProbation = 2045;
 		public const int UI_VipRenew = 355; // UIInfo.VipRenew
-		public const int UI_XingHunTeZhi = 2047;
+		public const int UI_XingHunTeZhi = 432; // the trait bag: ShowUI(432) (TeZhiUILogiccs, TeZhiItem)
 		public const int UI_YingYanLevelRewards = 2048;
 		public const int UIDiamondCompound = 211; // UIInfo.DiamondCompoundPanel: its logic DiamondCompoundPanel
 		public const int UIEquipmentAll = 2050;
