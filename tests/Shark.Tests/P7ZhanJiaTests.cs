@@ -4,10 +4,80 @@ using Xunit;
 // 神王战甲 (war armour), as the player meets it: a new armour piece the server brings (GC_AddShenWanItem) is handed to the
 // auto-equip notice, which offers it by name (FB_ShenWangZhanJiaEquip) when nothing is worn on its part; the notice's
 // button sends CG_WearShenWangEquip and the server's answer puts the piece on (season 1's worn list).
+// A piece stronger than the one worn on its part turns the notice into "look": it opens the armour window (586) with the
+// worn pieces, their attributes and the bag, and the compare tip of the two; its equip button wears the new piece.
 [Collection("network")]
 public class P7ZhanJiaTests
 {
 	const string Notice = "UI_MainUI/BottomRight/Notice/AutoEquipUI/BackGround/";
+	const string Win = "ShenWangZhanJiaUILogic/";
+	const string Login = "GC_ShenWangZhanJingData {\"ShenWangZhanJingData\":{\"CurrSeasonId\":1,\"BagList\":[{\"SeasonId\":1,\"EquipList\":[{\"TabId\":1003,\"Guid\":5102,\"Component\":3},{\"TabId\":1002,\"Guid\":5103,\"Component\":2}]}],\"EquipedList\":[{\"SeasonId\":1,\"EquipList\":[{\"TabId\":1001,\"Guid\":5100,\"Component\":1},{\"TabId\":1003,\"Guid\":5101,\"Component\":3}]}]}}";
+
+	// a stronger bracer (天罡护腕 5104) arrives: the notice's look button opens the window and the compare tip
+	static void Look()
+	{
+		World.Send("GC_AddShenWanItem {\"ShenWangEquipList\":[{\"TabId\":1004,\"Guid\":5104,\"Component\":3}]}");
+		Assert.True(World.RunUntil(() => World.Find(Notice + "panel/ItemName") != null && World.Label(Notice + "panel/ItemName") == "天罡护腕"));
+		World.Click(Notice + "Button");
+		World.WaitUI(UIInfo.ShenWangZhanJiaUILogic);
+		World.WaitUI(UIInfo.CommonEquipTipsUI);
+	}
+
+	static void Reset()
+	{
+		UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+		UIManager.CloseUI(UIInfo.ShenWangZhanJiaUILogic);
+		GameManager.gameManager.PlayerDataPool.AutoEquip.RemoveLookZhanJia();
+		World.Send(Login);
+	}
+
+	[Fact]
+	public void TheLookNoticeOpensTheArmourWindowWhoseCompareTipWearsTheNewPiece()
+	{
+		World.Enter();
+		try
+		{
+			Look();
+			Assert.Equal("破军战盔", World.Label(Win + "MainPanel/Core/Name"));
+			Assert.Equal("破军护腕", World.Label(Win + "MainPanel/Equip/3/Name"));
+			Assert.Equal("800", World.Label(Win + "MainPanel/Attr/Root/0/Cur"));
+			Assert.Equal("破军战铠", World.Label(Win + "BagPanel/Items/Grid/0/Name"));
+			Assert.Equal("天罡护腕", World.Label(Win + "BagPanel/Items/Grid/1/Name"));
+			Assert.Equal("[FFA54C]天罡护腕[-]", World.Label("CommonEquipTipsUI/Two/Self/EquipTips/Name"));
+			World.Click("CommonEquipTipsUI/Two/BtnList/BtnList/Grid/TipsBtnItem");
+			Assert.Contains("5104", World.Sent("CG_WearShenWangEquip"));
+			Assert.True(World.RunUntil(() => World.Label(Win + "MainPanel/Equip/3/Name") == "天罡护腕"));
+			Assert.Equal("1400", World.Label(Win + "MainPanel/Attr/Root/0/Cur"));
+		}
+		finally
+		{
+			Reset();
+		}
+	}
+
+	[Fact]
+	public void WithTheArmourBagFullTheSwapShowsItsTip()
+	{
+		World.Enter();
+		var fill = new System.Text.StringBuilder("GC_AddShenWanItem {\"ShenWangEquipList\":[");
+		for (int i = 0; i < 498; i++)
+		{
+			fill.Append(i == 0 ? "" : ",").Append("{\"TabId\":1003,\"Guid\":").Append(6000 + i).Append(",\"Component\":3}");
+		}
+		try
+		{
+			World.Send(fill.Append("]}").ToString());
+			Look();
+			World.Drain();
+			World.Click("CommonEquipTipsUI/Two/BtnList/BtnList/Grid/TipsBtnItem");
+			Assert.True(World.TipShown(1150054));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_WearShenWangEquip"));
+		}
+		finally
+		{
+			Reset();
+		}
+	}
 
 	[Fact]
 	public void TheNoticeOffersANewArmourPieceAndWearsIt()

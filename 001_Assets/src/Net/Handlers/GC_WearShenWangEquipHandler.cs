@@ -14,5 +14,7 @@ public class GC_WearShenWangEquipHandler
 		GameManager.gameManager.PlayerDataPool.ZhanJiaData.EquipZhanJiaItem(vMsg.SeasonId, vMsg.Guid);
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateShenWangEquipSlot);
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateShenWangAttrView);
+		// the armour window (586) redraws its slots and bag on this
+		CEventManager.Instance.FireEvent<bool, long>(EEventType.Event_EquipZhanJiaItem, false, vMsg.Guid);
 	}
 }

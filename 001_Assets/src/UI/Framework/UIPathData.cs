@@ -146,6 +146,8 @@ public class UIPathData
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
+		// 神王战甲（自动装备提示的"查看"，586）
+		{ "ShenWangZhanJiaUILogic", new KeyValuePair<string, UIType>("UI/ZhanJia/ShenWangZhanJiaUILogic", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
