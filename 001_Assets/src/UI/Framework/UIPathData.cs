@@ -148,6 +148,9 @@ public class UIPathData
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
 		// 神王战甲（自动装备提示的"查看"，586）
 		{ "ShenWangZhanJiaUILogic", new KeyValuePair<string, UIType>("UI/ZhanJia/ShenWangZhanJiaUILogic", UIType.TYPE_POP) },
+		// 星域（右上角菜单"星域"，863）与星的信息（633）
+		{ "MoYuUILogic", new KeyValuePair<string, UIType>("UI/XingYu/MoYuUILogic", UIType.TYPE_POP) },
+		{ "XingYuTuStarInfoPanel", new KeyValuePair<string, UIType>("UI/XingYu/XingYuTuStarInfoPanel", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -214,6 +217,8 @@ public class UIPathData
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
 		// 寻宝（TreasureUI）的道具寻宝页（1901 + TreasureUIEnum.ItemTreasure）
 		{ 1904, new KeyValuePair<string, string>("ItemTreasurePanel", "UI/Treasure/ItemTreasurePanel") },
+		// 星域（863）的页签 20001 + n：0 竞速（星图）
+		{ 20001, new KeyValuePair<string, string>("RacingMainUILogic", "UI/XingYu/RacingMainUILogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

@@ -1,0 +1,70 @@
+using Shark;
+using Xunit;
+
+// 星域 (the star domain), as the player reaches it: the top-right menu's MoYu item opens MoYuUILogic (863) on its racing
+// page: the season's tickets, score and ranks, and the star map of group 1 (FB_StarCraftMap) with the server's stars;
+// a star opens its info (633): score, power and the contributors; its mass button sends CG_XingYuJiJie_Ask and the
+// server's answer starts the mass's cool-down. A star already taken shows its tip instead.
+[Collection("network")]
+public class P7XingYuTests
+{
+	const string Map = "MoYuUILogic/MainPanel/RacingMainUILogic/";
+
+	static void OpenStar(int starId)
+	{
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/MoYu");
+		World.WaitUI(UIInfo.MoYuUILogic);
+		World.Sent("CG_XingYuData_Ask");
+		Assert.True(World.RunUntil(() => World.Find(Map + "XingYuTu/Stars/" + starId + "/Icon") != null));
+		Assert.Equal("门票：3", World.Label(Map + "MenPiao"));
+		World.Click(Map + "XingYuTu/Stars/" + starId + "/Icon");
+		World.WaitUI(UIInfo.XingYuTuStarInfoPanel);
+		World.Drain();
+	}
+
+	static void Close()
+	{
+		GameManager.gameManager.XingYuRacingManager.UpdateJiJieInfo(null);
+		UIManager.CloseUI(UIInfo.XingYuTuStarInfoPanel);
+		UIManager.CloseUI(UIInfo.MoYuUILogic);
+	}
+
+	[Fact]
+	public void TheMenuOpensTheStarMapAndAStarsMassIsSent()
+	{
+		World.Enter();
+		try
+		{
+			OpenStar(1003);
+			Assert.Equal("天璇星", World.Label("XingYuTuStarInfoPanel/UICommonTitle/Title"));
+			Assert.Equal("300/2000", World.Label("XingYuTuStarInfoPanel/NeedScore"));
+			Assert.Equal("Qingfeng", World.Label("XingYuTuStarInfoPanel/Rank/Grid/RankItem/Name"));
+			World.Click("XingYuTuStarInfoPanel/MassBtn");
+			Assert.Contains("\"StarID\":1003", World.Sent("CG_XingYuJiJie_Ask"));
+			Assert.True(World.RunUntil(() => World.Find("XingYuTuStarInfoPanel/NotMassBtn/CD") != null));
+			Assert.Null(World.Find("XingYuTuStarInfoPanel/MassBtn"));
+		}
+		finally
+		{
+			Close();
+		}
+	}
+
+	[Fact]
+	public void ATakenStarsMassShowsItsTip()
+	{
+		World.Enter();
+		try
+		{
+			OpenStar(1002);
+			Assert.Equal("1000/1000", World.Label("XingYuTuStarInfoPanel/NeedScore"));
+			World.Click("XingYuTuStarInfoPanel/MassBtn");
+			Assert.True(World.TipShown(1662968));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_XingYuJiJie_Ask"));
+		}
+		finally
+		{
+			Close();
+		}
+	}
+}
