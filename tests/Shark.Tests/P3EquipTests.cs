@@ -1,3 +1,4 @@
+using Games.Item;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -55,6 +56,48 @@ public class P3EquipTests
 
 			World.Send("GC_UpdateEquip {\"EquipItem\":{\"ItemGuid\":3000021,\"ItemId\":201000003,\"StarCount\":3,\"ActiveTime\":-1}}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(3000021).StartCount == 3));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
+	// The role window's guard slot (component 10): the worn charm's tip has 卸下 (the only take-off the tips offer). With a
+	// full bag it sends nothing (ItemTool.CanUnEquipItem); with room it sends CG_UNEQUIP_ITEM and the answer moves the
+	// charm into the bag.
+	[Fact]
+	public void TheGuardsTakeOffWaitsForRoomInTheBagThenTakesTheCharmOff()
+	{
+		World.Enter();
+		World.Click(BagButton);
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+		int free = bag.GetCanContainerSize();
+		string stacks = string.Join(",", Enumerable.Range(0, free).Select(i => "{\"ItemGuid\":" + (3000300 + i) + ",\"ItemId\":101000002,\"ItemCount\":1}"));
+		try
+		{
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.BAG).GetComponentInChildren<MainPlayerShowRoot>() != null));
+			Transform slot = World.UI(UIInfo.BAG).GetComponentInChildren<MainPlayerShowRoot>().transform.Find("Player/Container/Equips/ShouHu");
+			Assert.True(World.RunUntil(() => slot.GetComponent<UIItemCtrl>().Item?.ItemGuid == 3000024));
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[" + stacks + "],\"IsNoTip\":true}");
+			Assert.True(World.RunUntil(() => bag.GetCanContainerSize() <= 0));
+			slot.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			GameObject tip = World.WaitUI(UIInfo.CommonEquipTipsUI);
+			Assert.Equal("卸下", World.Label(tip, "One/BtnList/BtnList/Grid/TipsBtnItem/Label"));
+			World.Click(tip, "One/BtnList/BtnList/Grid/TipsBtnItem");
+			Assert.DoesNotContain(World.SentDuring(1), l => l.Contains("CG_UNEQUIP_ITEM"));
+
+			for (int i = 0; i < free; i++)
+			{
+				World.Send("GC_Delet_ITEM {\"m_nItemGuid\":" + (3000300 + i) + ",\"m_nItemCount\":1}");
+			}
+			Assert.True(World.RunUntil(() => bag.GetCanContainerSize() == free));
+			slot.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			World.Click(World.WaitUI(UIInfo.CommonEquipTipsUI), "One/BtnList/BtnList/Grid/TipsBtnItem");
+			Assert.Contains("3000024", World.Sent("CG_UNEQUIP_ITEM"));
+			Assert.True(World.RunUntil(() => bag.GetItemByGuid(3000024) != null));
+			Assert.Null(slot.GetComponent<UIItemCtrl>().Item);
 		}
 		finally
 		{

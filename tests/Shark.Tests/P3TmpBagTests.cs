@@ -35,4 +35,38 @@ public class P3TmpBagTests
 		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.TmpBackPack.GetItemByGuid(3000101) == null));
 		UIManager.CloseUI(UIInfo.TmpBag);
 	}
+	// A full bag (every cell taken, e.g. by the server's GC_Add_ITEM): receiving a chosen temp-bag item shows the
+	// full-bag tip and sends nothing (Obj_MainPlayer.BackPackIsFullForOnceReceive).
+	[Fact]
+	public void WithAFullBagReceiveShowsTheFullBagTip()
+	{
+		World.Enter();
+		World.Send("GC_AddTmpItem {\"ComTmpBagItemList\":[{\"ItemGuid\":3000103,\"ItemId\":101000003,\"ItemCount\":1,\"ItemData\":99999999999999}]}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.TmpBackPack.GetItemByGuid(3000103) != null));
+		int free = GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize();
+		World.Send("GC_Add_ITEM {\"m_lstComItem\":[" + string.Join(",", Enumerable.Range(0, free).Select(i => "{\"ItemGuid\":" + (3000400 + i) + ",\"ItemId\":101000002,\"ItemCount\":1}")) + "],\"IsNoTip\":true}");
+		try
+		{
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize() <= 0));
+			EventItem tmpEvent = null;
+			Assert.True(World.RunUntil(() => (tmpEvent = Object.FindObjectsOfType<EventItem>().FirstOrDefault(e => e.gameObject.activeInHierarchy && e.EventData != null && e.EventData.EventType == 1)) != null));
+			tmpEvent.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			GameObject bag = World.WaitUI(UIInfo.TmpBag);
+			UIItemCtrl cell = bag.GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 3000103);
+			cell.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			World.Click(bag, "TemBag/ReceiveBtn");
+			Assert.True(World.TipShown(11624));
+			Assert.DoesNotContain(World.SentDuring(1), l => l.Contains("CG_ReceiveTmpItem_Ask"));
+		}
+		finally
+		{
+			for (int i = 0; i < free; i++)
+			{
+				World.Send("GC_Delet_ITEM {\"m_nItemGuid\":" + (3000400 + i) + ",\"m_nItemCount\":1}");
+			}
+			World.Send("GC_DeleteTmpItem {\"ItemGuid\":3000103,\"ItemId\":101000003}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize() == free);
+			UIManager.CloseUI(UIInfo.TmpBag);
+		}
+	}
 }

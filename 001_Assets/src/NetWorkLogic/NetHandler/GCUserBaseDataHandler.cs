@@ -64,6 +64,11 @@ namespace Shark
 			Refill(pool.EquipBaoShiLevel, data.EquipBaoShiLevel);
 			Refill(pool.EquipShenBingLevel, data.EquipShenBingLevel);
 			Refill(pool.PassiveSkillList, data.PassiveSkillList);
+			// the favourite equipment set shown (the role window's slots show its pieces)
+			if (data.CurrentFavIndexSpecified)
+			{
+				pool.SuitEquipData.CurrentFavIndex = data.CurrentFavIndex;
+			}
 			// the XiLian attributes of the eleven parts (the equipment window's XiLian page reads them)
 			if (data.EquipXiLianAttrAndValue.Count > 0)
 			{

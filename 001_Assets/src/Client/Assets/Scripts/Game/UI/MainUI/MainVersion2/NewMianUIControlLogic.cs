@@ -123,7 +123,7 @@ public partial class NewMianUIControlLogic : ComponentBase
     private Vector3 m_RightOut;
     private Vector3 m_BottomOut;
     private bool m_bIsShow;
-    private int[] m_ShouHuIds;
+    private int[] m_ShouHuIds = new int[] { 110010043, 110010053, 110010063, 110010073 };
     private Dictionary<int, List<LoadCallBack>> mUIDictFunc;
     private bool defaultVisible;
     private Dictionary<int, Action<LoadCallBack>> mUIDict;
