@@ -92,6 +92,8 @@ public static class UIInfo
 	public const int PopTipImpact = 149;
 	// CloseUI(151): GuildDinnerUI.cs:232 GuildDinnerUI.OnClickEnterGuildSceneBtn -> GuildDinnerUI
 	public const int GuildDinnerUI = 151;
+	// CloseUI(153): FestivalItem.GoRewardBtnOnClick, a cell of OperationActivityUILogic (its close: EViewType.ViewActivity); MiniMapLogic.FuLiBtnOnClick ShowUI(153)
+	public const int OperationActivityUILogic = 153;
 	// CloseUI(156): GuildCretorTip.cs:92 GuildCretorTip.ClosePopEquipUI -> GuildCretorTip
 	public const int GuildCretorTip = 156;
 	// CloseUI(157): PopTipGetPath.cs:197 PopTipGetPath.ClosePopGetPathUI -> PopTipGetPath
@@ -160,6 +162,8 @@ public static class UIInfo
 	public const int BossCopySceneInfo = 252;
 	// Title(255): TipSellItemUILogic.cs:48 TipSellItemUILogic.SetAttributes -> TipSellItemUILogic
 	public const int TipSellItemUILogic = 255;
+	// ShowUI(256): FunctionMenuItem.ShenWenBtnOnClick (menu 神纹), GetPathItem/PaintMissionItem with a tab (AddCacheUIInfoToUI, Event_SwitchPanel) -> rune window (RuneControlUILogic reads the cached tab; its title ResourceItemIdDefine.RuneControlUILogicTitleId)
+	public const int RuneControlUILogic = 256;
 	// ShowUI(258, UpdateShouHuRenew): EventQueueUILogic.RenewShouHuBtnOnClick -> ShouHuRenew (Event_UpdateShouHuPanel)
 	public const int ShouHuRenew = 258;
 	// CloseUI(260): NewAuctionItemTip.cs:679 NewAuctionItemTip.CloseUIBtnOnClick -> NewAuctionItemTip
@@ -576,6 +580,8 @@ public static class UIInfo
 	public const int OfflineCompetitionRankRewardShowPanel = 846;
 	// Title(849): OfflineCompetitionRecordPanel.cs:15 OfflineCompetitionRecordPanel.InitInspector -> OfflineCompetitionRecordPanel
 	public const int OfflineCompetitionRecordPanel = 849;
+	// ShowUI(852): FreeVipTipUI.OpenFristRecharge, GameMenuItem (menu 309 before the first recharge) -> the new first-recharge window; GetNewModelUILogic fires Event_NewFirstRechargeUIModelUpdate while it is open, which no class of the tree takes: no window class
+	public const int NewFirstRecharge = 852;
 	// CloseUI(856): FunctionType_StarSoulPanel.cs:661 StarSoulSelectPanel.OnCloseBtnClicked -> StarSoulSelectPanel
 	public const int StarSoulSelectPanel = 856;
 	// ShowUI(857): FunctionType_StarSoulPanel.cs:672 StarSoulSelectPanel.OnJBBtnClicked -> YokeInfoPanel
@@ -1010,7 +1016,8 @@ public static class UIInfo
 	public const int UI_FirstBattlePanel = 3208;
 	public const int UI_MapMarked = 3209;
 	public const int UI_MoreFunctionList = 3210;
-	public const int UI_QAndA = 3211;
+	// ShowUI(47): MiniMapLogic.GMBtnOnClick, the same method as MainChatUILogic.GMBtnOnClick, which opens UI_QAndA
+	public const int UI_QAndA = 47;
 	public const int UI_Survey = 3212;
 	public const int UIBattleList = 3213;
 	public const int UIEquipRing = 3214;
@@ -1138,7 +1145,7 @@ public static class UIInfo
 	// EUIWindowType.OppoPrivilegeUI
 	public const int OppoPrivilegeUI = 3347;
 	// EViewType.ViewActivity
-	public const int FestivalItemCompare = 3348;
+	public const int FestivalItemCompare = OperationActivityUILogic;
 	// EXUIWindow.PaintBuyMessage
 	public const int PaintBuyMessage = 3349;
 	// EXUIWindow.PaintRewardPreview
