@@ -85,6 +85,7 @@ public class GCCreatePlayerHandler
             dataPool.PartnerDate = vMsg.PartnerDate;
             dataPool.PartnerMenPai = vMsg.PartnerMenpai;
             dataPool.EnterSceneCache.ChangeJobLevel = vMsg.ChangeJobLevel;
+            dataPool.ChangeJobId = vMsg.nMenPai + vMsg.ChangeJobLevel;
             dataPool.EnterSceneCache.ExtraTitleID = vMsg.FreeVipLevel;
             for (int i = 0; i < 4; ++i)
             {

@@ -92,12 +92,12 @@ namespace Games.Scene
 			return root;
 		}
 
-		// 假模型的根：带一个相机，模型挂在 FakeObjTrans 节点下
+		// 假模型的根：带一个相机，模型挂在 TransformOff 节点下（FakeObjTrans；转职、灵宝、新神器界面按这个名字找模型）
 		private GameObject CreateFakeObjRoot(string name, out Transform objTrans)
 		{
 			GameObject root = CreateRoot(name, m_SceneRoot.transform);
 			root.AddComponent<Camera>();
-			objTrans = CreateRoot("FakeObjTrans", root.transform).transform;
+			objTrans = CreateRoot("TransformOff", root.transform).transform;
 			return root;
 		}
 

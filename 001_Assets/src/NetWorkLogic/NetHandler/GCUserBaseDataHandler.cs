@@ -55,6 +55,10 @@ namespace Shark
 			{
 				pool.ProcessingChangeJobLevel = data.ProcessingChangeJobLevel;
 			}
+			if (data.ProcessingChangeJobStageSpecified)
+			{
+				pool.ProcessingChangeJobStage = data.ProcessingChangeJobStage;
+			}
 			if (data.NextFreeWishTickSpecified)
 			{
 				pool.NextFreeWishTick = data.NextFreeWishTick;

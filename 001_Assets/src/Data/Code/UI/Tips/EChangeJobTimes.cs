@@ -1,13 +1,13 @@
 // EChangeJobTimes: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The values are the job changes done (ChangeJobId % 10), as their names say and as the other job-change checks (>= 6, >= 7) count.
 
 namespace Shark
 {
 	public enum EChangeJobTimes
 	{
-		ECJT_Fifth = 0,
-		ECJT_Fourth = 1,
-		ECJT_Sixth = 2,
+		ECJT_Fifth = 5,
+		ECJT_Fourth = 4,
+		ECJT_Sixth = 6,
 		ECJT_Third = 3,
 	}
 }
