@@ -18,6 +18,13 @@ public class GCSyncCoinHandler
 		pool.Money.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, vMsg.m_YuanBao);
 		pool.Money.SetMoney(2, (int)vMsg.m_BindMoney);
 		pool.Money.SetMoney(8, vMsg.m_CardScore);
+		// the QiLing currencies of the weapon, armour and jewellery (money types 58-60, as JiLingData and the QiLing window read them)
+		if (vMsg.m_JiLingQiLingWuQiSpecified)
+		{
+			pool.Money.SetMoney(58, vMsg.m_JiLingQiLingWuQi);
+			pool.Money.SetMoney(59, vMsg.m_JiLingQiLingFangJu);
+			pool.Money.SetMoney(60, vMsg.m_JiLingQiLingShouShi);
+		}
 		pool.VipLvl = vMsg.m_VipLvl;
 		pool.PkValue = vMsg.m_PkValue;
 		pool.CardGameData.UpdateCardScore(vMsg.m_CardScore, vMsg.m_IsNoTip);

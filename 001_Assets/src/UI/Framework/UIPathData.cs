@@ -108,6 +108,7 @@ public class UIPathData
 		// 纪灵（菜单"纪灵"，612）与灵树的境界界面（613）
 		{ "JiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingUILogic", UIType.TYPE_POP) },
 		{ "JiLingJingJieUI", new KeyValuePair<string, UIType>("UI/JiLing/JiLingJingJieUI", UIType.TYPE_POP) },
+		{ "JiLingQiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingQiLingUILogic", UIType.TYPE_POP) },
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 		{ "ShenWangDianMainUI", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangDianMainUI", UIType.TYPE_POP) },
@@ -154,6 +155,8 @@ public class UIPathData
 	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
+		// 神王殿总览与详情的战力数字（对象池里没有 Combat 时加载子面板 614；界面 614 是纪灵的器灵窗口）
+		{ 614, new KeyValuePair<string, string>("Combat", "UI/Role/Combat") },
 		// 技能界面的神通页签（300 + 2）
 		{ 302, new KeyValuePair<string, string>("ShenTongUI", "UI/Skill/ShenTongUI") },
 		// 技能界面的天赋页签（300 + 6）
