@@ -18,12 +18,17 @@ public class GCSyncCoinHandler
 		pool.Money.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, vMsg.m_YuanBao);
 		pool.Money.SetMoney(2, (int)vMsg.m_BindMoney);
 		pool.Money.SetMoney(8, vMsg.m_CardScore);
-		// the QiLing currencies of the weapon, armour and jewellery (money types 58-60, as JiLingData and the QiLing window read them)
+		// the JiLing currencies: the QiLing coins of the weapon, armour and jewellery (money types 58-60, as JiLingData and the QiLing window read them)
 		if (vMsg.m_JiLingQiLingWuQiSpecified)
 		{
 			pool.Money.SetMoney(58, vMsg.m_JiLingQiLingWuQi);
 			pool.Money.SetMoney(59, vMsg.m_JiLingQiLingFangJu);
 			pool.Money.SetMoney(60, vMsg.m_JiLingQiLingShouShi);
+		}
+		// the TianMing stones (money type 61, as JiLingData reads them)
+		if (vMsg.m_JiLingDestinySpecified)
+		{
+			pool.Money.SetMoney(61, vMsg.m_JiLingDestiny);
 		}
 		pool.VipLvl = vMsg.m_VipLvl;
 		pool.PkValue = vMsg.m_PkValue;

@@ -109,6 +109,7 @@ public class UIPathData
 		{ "JiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingUILogic", UIType.TYPE_POP) },
 		{ "JiLingJingJieUI", new KeyValuePair<string, UIType>("UI/JiLing/JiLingJingJieUI", UIType.TYPE_POP) },
 		{ "JiLingQiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingQiLingUILogic", UIType.TYPE_POP) },
+		{ "JiLingTianMingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingTianMingUILogic", UIType.TYPE_POP) },
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 		{ "ShenWangDianMainUI", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangDianMainUI", UIType.TYPE_POP) },

@@ -32,7 +32,8 @@ namespace Shark
 		_TILI = 24,
 		_YUANBAO = 25,
 		ACTIVE_FURNITURE_INTEGRAL = 26,
-		ANIMAPOINT = 27,
+		// the JiLing TianMing stones: JiLingData reads them as money type 61
+		ANIMAPOINT = 61,
 		APT_CARD_PIECE = 28,
 		APT_CARDBOOK_EXP = 29,
 		APT_CARDBOOK_STONE = 30,

@@ -1,0 +1,77 @@
+using UnityEngine;
+using Xunit;
+
+// JiLing's QiLing (614) and TianMing (615) from the tree's nodes: the level, the attributes with the next level's gains
+// and the cost; the level-up sends its request and the answer shows level 2; level 3 costs more than the role has: its
+// tip.
+[Collection("network")]
+public class P2JiLingPanelTests
+{
+	const string QL = "JiLingQiLingUILogic/";
+
+	[Fact]
+	public void TheWeaponsQiLingLevelsUp()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/JiLing/Close/Open/Btn");
+		World.WaitUI(UIInfo.JiLingUILogic);
+		try
+		{
+			World.Find("JiLingUILogic/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			World.RunFrames(2);
+			World.Click("JiLingUILogic/MainPanel/JiLingTreeUILogic/QiLing");
+			World.WaitUI(UIInfo.JiLingQiLingUILogic);
+			Assert.Equal("武器 1级", World.Label(QL + "Left/Weapon/Level"));
+			Assert.Equal("攻击:", World.Label(QL + "BaseAttr/Attr2/Name"));
+			Assert.Equal("100", World.Label(QL + "BaseAttr/Attr2/Level"));
+			Assert.Equal("+50", World.Label(QL + "BaseAttr/Attr2/NextValue"));
+			Assert.Contains("30", World.Label(QL + "Open/Need/Count"));
+			World.Click(QL + "Open/LevelUpBtn");
+			Assert.Contains("\"TabId\":1", World.Sent("CG_JiLingQiLingLevelUp"));
+			Assert.True(World.RunUntil(() => World.Label(QL + "Left/Weapon/Level") == "武器 2级"));
+			Assert.Equal("150", World.Label(QL + "BaseAttr/Attr2/Level"));
+			World.Click(QL + "Open/LevelUpBtn");
+			Assert.True(World.TipShown(30050104));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.JiLingQiLingUILogic);
+			UIManager.CloseUI(UIInfo.JiLingUILogic);
+		}
+	}
+
+	const string TM = "JiLingTianMingUILogic/";
+
+	[Fact]
+	public void TheTianMingLevelsUp()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/JiLing/Close/Open/Btn");
+		World.WaitUI(UIInfo.JiLingUILogic);
+		try
+		{
+			World.Find("JiLingUILogic/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			World.RunFrames(2);
+			World.Click("JiLingUILogic/MainPanel/JiLingTreeUILogic/TianMing");
+			World.WaitUI(UIInfo.JiLingTianMingUILogic);
+			Assert.Equal("天命 1级", World.Label(TM + "Level"));
+			Assert.Equal("天璇", World.Label(TM + "Balls/1/Name"));
+			Assert.Equal("生命:", World.Label(TM + "BaseAttr/Attr3/Label"));
+			Assert.Equal("+500", World.Label(TM + "BaseAttr/Attr3/NextValue"));
+			Assert.Contains("30/20", World.Label(TM + "Need/Count"));
+			World.Click(TM + "LevelUpBtn");
+			World.Sent("CG_JiLingDestinyLevelUp");
+			Assert.True(World.RunUntil(() => World.Label(TM + "Level") == "天命 2级"));
+			Assert.Equal("1500", World.Label(TM + "BaseAttr/Attr3/Level"));
+			World.Click(TM + "LevelUpBtn");
+			Assert.True(World.TipShown(30050103));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.JiLingTianMingUILogic);
+			UIManager.CloseUI(UIInfo.JiLingUILogic);
+		}
+	}
+}
