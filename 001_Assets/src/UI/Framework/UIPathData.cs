@@ -152,6 +152,8 @@ public class UIPathData
 		{ "BenYuanQiangHuaPanel", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanQiangHuaPanel", UIType.TYPE_POP) },
 		// 古神（右下角菜单"古神"，654）
 		{ "GuShenUI", new KeyValuePair<string, UIType>("UI/GuShen/GuShenUI", UIType.TYPE_POP) },
+		// 灵罡分解（定力页的分解按钮，498）
+		{ "LingGangFenJieUI", new KeyValuePair<string, UIType>("UI/LingGang/LingGangFenJieUI", UIType.TYPE_TIP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -173,6 +175,7 @@ public class UIPathData
 		{ 1707, new KeyValuePair<string, string>("EquipZhuHunUILogic", "UI/Equip/EquipZhuHunUILogic") },
 		{ 1708, new KeyValuePair<string, string>("EquipShenZhuangStrengthenPanel", "UI/Equip/EquipShenZhuangStrengthenPanel") },
 		{ 1801, new KeyValuePair<string, string>("LingGangTrainPanel", "UI/LingGang/LingGangTrainPanel") },
+		{ 1802, new KeyValuePair<string, string>("LingGangStepUpUI", "UI/LingGang/LingGangStepUpUI") },
 		// 古神界面（654）的页签 4001 + n：0 古神主战
 		{ 4001, new KeyValuePair<string, string>("GuShenMainPanel", "UI/GuShen/GuShenMainPanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
