@@ -177,6 +177,7 @@ public class UIPathData
 		{ 1801, new KeyValuePair<string, string>("LingGangTrainPanel", "UI/LingGang/LingGangTrainPanel") },
 		{ 1802, new KeyValuePair<string, string>("LingGangStepUpUI", "UI/LingGang/LingGangStepUpUI") },
 		{ 1803, new KeyValuePair<string, string>("LingGangSkillUI", "UI/LingGang/LingGangSkillUI") },
+		{ 1804, new KeyValuePair<string, string>("LingGangAccumlatePanel", "UI/LingGang/LingGangAccumlatePanel") },
 		// 古神界面（654）的页签 4001 + n：0 古神主战
 		{ 4001, new KeyValuePair<string, string>("GuShenMainPanel", "UI/GuShen/GuShenMainPanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
