@@ -67,12 +67,23 @@ public class ComponentFactory
 		{
 			// 挂上时物体显示着，引擎即调用 Awake（Awake 可能把物体自己隐藏：那也已初始化过）
 			bool bActive = go.activeInHierarchy;
+			// 挂上而先不初始化（bInit 为假，物体上还没有别的逻辑组件）：适配器这时不转交 Awake，调用方随后设好字段再 ProcessInit
+			// （至迟下一帧）才转交；挂上时把物体先藏起，ProcessInit 再显示它
+			bool bDefer = bActive && !bInit && go.GetComponent<ComponentBase>() == null;
+			if (bDefer)
+			{
+				go.SetActive(false);
+			}
 			comp = go.AddComponent(type) as ComponentBase;
 			if (comp == null)
 			{
 				return null;
 			}
-			if (bActive)
+			if (bDefer)
+			{
+				StartCoroutineManager.inst.ProcessFun(InitNextFrame(comp));
+			}
+			else if (bActive)
 			{
 				comp.MarkInited();
 			}
@@ -82,6 +93,15 @@ public class ComponentFactory
 			comp.ProcessInit(param);
 		}
 		return comp;
+	}
+
+	private static System.Collections.IEnumerator InitNextFrame(ComponentBase comp)
+	{
+		yield return null;
+		if (comp != null && !comp.IsInited)
+		{
+			comp.ProcessInit();
+		}
 	}
 
 	/// <summary>移除组件（它的 OnDisable / OnDestroy 随之被调用）</summary>

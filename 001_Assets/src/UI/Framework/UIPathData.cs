@@ -135,6 +135,8 @@ public class UIPathData
 		// 特质背包（432，关时用 EUIID.UI_XingHunTeZhi）与特质对比提示（437）
 		{ "UI_XingHunTeZhi", new KeyValuePair<string, UIType>("UI/StarSoul/TeZhiBagUILogiccs", UIType.TYPE_POP) },
 		{ "TipTeZhiEquipCompare", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiEquipCompare", UIType.TYPE_TIP) },
+		// 灵谱（菜单"灵谱"ShowUI(86)：StarSoulUILogic；UIInfo 以 86 的另一个标题使用者 CardTreasureHuntPanel 命名）
+		{ "CardTreasureHuntPanel", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulUILogic", UIType.TYPE_POP) },
 		{ "CombatPetUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetUI", UIType.TYPE_POP) },
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },
@@ -200,6 +202,8 @@ public class UIPathData
 		{ 7006, new KeyValuePair<string, string>("CombatPetTacticalLogic", "UI/WarPet/CombatPetTacticalLogic") },
 		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
 		{ 2702, new KeyValuePair<string, string>("BloodMixPanel", "UI/Blood/BloodMixPanel") },
+		// 灵谱（86）的页签 2200 + 页签号 + 1：2 升级
+		{ 2202, new KeyValuePair<string, string>("StarSoulLevelUpLogic", "UI/StarSoul/StarSoulLevelUpLogic") },
 		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },
 		// 帮会主界面（100）的页签 1500 + n：2 成员
 		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },

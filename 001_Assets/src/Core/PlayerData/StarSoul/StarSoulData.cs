@@ -101,7 +101,7 @@ public class StarSoulData
 			return false;
 		}
 		FB_StarSoulUnitLevel cost = FB_StarSoulUnitLevelProvider.Instance.GetDataById(id * 100 + level);
-		return cost != null && GetSoulItemCount(cost.CostItemId) >= cost.CostItemCount;
+		return cost != null && GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(cost.CostItemId) >= cost.CostItemCount;
 	}
 
 	/// <summary>The shown model can change to a unit that is unlocked and not already shown.</summary>
