@@ -46,11 +46,12 @@ namespace Games.GlobeDefine
 		{
 		}
 
+		// an item that is not equipment: Item where AuctionManager names it, ItemMakeable where its tips read it
 		public enum EAuctionItemType
 		{
 			Equip = 0,
 			Item = 1,
-			ItemMakeable = 2,
+			ItemMakeable = 1,
 		}
 
 		public enum EFakeObjType

@@ -1,5 +1,6 @@
 // EMoneyType: enum, written from its uses in 6 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// No value is fixed by the code: the members are only ordered (as their names suggest); Money, the silver an auction
+// lot costs, is the money GC_Sync_Coin keeps under 0 (Coin).
 
 namespace Shark
 {
@@ -8,7 +9,7 @@ namespace Shark
 		Coin = 0,
 		Diamond = 1,
 		EGameMoney = 2,
-		Money = 3,
+		Money = 0,
 		MT_MONEY = 4,
 		NiuDanJi = 5,
 	}

@@ -146,6 +146,10 @@ public class UIPathData
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
+		// 拍卖行（107：物品提示的“拍卖”）与其上架提示（260）、购买提示（33）
+		{ "AuctionUI", new KeyValuePair<string, UIType>("UI/Auction/AuctionUI", UIType.TYPE_POP) },
+		{ "NewAuctionItemTip", new KeyValuePair<string, UIType>("UI/Auction/NewAuctionItemTip", UIType.TYPE_TIP) },
+		{ "AuctionBuyTip", new KeyValuePair<string, UIType>("UI/Auction/AuctionBuyTip", UIType.TYPE_TIP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -212,6 +216,9 @@ public class UIPathData
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
 		// 寻宝（TreasureUI）的道具寻宝页（1901 + TreasureUIEnum.ItemTreasure）
 		{ 1904, new KeyValuePair<string, string>("ItemTreasurePanel", "UI/Treasure/ItemTreasurePanel") },
+		// 拍卖行（107）的页签 500 + n：1 购买、2 出售
+		{ 501, new KeyValuePair<string, string>("NewWantBuyLogic", "UI/Auction/NewWantBuyLogic") },
+		{ 502, new KeyValuePair<string, string>("NewWantSaleLogic", "UI/Auction/NewWantSaleLogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

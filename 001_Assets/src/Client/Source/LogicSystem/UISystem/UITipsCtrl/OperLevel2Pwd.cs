@@ -6,6 +6,6 @@ namespace Shark
 	public enum OperLevel2Pwd
 	{
 		DEL_BAG = 1,
-		SAIL_ITEM = 5,
+		SAIL_ITEM = 3,
 	}
 }

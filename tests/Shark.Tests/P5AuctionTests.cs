@@ -1,0 +1,79 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Auction: the item tip's 拍卖 asks the server about a second password (CG_Level2PwdShow type 3, UI_Auction), whose
+// answer opens the auction house (107) on its sale page; a bag cell there opens the put-up tip (260): a total under 2
+// shows tip 1662110, 100 typed on its number board puts the lingzhi up (CG_StallOn) and the stall shows it. The buy
+// tab lists the server's lots (CG_SearchAuctionItem_Ask); a lot's buy button opens the buy tip, whose buy sends
+// CG_BuyAuctionItem: the lot comes into the bag and the list is asked again (GC_AfterBuy).
+[Collection("network")]
+public class P5AuctionTests
+{
+	const string Sale = "AuctionUI/PanelContainer/NewWantSaleLogic/";
+	const string Buy = "AuctionUI/PanelContainer/NewWantBuyLogic/";
+
+	[Fact]
+	public void TheTipsAuctionButtonOpensTheAuctionHouseWherePuttingUpAndBuyingGoToTheServer()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		try
+		{
+			World.Find("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table")
+				.GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 5100001)
+				.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			GameObject tip = World.WaitUI(UIInfo.CommonItemTipsUI);
+			tip.GetComponentsInChildren<TipsBtnItem>().First(b => b.GetComponentInChildren<UILabel>().text == "拍卖")
+				.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Assert.Contains("\"type\":3", World.Sent("CG_Level2PwdShow"));
+			Assert.NotNull(World.WaitUI(UIInfo.AuctionUI));
+			World.Sent("CG_AuctionStall_Ask");
+			Assert.True(World.RunUntil(() => World.Label(Sale + "Stall/Count") == "0/8"));
+
+			World.Click(Sale + "Bag/ScrollView/Grid/Row0/Cell0/Item");
+			Assert.Contains("\"type\":0", World.Sent("CG_Level2PwdShow"));
+			Assert.Contains("105900001", World.Sent("CG_GetAuctionItemPirce_Ask"));
+			World.WaitUI(UIInfo.NewAuctionItemTip);
+			Assert.Equal("物品上架", World.Label("NewAuctionItemTip/Title"));
+			Assert.Equal("5", World.Label("NewAuctionItemTip/Count"));
+			World.Click("NewAuctionItemTip/StallOn/StallOnBtn");
+			Assert.True(World.TipShown(1662110));
+			World.Click("NewAuctionItemTip/TotalPrice");
+			foreach (string key in new[] { "1", "0", "0" }) World.Click("NewAuctionItemTip/NumBoard/" + key);
+			Assert.Equal("100", World.Label("NewAuctionItemTip/TotalPrice"));
+			World.Click("NewAuctionItemTip/StallOn/StallOnBtn");
+			Assert.Contains("\"Price\":100", World.Sent("CG_StallOn"));
+			Assert.True(World.RunUntil(() => World.Label(Sale + "Stall/Count") == "1/8"));
+			Assert.Equal("灵芝", World.Label(Sale + "Stall/ScrollView/Grid/0/Have/Name"));
+			Assert.Null(pool.BackPack.GetItemByGuid(5100001));
+
+			World.Send("GC_Sync_Coin {\"m_Money\":500,\"m_YuanBao\":1000,\"m_IsNoTip\":true,\"m_VipLvl\":2}");
+			World.Find("AuctionUI/Tabs/Grid").transform.GetChild(0).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			World.Sent("CG_SearchAuctionItem_Ask");
+			Assert.True(World.RunUntil(() => World.Find(Buy + "Third/ScrollView/Grid/Item1")?.activeInHierarchy == true));
+			Assert.Equal("药材", World.Label(World.Find(Buy + "First/ScrollView/Grid").transform.GetChild(0).gameObject, "Name"));
+			Assert.Equal("灵芝", World.Label(Buy + "Third/ScrollView/Grid/Item0/Name"));
+			Assert.Equal("60", World.Label(Buy + "Third/ScrollView/Grid/Item0/TotalPrice"));
+			Assert.Equal("400", World.Label(Buy + "Third/ScrollView/Grid/Item1/TotalPrice"));
+			World.Click(Buy + "Third/ScrollView/Grid/Item0/BuyBtn");
+			Assert.Contains("\"type\":4", World.Sent("CG_Level2PwdShow"));
+			World.WaitUI(UIInfo.AuctionBuyTip);
+			Assert.Equal("500", World.Label("AuctionBuyTip/OwnerPrice"));
+			World.Click("AuctionBuyTip/BuyBtn");
+			Assert.Contains("5200001", World.Sent("CG_BuyAuctionItem"));
+			World.Sent("CG_SearchAuctionItem_Ask");
+			Assert.True(World.RunUntil(() => pool.BackPack.GetItemByGuid(5200001) != null));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.AuctionBuyTip);
+			UIManager.CloseUI(UIInfo.NewAuctionItemTip);
+			UIManager.CloseUI(UIInfo.AuctionUI);
+			UIManager.CloseUI(UIInfo.BAG);
+			World.RunFrames(2);
+		}
+	}
+}
