@@ -30,6 +30,12 @@ public class GC_SelectTarget_RetHandler
 		else
 		{
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateTargetInfo, target, vMsg.HpPercent, vMsg.AwardState, vMsg.ImpactInfo);
+			// the capital's king (an NPC with the server's king data): the HUD's worship panel (MoBaiPanelLogic) on the selected king
+			Obj_NPC king = target as Obj_NPC;
+			if (king != null && king.NPCType == NPCType.NPCType_KingOfCapital)
+			{
+				CEventManager.Instance.FireEvent(EEventType.Event_ShowMoBaoPanel);
+			}
 		}
 		CEventManager.Instance.FireEvent(EEventType.Event_ShowHpAndSelectTargetBtn);
 	}
