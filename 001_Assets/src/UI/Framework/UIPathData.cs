@@ -202,6 +202,8 @@ public class UIPathData
 		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },
 		// 帮会主界面（100）的页签 1500 + n：2 成员
 		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },
+		// 帮会主界面（100）的页签 1500 + n：3 帮战
+		{ 1503, new KeyValuePair<string, string>("GuildBattlePanel", "UI/Guild/GuildBattlePanel") },
 		// 角色界面（77）的页签 42 + n：3 成就
 		{ 45, new KeyValuePair<string, string>("AchievementPanel", "UI/Role/AchievementPanel") },
 		// 角色界面（77）的页签 42 + n：5 聚魂
