@@ -171,6 +171,10 @@ public class UIPathData
 		{ "XingYuTuStarInfoPanel", new KeyValuePair<string, UIType>("UI/XingYu/XingYuTuStarInfoPanel", UIType.TYPE_POP) },
 		// 灵罡分解（定力页的分解按钮，498）
 		{ "LingGangFenJieUI", new KeyValuePair<string, UIType>("UI/LingGang/LingGangFenJieUI", UIType.TYPE_TIP) },
+		// 拍卖行（107：物品提示的“拍卖”）与其上架提示（260）、购买提示（33）
+		{ "AuctionUI", new KeyValuePair<string, UIType>("UI/Auction/AuctionUI", UIType.TYPE_POP) },
+		{ "NewAuctionItemTip", new KeyValuePair<string, UIType>("UI/Auction/NewAuctionItemTip", UIType.TYPE_TIP) },
+		{ "AuctionBuyTip", new KeyValuePair<string, UIType>("UI/Auction/AuctionBuyTip", UIType.TYPE_TIP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -235,6 +239,8 @@ public class UIPathData
 		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },
 		// 帮会主界面（100）的页签 1500 + n：2 成员
 		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },
+		// 帮会主界面（100）的页签 1500 + n：3 帮战
+		{ 1503, new KeyValuePair<string, string>("GuildBattlePanel", "UI/Guild/GuildBattlePanel") },
 		// 角色界面（77）的页签 42 + n：3 成就
 		{ 45, new KeyValuePair<string, string>("AchievementPanel", "UI/Role/AchievementPanel") },
 		// 角色界面（77）的页签 42 + n：5 聚魂
@@ -251,6 +257,9 @@ public class UIPathData
 		{ 1904, new KeyValuePair<string, string>("ItemTreasurePanel", "UI/Treasure/ItemTreasurePanel") },
 		// 星域（863）的页签 20001 + n：0 竞速（星图）
 		{ 20001, new KeyValuePair<string, string>("RacingMainUILogic", "UI/XingYu/RacingMainUILogic") },
+		// 拍卖行（107）的页签 500 + n：1 购买、2 出售
+		{ 501, new KeyValuePair<string, string>("NewWantBuyLogic", "UI/Auction/NewWantBuyLogic") },
+		{ 502, new KeyValuePair<string, string>("NewWantSaleLogic", "UI/Auction/NewWantSaleLogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
