@@ -17,6 +17,8 @@ public class GC_TimeLimitActivity_RetHandler
 			return;
 		}
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateTimeLimitedTreasurePanel);
+		// the festival tabs (shop, sign-in, drop ...) listen on this one
+		CEventManager.Instance.FireEvent(EEventType.Event_ActivityAllPeopleUpdate);
 		CEventManager.Instance.FireEvent(EEventType.Event_CheckTimeLimitActRetPoint);
 	}
 }

@@ -146,6 +146,8 @@ public class UIPathData
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
+		// 节日活动（活动菜单“节日商店”、粽子的“使用”，340）
+		{ "XianYuMainPanel", new KeyValuePair<string, UIType>("UI/Festival/XianYuMainPanel", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -212,6 +214,8 @@ public class UIPathData
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
 		// 寻宝（TreasureUI）的道具寻宝页（1901 + TreasureUIEnum.ItemTreasure）
 		{ 1904, new KeyValuePair<string, string>("ItemTreasurePanel", "UI/Treasure/ItemTreasurePanel") },
+		// 节日活动（340）的页签 1600 + GameDefine_Globe.EXianYuPanelTag：8 节日商店
+		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;

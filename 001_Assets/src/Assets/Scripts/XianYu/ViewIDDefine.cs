@@ -7,6 +7,6 @@ namespace Shark
 	public static class ViewIDDefine
 	{
 		public const int View_XianYuMainPanel340 = 340; // logic XianYuMainPanel
-		public const int View_XianYuRootPanel1600 = 1;
+		public const int View_XianYuRootPanel1600 = 1600; // XianYuMainPanel.SubPanelBaseId: its tab n loads sub-panel 1600 + n
 	}
 }
