@@ -16,5 +16,8 @@ public class GC_AddRedPackageHandler
 			return;
 		}
 		GameManager.gameManager.PlayerDataPool.AcRedBagData.SyncAddAcRedBagDataItem(vMsg.TianCiHongFuData);
+		// the chat box shows the unopened packets' buttons, the activity window the next wave's time
+		CEventManager.Instance.FireEvent(EEventType.Event_ShowAcRedBagBtnList, false);
+		CEventManager.Instance.FireEvent(EEventType.Event_SetAcRedBagNextStartTime);
 	}
 }

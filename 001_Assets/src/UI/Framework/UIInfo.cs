@@ -971,7 +971,7 @@ public static class UIInfo
 	public const int ShopUI = 3167;
 	public const int SkyBookEquipCmpPanel = 3168;
 	public const int SkyBookEquipListPanel = 3169;
-	public const int SMDTianCiHongFuPanel = 3170;
+	public const int SMDTianCiHongFuPanel = TipAcRedBag; // AcRedBagBtnItem: the chat box's packet opens the red packet TipAcRedBag closes
 	public const int SparPanel = 3171;
 	public const int STAR_ATTRIBUTE = 3172;
 	public const int StarSecretLevelUpUI = 3173;

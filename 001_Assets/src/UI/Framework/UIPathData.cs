@@ -148,6 +148,9 @@ public class UIPathData
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
 		// 节日活动（活动菜单“节日商店”、粽子的“使用”，340）
 		{ "XianYuMainPanel", new KeyValuePair<string, UIType>("UI/Festival/XianYuMainPanel", UIType.TYPE_POP) },
+		// 天赐洪福红包：活动菜单打开的活动界面（6），聊天框红包按钮打开的红包（3192，TipAcRedBag）
+		{ "AcRedBagPanel", new KeyValuePair<string, UIType>("UI/AcRedBag/AcRedBagPanel", UIType.TYPE_POP) },
+		{ "SMDTianCiHongFuPanel", new KeyValuePair<string, UIType>("UI/AcRedBag/TipAcRedBag", UIType.TYPE_TIP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
