@@ -175,6 +175,11 @@ public class UIPathData
 		{ "AuctionUI", new KeyValuePair<string, UIType>("UI/Auction/AuctionUI", UIType.TYPE_POP) },
 		{ "NewAuctionItemTip", new KeyValuePair<string, UIType>("UI/Auction/NewAuctionItemTip", UIType.TYPE_TIP) },
 		{ "AuctionBuyTip", new KeyValuePair<string, UIType>("UI/Auction/AuctionBuyTip", UIType.TYPE_TIP) },
+		// 节日活动（活动菜单“节日商店”、粽子的“使用”，340）
+		{ "XianYuMainPanel", new KeyValuePair<string, UIType>("UI/Festival/XianYuMainPanel", UIType.TYPE_POP) },
+		// 天赐洪福红包：活动菜单打开的活动界面（6），聊天框红包按钮打开的红包（3192，TipAcRedBag）
+		{ "AcRedBagPanel", new KeyValuePair<string, UIType>("UI/AcRedBag/AcRedBagPanel", UIType.TYPE_POP) },
+		{ "SMDTianCiHongFuPanel", new KeyValuePair<string, UIType>("UI/AcRedBag/TipAcRedBag", UIType.TYPE_TIP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -260,6 +265,8 @@ public class UIPathData
 		// 拍卖行（107）的页签 500 + n：1 购买、2 出售
 		{ 501, new KeyValuePair<string, string>("NewWantBuyLogic", "UI/Auction/NewWantBuyLogic") },
 		{ 502, new KeyValuePair<string, string>("NewWantSaleLogic", "UI/Auction/NewWantSaleLogic") },
+		// 节日活动（340）的页签 1600 + GameDefine_Globe.EXianYuPanelTag：8 节日商店
+		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
