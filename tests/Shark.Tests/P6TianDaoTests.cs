@@ -1,0 +1,37 @@
+using Xunit;
+
+// 天道圣源 (TianDaoShengYuanPanel 374): the BenYuan window's 获取 opens it; it asks the ranks and the server's init fills
+// the stages of FB_TianDaoShengYuan (stage 1 selected); 扫荡 of a stage not cleared tips 191100; 挑战 sends
+// CG_RequestGoToCopyScene for the stage's copy scene (FB_CopySceneLimit 960) and the server moves the role.
+[Collection("network")]
+public class P6TianDaoTests
+{
+	[Fact]
+	public void ChallengingTheFirstStageGoesToItsCopyScene()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/BenYuan/Close/Open/Btn");
+		World.WaitUI(UIInfo.BenYuanMainUI);
+		try
+		{
+			World.Click("BenYuanMainUI/GetBtn");
+			World.WaitUI(UIInfo.TianDaoShengYuanPanel);
+			Assert.Contains("\"OpenType\":false", World.Sent("CG_OpenTianDaoShengYuanRank"));
+			Assert.True(World.RunUntil(() => World.Find("TianDaoShengYuanPanel/ScrollView/Grid").transform.childCount == 3));
+			Assert.Equal("1", World.Label("TianDaoShengYuanPanel/ScrollView/Grid/Tag/Num"));
+			Assert.NotNull(World.Find("TianDaoShengYuanPanel/ScrollView/Grid/Tag/ActiveBg"));
+
+			World.Click("TianDaoShengYuanPanel/ShaoDangBtn");
+			Assert.True(World.TipShown(191100));
+
+			World.Click("TianDaoShengYuanPanel/OpenBtn");
+			Assert.Contains("\"CopySceneId\":960", World.Sent("CG_RequestGoToCopyScene"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TianDaoShengYuanPanel);
+			UIManager.CloseUI(UIInfo.BenYuanMainUI);
+		}
+	}
+}
