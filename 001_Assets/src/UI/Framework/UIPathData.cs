@@ -180,6 +180,8 @@ public class UIPathData
 		// 天赐洪福红包：活动菜单打开的活动界面（6），聊天框红包按钮打开的红包（3192，TipAcRedBag）
 		{ "AcRedBagPanel", new KeyValuePair<string, UIType>("UI/AcRedBag/AcRedBagPanel", UIType.TYPE_POP) },
 		{ "SMDTianCiHongFuPanel", new KeyValuePair<string, UIType>("UI/AcRedBag/TipAcRedBag", UIType.TYPE_TIP) },
+		// 天道圣源（本源界面的"获取"，374）
+		{ "TianDaoShengYuanPanel", new KeyValuePair<string, UIType>("UI/TianDao/TianDaoShengYuanPanel", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
