@@ -10,7 +10,9 @@ namespace Shark
 		ActivityBaiWanJiJie = 1,
 		ActivityBaiWanJiJie2 = 2,
 		ActivityBlackCardGe = 3,
-		ActivityBuyTempGroupStart = 4,
+		// the first of the runs the top-right menu checks each minute (direct purchase start + 0..49, merge rank + 0..9,
+		// new recharge + 0..2): clear of the other activities' ids, which that check would otherwise take off the menu
+		ActivityBuyTempGroupStart = 9000,
 		ActivityCardRankActivity = 5,
 		ActivityCardTreasureHunt = 6,
 		// the chicken event's menu entry: the activity id its menu item reads (ActivityBaseID.ChickenLittle, its red point)
@@ -24,9 +26,9 @@ namespace Shark
 		ActivityLevelReward = 14,
 		ActivityLimitSpecialDiscount = 15,
 		ActivityMarryPerfectLover = 16,
-		ActivityMergeRank = 17,
+		ActivityMergeRank = 9050,
 		ActivityNewIapGift = 18,
-		ActivityNewRecharge = 19,
+		ActivityNewRecharge = 9060,
 		ActivityQiYuanBaoGe = 20,
 		ActivityRechargeGift = 21,
 		ActivityXianShiQiangGou = 22,

@@ -42,7 +42,7 @@ namespace Shark
 		public const int UI_BenYuanTuPo = 2011;
 		public const int UI_Buy_New_Check = UIInfo.AuctionUI; // the auction window (NewAuctionUIControl), which GC_Level2PwdShowHandeler looks up as 107
 		public const int UI_Buy_New_Tip = UIInfo.AuctionBuyTip; // NewAuctionBuyTip, which closes itself as UIInfo.AuctionBuyTip (33)
-		public const int UI_CopySceneEndPanel = 2014;
+		public const int UI_CopySceneEndPanel = UIInfo.PveCopyEndUI; // the copy-scene end (PveCopyEndUI, shown as 179), which closes itself as this
 		public const int UI_DailySignPanel = 2015;
 		public const int UI_DeadMain = UIInfo.RelifeUILogic; // the death window (OpenReliveUI ShowUI(75))
 		public const int UI_Diamond = 2017;
