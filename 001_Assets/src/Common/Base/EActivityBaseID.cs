@@ -10,7 +10,7 @@ namespace Shark
 		ActivityBaiWanJiJie = 1,
 		ActivityBaiWanJiJie2 = 2,
 		ActivityBlackCardGe = 3,
-		ActivityBuyTempGroupStart = 4,
+		ActivityBuyTempGroupStart = 9000, // the first of 50 ids the menu tries as "buy" activities (+ i): clear of the activity ids the tables use
 		ActivityCardRankActivity = 5,
 		ActivityCardTreasureHunt = 6,
 		// the chicken event's menu entry: the activity id its menu item reads (ActivityBaseID.ChickenLittle, its red point)
@@ -24,9 +24,9 @@ namespace Shark
 		ActivityLevelReward = 14,
 		ActivityLimitSpecialDiscount = 15,
 		ActivityMarryPerfectLover = 16,
-		ActivityMergeRank = 17,
+		ActivityMergeRank = 9100, // the first of 10 merge-rank ids (+ i): clear of the activity ids the tables use
 		ActivityNewIapGift = 18,
-		ActivityNewRecharge = 19,
+		ActivityNewRecharge = 9200, // the first of 3 recharge ids (+ i): clear of the activity ids the tables use
 		ActivityQiYuanBaoGe = 20,
 		ActivityRechargeGift = 21,
 		ActivityXianShiQiangGou = 22,

@@ -12,7 +12,7 @@ namespace Shark
 		public const int UI_ActivityWorldServer = 3391; // new UIInfo.LimitActivityLogic
 		public const int UI_BattleSetMain = 73; // logic GameSetUpLogic
 		public const int UI_BuyResWindow = 3392; // new UIInfo.UI_BuyResWindow
-		public const int UI_Chiji = 3394; // new UIInfo.UI_Chiji
+		public const int UI_Chiji = 439; // UIInfo.ChiJiMainUI (the activity of SearchType 18, as LimitActivityLogic opens it)
 		public const int UI_ContributionRank = 3395; // new UIInfo.UI_ContributionRank
 		public const int UI_CrossServerDaZhiGouMain = 8;
 		public const int UI_CSQingXuanPanel = 9;

@@ -151,6 +151,8 @@ public class UIPathData
 		// 星域（右上角菜单"星域"，863）与星的信息（633）
 		{ "MoYuUILogic", new KeyValuePair<string, UIType>("UI/XingYu/MoYuUILogic", UIType.TYPE_POP) },
 		{ "XingYuTuStarInfoPanel", new KeyValuePair<string, UIType>("UI/XingYu/XingYuTuStarInfoPanel", UIType.TYPE_POP) },
+		// 赤绝峡谷（限时活动提示的"前往"，439）
+		{ "ChiJiMainUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiMainUI", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套

@@ -5,6 +5,6 @@ namespace Shark
 {
 	public enum ActivityDBID
 	{
-		ChiJiMatchActivity = 0,
+		ChiJiMatchActivity = 63, // FB_ActivityBase 63: the chiji activity of ActivityUtils.IsChiJiActivityTime
 	}
 }
