@@ -4,7 +4,8 @@ using Xunit;
 // 星域 (the star domain), as the player reaches it: the top-right menu's MoYu item opens MoYuUILogic (863) on its racing
 // page: the season's tickets, score and ranks, and the star map of group 1 (FB_StarCraftMap) with the server's stars;
 // a star opens its info (633): score, power and the contributors; its mass button sends CG_XingYuJiJie_Ask and the
-// server's answer starts the mass's cool-down. A star already taken shows its tip instead.
+// server's answer starts the mass's cool-down. A star already taken shows its tip instead. The notice tab asks
+// CG_StarCraftOccupyNotice_Ask and lists the server's latest occupations (StarCraft), the latest first.
 [Collection("network")]
 public class P7XingYuTests
 {
@@ -64,6 +65,29 @@ public class P7XingYuTests
 		}
 		finally
 		{
+			Close();
+		}
+	}
+
+	[Fact]
+	public void TheNoticeTabListsTheOccupations()
+	{
+		World.Enter();
+		try
+		{
+			World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/MoYu");
+			World.WaitUI(UIInfo.MoYuUILogic);
+			World.Find("MoYuUILogic/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			World.Sent("CG_StarCraftOccupyNotice_Ask");
+			const string Grid = "MoYuUILogic/MainPanel/MoYuNoticePanel/ScrollView/Grid";
+			Assert.True(World.RunUntil(() => World.Find(Grid) != null && World.Find(Grid).transform.childCount == 2));
+			Assert.Contains("Qingfeng（Shark二服）击败了星域核心守卫", World.Label(World.Find(Grid).transform.GetChild(0).gameObject, "Label"));
+			Assert.Contains("Mobai（Shark一服）击败了天枢星守卫", World.Label(World.Find(Grid).transform.GetChild(1).gameObject, "Label"));
+		}
+		finally
+		{
+			// back to the racing tab, which the window remembers
+			World.Find("MoYuUILogic/Tabs/Grid").transform.GetChild(0).gameObject.SendMessage("OnClick");
 			Close();
 		}
 	}

@@ -219,8 +219,9 @@ public class UIPathData
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
 		// 寻宝（TreasureUI）的道具寻宝页（1901 + TreasureUIEnum.ItemTreasure）
 		{ 1904, new KeyValuePair<string, string>("ItemTreasurePanel", "UI/Treasure/ItemTreasurePanel") },
-		// 星域（863）的页签 20001 + n：0 竞速（星图）
+		// 星域（863）的页签 20001 + n：0 竞速（星图）、1 公告（星的占领）
 		{ 20001, new KeyValuePair<string, string>("RacingMainUILogic", "UI/XingYu/RacingMainUILogic") },
+		{ 20002, new KeyValuePair<string, string>("MoYuNoticePanel", "UI/XingYu/MoYuNoticePanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
