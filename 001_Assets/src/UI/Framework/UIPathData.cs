@@ -182,6 +182,8 @@ public class UIPathData
 		{ "SMDTianCiHongFuPanel", new KeyValuePair<string, UIType>("UI/AcRedBag/TipAcRedBag", UIType.TYPE_TIP) },
 		// 天道圣源（本源界面的"获取"，374）
 		{ "TianDaoShengYuanPanel", new KeyValuePair<string, UIType>("UI/TianDao/TianDaoShengYuanPanel", UIType.TYPE_POP) },
+		// 赤绝峡谷（限时活动提示的"前往"，439）
+		{ "ChiJiMainUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiMainUI", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -262,13 +264,14 @@ public class UIPathData
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
 		// 寻宝（TreasureUI）的道具寻宝页（1901 + TreasureUIEnum.ItemTreasure）
 		{ 1904, new KeyValuePair<string, string>("ItemTreasurePanel", "UI/Treasure/ItemTreasurePanel") },
-		// 星域（863）的页签 20001 + n：0 竞速（星图）
+		// 星域（863）的页签 20001 + n：0 竞速（星图）、1 公告（星的占领）
 		{ 20001, new KeyValuePair<string, string>("RacingMainUILogic", "UI/XingYu/RacingMainUILogic") },
 		// 拍卖行（107）的页签 500 + n：1 购买、2 出售
 		{ 501, new KeyValuePair<string, string>("NewWantBuyLogic", "UI/Auction/NewWantBuyLogic") },
 		{ 502, new KeyValuePair<string, string>("NewWantSaleLogic", "UI/Auction/NewWantSaleLogic") },
 		// 节日活动（340）的页签 1600 + GameDefine_Globe.EXianYuPanelTag：8 节日商店
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
+		{ 20002, new KeyValuePair<string, string>("MoYuNoticePanel", "UI/XingYu/MoYuNoticePanel") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
