@@ -13,7 +13,6 @@ namespace Shark
 		// the first of the runs the top-right menu checks each minute (direct purchase start + 0..49, merge rank + 0..9,
 		// new recharge + 0..2): clear of the other activities' ids, which that check would otherwise take off the menu
 		ActivityBuyTempGroupStart = 9000,
-		ActivityBuyTempGroupStart = 9000, // the first of 50 ids the menu tries as "buy" activities (+ i): clear of the activity ids the tables use
 		ActivityCardRankActivity = 5,
 		ActivityCardTreasureHunt = 6,
 		// the chicken event's menu entry: the activity id its menu item reads (ActivityBaseID.ChickenLittle, its red point)
@@ -30,9 +29,6 @@ namespace Shark
 		ActivityMergeRank = 9050,
 		ActivityNewIapGift = 18,
 		ActivityNewRecharge = 9060,
-		ActivityMergeRank = 9100, // the first of 10 merge-rank ids (+ i): clear of the activity ids the tables use
-		ActivityNewIapGift = 18,
-		ActivityNewRecharge = 9200, // the first of 3 recharge ids (+ i): clear of the activity ids the tables use
 		ActivityQiYuanBaoGe = 20,
 		ActivityRechargeGift = 21,
 		ActivityXianShiQiangGou = 22,
