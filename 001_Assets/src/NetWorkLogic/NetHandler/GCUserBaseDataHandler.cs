@@ -138,6 +138,11 @@ namespace Shark
 				pool.ActiveChangeShenTongId = data.ActiveChangeShenTongId;
 				pool.InitChangeShenTongInfo(data.ChangeShenTongInfo);
 			}
+			// the destiny data: its bloods, natal chart levels and the intro films seen (DestinyManager and its window read them)
+			if (data.DestinyDataSpecified)
+			{
+				GameManager.gameManager.TheDestinyManager.destinyServerData = data.DestinyData;
+			}
 			// the artifacts owned and the ones carried (the artifact window reads them)
 			if (data.ArtifactDataSpecified)
 			{

@@ -106,6 +106,7 @@ public class UIPathData
 		// 他人信息小面板（目标头像、聊天里的名字打开）：菜单层，不顶掉开着的弹出界面
 		{ "PlayerInfoDlog", new KeyValuePair<string, UIType>("UI/Role/PlayerInfoDlog", UIType.TYPE_MENUPOP) },
 		// 纪灵（菜单"纪灵"，612）与灵树的境界界面（613）
+		{ "DestinyUI", new KeyValuePair<string, UIType>("UI/Destiny/DestinyUI", UIType.TYPE_POP) },
 		{ "JiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingUILogic", UIType.TYPE_POP) },
 		{ "JiLingJingJieUI", new KeyValuePair<string, UIType>("UI/JiLing/JiLingJingJieUI", UIType.TYPE_POP) },
 		{ "JiLingQiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingQiLingUILogic", UIType.TYPE_POP) },
@@ -158,6 +159,8 @@ public class UIPathData
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
 		// 神王殿总览与详情的战力数字（对象池里没有 Combat 时加载子面板 614；界面 614 是纪灵的器灵窗口）
 		{ 614, new KeyValuePair<string, string>("Combat", "UI/Role/Combat") },
+		// 天命界面的血脉页签（1000 + 2）
+		{ 1002, new KeyValuePair<string, string>("DestinyUI_Blood", "UI/Destiny/DestinyUI_Blood") },
 		// 技能界面的神通页签（300 + 2）
 		{ 302, new KeyValuePair<string, string>("ShenTongUI", "UI/Skill/ShenTongUI") },
 		// 技能界面的天赋页签（300 + 6）

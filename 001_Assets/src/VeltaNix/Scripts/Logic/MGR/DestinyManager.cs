@@ -32,7 +32,7 @@ public class DestinyManager
 
     public int UnlockId = -1;
 
-    public SMDDestinyData destinyServerData; //tianming数据
+    public SMDDestinyData destinyServerData = new SMDDestinyData(); //tianming数据
 
     public bool Unlocking; //在解锁本命
     public bool canOnClick = true;
