@@ -137,6 +137,9 @@ public class UIPathData
 		{ "TipTeZhiEquipCompare", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiEquipCompare", UIType.TYPE_TIP) },
 		// 灵谱（菜单"灵谱"ShowUI(86)：StarSoulUILogic；UIInfo 以 86 的另一个标题使用者 CardTreasureHuntPanel 命名）
 		{ "CardTreasureHuntPanel", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulUILogic", UIType.TYPE_POP) },
+		// 卡牌收集（菜单"卡牌"，45）与卡牌培养（星绘卷里点卡牌，487）
+		{ "CardGamePanel", new KeyValuePair<string, UIType>("UI/Card/CardGamePanel", UIType.TYPE_POP) },
+		{ "CardTrainPanel", new KeyValuePair<string, UIType>("UI/Card/CardTrainPanel", UIType.TYPE_POP) },
 		{ "CombatPetUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetUI", UIType.TYPE_POP) },
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },
@@ -204,6 +207,8 @@ public class UIPathData
 		{ 2702, new KeyValuePair<string, string>("BloodMixPanel", "UI/Blood/BloodMixPanel") },
 		// 灵谱（86）的页签 2200 + 页签号 + 1：2 升级
 		{ 2202, new KeyValuePair<string, string>("StarSoulLevelUpLogic", "UI/StarSoul/StarSoulLevelUpLogic") },
+		// 卡牌收集（45）的页签 2001 + 页签号：0 星绘卷
+		{ 2001, new KeyValuePair<string, string>("ChapterPanel", "UI/Card/ChapterPanel") },
 		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },
 		// 帮会主界面（100）的页签 1500 + n：2 成员
 		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },

@@ -1,10 +1,10 @@
 // ETitleName: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// name_cardTrain is the UI id UICommonTitle.Init takes: the card training window, shown as 487.
 
 namespace Shark
 {
 	public enum ETitleName
 	{
-		name_cardTrain = 0,
+		name_cardTrain = 487, // UIInfo.CardTrainPanel: the window CardTrainPanel is shown as (CardItem ShowUI(487))
 	}
 }
