@@ -11,7 +11,7 @@ public class P6TreasureTests
 {
 	const string Page = "TreasureHuntMainUI/PanelContainer/ItemTreasurePanel/";
 
-	static void OpenFromTheTicketsTip()
+	internal static void OpenFromTheTicketsTip()
 	{
 		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
 		World.WaitUI(UIInfo.BAG);
@@ -25,7 +25,7 @@ public class P6TreasureTests
 		Assert.True(World.RunUntil(() => World.Find(Page + "Slider/Progress") != null));
 	}
 
-	static void Close()
+	internal static void Close()
 	{
 		UIManager.CloseUI(UIInfo.TreasureShowUI);
 		UIManager.CloseUI(UIInfo.TreasureHuntMainUI);

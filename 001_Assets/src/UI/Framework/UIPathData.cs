@@ -217,6 +217,8 @@ public class UIPathData
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
 		// 寻宝（TreasureUI）的道具寻宝页（1901 + TreasureUIEnum.ItemTreasure）
 		{ 1904, new KeyValuePair<string, string>("ItemTreasurePanel", "UI/Treasure/ItemTreasurePanel") },
+		// 寻宝的仓库页（1901 + TreasureUIEnum.Warehouse）
+		{ 1909, new KeyValuePair<string, string>("ItemTreasureWarehousePanel", "UI/Treasure/ItemTreasureWarehousePanel") },
 		// 节日活动（340）的页签 1600 + GameDefine_Globe.EXianYuPanelTag：8 节日商店
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
 	};
