@@ -277,6 +277,8 @@ public class UIPathData
 		// 拍卖行（107）的页签 500 + n：1 购买、2 出售
 		{ 501, new KeyValuePair<string, string>("NewWantBuyLogic", "UI/Auction/NewWantBuyLogic") },
 		{ 502, new KeyValuePair<string, string>("NewWantSaleLogic", "UI/Auction/NewWantSaleLogic") },
+		// 寻宝的仓库页（1901 + TreasureUIEnum.Warehouse）
+		{ 1909, new KeyValuePair<string, string>("ItemTreasureWarehousePanel", "UI/Treasure/ItemTreasureWarehousePanel") },
 		// 节日活动（340）的页签 1600 + GameDefine_Globe.EXianYuPanelTag：8 节日商店
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
 		{ 20002, new KeyValuePair<string, string>("MoYuNoticePanel", "UI/XingYu/MoYuNoticePanel") },
