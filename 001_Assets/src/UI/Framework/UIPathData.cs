@@ -194,6 +194,8 @@ public class UIPathData
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 		// 跨服窗口（385）的页签 5000 + 页签号 + 1：1 仙域（各服排行）
 		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/WorldServer/WorldServerUILogic") },
+		// 跨服窗口的青玄页（页签 3：5000 + 3 + 1）
+		{ 5004, new KeyValuePair<string, string>("QingXuanBattleUILogic", "UI/WorldServer/QingXuanBattleUILogic") },
 		// 神域窗口（628）的页签 12001 + 页签号：0 神域（阵营排行、今日战功、进入）
 		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
 		// 纪灵界面（612）的页签 6120 + n：1 灵树
