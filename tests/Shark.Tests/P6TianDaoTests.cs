@@ -2,7 +2,7 @@ using Xunit;
 
 // 天道圣源 (TianDaoShengYuanPanel 374): the BenYuan window's 获取 opens it; it asks the ranks and the server's init fills
 // the stages of FB_TianDaoShengYuan (stage 1 selected); 扫荡 of a stage not cleared tips 191100; 挑战 sends
-// CG_RequestGoToCopyScene for the stage's copy scene (FB_CopySceneLimit 960) and the server moves the role.
+// CG_RequestGoToCopyScene for the stage's copy scene (FB_CopySceneLimit 960) and the server moves the role (back after).
 [Collection("network")]
 public class P6TianDaoTests
 {
@@ -25,13 +25,21 @@ public class P6TianDaoTests
 			World.Click("TianDaoShengYuanPanel/ShaoDangBtn");
 			Assert.True(World.TipShown(191100));
 
+			World.Drain();
 			World.Click("TianDaoShengYuanPanel/OpenBtn");
 			Assert.Contains("\"CopySceneId\":960", World.Sent("CG_RequestGoToCopyScene"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1402 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 		}
 		finally
 		{
 			UIManager.CloseUI(UIInfo.TianDaoShengYuanPanel);
 			UIManager.CloseUI(UIInfo.BenYuanMainUI);
+			if (GameManager.gameManager.RunningScene != 10)
+			{
+				World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+				Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+				World.Enter();
+			}
 		}
 	}
 }
