@@ -7,6 +7,8 @@ using Xunit;
 // TongShanSi item opens PvPContestPanel (135) with the activity's time, tries left, level and introduction; its match
 // button sends CG_PvpMatch and the server's matching state turns the button to cancel. In the contest's time the
 // activity hall's 通山寺比武 asks the server for the ranks (CG_GetPvpRankData), whose answer opens the panel with them.
+// In the contest's scene (53) the server's result (GC_PvpBattleResult) opens the end window (179) on the PvP page, whose
+// mask leaves (CG_OptOnCSEnd) and the server brings the role back.
 [Collection("network")]
 public class P7PvpTests
 {
@@ -100,6 +102,33 @@ public class P7PvpTests
 		{
 			UIManager.CloseUI(UIInfo.PvPContestPanel);
 			World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond + "}");
+			World.Enter();
+		}
+	}
+
+	[Fact]
+	public void TheBattlesResultShowsTheEndAndItsMaskLeaves()
+	{
+		World.Enter();
+		World.Send("GC_ENTER_SCENE {\"sceneclass\":53,\"sceneinst\":1,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+		try
+		{
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 53 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Send("GC_PvpBattleResult {\"Win\":true,\"WinningStreak\":3,\"Exp\":5000,\"ExtraExp\":0,\"Score\":1280}");
+			World.WaitUI(UIInfo.PveCopyEndUI);
+			Assert.True(World.RunUntil(() => World.Find("PveCopyEndUI/MainPanel/PvPWin/Exit") != null));
+			Assert.Null(World.Find("PveCopyEndUI/MainPanel/PvPLose"));
+			Assert.Equal("返回(10)", World.Label("PveCopyEndUI/MainPanel/PvPWin/Exit"));
+			World.Drain();
+			World.Click("PveCopyEndUI/Mask");
+			Assert.Contains("\"OptRequest\":1", World.Sent("CG_OptOnCSEnd"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.PveCopyEndUI) == null, 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.PveCopyEndUI);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
 			World.Enter();
 		}
 	}
