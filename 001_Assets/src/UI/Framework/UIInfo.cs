@@ -144,6 +144,9 @@ public static class UIInfo
 	public const int ArtifactUI = 230;
 	// Title(231): WorldBossUILogic.cs:56 WorldBossUILogic.GetTabBtns -> WorldBossUILogic
 	public const int WorldBoss = 231;
+	// ShowUI(234): GC_OfflineRewardHandler (the offline reward it keeps, Event_UpdateOffLineReward), GC_OpenLevelRewardHandler's check,
+	// the top-right menu's Online row -> the offline reward window: no class of the tree takes it
+	public const int OfflineRewardUI = 234;
 	// CloseUI(241): SealCSUI.cs:381 SealCSUI.CloseEndUI -> SealCSUI
 	public const int SealCSUI = 241;
 	// Title(243): ChangeJobLogic.cs:636 ChangeJobLogic.InitInspector -> ChangeJobLogic
