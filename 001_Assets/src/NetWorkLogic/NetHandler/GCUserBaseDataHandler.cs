@@ -159,6 +159,11 @@ namespace Shark
 			{
 				pool.ArtifactData.Init(data.ArtifactData);
 			}
+			// the collected suits (CollectSuitUILogic, the bag's red point read them)
+			if (data.FanLiFuDataSpecified)
+			{
+				pool.CollectSuitData = data.FanLiFuData;
+			}
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);

@@ -1,6 +1,7 @@
 // EFittingType: enum, written from its uses in 14 files of the tree.
 // The fitting room's names carry FB_FittingBase's Type, the index of FittingManager's try/equip ids (nine):
 // 0 cloth, 1 weapon, 2 wing, 3 mount, 4 team ship, 5 hair (FittingTool.IsOccupationLimit / IsHaveDyePart, EDyeType);
+// CLOTHES/WEAPON/WING/MOUNT/HAIR (CollectSuitUILogic compares FB_FittingBase's Type with them) carry the same;
 // the others are only ordered (as their names suggest).
 
 namespace Shark
@@ -8,7 +9,7 @@ namespace Shark
 	public enum EFittingType
 	{
 		ArmId = 1,
-		CLOTHES = 1,
+		CLOTHES = 0,
 		ClothoId = 0,
 		Dress = 0,
 		EFittingType_Katana = 4,
@@ -33,17 +34,17 @@ namespace Shark
 		FT_WING = 2,
 		Glasses = 24,
 		Hair = 5,
-		HAIR = 26,
+		HAIR = 5,
 		Leg = 1,
-		MOUNT = 28,
+		MOUNT = 3,
 		Ride = 3,
 		RiderId = 3,
 		Shoe = 31,
 		Stall = 5,
 		Weapon = 33,
-		WEAPON = 34,
+		WEAPON = 1,
 		Wing = 35,
-		WING = 36,
+		WING = 2,
 		WingUseId = 2,
 	}
 }
