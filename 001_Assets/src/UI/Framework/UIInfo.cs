@@ -1080,8 +1080,8 @@ public static class UIInfo
 	public const int DonationPanel = 3310;
 	// EResType.UI_UnBindMoneyPanel
 	public const int UI_UnBindMoneyPanel = 3313;
-	// EResUI.FUNCTION_PREVIEW
-	public const int TipFuncPer = 3314;
+	// EResUI.FUNCTION_PREVIEW: the function preview's tip, the window FuncPerTipUI (its logic TipFuncPer closes it by this name)
+	public const int TipFuncPer = FuncPerTipUI;
 	// EResUI.ShenZhuangEquipDecompose
 	public const int ShenZhuangEquipDecomposeLogic = 3315;
 	// EUIFunctionID.UIFuncID_DyUI_CharacterInfoCommon

@@ -5,6 +5,8 @@ namespace Shark
 {
 	public enum ESpeicalMissionID
 	{
-		ESMID_FuncZhenXi = 0,
+		// the minimap's function preview opens its tip once the role has (or has done) this mission; no code or table
+		// numbers it: the main mission the role holds from the start (FB_MissionBase 1, sent on entering)
+		ESMID_FuncZhenXi = 1,
 	}
 }
