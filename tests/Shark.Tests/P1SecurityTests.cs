@@ -31,4 +31,27 @@ public class P1SecurityTests
 		Assert.True(World.RunUntil(() => World.Find(Tab + "/SetUpPanel") == null));
 		World.Click("GameSetUpLogic/UICommonTitle/Close");
 	}
+
+	// A guarded action of a role with a second password: the server's GC_Level2PwdShow (show 1) opens the unlock
+	// window (491); its OK sends the password, and GC_Level2Pwd_Ret closes it.
+	[Fact]
+	public void TheServersUnlockAskOpensTheUnlockWindowThatSendsThePassword()
+	{
+		World.Enter();
+		try
+		{
+			World.Send("GC_Level2PwdShow {\"type\":5,\"show\":1}");
+			UnityEngine.GameObject window = World.WaitUI(UIInfo.Level2PwdUnLockUILogic);
+			Assert.Equal(StrDictionary.GetClientDictionaryString(1669395), World.Label(window, "Desc"));
+			World.Type("Level2PwdUnLockUILogic/Input", "135790");
+			World.Click(window, "OKBtn");
+			Assert.Contains("\"strParam_1\":\"135790\"", World.Sent("CG_SetLevel2Pwd_Ask"));
+			Assert.True(World.RunUntil(() => !UIManager.UIIsOpenedById(UIInfo.Level2PwdUnLockUILogic)));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.Level2PwdUnLockUILogic);
+			World.Send("GC_Sync_MF {\"m_nIdx\":56,\"m_bFlag\":false}");
+		}
+	}
 }
