@@ -50,4 +50,28 @@ public class P1SceneTests
 			World.RunFrames(30);
 		}
 	}
+
+	// The target list's go-to button walks the role to the picked target (AutoSearch, CG_MOVE); none picked: tip 11005.
+	[Fact]
+	public void TheGoToButtonWalksToThePickedTarget()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/MapBtn");
+		World.WaitUI(UIInfo.MiniMapUI);
+		try
+		{
+			World.Click(Map + "/Zone/GoToBtn");
+			Assert.True(World.TipShown(11005));
+			World.Click(Map + "/Zone/Targets/Grid/TargetItem");
+			World.Click(Map + "/Zone/GoToBtn");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.AutoSearch.IsAutoSearching));
+			Assert.Contains("\"SceneId\":10", World.Sent("CG_MOVE"));
+			Assert.True(World.RunUntil(() => ObjManager.Instance.MainPlayer.IsMoving));
+		}
+		finally
+		{
+			GameManager.gameManager.AutoSearch.Stop();
+			World.Click(Map + "/CloseBtn");
+		}
+	}
 }
