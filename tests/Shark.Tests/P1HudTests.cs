@@ -29,4 +29,16 @@ public class P1HudTests
 		World.Send("GC_Tips {\"StrContent\":\"#{60008}\"}");
 		Assert.True(World.TipShown(60008));
 	}
+
+	// The event window of the HUD's event queue: medicine running low (1662238); its buy button sends
+	// CG_GuaJiOperation_Ask (no GC reply in the tree) and the event is done.
+	[Fact]
+	public void TheMedicineEventsButtonAsksTheServerForMedicine()
+	{
+		World.Enter();
+		const string Panel = "UI_MainUI/Center/EventQueueUI/EventPanel/Anchor/BackGround";
+		Assert.Equal(StrDictionary.GetClientDictionaryString(1662238), World.Label(Panel + "/Title"));
+		World.Click(Panel + "/Btn");
+		Assert.Equal("CG_GuaJiOperation_Ask {\"Type\":0}", World.Sent("CG_GuaJiOperation_Ask"));
+	}
 }
