@@ -42,6 +42,7 @@ public class P1SecurityTests
 		{
 			World.Send("GC_Level2PwdShow {\"type\":5,\"show\":1}");
 			UnityEngine.GameObject window = World.WaitUI(UIInfo.Level2PwdUnLockUILogic);
+			Assert.Equal("二级密码", World.Label(window, "UICommonTitle/Title"));
 			Assert.Equal(StrDictionary.GetClientDictionaryString(1669395), World.Label(window, "Desc"));
 			World.Type("Level2PwdUnLockUILogic/Input", "135790");
 			World.Click(window, "OKBtn");
