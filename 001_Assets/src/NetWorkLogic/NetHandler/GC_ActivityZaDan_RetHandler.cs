@@ -14,6 +14,9 @@ public class GC_ActivityZaDan_RetHandler
 		if (vMsg.DataSpecified)
 		{
 			CEventManager.Instance.FireEvent(EEventType.Event_ActivityZaDanList);
+			CEventManager.Instance.FireEvent(EEventType.Event_ActivityZaDanFreeUpdate);
+			CEventManager.Instance.FireEvent(EEventType.Event_ActivityZaDanAwardUpdate);
+			CEventManager.Instance.FireEvent(EEventType.Event_ActivityZaDanRedPointUpdate);
 		}
 		if (vMsg.RecordSpecified)
 		{

@@ -1,10 +1,10 @@
 // EActivityReward: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Values fixed by the code: ActivityEggReward 109, ActivityZaDanData.EggType (the reward rows' Type).
 
 namespace Shark
 {
 	public enum EActivityReward
 	{
-		ActivityEggReward = 0,
+		ActivityEggReward = 109,
 	}
 }
