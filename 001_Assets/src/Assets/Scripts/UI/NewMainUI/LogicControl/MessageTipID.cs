@@ -1,10 +1,10 @@
 // MessageTipID: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Values: FastStudyCanNotAffort is the exp ball's tip 2005 (FB_StrDictionary, beside the panel's 2000-2004).
 
 namespace Shark
 {
 	public enum MessageTipID
 	{
-		FastStudyCanNotAffort = 0,
+		FastStudyCanNotAffort = 2005,
 	}
 }
