@@ -911,7 +911,8 @@ public static class UIInfo
 	public const int LingBaoDecomposeUI = 3098;
 	public const int LinkUrlMessageBox = 3099;
 	public const int LoadingEffect = 3100;
-	public const int LoginUI = 3101;
+	// NetworkSystem (connection lost with no session) looks for the login window as LoginUI: its logic class on LogOnUI
+	public const int LoginUI = LogOnUI;
 	public const int LogoMov = 3102;
 	public const int LunHuiLiaoTianUI = 3103;
 	public const int MergeConsumeRankUI = 3104;
