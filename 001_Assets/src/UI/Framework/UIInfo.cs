@@ -796,7 +796,7 @@ public static class UIInfo
 	public const int WarPetEquipSynthesisPanel = 467;
 	public const int WingPanel2 = 472;
 	public const int WinShowNewFashion = 475;
-	public const int WoMenJieHunBa = 478;
+	public const int WoMenJieHunBa = MarryConfirmPanel; // the proposal confirm (MarryManager opens MarryConfirmPanel, WoMenJieHunBa closes itself)
 	public const int WonderfulActivityUIPanel = 479;
 	public const int WorldBossArea = 481;
 	public const int WorldBossOldPanel = 483;

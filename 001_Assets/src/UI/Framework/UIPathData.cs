@@ -162,6 +162,8 @@ public class UIPathData
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
+		// 求婚确认（GC_RequestMarry_Ask -> MarryManager.RequestMarryConfirm，276；逻辑 WoMenJieHunBa）
+		{ "MarryConfirmPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryConfirmPanel", UIType.TYPE_POP) },
 		// 本源（右下角菜单"本源"，370）、本源提示（368）、本源强化（371）
 		{ "BenYuanMainUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanMainUI", UIType.TYPE_POP) },
 		{ "TipBenYuanEquip", new KeyValuePair<string, UIType>("UI/BenYuan/TipBenYuanEquip", UIType.TYPE_TIP) },
