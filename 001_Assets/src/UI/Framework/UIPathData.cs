@@ -164,6 +164,8 @@ public class UIPathData
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
 		// 求婚确认（GC_RequestMarry_Ask -> MarryManager.RequestMarryConfirm，276；逻辑 WoMenJieHunBa）
 		{ "MarryConfirmPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryConfirmPanel", UIType.TYPE_POP) },
+		// 婚礼舞女（GC_CreateMarryWuNv_Ret 成功时打开，486；逻辑 WuNvUI）
+		{ "WuNvUI", new KeyValuePair<string, UIType>("UI/Marry/WuNvUI", UIType.TYPE_POP) },
 		// 本源（右下角菜单"本源"，370）、本源提示（368）、本源强化（371）
 		{ "BenYuanMainUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanMainUI", UIType.TYPE_POP) },
 		{ "TipBenYuanEquip", new KeyValuePair<string, UIType>("UI/BenYuan/TipBenYuanEquip", UIType.TYPE_TIP) },

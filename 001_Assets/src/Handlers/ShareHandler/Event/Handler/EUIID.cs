@@ -7,7 +7,7 @@
 // The other values are fixed by nothing: the HUD panels' members are only ordered (as their names suggest); the UIs'
 // ids (what ShowUI / CloseUI / GetUIByUIInfo are given) follow from 2001, clear of UIInfo's and UIType's ids, so that
 // UIPathData maps each to its own UI (WishUI is UIInfo.WishUI); UI_MainUI has an id of its own.
-// Members that mean a window UIInfo numbers (WishUI, UIDiamondCompound, UISkillPanel, UI_VipRenew, UI_MissionDialogue) take its number.
+// Members that mean a window UIInfo numbers (WishUI, UIDiamondCompound, UISkillPanel, UI_VipRenew, UI_MissionDialogue, UI_Marry_WuNv) take its number.
 
 namespace Shark
 {
@@ -54,7 +54,7 @@ namespace Shark
 		// the main HUD (NewMianUIControlLogic): RelifeUILogic re-opens it as ShowUI(28) / GetUIByUIInfo(28)
 		public const int UI_MainUI = 28;
 		public const int UI_Marry_Messida = 2023;
-		public const int UI_Marry_WuNv = 2024;
+		public const int UI_Marry_WuNv = 486; // UIInfo.WuNvUI (WuNvUI closes itself as it)
 		public const int UI_MissionDialogue = 83; // UIInfo.MissionDialogue
 		public const int UI_MyPlayerCharacter = 2026;
 		public const int UI_NewSevenDayPanel = 2027;
