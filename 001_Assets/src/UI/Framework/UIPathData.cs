@@ -166,6 +166,8 @@ public class UIPathData
 		{ "MarryConfirmPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryConfirmPanel", UIType.TYPE_POP) },
 		// 婚礼舞女（GC_CreateMarryWuNv_Ret 成功时打开，486；逻辑 WuNvUI）
 		{ "WuNvUI", new KeyValuePair<string, UIType>("UI/Marry/WuNvUI", UIType.TYPE_POP) },
+		// 邀请宾客（GC_OpenYaoQingBinKePanel_Ret 打开，394；逻辑 MarryYaoQingPanel）
+		{ "MarryYaoQingPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryYaoQingPanel", UIType.TYPE_POP) },
 		// 本源（右下角菜单"本源"，370）、本源提示（368）、本源强化（371）
 		{ "BenYuanMainUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanMainUI", UIType.TYPE_POP) },
 		{ "TipBenYuanEquip", new KeyValuePair<string, UIType>("UI/BenYuan/TipBenYuanEquip", UIType.TYPE_TIP) },
