@@ -5,7 +5,7 @@ namespace Shark
 {
 	public enum ESceneClassType
 	{
-		ESCENECLASS_COUPLE = 0,
+		ESCENECLASS_COUPLE = 3, // FB_SceneClass.Type: 0 is the city (Obj_MainPlayer), 1 a copy, 2 a battle scene (ChatTool, LevelSealCopySceneEnterPanelLogic)
 		SCT_Copy = 1,
 	}
 }
