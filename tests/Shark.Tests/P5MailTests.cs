@@ -39,7 +39,7 @@ public class P5MailTests
 		}
 	}
 
-	static string MailsOnEntering()
+	internal static string MailsOnEntering()
 	{
 		foreach (string line in System.IO.File.ReadAllLines(System.Array.Find(World.ReplyFiles(), f => f.EndsWith("P5.replies"))))
 		{
