@@ -15,6 +15,10 @@ public class GC_RongYaoStarUpdate_Ret_RetHandler
 		{
 			return;
 		}
+		// the suit's new level replaces the one kept (the awakening window reads them)
+		List<SMDWuShuangSuit> suits = GameManager.gameManager.PlayerDataPool.RongYaoAwakeData;
+		suits.RemoveAll(s => s.BaseID == vMsg.Data.BaseID);
+		suits.Add(vMsg.Data);
 		CEventManager.Instance.FireEvent(EEventType.Event_RongYaoAwakeLevelUp, vMsg.Data.BaseID);
 	}
 }

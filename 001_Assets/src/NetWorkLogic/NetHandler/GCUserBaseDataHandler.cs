@@ -159,6 +159,11 @@ namespace Shark
 			{
 				pool.ArtifactData.Init(data.ArtifactData);
 			}
+			// the collected suits and the RongYao awakening's suits (the awakening window reads them)
+			if (data.FanLiFuDataSpecified)
+			{
+				pool.CollectSuitData = data.FanLiFuData;
+			}
 
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
 			CEventManager.Instance.FireEvent(EEventType.Event_ChangeExpBar);

@@ -158,6 +158,8 @@ public class UIPathData
 		{ "OpenFunctionUILogic", new KeyValuePair<string, UIType>("UI/OpenFunctionUILogic", UIType.TYPE_TIP) },
 		// 神器（右下角菜单"神器"，230）
 		{ "ArtifactUI", new KeyValuePair<string, UIType>("UI/Artifact/ArtifactUI", UIType.TYPE_POP) },
+		// 荣耀觉醒（右下角菜单"荣耀觉醒"，842）
+		{ "RongYaoAwakeUILogic", new KeyValuePair<string, UIType>("UI/RongYao/RongYaoAwakeUILogic", UIType.TYPE_POP) },
 		// 答题（服务器的 GC_ShowPuzzleNext 打开）
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）

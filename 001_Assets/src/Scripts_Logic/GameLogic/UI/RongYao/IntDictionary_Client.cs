@@ -1,7 +1,7 @@
 // IntDictionary_Client: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// RongYaoAwake is the awakening window's title (UICommonTitle.Init): its id, 842, whose FB_UIInfo row and close it take.
 
 public enum IntDictionary_Client
 {
-	RongYaoAwake = 0,
+	RongYaoAwake = 842,
 }
