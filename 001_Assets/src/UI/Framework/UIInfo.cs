@@ -605,7 +605,8 @@ public static class UIInfo
 	public const int ActiveTip_UI = 9;
 	public const int ActivityAppleShowTip = 10;
 	public const int ActivityAppleUILogic = 11;
-	public const int ActivityAvatarUILogic = 12;
+	// the activity hall's 活跃形象 button (ActivityUILogic.ShowActivityAvatarUI) opens ActivityAvatarUI, which closes 346
+	public const int ActivityAvatarUILogic = 346;
 	public const int ActivityBoardUI = 13;
 	public const int ActivityBuyMiddleUI = 14;
 	public const int ActivityGroupBuyFightingUI = 15;
@@ -957,7 +958,8 @@ public static class UIInfo
 	public const int RoleGuidePromptDialog = 3146;
 	public const int RoleInfoUI = 3147;
 	public const int RoleWindow = 3148;
-	public const int RongYaoAwakeJJC = 3149;
+	// the fitting room's RongYao button (FittingMainLogic.OnRongYaoAwakeBtnClick) opens the awakening window, 842
+	public const int RongYaoAwakeJJC = 842;
 	public const int SealCSOpUI = 3150;
 	public const int SearchResult = 3151;
 	public const int SelectMissionPanel = 3152;
