@@ -681,7 +681,8 @@ public static class UIInfo
 	public const int FuDaiRewardShowPanel = 155;
 	public const int GetActivity = 160;
 	public const int GetDimondTabLabelList = 161;
-	public const int GetNewModelUI = 164;
+	// WingData's new wing opens GetNewModelUILogic, which closes 335 (the star generals' handlers open 335)
+	public const int GetNewModelUI = 335;
 	public const int GetNewModelUIPanel = 165;
 	public const int GoldNotEnoughPanel = 172;
 	public const int GoldRedPackShowPanel = 173;

@@ -162,6 +162,8 @@ public class UIPathData
 		{ "RongYaoAwakeUILogic", new KeyValuePair<string, UIType>("UI/RongYao/RongYaoAwakeUILogic", UIType.TYPE_POP) },
 		// 活跃形象（活动大厅右下"活跃形象"，346）
 		{ "ActivityAvatarUI", new KeyValuePair<string, UIType>("UI/Fitting/ActivityAvatarUI", UIType.TYPE_POP) },
+		// 获得新形象（335：新星将、新翅膀……）
+		{ "GetNewModelUILogic", new KeyValuePair<string, UIType>("UI/Fitting/GetNewModelUILogic", UIType.TYPE_POP) },
 		// 答题（服务器的 GC_ShowPuzzleNext 打开）
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
