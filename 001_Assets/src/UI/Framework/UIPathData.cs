@@ -164,6 +164,8 @@ public class UIPathData
 		{ "ActivityAvatarUI", new KeyValuePair<string, UIType>("UI/Fitting/ActivityAvatarUI", UIType.TYPE_POP) },
 		// 获得新形象（335：新星将、新翅膀……）
 		{ "GetNewModelUILogic", new KeyValuePair<string, UIType>("UI/Fitting/GetNewModelUILogic", UIType.TYPE_POP) },
+		// 兽皇玺技能提示（神兽界面兽皇玺页点技能，624）
+		{ "ShouHuangXiSkillTip", new KeyValuePair<string, UIType>("UI/ShenShou/ShouHuangXiSkillTip", UIType.TYPE_TIP) },
 		// 答题（服务器的 GC_ShowPuzzleNext 打开）
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
