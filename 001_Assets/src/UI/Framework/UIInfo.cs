@@ -608,7 +608,8 @@ public static class UIInfo
 	public const int ActiveTip_UI = 9;
 	public const int ActivityAppleShowTip = 10;
 	public const int ActivityAppleUILogic = 11;
-	public const int ActivityAvatarUILogic = 12;
+	// the activity hall's 活跃形象 button (ActivityUILogic.ShowActivityAvatarUI) opens ActivityAvatarUI, which closes 346
+	public const int ActivityAvatarUILogic = 346;
 	public const int ActivityBoardUI = 13;
 	public const int ActivityBuyMiddleUI = 14;
 	public const int ActivityGroupBuyFightingUI = 15;
@@ -683,7 +684,8 @@ public static class UIInfo
 	public const int FuDaiRewardShowPanel = 155;
 	public const int GetActivity = 160;
 	public const int GetDimondTabLabelList = 161;
-	public const int GetNewModelUI = 164;
+	// WingData's new wing opens GetNewModelUILogic, which closes 335 (the star generals' handlers open 335)
+	public const int GetNewModelUI = 335;
 	public const int GetNewModelUIPanel = 165;
 	public const int GoldNotEnoughPanel = 172;
 	public const int GoldRedPackShowPanel = 173;
@@ -961,7 +963,8 @@ public static class UIInfo
 	public const int RoleGuidePromptDialog = 3146;
 	public const int RoleInfoUI = 3147;
 	public const int RoleWindow = 3148;
-	public const int RongYaoAwakeJJC = 3149;
+	// the fitting room's RongYao button (FittingMainLogic.OnRongYaoAwakeBtnClick) opens the awakening window, 842
+	public const int RongYaoAwakeJJC = 842;
 	public const int SealCSOpUI = 3150;
 	public const int SearchResult = 3151;
 	public const int SelectMissionPanel = 3152;

@@ -158,6 +158,14 @@ public class UIPathData
 		{ "OpenFunctionUILogic", new KeyValuePair<string, UIType>("UI/OpenFunctionUILogic", UIType.TYPE_TIP) },
 		// 神器（右下角菜单"神器"，230）
 		{ "ArtifactUI", new KeyValuePair<string, UIType>("UI/Artifact/ArtifactUI", UIType.TYPE_POP) },
+		// 荣耀觉醒（右下角菜单"荣耀觉醒"，842）
+		{ "RongYaoAwakeUILogic", new KeyValuePair<string, UIType>("UI/RongYao/RongYaoAwakeUILogic", UIType.TYPE_POP) },
+		// 活跃形象（活动大厅右下"活跃形象"，346）
+		{ "ActivityAvatarUI", new KeyValuePair<string, UIType>("UI/Fitting/ActivityAvatarUI", UIType.TYPE_POP) },
+		// 获得新形象（335：新星将、新翅膀……）
+		{ "GetNewModelUILogic", new KeyValuePair<string, UIType>("UI/Fitting/GetNewModelUILogic", UIType.TYPE_POP) },
+		// 兽皇玺技能提示（神兽界面兽皇玺页点技能，624）
+		{ "ShouHuangXiSkillTip", new KeyValuePair<string, UIType>("UI/ShenShou/ShouHuangXiSkillTip", UIType.TYPE_TIP) },
 		// 答题（服务器的 GC_ShowPuzzleNext 打开）
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
