@@ -159,8 +159,7 @@ namespace Shark
 			{
 				pool.ArtifactData.Init(data.ArtifactData);
 			}
-			// the collected suits (CollectSuitUILogic, the bag's red point read them)
-			// the collected suits and the RongYao awakening's suits (the awakening window reads them)
+			// the collected suits (CollectSuitUILogic, the bag's red point) and the RongYao awakening's suits (its window)
 			if (data.FanLiFuDataSpecified)
 			{
 				pool.CollectSuitData = data.FanLiFuData;
