@@ -130,6 +130,8 @@ public class UIPathData
 		{ "WorldServerUI", new KeyValuePair<string, UIType>("UI/WorldServer/WorldServerUI", UIType.TYPE_POP) },
 		// 神域（右上角菜单"神域"，628）
 		{ "ShenYuUILogic", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuUILogic", UIType.TYPE_POP) },
+		// 境界（主界面菜单"境界"，46）
+		{ "RealmRootUI", new KeyValuePair<string, UIType>("UI/Realm/RealmRootUI", UIType.TYPE_POP) },
 		// 小鸡快跑（右上角活动菜单，3029）与其每日任务（530）
 		{ "ChickenLittleUI", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleUI", UIType.TYPE_POP) },
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
@@ -245,6 +247,8 @@ public class UIPathData
 		{ 5004, new KeyValuePair<string, string>("QingXuanBattleUILogic", "UI/WorldServer/QingXuanBattleUILogic") },
 		// 神域窗口（628）的页签 12001 + 页签号：0 神域（阵营排行、今日战功、进入）
 		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
+		// 境界窗口（46）的页签 1101 + 页签号：0 境界（突破）
+		{ 1101, new KeyValuePair<string, string>("RealmPanel", "UI/Realm/RealmPanel") },
 		// 纪灵界面（612）的页签 6120 + n：1 灵树
 		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
 		{ 7001, new KeyValuePair<string, string>("CombatPetLevelUpLogic", "UI/WarPet/CombatPetLevelUpLogic") },

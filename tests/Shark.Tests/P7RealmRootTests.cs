@@ -1,0 +1,43 @@
+using Shark;
+using Xunit;
+
+// Realm (境界), as the player reaches it: the menu's Realm item opens RealmRootUI (46) on its realm page: the role's
+// realm (FB_AdvancedBase 0, 练气) and the next; the promote button sends CG_RealmPromote_Ask, the server's realm data
+// moves the page to 筑基, whose promotion asks for items the role lacks: the tip (11727), no request.
+[Collection("network")]
+public class P7RealmRootTests
+{
+	const string Page = "RealmRootUI/MainPanel/RealmPanel/";
+
+	[Fact]
+	public void TheMenuOpensTheRealmAndThePromotionMovesItOn()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Realm/Close/Open/Btn");
+		Assert.NotNull(World.WaitUI(UIInfo.RealmRootUI));
+		try
+		{
+			Assert.True(World.RunUntil(() => World.Find(Page + "Cur/Name") != null));
+			Assert.Equal("[FFFFFF]练气[-]", World.Label(Page + "Cur/Name"));
+			Assert.Equal("[5FFFB9]筑基[-]", World.Label(Page + "Next/Name"));
+			Assert.Equal("+200", World.Label(Page + "Next/Value1"));
+
+			World.Click(Page + "PromoteBtn");
+			World.Sent("CG_RealmPromote_Ask");
+			Assert.True(World.RunUntil(() => World.Label(Page + "Cur/Name") == "[5FFFB9]筑基[-]"));
+			Assert.Equal("[FFB35F]金丹[-]", World.Label(Page + "Next/Name"));
+
+			World.Drain();
+			World.Click(Page + "PromoteBtn");
+			Assert.True(World.TipShown(11727, "强化石"));
+			Assert.DoesNotContain(World.SentDuring(0.5), l => l.StartsWith("CG_RealmPromote_Ask"));
+		}
+		finally
+		{
+			World.Send("GC_UpdateRealmData {\"BigLevel\":0,\"SmallLevel\":0,\"Exp\":0,\"AddExp\":0,\"IsInit\":true}");
+			UIManager.CloseUI(UIInfo.RealmRootUI);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.RealmRootUI) == null));
+		}
+	}
+}
