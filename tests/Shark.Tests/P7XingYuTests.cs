@@ -5,7 +5,8 @@ using Xunit;
 // page: the season's tickets, score and ranks, and the star map of group 1 (FB_StarCraftMap) with the server's stars;
 // a star opens its info (633): score, power and the contributors; its mass button sends CG_XingYuJiJie_Ask and the
 // server's answer starts the mass's cool-down. A star already taken shows its tip instead. The notice tab asks
-// CG_StarCraftOccupyNotice_Ask and lists the server's latest occupations (StarCraft), the latest first.
+// CG_StarCraftOccupyNotice_Ask and lists the server's latest occupations (StarCraft), the latest first. A taken star's
+// daily award is claimed (CG_XingYuReward_Ask, type 3) and the server's star data darkens its button.
 [Collection("network")]
 public class P7XingYuTests
 {
@@ -62,6 +63,28 @@ public class P7XingYuTests
 			World.Click("XingYuTuStarInfoPanel/MassBtn");
 			Assert.True(World.TipShown(1662968));
 			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_XingYuJiJie_Ask"));
+		}
+		finally
+		{
+			Close();
+		}
+	}
+
+	[Fact]
+	public void ATakenStarsDailyAwardIsClaimed()
+	{
+		World.Enter();
+		try
+		{
+			OpenStar(1002);
+			UISprite award = World.Find("XingYuTuStarInfoPanel/GetAwardBtn").GetComponent<UISprite>();
+			Assert.Equal(UnityEngine.Color.white, award.color);
+			World.Click("XingYuTuStarInfoPanel/GetAwardBtn");
+			string ask = World.Sent("CG_XingYuReward_Ask");
+			Assert.Contains("\"RewardType\":3", ask);
+			Assert.Contains("\"Id\":1002", ask);
+			// the server's star data marks the award taken: the button darkens
+			Assert.True(World.RunUntil(() => award.color == UnityEngine.Color.black));
 		}
 		finally
 		{
