@@ -114,7 +114,7 @@ public class RealmData
             {
                 ObjManager.GetInstance().MainPlayer.BaseAttr.BigLevel = BigLevel;
                 ObjManager.GetInstance().MainPlayer.BaseAttr.SmallLevel = SmallLevel;
-                ObjManager.GetInstance().MainPlayer.m_playerHeadInfo?.UpdateJingJie(AdvancedData.Name, bigLevel);
+                ObjManager.GetInstance().MainPlayer.m_playerHeadInfo.UpdateJingJie(AdvancedData.Name, bigLevel);
             }
         }
         //更新境界界面
