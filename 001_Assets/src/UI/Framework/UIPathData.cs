@@ -188,6 +188,8 @@ public class UIPathData
 		{ "TianDaoShengYuanPanel", new KeyValuePair<string, UIType>("UI/TianDao/TianDaoShengYuanPanel", UIType.TYPE_POP) },
 		// 赤绝峡谷（限时活动提示的"前往"，439）
 		{ "ChiJiMainUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiMainUI", UIType.TYPE_POP) },
+		// 神纹（右下角菜单"神纹"，256）
+		{ "RuneControlUILogic", new KeyValuePair<string, UIType>("UI/Rune/RuneControlUILogic", UIType.TYPE_POP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -221,6 +223,8 @@ public class UIPathData
 		{ 1804, new KeyValuePair<string, string>("LingGangAccumlatePanel", "UI/LingGang/LingGangAccumlatePanel") },
 		// 古神界面（654）的页签 4001 + n：0 古神主战
 		{ 4001, new KeyValuePair<string, string>("GuShenMainPanel", "UI/GuShen/GuShenMainPanel") },
+		// 神纹界面（256）的页签 2800 + n：1 神纹设置与分解
+		{ 2801, new KeyValuePair<string, string>("RuneSetAndDecomposePanel", "UI/Rune/RuneSetAndDecomposePanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
