@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// JiLing's QiLing (614) and TianMing (615) from the tree's nodes: the level, the attributes with the next level's gains
+// JiLing's QiLing (614), TianMing (615) and WuHun (616) from the tree's nodes: the level, the attributes with the next level's gains
 // and the cost; the level-up sends its request and the answer shows level 2; level 3 costs more than the role has: its
 // tip.
 [Collection("network")]
@@ -71,6 +71,38 @@ public class P2JiLingPanelTests
 		finally
 		{
 			UIManager.CloseUI(UIInfo.JiLingTianMingUILogic);
+			UIManager.CloseUI(UIInfo.JiLingUILogic);
+		}
+	}
+	const string WH = "JiLingWuHunUILogic/Right/";
+
+	[Fact]
+	public void TheWuHunStepsUp()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/JiLing/Close/Open/Btn");
+		World.WaitUI(UIInfo.JiLingUILogic);
+		try
+		{
+			World.Find("JiLingUILogic/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			World.RunFrames(2);
+			World.Click("JiLingUILogic/MainPanel/JiLingTreeUILogic/WuHun");
+			World.WaitUI(UIInfo.JiLingWuHunUILogic);
+			Assert.Equal("Lv.1", World.Label("JiLingWuHunUILogic/Left/Level"));
+			Assert.Equal("生命:", World.Label(WH + "StepUp/Names/2"));
+			Assert.Equal("+800", World.Label(WH + "StepUp/Adds/2"));
+			Assert.Contains("30", World.Label(WH + "Expend/FenShen/Count"));
+			World.Click(WH + "StepUpBtn");
+			World.Sent("CG_JiLingWuHunLevelUp");
+			Assert.True(World.RunUntil(() => World.Label("JiLingWuHunUILogic/Left/Level") == "Lv.2"));
+			Assert.Equal("2800", World.Label(WH + "StepUp/Names/2/Value"));
+			World.Click(WH + "StepUpBtn");
+			Assert.True(World.TipShown(30050101));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.JiLingWuHunUILogic);
 			UIManager.CloseUI(UIInfo.JiLingUILogic);
 		}
 	}

@@ -30,6 +30,12 @@ public class GCSyncCoinHandler
 		{
 			pool.Money.SetMoney(61, vMsg.m_JiLingDestiny);
 		}
+		// the WuHun points: its level-up and NingHun points (money types 62 and 63, as FB_JiLingWuHunLevelUp/NingHun's CostType read them)
+		if (vMsg.m_JiLingWuHunLevelUpPointSpecified)
+		{
+			pool.Money.SetMoney(62, vMsg.m_JiLingWuHunLevelUpPoint);
+			pool.Money.SetMoney(63, vMsg.m_JiLingWuHunNingHunPoint);
+		}
 		pool.VipLvl = vMsg.m_VipLvl;
 		pool.PkValue = vMsg.m_PkValue;
 		pool.CardGameData.UpdateCardScore(vMsg.m_CardScore, vMsg.m_IsNoTip);

@@ -111,6 +111,7 @@ public class UIPathData
 		{ "JiLingJingJieUI", new KeyValuePair<string, UIType>("UI/JiLing/JiLingJingJieUI", UIType.TYPE_POP) },
 		{ "JiLingQiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingQiLingUILogic", UIType.TYPE_POP) },
 		{ "JiLingTianMingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingTianMingUILogic", UIType.TYPE_POP) },
+		{ "JiLingWuHunUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingWuHunUILogic", UIType.TYPE_POP) },
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 		{ "ShenWangDianMainUI", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangDianMainUI", UIType.TYPE_POP) },
