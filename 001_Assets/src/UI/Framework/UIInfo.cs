@@ -1175,9 +1175,9 @@ public static class UIInfo
 	// UIConfig.GaoJiPingBiLogic
 	public const int GaoJiPingBiLogic = 3364;
 	// UIConfig.JL_QiLingDecompose
-	public const int JLQiLingDecomposeLogic = 3365;
+	public const int JLQiLingDecomposeLogic = 619; // JiLingQiLingUILogic.cs:622 ShowUI(619)
 	// UIConfig.JL_TianMingDecompose
-	public const int JLTianMingDecomposeLogic = 3366;
+	public const int JLTianMingDecomposeLogic = 620; // JiLingTianMingUILogic.cs:387 ShowUI(620)
 	// UIConfig.Level2PwdForceLock1Panel
 	public const int Level2PwdForceLock1Panel = 3367;
 	// UIConfig.ShenWangEquipOptTips

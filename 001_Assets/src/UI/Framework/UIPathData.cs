@@ -112,6 +112,8 @@ public class UIPathData
 		{ "JiLingQiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingQiLingUILogic", UIType.TYPE_POP) },
 		{ "JiLingTianMingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingTianMingUILogic", UIType.TYPE_POP) },
 		{ "JiLingWuHunUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingWuHunUILogic", UIType.TYPE_POP) },
+		{ "JLQiLingDecomposeLogic", new KeyValuePair<string, UIType>("UI/JiLing/JLQiLingDecomposeLogic", UIType.TYPE_POP) },
+		{ "JLTianMingDecomposeLogic", new KeyValuePair<string, UIType>("UI/JiLing/JLTianMingDecomposeLogic", UIType.TYPE_POP) },
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 		{ "ShenWangDianMainUI", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangDianMainUI", UIType.TYPE_POP) },

@@ -12,8 +12,8 @@ namespace Shark
 		public const int GaoJiPingBiLogic = 3364; // new UIInfo.GaoJiPingBiLogic
 		public const int GuildWarehouseMustItem = 194; // logic GuildWarehouseMustItem = UIInfo.GuildWarehouseMustItem
 		public const int JiLingUISubPanel_Base = 6120; // JiLingUILogic's pages: 6120 + tab (map, tree), clear of UIInfo's ids
-		public const int JL_QiLingDecompose = 3365; // new UIInfo.JLQiLingDecomposeLogic
-		public const int JL_TianMingDecompose = 3366; // new UIInfo.JLTianMingDecomposeLogic
+		public const int JL_QiLingDecompose = 619; // UIInfo.JLQiLingDecomposeLogic: the QiLing window shows it as 619
+		public const int JL_TianMingDecompose = 620; // UIInfo.JLTianMingDecomposeLogic: the TianMing window shows it as 620
 		public const int Level2PwdForceLock1Panel = 3367; // new UIInfo.Level2PwdForceLock1Panel
 		public const int ShenWangEquipOptTips = 3368; // new UIInfo.ShenWangEquipOptTips
 		public const int TeamCreate = 3369; // new UIInfo.TeamCreate
