@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Shark;
 
-// 金徽章: 徽章数据; 客户端里没有金徽章界面, 升级/激活成功 (Action 非 0) 时提示所得的徽章等级
+// 金徽章: 徽章数据 (徽记界面 HuiJiLogic 读); 升级/激活成功 (Action 非 0) 时提示所得的徽章等级
 public class GC_GoldenBadge_Ret_Ret_RetHandler
 {
 	public static void Execute(object msg)
@@ -11,6 +11,11 @@ public class GC_GoldenBadge_Ret_Ret_RetHandler
 		{
 			return;
 		}
+		// the badges' data, which the badge window (HuiJiLogic, 825) and the bag's red point read; the window redraws on its event
+		List<SMDGoldenBadgeData> pool = GameManager.gameManager.PlayerDataPool.HuiJiData;
+		pool.Clear();
+		pool.AddRange(vMsg.DataList);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateHuiJiPanel);
 		if (vMsg.Action == 0)
 		{
 			return;

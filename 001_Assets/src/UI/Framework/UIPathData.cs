@@ -58,6 +58,7 @@ public class UIPathData
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
 		{ "ChangeJobUI", new KeyValuePair<string, UIType>("UI/ChangeJob/ChangeJobUI", UIType.TYPE_POP) },
 		{ "SevenStarUILogic", new KeyValuePair<string, UIType>("UI/SevenStar/SevenStarUILogic", UIType.TYPE_POP) },
+		{ "HUIJIPANEL", new KeyValuePair<string, UIType>("UI/SevenStar/HuiJiLogic", UIType.TYPE_POP) },
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
 		// 横幅提示在提示层：不顶掉开着的弹出界面
 		{ "BossShutUILogic", new KeyValuePair<string, UIType>("UI/MainCity/BossShutUILogic", UIType.TYPE_TIP) },
