@@ -58,6 +58,7 @@ public class UIPathData
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
 		{ "ChangeJobUI", new KeyValuePair<string, UIType>("UI/ChangeJob/ChangeJobUI", UIType.TYPE_POP) },
 		{ "SevenStarUILogic", new KeyValuePair<string, UIType>("UI/SevenStar/SevenStarUILogic", UIType.TYPE_POP) },
+		{ "HUIJIPANEL", new KeyValuePair<string, UIType>("UI/SevenStar/HuiJiLogic", UIType.TYPE_POP) },
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
 		// 横幅提示在提示层：不顶掉开着的弹出界面
 		{ "BossShutUILogic", new KeyValuePair<string, UIType>("UI/MainCity/BossShutUILogic", UIType.TYPE_TIP) },
@@ -111,6 +112,9 @@ public class UIPathData
 		{ "JiLingJingJieUI", new KeyValuePair<string, UIType>("UI/JiLing/JiLingJingJieUI", UIType.TYPE_POP) },
 		{ "JiLingQiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingQiLingUILogic", UIType.TYPE_POP) },
 		{ "JiLingTianMingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingTianMingUILogic", UIType.TYPE_POP) },
+		{ "JiLingWuHunUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingWuHunUILogic", UIType.TYPE_POP) },
+		{ "JLQiLingDecomposeLogic", new KeyValuePair<string, UIType>("UI/JiLing/JLQiLingDecomposeLogic", UIType.TYPE_POP) },
+		{ "JLTianMingDecomposeLogic", new KeyValuePair<string, UIType>("UI/JiLing/JLTianMingDecomposeLogic", UIType.TYPE_POP) },
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 		{ "ShenWangDianMainUI", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangDianMainUI", UIType.TYPE_POP) },
