@@ -47,6 +47,9 @@ public class P6LimitSaleTests
 			long now = System.DateTime.Now.Ticks / 10000;
 			World.Send("Msg_Pong {\"send_ping_time\":" + now + ",\"send_pong_time\":" + now + "}");
 			World.RunFrames(5);
+			// the menu's minute check may have run on the moved clock: run it again on the real one
+			CEventManager.Instance.FireEvent(EEventType.Event_UpdateActivityMenu);
+			World.RunFrames(5);
 			World.Click("XianShiMiaoSha/CloseBtn");
 		}
 		Assert.Null(World.UI(UIInfo.XianShiMiaoSha));
