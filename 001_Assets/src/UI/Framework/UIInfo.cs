@@ -163,6 +163,8 @@ public static class UIInfo
 	public const int TreasureShowUI = 251;
 	// Title(252): BossCopySceneInfo.cs:47 BossCopySceneInfo.InitInspector -> BossCopySceneInfo
 	public const int BossCopySceneInfo = 252;
+	// CloseUI(254): SectionRewardPanel.cs:104 SectionRewardPanel.GetBtnOnClick -> SectionRewardPanel
+	public const int SectionRewardPanel = 254;
 	// Title(255): TipSellItemUILogic.cs:48 TipSellItemUILogic.SetAttributes -> TipSellItemUILogic
 	public const int TipSellItemUILogic = 255;
 	// ShowUI(256): FunctionMenuItem.ShenWenBtnOnClick (menu 神纹), GetPathItem/PaintMissionItem with a tab (AddCacheUIInfoToUI, Event_SwitchPanel) -> rune window (RuneControlUILogic reads the cached tab; its title ResourceItemIdDefine.RuneControlUILogicTitleId)
@@ -211,6 +213,8 @@ public static class UIInfo
 	public const int FirstRechargePanel = 319;
 	// CloseUI(321): YunGouUILogic.cs:469 YunGouUILogic.CloseUIBtnOnClick -> YunGouUILogic
 	public const int YunGouUILogic = 321;
+	// CloseUI(323): TipJuHunItem.cs:367 TipJuHunItem.ClosePopItemUI -> TipJuHunItem
+	public const int TipJuHunItem = 323;
 	// CloseUI(325): TipJuHunZhaoHuan.cs:99 TipJuHunZhaoHuan.CloseBtn -> TipJuHunZhaoHuan
 	public const int TipJuHunZhaoHuan = 325;
 	// CloseUI(326): TipSaoDangByJh.cs:210 TipSaoDangByJh.CloseUIBtnOnClick -> TipSaoDangByJh
@@ -251,6 +255,8 @@ public static class UIInfo
 	public const int WorldCupLastRoundUI = 363;
 	// CloseUI(364): WorldCupRewardUI.cs:65 WorldCupRewardUI.OnCloseBtnClick -> WorldCupRewardUI
 	public const int WorldCupRewardUI = 364;
+	// CloseUI(365): TipExchangeItem.cs:193 TipExchangeItem.CloseBtnOnClick -> TipExchangeItem
+	public const int TipExchangeItem = 365;
 	// Title(366): TipHuLing.cs:133 TipHuLing.InitInspector -> TipHuLing
 	public const int TipHuLing = 366;
 	// Title(367): JuLingCopySceneEnterPanel.cs:139 JuLingCopySceneEnterPanel.InitInspector -> JuLingCopySceneEnterPanel
@@ -263,6 +269,8 @@ public static class UIInfo
 	public const int BenYuanMainUI = 370;
 	// ShowUI(371): TipsBtnItem.cs:603 TipsBtnItem.BenYuanQHBtnOnClick -> BenYuanQiangHuaPanel
 	public const int BenYuanQiangHuaPanel = 371;
+	// CloseUI(372): TipBenYuanItem.cs:348 TipBenYuanItem.ClosePopItemUI -> TipBenYuanItem
+	public const int TipBenYuanItem = 372;
 	// CloseUI(373): BenYuanStepUpUI.cs:378 BenYuanStepUpUI.OnCloseBtnClick -> BenYuanStepUpUI
 	public const int BenYuanStepUpUI = 373;
 	// CloseUI(374): TianDaoShengYuanPanel.cs:279 TianDaoShengYuanPanel.OnClickClose -> TianDaoShengYuanPanel
@@ -307,6 +315,8 @@ public static class UIInfo
 	public const int JieYuanJingHuaItemTips = 409;
 	// CloseUI(410): TipJieYuanEquipCompare.cs:38 TipJieYuanEquipCompare.CloseUIBtnOnClick -> TipJieYuanEquipCompare
 	public const int TipJieYuanEquipCompare = 410;
+	// CloseUI(411): TipJieYuanItem.cs:306 TipJieYuanItem.ClosePopItemUI -> TipJieYuanItem
+	public const int TipJieYuanItem = 411;
 	// CloseUI(412): JieYuanDecomposeUI.cs:428 JieYuanDecomposeUI.OnCloseBtnClick -> JieYuanDecomposeUI
 	public const int JieyuanDecomposeUI = 412;
 	// ShowUI(416): PetShengLingUILogic.cs:887 PetShengLingUILogic.HelpBtnOnClick -> ShengLingItem
@@ -359,6 +369,8 @@ public static class UIInfo
 	public const int CommonItemTipsUI = 470;
 	// ShowUI(471): TipsManager.cs:155 TipsManager.ShowZhanJiaEquipTips -> CommonEquipTipsUILogic
 	public const int CommonEquipTipsUI = 471;
+	// CloseUI(473): DrawUILogic.cs:108 DrawUILogic.Update -> DrawUILogic
+	public const int DrawUILogic = 473;
 	// ShowUI(474): TipsManager.cs:862 TipsManager.ShowOnlyGetPathTips -> OnlyGetPathTipsUILogic
 	public const int OnlyGetPathTipsUILogic = 474;
 	// ShowUI(476): TipsManager.cs:891 TipsManager.ShowPropertyIntroTips -> PropertyDetailInfo
@@ -581,6 +593,10 @@ public static class UIInfo
 	public const int LongHunUILogic = 844;
 	// Title(846): OfflineCompetitionRankRewardShowPanel.cs:25 OfflineCompetitionRankRewardShowPanel.InitInspector -> OfflineCompetitionRankRewardShowPanel
 	public const int OfflineCompetitionRankRewardShowPanel = 846;
+	// CloseUI(847): BuyOfflineCompetitionCountUI.cs:97 BuyOfflineCompetitionCountUI.OnCancleBtnClick -> BuyOfflineCompetitionCountUI
+	public const int BuyOfflineCompetitionCountUI = 847;
+	// CloseUI(848): OfflineCompetitionCopySceneEndPanel.cs:181 OfflineCompetitionCopySceneEndPanel.CountDownEnd -> OfflineCompetitionCopySceneEndPanel
+	public const int OfflineCompetitionCopySceneEndPanel = 848;
 	// Title(849): OfflineCompetitionRecordPanel.cs:15 OfflineCompetitionRecordPanel.InitInspector -> OfflineCompetitionRecordPanel
 	public const int OfflineCompetitionRecordPanel = 849;
 	// ShowUI(852): FreeVipTipUI.OpenFristRecharge, GameMenuItem (menu 309 before the first recharge) -> the new first-recharge window; GetNewModelUILogic fires Event_NewFirstRechargeUIModelUpdate while it is open, which no class of the tree takes: no window class
@@ -595,6 +611,8 @@ public static class UIInfo
 	public const int QQDaWanKaUI = 860;
 	// ShowUI(861): PlayerInfoBoardLogic.OnOpenQQDaTingClick -> QQ game hall window
 	public const int QQDaTingUI = 861;
+	// CloseUI(862): ExitUI.cs:30 ExitUI.OnClickContinueGameBtn -> ExitUI
+	public const int ExitUI = 862;
 	// Title(863): MoYuUILogic.cs:26 MoYuUILogic.InitInspector -> MoYuUILogic
 	public const int MoYuUILogic = 863;
 	// ---- 其余界面 ----
@@ -1187,8 +1205,8 @@ public static class UIInfo
 	public const int JLTianMingDecomposeLogic = 620; // JiLingTianMingUILogic.cs:387 ShowUI(620)
 	// UIConfig.Level2PwdForceLock1Panel
 	public const int Level2PwdForceLock1Panel = 3367;
-	// UIConfig.ShenWangEquipOptTips
-	public const int ShenWangEquipOptTips = 3368;
+	// UIConfig.ShenWangEquipOptTips; ShowUI(639): ShenWangEquipItem, ShenWangEquipLogic, whose callbacks fire its Event_ShowShenWangEquipOptTips
+	public const int ShenWangEquipOptTips = 639;
 	// UIConfig.TeamCreate
 	public const int TeamCreate = 3369;
 	// UIControllID.UnLockEquipQuickChangePanel

@@ -15,7 +15,7 @@ namespace Shark
 		public const int JL_QiLingDecompose = 619; // UIInfo.JLQiLingDecomposeLogic: the QiLing window shows it as 619
 		public const int JL_TianMingDecompose = 620; // UIInfo.JLTianMingDecomposeLogic: the TianMing window shows it as 620
 		public const int Level2PwdForceLock1Panel = 3367; // new UIInfo.Level2PwdForceLock1Panel
-		public const int ShenWangEquipOptTips = 3368; // new UIInfo.ShenWangEquipOptTips
+		public const int ShenWangEquipOptTips = 639; // UIInfo.ShenWangEquipOptTips
 		public const int TeamCreate = 3369; // new UIInfo.TeamCreate
 		public const int TeamInfoUI = 125; // logic MyTeamUILogic
 	}
