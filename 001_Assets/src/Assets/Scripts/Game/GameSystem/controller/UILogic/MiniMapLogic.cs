@@ -494,7 +494,6 @@ namespace GameSystem
 			btnLst[1].onClick.Add(new EventDelegate(OnDestinyBtnClick));
 
 			btnLst[2].onClick.Add(new EventDelegate(EnterMiniMapPanelBtnOnClick));
-			btnLst[3].onClick.Add(new EventDelegate(FuLiBtnOnClick));
 			GameObject TopRightMenu = transform.Find("Top/TopRightMenu").gameObject;
 			if (TopRightMenu)
 			{
