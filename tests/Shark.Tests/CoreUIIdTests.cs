@@ -24,6 +24,8 @@ public class CoreUIIdTests
 	[InlineData(168, "LogOnUI")]
 	[InlineData(90, "SelCharCreateSelectRoot")]
 	[InlineData(28, "UI_MainUI")]             // the death window re-opens the HUD as 28
+	[InlineData(281, "TipRecharge")]          // too little yuanbao (TipGotoWorldBossUILogic opens it with TipRecharge.OnOpenUI)
+	[InlineData(238, "UIEquipRing")]          // a second ring from the bag (Obj_OtherPlayer: UIEquipRing.OnOpenUI)
 	public void ANumberTheCodeFixesMapsToItsWindow(int id, string name)
 	{
 		UIPathData data = UIPathData.GetUIPathData(id);
@@ -56,5 +58,30 @@ public class CoreUIIdWorldTests
 		UnityEngine.GameObject window = World.WaitUI(77);
 		Assert.NotNull(window.GetComponent<UIBagCtrl>());
 		UIManager.CloseUI(77);
+	}
+
+	// a member of a team whose leader goes into a copy scene: the server's confirm (GC_ShowConfirmUI type 7) opens 220,
+	// GoToCopySceneUILogic, on the scene and the members; refusing answers CG_ReturnGoToCopyScene and closes it
+	[Fact]
+	public void TheLeadersCopySceneAskOpensTheConfirmWindowAndRefuses()
+	{
+		World.Enter();
+		try
+		{
+			World.Send("GC_JoinTeam {\"TeamId\":12,\"LeaderGuid\":100009,\"TargetId\":0,\"MinLimit\":1,\"MaxLimit\":400,\"TeamMemData\":[{\"UserGuid\":100009,\"UserName\":\"Yunhe\",\"Level\":40,\"MenPai\":30,\"OnLine\":true,\"Sex\":1},{\"UserGuid\":100001,\"UserName\":\"Lanxi\",\"Level\":35,\"MenPai\":10,\"OnLine\":true,\"Sex\":1}]}");
+			World.Send("GC_ShowConfirmUI {\"ConfirmType\":7,\"Param1\":702}");
+			World.WaitUI(220);
+			Assert.Equal("唤神成长坪", World.Label("GoToCopySceneUILogic/Target"));
+			Assert.Equal("Yunhe", World.Label("GoToCopySceneUILogic/Members/0/Name"));
+			Assert.Equal("Lanxi", World.Label("GoToCopySceneUILogic/Members/1/Name"));
+			World.Click("GoToCopySceneUILogic/RefuseBtn");
+			Assert.Equal("CG_ReturnGoToCopyScene {\"Result\":false}", World.Sent("CG_ReturnGoToCopyScene"));
+			Assert.True(World.RunUntil(() => World.UI(220) == null));
+		}
+		finally
+		{
+			UIManager.CloseUI(220);
+			World.Send("GC_DismissTeam {}");
+		}
 	}
 }

@@ -134,6 +134,8 @@ public static class UIInfo
 	public const int TipStoneEffect = 210;
 	// ShowUI(211): FunctionMenuItem.HeChengBtnOnClick -> GetUIByUIInfo(211) DiamondCompoundPanel
 	public const int DiamondCompoundPanel = 211;
+	// CloseUI(220): GoToCopySceneUILogic.cs:115 GoToCopySceneUILogic.onRefuseBtnClick; GCShowConfirmUIHandler.cs:102 -> GoToCopySceneUILogic.OnOpenUI
+	public const int GoToCopySceneUILogic = 220;
 	// Title(225): TipMopUpLogic.cs:39 TipMopUpLogic.InitInspector -> TipMopUpLogic
 	public const int TipMopUpLogic = 225;
 	// Title(226): GuildWarehousePanel.cs:169 GuildWarehousePanel.Awake -> GuildWarehousePanel
@@ -1028,7 +1030,8 @@ public static class UIInfo
 	public const int TianJiBaoHePanel = 3191;
 	public const int TipAcRedBag = 3192;
 	public const int TipEquipUI = 3194;
-	public const int TipRecharge = 3196;
+	// ShowUI(281): TipGotoWorldBossUILogic.cs:347 -> TipRecharge.OnOpenUI (the lack of yuanbao: RandomShopLogic, YunGouUILogic ...)
+	public const int TipRecharge = 281;
 	public const int TipShengLingSkill = 3197;
 	public const int TipShengLingSpecail = 3198;
 	public const int TipTeZhiItem = 3199;
@@ -1045,7 +1048,8 @@ public static class UIInfo
 	public const int UI_QAndA = 47;
 	public const int UI_Survey = 3212;
 	public const int UIBattleList = 3213;
-	public const int UIEquipRing = 3214;
+	// ShowUI(238): Obj_OhterPlayer.cs:843 Obj_OtherPlayer.OnHitEquipRing -> UIEquipRing.OnOpenUI
+	public const int UIEquipRing = 238;
 	public const int UIExitConfirm = 3215;
 	public const int UIGoodsDetailsPopUpControl = 3216;
 	public const int UnBindMoneyTab = 3217;
