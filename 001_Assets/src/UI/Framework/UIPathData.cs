@@ -55,6 +55,8 @@ public class UIPathData
 		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Role/Combat", UIType.TYPE_POP) },
 		{ "CHANGETITLEPANEL", new KeyValuePair<string, UIType>("UI/Role/TitleWarePanel", UIType.TYPE_POP) },
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
+		// 断线（无会话、登录界面不在时，132）与 ConnectError_UI（106）是同一个 OfflineUILogic 界面
+		{ "ErrorUI_UI", new KeyValuePair<string, UIType>("UI/ConnectError_UI", UIType.TYPE_POP) },
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
 		{ "ChangeJobUI", new KeyValuePair<string, UIType>("UI/ChangeJob/ChangeJobUI", UIType.TYPE_POP) },
 		{ "SevenStarUILogic", new KeyValuePair<string, UIType>("UI/SevenStar/SevenStarUILogic", UIType.TYPE_POP) },
