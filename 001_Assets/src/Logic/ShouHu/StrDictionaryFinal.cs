@@ -6,7 +6,7 @@ namespace Shark
 	public enum StrDictionaryFinal
 	{
 		EStrId_AddBasePro = 0,
-		EStrId_RenewTime = 1,
+		EStrId_RenewTime = 9711, // FB_StrDictionary 1 is ENTER_NEED_LEVEL
 		EStrId_ShenBing = 2,
 	}
 }

@@ -210,6 +210,8 @@ public class UIPathData
 		{ "ChiJiMainUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiMainUI", UIType.TYPE_POP) },
 		// 神纹（右下角菜单"神纹"，256）
 		{ "RuneControlUILogic", new KeyValuePair<string, UIType>("UI/Rune/RuneControlUILogic", UIType.TYPE_POP) },
+		// 守护续费（258）：物品提示的"续费"先打开它再关掉所有弹出界面，它在菜单弹出层
+		{ "ShouHuRenew", new KeyValuePair<string, UIType>("UI/ShouHu/ShouHuRenew", UIType.TYPE_MENUPOP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套

@@ -73,7 +73,7 @@ namespace Shark
 		// the ShouHuangXi skill tip closes the id it is opened under (ShenShouHuangXiLogic ShowUI(624))
 		public const int UI_ShenShouShouHuang_XiSkill_Tip = 624;
 		public const int UI_ShootManager = 2041;
-		public const int UI_ShouHuRenew = 2042;
+		public const int UI_ShouHuRenew = UIInfo.ShouHuRenew; // opened as 258
 		public const int UI_SpVIP = 2043;
 		public const int UI_TipShenShou = 2044;
 		public const int UI_VipProbation = 2045;

@@ -1,0 +1,50 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The guardian renewal (ShouHuRenew, 258): an expired guardian in the bag; its tip's first button (续费) opens the
+// renewal window with the guardian's prices (FB_ShouHuBase) and attributes; a renewal sends CG_RenewShouHu_Ask and the
+// server's answer makes the guardian run again: its tip's button is 穿戴 once more.
+[Collection("network")]
+public class P2ShouHuRenewTests
+{
+	const string Cells = "BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table";
+	const string Btn = "One/BtnList/BtnList/Grid/TipsBtnItem";
+
+	static GameObject GuardianTip()
+	{
+		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
+		World.WaitUI(UIInfo.BAG);
+		World.RunFrames(2);
+		World.Find(Cells).GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 2000258)
+			.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		return World.WaitUI(UIInfo.CommonEquipTipsUI);
+	}
+
+	[Fact]
+	public void AnExpiredGuardianIsRenewed()
+	{
+		World.Enter();
+		try
+		{
+			GameObject tip = GuardianTip();
+			Assert.Equal("续费", World.Label(tip, Btn + "/Label"));
+			World.Click(tip, Btn);
+			Assert.NotNull(World.WaitUI(UIInfo.ShouHuRenew));
+			Assert.True(World.RunUntil(() => World.Label("ShouHuRenew/Tag/MoneyBtn/Label") == "200"));
+			Assert.Equal("300", World.Label("ShouHuRenew/Tag/BindMoneyBtn/Label"));
+			Assert.StartsWith("+", World.Label("ShouHuRenew/Tag/Attr/Table/0/BaseValue"));
+			World.Click("ShouHuRenew/Tag/MoneyBtn");
+			Assert.Contains("\"IsYuanBao\":true", World.Sent("CG_RenewShouHu_Ask"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(2000258).ActiveTime > 1));
+			World.Click("ShouHuRenew/CloseBtn");
+			Assert.Equal("穿戴", World.Label(GuardianTip(), Btn + "/Label"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			UIManager.CloseUI(UIInfo.ShouHuRenew);
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
+}
