@@ -15,6 +15,6 @@ public class GC_SetShenTongNameHander
 		{
 			return;
 		}
-		CEventManager.Instance.FireEvent(EEventType.Event_ShowResetShenShiPanel);
+		CEventManager.Instance.FireEvent<string>(EEventType.Event_ChangeShenTongName, vMsg.name);
 	}
 }

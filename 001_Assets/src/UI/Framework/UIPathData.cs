@@ -225,6 +225,8 @@ public class UIPathData
 		{ 1002, new KeyValuePair<string, string>("DestinyUI_Blood", "UI/Destiny/DestinyUI_Blood") },
 		// 技能界面的神通页签（300 + 2）
 		{ 302, new KeyValuePair<string, string>("ShenTongUI", "UI/Skill/ShenTongUI") },
+		// 技能界面的神通方案页签（300 + 3）
+		{ 303, new KeyValuePair<string, string>("ShenTongPlanUI", "UI/Skill/ShenTongPlanUI") },
 		// 技能界面的天赋页签（300 + 6）
 		{ 306, new KeyValuePair<string, string>("TianFuUI", "UI/Skill/TianFuUI") },
 		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
