@@ -96,6 +96,8 @@ namespace Shark
 			if (data.RuneDataSpecified)
 			{
 				pool.RuneData.Init(data.RuneData);
+				pool.Money.SetMoney(Shark.MONEYTYPE.MONEYTYPE_RUNE_EXP, data.RuneData.RuneExp);
+				pool.Money.SetMoney(Shark.MONEYTYPE.MONEYTYPE_RUNE_SPARY, data.RuneData.RuneSpar);
 			}
 			if (data.BenYuanDataSpecified)
 			{

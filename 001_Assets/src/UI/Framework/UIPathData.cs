@@ -243,8 +243,9 @@ public class UIPathData
 		{ 1804, new KeyValuePair<string, string>("LingGangAccumlatePanel", "UI/LingGang/LingGangAccumlatePanel") },
 		// 古神界面（654）的页签 4001 + n：0 古神主战
 		{ 4001, new KeyValuePair<string, string>("GuShenMainPanel", "UI/GuShen/GuShenMainPanel") },
-		// 神纹界面（256）的页签 2800 + n：1 神纹设置与分解
+		// 神纹界面（256）的页签 2800 + n：1 神纹设置与分解，2 神纹合成
 		{ 2801, new KeyValuePair<string, string>("RuneSetAndDecomposePanel", "UI/Rune/RuneSetAndDecomposePanel") },
+		{ 2802, new KeyValuePair<string, string>("RuneComposePanel", "UI/Rune/RuneComposePanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },

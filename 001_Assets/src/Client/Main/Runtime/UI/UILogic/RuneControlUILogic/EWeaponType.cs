@@ -5,6 +5,6 @@ namespace Shark
 {
 	public enum EWeaponType
 	{
-		Rune = 0,
+		Rune = 3,
 	}
 }
