@@ -241,8 +241,9 @@ public class UIPathData
 		{ 1802, new KeyValuePair<string, string>("LingGangStepUpUI", "UI/LingGang/LingGangStepUpUI") },
 		{ 1803, new KeyValuePair<string, string>("LingGangSkillUI", "UI/LingGang/LingGangSkillUI") },
 		{ 1804, new KeyValuePair<string, string>("LingGangAccumlatePanel", "UI/LingGang/LingGangAccumlatePanel") },
-		// 古神界面（654）的页签 4001 + n：0 古神主战
+		// 古神界面（654）的页签 4001 + n：0 古神主战，1 灵晶镶嵌
 		{ 4001, new KeyValuePair<string, string>("GuShenMainPanel", "UI/GuShen/GuShenMainPanel") },
+		{ 4002, new KeyValuePair<string, string>("GuShenInlayPanel", "UI/GuShen/GuShenInlayPanel") },
 		// 神纹界面（256）的页签 2800 + n：1 神纹设置与分解，2 神纹合成
 		{ 2801, new KeyValuePair<string, string>("RuneSetAndDecomposePanel", "UI/Rune/RuneSetAndDecomposePanel") },
 		{ 2802, new KeyValuePair<string, string>("RuneComposePanel", "UI/Rune/RuneComposePanel") },
