@@ -149,7 +149,7 @@ public class DiaChaiJie : ComponentBase
 
             m_MainDiaIndex = (int)point;
 
-            tType.name = i.ToString();
+            tType.name = ((int)point).ToString();
             temp.Selected = false;
             temp.SetBgState(false);
             temp.IsSingle = false;
@@ -310,7 +310,7 @@ public class DiaChaiJie : ComponentBase
                 {
                     if (tData.DiamondLevel >= 4 && m_inlayData.m_Data[vPoint].CuiLianArray[i] > 0)
                     {
-                        GameObject tMenuItem = NGUITools.GetChild(m_SubGrid.gameObject, itemRoot01, m_SubType);
+                        GameObject tMenuItem = NGUITools.GetChild(m_SubGrid.gameObject, itemRoot02, m_SubType);
                         CuiLianSubTag menuItemTemp = CheckAndAddComp<CuiLianSubTag>(tMenuItem);
                         UIEventListener.Get(tMenuItem).onClick = SubTypeOnClick;
 

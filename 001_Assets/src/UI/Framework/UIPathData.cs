@@ -246,6 +246,10 @@ public class UIPathData
 		// 神纹界面（256）的页签 2800 + n：1 神纹设置与分解
 		{ 2801, new KeyValuePair<string, string>("RuneSetAndDecomposePanel", "UI/Rune/RuneSetAndDecomposePanel") },
 		{ 10001, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
+		// 宝石界面（625）的页签 10001 + n：1 淬炼、2 拆解、3 共振
+		{ 10002, new KeyValuePair<string, string>("DiamondCuiLianLogic", "UI/Diamond/DiamondCuiLianLogic") },
+		{ 10003, new KeyValuePair<string, string>("DiaChaiJie", "UI/Diamond/DiaChaiJie") },
+		{ 10004, new KeyValuePair<string, string>("DiaGongZhen", "UI/Diamond/DiaGongZhen") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		{ 101, new KeyValuePair<string, string>("DailySignPanel", "UI/FuLi/DailySignPanel") },

@@ -478,20 +478,23 @@ public class DiaGongZhen : ComponentBase
         return result;
     }
 
+    // the chosen piece's equipment point (m_leftSelectIndex is its row in the left list)
+    int SelectedPoint { get { return m_inlayData.AdjustEquipPoint(m_equipList[m_leftSelectIndex]); } }
+
     // 初始右侧属性
     void InitRightAttr()
     {
-        m_inlayData.gongzhenIndex = m_leftSelectIndex;
+        m_inlayData.gongzhenIndex = SelectedPoint;
 
-        int curLevel = m_inlayData.GongZhenLevelList[m_leftSelectIndex];
+        int curLevel = m_inlayData.GongZhenLevelList[SelectedPoint];
         List<FB_DiamondGongZhen> gongZhenDataList = FB_DiamondGongZhenProvider.Instance.ListData;
-        float curXiShu = m_inlayData.GetGongZhenXiShu(m_leftSelectIndex)/10000f;
+        float curXiShu = m_inlayData.GetGongZhenXiShu(SelectedPoint)/10000f;
 
         UIManager.SetLabel(m_LevelLabel, "Lv." + curLevel);
         FB_DiamondGongZhen curgongzhen = null;
         for (int i = 0; i < gongZhenDataList.Count; ++i)
         {
-            if (gongZhenDataList[i].Components.Contains(m_leftSelectIndex.ToString()) && gongZhenDataList[i].Lv == curLevel)
+            if (gongZhenDataList[i].Components.Contains(SelectedPoint.ToString()) && gongZhenDataList[i].Lv == curLevel)
                 curgongzhen = gongZhenDataList[i];
         }
         if (curgongzhen == null) return;
@@ -596,14 +599,14 @@ public class DiaGongZhen : ComponentBase
             MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(60000021));
             return;
         }
-        if (!m_inlayData.CanGongZhenByInlay(m_leftSelectIndex))
+        if (!m_inlayData.CanGongZhenByInlay(SelectedPoint))
         {
             MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(60000022));
             return;
         }
         
         var msg = new CG_EquipGongZhen_Ask();
-        msg.EquipPoint = m_leftSelectIndex;
+        msg.EquipPoint = SelectedPoint;
         NetWorkHelper.Instance.SendMessage(msg);
     }
 
@@ -863,6 +866,6 @@ public class DiaGongZhen : ComponentBase
 
     private void SetGongZhenRedPoint()
     {
-        m_GongZhenRedPoint.SetActive(m_IsEnough && m_inlayData.CanGongZhenByInlay(m_leftSelectIndex));
+        m_GongZhenRedPoint.SetActive(m_IsEnough && m_inlayData.CanGongZhenByInlay(SelectedPoint));
     }
 }

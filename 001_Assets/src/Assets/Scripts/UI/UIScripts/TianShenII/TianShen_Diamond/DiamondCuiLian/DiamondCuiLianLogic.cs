@@ -186,7 +186,7 @@ public class DiamondCuiLianLogic : ComponentBase
             var diamondType = this.CheckAndAddComp<DiaCuiLianTag>(mainTypeItem);
             diamondType.SetName(MainTypeName((EEquipPoint)point));
             m_MainDiaIndex = (int)point;
-            mainTypeItem.name = i.ToString();
+            mainTypeItem.name = ((int)point).ToString();
             diamondType.Index = i;
             diamondType.Selected = false;
             diamondType.SetBgState(false);
