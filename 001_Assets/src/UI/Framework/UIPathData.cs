@@ -145,6 +145,9 @@ public class UIPathData
 		// 特质背包（432，关时用 EUIID.UI_XingHunTeZhi）与特质对比提示（437）
 		{ "UI_XingHunTeZhi", new KeyValuePair<string, UIType>("UI/StarSoul/TeZhiBagUILogiccs", UIType.TYPE_POP) },
 		{ "TipTeZhiEquipCompare", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiEquipCompare", UIType.TYPE_TIP) },
+		// 特质提示（3199，特质位或背包里点特质）与特质强化（430，提示的“强化”）
+		{ "TipTeZhiItem", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiItem", UIType.TYPE_TIP) },
+		{ "TeZhiQiangHuaUI", new KeyValuePair<string, UIType>("UI/StarSoul/TeZhiQiangHuaUI", UIType.TYPE_POP) },
 		// 灵谱（菜单"灵谱"ShowUI(86)：StarSoulUILogic；UIInfo 以 86 的另一个标题使用者 CardTreasureHuntPanel 命名）
 		{ "CardTreasureHuntPanel", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulUILogic", UIType.TYPE_POP) },
 		// 卡牌收集（菜单"卡牌"，45）与卡牌培养（星绘卷里点卡牌，487）

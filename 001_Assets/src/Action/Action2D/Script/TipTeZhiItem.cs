@@ -11,6 +11,7 @@ public class TipTeZhiItem : ComponentBase
     public UIWidget m_AnchorWidget;
     public GameObject m_GetPathObj;
     public UILabel m_NoPathLabel;
+    public ItemButtonLogic m_ButtonControl;
 
     GameObject m_ButtonGo = null;
     SMDTeZhiItem m_EquipItem = null;
@@ -86,6 +87,8 @@ public class TipTeZhiItem : ComponentBase
         InitBaseInfo();
         InitFenJie();
         InitGetPath();
+        if (m_ButtonControl != null && m_EquipItem != null)
+            m_ButtonControl.InitTeZhiBtn(m_EquipItem, GameManager.gameManager.PlayerDataPool.XingHunData.IsEquiped(m_EquipItem.Guid));
 
         UpdateSize(pos, bIsRight);
         
@@ -225,6 +228,17 @@ public class TipTeZhiItem : ComponentBase
                 }
             }
         }
+    }
+
+    // Opens the trait tip (3199) by the clicked trait cell (TeZhiItem, TeZhiItemCtrl: the pool's TeZhiItem / TeZhiItemCtrl are set).
+    public static void Show(int nItemId, Vector3 vPos)
+    {
+        UIManager.ShowUI(UIInfo.TipTeZhiItem, (bSync, vParam) =>
+        {
+            GameObject vTip = UIManager.GetUIByUIInfo(UIInfo.TipTeZhiItem);
+            if (vTip != null)
+                vTip.GetComponent<TipTeZhiItem>().Init(nItemId, vPos, vPos.x <= 0);
+        });
     }
 
     public void ClosePopEquipUI()

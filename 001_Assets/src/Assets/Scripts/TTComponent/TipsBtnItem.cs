@@ -91,6 +91,14 @@ public partial class TipsBtnItem : ComponentBase
 
     private SMDTeZhiItem m_SelectTeZhiItem;
 
+    public SMDTeZhiItem SelectTeZhiItem
+    {
+        set
+        {
+            m_SelectTeZhiItem = value;
+        }
+    }
+
 
     public override void Awake()
     {

@@ -134,5 +134,6 @@ public class TeZhiItem : ComponentBase
 
         v3Pos.y += m_Icon.height / 2f;
         GameManager.gameManager.PlayerDataPool.TeZhiItem = m_Item;
+        TipTeZhiItem.Show(m_Item.Id, v3Pos);
     }
 }

@@ -301,6 +301,10 @@ public class TeZhiItemCtrl : ComponentBase
                 }                            
             });
         }
+        else if (m_TeZhiItem != null)
+        {
+            TipTeZhiItem.Show(m_TeZhiData.Id, vPos);
+        }
     }
 
     private bool IsEquipSame(out SMDTeZhiItem vSameEquip)

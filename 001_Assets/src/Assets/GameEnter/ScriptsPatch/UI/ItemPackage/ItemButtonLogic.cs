@@ -42,6 +42,20 @@ public class ItemButtonLogic : ComponentBase
     left.InitItemBtnList(Shark.EItemLeftBtnType.Type_BenYuanQH);
   }
 
+  // The trait tip's buttons (TipTeZhiItem): the left one strengthens (TipsBtnItem.TeZhiQHBtnOnClick, window 430), the
+  // right one wears the trait or, worn, takes it off (TeZhiEnEquipBtnOnClick / TeZhiUnEquipBtnOnClick).
+  public void InitTeZhiBtn(SMDTeZhiItem vItem, bool bIsEquiped)
+  {
+    m_SelectTeZhiItem = vItem;
+    TipsBtnItem left = CheckAndAddComp<TipsBtnItem>(m_LeftBtn, true);
+    left.SelectTeZhiItem = vItem;
+    UIEventListener.Get(m_LeftBtn).onClick = left.TeZhiQHBtnOnClick;
+    TipsBtnItem right = CheckAndAddComp<TipsBtnItem>(m_RightBtn, true);
+    right.SelectTeZhiItem = vItem;
+    UIEventListener.Get(m_RightBtn).onClick = bIsEquiped ? new UIEventListener.VoidDelegate(right.TeZhiUnEquipBtnOnClick) : right.TeZhiEnEquipBtnOnClick;
+    m_RightBtn.GetComponentInChildren<UILabel>().text = StrDictionary.GetClientDictionaryString(bIsEquiped ? 1662137 : 1662158);
+  }
+
   private enum EItemLeftBtnType
   {
     Type_DorveraHua,
