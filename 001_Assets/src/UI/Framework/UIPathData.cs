@@ -254,9 +254,10 @@ public class UIPathData
 		// 福利大厅（286）的问卷页（100 + 9）
 		{ 109, new KeyValuePair<string, string>("SurveyPanel", "UI/FuLi/SurveyPanel") },
 		{ 105, new KeyValuePair<string, string>("CollectLogic", "UI/FuLi/CollectLogic") },
-		// 福利大厅（286）的定时宝箱（100 + 7）与成长礼包（100 + 8）
+		// 福利大厅（286）的定时宝箱（100 + 7）、成长礼包（100 + 8）与兑换码（100 + 10）
 		{ 107, new KeyValuePair<string, string>("DingShiBaoXiangPanel", "UI/FuLi/DingShiBaoXiangPanel") },
 		{ 108, new KeyValuePair<string, string>("GrowGiftPanel", "UI/FuLi/GrowGiftPanel") },
+		{ 110, new KeyValuePair<string, string>("DuiHuanLogic", "UI/FuLi/DuiHuanLogic") },
 		{ 2901, new KeyValuePair<string, string>("ShenShouUnitUILogic", "UI/ShenShou/ShenShouUnitUILogic") },
 		{ 2902, new KeyValuePair<string, string>("ShenShouEquipUILogic", "UI/ShenShou/ShenShouEquipUILogic") },
 		{ 2903, new KeyValuePair<string, string>("ShenShouHuangXiLogic", "UI/ShenShou/ShenShouHuangXiLogic") },
