@@ -2,8 +2,8 @@ using Shark;
 using Xunit;
 
 // Realm (境界), as the player reaches it: the menu's Realm item opens RealmRootUI (46) on its realm page: the role's
-// realm (FB_AdvancedBase 0, 练气) and the next; the promote button sends CG_RealmPromote_Ask. (The server's realm data
-// stops at the main player's missing head board, RealmData.cs:117, before the page's update event.)
+// realm (FB_AdvancedBase 0, 练气) and the next; the promote button sends CG_RealmPromote_Ask and the server's realm data
+// (筑基) updates the page (and the main player's head board); 筑基's promotion asks 99 强化石 of the 20 in the bag: tip.
 [Collection("network")]
 public class P7RealmRootTests
 {
@@ -25,6 +25,13 @@ public class P7RealmRootTests
 
 			World.Click(Page + "PromoteBtn");
 			World.Sent("CG_RealmPromote_Ask");
+			Assert.True(World.RunUntil(() => World.Label(Page + "Cur/Name") == "[5FFFB9]筑基[-]"));
+			Assert.Equal("[FFB35F]金丹[-]", World.Label(Page + "Next/Name"));
+
+			World.Click(Page + "PromoteBtn");
+			Assert.True(World.TipShown(11727, "强化石"));
+			// the other players' boards (GC_CREATE_PLAYER) load too
+			Assert.Equal("Mobai", ((Games.LogicObj.Obj_OtherPlayer)ObjManager.Instance.FindObjCharacterInScene(2)).m_playerHeadInfo.m_LabelName.text);
 		}
 		finally
 		{
