@@ -40,4 +40,38 @@ public class P7RealmRootTests
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.RealmRootUI) == null));
 		}
 	}
+
+	// The XiuLian tab (the third): the practice the base data gives (1, level 1) with its attributes; the level-up sends
+	// CG_RealmPractice and the server's level 2 shows; level 2 asks 99 强化石 of the bag's 20: tip 11734.
+	[Fact]
+	public void TheXiuLianTabLevelsUpThePractice()
+	{
+		const string XiuLian = "RealmRootUI/MainPanel/RealmXiuLianPanel/";
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Realm/Close/Open/Btn");
+		Assert.NotNull(World.WaitUI(UIInfo.RealmRootUI));
+		try
+		{
+			World.Find("RealmRootUI/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(XiuLian + "Attr/Level") != null));
+			Assert.Equal("1", World.Label(XiuLian + "Attr/Level"));
+			Assert.Equal("1", World.Label(XiuLian + "Tags/1/Desc/Level"));
+			Assert.Equal("生命上限：", World.Label(XiuLian + "Attr/0/Name"));
+			Assert.Equal("+100", World.Label(XiuLian + "Attr/0/Next"));
+
+			World.Click(XiuLian + "Consum/LevelUpBtn");
+			Assert.Contains("\"RealmPracticeId\":1", World.Sent("CG_RealmPractice"));
+			Assert.True(World.RunUntil(() => World.Label(XiuLian + "Attr/Level") == "2"));
+
+			World.Click(XiuLian + "Consum/LevelUpBtn");
+			Assert.True(World.TipShown(11734));
+		}
+		finally
+		{
+			GameManager.gameManager.PlayerDataPool.RealmData.UpdateRealmPracticeData(1, 1);
+			UIManager.CloseUI(UIInfo.RealmRootUI);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.RealmRootUI) == null));
+		}
+	}
 }

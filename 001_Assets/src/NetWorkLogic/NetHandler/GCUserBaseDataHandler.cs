@@ -159,6 +159,11 @@ namespace Shark
 			{
 				pool.ArtifactData.Init(data.ArtifactData);
 			}
+			// the realm practices' levels (the realm window's XiuLian page reads them)
+			if (data.RealmPracticeDataList.Count > 0)
+			{
+				pool.RealmData.InitRealmPracticeData(data.RealmPracticeDataList);
+			}
 			// the collected suits (CollectSuitUILogic, the bag's red point) and the RongYao awakening's suits (its window)
 			if (data.FanLiFuDataSpecified)
 			{

@@ -271,6 +271,9 @@ public class UIPathData
 		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
 		// 境界窗口（46）的页签 1101 + 页签号：0 境界（突破）
 		{ 1101, new KeyValuePair<string, string>("RealmPanel", "UI/Realm/RealmPanel") },
+		// 1 章节（CombatUpAnalyzeLogic）、2 修炼（RealmXiuLianPanel）
+		{ 1102, new KeyValuePair<string, string>("ChapterPanel", "UI/Realm/ChapterPanel") },
+		{ 1103, new KeyValuePair<string, string>("RealmXiuLianPanel", "UI/Realm/RealmXiuLianPanel") },
 		// 纪灵界面（612）的页签 6120 + n：1 灵树
 		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
 		{ 7001, new KeyValuePair<string, string>("CombatPetLevelUpLogic", "UI/WarPet/CombatPetLevelUpLogic") },
