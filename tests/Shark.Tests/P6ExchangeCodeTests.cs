@@ -27,6 +27,8 @@ public class P6ExchangeCodeTests
 		finally
 		{
 			World.Click("FuLiPanel/Panel/Close");
+			// the code's exp pills go again: other tests count the pills of the login data
+			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6100201,\"m_nItemCount\":10}");
 		}
 	}
 }
