@@ -51,7 +51,7 @@ public class P1SceneTests
 		}
 	}
 
-	// The target list's go-to button walks the role to the picked target (AutoSearch, CG_MOVE); none picked: tip 11005.
+	// The target list's go-to button walks the role to the picked target (AutoSearch, CG_MOVE, arrival); none picked: tip 11005.
 	[Fact]
 	public void TheGoToButtonWalksToThePickedTarget()
 	{
@@ -67,6 +67,11 @@ public class P1SceneTests
 			Assert.True(World.RunUntil(() => GameManager.gameManager.AutoSearch.IsAutoSearching));
 			Assert.Contains("\"SceneId\":10", World.Sent("CG_MOVE"));
 			Assert.True(World.RunUntil(() => ObjManager.Instance.MainPlayer.IsMoving));
+			// the role walks the straight line there and stops (CG_StopMove); the search ends on arrival
+			UnityEngine.Vector3 end = GameManager.gameManager.AutoSearch.Path.AutoSearchPosCache[0].Position;
+			Assert.True(World.RunUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching, 30));
+			World.Sent("CG_StopMove");
+			Assert.True(MyUtility.GetDistance2D(ObjManager.Instance.MainPlayer.Position, end) < 1f);
 		}
 		finally
 		{

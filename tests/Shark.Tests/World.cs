@@ -16,6 +16,8 @@ public static class World
 {
 	static GameServer s_Server;
 	static LineLog s_Printed;
+	static int s_EnterScene;
+	static Vector3 s_EnterPos;
 
 	public static GameServer Server
 	{
@@ -67,6 +69,15 @@ public static class World
 			MessageBoxLogic.CloseBox();
 			UIManager.Instance().CloseAllPopUI();
 			UIManager.CloseAllTipUI();
+			// a test may have walked the role (AutoSearch to an NPC): it stands again where it entered the world
+			var player = ObjManager.Instance.MainPlayer;
+			if (player != null && GameManager.gameManager.RunningScene == s_EnterScene)
+			{
+				GameManager.gameManager.AutoSearch.Stop();
+				player.StopMove();
+				player.NavAgent.ResetPath();
+				player.Position = s_EnterPos;
+			}
 			RunFrames(2);
 			Drain();
 			return;
@@ -97,6 +108,8 @@ public static class World
 		// the HUD's panels and the data the server sends on entering settle
 		RunFrames(30);
 		Drain();
+		s_EnterScene = GameManager.gameManager.RunningScene;
+		s_EnterPos = ObjManager.Instance.MainPlayer.Position;
 	}
 
 	/// <summary>Forgets what the server printed so far.</summary>
