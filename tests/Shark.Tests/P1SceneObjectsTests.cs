@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // The players around the role, as the server sends them: the one sent on entering (GC_CREATE_PLAYER) stands in
-// ObjManager under his server id; GC_MOVE sets him walking, GC_STOP puts him where the server says, GC_DELETE_OBJ
+// ObjManager under his server id with his head board; GC_MOVE sets him walking, GC_STOP puts him where the server says, GC_DELETE_OBJ
 // takes him away.
 [Collection("network")]
 public class P1SceneObjectsTests
@@ -18,6 +18,8 @@ public class P1SceneObjectsTests
 			Obj_OtherPlayer other = objs.FindObjCharacterInScene(2) as Obj_OtherPlayer;
 			Assert.NotNull(other);
 			Assert.Equal("Mobai", other.BaseAttr.RoleName);
+			// his head board (PlayerHeadInfo) shows his name
+			Assert.Contains("Mobai", World.Label(other.gameObject, "PlayerHeadInfo/Name"));
 
 			World.Send("GC_MOVE {\"serverid\":2,\"posx\":20.0,\"posz\":25.0,\"curx\":12.0,\"curz\":22.0}");
 			Assert.True(World.RunUntil(() => other.IsMoving));
