@@ -19,7 +19,7 @@ public class P1SceneObjectsTests
 			Assert.NotNull(other);
 			Assert.Equal("Mobai", other.BaseAttr.RoleName);
 			// his head board (PlayerHeadInfo) shows his name
-			Assert.Contains("Mobai", World.Label(other.gameObject, "PlayerHeadInfo/Name"));
+			Assert.Contains("Mobai", World.Label(other.gameObject, "PlayerHeadInfo/Info/Name"));
 
 			World.Send("GC_MOVE {\"serverid\":2,\"posx\":20.0,\"posz\":25.0,\"curx\":12.0,\"curz\":22.0}");
 			Assert.True(World.RunUntil(() => other.IsMoving));
