@@ -18,11 +18,11 @@ public class P6ExchangeCodeTests
 			World.Click("FuLiPanel/Scrollview/Grid/CDK/UnActive");
 			Assert.True(World.RunUntil(() => World.Find(Page + "/Btn") != null));
 			Assert.Equal("每个兑换码只能使用一次", World.Label(Page + "/Bg/List/Sprite2/Label2"));
-			int before = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(101000003);
+			int before = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(130000001);
 			World.Type(Page + "/inputPanel/input", "SHARK2026");
 			World.Click(Page + "/Btn");
 			Assert.Contains("\"InputValue\":\"SHARK2026\"", World.Sent("CG_DuiHuanCode_Ask"));
-			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(101000003) == before + 10));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(130000001) == before + 10));
 		}
 		finally
 		{
