@@ -1,0 +1,69 @@
+using System;
+using Shark;
+using Xunit;
+
+// The Monday draw (MondayLuckDrawPanel 3109) from the top-right menu's row 50 (level 100 and up): its wheel
+// (FB_MondayLuckDrawBase), draws left, ticket missions and the players' draws; in its hours (Monday 5:00 to Tuesday
+// 5:00 by the server's clock) a draw goes out (CG_MondayLuckDrawRoll_Ask) and its prize comes back; outside it tips.
+[Collection("network")]
+public class P6MondayDrawTests
+{
+	const string Root = "MondayLuckDrawPanel";
+
+	static void OpenOn(DayOfWeek day)
+	{
+		World.Enter();
+		DateTime monday = DateTime.Now.Date.AddDays(-(((int)DateTime.Now.DayOfWeek + 6) % 7));
+		DateTime at = monday.AddDays(((int)day + 6) % 7).AddHours(10);
+		World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + at.Ticks / TimeSpan.TicksPerMillisecond + "}");
+		World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":100}");
+		string item = "UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/MondayLuckDraw";
+		Assert.True(World.RunUntil(() => World.Find(item) != null));
+		World.Click(item);
+		World.WaitUI(UIInfo.MondayLuckDrawPanel);
+	}
+
+	static void Close()
+	{
+		World.Click(Root + "/CloseBtn");
+		World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":35}");
+		World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond + "}");
+	}
+
+	[Fact]
+	public void OnMondayADrawBringsItsPrize()
+	{
+		OpenOn(DayOfWeek.Monday);
+		try
+		{
+			Assert.Equal("剩余抽奖次数：2", World.Label(Root + "/Tickets"));
+			Assert.Equal("再抽7次必得大奖", World.Label(Root + "/BaseCount"));
+			Assert.Equal(3, World.Find(Root + "/Missions/ScrollView/Grid").transform.childCount);
+			Assert.True(World.RunUntil(() => World.Find(Root + "/Notice/ScrollView/Grid").transform.childCount == 2));
+			World.Click(Root + "/DrawBtn");
+			Assert.Equal("CG_MondayLuckDrawRoll_Ask {\"Type\":0}", World.Sent("CG_MondayLuckDrawRoll_Ask"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMissionSetId_Mon_Lucky_DrwaOpenTimes) == 1));
+			Assert.True(World.TextShown("金创药"));
+		}
+		finally
+		{
+			Close();
+		}
+	}
+
+	[Fact]
+	public void OutsideItsHoursTheDrawTips()
+	{
+		OpenOn(DayOfWeek.Wednesday);
+		try
+		{
+			World.Click(Root + "/DrawBtn");
+			Assert.True(World.TipShown(2011901));
+			Assert.DoesNotContain(World.SentDuring(0.3), line => line.StartsWith("CG_MondayLuckDrawRoll_Ask "));
+		}
+		finally
+		{
+			Close();
+		}
+	}
+}
