@@ -3,7 +3,7 @@ using Xunit;
 
 // The server-open event (KaiFuActivityUI) from the top-right menu's 开服 (row 18): its rank tabs (FB_KaiFuPaiHang) ask
 // their rank (CG_GetKaiFuPaiHang_Ask -> GC_UpdateKaiFuPaiHangRank); the ended level rank's chest is claimed
-// (CG_GetKaiFuPaiHangReward_Ask); the discount shop (shop 800) and the recharge tab check the role.
+// (CG_GetKaiFuPaiHangReward_Ask), a good of the discount shop (shop 800) bought; a VIP good and the recharge tab tip.
 [Collection("network")]
 public class P6KaiFuTests
 {
@@ -32,6 +32,9 @@ public class P6KaiFuTests
 			string chest = Root + "/Rank/Award/ScrollView/Grid/AwardTag";
 			Assert.Equal("第1名且达到30级", World.Label(chest + "/Label"));
 			Assert.Equal("可购[FBFFFF]3[-]份", World.Label(Root + "/Rank/Shop/ScrollView/Grid/800001/Limit"));
+			World.Click(Root + "/Rank/Shop/ScrollView/Grid/800001/BuyBtn");
+			Assert.Contains("\"shopItemId\":800001", World.Sent("CG_ShopBuy_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Root + "/Rank/Shop/ScrollView/Grid/800001/Limit") == "可购[FBFFFF]2[-]份"));
 			World.Click(chest + "/Stage/CanOpen");
 			Assert.Contains("\"Index\":101", World.Sent("CG_GetKaiFuPaiHangReward_Ask"));
 			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.RankRwdState) == 2));
