@@ -40,6 +40,9 @@ public class P6KaiFuTests
 			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.RankRwdState) == 2));
 			World.Click(Tabs + "1/Bg");
 			Assert.True(World.RunUntil(() => World.Find(chest + "/Stage/Opened") != null));
+			World.Click(Tabs + "4/Bg");
+			Assert.True(World.RunUntil(() => World.Label(Root + "/Rank/Info/MyRank") == "第3名"));
+			Assert.Equal("86000", World.Label(Root + "/Rank/Info/Value"));
 		}
 		finally
 		{
