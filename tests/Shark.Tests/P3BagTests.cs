@@ -31,7 +31,7 @@ public class P3BagTests
 		World.Click(BagButton);
 		Assert.NotNull(World.WaitUI(UIInfo.BAG));
 		PlayerData pool = GameManager.gameManager.PlayerDataPool;
-		Assert.Equal(pool.BackPack.GetItemCount() + "/40", World.Label("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/Capacity"));
+		Assert.Equal(pool.BackPack.GetItemCount() + "/" + pool.BackPack.ContainerSize, World.Label("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/Capacity"));
 		// the exp pills: three of them (fewer when an earlier test of this process used one)
 		int pills = pool.BackPack.GetItemByGuid(3000003).ItemCount;
 		Assert.Contains(pills.ToString(), Cell(101000003).m_ItemCount.text);

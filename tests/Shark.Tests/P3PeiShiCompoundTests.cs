@@ -4,7 +4,7 @@ using Xunit;
 
 // The compound window's PeiShi page (佩饰合成: tab 10, DiamondCompoundPanel.TabType.PeiShiTab 11, sub-panel 711,
 // PeiShiCompoundPanel): the avatar frames and bubbles of FB_PeiShiCompoundType; the bronze frame from its five shards
-// (the bag's) sends CG_NewCompound_Ask and the answer takes the shards; the silver frame (ten shards, none) its tip.
+// (the server gives them) sends CG_NewCompound_Ask and the answer takes the shards; the silver frame (ten shards, none) its tip.
 [Collection("network")]
 public class P3PeiShiCompoundTests
 {
@@ -12,6 +12,9 @@ public class P3PeiShiCompoundTests
 	public void TheBronzeFrameIsCompoundedFromItsShardsAndTheSilverOneLacksThem()
 	{
 		World.Enter();
+		// the bronze frame's five shards, as the server gives them
+		World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":3000018,\"ItemId\":150300101,\"ItemCount\":5}],\"IsNoTip\":true}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(150300101) == 5));
 		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
 		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/HeCheng/Close/Open/Btn");
 		GameObject window = World.WaitUI(UIInfo.DiamondCompoundPanel);
