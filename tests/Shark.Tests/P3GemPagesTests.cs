@@ -92,6 +92,12 @@ public class P3GemPagesTests
 			GameObject page = OpenPage(3, "DiaGongZhen");
 			Assert.Equal("五级攻击宝石", World.Label(page, "Right/Slots/Slot1/1/Empty/Tips"));
 			Assert.Equal("Lv.0", World.Label(page, "Right/Level"));
+			// its attribute button: the resonance totals' window (626), the next step's attributes
+			World.Click(page, "Right/AttrInfoBtn");
+			Assert.Equal("共振总等级+100", World.Label(World.WaitUI(UIInfo.DiaGongZhenAttr), "NewAttrInfo/TopLabel"));
+			Assert.Equal("攻击+3%", World.Label("DiaGongZhenAttr/NewAttrInfo/Attr1"));
+			World.Click("DiaGongZhenAttr/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.DiaGongZhenAttr) == null));
 			World.Click(page, "Right/GongZhenBtn");
 			Assert.Contains("\"EquipPoint\":1", World.Sent("CG_EquipGongZhen_Ask"));
 			Assert.True(World.RunUntil(() => World.Label(page, "Right/Level") == "Lv.1"));

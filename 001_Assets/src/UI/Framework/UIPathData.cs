@@ -90,6 +90,8 @@ public class UIPathData
 		{ "DiamondCompoundPanel", new KeyValuePair<string, UIType>("UI/Compound/DiamondCompoundPanel", UIType.TYPE_POP) },
 		{ "JieYuanMainUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanMainUI", UIType.TYPE_POP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
+		// 宝石共振页的“属性”按钮打开的共振总加成（626）
+		{ "DiaGongZhenAttr", new KeyValuePair<string, UIType>("UI/Diamond/DiaGongZhenAttr", UIType.TYPE_POP) },
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 		{ "MissionDialogue", new KeyValuePair<string, UIType>("UI/Mission/MissionDialogue", UIType.TYPE_POP) },
