@@ -92,6 +92,8 @@ public class UIPathData
 		{ "DiamondCompoundPanel", new KeyValuePair<string, UIType>("UI/Compound/DiamondCompoundPanel", UIType.TYPE_POP) },
 		{ "JieYuanMainUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanMainUI", UIType.TYPE_POP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
+		// 宝石共振页的“属性”按钮打开的共振总加成（626）
+		{ "DiaGongZhenAttr", new KeyValuePair<string, UIType>("UI/Diamond/DiaGongZhenAttr", UIType.TYPE_POP) },
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 		{ "MissionDialogue", new KeyValuePair<string, UIType>("UI/Mission/MissionDialogue", UIType.TYPE_POP) },
@@ -236,6 +238,9 @@ public class UIPathData
 		{ 306, new KeyValuePair<string, string>("TianFuUI", "UI/Skill/TianFuUI") },
 		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
 		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
+		// 合成界面（211）的页签 700 + TabType：9 神装合成、11 佩饰合成
+		{ 709, new KeyValuePair<string, string>("RoleShenZhuangHeChengPanel", "UI/Compound/RoleShenZhuangHeChengPanel") },
+		{ 711, new KeyValuePair<string, string>("PeiShiCompoundPanel", "UI/Compound/PeiShiCompoundPanel") },
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
 		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
