@@ -15,6 +15,9 @@ public class P6TreasureTests
 	{
 		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
 		World.WaitUI(UIInfo.BAG);
+		// the consumables page: the bag page's first 35 cells may not reach the ticket
+		World.Click("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/ConsumTab/InactiveBtn");
+		World.RunFrames(2);
 		UIItemCtrl cell = World.Find("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table")
 			.GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 6100001);
 		cell.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
