@@ -186,6 +186,8 @@ public class UIPathData
 		{ "BenYuanMainUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanMainUI", UIType.TYPE_POP) },
 		{ "TipBenYuanEquip", new KeyValuePair<string, UIType>("UI/BenYuan/TipBenYuanEquip", UIType.TYPE_TIP) },
 		{ "BenYuanQiangHuaPanel", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanQiangHuaPanel", UIType.TYPE_POP) },
+		{ "BenYuanStepUpUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanStepUpUI", UIType.TYPE_POP) },
+		{ "BenYuanSellUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanSellUI", UIType.TYPE_POP) },
 		// 古神（右下角菜单"古神"，654）
 		{ "GuShenUI", new KeyValuePair<string, UIType>("UI/GuShen/GuShenUI", UIType.TYPE_POP) },
 		// 神王战甲（自动装备提示的"查看"，586）

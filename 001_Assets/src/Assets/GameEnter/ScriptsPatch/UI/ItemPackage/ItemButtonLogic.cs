@@ -32,7 +32,7 @@ public class ItemButtonLogic : ComponentBase
   private SMDTeZhiItem m_SelectTeZhiItem;
   private ItemButtonLogic.EItemLeftBtnType m_JustOne;
 
-  // The BenYuan item tip's buttons (TipBenYuanEquip.ShowBtn): the left one strengthens (TipsBtnItem, Type_BenYuanQH).
+  // The BenYuan item tip's buttons (TipBenYuanEquip.ShowBtn): the left one strengthens (TipsBtnItem, Type_BenYuanQH), the right one steps up.
   public void InitBenYuanBtn(SMDBenYuanItemUnit vItem, bool bIsEquiped)
   {
     m_SelectBenYuanItem = vItem;
@@ -40,6 +40,10 @@ public class ItemButtonLogic : ComponentBase
     TipsBtnItem left = CheckAndAddComp<TipsBtnItem>(m_LeftBtn, true);
     left.SelectBenYuanItem = vItem;
     left.InitItemBtnList(Shark.EItemLeftBtnType.Type_BenYuanQH);
+    // the right one steps up (Type_BenYuanSJ: BenYuanStepUpUI, 373)
+    TipsBtnItem right = CheckAndAddComp<TipsBtnItem>(m_RightBtn, true);
+    right.SelectBenYuanItem = vItem;
+    right.InitItemBtnList(Shark.EItemLeftBtnType.Type_BenYuanSJ);
   }
 
   private enum EItemLeftBtnType
