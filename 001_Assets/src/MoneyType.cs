@@ -10,7 +10,7 @@ namespace Shark
 		public const int MONEY_HAXLECOIN = 2;
 		public const int MONEY_ITEM = 3;
 		public const int MONEY_TICKET = 4;
-		public const int MoneyType_JieYuanPoint = 5;
+		public const int MoneyType_JieYuanPoint = (int)MONEYTYPE.MONEYTYPE_JIEYUAN_POINT;
 		public const int MoneyType_XiuWei = 6;
 		public const int MoneyType_ZaoHua = 7;
 	}

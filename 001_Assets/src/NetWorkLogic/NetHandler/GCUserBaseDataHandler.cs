@@ -106,6 +106,7 @@ namespace Shark
 			if (data.JieYuanDataSpecified)
 			{
 				pool.JieYuanData.FillJieYuanData(data.JieYuanData);
+				pool.Money.SetMoney(Shark.MONEYTYPE.MONEYTYPE_JIEYUAN_POINT, data.JieYuanData.JieYuanPoint);
 			}
 			if (data.LingGangDataSpecified)
 			{

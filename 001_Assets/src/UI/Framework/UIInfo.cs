@@ -914,7 +914,8 @@ public static class UIInfo
 	public const int JieYuanAttrForm = 3078;
 	public const int JieYuanEquipPanel = 3080;
 	public const int JieyuanJieSoulUI = 3081;
-	public const int JieYuanLevelUp = 3082;
+	// the JieYuan level-up window closes itself by this name; JieYuanMainUI opens it as JieyuanLevelUI (233)
+	public const int JieYuanLevelUp = 233;
 	public const int JieyuanLevelUpInfoUI = 3083;
 	public const int JieyuanSetUI = 3085;
 	public const int JieYuanSoulPanel = 3086;
