@@ -726,7 +726,8 @@ public static class UIInfo
 	public const int GuShenBag = 200;
 	public const int GuShenDiamondBagPanel = 201;
 	public const int GuShenDiamondBagTip = 202;
-	public const int GuShenLevelUpUI = 203;
+	// GuShenMainPanel opens the GuShen level-up window (GuShenLevelUpTip, title 661) by this name
+	public const int GuShenLevelUpUI = 661;
 	public const int GuShenSuitInfoPanel = 204;
 	public const int GuShenTipsCompare = 205;
 	public const int HCYBShop = 207;
