@@ -44,8 +44,9 @@ public class P3GemTests
 		string ask = World.Sent("CG_DiamondInlay_Ask");
 		Assert.Contains("\"equipPoint\":8", ask);
 		Assert.Contains("\"slotIndex\":1", ask);
-		Assert.True(World.RunUntil(() => Hole(window, 1).TableItemType == SlotItemInfo.eTableItemType.DIAMOND_INLAYED));
+		// the tip first: the hole fills after the gem's flight, whose length depends on where the layout puts the two cells
 		Assert.True(World.TipShown(1610));
+		Assert.True(World.RunUntil(() => Hole(window, 1).TableItemType == SlotItemInfo.eTableItemType.DIAMOND_INLAYED));
 		UIManager.CloseUI(UIInfo.DiamondMainPanel);
 	}
 }

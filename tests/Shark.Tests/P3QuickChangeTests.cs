@@ -29,9 +29,9 @@ public class P3QuickChangeTests
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.BAG);
 			World.Send("GC_QuickChangeFavEquip_Ret {\"Index\":0}");
 			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.SuitEquipData.CurrentFavIndex == 0);
-			UIManager.CloseUI(UIInfo.BAG);
 		}
 	}
 }
