@@ -720,7 +720,8 @@ public static class UIInfo
 	public const int GuildWareHouseExChangePanel = 193;
 	public const int GuildWarehouseMustItem = 194;
 	public const int GuildWarehouseUI = 196;
-	public const int GuShen_DecomposeUI = 197;
+	// GuShenMainPanel opens the GuShen decompose window (GuShenDecomposeTip, title 660, closes 660) by this name
+	public const int GuShen_DecomposeUI = 660;
 	public const int GuShen_ZhuZhanUI = 198;
 	public const int GuShenAttrUI = 199;
 	public const int GuShenBag = 200;

@@ -192,6 +192,7 @@ public class UIPathData
 		// 古神（右下角菜单"古神"，654）
 		{ "GuShenUI", new KeyValuePair<string, UIType>("UI/GuShen/GuShenUI", UIType.TYPE_POP) },
 		{ "GuShenLevelUpTip", new KeyValuePair<string, UIType>("UI/GuShen/GuShenLevelUpTip", UIType.TYPE_POP) },
+		{ "GuShenDecomposeTip", new KeyValuePair<string, UIType>("UI/GuShen/GuShenDecomposeTip", UIType.TYPE_POP) },
 		// 神王战甲（自动装备提示的"查看"，586）
 		{ "ShenWangZhanJiaUILogic", new KeyValuePair<string, UIType>("UI/ZhanJia/ShenWangZhanJiaUILogic", UIType.TYPE_POP) },
 		// 星域（右上角菜单"星域"，863）与星的信息（633）
