@@ -90,6 +90,7 @@ public class UIPathData
 		{ "DiamondCompoundPanel", new KeyValuePair<string, UIType>("UI/Compound/DiamondCompoundPanel", UIType.TYPE_POP) },
 		{ "JieYuanMainUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanMainUI", UIType.TYPE_POP) },
 		{ "JieyuanLevelUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanLevelUpUI", UIType.TYPE_POP) },
+		{ "JieyuanDecomposeUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanDecomposeUI", UIType.TYPE_POP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
