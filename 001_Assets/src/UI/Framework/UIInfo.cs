@@ -722,13 +722,15 @@ public static class UIInfo
 	public const int GuildWareHouseExChangePanel = 193;
 	public const int GuildWarehouseMustItem = 194;
 	public const int GuildWarehouseUI = 196;
-	public const int GuShen_DecomposeUI = 197;
+	// GuShenMainPanel opens the GuShen decompose window (GuShenDecomposeTip, title 660, closes 660) by this name
+	public const int GuShen_DecomposeUI = 660;
 	public const int GuShen_ZhuZhanUI = 198;
 	public const int GuShenAttrUI = 199;
 	public const int GuShenBag = 200;
 	public const int GuShenDiamondBagPanel = 201;
 	public const int GuShenDiamondBagTip = 202;
-	public const int GuShenLevelUpUI = 203;
+	// GuShenMainPanel opens the GuShen level-up window (GuShenLevelUpTip, title 661) by this name
+	public const int GuShenLevelUpUI = 661;
 	public const int GuShenSuitInfoPanel = 204;
 	public const int GuShenTipsCompare = 205;
 	public const int HCYBShop = 207;
@@ -916,7 +918,8 @@ public static class UIInfo
 	public const int JieYuanAttrForm = 3078;
 	public const int JieYuanEquipPanel = 3080;
 	public const int JieyuanJieSoulUI = 3081;
-	public const int JieYuanLevelUp = 3082;
+	// the JieYuan level-up window closes itself by this name; JieYuanMainUI opens it as JieyuanLevelUI (233)
+	public const int JieYuanLevelUp = 233;
 	public const int JieyuanLevelUpInfoUI = 3083;
 	public const int JieyuanSetUI = 3085;
 	public const int JieYuanSoulPanel = 3086;

@@ -91,6 +91,8 @@ public class UIPathData
 		{ "DiamondMainPanel", new KeyValuePair<string, UIType>("UI/Diamond/DiamondMainPanel", UIType.TYPE_POP) },
 		{ "DiamondCompoundPanel", new KeyValuePair<string, UIType>("UI/Compound/DiamondCompoundPanel", UIType.TYPE_POP) },
 		{ "JieYuanMainUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanMainUI", UIType.TYPE_POP) },
+		{ "JieyuanLevelUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanLevelUpUI", UIType.TYPE_POP) },
+		{ "JieyuanDecomposeUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanDecomposeUI", UIType.TYPE_POP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		// 宝石共振页的“属性”按钮打开的共振总加成（626）
 		{ "DiaGongZhenAttr", new KeyValuePair<string, UIType>("UI/Diamond/DiaGongZhenAttr", UIType.TYPE_POP) },
@@ -193,8 +195,12 @@ public class UIPathData
 		{ "BenYuanMainUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanMainUI", UIType.TYPE_POP) },
 		{ "TipBenYuanEquip", new KeyValuePair<string, UIType>("UI/BenYuan/TipBenYuanEquip", UIType.TYPE_TIP) },
 		{ "BenYuanQiangHuaPanel", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanQiangHuaPanel", UIType.TYPE_POP) },
+		{ "BenYuanStepUpUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanStepUpUI", UIType.TYPE_POP) },
+		{ "BenYuanSellUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanSellUI", UIType.TYPE_POP) },
 		// 古神（右下角菜单"古神"，654）
 		{ "GuShenUI", new KeyValuePair<string, UIType>("UI/GuShen/GuShenUI", UIType.TYPE_POP) },
+		{ "GuShenLevelUpTip", new KeyValuePair<string, UIType>("UI/GuShen/GuShenLevelUpTip", UIType.TYPE_POP) },
+		{ "GuShenDecomposeTip", new KeyValuePair<string, UIType>("UI/GuShen/GuShenDecomposeTip", UIType.TYPE_POP) },
 		// 神王战甲（自动装备提示的"查看"，586）
 		{ "ShenWangZhanJiaUILogic", new KeyValuePair<string, UIType>("UI/ZhanJia/ShenWangZhanJiaUILogic", UIType.TYPE_POP) },
 		// 星域（右上角菜单"星域"，863）与星的信息（633）
