@@ -13,7 +13,8 @@ namespace Shark
 		// the first of the runs the top-right menu checks each minute (direct purchase start + 0..49, merge rank + 0..9,
 		// new recharge + 0..2): clear of the other activities' ids, which that check would otherwise take off the menu
 		ActivityBuyTempGroupStart = 9000,
-		ActivityCardRankActivity = 5,
+		// the card-rank activity's menu entry: the activity id its menu item reads (ActivityBaseID.ACJuBao_CardRankBase, its timer)
+		ActivityCardRankActivity = (int)ActivityBaseID.ACJuBao_CardRankBase,
 		ActivityCardTreasureHunt = 6,
 		// the chicken event's menu entry: the activity id its menu item reads (ActivityBaseID.ChickenLittle, its red point)
 		ActivityChickenLittle = (int)ActivityBaseID.ChickenLittle,
