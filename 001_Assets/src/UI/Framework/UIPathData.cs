@@ -286,6 +286,8 @@ public class UIPathData
 		{ 2202, new KeyValuePair<string, string>("StarSoulLevelUpLogic", "UI/StarSoul/StarSoulLevelUpLogic") },
 		// 卡牌收集（45）的页签 2001 + 页签号：0 星绘卷
 		{ 2001, new KeyValuePair<string, string>("ChapterPanel", "UI/Card/ChapterPanel") },
+		// 1 羁绊
+		{ 2002, new KeyValuePair<string, string>("JiBanPanel", "UI/Card/JiBanPanel") },
 		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },
 		// 帮会主界面（100）的页签 1500 + n：2 成员
 		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },
