@@ -212,6 +212,8 @@ public class UIPathData
 		{ "RuneControlUILogic", new KeyValuePair<string, UIType>("UI/Rune/RuneControlUILogic", UIType.TYPE_POP) },
 		// 守护续费（258）：物品提示的"续费"先打开它再关掉所有弹出界面，它在菜单弹出层
 		{ "ShouHuRenew", new KeyValuePair<string, UIType>("UI/ShouHu/ShouHuRenew", UIType.TYPE_MENUPOP) },
+		// 神王装备的操作提示（装备页的解锁栏位，639）
+		{ "ShenWangEquipOptTips", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangEquipOptTips", UIType.TYPE_TIP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套
@@ -299,6 +301,8 @@ public class UIPathData
 		{ 13002, new KeyValuePair<string, string>("ShenWangDetailLogic", "UI/ShenWang/ShenWangDetailLogic") },
 		// 神王殿细节的页签 13003 + n：1 传奇
 		{ 13004, new KeyValuePair<string, string>("ShenWangLegendLogic", "UI/ShenWang/ShenWangLegendLogic") },
+		// 神王殿细节的页签 13003 + 2：装备
+		{ 13005, new KeyValuePair<string, string>("ShenWangEquipLogic", "UI/ShenWang/ShenWangEquipLogic") },
 		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息、2 信物
 		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },

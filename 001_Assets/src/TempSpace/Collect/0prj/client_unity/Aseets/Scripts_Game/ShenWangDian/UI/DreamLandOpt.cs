@@ -16,7 +16,7 @@ namespace Shark
 		DreamLandOpt_Active = 8,
 		DreamLandOpt_down = 9,
 		DreamLandOpt_LvUp = 10,
-		DreamLandOpt_Unlock = 11,
+		DreamLandOpt_Unlock = DLOPT_UNLOCK_HUANJINGEQUIP_SLOT, // the equipment cells open the slot-unlock tip (639) by this name
 		DreamLandOpt_Wear = 12,
 		EDO_Msg_UnlockHero = 13,
 		Equip = 14,
