@@ -882,8 +882,8 @@ public static class UIInfo
 	public const int FateBreakGetNew = 3044;
 	public const int FindAwardPanel = 3045;
 	public const int FindExpBallGetExpPanel = 3046;
-	public const int FLowerRetUI = 3048;
-	public const int FlowerUI = 3049;
+	public const int FLowerRetUI = FlowerMainUI; // the flower window's result page (FLowerRet closes the window as it)
+	public const int FlowerUI = FlowerMainUI; // the flower window's send page (ChatTool opens the window as it)
 	public const int FreeBossPanel = 3050;
 	public const int FuncPerTipUI = 3052;
 	public const int FunctionForm = 3053;

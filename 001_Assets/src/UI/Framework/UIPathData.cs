@@ -182,6 +182,8 @@ public class UIPathData
 		{ "WuNvUI", new KeyValuePair<string, UIType>("UI/Marry/WuNvUI", UIType.TYPE_POP) },
 		// 邀请宾客（GC_OpenYaoQingBinKePanel_Ret 打开，394；逻辑 MarryYaoQingPanel）
 		{ "MarryYaoQingPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryYaoQingPanel", UIType.TYPE_POP) },
+		// 赠花（背包里鲜花的物品提示"赠送"、GC_SendFlower_Ret / GC_GetFlower_Ret，399；逻辑 FlowerMainUI）
+		{ "FlowerMainUI", new KeyValuePair<string, UIType>("UI/Friend/FlowerMainUI", UIType.TYPE_POP) },
 		// 本源（右下角菜单"本源"，370）、本源提示（368）、本源强化（371）
 		{ "BenYuanMainUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanMainUI", UIType.TYPE_POP) },
 		{ "TipBenYuanEquip", new KeyValuePair<string, UIType>("UI/BenYuan/TipBenYuanEquip", UIType.TYPE_TIP) },

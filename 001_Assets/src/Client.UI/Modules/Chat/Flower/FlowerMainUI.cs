@@ -23,8 +23,8 @@ public class FlowerMainUI : ComponentBase
         m_GetFlower = m_attrlist.m_lstGameObj[2];
 
         this.CheckAndAddComp<FlowerUI>(m_FlwoerUI);
-        this.CheckAndAddComp<FLowerRet>(m_FlowerRet);
-        this.CheckAndAddComp<GetFlower>(m_GetFlower);
+        this.CheckAndAddComp<FLowerRet>(m_FlowerRet, false);
+        this.CheckAndAddComp<GetFlower>(m_GetFlower, false);
 
         OnEnable();
     }

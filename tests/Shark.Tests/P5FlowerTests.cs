@@ -1,0 +1,54 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Flowers: the bag's roses, their tip's use button (button logic 1500) opens the flower window (399) on its send page;
+// giving with no one picked shows tip 34585; the pick list holds the online friends; a friend picked, the give button
+// sends CG_SendFlower_Ask and the server's GC_SendFlower_Ret shows the result page.
+[Collection("network")]
+public class P5FlowerTests
+{
+	const string Send = "FlowerMainUI/FlowerUI/";
+
+	[Fact]
+	public void TheRosesTipOpensTheFlowerWindowWhoseGiftGoesToTheServer()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		try
+		{
+			World.Find("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table")
+				.GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 5100002)
+				.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			World.WaitUI(UIInfo.CommonItemTipsUI).GetComponentsInChildren<TipsBtnItem>().First()
+				.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Assert.NotNull(World.WaitUI(UIInfo.FlowerMainUI));
+			Assert.Equal("请选择赠送对象", World.Label(Send + "NameBtn/Label"));
+			Assert.Equal("玫瑰花", World.Label(Send + "Type"));
+			Assert.Equal("3", World.Label(Send + "ItemCount"));
+
+			World.Click(Send + "GiveBtn");
+			Assert.True(World.TipShown(34585));
+
+			World.Click(Send + "NameBtn");
+			Assert.Equal("Qingyue", World.Label(Send + "NameScroll/Grid/200001"));
+			Assert.Null(World.Find(Send + "NameScroll/Grid/200002"));
+			World.Click(Send + "NameScroll/Grid/200001");
+			Assert.Equal("Qingyue", World.Label(Send + "NameBtn/Label"));
+			World.Click(Send + "GiveBtn");
+			Assert.Contains("\"OtherPlayerId\":200001", World.Sent("CG_SendFlower_Ask"));
+			Assert.True(World.RunUntil(() => World.Find("FlowerMainUI/FlowerRet")?.activeInHierarchy == true, 5));
+			Assert.Equal("你向Qingyue赠送了1朵玫瑰花，对方魅力增加10", World.Label("FlowerMainUI/FlowerRet/Tips"));
+			World.Click("FlowerMainUI/FlowerRet/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.FlowerMainUI) == null, 5));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.FlowerMainUI);
+			UIManager.CloseUI(UIInfo.CommonItemTipsUI);
+			UIManager.CloseUI(UIInfo.BAG);
+			World.RunFrames(2);
+		}
+	}
+}
