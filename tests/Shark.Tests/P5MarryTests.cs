@@ -47,4 +47,27 @@ public class P5MarryTests
 			World.RunFrames(2);
 		}
 	}
+
+	// a married role (GC_MarrySuccess typed on the server): the info page names the partner and, its gift box (sent on
+	// entering in GC_UserBaseData) not bought, shows the gift box hint
+	[Fact]
+	public void AMarriedRolesInfoPageShowsThePartnerAndTheGiftBoxHint()
+	{
+		World.Enter();
+		World.Send("GC_MarrySuccess {\"PartnerName\":\"Qingyue\",\"PartnerGuid\":200001,\"lParam\":0}");
+		try
+		{
+			World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+			World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Marry/Close/Open/Btn");
+			World.WaitUI(UIInfo.MarryInfoUILogic);
+			Assert.True(World.RunUntil(() => World.Find(Page + "/GiftBoxInfo") != null, 5));
+			Assert.Equal("Qingyue", World.Label(Page + "/Name1"));
+		}
+		finally
+		{
+			World.Click("MarryInfoUILogic/UICommonTitle/Close");
+			World.Send("GC_MarrySuccess {\"PartnerName\":\"\",\"PartnerGuid\":0,\"lParam\":0}");
+			World.RunFrames(2);
+		}
+	}
 }

@@ -43,6 +43,14 @@ namespace Shark
 			{
 				pool.GuildId = data.GuildId;
 			}
+			if (data.MarryGiftInfoSpecified)
+			{
+				pool.MarryBaseData.InitMyGiftInfo(data.MarryGiftInfo);
+			}
+			if (data.MarryGiftPatInfoSpecified)
+			{
+				pool.MarryBaseData.InitPartnerGiftInfo(data.MarryGiftPatInfo);
+			}
 			if (data.SilenceTimeSpecified)
 			{
 				pool.SilenceTime = data.SilenceTime;
