@@ -45,4 +45,42 @@ public class P5FriendTests
 			World.RunFrames(2);
 		}
 	}
+
+	// from level 125 the delete button asks first (AddOrDelPanelLogic, 96): its OK sends CG_DelFriend and the server's
+	// GC_DelFriend takes the friend out of the list (tip 2728)
+	[Fact]
+	public void AFriendDeletedFromLevel125IsConfirmedAndLeavesTheList()
+	{
+		World.Enter();
+		var me = ObjManager.Instance.MainPlayer;
+		int level = me.BaseAttr.Level;
+		World.Send("GC_UserLevelUp {\"ObjId\":" + me.ServerID + ",\"Level\":125,\"ExpLeft\":0}");
+		try
+		{
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Friend");
+			World.WaitUI(UIInfo.FriendNewUI);
+			Assert.True(World.RunUntil(() => World.Find(Page + "/FriendList/Grid/200001") != null, 5));
+			World.Click(Page + "/FriendList/Grid/200001");
+			World.Click(Page + "/DelBtn");
+			World.WaitUI(UIInfo.AddOrDelPanelLogic);
+			Assert.Equal("Qingyue", World.Label("AddOrDelPanelLogic/Name"));
+			Assert.NotNull(World.Find("AddOrDelPanelLogic/DelLabel"));
+			World.Click("AddOrDelPanelLogic/OkBtn");
+			Assert.Contains("\"Guid\":200001", World.Sent("CG_DelFriend"));
+			Assert.True(World.TipShown(2728));
+			Assert.True(World.RunUntil(() => World.Find(Page + "/FriendList/Grid/200001") == null, 5));
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.AddOrDelPanelLogic) == null, 5));
+		}
+		finally
+		{
+			if (World.Find("FriendNewUI/UICommonTitle/Close") != null) World.Click("FriendNewUI/UICommonTitle/Close");
+			World.Send("GC_UserLevelUp {\"ObjId\":" + me.ServerID + ",\"Level\":" + level + ",\"ExpLeft\":0}");
+			// the friend button asks for the friends again: the server's list brings her back
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Friend");
+			World.WaitUI(UIInfo.FriendNewUI);
+			World.RunUntil(() => GameManager.gameManager.FriendManager.FriendDict.ContainsKey(200001), 5);
+			World.Click("FriendNewUI/UICommonTitle/Close");
+			World.RunFrames(2);
+		}
+	}
 }

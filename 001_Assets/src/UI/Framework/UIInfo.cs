@@ -634,7 +634,7 @@ public static class UIInfo
 	public const int ActivityYuYueSuccessPanel = 24;
 	public const int AcTreasHuntMainUI = 25;
 	public const int AcWarGod_ItemLackUI = 26;
-	public const int AddFriend_AddOrDel_UI = 27;
+	public const int AddFriend_AddOrDel_UI = AddOrDelPanelLogic; // the add/delete friend confirm (FriendManager opens it, AddOrDelPanelLogic closes itself as 96)
 	public const int AniLevelUpCurLayerPanel = 29;
 	public const int AuctionBuyTip = 33;
 	public const int AuctionPanel = 34;

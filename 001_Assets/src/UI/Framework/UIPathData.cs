@@ -184,6 +184,8 @@ public class UIPathData
 		{ "MarryYaoQingPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryYaoQingPanel", UIType.TYPE_POP) },
 		// 赠花（背包里鲜花的物品提示"赠送"、GC_SendFlower_Ret / GC_GetFlower_Ret，399；逻辑 FlowerMainUI）
 		{ "FlowerMainUI", new KeyValuePair<string, UIType>("UI/Friend/FlowerMainUI", UIType.TYPE_POP) },
+		// 加／删好友的确认（FriendManager.PreAddOrDelFriend，125 级起，96；逻辑 AddOrDelPanelLogic）
+		{ "AddOrDelPanelLogic", new KeyValuePair<string, UIType>("UI/Friend/AddOrDelPanel", UIType.TYPE_POP) },
 		// 本源（右下角菜单"本源"，370）、本源提示（368）、本源强化（371）
 		{ "BenYuanMainUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanMainUI", UIType.TYPE_POP) },
 		{ "TipBenYuanEquip", new KeyValuePair<string, UIType>("UI/BenYuan/TipBenYuanEquip", UIType.TYPE_TIP) },
