@@ -83,4 +83,43 @@ public class P5FriendTests
 			World.RunFrames(2);
 		}
 	}
+
+	// from level 125 the team tab's add-friend button on a member asks first (the same window, adding): its OK sends
+	// CG_AddFriend and the server's GC_AddFriend makes her a friend
+	[Fact]
+	public void ATeamMemberAddedAsAFriendFromLevel125IsConfirmedAndBecomesAFriend()
+	{
+		const string Tab = "UI_MainUI/Left/MissionShortUI/MissionAndTeam/Panel";
+		const string Team = Tab + "/MainPanel/TeamRoot";
+		World.Enter();
+		var me = ObjManager.Instance.MainPlayer;
+		int level = me.BaseAttr.Level;
+		World.Send("GC_UserLevelUp {\"ObjId\":" + me.ServerID + ",\"Level\":125,\"ExpLeft\":0}");
+		try
+		{
+			World.Click(Tab + "/Btns/TeamBtn");
+			World.Click(Team + "/CreateTeamPanel/CreateBtn");
+			Assert.True(World.RunUntil(() => World.Find(Team + "/HaveTeamPanel/Members/1/Name") != null, 5));
+			World.Click(Team + "/HaveTeamPanel/Members/1");
+			World.Click(Team + "/HaveTeamPanel/ButtonPanel/ButtonList/AddFriendBtn");
+			World.WaitUI(UIInfo.AddOrDelPanelLogic);
+			Assert.Equal("Yunhe", World.Label("AddOrDelPanelLogic/Name"));
+			Assert.NotNull(World.Find("AddOrDelPanelLogic/AddLabel"));
+			World.Click("AddOrDelPanelLogic/OkBtn");
+			Assert.Contains("100009", World.Sent("CG_AddFriend"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.FriendManager.IsFriend(100009), 5));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.AddOrDelPanelLogic);
+			World.Send("GC_DelFriend {\"Guid\":100009}");
+			World.Send("GC_DismissTeam {}");
+			World.Click(Tab + "/Btns/MissionBtn");
+			UIManager.CloseUI(UIInfo.TeamRootUI);
+			World.SentDuring(0.3);
+			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+			World.Send("GC_UserLevelUp {\"ObjId\":" + me.ServerID + ",\"Level\":" + level + ",\"ExpLeft\":0}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
+		}
+	}
 }
