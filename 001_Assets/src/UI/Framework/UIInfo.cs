@@ -636,7 +636,7 @@ public static class UIInfo
 	public const int ActivityYuYueSuccessPanel = 24;
 	public const int AcTreasHuntMainUI = 25;
 	public const int AcWarGod_ItemLackUI = 26;
-	public const int AddFriend_AddOrDel_UI = 27;
+	public const int AddFriend_AddOrDel_UI = AddOrDelPanelLogic; // the add/delete friend confirm (FriendManager opens it, AddOrDelPanelLogic closes itself as 96)
 	public const int AniLevelUpCurLayerPanel = 29;
 	public const int AuctionBuyTip = 33;
 	public const int AuctionPanel = 34;
@@ -886,8 +886,8 @@ public static class UIInfo
 	public const int FateBreakGetNew = 3044;
 	public const int FindAwardPanel = 3045;
 	public const int FindExpBallGetExpPanel = 3046;
-	public const int FLowerRetUI = 3048;
-	public const int FlowerUI = 3049;
+	public const int FLowerRetUI = FlowerMainUI; // the flower window's result page (FLowerRet closes the window as it)
+	public const int FlowerUI = FlowerMainUI; // the flower window's send page (ChatTool opens the window as it)
 	public const int FreeBossPanel = 3050;
 	public const int FuncPerTipUI = 3052;
 	public const int FunctionForm = 3053;
