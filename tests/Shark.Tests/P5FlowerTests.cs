@@ -18,6 +18,9 @@ public class P5FlowerTests
 		Assert.NotNull(World.WaitUI(UIInfo.BAG));
 		try
 		{
+			// the consumables page: the bag page's first 35 cells may not reach the roses
+			World.Click("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/ConsumTab/InactiveBtn");
+			World.RunFrames(2);
 			World.Find("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table")
 				.GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 5100002)
 				.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
