@@ -74,4 +74,39 @@ public class P7RealmRootTests
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.RealmRootUI) == null));
 		}
 	}
+
+	// The chapter tab (the second): chapter 1 (its targets reached, its flag 1) with its progress and its reward; the claim
+	// sends CG_CombatUpGetReward_Ask and the server's flag 2 shows it claimed. Chapter 2's target (its function, 68 TunShi, locked):
+	// its go button shows the function's tip.
+	[Fact]
+	public void TheChapterTabClaimsTheChapterReward()
+	{
+		const string Chapter = "RealmRootUI/MainPanel/ChapterPanel/";
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Realm/Close/Open/Btn");
+		Assert.NotNull(World.WaitUI(UIInfo.RealmRootUI));
+		try
+		{
+			World.Find("RealmRootUI/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Chapter + "Progress") != null));
+			Assert.Equal("进度：[5FFFB9]2[-]/2", World.Label(Chapter + "Progress"));
+			Assert.Equal("第一章", World.Label(Chapter + "Left/ScrollView/Grid/1/Name"));
+			Assert.Equal("领取", World.Label(Chapter + "Reward/GetBtn/Label"));
+
+			World.Click(Chapter + "Reward/GetBtn");
+			Assert.Contains("\"CurSectionID\":1", World.Sent("CG_CombatUpGetReward_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Chapter + "Reward/GetBtn/Label") == "已领取"));
+
+			World.Click(Chapter + "Left/ScrollView/Grid/2");
+			World.Click(Chapter + "Right/ScrollView/Grid/2/GoBtn");
+			Assert.True(World.TipShown(30050045));
+		}
+		finally
+		{
+			World.Send("GC_Sync_MD {\"m_nIdx\":490,\"m_nData\":1}");
+			UIManager.CloseUI(UIInfo.RealmRootUI);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.RealmRootUI) == null));
+		}
+	}
 }

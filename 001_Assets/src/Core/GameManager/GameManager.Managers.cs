@@ -76,6 +76,7 @@ public partial class GameManager
 		ShenWangDianManager = new ShenWangDianManager();
 		FuncPerManager = new FuncPerManager();
 		AnalyzeManager = new AnalyzeManager();
+		AnalyzeManager.InitLogics();
 		QuestionManagers = new QuestionManager();
 		GroupPointsManager = new GroupPointManager();
 		NewSkillManager = new NewSkillSceneManager();

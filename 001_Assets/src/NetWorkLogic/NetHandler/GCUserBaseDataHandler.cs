@@ -164,6 +164,12 @@ namespace Shark
 			{
 				pool.RealmData.InitRealmPracticeData(data.RealmPracticeDataList);
 			}
+			// the realm chapters' targets reached and those whose attributes were taken (the realm window's chapter page)
+			if (data.RealmFinishTargets.Count > 0)
+			{
+				pool.CombatUpData.InitData(data.RealmFinishTargets);
+			}
+			Refill(pool.RealmAddAttributeID, data.RealmAddAttributeID);
 			// the collected suits (CollectSuitUILogic, the bag's red point) and the RongYao awakening's suits (its window)
 			if (data.FanLiFuDataSpecified)
 			{
