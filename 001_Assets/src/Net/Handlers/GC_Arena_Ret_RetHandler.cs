@@ -1,7 +1,7 @@
-using System.Collections.Generic;
 using Shark;
 
-// 竞技场: 面板数据 (排名, 记录); 竞技场面板不在客户端中, 这里只让匹配按钮回到可点状态
+// 竞技场 / 离线竞技 (OfflineCompetitionMainUI, 845) 的回复: Action 0 面板数据 (当前排名 Param, 本人数据, 对手, 战绩),
+// 1 换一批对手 / 5 前三名 (对手列表), 2 买了挑战次数 (本人数据); 同时让匹配按钮回到可点状态
 public class GC_Arena_Ret_RetHandler
 {
 	public static void Execute(object msg)
@@ -10,6 +10,28 @@ public class GC_Arena_Ret_RetHandler
 		if (vMsg == null)
 		{
 			return;
+		}
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		if (vMsg.UserDataSpecified)
+		{
+			pool.OfflineCompetionUserData = vMsg.UserData;
+		}
+		switch (vMsg.Action)
+		{
+			case 0:
+				pool.OfflineCompetionCurRank = (int)vMsg.Param;
+				pool.OfflineCompetionRankList = vMsg.RankList;
+				pool.OfflineCompetionRecordList = vMsg.RecordList;
+				CEventManager.Instance.FireEvent(EEventType.Event_OfflineCompetitionSyncData);
+				break;
+			case 1:
+			case 5:
+				pool.OfflineCompetionRankList = vMsg.RankList;
+				CEventManager.Instance.FireEvent(EEventType.Event_OfflineCompetitionTopThreeData);
+				break;
+			case 2:
+				CEventManager.Instance.FireEvent(EEventType.Event_OfflineCompetitionBuyTicketRet);
+				break;
 		}
 		CEventManager.Instance.FireEvent(EEventType.Event_PvpResetMatchBtn);
 	}

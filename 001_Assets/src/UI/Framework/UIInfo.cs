@@ -591,6 +591,8 @@ public static class UIInfo
 	public const int NewSkillIcon = 843;
 	// Title(844): LongHunUILogic.cs:141 LongHunUILogic.InitInspector -> LongHunUILogic
 	public const int LongHunUILogic = 844;
+	// Title(845): OfflineCompetitionMainUI.cs:36 OfflineCompetitionMainUI.InitInspector -> OfflineCompetitionMainUI (the activity hall's 离线竞技, its UIID)
+	public const int OfflineCompetitionMainUI = 845;
 	// Title(846): OfflineCompetitionRankRewardShowPanel.cs:25 OfflineCompetitionRankRewardShowPanel.InitInspector -> OfflineCompetitionRankRewardShowPanel
 	public const int OfflineCompetitionRankRewardShowPanel = 846;
 	// CloseUI(847): BuyOfflineCompetitionCountUI.cs:97 BuyOfflineCompetitionCountUI.OnCancleBtnClick -> BuyOfflineCompetitionCountUI
@@ -950,7 +952,8 @@ public static class UIInfo
 	public const int NewDreamShop = 3117;
 	// the layer a guide shows on while nothing filters the input (GuideManager.OnUIChange): the main HUD, not a window of its own
 	public static readonly int ObjectAdaption = Shark.EUIID.UI_MainUI;
-	public const int OfflineCompetitionDescription = 3119;
+	// the offline competition's end (CopySceneEndData shows it for copy scene 57): OfflineCompetitionCopySceneEndPanel, which closes itself as 848
+	public const int OfflineCompetitionDescription = OfflineCompetitionCopySceneEndPanel;
 	public const int OnHookNewSystemPanel = 3120;
 	public const int OtherPlayerSummolPartnerUI = 3121;
 	public const int OtherRankingUI = 3122;

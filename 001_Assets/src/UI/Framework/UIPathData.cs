@@ -82,6 +82,9 @@ public class UIPathData
 		{ "TowerCountDownEnterPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerCountDownEnterPanel", UIType.TYPE_POP) },
 		// 通山寺比武（右上角菜单“通山寺”，135）
 		{ "PvPContestPanel", new KeyValuePair<string, UIType>("UI/PvP/PvPContestPanel", UIType.TYPE_POP) },
+		// 离线竞技（活动大厅的“离线竞技”，845）、其购买次数（847）与结算（848，副本 57 结束时）
+		{ "OfflineCompetitionMainUI", new KeyValuePair<string, UIType>("UI/PvP/OfflineCompetitionMainUI", UIType.TYPE_POP) },
+		{ "OfflineCompetitionCopySceneEndPanel", new KeyValuePair<string, UIType>("UI/PvP/OfflineCompetitionCopySceneEndPanel", UIType.TYPE_POP) },
 		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
 		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
 		{ "LingGangMainPanel", new KeyValuePair<string, UIType>("UI/LingGang/LingGangMainPanel", UIType.TYPE_POP) },

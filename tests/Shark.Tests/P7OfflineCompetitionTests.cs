@@ -1,0 +1,88 @@
+using Shark;
+using UnityEngine;
+using Xunit;
+
+// The offline competition (离线竞技): the activity hall's time-limited 离线竞技 (FB_ActivityBase 57, its compete kind
+// opens its UIID) opens OfflineCompetitionMainUI (845), which asks CG_Arena_Ask {Action 0}: the role's rank, best rank,
+// honour, challenges left and four to challenge. A challenge (CG_Arena_Ask {Action 3}) takes the role into scene 57; the
+// server's end there opens the end (848), whose button leaves (CG_OptOnCSEnd). A stronger opponent asks first (71418).
+[Collection("network")]
+public class P7OfflineCompetitionTests
+{
+	const string Main = "OfflineCompetitionMainUI/";
+
+	static void OpenCompetition()
+	{
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
+		World.WaitUI(UIInfo.ActivityUI);
+		World.Find("ActivityUI/ActivityUILogic/TypeScrollView/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+		World.RunFrames(2);
+		Transform items = World.Find("ActivityUI/ActivityUILogic/ItemScrollView/Grid").transform;
+		for (int i = 0; i < items.childCount; i++)
+		{
+			if (World.Label(items.GetChild(i).gameObject, "Name") == "离线竞技")
+			{
+				World.Click(items.GetChild(i).gameObject, "CanJoinBtn");
+			}
+		}
+		Assert.NotNull(World.WaitUI(UIInfo.OfflineCompetitionMainUI));
+		Assert.Contains("\"Action\":0", World.Sent("CG_Arena_Ask"));
+		Assert.True(World.RunUntil(() => World.Label(Main + "My/Rank") == "120"));
+	}
+
+	[Fact]
+	public void TheHallOpensTheCompetitionAChallengeGoesInAndItsEndLeaves()
+	{
+		World.Enter();
+		OpenCompetition();
+		try
+		{
+			Assert.Equal("88", World.Label(Main + "My/TopRank"));
+			Assert.Equal("350", World.Label(Main + "My/Honor"));
+			Assert.Equal("4/5", World.Label(Main + "My/Count"));
+			Assert.Equal("Mobai", World.Label(Main + "Players/Player0/Name"));
+			Assert.Equal("第115名", World.Label(Main + "Players/Player2/Rank"));
+
+			World.Click(Main + "Players/Player2/PKBtn");
+			Assert.Contains("\"Param\":900001", World.Sent("CG_Arena_Ask"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 57 && World.UI(UIInfo.LoadingWindow) == null, 30));
+
+			World.Send("GC_CopySceneEnd {\"IsSuccess\":true,\"CopySceneId\":57,\"PingJi\":1,\"CopySceneParam\":100,\"RewardItemId\":[101000001],\"RewardItemCount\":[3]}");
+			Assert.NotNull(World.WaitUI(UIInfo.OfflineCompetitionCopySceneEndPanel));
+			Assert.True(World.RunUntil(() => World.Label("OfflineCompetitionCopySceneEndPanel/RankUp") == "排名上升至第100名"));
+			World.Click("OfflineCompetitionCopySceneEndPanel/OKBtn");
+			World.Sent("CG_OptOnCSEnd");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.OfflineCompetitionMainUI);
+			UIManager.CloseUI(UIInfo.OfflineCompetitionCopySceneEndPanel);
+			if (GameManager.gameManager.RunningScene != 10)
+			{
+				World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+				Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			}
+			World.Enter();
+		}
+	}
+
+	[Fact]
+	public void AStrongerOpponentAsksFirstAndSendsNothing()
+	{
+		World.Enter();
+		OpenCompetition();
+		try
+		{
+			World.Drain();
+			World.Click(Main + "Players/Player0/PKBtn");
+			Assert.True(World.TextShown(StrDictionary.GetClientDictionaryString(71418)));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_Arena_Ask"));
+		}
+		finally
+		{
+			MessageBoxLogic.CloseBox();
+			UIManager.CloseUI(UIInfo.OfflineCompetitionMainUI);
+		}
+	}
+}
