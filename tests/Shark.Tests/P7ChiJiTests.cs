@@ -73,4 +73,49 @@ public class P7ChiJiTests
 			Close();
 		}
 	}
+
+	// The match found: the server moves the role into scene 600, whose HUD layer (KuaFuChiJiMainUI, 446) shows the players
+	// alive by group and the role's kills; the server's end opens ChiJiEndUI (442), whose exit leaves (CG_OptOnCSEnd).
+	[Fact]
+	public void TheMatchGoesIntoTheBattleWhoseHudAndEndShow()
+	{
+		const string Hud = "UI_MainUI/Top/TargetChiJi/";
+		World.Enter();
+		try
+		{
+			EnterScene(1402);
+			Open();
+			World.Click("ChiJiMainUI/MatchPanel/MatchBtn");
+			World.Sent("CG_ChiJiMatch_Ask");
+			Close();
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 600 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			// the role as the server creates it in the battle: the main player's start lays the HUD out for scene 600
+			World.Send("GC_CREATE_PLAYER {\"serverId\":1,\"guid\":100001,\"sceneInst\":5,\"sceneClass\":600,\"dataId\":1,\"posX\":10.0,\"posZ\":20.0,\"name\":\"Lanxi\",\"nMenPai\":20,\"nLevel\":35}");
+			Assert.True(World.RunUntil(() => World.Find("UI_MainUI/Top/TargetChiJi") != null));
+
+			World.Send("GC_InitChiJiPlayerList {\"PlayerGuid\":[100001,100002,100003,100004,100005,100006],\"PlayerName\":[\"Lanxi\",\"Mobai\",\"Qingfeng\",\"A\",\"B\",\"C\"],\"PlayerCombatPower\":[1,1,1,1,1,1],\"PlayerWorldName\":[\"S1\",\"S1\",\"S1\",\"S1\",\"S1\",\"S1\"],\"PlayerKillNum\":[2,0,0,0,0,0],\"PlayerIsDie\":[false,false,true,false,false,false],\"PlayerIsRuMo\":[false,false,false,false,false,false]}");
+			Assert.True(World.RunUntil(() => World.Label(Hud + "MainUI/KillNum") == "2"));
+			Assert.Equal("4", World.Label(Hud + "MainUI/LabelList/1"));
+			Assert.Equal("1", World.Label(Hud + "MainUI/LabelList/2"));
+
+			World.Send("GC_ShowChiJiEndPanel {\"Stage\":1,\"StartTime\":0,\"KillNum\":2,\"Rank\":4,\"bFlag\":false}");
+			Assert.NotNull(World.WaitUI(UIInfo.ChiJiEndUI));
+			Assert.True(World.RunUntil(() => World.Label("ChiJiEndUI/Rank/Value") == "4"));
+			Assert.Equal("2", World.Label("ChiJiEndUI/Kill"));
+			Assert.Equal("6", World.Label("ChiJiEndUI/PeopleCount"));
+			World.Click("ChiJiEndUI/ExitBtn");
+			World.Sent("CG_OptOnCSEnd");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			Close();
+			UIManager.CloseUI(UIInfo.ChiJiEndUI);
+			if (GameManager.gameManager.RunningScene != 10)
+			{
+				EnterScene(10);
+			}
+			World.Enter();
+		}
+	}
 }

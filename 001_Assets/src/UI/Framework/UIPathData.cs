@@ -211,6 +211,8 @@ public class UIPathData
 		{ "TianDaoShengYuanPanel", new KeyValuePair<string, UIType>("UI/TianDao/TianDaoShengYuanPanel", UIType.TYPE_POP) },
 		// 赤绝峡谷（限时活动提示的"前往"，439）
 		{ "ChiJiMainUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiMainUI", UIType.TYPE_POP) },
+		// 赤绝峡谷的结算（442，场内界面 KuaFuChiJiMainUI 打开）
+		{ "ChiJiEndUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiEndUI", UIType.TYPE_POP) },
 		// 神纹（右下角菜单"神纹"，256）
 		{ "RuneControlUILogic", new KeyValuePair<string, UIType>("UI/Rune/RuneControlUILogic", UIType.TYPE_POP) },
 	};

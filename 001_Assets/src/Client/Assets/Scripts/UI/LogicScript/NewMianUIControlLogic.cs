@@ -141,6 +141,8 @@ public partial class NewMianUIControlLogic : ComponentBase
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_CloseNpcPaoPaoUi, CloseNpcPaoPao);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShowOfflineCompetitionMainUI, ShowOfflineCompetionMainUI);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_CloseOfflineCompetitionMainUI, CloseOfflineCompetionMainUI);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShowChiJiMainUI, ShowChiJiMainUI);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_CloseChiJiMainUI, CloseChiJiMainUI);
         GfxEventManager.UnRegisterEvent<String>(GfxEventType.Gfx_OnVerifyCodeCheck, OnVerifyCodeCheck);
         GfxEventManager.UnRegisterEvent<String>(GfxEventType.Gfx_OnBindPhoneAccount, OnBindPhoneAccount);
         GfxEventManager.UnRegisterEvent<String>(GfxEventType.Gfx_OnPhoneBindCheck, OnPhoneBindCheck);
@@ -424,6 +426,13 @@ public partial class NewMianUIControlLogic : ComponentBase
 		ResetObjName(vGo);
 		CheckAndAddComp<OfflineCompetitionTargetUILogic>(vGo, true, null);
 		m_TopDict.Add((int)EUIId.OfflineCompetionTargetUI, vGo);
+		vGo.SetActive(false);
+		vGo.transform.localPosition = m_TopOut;
+
+		vGo = NGUITools.AddChild(m_TopRoot, m_Top_Target_ChiJi);
+		ResetObjName(vGo);
+		CheckAndAddComp<KuaFuChiJiMainUI>(vGo, true, null);
+		m_TopDict.Add(446, vGo);
 		vGo.SetActive(false);
 		vGo.transform.localPosition = m_TopOut;
 

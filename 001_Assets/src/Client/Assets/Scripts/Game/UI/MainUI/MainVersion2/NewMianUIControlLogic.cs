@@ -274,6 +274,7 @@ public partial class NewMianUIControlLogic : ComponentBase
         m_Left_FindExpBall = GetAttrList().m_lstGameObj[49];
         m_Left_XianShiMiaoSha2UI = GetAttrList().m_lstGameObj[52];
         m_Top_Target_OfflineCompetion = GetAttrList().m_lstGameObj[53];
+        m_Top_Target_ChiJi = GetAttrList().m_lstGameObj[54];
                
         //UI 初始化
         m_TopTweenPosition.onFinished.Clear();
@@ -571,6 +572,8 @@ public partial class NewMianUIControlLogic : ComponentBase
 
         CEventManager.Instance.RegisterEvent(EEventType.Event_ShowOfflineCompetitionMainUI, ShowOfflineCompetionMainUI);
         CEventManager.Instance.RegisterEvent(EEventType.Event_CloseOfflineCompetitionMainUI, CloseOfflineCompetionMainUI);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_ShowChiJiMainUI, ShowChiJiMainUI);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_CloseChiJiMainUI, CloseChiJiMainUI);
 
         ShowVipExpires();
 
