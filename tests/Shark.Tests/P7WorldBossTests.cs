@@ -124,4 +124,23 @@ public class P7WorldBossTests
 			World.Enter();
 		}
 	}
+
+	// The boss tips: the server's GC_BossTip (a boss come out, string 101000) brings up the banner (BossShutUILogic, 175) on
+	// its boss panel with the text, and the chat gets it under the boss's name.
+	[Fact]
+	public void TheServersBossTipShowsTheBanner()
+	{
+		World.Enter();
+		try
+		{
+			World.Send("GC_BossTip {\"nIdBoss\":9001,\"nIdString\":101000,\"BossRoleBaseId\":30200}");
+			Assert.NotNull(World.WaitUI(UIInfo.BossShutUILogic));
+			Assert.True(World.RunUntil(() => World.Find("BossShutUILogic/Boss") != null));
+			Assert.Equal(StrDictionary.GetClientDictionaryString(101000), World.Label("BossShutUILogic/Boss/Tips"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.BossShutUILogic);
+		}
+	}
 }
