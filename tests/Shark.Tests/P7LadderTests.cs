@@ -87,8 +87,39 @@ public class P7LadderTests
 		}
 		finally
 		{
-			World.Click("LadderUIControl/UICommonTitle/Close");
+			UIManager.CloseUI(UIInfo.LadderUIControl);
 			SetServerClock(DateTime.Now);
+		}
+	}
+
+	// The ladder's end: in the ladder's scene (55) the server's match end (GC_LadderMatch_Ret OptType 8) opens the end
+	// window (179) on its ladder page counting down; a click on the window leaves (CG_OptOnCSEnd) and the role is back.
+	[Fact]
+	public void TheMatchsEndShowsTheLadderPageAndItsMaskLeaves()
+	{
+		World.Enter();
+		World.Send("GC_ENTER_SCENE {\"sceneclass\":55,\"sceneinst\":1,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+		try
+		{
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 55 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Send("GC_LadderMatch_Ret {\"OptType\":8}");
+			World.WaitUI(UIInfo.PveCopyEndUI);
+			Assert.True(World.RunUntil(() => World.Find("PveCopyEndUI/MainPanel/LadderWin/Exit") != null));
+			Assert.StartsWith("返回(", World.Label("PveCopyEndUI/MainPanel/LadderWin/Exit"));
+			World.Drain();
+			World.Click("PveCopyEndUI/Mask");
+			World.Sent("CG_OptOnCSEnd");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.PveCopyEndUI) == null, 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.PveCopyEndUI);
+			if (GameManager.gameManager.RunningScene != 10)
+			{
+				World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+				Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			}
+			World.Enter();
 		}
 	}
 }
