@@ -85,4 +85,32 @@ public class P7OfflineCompetitionTests
 			UIManager.CloseUI(UIInfo.OfflineCompetitionMainUI);
 		}
 	}
+
+	// Buying challenges: the count's add button opens the buy window (847) with the tries left and those to buy; two asked
+	// (its plus) send CG_Arena_Ask {Action 2} and the server's data shows the count with them ("6/7").
+	[Fact]
+	public void TheAddButtonBuysChallenges()
+	{
+		const string Buy = "BuyOfflineCompetitionCountUI/";
+		World.Enter();
+		OpenCompetition();
+		try
+		{
+			World.Click(Main + "My/AddBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.BuyOfflineCompetitionCountUI));
+			Assert.Equal("4/5", World.Label(Buy + "RestCount"));
+			Assert.Equal("5", World.Label(Buy + "CanBuy"));
+			World.Click(Buy + "PlusBtn");
+			Assert.Equal("2", World.Label(Buy + "Num/Label"));
+			World.Drain();
+			World.Click(Buy + "OKBtn");
+			Assert.Contains("\"Param\":2", World.Sent("CG_Arena_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Main + "My/Count") == "6/7"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.BuyOfflineCompetitionCountUI);
+			UIManager.CloseUI(UIInfo.OfflineCompetitionMainUI);
+		}
+	}
 }

@@ -85,6 +85,7 @@ public class UIPathData
 		// 离线竞技（活动大厅的“离线竞技”，845）、其购买次数（847）与结算（848，副本 57 结束时）
 		{ "OfflineCompetitionMainUI", new KeyValuePair<string, UIType>("UI/PvP/OfflineCompetitionMainUI", UIType.TYPE_POP) },
 		{ "OfflineCompetitionCopySceneEndPanel", new KeyValuePair<string, UIType>("UI/PvP/OfflineCompetitionCopySceneEndPanel", UIType.TYPE_POP) },
+		{ "BuyOfflineCompetitionCountUI", new KeyValuePair<string, UIType>("UI/PvP/BuyOfflineCompetitionCountUI", UIType.TYPE_TIP) },
 		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
 		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
 		{ "LingGangMainPanel", new KeyValuePair<string, UIType>("UI/LingGang/LingGangMainPanel", UIType.TYPE_POP) },
