@@ -42,6 +42,14 @@ public class P7OfflineCompetitionTests
 			Assert.Equal("4/5", World.Label(Main + "My/Count"));
 			Assert.Equal("Mobai", World.Label(Main + "Players/Player0/Name"));
 			Assert.Equal("第115名", World.Label(Main + "Players/Player2/Rank"));
+			// the records (849), the latest first
+			World.Click(Main + "RecordBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.OfflineCompetitionRecordPanel));
+			Transform records = World.Find("OfflineCompetitionRecordPanel/Grid").transform;
+			Assert.Equal("Mobai挑战了你，你防守成功（第120名）", records.GetChild(0).GetComponentInChildren<UILabel>().text);
+			Assert.Equal("你挑战了Qingfeng，挑战成功，排名上升至第120名", records.GetChild(1).GetComponentInChildren<UILabel>().text);
+			UIManager.CloseUI(UIInfo.OfflineCompetitionRecordPanel);
+
 
 			World.Click(Main + "Players/Player2/PKBtn");
 			Assert.Contains("\"Param\":900001", World.Sent("CG_Arena_Ask"));
