@@ -121,4 +121,33 @@ public class P7OfflineCompetitionTests
 			UIManager.CloseUI(UIInfo.OfflineCompetitionMainUI);
 		}
 	}
+
+	// The best-rank rewards (846, its second tab, FB_ArenaReward type 2): the one the role's best rank (88) reaches
+	// claims (CG_Arena_Ask {Action 4}) and shows claimed; the one for the best 50 stays unclaimable.
+	[Fact]
+	public void TheBestRankRewardIsClaimed()
+	{
+		const string Grid = "OfflineCompetitionRankRewardShowPanel/Grid";
+		World.Enter();
+		OpenCompetition();
+		try
+		{
+			World.Click(Main + "TopRankRewardBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.OfflineCompetitionRankRewardShowPanel));
+			Assert.True(World.RunUntil(() => World.Find(Grid) != null && World.Find(Grid).transform.childCount >= 2));
+			GameObject best50 = World.Find(Grid).transform.GetChild(0).gameObject;
+			GameObject best100 = World.Find(Grid).transform.GetChild(1).gameObject;
+			Assert.Equal("最高排名第51-100名", World.Label(best100, "Desc"));
+			Assert.False(best50.transform.Find("BtnList/LingQuBtn").GetComponent<UIButton>().isEnabled);
+			World.Drain();
+			World.Click(best100, "BtnList/LingQuBtn");
+			Assert.Contains("\"Param\":51", World.Sent("CG_Arena_Ask"));
+			Assert.True(World.RunUntil(() => best100.transform.Find("AlreadyGet").gameObject.activeSelf));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.OfflineCompetitionRankRewardShowPanel);
+			UIManager.CloseUI(UIInfo.OfflineCompetitionMainUI);
+		}
+	}
 }

@@ -87,6 +87,7 @@ public class UIPathData
 		{ "OfflineCompetitionCopySceneEndPanel", new KeyValuePair<string, UIType>("UI/PvP/OfflineCompetitionCopySceneEndPanel", UIType.TYPE_POP) },
 		{ "BuyOfflineCompetitionCountUI", new KeyValuePair<string, UIType>("UI/PvP/BuyOfflineCompetitionCountUI", UIType.TYPE_TIP) },
 		{ "OfflineCompetitionRecordPanel", new KeyValuePair<string, UIType>("UI/PvP/OfflineCompetitionRecordPanel", UIType.TYPE_TIP) },
+		{ "OfflineCompetitionRankRewardShowPanel", new KeyValuePair<string, UIType>("UI/PvP/OfflineCompetitionRankRewardShowPanel", UIType.TYPE_TIP) },
 		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
 		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
 		{ "LingGangMainPanel", new KeyValuePair<string, UIType>("UI/LingGang/LingGangMainPanel", UIType.TYPE_POP) },
