@@ -84,6 +84,12 @@ public class UIPathData
 		{ "TowerCountDownEnterPanel", new KeyValuePair<string, UIType>("UI/Tower/TowerCountDownEnterPanel", UIType.TYPE_POP) },
 		// 通山寺比武（右上角菜单“通山寺”，135）
 		{ "PvPContestPanel", new KeyValuePair<string, UIType>("UI/PvP/PvPContestPanel", UIType.TYPE_POP) },
+		// 离线竞技（活动大厅的“离线竞技”，845）、其购买次数（847）与结算（848，副本 57 结束时）
+		{ "OfflineCompetitionMainUI", new KeyValuePair<string, UIType>("UI/PvP/OfflineCompetitionMainUI", UIType.TYPE_POP) },
+		{ "OfflineCompetitionCopySceneEndPanel", new KeyValuePair<string, UIType>("UI/PvP/OfflineCompetitionCopySceneEndPanel", UIType.TYPE_POP) },
+		{ "BuyOfflineCompetitionCountUI", new KeyValuePair<string, UIType>("UI/PvP/BuyOfflineCompetitionCountUI", UIType.TYPE_TIP) },
+		{ "OfflineCompetitionRecordPanel", new KeyValuePair<string, UIType>("UI/PvP/OfflineCompetitionRecordPanel", UIType.TYPE_TIP) },
+		{ "OfflineCompetitionRankRewardShowPanel", new KeyValuePair<string, UIType>("UI/PvP/OfflineCompetitionRankRewardShowPanel", UIType.TYPE_TIP) },
 		{ "CommonEquipTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonEquipTipsUI", UIType.TYPE_TIP) },
 		{ "TattooPanel", new KeyValuePair<string, UIType>("UI/Equip/TattooPanel", UIType.TYPE_POP) },
 		{ "LingGangMainPanel", new KeyValuePair<string, UIType>("UI/LingGang/LingGangMainPanel", UIType.TYPE_POP) },
@@ -227,6 +233,8 @@ public class UIPathData
 		{ "TianDaoShengYuanPanel", new KeyValuePair<string, UIType>("UI/TianDao/TianDaoShengYuanPanel", UIType.TYPE_POP) },
 		// 赤绝峡谷（限时活动提示的"前往"，439）
 		{ "ChiJiMainUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiMainUI", UIType.TYPE_POP) },
+		// 赤绝峡谷的结算（442，场内界面 KuaFuChiJiMainUI 打开）
+		{ "ChiJiEndUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiEndUI", UIType.TYPE_POP) },
 		// 神纹（右下角菜单"神纹"，256）
 		{ "RuneControlUILogic", new KeyValuePair<string, UIType>("UI/Rune/RuneControlUILogic", UIType.TYPE_POP) },
 		// 守护续费（258）：物品提示的"续费"先打开它再关掉所有弹出界面，它在菜单弹出层
