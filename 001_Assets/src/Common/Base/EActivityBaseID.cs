@@ -22,7 +22,9 @@ namespace Shark
 		ActivityGreetingCart = 10,
 		ActivityIapGift = 11,
 		ActivityJuBaoPen = 2400,
-		ActivityJuBaoPen2 = 13,
+		// the lucky bag's menu entry (JuBaoMainUILogic): the id its menu item reads (ActivityBaseID.JuBaoFreeLottery, timed by
+		// the server config's JuBaoPen as AddJuBaoActivity is)
+		ActivityJuBaoPen2 = (int)ActivityBaseID.JuBaoFreeLottery,
 		ActivityLevelReward = 14,
 		ActivityLimitSpecialDiscount = 15,
 		ActivityMarryPerfectLover = 16,

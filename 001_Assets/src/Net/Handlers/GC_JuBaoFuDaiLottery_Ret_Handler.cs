@@ -11,11 +11,17 @@ public class GC_JuBaoFuDaiLottery_Ret_Handler
 		{
 			return;
 		}
+		JuBaoData data = GameManager.gameManager.PlayerDataPool.JubaoData;
+		data.InitFuDaiData(vMsg.Data, vMsg.Records);
+		data.FuDaiRecordsList = vMsg.Records;
 		if (vMsg.PrizeItem > 0)
 		{
 			MessageTipManager.ShowItemTips(vMsg.PrizeItem, 1);
 		}
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateJuBaoPenPanel);
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateJuBaoRedPoint);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateFuDaiPanel);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateJFuDaiReward);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateJWarehouseList);
 	}
 }

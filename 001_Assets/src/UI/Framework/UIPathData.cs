@@ -54,6 +54,8 @@ public class UIPathData
 		{ "BAGMAINPLAYERSHOW", new KeyValuePair<string, UIType>("UI/Role/MainPlayerShow", UIType.TYPE_POP) },
 		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Role/Combat", UIType.TYPE_POP) },
 		{ "CHANGETITLEPANEL", new KeyValuePair<string, UIType>("UI/Role/TitleWarePanel", UIType.TYPE_POP) },
+		// 聚宝（3309，活动菜单的聚宝福袋）
+		{ "JuBaoMainUILogic", new KeyValuePair<string, UIType>("UI/JuBao/JuBaoMainUILogic", UIType.TYPE_POP) },
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
 		// 断线（无会话、登录界面不在时，132）与 ConnectError_UI（106）是同一个 OfflineUILogic 界面
 		{ "ErrorUI_UI", new KeyValuePair<string, UIType>("UI/ConnectError_UI", UIType.TYPE_POP) },
@@ -331,6 +333,10 @@ public class UIPathData
 		{ 1909, new KeyValuePair<string, string>("ItemTreasureWarehousePanel", "UI/Treasure/ItemTreasureWarehousePanel") },
 		// 节日活动（340）的页签 1600 + GameDefine_Globe.EXianYuPanelTag：8 节日商店
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
+		// 聚宝界面（3309）的页签 17001 + n：0 聚宝盆、1 福袋、2 仓库
+		{ 17001, new KeyValuePair<string, string>("JuBaoPenLogic", "UI/JuBao/JuBaoPenLogic") },
+		{ 17002, new KeyValuePair<string, string>("JuBaoFuDaiLogic", "UI/JuBao/JuBaoFuDaiLogic") },
+		{ 17003, new KeyValuePair<string, string>("JuBaoWarehouseLogic", "UI/JuBao/JuBaoWarehouseLogic") },
 		{ 20002, new KeyValuePair<string, string>("MoYuNoticePanel", "UI/XingYu/MoYuNoticePanel") },
 	};
 
