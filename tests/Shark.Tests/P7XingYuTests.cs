@@ -6,7 +6,8 @@ using Xunit;
 // a star opens its info (633): score, power and the contributors; its mass button sends CG_XingYuJiJie_Ask and the
 // server's answer starts the mass's cool-down. A star already taken shows its tip instead. The notice tab asks
 // CG_StarCraftOccupyNotice_Ask and lists the server's latest occupations (StarCraft), the latest first. A taken star's
-// daily award is claimed (CG_XingYuReward_Ask, type 3) and the server's star data darkens its button.
+// daily award is claimed (CG_XingYuReward_Ask, type 3) and the server's star data darkens its button. A star's mop-up
+// (CG_MopUpCopyScene_Ask, type 4) brings the card draw (3343); a card sends CG_XingYuReward_Ask type 4 and turns over.
 [Collection("network")]
 public class P7XingYuTests
 {
@@ -111,6 +112,50 @@ public class P7XingYuTests
 		{
 			// back to the racing tab, which the window remembers
 			World.Find("MoYuUILogic/Tabs/Grid").transform.GetChild(0).gameObject.SendMessage("OnClick");
+			Close();
+		}
+	}
+
+	[Fact]
+	public void AStarsMopUpDrawsACard()
+	{
+		World.Enter();
+		const string Draw = "UI_XingYu_CopySceneFanPai/Cards/";
+		try
+		{
+			OpenStar(1002);
+			World.Click("XingYuTuStarInfoPanel/SweepBtn");
+			World.WaitUI(UIInfo.MessageBox);
+			World.Click("MessageBox/OKBtn");
+			Assert.Contains("\"Type\":4", World.Sent("CG_MopUpCopyScene_Ask"));
+			World.WaitUI(UIInfo.UI_XingYu_CopySceneFanPai);
+			Assert.Equal(3, World.Find(Draw.TrimEnd('/')).transform.childCount);
+			World.Click(Draw + "Card/Back");
+			Assert.Contains("\"RewardType\":4", World.Sent("CG_XingYuReward_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Draw + "Card/Label") == "强化石*5"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.UI_XingYu_CopySceneFanPai);
+			Close();
+		}
+	}
+
+	[Fact]
+	public void TooFewTicketsForTheMopUpShowTheTip()
+	{
+		World.Enter();
+		try
+		{
+			OpenStar(1003);
+			// one ticket left: 天璇星's mop-up costs two
+			World.Send("GC_UpdateXingYuData_Ret {\"MenPiao\":1,\"MissionList\":[],\"RewardInfo\":{}}");
+			World.RunFrames(5);
+			World.Click("XingYuTuStarInfoPanel/SweepBtn");
+			Assert.True(World.TipShown(1662961));
+		}
+		finally
+		{
 			Close();
 		}
 	}

@@ -12,6 +12,7 @@ public class GC_XingYuReward_RetHandler
 
         if (4 == vMsg.RewardType)
         {
+            GameManager.gameManager.PlayerDataPool.XingYuAskRewardID = vMsg.Id;
             GameManager.gameManager.PlayerDataPool.XingYuFanPaiItemIDList = vMsg.Items;
             GameManager.gameManager.PlayerDataPool.XingYuFanPaiItemNumList = vMsg.ItemNums;
 
