@@ -17,6 +17,9 @@ public class P3SellTests
 		PlayerData pool = GameManager.gameManager.PlayerDataPool;
 		try
 		{
+			// the consumables page: the bag page's first 35 cells may not reach the ore
+			World.Click("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/ConsumTab/InactiveBtn");
+			World.RunFrames(2);
 			UIItemCtrl cell = World.Find("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table")
 				.GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 3000008);
 			cell.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);

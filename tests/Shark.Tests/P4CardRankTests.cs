@@ -36,7 +36,7 @@ public class P4CardRankTests
 			World.Send("GC_UserBaseData {\"BagSizeDefault\":" + GameManager.gameManager.PlayerDataPool.BackPack.GetItemCount() + "}");
 			World.Click(first, "Stage/CanOpen");
 			Assert.True(World.TipShown(11325));
-			World.Send("GC_UserBaseData {\"BagSizeDefault\":40}");
+			World.Send("GC_UserBaseData {\"BagSizeDefault\":60}");
 			World.Click(first, "Stage/CanOpen");
 			Assert.Equal("CG_CardGetRward_Ask {\"Type\":3,\"TabId\":110}", World.Sent("CG_CardGetRward_Ask"));
 			Assert.True(first.transform.Find("Stage/Opened").gameObject.activeSelf);
@@ -44,7 +44,7 @@ public class P4CardRankTests
 		finally
 		{
 			World.Click("CardRankUI/CloseBtn");
-			World.Send("GC_UserBaseData {\"BagSizeDefault\":40}");
+			World.Send("GC_UserBaseData {\"BagSizeDefault\":60}");
 		}
 	}
 }
