@@ -82,9 +82,7 @@ public class P3GemPagesTests
 		}
 	}
 
-	// runs alone; after the role window's quick change of the favourite set (P3QuickChangeTests) the
-	// page opens with no part chosen: left open
-	[Fact(Skip = "the page opens with no part chosen after the favourite set's quick change")]
+	[Fact]
 	public void TheGongZhenPageRaisesTheClothsResonanceAndThenLacksTheMaterial()
 	{
 		World.Enter();
