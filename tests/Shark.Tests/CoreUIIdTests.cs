@@ -60,6 +60,15 @@ public class CoreUIIdWorldTests
 		UIManager.CloseUI(77);
 	}
 
+	// the HUD loads the common item cells as items 478 and 479 (CommonItemManager.Init): the windows copy them
+	[Fact]
+	public void TheHudLoadsTheCommonItemCells()
+	{
+		World.Enter();
+		Assert.True(World.RunUntil(() => CommonItemManager.Instacne.GetCommonItemByCommonItemType(CommonItemType.Square_Big) != null));
+		Assert.NotNull(CommonItemManager.Instacne.GetCommonItemByCommonItemType(CommonItemType.Square_Small).GetComponent<AttributeList>());
+	}
+
 	// a member of a team whose leader goes into a copy scene: the server's confirm (GC_ShowConfirmUI type 7) opens 220,
 	// GoToCopySceneUILogic, on the scene and the members; refusing answers CG_ReturnGoToCopyScene and closes it
 	[Fact]

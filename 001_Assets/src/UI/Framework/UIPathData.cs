@@ -252,6 +252,9 @@ public class UIPathData
 	static readonly Dictionary<int, KeyValuePair<string, string>> s_SubPanels = new Dictionary<int, KeyValuePair<string, string>>
 	{
 		{ 301, new KeyValuePair<string, string>("AutoSkillPanel", "UI/Skill/AutoSkillPanel") },
+		// the common item cells CommonItemManager.Init loads as items 478 (Square_Big) and 479 (Square_Small)
+		{ 478, new KeyValuePair<string, string>("SquareItemBig", "SquareItemBig") },
+		{ 479, new KeyValuePair<string, string>("SquareItemSmall", "SquareItemSmall") },
 		// 神王殿总览与详情的战力数字（对象池里没有 Combat 时加载子面板 614；界面 614 是纪灵的器灵窗口）
 		{ 614, new KeyValuePair<string, string>("Combat", "UI/Role/Combat") },
 		// 天命界面的血脉页签（1000 + 2）
