@@ -63,6 +63,36 @@ public class P3EquipTests
 			UIManager.CloseUI(UIInfo.BAG);
 		}
 	}
+	// The bag ring's equip button while a ring is worn opens the ring choice (UIInfo.UIEquipRing 238): the worn ring on
+	// the left, the right place empty; 戴上 on the right sends CG_EQUIP_ITEM for the bag ring (no ring swapped) and closes it.
+	[Fact]
+	public void ASecondRingsEquipButtonOpensTheRingChoiceWhichWearsItBesideTheFirst()
+	{
+		World.Enter();
+		World.Click(BagButton);
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		try
+		{
+			World.Find(Cells).GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 3000013).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			GameObject tip = World.WaitUI(UIInfo.CommonEquipTipsUI);
+			Assert.True(World.RunUntil(() => tip.transform.Find("Two").gameObject.activeSelf));
+			World.Click(tip, "Two/BtnList/BtnList/Grid/TipsBtnItem");
+			GameObject rings = World.WaitUI(UIInfo.UIEquipRing);
+			Assert.True(World.RunUntil(() => rings.transform.Find("Left/ItemRoot").GetComponentInChildren<UIItemCtrl>()?.Item?.ItemGuid == 3000021));
+			Assert.True(World.Find("UIEquipRing/Btns/ChangeBtnL").activeSelf);
+			Assert.False(rings.transform.Find("Right/ItemRoot").gameObject.activeSelf);
+			World.Click("UIEquipRing/Btns/DressBtnR");
+			Assert.Equal("CG_EQUIP_ITEM {\"EquipGuid\":3000013}", World.Sent("CG_EQUIP_ITEM"));
+			Assert.Null(World.UI(UIInfo.UIEquipRing));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.UIEquipRing);
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
+
 	// The role window's guard slot (component 10): the worn charm's tip has 卸下 (the only take-off the tips offer). With a
 	// full bag it sends nothing (ItemTool.CanUnEquipItem); with room it sends CG_UNEQUIP_ITEM and the answer moves the
 	// charm into the bag.
