@@ -26,6 +26,7 @@ public class CoreUIIdTests
 	[InlineData(28, "UI_MainUI")]             // the death window re-opens the HUD as 28
 	[InlineData(281, "TipRecharge")]          // too little yuanbao (TipGotoWorldBossUILogic opens it with TipRecharge.OnOpenUI)
 	[InlineData(238, "UIEquipRing")]          // a second ring from the bag (Obj_OtherPlayer: UIEquipRing.OnOpenUI)
+	[InlineData(250, "TreasureUI")]           // the top-right 大妖来袭 and the item tip's 寻宝 (TreasureUI's own title 250)
 	public void ANumberTheCodeFixesMapsToItsWindow(int id, string name)
 	{
 		UIPathData data = UIPathData.GetUIPathData(id);
@@ -41,6 +42,8 @@ public class CoreUIIdTests
 		Assert.Equal(UIInfo.ChangePlayerNameUI, (int)EaseWindow.EW_SetName);     // the rename reply closes it
 		Assert.Equal(UIInfo.UI_NewSkillModule, (int)eUIID.Skill);
 		Assert.Equal(UIInfo.BAG, UIInfo.BagUI);
+		Assert.Equal(UIInfo.CombatPetUI, (int)UI_Defined.UI_WarPetMainView);    // the skill bar's war-pet icon
+		Assert.Equal(UIInfo.TreasureUI, UIInfo.TreasureHuntMainUI);
 		Assert.Equal("BAG", UIPathData.GetUIPathData(UIInfo.BagUI).name);
 	}
 }

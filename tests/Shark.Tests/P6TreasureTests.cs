@@ -9,7 +9,7 @@ using Xunit;
 [Collection("network")]
 public class P6TreasureTests
 {
-	const string Page = "TreasureHuntMainUI/PanelContainer/ItemTreasurePanel/";
+	const string Page = "TreasureUI/PanelContainer/ItemTreasurePanel/";
 
 	internal static void OpenFromTheTicketsTip()
 	{

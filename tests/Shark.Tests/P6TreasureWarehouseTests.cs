@@ -10,7 +10,7 @@ using Xunit;
 [Collection("network")]
 public class P6TreasureWarehouseTests
 {
-	const string Page = "TreasureHuntMainUI/PanelContainer/ItemTreasureWarehousePanel/";
+	const string Page = "TreasureUI/PanelContainer/ItemTreasureWarehousePanel/";
 
 	[Fact]
 	public void TheWarehouseTabShowsTheItemsTakesThemAllAndTipsWhenEmpty()
@@ -20,7 +20,7 @@ public class P6TreasureWarehouseTests
 		{
 			P6TreasureTests.OpenFromTheTicketsTip();
 			World.RunFrames(2); // the window's Start (the engine's call) picks its first tab
-			World.Find("TreasureHuntMainUI/Tabs/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
+			World.Find("TreasureUI/Tabs/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
 				.First(t => t.tabId == (int)GameDefine_Globe.TreasureUITag.WarehouseTag)
 				.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			World.Sent("CG_OpenTreasureWarehouse_Ask");

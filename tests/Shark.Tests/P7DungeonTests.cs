@@ -3,7 +3,7 @@ using Shark;
 using UnityEngine;
 using Xunit;
 
-// Dungeons: the activity hall's copy scene 唤神成长坪 (FB_ActivityBase 1009, FB_CopySceneLimit 702) has a copy-scene button
+// Dungeons: the activity hall's copy scene 唤神成长坪 (FB_ActivityBase 1033, FB_CopySceneLimit 702) has a copy-scene button
 // that opens the entry window (314) on its exp page: time, tries, level, description; its challenge sends
 // CG_RequestGoToCopyScene and the server moves the role into a copy scene. With today's tries used the challenge
 // shows its tip (24022) and sends nothing. 杀狸除煞 (1017, copy scene 704) opens the entry on its page (LiTian); its mop-up (扫荡)

@@ -1,5 +1,7 @@
 // ActivityBaseID: enum, written from its uses in 1 file of the tree.
-// Values fixed by the code: JuBaoPenBase 2400 (the JuBaoPen row of FB_ActivityBase, EActivityBaseID.ActivityJuBaoPen).
+// Values fixed by the code: JuBaoPenBase 2400 (the JuBaoPen row of FB_ActivityBase, EActivityBaseID.ActivityJuBaoPen);
+// ActivityMenu 1000 and ChangeJobBase 1009 (TopRightActivityMenuUILogic.AddActivityBtn / AddZhuanZhiBtn add rows 1000 and
+// 1009, which ActivityMenuItem names ActivityBtn and ZhuanZhiBtn: "activeid=1009转职").
 // The other members are only ordered (as their names suggest).
 
 namespace Shark
@@ -19,7 +21,7 @@ namespace Shark
 		ACSheepBase = 10,
 		ACTaiGuBase = 11,
 		ActivityApple = 12,
-		ActivityMenu = 13,
+		ActivityMenu = 1000,
 		ActivityZaDan = 14,
 		ACXianGouLiBaoBase = 15,
 		ACXiuLuoBase = 16,
@@ -27,7 +29,7 @@ namespace Shark
 		BaiWanJiJieBase = 18,
 		BaiWanJiJieBase2 = 19,
 		BlackCardBase = 20,
-		ChangeJobBase = 21,
+		ChangeJobBase = 1009,
 		ChickenLittle = 22,
 		ChongJiActivity = 23,
 		ChristmasWish = 24,

@@ -804,7 +804,8 @@ public static class UIInfo
 	public const int TipOldGodEquip = 421;
 	public const int TipSkillPanel = 425;
 	public const int TipsUI = 426;
-	public const int TreasureHuntMainUI = 434;
+	// Title(250): the item tip's 寻宝 opens the same window as the top-right menu's 250 (TreasureUI, its title 250)
+	public const int TreasureHuntMainUI = 250;
 	public const int UI_Mail = 438;
 	public const int UIChangeGuildNameNew = 445;
 	public const int UICreateTeam = 125; // the team window (TeamRootUI)
@@ -1245,8 +1246,8 @@ public static class UIInfo
 	public const int BloodShowUI = 3381;
 	// UIWindowsEnums.BLOODTIPS
 	public const int BloodTips = 3382;
-	// UI_Defined.UI_WarPetMainView
-	public const int UI_WarPetMainView = 3384;
+	// UI_Defined.UI_WarPetMainView: the war-pet window (CombatPetUI)
+	public const int UI_WarPetMainView = CombatPetUI;
 	// UI_INDEX.TASK_ROUND_TIPS
 	public const int TASK_ROUND_TIPS = 3386;
 	// UI_INDEX.UI_COMBATPET_COMPOUND

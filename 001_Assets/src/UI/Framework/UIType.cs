@@ -12,7 +12,8 @@ public static class UIType
 	public const int eUIType_BuyCopySceneCount = 1006;
 	public const int eUIType_CombatPet_CopyScene = 1007;
 	public const int eUIType_Diamond = 1008;
-	public const int eUIType_ExpCopyScene = 1009;
+	// the exp copy scene's activity row (ActivityItem keys the copy-scene rows by these ids); not 1009, the job-change row
+	public const int eUIType_ExpCopyScene = 1033;
 	public const int eUIType_GodeGate = 1010;
 	public const int eUIType_GuDiMiJing = 1011;
 	public const int eUIType_GuildBattle = 1012;

@@ -8,6 +8,6 @@ namespace Shark
 	{
 		UI_Bag = 77, // UIInfo.BAG
 		UI_LIANXIREN_CANSAI = 158, // UIInfo.FriendNewUI (the HUD friend button)
-		UI_WarPetMainView = 3384, // new UIInfo.UI_WarPetMainView
+		UI_WarPetMainView = 585, // UIInfo.CombatPetUI (the war-pet window: the skill bar caches its tab as its tabs cache 585)
 	}
 }
