@@ -60,7 +60,7 @@ namespace SharkPlayer
 		{
 			GameObject go = Find(path);
 			if (go == null) return;
-			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			UICamera.Click(go);
 		}
 
 		void Type(string args)

@@ -204,13 +204,13 @@ public static class World
 	/// <summary>Clicks the GameObject at path (NGUI's OnClick), then lets a frame run.</summary>
 	public static void Click(string path)
 	{
-		Must(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		UICamera.Click(Must(path));
 		RunFrames(1);
 	}
 
 	public static void Click(GameObject root, string path)
 	{
-		Must(root, path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		UICamera.Click(Must(root, path));
 		RunFrames(1);
 	}
 

@@ -156,6 +156,13 @@ public class UICamera : MonoBehaviour
 			genericEventHandler.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
 	}
 
+	// a click as NGUI's ProcessRelease delivers it: OnClick to the object, then the onClickAfter hook (the guide's input)
+	public static void Click(GameObject go)
+	{
+		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		if (onClickAfter != null) onClickAfter(go);
+	}
+
 	public static UICamera FindCameraForLayer(int layer)
 	{
 		foreach (UICamera c in list)

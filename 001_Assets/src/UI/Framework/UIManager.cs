@@ -39,6 +39,8 @@ public partial class UIManager
 
 	// 已打开的界面：编号 -> 实例
 	private readonly Dictionary<int, GameObject> m_dicOpenUI = new Dictionary<int, GameObject>();
+	// 关闭时销毁（帧末）的界面：同一帧里再打开它时，先把旧的销毁完（异步加载时旧界面总是先销毁），它的 OnDestroy 不会落在新界面之后
+	private readonly Dictionary<int, GameObject> m_dicClosing = new Dictionary<int, GameObject>();
 	// 界面编号 -> 留给它的页签号
 	private readonly Dictionary<int, int> m_dicCacheUIInfo = new Dictionary<int, int>();
 	// 最近一次 AddCacheUIInfo 的目标界面
@@ -130,6 +132,11 @@ public partial class UIManager
 			// 界面的 Awake 里留的页签号（AddCacheUIInfo）记在它自己名下
 			m_CurUIId = uiId;
 		}
+		GameObject closing;
+		if (m_dicClosing.TryGetValue(uiId, out closing) && m_dicClosing.Remove(uiId) && closing != null)
+		{
+			Object.DestroyImmediate(closing);
+		}
 		uiObj = Object.Instantiate(res, m_LayerRoots[(int)pathData.uiType]) as GameObject;
 		uiObj.name = pathData.name;
 		uiObj.transform.localPosition = Vector3.zero;
@@ -217,6 +224,7 @@ public partial class UIManager
 			}
 			uiObj.SetActive(false);
 			Object.Destroy(uiObj);
+			m_dicClosing[uiId] = uiObj;
 		}
 		if (m_CurUIId == uiId)
 		{
