@@ -65,6 +65,8 @@ public class P1CreateRoleTests
 		World.Click(roles, "CreatePanel/Bottom/EnterBtn");
 		Assert.Contains("\"CreateId\":4,\"CharName\":\"Qingyun\"", World.Sent("CG_CreateChar"));
 		Assert.Contains("100003", World.Sent("CG_SelectChar"));
+		// the push service's answer to the registration request made on selecting (PushNotificationConnector)
+		Assert.Equal("CG_UploadJPushRegistrationID {\"RegistrationID\":\"1a0018970a3b2c4d5e6\"}", World.Sent("CG_UploadJPushRegistrationID"));
 		// back into the world for the tests after this one
 		World.Enter();
 	}

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Shark;
 
 /// <summary>
 /// 推送SDK接口（极光推送：标签、注册号、本地通知）与几个系统功能。桌面上没有推送服务：
@@ -19,9 +20,20 @@ public static class PushNotificationConnector
 		LogEvent("SetTags", string.Join(", ", tags));
 	}
 
+	// 推送服务把本机的注册号回给游戏（原生层的消息在下一帧到达）：Gfx_OnRequestJPushId
 	public static void requestRegistrationID()
 	{
 		LogEvent("requestRegistrationID", s_RegistrationID);
+		Object.DontDestroyOnLoad(new GameObject("PushNotificationAnswer").AddComponent<PushNotificationAnswer>().gameObject);
+	}
+
+	class PushNotificationAnswer : MonoBehaviour
+	{
+		void Update()
+		{
+			GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.Gfx_OnRequestJPushId, "1a0018970a3b2c4d5e6");
+			Destroy(gameObject);
+		}
 	}
 
 	public static void setRegistrationID(string registrationID)
