@@ -5,7 +5,7 @@ using Xunit;
 
 // Photo mode (FreeViewCameraLogic, 30) from the minimap's camera button: its effect tabs fill the effect list from
 // FB_PhotoTabEffect / FB_PhotoEffect, an effect is picked, the show switches hide NPCs; in a team ship the player
-// cannot show himself (tip Photo_Tips_3).
+// cannot show himself (tip Photo_Tips_3). A photo taken shows in the result panel.
 [Collection("network")]
 public class P1PhotoTests
 {
@@ -45,6 +45,14 @@ public class P1PhotoTests
 		Assert.True(ObjManager.Instance.GetHideMask(GameDefine_Globe.HideMask.NPC));
 		World.Click(Photo + "/FilterPanel/Npc");
 		Assert.False(ObjManager.Instance.GetHideMask(GameDefine_Globe.HideMask.NPC));
+
+		// the photo: the screen shot (TakePhotoConnector) shows in the result panel; re-photo goes back
+		World.Click(Photo + "/PrePhoto/Bottom/TakePhotoBtn");
+		Assert.True(World.RunUntil(() => World.Find(Photo + "/Result/Scale/Photo") != null));
+		Assert.NotNull(World.Find(Photo + "/Result/Scale/Photo").GetComponent<UITexture>().mainTexture);
+		Assert.Null(World.Find(Photo + "/PrePhoto"));
+		World.Click(Photo + "/Result/Scale/Bottom/RePhotoBtn");
+		Assert.NotNull(World.Find(Photo + "/PrePhoto"));
 
 		World.Click(Photo + "/ReturnBtn");
 		Assert.True(World.RunUntil(() => World.UI(UIInfo.FreeViewCameraPanel) == null, 2));

@@ -68,6 +68,9 @@ public partial class UIManager
 			m_LayerRoots[i] = layer.transform;
 		}
 		BaseUIRoot = m_LayerRoots[(int)UIPathData.UIType.TYPE_BASE];
+		// 点击特效的节点（拍照时关掉，截完再开）
+		ClickEffect = new GameObject("ClickEffect");
+		ClickEffect.transform.parent = m_UIRoot.transform;
 	}
 
 	/// <summary>界面所在层的根节点（整个界面根时传 -1）</summary>

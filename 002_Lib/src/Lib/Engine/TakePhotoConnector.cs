@@ -1,7 +1,9 @@
 using UnityEngine;
+using Shark;
 
 /// <summary>
-/// 截图/存相册SDK接口。桌面上没有这个SDK：每个调用只打日志，说"不可用"，截图回调不会来。
+/// 截图/存相册SDK接口。截图：先让界面换成拍照状态（Gfx_ShowTakePhotoUI false），下一帧截下屏幕（桌面上是一张空白图），
+/// 回调截图、播放截图效果（Gfx_ShowTakePhotoUI true）。存相册桌面上没有：只打日志，说"不可用"。
 /// </summary>
 public class TakePhotoConnector
 {
@@ -28,7 +30,22 @@ public class TakePhotoConnector
 
 	public void SnapShot(SnapShotDelegate delFinished)
 	{
-		LogEvent("SnapShot");
+		Debug.Log("[TakePhotoConnector] SnapShot()");
+		GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.Gfx_ShowTakePhotoUI, false);
+		new GameObject("SnapShot").AddComponent<SnapShotCapture>().m_Finished = delFinished;
+	}
+
+	class SnapShotCapture : MonoBehaviour
+	{
+		public SnapShotDelegate m_Finished;
+
+		void Update()
+		{
+			Texture2D shot = new Texture2D(Screen.width, Screen.height);
+			m_Finished(new byte[0], shot.EncodeToPNG(), shot);
+			GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.Gfx_ShowTakePhotoUI, true);
+			Destroy(gameObject);
+		}
 	}
 
 	public bool SaveToAlbum(byte[] pngBytes)
