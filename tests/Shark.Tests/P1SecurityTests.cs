@@ -55,4 +55,34 @@ public class P1SecurityTests
 			World.Send("GC_Sync_MF {\"m_nIdx\":56,\"m_bFlag\":false}");
 		}
 	}
+
+	// A role with a second password changes it: the tab's change button opens its panel (old, new, again) and its OK
+	// sends CG_SetLevel2Pwd_Ask (type 1, change); the server's answer closes the panel.
+	[Fact]
+	public void ChangingTheSecondPasswordSendsTheOldAndNewOnes()
+	{
+		World.Enter();
+		World.Send("GC_Sync_MF {\"m_nIdx\":56,\"m_bFlag\":true}");
+		try
+		{
+			World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+			World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/GameSet/Close/Open/Btn");
+			World.WaitUI(UIInfo.GameSetUpLogic);
+			World.Click("GameSetUpLogic/LeftBtns/Level2Pwd");
+			World.Click(Tab + "/BtnInfo1/ChangePwdBtn");
+			World.Type(Tab + "/ChangePwdPanel/Input1", "135790");
+			World.Type(Tab + "/ChangePwdPanel/Input2", "246800");
+			World.Type(Tab + "/ChangePwdPanel/Input3", "246800");
+			World.Click(Tab + "/ChangePwdPanel/OKBtn");
+			string sent = World.Sent("CG_SetLevel2Pwd_Ask");
+			Assert.Contains("\"Level2PwdType\":1", sent);
+			Assert.Contains("\"strParam_1\":\"135790\",\"strParam_2\":\"246800\"", sent);
+			Assert.True(World.RunUntil(() => World.Find(Tab + "/ChangePwdPanel") == null));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.GameSetUpLogic);
+			World.Send("GC_Sync_MF {\"m_nIdx\":56,\"m_bFlag\":false}");
+		}
+	}
 }
