@@ -27,6 +27,9 @@ public class P1SceneObjectsTests
 			Assert.True(World.RunUntil(() => !other.IsMoving));
 			Assert.Equal(15f, other.Position.x, 1);
 			Assert.Equal(23f, other.Position.z, 1);
+			// the server's GC_MonsterPlayAnima plays an action (FB_Animation) on him
+			World.Send("GC_MonsterPlayAnima {\"ObjId\":2,\"AnimaId\":1001}");
+			Assert.True(World.RunUntil(() => other.AnimLogic.CurAnimId == 1001));
 
 			World.Send("GC_DELETE_OBJ {\"serverId\":2}");
 			Assert.Null(objs.FindObjInScene(2));
