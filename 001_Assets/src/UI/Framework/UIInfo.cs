@@ -927,7 +927,7 @@ public static class UIInfo
 	public const int JieYuanSoulPanel = 3086;
 	public const int JiLingAllAttrUpTip = 3087;
 	public const int JIPIN = 3088;
-	public const int KaiFuActivityTip = 3089;
+	public const int KaiFuActivityTip = KaiFuActivityTipUI; // the server-open rank tip (KaiFuActivityUI opens it as 246, KaiFuPaiHangRankTip closes itself as it)
 	public const int KaiFuActivityUI = 3090;
 	public const int LadderEndResUI = 3092;
 	public const int LadderSmallResUI = 3093;

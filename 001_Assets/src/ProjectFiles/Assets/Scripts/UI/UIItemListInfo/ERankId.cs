@@ -1,12 +1,12 @@
 // ERankId: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// KaiFuPaiHangRankTagInfo compares them with the 1-based place (i + 1): first 1, second 2, third 3.
 
 namespace Shark
 {
 	public enum ERankId
 	{
-		ERankIdFirst = 0,
-		ERankIdSecond = 1,
-		ERankIdThird = 2,
+		ERankIdFirst = 1,
+		ERankIdSecond = 2,
+		ERankIdThird = 3,
 	}
 }
