@@ -16,7 +16,7 @@ namespace Shark
 		public const int UI_ContributionRank = 3395; // new UIInfo.UI_ContributionRank
 		public const int UI_CrossServerDaZhiGouMain = 8;
 		public const int UI_CSQingXuanPanel = 9;
-		public const int UI_DailyDaZhiGouMain = 10;
+		public const int UI_DailyDaZhiGouMain = 14; // UIInfo.ActivityBuyMiddleUI (ActivityBuyMiddleUILogic listens on Event_OpenDaZhiGouUI)
 		public const int UI_GivingWindow = 11;
 		public const int UI_GuildBattleMain = 100; // UIInfo.GuildMain (GuildChooseTabUI)
 		public const int UI_GuildBoss = 13;
