@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// 符文界面（RuneSetAndDecomposePanelCtrl）的分解页：列出背包里的符文（RuneData.RuneDataBag），
-/// 点格子勾选 / 取消，显示勾选的符文分解得到的灵力（RuneData.GetRuneDecomposeSpar），“分解”发 CG_DecomposeRune_Ask；
+/// 点格子勾选 / 取消并显示其提示，显示勾选的符文分解得到的灵力（RuneData.GetRuneDecomposeSpar），“分解”发 CG_DecomposeRune_Ask；
 /// 服务器回包（GC_DecomposeRune_Ret）发 Event_RuneDecompose(分解掉的 guid 表, bool)，本页去掉它们并刷新。
 /// AttributeList：m_lstGameObj[0] 格子的 UIGrid，[1] 格子模板（子物体 Select 为勾选标记，第一个 UILabel 显示等级）；
 /// m_lstLabel[0] 可得灵力；m_lstUIButton[0] 分解。
@@ -139,6 +139,15 @@ public class RuneDecomposeUILogic : ComponentBase
 			select.gameObject.SetActive(m_SelectGuids.Contains(guid));
 		}
 		UpdateSpar();
+		// 格子的提示（神纹按钮表：未装备的神纹有“装备”，发 Event_RuneEquipOnDecompose 装进选中的孔）
+		SMDRuneDataUnit unit = RuneData.GetRuneUnitInBagByGuid(guid);
+		if (unit != null)
+		{
+			Games.Item.CItem item = new Games.Item.CItem();
+			item.ItemId = unit.Id;
+			item.ItemGuid = guid;
+			Singleton<TipsManager>.Instance.ShowCommonItemTips(item, true, Vector3.zero, true);
+		}
 	}
 
 	private void UpdateSpar()

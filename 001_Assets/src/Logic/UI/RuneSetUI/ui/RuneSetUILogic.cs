@@ -182,6 +182,7 @@ internal class RuneSetUILogic : ComponentBase
         CEventManager.Instance.RegisterEvent(EEventType.Event_RuneDemount, OnRuneDemount);
         CEventManager.Instance.RegisterEvent(EEventType.Event_RuneShowJieUpPanel, ShowJieUpPanel);
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_SpecialRuneChange, OnSpecialRuneEquip);
+        CEventManager.Instance.RegisterEvent<long>(EEventType.Event_RuneEquipOnDecompose, OnBagRuneUnitBtnClick);
 
         UIManager.AddCacheUIInfo(0);
     }
@@ -199,6 +200,7 @@ internal class RuneSetUILogic : ComponentBase
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_RuneDemountRet, OnDemount);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_RuneShowJieUpPanel, ShowJieUpPanel);
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_SpecialRuneChange, OnSpecialRuneEquip);
+        CEventManager.Instance.UnRegisterEvent<long>(EEventType.Event_RuneEquipOnDecompose, OnBagRuneUnitBtnClick);
     }
 
     public override void OnDestroy()
@@ -505,13 +507,8 @@ internal class RuneSetUILogic : ComponentBase
     /// 背包符文点击
     /// </summary>
     /// <param name="go"></param>
-    public void OnBagRuneUnitBtnClick(GameObject go)
+    public void OnBagRuneUnitBtnClick(long guid)
     {
-        long guid = -1;
-        if (!long.TryParse(go.name, out guid))
-        {
-            return;
-        }
         if (guid < 0)
         {
             return;
