@@ -3,6 +3,6 @@ namespace Shark
 	// 服务器物品类型
 	public enum SMDItemType
 	{
-		ItemType_JieYuanMaterial = 1,
+		ItemType_JieYuanMaterial = 9,
 	}
 }
