@@ -268,6 +268,7 @@ public class UIPathData
 		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
 		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
 		// 合成界面（211）的页签 700 + TabType：9 神装合成、11 佩饰合成
+		{ 702, new KeyValuePair<string, string>("NormalCompoundPanel", "UI/Compound/NormalCompoundPanel") },
 		{ 706, new KeyValuePair<string, string>("JieYuanCompoundPanel", "UI/Compound/JieYuanCompoundPanel") },
 		{ 709, new KeyValuePair<string, string>("RoleShenZhuangHeChengPanel", "UI/Compound/RoleShenZhuangHeChengPanel") },
 		{ 711, new KeyValuePair<string, string>("PeiShiCompoundPanel", "UI/Compound/PeiShiCompoundPanel") },
