@@ -272,6 +272,7 @@ public class UIPathData
 		{ 706, new KeyValuePair<string, string>("JieYuanCompoundPanel", "UI/Compound/JieYuanCompoundPanel") },
 		{ 708, new KeyValuePair<string, string>("SoulPowerCompoundPanel", "UI/Compound/SoulPowerCompoundPanel") },
 		{ 709, new KeyValuePair<string, string>("RoleShenZhuangHeChengPanel", "UI/Compound/RoleShenZhuangHeChengPanel") },
+		{ 710, new KeyValuePair<string, string>("GuShenEquipCompoundPanel", "UI/Compound/GuShenEquipCompoundPanel") },
 		{ 711, new KeyValuePair<string, string>("PeiShiCompoundPanel", "UI/Compound/PeiShiCompoundPanel") },
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
