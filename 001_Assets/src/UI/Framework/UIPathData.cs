@@ -268,7 +268,11 @@ public class UIPathData
 		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
 		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
 		// 合成界面（211）的页签 700 + TabType：9 神装合成、11 佩饰合成
+		{ 702, new KeyValuePair<string, string>("NormalCompoundPanel", "UI/Compound/NormalCompoundPanel") },
+		{ 706, new KeyValuePair<string, string>("JieYuanCompoundPanel", "UI/Compound/JieYuanCompoundPanel") },
+		{ 708, new KeyValuePair<string, string>("SoulPowerCompoundPanel", "UI/Compound/SoulPowerCompoundPanel") },
 		{ 709, new KeyValuePair<string, string>("RoleShenZhuangHeChengPanel", "UI/Compound/RoleShenZhuangHeChengPanel") },
+		{ 710, new KeyValuePair<string, string>("GuShenEquipCompoundPanel", "UI/Compound/GuShenEquipCompoundPanel") },
 		{ 711, new KeyValuePair<string, string>("PeiShiCompoundPanel", "UI/Compound/PeiShiCompoundPanel") },
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
