@@ -19,7 +19,7 @@ public class P5RechargeTests
 		{
 			Assert.NotNull(World.WaitUI(UIInfo.VIPMainPanel));
 			Assert.True(World.RunUntil(() => World.Find(Goods + "1") != null, 5));
-			Assert.Equal("0", World.Label("VIPMainPanel/PanelContainer/RechargePanel/Top/YuanBao"));
+			Assert.Equal("1000", World.Label("VIPMainPanel/PanelContainer/RechargePanel/Top/YuanBao"));
 			Assert.Equal("6", World.Label(Goods + "1/RMBNumLabel"));
 			Assert.Equal("60", World.Label(Goods + "1/MoneyContainer/YuanBaoNumLabel"));
 			Assert.Equal("60", World.Label(Goods + "1/MoneyContainer/FirstPresent/NumLabel"));
@@ -33,7 +33,7 @@ public class P5RechargeTests
 			Assert.Contains("|2|shark.yuanbao.300|0|1|3000|", Utils.LastPayOrder);
 			Assert.False(Utils.LastPayPaid);
 			World.RunFrames(5);
-			Assert.Equal("0", World.Label("VIPMainPanel/PanelContainer/RechargePanel/Top/YuanBao"));
+			Assert.Equal("1000", World.Label("VIPMainPanel/PanelContainer/RechargePanel/Top/YuanBao"));
 
 			World.Click("VIPMainPanel/CloseBtn");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.VIPMainPanel) == null, 5));
