@@ -20,6 +20,7 @@ public class P6FestivalTests
 		World.WaitUI(UIInfo.XianYuMainPanel);
 		try
 		{
+			World.Click("XianYuMainPanel/Scroll View/RightTabBtns/FestivalShop"); // the sign-in tab comes first
 			Assert.True(World.RunUntil(() => World.Find(Grid) != null && World.Find(Grid).transform.childCount == 2));
 			Assert.Equal("节日期间，用粽子兑换好礼", World.Label("XianYuMainPanel/PanelContainer/FestivalShopLogic/Desc"));
 			Assert.Equal("强化石", World.Label(Grid + "/ShopItem/Name"));

@@ -369,6 +369,7 @@ public class UIPathData
 		{ 1909, new KeyValuePair<string, string>("ItemTreasureWarehousePanel", "UI/Treasure/ItemTreasureWarehousePanel") },
 		// 节日活动（340）的页签 1600 + GameDefine_Globe.EXianYuPanelTag：8 节日商店
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
+		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
 		// 聚宝界面（3309）的页签 17001 + n：0 聚宝盆、1 福袋、2 仓库
 		{ 17001, new KeyValuePair<string, string>("JuBaoPenLogic", "UI/JuBao/JuBaoPenLogic") },
 		{ 17002, new KeyValuePair<string, string>("JuBaoFuDaiLogic", "UI/JuBao/JuBaoFuDaiLogic") },
