@@ -56,6 +56,7 @@ public class UIPathData
 		{ "CHANGETITLEPANEL", new KeyValuePair<string, UIType>("UI/Role/TitleWarePanel", UIType.TYPE_POP) },
 		// 聚宝（3309，活动菜单的聚宝福袋）
 		{ "JuBaoMainUILogic", new KeyValuePair<string, UIType>("UI/JuBao/JuBaoMainUILogic", UIType.TYPE_POP) },
+		{ "DrawSelectItemUI", new KeyValuePair<string, UIType>("UI/JuBao/DrawSelectItemUI", UIType.TYPE_POP) },
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
 		// 断线（无会话、登录界面不在时，132）与 ConnectError_UI（106）是同一个 OfflineUILogic 界面
 		{ "ErrorUI_UI", new KeyValuePair<string, UIType>("UI/ConnectError_UI", UIType.TYPE_POP) },

@@ -1,13 +1,13 @@
 // RewardState: enum of the reward kinds that DrawSelectItemLogic shows (MondayLuckDrawSelectItemPanel.RewardState is another enum).
-// No value is fixed by the code: the members are only ordered (NONE first, then by name).
+// ITEM, FASHION, UNREAL index DrawSelectItemLogic's three columns (ItemStateArry[3], slot type*2+n, FB_SYHJuBaoFuDaiItem.Type); NONE is none of them.
 
 namespace Shark
 {
 	public enum RewardState
 	{
-		NONE = 0,
+		NONE = -1,
 		FASHION = 1,
-		ITEM = 2,
-		UNREAL = 3,
+		ITEM = 0,
+		UNREAL = 2,
 	}
 }

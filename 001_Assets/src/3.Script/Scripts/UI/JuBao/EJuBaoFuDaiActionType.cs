@@ -6,7 +6,7 @@ namespace Shark
 	public enum EJuBaoFuDaiActionType
 	{
 		Ask = 0,
-		AskReward = 1,
+		AskReward = 4, // 1 is the pool choice (DrawSelectItemLogic sends Action 1), 5 the warehouse take-all
 		Draw = 2,
 		DrawReward = 3,
 	}

@@ -6,7 +6,7 @@ namespace Shark
 {
 	public enum EResId
 	{
-		UI_ExchangeShop = 3042, // UIInfo.ExChangeShopUI
+		UI_ExchangeShop = 3038, // UIInfo.DrawSelectItemUI: the lucky bag's 更换 (ChangeItemBtnOnClick) picks the bag's pool there
 		UI_JuBao = 3309, // new UIInfo.JuBaoMainUILogic
 	}
 }

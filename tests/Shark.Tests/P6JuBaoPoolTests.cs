@@ -1,0 +1,58 @@
+using System.Linq;
+using Shark;
+using UnityEngine;
+using Xunit;
+
+// 福袋的奖池选择 (DrawSelectItemUI 3038): the lucky bag page's 更换 opens it; its three columns (道具, 时装, 幻化 by
+// FB_SYHJuBaoFuDaiItem.Type) take two items each, a third in a column tips; with six chosen 确定 sends
+// CG_JuBaoFuDaiLottery_Ask 1 with them and the server's pool fills the bag page.
+[Collection("network")]
+public class P6JuBaoPoolTests
+{
+	const string Item = "UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/ActivityMenuRoot/MenuRoot/JuBao";
+	const string Grid = "DrawSelectItemUI/FirstRoot/ScrollView/Grid";
+
+	static void Check(int n) { World.Click(World.Find(Grid).transform.GetChild(n).gameObject, "CheckBox"); }
+
+	[Fact]
+	public void TheBagsChangeButtonPicksSixItemsForThePool()
+	{
+		World.Enter();
+		Assert.True(World.RunUntil(() => World.Find(Item) != null));
+		World.Click(Item);
+		GameObject win = World.WaitUI(UIInfo.JuBaoMainUILogic);
+		try
+		{
+			win.transform.Find("Tabs/Grid").GetChild(1).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Assert.True(World.RunUntil(() => World.Find("JuBaoMainUILogic/MainPanel/JuBaoFuDaiLogic/ChangeBtn") != null));
+			World.Click("JuBaoMainUILogic/MainPanel/JuBaoFuDaiLogic/ChangeBtn");
+			World.WaitUI(UIInfo.DrawSelectItemUI);
+			Assert.Equal(4, World.Find(Grid).transform.childCount);
+			Check(0);
+			Check(1);
+			Assert.True(World.Find("DrawSelectItemUI/Selected/Slot1/SquareItemBig").activeSelf);
+			Assert.Equal("选择奖池物品 [5FFFB9]([-][5FFFB9]2[-][5FFFB9]/2)[-]", World.Label("DrawSelectItemUI/Title"));
+			Check(2);
+			Assert.True(World.TipShown(2011927));
+			World.Click("DrawSelectItemUI/Tabs/FirstTab");
+			Assert.Equal(2, World.Find(Grid).transform.childCount);
+			Check(0);
+			Check(1);
+			World.Click("DrawSelectItemUI/Tabs/ThirdTab");
+			Check(0);
+			Check(1);
+			World.Click("DrawSelectItemUI/ConfirmBtn");
+			string sent = World.Sent("CG_JuBaoFuDaiLottery_Ask");
+			while (!sent.Contains("\"Action\":1")) sent = World.Sent("CG_JuBaoFuDaiLottery_Ask");
+			Assert.Contains("105000002", sent);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.DrawSelectItemUI) == null
+				&& GameManager.gameManager.PlayerDataPool.JubaoData.FuDaiItemList().Contains(105000001)));
+		}
+		finally
+		{
+			if (World.UI(UIInfo.DrawSelectItemUI) != null) World.Click("DrawSelectItemUI/CloseBtn");
+			if (World.UI(UIInfo.JuBaoMainUILogic) != null) World.Click("JuBaoMainUILogic/UICommonTitle/Close");
+		}
+		Assert.Null(World.UI(UIInfo.JuBaoMainUILogic));
+	}
+}
