@@ -253,6 +253,8 @@ public static class UIInfo
 	public const int VipRenew = 355;
 	// ShowUI(358): TipsManager.cs:533 TipsManager.ToPopShenQiEquipTip -> TipShenQi
 	public const int TipShenQi = 358;
+	// ShowUI(362): ActivityMenuItem.cs:2112 (SearchType Type_FIFAWorldCup) -> WorldCupMainUI
+	public const int WorldCupMainUI = 362;
 	// CloseUI(363): WorldCupLastRoundUI.cs:170 WorldCupLastRoundUI.OnCloseBtnClick -> WorldCupLastRoundUI
 	public const int WorldCupLastRoundUI = 363;
 	// CloseUI(364): WorldCupRewardUI.cs:65 WorldCupRewardUI.OnCloseBtnClick -> WorldCupRewardUI
@@ -1068,7 +1070,7 @@ public static class UIInfo
 	public const int WishingStarUI = 3223;
 	public const int WishUI = 3224;
 	public const int WorldBossFreeAndPersonUI = 3225;
-	public const int WorldCupShopUI = 3226;
+	public const int WorldCupShopUI = 365; // the exchange tip TipExchangeItem, which closes 365
 	public const int XianShiMiaoSha = 3228;
 	public const int XianShiTeMaiLogicUI = 3229;
 	public const int XingHunType = 3230;

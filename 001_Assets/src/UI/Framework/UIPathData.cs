@@ -57,6 +57,8 @@ public class UIPathData
 		// 聚宝（3309，活动菜单的聚宝福袋）
 		{ "JuBaoMainUILogic", new KeyValuePair<string, UIType>("UI/JuBao/JuBaoMainUILogic", UIType.TYPE_POP) },
 		{ "DrawSelectItemUI", new KeyValuePair<string, UIType>("UI/JuBao/DrawSelectItemUI", UIType.TYPE_POP) },
+		{ "WorldCupMainUI", new KeyValuePair<string, UIType>("UI/WorldCup/WorldCupMainUI", UIType.TYPE_POP) },
+		{ "TipExchangeItem", new KeyValuePair<string, UIType>("UI/WorldCup/TipExchangeItem", UIType.TYPE_TIP) },
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
 		// 断线（无会话、登录界面不在时，132）与 ConnectError_UI（106）是同一个 OfflineUILogic 界面
 		{ "ErrorUI_UI", new KeyValuePair<string, UIType>("UI/ConnectError_UI", UIType.TYPE_POP) },
