@@ -57,6 +57,7 @@ public class UIPathData
 		// 聚宝（3309，活动菜单的聚宝福袋）
 		{ "JuBaoMainUILogic", new KeyValuePair<string, UIType>("UI/JuBao/JuBaoMainUILogic", UIType.TYPE_POP) },
 		{ "DrawSelectItemUI", new KeyValuePair<string, UIType>("UI/JuBao/DrawSelectItemUI", UIType.TYPE_POP) },
+		{ "GreetingCardUIRoot", new KeyValuePair<string, UIType>("UI/GreetingCard/GreetingCardUIRoot", UIType.TYPE_POP) },
 		{ "WorldCupMainUI", new KeyValuePair<string, UIType>("UI/WorldCup/WorldCupMainUI", UIType.TYPE_POP) },
 		{ "TipExchangeItem", new KeyValuePair<string, UIType>("UI/WorldCup/TipExchangeItem", UIType.TYPE_TIP) },
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
@@ -373,6 +374,8 @@ public class UIPathData
 		// 节日活动（340）的页签 1600 + GameDefine_Globe.EXianYuPanelTag：8 节日商店
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
 		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
+		// 贺卡（582）的页签 3000 + n：1 写贺卡
+		{ 3001, new KeyValuePair<string, string>("GreetingCardPanel", "UI/GreetingCard/GreetingCardPanel") },
 		// 聚宝界面（3309）的页签 17001 + n：0 聚宝盆、1 福袋、2 仓库
 		{ 17001, new KeyValuePair<string, string>("JuBaoPenLogic", "UI/JuBao/JuBaoPenLogic") },
 		{ 17002, new KeyValuePair<string, string>("JuBaoFuDaiLogic", "UI/JuBao/JuBaoFuDaiLogic") },
