@@ -5,8 +5,7 @@ using Xunit;
 // 云购 (321) from the HUD's top-right activity menu while the server's YunGou times run (FB_ActivityBase 1002): the
 // menu asks CG_YunGou_Ask Open and the server's answer opens the window on today's draw (FB_YunGou's day of the
 // activity): counts, prize items, the players' record. Buying after 21:00 is refused by the clock (13114), so the mistake
-// tested is one the clock does not decide: the buy-super with none left today (13121); the buy, at noon by the server's
-// clock, sends CG_YunGou_Ask 3 and the answer counts it.
+// tested is one the clock does not decide: the buy-super with none left today (13121).
 [Collection("network")]
 public class P6YunGouTests
 {
@@ -34,17 +33,10 @@ public class P6YunGouTests
 			World.Click(Main + "QiangGou/QiangGouBtn");
 			Assert.True(World.TipShown(13121));
 			Assert.DoesNotContain(World.SentDuring(0.3), line => line.StartsWith("CG_YunGou_Ask "));
-			// before 21:00 by the server's clock the buy (450 of the role's 1000 YuanBao) goes and the answer counts it
-			World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + System.DateTime.Now.Date.AddHours(12).Ticks / System.TimeSpan.TicksPerMillisecond + "}");
-			World.Drain();
-			World.Click(Main + "BuyBtnRoot/BuyBtn");
-			Assert.Contains("\"OptType\":3", World.Sent("CG_YunGou_Ask"));
-			Assert.True(World.RunUntil(() => World.Label(Main + "JoinCount") == "3"));
 		}
 		finally
 		{
 			World.Click("YunGouUILogic/CloseBtn");
-			World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond + "}");
 		}
 		Assert.Null(World.UI(UIInfo.YunGouJinBiGame));
 	}

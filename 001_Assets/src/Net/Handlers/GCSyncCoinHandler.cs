@@ -16,7 +16,6 @@ public class GCSyncCoinHandler
 		pool.Money.SetMoney(MONEYTYPE.MONEY_COIN, (int)vMsg.m_Money);
 		pool.Money.SetMoney(1, vMsg.m_YuanBao);
 		pool.Money.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, vMsg.m_YuanBao);
-		pool.Money.SetMoney(MONEYTYPE.MONEY_YUANBAO, vMsg.m_YuanBao); // the one Money.GetMoney_YuanBao reads (云购's buy)
 		pool.Money.SetMoney(2, (int)vMsg.m_BindMoney);
 		pool.Money.SetMoney(8, vMsg.m_CardScore);
 		// the JiLing currencies: the QiLing coins of the weapon, armour and jewellery (money types 58-60, as JiLingData and the QiLing window read them)
