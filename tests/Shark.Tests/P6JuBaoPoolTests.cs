@@ -5,7 +5,7 @@ using Xunit;
 
 // 福袋的奖池选择 (DrawSelectItemUI 3038): the lucky bag page's 更换 opens it; its three columns (道具, 时装, 幻化 by
 // FB_SYHJuBaoFuDaiItem.Type) take two items each, a third in a column tips; with six chosen 确定 sends
-// CG_JuBaoFuDaiLottery_Ask 1 with them and the server's pool fills the bag page.
+// CG_JuBaoFuDaiLottery_Ask 1 with them, closes, and the bag page asks its pool anew.
 [Collection("network")]
 public class P6JuBaoPoolTests
 {
@@ -45,8 +45,9 @@ public class P6JuBaoPoolTests
 			string sent = World.Sent("CG_JuBaoFuDaiLottery_Ask");
 			while (!sent.Contains("\"Action\":1")) sent = World.Sent("CG_JuBaoFuDaiLottery_Ask");
 			Assert.Contains("105000002", sent);
-			Assert.True(World.RunUntil(() => World.UI(UIInfo.DrawSelectItemUI) == null
-				&& GameManager.gameManager.PlayerDataPool.JubaoData.FuDaiItemList().Contains(105000001)));
+			Assert.Null(World.UI(UIInfo.DrawSelectItemUI));
+			// the bag page, shown again, asks its pool anew (the stand-in, keeping no state, answers the first pool)
+			Assert.Contains(World.SentDuring(1), l => l.StartsWith("CG_JuBaoFuDaiLottery_Ask ") && l.Contains("\"Action\":0"));
 		}
 		finally
 		{
