@@ -72,4 +72,35 @@ public class P7ChickenTests
 		World.Click("ChickenLittleUI/CloseBtn");
 		Assert.True(World.RunUntil(() => World.UI(UIInfo.ChickenLittleUI) == null));
 	}
+	// At level 40 the match is sent; the server moves the role into scene 1350, where, the game not started, the main
+	// player's start opens the wait room (EUIID.UI_NpcTalk); the server's room sync shows the players in it.
+	[Fact]
+	public void TheMatchTakesTheRoleIntoTheWaitRoom()
+	{
+		World.Enter();
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		int level = pool.AttrData.Level;
+		try
+		{
+			pool.AttrData.Level = 40;
+			Open();
+			World.Click("ChickenLittleUI/PvpBtn");
+			World.Sent("CG_RequestKuaFuActivityMach");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1350 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			// the role as the server creates it there: the main player's start opens the wait room
+			World.Send("GC_CREATE_PLAYER {\"serverId\":1,\"guid\":100001,\"sceneInst\":6,\"sceneClass\":1350,\"dataId\":1,\"posX\":10.0,\"posZ\":20.0,\"name\":\"Lanxi\",\"nMenPai\":20,\"nLevel\":40}");
+			Assert.NotNull(World.WaitUI(EUIID.UI_NpcTalk));
+			World.Send("GC_ChickLittleSynchronization {\"PlayerNum\":6,\"MaxNum\":10,\"MatchTime\":0,\"IsOverTime\":false,\"IsMatchSuccess\":false}");
+			Assert.True(World.RunUntil(() => World.Label("UI_NpcTalk/RoomCount") == "房间人数：6/10"));
+		}
+		finally
+		{
+			pool.AttrData.Level = level;
+			UIManager.CloseUI(UIInfo.ChickenLittleUI);
+			UIManager.CloseUI(EUIID.UI_NpcTalk);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
 }
