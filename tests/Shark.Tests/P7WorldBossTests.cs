@@ -84,10 +84,8 @@ public class P7WorldBossTests
 		}
 	}
 
-	[Fact]
-	public void TheHallsWorldBossOpensTheBossListAndItsGoButtonGoesToThePickedBoss()
+	static void OpenWorldBoss()
 	{
-		World.Enter();
 		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
 		World.WaitUI(UIInfo.ActivityUI);
 		World.Find("ActivityUI/ActivityUILogic/TypeScrollView/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
@@ -101,10 +99,18 @@ public class P7WorldBossTests
 			}
 		}
 		World.WaitUI(UIInfo.WorldBoss);
-		const string Tab = "WorldBoss/MainPanel/WorldBossPanelUILogic/";
+		Assert.True(World.RunUntil(() => World.Find(Tab + "LeftRoot/LeftList/Scroll View/List/9102") != null));
+	}
+
+	const string Tab = "WorldBoss/MainPanel/WorldBossPanelUILogic/";
+
+	[Fact]
+	public void TheHallsWorldBossOpensTheBossListAndItsGoButtonGoesToThePickedBoss()
+	{
+		World.Enter();
+		OpenWorldBoss();
 		try
 		{
-			Assert.True(World.RunUntil(() => World.Find(Tab + "LeftRoot/LeftList/Scroll View/List/9102") != null));
 			Assert.NotNull(World.Find(Tab + "LeftRoot/LeftList/Scroll View/List/9101"));
 			Assert.Equal("赤炎魔君 等级30", World.Label(Tab + "Right/Info"));
 			World.Click(Tab + "LeftRoot/LeftList/Scroll View/List/9102");
@@ -121,6 +127,50 @@ public class P7WorldBossTests
 		{
 			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
+	// A boss whose go costs items (FB_WorldBoss 9103: one 强化石) opens the go tip (TipGotoWorldBossUI, 296) with the cost;
+	// its go sends CG_RequestGoToWorldBoss. For 9104 (99 of the bag's 20) the tip shows the yuanbao the lack costs, and
+	// its go, the yuanbao short, opens the recharge (281) and sends nothing.
+	[Fact]
+	public void ACostlyBossOpensTheGoTipWhoseGoIsSent()
+	{
+		World.Enter();
+		OpenWorldBoss();
+		try
+		{
+			World.Click(Tab + "LeftRoot/LeftList/Scroll View/List/9104");
+			World.Click(Tab + "Right/GotoBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.TipGotoWorldBossUI));
+			Assert.True(World.RunUntil(() => World.Label("TipGotoWorldBossUI/NeedMoney") == "道具不足，将花费79000000元宝"));
+			World.Drain();
+			World.Click("TipGotoWorldBossUI/EnterBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.TipRecharge));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToWorldBoss"));
+			UIManager.CloseUI(UIInfo.TipRecharge);
+
+			World.Click(Tab + "LeftRoot/LeftList/Scroll View/List/9103");
+			World.Click(Tab + "Right/GotoBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.TipGotoWorldBossUI));
+			Assert.True(World.RunUntil(() => World.Label("TipGotoWorldBossUI/NeedItem") == "消耗强化石：[FBFFFF]1"));
+			World.Drain();
+			World.Click("TipGotoWorldBossUI/EnterBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":9103}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			Assert.Null(World.UI(UIInfo.TipGotoWorldBossUI));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TipRecharge);
+			UIManager.CloseUI(UIInfo.TipGotoWorldBossUI);
+			UIManager.CloseUI(UIInfo.WorldBoss);
+			if (GameManager.gameManager.RunningScene != 10)
+			{
+				World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+				Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			}
 			World.Enter();
 		}
 	}

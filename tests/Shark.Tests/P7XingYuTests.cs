@@ -53,6 +53,27 @@ public class P7XingYuTests
 		}
 	}
 
+	// The star's fight: CombatBtn sends CG_XingYuEnterCopy_Ask and the server moves the role into the star's copy scene.
+	[Fact]
+	public void AStarsFightGoesIntoItsCopyScene()
+	{
+		World.Enter();
+		try
+		{
+			OpenStar(1003);
+			World.Click("XingYuTuStarInfoPanel/CombatBtn");
+			Assert.Contains("\"StarID\":1003", World.Sent("CG_XingYuEnterCopy_Ask"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1901 && World.UI(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			Close();
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
 	[Fact]
 	public void ATakenStarsMassShowsItsTip()
 	{
