@@ -29,4 +29,55 @@ public class P7QuizTests
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.PuzzlePanel) == null));
 		}
 	}
+	// 智力比拼 (the wit contest, 490): the activity hall's time-limited 智力比拼 (FB_ActivityBase 2005, UIID 490) opens it;
+	// it asks CG_WitCompete type 1 and the server's questions (FB_WitCompete; the first answered) show the second; the
+	// right answer's click sends CG_WitCompete type 0 and marks it right, the server's answer adds the silver. Leaving
+	// before the end asks first (91006).
+	[Fact]
+	public void TheHallsWitContestShowsItsQuestionAndSendsTheAnswer()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
+		World.WaitUI(UIInfo.ActivityUI);
+		World.Find("ActivityUI/ActivityUILogic/TypeScrollView/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+		World.RunFrames(2);
+		UnityEngine.Transform items = World.Find("ActivityUI/ActivityUILogic/ItemScrollView/Grid").transform;
+		for (int i = 0; i < items.childCount; i++)
+		{
+			if (items.GetChild(i).gameObject.activeSelf && World.Label(items.GetChild(i).gameObject, "Name") == "智力比拼")
+			{
+				World.Click(items.GetChild(i).gameObject, "CanJoinBtn");
+			}
+		}
+		Assert.NotNull(World.WaitUI(UIInfo.ZhiLiBiPinUILogic));
+		try
+		{
+			Assert.Contains("\"type\":1", World.Sent("CG_WitCompete"));
+			Assert.True(World.RunUntil(() => World.Find("ZhiLiBiPinUILogic/AnswerPanel/Num") != null));
+			Assert.Equal("第2/10题", World.Label("ZhiLiBiPinUILogic/AnswerPanel/Num"));
+			Assert.Equal("强化装备要用哪种材料？", World.Label("ZhiLiBiPinUILogic/AnswerPanel/Title"));
+			Assert.Equal("1000", World.Label("ZhiLiBiPinUILogic/QuestionPanel/Money"));
+			string right = "1";
+			for (int n = 1; n <= 4; n++)
+			{
+				if (World.Label("ZhiLiBiPinUILogic/AnswerPanel/" + n + "/Normal/Answer") == "强化石")
+				{
+					right = n.ToString();
+				}
+			}
+			World.Click("ZhiLiBiPinUILogic/AnswerPanel/" + right);
+			Assert.Contains("\"sel\":91123", World.Sent("CG_WitCompete"));
+			Assert.NotNull(World.Find("ZhiLiBiPinUILogic/AnswerPanel/" + right + "/Right"));
+			Assert.True(World.RunUntil(() => World.Label("ZhiLiBiPinUILogic/QuestionPanel/Money") == "2000"));
+
+			World.Click("ZhiLiBiPinUILogic/CloseBtn");
+			Assert.True(World.TextShown(StrDictionary.GetClientDictionaryString(91006)));
+		}
+		finally
+		{
+			MessageBoxLogic.CloseBox();
+			UIManager.CloseUI(UIInfo.ZhiLiBiPinUILogic);
+			UIManager.CloseUI(UIInfo.ActivityUI);
+		}
+	}
 }

@@ -197,6 +197,8 @@ public class UIPathData
 		{ "ShouHuangXiSkillTip", new KeyValuePair<string, UIType>("UI/ShenShou/ShouHuangXiSkillTip", UIType.TYPE_TIP) },
 		// 答题（服务器的 GC_ShowPuzzleNext 打开）
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
+		// 智力比拼（490，活动大厅限时活动“智力比拼”的 UIID）
+		{ "ZhiLiBiPinUILogic", new KeyValuePair<string, UIType>("UI/Quiz/ZhiLiBiPinUILogic", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
 		// 求婚确认（GC_RequestMarry_Ask -> MarryManager.RequestMarryConfirm，276；逻辑 WoMenJieHunBa）
