@@ -97,4 +97,32 @@ public class P7ZhanJiaTests
 			GameManager.gameManager.PlayerDataPool.AutoEquip.EndAutoZhanJia();
 		}
 	}
+	// The window's decompose (588) lists the armour bag; a piece picked shows the points it returns, the decompose sends
+	// CG_DecomposeShenWangEquip and the server's answer takes it out of the bag. Nothing picked, the button stays off.
+	[Fact]
+	public void TheDecomposeSendsThePickedPiece()
+	{
+		const string Dec = "ZhanJiaDecomposeUI/";
+		World.Enter();
+		try
+		{
+			Look();
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			World.Click(Win + "MainPanel/DecomposeBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ZhanJiaDecomposeUI));
+			Assert.False(World.Find(Dec + "DecomposeBtn").GetComponent<UIButton>().isEnabled);
+			Assert.Equal("破军战铠", World.Label(Dec + "Bag/Grid/0/Name"));
+			World.Click(Dec + "Bag/Grid/0");
+			Assert.Equal("[FBFFFF]0[5FFFB9]+50[-][-]", World.Label(Dec + "Money"));
+			World.Click(Dec + "DecomposeBtn");
+			Assert.Contains("5103", World.Sent("CG_DecomposeShenWangEquip"));
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ZhanJiaDecomposeUI) == null));
+			Assert.Null(GameManager.gameManager.PlayerDataPool.ZhanJiaData.GetSMDShenWangEquip(1, 1).Find(e => e.Guid == 5103));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ZhanJiaDecomposeUI);
+			Reset();
+		}
+	}
 }
