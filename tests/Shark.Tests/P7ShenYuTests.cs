@@ -76,4 +76,32 @@ public class P7ShenYuTests
 			World.Enter();
 		}
 	}
+	// The page's rank (629): the camps on the left; 苍澜营's personal merit tab sends CG_RequestShenYuRankData (camp 2,
+	// class 1) and the server's list shows on the right.
+	[Fact]
+	public void TheRankListsAnotherCampsMerit()
+	{
+		const string Rank = "ShenYuRank/";
+		World.Enter();
+		Open();
+		try
+		{
+			World.Click(Page + "RankBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ShenYuRank));
+			Assert.Equal("苍澜营", World.Label(Rank + "Left/Scroll/Grid/Main/1/Name"));
+			World.Click(Rank + "Left/Scroll/Grid/Main/1");
+			Assert.Equal("个人战功", World.Label(Rank + "Left/Scroll/Grid/Sub/0/UnSelect/Name"));
+			World.Click(Rank + "Left/Scroll/Grid/Sub/0");
+			Assert.Contains("\"Camp\":2", World.Sent("CG_RequestShenYuRankData"));
+			Assert.True(World.RunUntil(() => World.Find(Rank + "Right/Scroll/Grid/0/Name") != null && World.Label(Rank + "Right/Scroll/Grid/0/Name") == "Mobai"));
+			Assert.Equal("Qingfeng", World.Label(Rank + "Right/Scroll/Grid/1/Name"));
+			Assert.Equal("苍澜营", World.Label(Rank + "Right/Scroll/Grid/0/Camp"));
+			Assert.Equal("战功", World.Label(Rank + "Header/Power"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ShenYuRank);
+			UIManager.CloseUI(UIInfo.ShenYuUILogic);
+		}
+	}
 }

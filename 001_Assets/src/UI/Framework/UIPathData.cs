@@ -148,6 +148,8 @@ public class UIPathData
 		{ "WorldServerUI", new KeyValuePair<string, UIType>("UI/WorldServer/WorldServerUI", UIType.TYPE_POP) },
 		// 神域（右上角菜单"神域"，628）
 		{ "ShenYuUILogic", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuUILogic", UIType.TYPE_POP) },
+		// 神域排行（629，神域页的“排行”）
+		{ "ShenYuRank", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuRank", UIType.TYPE_POP) },
 		// 境界（主界面菜单"境界"，46）
 		{ "RealmRootUI", new KeyValuePair<string, UIType>("UI/Realm/RealmRootUI", UIType.TYPE_POP) },
 		// 小鸡快跑（右上角活动菜单，3029）与其每日任务（530）
