@@ -122,4 +122,32 @@ public class P7LadderTests
 			World.Enter();
 		}
 	}
+	// The honour tab (6202): FB_LadderHonor's rewards, the reachable first (300 honour against 100); its GetBtn sends
+	// CG_LadderData {3, HonirIndex 1} and the server's data marks it claimed; the one asking 500 stays unreached.
+	[Fact]
+	public void TheHonourTabClaimsAReachedReward()
+	{
+		const string Honor = "LadderUIControl/MainPanel/HonorGiftUILogic/";
+		World.Enter();
+		try
+		{
+			OpenLadder();
+			World.Find("LadderUIControl/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Honor + "Honor") != null));
+			Assert.Equal("300", World.Label(Honor + "Honor"));
+			Transform grid = World.Find(Honor + "Scroll/Grid").transform;
+			Assert.Equal("荣誉达到100可领取", World.Label(grid.GetChild(0).gameObject, "Need"));
+			Assert.True(grid.GetChild(1).Find("NoOpenBtn").gameObject.activeSelf);
+			World.Click(grid.GetChild(0).gameObject, "GetBtn");
+			Assert.Equal("CG_LadderData {\"LadderType\":3,\"HonirIndex\":1}", World.Sent("CG_LadderData"));
+			// redrawn: the unreached first, then the claimed
+			Assert.True(World.RunUntil(() => grid.GetChild(1).Find("DoneBtn").gameObject.activeSelf));
+			Assert.Equal("荣誉达到100可领取", World.Label(grid.GetChild(1).gameObject, "Need"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.LadderUIControl);
+			UIManager.CloseUI(UIInfo.ActivityUI);
+		}
+	}
 }
