@@ -150,4 +150,26 @@ public class P7LadderTests
 			UIManager.CloseUI(UIInfo.ActivityUI);
 		}
 	}
+	// The world rank tab (6204) asks CG_LadderData {0}; the server's rank lists the players and the role's own place.
+	[Fact]
+	public void TheWorldRankTabListsTheServersRank()
+	{
+		const string Rank = "LadderUIControl/MainPanel/WorldRankUILogic/";
+		World.Enter();
+		try
+		{
+			OpenLadder();
+			World.Find("LadderUIControl/Tabs/Grid").transform.GetChild(3).gameObject.SendMessage("OnClick");
+			Assert.Contains("\"LadderType\":0", World.Sent("CG_LadderData"));
+			Assert.True(World.RunUntil(() => World.Find(Rank + "My/Rank") != null && World.Label(Rank + "My/Rank") == "2"));
+			Assert.Equal("Mobai", World.Label(Rank + "Scroll/Grid/0/Name"));
+			Assert.Equal("Qingfeng", World.Label(Rank + "Scroll/Grid/2/Name"));
+			Assert.Equal("1200", World.Label(Rank + "My/Score"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.LadderUIControl);
+			UIManager.CloseUI(UIInfo.ActivityUI);
+		}
+	}
 }
