@@ -152,11 +152,17 @@ public class UIPathData
 		{ "WorldServerUI", new KeyValuePair<string, UIType>("UI/WorldServer/WorldServerUI", UIType.TYPE_POP) },
 		// 神域（右上角菜单"神域"，628）
 		{ "ShenYuUILogic", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuUILogic", UIType.TYPE_POP) },
+		// 神域排行（629，神域页的“排行”）
+		{ "ShenYuRank", new KeyValuePair<string, UIType>("UI/ShenYu/ShenYuRank", UIType.TYPE_POP) },
 		// 境界（主界面菜单"境界"，46）
 		{ "RealmRootUI", new KeyValuePair<string, UIType>("UI/Realm/RealmRootUI", UIType.TYPE_POP) },
 		// 小鸡快跑（右上角活动菜单，3029）与其每日任务（530）
 		{ "ChickenLittleUI", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleUI", UIType.TYPE_POP) },
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
+		// 小鸡快跑的等待房间：场景 1350 未开局时 Obj_MainPlayer.OnShowMainUI 打开的 EUIID.UI_NpcTalk，开局时关掉
+		{ "UI_NpcTalk", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleWaitRoom", UIType.TYPE_POP) },
+		// 主角每次进场景都打开的空面板（EUIID.UI_ShootManager）在主界面层：不把场景里刚打开的弹出界面（如等待房间）压进缓存
+		{ "UI_ShootManager", new KeyValuePair<string, UIType>("UI/UI_ShootManager", UIType.TYPE_BASE) },
 		{ "StarSoulMainUI", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulMainUI", UIType.TYPE_POP) },
 		// 特质分解（星魂界面特质页的“分解”，431：TeZhiFenJieUILogic）
 		{ "FenJieCompare", new KeyValuePair<string, UIType>("UI/StarSoul/TeZhiFenJieUILogic", UIType.TYPE_POP) },
@@ -197,6 +203,8 @@ public class UIPathData
 		{ "ShouHuangXiSkillTip", new KeyValuePair<string, UIType>("UI/ShenShou/ShouHuangXiSkillTip", UIType.TYPE_TIP) },
 		// 答题（服务器的 GC_ShowPuzzleNext 打开）
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
+		// 智力比拼（490，活动大厅限时活动“智力比拼”的 UIID）
+		{ "ZhiLiBiPinUILogic", new KeyValuePair<string, UIType>("UI/Quiz/ZhiLiBiPinUILogic", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
 		// 求婚确认（GC_RequestMarry_Ask -> MarryManager.RequestMarryConfirm，276；逻辑 WoMenJieHunBa）
@@ -324,6 +332,10 @@ public class UIPathData
 		// 世界首领（231）的页签 800 + n：1 世界首领
 		{ 801, new KeyValuePair<string, string>("WorldBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
+		// 天梯的 1 荣誉
+		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
+		// 天梯的 3 世界排行（2 赛季目标无视图）
+		{ 6204, new KeyValuePair<string, string>("WorldRankUILogic", "UI/Ladder/WorldRankUILogic") },
 		// 跨服窗口（385）的页签 5000 + 页签号 + 1：1 仙域（各服排行）
 		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/WorldServer/WorldServerUILogic") },
 		// 跨服窗口的青玄页（页签 3：5000 + 3 + 1）
