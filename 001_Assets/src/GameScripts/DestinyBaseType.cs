@@ -1,10 +1,10 @@
 // DestinyBaseType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The natal chart is FB_DestinyBase Class 1 (DestinyUI_NatalChartItem, DestinyManager.GetDestinyBaseList(1)).
 
 namespace Shark
 {
 	public enum DestinyBaseType
 	{
-		DBT_NatalChat = 0,
+		DBT_NatalChat = 1,
 	}
 }

@@ -257,6 +257,8 @@ public class UIPathData
 		{ 479, new KeyValuePair<string, string>("SquareItemSmall", "SquareItemSmall") },
 		// 神王殿总览与详情的战力数字（对象池里没有 Combat 时加载子面板 614；界面 614 是纪灵的器灵窗口）
 		{ 614, new KeyValuePair<string, string>("Combat", "UI/Role/Combat") },
+		// 天命界面的命盘页签（1000 + 1）
+		{ 1001, new KeyValuePair<string, string>("DestinyUI_NatalChart", "UI/Destiny/DestinyUI_NatalChart") },
 		// 天命界面的血脉页签（1000 + 2）
 		{ 1002, new KeyValuePair<string, string>("DestinyUI_Blood", "UI/Destiny/DestinyUI_Blood") },
 		// 技能界面的神通页签（300 + 2）
