@@ -160,6 +160,11 @@ namespace Shark
 				pool.ActiveChangeShenTongId = data.ActiveChangeShenTongId;
 				pool.InitChangeShenTongInfo(data.ChangeShenTongInfo);
 			}
+			// the ShenZhiJing units and their levels (the YuanShen window's ShenZhiJing page reads them)
+			if (data.ShenZhiJingDataSpecified)
+			{
+				pool.YuanShenData.InitShenZhiJingData(data.ShenZhiJingData);
+			}
 			// the destiny data: its bloods, natal chart levels and the intro films seen (DestinyManager and its window read them)
 			if (data.DestinyDataSpecified)
 			{
