@@ -1,21 +1,22 @@
 // ShenShiType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// ShenShiPanel fixes the values: the four kinds are the left buttons' names and index their panels as kind - 1
+// (1 attack, 2 defence, 3 universal, 4 standby); the systems index the eight system names as system - 1 (1..8).
 
 namespace Shark
 {
 	public enum ShenShiType
 	{
-		shenshi_Attack = 0,
+		shenshi_Attack = 1,
 		shenshi_AttackPhysics = 1,
 		shenshi_AttackSpell = 2,
-		shenshi_Defence = 3,
-		shenshi_DefensePhysics = 4,
-		shenshi_DefenseSpell = 5,
-		shenshi_InstantSkill = 6,
-		shenshi_Other = 7,
-		shenshi_stand = 8,
-		shenshi_standby1 = 9,
-		shenshi_standby2 = 10,
-		shenshi_universal = 11,
+		shenshi_Defence = 2,
+		shenshi_DefensePhysics = 3,
+		shenshi_DefenseSpell = 4,
+		shenshi_InstantSkill = 5,
+		shenshi_Other = 6,
+		shenshi_stand = 4,
+		shenshi_standby1 = 7,
+		shenshi_standby2 = 8,
+		shenshi_universal = 3,
 	}
 }
