@@ -1,0 +1,46 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The fifth job change: a role of level 480 past four changes, with its nine MingGe lit (mission data 326 from the
+// server), opens the job-change window on its fifth change from the fifth-change token's tip; its button sends CG_OpenMingGe_Ask and
+// the answer shows tip 98209.
+[Collection("network")]
+public class P2JobChangeFiveTests
+{
+	const string Five = "ChangeJobUI/AllPanel/ChangeJob_5/Normal/LeftInfo/";
+
+	[Fact]
+	public void TheTokenOpensTheFifthChange()
+	{
+		World.Enter();
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		int level = pool.AttrData.Level, job = pool.ChangeJobId, step = pool.ProcessingChangeJobLevel;
+		try
+		{
+			pool.AttrData.Level = 480;
+			pool.ChangeJobId = pool.AttrData.MenPai + 4;
+			pool.ProcessingChangeJobLevel = 5;
+			World.Send("GC_Sync_MD {\"m_nIdx\":326,\"m_nData\":511}");
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
+			World.WaitUI(UIInfo.BAG);
+			World.Find("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table").GetComponentsInChildren<UIItemCtrl>()
+				.First(c => c.Item != null && c.Item.ItemId == 101000014).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			World.Click(World.WaitUI(UIInfo.CommonItemTipsUI), "Panel/BtnList/BtnList/Grid/TipsBtnItem");
+			World.WaitUI(UIInfo.ChangeJobUI);
+			Assert.Equal("逍遥·四转", World.Label(Five + "JobTip/OldJob"));
+			Assert.Equal("逍遥·五转", World.Label(Five + "JobTip/NowJob"));
+			World.Click(Five + "ChangeJobInfo/Btn");
+			Assert.Contains("\"Type\":2", World.Sent("CG_OpenMingGe_Ask"));
+			Assert.True(World.TipShown(98209));
+		}
+		finally
+		{
+			pool.AttrData.Level = level;
+			pool.ChangeJobId = job;
+			pool.ProcessingChangeJobLevel = step;
+			UIManager.CloseUI(UIInfo.ChangeJobUI);
+			UIManager.Instance().CloseAllPopUI();
+		}
+	}
+}
