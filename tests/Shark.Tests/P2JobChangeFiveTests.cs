@@ -2,9 +2,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The fifth job change: a role of level 480 past four changes, with its nine MingGe lit (mission data 326 from the
-// server), opens the job-change window on its fifth change from the fifth-change token's tip; its button sends CG_OpenMingGe_Ask and
-// the answer shows tip 98209.
+// The fifth job change: a role of level 480 past four changes, its nine MingGe lit (mission data 326) and the
+// fifth-change token given (GC_Add_ITEM) by the server, opens the job-change window on its fifth page from the token's
+// tip; its button sends CG_OpenMingGe_Ask and the answer shows tip 98209.
 [Collection("network")]
 public class P2JobChangeFiveTests
 {
@@ -22,8 +22,13 @@ public class P2JobChangeFiveTests
 			pool.ChangeJobId = pool.AttrData.MenPai + 4;
 			pool.ProcessingChangeJobLevel = 5;
 			World.Send("GC_Sync_MD {\"m_nIdx\":326,\"m_nData\":511}");
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":3000019,\"ItemId\":101000014,\"ItemCount\":1,\"DeletTime\":-1}],\"IsNoTip\":true}");
+			Assert.True(World.RunUntil(() => pool.BackPack.GetItemCountByDataId(101000014) == 1));
 			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
 			World.WaitUI(UIInfo.BAG);
+			// the consumables page: the bag page's first 35 cells may not reach the token
+			World.Click("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/ConsumTab/InactiveBtn");
+			World.RunFrames(2);
 			World.Find("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table").GetComponentsInChildren<UIItemCtrl>()
 				.First(c => c.Item != null && c.Item.ItemId == 101000014).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			World.Click(World.WaitUI(UIInfo.CommonItemTipsUI), "Panel/BtnList/BtnList/Grid/TipsBtnItem");
@@ -39,6 +44,7 @@ public class P2JobChangeFiveTests
 			pool.AttrData.Level = level;
 			pool.ChangeJobId = job;
 			pool.ProcessingChangeJobLevel = step;
+			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":3000019,\"m_nItemCount\":1}");
 			UIManager.CloseUI(UIInfo.ChangeJobUI);
 			UIManager.Instance().CloseAllPopUI();
 		}
