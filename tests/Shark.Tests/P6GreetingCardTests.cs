@@ -1,7 +1,7 @@
 using Shark;
 using Xunit;
 
-// 贺卡传情 (GreetingCardUIRoot 582): while the server's greeting card times run the activity menu's 10 opens it on its
+// 贺卡传情 (GreetingCardUIRoot 582): while the server's greeting card times run the activity menu's 3104 opens it on its
 // writing page: the cards left (mission data 369) and a greeting; sending without a receiver tips; a friend chosen from
 // the list, the send goes as CG_SendGreetingCard and the server's answer leaves one card less and one more sent.
 [Collection("network")]

@@ -20,7 +20,7 @@ namespace Shark
 		ActivityChickenLittle = (int)ActivityBaseID.ChickenLittle,
 		ActivityDorveraKunDuoBao = 8,
 		ActivityFaGuoGongDian = 9,
-		ActivityGreetingCart = 10,
+		ActivityGreetingCart = 3104, // not 10: RosefinchUILogic reads row 10 as the ZhuQue race
 		ActivityIapGift = 11,
 		ActivityJuBaoPen = 2400,
 		// the lucky bag's menu entry (JuBaoMainUILogic): the id its menu item reads (ActivityBaseID.JuBaoFreeLottery, timed by
