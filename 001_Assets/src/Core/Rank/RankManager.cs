@@ -42,6 +42,12 @@ public class RankManager
 	// GC_RankListRet
 	public void OnGetRankList(int nRankId, int nGroup, List<SMDRankUnit> rankList)
 	{
+		// 朱雀榜（FB_ClientConfig 0 的榜）交给朱雀界面
+		if (nRankId == FB_ClientConfigProvider.Instance.GetDataById(0).Param)
+		{
+			CEventManager.Instance.FireEvent<List<SMDRankUnit>>(EEventType.Event_UpdateZhuQueRankList, rankList);
+			return;
+		}
 		CEventManager.Instance.FireEvent<int, List<SMDRankUnit>>(EEventType.Event_UpdateRankList, nRankId, rankList);
 	}
 
