@@ -2,7 +2,7 @@ using Xunit;
 
 // Traits: the star-soul window's trait tab (429, tab 3) shows the server's traits (GC_SyncXingHunData on entering): the
 // trait worn in place 1 with its attribute (its own and its place's strengthening) and the trait points; its bag lists the
-// traits, and one whose place is taken opens the compare tip.
+// traits, and one whose place is taken opens the compare tip: both traits, and 装备 swaps them.
 [Collection("network")]
 public class P4TeZhiTests
 {
@@ -28,13 +28,27 @@ public class P4TeZhiTests
 			World.WaitUI(Shark.EUIID.UI_XingHunTeZhi);
 			World.Click("UI_XingHunTeZhi/ScrollView/Grid/Row0/Item1");
 			World.WaitUI(UIInfo.TipTeZhiEquipCompare);
+			Assert.Equal("破军", World.Label("TipTeZhiEquipCompare/Anchor/Left/Name"));
+			Assert.Equal("七杀", World.Label("TipTeZhiEquipCompare/Anchor/Right/Name"));
+			Assert.Equal("生命上限:500", World.Label("TipTeZhiEquipCompare/Anchor/Right/Attr"));
+			// Its 装备 swaps them: the reply puts 七杀 in place 1 and 破军 in the bag, which compares the other way now.
+			World.Click("TipTeZhiEquipCompare/Anchor/Right/Button/Right");
+			Assert.Equal("CG_TeZhiOpt_Ask {\"Type\":0,\"ItemGuid\":6000003}", World.Sent("CG_TeZhiOpt_Ask"));
+			Assert.True(World.RunUntil(() => World.Find("UI_XingHunTeZhi/ScrollView/Grid/Row0/Item1/Better") != null));
+			World.Click("UI_XingHunTeZhi/ScrollView/Grid/Row0/Item1");
+			World.WaitUI(UIInfo.TipTeZhiEquipCompare);
+			Assert.Equal("七杀", World.Label("TipTeZhiEquipCompare/Anchor/Left/Name"));
+			Assert.Equal("破军", World.Label("TipTeZhiEquipCompare/Anchor/Right/Name"));
 			World.Click("TipTeZhiEquipCompare/CloseBtn");
 			World.Click("UI_XingHunTeZhi/CloseBtn");
 			Assert.Null(World.UI(Shark.EUIID.UI_XingHunTeZhi));
 		}
 		finally
 		{
+			if (World.Find("UI_XingHunTeZhi/CloseBtn") != null) World.Click("UI_XingHunTeZhi/CloseBtn");
 			World.Click("StarSoulMainUI/CloseBtn");
+			World.Send("GC_TeZhiOpt_Ret {\"Type\":0,\"TeZhiItem\":{\"Id\":3001,\"Guid\":6000001},\"RemoveTeZhiItem\":{\"Id\":3003,\"Guid\":6000003}}");
+			World.Drain();
 		}
 		Assert.Null(World.UI(UIInfo.StarSoulMainUI));
 	}

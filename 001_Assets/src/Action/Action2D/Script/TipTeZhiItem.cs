@@ -87,8 +87,7 @@ public class TipTeZhiItem : ComponentBase
         InitBaseInfo();
         InitFenJie();
         InitGetPath();
-        if (m_ButtonControl != null && m_EquipItem != null)
-            m_ButtonControl.InitTeZhiBtn(m_EquipItem, GameManager.gameManager.PlayerDataPool.XingHunData.IsEquiped(m_EquipItem.Guid));
+        m_ButtonControl.InitTeZhiBtn(m_EquipItem, GameManager.gameManager.PlayerDataPool.XingHunData.IsEquiped(m_EquipItem.Guid));
 
         UpdateSize(pos, bIsRight);
         
@@ -236,8 +235,7 @@ public class TipTeZhiItem : ComponentBase
         UIManager.ShowUI(UIInfo.TipTeZhiItem, (bSync, vParam) =>
         {
             GameObject vTip = UIManager.GetUIByUIInfo(UIInfo.TipTeZhiItem);
-            if (vTip != null)
-                vTip.GetComponent<TipTeZhiItem>().Init(nItemId, vPos, vPos.x <= 0);
+            vTip.GetComponent<TipTeZhiItem>().Init(nItemId, vPos, vPos.x <= 0);
         });
     }
 

@@ -51,6 +51,8 @@ public class TipTeZhiEquipCompare : ComponentBase
     public void InitCompare(SMDTeZhiItem vLeft, SMDTeZhiItem vRight,bool bIsShowBtn = true)
     {
         ScaleEffect();
+        m_MyEquip_Left.Init_Compare(vLeft, false);
+        m_MyEquip_Right.Init_Compare(vRight, bIsShowBtn, true);
     }
 
     
