@@ -10,7 +10,8 @@ public static class UIType
 	public const int eUIType_Attend = UIInfo.CopySceneEnterControlLogic;
 	public const int eUIType_AutoCombatSettingUI = 1005;
 	public const int eUIType_BuyCopySceneCount = 1006;
-	public const int eUIType_CombatPet_CopyScene = 1007;
+	// the war-pet copy scene (CombatPetCopySceneEnter, which titles and closes itself as 587)
+	public const int eUIType_CombatPet_CopyScene = UIInfo.CombatPetCopySceneEnter;
 	public const int eUIType_Diamond = 1008;
 	public const int eUIType_ExpCopyScene = 1009;
 	public const int eUIType_GodeGate = 1010;
