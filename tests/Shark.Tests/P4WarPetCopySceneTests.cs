@@ -31,6 +31,7 @@ public class P4WarPetCopySceneTests
 		{
 			Assert.Equal("战宠副本", World.Label(W + "UICommonTitle/Title"));
 			Assert.Equal("第一章 火灵", World.Label(W + "Stage/Name"));
+			Assert.Equal("[5FFFB9]0/5[-]", World.Label(W + "JoinCount"));
 			Transform grid = World.Find(W + "ScrollView/Grid").transform;
 			Assert.Equal("火灵洞", World.Label(grid.GetChild(0).gameObject, "Name"));
 			Assert.Equal("玄冰窟", World.Label(grid.GetChild(1).gameObject, "Name"));

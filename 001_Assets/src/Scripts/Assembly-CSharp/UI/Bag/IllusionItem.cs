@@ -28,6 +28,7 @@ public class IllusionItem : ComponentBase
         m_Battle = transform.Find("Mount").gameObject;
         m_Red = transform.Find("RedPoint").gameObject;
         m_Q = transform.GetComponent<UISprite>();
+        m_Icon = transform.Find("Icon").GetComponent<UISprite>();
         transform.GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickItem));
     }
 
