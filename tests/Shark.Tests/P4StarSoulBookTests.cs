@@ -17,6 +17,7 @@ public class P4StarSoulBookTests
 		World.WaitUI(UIInfo.CardTreasureHuntPanel);
 		try
 		{
+			Assert.NotNull(World.Find("CardTreasureHuntPanel/StarSoulAttrUILogic"));
 			World.Find("CardTreasureHuntPanel/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
 			World.RunFrames(2);
 			Assert.Equal("已激活星将：2/2", World.Label(Tab + "Left/HaveCount"));

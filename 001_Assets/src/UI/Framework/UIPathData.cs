@@ -335,6 +335,7 @@ public class UIPathData
 		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
 		{ 2702, new KeyValuePair<string, string>("BloodMixPanel", "UI/Blood/BloodMixPanel") },
 		// 灵谱（86）的页签 2200 + 页签号 + 1：2 升级
+		{ 2201, new KeyValuePair<string, string>("StarSoulAttrUILogic", "UI/StarSoul/StarSoulAttrUILogic") },
 		{ 2202, new KeyValuePair<string, string>("StarSoulLevelUpLogic", "UI/StarSoul/StarSoulLevelUpLogic") },
 		// 卡牌收集（45）的页签 2001 + 页签号：0 星绘卷
 		{ 2001, new KeyValuePair<string, string>("ChapterPanel", "UI/Card/ChapterPanel") },
