@@ -180,6 +180,7 @@ public class UIPathData
 		{ "CardGamePanel", new KeyValuePair<string, UIType>("UI/Card/CardGamePanel", UIType.TYPE_POP) },
 		{ "CardTrainPanel", new KeyValuePair<string, UIType>("UI/Card/CardTrainPanel", UIType.TYPE_POP) },
 		{ "CombatPetUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetUI", UIType.TYPE_POP) },
+		{ "CombatPetCopySceneEnter", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetCopySceneEnter", UIType.TYPE_POP) },
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },
 		{ "GuiZeLingYuUI", new KeyValuePair<string, UIType>("UI/MaiDian/GuiZeLingYuUI", UIType.TYPE_POP) },
@@ -360,6 +361,7 @@ public class UIPathData
 		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
 		{ 2702, new KeyValuePair<string, string>("BloodMixPanel", "UI/Blood/BloodMixPanel") },
 		// 灵谱（86）的页签 2200 + 页签号 + 1：2 升级
+		{ 2201, new KeyValuePair<string, string>("StarSoulAttrUILogic", "UI/StarSoul/StarSoulAttrUILogic") },
 		{ 2202, new KeyValuePair<string, string>("StarSoulLevelUpLogic", "UI/StarSoul/StarSoulLevelUpLogic") },
 		// 卡牌收集（45）的页签 2001 + 页签号：0 星绘卷
 		{ 2001, new KeyValuePair<string, string>("ChapterPanel", "UI/Card/ChapterPanel") },
