@@ -201,6 +201,10 @@ public class UIPathData
 		{ "WuNvUI", new KeyValuePair<string, UIType>("UI/Marry/WuNvUI", UIType.TYPE_POP) },
 		// 邀请宾客（GC_OpenYaoQingBinKePanel_Ret 打开，394；逻辑 MarryYaoQingPanel）
 		{ "MarryYaoQingPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryYaoQingPanel", UIType.TYPE_POP) },
+		// 红娘（397，服务器的 GC_ShowQuestionUI 打开）、其"配对好友"的结婚流程（388）与流程的"提亲"（389）
+		{ "HongNiangPanel", new KeyValuePair<string, UIType>("UI/Marry/HongNiangPanel", UIType.TYPE_POP) },
+		{ "MarryMainUI", new KeyValuePair<string, UIType>("UI/Marry/MarryMainUI", UIType.TYPE_POP) },
+		{ "AskMarryPanel", new KeyValuePair<string, UIType>("UI/Marry/AskMarryPanel", UIType.TYPE_POP) },
 		// 赠花（背包里鲜花的物品提示"赠送"、GC_SendFlower_Ret / GC_GetFlower_Ret，399；逻辑 FlowerMainUI）
 		{ "FlowerMainUI", new KeyValuePair<string, UIType>("UI/Friend/FlowerMainUI", UIType.TYPE_POP) },
 		// 加／删好友的确认（FriendManager.PreAddOrDelFriend，125 级起，96；逻辑 AddOrDelPanelLogic）
