@@ -28,4 +28,33 @@ public class P5EmotionTests
 			World.Click(Room + "/CloseBtn");
 		}
 	}
+
+	// a big-emotion page not unlocked (FB_EmotionClass 20) shows its lock; the lock's unlock button opens the emotion
+	// pack's tip (TipEmotion 451): the pack's text and price (FB_ShopItem)
+	[Fact]
+	public void ALockedBigEmotionPageShowsItsPacksTip()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/BottomLeft/ChatUI/InputBtn");
+		try
+		{
+			World.Click(Room + "/Bottom/InputContainer/EmotionBtn");
+			Assert.True(World.RunUntil(() => World.Find(Room + "/EmotionPanel/EmotionList/Grid/20") != null, 5));
+			World.Click(Room + "/EmotionPanel/EmotionList/Grid/20/InActive");
+			Assert.NotNull(World.Find(Room + "/EmotionPanel/ScrollView/BigEmotionGrid/2002"));
+			World.Click(Room + "/EmotionPanel/Lock/UnlockBtn");
+			World.WaitUI(UIInfo.TipEmotion);
+			Assert.Equal("购买表情包后可解锁这组动态表情", World.Label("TipEmotion/Desc"));
+			Assert.Equal("200", World.Label("TipEmotion/BuyPanel/Price"));
+			World.Click("TipEmotion/CloseBtn");
+			Assert.True(World.RunUntil(() => World.Find("TipEmotion") == null, 5));
+		}
+		finally
+		{
+			if (World.Find("TipEmotion") != null) World.Click("TipEmotion/CloseBtn");
+			World.Click(Room + "/EmotionPanel/EmotionList/Grid/10/InActive");
+			World.Click(Room + "/EmotionPanel/CloseBtn");
+			World.Click(Room + "/CloseBtn");
+		}
+	}
 }
