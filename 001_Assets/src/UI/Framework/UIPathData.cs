@@ -362,6 +362,8 @@ public class UIPathData
 		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息、2 信物
 		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
+		// 4 礼盒
+		{ 4, new KeyValuePair<string, string>("MarryGiftBoxPanel", "UI/Marry/MarryGiftBoxPanel") },
 		// 寻宝（TreasureUI）的道具寻宝页（1901 + TreasureUIEnum.ItemTreasure）
 		{ 1904, new KeyValuePair<string, string>("ItemTreasurePanel", "UI/Treasure/ItemTreasurePanel") },
 		// 星域（863）的页签 20001 + n：0 竞速（星图）、1 公告（星的占领）
