@@ -6,7 +6,8 @@ using Xunit;
 // answer opens the auction house (107) on its sale page; a bag cell there opens the put-up tip (260): a total under 2
 // shows tip 1662110, 100 typed on its number board puts the lingzhi up (CG_StallOn) and the stall shows it. The buy
 // tab lists the server's lots (CG_SearchAuctionItem_Ask); a lot's buy button opens the buy tip, whose buy sends
-// CG_BuyAuctionItem: the lot comes into the bag and the list is asked again (GC_AfterBuy).
+// CG_BuyAuctionItem: the lot comes into the bag and the list is asked again (GC_AfterBuy). The sale page's deal
+// record button asks the server's records (CG_AuctionDealRecord_Ask), shown in the deal record window (124).
 [Collection("network")]
 public class P5AuctionTests
 {
@@ -32,6 +33,15 @@ public class P5AuctionTests
 			Assert.NotNull(World.WaitUI(UIInfo.AuctionUI));
 			World.Sent("CG_AuctionStall_Ask");
 			Assert.True(World.RunUntil(() => World.Label(Sale + "Stall/Count") == "0/8"));
+			// the deal record (124): the server's lingzhi bought and sold
+			World.Click(Sale + "DealBtn");
+			World.Sent("CG_AuctionDealRecord_Ask");
+			const string Rec = "RealRecordPanelLogic/MainPanel/";
+			World.WaitUI(UIInfo.RealRecordPanelLogic);
+			Assert.True(World.RunUntil(() => World.Find(Rec + "Sale/ScrollView/Grid/0/Price")?.GetComponent<UILabel>().text == "50", 5));
+			Assert.Equal("80", World.Label(Rec + "Buy/ScrollView/Grid/0/Price"));
+			World.Click(Rec + "CloseBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.AuctionUI));
 
 			World.Click(Sale + "Bag/ScrollView/Grid/Row0/Cell0/Item");
 			Assert.Contains("\"type\":0", World.Sent("CG_Level2PwdShow"));
