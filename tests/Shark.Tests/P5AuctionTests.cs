@@ -54,8 +54,20 @@ public class P5AuctionTests
 			World.Click("NewAuctionItemTip/TotalPrice");
 			foreach (string key in new[] { "1", "0", "0" }) World.Click("NewAuctionItemTip/NumBoard/" + key);
 			Assert.Equal("100", World.Label("NewAuctionItemTip/TotalPrice"));
-			World.Click("NewAuctionItemTip/StallOn/StallOnBtn");
-			Assert.Contains("\"Price\":100", World.Sent("CG_StallOn"));
+			// put up with a second password (383): below VIP 4 its tip; at VIP 4 six digits, asked, go with CG_StallOn
+			World.Click("NewAuctionItemTip/StallOn/PasswordBtn");
+			Assert.True(World.TipShown(1662111));
+			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":4}}");
+			World.Click("NewAuctionItemTip/StallOn/PasswordBtn");
+			World.WaitUI(UIInfo.TipAuctionPassword);
+			foreach (string key in new[] { "1", "2", "3", "4", "5", "6" }) World.Click("TipAuctionPassword/Keys/" + key);
+			Assert.Equal("123456", World.Label("TipAuctionPassword/Password"));
+			World.Click("TipAuctionPassword/OkBtn");
+			World.Click("MessageBox/OKBtn");
+			string stallOn = World.Sent("CG_StallOn");
+			Assert.Contains("\"Price\":100", stallOn);
+			Assert.Contains("123456", stallOn);
+			if (World.Find("NewAuctionItemTip") != null) World.Click("NewAuctionItemTip/CloseBtn");
 			Assert.True(World.RunUntil(() => World.Label(Sale + "Stall/Count") == "1/8"));
 			Assert.Equal("灵芝", World.Label(Sale + "Stall/ScrollView/Grid/0/Have/Name"));
 			Assert.Null(pool.BackPack.GetItemByGuid(5100001));

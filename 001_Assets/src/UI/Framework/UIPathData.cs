@@ -234,6 +234,8 @@ public class UIPathData
 		{ "AuctionBuyTip", new KeyValuePair<string, UIType>("UI/Auction/AuctionBuyTip", UIType.TYPE_TIP) },
 		// 成交记录（124：出售页的"成交记录"，回包 GC_AuctionDealRecord_Ret 打开）
 		{ "RealRecordPanelLogic", new KeyValuePair<string, UIType>("UI/Auction/RealRecordPanelLogic", UIType.TYPE_POP) },
+		// 上架的二级密码（383：上架提示的"设置密码"）
+		{ "TipAuctionPassword", new KeyValuePair<string, UIType>("UI/Auction/TipAuctionPassword", UIType.TYPE_TIP) },
 		// 节日活动（活动菜单“节日商店”、粽子的“使用”，340）
 		{ "XianYuMainPanel", new KeyValuePair<string, UIType>("UI/Festival/XianYuMainPanel", UIType.TYPE_POP) },
 		// 天赐洪福红包：活动菜单打开的活动界面（6），聊天框红包按钮打开的红包（3192，TipAcRedBag）
