@@ -6,7 +6,8 @@ using Xunit;
 // answer opens the auction house (107) on its sale page; a bag cell there opens the put-up tip (260): a total under 2
 // shows tip 1662110, 100 typed on its number board puts the lingzhi up (CG_StallOn) and the stall shows it. The buy
 // tab lists the server's lots (CG_SearchAuctionItem_Ask); a lot's buy button opens the buy tip, whose buy sends
-// CG_BuyAuctionItem: the lot comes into the bag and the list is asked again (GC_AfterBuy).
+// CG_BuyAuctionItem: the lot comes into the bag and the list is asked again (GC_AfterBuy). The sale page's deal
+// record button asks the server's records (CG_AuctionDealRecord_Ask), shown in the deal record window (124).
 [Collection("network")]
 public class P5AuctionTests
 {
@@ -32,6 +33,15 @@ public class P5AuctionTests
 			Assert.NotNull(World.WaitUI(UIInfo.AuctionUI));
 			World.Sent("CG_AuctionStall_Ask");
 			Assert.True(World.RunUntil(() => World.Label(Sale + "Stall/Count") == "0/8"));
+			// the deal record (124): the server's lingzhi bought and sold
+			World.Click(Sale + "DealBtn");
+			World.Sent("CG_AuctionDealRecord_Ask");
+			const string Rec = "RealRecordPanelLogic/MainPanel/";
+			World.WaitUI(UIInfo.RealRecordPanelLogic);
+			Assert.True(World.RunUntil(() => World.Find(Rec + "Sale/ScrollView/Grid/0/Price")?.GetComponent<UILabel>().text == "50", 5));
+			Assert.Equal("80", World.Label(Rec + "Buy/ScrollView/Grid/0/Price"));
+			World.Click(Rec + "CloseBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.AuctionUI));
 
 			World.Click(Sale + "Bag/ScrollView/Grid/Row0/Cell0/Item");
 			Assert.Contains("\"type\":0", World.Sent("CG_Level2PwdShow"));
@@ -44,8 +54,20 @@ public class P5AuctionTests
 			World.Click("NewAuctionItemTip/TotalPrice");
 			foreach (string key in new[] { "1", "0", "0" }) World.Click("NewAuctionItemTip/NumBoard/" + key);
 			Assert.Equal("100", World.Label("NewAuctionItemTip/TotalPrice"));
-			World.Click("NewAuctionItemTip/StallOn/StallOnBtn");
-			Assert.Contains("\"Price\":100", World.Sent("CG_StallOn"));
+			// put up with a second password (383): below VIP 4 its tip; at VIP 4 six digits, asked, go with CG_StallOn
+			World.Click("NewAuctionItemTip/StallOn/PasswordBtn");
+			Assert.True(World.TipShown(1662111));
+			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":4}}");
+			World.Click("NewAuctionItemTip/StallOn/PasswordBtn");
+			World.WaitUI(UIInfo.TipAuctionPassword);
+			foreach (string key in new[] { "1", "2", "3", "4", "5", "6" }) World.Click("TipAuctionPassword/Keys/" + key);
+			Assert.Equal("123456", World.Label("TipAuctionPassword/Password"));
+			World.Click("TipAuctionPassword/OkBtn");
+			World.Click("MessageBox/OKBtn");
+			string stallOn = World.Sent("CG_StallOn");
+			Assert.Contains("\"Price\":100", stallOn);
+			Assert.Contains("123456", stallOn);
+			if (World.Find("NewAuctionItemTip") != null) World.Click("NewAuctionItemTip/CloseBtn");
 			Assert.True(World.RunUntil(() => World.Label(Sale + "Stall/Count") == "1/8"));
 			Assert.Equal("灵芝", World.Label(Sale + "Stall/ScrollView/Grid/0/Have/Name"));
 			Assert.Null(pool.BackPack.GetItemByGuid(5100001));

@@ -214,6 +214,10 @@ public class UIPathData
 		{ "WuNvUI", new KeyValuePair<string, UIType>("UI/Marry/WuNvUI", UIType.TYPE_POP) },
 		// 邀请宾客（GC_OpenYaoQingBinKePanel_Ret 打开，394；逻辑 MarryYaoQingPanel）
 		{ "MarryYaoQingPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryYaoQingPanel", UIType.TYPE_POP) },
+		// 红娘（397，服务器的 GC_ShowQuestionUI 打开）、其"配对好友"的结婚流程（388）与流程的"提亲"（389）
+		{ "HongNiangPanel", new KeyValuePair<string, UIType>("UI/Marry/HongNiangPanel", UIType.TYPE_POP) },
+		{ "MarryMainUI", new KeyValuePair<string, UIType>("UI/Marry/MarryMainUI", UIType.TYPE_POP) },
+		{ "AskMarryPanel", new KeyValuePair<string, UIType>("UI/Marry/AskMarryPanel", UIType.TYPE_POP) },
 		// 赠花（背包里鲜花的物品提示"赠送"、GC_SendFlower_Ret / GC_GetFlower_Ret，399；逻辑 FlowerMainUI）
 		{ "FlowerMainUI", new KeyValuePair<string, UIType>("UI/Friend/FlowerMainUI", UIType.TYPE_POP) },
 		// 加／删好友的确认（FriendManager.PreAddOrDelFriend，125 级起，96；逻辑 AddOrDelPanelLogic）
@@ -241,6 +245,10 @@ public class UIPathData
 		{ "AuctionUI", new KeyValuePair<string, UIType>("UI/Auction/AuctionUI", UIType.TYPE_POP) },
 		{ "NewAuctionItemTip", new KeyValuePair<string, UIType>("UI/Auction/NewAuctionItemTip", UIType.TYPE_TIP) },
 		{ "AuctionBuyTip", new KeyValuePair<string, UIType>("UI/Auction/AuctionBuyTip", UIType.TYPE_TIP) },
+		// 成交记录（124：出售页的"成交记录"，回包 GC_AuctionDealRecord_Ret 打开）
+		{ "RealRecordPanelLogic", new KeyValuePair<string, UIType>("UI/Auction/RealRecordPanelLogic", UIType.TYPE_POP) },
+		// 上架的二级密码（383：上架提示的"设置密码"）
+		{ "TipAuctionPassword", new KeyValuePair<string, UIType>("UI/Auction/TipAuctionPassword", UIType.TYPE_TIP) },
 		// 节日活动（活动菜单“节日商店”、粽子的“使用”，340）
 		{ "XianYuMainPanel", new KeyValuePair<string, UIType>("UI/Festival/XianYuMainPanel", UIType.TYPE_POP) },
 		// 天赐洪福红包：活动菜单打开的活动界面（6），聊天框红包按钮打开的红包（3192，TipAcRedBag）
@@ -386,6 +394,8 @@ public class UIPathData
 		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息、2 信物
 		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
+		// 4 礼盒
+		{ 4, new KeyValuePair<string, string>("MarryGiftBoxPanel", "UI/Marry/MarryGiftBoxPanel") },
 		// 寻宝（TreasureUI）的道具寻宝页（1901 + TreasureUIEnum.ItemTreasure）
 		{ 1904, new KeyValuePair<string, string>("ItemTreasurePanel", "UI/Treasure/ItemTreasurePanel") },
 		// 星域（863）的页签 20001 + n：0 竞速（星图）、1 公告（星的占领）
