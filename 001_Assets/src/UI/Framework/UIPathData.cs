@@ -269,6 +269,7 @@ public class UIPathData
 		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
 		// 合成界面（211）的页签 700 + TabType：9 神装合成、11 佩饰合成
 		{ 702, new KeyValuePair<string, string>("NormalCompoundPanel", "UI/Compound/NormalCompoundPanel") },
+		{ 703, new KeyValuePair<string, string>("EquipCompoundPanel", "UI/Compound/EquipCompoundPanel") },
 		{ 706, new KeyValuePair<string, string>("JieYuanCompoundPanel", "UI/Compound/JieYuanCompoundPanel") },
 		{ 708, new KeyValuePair<string, string>("SoulPowerCompoundPanel", "UI/Compound/SoulPowerCompoundPanel") },
 		{ 709, new KeyValuePair<string, string>("RoleShenZhuangHeChengPanel", "UI/Compound/RoleShenZhuangHeChengPanel") },

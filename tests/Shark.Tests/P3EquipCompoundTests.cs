@@ -1,0 +1,54 @@
+using System.Linq;
+using Games.LogicObj;
+using UnityEngine;
+using Xunit;
+
+// The compound window's equipment page (装备合成: tab 2, DiamondCompoundPanel.TabType.RoleEquipTab 3, sub-panel 703,
+// EquipCompoundPanel; it opens from level 100): the kind 二星橙装 (FB_EquipCompoundType) on its fourth rank, the coat chosen;
+// with no coat in the slots the button shows the tip; the one-key button puts the bag's two purple coats in (100%),
+// CG_NewCompound_Ask goes out and the answer takes them.
+[Collection("network")]
+public class P3EquipCompoundTests
+{
+	[Fact]
+	public void TheOrangeCoatIsCompoundedFromTwoPurpleOnes()
+	{
+		World.Enter();
+		var me = ObjManager.Instance.MainPlayer;
+		int level = me.BaseAttr.Level;
+		World.Send("GC_UserLevelUp {\"ObjId\":" + me.ServerID + ",\"Level\":100,\"ExpLeft\":0}");
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/HeCheng/Close/Open/Btn");
+		GameObject window = World.WaitUI(UIInfo.DiamondCompoundPanel);
+		try
+		{
+			Assert.True(World.RunUntil(() => window.GetComponentInChildren<MenPiaoCompoundPanel>() != null));
+			window.transform.Find("Tabs/Grid").GetChild(2).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			EquipCompoundPanel page = null;
+			Assert.True(World.RunUntil(() => (page = window.GetComponentInChildren<EquipCompoundPanel>()) != null));
+			GameObject root = page.gameObject;
+			Assert.Equal("二星橙装", World.Label(root, "ScrollView/MainGrid/0/UnSelected/Name"));
+			EquipPointTableItem part = root.GetComponentsInChildren<EquipPointTableItem>().Single();
+			Assert.Equal("四阶二星战衣", part.m_selectedNameLabel.text);
+			part.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			World.RunFrames(1);
+			Assert.Contains("四阶二星战衣", World.Label(root, "Right/Compound/TargetName"));
+			World.Click(root, "Right/Compound/CompoundBtn");
+			Assert.True(World.TipShown(1539));
+
+			World.Click(root, "Right/Compound/OneKeyBtn");
+			Assert.Equal("成功率：100%", World.Label(root, "Right/Compound/Rate"));
+			World.Click(root, "Right/Compound/CompoundBtn");
+			if (World.Find("MessageBox/OKBtn") != null) World.Click("MessageBox/OKBtn");
+			string ask = World.Sent("CG_NewCompound_Ask");
+			Assert.Contains("\"ItemId\":112201045", ask);
+			Assert.Contains("3000071", ask);
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(3000071) == null));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
+			World.Send("GC_UserLevelUp {\"ObjId\":" + me.ServerID + ",\"Level\":" + level + ",\"ExpLeft\":0}");
+		}
+	}
+}
