@@ -270,6 +270,7 @@ public class UIPathData
 		// 合成界面（211）的页签 700 + TabType：9 神装合成、11 佩饰合成
 		{ 702, new KeyValuePair<string, string>("NormalCompoundPanel", "UI/Compound/NormalCompoundPanel") },
 		{ 703, new KeyValuePair<string, string>("EquipCompoundPanel", "UI/Compound/EquipCompoundPanel") },
+		{ 705, new KeyValuePair<string, string>("PetEquipCompoundPanel", "UI/Compound/PetEquipCompoundPanel") },
 		{ 706, new KeyValuePair<string, string>("JieYuanCompoundPanel", "UI/Compound/JieYuanCompoundPanel") },
 		{ 708, new KeyValuePair<string, string>("SoulPowerCompoundPanel", "UI/Compound/SoulPowerCompoundPanel") },
 		{ 709, new KeyValuePair<string, string>("RoleShenZhuangHeChengPanel", "UI/Compound/RoleShenZhuangHeChengPanel") },
