@@ -272,6 +272,7 @@ public class UIPathData
 		{ 703, new KeyValuePair<string, string>("EquipCompoundPanel", "UI/Compound/EquipCompoundPanel") },
 		{ 705, new KeyValuePair<string, string>("PetEquipCompoundPanel", "UI/Compound/PetEquipCompoundPanel") },
 		{ 706, new KeyValuePair<string, string>("JieYuanCompoundPanel", "UI/Compound/JieYuanCompoundPanel") },
+		{ 707, new KeyValuePair<string, string>("WarPetEquipCompoundPanel", "UI/Compound/WarPetEquipCompoundPanel") },
 		{ 708, new KeyValuePair<string, string>("SoulPowerCompoundPanel", "UI/Compound/SoulPowerCompoundPanel") },
 		{ 709, new KeyValuePair<string, string>("RoleShenZhuangHeChengPanel", "UI/Compound/RoleShenZhuangHeChengPanel") },
 		{ 710, new KeyValuePair<string, string>("GuShenEquipCompoundPanel", "UI/Compound/GuShenEquipCompoundPanel") },
