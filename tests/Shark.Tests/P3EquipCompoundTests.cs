@@ -5,7 +5,7 @@ using Xunit;
 
 // The compound window's equipment page (装备合成: tab 2, DiamondCompoundPanel.TabType.RoleEquipTab 3, sub-panel 703,
 // EquipCompoundPanel; it opens from level 100): the kind 二星橙装 (FB_EquipCompoundType) on its fourth rank, the coat chosen;
-// with no coat in the slots the button shows the tip; the one-key button puts the bag's two purple coats in (100%),
+// with no coat in the slots the button shows the tip; the one-key button puts the two purple coats the server gives in (100%),
 // CG_NewCompound_Ask goes out and the answer takes them.
 [Collection("network")]
 public class P3EquipCompoundTests
@@ -36,6 +36,8 @@ public class P3EquipCompoundTests
 			World.Click(root, "Right/Compound/CompoundBtn");
 			Assert.True(World.TipShown(1539));
 
+			World.Send("GC_Add_ITEM {\"m_lstEquip\":[{\"ItemGuid\":3000071,\"ItemId\":112201044,\"StarCount\":2,\"ActiveTime\":-1},{\"ItemGuid\":3000072,\"ItemId\":112201044,\"StarCount\":2,\"ActiveTime\":-1}],\"IsNoTip\":true}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(3000072) != null));
 			World.Click(root, "Right/Compound/OneKeyBtn");
 			Assert.Equal("成功率：100%", World.Label(root, "Right/Compound/Rate"));
 			World.Click(root, "Right/Compound/CompoundBtn");
