@@ -292,7 +292,10 @@ public class UIPathData
 		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
 		// 合成界面（211）的页签 700 + TabType：9 神装合成、11 佩饰合成
 		{ 702, new KeyValuePair<string, string>("NormalCompoundPanel", "UI/Compound/NormalCompoundPanel") },
+		{ 703, new KeyValuePair<string, string>("EquipCompoundPanel", "UI/Compound/EquipCompoundPanel") },
+		{ 705, new KeyValuePair<string, string>("PetEquipCompoundPanel", "UI/Compound/PetEquipCompoundPanel") },
 		{ 706, new KeyValuePair<string, string>("JieYuanCompoundPanel", "UI/Compound/JieYuanCompoundPanel") },
+		{ 707, new KeyValuePair<string, string>("WarPetEquipCompoundPanel", "UI/Compound/WarPetEquipCompoundPanel") },
 		{ 708, new KeyValuePair<string, string>("SoulPowerCompoundPanel", "UI/Compound/SoulPowerCompoundPanel") },
 		{ 709, new KeyValuePair<string, string>("RoleShenZhuangHeChengPanel", "UI/Compound/RoleShenZhuangHeChengPanel") },
 		{ 710, new KeyValuePair<string, string>("GuShenEquipCompoundPanel", "UI/Compound/GuShenEquipCompoundPanel") },
