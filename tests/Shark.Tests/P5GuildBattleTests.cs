@@ -27,7 +27,8 @@ public class P5GuildBattleTests
 			World.SentDuring(0.3);
 			World.Find("GuildMain/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick", UnityEngine.SendMessageOptions.DontRequireReceiver);
 			World.Sent("CG_RequestGuildBattleInfo");
-			Assert.True(World.RunUntil(() => World.Find(Page + "Rounds/1") != null));
+			// the server's answer draws the pairings (a scene change in between leaves the rounds drawn from cleared data)
+			Assert.True(World.RunUntil(() => World.Find(Page + "Rounds/1") != null && World.Label(Page + "Rounds/0/Blue") != ""));
 			Assert.Equal("沙城盟", World.Label(Page + "Rounds/0/Red"));
 			Assert.Equal("青云阁", World.Label(Page + "Rounds/0/Blue"));
 			Assert.Equal("明月楼", World.Label(Page + "Rounds/1/Blue"));
