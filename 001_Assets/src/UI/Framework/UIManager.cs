@@ -448,8 +448,8 @@ public partial class UIManager
 			return;
 		}
 		GameObject instGo = Object.Instantiate(res) as GameObject;
-		// 子面板以其预制体命名（UIBagCtrl 按 "MainPlayerShow/TitleShow" 找主角展示的节点）
-		instGo.name = res.name;
+		// 子面板以其预制体命名（UIBagCtrl 按 "MainPlayerShow/TitleShow" 找主角展示的节点）；子面板表里的按表中的名字（几页同形时共用一个预制体）
+		instGo.name = UIPathData.IsListedSubPanel(uiId) ? pathData.name : res.name;
 		if (delLoad != null)
 		{
 			delLoad(instGo, param);

@@ -292,7 +292,8 @@ public class UIPathData
 		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
 		// 合成界面（211）的页签 700 + TabType：9 神装合成、11 佩饰合成
 		{ 702, new KeyValuePair<string, string>("NormalCompoundPanel", "UI/Compound/NormalCompoundPanel") },
-		{ 703, new KeyValuePair<string, string>("EquipCompoundPanel", "UI/Compound/EquipCompoundPanel") },
+		// 装备合成页（703）与神装合成页同形（m_lstGameObj 同下标），共用其预制体
+		{ 703, new KeyValuePair<string, string>("EquipCompoundPanel", "UI/Compound/RoleShenZhuangHeChengPanel") },
 		{ 705, new KeyValuePair<string, string>("PetEquipCompoundPanel", "UI/Compound/PetEquipCompoundPanel") },
 		{ 706, new KeyValuePair<string, string>("JieYuanCompoundPanel", "UI/Compound/JieYuanCompoundPanel") },
 		{ 707, new KeyValuePair<string, string>("WarPetEquipCompoundPanel", "UI/Compound/WarPetEquipCompoundPanel") },
@@ -487,6 +488,12 @@ public class UIPathData
 		}
 		UIPathData data;
 		return s_ById.TryGetValue(id, out data) ? data : null;
+	}
+
+	/// <summary>子面板表里有这个编号</summary>
+	public static bool IsListedSubPanel(int id)
+	{
+		return s_SubPanels.ContainsKey(id);
 	}
 
 	/// <summary>子面板的登记信息：子面板表里有的按它，否则同界面编号</summary>
