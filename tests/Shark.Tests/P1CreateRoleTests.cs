@@ -36,6 +36,8 @@ public class P1CreateRoleTests
 		// back to login before the countdown runs out: nothing was sent for the refused names
 		GameManager.gameManager.BackToLogin();
 		Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_CreateChar "));
+		Assert.True(World.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LogOnUI) != null
+			&& UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 		// back into the world for the tests after this one
 		World.Enter();
 	}

@@ -91,8 +91,13 @@ public static class World
 		else
 		{
 			MessageBoxLogic.CloseBox();
-			GameManager.gameManager.BackToLogin();
-			RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30);
+			// a test that went back to login itself: its load of the login scene ends first, it is not loaded twice
+			RunUntil(() => !LoadingWindow.IsLoading, 30);
+			if (UIManager.GetUIByUIInfo(UIInfo.LogOnUI) == null)
+			{
+				GameManager.gameManager.BackToLogin();
+				RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30);
+			}
 		}
 		GameObject login = null;
 		Assert.True(RunUntil(() => (login = UIManager.GetUIByUIInfo(UIInfo.LogOnUI)) != null, 60), "no login UI");
@@ -104,7 +109,6 @@ public static class World
 		Assert.True(RunUntil(() => (roles = UIManager.GetUIByUIInfo(UIInfo.SelCharCreateSelectRoot)) != null, 30), "no role list");
 		Click(roles, "SelectPanel/EnterBtn");
 		Assert.True(RunUntil(() => UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI) != null, 30), "no main HUD");
-		// the HUD's panels and the data the server sends on entering settle
 		// the HUD's panels and the data the server sends on entering settle
 		RunFrames(30);
 		Drain();
