@@ -67,6 +67,10 @@ namespace Shark
 			{
 				pool.ProcessingChangeJobStage = data.ProcessingChangeJobStage;
 			}
+			if (data.ChangeJobSixUserDataSpecified)
+			{
+				pool.ChangeJobData.InitChangeJob6ItemList(data.ChangeJobSixUserData);
+			}
 			if (data.NextFreeWishTickSpecified)
 			{
 				pool.NextFreeWishTick = data.NextFreeWishTick;
