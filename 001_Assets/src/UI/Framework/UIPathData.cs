@@ -294,6 +294,7 @@ public class UIPathData
 		{ 702, new KeyValuePair<string, string>("NormalCompoundPanel", "UI/Compound/NormalCompoundPanel") },
 		// 装备合成页（703）与神装合成页同形（m_lstGameObj 同下标），共用其预制体
 		{ 703, new KeyValuePair<string, string>("EquipCompoundPanel", "UI/Compound/RoleShenZhuangHeChengPanel") },
+		{ 704, new KeyValuePair<string, string>("JuHunComposeUILogic", "UI/Compound/JuHunComposeUILogic") },
 		{ 705, new KeyValuePair<string, string>("PetEquipCompoundPanel", "UI/Compound/PetEquipCompoundPanel") },
 		{ 706, new KeyValuePair<string, string>("JieYuanCompoundPanel", "UI/Compound/JieYuanCompoundPanel") },
 		{ 707, new KeyValuePair<string, string>("WarPetEquipCompoundPanel", "UI/Compound/WarPetEquipCompoundPanel") },
