@@ -97,6 +97,14 @@ namespace Shark
 			{
 				pool.InlayData.m_Data = data.EquipInlayData;
 			}
+			// the set stones of each part, two holes a part (the equipment window's set-stone tab reads them)
+			for (int i = 0; i < data.EquipSuitStoneDat.Count; i++)
+			{
+				for (int j = 0; j < data.EquipSuitStoneDat[i].SuitStoneList.Count; j++)
+				{
+					pool.UpdateEquipSuitData(i, j, data.EquipSuitStoneDat[i].SuitStoneList[j]);
+				}
+			}
 			if (data.EquipGongZhenLevel.Count > 0)
 			{
 				pool.InlayData.GongZhenLevelList = data.EquipGongZhenLevel;

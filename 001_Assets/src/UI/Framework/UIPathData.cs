@@ -310,6 +310,7 @@ public class UIPathData
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
 		{ 1702, new KeyValuePair<string, string>("InlayPanel", "UI/Diamond/InlayPanel") },
 		{ 1703, new KeyValuePair<string, string>("EquipFusionUILogic", "UI/Equip/EquipFusionUILogic") },
+		{ 1704, new KeyValuePair<string, string>("EquipSetStoneUILogic", "UI/Equip/EquipSetStoneUILogic") },
 		{ 1705, new KeyValuePair<string, string>("EquipXiLianPanel", "UI/Equip/EquipXiLianPanel") },
 		{ 1706, new KeyValuePair<string, string>("EquipGhostUILogic", "UI/Equip/EquipGhostUILogic") },
 		// 背包的装备分解框（UIInfo.EQUIPDECOMPOSEPANEL）
