@@ -10,10 +10,7 @@ public class P4WarPetCopySceneTests
 {
 	const string W = "CombatPetCopySceneEnter/";
 
-	// Skipped in the whole run: the activity hall's time-limited tab, opened after the P5/P6 tests, leaves the shared
-	// SquareItemBig pool a cell that the bag then takes (UIItemCtrl.ClearDoubleClick, null m_Button) and every later bag test
-	// fails: a pooled common cell whose UIItemCtrl has not run its Awake (m_Button unset). Passes when run by itself.
-	[Fact(Skip = "the activity hall's pooled cells break the bag tests that follow (pool bug, see above)")]
+	[Fact]
 	public void TheHallsWarPetCopySceneListsItsStagesAndTheChallengeEntersTheFirst()
 	{
 		World.Enter();

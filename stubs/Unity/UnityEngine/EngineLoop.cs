@@ -117,6 +117,15 @@ namespace UnityEngine
 			if (!goActive && b is MonoBehaviour mb) StopAllCoroutines(mb);
 		}
 
+		/// <summary>Not Unity's: the engine side's adapter of hot-fix components hands on Awake when the component is
+		/// initialised (ComponentBase.ProcessInit), also below a hidden parent; the engine then does not call it again.</summary>
+		public static void DeliverAwake(Behaviour b)
+		{
+			if (b.m_Destroyed || b.m_Awoken) return;
+			b.m_Awoken = true;
+			CallMessage(b, "Awake", null, false);
+		}
+
 		// after a GameObject was (de)activated or moved: refresh every behaviour below it
 		internal static void RefreshTree(GameObject go)
 		{

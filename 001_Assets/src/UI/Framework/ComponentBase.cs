@@ -173,7 +173,7 @@ public class ComponentBase : MonoBehaviour
 		return ComponentFactory.Inst.CheckAndCreateComponent<T>(go, addnew, null);
 	}
 
-	/// <summary>初始化：第一次调用时让组件所在的物体显示出来，引擎随之调用它的 Awake / OnEnable</summary>
+	/// <summary>初始化：第一次调用时让组件所在的物体显示出来，引擎随之调用它的 Awake / OnEnable（父节点隐藏时只转交 Awake）</summary>
 	public void ProcessInit(object param = null)
 	{
 		if (m_bInited)
@@ -184,6 +184,11 @@ public class ComponentBase : MonoBehaviour
 		if (!gameObject.activeSelf)
 		{
 			gameObject.SetActive(true);
+		}
+		// 父节点隐藏着（物体本身显示）：适配器此时就转交 Awake，不等物体在层级里显示
+		if (!gameObject.activeInHierarchy)
+		{
+			EngineLoop.DeliverAwake(this);
 		}
 	}
 
