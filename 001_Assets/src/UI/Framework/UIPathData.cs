@@ -384,6 +384,8 @@ public class UIPathData
 		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },
 		// 帮会主界面（100）的页签 1500 + n：3 帮战
 		{ 1503, new KeyValuePair<string, string>("GuildBattlePanel", "UI/Guild/GuildBattlePanel") },
+		// 帮会主界面（100）的页签 1500 + n：4 经营（帮会活动）
+		{ 1504, new KeyValuePair<string, string>("GuildActivityPanel", "UI/Guild/GuildActivityPanel") },
 		// 角色界面（77）的页签 42 + n：3 成就
 		{ 45, new KeyValuePair<string, string>("AchievementPanel", "UI/Role/AchievementPanel") },
 		// 角色界面（77）的页签 42 + n：5 聚魂

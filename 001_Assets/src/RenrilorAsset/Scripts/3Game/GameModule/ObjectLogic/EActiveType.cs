@@ -5,6 +5,6 @@ namespace Shark
 {
 	public enum EActiveType
 	{
-		EActiveType_Dinner = 0,
+		EActiveType_Dinner = 2, // GuildDinnerStageUILogic reads the dinner as FB_GuildActiveBase 2
 	}
 }
