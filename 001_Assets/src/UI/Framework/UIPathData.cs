@@ -380,6 +380,8 @@ public class UIPathData
 		// 1 羁绊
 		{ 2002, new KeyValuePair<string, string>("JiBanPanel", "UI/Card/JiBanPanel") },
 		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },
+		// 帮会主界面（100）的页签 1500 + n：1 情报（窗口打开时的首页）
+		{ 1501, new KeyValuePair<string, string>("GuildInfoPanel", "UI/Guild/GuildInfoPanel") },
 		// 帮会主界面（100）的页签 1500 + n：2 成员
 		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },
 		// 帮会主界面（100）的页签 1500 + n：3 帮战
