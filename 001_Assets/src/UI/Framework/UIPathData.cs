@@ -382,10 +382,14 @@ public class UIPathData
 		// 1 羁绊
 		{ 2002, new KeyValuePair<string, string>("JiBanPanel", "UI/Card/JiBanPanel") },
 		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },
+		// 帮会主界面（100）的页签 1500 + n：1 情报（窗口打开时的首页）
+		{ 1501, new KeyValuePair<string, string>("GuildInfoPanel", "UI/Guild/GuildInfoPanel") },
 		// 帮会主界面（100）的页签 1500 + n：2 成员
 		{ 1502, new KeyValuePair<string, string>("GuildMemberPanel", "UI/Guild/GuildMemberPanel") },
 		// 帮会主界面（100）的页签 1500 + n：3 帮战
 		{ 1503, new KeyValuePair<string, string>("GuildBattlePanel", "UI/Guild/GuildBattlePanel") },
+		// 帮会主界面（100）的页签 1500 + n：4 经营（帮会活动）
+		{ 1504, new KeyValuePair<string, string>("GuildActivityPanel", "UI/Guild/GuildActivityPanel") },
 		// 角色界面（77）的页签 42 + n：3 成就
 		{ 45, new KeyValuePair<string, string>("AchievementPanel", "UI/Role/AchievementPanel") },
 		// 角色界面（77）的页签 42 + n：5 聚魂
