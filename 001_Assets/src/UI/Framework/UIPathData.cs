@@ -412,6 +412,8 @@ public class UIPathData
 		// 节日活动（340）的页签 1600 + GameDefine_Globe.EXianYuPanelTag：8 节日商店
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
 		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
+		// 24 限时抢购
+		{ 1624, new KeyValuePair<string, string>("XianShiQiangGouPanel", "UI/Festival/XianShiQiangGouPanel") },
 		// 贺卡（582）的页签 3000 + n：1 写贺卡
 		{ 3001, new KeyValuePair<string, string>("GreetingCardPanel", "UI/GreetingCard/GreetingCardPanel") },
 		// 聚宝界面（3309）的页签 17001 + n：0 聚宝盆、1 福袋、2 仓库
