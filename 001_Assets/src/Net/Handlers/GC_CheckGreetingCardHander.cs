@@ -17,6 +17,7 @@ public class GC_CheckGreetingCardHander
 		{
 			card.IsOpened = true;
 		}
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateCheckCardPanelForOpen);
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateGreetingCardRedPoint);
 	}
 }

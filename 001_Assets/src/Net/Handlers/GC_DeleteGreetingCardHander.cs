@@ -13,6 +13,7 @@ public class GC_DeleteGreetingCardHander
 		}
 		GameManager.gameManager.PlayerDataPool.GreetingCardList.RemoveAll(c => c.Guid == vMsg.Guid);
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateGreetingCardPanel);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateCheckCardPanelForDelete);
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateGreetingCardRedPoint);
 	}
 }

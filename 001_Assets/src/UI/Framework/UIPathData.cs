@@ -414,6 +414,9 @@ public class UIPathData
 		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
 		// 贺卡（582）的页签 3000 + n：1 写贺卡
 		{ 3001, new KeyValuePair<string, string>("GreetingCardPanel", "UI/GreetingCard/GreetingCardPanel") },
+		// 2 查看贺卡、3 兑奖处
+		{ 3002, new KeyValuePair<string, string>("CheckCardsPanel", "UI/GreetingCard/CheckCardsPanel") },
+		{ 3003, new KeyValuePair<string, string>("GreetingGiftPanel", "UI/GreetingCard/GreetingGiftPanel") },
 		// 聚宝界面（3309）的页签 17001 + n：0 聚宝盆、1 福袋、2 仓库
 		{ 17001, new KeyValuePair<string, string>("JuBaoPenLogic", "UI/JuBao/JuBaoPenLogic") },
 		{ 17002, new KeyValuePair<string, string>("JuBaoFuDaiLogic", "UI/JuBao/JuBaoFuDaiLogic") },
