@@ -2,7 +2,8 @@ using Shark;
 using Xunit;
 
 // 世界杯 (WorldCupMainUI 362): its rank tab (3) asks CG_RequestWorldCupData 3; the server's GC_WorldCupRank_Ret fills
-// the twenty places (the players ranked, then 虚位以待) and the player's own place, points and rewards.
+// the twenty places (the players ranked, then 虚位以待) and the player's own place, points and rewards. The credit shop's
+// RewardBtn opens the tiers' rewards (WorldCupRewardUI 364) that the shop's data brought.
 [Collection("network")]
 public class P6WorldCupRankTests
 {
@@ -35,5 +36,31 @@ public class P6WorldCupRankTests
 			World.Click("WorldCupMainUI/CloseBtn");
 		}
 		Assert.Null(World.UI(UIInfo.WorldCupMainUI));
+	}
+
+	[Fact]
+	public void TheCreditShopShowsTheRankRewards()
+	{
+		World.Enter();
+		Assert.True(World.RunUntil(() => World.Find(Item) != null));
+		World.Click(Item);
+		World.WaitUI(UIInfo.WorldCupMainUI);
+		try
+		{
+			World.Click("WorldCupMainUI/Tabs/CreditShopTab");
+			World.Sent("CG_RequestWorldCupData");
+			Assert.True(World.RunUntil(() => World.Find("WorldCupMainUI/CreditShop/ScrollView/Grid/ShopItem") != null));
+			World.Click("WorldCupMainUI/CreditShop/RewardBtn");
+			var grid = World.WaitUI(UIInfo.WorldCupRewardUI).transform.Find("ScrollView/Grid");
+			Assert.Equal(3, grid.childCount);
+			Assert.Equal("冠军", World.Label(grid.GetChild(0).gameObject, "Special1"));
+			Assert.Equal("第6-20名奖励", World.Label(grid.GetChild(2).gameObject, "Normal"));
+			World.Click("WorldCupRewardUI/CloseBtn");
+			Assert.Null(World.UI(UIInfo.WorldCupRewardUI));
+		}
+		finally
+		{
+			World.Click("WorldCupMainUI/CloseBtn");
+		}
 	}
 }

@@ -60,6 +60,7 @@ public class UIPathData
 		{ "GreetingCardUIRoot", new KeyValuePair<string, UIType>("UI/GreetingCard/GreetingCardUIRoot", UIType.TYPE_POP) },
 		{ "WorldCupMainUI", new KeyValuePair<string, UIType>("UI/WorldCup/WorldCupMainUI", UIType.TYPE_POP) },
 		{ "TipExchangeItem", new KeyValuePair<string, UIType>("UI/WorldCup/TipExchangeItem", UIType.TYPE_TIP) },
+		{ "WorldCupRewardUI", new KeyValuePair<string, UIType>("UI/WorldCup/WorldCupRewardUI", UIType.TYPE_POP) },
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
 		// 断线（无会话、登录界面不在时，132）与 ConnectError_UI（106）是同一个 OfflineUILogic 界面
 		{ "ErrorUI_UI", new KeyValuePair<string, UIType>("UI/ConnectError_UI", UIType.TYPE_POP) },
