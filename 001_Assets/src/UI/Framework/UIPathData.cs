@@ -60,6 +60,7 @@ public class UIPathData
 		{ "GreetingCardUIRoot", new KeyValuePair<string, UIType>("UI/GreetingCard/GreetingCardUIRoot", UIType.TYPE_POP) },
 		{ "WorldCupMainUI", new KeyValuePair<string, UIType>("UI/WorldCup/WorldCupMainUI", UIType.TYPE_POP) },
 		{ "TipExchangeItem", new KeyValuePair<string, UIType>("UI/WorldCup/TipExchangeItem", UIType.TYPE_TIP) },
+		{ "WorldCupRewardUI", new KeyValuePair<string, UIType>("UI/WorldCup/WorldCupRewardUI", UIType.TYPE_POP) },
 		{ "LogOnUI", new KeyValuePair<string, UIType>("UI/Login/LogOnUI", UIType.TYPE_BASE) },
 		// 断线（无会话、登录界面不在时，132）与 ConnectError_UI（106）是同一个 OfflineUILogic 界面
 		{ "ErrorUI_UI", new KeyValuePair<string, UIType>("UI/ConnectError_UI", UIType.TYPE_POP) },
@@ -422,6 +423,9 @@ public class UIPathData
 		{ 1624, new KeyValuePair<string, string>("XianShiQiangGouPanel", "UI/Festival/XianShiQiangGouPanel") },
 		// 贺卡（582）的页签 3000 + n：1 写贺卡
 		{ 3001, new KeyValuePair<string, string>("GreetingCardPanel", "UI/GreetingCard/GreetingCardPanel") },
+		// 2 查看贺卡、3 兑奖处
+		{ 3002, new KeyValuePair<string, string>("CheckCardsPanel", "UI/GreetingCard/CheckCardsPanel") },
+		{ 3003, new KeyValuePair<string, string>("GreetingGiftPanel", "UI/GreetingCard/GreetingGiftPanel") },
 		// 聚宝界面（3309）的页签 17001 + n：0 聚宝盆、1 福袋、2 仓库
 		{ 17001, new KeyValuePair<string, string>("JuBaoPenLogic", "UI/JuBao/JuBaoPenLogic") },
 		{ 17002, new KeyValuePair<string, string>("JuBaoFuDaiLogic", "UI/JuBao/JuBaoFuDaiLogic") },
