@@ -73,7 +73,8 @@ public class P7ChickenTests
 		Assert.True(World.RunUntil(() => World.UI(UIInfo.ChickenLittleUI) == null));
 	}
 	// At level 40 the match is sent; the server moves the role into scene 1350, where, the game not started, the main
-	// player's start opens the wait room (EUIID.UI_NpcTalk); the server's room sync shows the players in it.
+	// player's start opens the wait room (EUIID.UI_NpcTalk); the server's room sync shows the players in it; the
+	// server's end list opens the end rank, whose exit leaves (CG_OptOnCSEnd) back to town.
 	[Fact]
 	public void TheMatchTakesTheRoleIntoTheWaitRoom()
 	{
@@ -92,12 +93,25 @@ public class P7ChickenTests
 			Assert.NotNull(World.WaitUI(EUIID.UI_NpcTalk));
 			World.Send("GC_ChickLittleSynchronization {\"PlayerNum\":6,\"MaxNum\":10,\"MatchTime\":0,\"IsOverTime\":false,\"IsMatchSuccess\":false}");
 			Assert.True(World.RunUntil(() => World.Label("UI_NpcTalk/RoomCount") == "房间人数：6/10"));
+			// the game's end: the server's list opens the end rank with the role's camp (the chickens), the longest alive first
+			World.Send("GC_ChickenLittlePlayerList {\"ChickenMatchStatus\":2,\"PlayerGuid\":[100001,100002,100003],\"PlayerName\":[\"Lanxi\",\"Mobai\",\"Qingfeng\"],\"PlayerKillNum\":[0,0,3],\"PlayerIsDie\":[false,true,false],\"PlayerLiveTime\":[300,125,300],\"PlayerIntegral\":[80,40,90],\"PlayerIdentity\":[1,1,0],\"Playerhurt\":[500,200,0]}");
+			Assert.NotNull(World.WaitUI(UIInfo.ChickenLittleEndRankPanel));
+			Transform grid = World.Find("ChickenLittleEndRankPanel/Scroll/Grid").transform;
+			Assert.Equal(2, grid.childCount);
+			Assert.Equal("Lanxi", World.Label(grid.GetChild(0).gameObject, "Name"));
+			Assert.Equal("500", World.Label(grid.GetChild(0).gameObject, "KillNum"));
+			Assert.Equal("02：05", World.Label(grid.GetChild(1).gameObject, "LiveTime"));
+			Assert.True(World.Find("ChickenLittleEndRankPanel/Win/Chicken").activeSelf);
+			World.Click("ChickenLittleEndRankPanel/ExitBtn");
+			Assert.Contains("\"OptRequest\":0", World.Sent("CG_OptOnCSEnd"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
 		}
 		finally
 		{
 			pool.AttrData.Level = level;
 			UIManager.CloseUI(UIInfo.ChickenLittleUI);
 			UIManager.CloseUI(EUIID.UI_NpcTalk);
+			UIManager.CloseUI(UIInfo.ChickenLittleEndRankPanel);
 			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
 			World.Enter();

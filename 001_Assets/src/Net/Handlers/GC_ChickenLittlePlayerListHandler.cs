@@ -15,6 +15,14 @@ public class GC_ChickenLittlePlayerListHandler
 		pool.ChickenLittleEndUIData = vMsg;
 		pool.IsChickenLittleGaming = false;
 		CEventManager.Instance.FireEvent(EEventType.Event_ChickenLittleGameOver);
-		CEventManager.Instance.FireEvent(EEventType.Event_UpdateChickenLittleEndUi);
+		// 结算排行读这份数据：未开时打开它（它在 Awake 里画），已开时刷新
+		if (UIManager.GetUIByUIInfo(UIInfo.ChickenLittleEndRankPanel) == null)
+		{
+			UIManager.ShowUI(UIInfo.ChickenLittleEndRankPanel);
+		}
+		else
+		{
+			CEventManager.Instance.FireEvent(EEventType.Event_UpdateChickenLittleEndUi);
+		}
 	}
 }

@@ -1292,5 +1292,7 @@ public static class UIInfo
 	public const int ExpCSUI = 3408;
 	// eUIName.RechargeGiftPanel
 	public const int RechargeGiftPanel = 3409;
+	// 小鸡快跑的结算排行（ChickenLittleEndRankPanel：GC_ChickenLittlePlayerList 到达时打开）
+	public const int ChickenLittleEndRankPanel = 3471;
 
 }

@@ -161,6 +161,7 @@ public class UIPathData
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
 		// 小鸡快跑的等待房间：场景 1350 未开局时 Obj_MainPlayer.OnShowMainUI 打开的 EUIID.UI_NpcTalk，开局时关掉
 		{ "UI_NpcTalk", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleWaitRoom", UIType.TYPE_POP) },
+		{ "ChickenLittleEndRankPanel", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleEndRankPanel", UIType.TYPE_POP) },
 		// 主角每次进场景都打开的空面板（EUIID.UI_ShootManager）在主界面层：不把场景里刚打开的弹出界面（如等待房间）压进缓存
 		{ "UI_ShootManager", new KeyValuePair<string, UIType>("UI/UI_ShootManager", UIType.TYPE_BASE) },
 		{ "StarSoulMainUI", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulMainUI", UIType.TYPE_POP) },
