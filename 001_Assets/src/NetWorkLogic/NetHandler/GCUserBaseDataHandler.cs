@@ -71,6 +71,10 @@ namespace Shark
 			{
 				pool.ChangeJobData.InitChangeJob6ItemList(data.ChangeJobSixUserData);
 			}
+			if (data.ChangeJobEightUserDataSpecified)
+			{
+				pool.ChangeJobEightUserData = data.ChangeJobEightUserData;
+			}
 			if (data.NextFreeWishTickSpecified)
 			{
 				pool.NextFreeWishTick = data.NextFreeWishTick;
