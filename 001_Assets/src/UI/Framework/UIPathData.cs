@@ -288,6 +288,8 @@ public class UIPathData
 		{ 303, new KeyValuePair<string, string>("ShenTongPlanUI", "UI/Skill/ShenTongPlanUI") },
 		// 技能界面的天赋页签（300 + 6）
 		{ 306, new KeyValuePair<string, string>("TianFuUI", "UI/Skill/TianFuUI") },
+		// 技能界面的星空页签（300 + 5）
+		{ 305, new KeyValuePair<string, string>("StarSkyUILogic", "UI/Skill/StarSkyUILogic") },
 		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
 		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
 		// 合成界面（211）的页签 700 + TabType：9 神装合成、11 佩饰合成
