@@ -228,6 +228,7 @@ public class UIPathData
 		{ "BenYuanQiangHuaPanel", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanQiangHuaPanel", UIType.TYPE_POP) },
 		{ "BenYuanStepUpUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanStepUpUI", UIType.TYPE_POP) },
 		{ "BenYuanSellUI", new KeyValuePair<string, UIType>("UI/BenYuan/BenYuanSellUI", UIType.TYPE_POP) },
+		{ "ShenZhuangEquipDecomposeLogic", new KeyValuePair<string, UIType>("UI/Equip/ShenZhuangEquipDecomposeLogic", UIType.TYPE_POP) },
 		// 古神（右下角菜单"古神"，654）
 		{ "GuShenUI", new KeyValuePair<string, UIType>("UI/GuShen/GuShenUI", UIType.TYPE_POP) },
 		{ "GuShenLevelUpTip", new KeyValuePair<string, UIType>("UI/GuShen/GuShenLevelUpTip", UIType.TYPE_POP) },

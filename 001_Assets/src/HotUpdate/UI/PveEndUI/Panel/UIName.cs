@@ -7,7 +7,7 @@ namespace Shark
 	public static class UIName
 	{
 		public const int BossTipWindow = 175; // logic BossShutUILogic
-		public const int DecomposeSelectPanel = 3375; // new UIInfo.DecomposeSelectPanel
+		public const int DecomposeSelectPanel = 3315; // logic ShenZhuangEquipDecomposeLogic (it closes as EResUI.ShenZhuangEquipDecompose)
 		public const int SelectGiftPanel = 291; // logic SelectGiftPanel
 	}
 }
