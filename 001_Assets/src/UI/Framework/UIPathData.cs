@@ -372,9 +372,10 @@ public class UIPathData
 		{ 7006, new KeyValuePair<string, string>("CombatPetTacticalLogic", "UI/WarPet/CombatPetTacticalLogic") },
 		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
 		{ 2702, new KeyValuePair<string, string>("BloodMixPanel", "UI/Blood/BloodMixPanel") },
-		// 灵谱（86）的页签 2200 + 页签号 + 1：2 升级
+		// 灵谱（86）的页签 2200 + 页签号 + 1：2 升级、6 融炼
 		{ 2201, new KeyValuePair<string, string>("StarSoulAttrUILogic", "UI/StarSoul/StarSoulAttrUILogic") },
 		{ 2202, new KeyValuePair<string, string>("StarSoulLevelUpLogic", "UI/StarSoul/StarSoulLevelUpLogic") },
+		{ 2206, new KeyValuePair<string, string>("StarSoulRongLianPanel", "UI/StarSoul/StarSoulRongLianPanel") },
 		// 卡牌收集（45）的页签 2001 + 页签号：0 星绘卷
 		{ 2001, new KeyValuePair<string, string>("ChapterPanel", "UI/Card/ChapterPanel") },
 		// 1 羁绊
