@@ -29,7 +29,7 @@ public class P4StarSoulRongLianTests
 			World.Click(R + "Bottom/PutInBtn");
 			Assert.NotNull(World.Find(R + "Right/Slot3/Item"));
 			World.Click(R + "Bottom/RongLianBtn");
-			Assert.Contains("\"ItemIdList\":[103056001,103056001,103056001]", World.Sent("CG_HunJiangRongLian_Ask"));
+			Assert.Equal("CG_HunJiangRongLian_Ask {\"ItemIdList\":[103056001,103056001,103056001],\"ItemCountList\":[],\"Type\":1,\"IsPatch\":false}", World.Sent("CG_HunJiangRongLian_Ask"));
 			Assert.NotNull(World.Find(R + "Right/Slot1/Empty"));
 			Assert.True(World.TextShown("白虎魂将"));
 		}

@@ -370,6 +370,7 @@ public class UIPathData
 		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
 		{ 7001, new KeyValuePair<string, string>("CombatPetLevelUpLogic", "UI/WarPet/CombatPetLevelUpLogic") },
 		{ 7006, new KeyValuePair<string, string>("CombatPetTacticalLogic", "UI/WarPet/CombatPetTacticalLogic") },
+		{ 7008, new KeyValuePair<string, string>("CombatPetCompoundLogic", "UI/WarPet/CombatPetCompoundLogic") },
 		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
 		{ 2702, new KeyValuePair<string, string>("BloodMixPanel", "UI/Blood/BloodMixPanel") },
 		// 灵谱（86）的页签 2200 + 页签号 + 1：2 升级、6 融炼
