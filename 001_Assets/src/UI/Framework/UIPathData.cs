@@ -373,9 +373,10 @@ public class UIPathData
 		{ 7008, new KeyValuePair<string, string>("CombatPetCompoundLogic", "UI/WarPet/CombatPetCompoundLogic") },
 		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
 		{ 2702, new KeyValuePair<string, string>("BloodMixPanel", "UI/Blood/BloodMixPanel") },
-		// 灵谱（86）的页签 2200 + 页签号 + 1：2 升级、6 融炼
+		// 灵谱（86）的页签 2200 + 页签号 + 1：2 升级、4 羁绊、6 融炼
 		{ 2201, new KeyValuePair<string, string>("StarSoulAttrUILogic", "UI/StarSoul/StarSoulAttrUILogic") },
 		{ 2202, new KeyValuePair<string, string>("StarSoulLevelUpLogic", "UI/StarSoul/StarSoulLevelUpLogic") },
+		{ 2204, new KeyValuePair<string, string>("StarSoulJiBanPanel", "UI/StarSoul/StarSoulJiBanPanel") },
 		{ 2206, new KeyValuePair<string, string>("StarSoulRongLianPanel", "UI/StarSoul/StarSoulRongLianPanel") },
 		// 卡牌收集（45）的页签 2001 + 页签号：0 星绘卷
 		{ 2001, new KeyValuePair<string, string>("ChapterPanel", "UI/Card/ChapterPanel") },
