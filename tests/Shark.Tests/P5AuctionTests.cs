@@ -88,10 +88,22 @@ public class P5AuctionTests
 			Assert.Contains("5200001", World.Sent("CG_BuyAuctionItem"));
 			World.Sent("CG_SearchAuctionItem_Ask");
 			Assert.True(World.RunUntil(() => pool.BackPack.GetItemByGuid(5200001) != null));
+
+			// a role whose second password is locked: the server's show 1 (typed here) for the buy (type 4) opens the unlock
+			// window (491); its password goes out and the server's answer goes on with the lot's buy (the buy tip)
+			UIManager.CloseUI(UIInfo.AuctionBuyTip);
+			World.Send("GC_Level2PwdShow {\"type\":4,\"show\":1}");
+			World.WaitUI(UIInfo.Level2PwdUnLockUILogic);
+			World.Type("Level2PwdUnLockUILogic/Input", "654321");
+			World.Click("Level2PwdUnLockUILogic/OKBtn");
+			Assert.Contains("654321", World.Sent("CG_SetLevel2Pwd_Ask"));
+			World.WaitUI(UIInfo.AuctionBuyTip);
+			Assert.Null(World.UI(UIInfo.Level2PwdUnLockUILogic));
 		}
 		finally
 		{
 			UIManager.CloseUI(UIInfo.AuctionBuyTip);
+			UIManager.CloseUI(UIInfo.Level2PwdUnLockUILogic);
 			UIManager.CloseUI(UIInfo.NewAuctionItemTip);
 			UIManager.CloseUI(UIInfo.AuctionUI);
 			UIManager.CloseUI(UIInfo.BAG);
