@@ -402,6 +402,8 @@ public class UIPathData
 		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息、2 信物
 		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
+		// 3 情缘副本
+		{ 3, new KeyValuePair<string, string>("MarryCopyScenePanel", "UI/Marry/MarryCopyScenePanel") },
 		// 4 礼盒
 		{ 4, new KeyValuePair<string, string>("MarryGiftBoxPanel", "UI/Marry/MarryGiftBoxPanel") },
 		// 寻宝（TreasureUI）的道具寻宝页（1901 + TreasureUIEnum.ItemTreasure）
