@@ -339,6 +339,8 @@ public class UIPathData
 		{ 10004, new KeyValuePair<string, string>("DiaGongZhen", "UI/Diamond/DiaGongZhen") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
+		// VIP 窗口（309）的页签 200 + 7：VIP 特权
+		{ 207, new KeyValuePair<string, string>("VipUILogic", "UI/Vip/VipUILogic") },
 		{ 101, new KeyValuePair<string, string>("DailySignPanel", "UI/FuLi/DailySignPanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
@@ -412,6 +414,8 @@ public class UIPathData
 		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息、2 信物
 		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
+		// 3 情缘副本
+		{ 3, new KeyValuePair<string, string>("MarryCopyScenePanel", "UI/Marry/MarryCopyScenePanel") },
 		// 4 礼盒
 		{ 4, new KeyValuePair<string, string>("MarryGiftBoxPanel", "UI/Marry/MarryGiftBoxPanel") },
 		// 寻宝（TreasureUI）的道具寻宝页（1901 + TreasureUIEnum.ItemTreasure）
