@@ -26,7 +26,7 @@ namespace Shark
 		public const int UI_JianBaoGe = 822; // UIInfo.JianBaoGeTip (the draw result the handler fires is JianBaoGeTip's)
 		public const int UI_QIYUAN_MISSIONE = 3340; // new UIInfo.TipQiYuanMission
 		public const int UI_QiYuan_ZhanBu = 3341; // new UIInfo.SelectZhanBu
-		public const int UI_TianJiBaoHe_SpecialItemPanel = 3342; // new UIInfo.UI_TianJiBaoHe_SpecialItemPanel
+		public const int UI_TianJiBaoHe_SpecialItemPanel = 653; // UIInfo.QiYuanResultUI (the draw result the handler fires is QiYuanResultUI's)
 		public const int UI_XingYu_CopySceneFanPai = 3343; // new UIInfo.UI_XingYu_CopySceneFanPai
 		public const int UITypeByKeyWindow = 22;
 		public const int WarPetDecomposeUI = 593; // logic WarPetDecomposeUI

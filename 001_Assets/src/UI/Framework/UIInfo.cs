@@ -531,7 +531,7 @@ public static class UIInfo
 	public const int LuckyRollActivityTip = 651;
 	// CloseUI(652): QiYuanBaoGeUILogic.cs:193 QiYuanBaoGeUILogic.OnClickClose -> QiYuanBaoGeUILogic
 	public const int QiYuanBaoGeUI = 652;
-	// CloseUI(653): QiYuanResultUI.cs:315 QiYuanResultUI.closeBtn -> QiYuanResultUI
+	// CloseUI(653): QiYuanResultUI.cs:315 QiYuanResultUI.closeBtn -> QiYuanResultUI; ShowUI(EUIType.UI_TianJiBaoHe_SpecialItemPanel): GC_QiYuanBaoGe_Ret_Handler, whose result (Event_QiYuanBaoGe_PlayRewardsAnim) it shows
 	public const int QiYuanResultUI = 653;
 	// UICommonTitle.Init(654): GuShenUILogic; FunctionMenuItem.GuShenBtnOnClick ShowUI(654)
 	public const int GuShenUI = 654;
