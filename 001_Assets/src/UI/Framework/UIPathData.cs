@@ -414,6 +414,8 @@ public class UIPathData
 		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
 		// 24 限时抢购
 		{ 1624, new KeyValuePair<string, string>("XianShiQiangGouPanel", "UI/Festival/XianShiQiangGouPanel") },
+		// 合服活动（280）的页签 3100 + GameDefine_Globe.EMergePanelTag：2 签到
+		{ 3102, new KeyValuePair<string, string>("MergeSignIn", "UI/Merge/MergeSignIn") },
 		// 贺卡（582）的页签 3000 + n：1 写贺卡
 		{ 3001, new KeyValuePair<string, string>("GreetingCardPanel", "UI/GreetingCard/GreetingCardPanel") },
 		// 聚宝界面（3309）的页签 17001 + n：0 聚宝盆、1 福袋、2 仓库
