@@ -3,6 +3,7 @@ using Xunit;
 
 // 祈福商店 (ActivityPrayShopTip 808): the pray window's ChangeBtn opens it with FB_ActivityPrayShop's goods for the running
 // pray (3103); a good's exchange sends CG_ActivityPray_Ask 3 and the server's count of it bought shows one fewer left.
+// Ten draws paid for (CG_ActivityPray_Ask 2) open the result window (807) with the ten prizes; its OK closes both.
 [Collection("network")]
 public class P6PrayShopTests
 {
@@ -39,5 +40,41 @@ public class P6PrayShopTests
 		{
 			World.Click("ActivityPrayPanel/CloseBtn");
 		}
+	}
+
+	[Fact]
+	public void TenDrawsShowTheirPrizes()
+	{
+		World.Enter();
+		Assert.True(World.RunUntil(() => World.Find(Item) != null));
+		World.Click(Item);
+		World.WaitUI(UIInfo.ActivityPrayPanel);
+		try
+		{
+			Assert.Contains("\"Action\":0", World.Sent("CG_ActivityPray_Ask"));
+			// a draw once made with the option set pays without asking again
+			bool asks = !GameManager.gameManager.PlayerDataPool.ActivityPrayData.IsOption;
+			World.Click("ActivityPrayPanel/Ten/Btn");
+			if (asks)
+			{
+				World.WaitUI(UIInfo.MessageBox);
+				World.Click("MessageBox/OKBtn");
+			}
+			Assert.Contains("\"Action\":2", World.Sent("CG_ActivityPray_Ask"));
+			World.WaitUI(UIInfo.ActivityPrayShowPanel);
+			Assert.True(World.RunUntil(() => World.Find("ActivityPrayShowPanel/Grid").transform.childCount == 10));
+			Assert.Equal("100", World.Label("ActivityPrayShowPanel/Money"));
+			Assert.Equal("祈福十次", World.Label("ActivityPrayShowPanel/TenBtn/Label"));
+			World.Click("ActivityPrayShowPanel/OkBtn");
+			Assert.Null(World.UI(UIInfo.ActivityPrayShowPanel));
+		}
+		finally
+		{
+			if (World.UI(UIInfo.ActivityPrayPanel) != null)
+			{
+				World.Click("ActivityPrayPanel/CloseBtn");
+			}
+		}
+		Assert.Null(World.UI(UIInfo.ActivityPrayPanel));
 	}
 }

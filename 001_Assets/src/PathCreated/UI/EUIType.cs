@@ -22,7 +22,7 @@ namespace Shark
 		public const int PVPChange = 3338; // new UIInfo.PVPChange
 		public const int RankingList = 134; // UIInfo.RankUILogic, the rankings window
 		public const int TeamRootUI = 125; // UIInfo.TeamRootUI
-		public const int UI_ActivityPray = 806; // UIInfo.ActivityPrayPanel
+		public const int UI_ActivityPray = 807; // UIInfo.ActivityPrayShowPanel (the ten-draw result the handler fires is ActivityPrayShowPanel's)
 		public const int UI_JianBaoGe = 822; // UIInfo.JianBaoGeTip (the draw result the handler fires is JianBaoGeTip's)
 		public const int UI_QIYUAN_MISSIONE = 3340; // new UIInfo.TipQiYuanMission
 		public const int UI_QiYuan_ZhanBu = 3341; // new UIInfo.SelectZhanBu

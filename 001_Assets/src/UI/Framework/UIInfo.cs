@@ -846,7 +846,7 @@ public static class UIInfo
 	public const int ActivityMain = 3002;
 	public const int ActivityMainUI = 3003;
 	public const int ActivityPanel = 3004;
-	public const int ActivityPrayShowPanel = 3005;
+	public const int ActivityPrayShowPanel = 807; // ShowUI(807): ActivityPrayUILogic.UpdateTenByMessage
 	public const int AngelLevelUp = 3006;
 	public const int ArtifactPanel = 3007;
 	public const int ArtificePopSystem = 3008;
