@@ -207,6 +207,8 @@ public class UIPathData
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 智力比拼（490，活动大厅限时活动“智力比拼”的 UIID）
 		{ "ZhiLiBiPinUILogic", new KeyValuePair<string, UIType>("UI/Quiz/ZhiLiBiPinUILogic", UIType.TYPE_POP) },
+		{ "PicturePuzzleUI", new KeyValuePair<string, UIType>("UI/Quiz/PicturePuzzleUI", UIType.TYPE_POP) },
+		{ "FlyCutterUI", new KeyValuePair<string, UIType>("UI/Quiz/FlyCutterUI", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
 		{ "MarryInfoUILogic", new KeyValuePair<string, UIType>("UI/Marry/MarryUIRoot", UIType.TYPE_POP) },
 		// 求婚确认（GC_RequestMarry_Ask -> MarryManager.RequestMarryConfirm，276；逻辑 WoMenJieHunBa）
