@@ -1,0 +1,30 @@
+using Xunit;
+
+// Buffs on the head board: the server's GC_Buff_Add (a buff besides the server-level one sent on entering) shows the
+// status button "BUFF×1"; its click opens the status panel with the buff's name and time; GC_Buff_End takes it away.
+[Collection("network")]
+public class P2BuffTests
+{
+	const string Bar = "UI_MainUI/TopLeft/PlayerInfoUI/Impact/";
+
+	[Fact]
+	public void TheServersBuffShowsOnTheHeadBoard()
+	{
+		World.Enter();
+		try
+		{
+			World.Send("GC_Buff_Add {\"ImpactId\":1001,\"LogicId\":1,\"StartTime\":0,\"Duration\":-1,\"OverLayCount\":2}");
+			Assert.True(World.RunUntil(() => World.Find(Bar + "BuffBtn") != null));
+			Assert.Equal("BUFF×1", World.Label(Bar + "BuffBtn/Num"));
+			World.Click(Bar + "BuffBtn");
+			Assert.True(World.RunUntil(() => World.Find(Bar + "BuffPanel/ScrollView/Table/1001") != null));
+			Assert.Equal("攻击强化", World.Label(Bar + "BuffPanel/ScrollView/Table/1001/Name"));
+			Assert.Equal("2", World.Label(Bar + "BuffPanel/ScrollView/Table/1001/Count"));
+		}
+		finally
+		{
+			World.Send("GC_Buff_End {\"impactId\":1001}");
+			Assert.True(World.RunUntil(() => World.Find(Bar + "BuffBtn") == null));
+		}
+	}
+}
