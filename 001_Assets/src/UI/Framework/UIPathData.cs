@@ -368,7 +368,8 @@ public class UIPathData
 		// 1 章节（CombatUpAnalyzeLogic）、2 修炼（RealmXiuLianPanel）
 		{ 1102, new KeyValuePair<string, string>("ChapterPanel", "UI/Realm/ChapterPanel") },
 		{ 1103, new KeyValuePair<string, string>("RealmXiuLianPanel", "UI/Realm/RealmXiuLianPanel") },
-		// 纪灵界面（612）的页签 6120 + n：1 灵树
+		// 纪灵界面（612）的页签 6120 + n：0 探索、1 灵树
+		{ 6120, new KeyValuePair<string, string>("JiLingExploreMapUILogic", "UI/JiLing/JiLingExploreMapUILogic") },
 		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
 		{ 7001, new KeyValuePair<string, string>("CombatPetLevelUpLogic", "UI/WarPet/CombatPetLevelUpLogic") },
 		{ 7006, new KeyValuePair<string, string>("CombatPetTacticalLogic", "UI/WarPet/CombatPetTacticalLogic") },
