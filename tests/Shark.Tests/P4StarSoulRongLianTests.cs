@@ -26,6 +26,8 @@ public class P4StarSoulRongLianTests
 			Assert.True(World.TipShown(5721));
 			Assert.DoesNotContain(World.SentDuring(0.2), line => line.StartsWith("CG_HunJiangRongLian_Ask"));
 
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":4000021,\"ItemId\":103056001,\"ItemCount\":3}],\"IsNoTip\":true}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(103056001) == 3));
 			World.Click(R + "Bottom/PutInBtn");
 			Assert.NotNull(World.Find(R + "Right/Slot3/Item"));
 			World.Click(R + "Bottom/RongLianBtn");

@@ -26,6 +26,8 @@ public class P4WarPetCompoundTests
 			Assert.True(World.TipShown(30008133));
 			Assert.DoesNotContain(World.SentDuring(0.2), line => line.StartsWith("CG_WarPetCompoundAsk"));
 
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":4000023,\"ItemId\":103057001,\"ItemCount\":3}],\"IsNoTip\":true}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(103057001) == 3));
 			World.Click(C + "Bottom/PutInBtn");
 			Assert.NotNull(World.Find(C + "Right/Slot3/Item"));
 			World.Click(C + "Bottom/RongLianBtn");
