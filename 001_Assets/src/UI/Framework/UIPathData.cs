@@ -390,6 +390,8 @@ public class UIPathData
 		{ 1503, new KeyValuePair<string, string>("GuildBattlePanel", "UI/Guild/GuildBattlePanel") },
 		// 帮会主界面（100）的页签 1500 + n：4 经营（帮会活动）
 		{ 1504, new KeyValuePair<string, string>("GuildActivityPanel", "UI/Guild/GuildActivityPanel") },
+		// 5 庇荫（上届帮战冠军的礼包）
+		{ 1505, new KeyValuePair<string, string>("GuildBlessPanel", "UI/Guild/GuildBlessPanel") },
 		// 角色界面（77）的页签 42 + n：3 成就
 		{ 45, new KeyValuePair<string, string>("AchievementPanel", "UI/Role/AchievementPanel") },
 		// 角色界面（77）的页签 42 + n：5 聚魂

@@ -1,0 +1,55 @@
+using Xunit;
+
+// The guild window's blessing tab (sub-panel 1505, GuildBlessPanel): last season's champion (the server's
+// GC_RequestGuildBlessInfo: 沙城盟, 3 wins, Lanxi) and its gift (FB_GuildBlessBase 1); the champion guild's member claims
+// the day's gift (CG_RequestChampionReward); once the server records the claim (mission data 241, today) its answer
+// shows the gift taken.
+[Collection("network")]
+public class P5GuildBlessTests
+{
+	const string Page = "GuildMain/MainPanel/GuildBlessPanel/";
+
+	[Fact]
+	public void TheChampionGuildsMemberClaimsTheBlessing()
+	{
+		World.Enter();
+		try
+		{
+			if (World.Find("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Guild/Close/Open/Btn") == null) World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+			World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Guild/Close/Open/Btn");
+			World.WaitUI(UIInfo.GuildListPanel);
+			World.Click("GuildListPanel/Btns/CreateGuildBtn");
+			World.WaitUI(UIInfo.CreatGuildPanel);
+			World.RunFrames(2);
+			World.Type("CreatGuildPanel/NameInput", "沙城盟");
+			World.Click("CreatGuildPanel/CreateBtn");
+			World.WaitUI(UIInfo.GuildMain);
+			World.Sent("CG_RequestGuildBlessInfo");
+			World.SentDuring(0.3);
+			Assert.True(World.RunUntil(() => World.Find("GuildMain/Bg1") == null));
+			World.Find("GuildMain/Tabs/Grid").transform.GetChild(4).gameObject.SendMessage("OnClick", UnityEngine.SendMessageOptions.DontRequireReceiver);
+			Assert.True(World.RunUntil(() => World.Find(Page + "GuildName") != null));
+			Assert.Equal("沙城盟", World.Label(Page + "GuildName"));
+			Assert.Equal("3连胜", World.Label(Page + "Victory"));
+			Assert.Equal("Lanxi", World.Label(Page + "LeaderName"));
+			Assert.Equal(2, World.Find(Page + "GiftScrollView/Grid").transform.childCount);
+
+			World.Click(Page + "LingquBtn");
+			World.Sent("CG_RequestChampionReward");
+			// the server records the day's claim and answers again: the gift shows taken
+			World.Send("GC_Sync_MD {\"m_nIdx\":241,\"m_nData\":" + Shark.TimeCheckHelp.CheckRefreshTime(0, Shark.ERefreshType.ERT_PerDay) + "}");
+			World.Send("GC_RequestChampionReward {\"ReqType\":0}");
+			Assert.True(World.RunUntil(() => World.Find(Page + "NoLingqu") != null && World.Find(Page + "LingquBtn") == null));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.CreatGuildPanel);
+			UIManager.CloseUI(UIInfo.GuildListPanel);
+			UIManager.CloseUI(UIInfo.GuildMain);
+			World.SentDuring(0.3);
+			World.Send("GC_Sync_MD {\"m_nIdx\":241,\"m_nData\":0}");
+			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
+		}
+	}
+}
