@@ -121,4 +121,29 @@ public class P5GuildTests
 			UIManager.CloseUI(UIInfo.GuildListPanel);
 		}
 	}
+
+	// joining: the guild picked in the list, ApplyGuildBtn sends CG_ApplyPlayerGuild: the server's answer (sent, the chief
+	// decides) shows tip 3269; a full guild (明月楼 30/30): tip 3206, nothing sent.
+	[Fact]
+	public void AnApplicationGoesToTheGuildPickedAndAFullGuildShowsItsTip()
+	{
+		World.Enter();
+		try
+		{
+			OpenGuildList();
+			Assert.True(World.RunUntil(() => World.Find("GuildListPanel/GridList/ScrollView/Grid/5004/Name") != null, 5));
+			World.Click("GuildListPanel/GridList/ScrollView/Grid/5001");
+			World.Click("GuildListPanel/Btns/ApplyGuildBtn");
+			Assert.Equal("CG_ApplyPlayerGuild {\"GuildId\":5001}", World.Sent("CG_ApplyPlayerGuild"));
+			Assert.True(World.TipShown(3269));
+			World.Click("GuildListPanel/GridList/ScrollView/Grid/5004");
+			World.Click("GuildListPanel/Btns/ApplyGuildBtn");
+			Assert.True(World.TipShown(3206));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_ApplyPlayerGuild"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.GuildListPanel);
+		}
+	}
 }
