@@ -4,7 +4,8 @@ using Xunit;
 
 // The Monday draw (MondayLuckDrawPanel 3109) from the top-right menu's row 50 (level 100 and up): its wheel
 // (FB_MondayLuckDrawBase), draws left, ticket missions and the players' draws; in its hours (Monday 5:00 to Tuesday
-// 5:00 by the server's clock) a draw goes out (CG_MondayLuckDrawRoll_Ask) and its prize comes back; outside it tips.
+// 5:00 by the server's clock) a draw goes out (CG_MondayLuckDrawRoll_Ask), its prize comes back and the wheel turns to
+// it; outside it tips.
 [Collection("network")]
 public class P6MondayDrawTests
 {
@@ -42,8 +43,12 @@ public class P6MondayDrawTests
 			Assert.True(World.RunUntil(() => World.Find(Root + "/Notice/ScrollView/Grid").transform.childCount == 2));
 			World.Click(Root + "/DrawBtn");
 			Assert.Equal("CG_MondayLuckDrawRoll_Ask {\"Type\":0}", World.Sent("CG_MondayLuckDrawRoll_Ask"));
+			Assert.NotNull(World.Find(Root + "/Mask"));
 			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMissionSetId_Mon_Lucky_DrwaOpenTimes) == 1));
 			Assert.True(World.TextShown("金创药"));
+			// the wheel turns to the prize's seat, then asks the record again and lifts the mask
+			World.Sent("CG_MondayLuckDrawNotice_Ask");
+			Assert.True(World.RunUntil(() => World.Find(Root + "/Mask") == null));
 		}
 		finally
 		{
