@@ -5,7 +5,7 @@ using Xunit;
 // The Monday draw (MondayLuckDrawPanel 3109) from the top-right menu's row 50 (level 100 and up): its wheel
 // (FB_MondayLuckDrawBase), draws left, ticket missions and the players' draws; in its hours (Monday 5:00 to Tuesday
 // 5:00 by the server's clock) a draw goes out (CG_MondayLuckDrawRoll_Ask), its prize comes back and the wheel turns to
-// it; outside it tips.
+// it; outside it tips. Ten draws (the check box) open the result window (503) with the prizes summed by kind.
 [Collection("network")]
 public class P6MondayDrawTests
 {
@@ -52,6 +52,31 @@ public class P6MondayDrawTests
 		}
 		finally
 		{
+			Close();
+		}
+	}
+
+	[Fact]
+	public void TenDrawsShowTheirPrizes()
+	{
+		OpenOn(DayOfWeek.Monday);
+		try
+		{
+			World.Click(Root + "/CheckBox");
+			World.Click(Root + "/DrawBtn");
+			Assert.Equal("CG_MondayLuckDrawRoll_Ask {\"Type\":1}", World.Sent("CG_MondayLuckDrawRoll_Ask"));
+			World.WaitUI(UIInfo.MondayLuckDrawShowPanel);
+			Assert.True(World.RunUntil(() => World.Find("MondayLuckDrawShowPanel/Grid").transform.childCount == 3));
+			World.Click("MondayLuckDrawShowPanel/OkBtn");
+			Assert.Null(World.UI(UIInfo.MondayLuckDrawShowPanel));
+			Assert.True(World.RunUntil(() => World.Find(Root + "/Mask") == null));
+		}
+		finally
+		{
+			if (World.Find(Root + "/CheckBox/Sprite") != null)
+			{
+				World.Click(Root + "/CheckBox");
+			}
 			Close();
 		}
 	}
