@@ -172,4 +172,28 @@ public class P7LadderTests
 			UIManager.CloseUI(UIInfo.ActivityUI);
 		}
 	}
+	// The season target tab (6203) lists FB_Ladder's ranks, the highest first, with their rewards (the artifact shown at
+	// its level); without function 526 (the role's open functions) the third is skipped. It sends nothing.
+	[Fact]
+	public void TheSeasonTargetTabListsTheRanksRewards()
+	{
+		const string Season = "LadderUIControl/MainPanel/SeasonTargetUILogic/";
+		World.Enter();
+		try
+		{
+			OpenLadder();
+			World.Find("LadderUIControl/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Season + "Scroll/Grid") != null));
+			Transform grid = World.Find(Season + "Scroll/Grid").transform;
+			Assert.Equal(BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 526) ? 3 : 2, grid.childCount);
+			Assert.Equal("1-10", World.Label(grid.GetChild(0).gameObject, "SpecialNum"));
+			Assert.Equal("Lv.3", World.Label(grid.GetChild(0).gameObject, "ShenQi/Count"));
+			Assert.Equal("11-50", World.Label(grid.GetChild(1).gameObject, "SpecialNum"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.LadderUIControl);
+			UIManager.CloseUI(UIInfo.ActivityUI);
+		}
+	}
 }

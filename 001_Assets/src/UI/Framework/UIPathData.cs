@@ -356,7 +356,9 @@ public class UIPathData
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 		// 天梯的 1 荣誉
 		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
-		// 天梯的 3 世界排行（2 赛季目标无视图）
+		// 天梯的 2 赛季目标
+		{ 6203, new KeyValuePair<string, string>("SeasonTargetUILogic", "UI/Ladder/SeasonTargetUILogic") },
+		// 天梯的 3 世界排行
 		{ 6204, new KeyValuePair<string, string>("WorldRankUILogic", "UI/Ladder/WorldRankUILogic") },
 		// 跨服窗口（385）的页签 5000 + 页签号 + 1：1 仙域（各服排行）
 		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/WorldServer/WorldServerUILogic") },
