@@ -125,4 +125,56 @@ public class P7ZhanJiaTests
 			Reset();
 		}
 	}
+	// The window's get path opens the armour trial (592) on its trial tab (8001): the chapter (FB_ShenWangZhanJiaCSChapter),
+	// the armour it gives, the stage's power and today's tries; with the tries used the challenge shows its tip, else it
+	// sends CG_RequestZhanJiaChallenge and CG_RequestGoToCopyScene, and the server moves the role into the copy scene.
+	[Fact]
+	public void TheGetPathOpensTheArmourTrialWhoseChallengeEntersItsCopyScene()
+	{
+		const string Main = "ZhanJiaCSUILogic/ZhanJiaCSMain/";
+		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+		World.Enter();
+		try
+		{
+			Look();
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			World.Click(Win + "MainPanel/GetPathBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ZhanJiaCSUILogic));
+			Assert.True(World.RunUntil(() => World.Find(Main + "Chapter") != null));
+			Assert.Equal("第一章·破军", World.Label(Main + "Chapter"));
+			Assert.Equal("破军战铠", World.Label(World.Find(Main + "Reward/Grid").transform.GetChild(1).gameObject, "Name"));
+			Assert.Equal("今日次数：[5fffb9]0/3", World.Label(Main + "Info/Count"));
+
+			World.Send("GC_Sync_MD {\"m_nIdx\":210,\"m_nData\":" + (today * 100 + 3) + "}");
+			World.Click("ZhanJiaCSUILogic/UICommonTitle/Close");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ZhanJiaCSUILogic) == null));
+			UIManager.ShowUI(UIInfo.ZhanJiaCSUILogic);
+			Assert.True(World.RunUntil(() => World.Find(Main + "EnterBtn") != null));
+			World.Drain();
+			World.Click(Main + "EnterBtn");
+			Assert.True(World.TipShown(1160054));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestZhanJiaChallenge"));
+
+			World.Send("GC_Sync_MD {\"m_nIdx\":210,\"m_nData\":0}");
+			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
+			UIManager.ShowUI(UIInfo.ZhanJiaCSUILogic);
+			Assert.True(World.RunUntil(() => World.Find(Main + "EnterBtn") != null));
+			World.Click(Main + "EnterBtn");
+			Assert.Contains("\"ChallengeId\":101001", World.Sent("CG_RequestZhanJiaChallenge"));
+			Assert.Contains("\"CopySceneId\":1801", World.Sent("CG_RequestGoToCopyScene"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1402 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			World.Send("GC_Sync_MD {\"m_nIdx\":210,\"m_nData\":0}");
+			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
+			Reset();
+			if (GameManager.gameManager.RunningScene != 10)
+			{
+				World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+				Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			}
+			World.Enter();
+		}
+	}
 }

@@ -465,6 +465,8 @@ public static class UIInfo
 	public const int ZhanJiaCSNextTip = 596;
 	// CloseUI(597): BuyPaintPanel.cs:344 BuyPaintPanel.OnClickClose -> BuyPaintPanel
 	public const int BuyPaintPanel = 597;
+	// ShowUI(592): ShenWangZhanJiaUILogic.OnGetPathBtnClick -> the armour trial (ZhanJiaCSUILogic; its title Init(592))
+	public const int ZhanJiaCSUILogic = 592;
 	// CloseUI(600): BuyPaintLevelPanel.cs:317 BuyPaintLevelPanel.OnCloseBtnClick -> BuyPaintLevelPanel
 	public const int BuyPaintLevelPanel = 600;
 	// CloseUI(601): CombatPetEquipDecomposeUILogic.cs:386 CombatPetEquipDecomposeUILogic.OnCloseBtnClick -> CombatPetEquipDecomposeUILogic

@@ -207,6 +207,7 @@ public class UIPathData
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 智力比拼（490，活动大厅限时活动“智力比拼”的 UIID）
 		{ "ZhiLiBiPinUILogic", new KeyValuePair<string, UIType>("UI/Quiz/ZhiLiBiPinUILogic", UIType.TYPE_POP) },
+		{ "ZhanJiaCSUILogic", new KeyValuePair<string, UIType>("UI/ZhanJia/ZhanJiaCSUILogic", UIType.TYPE_POP) },
 		{ "PicturePuzzleUI", new KeyValuePair<string, UIType>("UI/Quiz/PicturePuzzleUI", UIType.TYPE_POP) },
 		{ "FlyCutterUI", new KeyValuePair<string, UIType>("UI/Quiz/FlyCutterUI", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
@@ -356,6 +357,8 @@ public class UIPathData
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 		// 天梯的 1 荣誉
 		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
+		// 战甲试炼（592）的页签 8000 + 页签号：1 试炼
+		{ 8001, new KeyValuePair<string, string>("ZhanJiaCSMain", "UI/ZhanJia/ZhanJiaCSMain") },
 		// 天梯的 2 赛季目标
 		{ 6203, new KeyValuePair<string, string>("SeasonTargetUILogic", "UI/Ladder/SeasonTargetUILogic") },
 		// 天梯的 3 世界排行
