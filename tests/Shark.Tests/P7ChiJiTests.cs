@@ -97,6 +97,16 @@ public class P7ChiJiTests
 			Assert.True(World.RunUntil(() => World.Label(Hud + "MainUI/KillNum") == "2"));
 			Assert.Equal("4", World.Label(Hud + "MainUI/LabelList/1"));
 			Assert.Equal("1", World.Label(Hud + "MainUI/LabelList/2"));
+			// the HUD's rank button opens the rank (450): the alive first, the role's own place
+			World.Click(Hud + "MainUI/RankPanel/RankBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ChiJiRankUI));
+			UnityEngine.Transform rows = World.Find("ChiJiRankUI/RankPanel/Grid").transform;
+			Assert.Equal(6, rows.childCount);
+			Assert.Equal("Lanxi", World.Label(rows.GetChild(0).gameObject, "Name"));
+			Assert.Equal("Qingfeng", World.Label(rows.GetChild(5).gameObject, "Name"));
+			Assert.Equal("1", World.Label("ChiJiRankUI/RankPanel/MyRank/Label"));
+			World.Find("ChiJiRankUI/CloseSprite").SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ChiJiRankUI) == null));
 
 			World.Send("GC_ShowChiJiEndPanel {\"Stage\":1,\"StartTime\":0,\"KillNum\":2,\"Rank\":4,\"bFlag\":false}");
 			Assert.NotNull(World.WaitUI(UIInfo.ChiJiEndUI));
@@ -111,6 +121,7 @@ public class P7ChiJiTests
 		{
 			Close();
 			UIManager.CloseUI(UIInfo.ChiJiEndUI);
+			UIManager.CloseUI(UIInfo.ChiJiRankUI);
 			if (GameManager.gameManager.RunningScene != 10)
 			{
 				EnterScene(10);

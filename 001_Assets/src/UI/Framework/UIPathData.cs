@@ -264,6 +264,8 @@ public class UIPathData
 		{ "ChiJiMainUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiMainUI", UIType.TYPE_POP) },
 		// 赤绝峡谷的结算（442，场内界面 KuaFuChiJiMainUI 打开）
 		{ "ChiJiEndUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiEndUI", UIType.TYPE_POP) },
+		// 赤绝峡谷的场内排行（450，场内界面 KuaFuChiJiMainUI 的排名按钮打开）
+		{ "ChiJiRankUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiRankUI", UIType.TYPE_POP) },
 		// 神纹（右下角菜单"神纹"，256）
 		{ "RuneControlUILogic", new KeyValuePair<string, UIType>("UI/Rune/RuneControlUILogic", UIType.TYPE_POP) },
 		// 守护续费（258）：物品提示的"续费"先打开它再关掉所有弹出界面，它在菜单弹出层
