@@ -208,6 +208,7 @@ public class UIPathData
 		{ "PuzzlePanel", new KeyValuePair<string, UIType>("UI/Quiz/PuzzlePanel", UIType.TYPE_POP) },
 		// 智力比拼（490，活动大厅限时活动“智力比拼”的 UIID）
 		{ "ZhiLiBiPinUILogic", new KeyValuePair<string, UIType>("UI/Quiz/ZhiLiBiPinUILogic", UIType.TYPE_POP) },
+		{ "ZhanJiaCSUILogic", new KeyValuePair<string, UIType>("UI/ZhanJia/ZhanJiaCSUILogic", UIType.TYPE_POP) },
 		{ "PicturePuzzleUI", new KeyValuePair<string, UIType>("UI/Quiz/PicturePuzzleUI", UIType.TYPE_POP) },
 		{ "FlyCutterUI", new KeyValuePair<string, UIType>("UI/Quiz/FlyCutterUI", UIType.TYPE_POP) },
 		// 结婚界面（右下角菜单"结婚"，519；逻辑 MarryUIRoot）
@@ -265,6 +266,8 @@ public class UIPathData
 		{ "ChiJiMainUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiMainUI", UIType.TYPE_POP) },
 		// 赤绝峡谷的结算（442，场内界面 KuaFuChiJiMainUI 打开）
 		{ "ChiJiEndUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiEndUI", UIType.TYPE_POP) },
+		// 赤绝峡谷的场内排行（450，场内界面 KuaFuChiJiMainUI 的排名按钮打开）
+		{ "ChiJiRankUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiRankUI", UIType.TYPE_POP) },
 		// 神纹（右下角菜单"神纹"，256）
 		{ "RuneControlUILogic", new KeyValuePair<string, UIType>("UI/Rune/RuneControlUILogic", UIType.TYPE_POP) },
 		// 守护续费（258）：物品提示的"续费"先打开它再关掉所有弹出界面，它在菜单弹出层
@@ -364,7 +367,11 @@ public class UIPathData
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 		// 天梯的 1 荣誉
 		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
-		// 天梯的 3 世界排行（2 赛季目标无视图）
+		// 战甲试炼（592）的页签 8000 + 页签号：1 试炼
+		{ 8001, new KeyValuePair<string, string>("ZhanJiaCSMain", "UI/ZhanJia/ZhanJiaCSMain") },
+		// 天梯的 2 赛季目标
+		{ 6203, new KeyValuePair<string, string>("SeasonTargetUILogic", "UI/Ladder/SeasonTargetUILogic") },
+		// 天梯的 3 世界排行
 		{ 6204, new KeyValuePair<string, string>("WorldRankUILogic", "UI/Ladder/WorldRankUILogic") },
 		// 跨服窗口（385）的页签 5000 + 页签号 + 1：1 仙域（各服排行）
 		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/WorldServer/WorldServerUILogic") },
