@@ -25,7 +25,7 @@ public class P2StarSkyTests
 			Assert.Equal("星空神通", World.Label(SS + "Right/SkillType"));
 			Assert.Equal("强化石", World.Label(SS + "Right/LevelUp/ItemName"));
 			World.Click(SS + "Right/LevelUp/LevelUpBtn");
-			Assert.Contains("\"ShenTongId\":1301001", World.Sent("CG_UpgradeShenTongLevel_Ask"));
+			Assert.Contains("\"ShenTongId\":3101001", World.Sent("CG_UpgradeShenTongLevel_Ask"));
 			Assert.True(World.RunUntil(() => World.Label(SS + "Left/Table/Active_031/Level").StartsWith("2/")));
 
 			World.Click(SS + "Left/Table/Lock_032");
