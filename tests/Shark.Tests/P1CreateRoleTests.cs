@@ -74,7 +74,7 @@ public class P1CreateRoleTests
 	}
 	// The create panel's 创建角色 (BottomRight/CreateRoleBtn, OnCreateRoleBtnClick) opens the face panel (KneadFaceRoot,
 	// KneadFaceUILogic): the class's face presets (FB_KneadFaceOfPrefab), the one clicked marked; a name of digits shows
-	// tip 2460; its enter button sends CG_CreateChar with the face data gathered (empty: no model has a MeshControlHelper).
+	// tip 2460; its enter button sends CG_CreateChar with the face data gathered from the model (MeshControlHelper): the preset.
 	[Fact]
 	public void TheFacePanelShowsItsPresetsAndItsEnterSendsCreateChar()
 	{
@@ -108,7 +108,9 @@ public class P1CreateRoleTests
 		name.value = "Yunmian";
 		World.Drain();
 		World.Click(roles, "KneadFaceRoot/Bottom/OKBtn");
-		Assert.Contains("\"CreateId\":4,\"CharName\":\"Yunmian\"", World.Sent("CG_CreateChar"));
+		string sent = World.Sent("CG_CreateChar");
+		Assert.Contains("\"CreateId\":4,\"CharName\":\"Yunmian\"", sent);
+		Assert.Contains("\"FacePrefabId\":2102", sent);
 		// back into the world for the tests after this one
 		World.Enter();
 	}

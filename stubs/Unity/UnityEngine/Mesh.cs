@@ -19,7 +19,9 @@ namespace UnityEngine
 		public Color[] colors { get; set; } = new Color[0];
 		public Color32[] colors32 { get; set; } = new Color32[0];
 		public int[] triangles { get; set; } = new int[0];
-		public BoneWeight[] boneWeights { get; set; } = new BoneWeight[0];
+		// as the engine's: set to null, the weights read back as none
+		BoneWeight[] m_BoneWeights = new BoneWeight[0];
+		public BoneWeight[] boneWeights { get { return m_BoneWeights; } set { m_BoneWeights = value ?? new BoneWeight[0]; } }
 		public Matrix4x4[] bindposes { get; set; } = new Matrix4x4[0];
 		public Bounds bounds { get; set; }
 		public int subMeshCount { get; set; } = 1;

@@ -216,6 +216,11 @@ public partial class GameManager
 				m_ComponentBases.RemoveAt(i);
 				continue;
 			}
+			// one added without its start (ComponentFactory starts it the next frame) runs from then on
+			if (!comp.IsInited)
+			{
+				continue;
+			}
 			comp.Update();
 		}
 		m_ActiveScene.Update();
