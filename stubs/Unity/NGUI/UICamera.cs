@@ -159,8 +159,10 @@ public class UICamera : MonoBehaviour
 	// a click as NGUI's ProcessRelease delivers it: OnClick to the object, then the onClickAfter hook (the guide's input)
 	public static void Click(GameObject go)
 	{
+		// the listener of the click's moment: one that the click itself puts up (a window it opens) does not get it
+		VoidDelegate after = onClickAfter;
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-		if (onClickAfter != null) onClickAfter(go);
+		if (after != null) after(go);
 	}
 
 	public static UICamera FindCameraForLayer(int layer)
