@@ -41,6 +41,11 @@ public class P1PhotoTests
 		Assert.True(first.transform.Find("Select").gameObject.activeSelf);
 
 		World.Click(Photo + "/PrePhoto/Bottom/FilterBtn");
+		// the guardian switch reads the role's model (a blank placeholder, FB_CharModel 3)
+		Assert.NotNull(ObjManager.Instance.MainPlayer.ModelNode);
+		World.Click(Photo + "/FilterPanel/ShouHu");
+		Assert.True(ObjManager.Instance.GetHideMask(GameDefine_Globe.HideMask.ShouHu));
+		World.Click(Photo + "/FilterPanel/ShouHu");
 		World.Click(Photo + "/FilterPanel/Npc");
 		Assert.True(ObjManager.Instance.GetHideMask(GameDefine_Globe.HideMask.NPC));
 		World.Click(Photo + "/FilterPanel/Npc");

@@ -137,6 +137,12 @@ public partial class ObjManager
 			Object.Destroy(go);
 			return null;
 		}
+		// 角色的模型（模型表 ResPath），加载完交给它（OnReloadModelOver：ModelNode）
+		FB_CharModel charModel = FB_CharModelProvider.Instance.GetDataById(initData.m_CharModelID);
+		if (charModel != null)
+		{
+			ReloadModel(go, charModel.ResPath, obj, null, charModel.Id, (name, resObj, p1, p2, p3) => obj.OnReloadModelOver(resObj, charModel.Id));
+		}
 		// 主角的 Init 不设 ServerID（它的 ProcessInit 才设）：按服务器给的 ID 登记，服务器消息的 ObjId 才找得到主角
 		obj.ServerID = initData.m_ServerID;
 		AddPoolObj(obj);
