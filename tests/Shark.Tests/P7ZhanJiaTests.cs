@@ -177,4 +177,35 @@ public class P7ZhanJiaTests
 			World.Enter();
 		}
 	}
+	// The trial's rank tab (8003; season 1 hides 画卷, so it is the second tab): the window asked CG_LookZhanJiaRankAsk on
+	// opening; the server's list shows with the role's own row; a row's click asks that player's details.
+	[Fact]
+	public void TheTrialsRankTabListsTheServersRankAndTheRolesPlace()
+	{
+		const string Rank = "ZhanJiaCSUILogic/ZhanJiaCSRank/";
+		World.Enter();
+		try
+		{
+			Look();
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			World.Click(Win + "MainPanel/GetPathBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ZhanJiaCSUILogic));
+			World.Sent("CG_LookZhanJiaRankAsk");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.ZhanJiaData.m_RankList?.Count == 3));
+			World.Find("ZhanJiaCSUILogic/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Rank + "Self/Name") != null));
+			Assert.Equal("Mobai", World.Label(Rank + "Scroll/Grid/0/Name"));
+			Assert.Equal("第5关", World.Label(Rank + "Scroll/Grid/0/Tower"));
+			Assert.Equal("Qingfeng", World.Label(Rank + "Scroll/Grid/2/Name"));
+			Assert.Equal("Lanxi", World.Label(Rank + "Self/Name"));
+			Assert.Equal("2", World.Label(Rank + "Self/RankNum"));
+			World.Click(Rank + "Scroll/Grid/0");
+			Assert.Contains("\"TargetGuid\":100002", World.Sent("CG_ZhanJiaLadderData"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
+			Reset();
+		}
+	}
 }

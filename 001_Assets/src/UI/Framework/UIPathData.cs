@@ -369,6 +369,8 @@ public class UIPathData
 		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
 		// 战甲试炼（592）的页签 8000 + 页签号：1 试炼
 		{ 8001, new KeyValuePair<string, string>("ZhanJiaCSMain", "UI/ZhanJia/ZhanJiaCSMain") },
+		// 战甲试炼的 3 排行
+		{ 8003, new KeyValuePair<string, string>("ZhanJiaCSRank", "UI/ZhanJia/ZhanJiaCSRank") },
 		// 天梯的 2 赛季目标
 		{ 6203, new KeyValuePair<string, string>("SeasonTargetUILogic", "UI/Ladder/SeasonTargetUILogic") },
 		// 天梯的 3 世界排行
