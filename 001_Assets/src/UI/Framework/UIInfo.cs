@@ -730,7 +730,8 @@ public static class UIInfo
 	public const int GuildWarehouseUI = 196;
 	// GuShenMainPanel opens the GuShen decompose window (GuShenDecomposeTip, title 660, closes 660) by this name
 	public const int GuShen_DecomposeUI = 660;
-	public const int GuShen_ZhuZhanUI = 198;
+	// GuShenMainPanel opens the GuShen main-fight window (GuShenZhuZhanTip, title 655, closes 655) by this name
+	public const int GuShen_ZhuZhanUI = 655;
 	public const int GuShenAttrUI = 199;
 	public const int GuShenBag = 200;
 	public const int GuShenDiamondBagPanel = 201;

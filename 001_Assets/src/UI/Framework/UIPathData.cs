@@ -238,6 +238,7 @@ public class UIPathData
 		{ "GuShenUI", new KeyValuePair<string, UIType>("UI/GuShen/GuShenUI", UIType.TYPE_POP) },
 		{ "GuShenLevelUpTip", new KeyValuePair<string, UIType>("UI/GuShen/GuShenLevelUpTip", UIType.TYPE_POP) },
 		{ "GuShenDecomposeTip", new KeyValuePair<string, UIType>("UI/GuShen/GuShenDecomposeTip", UIType.TYPE_POP) },
+		{ "GuShenZhuZhanTip", new KeyValuePair<string, UIType>("UI/GuShen/GuShenZhuZhanTip", UIType.TYPE_POP) },
 		// 神王战甲（自动装备提示的"查看"，586）
 		{ "ShenWangZhanJiaUILogic", new KeyValuePair<string, UIType>("UI/ZhanJia/ShenWangZhanJiaUILogic", UIType.TYPE_POP) },
 		// 星域（右上角菜单"星域"，863）与星的信息（633）
