@@ -3,7 +3,7 @@ using Xunit;
 // The guild window's blessing tab (sub-panel 1505, GuildBlessPanel): last season's champion (the server's
 // GC_RequestGuildBlessInfo: 沙城盟, 3 wins, Lanxi) and its gift (FB_GuildBlessBase 1); the champion guild's member claims
 // the day's gift (CG_RequestChampionReward); once the server records the claim (mission data 241, today) its answer
-// shows the gift taken.
+// shows the gift taken. Its truce panel shows the bonus and reward of the champion's wins (FB_GuildBlessBase 103).
 [Collection("network")]
 public class P5GuildBlessTests
 {
@@ -33,6 +33,14 @@ public class P5GuildBlessTests
 			Assert.Equal("3连胜", World.Label(Page + "Victory"));
 			Assert.Equal("Lanxi", World.Label(Page + "LeaderName"));
 			Assert.Equal(2, World.Find(Page + "GiftScrollView/Grid").transform.childCount);
+			// the truce panel: the champion's 3 wins give FB_GuildBlessBase 103's bonus and reward
+			World.Click(Page + "ShutDownBtn");
+			Assert.True(World.RunUntil(() => World.Find(Page + "ShutDownPanel") != null));
+			Assert.Equal("三连胜：全体成员经验加成10%", World.Label(Page + "ShutDownPanel/Buff"));
+			Assert.Equal("已连胜3场", World.Label(Page + "ShutDownPanel/WinInfo"));
+			Assert.Equal(1, World.Find(Page + "ShutDownPanel/ScrollView/Grid").transform.childCount);
+			World.Click(Page + "ShutDownPanel/CloseBtn");
+			Assert.True(World.RunUntil(() => World.Find(Page + "ShutDownPanel") == null));
 
 			World.Click(Page + "LingquBtn");
 			World.Sent("CG_RequestChampionReward");
