@@ -39,6 +39,7 @@ public class GCCreatePlayerHandler
             dataPool.EnterSceneCache.Guid = vMsg.guid;
             dataPool.AttrData.MenPai = vMsg.nMenPai;
             dataPool.AttrData.Sex = vMsg.Sex;
+            dataPool.KneadFaceData.CreateMainPlayer(vMsg.KneadFaceFinalData);
             dataPool.EnterSceneCache.ShowStarSoul = vMsg.ShowStarSoulModelIndex;
             dataPool.EnterSceneCache.MaiDianShowStarSoul = vMsg.LingJiang;
             dataPool.EnterSceneCache.ShowWarPet = vMsg.ShowWarPetGuid;

@@ -381,6 +381,7 @@ public class KneadFaceData
     /// </summary>
     public void CreateMainPlayer(SMDKneadFaceFinalData finalData)
     {
+        m_KneadfaceFinalData = finalData;
     }
 
     /// <summary>
@@ -389,6 +390,7 @@ public class KneadFaceData
     /// <param name="finalData"></param>
     public void ChangeMeshData(SMDKneadFaceFinalData finalData)
     {
+        m_KneadfaceFinalData = finalData;
     }
 
     /// <summary>

@@ -604,6 +604,7 @@ namespace Games.LogicObj
             // 主角的 guid 与等级（BaseAttr 即数据池的 MainPlayerBaseAttr）
             GUID = initData.m_Guid;
             BaseAttr.Level = initData.m_nLevel;
+            AvatarColorInfos = initData.m_AvatarColorList;
             return true;
         }
 
