@@ -191,6 +191,8 @@ public static class UIInfo
 	public const int BuyGiftPanel = 290;
 	// ShowUI(291): Obj_OhterPlayer.cs:310 Obj_MainPlayer.UseItemByUseLogic -> SelectGiftPanel
 	public const int SelectGiftPanel = 291;
+	// ShowUI(292): GC_Function_Open_Handler.cs GC_SyncFunctionOpen_Handler.Execute (functions 60/140/42/43/44/64) -> Event_InitGetSkill -> TipGetSkillLogic (it closes itself as TipSkillPanel)
+	public const int TipGetSkillLogic = 292;
 	// CloseUI(295): PkModeChangeUI.cs:99 PkModeChangeUI.OnClickCloseBtn -> PkModeChangeUI
 	public const int PkModeChangeUI = 295;
 	// CloseUI(296): TipGotoWorldBossUILogic.cs:217 TipGotoWorldBossUILogic.OnEnterCopySceneBtnClick -> TipGotoWorldBossUILogic
@@ -807,7 +809,7 @@ public static class UIInfo
 	public const int TipEquipUIPanel = 417;
 	public const int TipMessageBox = 420;
 	public const int TipOldGodEquip = 421;
-	public const int TipSkillPanel = 425;
+	public const int TipSkillPanel = TipGetSkillLogic;
 	public const int TipsUI = 426;
 	// Title(250): the item tip's 寻宝 opens the same window as the top-right menu's 250 (TreasureUI, its title 250)
 	public const int TreasureHuntMainUI = 250;
