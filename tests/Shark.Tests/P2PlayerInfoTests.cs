@@ -4,7 +4,8 @@ using Xunit;
 // The character window (77, UIBagCtrl) as the player opens it from the HUD's head: its attribute page shows the main
 // player's name, level, exp and HP from the server's data; opening it asks the server for the titles and achievements.
 // Another player: the skill bar's target button selects a hostile player near by, the HUD's target board shows it and
-// its head asks the server for the player's details, which the info panel shows.
+// its head asks the server for the player's details, which the info panel shows; its detail button opens the other
+// player's attribute window (68, OtherPlayerPropertyUILogic), which asks for the player's face.
 [Collection("network")]
 public class P2PlayerInfoTests
 {
@@ -67,9 +68,18 @@ public class P2PlayerInfoTests
 			World.WaitUI(UIInfo.PlayerDetail);
 			Assert.Equal("Lv.40", World.Label("PlayerInfoDlog/Panel/Level"));
 			Assert.Equal("12345", World.Label("PlayerInfoDlog/Panel/Combat"));
+			// the detail: the other player's attribute window (68) on the server's data
+			World.Click("PlayerInfoDlog/Panel/DetailBtn");
+			World.WaitUI(UIInfo.OtherPlayerPropertyUILogic);
+			Assert.Equal("Yunhe", World.Label("OtherPlayerPropertyUILogic/Info/Name"));
+			Assert.Equal("真武", World.Label("OtherPlayerPropertyUILogic/Info/Job"));
+			Assert.Equal("8000", World.Label("OtherPlayerPropertyUILogic/Standard/Hp/Value"));
+			Assert.Contains("\"Guid\":100009", World.Sent("CG_RequestPlayerFaceInfo"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.OtherPlayerData.KneadFaceData != null)); // its model's face
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.OtherPlayerPropertyUILogic);
 			UIManager.CloseUI(UIInfo.PlayerDetail);
 			World.Send("GC_DELETE_OBJ {\"serverId\":3}");
 			World.Send("GC_ChangePkModel {\"Result\":0,\"PkModelId\":0,\"IsNoTips\":true}");

@@ -125,6 +125,8 @@ public class UIPathData
 		{ "PkModeChangeUI", new KeyValuePair<string, UIType>("UI/Combat/PkModeChangeUI", UIType.TYPE_MENUPOP) },
 		// 他人信息小面板（目标头像、聊天里的名字打开）：菜单层，不顶掉开着的弹出界面
 		{ "PlayerInfoDlog", new KeyValuePair<string, UIType>("UI/Role/PlayerInfoDlog", UIType.TYPE_MENUPOP) },
+		// 查看他人信息（68，他人信息小面板的 DetailBtn 打开）
+		{ "OtherPlayerPropertyUILogic", new KeyValuePair<string, UIType>("UI/Role/OtherPlayerPropertyUILogic", UIType.TYPE_POP) },
 		// 纪灵（菜单"纪灵"，612）与灵树的境界界面（613）
 		{ "DestinyUI", new KeyValuePair<string, UIType>("UI/Destiny/DestinyUI", UIType.TYPE_POP) },
 		{ "JiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingUILogic", UIType.TYPE_POP) },

@@ -5,7 +5,7 @@ using UnityEngine;
 /// 查看其他玩家的信息小面板（UIInfo.PlayerDetail / PlayerDetailUI / PlayerInfoDlog）：
 /// 服务器回的 GC_DetailAttribute_Other 经 Event_CheckTargetInfo_Other 送来名字、等级、战力；
 /// 聊天里点机器人时没有服务器数据，用聊天信息（SetRobotInfo）显示。UpdatePosition 把面板放在屏幕左侧或右侧。
-/// AttributeList：m_lstLabel[0] 名字，[1] 等级，[2] 战力；m_lstGameObj[0] 面板根（没有时为自身）。
+/// AttributeList：m_lstLabel[0] 名字，[1] 等级，[2] 战力；m_lstGameObj[0] 面板根（没有时为自身），[1] 详情按钮。
 /// </summary>
 public class PlayerDetailLogic : ComponentBase
 {
@@ -37,6 +37,10 @@ public class PlayerDetailLogic : ComponentBase
 		if (attrList.m_lstGameObj.Count > 0 && attrList.m_lstGameObj[0] != null)
 		{
 			m_Root = attrList.m_lstGameObj[0].transform;
+		}
+		if (attrList.m_lstGameObj.Count > 1)
+		{
+			UIEventListener.Get(attrList.m_lstGameObj[1]).onClick = OnDetailClick;
 		}
 	}
 
@@ -77,6 +81,15 @@ public class PlayerDetailLogic : ComponentBase
 		UIManager.SetLabel(m_NameLabel, name);
 		UIManager.SetLabel(m_LevelLabel, "Lv." + level);
 		UIManager.SetLabel(m_CombatLabel, combat >= 0 ? combat.ToString() : string.Empty);
+	}
+
+	/// <summary>详情：服务器回的 OtherPlayerData 在查看他人信息界面（68，OtherPlayerPropertyUILogic）里显示；机器人没有</summary>
+	private void OnDetailClick(GameObject go)
+	{
+		if (!IsRobot)
+		{
+			UIManager.ShowUI(UIInfo.OtherPlayerPropertyUILogic);
+		}
 	}
 
 	/// <summary>面板放在右侧（isRight）或左侧</summary>
