@@ -734,11 +734,13 @@ public static class UIInfo
 	public const int GuShen_ZhuZhanUI = 655;
 	public const int GuShenAttrUI = 199;
 	public const int GuShenBag = 200;
-	public const int GuShenDiamondBagPanel = 201;
+	// the GuShen inlay page opens the LingJing bag (GuShenDiamondBagTip, title and close 202) by this name
+	public const int GuShenDiamondBagPanel = 202;
 	public const int GuShenDiamondBagTip = 202;
 	// GuShenMainPanel opens the GuShen level-up window (GuShenLevelUpTip, title 661) by this name
 	public const int GuShenLevelUpUI = 661;
-	public const int GuShenSuitInfoPanel = 204;
+	// the GuShen inlay page opens the LingJing suits (GuShenDiamondSuitTip, title and close UIWIDGET.GUSHEN_DIAMOND_INFO 3379) by this name
+	public const int GuShenSuitInfoPanel = 3379;
 	public const int GuShenTipsCompare = 205;
 	public const int HCYBShop = 207;
 	public const int HornQuickGetUI = 212;
