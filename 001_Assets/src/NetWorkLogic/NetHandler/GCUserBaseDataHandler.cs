@@ -132,6 +132,11 @@ namespace Shark
 				pool.JieYuanData.FillJieYuanData(data.JieYuanData);
 				pool.Money.SetMoney(Shark.MONEYTYPE.MONEYTYPE_JIEYUAN_POINT, data.JieYuanData.JieYuanPoint);
 			}
+			// the JieSoul stones' levels (the JieSoul window and the JieYuan window's red point read them)
+			if (data.JieSoulStone.Count > 0)
+			{
+				pool.JieSoulStoneData.Init(data.JieSoulStone);
+			}
 			if (data.LingGangDataSpecified)
 			{
 				pool.LingGangData.Init(data.LingGangData);

@@ -927,7 +927,8 @@ public static class UIInfo
 	public const int JieHunLiuCheng = 3077;
 	public const int JieYuanAttrForm = 3078;
 	public const int JieYuanEquipPanel = 3080;
-	public const int JieyuanJieSoulUI = 3081;
+	// JieYuanMainUI opens the JieSoul window (JieSoulStoneUILogic, which closes as JieSoulStoneForm 227) by this name
+	public const int JieyuanJieSoulUI = 227;
 	// the JieYuan level-up window closes itself by this name; JieYuanMainUI opens it as JieyuanLevelUI (233)
 	public const int JieYuanLevelUp = 233;
 	public const int JieyuanLevelUpInfoUI = 3083;
