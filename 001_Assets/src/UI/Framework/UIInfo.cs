@@ -932,7 +932,8 @@ public static class UIInfo
 	// the JieYuan level-up window closes itself by this name; JieYuanMainUI opens it as JieyuanLevelUI (233)
 	public const int JieYuanLevelUp = 233;
 	public const int JieyuanLevelUpInfoUI = 3083;
-	public const int JieyuanSetUI = 3085;
+	// JieYuanMainUI opens the JieYuan suits (JieYuanSuitUI, which closes as JieYuanSuitUI 240) by this name
+	public const int JieyuanSetUI = 240;
 	public const int JieYuanSoulPanel = 3086;
 	public const int JiLingAllAttrUpTip = 3087;
 	public const int JIPIN = 3088;

@@ -107,6 +107,7 @@ public class UIPathData
 		{ "JieyuanLevelUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanLevelUpUI", UIType.TYPE_POP) },
 		{ "JieyuanDecomposeUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanDecomposeUI", UIType.TYPE_POP) },
 		{ "JieSoulStoneForm", new KeyValuePair<string, UIType>("UI/JieYuan/JieSoulStoneForm", UIType.TYPE_POP) },
+		{ "JieYuanSuitUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanSuitUI", UIType.TYPE_POP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		// 宝石共振页的“属性”按钮打开的共振总加成（626）
 		{ "DiaGongZhenAttr", new KeyValuePair<string, UIType>("UI/Diamond/DiaGongZhenAttr", UIType.TYPE_POP) },

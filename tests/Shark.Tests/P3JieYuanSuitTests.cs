@@ -1,0 +1,35 @@
+using Xunit;
+
+// The JieYuan window's 套装 button opens the suits (JieYuanSuitUI, 240): the suits of FB_JieYuanSuitInfo with the worn
+// pieces counted, the chosen suit's steps (FB_JieYuanSuit) and its parts; the worn 玄光环 lights its part.
+[Collection("network")]
+public class P3JieYuanSuitTests
+{
+	[Fact]
+	public void TheSuitsShowTheirStepsAndParts()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/JieYuan/Close/Open/Btn");
+		World.WaitUI(UIInfo.JieYuanMainUI);
+		try
+		{
+			World.Click("JieYuanMainUI/SuitBtn");
+			World.WaitUI(UIInfo.JieyuanSetUI);
+			const string Win = "JieYuanSuitUI";
+			Assert.Equal("赤霞套装", World.Label(Win + "/Left/ScrollView/Grid/2/Name"));
+			Assert.Equal("1/4", World.Label(Win + "/Left/ScrollView/Grid/1/Count"));
+			World.Click(Win + "/Left/ScrollView/Grid/1");
+			Assert.Contains("4件套效果", World.Label(Win + "/Right/ScrollView/SuitAttr/EffectRoot/1/Title"));
+			Assert.Contains("防御", World.Label(Win + "/Right/ScrollView/SuitAttr/EffectRoot/1/AttrList/A0/AttrValue"));
+			Assert.True(World.Find(Win + "/Slots/Slot0/Highlight") != null);
+			World.Click(Win + "/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.JieyuanSetUI) == null));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.JieyuanSetUI);
+			UIManager.CloseUI(UIInfo.JieYuanMainUI);
+		}
+	}
+}
