@@ -36,9 +36,18 @@ public class P3SetStoneTests
 			Assert.Contains("\"Component\":3", ask);
 			Assert.True(World.RunUntil(() => World.Label(Page + "/Center/Holes/Hole0/Level") == "Lv.1"));
 			Assert.True(World.Find(Page + "/Right/LevelUpBtn").activeSelf);
+
+			World.Click(Page + "/LookAllBtn");
+			World.WaitUI(UIInfo.TipStoneEffect);
+			Assert.Equal("(1/3)", World.Label("TipStoneEffect/ScrollView/Grid/Item/Num"));
+			Assert.EndsWith("1级套装效果", World.Label("TipStoneEffect/ScrollView/Grid/Item/TotalLevelTitle"));
+			Assert.EndsWith("攻击+0.3%", World.Label("TipStoneEffect/ScrollView/Grid/Item/Children/0"));
+			World.Click("TipStoneEffect/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.TipStoneEffect) == null));
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.TipStoneEffect);
 			UIManager.CloseUI(UIInfo.TattooPanel);
 		}
 	}

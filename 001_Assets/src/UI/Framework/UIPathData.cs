@@ -108,6 +108,8 @@ public class UIPathData
 		{ "JieyuanDecomposeUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanDecomposeUI", UIType.TYPE_POP) },
 		{ "JieSoulStoneForm", new KeyValuePair<string, UIType>("UI/JieYuan/JieSoulStoneForm", UIType.TYPE_POP) },
 		{ "JieYuanSuitUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanSuitUI", UIType.TYPE_POP) },
+		// 器灵总览（装备界面器灵页的“总览”，210）
+		{ "TipStoneEffect", new KeyValuePair<string, UIType>("UI/Equip/TipStoneEffect", UIType.TYPE_TIP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		// 宝石共振页的“属性”按钮打开的共振总加成（626）
 		{ "DiaGongZhenAttr", new KeyValuePair<string, UIType>("UI/Diamond/DiaGongZhenAttr", UIType.TYPE_POP) },
