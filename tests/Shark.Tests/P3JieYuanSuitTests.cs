@@ -1,7 +1,8 @@
 using Xunit;
 
 // The JieYuan window's 套装 button opens the suits (JieYuanSuitUI, 240): the suits of FB_JieYuanSuitInfo with the worn
-// pieces counted, the chosen suit's steps (FB_JieYuanSuit) and its parts; the worn 玄光环 lights its part.
+// pieces counted, the chosen suit's steps (FB_JieYuanSuit) and its parts; the worn 玄光环 lights its part. Its 属性 button
+// opens the attribute totals.
 [Collection("network")]
 public class P3JieYuanSuitTests
 {
@@ -25,10 +26,18 @@ public class P3JieYuanSuitTests
 			Assert.True(World.Find(Win + "/Slots/Slot0/Highlight") != null);
 			World.Click(Win + "/CloseBtn");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.JieyuanSetUI) == null));
+
+			// the attribute totals (JieYuanAttrSource, 3078): the worn rings', suits' and soul stones' attributes summed
+			World.Click("JieYuanMainUI/AttrInfoBtn");
+			World.WaitUI(UIInfo.JieyuanAttrInfoUI);
+			Assert.StartsWith("防御 ", World.Label("JieyuanAttrInfoUI/ScrollView/Grid/Attr"));
+			World.Click("JieyuanAttrInfoUI/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.JieyuanAttrInfoUI) == null));
 		}
 		finally
 		{
 			UIManager.CloseUI(UIInfo.JieyuanSetUI);
+			UIManager.CloseUI(UIInfo.JieyuanAttrInfoUI);
 			UIManager.CloseUI(UIInfo.JieYuanMainUI);
 		}
 	}

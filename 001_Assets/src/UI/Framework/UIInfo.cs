@@ -752,7 +752,8 @@ public static class UIInfo
 	public const int ItemUpStarUI = 223;
 	public const int JEWELRY_SYSTEM_POP = 224;
 	public const int JieSoulStoneForm = 227;
-	public const int JieyuanAttrInfoUI = 229;
+	// JieYuanMainUI opens the JieYuan attribute totals (JieYuanAttrSource, which closes as JieYuanAttrForm 3078) by this name
+	public const int JieyuanAttrInfoUI = 3078;
 	public const int JieyuanLevelUI = 233;
 	public const int JieYuanStrengthenBase = 239;
 	public const int JieYuanSuitUI = 240;

@@ -108,6 +108,7 @@ public class UIPathData
 		{ "JieyuanDecomposeUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanDecomposeUI", UIType.TYPE_POP) },
 		{ "JieSoulStoneForm", new KeyValuePair<string, UIType>("UI/JieYuan/JieSoulStoneForm", UIType.TYPE_POP) },
 		{ "JieYuanSuitUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanSuitUI", UIType.TYPE_POP) },
+		{ "JieyuanAttrInfoUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanAttrSource", UIType.TYPE_POP) },
 		// 器灵总览（装备界面器灵页的“总览”，210）
 		{ "TipStoneEffect", new KeyValuePair<string, UIType>("UI/Equip/TipStoneEffect", UIType.TYPE_TIP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
