@@ -3,10 +3,17 @@ using UnityEngine;
 using Xunit;
 
 // The GuShen main-fight page: a double click on the bag's 赤龙之鳞 sends CG_EquipOldGod_Ask and the server's
-// GC_EquipOldGod_Ret puts it on the god's second part (Center/EquipIcons/Icon2).
+// GC_EquipOldGod_Ret puts it on the god's second part (Center/EquipIcons/Icon2); a double click on it takes it off.
 [Collection("network")]
 public class P3GuShenEquipTests
 {
+	static void DoubleClick(GameObject go)
+	{
+		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		go.SendMessage("OnDoubleClick", SendMessageOptions.DontRequireReceiver);
+	}
+
 	[Fact]
 	public void ADoubleClickWearsTheScale()
 	{
@@ -20,10 +27,16 @@ public class P3GuShenEquipTests
 			Assert.True(World.RunUntil(() => World.Find(Page + "/Right/UnLock/Bag/ScrollView/Grid") != null));
 			GameObject scale = World.Find(Page + "/Right/UnLock/Bag/ScrollView/Grid").GetComponentsInChildren<GuShenItemCtrl>()
 				.First(c => c.ItemUnit != null && c.ItemUnit.Guid == 7000002).gameObject;
-			scale.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-			scale.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-			scale.SendMessage("OnDoubleClick", SendMessageOptions.DontRequireReceiver);
+			DoubleClick(scale);
 			Assert.Contains("\"Guid\":7000002", World.Sent("CG_EquipOldGod_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Page + "/Center/EquipIcons/Icon2/2010201") != null));
+
+			// a double click on the worn scale takes it off (CG_UnEquipOldGod_Ask); worn again, as the other tests find it
+			DoubleClick(World.Find(Page + "/Center/EquipIcons/Icon2/2010201"));
+			Assert.Contains("\"Guid\":7000002", World.Sent("CG_UnEquipOldGod_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Page + "/Center/EquipIcons/Icon2/2010201") == null));
+			DoubleClick(World.Find(Page + "/Right/UnLock/Bag/ScrollView/Grid").GetComponentsInChildren<GuShenItemCtrl>()
+				.First(c => c.ItemUnit != null && c.ItemUnit.Guid == 7000002).gameObject);
 			Assert.True(World.RunUntil(() => World.Find(Page + "/Center/EquipIcons/Icon2/2010201") != null));
 		}
 		finally
