@@ -736,11 +736,13 @@ public static class UIInfo
 	public const int GuShen_ZhuZhanUI = 655;
 	public const int GuShenAttrUI = 199;
 	public const int GuShenBag = 200;
-	public const int GuShenDiamondBagPanel = 201;
+	// the GuShen inlay page opens the LingJing bag (GuShenDiamondBagTip, title and close 202) by this name
+	public const int GuShenDiamondBagPanel = 202;
 	public const int GuShenDiamondBagTip = 202;
 	// GuShenMainPanel opens the GuShen level-up window (GuShenLevelUpTip, title 661) by this name
 	public const int GuShenLevelUpUI = 661;
-	public const int GuShenSuitInfoPanel = 204;
+	// the GuShen inlay page opens the LingJing suits (GuShenDiamondSuitTip, title and close UIWIDGET.GUSHEN_DIAMOND_INFO 3379) by this name
+	public const int GuShenSuitInfoPanel = 3379;
 	public const int GuShenTipsCompare = 205;
 	public const int HCYBShop = 207;
 	public const int HornQuickGetUI = 212;
@@ -752,7 +754,8 @@ public static class UIInfo
 	public const int ItemUpStarUI = 223;
 	public const int JEWELRY_SYSTEM_POP = 224;
 	public const int JieSoulStoneForm = 227;
-	public const int JieyuanAttrInfoUI = 229;
+	// JieYuanMainUI opens the JieYuan attribute totals (JieYuanAttrSource, which closes as JieYuanAttrForm 3078) by this name
+	public const int JieyuanAttrInfoUI = 3078;
 	public const int JieyuanLevelUI = 233;
 	public const int JieYuanStrengthenBase = 239;
 	public const int JieYuanSuitUI = 240;
@@ -927,11 +930,13 @@ public static class UIInfo
 	public const int JieHunLiuCheng = 3077;
 	public const int JieYuanAttrForm = 3078;
 	public const int JieYuanEquipPanel = 3080;
-	public const int JieyuanJieSoulUI = 3081;
+	// JieYuanMainUI opens the JieSoul window (JieSoulStoneUILogic, which closes as JieSoulStoneForm 227) by this name
+	public const int JieyuanJieSoulUI = 227;
 	// the JieYuan level-up window closes itself by this name; JieYuanMainUI opens it as JieyuanLevelUI (233)
 	public const int JieYuanLevelUp = 233;
 	public const int JieyuanLevelUpInfoUI = 3083;
-	public const int JieyuanSetUI = 3085;
+	// JieYuanMainUI opens the JieYuan suits (JieYuanSuitUI, which closes as JieYuanSuitUI 240) by this name
+	public const int JieyuanSetUI = 240;
 	public const int JieYuanSoulPanel = 3086;
 	public const int JiLingAllAttrUpTip = 3087;
 	public const int JIPIN = 3088;

@@ -106,6 +106,11 @@ public class UIPathData
 		{ "JieYuanMainUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanMainUI", UIType.TYPE_POP) },
 		{ "JieyuanLevelUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanLevelUpUI", UIType.TYPE_POP) },
 		{ "JieyuanDecomposeUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanDecomposeUI", UIType.TYPE_POP) },
+		{ "JieSoulStoneForm", new KeyValuePair<string, UIType>("UI/JieYuan/JieSoulStoneForm", UIType.TYPE_POP) },
+		{ "JieYuanSuitUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanSuitUI", UIType.TYPE_POP) },
+		{ "JieyuanAttrInfoUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanAttrSource", UIType.TYPE_POP) },
+		// 器灵总览（装备界面器灵页的“总览”，210）
+		{ "TipStoneEffect", new KeyValuePair<string, UIType>("UI/Equip/TipStoneEffect", UIType.TYPE_TIP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		// 宝石共振页的“属性”按钮打开的共振总加成（626）
 		{ "DiaGongZhenAttr", new KeyValuePair<string, UIType>("UI/Diamond/DiaGongZhenAttr", UIType.TYPE_POP) },
@@ -241,6 +246,11 @@ public class UIPathData
 		{ "GuShenLevelUpTip", new KeyValuePair<string, UIType>("UI/GuShen/GuShenLevelUpTip", UIType.TYPE_POP) },
 		{ "GuShenDecomposeTip", new KeyValuePair<string, UIType>("UI/GuShen/GuShenDecomposeTip", UIType.TYPE_POP) },
 		{ "GuShenZhuZhanTip", new KeyValuePair<string, UIType>("UI/GuShen/GuShenZhuZhanTip", UIType.TYPE_POP) },
+		{ "GuShenDiamondBagPanel", new KeyValuePair<string, UIType>("UI/GuShen/GuShenDiamondBagTip", UIType.TYPE_POP) },
+		{ "GuShenSuitInfoPanel", new KeyValuePair<string, UIType>("UI/GuShen/GuShenDiamondSuitTip", UIType.TYPE_POP) },
+		{ "TipGuShenDiamondEquip", new KeyValuePair<string, UIType>("UI/GuShen/TipGuShenDiamondEquip", UIType.TYPE_TIP) },
+		// 宝箱 / VIP 每日礼包所得（背包满时服务器打开，265）
+		{ "baoxiang", new KeyValuePair<string, UIType>("UI/Bag/baoxiang", UIType.TYPE_POP) },
 		// 神王战甲（自动装备提示的"查看"，586）
 		{ "ShenWangZhanJiaUILogic", new KeyValuePair<string, UIType>("UI/ZhanJia/ShenWangZhanJiaUILogic", UIType.TYPE_POP) },
 		// 星域（右上角菜单"星域"，863）与星的信息（633）
