@@ -119,6 +119,8 @@ public class UIPathData
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
+		// 坐骑界面（92）：宿主 PetUILogic，名字是 UIInfo 的 PetTrainUILogic
+		{ "PetTrainUILogic", new KeyValuePair<string, UIType>("UI/Pet/PetUI", UIType.TYPE_POP) },
 		// 死亡复活界面在死亡层：主界面层关着时它还在
 		{ "RelifeUILogic", new KeyValuePair<string, UIType>("UI/Combat/RelifeUILogic", UIType.TYPE_DEATH) },
 		// PK 模式选择是主界面上的弹出菜单：不顶掉开着的弹出界面
@@ -462,6 +464,8 @@ public class UIPathData
 		{ 17002, new KeyValuePair<string, string>("JuBaoFuDaiLogic", "UI/JuBao/JuBaoFuDaiLogic") },
 		{ 17003, new KeyValuePair<string, string>("JuBaoWarehouseLogic", "UI/JuBao/JuBaoWarehouseLogic") },
 		{ 20002, new KeyValuePair<string, string>("MoYuNoticePanel", "UI/XingYu/MoYuNoticePanel") },
+		// 坐骑界面（92）的页签 9200 + n：1 培养
+		{ 9201, new KeyValuePair<string, string>("PetTrainUILogic", "UI/Pet/PetTrainUILogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
