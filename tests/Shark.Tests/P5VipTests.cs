@@ -1,6 +1,6 @@
 using Xunit;
 
-// The VIP window's privileges tab (VipTag, sub-panel 207, VipUILogic): for a role below VIP 1 (VIP 0 typed on the server) the three VIP cards with
+// The VIP window's privileges tab (VipTag, sub-panel 207, VipUILogic), opened by the HUD's VIP button: for a role below VIP 1 (VIP 0 typed on the server) the three VIP cards with
 // their prices (FB_ShopItem) and the picked card's privileges (FB_VIPPower, FB_StrDictionary); the BaiJin card's
 // activate button sends CG_BuyVipCard and the server's new VIP level shows the VIP levels' page (VIP 2's privileges).
 [Collection("network")]
@@ -15,12 +15,11 @@ public class P5VipTests
 		// a role below VIP 1 (typed on the server; the role enters as VIP 2)
 		World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":0,\"VIPExp\":0,\"VIPTime\":0}}");
 		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.VipLvl == 0, 5));
-		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/ShouChong");
+		// the HUD's VIP button opens the window on its VIP tab (EVIPPanelTag.VipPrivilege)
+		World.Click("UI_MainUI/TopLeft/PlayerInfoUI/Vip");
 		try
 		{
 			World.WaitUI(UIInfo.VIPMainPanel);
-			Assert.True(World.RunUntil(() => World.Find("VIPMainPanel/PanelContainer/RechargePanel") != null, 5));
-			World.Click("VIPMainPanel/Right/TabBtns/RightTabBtns/VipTag/InactiveBtn");
 			Assert.True(World.RunUntil(() => World.Find(Page + "VipPanel1/Title") != null, 5));
 			Assert.Equal("1280", World.Label(Page + "VipPanel1/Left/UIGrid/ZhiZhunVip/Cost"));
 			Assert.Equal("680", World.Label(Page + "VipPanel1/Left/UIGrid/BaiJinVip/Cost"));

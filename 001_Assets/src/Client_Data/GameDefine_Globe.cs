@@ -129,8 +129,8 @@ namespace Games.GlobeDefine
 			RechargeGiftTag = 3,
 			RMBGift = 4,
 			VIPInvestTag = 5,
-			VipPrivilege = 6,
 			VipTag = 7,
+			VipPrivilege = VipTag, // the HUD's VIP button (PlayerInfoBoardLogic) asks for the VIP tab by this name
 			YuanBaoInvestPlusTag = 8,
 			YuanBaoInvestTag = 9,
 			YueKaTag = 10,
