@@ -3,7 +3,8 @@ using Xunit;
 // The guild window's blessing tab (sub-panel 1505, GuildBlessPanel): last season's champion (the server's
 // GC_RequestGuildBlessInfo: 沙城盟, 3 wins, Lanxi) and its gift (FB_GuildBlessBase 1); the champion guild's member claims
 // the day's gift (CG_RequestChampionReward); once the server records the claim (mission data 241, today) its answer
-// shows the gift taken. Its truce panel shows the bonus and reward of the champion's wins (FB_GuildBlessBase 103).
+// shows the gift taken. Its truce panel shows the bonus and reward of the champion's wins (FB_GuildBlessBase 103) and
+// the server level's (FB_ActivityBonus); its victory button opens the win-streak rewards (303), the chief gives one.
 [Collection("network")]
 public class P5GuildBlessTests
 {
@@ -13,6 +14,7 @@ public class P5GuildBlessTests
 	public void TheChampionGuildsMemberClaimsTheBlessing()
 	{
 		World.Enter();
+		World.Send("GC_SyncAttr {\"ServerLevel\":69}");
 		try
 		{
 			if (World.Find("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Guild/Close/Open/Btn") == null) World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
@@ -38,9 +40,28 @@ public class P5GuildBlessTests
 			Assert.True(World.RunUntil(() => World.Find(Page + "ShutDownPanel") != null));
 			Assert.Equal("三连胜：全体成员经验加成10%", World.Label(Page + "ShutDownPanel/Buff"));
 			Assert.Equal("已连胜3场", World.Label(Page + "ShutDownPanel/WinInfo"));
-			Assert.Equal(1, World.Find(Page + "ShutDownPanel/ScrollView/Grid").transform.childCount);
+			// and the server level's rewards (FB_ActivityBonus 69)
+			Assert.Equal(3, World.Find(Page + "ShutDownPanel/ScrollView/Grid").transform.childCount);
 			World.Click(Page + "ShutDownPanel/CloseBtn");
 			Assert.True(World.RunUntil(() => World.Find(Page + "ShutDownPanel") == null));
+
+			// the victory button (its red point: the chief has rewards to give) opens the win-streak rewards (303)
+			Assert.NotNull(World.Find(Page + "VictoryBtn/RedPoint"));
+			World.Click(Page + "VictoryBtn");
+			World.WaitUI(UIInfo.GuildBattleWSUI);
+			Assert.Equal("本帮当前3连胜", World.Label("GuildBattleWSUI/WSLabel"));
+			Assert.Equal(29, World.Find("GuildBattleWSUI/ScrollView/Grid").transform.childCount);
+			World.Click("GuildBattleWSUI/RewardOp/AssignBtn");
+			Assert.Equal("玫瑰花", World.Label("GuildBattleWSUI/RewardAssign/Reward1/Label"));
+			var members = World.Find("GuildBattleWSUI/RewardAssign/ScrollView/Grid").transform;
+			for (int i = 0; i < members.childCount; i++)
+				if (World.Label(members.GetChild(i).gameObject, "Name") == "Qingfeng") UICamera.Click(members.GetChild(i).gameObject);
+			World.Click("GuildBattleWSUI/RewardAssign/AssignBtn");
+			Assert.Equal("CG_AssignGuildBattleReward {\"ItemId\":103050001,\"CharGuid\":100011}", World.Sent("CG_AssignGuildBattleReward"));
+			Assert.True(World.RunUntil(() => World.TipShown(14037, "玫瑰花", "Qingfeng")));
+			Assert.Null(World.Find("GuildBattleWSUI/RewardAssign/Reward2"));
+			World.Click("GuildBattleWSUI/UICommonTitle/Close");
+			Assert.True(World.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.GuildBattleWSUI) == null));
 
 			World.Click(Page + "LingquBtn");
 			World.Sent("CG_RequestChampionReward");
@@ -53,7 +74,9 @@ public class P5GuildBlessTests
 		{
 			UIManager.CloseUI(UIInfo.CreatGuildPanel);
 			UIManager.CloseUI(UIInfo.GuildListPanel);
+			UIManager.CloseUI(UIInfo.GuildBattleWSUI);
 			UIManager.CloseUI(UIInfo.GuildMain);
+			World.Send("GC_SyncAttr {\"ServerLevel\":0}");
 			World.SentDuring(0.3);
 			World.Send("GC_Sync_MD {\"m_nIdx\":241,\"m_nData\":0}");
 			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");

@@ -909,7 +909,7 @@ public static class UIInfo
 	public const int GodWenPanel = 3061;
 	public const int GoldBattle = 3062;
 	public const int GuideUI = 3063;
-	public const int GuildBattleRules = 3064;
+	public const int GuildBattleRules = GuildBattleWSUI; // GuildBlessPanel.OnClickVictoryBtn: the win-streak rewards, whose assigning lights its red point
 	public const int GuildBossUI = 3065;
 	public const int GuildCreateWindow = 3066;
 	public const int GuildGroupMemTip = 3067;
