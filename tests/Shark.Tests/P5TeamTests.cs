@@ -132,4 +132,52 @@ public class P5TeamTests
 		World.Send("GC_TeamResult {\"Result\":40}");
 		Assert.True(World.TipShown(1001));
 	}
+
+	// the team window's platform page (its first tab; the window opens on it for a role without a team): the targets of
+	// FB_TeamPlatform; a target asks for its teams (CG_RequestTeamPlatformData_Ask), an application goes out
+	// (CG_RequestJoinTeam_Ask, its tip); the create button builds a team for the target; in a team: tip 1090
+	[Fact]
+	public void ThePlatformPageListsATargetsTeamsAndAppliesToOne()
+	{
+		const string P = "TeamRootUI/TeamPlatform/";
+		World.Enter();
+		try
+		{
+			World.Click(Tab + "/Btns/TeamBtn");
+			World.Click(Tab + "/Btns/TeamBtn");
+			World.WaitUI(UIInfo.TeamRootUI);
+			Assert.True(World.RunUntil(() => World.Find(P + "Left/ScrollView/Table/2") != null, 5));
+			Assert.Equal("野外挂机", World.Label(P + "Left/ScrollView/Table/2/Title"));
+			World.Click(P + "Left/ScrollView/Table/1");
+			Assert.Equal("经验副本", World.Label(P + "Left/ScrollView/Table/1/ChildList/101/Title"));
+			World.Click(P + "Left/ScrollView/Table/2");
+			string asked;
+			do asked = World.Sent("CG_RequestTeamPlatformData_Ask"); while (asked.Contains("-1")); // the nearby teams asked on opening
+			Assert.Equal("CG_RequestTeamPlatformData_Ask {\"TargetId\":2}", asked);
+			Assert.True(World.RunUntil(() => World.Find(P + "Right/ScrollView/Grid/31") != null, 5));
+			Assert.Equal("Qingfeng", World.Label(P + "Right/ScrollView/Grid/31/LeaderName"));
+			Assert.Equal("Tianjian", World.Label(P + "Right/ScrollView/Grid/32/LeaderName"));
+			Assert.Equal("30-100级", World.Label(P + "Right/ScrollView/Grid/31/TargetName"));
+			World.Click(P + "Right/ScrollView/Grid/31/ApplyBtn");
+			Assert.Equal("CG_RequestJoinTeam_Ask {\"TeamId\":31}", World.Sent("CG_RequestJoinTeam_Ask"));
+			Assert.True(World.RunUntil(() => World.TipShown(1012, "Qingfeng"), 5));
+
+			World.Click(P + "Bottom/CreateTeamBtn");
+			Assert.Equal("CG_BuildTeam_Ask {\"TargetId\":2}", World.Sent("CG_BuildTeam_Ask"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.TeamManager.TeamId > 0, 5));
+			World.Find("TeamRootUI/Tabs/Grid").transform.GetChild(0).gameObject.SendMessage("OnClick", UnityEngine.SendMessageOptions.DontRequireReceiver);
+			Assert.True(World.RunUntil(() => World.Find(P + "Bottom/CreateTeamBtn") != null, 5));
+			World.Click(P + "Bottom/CreateTeamBtn");
+			Assert.True(World.TipShown(1090));
+		}
+		finally
+		{
+			World.Send("GC_DismissTeam {}");
+			World.Click(Tab + "/Btns/MissionBtn");
+			UIManager.CloseUI(UIInfo.TeamRootUI);
+			World.SentDuring(0.3);
+			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
+		}
+	}
 }
