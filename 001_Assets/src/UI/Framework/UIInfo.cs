@@ -147,7 +147,7 @@ public static class UIInfo
 	// Title(231): WorldBossUILogic.cs:56 WorldBossUILogic.GetTabBtns -> WorldBossUILogic
 	public const int WorldBoss = 231;
 	// ShowUI(234): GC_OfflineRewardHandler (the offline reward it keeps, Event_UpdateOffLineReward), GC_OpenLevelRewardHandler's check,
-	// the top-right menu's Online row -> the offline reward window: no class of the tree takes it
+	// the top-right menu's Online row -> the offline reward window (UIOfflineReward)
 	public const int OfflineRewardUI = 234;
 	// CloseUI(241): SealCSUI.cs:381 SealCSUI.CloseEndUI -> SealCSUI
 	public const int SealCSUI = 241;
