@@ -258,6 +258,9 @@ public class UIPathData
 		{ "TipAuctionPassword", new KeyValuePair<string, UIType>("UI/Auction/TipAuctionPassword", UIType.TYPE_TIP) },
 		// 节日活动（活动菜单“节日商店”、粽子的“使用”，340）
 		{ "XianYuMainPanel", new KeyValuePair<string, UIType>("UI/Festival/XianYuMainPanel", UIType.TYPE_POP) },
+		// 烟花等运营活动（NewXianYuMainPanel，495）与烟花的购买（342）
+		{ "XYMainPanel", new KeyValuePair<string, UIType>("UI/Festival/XYMainPanel", UIType.TYPE_POP) },
+		{ "BuyFireWorksTips", new KeyValuePair<string, UIType>("UI/Festival/BuyFireWorksTips", UIType.TYPE_TIP) },
 		// 天赐洪福红包：活动菜单打开的活动界面（6），聊天框红包按钮打开的红包（3192，TipAcRedBag）
 		{ "AcRedBagPanel", new KeyValuePair<string, UIType>("UI/AcRedBag/AcRedBagPanel", UIType.TYPE_POP) },
 		{ "SMDTianCiHongFuPanel", new KeyValuePair<string, UIType>("UI/AcRedBag/TipAcRedBag", UIType.TYPE_TIP) },
@@ -450,6 +453,8 @@ public class UIPathData
 		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
 		// 24 限时抢购
 		{ 1624, new KeyValuePair<string, string>("XianShiQiangGouPanel", "UI/Festival/XianShiQiangGouPanel") },
+		// 烟花等运营活动（495）的页签 15000 + ENewXianYuPanelTag：2 烟花
+		{ 15002, new KeyValuePair<string, string>("FireWorksLogic", "UI/Festival/FireWorksLogic") },
 		// 合服活动（280）的页签 3100 + GameDefine_Globe.EMergePanelTag：2 签到
 		{ 3102, new KeyValuePair<string, string>("MergeSignIn", "UI/Merge/MergeSignIn") },
 		// 贺卡（582）的页签 3000 + n：1 写贺卡
