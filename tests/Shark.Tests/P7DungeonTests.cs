@@ -8,6 +8,7 @@ using Xunit;
 // CG_RequestGoToCopyScene and the server moves the role into a copy scene. With today's tries used the challenge
 // shows its tip (24022) and sends nothing. 杀狸除煞 (1017, copy scene 704) opens the entry on its page (LiTian); its mop-up (扫荡)
 // opens the confirm (225), whose OK sends CG_MopUpCopyScene_Ask; the reply opens MopUpUI with the rewards. Never cleared: a tip.
+// Its 进入 takes the role into copy scene 704, whose progress (GC_CSprocess) the HUD's copy-scene panel shows.
 [Collection("network")]
 public class P7DungeonTests
 {
@@ -122,6 +123,30 @@ public class P7DungeonTests
 		finally
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":205,\"m_nData\":26010101}");
+			World.Enter();
+		}
+	}
+
+	[Fact]
+	public void TheEnterTakesTheRoleInAndTheHudShowsTheProgress()
+	{
+		World.Enter();
+		OpenEntry("杀狸除煞", "CopySceneEnterControlLogic/LiTian/");
+		const string P = "UI_MainUI/Left/MissionShortUI/MissionAndTeam/Panel/MainPanel/CopyScenePanel/MoneyCopyScene/";
+		try
+		{
+			World.Drain();
+			World.Click("CopySceneEnterControlLogic/LiTian/Btn3");
+			Assert.Contains("\"CopySceneId\":704", World.Sent("CG_RequestGoToCopyScene"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.CopySceneId == 704 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null
+				&& World.Find(P + "Table") != null && World.Find(P + "Table").transform.childCount > 0, 30));
+			Assert.Equal("杀狸除煞", World.Label(P + "Title"));
+			Assert.Equal("击杀狸妖：[FF5D6B]3/[5FFFB9FF]10", World.Label(World.Find(P + "Table").transform.GetChild(0).gameObject, "LabelPanel/Label"));
+		}
+		finally
+		{
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 			World.Enter();
 		}
 	}
