@@ -98,4 +98,60 @@ public class P7ArtifactTests
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ArtifactUI) == null));
 		}
 	}
+
+	// The unowned bow's detail goes to its copy scene (CG_RequestArtifactCopyScene); the server's GC_StartArtifactCopyScene
+	// names the artifact, which the HUD's copy-scene panel shows. 穿云弓 asks level 50: tip 24015.
+	static void OpenUnit(string name, int rightClicks)
+	{
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Artifact/Close/Open/Btn");
+		Assert.NotNull(World.WaitUI(UIInfo.ArtifactUI));
+		for (int i = 0; i < rightClicks; i++)
+		{
+			string before = World.Label(Info + "Center/Name");
+			World.Click(Info + "RightPanel/Btn");
+			Assert.True(World.RunUntil(() => World.Label(Info + "Center/Name") != before));
+		}
+		Assert.Equal(name, World.Label(Info + "Center/Name"));
+		World.Click(Info + "Center/Btn");
+		World.Drain();
+		World.Click("ArtifactUI/UnitLogic/Btns/DesGotoCopySceneBtn");
+	}
+
+	[Fact]
+	public void TheUnownedBowsCopySceneIsEnteredAndTheHudShowsIt()
+	{
+		World.Enter();
+		try
+		{
+			OpenUnit("落日弓", 1);
+			Assert.Contains("\"ArtifactId\":202", World.Sent("CG_RequestArtifactCopyScene"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.CopySceneId == 300 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null
+				&& World.Label("UI_MainUI/Left/MissionShortUI/MissionAndTeam/Panel/MainPanel/CopyScenePanel/ArtifactCopyScene/Title") == "神器副本", 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ArtifactUI);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
+	[Fact]
+	public void TheBowAboveTheRolesLevelShowsItsTip()
+	{
+		World.Enter();
+		try
+		{
+			OpenUnit("穿云弓", 2);
+			Assert.True(World.TipShown(24015, 50));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestArtifactCopyScene"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ArtifactUI);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ArtifactUI) == null));
+		}
+	}
 }

@@ -142,6 +142,12 @@ namespace Games.Scene
 			{
 				GroupPointMessage.MyUpdate();
 			}
+			// 神器界面的展示摄像机：模型与左右移动
+			if (ArtifactCameraLogic != null)
+			{
+				ArtifactCameraLogic.Update();
+				ArtifactCameraLogic.LateUpdate();
+			}
 		}
 
 		public void ShowPostPrccess()
