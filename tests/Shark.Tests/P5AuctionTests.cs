@@ -23,9 +23,15 @@ public class P5AuctionTests
 		PlayerData pool = GameManager.gameManager.PlayerDataPool;
 		try
 		{
-			World.Find("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table")
-				.GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 5100001)
-				.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			// the lingzhi's cell, scrolling the bag's list down to it
+			Transform table = World.Find("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table").transform;
+			UIItemCtrl cell = null;
+			for (int start = 0; cell == null && start < pool.TotalBagSize; start += table.childCount)
+			{
+				table.GetComponent<ItemWrapScrollViewContent>().ResetPosition(start);
+				cell = table.GetComponentsInChildren<UIItemCtrl>().FirstOrDefault(c => c.Item != null && c.Item.ItemGuid == 5100001);
+			}
+			cell.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			GameObject tip = World.WaitUI(UIInfo.CommonItemTipsUI);
 			tip.GetComponentsInChildren<TipsBtnItem>().First(b => b.GetComponentInChildren<UILabel>().text == "拍卖")
 				.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
