@@ -51,7 +51,8 @@ public class P1SceneTests
 		}
 	}
 
-	// The target list's go-to button walks the role to the picked target (AutoSearch, CG_MOVE, arrival); none picked: tip 11005.
+	// The target list's go-to button walks the role to the picked target (the NPC page's guard: AutoSearch, CG_MOVE,
+	// arrival, the NPC selected); none picked: tip 11005.
 	[Fact]
 	public void TheGoToButtonWalksToThePickedTarget()
 	{
@@ -62,21 +63,28 @@ public class P1SceneTests
 		{
 			World.Click(Map + "/Zone/GoToBtn");
 			Assert.True(World.TipShown(11005));
+			World.Click(Map + "/Zone/Tabs/0");
+			Assert.Equal("城门守卫", World.Label(Map + "/Zone/Targets/Grid/TargetItem/UnSelectedBg/Name"));
 			World.Click(Map + "/Zone/Targets/Grid/TargetItem");
 			World.Click(Map + "/Zone/GoToBtn");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.AutoSearch.IsAutoSearching));
 			Assert.Contains("\"SceneId\":10", World.Sent("CG_MOVE"));
 			Assert.True(World.RunUntil(() => ObjManager.Instance.MainPlayer.IsMoving));
-			// the role walks the straight line there and stops (CG_StopMove); the search ends on arrival
-			UnityEngine.Vector3 end = GameManager.gameManager.AutoSearch.Path.AutoSearchPosCache[0].Position;
+			// the role walks the straight line there and stops (CG_StopMove) beside the NPC (1.8); the search ends on arrival
 			Assert.True(World.RunUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching, 30));
 			World.Sent("CG_StopMove");
-			Assert.True(MyUtility.GetDistance2D(ObjManager.Instance.MainPlayer.Position, end) < 1f);
+			Assert.True(MyUtility.GetDistance2D(ObjManager.Instance.MainPlayer.Position, new UnityEngine.Vector3(20f, 0f, 30f)) < 2.5f);
+			// there the guard the server put (GC_CREATE_NPC, FB_SceneNpc 3001's NPC) is selected: his dialog opens
+			Assert.Equal(1101, ObjManager.Instance.MainPlayer.SelectTarget.BaseAttr.RoleBaseID);
+			World.WaitUI(UIInfo.NpcDialogUI);
+			Assert.Equal("城门守卫", World.Label("NpcDialogUI/Anchor/BG_UI_NPCduihua_ani_01/kongzhi/BottomLeft/NpcInfo/Name"));
+			World.Click("NpcDialogUI/Anchor/BG_UI_NPCduihua_ani_01/kongzhi/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.NpcDialogUI) == null));
 		}
 		finally
 		{
 			GameManager.gameManager.AutoSearch.Stop();
-			World.Click(Map + "/CloseBtn");
+			UIManager.CloseUI(UIInfo.MiniMapUI);
 		}
 	}
 }
