@@ -57,7 +57,7 @@ public class P1SecurityTests
 	}
 
 	// A role with a second password changes it: the tab's change button opens its panel (old, new, again) and its OK
-	// sends CG_SetLevel2Pwd_Ask (type 1, change); the server's answer closes the panel.
+	// sends CG_SetLevel2Pwd_Ask (type 1, change); the server's answer closes the panel. The unlock panel the same way.
 	[Fact]
 	public void ChangingTheSecondPasswordSendsTheOldAndNewOnes()
 	{
@@ -78,11 +78,31 @@ public class P1SecurityTests
 			Assert.Contains("\"Level2PwdType\":1", sent);
 			Assert.Contains("\"strParam_1\":\"135790\",\"strParam_2\":\"246800\"", sent);
 			Assert.True(World.RunUntil(() => World.Find(Tab + "/ChangePwdPanel") == null));
+			// locked (mission flag 74): the unlock button opens the unlock panel, whose OK sends the password to check (3)
+			World.Send("GC_Sync_MF {\"m_nIdx\":55,\"m_bFlag\":true}");
+			World.Drain();
+			World.Click(Tab + "/BtnInfo1/UnLockBtn");
+			World.Type(Tab + "/UnLockPanel/Input", "246800");
+			World.Click(Tab + "/UnLockPanel/OKBtn");
+			Assert.Contains("\"Level2PwdType\":3,\"strParam_1\":\"246800\"", World.Sent("CG_SetLevel2Pwd_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Tab + "/UnLockPanel") == null));
+			// the forced unlock: its panel's OK asks (2), the server's time turns the tab to its count-down, whose cancel
+			// button sends 0 and the tab comes back
+			World.Click(Tab + "/BtnInfo1/ForceUnLockBtn");
+			World.Drain();
+			World.Click(Tab + "/ForceLock2Panel/OKBtn");
+			Assert.Contains("\"Level2PwdType\":2", World.Sent("CG_SetLevel2Pwd_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Tab + "/BtnInfo3/CancelForceBtn") != null));
+			Assert.Contains("小时后解除安全锁", World.Label(Tab + "/Stage2/Time"));
+			World.Click(Tab + "/BtnInfo3/CancelForceBtn");
+			Assert.Contains("\"Level2PwdType\":0", World.Sent("CG_SetLevel2Pwd_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Tab + "/BtnInfo1/UnLockBtn") != null));
 		}
 		finally
 		{
 			UIManager.CloseUI(UIInfo.GameSetUpLogic);
 			World.Send("GC_Sync_MF {\"m_nIdx\":56,\"m_bFlag\":false}");
+			World.Send("GC_Sync_MF {\"m_nIdx\":55,\"m_bFlag\":false}");
 		}
 	}
 }
