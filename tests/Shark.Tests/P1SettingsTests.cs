@@ -28,6 +28,17 @@ public class P1SettingsTests
 		// GC_GuaJiSet_Ret: auto-sell (bit 7) on
 		Assert.True(World.RunUntil(() => World.Find(sale + "Open") != null && World.Find(sale + "Close") == null));
 
+		// the base tab's escape (FleeBtn) asks in a box; its OK sends CG_FleeBugPostition and the server's GC_TELEMOVE
+		// puts the role at a safe place
+		ObjManager.Instance.MainPlayer.Position = new UnityEngine.Vector3(15f, 0f, 25f);
+		World.Click(Window + "/LeftBtns/BaseSet");
+		World.Click(Window + "/BaseSetPanel/FleeBtn");
+		Assert.Equal(StrDictionary.GetClientDictionaryString(60006), World.Label("MessageBox/Content"));
+		World.Drain();
+		World.Click("MessageBox/OKBtn");
+		World.Sent("CG_FleeBugPostition");
+		Assert.True(World.RunUntil(() => MyUtility.GetDistance2D(ObjManager.Instance.MainPlayer.Position, new UnityEngine.Vector3(10f, 0f, 20f)) < 0.1f));
+
 		World.Click(Window + "/UICommonTitle/Close");
 		Assert.Null(World.UI(UIInfo.GameSetUpLogic));
 	}
