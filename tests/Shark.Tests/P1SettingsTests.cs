@@ -63,4 +63,28 @@ public class P1SettingsTests
 			World.Send("GC_SyncFunctionOpen {\"FunctionOpenData\":\"" + Convert.ToBase64String(before) + "\"}");
 		}
 	}
+
+	// The account tab's suggestion box: empty, its send button shows tip 2002075; with words it sends CG_Suggest and
+	// thanks (2002080; no GC reply in the tree).
+	[Fact]
+	public void TheAccountTabSendsASuggestion()
+	{
+		OpenSettings();
+		try
+		{
+			World.Click(Window + "/LeftBtns/AccountSet");
+			const string box = Window + "/AccountSetPanel/Suggestion/";
+			World.Click(box + "SendBtn");
+			Assert.True(World.TipShown(2002075));
+			World.Type(box + "Input", "希望多开几条线");
+			World.Drain();
+			World.Click(box + "SendBtn");
+			Assert.Contains("\"Suggestion\":\"希望多开几条线\"", World.Sent("CG_Suggest"));
+			Assert.True(World.TipShown(2002080));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.GameSetUpLogic);
+		}
+	}
 }
