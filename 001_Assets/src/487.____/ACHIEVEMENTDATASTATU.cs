@@ -5,7 +5,9 @@ namespace Shark
 {
 	public enum ACHIEVEMENTDATASTATU
 	{
-		GET = 0,
+		// an achievement's status as the server sends it (HonorData.eAchvState): TheInheritUI moves on when each is drawn (GET)
+		// and counts the reached ones (NOT_COMPLE and up)
+		GET = 2,
 		NOT_COMPLE = 1,
 	}
 }

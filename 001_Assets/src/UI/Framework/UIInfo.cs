@@ -1026,7 +1026,8 @@ public static class UIInfo
 	// NewStarSoulUIControl.CloseUIBtnOnClick closes UIInfo.StarSoulUI: the star-soul window shown as 429
 	public const int StarSoulUI = StarSoulMainUI;
 	public const int StepRewardActivityShowUI = 3177;
-	public const int StockCharacteristics = 3178;
+	// TheInheritUI titles and closes itself by this id; the mission tracker opens it as eUIID.TheInherit 3407: one window
+	public const int StockCharacteristics = TheInherit;
 	// TipsBtnItem (Tips_new) finds, shows and closes the bag window (UIBagCtrl) under this name
 	public const int StorageMainUI = BAG;
 	public const int StoryTalkAutoBattleInfo = 3180;

@@ -127,6 +127,8 @@ public class UIPathData
 		{ "PlayerInfoDlog", new KeyValuePair<string, UIType>("UI/Role/PlayerInfoDlog", UIType.TYPE_MENUPOP) },
 		// 查看他人信息（68，他人信息小面板的 DetailBtn 打开）
 		{ "OtherPlayerPropertyUILogic", new KeyValuePair<string, UIType>("UI/Role/OtherPlayerPropertyUILogic", UIType.TYPE_POP) },
+		// 传承（3407，任务追踪的传承按钮打开）
+		{ "StockCharacteristics", new KeyValuePair<string, UIType>("UI/TheInherit/TheInheritUI", UIType.TYPE_POP) },
 		// 纪灵（菜单"纪灵"，612）与灵树的境界界面（613）
 		{ "DestinyUI", new KeyValuePair<string, UIType>("UI/Destiny/DestinyUI", UIType.TYPE_POP) },
 		{ "JiLingUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingUILogic", UIType.TYPE_POP) },
