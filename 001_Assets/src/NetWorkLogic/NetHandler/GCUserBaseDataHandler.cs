@@ -165,6 +165,11 @@ namespace Shark
 			{
 				pool.JiLingData.InitJiLing(data.JiLingData);
 			}
+			// the LingBao (灵宝) units and points (the role window's LingBao tab reads them)
+			if (data.LingBaoDataSpecified)
+			{
+				pool.LingBaoData.FillLingBaoData(data.LingBaoData);
+			}
 			// the ShenWang hall's heroes and bonds (the hall reads them)
 			if (data.DreamlandSpecified)
 			{

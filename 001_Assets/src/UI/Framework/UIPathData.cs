@@ -424,6 +424,8 @@ public class UIPathData
 		{ 45, new KeyValuePair<string, string>("AchievementPanel", "UI/Role/AchievementPanel") },
 		// 角色界面（77）的页签 42 + n：5 聚魂
 		{ 47, new KeyValuePair<string, string>("JuHunUILogic", "UI/Role/JuHunUILogic") },
+		// 角色界面（77）的页签 42 + n：6 灵宝
+		{ 48, new KeyValuePair<string, string>("LingBaoPanel", "UI/Role/LingBaoPanel") },
 		// 神王殿（627）的总览、细节面板
 		{ 13001, new KeyValuePair<string, string>("ShenWangOverviewLogic", "UI/ShenWang/ShenWangOverviewLogic") },
 		{ 13002, new KeyValuePair<string, string>("ShenWangDetailLogic", "UI/ShenWang/ShenWangDetailLogic") },
