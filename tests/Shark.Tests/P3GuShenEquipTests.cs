@@ -3,7 +3,8 @@ using UnityEngine;
 using Xunit;
 
 // The GuShen main-fight page: a double click on the bag's 赤龙之鳞 sends CG_EquipOldGod_Ask and the server's
-// GC_EquipOldGod_Ret puts it on the god's second part (Center/EquipIcons/Icon2); a double click on it takes it off.
+// GC_EquipOldGod_Ret puts it on the god's second part (Center/EquipIcons/Icon2); a double click on it takes it off; the worn
+// horn's tip (TipGuShenEquip, 656) offers 强化 (the level-up window) and 卸下.
 [Collection("network")]
 public class P3GuShenEquipTests
 {
@@ -31,17 +32,25 @@ public class P3GuShenEquipTests
 			Assert.Contains("\"Guid\":7000002", World.Sent("CG_EquipOldGod_Ask"));
 			Assert.True(World.RunUntil(() => World.Find(Page + "/Center/EquipIcons/Icon2/2010201") != null));
 
-			// a double click on the worn scale takes it off (CG_UnEquipOldGod_Ask); worn again, as the other tests find it
+			// a double click on the worn scale takes it off (CG_UnEquipOldGod_Ask): back in the bag, as a fresh start has it
 			DoubleClick(World.Find(Page + "/Center/EquipIcons/Icon2/2010201"));
 			Assert.Contains("\"Guid\":7000002", World.Sent("CG_UnEquipOldGod_Ask"));
 			Assert.True(World.RunUntil(() => World.Find(Page + "/Center/EquipIcons/Icon2/2010201") == null));
-			DoubleClick(World.Find(Page + "/Right/UnLock/Bag/ScrollView/Grid").GetComponentsInChildren<GuShenItemCtrl>()
-				.First(c => c.ItemUnit != null && c.ItemUnit.Guid == 7000002).gameObject);
-			Assert.True(World.RunUntil(() => World.Find(Page + "/Center/EquipIcons/Icon2/2010201") != null));
+
+			// a single click on the worn horn opens its tip (656): 强化 opens the level-up window, 卸下 would take it off
+			World.Find(Page + "/Center/EquipIcons/Icon1/2010101").SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.TipGuShenEquip) != null));
+			Assert.Contains("赤龙之角", World.Label("TipGuShenEquip/Name"));
+			Assert.Equal("赤龙", World.Label("TipGuShenEquip/God"));
+			Assert.Equal("卸下", World.Label("TipGuShenEquip/Buttons/RightBtn/Label"));
+			Assert.Equal("强化", World.Label("TipGuShenEquip/Buttons/LeftBtn/Label"));
+			World.Click("TipGuShenEquip/Buttons/LeftBtn");
+			World.WaitUI(UIInfo.GuShenLevelUpUI);
 		}
 		finally
 		{
 			UIManager.CloseAllTipUI();
+			UIManager.CloseUI(UIInfo.GuShenLevelUpUI);
 			UIManager.CloseUI(UIInfo.GuShenUI);
 		}
 	}
