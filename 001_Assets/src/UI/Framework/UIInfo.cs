@@ -1021,7 +1021,8 @@ public static class UIInfo
 	public const int ShopPanel = 3165;
 	public const int ShopTypeCountPanel = ExchangeShopUI; // ShopJiFenOnlyPanel.Close: the shop opened as 18
 	public const int ShopUI = 3167;
-	public const int SkyBookEquipCmpPanel = 3168;
+	// GuShenItemCtrl opens the GuShen equipment compare (TipGuShenEquipCompare, which closes as GuShenTipsCompare 205) by this name
+	public const int SkyBookEquipCmpPanel = 205;
 	public const int SkyBookEquipListPanel = 3169;
 	public const int SMDTianCiHongFuPanel = TipAcRedBag; // AcRedBagBtnItem: the chat box's packet opens the red packet TipAcRedBag closes
 	public const int SparPanel = 3171;

@@ -248,6 +248,7 @@ public class UIPathData
 		{ "GuShenSuitInfoPanel", new KeyValuePair<string, UIType>("UI/GuShen/GuShenDiamondSuitTip", UIType.TYPE_POP) },
 		{ "TipGuShenDiamondEquip", new KeyValuePair<string, UIType>("UI/GuShen/TipGuShenDiamondEquip", UIType.TYPE_TIP) },
 		{ "TipGuShenEquip", new KeyValuePair<string, UIType>("UI/GuShen/TipGuShenEquip", UIType.TYPE_TIP) },
+		{ "GuShenTipsCompare", new KeyValuePair<string, UIType>("UI/GuShen/TipGuShenEquipCompare", UIType.TYPE_TIP) },
 		// 宝箱 / VIP 每日礼包所得（背包满时服务器打开，265）
 		{ "baoxiang", new KeyValuePair<string, UIType>("UI/Bag/baoxiang", UIType.TYPE_POP) },
 		// 神王战甲（自动装备提示的"查看"，586）
