@@ -397,6 +397,7 @@ public class UIPathData
 		{ 7008, new KeyValuePair<string, string>("CombatPetCompoundLogic", "UI/WarPet/CombatPetCompoundLogic") },
 		{ 7007, new KeyValuePair<string, string>("CombatPetHeadBookLogic", "UI/WarPet/CombatPetHeadBookLogic") },
 		{ 7004, new KeyValuePair<string, string>("CombatPetEvolveLogic", "UI/WarPet/CombatPetEvolveLogic") },
+		{ 7005, new KeyValuePair<string, string>("CombatPetSwallowLogic", "UI/WarPet/CombatPetSwallowLogic") },
 		{ 2701, new KeyValuePair<string, string>("BloodLevelUpPanel", "UI/Blood/BloodLevelUpPanel") },
 		{ 2702, new KeyValuePair<string, string>("BloodMixPanel", "UI/Blood/BloodMixPanel") },
 		// 灵谱（86）的页签 2200 + 页签号 + 1：2 升级、4 羁绊、6 融炼
