@@ -119,6 +119,7 @@ public class UIPathData
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
+		{ "StarSoulSelectPanel", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulSelectPanel", UIType.TYPE_POP) },
 		// 坐骑界面（92）：宿主 PetUILogic，名字是 UIInfo 的 PetTrainUILogic
 		{ "PetTrainUILogic", new KeyValuePair<string, UIType>("UI/Pet/PetUI", UIType.TYPE_POP) },
 		// 死亡复活界面在死亡层：主界面层关着时它还在
@@ -403,6 +404,7 @@ public class UIPathData
 		// 灵谱（86）的页签 2200 + 页签号 + 1：2 升级、4 羁绊、6 融炼
 		{ 2201, new KeyValuePair<string, string>("StarSoulAttrUILogic", "UI/StarSoul/StarSoulAttrUILogic") },
 		{ 2202, new KeyValuePair<string, string>("StarSoulLevelUpLogic", "UI/StarSoul/StarSoulLevelUpLogic") },
+		{ 2203, new KeyValuePair<string, string>("StarSoulNewBattlePanel", "UI/StarSoul/StarSoulNewBattlePanel") },
 		{ 2204, new KeyValuePair<string, string>("StarSoulJiBanPanel", "UI/StarSoul/StarSoulJiBanPanel") },
 		{ 2206, new KeyValuePair<string, string>("StarSoulRongLianPanel", "UI/StarSoul/StarSoulRongLianPanel") },
 		// 卡牌收集（45）的页签 2001 + 页签号：0 星绘卷

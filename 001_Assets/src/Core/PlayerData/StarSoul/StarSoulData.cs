@@ -162,6 +162,7 @@ public class StarSoulData
 		if (unit == null)
 		{
 			unit = new SMDHunJiangShangZhenUnit();
+			unit.Index = index;
 			unit.HunJiangId = -1;
 			m_ShangZhenDict[index] = unit;
 			lstShangZhenUnitData.Add(unit);
