@@ -51,4 +51,54 @@ public class P5ShopTests
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ShenYuUILogic) == null));
 		}
 	}
+
+	// the points shop (159, ShopJiFenPanel; its tab ShopTabLogic lists FB_ShopClass 2's shop types): the emotion pack's
+	// buy button (TipEmotion) opens it through the pack's get-path (FB_GetPathBase 1: shop 107), which asks shop 107's
+	// goods with the pack picked; buying it sends CG_ShopBuy_Ask (tip 3117); a good paid in bound diamonds the role lacks: tip 3126
+	[Fact]
+	public void TheEmotionPacksBuyButtonOpensThePointsShopOnThePack()
+	{
+		const string Room = "UI_MainUI/Left/ChatRoomUI/ChatRoom", P = "ShopJiFenPanel/";
+		World.Enter();
+		World.Click("UI_MainUI/BottomLeft/ChatUI/InputBtn");
+		try
+		{
+			World.Click(Room + "/Bottom/InputContainer/EmotionBtn");
+			Assert.True(World.RunUntil(() => World.Find(Room + "/EmotionPanel/EmotionList/Grid/20") != null, 5));
+			World.Click(Room + "/EmotionPanel/EmotionList/Grid/20/InActive");
+			World.Click(Room + "/EmotionPanel/Lock/UnlockBtn");
+			World.WaitUI(UIInfo.TipEmotion);
+			World.Drain();
+			World.Click("TipEmotion/BuyPanel/BuyBtn");
+			World.WaitUI(UIInfo.ShopJiFenPanel);
+			Assert.Equal("CG_RequestShopGoods {\"ShopId\":107}", World.Sent("CG_RequestShopGoods"));
+			Assert.Equal("积分商店", World.Label(P + "Left/ScrollView/Grid/107/Hover/LabelType"));
+			Assert.Equal("声望商店", World.Label(P + "Left/ScrollView/Grid/108/SpriteBg/LabelType"));
+			Assert.True(World.RunUntil(() => World.Find(P + "Middle/ScrollView/Grid/107000002") != null));
+			Assert.Equal("萌宠表情包", World.Label(P + "Middle/ScrollView/Grid/107000001/LabelName"));
+			Assert.Equal("萌宠表情包", World.Label(P + "Right/ShopBuy/Item/Name"));
+			Assert.Equal("使用后解锁萌宠动态表情。", World.Label(P + "Right/ShopBuy/Item/Describe/LabelDescribe/LabelDescribe"));
+
+			World.Click(P + "Right/BuyBtn");
+			Assert.Equal("CG_ShopBuy_Ask {\"shopItemId\":107000001,\"shopItemNum\":1}", World.Sent("CG_ShopBuy_Ask"));
+			Assert.True(World.RunUntil(() => World.TipShown(3117)));
+
+			World.Click(P + "Middle/ScrollView/Grid/107000002");
+			Assert.Equal("强化石", World.Label(P + "Right/ShopBuy/Item/Name"));
+			World.Drain();
+			World.Click(P + "Right/BuyBtn");
+			Assert.True(World.TipShown(3126));
+			Assert.DoesNotContain(World.SentDuring(0.5), line => line.StartsWith("CG_ShopBuy_Ask"));
+			World.Click(P + "CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ShopJiFenPanel) == null));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ShopJiFenPanel);
+			if (World.Find("TipEmotion") != null) World.Click("TipEmotion/CloseBtn");
+			World.Click(Room + "/EmotionPanel/EmotionList/Grid/10/InActive");
+			World.Click(Room + "/EmotionPanel/CloseBtn");
+			World.Click(Room + "/CloseBtn");
+		}
+	}
 }

@@ -100,8 +100,9 @@ public static class UIInfo
 	public const int PopTipGetPath = 157;
 	// ShowUI(158): TipsBtnItem.ItemFriendBtnOnClick, MarryInfoUILogic -> friend window (FriendPanel in FriendNewUI/: Event_OnDiamondTabSelect, its tabs base 900)
 	public const int FriendNewUI = 158;
-	// ShowUI(159): MiniMapLogic.ShopJiFenBtnOnClick, ShopHelper.OpenShopBuyItemById -> ShopJiFenOnlyPanel (Event_ExShopOpenTab)
-	public const int ShopJiFenOnlyPanel = 159;
+	// ShowUI(159): MiniMapLogic.ShopJiFenBtnOnClick, ShopHelper.OpenShopBuyItemById (EX get-path), IntegralUILogic -> the points
+	// shop (ShopJiFenPanel; ShopTabLogic its tab)
+	public const int ShopJiFenPanel = 159;
 	// CloseUI(162): IntegralUILogic.cs:228 IntegralUILogic.CLoseUIBtnOnClick -> IntegralUILogic
 	public const int IntegralUILogic = 162;
 	// CloseUI(163): IntegralUILogic.cs:256 TipIntegral.CloseUIBtnOnClick -> TipIntegral

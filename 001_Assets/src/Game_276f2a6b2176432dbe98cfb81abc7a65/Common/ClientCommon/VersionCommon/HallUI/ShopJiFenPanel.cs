@@ -140,7 +140,7 @@ public class ShopJiFenPanel : ComponentBase
     {
         ////接收商店事件
         CEventManager.Instance.RegisterEvent<List<ShopGoodsInfo>>(EEventType.Event_ShopJifen, InitShopInfo);
-        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ExShopBuy, this.OnExShopBuy);
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ExShopBuyTab, this.OnExShopBuy);
         CEventManager.Instance.RegisterEvent<bool, int, int, int>(EEventType.Event_ShopBuy, ShowBoughtItem);
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ChangeTabToShopMoney, SetBuyMoneyLabelByType);
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ShopRefresh, ShowRefreshResult);
@@ -158,7 +158,7 @@ public class ShopJiFenPanel : ComponentBase
     public override void OnDisable()
     {
         CEventManager.Instance.UnRegisterEvent<List<ShopGoodsInfo>>(EEventType.Event_ShopJifen, InitShopInfo);
-        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ExShopBuy, this.OnExShopBuy);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ExShopBuyTab, this.OnExShopBuy);
         CEventManager.Instance.UnRegisterEvent<bool, int, int, int>(EEventType.Event_ShopBuy, ShowBoughtItem);
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ChangeTabToShopMoney, SetBuyMoneyLabelByType);
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ShopRefresh, ShowRefreshResult);
@@ -219,7 +219,7 @@ public class ShopJiFenPanel : ComponentBase
     /// </summary>
     private void Close()
     {
-        UIManager.CloseUI(19);
+        UIManager.CloseUI(159);
     }
 
     /// <summary>
