@@ -101,10 +101,15 @@ public class P5GuildTests
 	[Fact]
 	public void AnEmptySearchShowsItsTipAndANameListsTheGuildsFound()
 	{
+		const string Room = "UI_MainUI/Left/ChatRoomUI/ChatRoom";
 		World.Enter();
+		World.Click("UI_MainUI/BottomLeft/ChatUI/InputBtn");
 		try
 		{
-			OpenGuildList();
+			// the chat room's guild channel, for a role in no guild: its join button opens the guild list
+			World.Click(Room + "/Btns/GuildBtn");
+			World.Click(Room + "/Talk/Panel/NoGuild/EnterBtn");
+			World.WaitUI(UIInfo.GuildListPanel);
 			World.Click("GuildListPanel/Search/SearchBtn");
 			Assert.True(World.TipShown(3213));
 			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_SearchGuild"));
@@ -119,6 +124,8 @@ public class P5GuildTests
 		finally
 		{
 			UIManager.CloseUI(UIInfo.GuildListPanel);
+			World.Click(Room + "/Btns/WorldBtn");
+			World.Click(Room + "/CloseBtn");
 		}
 	}
 

@@ -37,6 +37,9 @@ public class P5WorshipTests
 			Assert.Contains("\"KingGuid\":100021", ask);
 			Assert.True(World.RunUntil(() => World.Label(Panel + "Flower/Count") == "[FBFFFF]1/[5FFFB9]2"));
 			Assert.True(World.TipShown(2003126));
+			World.Click(Panel + "Bomb");
+			Assert.Contains("\"Type\":1", World.Sent("CG_KingMoBai_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Panel + "Bomb/Count") == "[FBFFFF]1/[5FFFB9]3"));
 		}
 		finally
 		{
