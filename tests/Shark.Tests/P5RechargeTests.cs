@@ -43,4 +43,37 @@ public class P5RechargeTests
 			UIManager.CloseUI(UIInfo.VIPMainPanel);
 		}
 	}
+
+	// the gift-pack page (sub-panel 200 + 2, RMBGiftPanel): FB_RMB's packs (ShopId 2) with their prices; a pack clicked
+	// shows its items, its buy button goes to the payment stand-in (unpaid); a pack for VIP 5 (the role is VIP 2): its tip
+	[Fact]
+	public void TheGiftPackPageListsThePacksAndABuyStaysUnpaid()
+	{
+		const string G = "VIPMainPanel/PanelContainer/RMBGiftPanel/";
+		World.Enter();
+		World.Click("UI_MainUI/TopLeft/PlayerInfoUI/Vip");
+		try
+		{
+			World.WaitUI(UIInfo.VIPMainPanel);
+			World.Click("VIPMainPanel/Right/TabBtns/RightTabBtns/RMBGift/InactiveBtn");
+			Assert.True(World.RunUntil(() => World.Find(G + "ScrollView/Grid/302") != null, 5));
+			Assert.Equal("成长礼包", World.Label(G + "ScrollView/Grid/301/BaseInfo/Name"));
+			Assert.Equal("6", World.Label(G + "ScrollView/Grid/301/PriceInfo/Price/NowLabel"));
+			Assert.Equal("68", World.Label(G + "ScrollView/Grid/302/PriceInfo/Price/NowLabel"));
+
+			World.Click(G + "ScrollView/Grid/301");
+			Assert.Equal(2, World.Find(G + "SmallPanel/ItemList/Scrollview/Grid").transform.childCount);
+			World.Click(G + "SmallPanel/BuyBtn");
+			Assert.Contains("|301|shark.gift.chengzhang|2|1|600|", Utils.LastPayOrder);
+			Assert.False(Utils.LastPayPaid);
+
+			World.Click(G + "ScrollView/Grid/302");
+			World.Click(G + "SmallPanel/BuyBtn");
+			Assert.True(World.TipShown(64007, 5));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.VIPMainPanel);
+		}
+	}
 }

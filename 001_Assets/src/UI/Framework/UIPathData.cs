@@ -345,6 +345,8 @@ public class UIPathData
 		{ 10004, new KeyValuePair<string, string>("DiaGongZhen", "UI/Diamond/DiaGongZhen") },
 		// VIP 窗口（309）的页签 200 + n：1 充值
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
+		// VIP 窗口（309）的页签 200 + 2：礼包
+		{ 202, new KeyValuePair<string, string>("RMBGiftPanel", "UI/Vip/RMBGiftPanel") },
 		// VIP 窗口（309）的页签 200 + 7：VIP 特权
 		{ 207, new KeyValuePair<string, string>("VipUILogic", "UI/Vip/VipUILogic") },
 		{ 101, new KeyValuePair<string, string>("DailySignPanel", "UI/FuLi/DailySignPanel") },
