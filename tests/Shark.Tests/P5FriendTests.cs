@@ -122,4 +122,56 @@ public class P5FriendTests
 			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
 		}
 	}
+
+	static UnityEngine.GameObject FoundRow(string grid, string name)
+	{
+		UnityEngine.Transform g = World.Find(grid).transform;
+		for (int i = 0; i < g.childCount; i++)
+			if (g.GetChild(i).gameObject.activeSelf && World.Label(g.GetChild(i).gameObject, "Name") == name) return g.GetChild(i).gameObject;
+		return null;
+	}
+
+	// the friend page's add button opens its add panel (AddFriendPanelLogic): the server's recommended players
+	// (CG_SearchFriend_Ask, type 2); an empty search: tip 2731; a name searched (type 1) lists the player found; adding
+	// her (level 125) sends CG_AddFriend and the server's GC_AddFriend lists the new friend
+	[Fact]
+	public void TheAddPanelRecommendsSearchesAndAddsAFriend()
+	{
+		const string A = Page + "/AddFriendPanel/";
+		World.Enter();
+		var me = ObjManager.Instance.MainPlayer;
+		int level = me.BaseAttr.Level;
+		World.Send("GC_UserLevelUp {\"ObjId\":" + me.ServerID + ",\"Level\":125,\"ExpLeft\":0}");
+		try
+		{
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Friend");
+			World.WaitUI(UIInfo.FriendNewUI);
+			Assert.True(World.RunUntil(() => World.Find(Page + "/AddBtn") != null, 5));
+			World.Drain();
+			World.Click(Page + "/AddBtn");
+			Assert.Equal("CG_SearchFriend_Ask {\"SearchType\":2}", World.Sent("CG_SearchFriend_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(A + "ScrollView/Grid").transform.childCount == 2, 5));
+			Assert.Equal("Ruoshui", World.Label(World.Find(A + "ScrollView/Grid").transform.GetChild(0).gameObject, "Name"));
+			World.Click(A + "SearchBtn");
+			Assert.True(World.TipShown(2731));
+
+			World.Type(A + "Input", "Feiyan");
+			World.Click(A + "SearchBtn");
+			Assert.Equal("CG_SearchFriend_Ask {\"SearchType\":1,\"Name\":\"Feiyan\"}", World.Sent("CG_SearchFriend_Ask"));
+			UnityEngine.GameObject found = null;
+			Assert.True(World.RunUntil(() => (found = FoundRow(A + "ScrollView/Grid", "Feiyan")) != null, 5));
+			World.Click(found, "AddBtn");
+			Assert.Contains("200006", World.Sent("CG_AddFriend"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.FriendManager.IsFriend(200006), 5));
+			World.Click(A + "BackBtn");
+			Assert.True(World.RunUntil(() => World.Find(Page + "/FriendList/Grid/200006") != null, 5));
+		}
+		finally
+		{
+			World.Send("GC_DelFriend {\"Guid\":200006}");
+			World.Send("GC_UserLevelUp {\"ObjId\":" + me.ServerID + ",\"Level\":" + level + ",\"ExpLeft\":0}");
+			UIManager.CloseUI(UIInfo.FriendNewUI);
+			World.RunUntil(() => !GameManager.gameManager.FriendManager.IsFriend(200006), 5);
+		}
+	}
 }

@@ -7,6 +7,7 @@ using UnityEngine;
 /// 好友列表（FriendManager 的好友，在线的在前）一行一个 FriendItem；FriendItem 点选后要本页打开私聊面板
 /// （Event_ShowSendMessageUI）并把它交给私聊面板（Event_SetInfoToSendMessagePanel）；好友有变（Event_UpdateFriend）时重排。
 /// m_lstGameObj：[0] 好友列表的 UIGrid、[1] 好友一行的模板；m_lstUIButton：[0] 删除所选好友。
+/// 加好友按钮（子物体 AddBtn）打开本页的加好友面板（子物体 AddFriendPanel，逻辑 AddFriendPanelLogic：搜索、推荐），它的返回钮收起它。
 /// </summary>
 public class FriendPanelLogic : ComponentBase
 {
@@ -16,6 +17,7 @@ public class FriendPanelLogic : ComponentBase
 	private UIGrid m_FriendGrid;
 	private GameObject m_FriendItemObj;
 	private long m_SelectGuid = -1;
+	private AddFriendPanelLogic m_AddFriendLogic;
 
 	public override void Awake()
 	{
@@ -24,6 +26,12 @@ public class FriendPanelLogic : ComponentBase
 		{
 			m_SendMessageObj = send.gameObject;
 			m_SendMessageLogic = CheckAndAddComp<SendMessagePanelLogic>(m_SendMessageObj, false);
+		}
+		Transform add = transform.Find("AddFriendPanel");
+		if (add != null)
+		{
+			m_AddFriendLogic = CheckAndAddComp<AddFriendPanelLogic>(add.gameObject, false);
+			UIEventListener.Get(transform.Find("AddBtn").gameObject).onClick = AddBtnOnClick;
 		}
 		AttributeList attr = GetAttrList();
 		m_FriendGrid = attr.m_lstGameObj[0].GetComponent<UIGrid>();
@@ -35,6 +43,19 @@ public class FriendPanelLogic : ComponentBase
 		CEventManager.Instance.RegisterEvent<FriendItem>(EEventType.Event_SetInfoToSendMessagePanel, SetInfoToSendMessagePanel);
 		CEventManager.Instance.RegisterEvent(EEventType.Event_SetNotSelectFriend, UpdateSelect);
 		UpdateFriendList();
+	}
+
+	/// <summary>加好友面板：第一次显示时初始化（它随即要推荐的玩家），之后再显示</summary>
+	private void AddBtnOnClick(GameObject go)
+	{
+		if (m_AddFriendLogic.IsInited)
+		{
+			m_AddFriendLogic.SetRootObjActive(true);
+		}
+		else
+		{
+			m_AddFriendLogic.ProcessInit();
+		}
 	}
 
 	public override void OnDestroy()
