@@ -107,6 +107,14 @@ public class P7ChiJiTests
 			Assert.Equal("1", World.Label("ChiJiRankUI/RankPanel/MyRank/Label"));
 			World.Find("ChiJiRankUI/CloseSprite").SendMessage("OnClick");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ChiJiRankUI) == null));
+			// the server's next poison circle (FB_ChiJiBase 1); the HUD's map button opens the map (449): the scene and the circle
+			World.Send("GC_UpdateChiJiSuoQuan {\"NowQuanId\":0,\"NextQuanId\":1,\"ServerTime\":0}");
+			World.Click(Hud + "MainUI/MapPanel/MapBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.KuaFuChiJiMapPanel));
+			Assert.Equal("赤绝峡谷", World.Label("KuaFuChiJiMapPanel/Title"));
+			Assert.NotNull(World.Find("KuaFuChiJiMapPanel/Zone/Map/Quan/Quan_2"));
+			World.Find("KuaFuChiJiMapPanel/CloseBtn").SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.KuaFuChiJiMapPanel) == null));
 
 			World.Send("GC_ShowChiJiEndPanel {\"Stage\":1,\"StartTime\":0,\"KillNum\":2,\"Rank\":4,\"bFlag\":false}");
 			Assert.NotNull(World.WaitUI(UIInfo.ChiJiEndUI));
@@ -122,6 +130,7 @@ public class P7ChiJiTests
 			Close();
 			UIManager.CloseUI(UIInfo.ChiJiEndUI);
 			UIManager.CloseUI(UIInfo.ChiJiRankUI);
+			UIManager.CloseUI(UIInfo.KuaFuChiJiMapPanel);
 			if (GameManager.gameManager.RunningScene != 10)
 			{
 				EnterScene(10);
