@@ -11,7 +11,7 @@ public class P7ZhanJiaTests
 {
 	const string Notice = "UI_MainUI/BottomRight/Notice/AutoEquipUI/BackGround/";
 	const string Win = "ShenWangZhanJiaUILogic/";
-	const string Login = "GC_ShenWangZhanJingData {\"ShenWangZhanJingData\":{\"CurrSeasonId\":1,\"BagList\":[{\"SeasonId\":1,\"EquipList\":[{\"TabId\":1003,\"Guid\":5102,\"Component\":3},{\"TabId\":1002,\"Guid\":5103,\"Component\":2}]}],\"EquipedList\":[{\"SeasonId\":1,\"EquipList\":[{\"TabId\":1001,\"Guid\":5100,\"Component\":1},{\"TabId\":1003,\"Guid\":5101,\"Component\":3}]}]}}";
+	const string Login = "GC_ShenWangZhanJingData {\"ShenWangZhanJingData\":{\"CurrSeasonId\":1,\"CurrIntegral\":300,\"BagList\":[{\"SeasonId\":1,\"EquipList\":[{\"TabId\":1003,\"Guid\":5102,\"Component\":3},{\"TabId\":1002,\"Guid\":5103,\"Component\":2}]}],\"EquipedList\":[{\"SeasonId\":1,\"EquipList\":[{\"TabId\":1001,\"Guid\":5100,\"Component\":1},{\"TabId\":1003,\"Guid\":5101,\"Component\":3}]}]}}";
 
 	// a stronger bracer (天罡护腕 5104) arrives: the notice's look button opens the window and the compare tip
 	static void Look()
@@ -113,7 +113,7 @@ public class P7ZhanJiaTests
 			Assert.False(World.Find(Dec + "DecomposeBtn").GetComponent<UIButton>().isEnabled);
 			Assert.Equal("破军战铠", World.Label(Dec + "Bag/Grid/0/Name"));
 			World.Click(Dec + "Bag/Grid/0");
-			Assert.Equal("[FBFFFF]0[5FFFB9]+50[-][-]", World.Label(Dec + "Money"));
+			Assert.Equal("[FBFFFF]300[5FFFB9]+50[-][-]", World.Label(Dec + "Money"));
 			World.Click(Dec + "DecomposeBtn");
 			Assert.Contains("5103", World.Sent("CG_DecomposeShenWangEquip"));
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ZhanJiaDecomposeUI) == null));
@@ -205,6 +205,39 @@ public class P7ZhanJiaTests
 		finally
 		{
 			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
+			Reset();
+		}
+	}
+
+	// The window's TrainBtn opens the training panel on the worn core: its make level, next level and cost (300 points);
+	// the make sends CG_ZhanJiaMakeOrPractice and the server's answer shows level 1; level 2 asks 500 of 200: tip 1150037.
+	[Fact]
+	public void TheTrainingPanelMakesTheCoreAndThenLacksPoints()
+	{
+		const string T = Win + "TrainPanel/";
+		World.Enter();
+		try
+		{
+			Look();
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			World.Click(Win + "MainPanel/TrainBtn");
+			Assert.True(World.RunUntil(() => World.Find(T + "Make/Level/Cur") != null));
+			Assert.Equal("破军战盔", World.Label(World.Find(T + "Left/ScrollView/Grid").transform.GetChild(0).gameObject, "Item/Name"));
+			Assert.Equal("+0", World.Label(T + "Make/Level/Cur"));
+			Assert.Equal("+1", World.Label(T + "Make/Level/Next"));
+			Assert.Equal("300/100", World.Label(T + "Make/Down/Cost"));
+			World.Drain();
+			World.Click(T + "Make/Down/QHBtn");
+			Assert.Contains("\"Component\":1", World.Sent("CG_ZhanJiaMakeOrPractice"));
+			Assert.True(World.RunUntil(() => World.Label(T + "Make/Level/Cur") == "+1"));
+			Assert.EndsWith("/500", World.Label(T + "Make/Down/Cost"));
+			World.Drain();
+			World.Click(T + "Make/Down/QHBtn");
+			Assert.True(World.TipShown(1150037));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_ZhanJiaMakeOrPractice"));
+		}
+		finally
+		{
 			Reset();
 		}
 	}
