@@ -30,6 +30,10 @@ public class P1SceneObjectsTests
 			// the server's GC_MonsterPlayAnima plays an action (FB_Animation) on him
 			World.Send("GC_MonsterPlayAnima {\"ObjId\":2,\"AnimaId\":1001}");
 			Assert.True(World.RunUntil(() => other.AnimLogic.CurAnimId == 1001));
+			// GC_PlayEffect queues its effects for the JiLing tree (JiLingData.PlayList)
+			World.Send("GC_PlayEffect {\"TabId\":[7]}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.JiLingData.PlayList.Contains(7)));
+			GameManager.gameManager.PlayerDataPool.JiLingData.PlayList.Remove(7);
 
 			World.Send("GC_DELETE_OBJ {\"serverId\":2}");
 			Assert.Null(objs.FindObjInScene(2));
