@@ -1,13 +1,13 @@
 // AttrRuleType: enum, written from its uses in 1 file of the tree.
-// Values fixed by the code: AttrLevelLimit (compared with 0).
-// The other members are only ordered (as their names suggest); their numbers are not fixed by the code.
+// The star chart page (DestinyUI_Galaxy) divides levels by AttrLevelLimit (the natal chart page's 25 levels a stage) and walks
+// AttrStarMax passive skills and CultureLimit cultures (the natal chart page's five of each).
 
 namespace Shark
 {
 	public enum AttrRuleType
 	{
-		AttrLevelLimit = 0,
-		CultureLimit = 1,
-		AttrStarMax = 2,
+		AttrLevelLimit = 25,
+		CultureLimit = 5,
+		AttrStarMax = 5,
 	}
 }

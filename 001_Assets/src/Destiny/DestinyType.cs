@@ -5,7 +5,8 @@ namespace Shark
 {
 	public enum DestinyType
 	{
-		Galaxy = 0,
-		Star = 1,
+		// FB_DestinyBase's class of the star chart (星辰命盘, DestinyManager's GetDestinyBaseList(2)): its list and its patches
+		Galaxy = 2,
+		Star = 2,
 	}
 }
