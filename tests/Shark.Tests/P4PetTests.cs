@@ -3,7 +3,7 @@ using Xunit;
 
 // Pets (坐骑, 92): the menu item ZuoJi opens the host window (PetUILogic) on its train tab (sub-panel 9201,
 // PetTrainUILogic): level, exp and the pills of FB_PetBase; 培养 sends CG_PetAddExp_Ask and the reply shows the new exp.
-// Without pills the button opens the pill's tip (UIItemCtrl's click) and sends nothing.
+// The pills are given as the server would (its bag is full on entering). Without pills the button opens the pill's tip (UIItemCtrl's click) and sends nothing.
 [Collection("network")]
 public class P4PetTests
 {
@@ -13,6 +13,7 @@ public class P4PetTests
 	public void TheTrainTabFeedsThePet()
 	{
 		World.Enter();
+		World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":4000031,\"ItemId\":103058000,\"ItemCount\":3}],\"IsNoTip\":true}");
 		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
 		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/ZuoJi/Close/Open/Btn");
 		World.WaitUI(UIInfo.PetTrainUILogic);
