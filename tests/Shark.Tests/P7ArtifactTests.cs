@@ -128,10 +128,19 @@ public class P7ArtifactTests
 			Assert.Contains("\"ArtifactId\":202", World.Sent("CG_RequestArtifactCopyScene"));
 			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.CopySceneId == 300 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null
 				&& World.Label("UI_MainUI/Left/MissionShortUI/MissionAndTeam/Panel/MainPanel/CopyScenePanel/ArtifactCopyScene/Title") == "神器副本", 30));
+			// the server's end (won): the end window's artifact page counts down; a click on the window leaves
+			World.Send("GC_ArtifactCopySceneEnd {\"Win\":true,\"ArtifactId\":202}");
+			Assert.NotNull(World.WaitUI(UIInfo.PveCopyEndUI));
+			Assert.True(World.RunUntil(() => World.Label("PveCopyEndUI/MainPanel/ArtifactWin/Exit") == "返回(10)"));
+			World.Drain();
+			World.Click("PveCopyEndUI/Mask");
+			World.Sent("CG_OptOnCSEnd");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 		}
 		finally
 		{
 			UIManager.CloseUI(UIInfo.ArtifactUI);
+			UIManager.CloseUI(UIInfo.PveCopyEndUI);
 			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 			World.Enter();
