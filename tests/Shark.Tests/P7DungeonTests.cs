@@ -50,6 +50,13 @@ public class P7DungeonTests
 			Assert.Contains("\"CopySceneId\":702", World.Sent("CG_RequestGoToCopyScene"));
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1402 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 			Assert.Null(World.UI(UIInfo.CopySceneEnterControlLogic));
+			// in copy scene 702 the HUD's copy-scene panel shows its progress (GC_SyncExpCSData)
+			const string Hud = "UI_MainUI/Left/MissionShortUI/MissionAndTeam/Panel/MainPanel/CopyScenePanel/ExpCopyScene/GameObject/";
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.CopySceneId == 702 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null
+				&& World.Find(Hud + "Stage") != null, 30));
+			Assert.Equal("唤神成长坪", World.Label(Hud + "Title"));
+			Assert.Equal("当前波数：2/10", World.Label(Hud + "Stage"));
+			Assert.Equal("击杀怪物：35", World.Label(Hud + "Kill"));
 		}
 		finally
 		{
