@@ -295,7 +295,9 @@ public class UIPathData
 		{ 1001, new KeyValuePair<string, string>("DestinyUI_NatalChart", "UI/Destiny/DestinyUI_NatalChart") },
 		// 天命界面的血脉页签（1000 + 2）
 		{ 1002, new KeyValuePair<string, string>("DestinyUI_Blood", "UI/Destiny/DestinyUI_Blood") },
+		// 天命界面的星辰命盘、元神页签（1000 + 3、4）
 		{ 1003, new KeyValuePair<string, string>("DestinyUI_Galaxy", "UI/Destiny/DestinyUI_Galaxy") },
+		{ 1004, new KeyValuePair<string, string>("DestinyUI_Spirit", "UI/Destiny/DestinyUI_Spirit") },
 		// 技能界面的神通页签（300 + 2）
 		{ 302, new KeyValuePair<string, string>("ShenTongUI", "UI/Skill/ShenTongUI") },
 		// 技能界面的神通方案页签（300 + 3）
