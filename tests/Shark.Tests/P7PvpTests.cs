@@ -132,4 +132,23 @@ public class P7PvpTests
 			World.Enter();
 		}
 	}
+
+	// The server's enrolment (GC_PvpEnroll_Ret, Result 0, the three-against-three contest) opens the contest panel (135).
+	[Fact]
+	public void TheServersEnrolmentOpensTheContest()
+	{
+		World.Enter();
+		try
+		{
+			World.Send("GC_PvpEnroll_Ret {\"Result\":0,\"PvpType\":1}");
+			Assert.NotNull(World.WaitUI(UIInfo.PvPContestPanel));
+			Assert.Equal("每日20:00-20:30开放", World.Label("PvPContestPanel/Left/Time"));
+		}
+		finally
+		{
+			GameManager.gameManager.PlayerDataPool.PvPContestData.IsShowPvpEntryBtn = false;
+			UIManager.CloseUI(UIInfo.PvPContestPanel);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.PvPContestPanel) == null));
+		}
+	}
 }
