@@ -22,14 +22,14 @@ public class P4PetIllusionTests
 			Assert.True(World.RunUntil(() => World.Find(T + "Model/Name") != null));
 			Assert.Equal("踏云驹", World.Label(T + "Model/Name"));
 			Assert.NotNull(World.Find(T + "Left/ScrollView/Grid/2"));
-			Assert.NotNull(World.Find(T + "Left/ScrollView/Grid/101"));
+			Assert.NotNull(World.Find(T + "Left/ScrollView/Grid/3"));
 
 			World.Click(T + "Right/ActBtn");
 			Assert.Contains("\"Index\":1", World.Sent("CG_PetSetSelMountIdx_Ask"));
 			Assert.True(World.TipShown(2467, "踏云驹"));
 			Assert.False(World.Find(T + "Right/ActBtn").GetComponent<UIButton>().isEnabled);
 
-			World.Click(T + "Left/ScrollView/Grid/101");
+			World.Click(T + "Left/ScrollView/Grid/3");
 			World.Click(T + "Right/ItemUnlock/Item/UnlockBtn");
 			Assert.True(World.TipShown(2556));
 			UIManager.CloseUI(UIInfo.CommonItemTipsUI);

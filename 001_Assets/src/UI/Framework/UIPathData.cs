@@ -498,9 +498,10 @@ public class UIPathData
 		{ 17002, new KeyValuePair<string, string>("JuBaoFuDaiLogic", "UI/JuBao/JuBaoFuDaiLogic") },
 		{ 17003, new KeyValuePair<string, string>("JuBaoWarehouseLogic", "UI/JuBao/JuBaoWarehouseLogic") },
 		{ 20002, new KeyValuePair<string, string>("MoYuNoticePanel", "UI/XingYu/MoYuNoticePanel") },
-		// 坐骑界面（92）的页签 9200 + n：1 培养、2 幻化
+		// 坐骑界面（92）的页签 9200 + n：1 培养、2 幻化、3 圣灵
 		{ 9201, new KeyValuePair<string, string>("PetTrainUILogic", "UI/Pet/PetTrainUILogic") },
 		{ 9202, new KeyValuePair<string, string>("PetIllusionUILogic", "UI/Pet/PetIllusionUILogic") },
+		{ 9203, new KeyValuePair<string, string>("PetShengLingUILogic", "UI/Pet/PetShengLingUILogic") },
 	};
 
 	static Dictionary<int, UIPathData> s_ById;
