@@ -432,6 +432,7 @@ public class UIPathData
 		{ 2202, new KeyValuePair<string, string>("StarSoulLevelUpLogic", "UI/StarSoul/StarSoulLevelUpLogic") },
 		{ 2203, new KeyValuePair<string, string>("StarSoulNewBattlePanel", "UI/StarSoul/StarSoulNewBattlePanel") },
 		{ 2204, new KeyValuePair<string, string>("StarSoulJiBanPanel", "UI/StarSoul/StarSoulJiBanPanel") },
+		{ 2205, new KeyValuePair<string, string>("StarSoulJvHunPanel", "UI/StarSoul/StarSoulJvHunPanel") },
 		{ 2206, new KeyValuePair<string, string>("StarSoulRongLianPanel", "UI/StarSoul/StarSoulRongLianPanel") },
 		// 卡牌收集（45）的页签 2001 + 页签号：0 星绘卷
 		{ 2001, new KeyValuePair<string, string>("ChapterPanel", "UI/Card/ChapterPanel") },
