@@ -421,6 +421,7 @@ public class UIPathData
 		{ 6121, new KeyValuePair<string, string>("JiLingTreeUILogic", "UI/JiLing/JiLingTreeUILogic") },
 		{ 7001, new KeyValuePair<string, string>("CombatPetLevelUpLogic", "UI/WarPet/CombatPetLevelUpLogic") },
 		{ 7002, new KeyValuePair<string, string>("CombatPetEquipLogic", "UI/WarPet/CombatPetEquipLogic") },
+		{ 7003, new KeyValuePair<string, string>("CombatPetSkillLogic", "UI/WarPet/CombatPetSkillLogic") },
 		{ 7006, new KeyValuePair<string, string>("CombatPetTacticalLogic", "UI/WarPet/CombatPetTacticalLogic") },
 		{ 7008, new KeyValuePair<string, string>("CombatPetCompoundLogic", "UI/WarPet/CombatPetCompoundLogic") },
 		{ 7007, new KeyValuePair<string, string>("CombatPetHeadBookLogic", "UI/WarPet/CombatPetHeadBookLogic") },
