@@ -405,6 +405,10 @@ public class UIPathData
 		{ 6203, new KeyValuePair<string, string>("SeasonTargetUILogic", "UI/Ladder/SeasonTargetUILogic") },
 		// 天梯的 3 世界排行
 		{ 6204, new KeyValuePair<string, string>("WorldRankUILogic", "UI/Ladder/WorldRankUILogic") },
+		// 云购窗口（321）的页签 5100 + 页签号：1 下期展示、2 上期揭晓、3 我的彩蛋
+		{ 5101, new KeyValuePair<string, string>("RewardShowUILogic", "UI/YunGou/RewardShowUILogic") },
+		{ 5102, new KeyValuePair<string, string>("LastYunGouGiftUILogic", "UI/YunGou/LastYunGouGiftUILogic") },
+		{ 5103, new KeyValuePair<string, string>("MyEasterEggUILogic", "UI/YunGou/MyEasterEggUILogic") },
 		// 跨服窗口（385）的页签 5000 + 页签号 + 1：1 仙域（各服排行）
 		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/WorldServer/WorldServerUILogic") },
 		// 跨服窗口的青玄页（页签 3：5000 + 3 + 1）
