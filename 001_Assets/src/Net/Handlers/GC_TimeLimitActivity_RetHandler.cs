@@ -19,6 +19,7 @@ public class GC_TimeLimitActivity_RetHandler
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateTimeLimitedTreasurePanel);
 		// the festival tabs (shop, sign-in, drop ...) listen on this one
 		CEventManager.Instance.FireEvent(EEventType.Event_ActivityAllPeopleUpdate);
+		CEventManager.Instance.FireEvent(EEventType.Event_RefreshCarnicalTop);
 		CEventManager.Instance.FireEvent(EEventType.Event_CheckTimeLimitActRetPoint);
 	}
 }
