@@ -457,6 +457,8 @@ public class UIPathData
 		// 神王殿（627）的总览、细节面板
 		{ 13001, new KeyValuePair<string, string>("ShenWangOverviewLogic", "UI/ShenWang/ShenWangOverviewLogic") },
 		{ 13002, new KeyValuePair<string, string>("ShenWangDetailLogic", "UI/ShenWang/ShenWangDetailLogic") },
+		// 神王殿细节的页签 13003 + n：0 属性
+		{ 13003, new KeyValuePair<string, string>("ShenWangAttrLogic", "UI/ShenWang/ShenWangAttrLogic") },
 		// 神王殿细节的页签 13003 + n：1 传奇
 		{ 13004, new KeyValuePair<string, string>("ShenWangLegendLogic", "UI/ShenWang/ShenWangLegendLogic") },
 		// 神王殿细节的页签 13003 + 2：装备
