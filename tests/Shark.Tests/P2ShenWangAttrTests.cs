@@ -38,6 +38,8 @@ public class P2ShenWangAttrTests
 
 			// the next hero of the group wants more stones than the bag holds
 			World.Click(Detail + "RightArrow");
+			if (World.Find(Detail + "Tabs/TabAttr/InactiveBtn") != null) // the bond's tab comes first while it can be unlocked
+				World.Click(Detail + "Tabs/TabAttr/InactiveBtn");
 			Assert.True(World.RunUntil(() => World.Label(Attr + "Opt/Btn/Label") == "激活"));
 			World.Click(Attr + "Opt/Btn");
 			Assert.True(World.TipShown(30300006));

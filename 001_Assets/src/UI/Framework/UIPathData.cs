@@ -463,6 +463,8 @@ public class UIPathData
 		{ 13004, new KeyValuePair<string, string>("ShenWangLegendLogic", "UI/ShenWang/ShenWangLegendLogic") },
 		// 神王殿细节的页签 13003 + 2：装备
 		{ 13005, new KeyValuePair<string, string>("ShenWangEquipLogic", "UI/ShenWang/ShenWangEquipLogic") },
+		// 3：羁绊
+		{ 13006, new KeyValuePair<string, string>("ShenWangFetterLogic", "UI/ShenWang/ShenWangFetterLogic") },
 		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息、2 信物
 		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
