@@ -464,10 +464,14 @@ public class UIPathData
 		// 神王殿（627）的总览、细节面板
 		{ 13001, new KeyValuePair<string, string>("ShenWangOverviewLogic", "UI/ShenWang/ShenWangOverviewLogic") },
 		{ 13002, new KeyValuePair<string, string>("ShenWangDetailLogic", "UI/ShenWang/ShenWangDetailLogic") },
+		// 神王殿细节的页签 13003 + n：0 属性
+		{ 13003, new KeyValuePair<string, string>("ShenWangAttrLogic", "UI/ShenWang/ShenWangAttrLogic") },
 		// 神王殿细节的页签 13003 + n：1 传奇
 		{ 13004, new KeyValuePair<string, string>("ShenWangLegendLogic", "UI/ShenWang/ShenWangLegendLogic") },
 		// 神王殿细节的页签 13003 + 2：装备
 		{ 13005, new KeyValuePair<string, string>("ShenWangEquipLogic", "UI/ShenWang/ShenWangEquipLogic") },
+		// 3：羁绊
+		{ 13006, new KeyValuePair<string, string>("ShenWangFetterLogic", "UI/ShenWang/ShenWangFetterLogic") },
 		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息、2 信物
 		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
