@@ -1,5 +1,6 @@
 // Stand-in for the player's hands on a device: the commands a person types, one a line.
 //   click <path>        clicks the GameObject at path (as NGUI's UICamera does: the OnClick message)
+//   clicktext <path> <text> clicks the text where a label under path shows it (a link in a chat line)
 //   type <path> <text>  types text into the UIInput at path (or sets the UILabel's text)
 //   dump [path]         prints the active tree under path (every scene root without path), each label's text
 //   wait <frames>       lets that many frames run before the next command
@@ -39,6 +40,7 @@ namespace SharkPlayer
 				switch (cmd)
 				{
 					case "click": Click(rest); break;
+					case "clicktext": ClickText(rest); break;
 					case "type": Type(rest); break;
 					case "dump": Dump(rest); break;
 					case "wait":
@@ -47,7 +49,7 @@ namespace SharkPlayer
 						else WaitFrames = frames;
 						break;
 					case "quit": Quit = true; break;
-					default: m_Out.WriteLine("unknown command: " + cmd + " (click, type, dump, wait, quit)"); break;
+					default: m_Out.WriteLine("unknown command: " + cmd + " (click, clicktext, type, dump, wait, quit)"); break;
 				}
 			}
 			catch (Exception e)
@@ -61,6 +63,13 @@ namespace SharkPlayer
 			GameObject go = Find(path);
 			if (go == null) return;
 			UICamera.Click(go);
+		}
+
+		void ClickText(string args)
+		{
+			int sp = args.IndexOf(' ');
+			GameObject go = Find(sp < 0 ? args : args.Substring(0, sp));
+			if (go != null && !UICamera.ClickText(go, sp < 0 ? "" : args.Substring(sp + 1))) m_Out.WriteLine("clicktext: no label shows that text");
 		}
 
 		void Type(string args)

@@ -165,6 +165,20 @@ public class UICamera : MonoBehaviour
 		if (after != null) after(go);
 	}
 
+	// a click on shown text (a link in a chat line): on the first active label under root that shows it, at its place
+	public static bool ClickText(GameObject root, string shown)
+	{
+		foreach (UILabel label in root.GetComponentsInChildren<UILabel>())
+		{
+			Vector3 pos;
+			if (!label.gameObject.activeInHierarchy || !label.GetWorldPositionOfText(shown, out pos)) continue;
+			lastWorldPosition = pos;
+			Click(label.gameObject);
+			return true;
+		}
+		return false;
+	}
+
 	public static UICamera FindCameraForLayer(int layer)
 	{
 		foreach (UICamera c in list)

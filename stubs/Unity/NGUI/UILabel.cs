@@ -339,6 +339,29 @@ public class UILabel : UIWidget
 		return close < 0 ? null : mText.Substring(start + 5, close - start - 5);
 	}
 
+	// where a finger lands on the shown text (the middle of its first character), in world space; false if not shown
+	public bool GetWorldPositionOfText(string shown, out Vector3 worldPos)
+	{
+		UpdateNGUIText();
+		Vector4 d = drawingDimensions;
+		float lineH = NGUIText.fontSize + NGUIText.spacingY;
+		List<string> lines = NGUIText.WrapLines(mText);
+		int at = string.Concat(lines).IndexOf(shown, System.StringComparison.Ordinal);
+		worldPos = Vector3.zero;
+		for (int line = 0; at >= 0 && line < lines.Count; line++)
+		{
+			if (at < lines[line].Length)
+			{
+				float x = d.x + NGUIText.GlyphWidth(lines[line][at]) / 2f;
+				for (int i = 0; i < at; i++) x += NGUIText.GlyphWidth(lines[line][i]);
+				worldPos = transform.TransformPoint(new Vector3(x, d.w - (line + 0.5f) * lineH, 0f));
+				return true;
+			}
+			at -= lines[line].Length;
+		}
+		return false;
+	}
+
 	public string GetUrlAtPosition(Vector3 worldPos) { return GetUrlAtCharacterIndex(GetCharacterIndexAtPosition(worldPos, true)); }
 	public string GetUrlAtPosition(Vector2 localPos) { return GetUrlAtCharacterIndex(GetCharacterIndexAtPosition(localPos, true)); }
 
