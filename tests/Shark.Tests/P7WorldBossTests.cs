@@ -1,3 +1,4 @@
+using System.Linq;
 using Shark;
 using UnityEngine;
 using Xunit;
@@ -125,6 +126,43 @@ public class P7WorldBossTests
 		}
 		finally
 		{
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
+	// The window's second tab (家园首领, sub-panel 802) lists the class-2 bosses; 9202 asks VIP4, so its go opens the recharge
+	// tip (11174) and sends nothing; 9201's go is sent and the server moves the role to 落霞谷.
+	[Fact]
+	public void TheHomeTabListsItsBossesAndGoesToThePickedOne()
+	{
+		World.Enter();
+		OpenWorldBoss();
+		const string Home = "WorldBoss/MainPanel/HomeBossPanelUILogic/";
+		try
+		{
+			World.Find("WorldBoss/UICommonRightDiamondTabs1/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
+				.First(t => t.tabId == 1).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Home + "LeftRoot/LeftList/Scroll View/List/9202") != null));
+			Assert.Equal("赤炎魔君 等级30", World.Label(Home + "Right/Info"));
+			World.Click(Home + "LeftRoot/LeftList/Scroll View/List/9202");
+			World.Drain();
+			World.Click(Home + "Right/GotoBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.TipRecharge));
+			Assert.Equal(StrDictionary.GetClientDictionaryString(11174), TipRecharge.TipText);
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToWorldBoss"));
+			UIManager.CloseUI(UIInfo.TipRecharge);
+			World.Click(Home + "LeftRoot/LeftList/Scroll View/List/9201");
+			World.Click(Home + "Right/GotoBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":9201}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TipRecharge);
+			UIManager.CloseUI(UIInfo.WorldBoss);
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldBoss, 1);
 			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 			World.Enter();

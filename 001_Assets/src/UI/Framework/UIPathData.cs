@@ -394,6 +394,8 @@ public class UIPathData
 		// 天梯（347）的页签 6201 + n：0 匹配
 		// 世界首领（231）的页签 800 + n：1 世界首领
 		{ 801, new KeyValuePair<string, string>("WorldBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
+		// 2 家园首领（与世界首领页同形）
+		{ 802, new KeyValuePair<string, string>("HomeBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 		// 天梯的 1 荣誉
 		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
