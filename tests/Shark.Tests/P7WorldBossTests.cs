@@ -169,6 +169,40 @@ public class P7WorldBossTests
 		}
 	}
 
+	// The third tab (免费首领, sub-panel 803) lists the class-110 bosses with name and level; 9302's scene (云梦泽) is above
+	// the role's level: its go shows 11002; 9301's go is sent.
+	[Fact]
+	public void TheFreeBossTabListsItsBossesAndGoesToThePickedOne()
+	{
+		World.Enter();
+		OpenWorldBoss();
+		const string Free = "WorldBoss/MainPanel/FreeBossPanelUILogic/";
+		try
+		{
+			World.Find("WorldBoss/UICommonRightDiamondTabs1/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
+				.First(t => t.tabId == 2).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Free + "LeftRoot/LeftList/Scroll View/List/9302") != null));
+			Assert.Equal("赤炎魔君Lv.45", World.Label(Free + "LeftRoot/LeftList/Scroll View/List/9301/Alive/Name"));
+			World.Click(Free + "LeftRoot/LeftList/Scroll View/List/9302");
+			World.Drain();
+			World.Click(Free + "RightBottomRoot/EnterBtn");
+			Assert.True(World.TipShown(11002, Utils.GetLvlString(60, true)));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToWorldBoss"));
+			World.Click(Free + "LeftRoot/LeftList/Scroll View/List/9301");
+			World.Click(Free + "RightBottomRoot/EnterBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":9301}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.WorldBoss);
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldBoss, 1);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
 	// A boss whose go costs items (FB_WorldBoss 9103: one 强化石) opens the go tip (TipGotoWorldBossUI, 296) with the cost;
 	// its go sends CG_RequestGoToWorldBoss. For 9104 (99 of the bag's 20) the tip shows the yuanbao the lack costs, and
 	// its go, the yuanbao short, opens the recharge (281) and sends nothing.

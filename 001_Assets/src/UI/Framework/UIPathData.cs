@@ -396,6 +396,8 @@ public class UIPathData
 		{ 801, new KeyValuePair<string, string>("WorldBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
 		// 2 家园首领（与世界首领页同形）
 		{ 802, new KeyValuePair<string, string>("HomeBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
+		// 3 免费首领
+		{ 803, new KeyValuePair<string, string>("FreeBossPanelUILogic", "UI/WorldBoss/FreeBossPanelUILogic") },
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 		// 天梯的 1 荣誉
 		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
