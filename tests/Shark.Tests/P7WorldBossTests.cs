@@ -203,6 +203,39 @@ public class P7WorldBossTests
 		}
 	}
 
+	// The fourth tab (个人首领, sub-panel 804) lists the class-3 bosses; 9402 asks level 60: its go shows 11170; 9401's go is sent.
+	[Fact]
+	public void ThePersonBossTabListsItsBossesAndGoesToThePickedOne()
+	{
+		World.Enter();
+		OpenWorldBoss();
+		const string Person = "WorldBoss/MainPanel/PersonBossPanelUILogic/";
+		try
+		{
+			World.Find("WorldBoss/UICommonRightDiamondTabs1/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
+				.First(t => t.tabId == 3).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Person + "LeftRoot/LeftList/Scroll View/List/9402") != null));
+			Assert.Equal("赤炎魔君Lv.45", World.Label(Person + "LeftRoot/LeftList/Scroll View/List/9401/Alive/Name"));
+			World.Click(Person + "LeftRoot/LeftList/Scroll View/List/9402");
+			World.Drain();
+			World.Click(Person + "RightBottomRoot/EnterBtn");
+			Assert.True(World.TipShown(11170));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToWorldBoss"));
+			World.Click(Person + "LeftRoot/LeftList/Scroll View/List/9401");
+			World.Click(Person + "RightBottomRoot/EnterBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":9401}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.WorldBoss);
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldBoss, 1);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
 	// A boss whose go costs items (FB_WorldBoss 9103: one 强化石) opens the go tip (TipGotoWorldBossUI, 296) with the cost;
 	// its go sends CG_RequestGoToWorldBoss. For 9104 (99 of the bag's 20) the tip shows the yuanbao the lack costs, and
 	// its go, the yuanbao short, opens the recharge (281) and sends nothing.

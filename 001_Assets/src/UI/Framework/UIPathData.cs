@@ -398,6 +398,8 @@ public class UIPathData
 		{ 802, new KeyValuePair<string, string>("HomeBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
 		// 3 免费首领
 		{ 803, new KeyValuePair<string, string>("FreeBossPanelUILogic", "UI/WorldBoss/FreeBossPanelUILogic") },
+		// 4 个人首领
+		{ 804, new KeyValuePair<string, string>("PersonBossPanelUILogic", "UI/WorldBoss/PersonBossPanelUILogic") },
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 		// 天梯的 1 荣誉
 		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
