@@ -236,6 +236,44 @@ public class P7WorldBossTests
 		}
 	}
 
+	// Tabs 5-8 (魔羞原, 冰山魔域, 飘渺圣殿, 魂首领; sub-panels 805-808, the world tab's view) list their class's bosses; the
+	// second's go (a scene above the role's level) shows 11002, the first's is sent.
+	[Theory]
+	[InlineData(4, "MoXiangYaPanelUILogic", 9501, 9502)]
+	[InlineData(5, "BingShanMoYuPanelUILogic", 9601, 9602)]
+	[InlineData(6, "PiaoMiaoShengDianPanelUILogic", 9701, 9702)]
+	[InlineData(7, "SoulBossPanelUILogic", 9801, 9802)]
+	public void TheBossTabsListTheirBossesAndGoToThePickedOne(int tab, string panel, int ok, int bad)
+	{
+		World.Enter();
+		OpenWorldBoss();
+		string list = "WorldBoss/MainPanel/" + panel + "/LeftRoot/LeftList/Scroll View/List/";
+		try
+		{
+			World.Find("WorldBoss/UICommonRightDiamondTabs1/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
+				.First(t => t.tabId == tab).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(list + bad) != null));
+			Assert.Equal("赤炎魔君 等级30", World.Label("WorldBoss/MainPanel/" + panel + "/Right/Info"));
+			World.Click(list + bad);
+			World.Drain();
+			World.Click("WorldBoss/MainPanel/" + panel + "/Right/GotoBtn");
+			Assert.True(World.TipShown(11002, Utils.GetLvlString(60, true)));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToWorldBoss"));
+			World.Click(list + ok);
+			World.Click("WorldBoss/MainPanel/" + panel + "/Right/GotoBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":" + ok + "}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.WorldBoss);
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldBoss, 1);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
 	// A boss whose go costs items (FB_WorldBoss 9103: one 强化石) opens the go tip (TipGotoWorldBossUI, 296) with the cost;
 	// its go sends CG_RequestGoToWorldBoss. For 9104 (99 of the bag's 20) the tip shows the yuanbao the lack costs, and
 	// its go, the yuanbao short, opens the recharge (281) and sends nothing.

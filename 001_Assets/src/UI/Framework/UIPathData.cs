@@ -400,6 +400,11 @@ public class UIPathData
 		{ 803, new KeyValuePair<string, string>("FreeBossPanelUILogic", "UI/WorldBoss/FreeBossPanelUILogic") },
 		// 4 个人首领
 		{ 804, new KeyValuePair<string, string>("PersonBossPanelUILogic", "UI/WorldBoss/PersonBossPanelUILogic") },
+		// 5 魔羞原、6 冰山魔域、7 飘渺圣殿、8 魂首领（与世界首领页同形）
+		{ 805, new KeyValuePair<string, string>("MoXiangYaPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
+		{ 806, new KeyValuePair<string, string>("BingShanMoYuPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
+		{ 807, new KeyValuePair<string, string>("PiaoMiaoShengDianPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
+		{ 808, new KeyValuePair<string, string>("SoulBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 		// 天梯的 1 荣誉
 		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
