@@ -274,6 +274,30 @@ public class P7WorldBossTests
 		}
 	}
 
+	// The ninth tab (掉落广播, sub-panel 809) asks the drop notices (CG_DropNotice_Ask) and lists the server's two.
+	[Fact]
+	public void TheNoticeTabListsTheServersDropNotices()
+	{
+		World.Enter();
+		OpenWorldBoss();
+		const string Grid = "WorldBoss/MainPanel/NoticeUILogic/List/Scroll View/Grid";
+		try
+		{
+			World.Drain();
+			World.Find("WorldBoss/UICommonRightDiamondTabs1/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
+				.First(t => t.tabId == 8).gameObject.SendMessage("OnClick");
+			Assert.Equal("CG_DropNotice_Ask {\"AskType\":0}", World.Sent("CG_DropNotice_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Grid) != null && World.Find(Grid).transform.childCount == 2));
+			Assert.Contains("[Lanxi][/url]在落霞谷击杀赤炎魔君", World.Find(Grid).transform.GetChild(0).Find("Label").GetComponent<UILabel>().text);
+			Assert.Contains("[Mochou][/url]在落霞谷击杀玄冰魔将", World.Find(Grid).transform.GetChild(1).Find("Label").GetComponent<UILabel>().text);
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.WorldBoss);
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldBoss, 1);
+		}
+	}
+
 	// A boss whose go costs items (FB_WorldBoss 9103: one 强化石) opens the go tip (TipGotoWorldBossUI, 296) with the cost;
 	// its go sends CG_RequestGoToWorldBoss. For 9104 (99 of the bag's 20) the tip shows the yuanbao the lack costs, and
 	// its go, the yuanbao short, opens the recharge (281) and sends nothing.

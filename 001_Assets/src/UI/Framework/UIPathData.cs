@@ -405,6 +405,8 @@ public class UIPathData
 		{ 806, new KeyValuePair<string, string>("BingShanMoYuPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
 		{ 807, new KeyValuePair<string, string>("PiaoMiaoShengDianPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
 		{ 808, new KeyValuePair<string, string>("SoulBossPanelUILogic", "UI/WorldBoss/WorldBossPanelUILogic") },
+		// 9 掉落广播
+		{ 809, new KeyValuePair<string, string>("NoticeUILogic", "UI/WorldBoss/NoticeUILogic") },
 		{ 6201, new KeyValuePair<string, string>("LadderMatchUILogic", "UI/Ladder/LadderMatchUILogic") },
 		// 天梯的 1 荣誉
 		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
