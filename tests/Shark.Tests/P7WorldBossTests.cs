@@ -1,3 +1,4 @@
+using System.Linq;
 using Shark;
 using UnityEngine;
 using Xunit;
@@ -128,6 +129,172 @@ public class P7WorldBossTests
 			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 			World.Enter();
+		}
+	}
+
+	// The window's second tab (家园首领, sub-panel 802) lists the class-2 bosses; 9202 asks VIP4, so its go opens the recharge
+	// tip (11174) and sends nothing; 9201's go is sent and the server moves the role to 落霞谷.
+	[Fact]
+	public void TheHomeTabListsItsBossesAndGoesToThePickedOne()
+	{
+		World.Enter();
+		OpenWorldBoss();
+		const string Home = "WorldBoss/MainPanel/HomeBossPanelUILogic/";
+		try
+		{
+			World.Find("WorldBoss/UICommonRightDiamondTabs1/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
+				.First(t => t.tabId == 1).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Home + "LeftRoot/LeftList/Scroll View/List/9202") != null));
+			Assert.Equal("赤炎魔君 等级30", World.Label(Home + "Right/Info"));
+			World.Click(Home + "LeftRoot/LeftList/Scroll View/List/9202");
+			World.Drain();
+			World.Click(Home + "Right/GotoBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.TipRecharge));
+			Assert.Equal(StrDictionary.GetClientDictionaryString(11174), TipRecharge.TipText);
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToWorldBoss"));
+			UIManager.CloseUI(UIInfo.TipRecharge);
+			World.Click(Home + "LeftRoot/LeftList/Scroll View/List/9201");
+			World.Click(Home + "Right/GotoBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":9201}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TipRecharge);
+			UIManager.CloseUI(UIInfo.WorldBoss);
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldBoss, 1);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
+	// The third tab (免费首领, sub-panel 803) lists the class-110 bosses with name and level; 9302's scene (云梦泽) is above
+	// the role's level: its go shows 11002; 9301's go is sent.
+	[Fact]
+	public void TheFreeBossTabListsItsBossesAndGoesToThePickedOne()
+	{
+		World.Enter();
+		OpenWorldBoss();
+		const string Free = "WorldBoss/MainPanel/FreeBossPanelUILogic/";
+		try
+		{
+			World.Find("WorldBoss/UICommonRightDiamondTabs1/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
+				.First(t => t.tabId == 2).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Free + "LeftRoot/LeftList/Scroll View/List/9302") != null));
+			Assert.Equal("赤炎魔君Lv.45", World.Label(Free + "LeftRoot/LeftList/Scroll View/List/9301/Alive/Name"));
+			World.Click(Free + "LeftRoot/LeftList/Scroll View/List/9302");
+			World.Drain();
+			World.Click(Free + "RightBottomRoot/EnterBtn");
+			Assert.True(World.TipShown(11002, Utils.GetLvlString(60, true)));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToWorldBoss"));
+			World.Click(Free + "LeftRoot/LeftList/Scroll View/List/9301");
+			World.Click(Free + "RightBottomRoot/EnterBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":9301}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.WorldBoss);
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldBoss, 1);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
+	// The fourth tab (个人首领, sub-panel 804) lists the class-3 bosses; 9402 asks level 60: its go shows 11170; 9401's go is sent.
+	[Fact]
+	public void ThePersonBossTabListsItsBossesAndGoesToThePickedOne()
+	{
+		World.Enter();
+		OpenWorldBoss();
+		const string Person = "WorldBoss/MainPanel/PersonBossPanelUILogic/";
+		try
+		{
+			World.Find("WorldBoss/UICommonRightDiamondTabs1/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
+				.First(t => t.tabId == 3).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Person + "LeftRoot/LeftList/Scroll View/List/9402") != null));
+			Assert.Equal("赤炎魔君Lv.45", World.Label(Person + "LeftRoot/LeftList/Scroll View/List/9401/Alive/Name"));
+			World.Click(Person + "LeftRoot/LeftList/Scroll View/List/9402");
+			World.Drain();
+			World.Click(Person + "RightBottomRoot/EnterBtn");
+			Assert.True(World.TipShown(11170));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToWorldBoss"));
+			World.Click(Person + "LeftRoot/LeftList/Scroll View/List/9401");
+			World.Click(Person + "RightBottomRoot/EnterBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":9401}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.WorldBoss);
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldBoss, 1);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
+	// Tabs 5-8 (魔羞原, 冰山魔域, 飘渺圣殿, 魂首领; sub-panels 805-808, the world tab's view) list their class's bosses; the
+	// second's go (a scene above the role's level) shows 11002, the first's is sent.
+	[Theory]
+	[InlineData(4, "MoXiangYaPanelUILogic", 9501, 9502)]
+	[InlineData(5, "BingShanMoYuPanelUILogic", 9601, 9602)]
+	[InlineData(6, "PiaoMiaoShengDianPanelUILogic", 9701, 9702)]
+	[InlineData(7, "SoulBossPanelUILogic", 9801, 9802)]
+	public void TheBossTabsListTheirBossesAndGoToThePickedOne(int tab, string panel, int ok, int bad)
+	{
+		World.Enter();
+		OpenWorldBoss();
+		string list = "WorldBoss/MainPanel/" + panel + "/LeftRoot/LeftList/Scroll View/List/";
+		try
+		{
+			World.Find("WorldBoss/UICommonRightDiamondTabs1/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
+				.First(t => t.tabId == tab).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(list + bad) != null));
+			Assert.Equal("赤炎魔君 等级30", World.Label("WorldBoss/MainPanel/" + panel + "/Right/Info"));
+			World.Click(list + bad);
+			World.Drain();
+			World.Click("WorldBoss/MainPanel/" + panel + "/Right/GotoBtn");
+			Assert.True(World.TipShown(11002, Utils.GetLvlString(60, true)));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToWorldBoss"));
+			World.Click(list + ok);
+			World.Click("WorldBoss/MainPanel/" + panel + "/Right/GotoBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":" + ok + "}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.WorldBoss);
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldBoss, 1);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+
+	// The ninth tab (掉落广播, sub-panel 809) asks the drop notices (CG_DropNotice_Ask) and lists the server's two.
+	[Fact]
+	public void TheNoticeTabListsTheServersDropNotices()
+	{
+		World.Enter();
+		OpenWorldBoss();
+		const string Grid = "WorldBoss/MainPanel/NoticeUILogic/List/Scroll View/Grid";
+		try
+		{
+			World.Drain();
+			World.Find("WorldBoss/UICommonRightDiamondTabs1/Grid").GetComponentsInChildren<UICommonRightDiamondTabItem>()
+				.First(t => t.tabId == 8).gameObject.SendMessage("OnClick");
+			Assert.Equal("CG_DropNotice_Ask {\"AskType\":0}", World.Sent("CG_DropNotice_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Grid) != null && World.Find(Grid).transform.childCount == 2));
+			Assert.Contains("[Lanxi][/url]在落霞谷击杀赤炎魔君", World.Find(Grid).transform.GetChild(0).Find("Label").GetComponent<UILabel>().text);
+			Assert.Contains("[Mochou][/url]在落霞谷击杀玄冰魔将", World.Find(Grid).transform.GetChild(1).Find("Label").GetComponent<UILabel>().text);
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.WorldBoss);
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldBoss, 1);
 		}
 	}
 
