@@ -184,10 +184,14 @@ public class GameServer
 						continue;
 					}
 					string line = m_Json.ToLine(msg);
-					m_Out.WriteLine(line);
-					foreach (string reply in m_Replies.RepliesTo(msg.GetType().Name, line))
+					// a message's replies go out together: a line sent meanwhile (stdin, SendToAll) waits until they are written
+					lock (client)
 					{
-						Send(client, m_Json.FromLine(reply));
+						m_Out.WriteLine(line);
+						foreach (string reply in m_Replies.RepliesTo(msg.GetType().Name, line))
+						{
+							Send(client, m_Json.FromLine(reply));
+						}
 					}
 				}
 			}

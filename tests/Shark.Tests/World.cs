@@ -64,14 +64,16 @@ public static class World
 			s_Server = new GameServer(json, ReplyBook.Load(ReplyFiles(), json), s_Printed, TextWriter.Null);
 			s_Server.Start(0);
 		}
-		if (UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI) != null && NetWorkHelper.Instance.IsConnected)
+		// a test that left the scene it entered (a copy, another map) leaves the next one a new login
+		if (UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI) != null && NetWorkHelper.Instance.IsConnected
+			&& GameManager.gameManager.RunningScene == s_EnterScene)
 		{
 			MessageBoxLogic.CloseBox();
 			UIManager.Instance().CloseAllPopUI();
 			UIManager.CloseAllTipUI();
 			// a test may have walked the role (AutoSearch to an NPC): it stands again where it entered the world
 			var player = ObjManager.Instance.MainPlayer;
-			if (player != null && GameManager.gameManager.RunningScene == s_EnterScene)
+			if (player != null)
 			{
 				GameManager.gameManager.AutoSearch.Stop();
 				player.StopMove();
@@ -104,12 +106,21 @@ public static class World
 		DataInstance<Tab_fwqlist>.Instance.ListData[0].Port = s_Server.Port;
 		// the enter-game button takes one click in five seconds
 		RunFrames(160);
+		Drain();
 		Click(login, "LoginMount/AfterLogin/EnterGameBtn");
 		GameObject roles = null;
 		Assert.True(RunUntil(() => (roles = UIManager.GetUIByUIInfo(UIInfo.SelCharCreateSelectRoot)) != null, 30), "no role list");
 		Click(roles, "SelectPanel/EnterBtn");
 		Assert.True(RunUntil(() => UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI) != null, 30), "no main HUD");
-		// the HUD's panels and the data the server sends on entering settle
+		// the data the server sends on entering (its replies to CG_ENTER_SCENE_OK, every part's) is all in and handled
+		// before a test begins: a line sent meanwhile waits until those replies are written, and the client's queue of
+		// received messages is empty once nothing more is on its socket
+		Sent("CG_ENTER_SCENE_OK", 30);
+		s_Server.SendToAll("Msg_Pong {\"send_ping_time\":9000000000000000,\"send_pong_time\":0}");
+		var queued = typeof(NetworkSystem).GetField("m_QueuePair", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		Assert.True(RunUntil(() => ((System.Collections.Concurrent.ConcurrentQueue<object>)queued.GetValue(NetworkSystem.Instance)).IsEmpty
+			&& NettyWorkHelper.Instance.tcpClient.Available == 0, 30), "entering data not handled");
+		// the HUD's panels settle
 		RunFrames(30);
 		Drain();
 		s_EnterScene = GameManager.gameManager.RunningScene;
