@@ -83,6 +83,8 @@ namespace Shark
 			Refill(pool.EquipStrengthenExp, data.EquipStrengthenExp);
 			Refill(pool.EquipBaoShiLevel, data.EquipBaoShiLevel);
 			Refill(pool.EquipShenBingLevel, data.EquipShenBingLevel);
+			Refill(pool.GodEngineryLvl, data.GodEngineryLvl);
+			Refill(pool.GodEngineryExp, data.GodEngineryExp);
 			Refill(pool.PassiveSkillList, data.PassiveSkillList);
 			// the favourite equipment set shown (the role window's slots show its pieces)
 			if (data.CurrentFavIndexSpecified)
