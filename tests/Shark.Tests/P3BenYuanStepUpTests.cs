@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The BenYuan window's other windows: a bag BenYuan's tip (368) → 升阶 opens the step-up window (373: the thunder BenYuan
+// The BenYuan window's other windows: a bag BenYuan's tip (368) → 升阶 (its button list) opens the step-up window (373: the thunder BenYuan
 // now and at the next step, its material), whose button sends CG_BenYuanItemStepUp and the answer shows the new step;
 // the sell window (448) with the exp BenYuan the server gives, its sale (CG_BenYuanSell_Ask after the question); the
 // get button opens the TianDao window (374).
@@ -25,7 +25,7 @@ public class P3BenYuanStepUpTests
 			Assert.True(World.RunUntil(() => World.Find("BenYuanMainUI/Bag/ScrollView/Grid/Row0/7101001") != null));
 			World.Click("BenYuanMainUI/Bag/ScrollView/Grid/Row0/7101001");
 			World.WaitUI(UIInfo.TipBenYuanEquip);
-			World.Click("TipBenYuanEquip/Container/MainPanel/Button/Right");
+			World.Click("TipBenYuanEquip/Container/MainPanel/Button/Grid/BtnItem");
 			World.WaitUI(UIInfo.BenYuanStepUpUI);
 			Assert.True(World.RunUntil(() => World.Label("BenYuanStepUpUI/Left/Name") == "雷霆本源"));
 			Assert.Equal("雷霆本源·贰阶", World.Label("BenYuanStepUpUI/Right/Name"));

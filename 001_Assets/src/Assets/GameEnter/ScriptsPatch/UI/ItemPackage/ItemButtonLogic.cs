@@ -32,7 +32,8 @@ public class ItemButtonLogic : ComponentBase
   private SMDTeZhiItem m_SelectTeZhiItem;
   private ItemButtonLogic.EItemLeftBtnType m_JustOne;
 
-  // The BenYuan item tip's buttons (TipBenYuanEquip.ShowBtn): the left one strengthens (TipsBtnItem, Type_BenYuanQH), the right one steps up.
+  // The BenYuan item tip's buttons (TipBenYuanEquip.ShowBtn): the left one strengthens (TipsBtnItem, Type_BenYuanQH), the
+  // button list's one steps up (Type_BenYuanSJ: BenYuanStepUpUI, 373), the right one wears the item or, worn, takes it off.
   public void InitBenYuanBtn(SMDBenYuanItemUnit vItem, bool bIsEquiped)
   {
     m_SelectBenYuanItem = vItem;
@@ -40,10 +41,14 @@ public class ItemButtonLogic : ComponentBase
     TipsBtnItem left = CheckAndAddComp<TipsBtnItem>(m_LeftBtn, true);
     left.SelectBenYuanItem = vItem;
     left.InitItemBtnList(Shark.EItemLeftBtnType.Type_BenYuanQH);
-    // the right one steps up (Type_BenYuanSJ: BenYuanStepUpUI, 373)
+    if (m_BtnGrid.transform.childCount == 0)
+      NGUITools.AddChild(m_BtnGrid.gameObject, m_ButtonItemObj);
+    TipsBtnItem stepUp = CheckAndAddComp<TipsBtnItem>(m_BtnGrid.transform.GetChild(0).gameObject, true);
+    stepUp.SelectBenYuanItem = vItem;
+    stepUp.InitItemBtnList(Shark.EItemLeftBtnType.Type_BenYuanSJ);
     TipsBtnItem right = CheckAndAddComp<TipsBtnItem>(m_RightBtn, true);
     right.SelectBenYuanItem = vItem;
-    right.InitItemBtnList(Shark.EItemLeftBtnType.Type_BenYuanSJ);
+    right.InitBenYuanRightBtn(bIsEquiped);
   }
 
   // The trait tip's buttons (TipTeZhiItem): the left one strengthens (TipsBtnItem.TeZhiQHBtnOnClick, window 430), the

@@ -555,7 +555,7 @@ public partial class TipsBtnItem : ComponentBase
         }
     }
 
-    private void InitBenYuanRightBtn(bool bIsEquiped)
+    public void InitBenYuanRightBtn(bool bIsEquiped)
     {
         if (bIsEquiped)
         {
