@@ -16,6 +16,16 @@ public class GC_TimeLimitActivity_RetHandler
 			CEventManager.Instance.FireEvent(EEventType.Event_LimitActivityTimeOutReset);
 			return;
 		}
+		// the random shop (TimeLimitActivityId 15, RandomShopLogic): its goods, the role's purchases, the show items
+		if (vMsg.ActType == 15)
+		{
+			PlayerData pool = GameManager.gameManager.PlayerDataPool;
+			pool.RandomShopData = vMsg.m_ShopInfo;
+			pool.PurchaseInfo = vMsg.m_PurInfo;
+			pool.LimitShopInfo = vMsg.m_LimitItem;
+			pool.CurPur = vMsg.m_CurLimit;
+			CEventManager.Instance.FireEvent(EEventType.Event_RefreshRandomShop);
+		}
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateTimeLimitedTreasurePanel);
 		// the festival tabs (shop, sign-in, drop ...) listen on this one
 		CEventManager.Instance.FireEvent(EEventType.Event_ActivityAllPeopleUpdate);

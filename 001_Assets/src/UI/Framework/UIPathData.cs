@@ -508,6 +508,8 @@ public class UIPathData
 		{ 1607, new KeyValuePair<string, string>("FestivalMonster", "UI/Festival/FestivalMonster") },
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
 		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
+		// 16 九星神抽（随机商店）
+		{ 1616, new KeyValuePair<string, string>("RandomShopLogic", "UI/Festival/RandomShopLogic") },
 		// 24 限时抢购
 		{ 1624, new KeyValuePair<string, string>("XianShiQiangGouPanel", "UI/Festival/XianShiQiangGouPanel") },
 		// 烟花等运营活动（495）的页签 15000 + ENewXianYuPanelTag：2 烟花

@@ -288,7 +288,7 @@ public class RandomShopLogic : ComponentBase
 	{
 		//删除子节点,重新赋值
 		NGUITools.HideChildren(m_ShopItemGrid, itemRoot01);
-		NGUITools.HideChildren(m_ShowItemGrid, itemRoot01);
+		NGUITools.HideChildren(m_ShowItemGrid, itemRoot02);
 
 		List<SMDRandomShopData> tData = GameManager.gameManager.PlayerDataPool.RandomShopData;
 		List<SMDRandomShopData> tLimitData = GameManager.gameManager.PlayerDataPool.LimitShopInfo;
@@ -322,7 +322,7 @@ public class RandomShopLogic : ComponentBase
 
 		for (int i = 0; i < tLimitData.Count; i++)
 		{
-			GameObject go = NGUITools.GetChild(m_ShowItemGrid.gameObject, itemRoot01, m_ShowObj);
+			GameObject go = NGUITools.GetChild(m_ShowItemGrid.gameObject, itemRoot02, m_ShowObj);
 			RandomShopShowItem tRandomShopShowItem = CheckAndAddComp<RandomShopShowItem>(go);
 			tRandomShopShowItem.InitShowItem(tLimitData[i]);
 			m_ShowItemGrid.Reposition();

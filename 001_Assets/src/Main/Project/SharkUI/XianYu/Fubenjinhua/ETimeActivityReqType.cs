@@ -1,10 +1,10 @@
 // ETimeActivityReqType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Buy is 1, as the other festival pages write their claims and buys (refresh is 2, RandomShopLogic).
 
 namespace Shark
 {
 	public enum ETimeActivityReqType
 	{
-		Buy = 0,
+		Buy = 1,
 	}
 }

@@ -1,10 +1,10 @@
 // ETimeActivityType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The random shop's buy (RandomShopItem) goes to the activity its refresh (RandomShopLogic) writes: 15.
 
 namespace Shark
 {
 	public enum ETimeActivityType
 	{
-		ActivityType_CouponStore = 0,
+		ActivityType_CouponStore = 15,
 	}
 }
