@@ -18,6 +18,8 @@ public class P6FestivalTests
 		Assert.True(World.RunUntil(() => World.Find(Item) != null));
 		World.Click(Item);
 		World.WaitUI(UIInfo.XianYuMainPanel);
+		int zongZi = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(102600001);
+		int bought = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.HardCode1_FestivalShopInfo_ED);
 		try
 		{
 			World.Click("XianYuMainPanel/Scroll View/RightTabBtns/FestivalShop"); // the sign-in tab comes first
@@ -43,6 +45,13 @@ public class P6FestivalTests
 		finally
 		{
 			World.Click("XianYuMainPanel/Close");
+			// the 粽子 and the exchange count as on entering
+			int gone = zongZi - GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(102600001);
+			if (gone > 0)
+			{
+				World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":6200001,\"ItemId\":102600001,\"ItemCount\":" + gone + "}],\"IsNoTip\":true}");
+			}
+			World.Send("GC_Sync_MD {\"m_nIdx\":298,\"m_nData\":" + bought + "}");
 		}
 		Assert.Null(World.UI(UIInfo.XianYuMainPanel));
 	}

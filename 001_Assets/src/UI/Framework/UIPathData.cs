@@ -507,6 +507,9 @@ public class UIPathData
 		// 7 节日怪物
 		{ 1607, new KeyValuePair<string, string>("FestivalMonster", "UI/Festival/FestivalMonster") },
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
+		// 9、10 节日商店二、三：同一商店页
+		{ 1609, new KeyValuePair<string, string>("FestivalShop2", "UI/Festival/FestivalShopLogic") },
+		{ 1610, new KeyValuePair<string, string>("FestivalShop3", "UI/Festival/FestivalShopLogic") },
 		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
 		// 16 九星神抽（随机商店）
 		{ 1616, new KeyValuePair<string, string>("RandomShopLogic", "UI/Festival/RandomShopLogic") },
