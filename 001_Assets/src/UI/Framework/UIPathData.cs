@@ -511,6 +511,8 @@ public class UIPathData
 		{ 1609, new KeyValuePair<string, string>("FestivalShop2", "UI/Festival/FestivalShopLogic") },
 		{ 1610, new KeyValuePair<string, string>("FestivalShop3", "UI/Festival/FestivalShopLogic") },
 		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
+		// 12 节日签到二：同一签到页
+		{ 1612, new KeyValuePair<string, string>("FestivalSignIn2", "UI/Festival/FestivalSignInLogic") },
 		// 16 九星神抽（随机商店）
 		{ 1616, new KeyValuePair<string, string>("RandomShopLogic", "UI/Festival/RandomShopLogic") },
 		// 24 限时抢购
