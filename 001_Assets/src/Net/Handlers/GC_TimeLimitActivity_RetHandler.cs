@@ -30,6 +30,7 @@ public class GC_TimeLimitActivity_RetHandler
 		// the festival tabs (shop, sign-in, drop ...) listen on this one
 		CEventManager.Instance.FireEvent(EEventType.Event_ActivityAllPeopleUpdate);
 		CEventManager.Instance.FireEvent(EEventType.Event_RefreshCarnicalTop);
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateXianYuRecharge);
 		CEventManager.Instance.FireEvent(EEventType.Event_CheckTimeLimitActRetPoint);
 	}
 }

@@ -515,6 +515,8 @@ public class UIPathData
 		{ 1612, new KeyValuePair<string, string>("FestivalSignIn2", "UI/Festival/FestivalSignInLogic") },
 		// 16 九星神抽（随机商店）
 		{ 1616, new KeyValuePair<string, string>("RandomShopLogic", "UI/Festival/RandomShopLogic") },
+		// 17 神奖即领
+		{ 1617, new KeyValuePair<string, string>("ReChargeActLogic", "UI/Festival/ReChargeActLogic") },
 		// 24 限时抢购
 		{ 1624, new KeyValuePair<string, string>("XianShiQiangGouPanel", "UI/Festival/XianShiQiangGouPanel") },
 		// 烟花等运营活动（495）的页签 15000 + ENewXianYuPanelTag：2 烟花
