@@ -517,6 +517,8 @@ public class UIPathData
 		{ 1616, new KeyValuePair<string, string>("RandomShopLogic", "UI/Festival/RandomShopLogic") },
 		// 17 神奖即领
 		{ 1617, new KeyValuePair<string, string>("ReChargeActLogic", "UI/Festival/ReChargeActLogic") },
+		// 22 累计充值（单笔/累计充值、消费的同一页）
+		{ 1622, new KeyValuePair<string, string>("TotalRecharge", "UI/Festival/RechargeAndConsume") },
 		// 24 限时抢购
 		{ 1624, new KeyValuePair<string, string>("XianShiQiangGouPanel", "UI/Festival/XianShiQiangGouPanel") },
 		// 烟花等运营活动（495）的页签 15000 + ENewXianYuPanelTag：2 烟花
