@@ -507,7 +507,18 @@ public class UIPathData
 		// 7 节日怪物
 		{ 1607, new KeyValuePair<string, string>("FestivalMonster", "UI/Festival/FestivalMonster") },
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
+		// 9、10 节日商店二、三：同一商店页
+		{ 1609, new KeyValuePair<string, string>("FestivalShop2", "UI/Festival/FestivalShopLogic") },
+		{ 1610, new KeyValuePair<string, string>("FestivalShop3", "UI/Festival/FestivalShopLogic") },
 		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
+		// 12 节日签到二：同一签到页
+		{ 1612, new KeyValuePair<string, string>("FestivalSignIn2", "UI/Festival/FestivalSignInLogic") },
+		// 16 九星神抽（随机商店）
+		{ 1616, new KeyValuePair<string, string>("RandomShopLogic", "UI/Festival/RandomShopLogic") },
+		// 17 神奖即领
+		{ 1617, new KeyValuePair<string, string>("ReChargeActLogic", "UI/Festival/ReChargeActLogic") },
+		// 22 累计充值（单笔/累计充值、消费的同一页）
+		{ 1622, new KeyValuePair<string, string>("TotalRecharge", "UI/Festival/RechargeAndConsume") },
 		// 24 限时抢购
 		{ 1624, new KeyValuePair<string, string>("XianShiQiangGouPanel", "UI/Festival/XianShiQiangGouPanel") },
 		// 烟花等运营活动（495）的页签 15000 + ENewXianYuPanelTag：2 烟花
