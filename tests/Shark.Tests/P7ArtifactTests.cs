@@ -43,6 +43,7 @@ public class P7ArtifactTests
 		finally
 		{
 			World.Send("GC_SelectArtifact_Ret {\"Id\":402,\"IsSelect\":false}");
+			Assert.True(World.RunUntil(() => !GameManager.gameManager.PlayerDataPool.ArtifactData.SelectList.Contains(402)));
 			Close();
 		}
 	}
@@ -52,6 +53,7 @@ public class P7ArtifactTests
 	{
 		World.Enter();
 		World.Send("GC_SelectArtifact_Ret {\"Id\":403,\"IsSelect\":true}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.ArtifactData.SelectList.Contains(403)));
 		Open();
 		try
 		{
@@ -63,6 +65,7 @@ public class P7ArtifactTests
 		finally
 		{
 			World.Send("GC_SelectArtifact_Ret {\"Id\":403,\"IsSelect\":false}");
+			Assert.True(World.RunUntil(() => !GameManager.gameManager.PlayerDataPool.ArtifactData.SelectList.Contains(403)));
 			Close();
 		}
 	}
@@ -94,6 +97,7 @@ public class P7ArtifactTests
 		finally
 		{
 			World.Send("GC_ArtifactLevelUp_Ret {\"vUnit\":{\"Id\":1,\"Level\":1}}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.ArtifactData.GetArtifactUnitById(1).Level == 1));
 			UIManager.CloseUI(UIInfo.ArtifactUI);
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ArtifactUI) == null));
 		}

@@ -54,6 +54,7 @@ public class P7BattlefieldTests
 		try
 		{
 			World.Send("GC_SyncBattlefield {\"BattleCamp\":0,\"RedNum\":48,\"BlueNum\":52}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.CSQingXuanData.BattleCamp == 0));
 			Open();
 			Assert.Equal("-", World.Label(Tab + "Camp"));
 			World.Click(Tab + "GoBtn");
@@ -63,6 +64,7 @@ public class P7BattlefieldTests
 		finally
 		{
 			World.Send("GC_SyncBattlefield {\"BattleCamp\":1,\"RedNum\":48,\"BlueNum\":52}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.CSQingXuanData.BattleCamp == 1));
 			Close();
 		}
 	}

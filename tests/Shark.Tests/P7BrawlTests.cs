@@ -61,6 +61,7 @@ public class P7BrawlTests
 		World.Enter();
 		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
 		World.Send("GC_Sync_MD {\"m_nIdx\":207,\"m_nData\":" + (today * 100 + 2) + "}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(207) == today * 100 + 2));
 		try
 		{
 			OpenBrawl();
@@ -74,6 +75,7 @@ public class P7BrawlTests
 		{
 			UIManager.CloseUI(UIInfo.BrawlCSUI);
 			World.Send("GC_Sync_MD {\"m_nIdx\":207,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(207) == 0));
 			World.Enter();
 		}
 	}

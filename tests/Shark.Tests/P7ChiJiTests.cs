@@ -109,6 +109,7 @@ public class P7ChiJiTests
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ChiJiRankUI) == null));
 			// the server's next poison circle (FB_ChiJiBase 1); the HUD's map button opens the map (449): the scene and the circle
 			World.Send("GC_UpdateChiJiSuoQuan {\"NowQuanId\":0,\"NextQuanId\":1,\"ServerTime\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.ChiJiNextQuanId == 1));
 			World.Click(Hud + "MainUI/MapPanel/MapBtn");
 			Assert.NotNull(World.WaitUI(UIInfo.KuaFuChiJiMapPanel));
 			Assert.Equal("赤绝峡谷", World.Label("KuaFuChiJiMapPanel/Title"));

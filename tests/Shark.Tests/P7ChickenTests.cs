@@ -64,13 +64,19 @@ public class P7ChickenTests
 	public void BelowTheEventsLevelTheMatchShowsItsTipAndAsksNothing()
 	{
 		World.Enter();
-		Open();
-		World.Drain();
-		World.Click("ChickenLittleUI/PvpBtn");
-		Assert.True(World.TipShown(1135));
-		Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestKuaFuActivityMach"));
-		World.Click("ChickenLittleUI/CloseBtn");
-		Assert.True(World.RunUntil(() => World.UI(UIInfo.ChickenLittleUI) == null));
+		try
+		{
+			Open();
+			World.Drain();
+			World.Click("ChickenLittleUI/PvpBtn");
+			Assert.True(World.TipShown(1135));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestKuaFuActivityMach"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ChickenLittleUI);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ChickenLittleUI) == null));
+		}
 	}
 	// At level 40 the match is sent; the server moves the role into scene 1350, where, the game not started, the main
 	// player's start opens the wait room (EUIID.UI_NpcTalk); the server's room sync shows the players in it; the

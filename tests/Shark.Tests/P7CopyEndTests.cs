@@ -21,6 +21,7 @@ public class P7CopyEndTests
 		Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1301 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 		// the server's record of the highest floor cleared, then the end
 		World.Send("GC_Sync_MD {\"m_nIdx\":110,\"m_nData\":" + maxCleared + "}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(110) == maxCleared));
 		World.Send(End);
 		World.WaitUI(UIInfo.PveCopyEndUI);
 	}
@@ -52,7 +53,7 @@ public class P7CopyEndTests
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.PveCopyEndUI) == null));
 			// the countdown again, then the server moves the role into the tower anew
 			World.Sent("CG_ClientCopySceneReady");
-			World.RunFrames(30);
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1301 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 		}
 		finally
 		{
@@ -79,6 +80,7 @@ public class P7CopyEndTests
 		finally
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":110,\"m_nData\":103}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(110) == 103));
 			BackToTown();
 		}
 	}

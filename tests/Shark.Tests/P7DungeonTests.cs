@@ -72,6 +72,7 @@ public class P7DungeonTests
 		World.Enter();
 		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
 		World.Send("GC_Sync_MD {\"m_nIdx\":204,\"m_nData\":" + (today * 100 + 2) + "}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(204) == today * 100 + 2));
 		try
 		{
 			OpenEntry();
@@ -84,6 +85,7 @@ public class P7DungeonTests
 		finally
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":204,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(204) == 0));
 			World.Enter();
 		}
 	}
@@ -120,6 +122,7 @@ public class P7DungeonTests
 	{
 		World.Enter();
 		World.Send("GC_Sync_MD {\"m_nIdx\":205,\"m_nData\":0}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(205) == 0));
 		try
 		{
 			OpenEntry("杀狸除煞", "CopySceneEnterControlLogic/LiTian/");
@@ -130,6 +133,7 @@ public class P7DungeonTests
 		finally
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":205,\"m_nData\":26010101}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(205) == 26010101));
 			World.Enter();
 		}
 	}

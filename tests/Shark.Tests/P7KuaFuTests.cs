@@ -56,12 +56,18 @@ public class P7KuaFuTests
 	public void BelowLevel351TheGoButtonShowsItsTipAndAsksNothing()
 	{
 		World.Enter();
-		Open();
-		World.Drain();
-		World.Click(Page + "DaoBtn");
-		Assert.True(World.TipShown((int)Games.GlobeDefine.StrDictTable.E_StrId.ENTER_NEED_LEVEL));
-		Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_GoToWanMoDao"));
-		World.Click("WorldServerUI/UICommonTitle/Close");
-		Assert.True(World.RunUntil(() => World.UI(UIInfo.WorldServerUI) == null));
+		try
+		{
+			Open();
+			World.Drain();
+			World.Click(Page + "DaoBtn");
+			Assert.True(World.TipShown((int)Games.GlobeDefine.StrDictTable.E_StrId.ENTER_NEED_LEVEL));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_GoToWanMoDao"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.WorldServerUI);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.WorldServerUI) == null));
+		}
 	}
 }

@@ -17,6 +17,7 @@ public class P7LadderTests
 	{
 		long now = ServerTimeHelper.CurLocalTime;
 		World.Send("Msg_Pong {\"send_ping_time\":" + now + ",\"send_pong_time\":" + at.Ticks / TimeSpan.TicksPerMillisecond + "}");
+		Assert.True(World.RunUntil(() => Math.Abs(ServerTimeHelper.CurServerTime - at.Ticks / TimeSpan.TicksPerMillisecond) < 60000));
 	}
 
 	static void OpenLadder()
@@ -66,7 +67,8 @@ public class P7LadderTests
 		finally
 		{
 			GameManager.gameManager.IsLadderMatch = false;
-			World.Click("LadderUIControl/UICommonTitle/Close");
+			UIManager.CloseUI(UIInfo.LadderUIControl);
+			UIManager.CloseUI(UIInfo.ActivityUI);
 			SetServerClock(DateTime.Now);
 		}
 	}

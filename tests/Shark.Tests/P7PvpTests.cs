@@ -46,6 +46,7 @@ public class P7PvpTests
 		World.Enter();
 		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.ERefreshType_Day);
 		World.Send("GC_Sync_MD {\"m_nIdx\":202,\"m_nData\":" + (today * 1000 + 3) + "}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(202) == today * 1000 + 3));
 		try
 		{
 			World.Click(PvpItem);
@@ -55,12 +56,12 @@ public class P7PvpTests
 			World.Click("PvPContestPanel/Left/MatchBtn");
 			Assert.True(World.TipShown(42004));
 			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_PvpMatch"));
-			World.Click("PvPContestPanel/CloseBtn");
-			Assert.True(World.RunUntil(() => World.UI(UIInfo.PvPContestPanel) == null));
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.PvPContestPanel);
 			World.Send("GC_Sync_MD {\"m_nIdx\":202,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(202) == 0));
 		}
 	}
 
@@ -69,7 +70,9 @@ public class P7PvpTests
 	{
 		World.Enter();
 		// the server's clock at 20:10 (the contest runs 20:00-20:30): a pong answering a ping sent now
-		World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + DateTime.Now.Date.AddHours(20).AddMinutes(10).Ticks / TimeSpan.TicksPerMillisecond + "}");
+		long at = DateTime.Now.Date.AddHours(20).AddMinutes(10).Ticks / TimeSpan.TicksPerMillisecond;
+		World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + at + "}");
+		Assert.True(World.RunUntil(() => Math.Abs(ServerTimeHelper.CurServerTime - at) < 60000));
 		try
 		{
 			World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
@@ -102,6 +105,7 @@ public class P7PvpTests
 		{
 			UIManager.CloseUI(UIInfo.PvPContestPanel);
 			World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond + "}");
+			Assert.True(World.RunUntil(() => Math.Abs(ServerTimeHelper.CurServerTime - ServerTimeHelper.CurLocalTime) < 60000));
 			World.Enter();
 		}
 	}

@@ -12,6 +12,7 @@ public class P7QuizTests
 	{
 		World.Enter();
 		World.Send("GC_Sync_MD {\"m_nIdx\":105,\"m_nData\":4}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(105) == 4));
 		World.Send("GC_ShowPuzzleNext {\"MissionRoundConfigId\":21}");
 		Assert.NotNull(World.WaitUI(UIInfo.PuzzlePanel));
 		try
@@ -25,6 +26,7 @@ public class P7QuizTests
 		finally
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":105,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(105) == 0));
 			World.Click("PuzzlePanel/CloseBtn");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.PuzzlePanel) == null));
 		}

@@ -36,6 +36,7 @@ public class P7RealmRootTests
 		finally
 		{
 			World.Send("GC_UpdateRealmData {\"BigLevel\":0,\"SmallLevel\":0,\"Exp\":0,\"AddExp\":0,\"IsInit\":true}");
+			Assert.True(World.RunUntil(() => (int)GameManager.gameManager.PlayerDataPool.RealmData.BigLevel == 0));
 			UIManager.CloseUI(UIInfo.RealmRootUI);
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.RealmRootUI) == null));
 		}
@@ -105,6 +106,7 @@ public class P7RealmRootTests
 		finally
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":490,\"m_nData\":1}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(490) == 1));
 			UIManager.CloseUI(UIInfo.RealmRootUI);
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.RealmRootUI) == null));
 		}

@@ -52,6 +52,7 @@ public class P7RealmTests
 		World.Enter();
 		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.ERefreshType_Day);
 		World.Send("GC_Sync_MD {\"m_nIdx\":200,\"m_nData\":" + (today * 100 + 3) + "}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(200) == today * 100 + 3));
 		try
 		{
 			World.Click(SealBtn);
@@ -69,6 +70,7 @@ public class P7RealmTests
 		finally
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":200,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(200) == 0));
 		}
 	}
 }

@@ -44,6 +44,7 @@ public class P7TowerTests
 	{
 		World.Enter();
 		World.Send("GC_Sync_MD {\"m_nIdx\":253,\"m_nData\":104}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(253) == 104));
 		try
 		{
 			World.Click(TowerItem);
@@ -62,6 +63,7 @@ public class P7TowerTests
 		finally
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":253,\"m_nData\":103}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(253) == 103));
 		}
 	}
 }

@@ -30,7 +30,7 @@ public class P7WorldBossTests
 		finally
 		{
 			World.Send("GC_InitWorldBossData {\"List\":[],\"RefreshTime\":0,\"LifeTime\":0}");
-			World.RunFrames(2);
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.WorldBossData.WorldAttentionList.Count == 0));
 		}
 	}
 
@@ -81,7 +81,7 @@ public class P7WorldBossTests
 		finally
 		{
 			World.Send("GC_InitWorldBossData {\"List\":[],\"RefreshTime\":0,\"LifeTime\":0}");
-			World.RunFrames(2);
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.WorldBossData.WorldAttentionList.Count == 0));
 		}
 	}
 

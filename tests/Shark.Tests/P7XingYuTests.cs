@@ -171,13 +171,16 @@ public class P7XingYuTests
 			OpenStar(1003);
 			// one ticket left: 天璇星's mop-up costs two
 			World.Send("GC_UpdateXingYuData_Ret {\"MenPiao\":1,\"MissionList\":[],\"RewardInfo\":{}}");
-			World.RunFrames(5);
+			Assert.True(World.RunUntil(() => GameManager.gameManager.XingYuRacingManager.MenPiaoNum == 1));
 			World.Click("XingYuTuStarInfoPanel/SweepBtn");
 			Assert.True(World.TipShown(1662961));
 		}
 		finally
 		{
 			Close();
+			// the entering data's season: three tickets (GC_XingYuData_Ret after the login path's GC_UpdateXingYuData_Ret)
+			World.Send("GC_UpdateXingYuData_Ret {\"SeasonStartDate\":0,\"MenPiao\":3,\"MenPiaoRate\":50,\"UserScore\":1200,\"LeftScore\":0,\"RewardInfo\":{\"DayGetMenPiao\":0}}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.XingYuRacingManager.MenPiaoNum == 3));
 		}
 	}
 }

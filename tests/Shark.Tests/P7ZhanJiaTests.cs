@@ -29,6 +29,10 @@ public class P7ZhanJiaTests
 		UIManager.CloseUI(UIInfo.ShenWangZhanJiaUILogic);
 		GameManager.gameManager.PlayerDataPool.AutoEquip.RemoveLookZhanJia();
 		World.Send(Login);
+		// the entering data back: the login's two bag pieces, nothing worn on part 2, the bracer 5101 worn
+		var data = GameManager.gameManager.PlayerDataPool.ZhanJiaData;
+		Assert.True(World.RunUntil(() => data.GetSMDShenWangEquip(1, 1).Count == 2 && data.GetEquipedZhanJiaByComponent(1, 2) == null
+			&& data.GetEquipedZhanJiaByComponent(1, 3)?.Guid == 5101 && data.CurrIntegral == 300));
 	}
 
 	[Fact]
@@ -95,6 +99,7 @@ public class P7ZhanJiaTests
 		finally
 		{
 			GameManager.gameManager.PlayerDataPool.AutoEquip.EndAutoZhanJia();
+			Reset();
 		}
 	}
 	// The window's decompose (588) lists the armour bag; a piece picked shows the points it returns, the decompose sends
@@ -146,6 +151,7 @@ public class P7ZhanJiaTests
 			Assert.Equal("今日次数：[5fffb9]0/3", World.Label(Main + "Info/Count"));
 
 			World.Send("GC_Sync_MD {\"m_nIdx\":210,\"m_nData\":" + (today * 100 + 3) + "}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(210) == today * 100 + 3));
 			World.Click("ZhanJiaCSUILogic/UICommonTitle/Close");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ZhanJiaCSUILogic) == null));
 			UIManager.ShowUI(UIInfo.ZhanJiaCSUILogic);
@@ -156,6 +162,7 @@ public class P7ZhanJiaTests
 			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestZhanJiaChallenge"));
 
 			World.Send("GC_Sync_MD {\"m_nIdx\":210,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(210) == 0));
 			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
 			UIManager.ShowUI(UIInfo.ZhanJiaCSUILogic);
 			Assert.True(World.RunUntil(() => World.Find(Main + "EnterBtn") != null));
@@ -167,13 +174,12 @@ public class P7ZhanJiaTests
 		finally
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":210,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(210) == 0));
 			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
 			Reset();
-			if (GameManager.gameManager.RunningScene != 10)
-			{
-				World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
-				Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
-			}
+			// back in town even when a move into the copy scene is still on its way
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 			World.Enter();
 		}
 	}
