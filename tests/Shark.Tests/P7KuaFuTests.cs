@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Shark;
 using Xunit;
 
@@ -68,6 +70,57 @@ public class P7KuaFuTests
 		{
 			UIManager.CloseUI(UIInfo.WorldServerUI);
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.WorldServerUI) == null));
+		}
+	}
+
+	// The 万魔岛 tab (5002) only shows its page; the 异落战境 tab (5003) lists FB_WorldBoss's YiLuo bosses (class 16): the
+	// picked one's level; 9902 asks level 60 (its level as a tip, nothing sent); 9901's go is sent and the role is moved.
+	[Fact]
+	public void TheYiLuoTabListsItsBossesAndGoesToThePickedOne()
+	{
+		const string Tab = "WorldServerUI/MainPanel/YiLuoZhanJingUILogic/";
+		World.Enter();
+		try
+		{
+			Open();
+			World.Find("WorldServerUI/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find("WorldServerUI/MainPanel/ManMoDaoUILogic") != null));
+			World.Find("WorldServerUI/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Tab + "Grid/9902") != null));
+			Assert.Null(World.Find("WorldServerUI/MainPanel/ManMoDaoUILogic"));
+			Assert.Equal(Utils.GetLvlString(30) + Utils.Ji, World.Label(Tab + "Level"));
+			World.Click(Tab + "Grid/9902");
+			Assert.Equal(Utils.GetLvlString(60) + Utils.Ji, World.Label(Tab + "Level"));
+			// the tip (the level as text) queued for, or shown by, the HUD's tip panel (the window's rows show the same text)
+			string tip = Utils.GetLvlString(60) + Utils.Ji;
+			var tips = GameManager.gameManager.MessagtTipManager;
+			UnityEngine.Transform window = World.UI(UIInfo.WorldServerUI).transform;
+			Func<bool> outside = () => UnityEngine.EngineLoop.Roots.Any(r => r.GetComponentsInChildren<UILabel>().Any(l => l.text == tip && !l.transform.IsChildOf(window)));
+			Assert.False(outside());
+			World.Drain();
+			World.Click(Tab + "GoBtn");
+			bool queued = false;
+			Assert.True(World.RunUntil(() =>
+			{
+				while (tips.ContainCachedTips())
+				{
+					queued |= tips.DequeueTips().Message == tip;
+				}
+				return queued || outside();
+			}, 3));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToWorldBoss"));
+			World.Click(Tab + "Grid/9901");
+			World.Click(Tab + "GoBtn");
+			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":9901}", World.Sent("CG_RequestGoToWorldBoss"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && World.UI(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldServerUI, 0);
+			UIManager.CloseUI(UIInfo.WorldServerUI);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
 		}
 	}
 }

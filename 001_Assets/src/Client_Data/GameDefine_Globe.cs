@@ -342,15 +342,16 @@ namespace Games.GlobeDefine
 			Button_Close = 2,
 		}
 
+		// the tab numbers of WorldServerUIControlcs.InitPageOfCommond (sub-panel 5000 + tab + 1)
 		public enum WorldServerUITag
 		{
-			DorveraFaMoKu = 0,
-			Notice = 1,
-			QingXuanBattle = 2,
-			TaiChuGuKuang = 3,
-			WanMoDao = 4,
-			XianYu = 5,
-			YiLuoZhanJing = 6,
+			DorveraFaMoKu = 6,
+			Notice = 5,
+			QingXuanBattle = 3,
+			TaiChuGuKuang = 4,
+			WanMoDao = 1,
+			XianYu = 0,
+			YiLuoZhanJing = 2,
 		}
 	}
 }

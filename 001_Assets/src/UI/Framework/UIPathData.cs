@@ -424,6 +424,9 @@ public class UIPathData
 		{ 5103, new KeyValuePair<string, string>("MyEasterEggUILogic", "UI/YunGou/MyEasterEggUILogic") },
 		// 跨服窗口（385）的页签 5000 + 页签号 + 1：1 仙域（各服排行）
 		{ 5001, new KeyValuePair<string, string>("WorldServerUILogic", "UI/WorldServer/WorldServerUILogic") },
+		// 2 万魔岛（ManMoDaoUILogic 只显示、隐藏本页）、3 异落战境（FB_WorldBoss 的异落首领）
+		{ 5002, new KeyValuePair<string, string>("ManMoDaoUILogic", "UI/WorldServer/ManMoDaoUILogic") },
+		{ 5003, new KeyValuePair<string, string>("YiLuoZhanJingUILogic", "UI/WorldServer/YiLuoZhanJingUILogic") },
 		// 跨服窗口的青玄页（页签 3：5000 + 3 + 1）
 		{ 5004, new KeyValuePair<string, string>("QingXuanBattleUILogic", "UI/WorldServer/QingXuanBattleUILogic") },
 		// 神域窗口（628）的页签 12001 + 页签号：0 神域（阵营排行、今日战功、进入）
