@@ -57,9 +57,19 @@ public class P7DungeonTests
 			Assert.Equal("唤神成长坪", World.Label(Hud + "Title"));
 			Assert.Equal("当前波数：2/10", World.Label(Hud + "Stage"));
 			Assert.Equal("击杀怪物：35", World.Label(Hud + "Kill"));
+			// the server's end (GC_ExpCSUI) opens the end window (179) on the exp page counting down; its mask leaves
+			World.Send("GC_ExpCSUI {\"Type\":1,\"Op\":true}");
+			Assert.NotNull(World.WaitUI(UIInfo.PveCopyEndUI));
+			Assert.True(World.RunUntil(() => World.Find("PveCopyEndUI/MainPanel/ExpCSEnd/Exit") != null));
+			Assert.StartsWith("返回(", World.Label("PveCopyEndUI/MainPanel/ExpCSEnd/Exit"));
+			World.Drain();
+			World.Click("PveCopyEndUI/Mask");
+			World.Sent("CG_OptOnCSEnd");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.PveCopyEndUI) == null && World.UI(UIInfo.LoadingWindow) == null, 30));
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.PveCopyEndUI);
 			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 			World.Enter();
