@@ -13,7 +13,7 @@ public class P7CopyEndTests
 	const string Page = "PveCopyEndUI/MainPanel/TowerWin/";
 	const string End = "GC_CopySceneEnd {\"IsSuccess\":true,\"CopySceneId\":1301,\"Exp\":8000,\"RewardItemId\":[101000001,101000002],\"RewardItemCount\":[3,5]}";
 
-	static void EnterTowerAndEnd(int maxCleared = 103)
+	static void EnterTowerAndEnd(int maxCleared = 103, string end = End)
 	{
 		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/TongTianTa");
 		World.WaitUI(UIInfo.TowerPanel);
@@ -22,7 +22,7 @@ public class P7CopyEndTests
 		// the server's record of the highest floor cleared, then the end
 		World.Send("GC_Sync_MD {\"m_nIdx\":110,\"m_nData\":" + maxCleared + "}");
 		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(110) == maxCleared));
-		World.Send(End);
+		World.Send(end);
 		World.WaitUI(UIInfo.PveCopyEndUI);
 	}
 
@@ -81,6 +81,32 @@ public class P7CopyEndTests
 		{
 			World.Send("GC_Sync_MD {\"m_nIdx\":110,\"m_nData\":103}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(110) == 103));
+			BackToTown();
+		}
+	}
+
+	// The tower lost: the end's lose page (TowerLose) counts its return down; 再次挑战 asks the tower again
+	// (CG_RequestTower 9999) and the server's countdown takes the role in anew.
+	[Fact]
+	public void ALostFloorShowsTheLosePageWhoseRetryAsksTheTowerAgain()
+	{
+		const string Lose = "PveCopyEndUI/MainPanel/TowerLose/";
+		World.Enter();
+		try
+		{
+			EnterTowerAndEnd(103, "GC_CopySceneEnd {\"IsSuccess\":false,\"CopySceneId\":1301}");
+			Assert.True(World.RunUntil(() => World.Find(Lose + "ReturnBtn/Label") != null));
+			Assert.StartsWith("返回(", World.Label(Lose + "ReturnBtn/Label"));
+			Assert.Null(World.Find("PveCopyEndUI/MainPanel/TowerWin"));
+			World.Drain();
+			World.Click(Lose + "ContinueBtn");
+			Assert.Contains("\"TowerId\":9999", World.Sent("CG_RequestTower"));
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.PveCopyEndUI) == null));
+			World.Sent("CG_ClientCopySceneReady");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1301 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		}
+		finally
+		{
 			BackToTown();
 		}
 	}
