@@ -200,6 +200,8 @@ public static class UIInfo
 	public const int TipGotoWorldBossUI = 296;
 	// CloseUI(298): KingMoBaiUILogic.cs:407 KingMoBaiUILogic.CloseUIBtnOnClick -> KingMoBaiUILogic
 	public const int KingMoBaiUILogic = 298;
+	// ShowUI(300)/CloseUI(300): MoBaiPanelLogic.ChangeDanMuState (the worship panel's bullet button) -> DanMuUILogic (its mask is UIPathData 300)
+	public const int DanMuUILogic = 300;
 	// Title(301): MoDuoDSLogic.cs:69 MoDuoDSLogic.InitAttr -> MoDuoDSLogic
 	public const int MoDuoDSLogic = 301;
 	// Title(302): KingStartLogic.cs:66 KingStartLogic.InitAttr -> KingStartLogic

@@ -154,6 +154,9 @@ public class UIPathData
 		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_POP) },
 		// 好友界面（158，技能栏的好友按钮）
 		{ "FriendNewUI", new KeyValuePair<string, UIType>("UI/Friend/FriendNewUI", UIType.TYPE_POP) },
+		// 膜拜城主（298，膜拜面板的“查看”）与城主弹幕（300，膜拜面板的弹幕按钮；在主界面层，不把 298 顶进缓存）
+		{ "KingMoBaiUILogic", new KeyValuePair<string, UIType>("UI/KingMoBai/KingMoBaiUILogic", UIType.TYPE_POP) },
+		{ "DanMuUILogic", new KeyValuePair<string, UIType>("UI/KingMoBai/DanMuUILogic", UIType.TYPE_BASE) },
 		// 世界首领（活动大厅“世界首领”，231）
 		{ "WorldBoss", new KeyValuePair<string, UIType>("UI/WorldBoss/WorldBoss", UIType.TYPE_POP) },
 		// 副本进入界面（活动大厅副本的“副本”按钮，314）
