@@ -2,7 +2,7 @@ using Xunit;
 
 // The VIP window's privileges tab (VipTag, sub-panel 207, VipUILogic), opened by the HUD's VIP button: for a role below VIP 1 (VIP 0 typed on the server) the three VIP cards with
 // their prices (FB_ShopItem) and the picked card's privileges (FB_VIPPower, FB_StrDictionary); the BaiJin card's
-// activate button sends CG_BuyVipCard and the server's new VIP level shows the VIP levels' page (VIP 2's privileges).
+// activate button sends CG_BuyVipCard (the ZhiZhun card, dearer than the role's diamonds, opens the cash tip 3017) and the server's new VIP level shows the VIP levels' page (VIP 2's privileges).
 [Collection("network")]
 public class P5VipTests
 {
@@ -25,6 +25,10 @@ public class P5VipTests
 			Assert.Equal("680", World.Label(Page + "VipPanel1/Left/UIGrid/BaiJinVip/Cost"));
 			Assert.Equal("至尊VIP特权", World.Label(Page + "VipPanel1/Title"));
 			Assert.Equal(3, World.Find(Page + "VipPanel1/ScrollView/Table").transform.childCount);
+			// the ZhiZhun card dearer than the role's diamonds: the cash tip
+			World.Click(Page + "VipPanel1/ActiveBtn");
+			World.WaitUI(UIInfo.CashTip);
+			UIManager.CloseUI(UIInfo.CashTip);
 
 			World.Click(Page + "VipPanel1/Left/UIGrid/BaiJinVip");
 			Assert.Equal("白金VIP特权", World.Label(Page + "VipPanel1/Title"));
@@ -36,6 +40,7 @@ public class P5VipTests
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.CashTip);
 			UIManager.CloseUI(UIInfo.VIPMainPanel);
 			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":2,\"VIPExp\":0,\"VIPTime\":0}}");
 			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.VipLvl == 2, 5);

@@ -122,6 +122,8 @@ public class UIPathData
 		// 拍照模式在主界面层：它打开时 ShowNoLimitUI(false) 藏起其余各层
 		{ "FreeViewCameraPanel", new KeyValuePair<string, UIType>("UI/FreeViewCameraPanel", UIType.TYPE_BASE) },
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
+		// 元宝不足的提示（3017，VIP 页开通卡时元宝不够）在提示层：VIP 界面留着
+		{ "CashTip", new KeyValuePair<string, UIType>("UI/Vip/CashTip", UIType.TYPE_TIP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
 		{ "StarSoulSelectPanel", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulSelectPanel", UIType.TYPE_POP) },
