@@ -122,6 +122,8 @@ public class UIPathData
 		// 拍照模式在主界面层：它打开时 ShowNoLimitUI(false) 藏起其余各层
 		{ "FreeViewCameraPanel", new KeyValuePair<string, UIType>("UI/FreeViewCameraPanel", UIType.TYPE_BASE) },
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
+		// 元宝不足的提示（3017，VIP 页开通卡时元宝不够）在提示层：VIP 界面留着
+		{ "CashTip", new KeyValuePair<string, UIType>("UI/Vip/CashTip", UIType.TYPE_TIP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
 		{ "ShenShouUIRoot", new KeyValuePair<string, UIType>("UI/ShenShou/ShenShouUIRoot", UIType.TYPE_POP) },
 		{ "StarSoulSelectPanel", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulSelectPanel", UIType.TYPE_POP) },
@@ -154,6 +156,9 @@ public class UIPathData
 		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_POP) },
 		// 好友界面（158，技能栏的好友按钮）
 		{ "FriendNewUI", new KeyValuePair<string, UIType>("UI/Friend/FriendNewUI", UIType.TYPE_POP) },
+		// 膜拜城主（298，膜拜面板的“查看”）与城主弹幕（300，膜拜面板的弹幕按钮；在主界面层，不把 298 顶进缓存）
+		{ "KingMoBaiUILogic", new KeyValuePair<string, UIType>("UI/KingMoBai/KingMoBaiUILogic", UIType.TYPE_POP) },
+		{ "DanMuUILogic", new KeyValuePair<string, UIType>("UI/KingMoBai/DanMuUILogic", UIType.TYPE_BASE) },
 		// 世界首领（活动大厅“世界首领”，231）
 		{ "WorldBoss", new KeyValuePair<string, UIType>("UI/WorldBoss/WorldBoss", UIType.TYPE_POP) },
 		// 副本进入界面（活动大厅副本的“副本”按钮，314）
