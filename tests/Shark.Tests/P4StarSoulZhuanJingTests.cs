@@ -1,0 +1,46 @@
+using Xunit;
+
+// Star souls, the speciality tab (ZhuanJingLogic): the role's sect page lists FB_XingHunZhuanJingBase's specialities by
+// position, 攻势 chosen (level "0/3", cost "15/10"); 守势, whose 攻势 is not yet at level 1, shows its condition and its
+// level-up the tip; 攻势's level-up sends CG_ZhuanJingOpt_Ask (type 0) and the reply shows it at level 1.
+[Collection("network")]
+public class P4StarSoulZhuanJingTests
+{
+	const string Tab = "StarSoulMainUI/Panels/ZhuanJing/";
+	const string List = Tab + "Roots/Root2/ZhuanJing_1/List/";
+
+	[Fact]
+	public void TheSpecialityTabLevelsUpTheFirstSpeciality()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/StarSoul/Close/Open/Btn");
+		World.WaitUI(UIInfo.StarSoulMainUI);
+		try
+		{
+			World.Click("StarSoulMainUI/RightTab/ZhuanJingBtn");
+			Assert.Equal("攻势", World.Label(Tab + "Right/Name"));
+			Assert.Equal("0/3", World.Label(List + "1/Limit"));
+			Assert.Contains("15/10", World.Label(Tab + "Bottom/Cost/Label"));
+
+			World.Click(List + "2/Bg");
+			Assert.Equal("守势", World.Label(Tab + "Right/Name"));
+			Assert.Equal("[ff0000]攻势0/1\n", World.Label(Tab + "Right/Limit/Label"));
+			World.Drain();
+			World.Click(Tab + "Bottom/LevelUpBtn");
+			Assert.True(World.TipShown(1662494));
+			Assert.DoesNotContain(World.SentDuring(0.2), l => l.StartsWith("CG_ZhuanJingOpt_Ask "));
+
+			World.Click(List + "1/Bg");
+			World.Click(Tab + "Bottom/LevelUpBtn");
+			Assert.Equal("CG_ZhuanJingOpt_Ask {\"Type\":0,\"ZhuanJingId\":101}", World.Sent("CG_ZhuanJingOpt_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(List + "1/Limit") == "1/3"));
+			Assert.Equal("1/3", World.Label(Tab + "Right/Level"));
+		}
+		finally
+		{
+			World.Click("StarSoulMainUI/CloseBtn");
+			World.Send("GC_ZhuanJingOpt_Ret {\"Type\":1}");
+		}
+	}
+}
