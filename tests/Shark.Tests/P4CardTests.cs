@@ -36,6 +36,8 @@ public class P4CardTests
 		finally
 		{
 			World.Click("CardGamePanel/CloseBtn");
+			// 青龙卡 back to its entering state (not activated, 3 pieces)
+			World.Send("GC_Update_Card_Data {\"cardsId\":[120000001],\"cardsAmount\":[3],\"cardsLevel\":\"AA==\",\"cardScore\":0,\"isCardBreak\":false,\"isCardLevelUp\":true,\"addScore\":0,\"isNoTips\":true}");
 		}
 		Assert.Null(World.UI(UIInfo.CardGamePanel));
 	}
