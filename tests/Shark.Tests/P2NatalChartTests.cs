@@ -30,7 +30,12 @@ public class P2NatalChartTests
 		}
 		finally
 		{
+			if (World.Find(P + "Detail/BackBtn") != null)
+			{
+				World.Click(P + "Detail/BackBtn"); // the chart opens on its overview again
+			}
 			UIManager.CloseUI(UIInfo.DestinyUI);
+			World.Send("GC_LevelUpDestiny {\"LevelUpData\":{\"Id\":101,\"Level\":1,\"TotalCount\":3,\"DestinyTemperList\":[2500,1200,0,0,0]}}");
 		}
 	}
 }
