@@ -39,6 +39,7 @@ public class P2DestinyTemperTests
 				World.Click(P + "BackBtn"); // the chart opens on its overview again
 			}
 			UIManager.CloseUI(UIInfo.DestinyUI);
+			UIManager.RemoveCacheUIInfo(); // the page it jumps to when the window opens again
 			World.Send(Entering);
 		}
 	}

@@ -33,7 +33,12 @@ public class P2GalaxyTests
 		}
 		finally
 		{
+			if (World.Find(P + "Detail/BackBtn") != null)
+			{
+				World.Click(P + "Detail/BackBtn"); // the chart opens on its overview again
+			}
 			UIManager.CloseUI(UIInfo.DestinyUI);
+			UIManager.RemoveCacheUIInfo(); // the page it jumps to when the window opens again
 			World.Send("GC_LevelUpDestiny {\"LevelUpData\":{\"Id\":102,\"Level\":0}}");
 		}
 	}

@@ -35,6 +35,7 @@ public class P2NatalChartTests
 				World.Click(P + "Detail/BackBtn"); // the chart opens on its overview again
 			}
 			UIManager.CloseUI(UIInfo.DestinyUI);
+			UIManager.RemoveCacheUIInfo(); // the page it jumps to when the window opens again
 			World.Send("GC_LevelUpDestiny {\"LevelUpData\":{\"Id\":101,\"Level\":1,\"TotalCount\":3,\"DestinyTemperList\":[2500,1200,0,0,0]}}");
 		}
 	}

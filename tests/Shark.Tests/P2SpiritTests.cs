@@ -35,7 +35,12 @@ public class P2SpiritTests
 		}
 		finally
 		{
+			if (World.Find(P + "Detail/BackBtn") != null)
+			{
+				World.Click(P + "Detail/BackBtn"); // the chart opens on its overview again
+			}
 			UIManager.CloseUI(UIInfo.DestinyUI);
+			UIManager.RemoveCacheUIInfo(); // the page it jumps to when the window opens again
 			World.Send("GC_LevelUpDestiny {\"LevelUpData\":{\"Id\":102,\"Level\":0}}");
 			World.Send("GC_LevelUpDestiny {\"LevelUpData\":{\"Id\":202,\"Level\":0}}");
 		}
