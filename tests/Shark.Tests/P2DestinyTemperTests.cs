@@ -7,7 +7,7 @@ public class P2DestinyTemperTests
 {
 	const string P = "DestinyUI/Panel/DestinyUI_NatalChart/Detail/";
 	// the destiny data sent on entering (P2.replies)
-	const string Entering = "GC_UserBaseData {\"DestinyData\":{\"DestinyMovStatus\":1,\"StarArrayMovStatus\":1,\"YuanShenMovStatus\":1,\"NewBloodData\":[{\"Id\":1,\"Level\":2}],\"DestinyLevelUpData\":[{\"Id\":101,\"Level\":1,\"TotalCount\":3,\"DestinyTemperList\":[2500,1200,0,0,0]},{\"Id\":102,\"Level\":0},{\"Id\":201,\"Level\":1},{\"Id\":202,\"Level\":0},{\"Id\":301,\"Level\":1}]}}";
+	const string Entering = "GC_UserBaseData {\"DestinyData\":{\"DestinyMovStatus\":1,\"StarArrayMovStatus\":1,\"YuanShenMovStatus\":1,\"NewBloodData\":[{\"Id\":1,\"Level\":2}],\"DestinyLevelUpData\":[{\"Id\":101,\"Level\":1,\"TotalCount\":5,\"DestinyTemperList\":[2500,1200,0,0,0]},{\"Id\":102,\"Level\":0},{\"Id\":201,\"Level\":1},{\"Id\":202,\"Level\":0},{\"Id\":301,\"Level\":1}]}}";
 
 	[Fact]
 	public void TheTemperPageTempersThePatch()

@@ -36,7 +36,7 @@ public class P2NatalChartTests
 			}
 			UIManager.CloseUI(UIInfo.DestinyUI);
 			UIManager.RemoveCacheUIInfo(); // the page it jumps to when the window opens again
-			World.Send("GC_LevelUpDestiny {\"LevelUpData\":{\"Id\":101,\"Level\":1,\"TotalCount\":3,\"DestinyTemperList\":[2500,1200,0,0,0]}}");
+			World.Send("GC_LevelUpDestiny {\"LevelUpData\":{\"Id\":101,\"Level\":1,\"TotalCount\":5,\"DestinyTemperList\":[2500,1200,0,0,0]}}");
 		}
 	}
 }

@@ -15,6 +15,7 @@ public class GC_DestinyCulture_RetHandler
 		{
 			return;
 		}
+		GameManager.gameManager.TheDestinyManager.SetCultureLevel(vMsg.CultureId, vMsg.DestinyCultureList);
 		CEventManager.Instance.FireEvent(EEventType.Event_DestinyCultureLevelUp, false, false, true);
 	}
 }
