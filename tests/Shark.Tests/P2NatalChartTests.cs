@@ -30,7 +30,13 @@ public class P2NatalChartTests
 		}
 		finally
 		{
+			if (World.Find(P + "Detail/BackBtn") != null)
+			{
+				World.Click(P + "Detail/BackBtn"); // the chart opens on its overview again
+			}
 			UIManager.CloseUI(UIInfo.DestinyUI);
+			UIManager.RemoveCacheUIInfo(); // the page it jumps to when the window opens again
+			World.Send("GC_LevelUpDestiny {\"LevelUpData\":{\"Id\":101,\"Level\":1,\"TotalCount\":5,\"DestinyTemperList\":[2500,1200,0,0,0]}}");
 		}
 	}
 }
