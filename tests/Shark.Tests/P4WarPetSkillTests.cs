@@ -2,7 +2,8 @@ using Xunit;
 
 // The war-pet window's 技能 tab (sub-panel 7003): 玄冰龟's nine places (the first two open at level 1); the first one's add
 // icon opens the learning panel on 烈焰冲击 with the pushed skill book, 学习 sends CG_WarPetSkillLevelUp and the reply shows
-// the skill at level 1. A locked cell with no war pet to unlock shows "暂无可解锁的战宠" (30008099).
+// the skill at level 1. A locked cell with no war pet to unlock shows "暂无可解锁的战宠" (30008099). The skill book
+// (ShowSkillBtn) describes a skill at levels 1 and 5 (its top, FB_WarPetSkillLevelUp).
 [Collection("network")]
 public class P4WarPetSkillTests
 {
@@ -31,6 +32,8 @@ public class P4WarPetSkillTests
 			World.Click(S + "SkillLearnPanel/LearnBtn");
 			Assert.Equal("CG_WarPetSkillLevelUp {\"Guid\":7000002,\"SkillId\":101,\"Component\":0}", World.Sent("CG_WarPetSkillLevelUp"));
 			Assert.True(World.RunUntil(() => World.Label(S + "SkillPanel/Skill0/Level") == "[DCE3EC]Lv.1"));
+			World.Click(S + "Right/ShowSkillBtn");
+			Assert.Equal("对敌人造成30%的伤害", World.Label(S + "SkillShowPanel/Desc2"));
 		}
 		finally
 		{
