@@ -104,6 +104,8 @@ public class P4WarPetTests
 		finally
 		{
 			World.Click("CombatPetUI/UICommonTitle/Close");
+			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":4000010,\"m_nItemCount\":2}");
+			World.Send("GC_WarPetArrayLevelUp_Ret {\"ArrayLevel\":0,\"ArrayExp\":0,\"ArrayList\":[0,-1,-1]}");
 		}
 	}
 }
