@@ -76,4 +76,33 @@ public class P5RechargeTests
 			UIManager.CloseUI(UIInfo.VIPMainPanel);
 		}
 	}
+
+	// the privilege card page (sub-panel 200 + 10, GiftPrivilegePanel; its tab shows with function bit 0): FB_IapGift2
+	// Type 12's three gifts (FB_IapGiftReward2 text and items, FB_RMB price); a gift's buy and the buy-all button go to the
+	// payment stand-in (unpaid)
+	[Fact]
+	public void ThePrivilegeCardPageShowsItsGiftsAndABuyStaysUnpaid()
+	{
+		const string G = "VIPMainPanel/PanelContainer/GiftPrivilegePanel/";
+		World.Enter();
+		World.Click("UI_MainUI/TopLeft/PlayerInfoUI/Vip");
+		try
+		{
+			World.WaitUI(UIInfo.VIPMainPanel);
+			World.Click("VIPMainPanel/Right/TabBtns/RightTabBtns/GiftPrivilegeTag/InactiveBtn");
+			Assert.True(World.RunUntil(() => World.Find(G + "Gift3") != null, 5));
+			Assert.Equal("强化石10个，特权期间强化成功率提升", World.Label(G + "Gift1/Desc"));
+			Assert.Equal("30元", World.Label(G + "Gift2/Price"));
+			Assert.NotNull(World.Find(G + "Gift3/ScrollView/Grid/Item0/Item"));
+			World.Click(G + "Gift2/BuyBtn");
+			Assert.Contains("|312|shark.gift.tequan2|0|1|3000|", Utils.LastPayOrder);
+			Assert.False(Utils.LastPayPaid);
+			World.Click(G + "BuyAllBtn");
+			Assert.Contains("|314|shark.gift.tequan4|", Utils.LastPayOrder);
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.VIPMainPanel);
+		}
+	}
 }

@@ -383,6 +383,8 @@ public class UIPathData
 		{ 202, new KeyValuePair<string, string>("RMBGiftPanel", "UI/Vip/RMBGiftPanel") },
 		// VIP 窗口（309）的页签 200 + 7：VIP 特权
 		{ 207, new KeyValuePair<string, string>("VipUILogic", "UI/Vip/VipUILogic") },
+		// VIP 窗口（309）的页签 200 + 10：特权卡
+		{ 210, new KeyValuePair<string, string>("GiftPrivilegePanel", "UI/Vip/GiftPrivilegePanel") },
 		{ 101, new KeyValuePair<string, string>("DailySignPanel", "UI/FuLi/DailySignPanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
 		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
