@@ -53,9 +53,11 @@ public class P7XingYuTests
 		}
 	}
 
-	// The star's fight: CombatBtn sends CG_XingYuEnterCopy_Ask and the server moves the role into the star's copy scene.
+	// The star's fight: CombatBtn sends CG_XingYuEnterCopy_Ask and the server moves the role into the star's copy scene;
+	// the server's end there opens the end window's star page.
+	const string End = "PveCopyEndUI/MainPanel/XingYuWin/";
 	[Fact]
-	public void AStarsFightGoesIntoItsCopyScene()
+	public void AStarsFightGoesIntoItsCopySceneWhoseEndShowsTheStarPage()
 	{
 		World.Enter();
 		try
@@ -64,10 +66,22 @@ public class P7XingYuTests
 			World.Click("XingYuTuStarInfoPanel/CombatBtn");
 			Assert.Contains("\"StarID\":1003", World.Sent("CG_XingYuEnterCopy_Ask"));
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1901 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			// the server's end (star copy scene 2201): the end window's star page (time, exp, rewards); a click on it leaves
+			World.Send("GC_CopySceneEnd {\"IsSuccess\":true,\"CopySceneId\":2201,\"CurTimeCost\":95,\"Exp\":8000,\"RewardItemId\":[101000001],\"RewardItemCount\":[3]}");
+			Assert.NotNull(World.WaitUI(UIInfo.PveCopyEndUI));
+			Assert.True(World.RunUntil(() => World.Label(End + "Exit") == "返回(10)"));
+			Assert.Equal("8000", World.Label(End + "Exp"));
+			Assert.Equal("00:01:35", World.Label(End + "Time"));
+			Assert.Equal("强化石", World.Label(World.Find(End + "Reward/Grid").transform.GetChild(0).gameObject, "Name"));
+			World.Drain();
+			World.Click("PveCopyEndUI/Mask");
+			World.Sent("CG_OptOnCSEnd");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
 		}
 		finally
 		{
 			Close();
+			UIManager.CloseUI(UIInfo.PveCopyEndUI);
 			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
 			World.Enter();
