@@ -122,16 +122,30 @@ public class P7ArtifactTests
 		World.Click("ArtifactUI/UnitLogic/Btns/DesGotoCopySceneBtn");
 	}
 
+	static void EnterBowsCopyScene()
+	{
+		OpenUnit("落日弓", 1);
+		Assert.Contains("\"ArtifactId\":202", World.Sent("CG_RequestArtifactCopyScene"));
+		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.CopySceneId == 300 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null
+			&& World.Label("UI_MainUI/Left/MissionShortUI/MissionAndTeam/Panel/MainPanel/CopyScenePanel/ArtifactCopyScene/Title") == "神器副本", 30));
+	}
+
+	static void BackToTown()
+	{
+		UIManager.CloseUI(UIInfo.ArtifactUI);
+		UIManager.CloseUI(UIInfo.PveCopyEndUI);
+		World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		World.Enter();
+	}
+
 	[Fact]
 	public void TheUnownedBowsCopySceneIsEnteredAndTheHudShowsIt()
 	{
 		World.Enter();
 		try
 		{
-			OpenUnit("落日弓", 1);
-			Assert.Contains("\"ArtifactId\":202", World.Sent("CG_RequestArtifactCopyScene"));
-			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.CopySceneId == 300 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null
-				&& World.Label("UI_MainUI/Left/MissionShortUI/MissionAndTeam/Panel/MainPanel/CopyScenePanel/ArtifactCopyScene/Title") == "神器副本", 30));
+			EnterBowsCopyScene();
 			// the server's end (won): the end window's artifact page counts down; a click on the window leaves
 			World.Send("GC_ArtifactCopySceneEnd {\"Win\":true,\"ArtifactId\":202}");
 			Assert.NotNull(World.WaitUI(UIInfo.PveCopyEndUI));
@@ -143,11 +157,31 @@ public class P7ArtifactTests
 		}
 		finally
 		{
-			UIManager.CloseUI(UIInfo.ArtifactUI);
-			UIManager.CloseUI(UIInfo.PveCopyEndUI);
-			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			BackToTown();
+		}
+	}
+
+	// The copy scene lost: the end window's lose page (its lose background) counts down; a click on it leaves.
+	[Fact]
+	public void TheLostCopySceneShowsTheLosePageWhichLeaves()
+	{
+		World.Enter();
+		try
+		{
+			EnterBowsCopyScene();
+			World.Send("GC_ArtifactCopySceneEnd {\"Win\":false,\"ArtifactId\":202}");
+			Assert.NotNull(World.WaitUI(UIInfo.PveCopyEndUI));
+			Assert.True(World.RunUntil(() => World.Label("PveCopyEndUI/MainPanel/ArtifactLose/Exit") == "返回(10)"));
+			Assert.NotNull(World.Find("PveCopyEndUI/MainPanel/LoseBg"));
+			Assert.Null(World.Find("PveCopyEndUI/MainPanel/ArtifactWin"));
+			World.Drain();
+			World.Click("PveCopyEndUI/Mask");
+			Assert.Contains("\"OptRequest\":0", World.Sent("CG_OptOnCSEnd"));
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
-			World.Enter();
+		}
+		finally
+		{
+			BackToTown();
 		}
 	}
 
