@@ -3,7 +3,8 @@ using Xunit;
 // 神兵 (ShenBing), as the player reaches it: the bottom-right menu's 神器 opens ArtifactUI (230); its class-3 tab shows
 // 轩辕剑 (FB_ArtifactBase 301) and its detail the ShenBing level-up (level 1 from the base data's GodEngineryLvl, the
 // three materials of FB_GodWeaponBase); the level-up sends CG_LevelUpGodEnginery_Ask and the server's answer shows level
-// 2; a one-key level-up with a material the bag lacks shows tip 2108.
+// 2; a one-key level-up with a material the bag lacks shows tip 2108, with the first one it sends CG_OneKeyOperation_Ask
+// and the answer shows the top level 3.
 [Collection("network")]
 public class P3ShenBingTests
 {
@@ -33,6 +34,12 @@ public class P3ShenBingTests
 			World.Click(Up + "Btns/AutoBtn");
 			Assert.True(World.TipShown(2108));
 			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_OneKeyOperation_Ask"));
+
+			// the first material chosen again: the one-key level-up reaches the top level
+			World.Click("ArtifactUI/UnitLogic/ShenBingPanel/Cost0/SquareItemBig");
+			World.Click(Up + "Btns/AutoBtn");
+			Assert.Contains("\"Param1\":301", World.Sent("CG_OneKeyOperation_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Up + "Level") == "Lv.3" && World.Find(Up + "Max").activeSelf));
 		}
 		finally
 		{
