@@ -49,4 +49,44 @@ public class P3ShenBingTests
 			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GodEngineryLvl[0] == 1));
 		}
 	}
+
+	// a sealed ShenBing (level 0) shows the unlock page: its progress, the automatic unlock without the chosen material
+	// shows tip 2108, the unlock sends CG_LevelUpGodEnginery_Ask and the answer turns the page to the level-up one
+	[Fact]
+	public void ASealedShenBingShowsItsUnlockPageAndUnlocks()
+	{
+		const string Lock = "ArtifactUI/UnitLogic/ShenBingPanel/UnLock/";
+		World.Enter();
+		World.Send("GC_LevelUpGodEnginery_Ret {\"Ret\":0,\"Index\":0,\"Exp\":0,\"Lvl\":0}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GodEngineryLvl[0] == 0));
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Artifact/Close/Open/Btn");
+		Assert.NotNull(World.WaitUI(UIInfo.ArtifactUI));
+		try
+		{
+			World.Click("ArtifactUI/Tabs/3");
+			Assert.True(World.RunUntil(() => World.Label("ArtifactUI/MainPanel/Info/Center/Name") == "轩辕剑"));
+			World.Click("ArtifactUI/MainPanel/Info/Center/Btn");
+			Assert.True(World.RunUntil(() => World.Label(Lock + "Progress") == "0%"));
+			Assert.Equal("神兵", World.Label(Lock + "Title"));
+
+			World.Click("ArtifactUI/UnitLogic/ShenBingPanel/Cost1/SquareItemBig");
+			World.Drain();
+			World.Click(Lock + "Btns/AutoBtn");
+			Assert.True(World.TipShown(2108));
+
+			World.Click("ArtifactUI/UnitLogic/ShenBingPanel/Cost0/SquareItemBig");
+			World.Drain();
+			World.Click(Lock + "Btns/UnLockBtn");
+			Assert.Contains("\"Index\":301", World.Sent("CG_LevelUpGodEnginery_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Up + "Level") != null && World.Label(Up + "Level") == "Lv.2"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ArtifactUI);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ArtifactUI) == null));
+			World.Send("GC_LevelUpGodEnginery_Ret {\"Ret\":0,\"Index\":0,\"Exp\":0,\"Lvl\":1}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GodEngineryLvl[0] == 1));
+		}
+	}
 }

@@ -1,12 +1,12 @@
 // ArtifactPanelType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// ShenBingItensifyLogic / ZhuShenPanel.InitPanel take panelState 0 as the unlock page, which Artifactdesc stands for.
 
 namespace Shark
 {
 	public enum ArtifactPanelType
 	{
-		Invalid = 0,
-		Artifactdesc = 1,
-		Artifactlevelup = 2,
+		Invalid = -1,
+		Artifactdesc = 0,
+		Artifactlevelup = 1,
 	}
 }
