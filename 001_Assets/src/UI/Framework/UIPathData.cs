@@ -523,6 +523,8 @@ public class UIPathData
 		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
 		// 12 节日签到二：同一签到页
 		{ 1612, new KeyValuePair<string, string>("FestivalSignIn2", "UI/Festival/FestivalSignInLogic") },
+		// 14 单笔消费（累计充值的同一页）
+		{ 1614, new KeyValuePair<string, string>("OneConsume", "UI/Festival/RechargeAndConsume") },
 		// 16 九星神抽（随机商店）
 		{ 1616, new KeyValuePair<string, string>("RandomShopLogic", "UI/Festival/RandomShopLogic") },
 		// 17 神奖即领
