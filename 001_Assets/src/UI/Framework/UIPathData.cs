@@ -525,11 +525,14 @@ public class UIPathData
 		{ 1611, new KeyValuePair<string, string>("FestivalSignInLogic", "UI/Festival/FestivalSignInLogic") },
 		// 12 节日签到二：同一签到页
 		{ 1612, new KeyValuePair<string, string>("FestivalSignIn2", "UI/Festival/FestivalSignInLogic") },
+		// 14 单笔消费（累计充值的同一页）
+		{ 1614, new KeyValuePair<string, string>("OneConsume", "UI/Festival/RechargeAndConsume") },
 		// 16 九星神抽（随机商店）
 		{ 1616, new KeyValuePair<string, string>("RandomShopLogic", "UI/Festival/RandomShopLogic") },
 		// 17 神奖即领
 		{ 1617, new KeyValuePair<string, string>("ReChargeActLogic", "UI/Festival/ReChargeActLogic") },
-		// 22 累计充值（单笔/累计充值、消费的同一页）
+		// 21 累计消费、22 累计充值（单笔/累计充值、消费的同一页）
+		{ 1621, new KeyValuePair<string, string>("TotalConsume", "UI/Festival/RechargeAndConsume") },
 		{ 1622, new KeyValuePair<string, string>("TotalRecharge", "UI/Festival/RechargeAndConsume") },
 		// 24 限时抢购
 		{ 1624, new KeyValuePair<string, string>("XianShiQiangGouPanel", "UI/Festival/XianShiQiangGouPanel") },
