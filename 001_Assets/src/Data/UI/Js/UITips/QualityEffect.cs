@@ -318,7 +318,7 @@ public class QualityEffect : ComponentBase
     {
         if (obj == null)
         { return; }
-        var upEffect = obj.GetComponentInChildren<UISprite>();
+        var upEffect = obj.GetComponentInChildren<UISprite>(true);
         upEffect.depth = nDepth;
         if (obj.activeSelf == false)
         {
