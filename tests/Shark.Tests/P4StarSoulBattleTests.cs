@@ -2,7 +2,7 @@ using Xunit;
 
 // The star-soul book's 上阵 tab (sub-panel 2203): the battle places of FB_HunJiangShangZhen (1 open and empty, 2 locked); the open
 // place's add opens the general picker (856) with the role's generals; 上阵 with none picked shows 5423, with 白虎 (the first) picked sends
-// CG_HunJiangShangZhen_Ask and closes, and the reply shows 白虎 in place 1. The locked place's lock shows its way (5415);
+// CG_HunJiangShangZhen_Ask and closes, and the reply shows 白虎 in place 1. The locked place's lock reads 5413 and shows 5415;
 // place 3's lock opens the unlock window (858), whose OK sends CG_UnLockHunJiangShangZhen_Ask, and the reply opens the place.
 [Collection("network")]
 public class P4StarSoulBattleTests
@@ -21,6 +21,7 @@ public class P4StarSoulBattleTests
 			World.Find("CardTreasureHuntPanel/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick");
 			Assert.True(World.RunUntil(() => World.Find(B + "Slots/1/Add") != null));
 			Assert.Equal("0/3", World.Label(B + "Num"));
+			Assert.Equal("激活羁绊解锁", World.Label(B + "Slots/2/Lock/Tip"));
 			World.Click(B + "Slots/2/Lock");
 			Assert.True(World.TipShown(5415));
 
