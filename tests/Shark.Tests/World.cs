@@ -18,6 +18,7 @@ public static class World
 	static LineLog s_Printed;
 	static int s_EnterScene;
 	static Vector3 s_EnterPos;
+	static object s_EnterConnection;
 
 	public static GameServer Server
 	{
@@ -64,9 +65,10 @@ public static class World
 			s_Server = new GameServer(json, ReplyBook.Load(ReplyFiles(), json), s_Printed, TextWriter.Null);
 			s_Server.Start(0);
 		}
-		// a test that left the scene it entered (a copy, another map) leaves the next one a new login
+		// a test that left the scene it entered (a copy, another map) or the connection it entered on (a reconnect, a
+		// guest server) leaves the next one a new login
 		if (UIManager.GetUIByUIInfo((int)EUIID.UI_MainUI) != null && NetWorkHelper.Instance.IsConnected
-			&& GameManager.gameManager.RunningScene == s_EnterScene)
+			&& GameManager.gameManager.RunningScene == s_EnterScene && NettyWorkHelper.Instance.tcpClient == s_EnterConnection)
 		{
 			MessageBoxLogic.CloseBox();
 			UIManager.Instance().CloseAllPopUI();
@@ -124,6 +126,7 @@ public static class World
 		RunFrames(30);
 		Drain();
 		s_EnterScene = GameManager.gameManager.RunningScene;
+		s_EnterConnection = NettyWorkHelper.Instance.tcpClient;
 		s_EnterPos = ObjManager.Instance.MainPlayer.Position;
 	}
 
