@@ -3,7 +3,7 @@ using Xunit;
 
 // The HUD's skill bar: a skill button sends the main player's use-skill request and shows the server's answer; a skill
 // whose function is not open, or cooling, shows its tip and sends nothing. Death opens the revive window, whose revive
-// brings the HUD back; the HUD's PK button changes the PK mode.
+// brings the HUD back; the HUD's PK button changes the PK mode. The server's damage to the role shows on its HP bar.
 [Collection("network")]
 public class P2CombatTests
 {
@@ -55,6 +55,25 @@ public class P2CombatTests
 		finally
 		{
 			World.Send("GC_CDTIME_UPDATE {\"CDTimeId\":1102,\"CDTime\":0}");
+		}
+	}
+
+	[Fact]
+	public void TheServersDamageToTheRoleShowsOnTheHeadBoardsHp()
+	{
+		const string Hp = "UI_MainUI/TopLeft/PlayerInfoUI/Hp/Percent";
+		World.Enter();
+		var attr = GameManager.gameManager.PlayerDataPool.AttrData;
+		long before = attr.CurHp;
+		try
+		{
+			World.Send("GC_DetailHealsAndDamages {\"m_nReceiverId\":1,\"m_lHpModification\":-1000,\"m_nDamageType\":0,\"m_IsHuiXin\":false,\"m_nowHp\":" + (before - 1000) + "}");
+			Assert.True(World.RunUntil(() => World.Label(Hp) == Utils.GetHpString(before - 1000, true) + "/" + Utils.GetHpString(attr.MaxHP, true)));
+		}
+		finally
+		{
+			World.Send("GC_DetailHealsAndDamages {\"m_nReceiverId\":1,\"m_lHpModification\":1000,\"m_nDamageType\":0,\"m_IsHuiXin\":false,\"m_nowHp\":" + before + "}");
+			Assert.True(World.RunUntil(() => attr.CurHp == before));
 		}
 	}
 

@@ -20,6 +20,12 @@ public class GCDetailHealthsAndDamage
 		}
 		receiver.BaseAttr.OldHp = receiver.BaseAttr.CurHp;
 		receiver.BaseAttr.CurHp = vMsg.m_nowHp;
+		if (receiver.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_MAIN_PLAYER)
+		{
+			// the head board's HP bar reads the role's data (as on entering a scene)
+			GameManager.gameManager.PlayerDataPool.AttrData.CurHp = vMsg.m_nowHp;
+			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerHp);
+		}
 		string skillName = null;
 		FB_SkillEx skillEx = FB_SkillExProvider.Instance.GetDataById(vMsg.m_skillId);
 		if (skillEx != null)
