@@ -4,7 +4,8 @@ using Xunit;
 
 // The guardian renewal (ShouHuRenew, 258): an expired guardian in the bag; its tip's first button (续费) opens the
 // renewal window with the guardian's prices (FB_ShouHuBase) and attributes; a renewal sends CG_RenewShouHu_Ask and the
-// server's answer makes the guardian run again: its tip's button is 穿戴 once more.
+// server's answer makes the guardian run again: its tip's button is 穿戴 once more. From level 90 the skill bar's guardian
+// button shows the worn guardian (component 10); with no guardian of the next kind in the bag its click shows tip 9501.
 [Collection("network")]
 public class P2ShouHuRenewTests
 {
@@ -19,6 +20,32 @@ public class P2ShouHuRenewTests
 		World.Find(Cells).GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemGuid == 2000258)
 			.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		return World.WaitUI(UIInfo.CommonEquipTipsUI);
+	}
+
+	[Fact]
+	public void TheSkillBarsGuardianButtonWithNoOtherGuardianShowsItsTip()
+	{
+		const string Btn = "UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/BtnGrid/ShouHu";
+		World.Enter();
+		var attr = GameManager.gameManager.PlayerDataPool.AttrData;
+		int level = attr.Level;
+		try
+		{
+			// the button shows from level 90 (the login's role is 35: set as data)
+			attr.Level = 90;
+			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerLevel);
+			Assert.True(World.RunUntil(() => World.Find(Btn) != null));
+			Assert.Equal("灵狐护符", World.Label(Btn + "/Name"));
+			World.Drain();
+			World.Click(Btn);
+			Assert.True(World.TipShown(9501));
+			Assert.Empty(World.SentDuring(0.5).Where(l => l.StartsWith("CG_EQUIP_ITEM")));
+		}
+		finally
+		{
+			attr.Level = level;
+			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerLevel);
+		}
 	}
 
 	[Fact]
