@@ -35,7 +35,9 @@ public class P2ShouHuRenewTests
 			attr.Level = 90;
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateMainPlayerLevel);
 			Assert.True(World.RunUntil(() => World.Find(Btn) != null));
-			Assert.Equal("灵狐护符", World.Label(Btn + "/Name"));
+			// the login's role wears 灵狐护符 (a test that takes it off leaves the button's 守护)
+			var worn = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipedItemByComponent(10);
+			Assert.Equal(worn != null ? worn.GetName() : StrDictionary.GetClientDictionaryString(1662378), World.Label(Btn + "/Name"));
 			World.Drain();
 			World.Click(Btn);
 			Assert.True(World.TipShown(9501));
@@ -72,6 +74,9 @@ public class P2ShouHuRenewTests
 			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
 			UIManager.CloseUI(UIInfo.ShouHuRenew);
 			UIManager.CloseUI(UIInfo.BAG);
+			// the guardian expired again, as the server sent it on entering
+			World.Send("GC_UpdateEquip {\"EquipItem\":{\"ItemGuid\":2000258,\"ItemId\":110010043,\"ActiveTime\":1}}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(2000258).ActiveTime == 1));
 		}
 	}
 }
