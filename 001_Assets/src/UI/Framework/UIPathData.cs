@@ -329,6 +329,8 @@ public class UIPathData
 		{ 302, new KeyValuePair<string, string>("ShenTongUI", "UI/Skill/ShenTongUI") },
 		// 技能界面的神通方案页签（300 + 3）
 		{ 303, new KeyValuePair<string, string>("ShenTongPlanUI", "UI/Skill/ShenTongPlanUI") },
+		// 技能界面的被动技能页签（300 + 4）
+		{ 304, new KeyValuePair<string, string>("PassiveSkillUI", "UI/Skill/PassiveSkillUI") },
 		// 技能界面的天赋页签（300 + 6）
 		{ 306, new KeyValuePair<string, string>("TianFuUI", "UI/Skill/TianFuUI") },
 		// 技能界面的星空页签（300 + 5）
