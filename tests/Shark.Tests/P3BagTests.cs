@@ -59,4 +59,29 @@ public class P3BagTests
 		Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_USE_ITEM "));
 		UIManager.CloseUI(UIInfo.BAG);
 	}
+
+	// The bag title's currencies: the bound coin and bound diamonds of the server's GC_Sync_Coin (the third, system points,
+	// no message carries).
+	[Fact]
+	public void TheBagTitleShowsTheBoundCoinAndDiamondsTheServerSends()
+	{
+		World.Enter();
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		string coin = "GC_Sync_Coin {\"m_Money\":" + pool.Money.GetMoneyByType(0) + ",\"m_YuanBao\":" + pool.Money.GetMoneyByType(1)
+			+ ",\"m_VipLvl\":" + pool.VipLvl + ",\"m_PkValue\":" + pool.PkValue + ",\"m_CardScore\":" + pool.Money.GetMoneyByType(8) + ",\"m_IsNoTip\":true";
+		try
+		{
+			World.Send(coin + ",\"m_BindMoney\":500,\"m_BindYuanBao\":30}");
+			Assert.True(World.RunUntil(() => pool.Money.GetMoneyByType(Shark.MONEYTYPE.MONEY_BOUND_ZUANSHI) == 30));
+			World.Click(BagButton);
+			Assert.NotNull(World.WaitUI(UIInfo.BAG));
+			Assert.Equal("500", World.Label("BAG/UICommonTitle/Money0/Num"));
+			Assert.Equal("30", World.Label("BAG/UICommonTitle/Money1/Num"));
+		}
+		finally
+		{
+			World.Send(coin + "}");
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
 }

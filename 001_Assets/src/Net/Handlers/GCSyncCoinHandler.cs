@@ -18,6 +18,9 @@ public class GCSyncCoinHandler
 		pool.Money.SetMoney(MONEYTYPE.MONEYTYPE_YUANBAO, vMsg.m_YuanBao);
 		pool.Money.SetMoney(MONEYTYPE.MONEY_YUANBAO, vMsg.m_YuanBao);
 		pool.Money.SetMoney(2, (int)vMsg.m_BindMoney);
+		// the bag title's bound coin and bound diamonds (UIBagCtrl reads them as MONEY_BOUND_SILVERCOIN / MONEY_BOUND_ZUANSHI)
+		pool.Money.SetMoney(MONEYTYPE.MONEY_BOUND_SILVERCOIN, (int)vMsg.m_BindMoney);
+		pool.Money.SetMoney(MONEYTYPE.MONEY_BOUND_ZUANSHI, vMsg.m_BindYuanBao);
 		pool.Money.SetMoney(8, vMsg.m_CardScore);
 		// the JiLing currencies: the QiLing coins of the weapon, armour and jewellery (money types 58-60, as JiLingData and the QiLing window read them)
 		if (vMsg.m_JiLingQiLingWuQiSpecified)
