@@ -135,4 +135,37 @@ public class P3EquipTests
 			UIManager.CloseUI(UIInfo.BAG);
 		}
 	}
+
+	// A sword of a later job stage (天问剑, MenPaiRequire 28: 逍遥's eighth change; the role is 逍遥 20 at stage 4): its
+	// tip's 穿戴 shows the job-stage tip and sends nothing.
+	[Fact]
+	public void ASwordOfALaterJobStageShowsItsTipAndIsNotWorn()
+	{
+		World.Enter();
+		World.Send("GC_Add_ITEM {\"m_lstEquip\":[{\"ItemGuid\":3000099,\"ItemId\":201000009,\"ActiveTime\":-1}],\"IsNoTip\":true}");
+		try
+		{
+			World.Click(BagButton);
+			Assert.NotNull(World.WaitUI(UIInfo.BAG));
+			// the equipment page (the bag's first 35 cells hold other items)
+			World.Click("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/EquipmentTab/InactiveBtn");
+			Assert.True(World.RunUntil(() => World.Find(Cells).GetComponentsInChildren<UIItemCtrl>().Any(c => c.Item?.ItemGuid == 3000099)));
+			Cell(201000009).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			GameObject tip = World.WaitUI(UIInfo.CommonEquipTipsUI);
+			tip.GetComponentsInChildren<TipsBtnItem>().First(b => b.GetComponentInChildren<UILabel>().text == StrDictionary.GetClientDictionaryString(1662151))
+				.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Assert.True(World.TipShown(11668));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_EQUIP_ITEM"));
+		}
+		finally
+		{
+			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":3000099,\"m_nItemCount\":1}");
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			if (World.Find("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/AllItemTab/InactiveBtn") != null)
+			{
+				World.Click("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/AllItemTab/InactiveBtn");
+			}
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
 }
