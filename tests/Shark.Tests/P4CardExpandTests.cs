@@ -1,0 +1,50 @@
+using Xunit;
+
+// The card window's 图鉴 tab (2003, CardsExpandPanel): the first book class lists its books (FB_XianYuZhiYiChapterBase 1:
+// 青龙卷, 白虎卷, "未激活"); a book opens its unlock panel, whose 解锁 without the chain's item shows tip 1190014 and sends
+// nothing; with the item it sends CG_XianYuZhiYiUnlockOrLevel and the reply marks the first chain's attribute as got.
+[Collection("network")]
+public class P4CardExpandTests
+{
+	const string P = "CardGamePanel/MainPanel/CardsExpandPanel/";
+	const string L = P + "CardAtlasRight/LockCardExpandPanel/";
+
+	[Fact]
+	public void ABookIsUnlockedWithItsChainItem()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Card/Close/Open/Btn");
+		World.WaitUI(UIInfo.CardGamePanel);
+		try
+		{
+			World.Find("CardGamePanel/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(P + "BookGridScrollView/BookGrid/2") != null));
+			Assert.Equal("神品书册", World.Label(P + "CardAtlasRight/LeftMenu/LeftBtns/1/Label"));
+			Assert.Equal("未激活", World.Label(P + "BookGridScrollView/BookGrid/2/Level"));
+			Assert.Equal("已激活：0/2", World.Label(P + "CardAtlas/CurActiveCount"));
+
+			World.Click(P + "BookGridScrollView/BookGrid/1");
+			Assert.Equal("50", World.Label(L + "Attrs/Attr0/Value"));
+			Assert.Equal("解锁第一阶后获得", World.Label(L + "Attrs/Attr0/State"));
+			World.Click(L + "UnLockBtn");
+			Assert.True(World.TipShown(1190014));
+			Assert.DoesNotContain(World.SentDuring(0.5), l => l.StartsWith("CG_XianYuZhiYiUnlockOrLevel"));
+
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":4000071,\"ItemId\":103060001,\"ItemCount\":1}],\"IsNoTip\":true}");
+			World.Click(L + "UnLockBtn");
+			Assert.StartsWith("CG_XianYuZhiYiUnlockOrLevel {\"TabId\":1", World.Sent("CG_XianYuZhiYiUnlockOrLevel"));
+			Assert.True(World.RunUntil(() => World.Label(L + "Attrs/Attr0/State") == "已获得"));
+		}
+		finally
+		{
+			World.Send("GC_XianYuZhiYiUnlockOrLevel {\"XianYuZhiYiData\":{\"TabId\":1,\"UnlockLevel\":0}}");
+			if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(103060001) > 0)
+			{
+				World.Send("GC_Delet_ITEM {\"m_nItemGuid\":4000071,\"m_nItemCount\":1}");
+			}
+			World.Click("CardGamePanel/CloseBtn");
+			World.Drain();
+		}
+	}
+}
