@@ -471,6 +471,8 @@ public class UIPathData
 		{ 2002, new KeyValuePair<string, string>("JiBanPanel", "UI/Card/JiBanPanel") },
 		// 2 图鉴（仙玉之弈的书册）
 		{ 2003, new KeyValuePair<string, string>("CardsExpandPanel", "UI/Card/CardsExpandPanel") },
+		// 3 积分商店（卡牌商店 ShopId 5）
+		{ 2004, new KeyValuePair<string, string>("JiFenShopPanel", "UI/Card/JiFenShopPanel") },
 		{ 902, new KeyValuePair<string, string>("FriendMailPage", "UI/Friend/FriendMailPage") },
 		// 帮会主界面（100）的页签 1500 + n：1 情报（窗口打开时的首页）
 		{ 1501, new KeyValuePair<string, string>("GuildInfoPanel", "UI/Guild/GuildInfoPanel") },
