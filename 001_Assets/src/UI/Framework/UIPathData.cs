@@ -381,6 +381,8 @@ public class UIPathData
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		// VIP 窗口（309）的页签 200 + 2：礼包
 		{ 202, new KeyValuePair<string, string>("RMBGiftPanel", "UI/Vip/RMBGiftPanel") },
+		// VIP 窗口（309）的页签 200 + 3：充值礼包
+		{ 203, new KeyValuePair<string, string>("RechargeGiftPanel", "UI/Vip/RechargeGiftPanel") },
 		// VIP 窗口（309）的页签 200 + 5：月卡
 		{ 205, new KeyValuePair<string, string>("YueKaPanel", "UI/Vip/YueKaPanel") },
 		// VIP 窗口（309）的页签 200 + 7：VIP 特权
