@@ -387,6 +387,8 @@ public class UIPathData
 		{ 205, new KeyValuePair<string, string>("YueKaPanel", "UI/Vip/YueKaPanel") },
 		// VIP 窗口（309）的页签 200 + 7：VIP 特权
 		{ 207, new KeyValuePair<string, string>("VipUILogic", "UI/Vip/VipUILogic") },
+		// VIP 窗口（309）的页签 200 + 8：VIP 投资
+		{ 208, new KeyValuePair<string, string>("VIPInvestUILogic", "UI/Vip/VIPInvestUILogic") },
 		// VIP 窗口（309）的页签 200 + 10：特权卡
 		{ 210, new KeyValuePair<string, string>("GiftPrivilegePanel", "UI/Vip/GiftPrivilegePanel") },
 		{ 101, new KeyValuePair<string, string>("DailySignPanel", "UI/FuLi/DailySignPanel") },
