@@ -1095,7 +1095,7 @@ public static class UIInfo
 	public const int YuanBaoPanel = 3234;
 	public const int YuanBaoTouZiPanel = 3235;
 	public const int YueKaPanel = 3236;
-	public const int YuYueChengGong = 3237;
+	public const int YuYueChengGong = ActivityYuYueSuccessPanel; // the wedding booked window: GC_OrderWedding_RetHandler opens it as 24, YuYueChengGong closes itself under this name
 	public const int YVipPanel = 3238;
 	// ZhanJiaCSPaint opens the painting's level and buy panels under these names; the panels close themselves as 600 and 597
 	public const int ZhanJiaPaintingBuyLevel = BuyPaintLevelPanel;

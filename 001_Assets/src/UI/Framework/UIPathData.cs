@@ -240,6 +240,9 @@ public class UIPathData
 		{ "WuNvUI", new KeyValuePair<string, UIType>("UI/Marry/WuNvUI", UIType.TYPE_POP) },
 		// 邀请宾客（GC_OpenYaoQingBinKePanel_Ret 打开，394；逻辑 MarryYaoQingPanel）
 		{ "MarryYaoQingPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryYaoQingPanel", UIType.TYPE_POP) },
+		// 预约婚礼（结婚流程的"预约"打开，392；逻辑 MarryYuYuePanel）与预约成功（GC_OrderWedding_Ret，24；逻辑 YuYueChengGong）
+		{ "MarryYuYuePanel", new KeyValuePair<string, UIType>("UI/Marry/MarryYuYuePanel", UIType.TYPE_POP) },
+		{ "ActivityYuYueSuccessPanel", new KeyValuePair<string, UIType>("UI/Marry/YuYueChengGong", UIType.TYPE_POP) },
 		// 红娘（397，服务器的 GC_ShowQuestionUI 打开）、其"配对好友"的结婚流程（388）与流程的"提亲"（389）
 		{ "HongNiangPanel", new KeyValuePair<string, UIType>("UI/Marry/HongNiangPanel", UIType.TYPE_POP) },
 		{ "MarryMainUI", new KeyValuePair<string, UIType>("UI/Marry/MarryMainUI", UIType.TYPE_POP) },
