@@ -31,6 +31,7 @@ public class P5MarryInviteTests
 		{
 			if (World.Find("MarryYaoQingPanel") != null) World.Click("MarryYaoQingPanel/CloseBtn");
 			World.Send("GC_DelFriend {\"Guid\":200003}");
+			World.Send("GC_InitMyHunLiId {\"HunLiId\":-1,\"MaxNum\":0,\"BinKeList\":[],\"ApplyList\":[]}");
 			World.RunFrames(2);
 		}
 	}

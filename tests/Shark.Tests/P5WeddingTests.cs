@@ -6,7 +6,8 @@ using Xunit;
 // FB_MarrySceneInfo's times with the server's states (at 10:00 the 08:00 slot is missed, the 12:00 one booked by
 // another couple, the 20:00 one free). Without a bought wedding the booking shows tip 34629; with it (mission flag 37)
 // a past slot shows tip 34566 and the free one goes out as CG_OrderWedding_Ask: the server's answer opens the booked
-// window (24) with the partner and the time.
+// window (24) with the partner and the time; the couple's wedding then shows in the steps' 婚宴 (XinHunDaJi 396): its
+// join and enter buttons tell it is their own and not yet begun.
 [Collection("network")]
 public class P5WeddingTests
 {
@@ -57,14 +58,31 @@ public class P5WeddingTests
 			Assert.EndsWith("20:00", World.Label("ActivityYuYueSuccessPanel/Label1"));
 			World.Click("ActivityYuYueSuccessPanel/CloseBtn");
 			Assert.True(World.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.ActivityYuYueSuccessPanel) == null, 5));
+
+			// the couple's wedding (the server's GC_InitMyHunLiId: the 20:00 slot) in the marriage steps' 婚宴 (396)
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.MyHunLiId == 3, 5));
+			World.Click(Book + "CloseBtn");
+			World.WaitUI(UIInfo.MarryMainUI);
+			World.Click("MarryMainUI/HunYanBtn");
+			World.WaitUI(UIInfo.XinHunDaJi);
+			Assert.True(World.RunUntil(() => World.Label("XinHunDaJi/Label1") == "Qingyue与Lanxi的婚礼", 5));
+			Assert.EndsWith("20:00", World.Label("XinHunDaJi/Time"));
+			World.Click("XinHunDaJi/JoinBtn");
+			Assert.True(World.TipShown(34528));
+			World.Click("XinHunDaJi/EnterBtn");
+			Assert.True(World.TipShown(34531));
+			World.Click("XinHunDaJi/CloseBtn");
+			Assert.True(World.RunUntil(() => UIManager.GetUIByUIInfo(UIInfo.XinHunDaJi) == null, 5));
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.XinHunDaJi);
 			UIManager.CloseUI(UIInfo.ActivityYuYueSuccessPanel);
 			UIManager.CloseUI(UIInfo.MarryYuYuePanel);
 			UIManager.CloseUI(UIInfo.MarryMainUI);
 			UIManager.CloseUI(UIInfo.HongNiangPanel);
 			World.Send("GC_Sync_MF {\"m_nIdx\":37,\"m_bFlag\":false}");
+			World.Send("GC_InitMyHunLiId {\"HunLiId\":-1,\"MaxNum\":0,\"BinKeList\":[],\"ApplyList\":[]}");
 			World.Send("GC_MarrySuccess {\"PartnerName\":\"\",\"PartnerGuid\":0,\"lParam\":0}");
 			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
 			World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + ServerTimeHelper.CurLocalTime + "}");

@@ -243,6 +243,8 @@ public class UIPathData
 		// 预约婚礼（结婚流程的"预约"打开，392；逻辑 MarryYuYuePanel）与预约成功（GC_OrderWedding_Ret，24；逻辑 YuYueChengGong）
 		{ "MarryYuYuePanel", new KeyValuePair<string, UIType>("UI/Marry/MarryYuYuePanel", UIType.TYPE_POP) },
 		{ "ActivityYuYueSuccessPanel", new KeyValuePair<string, UIType>("UI/Marry/YuYueChengGong", UIType.TYPE_POP) },
+		// 新婚大吉（结婚流程的"婚宴"，396；逻辑 XinHunDaJi）
+		{ "XinHunDaJi", new KeyValuePair<string, UIType>("UI/Marry/XinHunDaJi", UIType.TYPE_POP) },
 		// 红娘（397，服务器的 GC_ShowQuestionUI 打开）、其"配对好友"的结婚流程（388）与流程的"提亲"（389）
 		{ "HongNiangPanel", new KeyValuePair<string, UIType>("UI/Marry/HongNiangPanel", UIType.TYPE_POP) },
 		{ "MarryMainUI", new KeyValuePair<string, UIType>("UI/Marry/MarryMainUI", UIType.TYPE_POP) },

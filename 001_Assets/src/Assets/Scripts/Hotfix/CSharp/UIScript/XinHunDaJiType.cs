@@ -5,6 +5,6 @@ namespace Shark
 {
 	public enum XinHunDaJiType
 	{
-		FquInfo = 0,
+		FquInfo = 1, // the couple's own wedding: XinHunDaJi.InitPanel's type 1 (MyHunLiId); 0 closed the window
 	}
 }
