@@ -240,6 +240,11 @@ public class UIPathData
 		{ "WuNvUI", new KeyValuePair<string, UIType>("UI/Marry/WuNvUI", UIType.TYPE_POP) },
 		// 邀请宾客（GC_OpenYaoQingBinKePanel_Ret 打开，394；逻辑 MarryYaoQingPanel）
 		{ "MarryYaoQingPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryYaoQingPanel", UIType.TYPE_POP) },
+		// 预约婚礼（结婚流程的"预约"打开，392；逻辑 MarryYuYuePanel）与预约成功（GC_OrderWedding_Ret，24；逻辑 YuYueChengGong）
+		{ "MarryYuYuePanel", new KeyValuePair<string, UIType>("UI/Marry/MarryYuYuePanel", UIType.TYPE_POP) },
+		{ "ActivityYuYueSuccessPanel", new KeyValuePair<string, UIType>("UI/Marry/YuYueChengGong", UIType.TYPE_POP) },
+		// 新婚大吉（结婚流程的"婚宴"，396；逻辑 XinHunDaJi）
+		{ "XinHunDaJi", new KeyValuePair<string, UIType>("UI/Marry/XinHunDaJi", UIType.TYPE_POP) },
 		// 红娘（397，服务器的 GC_ShowQuestionUI 打开）、其"配对好友"的结婚流程（388）与流程的"提亲"（389）
 		{ "HongNiangPanel", new KeyValuePair<string, UIType>("UI/Marry/HongNiangPanel", UIType.TYPE_POP) },
 		{ "MarryMainUI", new KeyValuePair<string, UIType>("UI/Marry/MarryMainUI", UIType.TYPE_POP) },
@@ -383,8 +388,14 @@ public class UIPathData
 		{ 201, new KeyValuePair<string, string>("RechargePanel", "UI/Vip/RechargePanel") },
 		// VIP 窗口（309）的页签 200 + 2：礼包
 		{ 202, new KeyValuePair<string, string>("RMBGiftPanel", "UI/Vip/RMBGiftPanel") },
+		// VIP 窗口（309）的页签 200 + 3：充值礼包
+		{ 203, new KeyValuePair<string, string>("RechargeGiftPanel", "UI/Vip/RechargeGiftPanel") },
+		// VIP 窗口（309）的页签 200 + 5：月卡
+		{ 205, new KeyValuePair<string, string>("YueKaPanel", "UI/Vip/YueKaPanel") },
 		// VIP 窗口（309）的页签 200 + 7：VIP 特权
 		{ 207, new KeyValuePair<string, string>("VipUILogic", "UI/Vip/VipUILogic") },
+		// VIP 窗口（309）的页签 200 + 8：VIP 投资
+		{ 208, new KeyValuePair<string, string>("VIPInvestUILogic", "UI/Vip/VIPInvestUILogic") },
 		// VIP 窗口（309）的页签 200 + 10：特权卡
 		{ 210, new KeyValuePair<string, string>("GiftPrivilegePanel", "UI/Vip/GiftPrivilegePanel") },
 		{ 101, new KeyValuePair<string, string>("DailySignPanel", "UI/FuLi/DailySignPanel") },
