@@ -10,7 +10,8 @@ namespace Shark
 
 		public enum ClientConfigID
 		{
-			CONFIG_TAO_BAO_PRICE,
+			// 天行宝阁: the price of one appraisal (no number fixed by the code: one clear of the rows the code names; 2201 is the fragment's)
+			CONFIG_TAO_BAO_PRICE = 2200,
 		}
 	}
 }

@@ -531,6 +531,8 @@ public class UIPathData
 		{ 1616, new KeyValuePair<string, string>("RandomShopLogic", "UI/Festival/RandomShopLogic") },
 		// 17 神奖即领
 		{ 1617, new KeyValuePair<string, string>("ReChargeActLogic", "UI/Festival/ReChargeActLogic") },
+		// 20 天行宝阁
+		{ 1620, new KeyValuePair<string, string>("TianXingBaoGePanel", "UI/Festival/TianXingBaoGe") },
 		// 21 累计消费、22 累计充值（单笔/累计充值、消费的同一页）
 		{ 1621, new KeyValuePair<string, string>("TotalConsume", "UI/Festival/RechargeAndConsume") },
 		{ 1622, new KeyValuePair<string, string>("TotalRecharge", "UI/Festival/RechargeAndConsume") },

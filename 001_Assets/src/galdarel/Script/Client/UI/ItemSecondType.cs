@@ -5,6 +5,7 @@ namespace Shark
 {
 	public enum ItemSecondType
 	{
-		GOLD = 0,
+		// TianXingBaoGe compares it with the price in YuanBao: the money the role's YuanBao is kept under
+		GOLD = MONEYTYPE.MONEYTYPE_YUANBAO,
 	}
 }
