@@ -438,6 +438,10 @@ public class UIPathData
 		{ 5003, new KeyValuePair<string, string>("YiLuoZhanJingUILogic", "UI/WorldServer/YiLuoZhanJingUILogic") },
 		// 跨服窗口的青玄页（页签 3：5000 + 3 + 1）
 		{ 5004, new KeyValuePair<string, string>("QingXuanBattleUILogic", "UI/WorldServer/QingXuanBattleUILogic") },
+		// 4 太初古矿（FB_WorldBoss 的太初古矿首领）、5 公告（只显示、隐藏本页）、6 伐魔窟（Boss 攻城）
+		{ 5005, new KeyValuePair<string, string>("TaiChuGuKuang", "UI/WorldServer/TaiChuGuKuang") },
+		{ 5006, new KeyValuePair<string, string>("WorldNoticeUILogic", "UI/WorldServer/WorldNoticeUILogic") },
+		{ 5007, new KeyValuePair<string, string>("DorveraFaMoKu", "UI/WorldServer/DorveraFaMoKu") },
 		// 神域窗口（628）的页签 12001 + 页签号：0 神域（阵营排行、今日战功、进入）
 		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
 		// 境界窗口（46）的页签 1101 + 页签号：0 境界（突破）
