@@ -352,6 +352,8 @@ public class UIPathData
 		{ 11000, new KeyValuePair<string, string>("YuanShenLevel", "UI/YuanShen/YuanShenLevel") },
 		// 元神界面的神之境页签（11000 + 1）
 		{ 11001, new KeyValuePair<string, string>("ShenZhiJingPanel", "UI/YuanShen/ShenZhiJingPanel") },
+		// 元神界面的首领页签（11000 + 2）
+		{ 11002, new KeyValuePair<string, string>("YuanShenBoss", "UI/YuanShen/YuanShenBoss") },
 		// 元神界面的神识页签（11000 + 3）
 		{ 11003, new KeyValuePair<string, string>("ShenShiPanel", "UI/YuanShen/ShenShiPanel") },
 		{ 1701, new KeyValuePair<string, string>("StrengthenEquipPanel", "UI/Equip/StrengthenEquipPanel") },
