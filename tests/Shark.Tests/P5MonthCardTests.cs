@@ -51,7 +51,7 @@ public class P5MonthCardTests
 			Assert.True(World.RunUntil(() => Day("第1天").transform.Find("Opened").gameObject.activeSelf, 5));
 			// day 2 is tomorrow's
 			World.Click(Day("第2天"), "NoOpen");
-			Assert.True(World.TipShown(6, 1));
+			Assert.True(World.TipShown((int)Shark.ETipStrID.YUEKA_HAS_LEFT, 1));
 		}
 		finally
 		{

@@ -28,10 +28,11 @@ public class P5VipInvestTests
 			World.Click("VIPMainPanel/Right/TabBtns/RightTabBtns/VIPInvestTag/InactiveBtn");
 			Assert.True(World.RunUntil(() => World.Find(Page + "ScrollView/Grid") != null && World.Find(Page + "ScrollView/Grid").transform.childCount == 3, 5));
 			Assert.Equal("未开通", World.Label(Page + "ResidueDays"));
+			Assert.Equal("第1天", World.Label(Day(0), "DayIndex"));
 			Assert.True(Day(1).transform.Find("Gifts/Item1").gameObject.activeSelf);
 			Assert.False(Day(2).transform.Find("Gifts/Item1").gameObject.activeSelf);
 			World.Click(Day(1), "NoOpenBtn");
-			Assert.True(World.TipShown(5));
+			Assert.True(World.TipShown((int)Shark.ETipStrID.VIP_INVEST_NEED_OPEN));
 
 			World.Click(Page + "KaiTongBtn");
 			Assert.Contains("\"type\":8", World.Sent("CG_Level2PwdShow"));

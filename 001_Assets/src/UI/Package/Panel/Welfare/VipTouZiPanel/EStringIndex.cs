@@ -5,6 +5,6 @@ namespace Shark
 {
 	public enum EStringIndex
 	{
-		HMainForm_STR43 = 0,
+		HMainForm_STR43 = 9319, // an FB_StrDictionary id (the VIP investment day's "第{0}天"), clear of ETipStrID's 9310..
 	}
 }
