@@ -390,6 +390,8 @@ public class UIPathData
 		{ 203, new KeyValuePair<string, string>("RechargeGiftPanel", "UI/Vip/RechargeGiftPanel") },
 		// VIP 窗口（309）的页签 200 + 5：月卡
 		{ 205, new KeyValuePair<string, string>("YueKaPanel", "UI/Vip/YueKaPanel") },
+		// VIP 窗口（309）的页签 200 + 6：BOSS 投资
+		{ 206, new KeyValuePair<string, string>("BOSSInvestPanel", "UI/Vip/BOSSInvestPanel") },
 		// VIP 窗口（309）的页签 200 + 7：VIP 特权
 		{ 207, new KeyValuePair<string, string>("VipUILogic", "UI/Vip/VipUILogic") },
 		// VIP 窗口（309）的页签 200 + 8：VIP 投资
