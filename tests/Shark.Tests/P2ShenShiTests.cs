@@ -27,6 +27,28 @@ public class P2ShenShiTests
 		finally
 		{
 			UIManager.CloseUI(UIInfo.YuanShenMainUI);
+			World.Send("GC_ResetShenShi_Ret {\"UsedPoint\":0}"); // nothing learnt again, as on entering
+		}
+	}
+
+	// With nothing learnt the reset button shows tip 195510 (its item, SpecialItemId.Normal_ShenShiResetItem, is FB_CommonItem 2).
+	[Fact]
+	public void ResetWithNothingLearntShowsTip()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/HuaShen/Close/Open/Btn");
+		World.WaitUI(UIInfo.YuanShenMainUI);
+		try
+		{
+			World.Find("YuanShenMainUI/Tabs/Grid").transform.GetChild(3).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(P + "Right/ResetBtn") != null));
+			World.Click(P + "Right/ResetBtn");
+			Assert.True(World.TipShown(195510));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.YuanShenMainUI);
 		}
 	}
 }
