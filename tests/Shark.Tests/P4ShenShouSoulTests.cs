@@ -46,6 +46,11 @@ public class P4ShenShouSoulTests
 		}
 		finally
 		{
+			// the single clicks of the double clicks open the compare tip (471)
+			if (World.UI(UIInfo.CommonEquipTipsUI) != null)
+			{
+				World.Click("CommonEquipTipsUI/CloseBtn");
+			}
 			World.Click("ShenShouUIRoot/UICommonTitle/Close");
 			if (data.ShenShouBagList.Exists(i => i.Guid == 5000011))
 			{
