@@ -203,6 +203,8 @@ public class UIPathData
 		{ "CardGamePanel", new KeyValuePair<string, UIType>("UI/Card/CardGamePanel", UIType.TYPE_POP) },
 		{ "CardTrainPanel", new KeyValuePair<string, UIType>("UI/Card/CardTrainPanel", UIType.TYPE_POP) },
 		{ "CombatPetUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetUI", UIType.TYPE_POP) },
+		// 战宠分解（593，战宠窗口升级页的分解按钮）
+		{ "WarPetDecomposeUI", new KeyValuePair<string, UIType>("UI/WarPet/WarPetDecomposeUI", UIType.TYPE_POP) },
 		{ "CombatPetCopySceneEnter", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetCopySceneEnter", UIType.TYPE_POP) },
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },
