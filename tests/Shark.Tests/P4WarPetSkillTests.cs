@@ -1,6 +1,6 @@
 using Xunit;
 
-// The war-pet window's 技能 tab (sub-panel 7003): 玄冰龟's nine places (the first two open at level 1); the first one's add
+// The war-pet window's 技能 tab (sub-panel 7003), opened by the skill bar's war-pet "+": 玄冰龟's nine places (the first two open at level 1); the first one's add
 // icon opens the learning panel on 烈焰冲击 with the pushed skill book, 学习 sends CG_WarPetSkillLevelUp and the reply shows
 // the skill at level 1. A locked cell with no war pet to unlock shows "暂无可解锁的战宠" (30008099). The skill book
 // (ShowSkillBtn) describes a skill at levels 1 and 5 (its top, FB_WarPetSkillLevelUp).
@@ -14,12 +14,11 @@ public class P4WarPetSkillTests
 	{
 		World.Enter();
 		World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":4000041,\"ItemId\":103057001,\"ItemCount\":1}],\"IsNoTip\":true}");
-		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
-		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/WarPet/Close/Open/Btn");
+		// the skill bar's war-pet "+" (no skill yet) opens the war-pet window on its skill tab
+		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/layermask/ExtraSkill/WarPetSkill/AddIcon");
 		World.WaitUI(UIInfo.CombatPetUI);
 		try
 		{
-			World.Click(World.Find("CombatPetUI/Tabs/Grid").transform.GetChild(2).gameObject, "");
 			Assert.True(World.RunUntil(() => World.Find(S + "Left/ScrollView/Grid/7000002") != null));
 			Assert.Equal("玄冰龟", World.Label(S + "Right/Name"));
 			Assert.Equal("可学习", World.Label(S + "SkillPanel/Skill0/Level"));
