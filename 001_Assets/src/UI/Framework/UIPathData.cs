@@ -202,6 +202,8 @@ public class UIPathData
 		// 卡牌收集（菜单"卡牌"，45）与卡牌培养（星绘卷里点卡牌，487）
 		{ "CardGamePanel", new KeyValuePair<string, UIType>("UI/Card/CardGamePanel", UIType.TYPE_POP) },
 		{ "CardTrainPanel", new KeyValuePair<string, UIType>("UI/Card/CardTrainPanel", UIType.TYPE_POP) },
+		// 仙玉之弈的分解（617，图鉴页的分解按钮）
+		{ "CardExpandDecomposeUI", new KeyValuePair<string, UIType>("UI/Card/CardExpandDecomposeUI", UIType.TYPE_POP) },
 		{ "CombatPetUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetUI", UIType.TYPE_POP) },
 		// 战宠分解（593，战宠窗口升级页的分解按钮）
 		{ "WarPetDecomposeUI", new KeyValuePair<string, UIType>("UI/WarPet/WarPetDecomposeUI", UIType.TYPE_POP) },
