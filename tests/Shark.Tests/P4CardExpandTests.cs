@@ -47,4 +47,44 @@ public class P4CardExpandTests
 			World.Drain();
 		}
 	}
+
+	// An activated book (白虎卷 at level 1, as the server answers its last chain) opens its page (UnLockCardExpandPanel): its level,
+	// attributes and the two costs; paid with card score it needs 50 (tip 1190029 without), then sends the level-up.
+	[Fact]
+	public void AnActivatedBookRisesALevelForCardScore()
+	{
+		World.Enter();
+		World.Send("GC_XianYuZhiYiUnlockOrLevel {\"XianYuZhiYiData\":{\"TabId\":2,\"UnlockLevel\":4,\"PerceptionLevel\":1}}");
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Card/Close/Open/Btn");
+		World.WaitUI(UIInfo.CardGamePanel);
+		const string U = P + "CardAtlasRight/UnLockCardExpandPanel/";
+		try
+		{
+			World.Find("CardGamePanel/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(P + "BookGridScrollView/BookGrid/2") != null));
+			Assert.Equal("Lv.1", World.Label(P + "BookGridScrollView/BookGrid/2/Level"));
+			World.Click(P + "BookGridScrollView/BookGrid/2");
+			Assert.Equal("白虎卷", World.Label(U + "Name"));
+			Assert.Equal("1", World.Label(U + "Level/Cur"));
+			Assert.Equal("30", World.Label(U + "Attrs/Attr0/Cur"));
+			Assert.Equal("[058523]+30", World.Label(U + "Attrs/Attr0/Next"));
+
+			World.Click(U + "NeedBtn2");
+			World.Click(U + "LevelUpBtn");
+			Assert.True(World.TipShown(1190029, "卡牌积分"));
+			Assert.DoesNotContain(World.SentDuring(0.5), l => l.StartsWith("CG_XianYuZhiYiUnlockOrLevel"));
+			World.Send("GC_Sync_Coin {\"m_YuanBao\":1000,\"m_IsNoTip\":true,\"m_VipLvl\":2,\"m_CardScore\":50}");
+			World.Click(U + "LevelUpBtn");
+			Assert.Equal("CG_XianYuZhiYiUnlockOrLevel {\"TabId\":2,\"IsCostCastCard\":true}", World.Sent("CG_XianYuZhiYiUnlockOrLevel"));
+			Assert.True(World.RunUntil(() => World.Label(U + "Level/Cur") == "2"));
+		}
+		finally
+		{
+			World.Send("GC_Sync_Coin {\"m_YuanBao\":1000,\"m_IsNoTip\":true,\"m_VipLvl\":2}");
+			World.Send("GC_XianYuZhiYiUnlockOrLevel {\"XianYuZhiYiData\":{\"TabId\":2,\"UnlockLevel\":0,\"PerceptionLevel\":0}}");
+			World.Click("CardGamePanel/CloseBtn");
+			World.Drain();
+		}
+	}
 }
