@@ -162,6 +162,11 @@ namespace Shark
 			{
 				pool.ShenShouData.Init(data.ShenShouData);
 			}
+			// the 仙玉之弈 books' chains and levels (the card window's 图鉴 tab reads them)
+			if (data.XianYuZhiYiData.Count > 0)
+			{
+				pool.CardExpandData.Init(data.XianYuZhiYiData);
+			}
 			// the talents: the points left and the talents learnt (the skill window's talent page reads them)
 			if (data.TianFuDataSpecified)
 			{
