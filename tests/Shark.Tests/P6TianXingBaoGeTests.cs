@@ -2,8 +2,9 @@ using Shark;
 using Xunit;
 
 // 天行宝阁: while the server's times run, the festival window (340) hides its TianXingBaoGe tab from the level-35 role;
-// raised to 60 by the server's level-up (put back to 35 after), the role opens it (sub-panel 1620): this term's prizes
-// (FB_SYHTianXingBaoGe), the score and the server's record; an appraisal sends CG_JianBao_Ask and the answer raises the score.
+// raised to 60 by the server's level-up (put back to 35 after; the raise pops the flash sale, closed), the role opens it
+// (sub-panel 1620): this term's prizes (FB_SYHTianXingBaoGe), the score and the server's record; an appraisal sends
+// CG_JianBao_Ask and the answer raises the score.
 [Collection("network")]
 public class P6TianXingBaoGeTests
 {
@@ -23,7 +24,8 @@ public class P6TianXingBaoGeTests
 			World.Click("XianYuMainPanel/Close");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.XianYuMainPanel) == null));
 			World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":60,\"ExpLeft\":0}");
-			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.AttrData.Level == 60));
+			World.WaitUI(UIInfo.XianShiMiaoSha);
+			UIManager.CloseUI(UIInfo.XianShiMiaoSha);
 			World.Click(Item);
 			World.WaitUI(UIInfo.XianYuMainPanel);
 			World.Drain();
@@ -43,6 +45,8 @@ public class P6TianXingBaoGeTests
 		{
 			if (World.UI(UIInfo.XianYuMainPanel) != null)
 				World.Click("XianYuMainPanel/Close");
+			if (World.UI(UIInfo.XianShiMiaoSha) != null)
+				UIManager.CloseUI(UIInfo.XianShiMiaoSha);
 			World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":35,\"ExpLeft\":0}");
 			World.Send("GC_Sync_MD {\"m_nIdx\":324,\"m_nData\":120}");
 		}
