@@ -713,7 +713,8 @@ public static class UIInfo
 	public const int FriendContactsUI = 152;
 	public const int FriendUI = 154;
 	public const int FuDaiRewardShowPanel = 155;
-	public const int GetActivity = 160;
+	// ExpAddActLogic opens it and fires Event_ActivityJump, which only the activity hall (ActivityUIControl) hears
+	public const int GetActivity = ActivityUI;
 	public const int GetDimondTabLabelList = 161;
 	// WingData's new wing opens GetNewModelUILogic, which closes 335 (the star generals' handlers open 335)
 	public const int GetNewModelUI = 335;

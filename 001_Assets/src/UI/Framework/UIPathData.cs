@@ -516,6 +516,8 @@ public class UIPathData
 		// 节日活动（340）的页签 1600 + GameDefine_Globe.EXianYuPanelTag：8 节日商店
 		// 1 狂欢嘉年华
 		{ 1601, new KeyValuePair<string, string>("Fescarnical", "UI/Festival/Fescarnical") },
+		// 2 经验加成
+		{ 1602, new KeyValuePair<string, string>("ExpAddAct", "UI/Festival/ExpAddAct") },
 		// 7 节日怪物
 		{ 1607, new KeyValuePair<string, string>("FestivalMonster", "UI/Festival/FestivalMonster") },
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
