@@ -708,7 +708,8 @@ public static class UIInfo
 	public const int ExpCSOpUI = 138;
 	public const int ExpPotionMallPanel = 139;
 	public const int ExShopPanel = 140;
-	public const int FestivalShopUI = 143;
+	// FestivalDropLogic opens it with WorldBossUILogic.OnItemBtnClick, whose Event_OnOpenWorldBossUI only the world-boss window hears
+	public const int FestivalShopUI = WorldBoss;
 	public const int FormationPanel = 150;
 	public const int FriendContactsUI = 152;
 	public const int FriendUI = 154;

@@ -518,6 +518,8 @@ public class UIPathData
 		{ 1601, new KeyValuePair<string, string>("Fescarnical", "UI/Festival/Fescarnical") },
 		// 2 经验加成
 		{ 1602, new KeyValuePair<string, string>("ExpAddAct", "UI/Festival/ExpAddAct") },
+		// 4 节日掉落
+		{ 1604, new KeyValuePair<string, string>("FestivalDrop", "UI/Festival/FestivalDrop") },
 		// 7 节日怪物
 		{ 1607, new KeyValuePair<string, string>("FestivalMonster", "UI/Festival/FestivalMonster") },
 		{ 1608, new KeyValuePair<string, string>("FestivalShopLogic", "UI/Festival/FestivalShopLogic") },
