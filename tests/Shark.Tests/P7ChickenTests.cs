@@ -60,6 +60,39 @@ public class P7ChickenTests
 		}
 	}
 
+	// The mystery gift tab (87): the server's points (150) against FB_ActivityChickenGift's three gifts: the first claimed,
+	// the second reached (its claim sends CG_RewardChickenLittleGift and the server's answer marks it), the third not.
+	[Fact]
+	public void TheGiftTabShowsThePointsAndAReachedGiftIsClaimed()
+	{
+		const string Gifts = "ChickenLittleMysteriousGift/Gifts/";
+		World.Enter();
+		Open();
+		try
+		{
+			World.Sent("CG_OpenChickenLittleUI");
+			World.Click("ChickenLittleUI/GiftBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ChickenLittleMysteriousGift));
+			Assert.Equal("150", World.Label("ChickenLittleMysteriousGift/Score"));
+			Assert.Equal("100", World.Label(Gifts + "2/Score"));
+			Assert.NotNull(World.Find(Gifts + "1/Btns/AlreadyGet"));
+			Assert.NotNull(World.Find(Gifts + "3/Btns/NotReach"));
+			World.Drain();
+			World.Click(Gifts + "2/Btns/LingQuBtn");
+			Assert.Contains("\"RewardLevel\":2", World.Sent("CG_RewardChickenLittleGift"));
+			Assert.True(World.RunUntil(() => World.Find(Gifts + "2/Btns/AlreadyGet") != null && World.Find(Gifts + "2/Btns/LingQuBtn") == null));
+			World.Click("ChickenLittleMysteriousGift/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ChickenLittleMysteriousGift) == null));
+		}
+		finally
+		{
+			World.Send("GC_RewardChickenLittleGift {\"ChickenLittleGiftData\":{\"MysteryGiftPoint\":150,\"MysteryGiftRewardStatus\":[1,0,0]}}");
+			UIManager.CloseUI(UIInfo.ChickenLittleMysteriousGift);
+			World.Click("ChickenLittleUI/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ChickenLittleUI) == null));
+		}
+	}
+
 	[Fact]
 	public void BelowTheEventsLevelTheMatchShowsItsTipAndAsksNothing()
 	{

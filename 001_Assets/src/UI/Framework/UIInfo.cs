@@ -884,7 +884,7 @@ public static class UIInfo
 	public const int CHANGETITLEPANEL = 3025;
 	public const int ChickenLittleHelpTips = 3026;
 	public const int ChickenLittleHowToPlayPanel = 3027;
-	public const int ChickenLittleMysteriousGiftPanel = 3028;
+	public const int ChickenLittleMysteriousGiftPanel = ChickenLittleMysteriousGift;
 	public const int ChickenLittleUI = 3029;
 	public const int ChongJiFanliUI = 3030;
 	public const int COMBATNUMBER = 3031;

@@ -181,6 +181,8 @@ public class UIPathData
 		// 小鸡快跑（右上角活动菜单，3029）与其每日任务（530）
 		{ "ChickenLittleUI", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleUI", UIType.TYPE_POP) },
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
+		// 小鸡快跑的神秘礼包（87，面板关闭时用 ChickenLittleMysteriousGiftPanel，同一个界面）
+		{ "ChickenLittleMysteriousGift", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleMysteriousGift", UIType.TYPE_POP) },
 		// 小鸡快跑的等待房间：场景 1350 未开局时 Obj_MainPlayer.OnShowMainUI 打开的 EUIID.UI_NpcTalk，开局时关掉
 		{ "UI_NpcTalk", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleWaitRoom", UIType.TYPE_POP) },
 		{ "ChickenLittleEndRankPanel", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleEndRankPanel", UIType.TYPE_POP) },
