@@ -104,4 +104,43 @@ public class P7ShenYuTests
 			UIManager.CloseUI(UIInfo.ShenYuUILogic);
 		}
 	}
+
+	// The window's tabs (FB_UIInfo 628, ShenYuUILogic.TabType): 战功奖励 (child 2) lists FB_ShenYuFengHaoBase's titles against
+	// the role's merit (1500: 神域勇士 reached, 神域统领 not); 公告 (child 4) asks the cross-server drop notices
+	// (CG_WorldDropNotice_Ask) and lists the server's two, the pinned first.
+	[Fact]
+	public void TheRewardTabListsTheTitlesAndTheNoticeTabTheServersDrops()
+	{
+		const string Grid = "ShenYuUILogic/MainPanel/ShenYuNotice/List/Scroll View/Grid";
+		World.Enter();
+		Open();
+		try
+		{
+			World.Find("ShenYuUILogic/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find("ShenYuUILogic/MainPanel/ZhanGongReward/ZhanGong") != null));
+			Assert.Equal("1500", World.Label("ShenYuUILogic/MainPanel/ZhanGongReward/ZhanGong"));
+			UnityEngine.Transform titles = World.Find("ShenYuUILogic/MainPanel/ZhanGongReward/Scroll/Grid").transform;
+			UnityEngine.Transform brave = null, leader = null;
+			for (int i = 0; i < titles.childCount; i++)
+			{
+				string name = titles.GetChild(i).Find("Name").GetComponent<UILabel>().text;
+				if (name == "神域勇士") brave = titles.GetChild(i);
+				if (name == "神域统领") leader = titles.GetChild(i);
+			}
+			Assert.True(brave.Find("Reached").gameObject.activeSelf);
+			Assert.False(leader.Find("Reached").gameObject.activeSelf);
+			World.Drain();
+			World.Find("ShenYuUILogic/Tabs/Grid").transform.GetChild(4).gameObject.SendMessage("OnClick");
+			Assert.Contains("\"AskType\":0", World.Sent("CG_WorldDropNotice_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Grid) != null && World.Find(Grid).transform.childCount == 2));
+			Assert.Contains("[Qingfeng][/url]在神域击杀神魔守将", World.Find(Grid).transform.GetChild(0).Find("Label").GetComponent<UILabel>().text);
+			Assert.Contains("[Mobai][/url]在神域击杀神魔守将", World.Find(Grid).transform.GetChild(1).Find("Label").GetComponent<UILabel>().text);
+		}
+		finally
+		{
+			UIManager.AddCacheUIInfoToUI(UIInfo.ShenYuUILogic, 0);
+			UIManager.CloseUI(UIInfo.ShenYuUILogic);
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ShenYuUILogic) == null));
+		}
+	}
 }

@@ -448,6 +448,11 @@ public class UIPathData
 		{ 5007, new KeyValuePair<string, string>("DorveraFaMoKu", "UI/WorldServer/DorveraFaMoKu") },
 		// 神域窗口（628）的页签 12001 + 页签号：0 神域（阵营排行、今日战功、进入）
 		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
+		// 1 首领（ShenYuBoss 没有成员）、2 战功奖励（FB_ShenYuFengHaoBase 的封号）、3 神魔疆域（SMMY 首领）、4 公告（跨服掉落广播）
+		{ 12002, new KeyValuePair<string, string>("ShenYuBoss", "UI/ShenYu/ShenYuBoss") },
+		{ 12003, new KeyValuePair<string, string>("ZhanGongReward", "UI/ShenYu/ZhanGongReward") },
+		{ 12004, new KeyValuePair<string, string>("ShenMoJiangYuLogic", "UI/ShenYu/ShenMoJiangYuLogic") },
+		{ 12005, new KeyValuePair<string, string>("ShenYuNotice", "UI/ShenYu/ShenYuNotice") },
 		// 境界窗口（46）的页签 1101 + 页签号：0 境界（突破）
 		{ 1101, new KeyValuePair<string, string>("RealmPanel", "UI/Realm/RealmPanel") },
 		// 1 章节（CombatUpAnalyzeLogic）、2 修炼（RealmXiuLianPanel）
