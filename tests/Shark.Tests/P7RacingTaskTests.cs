@@ -56,6 +56,32 @@ public class P7RacingTaskTests
 		}
 	}
 
+	// The racing page's point award (636, display only): the stars taken of each kind against FB_StarCraftSet's limits and
+	// FB_XingYuReward's rows with their items.
+	[Fact]
+	public void ThePointAwardListsTheStarKindsAndTheirRewards()
+	{
+		World.Enter();
+		try
+		{
+			OpenRacing();
+			World.Click(Racing + "PointAwardBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.RacingPointAwardLogic));
+			Assert.Equal("积分奖励", World.Label("RacingPointAwardLogic/UICommonTitle/Title"));
+			Assert.Equal("中州星辉：0/1", World.Label("RacingPointAwardLogic/Point1"));
+			Assert.Equal("一级星辉：0/8", World.Label("RacingPointAwardLogic/Point4"));
+			UnityEngine.Transform rows = World.Find("RacingPointAwardLogic/Grid").transform;
+			Assert.Equal(2, rows.childCount);
+			Assert.Equal("三级星辉：", World.Label(rows.GetChild(1).gameObject, "Name"));
+			Assert.Equal(2, rows.GetChild(1).Find("Scroll/Grid").childCount);
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.RacingPointAwardLogic);
+			UIManager.CloseUI(UIInfo.MoYuUILogic);
+		}
+	}
+
 	[Fact]
 	public void OutsideTheStarDomainsOpeningTheTaskButtonShowsItsTip()
 	{
