@@ -183,6 +183,48 @@ public class P7ZhanJiaTests
 			World.Enter();
 		}
 	}
+	// From season 2 the trial has its 画卷 tab (child 1, ZhanJiaCSPaint 8002): the painting's level and exp (the server's
+	// armour data) and FB_ShenWangZhanJiaPaintingReward's season-2 rows, one cell a level; a reached, unclaimed level's
+	// reward sends CG_GetPaintingReward type 2 and the server's claimed list marks it got.
+	[Fact]
+	public void InSeasonTwoThePaintingTabListsTheLevelsAndAReachedRewardIsClaimed()
+	{
+		const string Paint = "ZhanJiaCSUILogic/ZhanJiaCSPaint/";
+		string season2 = Login.Replace("\"SeasonId\":1", "\"SeasonId\":2").Replace("\"CurrSeasonId\":1,", "\"CurrSeasonId\":2,")
+			.Replace("]}]}}", "]}],\"ZhanJiaPaintingData\":{\"PaintingLevel\":3,\"PaintingExp\":40,\"PaintingPayId\":0,\"RewardLevelList\":[1002]}}}");
+		World.Enter();
+		try
+		{
+			World.Send(season2);
+			Look();
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			World.Click(Win + "MainPanel/GetPathBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ZhanJiaCSUILogic));
+			World.Find("ZhanJiaCSUILogic/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(Paint + "Reward/Level") != null));
+			Assert.Equal("3", World.Label(Paint + "Reward/Level"));
+			Assert.Equal("40/100", World.Label(Paint + "Reward/ExpCost"));
+			// the list starts at level 2 (claimed), level 3 reached and not claimed
+			Assert.Equal("2", World.Label(Paint + "Reward/Scroll/Grid/1/Level"));
+			Assert.NotNull(World.Find(Paint + "Reward/Scroll/Grid/1/NormalGet"));
+			Assert.Null(World.Find(Paint + "Reward/Scroll/Grid/2/NormalGet"));
+			World.Drain();
+			World.Click(Paint + "Reward/Scroll/Grid/2/Normal");
+			Assert.Contains("\"Type\":2", World.Sent("CG_GetPaintingReward"));
+			Assert.True(World.RunUntil(() => World.Find(Paint + "Reward/Scroll/Grid/2/NormalGet") != null));
+			// at the last level (8, FB_ShenWangZhanJiaPaintingReward ends at 1008) buying a level shows tip 1160050
+			World.Send(season2.Replace("\"PaintingLevel\":3", "\"PaintingLevel\":8"));
+			World.Click(Paint + "Reward/BuyLevelBtn");
+			Assert.True(World.TipShown(1160050));
+			Assert.Null(World.UI(UIInfo.ZhanJiaPaintingBuyLevel));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
+			Reset();
+		}
+	}
+
 	// The trial's rank tab (8003; season 1 hides 画卷, so it is the second tab): the window asked CG_LookZhanJiaRankAsk on
 	// opening; the server's list shows with the role's own row; a row's click asks that player's details.
 	[Fact]

@@ -427,6 +427,8 @@ public class UIPathData
 		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
 		// 战甲试炼（592）的页签 8000 + 页签号：1 试炼
 		{ 8001, new KeyValuePair<string, string>("ZhanJiaCSMain", "UI/ZhanJia/ZhanJiaCSMain") },
+		// 2 画卷（第二赛季起）
+		{ 8002, new KeyValuePair<string, string>("ZhanJiaCSPaint", "UI/ZhanJia/ZhanJiaCSPaint") },
 		// 战甲试炼的 3 排行
 		{ 8003, new KeyValuePair<string, string>("ZhanJiaCSRank", "UI/ZhanJia/ZhanJiaCSRank") },
 		// 天梯的 2 赛季目标
