@@ -212,6 +212,18 @@ public class P7ZhanJiaTests
 			World.Click(Paint + "Reward/Scroll/Grid/2/Normal");
 			Assert.Contains("\"Type\":2", World.Sent("CG_GetPaintingReward"));
 			Assert.True(World.RunUntil(() => World.Find(Paint + "Reward/Scroll/Grid/2/NormalGet") != null));
+			// buying levels (600, over the trial): one level, 3 -> 4, with its reward; fewer than one shows tip 60000051
+			World.Click(Paint + "Reward/BuyLevelBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ZhanJiaPaintingBuyLevel));
+			Assert.Equal("3", World.Label("BuyPaintLevelPanel/CurLevel"));
+			Assert.Equal("4", World.Label("BuyPaintLevelPanel/TargetLevel"));
+			Assert.Equal(1, World.Find("BuyPaintLevelPanel/Scroll/Grid").transform.childCount);
+			World.Click("BuyPaintLevelPanel/SubBtn");
+			Assert.True(World.TipShown(60000051));
+			World.Drain();
+			World.Click("BuyPaintLevelPanel/BuyBtn");
+			Assert.Contains("\"Level\":1", World.Sent("CG_BuyPaintingLevel"));
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ZhanJiaPaintingBuyLevel) == null && World.Label(Paint + "Reward/Level") == "4"));
 			// at the last level (8, FB_ShenWangZhanJiaPaintingReward ends at 1008) buying a level shows tip 1160050
 			World.Send(season2.Replace("\"PaintingLevel\":3", "\"PaintingLevel\":8"));
 			World.Click(Paint + "Reward/BuyLevelBtn");
@@ -220,6 +232,7 @@ public class P7ZhanJiaTests
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.ZhanJiaPaintingBuyLevel);
 			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
 			Reset();
 		}

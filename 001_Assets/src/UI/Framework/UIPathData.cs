@@ -271,6 +271,8 @@ public class UIPathData
 		{ "baoxiang", new KeyValuePair<string, UIType>("UI/Bag/baoxiang", UIType.TYPE_POP) },
 		// 神王战甲（自动装备提示的"查看"，586）
 		{ "ShenWangZhanJiaUILogic", new KeyValuePair<string, UIType>("UI/ZhanJia/ShenWangZhanJiaUILogic", UIType.TYPE_POP) },
+		// 战甲画卷的购买等级（画卷页的"购买等级"，600，在战甲试炼之上）
+		{ "BuyPaintLevelPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/BuyPaintLevelPanel", UIType.TYPE_TIP) },
 		// 星域（右上角菜单"星域"，863）与星的信息（633）
 		{ "MoYuUILogic", new KeyValuePair<string, UIType>("UI/XingYu/MoYuUILogic", UIType.TYPE_POP) },
 		{ "XingYuTuStarInfoPanel", new KeyValuePair<string, UIType>("UI/XingYu/XingYuTuStarInfoPanel", UIType.TYPE_POP) },
