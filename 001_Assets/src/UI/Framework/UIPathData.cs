@@ -181,6 +181,8 @@ public class UIPathData
 		// 小鸡快跑（右上角活动菜单，3029）与其每日任务（530）
 		{ "ChickenLittleUI", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleUI", UIType.TYPE_POP) },
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
+		// 小鸡快跑的神秘礼包（87，面板关闭时用 ChickenLittleMysteriousGiftPanel，同一个界面）
+		{ "ChickenLittleMysteriousGift", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleMysteriousGift", UIType.TYPE_POP) },
 		// 小鸡快跑的等待房间：场景 1350 未开局时 Obj_MainPlayer.OnShowMainUI 打开的 EUIID.UI_NpcTalk，开局时关掉
 		{ "UI_NpcTalk", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleWaitRoom", UIType.TYPE_POP) },
 		{ "ChickenLittleEndRankPanel", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleEndRankPanel", UIType.TYPE_POP) },
@@ -278,11 +280,15 @@ public class UIPathData
 		{ "baoxiang", new KeyValuePair<string, UIType>("UI/Bag/baoxiang", UIType.TYPE_POP) },
 		// 神王战甲（自动装备提示的"查看"，586）
 		{ "ShenWangZhanJiaUILogic", new KeyValuePair<string, UIType>("UI/ZhanJia/ShenWangZhanJiaUILogic", UIType.TYPE_POP) },
+		// 战甲画卷的购买等级（画卷页的"购买等级"，600，在战甲试炼之上）
+		{ "BuyPaintLevelPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/BuyPaintLevelPanel", UIType.TYPE_TIP) },
 		// 星域（右上角菜单"星域"，863）与星的信息（633）
 		{ "MoYuUILogic", new KeyValuePair<string, UIType>("UI/XingYu/MoYuUILogic", UIType.TYPE_POP) },
 		{ "XingYuTuStarInfoPanel", new KeyValuePair<string, UIType>("UI/XingYu/XingYuTuStarInfoPanel", UIType.TYPE_POP) },
 		// 星域任务（竞速页的"任务"，634）
 		{ "RacingTaskLogic", new KeyValuePair<string, UIType>("UI/XingYu/RacingTaskLogic", UIType.TYPE_POP) },
+		// 星域积分奖励（竞速页的"积分奖励"，636）
+		{ "RacingPointAwardLogic", new KeyValuePair<string, UIType>("UI/XingYu/RacingPointAwardLogic", UIType.TYPE_POP) },
 		// 星域扫荡后的翻牌（星的信息"扫荡"的回包 GC_XingYuReward_Ret RewardType 4，3343）：提示层，翻完后收起所有提示
 		{ "UI_XingYu_CopySceneFanPai", new KeyValuePair<string, UIType>("UI/XingYu/XingYuMopUpUILogic", UIType.TYPE_TIP) },
 		// 灵罡分解（定力页的分解按钮，498）
@@ -444,6 +450,8 @@ public class UIPathData
 		{ 6202, new KeyValuePair<string, string>("HonorGiftUILogic", "UI/Ladder/HonorGiftUILogic") },
 		// 战甲试炼（592）的页签 8000 + 页签号：1 试炼
 		{ 8001, new KeyValuePair<string, string>("ZhanJiaCSMain", "UI/ZhanJia/ZhanJiaCSMain") },
+		// 2 画卷（第二赛季起）
+		{ 8002, new KeyValuePair<string, string>("ZhanJiaCSPaint", "UI/ZhanJia/ZhanJiaCSPaint") },
 		// 战甲试炼的 3 排行
 		{ 8003, new KeyValuePair<string, string>("ZhanJiaCSRank", "UI/ZhanJia/ZhanJiaCSRank") },
 		// 天梯的 2 赛季目标
@@ -467,6 +475,11 @@ public class UIPathData
 		{ 5007, new KeyValuePair<string, string>("DorveraFaMoKu", "UI/WorldServer/DorveraFaMoKu") },
 		// 神域窗口（628）的页签 12001 + 页签号：0 神域（阵营排行、今日战功、进入）
 		{ 12001, new KeyValuePair<string, string>("ShenYuMainPanel", "UI/ShenYu/ShenYuMainPanel") },
+		// 1 首领（ShenYuBoss 没有成员）、2 战功奖励（FB_ShenYuFengHaoBase 的封号）、3 神魔疆域（SMMY 首领）、4 公告（跨服掉落广播）
+		{ 12002, new KeyValuePair<string, string>("ShenYuBoss", "UI/ShenYu/ShenYuBoss") },
+		{ 12003, new KeyValuePair<string, string>("ZhanGongReward", "UI/ShenYu/ZhanGongReward") },
+		{ 12004, new KeyValuePair<string, string>("ShenMoJiangYuLogic", "UI/ShenYu/ShenMoJiangYuLogic") },
+		{ 12005, new KeyValuePair<string, string>("ShenYuNotice", "UI/ShenYu/ShenYuNotice") },
 		// 境界窗口（46）的页签 1101 + 页签号：0 境界（突破）
 		{ 1101, new KeyValuePair<string, string>("RealmPanel", "UI/Realm/RealmPanel") },
 		// 1 章节（CombatUpAnalyzeLogic）、2 修炼（RealmXiuLianPanel）
