@@ -27,7 +27,15 @@ public class P7ZhanJiaTests
 	{
 		UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
 		UIManager.CloseUI(UIInfo.ShenWangZhanJiaUILogic);
-		GameManager.gameManager.PlayerDataPool.AutoEquip.RemoveLookZhanJia();
+		// the auto-equip notice closed as the player closes it (its close button, until it offers nothing more)
+		Assert.True(World.RunUntil(() =>
+		{
+			if (World.Find(Notice + "CloseBtn") != null)
+			{
+				World.Click(Notice + "CloseBtn");
+			}
+			return World.Find(Notice + "CloseBtn") == null;
+		}));
 		World.Send(Login);
 		// the entering data back: the login's two bag pieces, nothing worn on part 2, the bracer 5101 worn
 		var data = GameManager.gameManager.PlayerDataPool.ZhanJiaData;
