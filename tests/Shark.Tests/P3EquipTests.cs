@@ -38,6 +38,42 @@ public class P3EquipTests
 		UIManager.CloseUI(UIInfo.BAG);
 	}
 
+	// A sword for the empty weapon slot arrives (玄铁重剑, in FB_CommonItem's level range): the HUD's auto-equip notice offers
+	// it, its button sends CG_EQUIP_ITEM and the server's answer wears it; the notice closes.
+	[Fact]
+	public void TheAutoEquipNoticeOffersANewSwordAndItsButtonWearsIt()
+	{
+		const string Notice = "UI_MainUI/BottomRight/Notice/AutoEquipUI/BackGround/";
+		World.Enter();
+		var data = GameManager.gameManager.PlayerDataPool;
+		try
+		{
+			SendEnteringItems();
+			World.Send("GC_Add_ITEM {\"m_lstEquip\":[{\"ItemGuid\":3000110,\"ItemId\":201000010,\"ActiveTime\":-1}],\"IsNoTip\":true}");
+			Assert.True(World.RunUntil(() => World.Find(Notice + "panel/ItemName") != null && World.Label(Notice + "panel/ItemName") == "玄铁重剑"));
+			World.Click(Notice + "Button");
+			Assert.Contains("3000110", World.Sent("CG_EQUIP_ITEM"));
+			Assert.True(World.RunUntil(() => data.EquipPack.GetItemByGuid(3000110) != null && World.Find(Notice + "Button") == null));
+		}
+		finally
+		{
+			if (World.Find(Notice + "CloseBtn") != null)
+			{
+				World.Click(Notice + "CloseBtn");
+			}
+			SendEnteringItems();
+		}
+	}
+
+	// the bag and the worn equipment as the server sent them on entering
+	static void SendEnteringItems()
+	{
+		string line = System.IO.File.ReadAllLines(System.Array.Find(World.ReplyFiles(), f => f.EndsWith("P3.replies"))).First(l => l.StartsWith("CG_ENTER_SCENE_OK -> GC_ItemList "));
+		World.Send(line.Substring("CG_ENTER_SCENE_OK -> ".Length));
+		var data = GameManager.gameManager.PlayerDataPool;
+		Assert.True(World.RunUntil(() => data.BackPack.GetItemByGuid(3000011) != null && data.EquipPack.GetItemByGuid(3000110) == null));
+	}
+
 	// A bag ring while a ring is worn: the tip compares the two (One: the worn ring, Two: the bag's, with its buttons);
 	// the server's GC_UpdateEquip changes the worn ring's stars.
 	[Fact]
