@@ -190,6 +190,7 @@ public class P7ZhanJiaTests
 	public void InSeasonTwoThePaintingTabListsTheLevelsAndAReachedRewardIsClaimed()
 	{
 		const string Paint = "ZhanJiaCSUILogic/ZhanJiaCSPaint/";
+		const string Preview = "ZhanJiaPaintingRewardPreview/";
 		string season2 = Login.Replace("\"SeasonId\":1", "\"SeasonId\":2").Replace("\"CurrSeasonId\":1,", "\"CurrSeasonId\":2,")
 			.Replace("]}]}}", "]}],\"ZhanJiaPaintingData\":{\"PaintingLevel\":3,\"PaintingExp\":40,\"PaintingPayId\":0,\"RewardLevelList\":[1002]}}}");
 		World.Enter();
@@ -224,6 +225,14 @@ public class P7ZhanJiaTests
 			World.Click("BuyPaintLevelPanel/BuyBtn");
 			Assert.Contains("\"Level\":1", World.Sent("CG_BuyPaintingLevel"));
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ZhanJiaPaintingBuyLevel) == null && World.Label(Paint + "Reward/Level") == "4"));
+			// the reward preview (over the trial): the season's rewards summed, one cell an item, and the paid ones' value
+			World.Click(Paint + "Reward/PreviewBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ZhanJiaPaintingRewardPreview));
+			Assert.Equal(3, World.Find(Preview + "Low/Grid").transform.childCount);
+			Assert.Equal(1, World.Find(Preview + "High/Grid").transform.childCount);
+			Assert.Equal("6480", World.Label(Preview + "TotalValue"));
+			World.Click(Preview + "CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ZhanJiaPaintingRewardPreview) == null));
 			// at the last level (8, FB_ShenWangZhanJiaPaintingReward ends at 1008) buying a level shows tip 1160050
 			World.Send(season2.Replace("\"PaintingLevel\":3", "\"PaintingLevel\":8"));
 			World.Click(Paint + "Reward/BuyLevelBtn");
@@ -232,6 +241,7 @@ public class P7ZhanJiaTests
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.ZhanJiaPaintingRewardPreview);
 			UIManager.CloseUI(UIInfo.ZhanJiaPaintingBuyLevel);
 			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
 			Reset();

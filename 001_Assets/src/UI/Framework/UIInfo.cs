@@ -1099,10 +1099,11 @@ public static class UIInfo
 	public const int YueKaPanel = 3236;
 	public const int YuYueChengGong = ActivityYuYueSuccessPanel; // the wedding booked window: GC_OrderWedding_RetHandler opens it as 24, YuYueChengGong closes itself under this name
 	public const int YVipPanel = 3238;
-	// ZhanJiaCSPaint opens the painting's level and buy panels under these names; the panels close themselves as 600 and 597
+	// ZhanJiaCSPaint opens the painting's level, buy and reward preview panels under these names; the panels close themselves as 600, 597
+	// and EXUIWindow.PaintRewardPreview
 	public const int ZhanJiaPaintingBuyLevel = BuyPaintLevelPanel;
 	public const int ZhanJiaPaintingBuyPanel = BuyPaintPanel;
-	public const int ZhanJiaPaintingRewardPreview = 3241;
+	public const int ZhanJiaPaintingRewardPreview = PaintRewardPreview;
 	public const int ZhuanJingFenJie = 3242;
 	public const int ZhuanJingResetTipsUI = 3243;
 	public const int BagUI = BAG;
