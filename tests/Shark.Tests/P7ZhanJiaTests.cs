@@ -11,7 +11,7 @@ public class P7ZhanJiaTests
 {
 	const string Notice = "UI_MainUI/BottomRight/Notice/AutoEquipUI/BackGround/";
 	const string Win = "ShenWangZhanJiaUILogic/";
-	const string Login = "GC_ShenWangZhanJingData {\"ShenWangZhanJingData\":{\"CurrSeasonId\":1,\"CurrIntegral\":300,\"BagList\":[{\"SeasonId\":1,\"EquipList\":[{\"TabId\":1003,\"Guid\":5102,\"Component\":3},{\"TabId\":1002,\"Guid\":5103,\"Component\":2}]}],\"EquipedList\":[{\"SeasonId\":1,\"EquipList\":[{\"TabId\":1001,\"Guid\":5100,\"Component\":1},{\"TabId\":1003,\"Guid\":5101,\"Component\":3}]}]}}";
+	const string Login = "GC_ShenWangZhanJingData {\"ShenWangZhanJingData\":{\"CurrSeasonId\":1,\"CurrIntegral\":300,\"BagList\":[{\"SeasonId\":1,\"EquipList\":[{\"TabId\":1003,\"Guid\":5102,\"Component\":3},{\"TabId\":1002,\"Guid\":5103,\"Component\":2}]}],\"EquipedList\":[{\"SeasonId\":1,\"EquipList\":[{\"TabId\":1001,\"Guid\":5100,\"Component\":1},{\"TabId\":1003,\"Guid\":5101,\"Component\":3}]}],\"ZhanJiaPaintingData\":{}}}";
 
 	// a stronger bracer (天罡护腕 5104) arrives: the notice's look button opens the window and the compare tip
 	static void Look()
@@ -192,7 +192,8 @@ public class P7ZhanJiaTests
 		const string Paint = "ZhanJiaCSUILogic/ZhanJiaCSPaint/";
 		const string Preview = "ZhanJiaPaintingRewardPreview/";
 		string season2 = Login.Replace("\"SeasonId\":1", "\"SeasonId\":2").Replace("\"CurrSeasonId\":1,", "\"CurrSeasonId\":2,")
-			.Replace("]}]}}", "]}],\"ZhanJiaPaintingData\":{\"PaintingLevel\":3,\"PaintingExp\":40,\"PaintingPayId\":0,\"RewardLevelList\":[1002]}}}");
+			.Replace("\"ZhanJiaPaintingData\":{}", "\"ZhanJiaPaintingData\":{\"PaintingLevel\":3,\"PaintingExp\":40,\"PaintingPayId\":0,\"RewardLevelList\":[1002],"
+				+ "\"PaintingRewDataList\":[{\"TabId\":1,\"num\":3,\"RewStatus\":0},{\"TabId\":2,\"num\":2,\"RewStatus\":0}]}");
 		World.Enter();
 		try
 		{
@@ -213,6 +214,20 @@ public class P7ZhanJiaTests
 			World.Click(Paint + "Reward/Scroll/Grid/2/Normal");
 			Assert.Contains("\"Type\":2", World.Sent("CG_GetPaintingReward"));
 			Assert.True(World.RunUntil(() => World.Find(Paint + "Reward/Scroll/Grid/2/NormalGet") != null));
+			// the mission tab: today's missions (FB_ShenWangZhanJiaPaintingMiss), an unfinished one's go button to a closed
+			// function (吞噬, 68) shows its tip; a finished one's claim sends type 1 and is marked got
+			World.Click(Paint + "MissionTab");
+			var missions = World.Find(Paint + "Mission/Scroll/Grid").transform;
+			Assert.Equal(2, missions.childCount);
+			var done = missions.GetChild(0).gameObject;
+			Assert.Equal("战甲试炼", World.Label(done, "Name"));
+			World.Click(missions.GetChild(1).gameObject, "BeStrongBtn");
+			Assert.True(World.TipShown(30050045));
+			World.Drain();
+			World.Click(done, "LingQuBtn");
+			Assert.Contains("\"Type\":1", World.Sent("CG_GetPaintingReward"));
+			Assert.True(World.RunUntil(() => done.transform.Find("AlreadyGet").gameObject.activeSelf));
+			World.Click(Paint + "RewardTab");
 			// buying levels (600, over the trial): one level, 3 -> 4, with its reward; fewer than one shows tip 60000051
 			World.Click(Paint + "Reward/BuyLevelBtn");
 			Assert.NotNull(World.WaitUI(UIInfo.ZhanJiaPaintingBuyLevel));
