@@ -15,6 +15,8 @@ public class BootTests
 	{
 		if (UnityInvoke.Instance == null)
 		{
+			// a table test's earlier load does not count: the start waits for its own
+			GameManager.IsFinishReadTables = false;
 			GameObject first = new GameObject("GameLauncher");
 			first.AddComponent<GameLauncher>();
 		}

@@ -89,6 +89,9 @@ public static class World
 		// the process's one start (a test may have made a bare GameManager without it)
 		if (UnityInvoke.Instance == null)
 		{
+			// the start reads the tables on its own thread and waits for it: a table test's earlier load must not let
+			// the game run on while that thread empties and refills them
+			GameManager.IsFinishReadTables = false;
 			GameObject first = new GameObject("GameLauncher");
 			first.AddComponent<GameLauncher>();
 		}
