@@ -256,6 +256,25 @@ public class P7ZhanJiaTests
 			Assert.Equal("6480", World.Label(Preview + "TotalValue"));
 			World.Click(Preview + "CloseBtn");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ZhanJiaPaintingRewardPreview) == null));
+			// the unlock (597, over the trial): the season's paid rewards summed (one item, 101000002) in both tiers, their values and
+			// prices; the low tier goes to the payment stand-in, the high one asks the server (CG_BuyTianYuGift_Ask); both stay unpaid
+			World.Click(Paint + "Reward/LevelUpBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ZhanJiaPaintingBuyPanel));
+			Assert.Equal(1, World.Find("BuyPaintPanel/Low/Grid").transform.childCount);
+			Assert.Equal(1, World.Find("BuyPaintPanel/High/Grid").transform.childCount);
+			Assert.Equal("6480", World.Label("BuyPaintPanel/LowValue"));
+			Assert.Equal("12800", World.Label("BuyPaintPanel/HighValue"));
+			Assert.Equal("128元", World.Label("BuyPaintPanel/HighBtn/Label"));
+			World.Click("BuyPaintPanel/LowBtn");
+			Assert.Contains("|401|shark.gift.huajuan1|0|1|6800|", Utils.LastPayOrder);
+			Assert.False(Utils.LastPayPaid);
+			World.Drain();
+			World.Click("BuyPaintPanel/HighBtn");
+			Assert.Contains("\"id\":402", World.Sent("CG_BuyTianYuGift_Ask"));
+			Assert.NotNull(World.Find("BuyPaintPanel/LowBtn"));
+			Assert.Null(World.Find("BuyPaintPanel/LowFinish"));
+			World.Click("BuyPaintPanel/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ZhanJiaPaintingBuyPanel) == null));
 			// at the last level (8, FB_ShenWangZhanJiaPaintingReward ends at 1008) buying a level shows tip 1160050
 			World.Send(season2.Replace("\"PaintingLevel\":3", "\"PaintingLevel\":8"));
 			World.Click(Paint + "Reward/BuyLevelBtn");
@@ -265,6 +284,8 @@ public class P7ZhanJiaTests
 		finally
 		{
 			UIManager.CloseUI(UIInfo.ZhanJiaPaintingRewardPreview);
+			UIManager.CloseUI(UIInfo.ZhanJiaPaintingBuyPanel);
+			GameManager.gameManager.PlayerDataPool.RMBGiftCDList.RemoveAll(cd => cd.RMBId == 401 || cd.RMBId == 402);
 			UIManager.CloseUI(UIInfo.ZhanJiaPaintingBuyLevel);
 			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
 			Reset();

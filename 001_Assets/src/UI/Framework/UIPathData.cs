@@ -282,6 +282,8 @@ public class UIPathData
 		{ "ShenWangZhanJiaUILogic", new KeyValuePair<string, UIType>("UI/ZhanJia/ShenWangZhanJiaUILogic", UIType.TYPE_POP) },
 		// 战甲画卷的购买等级（画卷页的"购买等级"，600，在战甲试炼之上）
 		{ "BuyPaintLevelPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/BuyPaintLevelPanel", UIType.TYPE_TIP) },
+		// 战甲画卷的解锁（画卷页的"解锁"/"购买"，597，在战甲试炼之上）
+		{ "BuyPaintPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/BuyPaintPanel", UIType.TYPE_TIP) },
 		// 战甲画卷的奖励预览（画卷页的"预览"，在战甲试炼之上）
 		{ "ZhanJiaPaintingRewardPreview", new KeyValuePair<string, UIType>("UI/ZhanJia/PaintRewardPreview", UIType.TYPE_TIP) },
 		// 星域（右上角菜单"星域"，863）与星的信息（633）
