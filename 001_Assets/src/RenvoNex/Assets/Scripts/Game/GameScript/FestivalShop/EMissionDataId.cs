@@ -1,6 +1,6 @@
 // EMissionDataId: enum, written from its uses in 286 files of the tree.
 // Values fixed by the code: EMissionDataId_1017 (the number in its name); EMissionDataId_1659 (the number in its name); EMissionDataId_2140 (the number in its name); EMissionDataId_307 (the number in its name); EMissionDataId_444 (the number in its name); EMissionDataId_445 (the number in its name); EMissionDataId_448 (the number in its name); EMissionDataId_451 (the number in its name); EMissionDataId_663 (the number in its name); EMissionDataId_985 (the number in its name); EMissionDataId_986 (the number in its name).
-// The other members are only ordered (as their names suggest); their numbers are not fixed by the code. MDI_Number, the bound of the mission data container (MissionContainer), stands past the last member numbered in order (497) and two slots more (498, 499: the festival total and single consume pages' reward rows, FB_RechargeAndConsumeBase 104, 102).
+// The other members are only ordered (as their names suggest); their numbers are not fixed by the code. MDI_Number, the bound of the mission data container (MissionContainer), stands past the greatest mission data id the code reads (4096: (EMissionDataId)4096 in TreasurePlaceLogic).
 
 namespace Shark
 {
@@ -340,7 +340,7 @@ namespace Shark
 		MDI_FirstRechargeQuality = 331,
 		MDI_LAST_OLGIFT_TIME = 332,
 		MDI_MaxExploreTower = 333,
-		MDI_Number = 500,
+		MDI_Number = 4097,
 		MDI_OneShiYinHunKaDaiBuyCount = 335,
 		MDI_RegisterTotalRechargeRewardRecord = 336,
 		MDI_RegisterVersionRecharge = 337,
