@@ -180,6 +180,7 @@ public class UIPathData
 		{ "RealmRootUI", new KeyValuePair<string, UIType>("UI/Realm/RealmRootUI", UIType.TYPE_POP) },
 		// 小鸡快跑（右上角活动菜单，3029）与其每日任务（530）
 		{ "ChickenLittleUI", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleUI", UIType.TYPE_POP) },
+		{ "ChongJiFanliUI", new KeyValuePair<string, UIType>("UI/ChongJi/ChongJiMainPanel", UIType.TYPE_POP) },
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
 		// 小鸡快跑的神秘礼包（87，面板关闭时用 ChickenLittleMysteriousGiftPanel，同一个界面）
 		{ "ChickenLittleMysteriousGift", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleMysteriousGift", UIType.TYPE_POP) },
@@ -603,6 +604,11 @@ public class UIPathData
 		{ 17001, new KeyValuePair<string, string>("JuBaoPenLogic", "UI/JuBao/JuBaoPenLogic") },
 		{ 17002, new KeyValuePair<string, string>("JuBaoFuDaiLogic", "UI/JuBao/JuBaoFuDaiLogic") },
 		{ 17003, new KeyValuePair<string, string>("JuBaoWarehouseLogic", "UI/JuBao/JuBaoWarehouseLogic") },
+		// 冲级返利（3030）的页签 19001 + n：四档礼包同形
+		{ 19001, new KeyValuePair<string, string>("ChongJiGiftPanel1", "UI/ChongJi/ChongJiGiftPanel") },
+		{ 19002, new KeyValuePair<string, string>("ChongJiGiftPanel2", "UI/ChongJi/ChongJiGiftPanel") },
+		{ 19003, new KeyValuePair<string, string>("ChongJiGiftPanel3", "UI/ChongJi/ChongJiGiftPanel") },
+		{ 19004, new KeyValuePair<string, string>("ChongJiGiftPanel4", "UI/ChongJi/ChongJiGiftPanel") },
 		{ 20002, new KeyValuePair<string, string>("MoYuNoticePanel", "UI/XingYu/MoYuNoticePanel") },
 		// 坐骑界面（92）的页签 9200 + n：1 培养、2 幻化、3 圣灵
 		{ 9201, new KeyValuePair<string, string>("PetTrainUILogic", "UI/Pet/PetTrainUILogic") },
