@@ -266,11 +266,11 @@ public class P7ZhanJiaTests
 			Assert.Equal("12800", World.Label("BuyPaintPanel/HighValue"));
 			Assert.Equal("128元", World.Label("BuyPaintPanel/HighBtn/Label"));
 			World.Click("BuyPaintPanel/LowBtn");
-			Assert.Contains("|401|shark.gift.huajuan1|0|1|6800|", Utils.LastPayOrder);
+			Assert.Contains("|411|shark.gift.huajuan1|0|1|6800|", Utils.LastPayOrder);
 			Assert.False(Utils.LastPayPaid);
 			World.Drain();
 			World.Click("BuyPaintPanel/HighBtn");
-			Assert.Contains("\"id\":402", World.Sent("CG_BuyTianYuGift_Ask"));
+			Assert.Contains("\"id\":412", World.Sent("CG_BuyTianYuGift_Ask"));
 			Assert.NotNull(World.Find("BuyPaintPanel/LowBtn"));
 			Assert.Null(World.Find("BuyPaintPanel/LowFinish"));
 			World.Click("BuyPaintPanel/CloseBtn");
@@ -285,7 +285,7 @@ public class P7ZhanJiaTests
 		{
 			UIManager.CloseUI(UIInfo.ZhanJiaPaintingRewardPreview);
 			UIManager.CloseUI(UIInfo.ZhanJiaPaintingBuyPanel);
-			GameManager.gameManager.PlayerDataPool.RMBGiftCDList.RemoveAll(cd => cd.RMBId == 401 || cd.RMBId == 402);
+			GameManager.gameManager.PlayerDataPool.RMBGiftCDList.RemoveAll(cd => cd.RMBId == 411 || cd.RMBId == 412);
 			UIManager.CloseUI(UIInfo.ZhanJiaPaintingBuyLevel);
 			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
 			Reset();
