@@ -6,7 +6,8 @@
 //   wait <frames>       lets that many frames run before the next command
 //   quit                ends the program
 // A path is node names joined by '/'; its first name may be any active GameObject's (e.g. LogOnUI(Clone)/...),
-// the rest are children below it.
+// the rest are children below it. A name may end in [n]: the n-th active node of that name among its siblings,
+// counted from 1 (Tab(Clone)[2] is the second tab); without it, the first.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -142,12 +143,14 @@ namespace SharkPlayer
 			string[] names = path.Split('/');
 			List<GameObject> level = new List<GameObject>();
 			foreach (GameObject root in EngineLoop.Roots) level.Add(root);
-			// breadth first, so the shallowest match of the first name wins
+			int first;
+			string firstName = Indexed(names[0], out first);
+			// breadth first, so the shallowest match of the first name wins (with [n], the n-th among its siblings)
 			for (int i = 0; i < level.Count; i++)
 			{
 				GameObject go = level[i];
 				if (!go.activeSelf) continue;
-				if (go.name == names[0])
+				if (go.name == firstName && (firstName == names[0] || SiblingIndex(go, firstName) == first))
 				{
 					Transform t = go.transform;
 					for (int n = 1; n < names.Length && t != null; n++) t = ActiveChild(t, names[n]);
@@ -158,12 +161,48 @@ namespace SharkPlayer
 			return null;
 		}
 
+		/// <summary>The name without its [n], and n (1 without it).</summary>
+		static string Indexed(string name, out int index)
+		{
+			index = 1;
+			int open = name.LastIndexOf('[');
+			if (open > 0 && name.EndsWith("]") && int.TryParse(name.Substring(open + 1, name.Length - open - 2), out index) && index > 0)
+				return name.Substring(0, open);
+			index = 1;
+			return name;
+		}
+
+		/// <summary>Which active node of that name go is among its siblings (1 for the first); roots count as siblings.</summary>
+		static int SiblingIndex(GameObject go, string name)
+		{
+			Transform parent = go.transform.parent;
+			int count = 0;
+			if (parent == null)
+			{
+				foreach (GameObject root in EngineLoop.Roots)
+				{
+					if (root.name == name && root.activeSelf) count++;
+					if (root == go) return count;
+				}
+				return count;
+			}
+			for (int i = 0; i < parent.childCount; i++)
+			{
+				Transform c = parent.GetChild(i);
+				if (c.name == name && c.gameObject.activeSelf) count++;
+				if (c == go.transform) return count;
+			}
+			return count;
+		}
+
 		static Transform ActiveChild(Transform t, string name)
 		{
+			int index;
+			name = Indexed(name, out index);
 			for (int i = 0; i < t.childCount; i++)
 			{
 				Transform c = t.GetChild(i);
-				if (c.name == name && c.gameObject.activeSelf) return c;
+				if (c.name == name && c.gameObject.activeSelf && --index == 0) return c;
 			}
 			return null;
 		}

@@ -163,7 +163,7 @@ public static class World
 	}
 
 	/// <summary>The active GameObject at path, as the Player finds it: the first name is any active GameObject's
-	/// (the shallowest wins), the rest are active children.</summary>
+	/// (the shallowest wins), the rest are active children; a name's [n] is its n-th active same-named sibling.</summary>
 	public static GameObject Find(string path)
 	{
 		string[] names = path.Split('/');
@@ -175,7 +175,8 @@ public static class World
 			{
 				continue;
 			}
-			if (go.name == names[0])
+			// a first name without [n] takes any same-named node, as the breadth-first walk meets it
+			if (go.name == names[0] || (go.transform.parent != null && ActiveChild(go.transform.parent, names[0]) == go.transform))
 			{
 				Transform t = go.transform;
 				for (int n = 1; n < names.Length && t != null; n++)
@@ -197,10 +198,16 @@ public static class World
 
 	static Transform ActiveChild(Transform t, string name)
 	{
+		int index = 1;
+		int open = name.LastIndexOf('[');
+		if (open > 0 && name.EndsWith("]") && int.TryParse(name.Substring(open + 1, name.Length - open - 2), out index))
+		{
+			name = name.Substring(0, open);
+		}
 		for (int i = 0; i < t.childCount; i++)
 		{
 			Transform c = t.GetChild(i);
-			if (c.name == name && c.gameObject.activeSelf)
+			if (c.name == name && c.gameObject.activeSelf && --index == 0)
 			{
 				return c;
 			}
