@@ -1,7 +1,8 @@
 // The game server's stand-in. It keeps no game rules: it listens on 127.0.0.1, reads NetWorkHelper's frames,
 // decodes each client message with the project's message classes and prints it as one line "CG_Name {json}" on its
 // output, and sends the GC_* messages that it is given: from the reply file ("CG_Name -> GC_Name {json}", sent when
-// that CG_Name comes in) and from stdin ("GC_Name {json}", sent at once to every client). The stdin line "close"
+// that CG_Name comes in) and from stdin ("GC_Name {json}", sent at once to every client; given while no client is
+// connected, it waits for the next one and goes out after the replies to its first message). The stdin line "close"
 // closes the clients' connections. Status lines go to stderr.
 //
 //   GameServer [port] [reply-file ...]  port: default 7001, the server list's (FB_fwqlist) port; any number of reply
@@ -24,6 +25,7 @@ public class GameServer
 	readonly TextWriter m_Log;
 	readonly ProtoNetSerialize m_Serialize = new ProtoNetSerialize();
 	readonly List<TcpClient> m_Clients = new List<TcpClient>();
+	readonly List<object> m_Waiting = new List<object>();
 	TcpListener m_Listener;
 
 	public int Port { get; private set; }
@@ -112,12 +114,22 @@ public class GameServer
 		m_Log.WriteLine("connections closed");
 	}
 
-	// Sends "GC_Name {json}" to every connected client.
+	// Sends "GC_Name {json}" to every connected client; with none connected, it waits for the next one's first message.
 	public void SendToAll(string line)
 	{
 		object msg = m_Json.FromLine(line);
 		lock (m_Clients)
 		{
+			// after lines already waiting, in their order
+			lock (m_Waiting)
+			{
+				if (m_Clients.Count == 0 || m_Waiting.Count > 0)
+				{
+					m_Waiting.Add(msg);
+					m_Log.WriteLine("no client connected: " + msg.GetType().Name + " waits for the next one");
+					return;
+				}
+			}
 			foreach (TcpClient client in m_Clients)
 			{
 				Send(client, msg);
@@ -191,6 +203,14 @@ public class GameServer
 						foreach (string reply in m_Replies.RepliesTo(msg.GetType().Name, line))
 						{
 							Send(client, m_Json.FromLine(reply));
+						}
+						lock (m_Waiting)
+						{
+							foreach (object waiting in m_Waiting)
+							{
+								Send(client, waiting);
+							}
+							m_Waiting.Clear();
 						}
 					}
 				}
