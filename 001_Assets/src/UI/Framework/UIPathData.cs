@@ -155,7 +155,8 @@ public class UIPathData
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 		{ "ShenWangDianMainUI", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangDianMainUI", UIType.TYPE_POP) },
-		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_POP) },
+		// 时装界面在主界面层：它的摄影页（FreeViewCameraLogic）打开时 ShowNoLimitUI(false) 藏起弹出层
+		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_BASE) },
 		// 好友界面（158，技能栏的好友按钮）
 		{ "FriendNewUI", new KeyValuePair<string, UIType>("UI/Friend/FriendNewUI", UIType.TYPE_POP) },
 		// 膜拜城主（298，膜拜面板的“查看”）与城主弹幕（300，膜拜面板的弹幕按钮；在主界面层，不把 298 顶进缓存）
