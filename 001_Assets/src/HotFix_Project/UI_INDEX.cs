@@ -25,6 +25,6 @@ namespace Shark
 		public const int TASK_ROUND_TIPS = 3386; // new UIInfo.TASK_ROUND_TIPS
 		public const int TOCK_CROSS = 17;
 		public const int TWO_YIWOTAI = 18;
-		public const int UI_COMBATPET_COMPOUND = 3387; // new UIInfo.UI_COMBATPET_COMPOUND
+		public const int UI_COMBATPET_COMPOUND = 585; // UIInfo.CombatPetUI: the compound tab keeps its tab (7) for the war-pet window, as the level-up tab keeps 0 for 585
 	}
 }
