@@ -150,7 +150,8 @@ public class LoginPathTests
 			Assert.Equal("Mobai", Label(roles, "SelectPanel/Roles/Role1/Name"));
 			Assert.Equal("12", Label(roles, "SelectPanel/Roles/Role1/Level"));
 			Assert.False(string.IsNullOrEmpty(Label(roles, "SelectPanel/Roles/Role1/MenPai")));
-			Assert.False(roles.transform.Find("SelectPanel/Roles/Role2").gameObject.activeSelf);
+			Assert.Equal("Qiuyan", Label(roles, "SelectPanel/Roles/Role2/Name"));
+			Assert.False(roles.transform.Find("SelectPanel/Roles/Role3").gameObject.activeSelf);
 		}
 		finally
 		{

@@ -233,7 +233,7 @@ public class NetWorkHelperTests
 			Assert.False(string.IsNullOrEmpty(ret.session));
 			Assert.Equal(20261201, Assert.IsType<GC_ServerConfig>(got[1]).DataServerOpen);
 			GC_CharList list = Assert.IsType<GC_CharList>(got[2]);
-			Assert.Equal(2, list.CharLst.Count);
+			Assert.Equal(3, list.CharLst.Count);
 			Assert.False(string.IsNullOrEmpty(list.CharLst[0].CharName));
 			Assert.True(list.CharLst[0].CharLvl > 0);
 
