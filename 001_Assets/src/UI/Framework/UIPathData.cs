@@ -80,6 +80,7 @@ public class UIPathData
 		{ "BAG_PANEL", new KeyValuePair<string, UIType>("UI/Bag/BAG_PANEL", UIType.TYPE_POP) },
 		{ "PopBatchUsed", new KeyValuePair<string, UIType>("UI/Bag/PopBatchUsed", UIType.TYPE_TIP) },
 		{ "WAREHOUSE_ITEMLIST", new KeyValuePair<string, UIType>("UI/Bag/WAREHOUSE_ITEMLIST", UIType.TYPE_POP) },
+		{ "RESOLVEITEMPANEL", new KeyValuePair<string, UIType>("UI/Bag/RESOLVEITEMPANEL", UIType.TYPE_POP) },
 		{ "CommonItemTipsUI", new KeyValuePair<string, UIType>("UI/Bag/CommonItemTipsUI", UIType.TYPE_TIP) },
 		{ "UI_Mail", new KeyValuePair<string, UIType>("UI/Mail/UI_Mail", UIType.TYPE_POP) },
 		{ "GuildListPanel", new KeyValuePair<string, UIType>("UI/Guild/GuildListPanel", UIType.TYPE_POP) },
@@ -109,6 +110,7 @@ public class UIPathData
 		{ "JieSoulStoneForm", new KeyValuePair<string, UIType>("UI/JieYuan/JieSoulStoneForm", UIType.TYPE_POP) },
 		{ "JieYuanSuitUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanSuitUI", UIType.TYPE_POP) },
 		{ "JieyuanAttrInfoUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanAttrSource", UIType.TYPE_POP) },
+		{ "JieyuanLevelUpInfoUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanLevelUpSource", UIType.TYPE_POP) },
 		// 器灵总览（装备界面器灵页的“总览”，210）
 		{ "TipStoneEffect", new KeyValuePair<string, UIType>("UI/Equip/TipStoneEffect", UIType.TYPE_TIP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },

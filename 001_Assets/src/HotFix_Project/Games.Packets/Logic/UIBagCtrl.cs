@@ -1248,6 +1248,7 @@ public class UIBagCtrl : PopUIControl
         trans.localPosition = Vector3.zero;
         trans.localScale = Vector3.one;
         trans.localRotation = Quaternion.identity;
+        UIChecker.AddBtnAndClick(trans.Find("ResolveItemBg/BottomBtn/DecomposeBtn").gameObject, OnDecomposeBtnClick);
         ShowResolveItemPanel();
     }
 
@@ -3012,6 +3013,7 @@ public class UIBagCtrl : PopUIControl
         m_TabDic.Add(TabType.EquipmentTab, EquipmentTab);
 
         ResolveTab = attr.m_lstGameObj[4].transform;
+        UIChecker.AddBtnAndClick(ResolveTab.Find("InactiveBtn").gameObject, SwitchResolveTab);
 
         WarehouseTab = attr.m_lstGameObj[5].transform;
         UIChecker.AddBtnAndClick(WarehouseTab.Find("InactiveBtn").gameObject, OpenWarehouseTab);
