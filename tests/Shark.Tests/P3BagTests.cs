@@ -84,4 +84,39 @@ public class P3BagTests
 			UIManager.CloseUI(UIInfo.BAG);
 		}
 	}
+
+	// The resolve tab (分解): its click shows the resolve page with the items that may be decomposed; the decompose button
+	// with nothing chosen shows its tip; a double-clicked iron ore goes into the resolve list and the button sends
+	// CG_DecomposeItem_Ask, the server's answer takes the ore out.
+	[Fact]
+	public void TheResolveTabDecomposesTheChosenOre()
+	{
+		World.Enter();
+		World.Click(BagButton);
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		const string Page = "BAG/AtrBagPanel/RESOLVEITEMPANEL/ResolveItemBg";
+		try
+		{
+			World.Click("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/ResolveTab/InactiveBtn");
+			Assert.True(World.RunUntil(() => World.Find(Page) != null));
+			Assert.Equal(2, World.Find(Cells).GetComponentsInChildren<UIItemCtrl>().Count(c => c.Item != null));
+			World.Click(Page + "/BottomBtn/DecomposeBtn");
+			Assert.True(World.TipShown(11641));
+			GameObject ore = Cell(101000005).gameObject;
+			ore.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			ore.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			ore.SendMessage("OnDoubleClick", SendMessageOptions.DontRequireReceiver);
+			Assert.Equal(101000005, World.Find(Page + "/ResolveItemsContainer/0").GetComponent<UIItemCtrl>().Item.ItemId);
+			World.Click(Page + "/BottomBtn/DecomposeBtn");
+			Assert.Contains("3000008", World.Sent("CG_DecomposeItem_Ask"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(3000008) == null));
+		}
+		finally
+		{
+			World.Click("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/AllItemTab/InactiveBtn");
+			UIManager.CloseUI(UIInfo.BAG);
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":3000008,\"ItemId\":101000005,\"ItemCount\":4}],\"IsNoTip\":true}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(3000008) != null);
+		}
+	}
 }

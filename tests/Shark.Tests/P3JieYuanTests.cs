@@ -35,4 +35,28 @@ public class P3JieYuanTests
 		Assert.DoesNotContain(bag.GetComponentsInChildren<JieYuanItemCtrl>(), c => c.gameObject.name == "4100010");
 		UIManager.CloseUI(UIInfo.JieYuanMainUI);
 	}
+
+	// A broken ring (残缺之环, a compound material of part 2) in the JieYuan bag: the window opens and lists it (the bag's
+	// sort reads each ring's unlock level by its part, counted from the mask, part 1).
+	[Fact]
+	public void ABrokenRingInTheBagIsListed()
+	{
+		World.Enter();
+		JieYuanData data = GameManager.gameManager.PlayerDataPool.JieYuanData;
+		World.Send("GC_AddJieYuanItem {\"ItemList\":[{\"Id\":4100002,\"Guid\":5000009}]}");
+		Assert.True(World.RunUntil(() => data.GetJieYuanItemInBagByGuid(5000009) != null));
+		try
+		{
+			World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+			World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/JieYuan/Close/Open/Btn");
+			GameObject window = World.WaitUI(UIInfo.JieYuanMainUI);
+			Assert.True(World.RunUntil(() => window.transform.Find("Bag/ScrollView/Grid").GetComponentsInChildren<JieYuanItemCtrl>().Any(c => c.gameObject.name == "4100002")));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.JieYuanMainUI);
+			World.Send("GC_DecomposeJieYuan_Ret {\"List\":[5000009]}");
+			World.RunUntil(() => data.GetJieYuanItemInBagByGuid(5000009) == null);
+		}
+	}
 }
