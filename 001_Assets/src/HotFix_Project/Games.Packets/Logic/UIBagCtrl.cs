@@ -1048,6 +1048,7 @@ public class UIBagCtrl : PopUIControl
     {
         GotoOffTab(m_TabType);
         ClearAllDecompose();
+        SetItemListDoubleClick(false);
 
         switch (m_TabType)
         {
