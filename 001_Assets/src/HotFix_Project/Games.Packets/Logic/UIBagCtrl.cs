@@ -1048,6 +1048,7 @@ public class UIBagCtrl : PopUIControl
     {
         GotoOffTab(m_TabType);
         ClearAllDecompose();
+        SetItemListDoubleClick(false);
 
         switch (m_TabType)
         {
@@ -1248,6 +1249,7 @@ public class UIBagCtrl : PopUIControl
         trans.localPosition = Vector3.zero;
         trans.localScale = Vector3.one;
         trans.localRotation = Quaternion.identity;
+        UIChecker.AddBtnAndClick(trans.Find("ResolveItemBg/BottomBtn/DecomposeBtn").gameObject, OnDecomposeBtnClick);
         ShowResolveItemPanel();
     }
 
@@ -3012,6 +3014,7 @@ public class UIBagCtrl : PopUIControl
         m_TabDic.Add(TabType.EquipmentTab, EquipmentTab);
 
         ResolveTab = attr.m_lstGameObj[4].transform;
+        UIChecker.AddBtnAndClick(ResolveTab.Find("InactiveBtn").gameObject, SwitchResolveTab);
 
         WarehouseTab = attr.m_lstGameObj[5].transform;
         UIChecker.AddBtnAndClick(WarehouseTab.Find("InactiveBtn").gameObject, OpenWarehouseTab);
