@@ -36,15 +36,23 @@ public class DialogCore
 			{
 				return;
 			}
-			if (missionUnit != null)
-			{
-				CEventManager.Instance.FireEvent<Obj_NPC, MissionUnit>(EEventType.Event_OpenMissionDialog, npc, missionUnit);
-			}
-			else
-			{
-				CEventManager.Instance.FireEvent<Obj_NPC>(EEventType.Event_SetNpcData, npc);
-			}
+			StartCoroutineManager.inst.ProcessFun(GiveNpc(npc, missionUnit));
 		});
+	}
+
+	// the dialog hides its root till the end of its first frame (NpcDialogLogic.DelayStart): the NPC goes to it after
+	// that, so that its mission page's countdown finds the submit button's label
+	private System.Collections.IEnumerator GiveNpc(Obj_NPC npc, MissionUnit missionUnit)
+	{
+		yield return new UnityEngine.WaitForEndOfFrame();
+		if (missionUnit != null)
+		{
+			CEventManager.Instance.FireEvent<Obj_NPC, MissionUnit>(EEventType.Event_OpenMissionDialog, npc, missionUnit);
+		}
+		else
+		{
+			CEventManager.Instance.FireEvent<Obj_NPC>(EEventType.Event_SetNpcData, npc);
+		}
 	}
 
 	/// <summary>播剧情对话 storyId，播完执行 callback(param)；showDialogue 为 false 时不播，直接执行</summary>
