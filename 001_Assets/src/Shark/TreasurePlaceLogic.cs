@@ -66,6 +66,7 @@ public class TreasurePlaceLogic : ComponentBase
 
     public override void Awake()
     {
+        InitAttr();
         if (itemRoot01 == null)
         {
             itemRoot01 = UIManager.CreateEmptyNode(gameObject);

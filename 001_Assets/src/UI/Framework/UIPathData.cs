@@ -591,6 +591,8 @@ public class UIPathData
 		// 21 累计消费、22 累计充值（单笔/累计充值、消费的同一页）
 		{ 1621, new KeyValuePair<string, string>("TotalConsume", "UI/Festival/RechargeAndConsume") },
 		{ 1622, new KeyValuePair<string, string>("TotalRecharge", "UI/Festival/RechargeAndConsume") },
+		// 23 秘宝
+		{ 1623, new KeyValuePair<string, string>("TreasurePlaceLogic", "UI/Festival/TreasurePlaceLogic") },
 		// 24 限时抢购
 		{ 1624, new KeyValuePair<string, string>("XianShiQiangGouPanel", "UI/Festival/XianShiQiangGouPanel") },
 		// 烟花等运营活动（495）的页签 15000 + ENewXianYuPanelTag：2 烟花
