@@ -316,6 +316,7 @@ public class UIPathData
 		{ "SMDTianCiHongFuPanel", new KeyValuePair<string, UIType>("UI/AcRedBag/TipAcRedBag", UIType.TYPE_TIP) },
 		// 天道圣源（本源界面的"获取"，374）
 		{ "TianDaoShengYuanPanel", new KeyValuePair<string, UIType>("UI/TianDao/TianDaoShengYuanPanel", UIType.TYPE_POP) },
+		{ "TianDaoShengYuanRank", new KeyValuePair<string, UIType>("UI/TianDao/TianDaoShengYuanRank", UIType.TYPE_POP) },
 		// 赤绝峡谷（限时活动提示的"前往"，439）
 		{ "ChiJiMainUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiMainUI", UIType.TYPE_POP) },
 		// 赤绝峡谷的结算（442，场内界面 KuaFuChiJiMainUI 打开）
