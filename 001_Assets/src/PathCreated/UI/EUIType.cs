@@ -25,7 +25,7 @@ namespace Shark
 		public const int UI_ActivityPray = 807; // UIInfo.ActivityPrayShowPanel (the ten-draw result the handler fires is ActivityPrayShowPanel's)
 		public const int UI_JianBaoGe = 822; // UIInfo.JianBaoGeTip (the draw result the handler fires is JianBaoGeTip's)
 		public const int UI_QIYUAN_MISSIONE = 3340; // new UIInfo.TipQiYuanMission
-		public const int UI_QiYuan_ZhanBu = 3341; // new UIInfo.SelectZhanBu
+		public const int UI_QiYuan_ZhanBu = 609; // UIInfo.SelectZhanBu: GC_Level2PwdShowHandeler closes the draw panel as 609 after the same CG_XingYunExtra_Ask
 		public const int UI_TianJiBaoHe_SpecialItemPanel = 653; // UIInfo.QiYuanResultUI (the draw result the handler fires is QiYuanResultUI's)
 		public const int UI_XingYu_CopySceneFanPai = 3343; // new UIInfo.UI_XingYu_CopySceneFanPai
 		public const int UITypeByKeyWindow = 22;

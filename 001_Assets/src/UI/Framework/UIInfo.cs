@@ -1187,7 +1187,7 @@ public static class UIInfo
 	// EUIType.UI_QIYUAN_MISSIONE
 	public const int TipQiYuanMission = 3340;
 	// EUIType.UI_QiYuan_ZhanBu
-	public const int SelectZhanBu = 3341;
+	public const int SelectZhanBu = 609; // CloseUI(609): GC_Level2PwdShowHandeler.XingYunQiYuanClick, as SelectZhanBu closes itself after the same CG_XingYunExtra_Ask
 	// EUIType.UI_TianJiBaoHe_SpecialItemPanel
 	public const int UI_TianJiBaoHe_SpecialItemPanel = 3342;
 	// EUIType.UI_XingYu_CopySceneFanPai
