@@ -359,6 +359,8 @@ public class UIPathData
 		// 技能界面的星空页签（300 + 5）
 		{ 305, new KeyValuePair<string, string>("StarSkyUILogic", "UI/Skill/StarSkyUILogic") },
 		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
+		// 活动大厅的奇遇储宝页签（2600 + 2）
+		{ 2602, new KeyValuePair<string, string>("FindRewardPanel", "UI/Activity/FindRewardPanel") },
 		// 活动大厅的永恒宝库页签（2600 + 3）
 		{ 2603, new KeyValuePair<string, string>("EternalTreasureUILogic", "UI/Activity/EternalTreasureUILogic") },
 		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },

@@ -1,5 +1,5 @@
 // EMissionDataId: enum, written from its uses in 286 files of the tree.
-// Values fixed by the code: EMissionDataId_1017 (the number in its name); EMissionDataId_1659 (the number in its name); EMissionDataId_2140 (the number in its name); EMissionDataId_307 (the number in its name); EMissionDataId_444 (the number in its name); EMissionDataId_445 (the number in its name); EMissionDataId_448 (the number in its name); EMissionDataId_451 (the number in its name); EMissionDataId_663 (the number in its name); EMissionDataId_985 (the number in its name); EMissionDataId_986 (the number in its name).
+// Values fixed by the code: EMissionDataId_1017 (the number in its name); EMissionDataId_1659 (the number in its name); EMissionDataId_2140 (the number in its name); EMissionDataId_307 (the number in its name); EMissionDataId_444 (the number in its name); EMissionDataId_445 (the number in its name); EMissionDataId_448 (the number in its name); EMissionDataId_451 (the number in its name); EMissionDataId_663 (the number in its name); EMissionDataId_985 (the number in its name); EMissionDataId_986 (the number in its name); FOMD_Level 750 and FOMD_PassTheLowRewardFound1/30 751/780 (FindRewardPanel reads the level as 750 and the finds as 751-780).
 // The other members are only ordered (as their names suggest); their numbers are not fixed by the code. MDI_Number, the bound of the mission data container (MissionContainer), stands past the greatest mission data id the code reads (4096: (EMissionDataId)4096 in TreasurePlaceLogic).
 
 namespace Shark
@@ -299,9 +299,9 @@ namespace Shark
 		FB_SYHFestivalCarnivalScore = 290,
 		FestivalShopCopy_Info_ED = 291,
 		FestivalShopCopy_Info_ED2 = 292,
-		FOMD_Level = 293,
-		FOMD_PassTheLowRewardFound1 = 294,
-		FOMD_PassTheLowRewardFound30 = 295,
+		FOMD_Level = 750,
+		FOMD_PassTheLowRewardFound1 = 751,
+		FOMD_PassTheLowRewardFound30 = 780,
 		GroupPointCount = 296,
 		GuoYue = 297,
 		HardCode1_FestivalShopInfo_ED = 298,
