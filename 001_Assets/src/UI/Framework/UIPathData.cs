@@ -319,6 +319,7 @@ public class UIPathData
 		{ "SMDTianCiHongFuPanel", new KeyValuePair<string, UIType>("UI/AcRedBag/TipAcRedBag", UIType.TYPE_TIP) },
 		// 天道圣源（本源界面的"获取"，374）
 		{ "TianDaoShengYuanPanel", new KeyValuePair<string, UIType>("UI/TianDao/TianDaoShengYuanPanel", UIType.TYPE_POP) },
+		{ "TianDaoShengYuanRank", new KeyValuePair<string, UIType>("UI/TianDao/TianDaoShengYuanRank", UIType.TYPE_POP) },
 		// 赤绝峡谷（限时活动提示的"前往"，439）
 		{ "ChiJiMainUI", new KeyValuePair<string, UIType>("UI/ChiJi/ChiJiMainUI", UIType.TYPE_POP) },
 		// 赤绝峡谷的结算（442，场内界面 KuaFuChiJiMainUI 打开）
@@ -361,6 +362,8 @@ public class UIPathData
 		// 技能界面的星空页签（300 + 5）
 		{ 305, new KeyValuePair<string, string>("StarSkyUILogic", "UI/Skill/StarSkyUILogic") },
 		{ 2601, new KeyValuePair<string, string>("ActivityUILogic", "UI/Activity/ActivityUILogic") },
+		// 活动大厅的奇遇储宝页签（2600 + 2）
+		{ 2602, new KeyValuePair<string, string>("FindRewardPanel", "UI/Activity/FindRewardPanel") },
 		// 活动大厅的永恒宝库页签（2600 + 3）
 		{ 2603, new KeyValuePair<string, string>("EternalTreasureUILogic", "UI/Activity/EternalTreasureUILogic") },
 		{ 701, new KeyValuePair<string, string>("MenPiaoCompoundPanel", "UI/Compound/MenPiaoCompoundPanel") },
@@ -594,6 +597,8 @@ public class UIPathData
 		// 21 累计消费、22 累计充值（单笔/累计充值、消费的同一页）
 		{ 1621, new KeyValuePair<string, string>("TotalConsume", "UI/Festival/RechargeAndConsume") },
 		{ 1622, new KeyValuePair<string, string>("TotalRecharge", "UI/Festival/RechargeAndConsume") },
+		// 23 秘宝
+		{ 1623, new KeyValuePair<string, string>("TreasurePlaceLogic", "UI/Festival/TreasurePlaceLogic") },
 		// 24 限时抢购
 		{ 1624, new KeyValuePair<string, string>("XianShiQiangGouPanel", "UI/Festival/XianShiQiangGouPanel") },
 		// 烟花等运营活动（495）的页签 15000 + ENewXianYuPanelTag：2 烟花
