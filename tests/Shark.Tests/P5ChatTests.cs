@@ -19,6 +19,10 @@ public class P5ChatTests
 	{
 		World.Enter();
 		World.Click("UI_MainUI/BottomLeft/ChatUI/InputBtn");
+		// the echo of one's own line restarts the channel's wait (ChatManager's time limits, made with the VIP level)
+		System.Collections.Generic.List<string> errors = new System.Collections.Generic.List<string>();
+		Application.LogCallback keep = (text, stack, type) => { if (type == LogType.Error && text.Contains("GC_ChatGetMsg")) errors.Add(text); };
+		Application.logMessageReceived += keep;
 		try
 		{
 			// the world line the server sent on entering
@@ -29,9 +33,11 @@ public class P5ChatTests
 			Assert.Equal("CG_ChatSendMsg {\"UrlData\":[],\"Message\":\"大家好\",\"MsgType\":1}", World.Sent("CG_ChatSendMsg"));
 			Assert.True(RoomShows("大家好"));
 			Assert.True(World.RunUntil(() => Array.Exists(World.Find("UI_MainUI/BottomLeft/ChatUI/ScrollView/MessageTable").GetComponentsInChildren<UILabel>(), l => l.text.Contains("[Lanxi]") && l.text.Contains("大家好")), 5));
+			Assert.Empty(errors);
 		}
 		finally
 		{
+			Application.logMessageReceived -= keep;
 			World.Click(Room + "/CloseBtn");
 		}
 	}

@@ -29,6 +29,12 @@ public class P5FriendTests
 			Assert.Equal("CG_ChatSendMsg {\"UrlData\":[],\"Message\":\"你好\",\"MsgType\":8,\"TargetId\":200001}", World.Sent("CG_ChatSendMsg"));
 			Assert.True(World.RunUntil(() => World.Find(Page + "/SendMessagePanel/ScrollView/List/MsgLeft(Clone)/Label") != null, 5));
 			Assert.Equal("在的，一起组队吧[-]", World.Label(Page + "/SendMessagePanel/ScrollView/List/MsgLeft(Clone)/Label"));
+			// she is a recent contact (kept for the next login); the friends asked again restore her from what was kept
+			Assert.True(GameManager.gameManager.FriendManager.IsRecent(200001));
+			var recent = GameManager.gameManager.FriendManager.RecentList;
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Friend");
+			Assert.Equal("CG_SyncFriends {}", World.Sent("CG_SyncFriends"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.FriendManager.RecentList != recent && GameManager.gameManager.FriendManager.IsRecent(200001), 5));
 
 			// deleting the friend: the role (level 35) is below the friends' level
 			World.Click(Page + "/DelBtn");

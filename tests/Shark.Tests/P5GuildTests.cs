@@ -153,4 +153,24 @@ public class P5GuildTests
 			UIManager.CloseUI(UIInfo.GuildListPanel);
 		}
 	}
+
+	// a shorter list from the server (a guild gone) redraws with its own count: the rows past it hide
+	[Fact]
+	public void AShorterGuildListHidesTheRowsPastIt()
+	{
+		const string Grid = "GuildListPanel/GridList/ScrollView/Grid/";
+		World.Enter();
+		try
+		{
+			OpenGuildList();
+			Assert.True(World.RunUntil(() => World.Find(Grid + "5004/Name") != null, 5));
+			World.Send("GC_GetAllGuildData_Ret {\"Result\":0,\"GuildData\":[{\"Guid\":5001,\"Name\":\"青云阁\",\"Level\":5,\"MemberCount\":38,\"MaxMemberCount\":50,\"ChiefGuid\":100011,\"ChiefName\":\"Qingfeng\"}]}");
+			Assert.True(World.RunUntil(() => World.Find(Grid + "5002") == null && World.Find(Grid + "5004") == null, 5));
+			Assert.Equal("青云阁", World.Label(Grid + "5001/Name"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.GuildListPanel);
+		}
+	}
 }

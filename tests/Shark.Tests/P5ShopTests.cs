@@ -16,8 +16,8 @@ public class P5ShopTests
 		World.Enter();
 		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/ShenYu");
 		World.WaitUI(UIInfo.ShenYuUILogic);
-		// the role's arena points (this server has no message for them)
-		GameManager.gameManager.PlayerDataPool.Money.SetMoney(MONEYTYPE.MONEYTYPE_ARENA, 500);
+		// the role's arena points: the server's coin data on entering (500)
+		Assert.Equal(500, GameManager.gameManager.PlayerDataPool.Money.GetMoney_Arena());
 		try
 		{
 			World.Drain();
@@ -44,7 +44,6 @@ public class P5ShopTests
 		}
 		finally
 		{
-			GameManager.gameManager.PlayerDataPool.Money.SetMoney(MONEYTYPE.MONEYTYPE_ARENA, 0);
 			if (World.UI(UIInfo.ExchangeShopUI) != null) World.Click(Shop + "CloseBtn");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ExchangeShopUI) == null));
 			if (World.UI(UIInfo.ShenYuUILogic) != null) World.Click("ShenYuUILogic/UICommonTitle/Close");

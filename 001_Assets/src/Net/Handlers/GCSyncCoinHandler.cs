@@ -40,7 +40,18 @@ public class GCSyncCoinHandler
 			pool.Money.SetMoney(62, vMsg.m_JiLingWuHunLevelUpPoint);
 			pool.Money.SetMoney(63, vMsg.m_JiLingWuHunNingHunPoint);
 		}
+		// the arena points (money type 180, as the ShenYu shop reads them)
+		if (vMsg.m_ArenaSpecified)
+		{
+			pool.Money.SetMoney(MONEYTYPE.MONEYTYPE_ARENA, vMsg.m_Arena);
+		}
+		int oldVipLvl = pool.VipLvl;
 		pool.VipLvl = vMsg.m_VipLvl;
+		// the chat's time limits start with the role's VIP level and start over when it changes
+		if (GameManager.gameManager.ChatManager.ChatLimitTime == null || oldVipLvl != pool.VipLvl)
+		{
+			GameManager.gameManager.ChatManager.CleanUpChatTimer(UnityEngine.Time.time, oldVipLvl, pool.VipLvl);
+		}
 		pool.PkValue = vMsg.m_PkValue;
 		pool.CardGameData.UpdateCardScore(vMsg.m_CardScore, vMsg.m_IsNoTip);
 		if (vMsg.m_TeZhiPointSpecified)

@@ -20,6 +20,10 @@ public class GC_VipLevelHandler
 		pool.VipLvl = vMsg.VipInfo.VIPLvl;
 		pool.VipExp = vMsg.VipInfo.VIPExp;
 		pool.VipTime = vMsg.VipInfo.VIPTime;
+		if (GameManager.gameManager.ChatManager.ChatLimitTime == null || oldLevel != pool.VipLvl)
+		{
+			GameManager.gameManager.ChatManager.CleanUpChatTimer(UnityEngine.Time.time, oldLevel, pool.VipLvl);
+		}
 		if (pool.VipLvl > oldLevel && oldLevel >= 0)
 		{
 			CEventManager.Instance.FireEvent(EEventType.Event_ShowVIPLevelUp);

@@ -1309,7 +1309,7 @@ public class FriendManager
             JsonData vFriendInfo = new JsonData();
 
             vFriendInfo["Group"] = vFriendUnit.Group;
-            vFriendInfo["type"] = (int)vFriendUnit.Type;
+            vFriendInfo["Type"] = (int)vFriendUnit.Type;
             vFriendInfo["FriendPoint"] = vFriendUnit.FriendPoint;
             vFriendInfo["Guid"] = vFriendUnit.Guid;
             vFriendInfo["Level"] = vFriendUnit.Level;
