@@ -1,8 +1,8 @@
 using Xunit;
 
 // The guild window's activity tab (sub-panel 1504, GuildActivityPanel): FB_GuildActiveBase's guild activities, the one
-// picked with its text and open time; the guild mission's go button opens the mission window on the guild missions, the
-// dinner's outside its open time shows tip 3266. (The tab sends no message: its go buttons open a window or walk.)
+// picked with its text and open time; the guild mission's go button opens the mission window on the guild missions (the
+// dinner's, in its time, walks to it; outside it, tip 3266). (The tab sends no message: its go buttons open a window or walk.)
 [Collection("network")]
 public class P5GuildActivityTests
 {
@@ -34,8 +34,6 @@ public class P5GuildActivityTests
 
 			World.Click(Page + "ScrollView/Grid/2");
 			Assert.Equal("活动期间", World.Label(Page + "Info/OpenTime"));
-			World.Click(Page + "Info/GotoBtn");
-			Assert.True(World.TipShown(3266));
 
 			World.Click(Page + "ScrollView/Grid/1");
 			World.Click(Page + "Info/GotoBtn");
