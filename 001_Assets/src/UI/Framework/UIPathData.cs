@@ -411,6 +411,8 @@ public class UIPathData
 		{ 202, new KeyValuePair<string, string>("RMBGiftPanel", "UI/Vip/RMBGiftPanel") },
 		// VIP 窗口（309）的页签 200 + 3：充值礼包
 		{ 203, new KeyValuePair<string, string>("RechargeGiftPanel", "UI/Vip/RechargeGiftPanel") },
+		// VIP 窗口（309）的页签 200 + 4：元宝投资
+		{ 204, new KeyValuePair<string, string>("YuanBaoInvestLogic", "UI/Vip/YuanBaoInvestLogic") },
 		// VIP 窗口（309）的页签 200 + 5：月卡
 		{ 205, new KeyValuePair<string, string>("YueKaPanel", "UI/Vip/YueKaPanel") },
 		// VIP 窗口（309）的页签 200 + 6：BOSS 投资
@@ -419,6 +421,8 @@ public class UIPathData
 		{ 207, new KeyValuePair<string, string>("VipUILogic", "UI/Vip/VipUILogic") },
 		// VIP 窗口（309）的页签 200 + 8：VIP 投资
 		{ 208, new KeyValuePair<string, string>("VIPInvestUILogic", "UI/Vip/VIPInvestUILogic") },
+		// VIP 窗口（309）的页签 200 + 9：元宝投资+
+		{ 209, new KeyValuePair<string, string>("YuanBaoInvestPlusLogic", "UI/Vip/YuanBaoInvestPlusLogic") },
 		// VIP 窗口（309）的页签 200 + 10：特权卡
 		{ 210, new KeyValuePair<string, string>("GiftPrivilegePanel", "UI/Vip/GiftPrivilegePanel") },
 		{ 101, new KeyValuePair<string, string>("DailySignPanel", "UI/FuLi/DailySignPanel") },

@@ -265,8 +265,8 @@ namespace Shark
 		EmissionDataId_YuanBaoInvestType = 256,
 		EMissionDataId_YueKaStartTime = 257,
 		eMissionDataIdCurMissionId = 258,
-		EMissionDataIdYuanBaoInvest = 259,
-		EMissionDataIdYuanBaoInvestPrize = 260,
+		EMissionDataIdYuanBaoInvest = 1092, // 元宝投资+ 所投档位（YuanBaoInvestPlusItem.MDId）
+		EMissionDataIdYuanBaoInvestPrize = 1093, // 元宝投资+ 的领取位（YuanBaoInvestPlusItem.MDId2）
 		EMissionRankRecord = 261,
 		EMissionSetId_DailyRechargeMoney = 262,
 		EMissionSetId_DailyRechargeMoneyDate = 263,
@@ -360,9 +360,9 @@ namespace Shark
 		MDI_XianYuShengHuiDate = 351,
 		MDI_XingHun25000013 = 352,
 		MDI_XingHun25000014 = 353,
-		MDI_YUANBAO_INVEST_TYPE = 354,
-		MDId1017 = 355,
-		MDId1018 = 356,
+		MDI_YUANBAO_INVEST_TYPE = 1017, // 元宝投资所投档位（YuanBaoInvestLogic.MDId）
+		MDId1017 = 1017,
+		MDId1018 = 1018,
 		MDID_ActivityRechargeTimesBegin = 357,
 		MDID_ClimbTowerMaxTier = 358,
 		MDID_DailyNewSign = 359,
