@@ -11,6 +11,8 @@ public class P7RealmTests
 
 	static void BackToCity()
 	{
+		// the copy scene's own load ends first (its end closes the loading window that a second load would run in)
+		World.RunUntil(() => !LoadingWindow.IsLoading, 30);
 		World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
 		Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 		World.Enter();

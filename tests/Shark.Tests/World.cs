@@ -176,7 +176,8 @@ public static class World
 				continue;
 			}
 			// a first name without [n] takes any same-named node, as the breadth-first walk meets it
-			if (go.name == names[0] || (go.transform.parent != null && ActiveChild(go.transform.parent, names[0]) == go.transform))
+			if (go.name == names[0] || (go.transform.parent != null && names[0].StartsWith(go.name + "[")
+				&& ActiveChild(go.transform.parent, names[0]) == go.transform))
 			{
 				Transform t = go.transform;
 				for (int n = 1; n < names.Length && t != null; n++)
