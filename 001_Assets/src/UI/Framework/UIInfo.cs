@@ -522,6 +522,8 @@ public static class UIInfo
 	public const int XingYuTuStarInfoPanel = 633;
 	// Title(634): RacingTaskLogic.cs:63 RacingTaskLogic.InitInspector -> RacingTaskLogic
 	public const int RacingTaskLogic = 634;
+	// ShowUI(635): RacingMainUILogic.cs:128 RacingMainUILogic.OpenRankBtnClick -> RacingRankLogic (its title's Init takes ItemIdEnum.XingYuRacingItem)
+	public const int RacingRankLogic = 635;
 	// Title(636): RacingPointAwardLogic.cs:45 RacingPointAwardLogic.InitInspector -> RacingPointAwardLogic
 	public const int RacingPointAwardLogic = 636;
 	// CloseUI(637): RacingShopLogic.cs:59 RacingShopLogic.CloseRacingShopBtnClick -> RacingShopLogic

@@ -292,6 +292,7 @@ public class UIPathData
 		{ "XingYuTuStarInfoPanel", new KeyValuePair<string, UIType>("UI/XingYu/XingYuTuStarInfoPanel", UIType.TYPE_POP) },
 		// 星域任务（竞速页的"任务"，634）
 		{ "RacingTaskLogic", new KeyValuePair<string, UIType>("UI/XingYu/RacingTaskLogic", UIType.TYPE_POP) },
+		{ "RacingRankLogic", new KeyValuePair<string, UIType>("UI/XingYu/RacingRankLogic", UIType.TYPE_POP) },
 		// 星域积分奖励（竞速页的"积分奖励"，636）
 		{ "RacingPointAwardLogic", new KeyValuePair<string, UIType>("UI/XingYu/RacingPointAwardLogic", UIType.TYPE_POP) },
 		// 星域扫荡后的翻牌（星的信息"扫荡"的回包 GC_XingYuReward_Ret RewardType 4，3343）：提示层，翻完后收起所有提示

@@ -1,10 +1,10 @@
 // ItemIdEnum: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Its one use is the title of RacingRankLogic (UICommonTitle.Init's UI id): the rank window's number, 635 (RacingMainUILogic's ShowUI(635)).
 
 namespace Shark
 {
 	public enum ItemIdEnum
 	{
-		XingYuRacingItem = 0,
+		XingYuRacingItem = 635,
 	}
 }
