@@ -887,7 +887,8 @@ public static class UIInfo
 	public const int ChangePlayerNameUI = 3024;
 	public const int CHANGETITLEPANEL = 3025;
 	public const int ChickenLittleHelpTips = 3026;
-	public const int ChickenLittleHowToPlayPanel = 3027;
+	// ChickenLittleUILogic's help tab shows ChickenLittleHelpTips, whose panel (ChickenLittleHowToPlayPanel) closes itself by this name: one window
+	public const int ChickenLittleHowToPlayPanel = ChickenLittleHelpTips;
 	public const int ChickenLittleMysteriousGiftPanel = ChickenLittleMysteriousGift;
 	public const int ChickenLittleUI = 3029;
 	public const int ChongJiFanliUI = 3030;

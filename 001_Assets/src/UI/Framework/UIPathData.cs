@@ -184,6 +184,8 @@ public class UIPathData
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
 		// 小鸡快跑的神秘礼包（87，面板关闭时用 ChickenLittleMysteriousGiftPanel，同一个界面）
 		{ "ChickenLittleMysteriousGift", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleMysteriousGift", UIType.TYPE_POP) },
+		// 小鸡快跑的玩法（3026，面板关闭时用 ChickenLittleHowToPlayPanel，同一个界面）
+		{ "ChickenLittleHelpTips", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleHelpTips", UIType.TYPE_POP) },
 		// 小鸡快跑的等待房间：场景 1350 未开局时 Obj_MainPlayer.OnShowMainUI 打开的 EUIID.UI_NpcTalk，开局时关掉
 		{ "UI_NpcTalk", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleWaitRoom", UIType.TYPE_POP) },
 		{ "ChickenLittleEndRankPanel", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleEndRankPanel", UIType.TYPE_POP) },
