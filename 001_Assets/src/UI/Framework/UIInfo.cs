@@ -904,7 +904,6 @@ public static class UIInfo
 	public const int ExchangePanel = 3041;
 	public const int ExChangeShopUI = 3042;
 	public const int FateActivityPanel = 3043;
-	public const int FateBreakGetNew = 3044;
 	public const int FindAwardPanel = 3045;
 	public const int FindExpBallGetExpPanel = 3046;
 	public const int FLowerRetUI = FlowerMainUI; // the flower window's result page (FLowerRet closes the window as it)
@@ -916,6 +915,8 @@ public static class UIInfo
 	public const int FuwenShowUI = 3055;
 	public const int GetModifyWin = 3056;
 	public const int GetNewArtifact = 3057;
+	// GetNewArtifactUILogic, shown as GetNewArtifact (LoadingWindow), closes itself by this name: one window
+	public const int FateBreakGetNew = GetNewArtifact;
 	public const int GetSkill = 3058;
 	public const int GiftMarket_Direct = 3059;
 	public const int GodWeaponQGPanel = 3060;

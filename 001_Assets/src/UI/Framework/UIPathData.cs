@@ -226,6 +226,8 @@ public class UIPathData
 		{ "OpenFunctionUILogic", new KeyValuePair<string, UIType>("UI/OpenFunctionUILogic", UIType.TYPE_TIP) },
 		// 神器（右下角菜单"神器"，230）
 		{ "ArtifactUI", new KeyValuePair<string, UIType>("UI/Artifact/ArtifactUI", UIType.TYPE_POP) },
+		// 获得新神器 / 命盘（3057，载入完时打开；关闭时用 FateBreakGetNew，同一个界面）
+		{ "GetNewArtifact", new KeyValuePair<string, UIType>("UI/Artifact/GetNewArtifact", UIType.TYPE_POP) },
 		// 荣耀觉醒（右下角菜单"荣耀觉醒"，842）
 		{ "RongYaoAwakeUILogic", new KeyValuePair<string, UIType>("UI/RongYao/RongYaoAwakeUILogic", UIType.TYPE_POP) },
 		// 活跃形象（活动大厅右下"活跃形象"，346）
