@@ -34,7 +34,7 @@ public class P7QuizTests
 	// 智力比拼 (the wit contest, 490): the activity hall's time-limited 智力比拼 (FB_ActivityBase 2005, UIID 490) opens it;
 	// it asks CG_WitCompete type 1 and the server's questions (FB_WitCompete; the first answered) show the second; the
 	// right answer's click sends CG_WitCompete type 0 and marks it right, the server's answer adds the silver. Leaving
-	// before the end asks first (91006).
+	// before the end asks first (91006). The rank (CG_ActWitRank) lists the server's players.
 	[Fact]
 	public void TheHallsWitContestShowsItsQuestionAndSendsTheAnswer()
 	{
@@ -71,6 +71,15 @@ public class P7QuizTests
 			Assert.Contains("\"sel\":91123", World.Sent("CG_WitCompete"));
 			Assert.NotNull(World.Find("ZhiLiBiPinUILogic/AnswerPanel/" + right + "/Right"));
 			Assert.True(World.RunUntil(() => World.Label("ZhiLiBiPinUILogic/QuestionPanel/Money") == "2000"));
+
+			// the rank: CG_ActWitRank's answer (GC_ActWitRank) lists the players and the role's own place
+			World.Click("ZhiLiBiPinUILogic/RankBtn");
+			World.Sent("CG_ActWitRank");
+			Assert.True(World.RunUntil(() => World.Find("ZhiLiBiPinUILogic/RankInfo/ScrollView/Grid/RankTag[3]") != null));
+			Assert.Equal("Qingfeng", World.Label("ZhiLiBiPinUILogic/RankInfo/ScrollView/Grid/RankTag[1]/Name"));
+			Assert.Equal("Lanxi", World.Label("ZhiLiBiPinUILogic/RankInfo/ScrollView/Grid/RankTag[3]/Name"));
+			Assert.Equal("3", World.Label("ZhiLiBiPinUILogic/RankInfo/MyRank/1/Rank"));
+			World.Click("ZhiLiBiPinUILogic/RankInfo/CloseBtn");
 
 			World.Click("ZhiLiBiPinUILogic/CloseBtn");
 			Assert.True(World.TextShown(StrDictionary.GetClientDictionaryString(91006)));

@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using Shark;
 
-// 智慧答题: 排行 (名次, 名字, 得分), 用副本排行的界面事件显示
+// 智力比拼（ZhiLiBiPinUILogic 490）的排行：CG_ActWitRank 的回包，各玩家（名字、VIP、境界、积分、答对数）与自己的积分（Value），
+// 由界面的 ShowRank（听 Event_UpdateDaTiRankInfo）显示
 public class GC_ActWitRankHandler
 {
 	public static void Execute(object msg)
@@ -11,19 +12,6 @@ public class GC_ActWitRankHandler
 		{
 			return;
 		}
-		List<SMDRankUnit> ranks = new List<SMDRankUnit>();
-		for (int i = 0; i < vMsg.RankActWitData.Count; i++)
-		{
-			RankActWitPlayerData data = vMsg.RankActWitData[i];
-			SMDRankUnit unit = new SMDRankUnit();
-			unit.RankId = i + 1;
-			unit.Guid = data.UserGuid;
-			unit.StrParam1 = data.UserName;
-			unit.IntParam1 = data.Value;
-			unit.VipLvl = data.VipLv;
-			unit.RealmLvl = data.Realm;
-			ranks.Add(unit);
-		}
-		CEventManager.Instance.FireEvent(EEventType.Event_GetCSRank, ranks);
+		CEventManager.Instance.FireEvent<List<RankActWitPlayerData>, int>(EEventType.Event_UpdateDaTiRankInfo, vMsg.RankActWitData, vMsg.Value);
 	}
 }
