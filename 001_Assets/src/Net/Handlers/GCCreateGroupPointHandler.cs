@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using Games.LogicObj;
 using Shark;
 
-// 场景: 创建目标点 (采集点等), 交给 GroupPointsManager
+// 场景: 服务器的采集点（图腾等）：按 FB_GroupPoint 的模型建成服务器对象（ServerID 为 ObjId，进对象池，GC_GroupPointOwnerChange
+// 按 ObjId 找到它改拥有者），OwnerId 为其拥有者
 public class GCCreateGroupPointHandler
 {
 	public static void Execute(object msg)
@@ -11,6 +13,22 @@ public class GCCreateGroupPointHandler
 		{
 			return;
 		}
-		GameManager.gameManager.GroupPointsManager.InitGroupPoint(vMsg.GroupPointId, vMsg.ObjId, vMsg.PosX, vMsg.PosZ, vMsg.OwnerId);
+		FB_GroupPoint vGroupPoint = FB_GroupPointProvider.Instance.GetDataById(vMsg.GroupPointId);
+		if (vGroupPoint == null)
+		{
+			return;
+		}
+		Obj_Group_InitData vData = new Obj_Group_InitData();
+		vData.m_nServerId = vMsg.ObjId;
+		vData.m_nGroupPointId = vMsg.GroupPointId;
+		vData.m_fPosX = vMsg.PosX;
+		vData.m_fPosZ = vMsg.PosZ;
+		vData.m_nModelId = vGroupPoint.CharModelID;
+		UnityEngine.GameObject vObj = ObjManager.Instance.CreateGroupPointObj(vData);
+		Obj_GroupPoint vPoint = vObj != null ? vObj.GetComponent<Obj_GroupPoint>() : null;
+		if (vPoint != null && vMsg.OwnerId > 0)
+		{
+			vPoint.Owner.Add(vMsg.OwnerId);
+		}
 	}
 }
