@@ -4,7 +4,7 @@ using Xunit;
 // The siege (伐魔窟, Boss 攻城), as the player reaches it: the cross-server window (385, the top-right menu's KuaFu item)
 // has its tab 6 (DorveraFaMoKu, sub-panel 5007), which asks CG_GetGongChengBossInfo_Ask and shows the boss's attributes
 // the server answers; its enter button (level 351 and up) sends CG_RequestGoToWorldBoss {1000} and the server moves the
-// role into 伐魔窟 (601), where the HUD's siege panel shows the server's GC_BossGongChengInfo; GC_BossGongChengEnd opens
+// role into 伐魔窟 (601) with its two totems (server group points), where the HUD's siege panel shows the server's GC_BossGongChengInfo; GC_BossGongChengEnd opens
 // the end window's siege page, whose click leaves.
 [Collection("network")]
 public class P7SiegeTests
@@ -50,6 +50,12 @@ public class P7SiegeTests
 			World.Click(Page + "EnterBtn");
 			Assert.Equal("CG_RequestGoToWorldBoss {\"BossId\":1000}", World.Sent("CG_RequestGoToWorldBoss"));
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 601 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			// the siege's two totems (GC_Create_GroupPoint with the move): server points, found by the owner change
+			Assert.True(World.RunUntil(() => ObjManager.Instance.FindObjInScene(7002) is Games.LogicObj.Obj_GroupPoint));
+			Games.LogicObj.Obj_GroupPoint totem = (Games.LogicObj.Obj_GroupPoint)ObjManager.Instance.FindObjInScene(7001);
+			Assert.Contains(100002, ((Games.LogicObj.Obj_GroupPoint)ObjManager.Instance.FindObjInScene(7002)).Owner);
+			World.Send("GC_GroupPointOwnerChange {\"ObjId\":7001,\"OwnerList\":[100001]}");
+			Assert.True(World.RunUntil(() => totem.Owner.Contains(100001)));
 			// in the siege: the HUD's siege panel shows the server's state
 			World.Send("GC_BossGongChengInfo {\"NormalBossCount\":3,\"SmallBossCount\":5,\"ImpactCount\":2,\"MyDamage\":1234567,\"BossHp\":60}");
 			Assert.True(World.RunUntil(() => World.Label(Stage + "BossHp") == "60/100", 10));
