@@ -154,9 +154,15 @@ public class P7ArtifactTests
 			World.Click("PveCopyEndUI/Mask");
 			World.Sent("CG_OptOnCSEnd");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			// the won destiny's window (3057) opens after the loading; a click flies it off and it closes itself
+			Assert.NotNull(World.WaitUI(UIInfo.GetNewArtifact));
+			Assert.Equal("巨门", World.Label("GetNewArtifact/Move/Hide/Name"));
+			World.Click("GetNewArtifact/Mask");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.GetNewArtifact) == null));
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.GetNewArtifact);
 			BackToTown();
 		}
 	}

@@ -83,11 +83,18 @@ public class P7ChickenTests
 			Assert.True(World.RunUntil(() => World.Find(Gifts + "2/Btns/AlreadyGet") != null && World.Find(Gifts + "2/Btns/LingQuBtn") == null));
 			World.Click("ChickenLittleMysteriousGift/CloseBtn");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ChickenLittleMysteriousGift) == null));
+			// the help tab (ChickenLittleHelpTips) lists the eagle's skills and closes itself under its panel's name
+			World.Click("ChickenLittleUI/HowToPlayBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ChickenLittleHelpTips));
+			Assert.Equal("利爪", World.Label("ChickenLittleHelpTips/EaglePanel/Skills/Skill0/Name"));
+			World.Click("ChickenLittleHelpTips/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ChickenLittleHelpTips) == null));
 		}
 		finally
 		{
 			World.Send("GC_RewardChickenLittleGift {\"ChickenLittleGiftData\":{\"MysteryGiftPoint\":150,\"MysteryGiftRewardStatus\":[1,0,0]}}");
 			UIManager.CloseUI(UIInfo.ChickenLittleMysteriousGift);
+			UIManager.CloseUI(UIInfo.ChickenLittleHelpTips);
 			World.Click("ChickenLittleUI/CloseBtn");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ChickenLittleUI) == null));
 		}

@@ -74,10 +74,20 @@ public class P7RacingTaskTests
 			Assert.Equal(2, rows.childCount);
 			Assert.Equal("三级星辉：", World.Label(rows.GetChild(1).gameObject, "Name"));
 			Assert.Equal(2, rows.GetChild(1).Find("Scroll/Grid").childCount);
+			// the rank (635): the servers the server answers CG_XingYuRank_Ask with; its title's close closes it
+			UIManager.CloseUI(UIInfo.RacingPointAwardLogic);
+			Assert.True(World.RunUntil(() => World.Find(Racing + "RankBtn") != null));
+			World.Click(Racing + "RankBtn");
+			Assert.Contains("\"XingYuRankType\":1", World.Sent("CG_XingYuRank_Ask"));
+			Assert.True(World.RunUntil(() => World.Find("RacingRankLogic/MyRank/RankItem") != null));
+			Assert.Equal("Shark一服", World.Label("RacingRankLogic/MyRank/RankItem/Labels/Server"));
+			World.Click("RacingRankLogic/UICommonTitle/Close");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.RacingRankLogic) == null));
 		}
 		finally
 		{
 			UIManager.CloseUI(UIInfo.RacingPointAwardLogic);
+			UIManager.CloseUI(UIInfo.RacingRankLogic);
 			UIManager.CloseUI(UIInfo.MoYuUILogic);
 		}
 	}
