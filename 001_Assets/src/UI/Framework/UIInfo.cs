@@ -522,6 +522,8 @@ public static class UIInfo
 	public const int XingYuTuStarInfoPanel = 633;
 	// Title(634): RacingTaskLogic.cs:63 RacingTaskLogic.InitInspector -> RacingTaskLogic
 	public const int RacingTaskLogic = 634;
+	// ShowUI(635): RacingMainUILogic.cs:128 RacingMainUILogic.OpenRankBtnClick -> RacingRankLogic (its title's Init takes ItemIdEnum.XingYuRacingItem)
+	public const int RacingRankLogic = 635;
 	// Title(636): RacingPointAwardLogic.cs:45 RacingPointAwardLogic.InitInspector -> RacingPointAwardLogic
 	public const int RacingPointAwardLogic = 636;
 	// CloseUI(637): RacingShopLogic.cs:59 RacingShopLogic.CloseRacingShopBtnClick -> RacingShopLogic
@@ -885,7 +887,8 @@ public static class UIInfo
 	public const int ChangePlayerNameUI = 3024;
 	public const int CHANGETITLEPANEL = 3025;
 	public const int ChickenLittleHelpTips = 3026;
-	public const int ChickenLittleHowToPlayPanel = 3027;
+	// ChickenLittleUILogic's help tab shows ChickenLittleHelpTips, whose panel (ChickenLittleHowToPlayPanel) closes itself by this name: one window
+	public const int ChickenLittleHowToPlayPanel = ChickenLittleHelpTips;
 	public const int ChickenLittleMysteriousGiftPanel = ChickenLittleMysteriousGift;
 	public const int ChickenLittleUI = 3029;
 	public const int ChongJiFanliUI = 3030;
@@ -901,7 +904,6 @@ public static class UIInfo
 	public const int ExchangePanel = 3041;
 	public const int ExChangeShopUI = 3042;
 	public const int FateActivityPanel = 3043;
-	public const int FateBreakGetNew = 3044;
 	public const int FindAwardPanel = 3045;
 	public const int FindExpBallGetExpPanel = 3046;
 	public const int FLowerRetUI = FlowerMainUI; // the flower window's result page (FLowerRet closes the window as it)
@@ -913,6 +915,8 @@ public static class UIInfo
 	public const int FuwenShowUI = 3055;
 	public const int GetModifyWin = 3056;
 	public const int GetNewArtifact = 3057;
+	// GetNewArtifactUILogic, shown as GetNewArtifact (LoadingWindow), closes itself by this name: one window
+	public const int FateBreakGetNew = GetNewArtifact;
 	public const int GetSkill = 3058;
 	public const int GiftMarket_Direct = 3059;
 	public const int GodWeaponQGPanel = 3060;

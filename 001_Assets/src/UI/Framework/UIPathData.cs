@@ -187,6 +187,8 @@ public class UIPathData
 		{ "ChickenLittleDailyMission", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleDailyMission", UIType.TYPE_POP) },
 		// 小鸡快跑的神秘礼包（87，面板关闭时用 ChickenLittleMysteriousGiftPanel，同一个界面）
 		{ "ChickenLittleMysteriousGift", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleMysteriousGift", UIType.TYPE_POP) },
+		// 小鸡快跑的玩法（3026，面板关闭时用 ChickenLittleHowToPlayPanel，同一个界面）
+		{ "ChickenLittleHelpTips", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleHelpTips", UIType.TYPE_POP) },
 		// 小鸡快跑的等待房间：场景 1350 未开局时 Obj_MainPlayer.OnShowMainUI 打开的 EUIID.UI_NpcTalk，开局时关掉
 		{ "UI_NpcTalk", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleWaitRoom", UIType.TYPE_POP) },
 		{ "ChickenLittleEndRankPanel", new KeyValuePair<string, UIType>("UI/ChickenLittle/ChickenLittleEndRankPanel", UIType.TYPE_POP) },
@@ -227,6 +229,8 @@ public class UIPathData
 		{ "OpenFunctionUILogic", new KeyValuePair<string, UIType>("UI/OpenFunctionUILogic", UIType.TYPE_TIP) },
 		// 神器（右下角菜单"神器"，230）
 		{ "ArtifactUI", new KeyValuePair<string, UIType>("UI/Artifact/ArtifactUI", UIType.TYPE_POP) },
+		// 获得新神器 / 命盘（3057，载入完时打开；关闭时用 FateBreakGetNew，同一个界面）
+		{ "GetNewArtifact", new KeyValuePair<string, UIType>("UI/Artifact/GetNewArtifact", UIType.TYPE_POP) },
 		// 荣耀觉醒（右下角菜单"荣耀觉醒"，842）
 		{ "RongYaoAwakeUILogic", new KeyValuePair<string, UIType>("UI/RongYao/RongYaoAwakeUILogic", UIType.TYPE_POP) },
 		// 活跃形象（活动大厅右下"活跃形象"，346）
@@ -295,6 +299,7 @@ public class UIPathData
 		{ "XingYuTuStarInfoPanel", new KeyValuePair<string, UIType>("UI/XingYu/XingYuTuStarInfoPanel", UIType.TYPE_POP) },
 		// 星域任务（竞速页的"任务"，634）
 		{ "RacingTaskLogic", new KeyValuePair<string, UIType>("UI/XingYu/RacingTaskLogic", UIType.TYPE_POP) },
+		{ "RacingRankLogic", new KeyValuePair<string, UIType>("UI/XingYu/RacingRankLogic", UIType.TYPE_POP) },
 		// 星域积分奖励（竞速页的"积分奖励"，636）
 		{ "RacingPointAwardLogic", new KeyValuePair<string, UIType>("UI/XingYu/RacingPointAwardLogic", UIType.TYPE_POP) },
 		// 星域扫荡后的翻牌（星的信息"扫荡"的回包 GC_XingYuReward_Ret RewardType 4，3343）：提示层，翻完后收起所有提示
