@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// 循环列表的助手：Refresh(条数) 后，列表的每个复用格子按它对应的数据序号回调 OnRenderEvent(格子, 序号)，
-/// 序号超出条数的格子隐藏；ResetScroll 让滚动区回到起点，格子由随后的 Refresh(新条数) 重画。
+/// 序号超出条数的格子隐藏；ResetScroll 让滚动区回到起点并隐藏格子，由随后的 Refresh(新条数) 重画。
 /// </summary>
 public class UIWrapContentHelper
 {
@@ -51,7 +51,7 @@ public class UIWrapContentHelper
 		m_WrapContent.SortBasedOnScrollMovement();
 	}
 
-	/// <summary>滚动区回到起点；格子由调用者随后的 Refresh(新条数) 从第一条重画</summary>
+	/// <summary>滚动区回到起点，格子重排并隐藏；调用者随后的 Refresh(新条数) 从第一条重画</summary>
 	public void ResetScroll()
 	{
 		if (m_WrapContent == null)
@@ -71,6 +71,8 @@ public class UIWrapContentHelper
 			}
 			scrollView.ResetPosition();
 		}
+		// the cells are laid out anew and hidden: the data may have changed, the old count no longer holds
+		Refresh(0);
 	}
 
 	/// <summary>ResetScroll 时不停下正在回弹的滚动</summary>
