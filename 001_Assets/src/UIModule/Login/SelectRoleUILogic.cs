@@ -36,6 +36,7 @@ public class SelectRoleUILogic : ComponentBase
 	readonly Dictionary<int, GameObject> m_Models = new Dictionary<int, GameObject>();
 	List<CharListUnit> m_Roles = new List<CharListUnit>();
 	int m_CurIndex = -1;
+	int m_FaceTimer = -1;
 
 	public static void LockButton()
 	{
@@ -56,6 +57,7 @@ public class SelectRoleUILogic : ComponentBase
 		}
 		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnEnterBtnClick));
 		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnCreateBtnClick));
+		CEventManager.Instance.RegisterEvent<bool, int, KneadFaceDataType>(EEventType.Event_ChangeClothing, OnChangeClothing);
 		// the floating tips of the select and create panels (a refused name ...), as the login UI holds its own
 		CheckAndAddComp<MessageTips>(transform.Find("MessageTips").gameObject);
 		ButtonLocked = false;
@@ -209,6 +211,33 @@ public class SelectRoleUILogic : ComponentBase
 		{
 			onShown();
 		}
+	}
+
+	public override void OnDestroy()
+	{
+		CEventManager.Instance.UnRegisterEvent<bool, int, KneadFaceDataType>(EEventType.Event_ChangeClothing, OnChangeClothing);
+		base.OnDestroy();
+	}
+
+	// A face preset put on the model (the face panel's preset, KneadFaceSelectItemCtr): the blank model has no face
+	// model to load, so once the model on show is up (its MeshControlHelper, which dresses it, enabled) the face panel
+	// hears that the face model is loaded and fills its face, hair and make-up tabs from the preset
+	// (KneadFaceUILogic.SetPrefab).
+	void OnChangeClothing(bool show, int modelId, KneadFaceDataType type)
+	{
+		if (type != KneadFaceDataType.Face || m_FaceTimer >= 0)
+		{
+			return;
+		}
+		m_FaceTimer = CreateAndAddTimer(0f, 0f, -1, o =>
+		{
+			if (Model == null || ComponentFactory.Inst.GetComponentInChildren<MeshControlHelper>(Model) != null)
+			{
+				RemoveTimer(m_FaceTimer);
+				m_FaceTimer = -1;
+				CEventManager.Instance.FireEvent(EEventType.Event_LoadedFaceModel);
+			}
+		});
 	}
 
 	// The model of a FB_CreatePlayer entry (FB_CharModel's ResPath), loaded once under the model root.

@@ -3,7 +3,7 @@ using Shark;
 /// <summary>
 /// One slider of the face kneading (捏臉) tab: which part of the face it shapes (DataType) and its position
 /// (0..1, 0.5 the default face). The kneading panel reads all sliders' values when the player confirms.
-/// SetData puts a saved preset's value on it; SetRandomData a random one.
+/// SetData puts a saved preset's value on it (FB_KneadFaceOfPrefab's FaceValueList); SetRandomData a random one.
 /// </summary>
 public class KneadFaceChangeItemCtr : ComponentBase
 {
@@ -42,10 +42,11 @@ public class KneadFaceChangeItemCtr : ComponentBase
 		}
 	}
 
+	// a preset's value is kept as the panel saves it (FaceParam: (slider - 0.5) * 30, -15..15)
 	public void SetData(float fValue)
 	{
 		m_IsRandom = false;
-		Apply(fValue);
+		Apply(fValue / 30f + 0.5f);
 	}
 
 	public void SetRandomData(float fValue)
