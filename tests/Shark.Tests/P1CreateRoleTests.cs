@@ -74,7 +74,8 @@ public class P1CreateRoleTests
 	}
 	// The create panel's 创建角色 (BottomRight/CreateRoleBtn, OnCreateRoleBtnClick) opens the face panel (KneadFaceRoot,
 	// KneadFaceUILogic): the class's face presets (FB_KneadFaceOfPrefab), the one clicked marked; a name of digits shows
-	// tip 2460; its enter button sends CG_CreateChar with the face data gathered from the model (MeshControlHelper): the preset.
+	// tip 2460; its enter button sends CG_CreateChar with the face data gathered from the model (MeshControlHelper): the preset,
+	// and the face sliders and hair the preset set.
 	[Fact]
 	public void TheFacePanelShowsItsPresetsAndItsEnterSendsCreateChar()
 	{
@@ -98,6 +99,8 @@ public class P1CreateRoleTests
 		Assert.Equal("清秀", World.Label(roles, grid + "Item1/Label"));
 		Assert.Equal("英气", World.Label(roles, grid + "Item2/Label"));
 		World.Click(roles, grid + "Item2");
+		// once the model is up, the panel fills its tabs from the preset (Event_LoadedFaceModel, SetPrefab)
+		World.RunFrames(5);
 		Assert.True(roles.transform.Find(grid + "Item2/Selected").gameObject.activeSelf);
 		Assert.False(roles.transform.Find(grid + "Item1/Selected").gameObject.activeSelf);
 
@@ -111,6 +114,8 @@ public class P1CreateRoleTests
 		string sent = World.Sent("CG_CreateChar");
 		Assert.Contains("\"CreateId\":4,\"CharName\":\"Yunmian\"", sent);
 		Assert.Contains("\"FacePrefabId\":2102", sent);
+		Assert.Contains("\"FaceParam\":[4,-3,2,1,-4,3,0,5,3,-2]", sent);
+		Assert.Contains("\"HairId\":2102", sent);
 		// back into the world for the tests after this one
 		World.Enter();
 	}
