@@ -254,11 +254,11 @@ public class NetWorkHelperTests
 
 			net.SendMessage(new CG_ENTER_SCENE_OK());
 			Assert.StartsWith("CG_ENTER_SCENE_OK {", printed.Next());
-			got = Receive(net, received, 5);
+			got = Receive(net, received, 6);
 			GC_CREATE_PLAYER player = Assert.IsType<GC_CREATE_PLAYER>(got[0]);
 			Assert.Equal(list.CharLst[0].CharName, player.name);
 			Assert.IsType<GC_UserBaseData>(got[1]);
-			// then the star-racing data, a world chat line and the detailed attributes
+			// then the star-racing data, a world chat line, the detailed attributes and the third role's player (not in this scene)
 			Assert.IsType<GC_ChatGetMsg>(got[3]);
 		}
 		finally
