@@ -1096,7 +1096,6 @@ public static class UIInfo
 	public const int XianShiMiaoSha = 3228;
 	public const int XianShiTeMaiLogicUI = 3229;
 	public const int XingHunType = 3230;
-	public const int XingYunBuQi = 3231;
 	public const int XMasFuliPanel = 3233;
 	public const int YuanBaoPanel = 3234;
 	public const int YuanBaoTouZiPanel = 3235;
@@ -1192,6 +1191,7 @@ public static class UIInfo
 	public const int TipQiYuanMission = 3340;
 	// EUIType.UI_QiYuan_ZhanBu
 	public const int SelectZhanBu = 609; // CloseUI(609): GC_Level2PwdShowHandeler.XingYunQiYuanClick, as SelectZhanBu closes itself after the same CG_XingYunExtra_Ask
+	public const int XingYunBuQi = SelectZhanBu; // CloseUI(XingYunBuQi): Level2PwdUnLockUILogic.cs:515, after the same CG_XingYunExtra_Ask
 	// EUIType.UI_TianJiBaoHe_SpecialItemPanel
 	public const int UI_TianJiBaoHe_SpecialItemPanel = 3342;
 	// EUIType.UI_XingYu_CopySceneFanPai

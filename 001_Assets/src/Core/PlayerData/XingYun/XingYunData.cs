@@ -10,8 +10,10 @@ public class XingYunData
 {
 	/// <summary>A draw costs this many bound yuan bao (the draw panel shows the same price).</summary>
 	public const int ExtraCostBindYuanBao = 20;
-	/// <summary>SMDXingYunMissionData.IsFinishState of a mission done whose reward can be taken.</summary>
-	public const int MissionStateFinished = 2;
+	/// <summary>SMDXingYunMissionData.IsFinishState of a mission done whose reward can be taken (QiYuanMissionItem's get button).</summary>
+	public const int MissionStateFinished = 1;
+	/// <summary>SMDXingYunMissionData.IsFinishState of a mission whose reward was taken (QiYuanMissionItem's done mark).</summary>
+	public const int MissionStateRewarded = 2;
 
 	/// <summary>The guide event of the day (its FB_XingYunGuideEvent id).</summary>
 	public int CurGuildId { get; private set; } = -1;
@@ -138,10 +140,16 @@ public class XingYunData
 		}
 	}
 
-	/// <summary>The reward of a mission was taken: the mission leaves the list.</summary>
+	/// <summary>The reward of a mission was taken: the mission stays in the list, marked done.</summary>
 	public void GetMissionReward(int missionId)
 	{
-		MissionListData.RemoveAll(m => m.XingYunMissionId == missionId);
+		for (int i = 0; i < MissionListData.Count; i++)
+		{
+			if (MissionListData[i].XingYunMissionId == missionId)
+			{
+				MissionListData[i].IsFinishState = MissionStateRewarded;
+			}
+		}
 	}
 
 	public bool HasFinishMission()
@@ -202,9 +210,16 @@ public class XingYunData
 		return GameManager.gameManager.PlayerDataPool.Money.GetMoney_BindYuanBao() >= ExtraCostBindYuanBao;
 	}
 
-	/// <summary>Bound yuan bao pay first; yuan bao stand in for them.</summary>
+	/// <summary>Bound yuan bao pay first; yuan bao stand in for them, as many as the draw panel shows for the next draw.</summary>
 	public bool HasEnoughMoney()
 	{
-		return HasEnoughBangYuan() || GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao() >= ExtraCostBindYuanBao;
+		return HasEnoughBangYuan() || GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao() >= ExtraCostYuanBao();
+	}
+
+	/// <summary>The next draw's price in yuan bao: its XingYunExtractBase row's CostMoneyCount on the draw the row names (ExtraCostTimes), else the bound price.</summary>
+	int ExtraCostYuanBao()
+	{
+		Tab_XingYunExtractBase row = GetExtractBaseData();
+		return row != null && row.ExtraCostTimes == ExtraCount + 1 ? row.CostMoneyCount : ExtraCostBindYuanBao;
 	}
 }
