@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 // The skill window's star-sky tab (305): the star-sky skills of FB_SkillSkinBase, 天罡星 owned at level 1 (the skill
-// list) and chosen first; its level-up sends CG_UpgradeShenTongLevel_Ask and the answer shows level 2; 地煞星, not yet
+// list) and chosen first; its level-up sends CG_UpgradeShenTongLevel_Ask and the answer, handled without error (the
+// ShenTong answer's handler runs through to its star-sky update), shows level 2; 地煞星, not yet
 // gathered, wants more strengthening stones than the bag holds: tip 2430.
 [Collection("network")]
 public class P2StarSkyTests
@@ -16,6 +18,9 @@ public class P2StarSkyTests
 		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
 		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Skill/Close/Open/Btn");
 		World.WaitUI(UIInfo.UI_NewSkillModule);
+		List<string> errors = new List<string>();
+		Application.LogCallback keep = (text, stack, type) => { if (text.Contains("Exception")) errors.Add(text); };
+		Application.logMessageReceived += keep;
 		try
 		{
 			World.Find("UI_NewSkillModule/Tabs/Grid").transform.GetChild(4).gameObject.SendMessage("OnClick");
@@ -27,6 +32,7 @@ public class P2StarSkyTests
 			World.Click(SS + "Right/LevelUp/LevelUpBtn");
 			Assert.Contains("\"ShenTongId\":3101001", World.Sent("CG_UpgradeShenTongLevel_Ask"));
 			Assert.True(World.RunUntil(() => World.Label(SS + "Left/Table/Active_031/Level").StartsWith("2/")));
+			Assert.Empty(errors);
 
 			World.Click(SS + "Left/Table/Lock_032");
 			World.RunFrames(2);
@@ -35,6 +41,7 @@ public class P2StarSkyTests
 		}
 		finally
 		{
+			Application.logMessageReceived -= keep;
 			UIManager.CloseUI(UIInfo.UI_NewSkillModule);
 		}
 	}
