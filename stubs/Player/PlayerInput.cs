@@ -1,6 +1,9 @@
 // Stand-in for the player's hands on a device: the commands a person types, one a line.
 //   click <path>        clicks the GameObject at path (as NGUI's UICamera does: the OnClick message)
 //   clicktext <path> <text> clicks the text where a label under path shows it (a link in a chat line)
+//   dclick <path>       double-clicks the GameObject at path (NGUI: two OnClick, then OnDoubleClick)
+//   slide <path> <value> moves the slider (UISlider, UIScrollBar, UIProgressBar) at path to value (0..1): its onChange runs
+//   tap                 taps empty screen: the left mouse button down for the next frame (hits no UI)
 //   type <path> <text>  types text into the UIInput at path (or sets the UILabel's text)
 //   dump [path]         prints the active tree under path (every scene root without path), each label's text
 //   wait <frames>       lets that many frames run before the next command
@@ -42,6 +45,9 @@ namespace SharkPlayer
 				{
 					case "click": Click(rest); break;
 					case "clicktext": ClickText(rest); break;
+					case "dclick": DoubleClick(rest); break;
+					case "slide": Slide(rest); break;
+					case "tap": Input.Tap(); break;
 					case "type": Type(rest); break;
 					case "dump": Dump(rest); break;
 					case "wait":
@@ -50,7 +56,7 @@ namespace SharkPlayer
 						else WaitFrames = frames;
 						break;
 					case "quit": Quit = true; break;
-					default: m_Out.WriteLine("unknown command: " + cmd + " (click, clicktext, type, dump, wait, quit)"); break;
+					default: m_Out.WriteLine("unknown command: " + cmd + " (click, clicktext, dclick, slide, tap, type, dump, wait, quit)"); break;
 				}
 			}
 			catch (Exception e)
@@ -64,6 +70,29 @@ namespace SharkPlayer
 			GameObject go = Find(path);
 			if (go == null) return;
 			UICamera.Click(go);
+		}
+
+		void DoubleClick(string path)
+		{
+			GameObject go = Find(path);
+			if (go == null) return;
+			UICamera.DoubleClick(go);
+		}
+
+		void Slide(string args)
+		{
+			int sp = args.IndexOf(' ');
+			float value;
+			if (sp < 0 || !float.TryParse(args.Substring(sp + 1), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+			{
+				m_Out.WriteLine("slide: <path> <value>?");
+				return;
+			}
+			GameObject go = Find(args.Substring(0, sp));
+			if (go == null) return;
+			UIProgressBar bar = go.GetComponent<UIProgressBar>();
+			if (bar != null) bar.value = value;
+			else m_Out.WriteLine("slide: " + args.Substring(0, sp) + " has no slider");
 		}
 
 		void ClickText(string args)

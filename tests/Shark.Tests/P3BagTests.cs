@@ -60,6 +60,19 @@ public class P3BagTests
 		UIManager.CloseUI(UIInfo.BAG);
 	}
 
+	// An item tip has no close node: a tap on empty screen (a mouse-down that hits none of its nodes) closes it.
+	[Fact]
+	public void ATapOnEmptyScreenClosesTheItemTip()
+	{
+		World.Enter();
+		World.Click(BagButton);
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		OpenTipOf(101000003);
+		Input.Tap();
+		Assert.True(World.RunUntil(() => World.UI(UIInfo.CommonItemTipsUI) == null));
+		UIManager.CloseUI(UIInfo.BAG);
+	}
+
 	// The bag title's currencies: the bound coin and bound diamonds of the server's GC_Sync_Coin (the third, system points,
 	// no message carries).
 	[Fact]

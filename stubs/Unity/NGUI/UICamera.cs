@@ -165,6 +165,15 @@ public class UICamera : MonoBehaviour
 		if (after != null) after(go);
 	}
 
+	// a double click as NGUI's ProcessRelease delivers it: two clicks, and on the second (within 0.35 s of the first)
+	// OnDoubleClick after its OnClick
+	public static void DoubleClick(GameObject go)
+	{
+		Click(go);
+		Click(go);
+		Notify(go, "OnDoubleClick", null);
+	}
+
 	// a click on shown text (a link in a chat line): on the first active label under root that shows it, at its place
 	public static bool ClickText(GameObject root, string shown)
 	{

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Input: the console player has no mouse, touch screen or keyboard polling, so nothing is
-// ever pressed (the Player clicks UI by sending OnClick messages instead).
+// pressed but the Player's tap (Tap: the left mouse button down for one frame, up the next; the Player clicks UI by
+// sending OnClick messages instead).
 using System;
 
 namespace UnityEngine
@@ -18,10 +19,15 @@ namespace UnityEngine
 		public static bool imeIsSelected { get { return false; } }
 		public static string compositionString { get { return ""; } }
 
+		static int s_TapFrame = int.MinValue;
+
+		/// <summary>A tap of the left mouse button: down in the next frame, up in the one after.</summary>
+		public static void Tap() { s_TapFrame = Time.frameCount + 1; }
+
 		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
-		public static bool GetMouseButton(int button) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
+		public static bool GetMouseButton(int button) { return button == 0 && Time.frameCount == s_TapFrame; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && Time.frameCount == s_TapFrame; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && Time.frameCount == s_TapFrame + 1; }
 		public static bool GetKey(KeyCode key) { return false; }
 		public static bool GetKey(string name) { return false; }
 		public static bool GetKeyDown(KeyCode key) { return false; }
