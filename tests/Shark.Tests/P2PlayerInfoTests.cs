@@ -31,6 +31,31 @@ public class P2PlayerInfoTests
 		Assert.Null(World.UI(UIInfo.BAG));
 	}
 
+	// A raised role (the README's levels 45 ... 300): the level-up label shows the level, and the HUD's exp bar, redrawn
+	// on the base data a scene's entering sends, reads the level's row of FB_LevelExp (10000 + level).
+	[Fact]
+	public void ARaisedRolesLevelShowsAndItsExpIsRead()
+	{
+		World.Enter();
+		int level = GameManager.gameManager.PlayerDataPool.AttrData.Level;
+		System.Collections.Generic.List<string> errors = new System.Collections.Generic.List<string>();
+		Application.LogCallback keep = (text, stack, type) => { if (type == LogType.Exception || (type == LogType.Error && (text.Contains("Exception") || text.StartsWith("ShowUI")))) errors.Add(text); };
+		Application.logMessageReceived += keep;
+		try
+		{
+			World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":100,\"ExpLeft\":0}");
+			World.WaitUI(UIInfo.LevelUpLabel);
+			Assert.Equal("Lv.100", World.Label("LevelUpLabel/Level"));
+			World.Send("GC_UserBaseData {\"Exp\":1200}");
+			Assert.Empty(errors);
+		}
+		finally
+		{
+			Application.logMessageReceived -= keep;
+			World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":" + level + ",\"ExpLeft\":0}");
+		}
+	}
+
 	[Fact]
 	public void TheHeadInAnArenaSceneShowsItsTipInstead()
 	{

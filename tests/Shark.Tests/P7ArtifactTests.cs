@@ -1,4 +1,5 @@
 using Shark;
+using UnityEngine;
 using Xunit;
 
 // 神器 (artifacts), as the player reaches it: the bottom-right menu's 神器 opens ArtifactUI (230) on the 箭魂 class,
@@ -157,8 +158,14 @@ public class P7ArtifactTests
 			// the won destiny's window (3057) opens after the loading; a click flies it off and it closes itself
 			Assert.NotNull(World.WaitUI(UIInfo.GetNewArtifact));
 			Assert.Equal("巨门", World.Label("GetNewArtifact/Move/Hide/Name"));
+			// it flies to the HUD's node of FB_FunctionBase 519 (UIName/MovePath); the main mission it walks on after opens no UI
+			System.Collections.Generic.List<string> errors = new System.Collections.Generic.List<string>();
+			Application.LogCallback keep = (text, stack, type) => { if (type == LogType.Error && (text.Contains("FB_FunctionBase") || text.StartsWith("ShowUI"))) errors.Add(text); };
+			Application.logMessageReceived += keep;
 			World.Click("GetNewArtifact/Mask");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.GetNewArtifact) == null));
+			Application.logMessageReceived -= keep;
+			Assert.Empty(errors);
 		}
 		finally
 		{
