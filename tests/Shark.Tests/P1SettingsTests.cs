@@ -64,6 +64,24 @@ public class P1SettingsTests
 		}
 	}
 
+	// The push tab (VipSetPanel): the activities with a push index, each with its days and time; leaving it sends the settings.
+	[Fact]
+	public void ThePushTabListsTheActivitiesTimesAndLeavingItSendsTheSettings()
+	{
+		OpenSettings();
+		try
+		{
+			World.Click(Window + "/LeftBtns/VipSet");
+			Assert.DoesNotContain(World.Find(Window + "/VipSetPanel/Activity").GetComponentsInChildren<UILabel>(), l => l.text.Contains("#{") || l.text.Contains("-1"));
+			World.Click(Window + "/LeftBtns/BaseSet");
+			World.Sent("CG_PushSet_Ask");
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.GameSetUpLogic);
+		}
+	}
+
 	// The account tab's suggestion box: empty, its send button shows tip 2002075; with words it sends CG_Suggest and
 	// thanks (2002080; no GC reply in the tree).
 	[Fact]

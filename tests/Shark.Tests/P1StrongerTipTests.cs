@@ -26,6 +26,7 @@ public class P1StrongerTipTests
 			}
 		}
 		Assert.True(grid.childCount > 1 && lingGang != null);
+		Assert.DoesNotContain(grid.GetComponentsInChildren<UILabel>(), l => l.text.Contains("#{"));
 		try
 		{
 			lingGang.SendMessage("OnClick");

@@ -24,6 +24,7 @@ public class P2PlayerInfoTests
 		Assert.Equal("Lanxi", World.Label(Standard + "Name/Value"));
 		Assert.Equal(role.AttrData.Level + "级", World.Label(Standard + "Level/Value"));
 		Assert.Equal("5000", World.Label(Standard + "Hp/Value"));
+		Assert.DoesNotContain(World.Find(Standard + "Atk").GetComponentsInChildren<UILabel>(), l => l.text.Contains("#{"));
 		Assert.Equal(StrDictionary.GetClientDictionaryString(2003171), World.Label("BAG/TitleName"));
 		Assert.Equal("角色", World.Label("BAG/UICommonTitle/Title"));
 
@@ -74,6 +75,7 @@ public class P2PlayerInfoTests
 			Assert.Equal("Yunhe", World.Label("OtherPlayerPropertyUILogic/Info/Name"));
 			Assert.Equal("真武", World.Label("OtherPlayerPropertyUILogic/Info/Job"));
 			Assert.Equal("8000", World.Label("OtherPlayerPropertyUILogic/Standard/Hp/Value"));
+			Assert.DoesNotContain(World.Find("OtherPlayerPropertyUILogic").GetComponentsInChildren<UILabel>(), l => l.text.Contains("#{"));
 			Assert.Contains("\"Guid\":100009", World.Sent("CG_RequestPlayerFaceInfo"));
 			Assert.True(World.RunUntil(() => GameManager.gameManager.OtherPlayerData.KneadFaceData != null)); // its model's face
 		}

@@ -39,6 +39,7 @@ public class P3GemTests
 		Assert.Equal(SlotItemInfo.eTableItemType.LOCK, Hole(window, 2).TableItemType);
 		// the bag's attack gems in the list
 		Assert.Contains(window.GetComponentsInChildren<DiamondTableItem>(), d => d.DiamondId == 109000001);
+		Assert.DoesNotContain(window.GetComponentsInChildren<UILabel>(), l => l.text.Contains("#{"));
 
 		World.Click(window, Inlay + "/Right/Slots/Slot1/1");
 		string ask = World.Sent("CG_DiamondInlay_Ask");

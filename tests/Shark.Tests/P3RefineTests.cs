@@ -130,6 +130,7 @@ public class P3RefineTests
 			Assert.True(grid.childCount >= 3);
 			Assert.Equal("布衣", World.Label(grid.GetChild(0).gameObject, "OpenName"));
 			Assert.EndsWith("+30", World.Label(Page + "/AttrInfo/0/Active/AttrInfo/AttrValue"));
+			Assert.DoesNotContain(World.Find(Page).GetComponentsInChildren<UILabel>(), l => l.text.Contains("#{"));
 
 			World.Click(Page + "/XiLianBtn");
 			Assert.Contains("\"Component\":1", World.Sent("CG_XiLianAttr_Ask"));

@@ -32,6 +32,7 @@ public class P5GuildBattleTests
 			Assert.Equal("沙城盟", World.Label(Page + "Rounds/0/Red"));
 			Assert.Equal("青云阁", World.Label(Page + "Rounds/0/Blue"));
 			Assert.Equal("明月楼", World.Label(Page + "Rounds/1/Blue"));
+			Assert.DoesNotContain(World.Find("GuildMain/MainPanel/GuildBattlePanel").GetComponentsInChildren<UILabel>(), l => l.text.Contains("#{"));
 
 			World.Click(Page + "EnterBtn");
 			World.Sent("CG_RequestEnterGuildBattleScene");

@@ -78,6 +78,7 @@ public class P5GuildTests
 			Assert.True(World.RunUntil(() => World.Find(Page + "/MemberList/ScrollView/Grid/100011") != null, 5));
 			Assert.Equal("[FFEAC5]Lanxi", World.Label(Page + "/MemberList/ScrollView/Grid/100001/LeftNames/Name"));
 			Assert.Equal("[818181]Yunhe", World.Label(Page + "/MemberList/ScrollView/Grid/100009/LeftNames/Name"));
+			Assert.DoesNotContain(World.Find(Page).GetComponentsInChildren<UILabel>(), l => l.text.Contains("#{"));
 
 			World.Click(Page + "/Search/SearchBtn");
 			Assert.True(World.TipShown(3213));

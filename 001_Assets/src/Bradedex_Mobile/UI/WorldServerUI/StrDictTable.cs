@@ -8,8 +8,10 @@ namespace Games.GlobeDefine
 		public enum E_StrId
 		{
 			CAN_NOT_THIS_SCENE = 0,
-			ENTER_NEED_LEVEL = 1,
-			OUT_CROSS_WORLD_NO = 2,
+			// the cross-server tips beside 99244/99245 (the dictionary's rows 1 and 2 are the attributes 1 and 2's names, which
+			// OtherPlayerPropertyUILogic reads)
+			ENTER_NEED_LEVEL = 99246,
+			OUT_CROSS_WORLD_NO = 99247,
 			// WorldServerUIControlcs's title (UICommonTitle.Init): the window's own id, 385, as every window's title
 			XIANMO_OPEN_TIME_STR = 385,
 		}
