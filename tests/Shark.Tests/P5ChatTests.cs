@@ -27,7 +27,7 @@ public class P5ChatTests
 		{
 			// the world line the server sent on entering
 			Assert.True(RoomShows("有人一起去打副本吗？"));
-			Assert.DoesNotContain(World.Find("UI_MainUI/BottomLeft/ChatUI").GetComponentsInChildren<UILabel>(), l => l.text.Contains("#{"));
+			Assert.Empty(System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(World.Find("UI_MainUI/BottomLeft/ChatUI").GetComponentsInChildren<UILabel>(), l => l.text), t => t.Contains("#{")));
 
 			World.Type(Room + "/Bottom/InputContainer/NormalInput", "大家好");
 			World.Click(Room + "/Bottom/InputContainer/SendBtn");
