@@ -38,7 +38,7 @@ public class P2StarSkyTests
 			World.RunFrames(2);
 			World.Click(SS + "Right/NingJu/NingJuBtn");
 			Assert.True(World.TipShown(2430, "强化石"));
-			Assert.DoesNotContain("#{", StrDictionary.GetClientDictionaryString(2430, "强化石"));
+			Assert.True(World.TextShown("强化石不足"));
 		}
 		finally
 		{
