@@ -4,7 +4,8 @@ using Xunit;
 
 // The gem window, as the player opens it: the HUD menu's gem item opens it (DiamondMainPanel, 625) on its inlay tab
 // (sub-panel 10001, InlayPanel): the worn equipment on the left; the ring's holes (one holding a gem, one empty, two
-// locked) and the bag's gems on the right. A click on the empty hole sends CG_DiamondInlay_Ask; the answer fills it.
+// locked) and the bag's gems on the right with their power (FB_AttrPowerBase). A click on the empty hole sends
+// CG_DiamondInlay_Ask; the answer fills it.
 [Collection("network")]
 public class P3GemTests
 {
@@ -38,7 +39,7 @@ public class P3GemTests
 		Assert.Equal(SlotItemInfo.eTableItemType.CAN_INLAY, Hole(window, 1).TableItemType);
 		Assert.Equal(SlotItemInfo.eTableItemType.LOCK, Hole(window, 2).TableItemType);
 		// the bag's attack gems in the list
-		Assert.Contains(window.GetComponentsInChildren<DiamondTableItem>(), d => d.DiamondId == 109000001);
+		Assert.Contains(window.GetComponentsInChildren<DiamondTableItem>(), d => d.DiamondId == 109000001 && d.m_propertyDescLabel.text == "战力+100");
 		Assert.DoesNotContain(window.GetComponentsInChildren<UILabel>(), l => l.text.Contains("#{"));
 
 		World.Click(window, Inlay + "/Right/Slots/Slot1/1");

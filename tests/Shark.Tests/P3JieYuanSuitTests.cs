@@ -2,7 +2,7 @@ using Xunit;
 
 // The JieYuan window's 套装 button opens the suits (JieYuanSuitUI, 240): the suits of FB_JieYuanSuitInfo with the worn
 // pieces counted, the chosen suit's steps (FB_JieYuanSuit) and its parts; the worn 玄光环 lights its part. Its 属性 button
-// opens the attribute totals.
+// opens the attribute totals; its 共振 button the resonance info, whose close button closes it.
 [Collection("network")]
 public class P3JieYuanSuitTests
 {
@@ -33,11 +33,18 @@ public class P3JieYuanSuitTests
 			Assert.StartsWith("防御 ", World.Label("JieyuanAttrInfoUI/ScrollView/Grid/Attr"));
 			World.Click("JieyuanAttrInfoUI/CloseBtn");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.JieyuanAttrInfoUI) == null));
+
+			// the resonance info (JieYuanLevelUpSource, 3083) closes under the id it was opened by
+			World.Click("JieYuanMainUI/LevelUpInfoBtn");
+			World.WaitUI(UIInfo.JieyuanLevelUpInfoUI);
+			World.Click("JieYuanLevelUpSource/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.JieyuanLevelUpInfoUI) == null));
 		}
 		finally
 		{
 			UIManager.CloseUI(UIInfo.JieyuanSetUI);
 			UIManager.CloseUI(UIInfo.JieyuanAttrInfoUI);
+			UIManager.CloseUI(UIInfo.JieyuanLevelUpInfoUI);
 			UIManager.CloseUI(UIInfo.JieYuanMainUI);
 		}
 	}

@@ -39,6 +39,9 @@ public class P6ActivityTests
 			// without rounds or points: no limit
 			Assert.Equal("野外挂机", World.Label(Activity(1), "Name"));
 			Assert.Equal("不限次数", World.Label(Activity(1), "Count"));
+			// the head and the off-line time's title: dictionary rows the page reads
+			Assert.Equal("更多活动，敬请期待", World.Label(Page + "TopTitle"));
+			Assert.Equal("离线挂机时间", World.Label(Page + "RightDown/OCTime/Title"));
 		}
 		finally
 		{

@@ -85,6 +85,7 @@ public class P7ArtifactTests
 			World.Click(Info + "Center/Btn");
 			Assert.Equal("1", World.Label(Unit + "Labels/LevelLabel"));
 			Assert.Equal("2", World.Label(Unit + "Labels/NextLevel"));
+			Assert.Equal("神器升到对应等级解锁技能", World.Find(Unit + "Labels").transform.Find("UnLockSkillDesc").GetComponent<UILabel>().text);
 			World.Click(Unit + "Btns/LevelUpButton");
 			Assert.Contains("\"Id\":1", World.Sent("CG_ArtifactLevelUp_Ask"));
 			Assert.True(World.RunUntil(() => World.Label(Unit + "Labels/LevelLabel") == "2"));

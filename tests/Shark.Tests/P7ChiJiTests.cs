@@ -122,6 +122,8 @@ public class P7ChiJiTests
 			Assert.True(World.RunUntil(() => World.Label("ChiJiEndUI/Rank/Value") == "4"));
 			Assert.Equal("2", World.Label("ChiJiEndUI/Kill"));
 			Assert.Equal("6", World.Label("ChiJiEndUI/PeopleCount"));
+			// the rank's band (FB_ChiJiRewardBase 2-10) names its judgement
+			Assert.Equal("表现出色，再接再厉！", World.Label("ChiJiEndUI/Info"));
 			World.Click("ChiJiEndUI/ExitBtn");
 			World.Sent("CG_OptOnCSEnd");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));

@@ -189,6 +189,7 @@ public class P7LadderTests
 			Transform grid = World.Find(Season + "Scroll/Grid").transform;
 			Assert.Equal(BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 526) ? 3 : 2, grid.childCount);
 			Assert.Equal("1-10", World.Label(grid.GetChild(0).gameObject, "SpecialNum"));
+			Assert.Equal("排名", World.Label(grid.GetChild(0).gameObject, "Title1"));
 			Assert.Equal("Lv.3", World.Label(grid.GetChild(0).gameObject, "ShenQi/Count"));
 			Assert.Equal("11-50", World.Label(grid.GetChild(1).gameObject, "SpecialNum"));
 		}

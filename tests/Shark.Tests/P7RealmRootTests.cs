@@ -22,6 +22,9 @@ public class P7RealmRootTests
 			Assert.Equal("[FFFFFF]练气[-]", World.Label(Page + "Cur/Name"));
 			Assert.Equal("[5FFFB9]筑基[-]", World.Label(Page + "Next/Name"));
 			Assert.Equal("+200", World.Label(Page + "Next/Value1"));
+			// the attributes named by their dictionary rows (FB_AdvancedBase's types 3 and 5)
+			Assert.Contains("生命", World.Label(Page + "Attr/Name1"));
+			Assert.Contains("攻击", World.Label(Page + "Attr/Name2"));
 
 			World.Click(Page + "PromoteBtn");
 			World.Sent("CG_RealmPromote_Ask");

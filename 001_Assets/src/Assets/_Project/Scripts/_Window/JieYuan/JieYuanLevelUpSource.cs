@@ -165,6 +165,6 @@ public class JieYuanLevelUpSource : ComponentBase
 
     public void CloseUI()
     {
-        UIManager.CloseUI(UIInfo.JieYuanLevelUp);
+        UIManager.CloseUI(UIInfo.JieyuanLevelUpInfoUI);
     }
 }
