@@ -37,7 +37,7 @@ public class P3JieYuanSuitTests
 			// the resonance info (JieYuanLevelUpSource, 3083) closes under the id it was opened by
 			World.Click("JieYuanMainUI/LevelUpInfoBtn");
 			World.WaitUI(UIInfo.JieyuanLevelUpInfoUI);
-			World.Click("JieYuanLevelUpSource/CloseBtn");
+			World.Click("JieyuanLevelUpInfoUI/CloseBtn");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.JieyuanLevelUpInfoUI) == null));
 		}
 		finally

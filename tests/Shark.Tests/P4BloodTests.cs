@@ -1,9 +1,11 @@
 using Xunit;
 
 // Blood: the skill bar's blood-awaken button (function 60) checks the scene first; the city (FB_SceneClass row 10,
-// no CanBloodAwake) forbids awakening, so the click shows its tip and sends nothing. The HUD menu's blood item opens the
-// bloodline window (330) on its level-up tab (sub-panel 2701): the level-up button shows the pills to decompose and their
-// exp; decomposing asks the server (CG_BloodDecompose_Ask), whose reply raises the bloodline's level.
+// no CanBloodAwake) forbids awakening, so the click shows its tip and sends nothing; in 落霞谷 (11, CanBloodAwake) it asks
+// the server (CG_ActiveBloodAwaken_Ask), whose GC_BroadCastAttr awakens blood 1 (FB_BloodPossessed), and the awakened
+// role may not fly (tip 3422). The HUD menu's blood item opens the bloodline window (330) on its level-up tab (sub-panel
+// 2701): the level-up button shows the pills to decompose and their exp; decomposing asks the server
+// (CG_BloodDecompose_Ask), whose reply raises the bloodline's level.
 [Collection("network")]
 public class P4BloodTests
 {
@@ -15,6 +17,28 @@ public class P4BloodTests
 		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/layermask/BloodBtn");
 		Assert.True(World.TipShown(1662382));
 		Assert.DoesNotContain(World.SentDuring(0.2), line => line.StartsWith("CG_ActiveBloodAwaken_Ask "));
+
+		Games.LogicObj.Obj_MainPlayer player = ObjManager.Instance.MainPlayer;
+		World.Send("GC_ENTER_SCENE {\"sceneclass\":11,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && World.UI(UIInfo.LoadingWindow) == null, 30));
+		World.RunFrames(30);
+		try
+		{
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/layermask/BloodBtn");
+			Assert.Equal("CG_ActiveBloodAwaken_Ask {}", World.Sent("CG_ActiveBloodAwaken_Ask"));
+			Assert.True(World.RunUntil(() => player.BloodAwakenId == 1));
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/BtnGrid/FlyBtn");
+			Assert.True(World.TipShown(3422));
+		}
+		finally
+		{
+			// the awakening's end, and the server moves the role back to the city
+			World.Send("GC_BroadCastAttr {\"ObjId\":1,\"ActiveBloodAwakenId\":-1}");
+			World.RunUntil(() => player.BloodAwakenId == -1);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0}");
+			World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30);
+			World.RunFrames(30);
+		}
 	}
 
 	[Fact]

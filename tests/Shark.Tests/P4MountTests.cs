@@ -3,7 +3,9 @@ using Shark;
 using Xunit;
 
 // Mount: the skill bar's ride button (shown with function 39, the fly button's) asks the server to ride; the server's
-// GC_PetRideMount_Ret mounts the main player. The fly button in a scene that forbids flying shows its tip.
+// GC_PetRideMount_Ret mounts the main player. The fly button in a scene that forbids flying shows its tip; in 落霞谷
+// (FB_SceneClass 11, IsCanFly) it asks to take off (CG_FLYSTATE) and the server's answer puts the role in the air with
+// the flying HUD (FlyRootLogic), whose land button finds no ground under the stand-in's role: tip 11204.
 [Collection("network")]
 public class P4MountTests
 {
@@ -37,5 +39,31 @@ public class P4MountTests
 		World.Click(BtnGrid + "FlyBtn");
 		Assert.True(World.TipShown(11206));
 		Assert.DoesNotContain(World.SentDuring(0.2), line => line.StartsWith("CG_FLYSTATE "));
+
+		Obj_MainPlayer player = ObjManager.Instance.MainPlayer;
+		EnterScene(11);
+		try
+		{
+			World.Click(BtnGrid + "FlyBtn");
+			Assert.Contains("\"isFly\":true", World.Sent("CG_FLYSTATE"));
+			Assert.True(World.RunUntil(() => player.IsFlying && player.IsCanFlyOperate && World.Find("UI_MainUI/BottomRight/FlyUI/Land/LandBtn") != null));
+			World.Click("UI_MainUI/BottomRight/FlyUI/Land/LandBtn");
+			Assert.True(World.TipShown(11204));
+		}
+		finally
+		{
+			// the server sets the role down, and moves it back to the city
+			World.Send("GC_ResetFlyState {\"ObjId\":1,\"IsFlying\":false}");
+			World.RunUntil(() => !player.IsFlying);
+			EnterScene(10);
+		}
+		Assert.NotNull(World.Find(BtnGrid + "FlyBtn"));
+	}
+
+	static void EnterScene(int scene)
+	{
+		World.Send("GC_ENTER_SCENE {\"sceneclass\":" + scene + ",\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == scene && World.UI(UIInfo.LoadingWindow) == null, 30));
+		World.RunFrames(30);
 	}
 }
