@@ -30,6 +30,37 @@ public class P1HudTests
 		Assert.True(World.TipShown(60008));
 	}
 
+	// A new achievement the server sends (GC_NewAchievement, FB_AchievementBase ShowAtClient) shows its notice
+	// (AchievementNotify, 183: name, words, points); a click on it opens the role window on its achievement tab.
+	[Fact]
+	public void ANewAchievementShowsItsNoticeWhichOpensTheAchievementTab()
+	{
+		World.Enter();
+		HonorData honor = GameManager.gameManager.PlayerDataPool.HonorData;
+		SMDAchievementUnitData old = honor.AchievementData.Find(a => a.Id == 2001);
+		long progress = old != null ? old.Progress : 0;
+		int status = old != null ? old.Status : 0;
+		try
+		{
+			World.Send("GC_NewAchievement {\"Id\":2001}");
+			Assert.True(World.RunUntil(() => World.Find("AchievementNotify/Main/Name") != null));
+			Assert.Equal("百战之师", World.Label("AchievementNotify/Main/Name"));
+			Assert.Equal("10", World.Label("AchievementNotify/Main/Point"));
+			World.Click("AchievementNotify/Bg");
+			World.WaitUI(UIInfo.BAG);
+			Assert.Null(World.UI(UIInfo.AchievementNotify));
+			Assert.NotNull(World.Find("BAG/MainPanelInfo/AchievementPanel/Total"));
+		}
+		finally
+		{
+			if (old == null) honor.AchievementData.RemoveAll(a => a.Id == 2001);
+			else { old.Progress = progress; old.Status = status; }
+			UIManager.Instance().CloseAllPopUI();
+			World.RunFrames(10);
+			World.Drain();
+		}
+	}
+
 	// The event window of the HUD's event queue: medicine running low (1662238); its buy button sends
 	// CG_GuaJiOperation_Ask (no GC reply in the tree) and the event is done.
 	[Fact]

@@ -22,6 +22,12 @@ public class P1SettingsTests
 		OpenSettings();
 		Assert.Equal("挂机", World.Label(Window + "/LeftBtns/CombatSet/Name"));
 		World.Click(Window + "/LeftBtns/CombatSet");
+		// the tab's help button (HelpBtnOnClick, wired in the prefab) opens the help box with its title and words
+		World.Click(Window + "/CombatSetPanel/HelpBtn");
+		World.WaitUI(UIInfo.HelpTipsUI);
+		Assert.Equal(StrDictionary.GetClientDictionaryString(60002), World.Label("HelpTipsUI/Bg/Title"));
+		World.Click("HelpTipsUI/Bg/CloseBtn");
+		Assert.Null(World.UI(UIInfo.HelpTipsUI));
 		string sale = Window + "/CombatSetPanel/ScrollView/Switch/AutoSale/";
 		World.Click(World.Find(sale + "Close") != null ? sale + "Close" : sale + "Open");
 		Assert.Contains("\"Type\":7", World.Sent("CG_GuaJiSet_Ask"));

@@ -658,7 +658,8 @@ public static class UIInfo
 	public const int AutoPkMainPanel = 38;
 	public const int BackPackUIPanel = 39;
 	public const int BAG_POPUIBASE = 42;
-	public const int BAG_SETUP_POP = 43;
+	// the bag's 设置 (UIBagCtrl.OnClickBagSetUpBtn) opens the bag settings, which close themselves as 623 (BagSetUpUILogic)
+	public const int BAG_SETUP_POP = BagSetUpUILogic;
 	public const int BAG_STRENGTH = 44;
 	public const int BaoWuGiftDescripPanel = 50;
 	public const int BattlefieldCampUI = 51;
@@ -1083,7 +1084,8 @@ public static class UIInfo
 	public const int UIExitConfirm = 3215;
 	public const int UIGoodsDetailsPopUpControl = 3216;
 	public const int UnBindMoneyTab = 3217;
-	public const int UnionMainPanel = 3218;
+	// AchievementNotify's click opens it on tab 2 (AddCacheUIInfoToUI, Event_SwitchPanel), as the role window's achievement tab (UIBagCtrl achTab)
+	public const int UnionMainPanel = BAG;
 	public const int WeddingActivityPanel = 3219;
 	public const int WelfareActivityUI = 3220;
 	public const int WingCoatPlotUILogic = 3221;

@@ -71,6 +71,8 @@ public class UIPathData
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
 		// 横幅提示在提示层：不顶掉开着的弹出界面
 		{ "BossShutUILogic", new KeyValuePair<string, UIType>("UI/MainCity/BossShutUILogic", UIType.TYPE_TIP) },
+		// 达成成就的通知（183）也在提示层：点它打开的角色界面不把它压进缓存
+		{ "AchievementNotify", new KeyValuePair<string, UIType>("UI/AchievementNotify", UIType.TYPE_TIP) },
 		{ "CustomLoading", new KeyValuePair<string, UIType>("UI/Loading/CustomLoading", UIType.TYPE_LOADING) },
 		{ "LoadingWindow", new KeyValuePair<string, UIType>("UI/Loading/LoadingWindow", UIType.TYPE_LOADING) },
 		{ "MessageBox", new KeyValuePair<string, UIType>("UI/MessageBox/MessageBox", UIType.TYPE_MESSAGE) },
