@@ -1204,8 +1204,8 @@ public static class UIInfo
 	public const int StoryTime = 3345;
 	// EUIWindow.StructureGemGu
 	public const int StructureGemGu = 3346;
-	// EUIWindowType.OppoPrivilegeUI
-	public const int OppoPrivilegeUI = 3347;
+	// ShowUI(361): FuLiPanel.SwitchOppo (the welfare hall's Oppo tab, shown only on the Oppo channel) -> OppoPrivilegeUI, which closes itself as EUIWindowType.OppoPrivilegeUI
+	public const int OppoPrivilegeUI = 361;
 	// EViewType.ViewActivity
 	public const int FestivalItemCompare = OperationActivityUILogic;
 	// EXUIWindow.PaintBuyMessage

@@ -6,6 +6,6 @@ namespace Shark
 {
 	public static class EUIWindowType
 	{
-		public const int OppoPrivilegeUI = 3347; // new UIInfo.OppoPrivilegeUI
+		public const int OppoPrivilegeUI = 361; // UIInfo.OppoPrivilegeUI (FuLiPanel.SwitchOppo opens it as 361)
 	}
 }
