@@ -42,4 +42,35 @@ public class P3SellTests
 			UIManager.CloseUI(UIInfo.BAG);
 		}
 	}
+
+	// The bag page's 出售 (SellBTn) with nothing sellable shows its tip; with the bones pushed (a consumable with a price) it
+	// opens the sell window (TipSellItemUILogic, 255) listing them with their price; its 出售 sends CG_ShopSell_Ask.
+	[Fact]
+	public void TheBagsSellButtonOpensTheSellWindow()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		const string Sell = "BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/SellBTn";
+		try
+		{
+			World.Click(Sell);
+			Assert.True(World.TipShown(11658));
+			Assert.Null(World.UI(UIInfo.TipSellItemUILogic));
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":3000135,\"ItemId\":101000020,\"ItemCount\":3}],\"IsNoTip\":true}");
+			World.Click(Sell);
+			World.WaitUI(UIInfo.TipSellItemUILogic);
+			Assert.Equal("[FBFFFF]3[-]", World.Label("TipSellItemUILogic/ScrollView/Grid/Cell/Item/Count"));
+			Assert.Equal("8", World.Label("TipSellItemUILogic/Price"));
+			World.Click("TipSellItemUILogic/SellBtn");
+			Assert.Contains("\"ItemGuids\":[3000135]", World.Sent("CG_ShopSell_Ask"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(3000135) == null));
+			Assert.Null(World.UI(UIInfo.TipSellItemUILogic));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TipSellItemUILogic);
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
 }

@@ -1028,7 +1028,7 @@ public static class UIInfo
 	public const int ShenWangZhanLingBuyTip = 3161;
 	public const int ShilnUnlock = 3162;
 	public const int ShilnUnlock2 = 3163;
-	public const int SHOP_TIP_SELLITEM = 3164;
+	public const int SHOP_TIP_SELLITEM = TipSellItemUILogic; // the bag's sell window (UIBagCtrl.SellBtnOnClick fires Event_InitTipSellItem, which TipSellItemUILogic takes; its title is 255)
 	public const int ShopPanel = 3165;
 	public const int ShopTypeCountPanel = ExchangeShopUI; // ShopJiFenOnlyPanel.Close: the shop opened as 18
 	public const int ShopUI = 3167;

@@ -68,7 +68,7 @@ namespace Shark
 		public const int UI_QiangHuaShouHu = 2035;
 		public const int UI_RenewShouHu_Ask = 2036;
 		public const int UI_Sale_Setting = 2037;
-		public const int UI_SellItemConfirm = 2038;
+		public const int UI_SellItemConfirm = UIInfo.TipSellItemUILogic; // the bag's sell window, which closes itself as this (its title 255)
 		public const int UI_sevenStar_explain = 2039;
 		// the ShouHuangXi skill tip closes the id it is opened under (ShenShouHuangXiLogic ShowUI(624))
 		public const int UI_ShenShouShouHuang_XiSkill_Tip = 624;
