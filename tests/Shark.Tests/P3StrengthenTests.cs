@@ -44,4 +44,35 @@ public class P3StrengthenTests
 		Assert.True(World.TipShown(2149));
 		UIManager.CloseUI(UIInfo.TattooPanel);
 	}
+
+	// The role window's 强化 (bottom left) opens the strengthening resonance (EquipSource, BAG_STRENGTH 44) beside it: the
+	// slots' levels summed against FB_EquipSlotResonance (steps at 1 and 5) and the next step's attributes; its close closes it.
+	[Fact]
+	public void TheRoleWindowsStrengthenButtonShowsTheResonance()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
+		World.WaitUI(UIInfo.BAG);
+		try
+		{
+			World.Click("BAG/MainPlayer/MainPlayerShow/Player/Container/bottomLeftButtons/Strengthen");
+			World.WaitUI(UIInfo.BAG_STRENGTH);
+			int total = 0;
+			foreach (int level in GameManager.gameManager.PlayerDataPool.EquipStrengthenLvl)
+			{
+				total += level;
+			}
+			Assert.Equal("强化总等级：" + total, World.Label("BAG_STRENGTH/OldAttrInfo/RealLabel"));
+			Assert.Equal(total < 1 ? "强化总等级达到1级" : "强化总等级达到5级", World.Label("BAG_STRENGTH/NewAttrInfo/TopLabel"));
+			Assert.Equal(total < 1 ? "防御+20" : "防御+60", World.Label("BAG_STRENGTH/NewAttrInfo/Attr2"));
+			World.Click("BAG_STRENGTH/CloseBtn");
+			Assert.Null(World.UI(UIInfo.BAG_STRENGTH));
+			Assert.NotNull(World.UI(UIInfo.BAG));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.BAG_STRENGTH);
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
 }

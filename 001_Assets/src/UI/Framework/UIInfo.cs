@@ -755,7 +755,7 @@ public static class UIInfo
 	public const int HornQuickGetUI = 212;
 	public const int HunliUnlockTipsPanel = 216;
 	public const int IapChargeUI = 217;
-	public const int IllustrationDescribe = 218;
+	public const int IllustrationDescribe = BAG_STRENGTH; // the strengthening resonance (EquipSource closes itself as this; the role window's 强化 opens it as BAG_STRENGTH)
 	public const int ImmortalRankPanel = 219;
 	public const int InitInfo = 221;
 	public const int ItemUpStarUI = 223;
