@@ -54,6 +54,8 @@ public class UIPathData
 		{ "BAGMAINPLAYERSHOW", new KeyValuePair<string, UIType>("UI/Role/MainPlayerShow", UIType.TYPE_POP) },
 		// 角色界面左下“强化”打开的强化共振（EquipSource，挂在按钮旁）：提示层，角色界面留着
 		{ "BAG_STRENGTH", new KeyValuePair<string, UIType>("UI/Role/BAG_STRENGTH", UIType.TYPE_TIP) },
+		// 装备吞噬（3322，战甲画卷任务的前往打开，随后 CloseAllTipUI）是带标题栏的弹出界面，不在提示层
+		{ "TipEquipTunShi", new KeyValuePair<string, UIType>("UI/TipEquipTunShi", UIType.TYPE_POP) },
 		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Role/Combat", UIType.TYPE_POP) },
 		{ "CHANGETITLEPANEL", new KeyValuePair<string, UIType>("UI/Role/TitleWarePanel", UIType.TYPE_POP) },
 		// 聚宝（3309，活动菜单的聚宝福袋）
