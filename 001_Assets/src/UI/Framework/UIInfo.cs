@@ -756,7 +756,7 @@ public static class UIInfo
 	public const int HornQuickGetUI = 212;
 	public const int HunliUnlockTipsPanel = 216;
 	public const int IapChargeUI = 217;
-	public const int IllustrationDescribe = 218;
+	public const int IllustrationDescribe = BAG_STRENGTH; // the strengthening resonance (EquipSource closes itself as this; the role window's 强化 opens it as BAG_STRENGTH)
 	public const int ImmortalRankPanel = 219;
 	public const int InitInfo = 221;
 	public const int ItemUpStarUI = 223;
@@ -1029,7 +1029,7 @@ public static class UIInfo
 	public const int ShenWangZhanLingBuyTip = 3161;
 	public const int ShilnUnlock = 3162;
 	public const int ShilnUnlock2 = 3163;
-	public const int SHOP_TIP_SELLITEM = 3164;
+	public const int SHOP_TIP_SELLITEM = TipSellItemUILogic; // the bag's sell window (UIBagCtrl.SellBtnOnClick fires Event_InitTipSellItem, which TipSellItemUILogic takes; its title is 255)
 	public const int ShopPanel = 3165;
 	public const int ShopTypeCountPanel = ExchangeShopUI; // ShopJiFenOnlyPanel.Close: the shop opened as 18
 	public const int ShopUI = 3167;
