@@ -1,9 +1,11 @@
+using System;
 using UnityEngine;
 using Xunit;
 
 // Achievements from the character window's achievement tab (sub-panel 42 + 3): the overview lists the reached ones of
 // the server's list, the one whose reward waits first with its claim button; the claim sends
-// CG_RequestAchievementAward and the answer shows it claimed; with the bag full the claim shows its tip.
+// CG_RequestAchievementAward and the answer shows it claimed; with the bag full the claim shows its tip. A claimed one's
+// share to the world channel sends its link (CG_ChatSendMsg); the link in the chat box opens the share window (3).
 [Collection("network")]
 public class P2AchievementTests
 {
@@ -40,10 +42,23 @@ public class P2AchievementTests
 			Assert.Contains("\"Id\":1001", World.Sent("CG_RequestAchievementAward"));
 			Assert.True(World.RunUntil(() => grid.GetChild(0).Find("ShareBtn").gameObject.activeSelf));
 			Assert.False(grid.GetChild(0).Find("DrawBtn").gameObject.activeSelf);
+
+			grid.GetChild(1).Find("ShareBtn").gameObject.SendMessage("OnClick");
+			World.Click("BAG/MainPanelInfo/AchievementPanel/SharePanel/Main/ChannelBtn_1");
+			Assert.Contains("\"Message\":\"[小有名气]\"", World.Sent("CG_ChatSendMsg"));
+			UIManager.CloseUI(UIInfo.BAG);
+			GameObject box = World.Find("UI_MainUI/BottomLeft/ChatUI/ScrollView/MessageTable");
+			Assert.True(World.RunUntil(() => Array.Exists(box.GetComponentsInChildren<UILabel>(), l => l.text.Contains("[url=1_1002_"))));
+			Assert.True(UICamera.ClickText(box, "小有名气"));
+			World.WaitUI(UIInfo.AchievementShare);
+			Assert.Equal("小有名气", World.Label("AchievementShare/Main/Name"));
+			Assert.Equal("Lanxi", World.Label("AchievementShare/Main/Owner"));
+			World.Click("AchievementShare/Main/CloseBtn");
 		}
 		finally
 		{
 			bag.ContainerSize = size;
+			UIManager.CloseUI(UIInfo.AchievementShare);
 			UIManager.CloseUI(UIInfo.BAG);
 		}
 	}

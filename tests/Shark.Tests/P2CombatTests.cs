@@ -1,9 +1,12 @@
+using System.Linq;
 using Shark;
 using Xunit;
 
 // The HUD's skill bar: a skill button sends the main player's use-skill request and shows the server's answer; a skill
 // whose function is not open, or cooling, shows its tip and sends nothing. Death opens the revive window, whose revive
-// brings the HUD back; the HUD's PK button changes the PK mode. The server's damage to the role shows on its HP bar.
+// brings the HUD back; the HUD's PK button changes the PK mode. The server's damage to the role shows on its HP bar. The
+// death-PK buff puts the PK event in the HUD's event bar, whose cell opens the PK state: a ManTianWan used sends
+// CG_USE_ITEM and the answer takes a layer; a QingXinDan with no PK value shows its tip.
 [Collection("network")]
 public class P2CombatTests
 {
@@ -111,6 +114,46 @@ public class P2CombatTests
 		finally
 		{
 			World.Send("GC_ChangePkModel {\"Result\":0,\"PkModelId\":0,\"IsNoTips\":true}");
+		}
+	}
+
+	[Fact]
+	public void ThePkEventOpensThePkState()
+	{
+		const string Tip = "TipPkState/";
+		World.Enter();
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":3000070,\"ItemId\":103000078,\"ItemCount\":1},{\"ItemGuid\":3000071,\"ItemId\":103000079,\"ItemCount\":2}],\"IsNoTip\":true}");
+		World.Send("GC_Buff_Add {\"ImpactId\":9998,\"LogicId\":1,\"StartTime\":0,\"Duration\":-1,\"OverLayCount\":3}");
+		bool used = false;
+		try
+		{
+			EventItem cell = null;
+			Assert.True(World.RunUntil(() => (cell = World.Find("UI_MainUI/Center/EventQueueUI/EventList").GetComponentsInChildren<EventItem>()
+				.FirstOrDefault(e => e.EventData != null && e.EventData.EventType == 2)) != null));
+			Assert.True(World.RunUntil(() => pool.BackPack.GetItemCountByDataId(103000079) == 2));
+			cell.gameObject.SendMessage("OnClick");
+			World.WaitUI(UIInfo.TipPkState);
+			Assert.Equal("0", World.Label(Tip + "ShaYi/Value"));
+			Assert.Equal("3", World.Label(Tip + "TianDorvera/Value"));
+			World.Click(Tip + "ShaYi/UseBtn");
+			Assert.True(World.TipShown(12103));
+			World.Click(Tip + "TianDorvera/UseBtn");
+			Assert.Contains("\"ItemGuid\":3000071", World.Sent("CG_USE_ITEM"));
+			used = true;
+			Assert.True(World.RunUntil(() => World.Label(Tip + "TianDorvera/Value") == "2"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TipPkState);
+			World.Send("GC_Buff_End {\"impactId\":9998}");
+			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":3000070,\"m_nItemCount\":1}");
+			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":3000071,\"m_nItemCount\":" + pool.BackPack.GetItemCountByDataId(103000079) + "}");
+			// the bag's generic use answer (P3) took an exp pill
+			if (used)
+			{
+				World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":3000003,\"ItemId\":101000003,\"ItemCount\":1}],\"IsNoTip\":true}");
+			}
 		}
 	}
 }

@@ -27,6 +27,12 @@ public class P2JiLingPanelTests
 			Assert.Equal("100", World.Label(QL + "BaseAttr/Attr2/Level"));
 			Assert.Equal("+50", World.Label(QL + "BaseAttr/Attr2/NextValue"));
 			Assert.Contains("30", World.Label(QL + "Open/Need/Count"));
+			// the attribute button's summary (621) of the levelled parts
+			World.Click(QL + "AttrBtn");
+			World.WaitUI(UIInfo.JiLingAttrUI);
+			Assert.Equal("武器器灵", World.Label("JiLingAttrUI/ScrollView/Grid/Group/Title"));
+			Assert.Equal("攻击   100", World.Label("JiLingAttrUI/ScrollView/Grid/Group/Children/Attr_0"));
+			World.Click("JiLingAttrUI/CloseBtn");
 			World.Click(QL + "Open/LevelUpBtn");
 			Assert.Contains("\"TabId\":1", World.Sent("CG_JiLingQiLingLevelUp"));
 			Assert.True(World.RunUntil(() => World.Label(QL + "Left/Weapon/Level") == "武器 2级"));

@@ -4,6 +4,8 @@ using Xunit;
 // JiLing from the menu's "JiLing" item (612): its tree tab shows the tree's nodes; the JingJie node opens the realm
 // window (613) with the realm, its attributes and cost (the base data's JiLing data); the level-up sends
 // CG_JiLingJingJieLevelUp and the answer shows the next realm; a closed node and a level-up without its items show tips.
+// The all-attribute node opens the percent's tip: its raise sends CG_JiLingAttrExtends and the answer shows the next
+// level's cost; that level's items short, the tip shows.
 [Collection("network")]
 public class P2JiLingTests
 {
@@ -22,6 +24,16 @@ public class P2JiLingTests
 			World.RunFrames(2);
 			World.Click("JiLingUILogic/MainPanel/JiLingTreeUILogic/Node2");
 			Assert.True(World.TipShown(30050045));
+			World.Click("JiLingUILogic/MainPanel/JiLingTreeUILogic/AllAttr");
+			World.WaitUI(UIInfo.JiLingAllAttrUpTip);
+			Assert.Equal("消耗5个强化石，纪灵全属性提升至5%", World.Label("JiLingAllAttrUpTip/Msg"));
+			World.Click("JiLingAllAttrUpTip/OkBtn");
+			World.Sent("CG_JiLingAttrExtends");
+			Assert.True(World.RunUntil(() => World.Label("JiLingAllAttrUpTip/Msg") == "消耗99个强化石，纪灵全属性提升至10%"));
+			Assert.Equal("全属性+5%", World.Label("JiLingUILogic/MainPanel/JiLingTreeUILogic/AllAttr/Bg/Label/Label"));
+			World.Click("JiLingAllAttrUpTip/OkBtn");
+			Assert.True(World.TipShown(30050018));
+			World.Click("JiLingAllAttrUpTip/CloseBtn");
 			World.Click("JiLingUILogic/MainPanel/JiLingTreeUILogic/JingJie");
 			World.WaitUI(UIInfo.JiLingJingJieUI);
 			Assert.Equal("炼气一重", World.Label(JingJie + "CurLevel"));

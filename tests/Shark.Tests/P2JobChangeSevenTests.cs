@@ -3,7 +3,8 @@ using UnityEngine;
 using Xunit;
 
 // The seventh job change: a role of level 690 past six changes (set as data) with the seventh-change token (pushed)
-// opens the job-change window on its seventh page: three of the five WuXing lit (mission data 328). The button sends
+// opens the job-change window on its seventh page: three of the five WuXing lit (mission data 328). A WuXing's tip (700)
+// lights it (CG_ChangeJob7_Ask type 1) or, short of its items, shows its tip. The button sends
 // CG_ChangeJob7_Ask type 2 (light the rest) and the answer shows 5/5; then type 3; with the YuanShen below the level the
 // change wants (set as data) the button shows tip 98244.
 [Collection("network")]
@@ -36,6 +37,19 @@ public class P2JobChangeSevenTests
 			Assert.Equal("逍遥·七转", World.Label(Seven + "RightInfo/JobTip/NowJob"));
 			Assert.Contains("3/5", World.Label(Seven + "RightInfo/Value1/Label2"));
 			Assert.True(World.Find(Seven + "ItemList/4/CanActive").activeSelf);
+			World.Click(Seven + "ItemList/4");
+			World.WaitUI(UIInfo.YuanShenTips);
+			Assert.Equal("火之元力", World.Label("YuanShenTips/MyPanel/Name"));
+			Assert.Contains("20/1", World.Label("YuanShenTips/MyPanel/NeedInfo/NeedItem"));
+			World.Click("YuanShenTips/MyPanel/Btn");
+			Assert.Contains("\"Id\":4", World.Sent("CG_ChangeJob7_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Seven + "ItemList/4/Active") != null));
+			// the fifth wants 99 strengthening stones
+			World.Click(Seven + "ItemList/5");
+			World.WaitUI(UIInfo.YuanShenTips);
+			World.Click("YuanShenTips/MyPanel/Btn");
+			Assert.True(World.TipShown(2713, "强化石"));
+			World.Click("YuanShenTips/CloseBtn");
 
 			World.Click(Seven + "RightInfo/ChangeJobInfo/Btn");
 			Assert.Contains("\"Type\":2", World.Sent("CG_ChangeJob7_Ask"));

@@ -3,7 +3,7 @@ using Xunit;
 
 // The seven-star array from the character window's bag page: the first star's name, its attributes and the cost item
 // show; activating sends CG_ActiveSevenStart_Ask and the server's answer shows the star at level 1; a star whose cost
-// the bag does not hold shows its tip.
+// the bag does not hold shows its tip. The attribute button shows the active stars' attributes (513), with none its tip.
 [Collection("network")]
 public class P2SevenStarTests
 {
@@ -30,10 +30,17 @@ public class P2SevenStarTests
 			Assert.Equal("天枢  0级", World.Label(Window + "Info/Name"));
 			Assert.StartsWith("生命上限", World.Label(Window + "Info/Current/Attr0/Name"));
 			Assert.Equal("激活", World.Label(Window + "ActiveBtn/Label"));
+			World.Click(Window + "AttrBtn");
+			Assert.True(World.TipShown(2110009));
 			World.Click(Window + "ActiveBtn");
 			Assert.Contains("\"tabId\":1", World.Sent("CG_ActiveSevenStart_Ask"));
 			Assert.True(World.RunUntil(() => World.Label(Window + "Info/Name") == "天枢  1级", 3));
 			Assert.Equal("升级", World.Label(Window + "ActiveBtn/Label"));
+			World.Click(Window + "AttrBtn");
+			World.WaitUI(UIInfo.TipSevenStarEffect);
+			Assert.Equal("天枢  1级", World.Label("TipSevenStarEffect/ScrollView/Table/Group/Title"));
+			Assert.Equal("+500", World.Label("TipSevenStarEffect/ScrollView/Table/Group/Attrs/AttrItem/Value"));
+			World.Click("TipSevenStarEffect/CloseBtn");
 		}
 		finally
 		{

@@ -3,7 +3,7 @@ using Xunit;
 
 // YuanShen from the menu's "HuaShen" item: the level page shows the level, the exp toward the next level and the next
 // level's attributes; with enough exp the level-up sends CG_RequestYuanShenLevelUp and the answer shows level 1; without
-// it the tip shows and nothing is sent.
+// it the tip shows and nothing is sent. The world-level button opens its tip (638).
 [Collection("network")]
 public class P2YuanShenTests
 {
@@ -29,6 +29,12 @@ public class P2YuanShenTests
 			Assert.Equal("元神", World.Label("YuanShenMainUI/UICommonTitle/Title"));
 			Assert.Equal("0", World.Label(Page + "Level"));
 			Assert.Equal("1500/1000", World.Label(Page + "Exp/Value"));
+			World.Click(Page + "WorldLevelBtn");
+			World.WaitUI(UIInfo.YuanShenLevelTip);
+			Assert.Equal("世界等级", World.Label("YuanShenLevelTip/Title"));
+			Assert.Equal("当前元神经验加成：0%", World.Label("YuanShenLevelTip/Exp"));
+			World.Click("YuanShenLevelTip/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.YuanShenLevelTip) == null, 2));
 			World.Click(Page + "LevelUpBtn");
 			World.Sent("CG_RequestYuanShenLevelUp");
 			Assert.True(World.RunUntil(() => World.Label(Page + "Level") == "1", 3));

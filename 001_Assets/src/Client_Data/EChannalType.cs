@@ -3,7 +3,8 @@
 // The chat room's channels (CT*, named only in ChatWindow) are the chat manager's numbers: world 1 (the chat robot's
 // MsgType), guild 3 (the guild call's MsgType), private 8 (the friend chat's MsgType), KuaFu 11, ShenYu 12 and 13
 // (ChatManager.CanReceiveChannalMsg / CanReceiveShenYuMsg; EChannalType_Private and Private name 8 too); 8 and 9 (private, system) have no chat buffer; the other
-// channels take the free numbers in the order of the chat room's channel buttons; CTNone is 0.
+// channels take the free numbers in the order of the chat room's channel buttons; CTNone is 0. World, Team and Guild (the
+// achievement page's share buttons 世界 队伍 帮会, MarryCharmRank's world line) are those channels: CTWorld, CTTeam, CTGuild.
 
 namespace Shark
 {
@@ -75,12 +76,12 @@ namespace Shark
 		ECT_Public = 63,
 		ECT_System = 64,
 		ECT_Team = 65,
-		Guild = 66,
+		Guild = 3,
 		Notice = 67,
 		Private = 8,
 		System = 69,
-		Team = 70,
-		World = 71,
+		Team = 5,
+		World = 1,
 		CHANNAL_TYPE_FRIEND = 72,
 		CHANNAL_FRIEND = 73,
 	}

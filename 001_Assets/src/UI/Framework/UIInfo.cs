@@ -420,6 +420,8 @@ public static class UIInfo
 	public const int OpenShenQiRenZhuTip = 510;
 	// Title(512): GuildShopUI.cs:69 GuildShopUI.Awake -> GuildShopUI
 	public const int GuildShopUI = 512;
+	// ShowUI(513): SevenStarUILogic.cs:359 SevenStarUILogic.OnBtnAttr -> TipSevenStarEffect (it closes as EUIID.UI_sevenStar_explain)
+	public const int TipSevenStarEffect = 513;
 	// CloseUI(516): CardRankUI.cs:616 CardRankUI.OnClickClose -> CardRankUI
 	public const int CardRankUI = 516;
 	// ShowUI(517): TipsManager.cs:1196 TipsManager.ShowBulkBuyTips -> BulkBuyTipsUILogic
@@ -633,7 +635,8 @@ public static class UIInfo
 	// ---- 其余界面 ----
 	public const int AchievementPanel = 2;
 	public const int AchievementShare = 3;
-	public const int AchievementShareUI = 4;
+	// the chat's achievement link opens the share window (AchvItemClickMenuPanel) by this name; it closes as AchievementShare
+	public const int AchievementShareUI = AchievementShare;
 	public const int AchvTopPanel = 5;
 	public const int AcRedBagPanel = 6;
 	public const int ActionMain = 7;
@@ -766,7 +769,8 @@ public static class UIInfo
 	public const int JieyuanLevelUI = 233;
 	public const int JieYuanStrengthenBase = 239;
 	public const int JieYuanSuitUI = 240;
-	public const int JiLingAttrUI = 242;
+	// ShowUI(621): JiLingQiLingUILogic.cs:566 AttrInfoBtnOnClick (anchors it on CurUIItem) -> JiLingAttrLogic, which closes as it
+	public const int JiLingAttrUI = 621;
 	public const int JoinGUildUI = 244;
 	public const int KaiFuActivityTipUI = 246;
 	public const int LingGangUI = 259;
@@ -1025,7 +1029,8 @@ public static class UIInfo
 	public const int ShenShouAddSlotCountPanel = 3158;
 	public const int ShenShouDonateNotePanel = 3159;
 	public const int ShenShouWeaponItemSellPanel = 3160;
-	public const int ShenWangZhanLingBuyTip = 3161;
+	// ShowUI(632): ShenWangZhanLingLogic.cs:302 OnBuyBtnClick -> ShenWangZhanLingBuyTip, which closes as it
+	public const int ShenWangZhanLingBuyTip = 632;
 	public const int ShilnUnlock = 3162;
 	public const int ShilnUnlock2 = 3163;
 	public const int SHOP_TIP_SELLITEM = 3164;

@@ -141,6 +141,8 @@ public class UIPathData
 		{ "PkModeChangeUI", new KeyValuePair<string, UIType>("UI/Combat/PkModeChangeUI", UIType.TYPE_MENUPOP) },
 		// 他人信息小面板（目标头像、聊天里的名字打开）：菜单层，不顶掉开着的弹出界面
 		{ "PlayerInfoDlog", new KeyValuePair<string, UIType>("UI/Role/PlayerInfoDlog", UIType.TYPE_MENUPOP) },
+		// 聊天里成就链接打开的成就分享（3）：菜单层，不顶掉开着的弹出界面
+		{ "AchievementShare", new KeyValuePair<string, UIType>("UI/Role/AchievementShare", UIType.TYPE_MENUPOP) },
 		// 查看他人信息（68，他人信息小面板的 DetailBtn 打开）
 		{ "OtherPlayerPropertyUILogic", new KeyValuePair<string, UIType>("UI/Role/OtherPlayerPropertyUILogic", UIType.TYPE_POP) },
 		// 传承（3407，任务追踪的传承按钮打开）
@@ -154,6 +156,8 @@ public class UIPathData
 		{ "JiLingWuHunUILogic", new KeyValuePair<string, UIType>("UI/JiLing/JiLingWuHunUILogic", UIType.TYPE_POP) },
 		{ "JLQiLingDecomposeLogic", new KeyValuePair<string, UIType>("UI/JiLing/JLQiLingDecomposeLogic", UIType.TYPE_POP) },
 		{ "JLTianMingDecomposeLogic", new KeyValuePair<string, UIType>("UI/JiLing/JLTianMingDecomposeLogic", UIType.TYPE_POP) },
+		// 器灵界面 AttrBtn 打开的器灵属性总览（621）在提示层：器灵界面留着
+		{ "JiLingAttrUI", new KeyValuePair<string, UIType>("UI/JiLing/JiLingAttrUI", UIType.TYPE_TIP) },
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 		{ "ShenWangDianMainUI", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangDianMainUI", UIType.TYPE_POP) },
@@ -337,6 +341,8 @@ public class UIPathData
 		{ "ShouHuRenew", new KeyValuePair<string, UIType>("UI/ShouHu/ShouHuRenew", UIType.TYPE_MENUPOP) },
 		// 神王装备的操作提示（装备页的解锁栏位，639）
 		{ "ShenWangEquipOptTips", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangEquipOptTips", UIType.TYPE_TIP) },
+		// 神王殿总览的“加成”（630）在提示层：神王殿留着
+		{ "ShenWangDianAttrSource", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangDianAttrSource", UIType.TYPE_TIP) },
 	};
 
 	// 子面板编号 -> (名字, 路径)：PopUIControl 按 SubPanelBaseId + 页签号加载的页签与界面编号各是一套

@@ -1,10 +1,10 @@
 // EMingGeType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// MingGeType_MaxCount: the fifth change's nine MingGe (ChangeJobLogic.InitMingGeList lights 9, "9/9").
 
 namespace Shark
 {
 	public enum EMingGeType
 	{
-		MingGeType_MaxCount = 0,
+		MingGeType_MaxCount = 9,
 	}
 }

@@ -69,7 +69,7 @@ namespace Shark
 		public const int UI_RenewShouHu_Ask = 2036;
 		public const int UI_Sale_Setting = 2037;
 		public const int UI_SellItemConfirm = 2038;
-		public const int UI_sevenStar_explain = 2039;
+		public const int UI_sevenStar_explain = UIInfo.TipSevenStarEffect; // the seven-star attributes (SevenStarUILogic ShowUI(513))
 		// the ShouHuangXi skill tip closes the id it is opened under (ShenShouHuangXiLogic ShowUI(624))
 		public const int UI_ShenShouShouHuang_XiSkill_Tip = 624;
 		public const int UI_ShootManager = 2041;

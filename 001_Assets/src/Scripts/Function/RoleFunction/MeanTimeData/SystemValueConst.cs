@@ -1,10 +1,10 @@
 // SystemValueConst: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Impact_DeathPK: the death-PK buff, 9998, which TipPkState and PlayerData count by that number.
 
 namespace Shark
 {
 	public enum SystemValueConst
 	{
-		Impact_DeathPK = 0,
+		Impact_DeathPK = 9998,
 	}
 }

@@ -1,5 +1,7 @@
 // EMissionDataId: enum, written from its uses in 286 files of the tree.
 // Values fixed by the code: EMissionDataId_1017 (the number in its name); EMissionDataId_1659 (the number in its name); EMissionDataId_2140 (the number in its name); EMissionDataId_307 (the number in its name); EMissionDataId_444 (the number in its name); EMissionDataId_445 (the number in its name); EMissionDataId_448 (the number in its name); EMissionDataId_451 (the number in its name); EMissionDataId_663 (the number in its name); EMissionDataId_985 (the number in its name); EMissionDataId_986 (the number in its name); FOMD_Level 750 and FOMD_PassTheLowRewardFound1/30 751/780 (FindRewardPanel reads the level as 750 and the finds as 751-780).
+// MissionDataId_MingGeType and MissionDataId_XiaoZhouTianType, by which the fifth and seventh changes' tips (MingGeTips,
+// YuanShenTips) read the lit MingGe and WuXing, are the job-change window's MData_Index5 (326) and MData_Index13 (328).
 // The other members are only ordered (as their names suggest); their numbers are not fixed by the code. MDI_Number, the bound of the mission data container (MissionContainer), stands past the greatest mission data id the code reads (4096: (EMissionDataId)4096 in TreasurePlaceLogic).
 
 namespace Shark
@@ -433,9 +435,9 @@ namespace Shark
 		MissionDataId2299 = 424,
 		MissionDataId_Gold = 425,
 		MissionDataId_HunGeType = 426,
-		MissionDataId_MingGeType = 427,
+		MissionDataId_MingGeType = MData_Index5,
 		MissionDataId_OperationActivityGiftBuyState = 428,
-		MissionDataId_XiaoZhouTianType = 429,
+		MissionDataId_XiaoZhouTianType = MData_Index13,
 		MissionDataId_YuanBaoInvestCurrentPlayType = 430,
 		MissionMDId_ShenWang12_1 = 431,
 		MissionMDId_ShenWang18 = 432,

@@ -1,11 +1,12 @@
 // EChatUrlType: enum, written from its uses in 12 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// No value is fixed by the code: the members are only ordered (as their names suggest). Achieve, the link the achievement
+// page's share sends, is the Achievement link the chat's click opens (ChatTool.OnClickLink: the achievement share window).
 
 namespace Shark
 {
 	public enum EChatUrlType
 	{
-		Achieve = 0,
+		Achieve = 1,
 		Achievement = 1,
 		ADD_ENEMY = 2,
 		ApplyMarry = 3,

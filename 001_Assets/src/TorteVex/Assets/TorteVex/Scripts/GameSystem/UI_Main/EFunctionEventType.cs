@@ -4,6 +4,7 @@
 //   EFET_CombatTraining = 0: the dead event (its cell opens relive UI 75 and closes the main UI, as Obj_OhterPlayer.cs:47-56 raising 0).
 //   EFET_Wanted = 1: the temp bag event (its cell adds the temp bag effect and opens UI 81): GC_AddTmpItemHandler.cs:19-21
 //   and Obj_MainPlayer.cs:1032-1034 (Code_Design_Games) raise 1, GC_DeleteTmpItemHandler.cs:24-25 closes UI 81 and ends 1.
+//   EFET_WorldBoss = 2: the PK event (FuncEventType.Event_Pk): its cell (Icon_19) opens TipPkState (167), which ends 2 on PK value 0.
 //   EFET_InviteTeam = 3: GC_TeamInviteHandler.cs:22-30, TipInvite.cs:85.
 //   EFET_InviteGuild = 4: TipInvite.cs:101.
 //   EFET_Email = 13: ReciveMail_RetHandler.cs:19-27, MailPanel.cs:131/199.
@@ -26,7 +27,7 @@ namespace Shark
 		EFET_Marry_LYFU = 11,
 		EFET_Marry_PK = 15,
 		EFET_Wanted = 1,
-		EFET_WorldBoss = 14,
+		EFET_WorldBoss = 2,
 		EFET_Marry_Total = 12,
 	}
 }
