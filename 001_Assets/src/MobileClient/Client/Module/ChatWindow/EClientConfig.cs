@@ -1,5 +1,6 @@
 // EClientConfig: enum, written from its uses in 6 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// No value is fixed by the code: the members are only ordered (as their names suggest). MonthYueKaItemId (the month card's
+// four item rows from it) stands clear of FB_ClientConfig 9, which the buff handlers read as the death-PK buff.
 
 namespace Shark
 {
@@ -14,6 +15,6 @@ namespace Shark
 		EffectNum_Low = 6,
 		EffectNum_Mid = 7,
 		FriendGoupLvLimite = 8,
-		MonthYueKaItemId = 9,
+		MonthYueKaItemId = 3460,
 	}
 }
