@@ -72,4 +72,31 @@ public class P1HudTests
 		World.Click(Panel + "/Btn");
 		Assert.Equal("CG_GuaJiOperation_Ask {\"Type\":0}", World.Sent("CG_GuaJiOperation_Ask"));
 	}
+
+	// The no-limit UI (NoLimitUILogic, UI/NoLimitUI, which UIManager makes when the HUD first opens): a rise of the
+	// combat power in the server's GC_DetailAttribute shows the gain (CombatPower); a line on the world-shout channel
+	// runs across it (ShoutChatWindow).
+	[Fact]
+	public void TheNoLimitUIShowsTheCombatPowerRiseAndAShout()
+	{
+		World.Enter();
+		RoleAttrData attr = GameManager.gameManager.PlayerDataPool.AttrData;
+		if (attr.CombatValue == 0)
+		{
+			World.Send("GC_DetailAttribute {\"CombatValue\":5000}");
+			Assert.True(World.RunUntil(() => attr.CombatValue == 5000));
+		}
+		World.Send("GC_DetailAttribute {\"CombatValue\":" + (attr.CombatValue + 800) + "}");
+		Assert.True(World.RunUntil(() => LabelOf("NoLimitUI/Center/CombatPowerUI/Root/Value") == "800", 3));
+
+		World.Send("GC_ChatGetMsg {\"Message\":\"沙城见\",\"MsgType\":" + (int)EChannalType.EChannalType_WorldShout
+			+ ",\"SenderId\":200002,\"SenderName\":\"Mobai\",\"Result\":0}");
+		Assert.True(World.RunUntil(() => (LabelOf("NoLimitUI/Bottom/ShoutMessageUI/Main/Panel/Label") ?? "").EndsWith("沙城见")));
+	}
+
+	static string LabelOf(string path)
+	{
+		UnityEngine.GameObject go = World.Find(path);
+		return go != null ? go.GetComponent<UILabel>().text : null;
+	}
 }

@@ -57,7 +57,10 @@ public class GCDetailAttribHandler
 		}
 		if (vMsg.CombatValueSpecified)
 		{
+			// 战力变化：主界面头像上的战力滚到新值，战力提升时不受层限制的界面（CombatPower）飘出增加的部分
+			long nOld = attr.CombatValue;
 			attr.CombatValue = vMsg.CombatValue;
+			CEventManager.Instance.FireEvent<long, long>(EEventType.Event_CombatPower, nOld, vMsg.CombatValue - nOld);
 		}
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// 界面管理的杂项状态：按快捷键打开的界面、点击的装备（打开界面时带过去的 guid）、
-/// 特殊场景里整体隐藏非主界面的层、主界面上的自动寻路与目标头像、称号图集、时装界面是否开着。
+/// 不受层限制的界面（主界面第一次打开时建立，特殊场景里藏起）、主界面上的自动寻路与目标头像、称号图集、时装界面是否开着。
 /// </summary>
 public partial class UIManager
 {
@@ -45,15 +45,38 @@ public partial class UIManager
 		return guid;
 	}
 
-	/// <summary>显示 / 隐藏主界面以外的各层（弹出、剧情、提示、菜单、消息、飘字），特殊场景播镜头时用</summary>
+	// 不受层限制的界面（NoLimitUILogic：喊话、系统公告、装备提示、战力提升、属性与经验变化、物品飞行……）：
+	// 主界面第一次打开时建在界面根下，不属于任何一层，关掉、切换界面都不影响它
+	private GameObject m_NoLimitUI;
+
+	private void CreateNoLimitUI()
+	{
+		if (m_NoLimitUI != null)
+		{
+			return;
+		}
+		GameObject res = Resources.Load("UI/NoLimitUI") as GameObject;
+		if (res == null)
+		{
+			Debug.LogError("ShowUI: no prefab UI/NoLimitUI");
+			return;
+		}
+		m_NoLimitUI = UnityEngine.Object.Instantiate(res, m_UIRoot.transform) as GameObject;
+		m_NoLimitUI.name = "NoLimitUI";
+		foreach (ComponentBase comp in m_NoLimitUI.GetComponents<ComponentBase>())
+		{
+			comp.MarkInited();
+		}
+	}
+
+	/// <summary>显示 / 隐藏不受层限制的界面（特殊场景、拍照播镜头时藏起）：只调它的透明度，
+	/// 各部分不被停用（战力提升的 CombatPower 停用时注销了事件，再显示也不会重新登记）</summary>
 	public void ShowNoLimitUI(bool bShow)
 	{
-		SetLayerActive(UIPathData.UIType.TYPE_POP, bShow);
-		SetLayerActive(UIPathData.UIType.TYPE_STORY, bShow);
-		SetLayerActive(UIPathData.UIType.TYPE_TIP, bShow);
-		SetLayerActive(UIPathData.UIType.TYPE_MENUPOP, bShow);
-		SetLayerActive(UIPathData.UIType.TYPE_MESSAGE, bShow);
-		SetLayerActive(UIPathData.UIType.TYPE_MESSAGETIP, bShow);
+		if (m_NoLimitUI != null)
+		{
+			m_NoLimitUI.GetComponent<UIPanel>().alpha = bShow ? 1f : 0f;
+		}
 	}
 
 	/// <summary>提示层上开着提示面板（物品提示、对比、获取途径可叠到三层）</summary>

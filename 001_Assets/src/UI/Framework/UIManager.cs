@@ -153,6 +153,10 @@ public partial class UIManager
 		{
 			m_CurUIId = uiId;
 		}
+		if (uiId == Shark.EUIID.UI_MainUI)
+		{
+			CreateNoLimitUI();
+		}
 		if (delOpenUI != null)
 		{
 			delOpenUI(true, param);

@@ -123,7 +123,7 @@ public class UIPathData
 		{ "MissionDialogue", new KeyValuePair<string, UIType>("UI/Mission/MissionDialogue", UIType.TYPE_POP) },
 		{ "JuBaoPenUI", new KeyValuePair<string, UIType>("UI/JuBao/JuBaoPenUI", UIType.TYPE_POP) },
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
-		// 拍照模式在主界面层：它打开时 ShowNoLimitUI(false) 藏起其余各层
+		// 拍照模式在主界面层（它打开时 ShowNoLimitUI(false) 藏起不受层限制的界面）
 		{ "FreeViewCameraPanel", new KeyValuePair<string, UIType>("UI/FreeViewCameraPanel", UIType.TYPE_BASE) },
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
 		// 元宝不足的提示（3017，VIP 页开通卡时元宝不够）在提示层：VIP 界面留着
@@ -159,7 +159,7 @@ public class UIPathData
 		// 神王战令（右上角菜单，631）
 		{ "ShenWangZhanLingLogic", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangZhanLingLogic", UIType.TYPE_POP) },
 		{ "ShenWangDianMainUI", new KeyValuePair<string, UIType>("UI/ShenWang/ShenWangDianMainUI", UIType.TYPE_POP) },
-		// 时装界面在主界面层：它的摄影页（FreeViewCameraLogic）打开时 ShowNoLimitUI(false) 藏起弹出层
+		// 时装界面在主界面层（它的摄影页 FreeViewCameraLogic 打开时 ShowNoLimitUI(false) 藏起不受层限制的界面）
 		{ "FittingMainLogic", new KeyValuePair<string, UIType>("UI/Fitting/FittingMainLogic", UIType.TYPE_BASE) },
 		// 好友界面（158，技能栏的好友按钮）
 		{ "FriendNewUI", new KeyValuePair<string, UIType>("UI/Friend/FriendNewUI", UIType.TYPE_POP) },
