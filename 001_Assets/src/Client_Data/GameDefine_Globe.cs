@@ -121,19 +121,21 @@ namespace Games.GlobeDefine
 		{
 		}
 
+		// each tab the number of its sub-panel (VIPMainPanel.SetActiveContentTab: SetPanel(n), the cached tab read % 10):
+		// the first-charge window's 充值 caches 1 for the recharge page, the black card's tasks 8, 6 and 5
 		public enum EVIPPanelTag
 		{
-			BOSSInvestTag = 0,
-			GiftPrivilegeTag = 1,
-			Recharge = 2,
+			BOSSInvestTag = 6,
+			GiftPrivilegeTag = 0,
+			Recharge = 1,
 			RechargeGiftTag = 3,
-			RMBGift = 4,
-			VIPInvestTag = 5,
+			RMBGift = 2,
+			VIPInvestTag = 8,
 			VipTag = 7,
 			VipPrivilege = VipTag, // the HUD's VIP button (PlayerInfoBoardLogic) asks for the VIP tab by this name
-			YuanBaoInvestPlusTag = 8,
-			YuanBaoInvestTag = 9,
-			YueKaTag = 10,
+			YuanBaoInvestPlusTag = 9,
+			YuanBaoInvestTag = 4,
+			YueKaTag = 5,
 		}
 
 		public enum EXianYuPanelTag

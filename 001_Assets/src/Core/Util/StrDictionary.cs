@@ -10,6 +10,7 @@ using Shark;
 public partial class StrDictionary
 {
 	private static readonly Regex m_IdRef = new Regex(@"#\{(\d+)\}");
+	private static readonly Regex m_KeyRef = new Regex(@"#\{(\w+)\}");
 
 	private static string GetText(int id)
 	{
@@ -40,7 +41,20 @@ public partial class StrDictionary
 		return Format(text, args);
 	}
 
-	// "#{123}" or "123"
+	// the text of the row whose Key is that name
+	private static string GetTextByKey(string key)
+	{
+		foreach (FB_StrDictionary data in FB_StrDictionaryProvider.Instance.ListData)
+		{
+			if (data.Key == key)
+			{
+				return data.StrDictionary;
+			}
+		}
+		return null;
+	}
+
+	// "#{123}" or "123", or "#{name}" for a row's Key
 	public static string GetClientDictionaryString(string id, params object[] args)
 	{
 		if (string.IsNullOrEmpty(id))
@@ -57,7 +71,9 @@ public partial class StrDictionary
 		{
 			return GetClientDictionaryString(nId, args);
 		}
-		return Format(id, args);
+		match = m_KeyRef.Match(id);
+		string text = match.Success && match.Index == 0 && match.Length == id.Length ? GetTextByKey(match.Groups[1].Value) : null;
+		return Format(text ?? id, args);
 	}
 
 	// each "#{id}" in a server text becomes the text of that id

@@ -219,6 +219,8 @@ namespace Shark
 				pool.CombatUpData.InitData(data.RealmFinishTargets);
 			}
 			Refill(pool.RealmAddAttributeID, data.RealmAddAttributeID);
+			// the guild formations' levels, one a formation from index 1 (the guild's formation window reads them)
+			Refill(pool.GuildFormationList, data.Formation);
 			// the collected suits (CollectSuitUILogic, the bag's red point) and the RongYao awakening's suits (its window)
 			if (data.FanLiFuDataSpecified)
 			{

@@ -6,5 +6,7 @@ namespace Shark
 	public class FB_StrDictionary
 	{
 		public string StrDictionary;
+		// the name a text is also known by ("#{bhjh_20190407_03}"), where the code names it by a word, not its number
+		public string Key;
 	}
 }

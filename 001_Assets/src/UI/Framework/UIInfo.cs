@@ -727,7 +727,8 @@ public static class UIInfo
 	public const int Guide_32 = 174;
 	public const int GuildBattleEnterUI = 176;
 	public const int GuildBlessPanel = 178;
-	public const int GuildFormation = 181;
+	// GuildInfoPanel.BattleArrayBtnOnClick (the guild info page's 阵法) opens the formation window (GuildFormationUpgradeUI, title 169) by this name
+	public const int GuildFormation = GuildFormationUpgradeUI;
 	public const int GuildManagerPanel = 186;
 	public const int GuildMemberDetailInfo = 187;
 	public const int GuildRight = 189;
@@ -936,7 +937,8 @@ public static class UIInfo
 	public const int IngotConsign = 3074;
 	public const int InputSceneMirrorPanel = 3075;
 	public const int JieChuGuanXi = 3076;
-	public const int JieHunLiuCheng = 3077;
+	// MarryInfoUILogic.OnClickJieHunLiuCheng (the marriage info page's 结婚流程) and MarryFriendUI open it as ShowUI(405); it closes by this name
+	public const int JieHunLiuCheng = 405;
 	public const int JieYuanAttrForm = 3078;
 	public const int JieYuanEquipPanel = 3080;
 	// JieYuanMainUI opens the JieSoul window (JieSoulStoneUILogic, which closes as JieSoulStoneForm 227) by this name
@@ -1031,7 +1033,8 @@ public static class UIInfo
 	public const int SHOP_TIP_SELLITEM = 3164;
 	public const int ShopPanel = 3165;
 	public const int ShopTypeCountPanel = ExchangeShopUI; // ShopJiFenOnlyPanel.Close: the shop opened as 18
-	public const int ShopUI = 3167;
+	// GuildInfoPanel.ShopBtnOnClick (the guild info page's 商店) opens the guild shop (GuildShopUI, title 512) by this name
+	public const int ShopUI = GuildShopUI;
 	// GuShenItemCtrl opens the GuShen equipment compare (TipGuShenEquipCompare, which closes as GuShenTipsCompare 205) by this name
 	public const int SkyBookEquipCmpPanel = 205;
 	public const int SkyBookEquipListPanel = 3169;
@@ -1172,7 +1175,8 @@ public static class UIInfo
 	// EUIType.EUIType_MarryTest
 	public const int EUIType_MarryTest = 3330;
 	// EUIType.EUIType_MarryTitle
-	public const int MarryTitlePanel = 3331;
+	// MarryInfoUILogic.OnClickMarryTitle (the marriage info page's 称号) opens it as ShowUI(520); it closes by EUIType.EUIType_MarryTitle
+	public const int MarryTitlePanel = 520;
 	// EUIType.EUT_ChangeMenPai_Panel
 	public const int EUT_ChangeMenPai_Panel = ChangeMenPaiUI;
 	// EUIType.ExpBlessWnd

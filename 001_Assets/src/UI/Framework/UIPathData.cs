@@ -85,6 +85,11 @@ public class UIPathData
 		{ "UI_Mail", new KeyValuePair<string, UIType>("UI/Mail/UI_Mail", UIType.TYPE_POP) },
 		{ "GuildListPanel", new KeyValuePair<string, UIType>("UI/Guild/GuildListPanel", UIType.TYPE_POP) },
 		{ "CreatGuildPanel", new KeyValuePair<string, UIType>("UI/Guild/CreatGuildPanel", UIType.TYPE_POP) },
+		// 帮会商店（情报页的“商店”，512）与帮会阵法（情报页的“阵法”，169）
+		{ "GuildShopUI", new KeyValuePair<string, UIType>("UI/Guild/GuildShopUI", UIType.TYPE_POP) },
+		{ "GuildFormationUpgradeUI", new KeyValuePair<string, UIType>("UI/Guild/GuildFormationUpgradeUI", UIType.TYPE_POP) },
+		// 帮会成员的操作小面板（成员页点成员，105）：菜单层，帮会主界面留着
+		{ "GuildMemberPop", new KeyValuePair<string, UIType>("UI/Guild/GuildMemberPop", UIType.TYPE_MENUPOP) },
 		// 等级封印的副本进入界面（424，等级封印 UI/LevelSeal 的“前往”打开）
 		{ "LevelSealCopySceneEnterPanelLogic", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanelLogic", UIType.TYPE_POP) },
 		// 通天塔（右上角菜单，128）与开战倒计时（129）
@@ -124,6 +129,11 @@ public class UIPathData
 		// 拍照模式在主界面层：它打开时 ShowNoLimitUI(false) 藏起其余各层
 		{ "FreeViewCameraPanel", new KeyValuePair<string, UIType>("UI/FreeViewCameraPanel", UIType.TYPE_BASE) },
 		{ "VIPMainPanel", new KeyValuePair<string, UIType>("UI/Vip/VIPMainPanel", UIType.TYPE_POP) },
+		// 首充（右上角菜单“首充”、免费首领页的“首充”，319）
+		{ "FirstRechargePanel", new KeyValuePair<string, UIType>("UI/Vip/FirstRechargePanel", UIType.TYPE_POP) },
+		// VIP 体验（背包里 VIP 体验卡的“使用”，460）与 VIP 续费（VIP 到期的提示，355）
+		{ "VipProbationUI", new KeyValuePair<string, UIType>("UI/Vip/VipProbationUI", UIType.TYPE_POP) },
+		{ "VipRenew", new KeyValuePair<string, UIType>("UI/Vip/VipRenew", UIType.TYPE_POP) },
 		// 元宝不足的提示（3017，VIP 页开通卡时元宝不够）在提示层：VIP 界面留着
 		{ "CashTip", new KeyValuePair<string, UIType>("UI/Vip/CashTip", UIType.TYPE_TIP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
@@ -259,6 +269,10 @@ public class UIPathData
 		{ "ActivityYuYueSuccessPanel", new KeyValuePair<string, UIType>("UI/Marry/YuYueChengGong", UIType.TYPE_POP) },
 		// 新婚大吉（结婚流程的"婚宴"，396；逻辑 XinHunDaJi）
 		{ "XinHunDaJi", new KeyValuePair<string, UIType>("UI/Marry/XinHunDaJi", UIType.TYPE_POP) },
+		// 结婚界面信息页的“结婚流程”（405）、“纪念日”（406）与“称号”（520）
+		{ "JieHunLiuCheng", new KeyValuePair<string, UIType>("UI/Marry/JieHunLiuCheng", UIType.TYPE_POP) },
+		{ "MarryJiNianRi", new KeyValuePair<string, UIType>("UI/Marry/MarryJiNianRi", UIType.TYPE_POP) },
+		{ "MarryTitlePanel", new KeyValuePair<string, UIType>("UI/Marry/MarryTitlePanel", UIType.TYPE_POP) },
 		// 红娘（397，服务器的 GC_ShowQuestionUI 打开）、其"配对好友"的结婚流程（388）与流程的"提亲"（389）
 		{ "HongNiangPanel", new KeyValuePair<string, UIType>("UI/Marry/HongNiangPanel", UIType.TYPE_POP) },
 		{ "MarryMainUI", new KeyValuePair<string, UIType>("UI/Marry/MarryMainUI", UIType.TYPE_POP) },

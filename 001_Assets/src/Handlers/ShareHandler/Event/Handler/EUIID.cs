@@ -7,7 +7,7 @@
 // The other values are fixed by nothing: the HUD panels' members are only ordered (as their names suggest); the UIs'
 // ids (what ShowUI / CloseUI / GetUIByUIInfo are given) follow from 2001, clear of UIInfo's and UIType's ids, so that
 // UIPathData maps each to its own UI (WishUI is UIInfo.WishUI); UI_MainUI has an id of its own.
-// Members that mean a window UIInfo numbers (WishUI, UIDiamondCompound, UISkillPanel, UI_VipRenew, UI_MissionDialogue, UI_Marry_WuNv) take its number.
+// Members that mean a window UIInfo numbers (WishUI, UIDiamondCompound, UISkillPanel, UI_VipRenew, UI_VipProbation, UI_MissionDialogue, UI_Marry_WuNv) take its number.
 
 namespace Shark
 {
@@ -76,7 +76,7 @@ namespace Shark
 		public const int UI_ShouHuRenew = UIInfo.ShouHuRenew; // opened as 258
 		public const int UI_SpVIP = 2043;
 		public const int UI_TipShenShou = 2044;
-		public const int UI_VipProbation = 2045;
+		public const int UI_VipProbation = 460; // UIInfo.VipProbationUI (TipsBtnItem opens it by that name, VipProbation closes it by this)
 		public const int UI_VipRenew = 355; // UIInfo.VipRenew
 		public const int UI_XingHunTeZhi = 432; // the trait bag: ShowUI(432) (TeZhiUILogiccs, TeZhiItem)
 		public const int UI_YingYanLevelRewards = 2048;
