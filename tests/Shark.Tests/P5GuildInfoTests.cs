@@ -2,7 +2,9 @@ using Xunit;
 
 // The guild window's info page (sub-panel 1501, GuildInfoPanel, its first page): the guild's name, chief, members and
 // declaration; the chief's change button (FB_GuildPermission) opens the declaration box: empty, tip 3213; a new one
-// sends CG_SetGuildDesc and the server's answer shows it (tip 3200).
+// sends CG_SetGuildDesc and the server's answer shows it (tip 3200). Its 商店 opens the guild shop (512: shop 200's goods,
+// a buy sends CG_ShopBuy_Ask; the good paid in guild points the role lacks: tip 3125), its 阵法 the formations (169: the
+// role's levels from its base data, an upgrade sends CG_UpgradePlayerFormation; the level-60 formation: tip 3554).
 [Collection("network")]
 public class P5GuildInfoTests
 {
@@ -43,6 +45,70 @@ public class P5GuildInfoTests
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.CreatGuildPanel);
+			UIManager.CloseUI(UIInfo.GuildListPanel);
+			UIManager.CloseUI(UIInfo.GuildMain);
+			World.SentDuring(0.3);
+			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
+		}
+	}
+
+	[Fact]
+	public void TheInfoPagesShopAndFormationButtonsOpenTheGuildShopAndFormations()
+	{
+		World.Enter();
+		try
+		{
+			if (World.Find("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Guild/Close/Open/Btn") == null) World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+			World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Guild/Close/Open/Btn");
+			World.WaitUI(UIInfo.GuildListPanel);
+			World.Click("GuildListPanel/Btns/CreateGuildBtn");
+			World.WaitUI(UIInfo.CreatGuildPanel);
+			World.RunFrames(2);
+			World.Type("CreatGuildPanel/NameInput", "沙城盟");
+			World.Click("CreatGuildPanel/CreateBtn");
+			World.WaitUI(UIInfo.GuildMain);
+			World.SentDuring(0.3);
+
+			World.Click(Page + "Btns/ShopBtn");
+			World.WaitUI(UIInfo.GuildShopUI);
+			Assert.Equal("CG_RequestShopGoods {\"ShopId\":200}", World.Sent("CG_RequestShopGoods"));
+			const string Shop = "GuildShopUI/";
+			Assert.True(World.RunUntil(() => World.Find(Shop + "Middle/ScrollView/Grid/200000002") != null, 5));
+			Assert.Equal("强化石", World.Label(Shop + "Middle/ScrollView/Grid/200000001/LabelName"));
+			Assert.Equal("强化石", World.Label(Shop + "Right/ShopBuy/Item/Name"));
+			World.Click(Shop + "Right/BuyBtn");
+			Assert.Equal("CG_ShopBuy_Ask {\"shopItemId\":200000001,\"shopItemNum\":1}", World.Sent("CG_ShopBuy_Ask"));
+			Assert.True(World.TipShown(3117));
+			World.Click(Shop + "Middle/ScrollView/Grid/200000002");
+			Assert.Equal("金创药", World.Label(Shop + "Right/ShopBuy/Item/Name"));
+			World.Click(Shop + "Right/BuyBtn");
+			Assert.True(World.TipShown(3125));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_ShopBuy_Ask"));
+			World.Click(Shop + "UICommonTitle/Close");
+			World.WaitUI(UIInfo.GuildMain);
+
+			World.Click(Page + "Btns/FormationBtn");
+			World.WaitUI(UIInfo.GuildFormationUpgradeUI);
+			const string Formation = "GuildFormationUpgradeUI/";
+			Assert.Equal("天罡阵", World.Label(Formation + "Desc/Title"));
+			Assert.Equal("2", World.Label(Formation + "Info/Level/Cur"));
+			Assert.Equal("900", World.Label(Formation + "Info/Upgrade/After"));
+			World.Click(Formation + "UpgradeBtn");
+			Assert.Equal("CG_UpgradePlayerFormation {\"GuildId\":5003,\"FormationIndex\":1}", World.Sent("CG_UpgradePlayerFormation"));
+			Assert.True(World.TipShown(2003097));
+			Assert.Equal("3", World.Label(Formation + "Info/Level/Cur"));
+			World.Click(Formation + "FormationList/ScrollList/Grid/GuildFormationUnit[3]");
+			Assert.Equal("玄武阵", World.Label(Formation + "Desc/Title"));
+			World.Click(Formation + "UpgradeBtn");
+			Assert.True(World.TipShown(3554));
+		}
+		finally
+		{
+			GameManager.gameManager.PlayerDataPool.GuildFormationList[1] = 2;
+			UIManager.CloseUI(UIInfo.GuildShopUI);
+			UIManager.CloseUI(UIInfo.GuildFormationUpgradeUI);
 			UIManager.CloseUI(UIInfo.CreatGuildPanel);
 			UIManager.CloseUI(UIInfo.GuildListPanel);
 			UIManager.CloseUI(UIInfo.GuildMain);

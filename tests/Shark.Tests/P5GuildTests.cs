@@ -56,7 +56,7 @@ public class P5GuildTests
 
 	// the guild main window (100) the new guild opens: its member tab (sub-panel 1502) asks for the members
 	// (CG_GetAllGuildMembersData) and lists the server's; an empty search shows its tip; the chief's dissolve, confirmed,
-	// sends CG_DisbandGuild and the server's answer shows its tip
+	// sends CG_DisbandGuild and the server's answer shows its tip; a member clicked opens the member tip (105)
 	[Fact]
 	public void TheGuildWindowsMemberTabListsTheMembersAndDisbands()
 	{
@@ -83,6 +83,25 @@ public class P5GuildTests
 			World.Click(Page + "/Search/SearchBtn");
 			Assert.True(World.TipShown(3213));
 
+			// a member clicked: the member tip (105); the chief appoints Qingfeng 副帮主 (CG_ChangePositionGuild), and the
+			// offline Yunhe's chat button shows tip 2716
+			World.Click(Page + "/MemberList/ScrollView/Grid/100011");
+			World.WaitUI(UIInfo.GuildMemberPop);
+			Assert.Equal("80", World.Label("GuildMemberPop/Info/Level"));
+			Assert.Equal("在线", World.Label("GuildMemberPop/Info/State"));
+			World.Click("GuildMemberPop/BG/Scroll View/Grid/AppointBtn");
+			Assert.Equal("副帮主", World.Label("GuildMemberPop/BG/AppointScrollView/Grid/2/Label"));
+			World.Click("GuildMemberPop/BG/AppointScrollView/Grid/2");
+			Assert.Equal("CG_ChangePositionGuild {\"GuildId\":5003,\"GuildPosition\":2,\"UpPlayerId\":100011,\"DownPlayerId\":0}", World.Sent("CG_ChangePositionGuild"));
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.GuildMemberPop) == null, 5));
+			Assert.Equal(2, GameManager.gameManager.GuildManager.GetPositionInGuild(100011));
+			World.Click(Page + "/MemberList/ScrollView/Grid/100009");
+			World.WaitUI(UIInfo.GuildMemberPop);
+			Assert.Equal("离线", World.Label("GuildMemberPop/Info/State"));
+			World.Click("GuildMemberPop/BG/Scroll View/Grid/ChatBtn");
+			Assert.True(World.TipShown(2716));
+			UIManager.CloseUI(UIInfo.GuildMemberPop);
+
 			World.Click(Page + "/DissolveBtn");
 			World.Click("MessageBox/OKBtn");
 			Assert.Equal("CG_DisbandGuild {\"GuildId\":5003}", World.Sent("CG_DisbandGuild"));
@@ -90,6 +109,7 @@ public class P5GuildTests
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.GuildMemberPop);
 			UIManager.CloseUI(UIInfo.CreatGuildPanel);
 			UIManager.CloseUI(UIInfo.GuildListPanel);
 			UIManager.CloseUI(UIInfo.GuildMain);

@@ -2,7 +2,8 @@ using Xunit;
 
 // Marry: the bottom-right menu's marry item opens the marriage window (519) on its info page (sub-panel 1): the role
 // (unmarried) and the empty partner's seat, the marriage days and token level of the unmarried; the page asks for the
-// partner's hair (CG_UpdatePartnerHairInfo_Ask). Its token tab (sub-panel 2): activating without the token shows its
+// partner's hair (CG_UpdatePartnerHairInfo_Ask); its buttons open the marriage steps (405), the anniversary's rewards (406)
+// and the marriage titles (520). Its token tab (sub-panel 2): activating without the token shows its
 // tip; with the token (a server's gift) it sends CG_ActiveMarryXinWu_Ask and the active token shows its level-up button.
 [Collection("network")]
 public class P5MarryTests
@@ -25,6 +26,20 @@ public class P5MarryTests
 			Assert.Equal("尚未成婚", World.Label(Page + "/Days"));
 			Assert.Equal("信物未激活", World.Label(Page + "/XinWuLevel"));
 			Assert.Equal("寻找红娘", World.Label(Page + "/Btn/Label"));
+			// the page's 结婚流程 (405), 纪念日 (406) and 称号 (520) windows
+			World.Click(Page + "/FlowBtn");
+			World.WaitUI(UIInfo.JieHunLiuCheng);
+			Assert.Equal("第一步：与心仪之人组队，到红娘处提亲", World.Label("JieHunLiuCheng/Steps/Step1/Label"));
+			World.Click("JieHunLiuCheng/CloseBtn");
+			World.Click(Page + "/JiNianRiBtn");
+			World.WaitUI(UIInfo.MarryJiNianRi);
+			Assert.Equal(103050004, World.Find("MarryJiNianRi/Rewards/Item0").GetComponent<UIItemCtrl>().Item.ItemId);
+			World.Click("MarryJiNianRi/CloseBtn");
+			World.Click(Page + "/TitleBtn");
+			World.WaitUI(UIInfo.MarryTitlePanel);
+			Assert.Equal("信物阶段：0/2", World.Label("MarryTitlePanel/ScrollView/Grid/Item(Clone)[2]/Step"));
+			World.Click("MarryTitlePanel/CloseBtn");
+			Assert.True(World.RunUntil(() => World.Find(Page + "/Name2") != null, 5));
 
 			World.Find("MarryInfoUILogic/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick", UnityEngine.SendMessageOptions.DontRequireReceiver);
 			const string XinWu = "MarryInfoUILogic/MainPanel/MarryXinWuPanel/LevelUpPanel";

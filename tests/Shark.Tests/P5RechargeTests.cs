@@ -105,4 +105,33 @@ public class P5RechargeTests
 			UIManager.CloseUI(UIInfo.VIPMainPanel);
 		}
 	}
+
+	// the top-right menu's first-recharge item (FB_TopRightMenu 38, GameMenuItem's 319 branch) opens the first-recharge
+	// window (319) on its first day: the day's rewards (FB_OperationActivityGift 600) and powers; the second day's
+	// button shows that day's; the window's button, the role having no recharge (mission data 57), opens the VIP
+	// window's recharge page
+	[Fact]
+	public void TheFirstRechargeWindowShowsItsDaysAndGoesToTheRechargePage()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/FirstRecharge");
+		try
+		{
+			World.WaitUI(UIInfo.FirstRechargePanel);
+			Assert.True(World.RunUntil(() => World.Find("FirstRechargePanel/Items/Grid/1") != null, 5));
+			Assert.Equal("8000", World.Label("FirstRechargePanel/Combat1/Combat/Value"));
+			Assert.Equal("20", World.Label("FirstRechargePanel/Items/Grid/1/ItemCountTxt/label"));
+			Assert.NotNull(World.Find("FirstRechargePanel/Days/1/SelectLabel"));
+			World.Click("FirstRechargePanel/Days/2");
+			Assert.Equal("30", World.Label("FirstRechargePanel/Items/Grid/1/ItemCountTxt/label"));
+			World.Click("FirstRechargePanel/Panel/Btn_2/Bg");
+			World.WaitUI(UIInfo.VIPMainPanel);
+			Assert.True(World.RunUntil(() => World.Find("VIPMainPanel/PanelContainer/RechargePanel/Top/YuanBao") != null, 5));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.VIPMainPanel);
+			UIManager.CloseUI(UIInfo.FirstRechargePanel);
+		}
+	}
 }

@@ -1,3 +1,5 @@
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 // The VIP window's privileges tab (VipTag, sub-panel 207, VipUILogic), opened by the HUD's VIP button: for a role below VIP 1 (VIP 0 typed on the server) the three VIP cards with
@@ -42,6 +44,61 @@ public class P5VipTests
 		{
 			UIManager.CloseUI(UIInfo.CashTip);
 			UIManager.CloseUI(UIInfo.VIPMainPanel);
+			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":2,\"VIPExp\":0,\"VIPTime\":0}}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.VipLvl == 2, 5);
+		}
+	}
+
+	// a VIP trial card (typed on the server) in the bag: its tip's use opens the VIP trial (460 = EUIID.UI_VipProbation)
+	// with the trial's privileges (FB_VIPPower 1); its button sends CG_VipProbation. The VIP run out (VIP 0 with a time,
+	// once VIP, typed on the server) puts the VIP-expired item in the HUD's auto-use notice, whose button opens the VIP
+	// renewal (355): the three cards and their prices; the cheapest sends CG_BuyVipCard
+	[Fact]
+	public void TheTrialCardOpensTheVipTrialAndAnExpiredVipTheRenewal()
+	{
+		const string Bag = "BAG/AtrBagPanel/RightAnchor/BAG_PANEL";
+		World.Enter();
+		World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":3000131,\"ItemId\":103100001,\"ItemCount\":1}],\"IsNoTip\":true}");
+		try
+		{
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
+			World.WaitUI(UIInfo.BAG);
+			World.Click(Bag + "/RightItemsPanel/ClearUpBtn");
+			World.Sent("CG_SortItemBag");
+			World.RunFrames(10);
+			World.Click(Bag + "/RightTabBtns/ConsumTab/InactiveBtn");
+			World.RunFrames(5);
+			World.Find(Bag + "/RightItemsPanel/ItemsBg/Scroll View/Table").GetComponentsInChildren<UIItemCtrl>()
+				.First(c => c.Item != null && c.Item.ItemId == 103100001).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			World.WaitUI(UIInfo.CommonItemTipsUI);
+			World.Click("CommonItemTipsUI/Panel/BtnList/BtnList/Grid/TipsBtnItem[1]");
+			World.WaitUI(UIInfo.VipProbationUI);
+			Assert.Equal("1份", World.Label("VipProbationUI/ScrollView/Grid/Line[2]/Label2"));
+			World.Click("VipProbationUI/ActiveBtn");
+			Assert.Equal("CG_VipProbation {}", World.Sent("CG_VipProbation"));
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.VipProbationUI) == null, 5));
+			UIManager.CloseUI(UIInfo.BAG);
+
+			World.Send("GC_UserBaseData {\"OldVipLvl\":2}");
+			World.Send("GC_Sync_MF {\"m_nIdx\":58,\"m_bFlag\":true}");
+			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":0,\"VIPExp\":0,\"VIPTime\":1893456000}}");
+			Assert.True(World.RunUntil(() => World.Find("UI_MainUI/BottomRight/Notice/AutoEquipUI/BackGround/Button") != null, 5));
+			Assert.Equal("VIP已到期", World.Label("UI_MainUI/BottomRight/Notice/AutoEquipUI/BackGround/panel/ItemName"));
+			World.Click("UI_MainUI/BottomRight/Notice/AutoEquipUI/BackGround/Button");
+			World.WaitUI(UIInfo.VipRenew);
+			Assert.Equal("白银VIP卡", World.Label("VipRenew/Panel/Items/2/Name"));
+			Assert.Equal("300", World.Label("VipRenew/Panel/Items/2/Money/Cost"));
+			World.Click("VipRenew/Panel/Items/2/Btn");
+			Assert.Equal("CG_BuyVipCard {\"VipCardLvl\":1}", World.Sent("CG_BuyVipCard"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.VipLvl == 1, 5));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.VipProbationUI);
+			UIManager.CloseUI(UIInfo.VipRenew);
+			UIManager.CloseUI(UIInfo.BAG);
+			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":3000131,\"m_nItemCount\":1}");
+			World.Send("GC_UserBaseData {\"OldVipLvl\":0}");
 			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":2,\"VIPExp\":0,\"VIPTime\":0}}");
 			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.VipLvl == 2, 5);
 		}
