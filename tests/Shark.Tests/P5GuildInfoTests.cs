@@ -4,7 +4,8 @@ using Xunit;
 // declaration; the chief's change button (FB_GuildPermission) opens the declaration box: empty, tip 3213; a new one
 // sends CG_SetGuildDesc and the server's answer shows it (tip 3200). Its 商店 opens the guild shop (512: shop 200's goods,
 // a buy sends CG_ShopBuy_Ask; the good paid in guild points the role lacks: tip 3125), its 阵法 the formations (169: the
-// role's levels from its base data, an upgrade sends CG_UpgradePlayerFormation; the level-60 formation: tip 3554).
+// role's levels from its base data, an upgrade sends CG_UpgradePlayerFormation; the level-60 formation: tip 3554), its horn
+// the guild horn (189, from VIP 4: CG_GuildHorn_Ask; below it the recharge tip).
 [Collection("network")]
 public class P5GuildInfoTests
 {
@@ -55,7 +56,7 @@ public class P5GuildInfoTests
 	}
 
 	[Fact]
-	public void TheInfoPagesShopAndFormationButtonsOpenTheGuildShopAndFormations()
+	public void TheInfoPagesShopFormationAndHornButtonsOpenTheirWindows()
 	{
 		World.Enter();
 		try
@@ -103,9 +104,29 @@ public class P5GuildInfoTests
 			Assert.Equal("玄武阵", World.Label(Formation + "Desc/Title"));
 			World.Click(Formation + "UpgradeBtn");
 			Assert.True(World.TipShown(3554));
+			World.Click(Formation + "UICommonTitle/Close");
+			World.WaitUI(UIInfo.GuildMain);
+
+			// the horn below VIP 4: the recharge tip; at VIP 4 the guild horn (189), whose send goes out as CG_GuildHorn_Ask
+			World.Click(Page + "Info/HornBtn");
+			World.WaitUI(UIInfo.TipRecharge);
+			Assert.Equal("VIP4可使用帮会喇叭", World.Label("TipRecharge/Tip"));
+			UIManager.CloseUI(UIInfo.TipRecharge);
+			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":4,\"VIPExp\":0,\"VIPTime\":0}}");
+			World.Click(Page + "Info/HornBtn");
+			World.WaitUI(UIInfo.GuildRight);
+			Assert.Equal("Lanxi", World.Label("GuildRight/Preview/Chat/Name"));
+			Assert.Equal("沙城盟广纳贤才，欢迎各位侠士加入！", World.Find("GuildRight/Input").GetComponent<UIInput>().value);
+			World.Click("GuildRight/SendBtn");
+			Assert.Equal("CG_GuildHorn_Ask {\"Str\":\"沙城盟广纳贤才，欢迎各位侠士加入！\"}", World.Sent("CG_GuildHorn_Ask"));
+			Assert.True(World.TipShown(3344));
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.GuildRight) == null, 5));
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.TipRecharge);
+			UIManager.CloseUI(UIInfo.GuildRight);
+			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":2,\"VIPExp\":0,\"VIPTime\":0}}");
 			GameManager.gameManager.PlayerDataPool.GuildFormationList[1] = 2;
 			UIManager.CloseUI(UIInfo.GuildShopUI);
 			UIManager.CloseUI(UIInfo.GuildFormationUpgradeUI);

@@ -88,4 +88,41 @@ public class P5WeddingTests
 			World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + ServerTimeHelper.CurLocalTime + "}");
 		}
 	}
+
+	// in the wedding hall (scene 116, typed on the server with the couple's wedding and its applicant) the HUD's wedding
+	// panel shows its buttons; 宾客 opens the guests (BinKeGuanLi 404): the applicant's agree sends CG_BinKeGuanLi_Ask 2
+	// and the server's answer takes her in; refusing all with none left: tip 34635
+	[Fact]
+	public void TheWeddingHallsGuestPanelAgreesAnApplicant()
+	{
+		World.Enter();
+		try
+		{
+			World.Send("GC_InitMyHunLiId {\"HunLiId\":3,\"MaxNum\":50,\"BinKeList\":[],\"ApplyList\":[{\"Guid\":200006,\"Name\":\"Feiyan\",\"MenPai\":20,\"Sex\":0}]}");
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":116,\"sceneinst\":1,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 116 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.RunFrames(10);
+			World.Send("GC_HunLiInfo {\"HunLiId\":3,\"MaxNum\":50,\"XinRen_1\":{\"Guid\":100001,\"Name\":\"Lanxi\",\"MenPai\":20,\"Sex\":1},\"XinRen_2\":{\"Guid\":200001,\"Name\":\"Qingyue\",\"MenPai\":10,\"Sex\":0}}");
+			World.Send("GC_UpdateMarryXiTangTime {\"Value\":0}");
+			Assert.True(World.RunUntil(() => World.Find("UI_MainUI/Bottom/MarryUI/Center/Btns/BinKeBtn") != null, 5));
+			World.Click("UI_MainUI/Bottom/MarryUI/Center/Btns/BinKeBtn");
+			World.WaitUI(UIInfo.BinKeGuanLi);
+			Assert.Equal("Feiyan", World.Label("BinKeGuanLi/ScrollView/Grid/200006/Name"));
+			Assert.Equal("50", World.Label("BinKeGuanLi/Num"));
+			World.Click("BinKeGuanLi/ScrollView/Grid/200006/Btn_2");
+			Assert.Equal("CG_BinKeGuanLi_Ask {\"Type\":2,\"Guid\":200006}", World.Sent("CG_BinKeGuanLi_Ask"));
+			Assert.True(World.RunUntil(() => World.Label("BinKeGuanLi/Num") == "49", 5));
+			World.Click("BinKeGuanLi/RefuseAllBtn");
+			Assert.True(World.TipShown(34635));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.BinKeGuanLi);
+			World.Send("GC_InitMyHunLiId {\"HunLiId\":-1,\"MaxNum\":0,\"BinKeList\":[],\"ApplyList\":[]}");
+			World.Send("GC_HunLiInfo {\"HunLiId\":-1,\"MaxNum\":0}");
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30);
+			World.Enter();
+		}
+	}
 }

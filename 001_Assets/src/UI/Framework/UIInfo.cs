@@ -928,7 +928,8 @@ public static class UIInfo
 	public const int GuildBossUI = 3065;
 	public const int GuildCreateWindow = 3066;
 	public const int GuildGroupMemTip = 3067;
-	public const int GuildHornBuyUI = 3068;
+	// GuildInfoPanel.OnClickHornUI (the info page's horn, VIP 4) opens the guild horn (GuildHornUI, title and close GuildRight 189) by this name
+	public const int GuildHornBuyUI = GuildRight;
 	public const int HelpTipsUI = 3069;
 	public const int HeritagePanel = 3070;
 	public const int HonorSelectPanel = 3071;
@@ -1218,8 +1219,8 @@ public static class UIInfo
 	public const int PaintShowPanel = 3351;
 	// EaseWindow.ER_Level2Pwd
 	public const int ER_Level2Pwd = 3352;
-	// EaseWindow.EW_050001
-	public const int EW_050001 = 3353;
+	// EaseWindow.EW_050001: GC_GuildHorn_Ret closes the guild horn (GuildHornUI, GuildRight 189) that sent CG_GuildHorn_Ask by it
+	public const int EW_050001 = GuildRight;
 	// EaseWindow.EW_Action_FanLi
 	public const int EW_Action_FanLi = 3354;
 	// EaseWindow.EW_ArtifactNew

@@ -88,6 +88,8 @@ public class UIPathData
 		// 帮会商店（情报页的“商店”，512）与帮会阵法（情报页的“阵法”，169）
 		{ "GuildShopUI", new KeyValuePair<string, UIType>("UI/Guild/GuildShopUI", UIType.TYPE_POP) },
 		{ "GuildFormationUpgradeUI", new KeyValuePair<string, UIType>("UI/Guild/GuildFormationUpgradeUI", UIType.TYPE_POP) },
+		// 帮会喇叭（情报页的喇叭钮，VIP 4 起，189：GuildHornUI）
+		{ "GuildRight", new KeyValuePair<string, UIType>("UI/Guild/GuildHornUI", UIType.TYPE_POP) },
 		// 帮会成员的操作小面板（成员页点成员，105）：菜单层，帮会主界面留着
 		{ "GuildMemberPop", new KeyValuePair<string, UIType>("UI/Guild/GuildMemberPop", UIType.TYPE_MENUPOP) },
 		// 等级封印的副本进入界面（424，等级封印 UI/LevelSeal 的“前往”打开）
@@ -273,6 +275,8 @@ public class UIPathData
 		{ "JieHunLiuCheng", new KeyValuePair<string, UIType>("UI/Marry/JieHunLiuCheng", UIType.TYPE_POP) },
 		{ "MarryJiNianRi", new KeyValuePair<string, UIType>("UI/Marry/MarryJiNianRi", UIType.TYPE_POP) },
 		{ "MarryTitlePanel", new KeyValuePair<string, UIType>("UI/Marry/MarryTitlePanel", UIType.TYPE_POP) },
+		// 宾客管理（婚礼场景里主界面婚礼面板的“宾客”，404）
+		{ "BinKeGuanLi", new KeyValuePair<string, UIType>("UI/Marry/BinKeGuanLi", UIType.TYPE_POP) },
 		// 红娘（397，服务器的 GC_ShowQuestionUI 打开）、其"配对好友"的结婚流程（388）与流程的"提亲"（389）
 		{ "HongNiangPanel", new KeyValuePair<string, UIType>("UI/Marry/HongNiangPanel", UIType.TYPE_POP) },
 		{ "MarryMainUI", new KeyValuePair<string, UIType>("UI/Marry/MarryMainUI", UIType.TYPE_POP) },

@@ -7,7 +7,7 @@ namespace Shark
 	public enum EaseWindow
 	{
 		ER_Level2Pwd = 3352, // new UIInfo.ER_Level2Pwd
-		EW_050001 = 3353, // new UIInfo.EW_050001
+		EW_050001 = 189, // UIInfo.GuildRight: the guild horn, which GC_GuildHorn_Ret closes when sent
 		EW_Action_FanLi = 3354, // new UIInfo.EW_Action_FanLi
 		EW_ArtifactNew = 3355, // new UIInfo.EW_ArtifactNew
 		EW_Level2PwdSetWin = 3356, // new UIInfo.EW_Level2PwdSetWin

@@ -1,5 +1,6 @@
 // TableID: enum, written from its uses in 2 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// DEF_SCENE_MARRYROOM is the wedding hall 116 (SceneConfigLine.SCENE_MARRY, the RunningScene == 116 of XinHunDaJi ...);
+// the other members are only ordered (as their names suggest).
 
 namespace Shark
 {
@@ -11,7 +12,7 @@ namespace Shark
 		DEF_CANNOT_SET_3DVIEW_WHEN_FLYING = 3,
 		DEF_GUILDZHAOJI_SUCCESS = 4,
 		DEF_SCENE_ARTIFACT_HALL = 5,
-		DEF_SCENE_MARRYROOM = 6,
+		DEF_SCENE_MARRYROOM = 116,
 		DEF_SCENE_QUESTION = 7,
 		DEF_SCENE_SKY = 8,
 	}
