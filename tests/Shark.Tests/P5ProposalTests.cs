@@ -45,4 +45,48 @@ public class P5ProposalTests
 			World.RunFrames(2);
 		}
 	}
+
+	// the server's marriage with the wedding on (GC_MarrySuccess, lParam's last digit 2, the main player the first) opens
+	// the bond window (391 = EUIID.UI_Marry_Messida) with its booking button; the married role's HongNiang third button
+	// opens the divorce (395): the agreed divorce goes out as CG_RequestDivorce_Ask (tip 34520). The server's wedding quiz
+	// (GC_ChooseListQingYuan) opens the quiz (110 = EUIType.EUIType_MarryTest): a token picked goes out as CG_ChooseQingYuan_Ask
+	[Fact]
+	public void TheMarriagesBondDivorceAndQuizWindowsOpen()
+	{
+		World.Enter();
+		try
+		{
+			World.Send("GC_MarrySuccess {\"PartnerName\":\"Qingyue\",\"PartnerGuid\":200001,\"PartnerMenPai\":10,\"lParam\":1000012}");
+			World.WaitUI(UIInfo.DiJieYinYuan);
+			Assert.Equal("恭喜二位喜结良缘", World.Label("DiJieYinYuan/Label1"));
+			Assert.NotNull(World.Find("DiJieYinYuan/Btn2"));
+			World.Click("DiJieYinYuan/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.DiJieYinYuan) == null, 5));
+
+			World.Send("GC_ShowQuestionUI {\"UIID\":397}");
+			World.WaitUI(UIInfo.HongNiangPanel);
+			World.Click("HongNiangPanel/Btn3");
+			World.WaitUI(UIInfo.JieChuGuanXi);
+			Assert.Equal("强制离婚需花费100元宝", World.Label("JieChuGuanXi/Label2"));
+			World.Click("JieChuGuanXi/OkBtn");
+			Assert.Equal("CG_RequestDivorce_Ask {}", World.Sent("CG_RequestDivorce_Ask"));
+			Assert.True(World.TipShown(34520));
+			World.Click("JieChuGuanXi/CloseBtn");
+
+			World.Send("GC_ChooseListQingYuan {\"List\":[1,3,5]}");
+			World.WaitUI(UIInfo.CoupleTestIconPanel);
+			string picked = World.Find("CoupleTestIconPanel/Grid").transform.GetChild(1).name;
+			World.Find("CoupleTestIconPanel/Grid").transform.GetChild(1).Find("SelectBtn").gameObject.SendMessage("OnClick", UnityEngine.SendMessageOptions.DontRequireReceiver);
+			Assert.Equal("CG_ChooseQingYuan_Ask {\"ChooseType\":" + picked + "}", World.Sent("CG_ChooseQingYuan_Ask"));
+			Assert.Equal("已选择，请等待对方选择", World.Label("CoupleTestIconPanel/Desc"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.DiJieYinYuan);
+			UIManager.CloseUI(UIInfo.JieChuGuanXi);
+			UIManager.CloseUI(UIInfo.HongNiangPanel);
+			UIManager.CloseUI(UIInfo.CoupleTestIconPanel);
+			World.Send("GC_MarrySuccess {\"PartnerName\":\"\",\"PartnerGuid\":0,\"lParam\":0}");
+		}
+	}
 }

@@ -937,7 +937,8 @@ public static class UIInfo
 	public const int Huanying = 3073;
 	public const int IngotConsign = 3074;
 	public const int InputSceneMirrorPanel = 3075;
-	public const int JieChuGuanXi = 3076;
+	// HongNiangPanel.OnClickBtn_3 (the HongNiang's third button, for a role with a partner) opens the divorce window (JieChuGuanXi) as ShowUI(395); it closes by this name
+	public const int JieChuGuanXi = 395;
 	// MarryInfoUILogic.OnClickJieHunLiuCheng (the marriage info page's 结婚流程) and MarryFriendUI open it as ShowUI(405); it closes by this name
 	public const int JieHunLiuCheng = 405;
 	public const int JieYuanAttrForm = 3078;
@@ -1173,8 +1174,8 @@ public static class UIInfo
 	public const int ExpEnterPanelLogic = 3328;
 	// EUIType.EUIType_Marry
 	public const int MarryUIRoot = 3329;
-	// EUIType.EUIType_MarryTest
-	public const int EUIType_MarryTest = 3330;
+	// EUIType.EUIType_MarryTest: GC_ChooseListQingYuan opens CoupleTestIconPanel and fires the event MarryTestUI hears; MarryTestUI closes by this name
+	public const int EUIType_MarryTest = CoupleTestIconPanel;
 	// EUIType.EUIType_MarryTitle
 	// MarryInfoUILogic.OnClickMarryTitle (the marriage info page's 称号) opens it as ShowUI(520); it closes by EUIType.EUIType_MarryTitle
 	public const int MarryTitlePanel = 520;

@@ -277,6 +277,10 @@ public class UIPathData
 		{ "MarryTitlePanel", new KeyValuePair<string, UIType>("UI/Marry/MarryTitlePanel", UIType.TYPE_POP) },
 		// 宾客管理（婚礼场景里主界面婚礼面板的“宾客”，404）
 		{ "BinKeGuanLi", new KeyValuePair<string, UIType>("UI/Marry/BinKeGuanLi", UIType.TYPE_POP) },
+		// 缔结姻缘（GC_MarrySuccess 婚礼开启时，391）、解除关系（红娘的第三个钮，395）、婚礼答题（GC_ChooseListQingYuan，110）
+		{ "DiJieYinYuan", new KeyValuePair<string, UIType>("UI/Marry/DiJieYinYuan", UIType.TYPE_POP) },
+		{ "JieChuGuanXi", new KeyValuePair<string, UIType>("UI/Marry/JieChuGuanXi", UIType.TYPE_POP) },
+		{ "CoupleTestIconPanel", new KeyValuePair<string, UIType>("UI/Marry/CoupleTestIconPanel", UIType.TYPE_POP) },
 		// 红娘（397，服务器的 GC_ShowQuestionUI 打开）、其"配对好友"的结婚流程（388）与流程的"提亲"（389）
 		{ "HongNiangPanel", new KeyValuePair<string, UIType>("UI/Marry/HongNiangPanel", UIType.TYPE_POP) },
 		{ "MarryMainUI", new KeyValuePair<string, UIType>("UI/Marry/MarryMainUI", UIType.TYPE_POP) },

@@ -7,7 +7,7 @@
 // The other values are fixed by nothing: the HUD panels' members are only ordered (as their names suggest); the UIs'
 // ids (what ShowUI / CloseUI / GetUIByUIInfo are given) follow from 2001, clear of UIInfo's and UIType's ids, so that
 // UIPathData maps each to its own UI (WishUI is UIInfo.WishUI); UI_MainUI has an id of its own.
-// Members that mean a window UIInfo numbers (WishUI, UIDiamondCompound, UISkillPanel, UI_VipRenew, UI_VipProbation, UI_MissionDialogue, UI_Marry_WuNv) take its number.
+// Members that mean a window UIInfo numbers (WishUI, UIDiamondCompound, UISkillPanel, UI_VipRenew, UI_VipProbation, UI_Marry_Messida, UI_MissionDialogue, UI_Marry_WuNv) take its number.
 
 namespace Shark
 {
@@ -53,7 +53,7 @@ namespace Shark
 		public const int UI_GuaJiMode = 2022;
 		// the main HUD (NewMianUIControlLogic): RelifeUILogic re-opens it as ShowUI(28) / GetUIByUIInfo(28)
 		public const int UI_MainUI = 28;
-		public const int UI_Marry_Messida = 2023;
+		public const int UI_Marry_Messida = 391; // UIInfo.DiJieYinYuan (GC_MarrySuccess opens it and fires Event_ShowYinYuanPanelBtn, which DiJieYinYuan hears)
 		public const int UI_Marry_WuNv = 486; // UIInfo.WuNvUI (WuNvUI closes itself as it)
 		public const int UI_MissionDialogue = 83; // UIInfo.MissionDialogue
 		public const int UI_MyPlayerCharacter = 2026;
