@@ -134,4 +134,27 @@ public class P5RechargeTests
 			UIManager.CloseUI(UIInfo.FirstRechargePanel);
 		}
 	}
+
+	// the top-right menu's SVIP pack (FB_TopRightMenu 56, shown while FB_RMB 42003 is not bought) opens the SVIP pack
+	// (Shark.EUIID.UI_SpVIP): its items and price; the buy goes to the payment stand-in, unpaid, and closes it
+	[Fact]
+	public void TheSvipPackShowsItsItemsAndABuyStaysUnpaid()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/SpVIP");
+		try
+		{
+			World.WaitUI(Shark.EUIID.UI_SpVIP);
+			Assert.Equal("30元购买", World.Label("UI_SpVIP/BuyBtn/Label"));
+			Assert.Equal(2, World.Find("UI_SpVIP/ScrollView/Grid").GetComponentsInChildren<UIItemCtrl>().Length);
+			World.Click("UI_SpVIP/BuyBtn");
+			Assert.Contains("|42003|", Utils.LastPayOrder);
+			Assert.False(Utils.LastPayPaid);
+			Assert.True(World.RunUntil(() => World.UI(Shark.EUIID.UI_SpVIP) == null, 5));
+		}
+		finally
+		{
+			UIManager.CloseUI(Shark.EUIID.UI_SpVIP);
+		}
+	}
 }

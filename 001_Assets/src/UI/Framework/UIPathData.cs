@@ -136,6 +136,8 @@ public class UIPathData
 		// VIP 体验（背包里 VIP 体验卡的“使用”，460）与 VIP 续费（VIP 到期的提示，355）
 		{ "VipProbationUI", new KeyValuePair<string, UIType>("UI/Vip/VipProbationUI", UIType.TYPE_POP) },
 		{ "VipRenew", new KeyValuePair<string, UIType>("UI/Vip/VipRenew", UIType.TYPE_POP) },
+		// SVIP 礼包（右上角菜单 56，EUIID.UI_SpVIP）
+		{ "UI_SpVIP", new KeyValuePair<string, UIType>("UI/Vip/UI_SpVIP", UIType.TYPE_POP) },
 		// 元宝不足的提示（3017，VIP 页开通卡时元宝不够）在提示层：VIP 界面留着
 		{ "CashTip", new KeyValuePair<string, UIType>("UI/Vip/CashTip", UIType.TYPE_TIP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
