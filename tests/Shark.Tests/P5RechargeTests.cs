@@ -145,7 +145,7 @@ public class P5RechargeTests
 		try
 		{
 			World.WaitUI(Shark.EUIID.UI_SpVIP);
-			Assert.Equal("30元购买", World.Label("UI_SpVIP/BuyBtn/Label"));
+			Assert.Equal("30元激活", World.Label("UI_SpVIP/BuyBtn/Label"));
 			Assert.Equal(2, World.Find("UI_SpVIP/ScrollView/Grid").GetComponentsInChildren<UIItemCtrl>().Length);
 			World.Click("UI_SpVIP/BuyBtn");
 			Assert.Contains("|42003|", Utils.LastPayOrder);
