@@ -103,4 +103,35 @@ public class P5VipTests
 			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.VipLvl == 2, 5);
 		}
 	}
+
+	// the top-right menu's VIP luxury gifts (FB_TopRightMenu 54, shown while its last stage is unclaimed) open the
+	// window (834), which asks its data (CG_VipHaoli_Ask 0): the first stage's rewards (FB_VipHaoLi for the role's sect
+	// and sex) and, below VIP 6, the VIP6 line; at VIP 6 its take button sends CG_VipHaoli_Ask 1 and the stage shows taken
+	[Fact]
+	public void TheVipLuxuryGiftsShowTheStageAndItIsTaken()
+	{
+		const string Win = "VIPLuxuryGifts/";
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/VipHaoLi");
+		try
+		{
+			World.WaitUI(UIInfo.VIPLuxuryGifts);
+			Assert.Equal("CG_VipHaoli_Ask {\"Action\":0}", World.Sent("CG_VipHaoli_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Win + "Titles/Title1") != null, 5));
+			Assert.Equal(105000003, World.Find(Win + "Left/Rewards/Grid/Item0").GetComponent<UIItemCtrl>().Item.ItemId);
+			Assert.Equal("VIP6可领取", World.Label(Win + "Right/Bg1/TakeBtn/Label"));
+			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":6,\"VIPExp\":0,\"VIPTime\":0}}");
+			World.Send("GC_VipHaoli_Ret {\"Action\":0}");
+			Assert.Equal("领取", World.Label(Win + "Right/Bg1/TakeBtn/Label"));
+			World.Click(Win + "Right/Bg1/TakeBtn");
+			Assert.Equal("CG_VipHaoli_Ask {\"Action\":1,\"Param\":1}", World.Sent("CG_VipHaoli_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Win + "Right/Bg1/TakeBtn") == null, 5));
+			Assert.Equal("已领取", World.Label(Win + "Right/Bg1/OtherInfo"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.VIPLuxuryGifts);
+			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":2,\"VIPExp\":0,\"VIPTime\":0}}");
+		}
+	}
 }

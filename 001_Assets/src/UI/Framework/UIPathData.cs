@@ -138,6 +138,8 @@ public class UIPathData
 		{ "VipRenew", new KeyValuePair<string, UIType>("UI/Vip/VipRenew", UIType.TYPE_POP) },
 		// SVIP 礼包（右上角菜单 56，EUIID.UI_SpVIP）
 		{ "UI_SpVIP", new KeyValuePair<string, UIType>("UI/Vip/UI_SpVIP", UIType.TYPE_POP) },
+		// VIP 豪礼（右上角菜单 54，834）
+		{ "VIPLuxuryGifts", new KeyValuePair<string, UIType>("UI/Vip/VIPLuxuryGifts", UIType.TYPE_POP) },
 		// 元宝不足的提示（3017，VIP 页开通卡时元宝不够）在提示层：VIP 界面留着
 		{ "CashTip", new KeyValuePair<string, UIType>("UI/Vip/CashTip", UIType.TYPE_TIP) },
 		{ "WingUI", new KeyValuePair<string, UIType>("UI/Wing/WingUI", UIType.TYPE_POP) },
