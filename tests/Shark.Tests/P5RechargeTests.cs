@@ -105,4 +105,56 @@ public class P5RechargeTests
 			UIManager.CloseUI(UIInfo.VIPMainPanel);
 		}
 	}
+
+	// the top-right menu's first-recharge item (FB_TopRightMenu 38, GameMenuItem's 319 branch) opens the first-recharge
+	// window (319) on its first day: the day's rewards (FB_OperationActivityGift 600) and powers; the second day's
+	// button shows that day's; the window's button, the role having no recharge (mission data 57), opens the VIP
+	// window's recharge page
+	[Fact]
+	public void TheFirstRechargeWindowShowsItsDaysAndGoesToTheRechargePage()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/FirstRecharge");
+		try
+		{
+			World.WaitUI(UIInfo.FirstRechargePanel);
+			Assert.True(World.RunUntil(() => World.Find("FirstRechargePanel/Items/Grid/1") != null, 5));
+			Assert.Equal("8000", World.Label("FirstRechargePanel/Combat1/Combat/Value"));
+			Assert.Equal("20", World.Label("FirstRechargePanel/Items/Grid/1/ItemCountTxt/label"));
+			Assert.NotNull(World.Find("FirstRechargePanel/Days/1/SelectLabel"));
+			World.Click("FirstRechargePanel/Days/2");
+			Assert.Equal("30", World.Label("FirstRechargePanel/Items/Grid/1/ItemCountTxt/label"));
+			World.Click("FirstRechargePanel/Panel/Btn_2/Bg");
+			World.WaitUI(UIInfo.VIPMainPanel);
+			Assert.True(World.RunUntil(() => World.Find("VIPMainPanel/PanelContainer/RechargePanel/Top/YuanBao") != null, 5));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.VIPMainPanel);
+			UIManager.CloseUI(UIInfo.FirstRechargePanel);
+		}
+	}
+
+	// the top-right menu's SVIP pack (FB_TopRightMenu 56, shown while FB_RMB 42003 is not bought) opens the SVIP pack
+	// (Shark.EUIID.UI_SpVIP): its items and price; the buy goes to the payment stand-in, unpaid, and closes it
+	[Fact]
+	public void TheSvipPackShowsItsItemsAndABuyStaysUnpaid()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/SpVIP");
+		try
+		{
+			World.WaitUI(Shark.EUIID.UI_SpVIP);
+			Assert.Equal("30元激活", World.Label("UI_SpVIP/BuyBtn/Label"));
+			Assert.Equal(2, World.Find("UI_SpVIP/ScrollView/Grid").GetComponentsInChildren<UIItemCtrl>().Length);
+			World.Click("UI_SpVIP/BuyBtn");
+			Assert.Contains("|42003|", Utils.LastPayOrder);
+			Assert.False(Utils.LastPayPaid);
+			Assert.True(World.RunUntil(() => World.UI(Shark.EUIID.UI_SpVIP) == null, 5));
+		}
+		finally
+		{
+			UIManager.CloseUI(Shark.EUIID.UI_SpVIP);
+		}
+	}
 }

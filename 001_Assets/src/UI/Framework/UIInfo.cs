@@ -731,7 +731,8 @@ public static class UIInfo
 	public const int Guide_32 = 174;
 	public const int GuildBattleEnterUI = 176;
 	public const int GuildBlessPanel = 178;
-	public const int GuildFormation = 181;
+	// GuildInfoPanel.BattleArrayBtnOnClick (the guild info page's 阵法) opens the formation window (GuildFormationUpgradeUI, title 169) by this name
+	public const int GuildFormation = GuildFormationUpgradeUI;
 	public const int GuildManagerPanel = 186;
 	public const int GuildMemberDetailInfo = 187;
 	public const int GuildRight = 189;
@@ -932,7 +933,8 @@ public static class UIInfo
 	public const int GuildBossUI = 3065;
 	public const int GuildCreateWindow = 3066;
 	public const int GuildGroupMemTip = 3067;
-	public const int GuildHornBuyUI = 3068;
+	// GuildInfoPanel.OnClickHornUI (the info page's horn, VIP 4) opens the guild horn (GuildHornUI, title and close GuildRight 189) by this name
+	public const int GuildHornBuyUI = GuildRight;
 	public const int HelpTipsUI = 3069;
 	public const int HeritagePanel = 3070;
 	public const int HonorSelectPanel = 3071;
@@ -940,8 +942,10 @@ public static class UIInfo
 	public const int Huanying = 3073;
 	public const int IngotConsign = 3074;
 	public const int InputSceneMirrorPanel = 3075;
-	public const int JieChuGuanXi = 3076;
-	public const int JieHunLiuCheng = 3077;
+	// HongNiangPanel.OnClickBtn_3 (the HongNiang's third button, for a role with a partner) opens the divorce window (JieChuGuanXi) as ShowUI(395); it closes by this name
+	public const int JieChuGuanXi = 395;
+	// MarryInfoUILogic.OnClickJieHunLiuCheng (the marriage info page's 结婚流程) and MarryFriendUI open it as ShowUI(405); it closes by this name
+	public const int JieHunLiuCheng = 405;
 	public const int JieYuanAttrForm = 3078;
 	public const int JieYuanEquipPanel = 3080;
 	// JieYuanMainUI opens the JieSoul window (JieSoulStoneUILogic, which closes as JieSoulStoneForm 227) by this name
@@ -1037,7 +1041,8 @@ public static class UIInfo
 	public const int SHOP_TIP_SELLITEM = TipSellItemUILogic; // the bag's sell window (UIBagCtrl.SellBtnOnClick fires Event_InitTipSellItem, which TipSellItemUILogic takes; its title is 255)
 	public const int ShopPanel = 3165;
 	public const int ShopTypeCountPanel = ExchangeShopUI; // ShopJiFenOnlyPanel.Close: the shop opened as 18
-	public const int ShopUI = 3167;
+	// GuildInfoPanel.ShopBtnOnClick (the guild info page's 商店) opens the guild shop (GuildShopUI, title 512) by this name
+	public const int ShopUI = GuildShopUI;
 	// GuShenItemCtrl opens the GuShen equipment compare (TipGuShenEquipCompare, which closes as GuShenTipsCompare 205) by this name
 	public const int SkyBookEquipCmpPanel = 205;
 	public const int SkyBookEquipListPanel = 3169;
@@ -1176,10 +1181,11 @@ public static class UIInfo
 	public const int ExpEnterPanelLogic = 3328;
 	// EUIType.EUIType_Marry
 	public const int MarryUIRoot = 3329;
-	// EUIType.EUIType_MarryTest
-	public const int EUIType_MarryTest = 3330;
+	// EUIType.EUIType_MarryTest: GC_ChooseListQingYuan opens CoupleTestIconPanel and fires the event MarryTestUI hears; MarryTestUI closes by this name
+	public const int EUIType_MarryTest = CoupleTestIconPanel;
 	// EUIType.EUIType_MarryTitle
-	public const int MarryTitlePanel = 3331;
+	// MarryInfoUILogic.OnClickMarryTitle (the marriage info page's 称号) opens it as ShowUI(520); it closes by EUIType.EUIType_MarryTitle
+	public const int MarryTitlePanel = 520;
 	// EUIType.EUT_ChangeMenPai_Panel
 	public const int EUT_ChangeMenPai_Panel = ChangeMenPaiUI;
 	// EUIType.ExpBlessWnd
@@ -1221,8 +1227,8 @@ public static class UIInfo
 	public const int PaintShowPanel = 3351;
 	// EaseWindow.ER_Level2Pwd
 	public const int ER_Level2Pwd = 3352;
-	// EaseWindow.EW_050001
-	public const int EW_050001 = 3353;
+	// EaseWindow.EW_050001: GC_GuildHorn_Ret closes the guild horn (GuildHornUI, GuildRight 189) that sent CG_GuildHorn_Ask by it
+	public const int EW_050001 = GuildRight;
 	// EaseWindow.EW_Action_FanLi
 	public const int EW_Action_FanLi = 3354;
 	// EaseWindow.EW_ArtifactNew
