@@ -171,6 +171,9 @@ public class UIPathData
 		// 扫荡确认（副本进入界面的“扫荡”，225）与扫荡结果（GC_MopUpCopyScene_Ret，MopUpUI）
 		{ "TipMopUpLogic", new KeyValuePair<string, UIType>("UI/Dungeon/TipMopUpLogic", UIType.TYPE_TIP) },
 		{ "MopUpUI", new KeyValuePair<string, UIType>("UI/Dungeon/MopUpUI", UIType.TYPE_POP) },
+		// 聚灵塔（限时活动提示的“前往”，367）与其一层的挑战提示（518）
+		{ "JuLingCopySceneEnterPanel", new KeyValuePair<string, UIType>("UI/JuLing/JuLingCopySceneEnterPanel", UIType.TYPE_POP) },
+		{ "TipJulingEnter", new KeyValuePair<string, UIType>("UI/JuLing/TipJulingEnter", UIType.TYPE_TIP) },
 		// 天梯（活动大厅“天梯”，347）
 		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
 		// 跨服（右上角菜单"跨服"，385）

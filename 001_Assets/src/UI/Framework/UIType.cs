@@ -20,8 +20,10 @@ public static class UIType
 	public const int eUIType_GuildBattle = 1012;
 	public const int eUIType_HuoDongPanel = UIInfo.ActivityUI; // ActivityItem closes its own window, the activity hall, before it leads the role off
 	public const int eUIType_JiuChiData = 1014;
+	// the JuLing tower's activity row (FB_ActivityBase 1015)
 	public const int eUIType_JuLingData = 1015;
-	public const int eUIType_JuLingSoulMonster = 1016;
+	// the JuLing tower (JuLingCopySceneEnterPanel, its own title 367; ActivityItem sets the tower's copy scene before it, as LimitActivityLogic does for 367)
+	public const int eUIType_JuLingSoulMonster = UIInfo.JuLingCopySceneEnterPanel;
 	public const int eUIType_LvalanceHuanJing = 1017;
 	public const int eUIType_OpenDiamondPannel = 1018;
 	public const int eUIType_OpenMiniMapOfAutoGua = 1019;

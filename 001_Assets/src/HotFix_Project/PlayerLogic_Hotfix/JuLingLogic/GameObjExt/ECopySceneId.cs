@@ -1,11 +1,11 @@
 // ECopySceneId: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The towers' copy scenes, the FB_CopySceneLimit rows JuLingCopySceneEnterPanel reads for them (1101 attack, 1131 defence).
 
 namespace Shark
 {
 	public enum ECopySceneId
 	{
-		JuLingAtt = 0,
-		JuLingDef = 1,
+		JuLingAtt = 1101,
+		JuLingDef = 1131,
 	}
 }

@@ -1,11 +1,12 @@
 // EJuLingCsType: enum, written from its uses in 5 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// JuHun 1 and JuzZui 2 are JuLingCopySceneEnterPanel's pages (tpId 1, 2); Att 1 and Def 2 the tower's floor id / 100000 (TipJulingEnter,
+// JuLingCSitem: 1 attack, 2 defence). The other members are only ordered (as their names suggest).
 
 namespace Shark
 {
 	public enum EJuLingCsType
 	{
-		Att = 0,
+		Att = 1,
 		ATTACK = 1,
 		Def = 2,
 		DEFINE = 3,
@@ -13,7 +14,7 @@ namespace Shark
 		JLC_Defence = 5,
 		JUGNLINNGCS_JINGSHI = 6,
 		JUGNLINNGCS_JUESHI = 7,
-		JuHun = 8,
-		JuzZui = 9,
+		JuHun = 1,
+		JuzZui = 2,
 	}
 }
