@@ -68,4 +68,38 @@ public class P7BattlefieldTests
 			Close();
 		}
 	}
+
+	// The guild war's scene (101, FB_SceneClass type 4; the server moves the role in): the minimap's map button opens the
+	// faction map (ShiLiZhanMapPanel, 306): the two sides' names; a click on the map walks the role; outside it, a tip.
+	[Fact]
+	public void InTheGuildWarSceneTheMapButtonOpensTheFactionMap()
+	{
+		World.Enter();
+		try
+		{
+			EnterScene(101);
+			World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/MapBtn");
+			World.WaitUI(UIInfo.ShiLiZhanMapPanel);
+			Assert.Equal("我方", World.Label("ShiLiZhanMapPanel/RedName"));
+			Assert.Equal("帮会战地图", World.Label("ShiLiZhanMapPanel/UICommonTitle/Title"));
+			UnityEngine.Vector3 from = ObjManager.Instance.MainPlayer.Position;
+			World.Click("ShiLiZhanMapPanel/Map/ZoneMapBg");
+			Assert.True(World.RunUntil(() => ObjManager.Instance.MainPlayer.Position != from));
+			World.Click("ShiLiZhanMapPanel/Empty");
+			Assert.True(World.TipShown(11207));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ShiLiZhanMapPanel);
+			EnterScene(10);
+			World.Enter();
+		}
+	}
+
+	static void EnterScene(int scene)
+	{
+		World.Send("GC_ENTER_SCENE {\"sceneclass\":" + scene + ",\"sceneinst\":1,\"mainplayerserverid\":1,\"posX\":20.0,\"posZ\":30.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == scene && World.UI(UIInfo.LoadingWindow) == null, 30));
+		World.RunFrames(10);
+	}
 }

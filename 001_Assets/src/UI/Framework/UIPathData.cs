@@ -171,6 +171,8 @@ public class UIPathData
 		// 扫荡确认（副本进入界面的“扫荡”，225）与扫荡结果（GC_MopUpCopyScene_Ret，MopUpUI）
 		{ "TipMopUpLogic", new KeyValuePair<string, UIType>("UI/Dungeon/TipMopUpLogic", UIType.TYPE_TIP) },
 		{ "MopUpUI", new KeyValuePair<string, UIType>("UI/Dungeon/MopUpUI", UIType.TYPE_POP) },
+		// 势力战地图（帮会战场里小地图的 MapBtn，306）
+		{ "ShiLiZhanMapPanel", new KeyValuePair<string, UIType>("UI/GuildBattle/ShiLiZhanMapPanel", UIType.TYPE_POP) },
 		// 聚灵塔（限时活动提示的“前往”，367）与其一层的挑战提示（518）
 		{ "JuLingCopySceneEnterPanel", new KeyValuePair<string, UIType>("UI/JuLing/JuLingCopySceneEnterPanel", UIType.TYPE_POP) },
 		{ "TipJulingEnter", new KeyValuePair<string, UIType>("UI/JuLing/TipJulingEnter", UIType.TYPE_TIP) },
