@@ -127,6 +127,55 @@ public class P7DungeonTests
 		}
 	}
 
+	// Today's tries used up: the mop-up opens the purchase of tries (228) by the role's VIP (FB_VIPLimit 23, FB_MopUpBase 2);
+	// its buy sends CG_BuyCopySceneCout_Ask and the answer's tip shows; with today's purchases used it shows its tip.
+	[Fact]
+	public void WithTodaysTriesUsedTheMopUpOpensTheTriesPurchase()
+	{
+		World.Enter();
+		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+		int vip = GameManager.gameManager.PlayerDataPool.VipLvl;
+		World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":2,\"VIPExp\":0,\"VIPTime\":1893456000}}");
+		World.Send("GC_Sync_MD {\"m_nIdx\":205,\"m_nData\":" + (today * 100 + 2) + "}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(205) == today * 100 + 2
+			&& GameManager.gameManager.PlayerDataPool.VipLvl == 2));
+		try
+		{
+			OpenEntry("杀狸除煞", "CopySceneEnterControlLogic/LiTian/");
+			World.Click("CopySceneEnterControlLogic/LiTian/Btn2");
+			World.WaitUI(UIInfo.TipButCopySceneCountLogic);
+			Assert.Equal("VIP2", World.Label("TipButCopySceneCountLogic/CurVip"));
+			Assert.Equal("今日可购买1/1次", World.Label("TipButCopySceneCountLogic/Cur/Label"));
+			Assert.Equal("花费20元宝购买一次杀狸除煞", World.Label("TipButCopySceneCountLogic/Cost"));
+			World.Drain();
+			World.Click("TipButCopySceneCountLogic/BuyBtn");
+			Assert.Contains("\"CopySceneId\":704", World.Sent("CG_BuyCopySceneCout_Ask"));
+			Assert.True(World.TipShown(24007));
+			UIManager.CloseUI(UIInfo.TipButCopySceneCountLogic);
+			// the bought try used as well: none left to buy at VIP2
+			World.Send("GC_Sync_MD {\"m_nIdx\":3104,\"m_nData\":" + (today * 100 + 1) + "}");
+			World.Send("GC_Sync_MD {\"m_nIdx\":205,\"m_nData\":" + (today * 100 + 3) + "}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(205) == today * 100 + 3));
+			World.Click("CopySceneEnterControlLogic/LiTian/Btn2");
+			World.WaitUI(UIInfo.TipButCopySceneCountLogic);
+			Assert.True(World.RunUntil(() => World.Label("TipButCopySceneCountLogic/Cur/Label") == "今日可购买[FF5D6B]0[FBFFFF]/1次"));
+			World.Drain();
+			World.Click("TipButCopySceneCountLogic/BuyBtn");
+			Assert.True(World.TipShown(24017));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_BuyCopySceneCout_Ask"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TipButCopySceneCountLogic);
+			World.Send("GC_Sync_MD {\"m_nIdx\":3104,\"m_nData\":0}");
+			World.Send("GC_Sync_MD {\"m_nIdx\":205,\"m_nData\":26010101}");
+			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":" + vip + ",\"VIPExp\":0,\"VIPTime\":1893456000}}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(205) == 26010101
+				&& GameManager.gameManager.PlayerDataPool.VipLvl == vip));
+			World.Enter();
+		}
+	}
+
 	[Fact]
 	public void NeverClearedTheMopUpShowsItsTip()
 	{

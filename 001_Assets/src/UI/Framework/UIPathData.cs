@@ -171,6 +171,8 @@ public class UIPathData
 		// 扫荡确认（副本进入界面的“扫荡”，225）与扫荡结果（GC_MopUpCopyScene_Ret，MopUpUI）
 		{ "TipMopUpLogic", new KeyValuePair<string, UIType>("UI/Dungeon/TipMopUpLogic", UIType.TYPE_TIP) },
 		{ "MopUpUI", new KeyValuePair<string, UIType>("UI/Dungeon/MopUpUI", UIType.TYPE_POP) },
+		// 副本次数的购买（次数用完时副本进入界面的扫荡、进入，228；开在它上面）
+		{ "TipButCopySceneCountLogic", new KeyValuePair<string, UIType>("UI/Dungeon/TipButCopySceneCountLogic", UIType.TYPE_TIP) },
 		// 势力战地图（帮会战场里小地图的 MapBtn，306）
 		{ "ShiLiZhanMapPanel", new KeyValuePair<string, UIType>("UI/GuildBattle/ShiLiZhanMapPanel", UIType.TYPE_POP) },
 		// 试炼首领（永恒宝库目标“试炼首领”的前往，248）与其一个副本（252，开在它上面：它的关闭重开试炼首领的滚动）
