@@ -178,6 +178,8 @@ public class UIPathData
 		// 试炼首领（永恒宝库目标“试炼首领”的前往，248）与其一个副本（252，开在它上面：它的关闭重开试炼首领的滚动）
 		{ "BossCopyScene", new KeyValuePair<string, UIType>("UI/Dungeon/BossCopyScene", UIType.TYPE_POP) },
 		{ "BossCopySceneInfo", new KeyValuePair<string, UIType>("UI/Dungeon/BossCopySceneInfo", UIType.TYPE_TIP) },
+		// 公会首领（帮会情报页的 BossBtn 的回复，3065）
+		{ "GuildBossUI", new KeyValuePair<string, UIType>("UI/Guild/GuildBossUI", UIType.TYPE_POP) },
 		// 聚灵塔（限时活动提示的“前往”，367）与其一层的挑战提示（518）
 		{ "JuLingCopySceneEnterPanel", new KeyValuePair<string, UIType>("UI/JuLing/JuLingCopySceneEnterPanel", UIType.TYPE_POP) },
 		{ "TipJulingEnter", new KeyValuePair<string, UIType>("UI/JuLing/TipJulingEnter", UIType.TYPE_TIP) },
