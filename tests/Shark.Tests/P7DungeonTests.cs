@@ -176,6 +176,58 @@ public class P7DungeonTests
 		}
 	}
 
+	// 聚魂副本: the 永恒宝库 target 聚魂副本 (FB_EternalTreasure 10) opens the entry (314) on its JuHun page; 扫荡 opens the JuHun
+	// mop-up (326): the cost (FB_MopUpBase 3), the gold bosses; its OK sends CG_MopUpCopyScene_Ask Type 2 and the reply shows
+	// MopUpUI; with today's first mop-up done the second asks 99 强化石 of the bag's 20: a tip, nothing sent.
+	[Fact]
+	public void TheTreasureTargetOpensTheJuHunPageWhoseMopUpIsSent()
+	{
+		World.Enter();
+		GameObject hall = null;
+		try
+		{
+			World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
+			hall = World.WaitUI(UIInfo.ActivityUI);
+			hall.transform.Find("Tabs/Grid").GetChild(2).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Assert.True(World.RunUntil(() => World.Find("ActivityUI/EternalTreasureUILogic/Targets/Grid/Target[3]") != null));
+			World.Click("ActivityUI/EternalTreasureUILogic/Targets/Grid/Target[3]/GotoBtn");
+			World.WaitUI(UIInfo.CopySceneEnterControlLogic);
+			Assert.True(World.RunUntil(() => World.Find("CopySceneEnterControlLogic/JuHun/Btn2") != null));
+			Assert.Equal("聚魂副本", World.Label("CopySceneEnterControlLogic/UICommonTitle/Title"));
+			Assert.Equal("0/2", World.Label("CopySceneEnterControlLogic/JuHun/Info/CountLimit"));
+			World.Click("CopySceneEnterControlLogic/JuHun/Btn2");
+			World.WaitUI(UIInfo.TipSaoDangByJh);
+			Assert.Equal("[FBFFFF]20/1[-]", World.Label("TipSaoDangByJh/CostItem/Count"));
+			World.Drain();
+			World.Click("TipSaoDangByJh/OKBtn");
+			Assert.Contains("\"CopySceneId\":958,\"Type\":2", World.Sent("CG_MopUpCopyScene_Ask"));
+			World.WaitUI(UIInfo.MopUpUI);
+			Assert.Equal(Utils.GetExpString(80000), World.Label("MopUpUI/Exp"));
+			UIManager.CloseUI(UIInfo.MopUpUI);
+			int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+			World.Send("GC_Sync_MD {\"m_nIdx\":3107,\"m_nData\":" + (today * 100 + 1) + "}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(3107) == today * 100 + 1));
+			World.Click("ActivityUI/EternalTreasureUILogic/Targets/Grid/Target[3]/GotoBtn");
+			Assert.True(World.RunUntil(() => World.Find("CopySceneEnterControlLogic/JuHun/Btn2") != null));
+			World.Click("CopySceneEnterControlLogic/JuHun/Btn2");
+			World.WaitUI(UIInfo.TipSaoDangByJh);
+			World.Drain();
+			World.Click("TipSaoDangByJh/OKBtn");
+			Assert.True(World.TipShown(24012));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_MopUpCopyScene_Ask"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TipSaoDangByJh);
+			UIManager.CloseUI(UIInfo.MopUpUI);
+			UIManager.CloseUI(UIInfo.CopySceneEnterControlLogic);
+			UIManager.CloseUI(UIInfo.ActivityUI);
+			World.Send("GC_Sync_MD {\"m_nIdx\":3107,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(3107) == 0));
+			World.Enter();
+		}
+	}
+
 	[Fact]
 	public void NeverClearedTheMopUpShowsItsTip()
 	{

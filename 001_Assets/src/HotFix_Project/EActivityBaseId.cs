@@ -1,10 +1,10 @@
 // EActivityBaseId: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// JuHun is the 聚魂 copy scene's activity row (FB_ActivityBase 48: LimitActivityLogic opens the entry's JuHun page for 48).
 
 namespace Shark
 {
 	public enum EActivityBaseId
 	{
-		JuHun = 0,
+		JuHun = 48,
 	}
 }

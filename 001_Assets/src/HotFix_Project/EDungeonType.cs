@@ -1,10 +1,10 @@
 // EDungeonType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// COPY_FUBEN is FB_SceneClass's type of a copy scene (1, as the tables' copy scenes have it): no mop-up from inside one.
 
 namespace Shark
 {
 	public enum EDungeonType
 	{
-		COPY_FUBEN = 0,
+		COPY_FUBEN = 1,
 	}
 }

@@ -171,6 +171,8 @@ public class UIPathData
 		// 扫荡确认（副本进入界面的“扫荡”，225）与扫荡结果（GC_MopUpCopyScene_Ret，MopUpUI）
 		{ "TipMopUpLogic", new KeyValuePair<string, UIType>("UI/Dungeon/TipMopUpLogic", UIType.TYPE_TIP) },
 		{ "MopUpUI", new KeyValuePair<string, UIType>("UI/Dungeon/MopUpUI", UIType.TYPE_POP) },
+		// 聚魂副本的扫荡（副本进入界面聚魂页的扫荡，326）
+		{ "TipSaoDangByJh", new KeyValuePair<string, UIType>("UI/Dungeon/TipSaoDangByJh", UIType.TYPE_TIP) },
 		// 副本次数的购买（次数用完时副本进入界面的扫荡、进入，228；开在它上面）
 		{ "TipButCopySceneCountLogic", new KeyValuePair<string, UIType>("UI/Dungeon/TipButCopySceneCountLogic", UIType.TYPE_TIP) },
 		// 势力战地图（帮会战场里小地图的 MapBtn，306）
