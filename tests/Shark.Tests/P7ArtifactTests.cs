@@ -104,7 +104,7 @@ public class P7ArtifactTests
 		}
 	}
 
-	// The unowned bow's detail goes to its copy scene (CG_RequestArtifactCopyScene); the server's GC_StartArtifactCopyScene
+	// The unowned bow's detail goes to its copy scene (CG_RequestArtifactCopyScene, after the attributes' tip 249); the server's GC_StartArtifactCopyScene
 	// names the artifact, which the HUD's copy-scene panel shows. 穿云弓 asks level 50: tip 24015.
 	static void OpenUnit(string name, int rightClicks)
 	{
@@ -126,6 +126,10 @@ public class P7ArtifactTests
 	static void EnterBowsCopyScene()
 	{
 		OpenUnit("落日弓", 1);
+		// below 落日弓's recommended attributes (FB_AttributeLess 1) the tip (249) asks first; its enter goes on
+		World.WaitUI(UIInfo.TipEnterCopySceneUILogic);
+		Assert.Contains("5000", World.Label("TipEnterCopySceneUILogic/Attack/Value"));
+		World.Click("TipEnterCopySceneUILogic/EnterBtn");
 		Assert.Contains("\"ArtifactId\":202", World.Sent("CG_RequestArtifactCopyScene"));
 		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.CopySceneId == 300 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null
 			&& World.Label("UI_MainUI/Left/MissionShortUI/MissionAndTeam/Panel/MainPanel/CopyScenePanel/ArtifactCopyScene/Title") == "神器副本", 30));

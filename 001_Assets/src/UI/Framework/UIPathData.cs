@@ -182,6 +182,8 @@ public class UIPathData
 		{ "BossCopySceneInfo", new KeyValuePair<string, UIType>("UI/Dungeon/BossCopySceneInfo", UIType.TYPE_TIP) },
 		// 公会首领（帮会情报页的 BossBtn 的回复，3065）
 		{ "GuildBossUI", new KeyValuePair<string, UIType>("UI/Guild/GuildBossUI", UIType.TYPE_POP) },
+		// 属性不足的提示（神器详情的“前往副本”，249）
+		{ "TipEnterCopySceneUILogic", new KeyValuePair<string, UIType>("UI/Artifact/TipEnterCopySceneUILogic", UIType.TYPE_TIP) },
 		// 聚灵塔（限时活动提示的“前往”，367）与其一层的挑战提示（518）
 		{ "JuLingCopySceneEnterPanel", new KeyValuePair<string, UIType>("UI/JuLing/JuLingCopySceneEnterPanel", UIType.TYPE_POP) },
 		{ "TipJulingEnter", new KeyValuePair<string, UIType>("UI/JuLing/TipJulingEnter", UIType.TYPE_TIP) },
