@@ -191,6 +191,53 @@ public class P7ZhanJiaTests
 			World.Enter();
 		}
 	}
+	// The trial's 流光 shop button (mission data 432 still 0) opens the special offer (595): the armour (FB_ShenWangZhanJiaEquip
+	// 250001094) for 1280 yuanbao; short of yuanbao the buy shows its tip; with them it sends CG_BuyZhanJiaShopSpecial and the
+	// answer closes it and hides the button.
+	[Fact]
+	public void TheTrialsShopButtonOpensTheSpecialOfferWhoseBuyIsSent()
+	{
+		const string Main = "ZhanJiaCSUILogic/ZhanJiaCSMain/";
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		string coin = "GC_Sync_Coin {\"m_Money\":" + pool.Money.GetMoneyByType(0) + ",\"m_BindMoney\":" + pool.Money.GetMoneyByType(2)
+			+ ",\"m_BindYuanBao\":" + pool.Money.GetMoneyByType(MONEYTYPE.MONEY_BOUND_ZUANSHI) + ",\"m_VipLvl\":" + pool.VipLvl
+			+ ",\"m_CardScore\":" + pool.Money.GetMoneyByType(8) + ",\"m_IsNoTip\":true,\"m_YuanBao\":";
+		int yuanBao = pool.Money.GetMoneyByType(1);
+		World.Enter();
+		try
+		{
+			World.Send(coin + "0}");
+			Assert.True(World.RunUntil(() => pool.m_Money.GetMoney_YuanBao() == 0));
+			Look();
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			World.Click(Win + "MainPanel/GetPathBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ZhanJiaCSUILogic));
+			Assert.True(World.RunUntil(() => World.Find(Main + "LSShopBtn") != null));
+			World.Click(Main + "LSShopBtn");
+			World.WaitUI(UIInfo.ZhanJiaItemShop);
+			Assert.Equal("流光战靴", World.Label("ZhanJiaItemShop/Name"));
+			Assert.Equal("1280", World.Label("ZhanJiaItemShop/Price"));
+			World.Drain();
+			World.Click("ZhanJiaItemShop/OKBtn");
+			Assert.True(World.TipShown(9109));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_BuyZhanJiaShopSpecial"));
+			World.Send(coin + "2000}");
+			Assert.True(World.RunUntil(() => pool.m_Money.GetMoney_YuanBao() == 2000));
+			World.Click("ZhanJiaItemShop/OKBtn");
+			World.Sent("CG_BuyZhanJiaShopSpecial");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ZhanJiaItemShop) == null && World.Find(Main + "LSShopBtn") == null));
+		}
+		finally
+		{
+			World.Send(coin + yuanBao + "}");
+			World.Send("GC_Sync_MD {\"m_nIdx\":432,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(432) == 0));
+			UIManager.CloseUI(UIInfo.ZhanJiaItemShop);
+			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
+			Reset();
+			World.Enter();
+		}
+	}
 	// From season 2 the trial has its 画卷 tab (child 1, ZhanJiaCSPaint 8002): the painting's level and exp (the server's
 	// armour data) and FB_ShenWangZhanJiaPaintingReward's season-2 rows, one cell a level; a reached, unclaimed level's
 	// reward sends CG_GetPaintingReward type 2 and the server's claimed list marks it got.

@@ -308,6 +308,8 @@ public class UIPathData
 		{ "BuyPaintLevelPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/BuyPaintLevelPanel", UIType.TYPE_TIP) },
 		// 战甲画卷的解锁（画卷页的"解锁"/"购买"，597，在战甲试炼之上）
 		{ "BuyPaintPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/BuyPaintPanel", UIType.TYPE_TIP) },
+		// 流光商店（战甲试炼页的 LSShopBtn，595；开在试炼上面）
+		{ "ZhanJiaItemShop", new KeyValuePair<string, UIType>("UI/ZhanJia/ZhanJiaItemShop", UIType.TYPE_TIP) },
 		// 战甲画卷的奖励预览（画卷页的"预览"，在战甲试炼之上）
 		{ "ZhanJiaPaintingRewardPreview", new KeyValuePair<string, UIType>("UI/ZhanJia/PaintRewardPreview", UIType.TYPE_TIP) },
 		// 星域（右上角菜单"星域"，863）与星的信息（633）
