@@ -152,6 +152,34 @@ public class P7LadderTests
 			UIManager.CloseUI(UIInfo.ActivityUI);
 		}
 	}
+	// The match tab's mission button opens the rank missions (TipLadderMission, EUIType.LadderMissionUI 3336): the ladder data's
+	// missions (FB_LadderMission); a done one's claim sends CG_LadderData {4, MissionId} and the server's data marks it claimed.
+	[Fact]
+	public void TheMissionButtonListsTheRankMissionsAndADoneOneIsClaimed()
+	{
+		const string Win = "LadderMissionUI/Scroll/Grid/";
+		World.Enter();
+		try
+		{
+			OpenLadder();
+			World.Click(Tab + "MissionBtn");
+			World.WaitUI(UIInfo.LadderMissionUI);
+			Assert.Equal("段位任务", World.Label("LadderMissionUI/UICommonTitle/Title"));
+			Assert.Equal("参加天梯3场", World.Label(Win + "Item[1]/Limit"));
+			Assert.Equal("2/5", World.Label(Win + "Item[2]/Bar/Label"));
+			Assert.True(World.Find(Win + "Item[2]/NoOpenBtn") != null);
+			World.Drain();
+			World.Click(Win + "Item[1]/GetBtn");
+			Assert.Equal("CG_LadderData {\"LadderType\":4,\"MissionId\":0}", World.Sent("CG_LadderData"));
+			Assert.True(World.RunUntil(() => World.Find(Win + "Item[1]/DoneBtn") != null));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.LadderMissionUI);
+			UIManager.CloseUI(UIInfo.LadderUIControl);
+			UIManager.CloseUI(UIInfo.ActivityUI);
+		}
+	}
 	// The world rank tab (6204) asks CG_LadderData {0}; the server's rank lists the players and the role's own place.
 	[Fact]
 	public void TheWorldRankTabListsTheServersRank()

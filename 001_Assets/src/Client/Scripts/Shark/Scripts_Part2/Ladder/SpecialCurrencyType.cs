@@ -1,10 +1,10 @@
 // SpecialCurrencyType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// MY_LADDER_MISSION_TITLT is the UI id TipLadderMission titles itself with: its own window, EUIType.LadderMissionUI.
 
 namespace Shark
 {
 	public enum SpecialCurrencyType
 	{
-		MY_LADDER_MISSION_TITLT = 0,
+		MY_LADDER_MISSION_TITLT = UIInfo.LadderMissionUI,
 	}
 }
