@@ -269,6 +269,12 @@ public class P7ZhanJiaTests
 			World.Click(Paint + "Reward/Scroll/Grid/2/Normal");
 			Assert.Contains("\"Type\":2", World.Sent("CG_GetPaintingReward"));
 			Assert.True(World.RunUntil(() => World.Find(Paint + "Reward/Scroll/Grid/2/NormalGet") != null));
+			// the answer's items show one by one (PaintShowPanel, 599); its OK closes it
+			World.WaitUI(UIInfo.PaintShowPanel);
+			Assert.True(World.RunUntil(() => World.Find("PaintShowPanel/Grid").transform.childCount == 2));
+			Assert.Equal("强化石", World.Label(World.Find("PaintShowPanel/Grid").transform.GetChild(0).gameObject, "Item/Name"));
+			World.Click("PaintShowPanel/OKBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.PaintShowPanel) == null));
 			// the mission tab: today's missions (FB_ShenWangZhanJiaPaintingMiss), an unfinished one's go button to a closed
 			// function (吞噬, 68) shows its tip; a finished one's claim sends type 1 and is marked got
 			World.Click(Paint + "MissionTab");

@@ -8,6 +8,6 @@ namespace Shark
 	{
 		public const int PaintBuyMessage = 3349; // new UIInfo.PaintBuyMessage
 		public const int PaintRewardPreview = 3350; // new UIInfo.PaintRewardPreview
-		public const int PaintShowPanel = 3351; // new UIInfo.PaintShowPanel
+		public const int PaintShowPanel = 599; // UIInfo.PaintShowPanel, the number GC_GetPaintingReward opens it by
 	}
 }

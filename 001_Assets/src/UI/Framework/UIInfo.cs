@@ -1210,8 +1210,8 @@ public static class UIInfo
 	public const int PaintBuyMessage = 3349;
 	// EXUIWindow.PaintRewardPreview
 	public const int PaintRewardPreview = 3350;
-	// EXUIWindow.PaintShowPanel
-	public const int PaintShowPanel = 3351;
+	// EXUIWindow.PaintShowPanel; ShowUI(599): GC_GetPaintingReward (type 2, with items) -> PaintShowPanel (its Window attribute: 599, Event_InitPaintShowPanel)
+	public const int PaintShowPanel = 599;
 	// EaseWindow.ER_Level2Pwd
 	public const int ER_Level2Pwd = 3352;
 	// EaseWindow.EW_050001

@@ -310,6 +310,8 @@ public class UIPathData
 		{ "BuyPaintLevelPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/BuyPaintLevelPanel", UIType.TYPE_TIP) },
 		// 战甲画卷的解锁（画卷页的"解锁"/"购买"，597，在战甲试炼之上）
 		{ "BuyPaintPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/BuyPaintPanel", UIType.TYPE_TIP) },
+		// 画卷奖励的展示（画卷页领奖的回复，599）
+		{ "PaintShowPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/PaintShowPanel", UIType.TYPE_TIP) },
 		// 流光商店（战甲试炼页的 LSShopBtn，595；开在试炼上面）
 		{ "ZhanJiaItemShop", new KeyValuePair<string, UIType>("UI/ZhanJia/ZhanJiaItemShop", UIType.TYPE_TIP) },
 		// 战甲画卷的奖励预览（画卷页的"预览"，在战甲试炼之上）
