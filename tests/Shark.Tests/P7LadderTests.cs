@@ -180,6 +180,27 @@ public class P7LadderTests
 			UIManager.CloseUI(UIInfo.ActivityUI);
 		}
 	}
+	// A round's result from the server (GC_Ladder_Round_Result) opens the round's small result (LadderSmallResUILogic, 357):
+	// the round won; undecided, it counts down and closes itself.
+	[Fact]
+	public void ARoundsResultShowsAndClosesItself()
+	{
+		World.Enter();
+		try
+		{
+			World.Send("LGC_LadderMatchComplete {\"TargetGuid\":100002,\"TargetName\":\"Mobai\",\"TargetProfession\":30,\"TargetLvl\":40}");
+			World.Send("GC_Ladder_Round_Result {\"result\":1}");
+			World.WaitUI(UIInfo.LadderSmallResUI);
+			Assert.Equal("胜利", World.Label("LadderSmallResUI/Rounds/1/Label"));
+			Assert.Equal("", World.Label("LadderSmallResUI/Rounds/2/Label"));
+			Assert.True(World.RunUntil(() => World.Label("LadderSmallResUI/CountTime").EndsWith("秒后关闭")));
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.LadderSmallResUI) == null, 8));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.LadderSmallResUI);
+		}
+	}
 	// The world rank tab (6204) asks CG_LadderData {0}; the server's rank lists the players and the role's own place.
 	[Fact]
 	public void TheWorldRankTabListsTheServersRank()

@@ -952,7 +952,8 @@ public static class UIInfo
 	public const int KaiFuActivityTip = KaiFuActivityTipUI; // the server-open rank tip (KaiFuActivityUI opens it as 246, KaiFuPaiHangRankTip closes itself as it)
 	public const int KaiFuActivityUI = 3090;
 	public const int LadderEndResUI = 3092;
-	public const int LadderSmallResUI = 3093;
+	// ShowUI(357): GC_Ladder_Round_Result_Handlre -> a ladder round's result (LadderSmallResUILogic, the rounds of LadderMatchData; it closes itself as LadderSmallResUI)
+	public const int LadderSmallResUI = 357;
 	public const int LevelGiftCopySceneUIPanel = 3094;
 	public const int LevelUpLabel = 3095;
 	public const int LifeSkillUI = 3096;

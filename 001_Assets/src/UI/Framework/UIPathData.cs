@@ -189,6 +189,8 @@ public class UIPathData
 		{ "TipJulingEnter", new KeyValuePair<string, UIType>("UI/JuLing/TipJulingEnter", UIType.TYPE_TIP) },
 		// 天梯（活动大厅“天梯”，347）
 		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
+		// 天梯一局的小结算（GC_Ladder_Round_Result，357）
+		{ "LadderSmallResUI", new KeyValuePair<string, UIType>("UI/Ladder/LadderSmallResUI", UIType.TYPE_TIP) },
 		// 段位任务（天梯匹配页的 MissionBtn，EUIType.LadderMissionUI 3336：TipLadderMission；开在天梯上面）
 		{ "LadderMissionUI", new KeyValuePair<string, UIType>("UI/Ladder/TipLadderMission", UIType.TYPE_TIP) },
 		// 跨服（右上角菜单"跨服"，385）
