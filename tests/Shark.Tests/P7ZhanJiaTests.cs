@@ -145,6 +145,11 @@ public class P7ZhanJiaTests
 	public void TheGetPathOpensTheArmourTrialWhoseChallengeEntersItsCopyScene()
 	{
 		const string Main = "ZhanJiaCSUILogic/ZhanJiaCSMain/";
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		string coin = "GC_Sync_Coin {\"m_Money\":" + pool.Money.GetMoneyByType(0) + ",\"m_BindMoney\":" + pool.Money.GetMoneyByType(2)
+			+ ",\"m_BindYuanBao\":0,\"m_VipLvl\":" + pool.VipLvl + ",\"m_CardScore\":" + pool.Money.GetMoneyByType(8) + ",\"m_IsNoTip\":true,\"m_YuanBao\":";
+		int yuanBao = pool.Money.GetMoneyByType(1);
+		string restore = coin.Replace("\"m_BindYuanBao\":0", "\"m_BindYuanBao\":" + pool.Money.GetMoneyByType(MONEYTYPE.MONEY_BOUND_ZUANSHI)) + yuanBao + "}";
 		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
 		World.Enter();
 		try
@@ -176,11 +181,42 @@ public class P7ZhanJiaTests
 			Assert.True(World.RunUntil(() => World.Find(Main + "EnterBtn") != null));
 			World.Click(Main + "EnterBtn");
 			Assert.Contains("\"ChallengeId\":101001", World.Sent("CG_RequestZhanJiaChallenge"));
-			Assert.Contains("\"CopySceneId\":1801", World.Sent("CG_RequestGoToCopyScene"));
-			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1402 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			Assert.Contains("\"CopySceneId\":1601", World.Sent("CG_RequestGoToCopyScene"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1601 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.RunFrames(10);
+			// in the trial's copy scene the server's surprise shop (GC_ZhanJiaShopPush) opens ZhanJiaCSShop (594, ChooseYiBaoUI):
+			// short of yuanbao a buy shows its tip; with them it sends CG_BuyZhanJiaShop and the answer marks it bought
+			World.Send(coin + "0}");
+			World.Send("GC_ZhanJiaShopPush {\"ShopId\":101001}");
+			World.WaitUI(UIInfo.ZhanJiaCSShop);
+			Assert.Equal("经验丹", World.Label("ZhanJiaCSShop/Grid/Goods[2]/Name"));
+			Assert.Equal("30", World.Label("ZhanJiaCSShop/Grid/Goods[2]/CurPrice"));
+			World.Click("ZhanJiaCSShop/Grid/Goods[2]/BuyBtn");
+			Assert.True(World.TipShown(3103));
+			World.Send(coin + "100}");
+			Assert.True(World.RunUntil(() => pool.Money.GetMoneyByType(1) == 100));
+			World.Drain();
+			World.Click("ZhanJiaCSShop/Grid/Goods[2]/BuyBtn");
+			Assert.Contains("\"ItemId\":101000003", World.Sent("CG_BuyZhanJiaShop"));
+			Assert.True(World.RunUntil(() => World.Find("ZhanJiaCSShop/Grid/Goods[2]/Got") != null));
+			World.Click("ZhanJiaCSShop/CloseBtn");
+			World.Sent("CG_CloseZhanJiaJingXiShop");
+			// the first win: the HUD's next button; the shop not bought out, it asks first (ZhanJiaCSNextTip, 596)
+			World.Send("GC_CopySceneEnd {\"IsSuccess\":true,\"IsFirstVictory\":true,\"CopySceneId\":1601}");
+			const string Next = "UI_MainUI/TopRight/MinMapUI/CopySceneRankUI/TopRight/Top/CopySceneRank/BtnList/ZhanJiaCSNext/ZhanJiaCSNextBtn";
+			Assert.True(World.RunUntil(() => World.Find(Next) != null));
+			World.Click(Next);
+			World.WaitUI(UIInfo.ZhanJiaCSNextTip);
+			World.Drain();
+			World.Click("ZhanJiaCSNextTip/EnterBtn");
+			Assert.Contains("\"IsFreeChallenge\":true", World.Sent("CG_RequestZhanJiaChallenge"));
+			Assert.Contains("\"CopySceneId\":1601", World.Sent("CG_RequestGoToCopyScene"));
 		}
 		finally
 		{
+			World.Send(restore);
+			UIManager.CloseUI(UIInfo.ZhanJiaCSShop);
+			UIManager.CloseUI(UIInfo.ZhanJiaCSNextTip);
 			World.Send("GC_Sync_MD {\"m_nIdx\":210,\"m_nData\":0}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(210) == 0));
 			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);

@@ -680,7 +680,8 @@ public static class UIInfo
 	public const int CBTQFuliPanel = 74;
 	public const int ChickenLittleMysteriousGift = 87;
 	public const int CHONGZHI = 93;
-	public const int ChooseYiBaoUI = 94;
+	// the armour trial's surprise shop (ZhanJiaCSShop, which closes itself as 594): the copy scene's HUD opens it as ChooseYiBaoUI
+	public const int ChooseYiBaoUI = ZhanJiaCSShop;
 	public const int CollectUI = 95;
 	public const int CombatPetEquipUI = 101;
 	public const int CombatPetSoulPanel = 102;
@@ -814,7 +815,8 @@ public static class UIInfo
 	public const int StarTreasureBoxTipUI = 393;
 	public const int SystemTipsUI = 400;
 	public const int TakePhoto = 401;
-	public const int TaozhuangReplacingUI = 402;
+	// the armour trial's next-challenge tip (ZhanJiaCSNextTip, which closes itself as 596): the copy scene's HUD opens it as TaozhuangReplacingUI
+	public const int TaozhuangReplacingUI = ZhanJiaCSNextTip;
 	public const int TipBossEquip = 414;
 	public const int TipEquipUIPanel = 417;
 	public const int TipMessageBox = 420;

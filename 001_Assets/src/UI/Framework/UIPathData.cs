@@ -314,6 +314,9 @@ public class UIPathData
 		{ "BuyPaintPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/BuyPaintPanel", UIType.TYPE_TIP) },
 		// 画卷奖励的展示（画卷页领奖的回复，599）
 		{ "PaintShowPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/PaintShowPanel", UIType.TYPE_TIP) },
+		// 战甲试炼副本里的惊喜商店（594，ChooseYiBaoUI）与下一关提示（596，TaozhuangReplacingUI）
+		{ "ZhanJiaCSShop", new KeyValuePair<string, UIType>("UI/ZhanJia/ZhanJiaCSShop", UIType.TYPE_TIP) },
+		{ "ZhanJiaCSNextTip", new KeyValuePair<string, UIType>("UI/ZhanJia/ZhanJiaCSNextTip", UIType.TYPE_TIP) },
 		// 流光商店（战甲试炼页的 LSShopBtn，595；开在试炼上面）
 		{ "ZhanJiaItemShop", new KeyValuePair<string, UIType>("UI/ZhanJia/ZhanJiaItemShop", UIType.TYPE_TIP) },
 		// 战甲画卷的奖励预览（画卷页的"预览"，在战甲试炼之上）
