@@ -58,4 +58,38 @@ public class P7JuLingTests
 			World.Enter();
 		}
 	}
+
+	// 魔夺洞府: the limited-activity broadcast 80 (FB_ActivityBase 80, UIID 301) opens MoDuoDSLogic: the copy scene 957's
+	// rewards, tries, type, time and level; at the role's level 35 the team entry (it asks 60) shows its tip; the auto
+	// match opens the team window's platform (125).
+	[Fact]
+	public void TheNoticeOpensMoDuoWhoseTeamEntryChecksTheLevel()
+	{
+		const string Go = "UI_MainUI/Bottom/PreActivityUI/Activity/Padding/TweenRoot/Bottom/GoBtn";
+		World.Enter();
+		try
+		{
+			World.Send("GC_SystemBroadcastMsg {\"SystemType\":22,\"ParamList\":[\"80\"]}");
+			Assert.True(World.RunUntil(() => World.Find(Go) != null));
+			World.Click(Go);
+			World.WaitUI(UIInfo.MoDuoDSLogic);
+			Assert.Equal("1/1", World.Label("MoDuoDSLogic/Info/Count"));
+			Assert.Equal("60", World.Label("MoDuoDSLogic/Info/Level"));
+			Assert.Equal("每日全天开放", World.Label("MoDuoDSLogic/Info/Time"));
+			Assert.Equal(3, World.Find("MoDuoDSLogic/Reward/ScrollView/Grid").transform.childCount);
+			World.Drain();
+			World.Click("MoDuoDSLogic/TeamBtn");
+			Assert.True(World.TipShown(1671018));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_RequestGoToCopyScene"));
+			World.Click("MoDuoDSLogic/AutoBtn");
+			World.WaitUI(UIInfo.TeamRootUI);
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.MoDuoDSLogic);
+			UIManager.CloseUI(UIInfo.TeamRootUI);
+			CEventManager.Instance.FireEvent(EEventType.Event_LimitActivityTimeOutReset);
+			World.Enter();
+		}
+	}
 }

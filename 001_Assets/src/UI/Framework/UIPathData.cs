@@ -184,6 +184,8 @@ public class UIPathData
 		{ "GuildBossUI", new KeyValuePair<string, UIType>("UI/Guild/GuildBossUI", UIType.TYPE_POP) },
 		// 属性不足的提示（神器详情的“前往副本”，249）
 		{ "TipEnterCopySceneUILogic", new KeyValuePair<string, UIType>("UI/Artifact/TipEnterCopySceneUILogic", UIType.TYPE_TIP) },
+		// 魔夺洞府（限时活动提示 80 的“前往”，301）
+		{ "MoDuoDSLogic", new KeyValuePair<string, UIType>("UI/Dungeon/MoDuoDSLogic", UIType.TYPE_POP) },
 		// 聚灵塔（限时活动提示的“前往”，367）与其一层的挑战提示（518）
 		{ "JuLingCopySceneEnterPanel", new KeyValuePair<string, UIType>("UI/JuLing/JuLingCopySceneEnterPanel", UIType.TYPE_POP) },
 		{ "TipJulingEnter", new KeyValuePair<string, UIType>("UI/JuLing/TipJulingEnter", UIType.TYPE_TIP) },
