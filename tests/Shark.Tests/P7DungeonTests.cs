@@ -127,6 +127,107 @@ public class P7DungeonTests
 		}
 	}
 
+	// Today's tries used up: the mop-up opens the purchase of tries (228) by the role's VIP (FB_VIPLimit 23, FB_MopUpBase 2);
+	// its buy sends CG_BuyCopySceneCout_Ask and the answer's tip shows; with today's purchases used it shows its tip.
+	[Fact]
+	public void WithTodaysTriesUsedTheMopUpOpensTheTriesPurchase()
+	{
+		World.Enter();
+		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+		int vip = GameManager.gameManager.PlayerDataPool.VipLvl;
+		World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":2,\"VIPExp\":0,\"VIPTime\":1893456000}}");
+		World.Send("GC_Sync_MD {\"m_nIdx\":205,\"m_nData\":" + (today * 100 + 2) + "}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(205) == today * 100 + 2
+			&& GameManager.gameManager.PlayerDataPool.VipLvl == 2));
+		try
+		{
+			OpenEntry("杀狸除煞", "CopySceneEnterControlLogic/LiTian/");
+			World.Click("CopySceneEnterControlLogic/LiTian/Btn2");
+			World.WaitUI(UIInfo.TipButCopySceneCountLogic);
+			Assert.Equal("VIP2", World.Label("TipButCopySceneCountLogic/CurVip"));
+			Assert.Equal("今日可购买1/1次", World.Label("TipButCopySceneCountLogic/Cur/Label"));
+			Assert.Equal("花费20元宝购买一次杀狸除煞", World.Label("TipButCopySceneCountLogic/Cost"));
+			World.Drain();
+			World.Click("TipButCopySceneCountLogic/BuyBtn");
+			Assert.Contains("\"CopySceneId\":704", World.Sent("CG_BuyCopySceneCout_Ask"));
+			Assert.True(World.TipShown(24007));
+			UIManager.CloseUI(UIInfo.TipButCopySceneCountLogic);
+			// the bought try used as well: none left to buy at VIP2
+			World.Send("GC_Sync_MD {\"m_nIdx\":3104,\"m_nData\":" + (today * 100 + 1) + "}");
+			World.Send("GC_Sync_MD {\"m_nIdx\":205,\"m_nData\":" + (today * 100 + 3) + "}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(205) == today * 100 + 3));
+			World.Click("CopySceneEnterControlLogic/LiTian/Btn2");
+			World.WaitUI(UIInfo.TipButCopySceneCountLogic);
+			Assert.True(World.RunUntil(() => World.Label("TipButCopySceneCountLogic/Cur/Label") == "今日可购买[FF5D6B]0[FBFFFF]/1次"));
+			World.Drain();
+			World.Click("TipButCopySceneCountLogic/BuyBtn");
+			Assert.True(World.TipShown(24017));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_BuyCopySceneCout_Ask"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TipButCopySceneCountLogic);
+			World.Send("GC_Sync_MD {\"m_nIdx\":3104,\"m_nData\":0}");
+			World.Send("GC_Sync_MD {\"m_nIdx\":205,\"m_nData\":26010101}");
+			World.Send("GC_VipLevel {\"VipInfo\":{\"VIPLvl\":" + vip + ",\"VIPExp\":0,\"VIPTime\":1893456000}}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(205) == 26010101
+				&& GameManager.gameManager.PlayerDataPool.VipLvl == vip));
+			World.Enter();
+		}
+	}
+
+	// 聚魂副本: the 永恒宝库 target 聚魂副本 (FB_EternalTreasure 10) opens the entry (314) on its JuHun page; 扫荡 opens the JuHun
+	// mop-up (326): the cost (FB_MopUpBase 3), the gold bosses; its OK sends CG_MopUpCopyScene_Ask Type 2 and the reply shows
+	// MopUpUI; with today's first mop-up done the second asks 99 强化石 of the bag's 20: a tip, nothing sent.
+	[Fact]
+	public void TheTreasureTargetOpensTheJuHunPageWhoseMopUpIsSent()
+	{
+		World.Enter();
+		GameObject hall = null;
+		try
+		{
+			World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
+			hall = World.WaitUI(UIInfo.ActivityUI);
+			hall.transform.Find("Tabs/Grid").GetChild(2).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Assert.True(World.RunUntil(() => World.Find("ActivityUI/EternalTreasureUILogic/Targets/Grid/Target[3]") != null));
+			World.Click("ActivityUI/EternalTreasureUILogic/Targets/Grid/Target[3]/GotoBtn");
+			World.WaitUI(UIInfo.CopySceneEnterControlLogic);
+			Assert.True(World.RunUntil(() => World.Find("CopySceneEnterControlLogic/JuHun/Btn2") != null));
+			Assert.Equal("聚魂副本", World.Label("CopySceneEnterControlLogic/UICommonTitle/Title"));
+			Assert.Equal("0/2", World.Label("CopySceneEnterControlLogic/JuHun/Info/CountLimit"));
+			World.Click("CopySceneEnterControlLogic/JuHun/Btn2");
+			World.WaitUI(UIInfo.TipSaoDangByJh);
+			Assert.Equal("[FBFFFF]20/1[-]", World.Label("TipSaoDangByJh/CostItem/Count"));
+			World.Drain();
+			World.Click("TipSaoDangByJh/OKBtn");
+			Assert.Contains("\"CopySceneId\":958,\"Type\":2", World.Sent("CG_MopUpCopyScene_Ask"));
+			World.WaitUI(UIInfo.MopUpUI);
+			Assert.Equal(Utils.GetExpString(80000), World.Label("MopUpUI/Exp"));
+			UIManager.CloseUI(UIInfo.MopUpUI);
+			int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+			World.Send("GC_Sync_MD {\"m_nIdx\":3107,\"m_nData\":" + (today * 100 + 1) + "}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(3107) == today * 100 + 1));
+			World.Click("ActivityUI/EternalTreasureUILogic/Targets/Grid/Target[3]/GotoBtn");
+			Assert.True(World.RunUntil(() => World.Find("CopySceneEnterControlLogic/JuHun/Btn2") != null));
+			World.Click("CopySceneEnterControlLogic/JuHun/Btn2");
+			World.WaitUI(UIInfo.TipSaoDangByJh);
+			World.Drain();
+			World.Click("TipSaoDangByJh/OKBtn");
+			Assert.True(World.TipShown(24012));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_MopUpCopyScene_Ask"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TipSaoDangByJh);
+			UIManager.CloseUI(UIInfo.MopUpUI);
+			UIManager.CloseUI(UIInfo.CopySceneEnterControlLogic);
+			UIManager.CloseUI(UIInfo.ActivityUI);
+			World.Send("GC_Sync_MD {\"m_nIdx\":3107,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(3107) == 0));
+			World.Enter();
+		}
+	}
+
 	[Fact]
 	public void NeverClearedTheMopUpShowsItsTip()
 	{

@@ -145,6 +145,11 @@ public class P7ZhanJiaTests
 	public void TheGetPathOpensTheArmourTrialWhoseChallengeEntersItsCopyScene()
 	{
 		const string Main = "ZhanJiaCSUILogic/ZhanJiaCSMain/";
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		string coin = "GC_Sync_Coin {\"m_Money\":" + pool.Money.GetMoneyByType(0) + ",\"m_BindMoney\":" + pool.Money.GetMoneyByType(2)
+			+ ",\"m_BindYuanBao\":0,\"m_VipLvl\":" + pool.VipLvl + ",\"m_CardScore\":" + pool.Money.GetMoneyByType(8) + ",\"m_IsNoTip\":true,\"m_YuanBao\":";
+		int yuanBao = pool.Money.GetMoneyByType(1);
+		string restore = coin.Replace("\"m_BindYuanBao\":0", "\"m_BindYuanBao\":" + pool.Money.GetMoneyByType(MONEYTYPE.MONEY_BOUND_ZUANSHI)) + yuanBao + "}";
 		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
 		World.Enter();
 		try
@@ -176,11 +181,42 @@ public class P7ZhanJiaTests
 			Assert.True(World.RunUntil(() => World.Find(Main + "EnterBtn") != null));
 			World.Click(Main + "EnterBtn");
 			Assert.Contains("\"ChallengeId\":101001", World.Sent("CG_RequestZhanJiaChallenge"));
-			Assert.Contains("\"CopySceneId\":1801", World.Sent("CG_RequestGoToCopyScene"));
-			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1402 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			Assert.Contains("\"CopySceneId\":1601", World.Sent("CG_RequestGoToCopyScene"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1601 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.RunFrames(10);
+			// in the trial's copy scene the server's surprise shop (GC_ZhanJiaShopPush) opens ZhanJiaCSShop (594, ChooseYiBaoUI):
+			// short of yuanbao a buy shows its tip; with them it sends CG_BuyZhanJiaShop and the answer marks it bought
+			World.Send(coin + "0}");
+			World.Send("GC_ZhanJiaShopPush {\"ShopId\":101001}");
+			World.WaitUI(UIInfo.ZhanJiaCSShop);
+			Assert.Equal("经验丹", World.Label("ZhanJiaCSShop/Grid/Goods[2]/Name"));
+			Assert.Equal("30", World.Label("ZhanJiaCSShop/Grid/Goods[2]/CurPrice"));
+			World.Click("ZhanJiaCSShop/Grid/Goods[2]/BuyBtn");
+			Assert.True(World.TipShown(3103));
+			World.Send(coin + "100}");
+			Assert.True(World.RunUntil(() => pool.Money.GetMoneyByType(1) == 100));
+			World.Drain();
+			World.Click("ZhanJiaCSShop/Grid/Goods[2]/BuyBtn");
+			Assert.Contains("\"ItemId\":101000003", World.Sent("CG_BuyZhanJiaShop"));
+			Assert.True(World.RunUntil(() => World.Find("ZhanJiaCSShop/Grid/Goods[2]/Got") != null));
+			World.Click("ZhanJiaCSShop/CloseBtn");
+			World.Sent("CG_CloseZhanJiaJingXiShop");
+			// the first win: the HUD's next button; the shop not bought out, it asks first (ZhanJiaCSNextTip, 596)
+			World.Send("GC_CopySceneEnd {\"IsSuccess\":true,\"IsFirstVictory\":true,\"CopySceneId\":1601}");
+			const string Next = "UI_MainUI/TopRight/MinMapUI/CopySceneRankUI/TopRight/Top/CopySceneRank/BtnList/ZhanJiaCSNext/ZhanJiaCSNextBtn";
+			Assert.True(World.RunUntil(() => World.Find(Next) != null));
+			World.Click(Next);
+			World.WaitUI(UIInfo.ZhanJiaCSNextTip);
+			World.Drain();
+			World.Click("ZhanJiaCSNextTip/EnterBtn");
+			Assert.Contains("\"IsFreeChallenge\":true", World.Sent("CG_RequestZhanJiaChallenge"));
+			Assert.Contains("\"CopySceneId\":1601", World.Sent("CG_RequestGoToCopyScene"));
 		}
 		finally
 		{
+			World.Send(restore);
+			UIManager.CloseUI(UIInfo.ZhanJiaCSShop);
+			UIManager.CloseUI(UIInfo.ZhanJiaCSNextTip);
 			World.Send("GC_Sync_MD {\"m_nIdx\":210,\"m_nData\":0}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(210) == 0));
 			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
@@ -188,6 +224,53 @@ public class P7ZhanJiaTests
 			// back in town even when a move into the copy scene is still on its way
 			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
+	// The trial's 流光 shop button (mission data 432 still 0) opens the special offer (595): the armour (FB_ShenWangZhanJiaEquip
+	// 250001094) for 1280 yuanbao; short of yuanbao the buy shows its tip; with them it sends CG_BuyZhanJiaShopSpecial and the
+	// answer closes it and hides the button.
+	[Fact]
+	public void TheTrialsShopButtonOpensTheSpecialOfferWhoseBuyIsSent()
+	{
+		const string Main = "ZhanJiaCSUILogic/ZhanJiaCSMain/";
+		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		string coin = "GC_Sync_Coin {\"m_Money\":" + pool.Money.GetMoneyByType(0) + ",\"m_BindMoney\":" + pool.Money.GetMoneyByType(2)
+			+ ",\"m_BindYuanBao\":" + pool.Money.GetMoneyByType(MONEYTYPE.MONEY_BOUND_ZUANSHI) + ",\"m_VipLvl\":" + pool.VipLvl
+			+ ",\"m_CardScore\":" + pool.Money.GetMoneyByType(8) + ",\"m_IsNoTip\":true,\"m_YuanBao\":";
+		int yuanBao = pool.Money.GetMoneyByType(1);
+		World.Enter();
+		try
+		{
+			World.Send(coin + "0}");
+			Assert.True(World.RunUntil(() => pool.m_Money.GetMoney_YuanBao() == 0));
+			Look();
+			UIManager.CloseUI(UIInfo.CommonEquipTipsUI);
+			World.Click(Win + "MainPanel/GetPathBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.ZhanJiaCSUILogic));
+			Assert.True(World.RunUntil(() => World.Find(Main + "LSShopBtn") != null));
+			World.Click(Main + "LSShopBtn");
+			World.WaitUI(UIInfo.ZhanJiaItemShop);
+			Assert.Equal("流光战靴", World.Label("ZhanJiaItemShop/Name"));
+			Assert.Equal("1280", World.Label("ZhanJiaItemShop/Price"));
+			World.Drain();
+			World.Click("ZhanJiaItemShop/OKBtn");
+			Assert.True(World.TipShown(9109));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_BuyZhanJiaShopSpecial"));
+			World.Send(coin + "2000}");
+			Assert.True(World.RunUntil(() => pool.m_Money.GetMoney_YuanBao() == 2000));
+			World.Click("ZhanJiaItemShop/OKBtn");
+			World.Sent("CG_BuyZhanJiaShopSpecial");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ZhanJiaItemShop) == null && World.Find(Main + "LSShopBtn") == null));
+		}
+		finally
+		{
+			World.Send(coin + yuanBao + "}");
+			World.Send("GC_Sync_MD {\"m_nIdx\":432,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(432) == 0));
+			UIManager.CloseUI(UIInfo.ZhanJiaItemShop);
+			UIManager.CloseUI(UIInfo.ZhanJiaCSUILogic);
+			Reset();
 			World.Enter();
 		}
 	}
@@ -222,6 +305,12 @@ public class P7ZhanJiaTests
 			World.Click(Paint + "Reward/Scroll/Grid/2/Normal");
 			Assert.Contains("\"Type\":2", World.Sent("CG_GetPaintingReward"));
 			Assert.True(World.RunUntil(() => World.Find(Paint + "Reward/Scroll/Grid/2/NormalGet") != null));
+			// the answer's items show one by one (PaintShowPanel, 599); its OK closes it
+			World.WaitUI(UIInfo.PaintShowPanel);
+			Assert.True(World.RunUntil(() => World.Find("PaintShowPanel/Grid").transform.childCount == 2));
+			Assert.Equal("强化石", World.Label(World.Find("PaintShowPanel/Grid").transform.GetChild(0).gameObject, "Item/Name"));
+			World.Click("PaintShowPanel/OKBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.PaintShowPanel) == null));
 			// the mission tab: today's missions (FB_ShenWangZhanJiaPaintingMiss), an unfinished one's go button to a closed
 			// function (吞噬, 68) shows its tip; a finished one's claim sends type 1 and is marked got
 			World.Click(Paint + "MissionTab");

@@ -684,7 +684,8 @@ public static class UIInfo
 	public const int CBTQFuliPanel = 74;
 	public const int ChickenLittleMysteriousGift = 87;
 	public const int CHONGZHI = 93;
-	public const int ChooseYiBaoUI = 94;
+	// the armour trial's surprise shop (ZhanJiaCSShop, which closes itself as 594): the copy scene's HUD opens it as ChooseYiBaoUI
+	public const int ChooseYiBaoUI = ZhanJiaCSShop;
 	public const int CollectUI = 95;
 	public const int CombatPetEquipUI = 101;
 	public const int CombatPetSoulPanel = 102;
@@ -820,7 +821,8 @@ public static class UIInfo
 	public const int StarTreasureBoxTipUI = 393;
 	public const int SystemTipsUI = 400;
 	public const int TakePhoto = 401;
-	public const int TaozhuangReplacingUI = 402;
+	// the armour trial's next-challenge tip (ZhanJiaCSNextTip, which closes itself as 596): the copy scene's HUD opens it as TaozhuangReplacingUI
+	public const int TaozhuangReplacingUI = ZhanJiaCSNextTip;
 	public const int TipBossEquip = 414;
 	public const int TipEquipUIPanel = 417;
 	public const int TipMessageBox = 420;
@@ -961,7 +963,8 @@ public static class UIInfo
 	public const int KaiFuActivityTip = KaiFuActivityTipUI; // the server-open rank tip (KaiFuActivityUI opens it as 246, KaiFuPaiHangRankTip closes itself as it)
 	public const int KaiFuActivityUI = 3090;
 	public const int LadderEndResUI = 3092;
-	public const int LadderSmallResUI = 3093;
+	// ShowUI(357): GC_Ladder_Round_Result_Handlre -> a ladder round's result (LadderSmallResUILogic, the rounds of LadderMatchData; it closes itself as LadderSmallResUI)
+	public const int LadderSmallResUI = 357;
 	public const int LevelGiftCopySceneUIPanel = 3094;
 	public const int LevelUpLabel = 3095;
 	public const int LifeSkillUI = 3096;
@@ -1223,8 +1226,8 @@ public static class UIInfo
 	public const int PaintBuyMessage = 3349;
 	// EXUIWindow.PaintRewardPreview
 	public const int PaintRewardPreview = 3350;
-	// EXUIWindow.PaintShowPanel
-	public const int PaintShowPanel = 3351;
+	// EXUIWindow.PaintShowPanel; ShowUI(599): GC_GetPaintingReward (type 2, with items) -> PaintShowPanel (its Window attribute: 599, Event_InitPaintShowPanel)
+	public const int PaintShowPanel = 599;
 	// EaseWindow.ER_Level2Pwd
 	public const int ER_Level2Pwd = 3352;
 	// EaseWindow.EW_050001: GC_GuildHorn_Ret closes the guild horn (GuildHornUI, GuildRight 189) that sent CG_GuildHorn_Ask by it

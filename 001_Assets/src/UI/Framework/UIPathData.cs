@@ -197,8 +197,30 @@ public class UIPathData
 		// 扫荡确认（副本进入界面的“扫荡”，225）与扫荡结果（GC_MopUpCopyScene_Ret，MopUpUI）
 		{ "TipMopUpLogic", new KeyValuePair<string, UIType>("UI/Dungeon/TipMopUpLogic", UIType.TYPE_TIP) },
 		{ "MopUpUI", new KeyValuePair<string, UIType>("UI/Dungeon/MopUpUI", UIType.TYPE_POP) },
+		// 聚魂副本的扫荡（副本进入界面聚魂页的扫荡，326）
+		{ "TipSaoDangByJh", new KeyValuePair<string, UIType>("UI/Dungeon/TipSaoDangByJh", UIType.TYPE_TIP) },
+		// 副本次数的购买（次数用完时副本进入界面的扫荡、进入，228；开在它上面）
+		{ "TipButCopySceneCountLogic", new KeyValuePair<string, UIType>("UI/Dungeon/TipButCopySceneCountLogic", UIType.TYPE_TIP) },
+		// 势力战地图（帮会战场里小地图的 MapBtn，306）
+		{ "ShiLiZhanMapPanel", new KeyValuePair<string, UIType>("UI/GuildBattle/ShiLiZhanMapPanel", UIType.TYPE_POP) },
+		// 试炼首领（永恒宝库目标“试炼首领”的前往，248）与其一个副本（252，开在它上面：它的关闭重开试炼首领的滚动）
+		{ "BossCopyScene", new KeyValuePair<string, UIType>("UI/Dungeon/BossCopyScene", UIType.TYPE_POP) },
+		{ "BossCopySceneInfo", new KeyValuePair<string, UIType>("UI/Dungeon/BossCopySceneInfo", UIType.TYPE_TIP) },
+		// 公会首领（帮会情报页的 BossBtn 的回复，3065）
+		{ "GuildBossUI", new KeyValuePair<string, UIType>("UI/Guild/GuildBossUI", UIType.TYPE_POP) },
+		// 属性不足的提示（神器详情的“前往副本”，249）
+		{ "TipEnterCopySceneUILogic", new KeyValuePair<string, UIType>("UI/Artifact/TipEnterCopySceneUILogic", UIType.TYPE_TIP) },
+		// 魔夺洞府（限时活动提示 80 的“前往”，301）
+		{ "MoDuoDSLogic", new KeyValuePair<string, UIType>("UI/Dungeon/MoDuoDSLogic", UIType.TYPE_POP) },
+		// 聚灵塔（限时活动提示的“前往”，367）与其一层的挑战提示（518）
+		{ "JuLingCopySceneEnterPanel", new KeyValuePair<string, UIType>("UI/JuLing/JuLingCopySceneEnterPanel", UIType.TYPE_POP) },
+		{ "TipJulingEnter", new KeyValuePair<string, UIType>("UI/JuLing/TipJulingEnter", UIType.TYPE_TIP) },
 		// 天梯（活动大厅“天梯”，347）
 		{ "LadderUIControl", new KeyValuePair<string, UIType>("UI/Ladder/LadderUIControl", UIType.TYPE_POP) },
+		// 天梯一局的小结算（GC_Ladder_Round_Result，357）
+		{ "LadderSmallResUI", new KeyValuePair<string, UIType>("UI/Ladder/LadderSmallResUI", UIType.TYPE_TIP) },
+		// 段位任务（天梯匹配页的 MissionBtn，EUIType.LadderMissionUI 3336：TipLadderMission；开在天梯上面）
+		{ "LadderMissionUI", new KeyValuePair<string, UIType>("UI/Ladder/TipLadderMission", UIType.TYPE_TIP) },
 		// 跨服（右上角菜单"跨服"，385）
 		{ "WorldServerUI", new KeyValuePair<string, UIType>("UI/WorldServer/WorldServerUI", UIType.TYPE_POP) },
 		// 神域（右上角菜单"神域"，628）
@@ -328,6 +350,13 @@ public class UIPathData
 		{ "BuyPaintLevelPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/BuyPaintLevelPanel", UIType.TYPE_TIP) },
 		// 战甲画卷的解锁（画卷页的"解锁"/"购买"，597，在战甲试炼之上）
 		{ "BuyPaintPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/BuyPaintPanel", UIType.TYPE_TIP) },
+		// 画卷奖励的展示（画卷页领奖的回复，599）
+		{ "PaintShowPanel", new KeyValuePair<string, UIType>("UI/ZhanJia/PaintShowPanel", UIType.TYPE_TIP) },
+		// 战甲试炼副本里的惊喜商店（594，ChooseYiBaoUI）与下一关提示（596，TaozhuangReplacingUI）
+		{ "ZhanJiaCSShop", new KeyValuePair<string, UIType>("UI/ZhanJia/ZhanJiaCSShop", UIType.TYPE_TIP) },
+		{ "ZhanJiaCSNextTip", new KeyValuePair<string, UIType>("UI/ZhanJia/ZhanJiaCSNextTip", UIType.TYPE_TIP) },
+		// 流光商店（战甲试炼页的 LSShopBtn，595；开在试炼上面）
+		{ "ZhanJiaItemShop", new KeyValuePair<string, UIType>("UI/ZhanJia/ZhanJiaItemShop", UIType.TYPE_TIP) },
 		// 战甲画卷的奖励预览（画卷页的"预览"，在战甲试炼之上）
 		{ "ZhanJiaPaintingRewardPreview", new KeyValuePair<string, UIType>("UI/ZhanJia/PaintRewardPreview", UIType.TYPE_TIP) },
 		// 星域（右上角菜单"星域"，863）与星的信息（633）
