@@ -840,7 +840,8 @@ public static class UIInfo
 	public const int WanMoDaoWorldBoss = 464;
 	public const int WAREHOUSE_ITEMLIST = 465;
 	public const int WarPatternPanel = 466;
-	public const int WarPetEquipSynthesisPanel = 467;
+	// TipsBtnItem's 强化/升星 on a worn war-pet equip (it sets WarPetEquipCurSelectEquipGuid, which the strengthen window reads): that window, 602
+	public const int WarPetEquipSynthesisPanel = CombatPetEquipPanel;
 	public const int WingPanel2 = 472;
 	public const int WinShowNewFashion = 475;
 	public const int WoMenJieHunBa = MarryConfirmPanel; // the proposal confirm (MarryManager opens MarryConfirmPanel, WoMenJieHunBa closes itself)
@@ -893,8 +894,10 @@ public static class UIInfo
 	public const int ChickenLittleUI = 3029;
 	public const int ChongJiFanliUI = 3030;
 	public const int COMBATNUMBER = 3031;
-	public const int CombatPetEquipStrengthenBase = 3033;
-	public const int CombatPetEquipStrengthenUI = 3034;
+	// the war-pet equip tab's StrengthenBtn (CombatPetEquipStrengthenUI) and TipUILogic's rows (602, then CombatPetEquipStrengthenBase):
+	// the one strengthen window, CombatPetEquipStrengthenPanelLogic, which closes itself as 602
+	public const int CombatPetEquipStrengthenBase = CombatPetEquipPanel;
+	public const int CombatPetEquipStrengthenUI = CombatPetEquipPanel;
 	public const int ComposeDescribePanel = 3035;
 	public const int ConnectingUI = 3036;
 	public const int DrawItemRewardShowPanel = 3037;

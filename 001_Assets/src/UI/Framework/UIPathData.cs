@@ -216,6 +216,9 @@ public class UIPathData
 		// 战宠分解（593，战宠窗口升级页的分解按钮）
 		{ "WarPetDecomposeUI", new KeyValuePair<string, UIType>("UI/WarPet/WarPetDecomposeUI", UIType.TYPE_POP) },
 		{ "CombatPetCopySceneEnter", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetCopySceneEnter", UIType.TYPE_POP) },
+		// 战宠装备的强化（602，装备页的强化按钮）与分解（601，装备页的分解按钮）
+		{ "CombatPetEquipPanel", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetEquipPanel", UIType.TYPE_POP) },
+		{ "CombatPetEquipDecomposeUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetEquipDecomposeUI", UIType.TYPE_POP) },
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },
 		{ "GuiZeLingYuUI", new KeyValuePair<string, UIType>("UI/MaiDian/GuiZeLingYuUI", UIType.TYPE_POP) },
