@@ -113,6 +113,8 @@ public class UIPathData
 		{ "JieyuanLevelUpInfoUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanLevelUpSource", UIType.TYPE_POP) },
 		// 器灵总览（装备界面器灵页的“总览”，210）
 		{ "TipStoneEffect", new KeyValuePair<string, UIType>("UI/Equip/TipStoneEffect", UIType.TYPE_TIP) },
+		// 护灵（366，装备窗口铸灵页的护灵按钮）
+		{ "TipHuLing", new KeyValuePair<string, UIType>("UI/Equip/TipHuLing", UIType.TYPE_TIP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		// 宝石共振页的“属性”按钮打开的共振总加成（626）
 		{ "DiaGongZhenAttr", new KeyValuePair<string, UIType>("UI/Diamond/DiaGongZhenAttr", UIType.TYPE_POP) },
