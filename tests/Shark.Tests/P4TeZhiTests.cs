@@ -1,7 +1,7 @@
 using Xunit;
 
 // Traits: the star-soul window's trait tab (429, tab 3) shows the server's traits (GC_SyncXingHunData on entering): the
-// trait worn in place 1 with its attribute (its own and its place's strengthening) and the trait points; its bag lists the
+// trait worn in place 1 with its attribute (its own and its place's strengthening), the trait points and the skill tip; its bag lists the
 // traits, and one whose place is taken opens the compare tip: both traits, and 装备 swaps them.
 [Collection("network")]
 public class P4TeZhiTests
@@ -22,6 +22,14 @@ public class P4TeZhiTests
 			Assert.NotNull(World.Find(Tab + "Slots/Slot2/Add"));
 			Assert.Equal("100", World.Label(Tab + "Attrs/Attr0/AttrValue"));
 			Assert.Equal("120", World.Label(Tab + "Point"));
+			// The skills (FB_XingHunTeZhiPassiveSkill): the second's unlock level 5 is above the strengthening's total 1; a skill's
+			// click opens its tip (435) with its condition.
+			Assert.True(World.Find(Tab + "Skills/ScrollView/Grid/Skill1/SillPrefab/Lock").activeSelf);
+			World.Click(Tab + "Skills/ScrollView/Grid/Skill0");
+			World.WaitUI(UIInfo.TipTeZhiSkillItem);
+			Assert.Equal("特质·破阵", World.Label("TipTeZhiSkillItem/Anchor/Bg/Name"));
+			Assert.Equal("特质总强化等级：1[00c200]/1", World.Label("TipTeZhiSkillItem/Anchor/Bg/Limit/Label"));
+			UIManager.CloseUI(UIInfo.TipTeZhiSkill);
 
 			// The bag (432): 七杀 (second, after the better 贪狼) shares place 1 with 破军: its click opens the compare tip (437).
 			World.Click(Tab + "BagBtn");

@@ -1068,7 +1068,8 @@ public static class UIInfo
 	public const int TipShengLingSkill = 3197;
 	public const int TipShengLingSpecail = 3198;
 	public const int TipTeZhiItem = 3199;
-	public const int TipTeZhiSkill = 3200;
+	// the trait skill tip (TipTeZhiSkillItem), shown as 435 by TeZhiSkillItem, closes itself by this name: one window
+	public const int TipTeZhiSkill = TipTeZhiSkillItem;
 	public const int TipWorldServer = 3201;
 	public const int TitlesInAchvPanel = 3202;
 	public const int TongGongSpeedErrorAlert = 3204;
