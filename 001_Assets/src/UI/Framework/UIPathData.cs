@@ -66,6 +66,8 @@ public class UIPathData
 		{ "ErrorUI_UI", new KeyValuePair<string, UIType>("UI/ConnectError_UI", UIType.TYPE_POP) },
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
 		{ "ChangeJobUI", new KeyValuePair<string, UIType>("UI/ChangeJob/ChangeJobUI", UIType.TYPE_POP) },
+		// 四转魂格的提示（329，四转页的魂格）
+		{ "HunGeTips", new KeyValuePair<string, UIType>("UI/ChangeJob/HunGeTips", UIType.TYPE_TIP) },
 		{ "SevenStarUILogic", new KeyValuePair<string, UIType>("UI/SevenStar/SevenStarUILogic", UIType.TYPE_POP) },
 		{ "HUIJIPANEL", new KeyValuePair<string, UIType>("UI/SevenStar/HuiJiLogic", UIType.TYPE_POP) },
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },

@@ -1,10 +1,10 @@
 // EHunGeType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// HunGeType_MaxCount: the fourth change's twelve soul grids (ChangeJobLogic and UpAndRedPointManager count 12 of them).
 
 namespace Shark
 {
 	public enum EHunGeType
 	{
-		HunGeType_MaxCount = 0,
+		HunGeType_MaxCount = 12,
 	}
 }

@@ -411,7 +411,9 @@ namespace Shark
 		Mission_FB_SYHRechargeAndConsumeConsumeRecharge = 402,
 		Mission_FB_SYHRechargeAndConsumeRecharge = 403,
 		Mission_FestivalShpResetDouble = 404,
-		Mission_Geqi = 405,
+		// the fourth change's twelve soul grids (魂格): the job-change page reads their bits as MData_Index9, the grid tip (HunGeTips) as
+		// MissionDataId_HunGeType and the red points as Mission_Geqi: one mission data
+		Mission_Geqi = MData_Index9,
 		Mission_IsFirstPaiHangBang = 406,
 		Mission_Level = 407,
 		Mission_MergeXianShiGou = 408,
@@ -432,7 +434,7 @@ namespace Shark
 		MissionDataId1453 = 423,
 		MissionDataId2299 = 424,
 		MissionDataId_Gold = 425,
-		MissionDataId_HunGeType = 426,
+		MissionDataId_HunGeType = MData_Index9,
 		MissionDataId_MingGeType = 427,
 		MissionDataId_OperationActivityGiftBuyState = 428,
 		MissionDataId_XiaoZhouTianType = 429,
