@@ -1026,7 +1026,8 @@ public static class UIInfo
 	public const int SharePanel = 3156;
 	public const int ShendShou_Develop_EquipDetail = 3157;
 	public const int ShenShouAddSlotCountPanel = 3158;
-	public const int ShenShouDonateNotePanel = 3159;
+	// the item tip's 使用 on an offline card (TipsBtnItem) opens the offline-card window as this name, the HUD notice (AutoEquipLogic) as 331: one window
+	public const int ShenShouDonateNotePanel = TipGotoOffLineCard;
 	public const int ShenShouWeaponItemSellPanel = 3160;
 	public const int ShenWangZhanLingBuyTip = 3161;
 	public const int ShilnUnlock = 3162;

@@ -68,6 +68,8 @@ public class UIPathData
 		{ "ChangeJobUI", new KeyValuePair<string, UIType>("UI/ChangeJob/ChangeJobUI", UIType.TYPE_POP) },
 		// 四转魂格的提示（329，四转页的魂格）
 		{ "HunGeTips", new KeyValuePair<string, UIType>("UI/ChangeJob/HunGeTips", UIType.TYPE_TIP) },
+		// 离线卡（331，快捷使用与背包提示的“使用”）在菜单层：背包提示的按钮打开它后关掉提示层（CloseAllTipUI），它留着，背包也留着
+		{ "TipGotoOffLineCard", new KeyValuePair<string, UIType>("UI/TipGotoOffLineCard", UIType.TYPE_MENUPOP) },
 		{ "SevenStarUILogic", new KeyValuePair<string, UIType>("UI/SevenStar/SevenStarUILogic", UIType.TYPE_POP) },
 		{ "HUIJIPANEL", new KeyValuePair<string, UIType>("UI/SevenStar/HuiJiLogic", UIType.TYPE_POP) },
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
