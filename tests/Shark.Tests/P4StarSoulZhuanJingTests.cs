@@ -1,3 +1,5 @@
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 // Star souls, the speciality tab (ZhuanJingLogic): the role's sect page lists FB_XingHunZhuanJingBase's specialities by
@@ -41,6 +43,47 @@ public class P4StarSoulZhuanJingTests
 		{
 			World.Click("StarSoulMainUI/CloseBtn");
 			World.Send("GC_ZhuanJingOpt_Ret {\"Type\":1}");
+		}
+	}
+}
+
+// The speciality tab's 分解 (509, UIInfo.ZhuanJingFenJie): the bag's speciality items, all picked, and the points they give; a
+// cell's click unpicks it (0 points: the button greys), CG_ZhuanJingFenJie takes them and the tab shows the new points.
+[Collection("network")]
+public class P4StarSoulZhuanJingDecomposeTests
+{
+	const string Tab = "StarSoulMainUI/Panels/ZhuanJing/";
+
+	[Fact]
+	public void TheSpecialityStonesGiveTheirPoints()
+	{
+		World.Enter();
+		World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":4000092,\"ItemId\":103054001,\"ItemCount\":2}],\"IsNoTip\":true}");
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/StarSoul/Close/Open/Btn");
+		World.WaitUI(UIInfo.StarSoulMainUI);
+		try
+		{
+			World.Click("StarSoulMainUI/RightTab/ZhuanJingBtn");
+			World.Click(Tab + "Bottom/FenJieBtn");
+			World.WaitUI(UIInfo.ZhuanJingFenJieBag);
+			Assert.Equal("20", World.Label("ZhuanJingFenJieBag/Bottom/Point"));
+			GameObject cell = World.Find("ZhuanJingFenJieBag/ScrollView/Grid").GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemId == 103054001).gameObject;
+			World.Click(cell, "");
+			Assert.Equal("0", World.Label("ZhuanJingFenJieBag/Bottom/Point"));
+			Assert.False(World.Find("ZhuanJingFenJieBag/Bottom/FenJieBtn").GetComponent<UIButton>().isEnabled);
+			World.Click(cell, "");
+			World.Click("ZhuanJingFenJieBag/Bottom/FenJieBtn");
+			Assert.Equal("CG_ZhuanJingFenJie {\"ItemGuids\":[4000092]}", World.Sent("CG_ZhuanJingFenJie"));
+			Assert.Null(World.UI(UIInfo.ZhuanJingFenJieBag));
+			Assert.True(World.RunUntil(() => World.Label(Tab + "Bottom/Cost/Label").Contains("35/10")));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ZhuanJingFenJieBag);
+			World.Click("StarSoulMainUI/CloseBtn");
+			string line = System.IO.File.ReadAllLines(System.Array.Find(World.ReplyFiles(), f => f.EndsWith("P4.replies"))).First(l => l.StartsWith("CG_ENTER_SCENE_OK -> GC_SyncXingHunData "));
+			World.Send(line.Substring("CG_ENTER_SCENE_OK -> ".Length));
 		}
 	}
 }

@@ -1112,7 +1112,8 @@ public static class UIInfo
 	public const int ZhanJiaPaintingBuyLevel = BuyPaintLevelPanel;
 	public const int ZhanJiaPaintingBuyPanel = BuyPaintPanel;
 	public const int ZhanJiaPaintingRewardPreview = PaintRewardPreview;
-	public const int ZhuanJingFenJie = 3242;
+	// the speciality tab's 分解 (ZhuanJingLogic) opens the speciality decompose bag, which closes itself as ZhuanJingFenJieBag: one window
+	public const int ZhuanJingFenJie = ZhuanJingFenJieBag;
 	public const int ZhuanJingResetTipsUI = 3243;
 	public const int BagUI = BAG;
 	// 回到登录场景时 LoadingWindow 显示的账号登录界面，就是登录界面（UIPathData 按先登记的 LogOnUI 找它）

@@ -209,6 +209,8 @@ public class UIPathData
 		// 特质提示（3199，特质位或背包里点特质）与特质强化（430，提示的“强化”）
 		{ "TipTeZhiItem", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiItem", UIType.TYPE_TIP) },
 		{ "TeZhiQiangHuaUI", new KeyValuePair<string, UIType>("UI/StarSoul/TeZhiQiangHuaUI", UIType.TYPE_POP) },
+		// 专精物品分解（509，专精页的分解）
+		{ "ZhuanJingFenJieBag", new KeyValuePair<string, UIType>("UI/StarSoul/ZhuanJingFenJieBag", UIType.TYPE_POP) },
 		// 特质技能提示（435，特质页的技能格）
 		{ "TipTeZhiSkillItem", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiSkillItem", UIType.TYPE_TIP) },
 		// 卡牌排行（右上活动菜单的卡牌排行活动，516：CardRankUI）
