@@ -232,6 +232,10 @@ public class UIPathData
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },
 		{ "GuiZeLingYuUI", new KeyValuePair<string, UIType>("UI/MaiDian/GuiZeLingYuUI", UIType.TYPE_POP) },
+		// 埋点星魂（809，菜单 MaiDianStarSoul）与它的栏位解封提示（810）、出战提示（811）
+		{ "MaiDianStarSoul", new KeyValuePair<string, UIType>("UI/MaiDian/MaiDianStarSoul", UIType.TYPE_POP) },
+		{ "MaiDianStarSoulComponentTip", new KeyValuePair<string, UIType>("UI/MaiDian/MaiDianStarSoulComponentTip", UIType.TYPE_TIP) },
+		{ "MaiDianStarSoulChuZhanTip", new KeyValuePair<string, UIType>("UI/MaiDian/MaiDianStarSoulChuZhanTip", UIType.TYPE_TIP) },
 		// 组队界面（125：任务栏的队伍页、创建队伍、加入队伍）
 		{ "TeamRootUI", new KeyValuePair<string, UIType>("UI/Team/TeamRootUI", UIType.TYPE_POP) },
 		// 帮会主界面（100：菜单的帮会项在帮会里时、建帮之后）
