@@ -232,6 +232,9 @@ public class UIPathData
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },
 		{ "GuiZeLingYuUI", new KeyValuePair<string, UIType>("UI/MaiDian/GuiZeLingYuUI", UIType.TYPE_POP) },
+		// 魂力（604，菜单 SoulPower）与魂力分解（3380，魂力的分解按钮）
+		{ "SoulPowerPanel", new KeyValuePair<string, UIType>("UI/SoulPower/SoulPowerPanel", UIType.TYPE_POP) },
+		{ "SoulPowerDecomposeUI", new KeyValuePair<string, UIType>("UI/SoulPower/SoulPowerDecomposeUI", UIType.TYPE_POP) },
 		// 埋点星魂（809，菜单 MaiDianStarSoul）与它的栏位解封提示（810）、出战提示（811）
 		{ "MaiDianStarSoul", new KeyValuePair<string, UIType>("UI/MaiDian/MaiDianStarSoul", UIType.TYPE_POP) },
 		{ "MaiDianStarSoulComponentTip", new KeyValuePair<string, UIType>("UI/MaiDian/MaiDianStarSoulComponentTip", UIType.TYPE_TIP) },
