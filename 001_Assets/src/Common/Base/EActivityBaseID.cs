@@ -15,7 +15,8 @@ namespace Shark
 		ActivityBuyTempGroupStart = 9000,
 		// the card-rank activity's menu entry: the activity id its menu item reads (ActivityBaseID.ACJuBao_CardRankBase, its timer)
 		ActivityCardRankActivity = (int)ActivityBaseID.ACJuBao_CardRankBase,
-		ActivityCardTreasureHunt = 6,
+		// the card treasure hunt's menu entry: the activity id its menu item reads (ActivityBaseID.ACCardHuntBaseID, its timer and red point)
+		ActivityCardTreasureHunt = (int)ActivityBaseID.ACCardHuntBaseID,
 		// the chicken event's menu entry: the activity id its menu item reads (ActivityBaseID.ChickenLittle, its red point)
 		ActivityChickenLittle = (int)ActivityBaseID.ChickenLittle,
 		ActivityDorveraKunDuoBao = 8,

@@ -8,7 +8,8 @@ namespace Shark
 {
 	public enum ActivityBaseID
 	{
-		ACCardHuntBaseID = 0,
+		// the card treasure hunt's menu entry (EActivityBaseID.ActivityCardTreasureHunt, the row its menu item reads): clear of the others
+		ACCardHuntBaseID = 13,
 		ACChickenBase = 1,
 		ACDeYunBase = 2,
 		ACDorveraKunDuoBaoBase = 3,

@@ -215,6 +215,8 @@ public class UIPathData
 		{ "TipTeZhiSkillItem", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiSkillItem", UIType.TYPE_TIP) },
 		// 卡牌排行（右上活动菜单的卡牌排行活动，516：CardRankUI）
 		{ "CardRankUI", new KeyValuePair<string, UIType>("UI/Card/CardRankUI", UIType.TYPE_POP) },
+		// 卡牌寻宝（右上活动菜单的卡牌寻宝活动，3015：CardTreasureHuntPanel）
+		{ "CardTreasureHunt", new KeyValuePair<string, UIType>("UI/Card/CardTreasureHunt", UIType.TYPE_POP) },
 		// 灵谱（菜单"灵谱"ShowUI(86)：StarSoulUILogic；UIInfo 以 86 的另一个标题使用者 CardTreasureHuntPanel 命名）
 		{ "CardTreasureHuntPanel", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulUILogic", UIType.TYPE_POP) },
 		// 卡牌收集（菜单"卡牌"，45）与卡牌培养（星绘卷里点卡牌，487）
