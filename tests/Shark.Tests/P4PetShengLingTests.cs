@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Pets' 圣灵 tab (92, sub-panel 9203, PetShengLingUILogic): the spirits of FB_ShengLingBase; 激活 of the first (no item
-// needed) sends CG_ShengLingUnLock and the reply shows it at level 1. The second needs an item the bag lacks: 11647.
+// needed) sends CG_ShengLingUnLock and the reply shows it at level 1; its help button shows the special rewards (416). The second needs an item the bag lacks: 11647.
 [Collection("network")]
 public class P4PetShengLingTests
 {
@@ -22,6 +22,13 @@ public class P4PetShengLingTests
 			Assert.True(World.RunUntil(() => World.Find(T + "Right/QiangHua/JiHuo/Btn") != null));
 			Assert.NotNull(World.Find(T + "Left/Grid/Item1/Select"));
 			Assert.Equal("100", World.Label(T + "Right/QiangHua/Attrs/Attr1/Value"));
+			// its special rewards (416, FB_ShengLingBase's SpecialLevelList)
+			World.Click(T + "Right/HelpBtn");
+			World.WaitUI(UIInfo.ShengLingItem);
+			Assert.Equal("强化到5级获得", World.Label("ShengLingItem/ScrollView/Grid/Row0/Label"));
+			Assert.Null(World.Find("ShengLingItem/ScrollView/Grid/Row2"));
+			World.Click("ShengLingItem/CloseBtn");
+			Assert.Null(World.UI(UIInfo.TipShengLingSpecail));
 
 			World.Click(T + "Right/QiangHua/JiHuo/Btn");
 			Assert.Contains("\"Id\":1", World.Sent("CG_ShengLingUnLock"));

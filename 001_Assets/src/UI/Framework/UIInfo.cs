@@ -1067,7 +1067,8 @@ public static class UIInfo
 	// ShowUI(281): TipGotoWorldBossUILogic.cs:347 -> TipRecharge.OnOpenUI (the lack of yuanbao: RandomShopLogic, YunGouUILogic ...)
 	public const int TipRecharge = 281;
 	public const int TipShengLingSkill = 3197;
-	public const int TipShengLingSpecail = 3198;
+	// the ShengLing special rewards (TipShengLingSpecialItem), shown as 416 by the pet ShengLing tab's help button, close themselves by this name: one window
+	public const int TipShengLingSpecail = ShengLingItem;
 	public const int TipTeZhiItem = 3199;
 	// the trait skill tip (TipTeZhiSkillItem), shown as 435 by TeZhiSkillItem, closes itself by this name: one window
 	public const int TipTeZhiSkill = TipTeZhiSkillItem;
