@@ -61,3 +61,44 @@ public class P4StarSoulTests
 		}
 	}
 }
+
+// The cultivate tab's 占卜 (433, NewStarSoulRoll, UIInfo.StarSoulRoll): the star soul's level and exp and today's turns "3/3"; a
+// turn (start, stop) sends CG_XingHunLevelUp (OptType 0, the dial's points) and the reply shows the exp; with today's turns
+// used up the start shows 4315.
+[Collection("network")]
+public class P4StarSoulRollTests
+{
+	[Fact]
+	public void ATurnOfTheDialAddsExp()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/StarSoul/Close/Open/Btn");
+		World.WaitUI(UIInfo.StarSoulMainUI);
+		try
+		{
+			World.Click("StarSoulMainUI/RightTab/PeiYangBtn");
+			World.Click("StarSoulMainUI/Panels/PeiYang/Bottom/FreeBtn");
+			World.WaitUI(UIInfo.StarSoulRoll);
+			Assert.Equal("40/100", World.Label("StarSoulRoll/Exp"));
+			Assert.Equal("[1851A6FF]3/3", World.Label("StarSoulRoll/Count/Label"));
+			World.Click("StarSoulRoll/StartBtn");
+			World.Click("StarSoulRoll/StopBtn");
+			Assert.Contains("\"OptType\":0", World.Sent("CG_XingHunLevelUp"));
+			Assert.True(World.RunUntil(() => World.Label("StarSoulRoll/Exp") == "42/100"));
+
+			World.Send("GC_Sync_MD {\"m_nIdx\":147,\"m_nData\":" + (Shark.TimeCheckHelp.CheckRefreshTime(0, Shark.ERefreshType.ERT_Day) * 100 + 3) + "}");
+			World.Click("StarSoulRoll/StartBtn");
+			Assert.True(World.TipShown(4315));
+			World.Click("StarSoulRoll/CloseBtn");
+			Assert.Null(World.UI(UIInfo.StarSoulRoll));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.StarSoulRoll);
+			UIManager.CloseUI(UIInfo.StarSoulMainUI);
+			World.Send("GC_Sync_MD {\"m_nIdx\":147,\"m_nData\":0}");
+			World.Send("GC_SyncXingHunLevelUpData {\"vData\":{\"Level\":1,\"Exp\":40,\"XingHunUnitList\":[1],\"SelectId\":1},\"IsLevelUp\":0}");
+		}
+	}
+}

@@ -1043,7 +1043,8 @@ public static class UIInfo
 	public const int SparPanel = 3171;
 	public const int STAR_ATTRIBUTE = 3172;
 	public const int StarSecretLevelUpUI = 3173;
-	public const int StarSoulRoll = 3174;
+	// the star soul's daily divination (NewStarSoulRoll), shown as 433 by the cultivate tab's free-roll button (NewStarSoulCultivate.OnClickFreeRoll), closes itself by this name
+	public const int StarSoulRoll = 433;
 	// NewStarSoulUIControl.CloseUIBtnOnClick closes UIInfo.StarSoulUI: the star-soul window shown as 429
 	public const int StarSoulUI = StarSoulMainUI;
 	public const int StepRewardActivityShowUI = 3177;

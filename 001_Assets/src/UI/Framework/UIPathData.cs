@@ -211,6 +211,8 @@ public class UIPathData
 		// 特质提示（3199，特质位或背包里点特质）与特质强化（430，提示的“强化”）
 		{ "TipTeZhiItem", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiItem", UIType.TYPE_TIP) },
 		{ "TeZhiQiangHuaUI", new KeyValuePair<string, UIType>("UI/StarSoul/TeZhiQiangHuaUI", UIType.TYPE_POP) },
+		// 星魂每日占卜（433，培养页的占卜按钮）
+		{ "StarSoulRoll", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulRoll", UIType.TYPE_POP) },
 		// 专精物品分解（509，专精页的分解）
 		{ "ZhuanJingFenJieBag", new KeyValuePair<string, UIType>("UI/StarSoul/ZhuanJingFenJieBag", UIType.TYPE_POP) },
 		// 特质技能提示（435，特质页的技能格）
