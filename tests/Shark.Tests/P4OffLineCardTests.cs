@@ -49,9 +49,8 @@ public class P4OffLineCardTests
 			UIManager.CloseUI(UIInfo.TipGotoOffLineCard);
 			UIManager.CloseUI(UIInfo.BAG);
 			if (pool.BackPack.GetItemByGuid(4000091) != null) World.Send("GC_Delet_ITEM {\"m_nItemGuid\":4000091,\"m_nItemCount\":1}");
-			// the stand-in's other use answer (the bag's exp pill) took one of those: the bag as the server sent it on entering
-			string line = System.IO.File.ReadAllLines(System.Array.Find(World.ReplyFiles(), f => f.EndsWith("P3.replies"))).First(l => l.StartsWith("CG_ENTER_SCENE_OK -> GC_ItemList "));
-			World.Send(line.Substring("CG_ENTER_SCENE_OK -> ".Length));
+			// the stand-in's other use answer (P3's, for the bag's exp pill) took one of those: it is given back
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":3000003,\"ItemId\":101000003,\"ItemCount\":1}],\"IsNoTip\":true}");
 		}
 	}
 }

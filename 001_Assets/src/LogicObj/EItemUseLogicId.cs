@@ -1,5 +1,6 @@
 // EItemUseLogicId: enum, written from its uses in 2 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// UseAvatar 20: the avatar items' logic id, as GCAddItemHandler, JieYuanShopUI and ShopJiFenPanel read it (形象).
+// The other members are only ordered (as their names suggest).
 
 namespace Shark
 {
@@ -15,7 +16,7 @@ namespace Shark
 		OpenRuneBox = 7,
 		SetSect = 8,
 		SkinMount = 9,
-		UseAvatar = 10,
+		UseAvatar = 20,
 		UseEmotion = 11,
 		UseFlower = 12,
 		UseTeleToEvent = 13,

@@ -1167,8 +1167,8 @@ public static class UIInfo
 	public const int TipEquipTunShi = 3322;
 	// EUIPanel.U_TakePohonoPanel
 	public const int U_TakePohonoPanel = 3323;
-	// EUIPrefabID.PanelSpecialFitting
-	public const int SpecialFittingUILogic = 3324;
+	// ShowUI(336, SpecialFittingUILogic.OnShowUI): Obj_OtherPlayer's special outfit use and guard fitting -> SpecialFittingUILogic (it closes itself as EUIPrefabID.PanelSpecialFitting)
+	public const int SpecialFittingUILogic = 336;
 	// EUITragetType.ChuJiPingBiUI
 	public const int ChuJiPingBiLogic = 3326;
 	// EUIType.BuyCopySceneCount

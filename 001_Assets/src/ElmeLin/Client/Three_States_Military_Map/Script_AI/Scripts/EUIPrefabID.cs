@@ -6,7 +6,7 @@ namespace Shark
 {
 	public static class EUIPrefabID
 	{
-		public const int PanelSpecialFitting = 3324; // new UIInfo.SpecialFittingUILogic
+		public const int PanelSpecialFitting = 336; // UIInfo.SpecialFittingUILogic (Obj_OtherPlayer shows it as 336)
 		public const int TipAcRedBag = 3192; // UIInfo.TipAcRedBag
 		public const int WorldMap = 41; // UIInfo.MiniMapUI (world map)
 	}
