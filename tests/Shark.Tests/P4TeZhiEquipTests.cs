@@ -28,6 +28,7 @@ public class P4TeZhiEquipTests
 			World.Click("UI_XingHunTeZhi/ScrollView/Grid/Row0/Item0");
 			World.WaitUI(UIInfo.TipTeZhiItem);
 			Assert.Equal("贪狼", World.Label("TipTeZhiItem/Name"));
+			Assert.Equal("40", World.Label("TipTeZhiItem/FenJie/Value"));
 			Assert.Equal("装备", World.Label("TipTeZhiItem/Button/Right/Label"));
 			World.Click("TipTeZhiItem/Button/Right");
 			Assert.Equal("CG_TeZhiOpt_Ask {\"Type\":0,\"ItemGuid\":6000002}", World.Sent("CG_TeZhiOpt_Ask"));
