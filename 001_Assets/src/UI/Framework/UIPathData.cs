@@ -139,6 +139,9 @@ public class UIPathData
 		{ "StarSoulUnlockPanel", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulUnlockPanel", UIType.TYPE_TIP) },
 		// 星将的羁绊（857，选星将窗口的羁绊按钮）开在提示层，选星将窗口留着
 		{ "YokeInfoPanel", new KeyValuePair<string, UIType>("UI/StarSoul/YokeInfoPanel", UIType.TYPE_TIP) },
+		// 时光洞府（418，活动大厅的时光洞府）与其全部掉落（419）
+		{ "ShengLingCopySceneUILogic", new KeyValuePair<string, UIType>("UI/Pet/ShengLingCopySceneUILogic", UIType.TYPE_POP) },
+		{ "TipShengLingDropBox", new KeyValuePair<string, UIType>("UI/Pet/TipShengLingDropBox", UIType.TYPE_TIP) },
 		// 圣灵的特殊奖励（416，坐骑界面圣灵页的说明按钮）
 		{ "ShengLingItem", new KeyValuePair<string, UIType>("UI/Pet/ShengLingItem", UIType.TYPE_TIP) },
 		// 坐骑界面（92）：宿主 PetUILogic，名字是 UIInfo 的 PetTrainUILogic
