@@ -848,7 +848,8 @@ public static class UIInfo
 	public const int WanMoDaoWorldBoss = 464;
 	public const int WAREHOUSE_ITEMLIST = 465;
 	public const int WarPatternPanel = 466;
-	public const int WarPetEquipSynthesisPanel = 467;
+	// TipsBtnItem's 强化/升星 on a worn war-pet equip (it sets WarPetEquipCurSelectEquipGuid, which the strengthen window reads): that window, 602
+	public const int WarPetEquipSynthesisPanel = CombatPetEquipPanel;
 	public const int WingPanel2 = 472;
 	public const int WinShowNewFashion = 475;
 	public const int WoMenJieHunBa = MarryConfirmPanel; // the proposal confirm (MarryManager opens MarryConfirmPanel, WoMenJieHunBa closes itself)
@@ -901,8 +902,10 @@ public static class UIInfo
 	public const int ChickenLittleUI = 3029;
 	public const int ChongJiFanliUI = 3030;
 	public const int COMBATNUMBER = 3031;
-	public const int CombatPetEquipStrengthenBase = 3033;
-	public const int CombatPetEquipStrengthenUI = 3034;
+	// the war-pet equip tab's StrengthenBtn (CombatPetEquipStrengthenUI) and TipUILogic's rows (602, then CombatPetEquipStrengthenBase):
+	// the one strengthen window, CombatPetEquipStrengthenPanelLogic, which closes itself as 602
+	public const int CombatPetEquipStrengthenBase = CombatPetEquipPanel;
+	public const int CombatPetEquipStrengthenUI = CombatPetEquipPanel;
 	public const int ComposeDescribePanel = 3035;
 	public const int ConnectingUI = 3036;
 	public const int DrawItemRewardShowPanel = 3037;
@@ -1035,7 +1038,8 @@ public static class UIInfo
 	public const int SharePanel = 3156;
 	public const int ShendShou_Develop_EquipDetail = 3157;
 	public const int ShenShouAddSlotCountPanel = 3158;
-	public const int ShenShouDonateNotePanel = 3159;
+	// the item tip's 使用 on an offline card (TipsBtnItem) opens the offline-card window as this name, the HUD notice (AutoEquipLogic) as 331: one window
+	public const int ShenShouDonateNotePanel = TipGotoOffLineCard;
 	public const int ShenShouWeaponItemSellPanel = 3160;
 	// ShowUI(632): ShenWangZhanLingLogic.cs:302 OnBuyBtnClick -> ShenWangZhanLingBuyTip, which closes as it
 	public const int ShenWangZhanLingBuyTip = 632;
@@ -1053,7 +1057,8 @@ public static class UIInfo
 	public const int SparPanel = 3171;
 	public const int STAR_ATTRIBUTE = 3172;
 	public const int StarSecretLevelUpUI = 3173;
-	public const int StarSoulRoll = 3174;
+	// the star soul's daily divination (NewStarSoulRoll), shown as 433 by the cultivate tab's free-roll button (NewStarSoulCultivate.OnClickFreeRoll), closes itself by this name
+	public const int StarSoulRoll = 433;
 	// NewStarSoulUIControl.CloseUIBtnOnClick closes UIInfo.StarSoulUI: the star-soul window shown as 429
 	public const int StarSoulUI = StarSoulMainUI;
 	public const int StepRewardActivityShowUI = 3177;
@@ -1077,9 +1082,11 @@ public static class UIInfo
 	// ShowUI(281): TipGotoWorldBossUILogic.cs:347 -> TipRecharge.OnOpenUI (the lack of yuanbao: RandomShopLogic, YunGouUILogic ...)
 	public const int TipRecharge = 281;
 	public const int TipShengLingSkill = 3197;
-	public const int TipShengLingSpecail = 3198;
+	// the ShengLing special rewards (TipShengLingSpecialItem), shown as 416 by the pet ShengLing tab's help button, close themselves by this name: one window
+	public const int TipShengLingSpecail = ShengLingItem;
 	public const int TipTeZhiItem = 3199;
-	public const int TipTeZhiSkill = 3200;
+	// the trait skill tip (TipTeZhiSkillItem), shown as 435 by TeZhiSkillItem, closes itself by this name: one window
+	public const int TipTeZhiSkill = TipTeZhiSkillItem;
 	public const int TipWorldServer = 3201;
 	public const int TitlesInAchvPanel = 3202;
 	public const int TongGongSpeedErrorAlert = 3204;
@@ -1122,7 +1129,8 @@ public static class UIInfo
 	public const int ZhanJiaPaintingBuyLevel = BuyPaintLevelPanel;
 	public const int ZhanJiaPaintingBuyPanel = BuyPaintPanel;
 	public const int ZhanJiaPaintingRewardPreview = PaintRewardPreview;
-	public const int ZhuanJingFenJie = 3242;
+	// the speciality tab's 分解 (ZhuanJingLogic) opens the speciality decompose bag, which closes itself as ZhuanJingFenJieBag: one window
+	public const int ZhuanJingFenJie = ZhuanJingFenJieBag;
 	public const int ZhuanJingResetTipsUI = 3243;
 	public const int BagUI = BAG;
 	// 回到登录场景时 LoadingWindow 显示的账号登录界面，就是登录界面（UIPathData 按先登记的 LogOnUI 找它）
@@ -1174,8 +1182,8 @@ public static class UIInfo
 	public const int TipEquipTunShi = 3322;
 	// EUIPanel.U_TakePohonoPanel
 	public const int U_TakePohonoPanel = 3323;
-	// EUIPrefabID.PanelSpecialFitting
-	public const int SpecialFittingUILogic = 3324;
+	// ShowUI(336, SpecialFittingUILogic.OnShowUI): Obj_OtherPlayer's special outfit use and guard fitting -> SpecialFittingUILogic (it closes itself as EUIPrefabID.PanelSpecialFitting)
+	public const int SpecialFittingUILogic = 336;
 	// EUITragetType.ChuJiPingBiUI
 	public const int ChuJiPingBiLogic = 3326;
 	// EUIType.BuyCopySceneCount

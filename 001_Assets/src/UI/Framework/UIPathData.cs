@@ -70,6 +70,10 @@ public class UIPathData
 		{ "ErrorUI_UI", new KeyValuePair<string, UIType>("UI/ConnectError_UI", UIType.TYPE_POP) },
 		// 选角界面是弹出层：进场景时 LoadingWindow 关掉所有弹出界面，它随之关闭
 		{ "ChangeJobUI", new KeyValuePair<string, UIType>("UI/ChangeJob/ChangeJobUI", UIType.TYPE_POP) },
+		// 四转魂格的提示（329，四转页的魂格）
+		{ "HunGeTips", new KeyValuePair<string, UIType>("UI/ChangeJob/HunGeTips", UIType.TYPE_TIP) },
+		// 离线卡（331，快捷使用与背包提示的“使用”）在菜单层：背包提示的按钮打开它后关掉提示层（CloseAllTipUI），它留着，背包也留着
+		{ "TipGotoOffLineCard", new KeyValuePair<string, UIType>("UI/TipGotoOffLineCard", UIType.TYPE_MENUPOP) },
 		{ "SevenStarUILogic", new KeyValuePair<string, UIType>("UI/SevenStar/SevenStarUILogic", UIType.TYPE_POP) },
 		{ "HUIJIPANEL", new KeyValuePair<string, UIType>("UI/SevenStar/HuiJiLogic", UIType.TYPE_POP) },
 		{ "SelCharCreateSelectRoot", new KeyValuePair<string, UIType>("UI/Login/SelCharCreateSelectRoot", UIType.TYPE_POP) },
@@ -126,6 +130,8 @@ public class UIPathData
 		{ "JieyuanLevelUpInfoUI", new KeyValuePair<string, UIType>("UI/JieYuan/JieYuanLevelUpSource", UIType.TYPE_POP) },
 		// 器灵总览（装备界面器灵页的“总览”，210）
 		{ "TipStoneEffect", new KeyValuePair<string, UIType>("UI/Equip/TipStoneEffect", UIType.TYPE_TIP) },
+		// 护灵（366，装备窗口铸灵页的护灵按钮）
+		{ "TipHuLing", new KeyValuePair<string, UIType>("UI/Equip/TipHuLing", UIType.TYPE_TIP) },
 		{ "InlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		// 宝石共振页的“属性”按钮打开的共振总加成（626）
 		{ "DiaGongZhenAttr", new KeyValuePair<string, UIType>("UI/Diamond/DiaGongZhenAttr", UIType.TYPE_POP) },
@@ -155,6 +161,11 @@ public class UIPathData
 		{ "StarSoulUnlockPanel", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulUnlockPanel", UIType.TYPE_TIP) },
 		// 星将的羁绊（857，选星将窗口的羁绊按钮）开在提示层，选星将窗口留着
 		{ "YokeInfoPanel", new KeyValuePair<string, UIType>("UI/StarSoul/YokeInfoPanel", UIType.TYPE_TIP) },
+		// 时光洞府（418，活动大厅的时光洞府）与其全部掉落（419）
+		{ "ShengLingCopySceneUILogic", new KeyValuePair<string, UIType>("UI/Pet/ShengLingCopySceneUILogic", UIType.TYPE_POP) },
+		{ "TipShengLingDropBox", new KeyValuePair<string, UIType>("UI/Pet/TipShengLingDropBox", UIType.TYPE_TIP) },
+		// 圣灵的特殊奖励（416，坐骑界面圣灵页的说明按钮）
+		{ "ShengLingItem", new KeyValuePair<string, UIType>("UI/Pet/ShengLingItem", UIType.TYPE_TIP) },
 		// 坐骑界面（92）：宿主 PetUILogic，名字是 UIInfo 的 PetTrainUILogic
 		{ "PetTrainUILogic", new KeyValuePair<string, UIType>("UI/Pet/PetUI", UIType.TYPE_POP) },
 		// 死亡复活界面在死亡层：主界面层关着时它还在
@@ -251,8 +262,16 @@ public class UIPathData
 		// 特质提示（3199，特质位或背包里点特质）与特质强化（430，提示的“强化”）
 		{ "TipTeZhiItem", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiItem", UIType.TYPE_TIP) },
 		{ "TeZhiQiangHuaUI", new KeyValuePair<string, UIType>("UI/StarSoul/TeZhiQiangHuaUI", UIType.TYPE_POP) },
+		// 星魂每日占卜（433，培养页的占卜按钮）
+		{ "StarSoulRoll", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulRoll", UIType.TYPE_POP) },
+		// 专精物品分解（509，专精页的分解）
+		{ "ZhuanJingFenJieBag", new KeyValuePair<string, UIType>("UI/StarSoul/ZhuanJingFenJieBag", UIType.TYPE_POP) },
+		// 特质技能提示（435，特质页的技能格）
+		{ "TipTeZhiSkillItem", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiSkillItem", UIType.TYPE_TIP) },
 		// 卡牌排行（右上活动菜单的卡牌排行活动，516：CardRankUI）
 		{ "CardRankUI", new KeyValuePair<string, UIType>("UI/Card/CardRankUI", UIType.TYPE_POP) },
+		// 卡牌寻宝（右上活动菜单的卡牌寻宝活动，3015：CardTreasureHuntPanel）
+		{ "CardTreasureHunt", new KeyValuePair<string, UIType>("UI/Card/CardTreasureHunt", UIType.TYPE_POP) },
 		// 灵谱（菜单"灵谱"ShowUI(86)：StarSoulUILogic；UIInfo 以 86 的另一个标题使用者 CardTreasureHuntPanel 命名）
 		{ "CardTreasureHuntPanel", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulUILogic", UIType.TYPE_POP) },
 		// 卡牌收集（菜单"卡牌"，45）与卡牌培养（星绘卷里点卡牌，487）
@@ -264,9 +283,19 @@ public class UIPathData
 		// 战宠分解（593，战宠窗口升级页的分解按钮）
 		{ "WarPetDecomposeUI", new KeyValuePair<string, UIType>("UI/WarPet/WarPetDecomposeUI", UIType.TYPE_POP) },
 		{ "CombatPetCopySceneEnter", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetCopySceneEnter", UIType.TYPE_POP) },
+		// 战宠装备的强化（602，装备页的强化按钮）与分解（601，装备页的分解按钮）
+		{ "CombatPetEquipPanel", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetEquipPanel", UIType.TYPE_POP) },
+		{ "CombatPetEquipDecomposeUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetEquipDecomposeUI", UIType.TYPE_POP) },
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },
 		{ "GuiZeLingYuUI", new KeyValuePair<string, UIType>("UI/MaiDian/GuiZeLingYuUI", UIType.TYPE_POP) },
+		// 魂力（604，菜单 SoulPower）与魂力分解（3380，魂力的分解按钮）
+		{ "SoulPowerPanel", new KeyValuePair<string, UIType>("UI/SoulPower/SoulPowerPanel", UIType.TYPE_POP) },
+		{ "SoulPowerDecomposeUI", new KeyValuePair<string, UIType>("UI/SoulPower/SoulPowerDecomposeUI", UIType.TYPE_POP) },
+		// 埋点星魂（809，菜单 MaiDianStarSoul）与它的栏位解封提示（810）、出战提示（811）
+		{ "MaiDianStarSoul", new KeyValuePair<string, UIType>("UI/MaiDian/MaiDianStarSoul", UIType.TYPE_POP) },
+		{ "MaiDianStarSoulComponentTip", new KeyValuePair<string, UIType>("UI/MaiDian/MaiDianStarSoulComponentTip", UIType.TYPE_TIP) },
+		{ "MaiDianStarSoulChuZhanTip", new KeyValuePair<string, UIType>("UI/MaiDian/MaiDianStarSoulChuZhanTip", UIType.TYPE_TIP) },
 		// 组队界面（125：任务栏的队伍页、创建队伍、加入队伍）
 		{ "TeamRootUI", new KeyValuePair<string, UIType>("UI/Team/TeamRootUI", UIType.TYPE_POP) },
 		// 帮会主界面（100：菜单的帮会项在帮会里时、建帮之后）
