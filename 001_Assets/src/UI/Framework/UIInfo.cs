@@ -700,7 +700,8 @@ public static class UIInfo
 	public const int DiamondShow = 121;
 	public const int DorveraFaMoKu = 122;
 	public const int DorveraFaMoKuRankUI = 123;
-	public const int EndStoryUI = 126;
+	// CloseUI(UIInfo.EndStoryUI): EndStoryUILogic closes itself by this name after its 4.4 s; it is shown as 72: one window
+	public const int EndStoryUI = EndStoryUILogic;
 	public const int EnterGameNew = 127;
 	public const int EquipEnhancePanel = 130;
 	public const int EquipTransferPanel = 131;
@@ -965,7 +966,8 @@ public static class UIInfo
 	public const int LogoMov = 3102;
 	public const int LunHuiLiaoTianUI = 3103;
 	public const int MergeConsumeRankUI = 3104;
-	public const int MissionChap = 3106;
+	// ShowUI(UIInfo.MissionChap): MissionManager.OnMissionSumbit's chapter end, whose callback fires Event_InitEndStoryUI, the one event of EndStoryUILogic (72)
+	public const int MissionChap = EndStoryUILogic;
 	// CloseUI(MissionUI): MissionLogic_Infos.OnGotoClick closes the mission window (82) before the path search
 	public const int MissionUI = 82;
 	public const int MLDSelectRewardPanel = 3108;

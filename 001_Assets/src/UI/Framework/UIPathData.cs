@@ -119,6 +119,9 @@ public class UIPathData
 		{ "TattooInlayPanel", new KeyValuePair<string, UIType>("UI/Diamond/InlayPanel", UIType.TYPE_POP) },
 		{ "NpcDialogUI", new KeyValuePair<string, UIType>("UI/Mission/NpcDialogUI", UIType.TYPE_POP) },
 		{ "MissionDialogue", new KeyValuePair<string, UIType>("UI/Mission/MissionDialogue", UIType.TYPE_POP) },
+		// 任务完成的飘字（71）与章节结束（72）：章节结束时弹出层整个关着（ClosePopUIRoot），它在剧情层，关闭时再打开弹出层
+		{ "MissionCompletePanel", new KeyValuePair<string, UIType>("UI/Mission/MissionCompletePanel", UIType.TYPE_MESSAGETIP) },
+		{ "EndStoryUILogic", new KeyValuePair<string, UIType>("UI/Mission/EndStoryUILogic", UIType.TYPE_STORY) },
 		{ "JuBaoPenUI", new KeyValuePair<string, UIType>("UI/JuBao/JuBaoPenUI", UIType.TYPE_POP) },
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
 		// 拍照模式在主界面层：它打开时 ShowNoLimitUI(false) 藏起其余各层
