@@ -4,7 +4,7 @@ using Xunit;
 
 // Activity hall (142) from the HUD's top-right menu: its activity page (sub-panel 2601) lists the activity kinds of
 // FB_ActivityType and the day's activities of the selected kind (FB_ActivityBase), with the role's counts; an
-// activity's join button takes its round mission; the activity points' chests.
+// activity's join button takes its round mission; the activity points' chests; an activity's tip and the week plan.
 [Collection("network")]
 public class P6ActivityTests
 {
@@ -39,9 +39,26 @@ public class P6ActivityTests
 			// without rounds or points: no limit
 			Assert.Equal("野外挂机", World.Label(Activity(1), "Name"));
 			Assert.Equal("不限次数", World.Label(Activity(1), "Count"));
+
+			// an activity's tip (144): its introduction and rewards; the week plan (209): 通山寺比武 every day at 20:00, its tip
+			World.Click(Page + "ItemScrollView/Grid/ActivityItem(Clone)");
+			World.WaitUI(UIInfo.PopTipActivity);
+			Assert.Equal("强化石,经验丹", World.Label("PopTipActivity/GiftInfo"));
+			Assert.Equal(2, World.Find("PopTipActivity/ScrollView/Grid").transform.childCount);
+			World.Click("PopTipActivity/CloseBtn");
+			World.Click(Page + "WeekPlan");
+			World.WaitUI(UIInfo.WeekPlanUI);
+			Assert.Equal("20:00", World.Label("WeekPlanUI/Times/3"));
+			Transform cell = World.Find("WeekPlanUI/Labels").transform.GetChild(5 * 6 + 3);
+			Assert.Equal("通山寺比武", cell.GetComponent<UILabel>().text);
+			cell.gameObject.SendMessage("OnClick");
+			World.WaitUI(UIInfo.PopTipActivity);
+			Assert.Equal("每日20:00-20:30", World.Label("PopTipActivity/Time"));
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.PopTipActivity);
+			UIManager.CloseUI(UIInfo.WeekPlanUI);
 			World.Click("ActivityUI/UICommonTitle/Close");
 		}
 		Assert.Null(World.UI(UIInfo.ActivityUI));

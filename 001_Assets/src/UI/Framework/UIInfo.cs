@@ -84,6 +84,9 @@ public static class UIInfo
 	public const int PvPContestPanel = 135;
 	// ShowUI(142): MiniMapLogic.ActivityBtnOnClick -> activity hall (ActivityUIControl: Event_ActivityJump)
 	public const int ActivityUI = 142;
+	// ShowUI(144): WeekPlanUILogic.CommonBtnOnClick (an activity of the week plan, PlayerDataPool.SelectActivityItem) -> the activity's
+	// tip (PopTipActivity, the one reader of SelectActivityItem; it closes UIDefine.POPTIPFORACTIVITY); the hall's item opens it as ActivityItemDetailUI
+	public const int PopTipActivity = 144;
 	// CloseUI(147): RosefinchUILogic.cs:259 RosefinchUILogic.CloseUIBtnOnClick -> RosefinchUILogic
 	public const int RosefinchUILogic = 147;
 	// CloseUI(148): PopStrMsg.cs:132 PopStrMsg.ClosePopStrMsgUI -> PopStrMsg
@@ -858,7 +861,7 @@ public static class UIInfo
 	public const int ZhanBuUI = 504;
 	public const int ZhuanJingFenJieBag = 509;
 	public const int ShouHuCardPanel = 3000;
-	public const int ActivityItemDetailUI = 3001;
+	public const int ActivityItemDetailUI = PopTipActivity; // ShowUI: ActivityUILogic.ShowBtnOnClick, after it sets SelectActivityItem
 	public const int ActivityMain = 3002;
 	public const int ActivityMainUI = 3003;
 	public const int ActivityPanel = 3004;
@@ -1248,8 +1251,6 @@ public static class UIInfo
 	public const int TeamCreate = 3369;
 	// UIControllID.UnLockEquipQuickChangePanel
 	public const int UnLockEquipQuickChangePanel = 3370;
-	// UIDefine.POPTIPFORACTIVITY
-	public const int PopTipActivity = 3371;
 	// UIDefine.UI_PICTURE_PUZZLE_ID
 	public const int PicturePuzzleUI = 3372;
 	// UIInfo2.ZhuTianBaoLunZiYuan
