@@ -663,7 +663,7 @@ public static class UIInfo
 	public const int BAG_POPUIBASE = 42;
 	public const int BAG_SETUP_POP = 43;
 	public const int BAG_STRENGTH = 44;
-	public const int BaoWuGiftDescripPanel = 50;
+	public const int BaoWuGiftDescripPanel = SelectGiftPanel; // ShowUI: TipsBtnItem.GiftsOnClick (BagType 2), whose callback fires Event_InitSelectGiftPanel
 	public const int BattlefieldCampUI = 51;
 	public const int BindGoldExchange = 52;
 	public const int BindMoneyGetPanel = 53;
@@ -873,7 +873,7 @@ public static class UIInfo
 	public const int BAGMAINPLAYERSHOW = 3010;
 	public const int BagsUI = 3011;
 	public const int BaiWanJiJieUI2 = 3012;
-	public const int BaoWuBuyPanel = 3013;
+	public const int BaoWuBuyPanel = BuyGiftPanel; // ShowUI: TipsBtnItem.GiftsOnClick (BagType 4), whose callback fires Event_InitBuyGiftPanel
 	public const int BZYTipsUI = 3014;
 	public const int CardTreasureHunt = 3015;
 	public const int CardTreasureUI = 3016;
