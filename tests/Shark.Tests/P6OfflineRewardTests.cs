@@ -2,7 +2,8 @@ using Shark;
 using Xunit;
 
 // 离线奖励 (234): the top-right menu's Online row opens it on its notes; the server's GC_OfflineReward (kept in
-// PlayerDataPool.OffLineReward) opens it with the offline gains. A display: no request, no check.
+// PlayerDataPool.OffLineReward) opens it with the offline gains. A display: no request, no check. Then the server's
+// level reward (505) and its claim.
 [Collection("network")]
 public class P6OfflineRewardTests
 {
@@ -31,5 +32,24 @@ public class P6OfflineRewardTests
 			World.Click("OfflineRewardUI/CloseBtn");
 		}
 		Assert.True(World.RunUntil(() => World.UI(UIInfo.OfflineRewardUI) == null));
+
+		// 等级补偿 (505): the server's GC_OpenLevelReward, with no offline reward up, opens it on FB_LevelCompensate's row
+		// (mission data 77); the claim sends CG_LevelRewardAsk and shows it taken
+		World.Send("GC_OpenLevelReward {\"ShowPanel\":true}");
+		World.WaitUI(UIInfo.LevelRewardUI);
+		try
+		{
+			Assert.Equal("等级补偿", World.Label("LevelRewardUI/Title"));
+			Assert.Equal(101000003, World.Find("LevelRewardUI/Grid/1").GetComponent<UIItemCtrl>().Item.ItemId);
+			World.Click("LevelRewardUI/LingQuBtn");
+			World.Sent("CG_LevelRewardAsk");
+			Assert.True(World.Find("LevelRewardUI/GetFlag").activeSelf);
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionFlagById(EMissionFlagId.EMFI_DayFiftyWSLottery)));
+		}
+		finally
+		{
+			World.Click("LevelRewardUI/CloseBtn");
+			World.Send("GC_Sync_MF {\"m_nIdx\":14,\"m_bFlag\":false}");
+		}
 	}
 }
