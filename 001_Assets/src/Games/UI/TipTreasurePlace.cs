@@ -17,6 +17,7 @@ public class TipTreasurePlace : ComponentBase
 
     public override void OnEnable()
     {
+        InitAttr();
         CEventManager.Instance.RegisterEvent<FB_SYHCangBaoHuiAward>(EEventType.Event_InitTipTreasurtePlace, InitTipTreasurtePlace);
     }
 
