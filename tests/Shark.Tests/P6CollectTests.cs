@@ -5,6 +5,7 @@ using Xunit;
 // 开服集字 (the welfare hall's server-open word collection, sub-panel 105), open while the server's collection time runs:
 // each exchange of FB_CollectActivity with the bag's counts of its items; one with all its items sends
 // CG_ExchangeGift_Req and the server's answer (the items taken) shows the counts left. The items are given back after.
+// The hall is reached from the top-right activity list (ActivityPanel 312), its collection tag.
 [Collection("network")]
 public class P6CollectTests
 {
@@ -20,8 +21,15 @@ public class P6CollectTests
 	{
 		World.Enter();
 		bool taken = false;
-		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/FuLi");
+		// the top-right row of the activity list (312): its collection tag (FB_AllActivity 2), red while an exchange is
+		// ready, opens the welfare hall
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/KaiFuHuoDong");
+		World.WaitUI(UIInfo.ActivityPanel);
+		Assert.Equal("集字活动", World.Label("ActivityPanel/PanelAll/TagList/2/Label"));
+		Assert.NotNull(World.Find("ActivityPanel/PanelAll/TagList/2/RedPoint"));
+		World.Click("ActivityPanel/PanelAll/TagList/2");
 		World.WaitUI(UIInfo.FuLiPanel);
+		Assert.Null(World.UI(UIInfo.ActivityPanel));
 		try
 		{
 			World.Click("FuLiPanel/Scrollview/Grid/KaiFuJiZi/UnActive");

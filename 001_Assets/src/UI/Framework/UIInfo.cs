@@ -217,6 +217,9 @@ public static class UIInfo
 	public const int GuildLuckyPacketUI = 308;
 	// ShowUI(309): PlayerInfoBoardLogic.VipBtnOnClick -> VIP/recharge main (VIPMainPanel: Event_SwitchPanel; its tabs base 200)
 	public const int VIPMainPanel = 309;
+	// ShowUI(312, MoveTipPos): GameMenuItem's top-right row of ParamList 312, whose callback fires Event_FuLiPos with the
+	// row's place -> ActivityPanel (KaiFu/Logic), the one listener of Event_FuLiPos: the tags of FB_AllActivity under the row
+	public const int ActivityPanel = 312;
 	// ShowUI(314): PaintMissionItem.cs:317 PaintMissionItem.BeStrongBtnOnClick -> CopySceneEnterControlLogic
 	public const int CopySceneEnterControlLogic = 314;
 	// CloseUI(319): FirstRecharge.cs:819 FirstRecharge.OnClickClose -> FirstRecharge
@@ -864,7 +867,6 @@ public static class UIInfo
 	public const int ActivityItemDetailUI = PopTipActivity; // ShowUI: ActivityUILogic.ShowBtnOnClick, after it sets SelectActivityItem
 	public const int ActivityMain = 3002;
 	public const int ActivityMainUI = 3003;
-	public const int ActivityPanel = 3004;
 	public const int ActivityPrayShowPanel = 807; // ShowUI(807): ActivityPrayUILogic.UpdateTenByMessage
 	public const int AngelLevelUp = 3006;
 	public const int ArtifactPanel = 3007;

@@ -126,13 +126,13 @@ public class ActivityPanel : ComponentBase
     public void OnClickTag(GameObject go)
     {
         FB_AllActivity fb_data_t = FB_AllActivityProvider.Instance.GetDataById(int.Parse(go.name));
-        UIManager.CloseUI(UIInfo.ActivityUI);
+        UIManager.CloseUI(UIInfo.ActivityPanel);
         UIManager.ShowUI(fb_data_t.UIID);
     }
 
     public void OnCickClose()
     {
-        UIManager.CloseUI(UIInfo.ActivityUI);
+        UIManager.CloseUI(UIInfo.ActivityPanel);
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
     }
     /// <summary>
