@@ -60,6 +60,8 @@ public class P6BagGiftTests
 			UIManager.CloseUI(UIInfo.BuyGiftPanel);
 			UIManager.CloseUI(UIInfo.CommonItemTipsUI);
 			UIManager.CloseUI(UIInfo.BAG);
+			// the items the gifts gave taken back, the gifts given back
+			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6100103,\"m_nItemCount\":40}"); World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6100104,\"m_nItemCount\":5}"); World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6100105,\"m_nItemCount\":2}");
 			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":6100101,\"ItemId\":102800001,\"ItemCount\":2},{\"ItemGuid\":6100102,\"ItemId\":102800002,\"ItemCount\":1}],\"IsNoTip\":true}");
 		}
 	}

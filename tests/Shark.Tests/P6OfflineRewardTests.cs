@@ -50,6 +50,7 @@ public class P6OfflineRewardTests
 		{
 			World.Click("LevelRewardUI/CloseBtn");
 			World.Send("GC_Sync_MF {\"m_nIdx\":14,\"m_bFlag\":false}");
+			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6100106,\"m_nItemCount\":20}"); World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6100107,\"m_nItemCount\":5}"); World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6100108,\"m_nItemCount\":10}");
 		}
 	}
 }

@@ -40,6 +40,7 @@ public class P6TreasurePlaceTests
 		{
 			UIManager.CloseUI(UIInfo.TipTreasurePlace);
 			World.Send("GC_Sync_MD {\"m_nIdx\":347,\"m_nData\":1}");
+			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6100109,\"m_nItemCount\":2}");
 			World.Click("XianYuMainPanel/Close");
 		}
 	}

@@ -161,6 +161,8 @@ public class UICamera : MonoBehaviour
 	{
 		// the listener of the click's moment: one that the click itself puts up (a window it opens) does not get it
 		VoidDelegate after = onClickAfter;
+		// the touch is over the clicked object while its OnClick runs (NGUI's currentTouch.current)
+		currentTouch.current = go;
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		if (after != null) after(go);
 	}

@@ -19,5 +19,8 @@ public class GC_SearchAncientSeal_RetHandler
 		data.SyncAcHuntingData(vMsg.AncientSealUnit);
 		CEventManager.Instance.FireEvent(EEventType.Event_GC_RewardAncientSeal, data.GetHuntId(vMsg.AncientSealUnit.TreasureLevel));
 		CEventManager.Instance.FireEvent(EEventType.Event_GC_BuyAncientSealShopCostItem);
+		// the dug cell's effect (the cell the hunt marked as CurSelectedHuntItemIndex) and the hunt page shown again on the new cells
+		CEventManager.Instance.FireEvent(EEventType.Event_AcTreasHuntItemExplosionEffect);
+		CEventManager.Instance.FireEvent<int, bool>(EEventType.Event_AcTreasHuntCheckAndAddShowHunt, data.GetHuntId(vMsg.AncientSealUnit.TreasureLevel), false);
 	}
 }

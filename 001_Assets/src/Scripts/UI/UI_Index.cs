@@ -6,7 +6,7 @@ namespace Shark
 {
 	public static class UI_Index
 	{
-		public const int UI_ActiveRebate = 3388; // new UIInfo.UI_ActiveRebate
+		public const int UI_ActiveRebate = 525; // UIInfo.AcTreasureHuntMainPanel (the activity treasure hunt: its tab 1 is the hunt)
 		public const int UI_ActivityItemList = 142; // UIInfo.ActivityUI (its item list ActivityUILogic)
 		public const int UI_ActivityWorld = 3390; // new UIInfo.WorldServerUIControlcs
 		public const int UI_ActivityWorldServer = 3391; // new UIInfo.LimitActivityLogic

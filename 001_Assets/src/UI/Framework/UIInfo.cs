@@ -653,7 +653,7 @@ public static class UIInfo
 	public const int ActivityBuyMiddleUI = 14;
 	public const int ActivityGroupBuyFightingUI = 15;
 	public const int ActivityYuYueSuccessPanel = 24;
-	public const int AcTreasHuntMainUI = 25;
+	public const int AcTreasHuntMainUI = AcTreasureHuntMainPanel; // the hunt item's tip (TipsBtnItem.OnBtnAcTreasHuntItemUse) caches its tab and opens it; the panel reads that tab and closes 525
 	public const int AcWarGod_ItemLackUI = 26;
 	public const int AddFriend_AddOrDel_UI = AddOrDelPanelLogic; // the add/delete friend confirm (FriendManager opens it, AddOrDelPanelLogic closes itself as 96)
 	public const int AniLevelUpCurLayerPanel = 29;
@@ -1281,8 +1281,8 @@ public static class UIInfo
 	public const int TASK_ROUND_TIPS = 3386;
 	// UI_INDEX.UI_COMBATPET_COMPOUND
 	public const int UI_COMBATPET_COMPOUND = 3387;
-	// UI_Index.UI_ActiveRebate
-	public const int UI_ActiveRebate = 3388;
+	// UI_Index.UI_ActiveRebate: ActivityMenuItem opens it with tab 1 for ServerCfg.ActivityTreasureHuntId's row -> AcTreasureHuntMainPanel (tab 1 开始寻宝)
+	public const int UI_ActiveRebate = AcTreasureHuntMainPanel;
 	// UI_Index.UI_ActivityWorld
 	public const int WorldServerUIControlcs = 3390;
 	// UI_Index.UI_ActivityWorldServer

@@ -123,6 +123,9 @@ public class UIPathData
 		{ "MissionCompletePanel", new KeyValuePair<string, UIType>("UI/Mission/MissionCompletePanel", UIType.TYPE_MESSAGETIP) },
 		{ "EndStoryUILogic", new KeyValuePair<string, UIType>("UI/Mission/EndStoryUILogic", UIType.TYPE_STORY) },
 		{ "JuBaoPenUI", new KeyValuePair<string, UIType>("UI/JuBao/JuBaoPenUI", UIType.TYPE_POP) },
+		// 活动寻宝（525，活动菜单 1500 与寻宝道具的“使用”）与它的宝藏预览（526，提示层）
+		{ "AcTreasureHuntMainPanel", new KeyValuePair<string, UIType>("UI/AcTreasHunt/AcTreasureHuntMainPanel", UIType.TYPE_POP) },
+		{ "TipAcTreasPreview", new KeyValuePair<string, UIType>("UI/AcTreasHunt/TipAcTreasPreview", UIType.TYPE_TIP) },
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
 		// 拍照模式在主界面层：它打开时 ShowNoLimitUI(false) 藏起其余各层
 		{ "FreeViewCameraPanel", new KeyValuePair<string, UIType>("UI/FreeViewCameraPanel", UIType.TYPE_BASE) },
@@ -632,6 +635,9 @@ public class UIPathData
 		{ 19003, new KeyValuePair<string, string>("ChongJiGiftPanel3", "UI/ChongJi/ChongJiGiftPanel") },
 		{ 19004, new KeyValuePair<string, string>("ChongJiGiftPanel4", "UI/ChongJi/ChongJiGiftPanel") },
 		{ 20002, new KeyValuePair<string, string>("MoYuNoticePanel", "UI/XingYu/MoYuNoticePanel") },
+		// 活动寻宝（525）的页签 6100 + EAcTreasureHuntType：1 开始寻宝、2 钻石折扣
+		{ 6101, new KeyValuePair<string, string>("AcTreasureHuntUI", "UI/AcTreasHunt/AcTreasureHuntUI") },
+		{ 6102, new KeyValuePair<string, string>("AcDisShopUI", "UI/AcTreasHunt/AcDisShopUI") },
 		// 坐骑界面（92）的页签 9200 + n：1 培养、2 幻化、3 圣灵
 		{ 9201, new KeyValuePair<string, string>("PetTrainUILogic", "UI/Pet/PetTrainUILogic") },
 		{ 9202, new KeyValuePair<string, string>("PetIllusionUILogic", "UI/Pet/PetIllusionUILogic") },
