@@ -41,7 +41,7 @@ public class P6ActivityTests
 			Assert.Equal("不限次数", World.Label(Activity(1), "Count"));
 
 			// an activity's tip (144): its introduction and rewards; the week plan (209): 通山寺比武 every day at 20:00, its tip
-			World.Click(Page + "ItemScrollView/Grid/ActivityItem(Clone)");
+			World.Click(Page + "ItemScrollView/Grid/ActivityItem(Clone)[2]");
 			World.WaitUI(UIInfo.PopTipActivity);
 			Assert.Equal("强化石,经验丹", World.Label("PopTipActivity/GiftInfo"));
 			Assert.Equal(2, World.Find("PopTipActivity/ScrollView/Grid").transform.childCount);
