@@ -4,7 +4,7 @@ using Xunit;
 
 // Activity hall (142) from the HUD's top-right menu: its activity page (sub-panel 2601) lists the activity kinds of
 // FB_ActivityType and the day's activities of the selected kind (FB_ActivityBase), with the role's counts; an
-// activity's join button takes its round mission; the activity points' chests; an activity's tip and the week plan.
+// activity's join button takes its round mission; the activity points' chests; an activity's tip, the week plan and the step rewards.
 [Collection("network")]
 public class P6ActivityTests
 {
@@ -54,9 +54,22 @@ public class P6ActivityTests
 			cell.gameObject.SendMessage("OnClick");
 			World.WaitUI(UIInfo.PopTipActivity);
 			Assert.Equal("每日20:00-20:30", World.Label("PopTipActivity/Time"));
+			UIManager.CloseUI(UIInfo.PopTipActivity);
+			UIManager.CloseUI(UIInfo.WeekPlanUI);
+
+			// the step rewards (378): the group's five tiers; with every group done (mission data 222 at 3) the code's tip
+			World.Click(Page + "RightDown/StepReward");
+			World.WaitUI(UIInfo.ActivityStepRewardUILogic);
+			Assert.Equal("40活跃", World.Label("ActivityStepRewardUILogic/Grid/1/Point"));
+			World.Click("ActivityStepRewardUILogic/CloseBtn");
+			World.Send("GC_Sync_MD {\"m_nIdx\":222,\"m_nData\":3}");
+			World.Click(Page + "RightDown/StepReward");
+			Assert.True(World.TipShown(1802));
+			Assert.Null(World.UI(UIInfo.ActivityStepRewardUILogic));
 		}
 		finally
 		{
+			World.Send("GC_Sync_MD {\"m_nIdx\":222,\"m_nData\":0}");
 			UIManager.CloseUI(UIInfo.PopTipActivity);
 			UIManager.CloseUI(UIInfo.WeekPlanUI);
 			World.Click("ActivityUI/UICommonTitle/Close");

@@ -1049,7 +1049,7 @@ public static class UIInfo
 	public const int StarSoulRoll = 3174;
 	// NewStarSoulUIControl.CloseUIBtnOnClick closes UIInfo.StarSoulUI: the star-soul window shown as 429
 	public const int StarSoulUI = StarSoulMainUI;
-	public const int StepRewardActivityShowUI = 3177;
+	public const int StepRewardActivityShowUI = ActivityStepRewardUILogic; // ShowUI: ActivityUILogic.StepRewardBtnOnClick (the hall's 阶段奖励); the window closes itself as 378
 	// TheInheritUI titles and closes itself by this id; the mission tracker opens it as eUIID.TheInherit 3407: one window
 	public const int StockCharacteristics = TheInherit;
 	// TipsBtnItem (Tips_new) finds, shows and closes the bag window (UIBagCtrl) under this name
