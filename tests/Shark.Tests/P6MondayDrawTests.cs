@@ -5,7 +5,8 @@ using Xunit;
 // The Monday draw (MondayLuckDrawPanel 3109) from the top-right menu's row 50 (level 100 and up): its wheel
 // (FB_MondayLuckDrawBase), draws left, ticket missions and the players' draws; in its hours (Monday 5:00 to Tuesday
 // 5:00 by the server's clock) a draw goes out (CG_MondayLuckDrawRoll_Ask), its prize comes back and the wheel turns to
-// it; outside it tips. Ten draws (the check box) open the result window (503) with the prizes summed by kind.
+// it; outside it tips. Ten draws (the check box) open the result window (503) with the prizes summed by kind. The
+// big-prize choice (502) sends the prizes chosen and the wheel shows them.
 [Collection("network")]
 public class P6MondayDrawTests
 {
@@ -90,9 +91,25 @@ public class P6MondayDrawTests
 			World.Click(Root + "/DrawBtn");
 			Assert.True(World.TipShown(2011901));
 			Assert.DoesNotContain(World.SentDuring(0.3), line => line.StartsWith("CG_MondayLuckDrawRoll_Ask "));
+
+			// the big-prize choice (502): the big prize column holds one, chosen already; another is chosen after it is cleared
+			World.Click(Root + "/SelectRewardBtn");
+			World.WaitUI(UIInfo.MLDSelectRewardPanel);
+			const string Sel = "MondayLuckDrawSelectItemPanel/";
+			UnityEngine.Transform grid = World.Find(Sel + "SpecialRoot/ScrollView/Grid").transform;
+			Assert.Equal(2, grid.childCount);
+			World.Click(grid.GetChild(1).gameObject, "CheckBox");
+			Assert.True(World.TipShown(2011927));
+			World.Click(grid.GetChild(0).gameObject, "CheckBox");
+			World.Click(grid.GetChild(1).gameObject, "CheckBox");
+			World.Click(Sel + "ConfirmBtn");
+			Assert.Contains("\"specialItemId\":105000002", World.Sent("CG_MondayLuckDrawSetReward_Ask"));
+			Assert.Null(World.UI(UIInfo.MLDSelectRewardPanel));
+			Assert.True(World.RunUntil(() => World.Find(Root + "/Wheel/Items/0").GetComponent<UIItemCtrl>().Item.ItemId == 105000002));
 		}
 		finally
 		{
+			World.Send("GC_Sync_MD {\"m_nIdx\":1841,\"m_nData\":0}");
 			Close();
 		}
 	}

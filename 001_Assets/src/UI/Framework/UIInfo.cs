@@ -975,7 +975,7 @@ public static class UIInfo
 	public const int MissionChap = EndStoryUILogic;
 	// CloseUI(MissionUI): MissionLogic_Infos.OnGotoClick closes the mission window (82) before the path search
 	public const int MissionUI = 82;
-	public const int MLDSelectRewardPanel = 3108;
+	public const int MLDSelectRewardPanel = MondayLuckDrawSelectItemPanel; // ShowUI: MondayLuckDrawPanel.OnClickSelectReward; the choice window closes itself as 502
 	public const int MondayLuckDrawPanel = 3109;
 	public const int MoneyNot = 3111;
 	public const int MopUpNeedUI = 3112;

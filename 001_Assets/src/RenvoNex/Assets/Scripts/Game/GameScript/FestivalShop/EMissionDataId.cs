@@ -1,5 +1,5 @@
 // EMissionDataId: enum, written from its uses in 286 files of the tree.
-// Values fixed by the code: EMissionDataId_1017 (the number in its name); EMissionDataId_1659 (the number in its name); EMissionDataId_2140 (the number in its name); EMissionDataId_307 (the number in its name); EMissionDataId_444 (the number in its name); EMissionDataId_445 (the number in its name); EMissionDataId_448 (the number in its name); EMissionDataId_451 (the number in its name); EMissionDataId_663 (the number in its name); EMissionDataId_985 (the number in its name); EMissionDataId_986 (the number in its name); FOMD_Level 750 and FOMD_PassTheLowRewardFound1/30 751/780 (FindRewardPanel reads the level as 750 and the finds as 751-780).
+// Values fixed by the code: EMissionDataId_1017 (the number in its name); EMissionDataId_1659 (the number in its name); EMissionDataId_2140 (the number in its name); EMissionDataId_307 (the number in its name); EMissionDataId_444 (the number in its name); EMissionDataId_445 (the number in its name); EMissionDataId_448 (the number in its name); EMissionDataId_451 (the number in its name); EMissionDataId_663 (the number in its name); EMissionDataId_985 (the number in its name); EMissionDataId_986 (the number in its name); FOMD_Level 750 and FOMD_PassTheLowRewardFound1/30 751/780 (FindRewardPanel reads the level as 750 and the finds as 751-780); EMissionSetId_Mon_Lucky_ItemShow1-3 1841-1843 (the Monday draw's chosen prizes, which MondayLuckDrawSelectItemPanel reads as 1841-1843).
 // The other members are only ordered (as their names suggest); their numbers are not fixed by the code. MDI_Number, the bound of the mission data container (MissionContainer), stands past the greatest mission data id the code reads (4096: (EMissionDataId)4096 in TreasurePlaceLogic).
 
 namespace Shark
@@ -272,9 +272,9 @@ namespace Shark
 		EMissionSetId_DailyRechargeMoneyDate = 263,
 		EMissionSetId_Mon_Lucky_BaseAwardTime = 264,
 		EMissionSetId_Mon_Lucky_DrwaOpenTimes = 265,
-		EMissionSetId_Mon_Lucky_ItemShow1 = 266,
-		EMissionSetId_Mon_Lucky_ItemShow2 = 267,
-		EMissionSetId_Mon_Lucky_ItemShow3 = 268,
+		EMissionSetId_Mon_Lucky_ItemShow1 = 1841,
+		EMissionSetId_Mon_Lucky_ItemShow2 = 1842,
+		EMissionSetId_Mon_Lucky_ItemShow3 = 1843,
 		EMissionSetId_MondayLuckDraw1 = 269,
 		EMissionSetId_MondayLuckDraw18 = 270,
 		EMissionSetId_MondayLuckDrawBegin = 271,
