@@ -5,7 +5,7 @@ using Xunit;
 // 限时秒杀 (XianShiMiaoSha) while GC_ServerConfig's DirectPurchaseActivities runs sale kind 21: it pops up on the first
 // entry and the top-right activity menu's item (FB_ActivityBase 2801) opens it; it shows FB_IapGiftReward2's rewards
 // and FB_RMB's price; its buy goes to the payment stand-in, which answers unpaid (nothing is granted, buy stays);
-// past the sale's end (the server's clock) the buy tips 139013.
+// past the sale's end (the server's clock) the buy tips 139013. The sales of kinds 23, 25 and 26 likewise.
 [Collection("network")]
 public class P6LimitSaleTests
 {
@@ -53,5 +53,45 @@ public class P6LimitSaleTests
 			World.Click("XianShiMiaoSha/CloseBtn");
 		}
 		Assert.Null(World.UI(UIInfo.XianShiMiaoSha));
+	}
+
+	// the sales of kinds 23, 25 and 26 (FB_ActivityBase 2803 限时特卖, 2805 精品特惠, 2806 感恩回馈): each window shows its gift
+	// (FB_IapGift2 -> FB_RMB, FB_IapGiftReward2) and hands its buy to the payment stand-in (unpaid)
+	[Fact]
+	public void TheOtherSalesShowTheirGiftsAndPayUnpaid()
+	{
+		World.Enter();
+		const string Menu = "UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/ActivityMenuRoot/MenuRoot/";
+		Assert.True(World.RunUntil(() => World.Find(Menu + "GanEnHuiKui") != null));
+		try
+		{
+			World.Click(Menu + "XianShiTeMai");
+			World.WaitUI(UIInfo.XianShiTeMaiLogicUI);
+			Assert.Equal("￥68", World.Label("XianShiTeMaiLogicUI/Price"));
+			Assert.NotNull(World.Find("XianShiTeMaiLogicUI/ScrollView/Grid/2"));
+			Assert.Null(World.Find("XianShiTeMaiLogicUI/ScrollView/Grid/3"));
+			World.Click("XianShiTeMaiLogicUI/BuyBtn");
+			Assert.Contains("|104|shark.gift.temai|", Utils.LastPayOrder);
+			World.Click("XianShiTeMaiLogicUI/CloseBtn");
+
+			World.Click(Menu + "JingPinTeHui");
+			World.WaitUI(UIInfo.JingPinTeHuiLogic);
+			Assert.Equal("命源·破军", World.Label("JingPinTeHuiLogic/Skill/Name"));
+			Assert.Equal("32000", World.Label("JingPinTeHuiLogic/Combat"));
+			World.Click("JingPinTeHuiLogic/CloseBtn");
+
+			World.Click(Menu + "GanEnHuiKui");
+			World.WaitUI(EUIID.UI_GanEnHuiKui);
+			Assert.Equal("价值3280钻石", World.Label("UI_GanEnHuiKui/OldPrice"));
+			World.Click("UI_GanEnHuiKui/BuyBtn");
+			Assert.Contains("|106|shark.gift.ganen|", Utils.LastPayOrder);
+			Assert.False(Utils.LastPayPaid);
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.XianShiTeMaiLogicUI);
+			UIManager.CloseUI(UIInfo.JingPinTeHuiLogic);
+			UIManager.CloseUI(EUIID.UI_GanEnHuiKui);
+		}
 	}
 }
