@@ -131,4 +131,33 @@ public class P6ActivityTests
 			World.Click("ActivityUI/UICommonTitle/Close");
 		}
 	}
+
+	// 奇遇储宝 (the hall's second tab): 世界首领, left undone twice, opens the find of more than once (FindTwicePanel 214) on
+	// its count and price; its OK sends CG_RewardType 11 with the count and the server takes the finds
+	[Fact]
+	public void AFindOfTwoOpensTheCountAndSendsIt()
+	{
+		World.Enter();
+		World.Click(Menu);
+		World.WaitUI(UIInfo.ActivityUI);
+		try
+		{
+			World.Click("ActivityUI/Tabs/Grid/Tab(Clone)[2]");
+			Assert.True(World.RunUntil(() => World.Find("ActivityUI/FindRewardPanel/Activity/ScrollView/Grid/1/FindBtn") != null));
+			World.Click("ActivityUI/FindRewardPanel/Activity/ScrollView/Grid/1/FindBtn");
+			World.WaitUI(UIInfo.FindTwicePanel);
+			Assert.Equal("世界首领可找回2次", World.Label("FindTwicePanel/Top"));
+			World.RunFrames(2);
+			Assert.Equal("花费：[5FFFB9ff]800[-]元宝", World.Label("FindTwicePanel/Money"));
+			World.Click("FindTwicePanel/OKBtn");
+			Assert.Contains("\"nParam2\":2,\"nParam3\":2", World.Sent("CG_RewardType"));
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)752) == 0));
+		}
+		finally
+		{
+			World.Send("GC_Sync_MD {\"m_nIdx\":752,\"m_nData\":102}");
+			UIManager.CloseUI(UIInfo.FindTwicePanel);
+			World.Click("ActivityUI/UICommonTitle/Close");
+		}
+	}
 }

@@ -1,6 +1,7 @@
 // SParamID: the reward kinds of CG_RewardType.Type.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// Values fixed by the code: eType_FindTwice 11 (FindReward.OnClickFind sends the same find, once, as CG_RewardType 11 with
+// the stage, the find row and the count, the three parameters FindTwicePanel sends).
 public enum SParamID
 {
-	eType_FindTwice = 0,
+	eType_FindTwice = 11,
 }

@@ -1233,8 +1233,8 @@ public static class UIInfo
 	public const int EW_ShenWangLiLian = 3359;
 	// FunctionPanelID.CSSCOPE_UI
 	public const int CsShop = 3360;
-	// PanelID.FindTwicePanel
-	public const int FindTwicePanel = 3361;
+	// PanelID.FindTwicePanel; ShowUI(214): FindReward.OnClickFind (a find of more than once), whose callback fires Event_FindTwiceInfo, the event of FindTwicePanel
+	public const int FindTwicePanel = 214;
 	// UIASSETS.JIBAN_PANEL
 	public const int JIBAN_PANEL = 3362;
 	// UIASSETS.JiBanGetAwardUsePanel

@@ -6,6 +6,6 @@ namespace Shark
 {
 	public static class PanelID
 	{
-		public const int FindTwicePanel = 3361; // new UIInfo.FindTwicePanel
+		public const int FindTwicePanel = 214; // UIInfo.FindTwicePanel (FindReward shows it as 214)
 	}
 }
