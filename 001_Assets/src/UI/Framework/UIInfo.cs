@@ -84,6 +84,9 @@ public static class UIInfo
 	public const int PvPContestPanel = 135;
 	// ShowUI(142): MiniMapLogic.ActivityBtnOnClick -> activity hall (ActivityUIControl: Event_ActivityJump)
 	public const int ActivityUI = 142;
+	// ShowUI(144): WeekPlanUILogic.CommonBtnOnClick (an activity of the week plan, PlayerDataPool.SelectActivityItem) -> the activity's
+	// tip (PopTipActivity, the one reader of SelectActivityItem; it closes UIDefine.POPTIPFORACTIVITY); the hall's item opens it as ActivityItemDetailUI
+	public const int PopTipActivity = 144;
 	// CloseUI(147): RosefinchUILogic.cs:259 RosefinchUILogic.CloseUIBtnOnClick -> RosefinchUILogic
 	public const int RosefinchUILogic = 147;
 	// CloseUI(148): PopStrMsg.cs:132 PopStrMsg.ClosePopStrMsgUI -> PopStrMsg
@@ -214,6 +217,9 @@ public static class UIInfo
 	public const int GuildLuckyPacketUI = 308;
 	// ShowUI(309): PlayerInfoBoardLogic.VipBtnOnClick -> VIP/recharge main (VIPMainPanel: Event_SwitchPanel; its tabs base 200)
 	public const int VIPMainPanel = 309;
+	// ShowUI(312, MoveTipPos): GameMenuItem's top-right row of ParamList 312, whose callback fires Event_FuLiPos with the
+	// row's place -> ActivityPanel (KaiFu/Logic), the one listener of Event_FuLiPos: the tags of FB_AllActivity under the row
+	public const int ActivityPanel = 312;
 	// ShowUI(314): PaintMissionItem.cs:317 PaintMissionItem.BeStrongBtnOnClick -> CopySceneEnterControlLogic
 	public const int CopySceneEnterControlLogic = 314;
 	// CloseUI(319): FirstRecharge.cs:819 FirstRecharge.OnClickClose -> FirstRecharge
@@ -650,7 +656,7 @@ public static class UIInfo
 	public const int ActivityBuyMiddleUI = 14;
 	public const int ActivityGroupBuyFightingUI = 15;
 	public const int ActivityYuYueSuccessPanel = 24;
-	public const int AcTreasHuntMainUI = 25;
+	public const int AcTreasHuntMainUI = AcTreasureHuntMainPanel; // the hunt item's tip (TipsBtnItem.OnBtnAcTreasHuntItemUse) caches its tab and opens it; the panel reads that tab and closes 525
 	public const int AcWarGod_ItemLackUI = 26;
 	public const int AddFriend_AddOrDel_UI = AddOrDelPanelLogic; // the add/delete friend confirm (FriendManager opens it, AddOrDelPanelLogic closes itself as 96)
 	public const int AniLevelUpCurLayerPanel = 29;
@@ -664,7 +670,7 @@ public static class UIInfo
 	// the bag's 设置 (UIBagCtrl.OnClickBagSetUpBtn) opens the bag settings, which close themselves as 623 (BagSetUpUILogic)
 	public const int BAG_SETUP_POP = BagSetUpUILogic;
 	public const int BAG_STRENGTH = 44;
-	public const int BaoWuGiftDescripPanel = 50;
+	public const int BaoWuGiftDescripPanel = SelectGiftPanel; // ShowUI: TipsBtnItem.GiftsOnClick (BagType 2), whose callback fires Event_InitSelectGiftPanel
 	public const int BattlefieldCampUI = 51;
 	public const int BindGoldExchange = 52;
 	public const int BindMoneyGetPanel = 53;
@@ -705,7 +711,8 @@ public static class UIInfo
 	public const int DiamondShow = 121;
 	public const int DorveraFaMoKu = 122;
 	public const int DorveraFaMoKuRankUI = 123;
-	public const int EndStoryUI = 126;
+	// CloseUI(UIInfo.EndStoryUI): EndStoryUILogic closes itself by this name after its 4.4 s; it is shown as 72: one window
+	public const int EndStoryUI = EndStoryUILogic;
 	public const int EnterGameNew = 127;
 	public const int EquipEnhancePanel = 130;
 	public const int EquipTransferPanel = 131;
@@ -866,10 +873,9 @@ public static class UIInfo
 	public const int ZhanBuUI = 504;
 	public const int ZhuanJingFenJieBag = 509;
 	public const int ShouHuCardPanel = 3000;
-	public const int ActivityItemDetailUI = 3001;
+	public const int ActivityItemDetailUI = PopTipActivity; // ShowUI: ActivityUILogic.ShowBtnOnClick, after it sets SelectActivityItem
 	public const int ActivityMain = 3002;
 	public const int ActivityMainUI = 3003;
-	public const int ActivityPanel = 3004;
 	public const int ActivityPrayShowPanel = 807; // ShowUI(807): ActivityPrayUILogic.UpdateTenByMessage
 	public const int AngelLevelUp = 3006;
 	public const int ArtifactPanel = 3007;
@@ -878,7 +884,7 @@ public static class UIInfo
 	public const int BAGMAINPLAYERSHOW = 3010;
 	public const int BagsUI = 3011;
 	public const int BaiWanJiJieUI2 = 3012;
-	public const int BaoWuBuyPanel = 3013;
+	public const int BaoWuBuyPanel = BuyGiftPanel; // ShowUI: TipsBtnItem.GiftsOnClick (BagType 4), whose callback fires Event_InitBuyGiftPanel
 	public const int BZYTipsUI = 3014;
 	public const int CardTreasureHunt = 3015;
 	public const int CardTreasureUI = 3016;
@@ -980,10 +986,11 @@ public static class UIInfo
 	public const int LogoMov = 3102;
 	public const int LunHuiLiaoTianUI = 3103;
 	public const int MergeConsumeRankUI = 3104;
-	public const int MissionChap = 3106;
+	// ShowUI(UIInfo.MissionChap): MissionManager.OnMissionSumbit's chapter end, whose callback fires Event_InitEndStoryUI, the one event of EndStoryUILogic (72)
+	public const int MissionChap = EndStoryUILogic;
 	// CloseUI(MissionUI): MissionLogic_Infos.OnGotoClick closes the mission window (82) before the path search
 	public const int MissionUI = 82;
-	public const int MLDSelectRewardPanel = 3108;
+	public const int MLDSelectRewardPanel = MondayLuckDrawSelectItemPanel; // ShowUI: MondayLuckDrawPanel.OnClickSelectReward; the choice window closes itself as 502
 	public const int MondayLuckDrawPanel = 3109;
 	public const int MoneyNot = 3111;
 	public const int MopUpNeedUI = 3112;
@@ -1061,7 +1068,7 @@ public static class UIInfo
 	public const int StarSoulRoll = 433;
 	// NewStarSoulUIControl.CloseUIBtnOnClick closes UIInfo.StarSoulUI: the star-soul window shown as 429
 	public const int StarSoulUI = StarSoulMainUI;
-	public const int StepRewardActivityShowUI = 3177;
+	public const int StepRewardActivityShowUI = ActivityStepRewardUILogic; // ShowUI: ActivityUILogic.StepRewardBtnOnClick (the hall's 阶段奖励); the window closes itself as 378
 	// TheInheritUI titles and closes itself by this id; the mission tracker opens it as eUIID.TheInherit 3407: one window
 	public const int StockCharacteristics = TheInherit;
 	// TipsBtnItem (Tips_new) finds, shows and closes the bag window (UIBagCtrl) under this name
@@ -1250,8 +1257,8 @@ public static class UIInfo
 	public const int EW_ShenWangLiLian = 3359;
 	// FunctionPanelID.CSSCOPE_UI
 	public const int CsShop = 3360;
-	// PanelID.FindTwicePanel
-	public const int FindTwicePanel = 3361;
+	// PanelID.FindTwicePanel; ShowUI(214): FindReward.OnClickFind (a find of more than once), whose callback fires Event_FindTwiceInfo, the event of FindTwicePanel
+	public const int FindTwicePanel = 214;
 	// UIASSETS.JIBAN_PANEL
 	public const int JIBAN_PANEL = 3362;
 	// UIASSETS.JiBanGetAwardUsePanel
@@ -1270,8 +1277,6 @@ public static class UIInfo
 	public const int TeamCreate = 3369;
 	// UIControllID.UnLockEquipQuickChangePanel
 	public const int UnLockEquipQuickChangePanel = 3370;
-	// UIDefine.POPTIPFORACTIVITY
-	public const int PopTipActivity = 3371;
 	// UIDefine.UI_PICTURE_PUZZLE_ID
 	public const int PicturePuzzleUI = 3372;
 	// UIInfo2.ZhuTianBaoLunZiYuan
@@ -1300,8 +1305,8 @@ public static class UIInfo
 	public const int TASK_ROUND_TIPS = 3386;
 	// UI_INDEX.UI_COMBATPET_COMPOUND
 	public const int UI_COMBATPET_COMPOUND = 3387;
-	// UI_Index.UI_ActiveRebate
-	public const int UI_ActiveRebate = 3388;
+	// UI_Index.UI_ActiveRebate: ActivityMenuItem opens it with tab 1 for ServerCfg.ActivityTreasureHuntId's row -> AcTreasureHuntMainPanel (tab 1 开始寻宝)
+	public const int UI_ActiveRebate = AcTreasureHuntMainPanel;
 	// UI_Index.UI_ActivityWorld
 	public const int WorldServerUIControlcs = 3390;
 	// UI_Index.UI_ActivityWorldServer
