@@ -4,6 +4,7 @@
 //   dclick <path>       double-clicks the GameObject at path (NGUI: two OnClick, then OnDoubleClick)
 //   slide <path> <value> moves the slider (UISlider, UIScrollBar, UIProgressBar) at path to value (0..1): its onChange runs
 //   tap                 taps empty screen: the left mouse button down for the next frame (hits no UI)
+//   key <KeyCode>       presses a key for the next frame (key Escape: the phone's back key)
 //   type <path> <text>  types text into the UIInput at path (or sets the UILabel's text)
 //   dump [path]         prints the active tree under path (every scene root without path), each label's text
 //   wait <frames>       lets that many frames run before the next command
@@ -48,6 +49,7 @@ namespace SharkPlayer
 					case "dclick": DoubleClick(rest); break;
 					case "slide": Slide(rest); break;
 					case "tap": Input.Tap(); break;
+					case "key": Key(rest); break;
 					case "type": Type(rest); break;
 					case "dump": Dump(rest); break;
 					case "wait":
@@ -56,13 +58,20 @@ namespace SharkPlayer
 						else WaitFrames = frames;
 						break;
 					case "quit": Quit = true; break;
-					default: m_Out.WriteLine("unknown command: " + cmd + " (click, clicktext, dclick, slide, tap, type, dump, wait, quit)"); break;
+					default: m_Out.WriteLine("unknown command: " + cmd + " (click, clicktext, dclick, slide, tap, key, type, dump, wait, quit)"); break;
 				}
 			}
 			catch (Exception e)
 			{
 				m_Out.WriteLine(cmd + ": " + e);
 			}
+		}
+
+		void Key(string name)
+		{
+			KeyCode key;
+			if (Enum.TryParse(name, out key)) Input.Press(key);
+			else m_Out.WriteLine("key: " + name + "? (a KeyCode name: Escape, Return ...)");
 		}
 
 		void Click(string path)

@@ -99,4 +99,17 @@ public class P1HudTests
 		UnityEngine.GameObject go = World.Find(path);
 		return go != null ? go.GetComponent<UILabel>().text : null;
 	}
+
+	// The back key (Escape) on the HUD: the quit function HotFixStart registers shows the exit box (ExitUI, 862 =
+	// UIInfo.UIExitConfirm) with the day's solo count; 继续游戏 closes it (退出游戏 would end the program).
+	[Fact]
+	public void TheBackKeyShowsTheExitBoxWhoseContinueClosesIt()
+	{
+		World.Enter();
+		UnityEngine.Input.Press(UnityEngine.KeyCode.Escape);
+		UnityEngine.GameObject box = World.WaitUI(UIInfo.ExitUI);
+		Assert.Equal(StrDictionary.GetClientDictionaryString(13074, 0), World.Label(box, "Content"));
+		World.Click(box, "ContinueBtn");
+		Assert.True(World.RunUntil(() => World.UI(UIInfo.ExitUI) == null));
+	}
 }

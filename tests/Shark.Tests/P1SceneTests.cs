@@ -51,6 +51,30 @@ public class P1SceneTests
 		}
 	}
 
+	// A scene change the server makes with the fly effect (GC_ENTER_SCENE sceneeffecttype 1 into 落霞谷, FB_SceneClass
+	// ChangeSceneFlyEffect): the main player's ChangeSceneEffect shows the cloud effect (LoadingEffectLogic,
+	// UIInfo.LoadingEffect) over the load, with its progress; the HUD's mask closes it (EUIID.CloseSceneUI) once back.
+	[Fact]
+	public void AFlyingSceneChangeShowsTheCloudsUntilTheSceneIsEntered()
+	{
+		World.Enter();
+		try
+		{
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":11,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":30.0,\"posZ\":40.0,\"sceneeffecttype\":1}");
+			UnityEngine.GameObject clouds = World.WaitUI(UIInfo.LoadingEffect);
+			Assert.True(World.RunUntil(() => World.Find("LoadingEffect/Progress") != null, 30));
+			Assert.EndsWith("%", World.Label(clouds, "Progress"));
+			World.Sent("CG_ENTER_SCENE_OK", 30);
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && World.UI(UIInfo.LoadingEffect) == null, 30));
+		}
+		finally
+		{
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0}");
+			World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30);
+			World.RunFrames(30);
+		}
+	}
+
 	// The target list's go-to button walks the role to the picked target (the NPC page's guard: AutoSearch, CG_MOVE,
 	// arrival, the NPC selected); none picked: tip 11005.
 	[Fact]

@@ -94,6 +94,14 @@ public class P1SecurityTests
 			Assert.Contains("\"Level2PwdType\":2", World.Sent("CG_SetLevel2Pwd_Ask"));
 			Assert.True(World.RunUntil(() => World.Find(Tab + "/BtnInfo3/CancelForceBtn") != null));
 			Assert.Contains("小时后解除安全锁", World.Label(Tab + "/Stage2/Time"));
+			// the server's reminder of the running forced unlock (ShowPanel) opens its count-down window
+			// (EaseWindow.ER_Level2Pwd); its button goes back to the settings' second-password tab
+			World.Send("GC_Level2Pwd_Ret {\"ForceCancelTime\":64029052800000,\"ShowPanel\":true}");
+			UnityEngine.GameObject reminder = World.WaitUI(UIInfo.Level2PwdForceLock1Panel);
+			Assert.Equal(StrDictionary.GetClientDictionaryString(1669363), World.Label(reminder, "Desc"));
+			Assert.True(World.RunUntil(() => World.Label(reminder, "Time").EndsWith("小时后解除安全锁")));
+			World.Click(reminder, "OKBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.Level2PwdForceLock1Panel) == null && World.Find(Tab + "/BtnInfo3/CancelForceBtn") != null));
 			World.Click(Tab + "/BtnInfo3/CancelForceBtn");
 			Assert.Contains("\"Level2PwdType\":0", World.Sent("CG_SetLevel2Pwd_Ask"));
 			Assert.True(World.RunUntil(() => World.Find(Tab + "/BtnInfo1/UnLockBtn") != null));

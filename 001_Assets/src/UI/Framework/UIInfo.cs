@@ -980,6 +980,7 @@ public static class UIInfo
 	public const int LimitSpecialDiscount = 3097;
 	public const int LingBaoDecomposeUI = 3098;
 	public const int LinkUrlMessageBox = 3099;
+	// ShowUI: Obj_MainPlayer.ChangeSceneEffect (GC_ENTER_SCENE with the fly effect) -> LoadingEffectLogic; the HUD closes it as EUIID.CloseSceneUI
 	public const int LoadingEffect = 3100;
 	// NetworkSystem (connection lost with no session) looks for the login window as LoginUI: its logic class on LogOnUI
 	public const int LoginUI = LogOnUI;
@@ -1108,7 +1109,8 @@ public static class UIInfo
 	public const int UIBattleList = 3213;
 	// ShowUI(238): Obj_OhterPlayer.cs:843 Obj_OtherPlayer.OnHitEquipRing -> UIEquipRing.OnOpenUI
 	public const int UIEquipRing = 238;
-	public const int UIExitConfirm = 3215;
+	// HotFixStart's quit function (the Escape / back key) shows UIExitConfirm: the exit box ExitUI, which closes itself as 862
+	public const int UIExitConfirm = ExitUI;
 	public const int UIGoodsDetailsPopUpControl = 3216;
 	public const int UnBindMoneyTab = 3217;
 	// AchievementNotify's click opens it on tab 2 (AddCacheUIInfoToUI, Event_SwitchPanel), as the role window's achievement tab (UIBagCtrl achTab)
@@ -1243,8 +1245,6 @@ public static class UIInfo
 	public const int PaintRewardPreview = 3350;
 	// EXUIWindow.PaintShowPanel; ShowUI(599): GC_GetPaintingReward (type 2, with items) -> PaintShowPanel (its Window attribute: 599, Event_InitPaintShowPanel)
 	public const int PaintShowPanel = 599;
-	// EaseWindow.ER_Level2Pwd
-	public const int ER_Level2Pwd = 3352;
 	// EaseWindow.EW_050001: GC_GuildHorn_Ret closes the guild horn (GuildHornUI, GuildRight 189) that sent CG_GuildHorn_Ask by it
 	public const int EW_050001 = GuildRight;
 	// EaseWindow.EW_Action_FanLi
@@ -1271,6 +1271,8 @@ public static class UIInfo
 	public const int JLTianMingDecomposeLogic = 620; // JiLingTianMingUILogic.cs:387 ShowUI(620)
 	// UIConfig.Level2PwdForceLock1Panel
 	public const int Level2PwdForceLock1Panel = 3367;
+	// EaseWindow.ER_Level2Pwd: GC_Level2Pwd_Ret with ShowPanel shows the forced unlock's count-down, Level2PwdForceLock1Panel
+	public const int ER_Level2Pwd = Level2PwdForceLock1Panel;
 	// UIConfig.ShenWangEquipOptTips; ShowUI(639): ShenWangEquipItem, ShenWangEquipLogic, whose callbacks fire its Event_ShowShenWangEquipOptTips
 	public const int ShenWangEquipOptTips = 639;
 	// UIConfig.TeamCreate

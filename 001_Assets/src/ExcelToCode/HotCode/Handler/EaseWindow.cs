@@ -6,7 +6,7 @@ namespace Shark
 {
 	public enum EaseWindow
 	{
-		ER_Level2Pwd = 3352, // new UIInfo.ER_Level2Pwd
+		ER_Level2Pwd = UIInfo.Level2PwdForceLock1Panel, // GC_Level2Pwd_Ret's ShowPanel: the forced unlock's count-down window
 		EW_050001 = 189, // UIInfo.GuildRight: the guild horn, which GC_GuildHorn_Ret closes when sent
 		EW_Action_FanLi = 3354, // new UIInfo.EW_Action_FanLi
 		EW_ArtifactNew = 3355, // new UIInfo.EW_ArtifactNew

@@ -21,7 +21,7 @@ namespace Shark
 		public const int CenterNpcPaoPaoUI = 339;
 		public const int CenterPassiveSkillPanel = 475;
 		public const int CenterProgressBarUI = 196;
-		public const int CloseSceneUI = 2001;
+		public const int CloseSceneUI = UIInfo.LoadingEffect; // the scene change's fly effect (LoadingEffectLogic), which the HUD closes when its mask fades in
 		public const int EUI_GetPathUI = 2002;
 		public const int EUI_TipItem = 2003;
 		public const int MainUI_AutoEquip = 91;
