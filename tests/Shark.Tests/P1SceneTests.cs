@@ -53,7 +53,8 @@ public class P1SceneTests
 
 	// A scene change the server makes with the fly effect (GC_ENTER_SCENE sceneeffecttype 1 into 落霞谷, FB_SceneClass
 	// ChangeSceneFlyEffect): the main player's ChangeSceneEffect shows the cloud effect (LoadingEffectLogic,
-	// UIInfo.LoadingEffect) over the load, with its progress; the HUD's mask closes it (EUIID.CloseSceneUI) once back.
+	// UIInfo.LoadingEffect) over the load, with its progress; the HUD's mask closes it (EUIID.CloseSceneUI) once back
+	// and the scene's name shows (MiniMapTip).
 	[Fact]
 	public void AFlyingSceneChangeShowsTheCloudsUntilTheSceneIsEntered()
 	{
@@ -66,6 +67,9 @@ public class P1SceneTests
 			Assert.EndsWith("%", World.Label(clouds, "Progress"));
 			World.Sent("CG_ENTER_SCENE_OK", 30);
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 11 && World.UI(UIInfo.LoadingEffect) == null, 30));
+			// the HUD's mask, faded in, fires Event_InitMiniMapTip: the no-limit UI shows the scene's name
+			Assert.True(World.RunUntil(() => World.Find("NoLimitUI/Top/MiniMapTip/BgIcon/Label") != null));
+			Assert.Equal("[FFE281FF]落霞谷", World.Label("NoLimitUI/Top/MiniMapTip/BgIcon/Label"));
 		}
 		finally
 		{
