@@ -47,6 +47,8 @@ public class P3StrengthenTests
 
 	// The role window's 强化 (bottom left) opens the strengthening resonance (EquipSource, BAG_STRENGTH 44) beside it: the
 	// slots' levels summed against FB_EquipSlotResonance (steps at 1 and 5) and the next step's attributes; its close closes it.
+	// The button beside it, 星级, opens the star attributes (StarAttribute 263, as UIInfo.STAR_ATTRIBUTE): the worn pieces'
+	// stars summed against FB_StarAttribute (steps at 4 and 10); its mask closes it.
 	[Fact]
 	public void TheRoleWindowsStrengthenButtonShowsTheResonance()
 	{
@@ -68,10 +70,20 @@ public class P3StrengthenTests
 			World.Click("BAG_STRENGTH/CloseBtn");
 			Assert.Null(World.UI(UIInfo.BAG_STRENGTH));
 			Assert.NotNull(World.UI(UIInfo.BAG));
+
+			World.Click("BAG/MainPlayer/MainPlayerShow/Player/Container/bottomLeftButtons/StarAttribute");
+			World.WaitUI(UIInfo.StarAttribute);
+			int stars = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipStarCount();
+			Assert.Equal("装备总星数：" + stars, World.Label("StarAttribute/pivot/OldAttr/RealLabel"));
+			Assert.Equal(stars < 4 ? "装备总星数达到4星" : "装备总星数达到10星", World.Label("StarAttribute/pivot/NewAttr/TopLabel"));
+			Assert.Equal(stars < 4 ? "攻击+100" : "攻击+300", World.Label("StarAttribute/pivot/NewAttr/Attr1"));
+			World.Click("StarAttribute/pivot/Mask");
+			Assert.Null(World.UI(UIInfo.StarAttribute));
 		}
 		finally
 		{
 			UIManager.CloseUI(UIInfo.BAG_STRENGTH);
+			UIManager.CloseUI(UIInfo.StarAttribute);
 			UIManager.CloseUI(UIInfo.BAG);
 		}
 	}

@@ -2,8 +2,9 @@ using Xunit;
 
 // Blood: the skill bar's blood-awaken button (function 60) checks the scene first; the city (FB_SceneClass row 10,
 // no CanBloodAwake) forbids awakening, so the click shows its tip and sends nothing; in 落霞谷 (11, CanBloodAwake) it asks
-// the server (CG_ActiveBloodAwaken_Ask), whose GC_BroadCastAttr awakens blood 1 (FB_BloodPossessed), and the awakened
-// role may not fly (tip 3422). The HUD menu's blood item opens the bloodline window (330) on its level-up tab (sub-panel
+// the server (CG_ActiveBloodAwaken_Ask), whose GC_BroadCastAttr awakens blood 1 (FB_BloodPossessed): the awakening's
+// show (BloodShowUI, 257) opens, and its button closes it and opens the blood function's new-skill window (FB_FunctionBase
+// 60's UIId, 292); the awakened role may not fly (tip 3422). The HUD menu's blood item opens the bloodline window (330) on its level-up tab (sub-panel
 // 2701): the level-up button shows the pills to decompose and their exp; decomposing asks the server
 // (CG_BloodDecompose_Ask), whose reply raises the bloodline's level.
 [Collection("network")]
@@ -27,11 +28,20 @@ public class P4BloodTests
 			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/layermask/BloodBtn");
 			Assert.Equal("CG_ActiveBloodAwaken_Ask {}", World.Sent("CG_ActiveBloodAwaken_Ask"));
 			Assert.True(World.RunUntil(() => player.BloodAwakenId == 1));
+			World.WaitUI(UIInfo.BloodShowUI);
+			Assert.Equal(StrDictionary.GetClientDictionaryString(14523), World.Label("BloodShowUI/ModelPanel/Right/Label"));
+			World.Click("BloodShowUI/btn");
+			Assert.Null(World.UI(UIInfo.BloodShowUI));
+			World.WaitUI(UIInfo.TipGetSkillLogic);
+			Assert.Equal("血脉觉醒", World.Label("TipGetSkillLogic/Hide/Name"));
+			UIManager.CloseUI(UIInfo.TipGetSkillLogic);
 			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/BtnGrid/FlyBtn");
 			Assert.True(World.TipShown(3422));
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.BloodShowUI);
+			UIManager.CloseUI(UIInfo.TipGetSkillLogic);
 			// the awakening's end, and the server moves the role back to the city
 			World.Send("GC_BroadCastAttr {\"ObjId\":1,\"ActiveBloodAwakenId\":-1}");
 			World.RunUntil(() => player.BloodAwakenId == -1);

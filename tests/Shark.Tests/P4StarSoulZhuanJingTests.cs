@@ -4,12 +4,15 @@ using Xunit;
 
 // Star souls, the speciality tab (ZhuanJingLogic): the role's sect page lists FB_XingHunZhuanJingBase's specialities by
 // position, 攻势 chosen (level "0/3", cost "15/10"); 守势, whose 攻势 is not yet at level 1, shows its condition and its
-// level-up the tip; 攻势's level-up sends CG_ZhuanJingOpt_Ask (type 0) and the reply shows it at level 1.
+// level-up the tip; 攻势's level-up sends CG_ZhuanJingOpt_Ask (type 0) and the reply shows it at level 1. Then the bag's
+// reset stone (103053010, its tip's 使用) opens the tab again and its reset asks by TipResetZhuanJing (440, as
+// UIInfo.ZhuanJingResetTipsUI), whose OK sends CG_ZhuanJingOpt_Ask (type 1); the reply sets 攻势 back to level 0.
 [Collection("network")]
 public class P4StarSoulZhuanJingTests
 {
 	const string Tab = "StarSoulMainUI/Panels/ZhuanJing/";
 	const string List = Tab + "Roots/Root2/ZhuanJing_1/List/";
+	const string Cells = "BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightItemsPanel/ItemsBg/Scroll View/Table";
 
 	[Fact]
 	public void TheSpecialityTabLevelsUpTheFirstSpeciality()
@@ -38,11 +41,32 @@ public class P4StarSoulZhuanJingTests
 			Assert.Equal("CG_ZhuanJingOpt_Ask {\"Type\":0,\"ZhuanJingId\":101}", World.Sent("CG_ZhuanJingOpt_Ask"));
 			Assert.True(World.RunUntil(() => World.Label(List + "1/Limit") == "1/3"));
 			Assert.Equal("1/3", World.Label(Tab + "Right/Level"));
+
+			World.Click("StarSoulMainUI/CloseBtn");
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":4000093,\"ItemId\":103053010,\"ItemCount\":1}],\"IsNoTip\":true}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(4000093) != null));
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
+			World.WaitUI(UIInfo.BAG);
+			World.Click("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/ConsumTab/InactiveBtn");
+			World.Find(Cells).GetComponentsInChildren<UIItemCtrl>().First(c => c.Item != null && c.Item.ItemId == 103053010)
+				.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			GameObject tip = World.WaitUI(UIInfo.CommonItemTipsUI);
+			World.Click(tip, "Panel/BtnList/BtnList/Grid/TipsBtnItem");
+			World.WaitUI(UIInfo.TipResetZhuanJing);
+			Assert.Equal("专精洗点", World.Label("TipResetZhuanJing/Title"));
+			Assert.Equal("[FBFFFF]1/1[-]", World.Label("TipResetZhuanJing/Item/Count"));
+			World.Click("TipResetZhuanJing/OKBtn");
+			Assert.Equal("CG_ZhuanJingOpt_Ask {\"Type\":1}", World.Sent("CG_ZhuanJingOpt_Ask"));
+			Assert.Null(World.UI(UIInfo.TipResetZhuanJing));
+			Assert.True(World.RunUntil(() => World.Label(List + "1/Limit") == "0/3"));
 		}
 		finally
 		{
-			World.Click("StarSoulMainUI/CloseBtn");
+			UIManager.CloseUI(UIInfo.TipResetZhuanJing);
+			UIManager.CloseUI(UIInfo.BAG);
+			UIManager.CloseUI(UIInfo.StarSoulMainUI);
 			World.Send("GC_ZhuanJingOpt_Ret {\"Type\":1}");
+			if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(4000093) != null) World.Send("GC_Delet_ITEM {\"m_nItemGuid\":4000093,\"m_nItemCount\":1}");
 		}
 	}
 }

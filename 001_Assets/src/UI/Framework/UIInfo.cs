@@ -175,6 +175,8 @@ public static class UIInfo
 	public const int TipSellItemUILogic = 255;
 	// ShowUI(256): FunctionMenuItem.ShenWenBtnOnClick (menu 神纹), GetPathItem/PaintMissionItem with a tab (AddCacheUIInfoToUI, Event_SwitchPanel) -> rune window (RuneControlUILogic reads the cached tab; its title ResourceItemIdDefine.RuneControlUILogicTitleId)
 	public const int RuneControlUILogic = 256;
+	// ShowUI(257): Obj_MainPlayer.cs:1107 Obj_MainPlayer.OnBloodAwaken -> BloodShowUI (the awakening's show; it closes itself as UIWindowsEnums.BLOODSHOW)
+	public const int BloodShowUI = 257;
 	// ShowUI(258, UpdateShouHuRenew): EventQueueUILogic.RenewShouHuBtnOnClick -> ShouHuRenew (Event_UpdateShouHuPanel)
 	public const int ShouHuRenew = 258;
 	// CloseUI(260): NewAuctionItemTip.cs:679 NewAuctionItemTip.CloseUIBtnOnClick -> NewAuctionItemTip
@@ -1062,7 +1064,8 @@ public static class UIInfo
 	public const int SkyBookEquipListPanel = 3169;
 	public const int SMDTianCiHongFuPanel = TipAcRedBag; // AcRedBagBtnItem: the chat box's packet opens the red packet TipAcRedBag closes
 	public const int SparPanel = 3171;
-	public const int STAR_ATTRIBUTE = 3172;
+	// the role window's second bottom-left button (UIBagCtrl.OnClickStarAttribute) opens the star attributes, which close themselves as StarAttribute: one window
+	public const int STAR_ATTRIBUTE = StarAttribute;
 	public const int StarSecretLevelUpUI = 3173;
 	// the star soul's daily divination (NewStarSoulRoll), shown as 433 by the cultivate tab's free-roll button (NewStarSoulCultivate.OnClickFreeRoll), closes itself by this name
 	public const int StarSoulRoll = 433;
@@ -1138,7 +1141,8 @@ public static class UIInfo
 	public const int ZhanJiaPaintingRewardPreview = PaintRewardPreview;
 	// the speciality tab's 分解 (ZhuanJingLogic) opens the speciality decompose bag, which closes itself as ZhuanJingFenJieBag: one window
 	public const int ZhuanJingFenJie = ZhuanJingFenJieBag;
-	public const int ZhuanJingResetTipsUI = 3243;
+	// the speciality tab's reset (ZhuanJingLogic.ResetBtnOnClick, with a reset stone held) opens the reset confirmation, which closes itself as TipResetZhuanJing: one window
+	public const int ZhuanJingResetTipsUI = TipResetZhuanJing;
 	public const int BagUI = BAG;
 	// 回到登录场景时 LoadingWindow 显示的账号登录界面，就是登录界面（UIPathData 按先登记的 LogOnUI 找它）
 	public const int LoginAccount = LogOnUI;
@@ -1295,8 +1299,6 @@ public static class UIInfo
 	public const int GuShenDiamondSuitTip = 3379;
 	// UIWidgetID.DecomposeSoulPower
 	public const int SoulPowerDecomposeUI = 3380;
-	// UIWindowsEnums.BLOODSHOW
-	public const int BloodShowUI = 3381;
 	// UIWindowsEnums.BLOODTIPS
 	public const int BloodTips = 3382;
 	// UI_Defined.UI_WarPetMainView: the war-pet window (CombatPetUI)

@@ -54,6 +54,8 @@ public class UIPathData
 		{ "BAGMAINPLAYERSHOW", new KeyValuePair<string, UIType>("UI/Role/MainPlayerShow", UIType.TYPE_POP) },
 		// 角色界面左下“强化”打开的强化共振（EquipSource，挂在按钮旁）：提示层，角色界面留着
 		{ "BAG_STRENGTH", new KeyValuePair<string, UIType>("UI/Role/BAG_STRENGTH", UIType.TYPE_TIP) },
+		// 角色界面左下“星级”打开的装备星级属性（StarAttribute，263，挂在按钮旁）：提示层，角色界面留着
+		{ "StarAttribute", new KeyValuePair<string, UIType>("UI/Role/StarAttribute", UIType.TYPE_TIP) },
 		// 装备吞噬（3322，战甲画卷任务的前往打开，随后 CloseAllTipUI）是带标题栏的弹出界面，不在提示层
 		{ "TipEquipTunShi", new KeyValuePair<string, UIType>("UI/TipEquipTunShi", UIType.TYPE_POP) },
 		{ "COMBATNUMBER", new KeyValuePair<string, UIType>("UI/Role/Combat", UIType.TYPE_POP) },
@@ -272,6 +274,8 @@ public class UIPathData
 		{ "StarSoulRoll", new KeyValuePair<string, UIType>("UI/StarSoul/StarSoulRoll", UIType.TYPE_POP) },
 		// 专精物品分解（509，专精页的分解）
 		{ "ZhuanJingFenJieBag", new KeyValuePair<string, UIType>("UI/StarSoul/ZhuanJingFenJieBag", UIType.TYPE_POP) },
+		// 专精洗点确认（440，专精页的洗点：身上有洗点石时；弹出层：洗点石的“使用”随后关掉提示层）
+		{ "TipResetZhuanJing", new KeyValuePair<string, UIType>("UI/StarSoul/TipResetZhuanJing", UIType.TYPE_POP) },
 		// 特质技能提示（435，特质页的技能格）
 		{ "TipTeZhiSkillItem", new KeyValuePair<string, UIType>("UI/StarSoul/TipTeZhiSkillItem", UIType.TYPE_TIP) },
 		// 卡牌排行（右上活动菜单的卡牌排行活动，516：CardRankUI）
@@ -293,6 +297,8 @@ public class UIPathData
 		{ "CombatPetEquipPanel", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetEquipPanel", UIType.TYPE_POP) },
 		{ "CombatPetEquipDecomposeUI", new KeyValuePair<string, UIType>("UI/WarPet/CombatPetEquipDecomposeUI", UIType.TYPE_POP) },
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
+		// 血脉觉醒的展示（257，主角血脉觉醒时 Obj_MainPlayer.OnBloodAwaken 打开）
+		{ "BloodShowUI", new KeyValuePair<string, UIType>("UI/Blood/BloodShowUI", UIType.TYPE_POP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },
 		{ "GuiZeLingYuUI", new KeyValuePair<string, UIType>("UI/MaiDian/GuiZeLingYuUI", UIType.TYPE_POP) },
 		// 魂力（604，菜单 SoulPower）与魂力分解（3380，魂力的分解按钮）
