@@ -2,7 +2,8 @@ using Xunit;
 
 // Blood: the skill bar's blood-awaken button (function 60) checks the scene first; the city (FB_SceneClass row 10,
 // no CanBloodAwake) forbids awakening, so the click shows its tip and sends nothing; in 落霞谷 (11, CanBloodAwake) it asks
-// the server (CG_ActiveBloodAwaken_Ask), whose GC_BroadCastAttr awakens blood 1 (FB_BloodPossessed): the awakening's
+// the server (CG_ActiveBloodAwaken_Ask; the server's GC_ShowBloodTips had opened the blood guide BZYTipsUI, which the button
+// closes), whose GC_BroadCastAttr awakens blood 1 (FB_BloodPossessed): the awakening's
 // show (BloodShowUI, 257) opens, and its button closes it and opens the blood function's new-skill window (FB_FunctionBase
 // 60's UIId, 292); the awakened role may not fly (tip 3422). The HUD menu's blood item opens the bloodline window (330) on its level-up tab (sub-panel
 // 2701): the level-up button shows the pills to decompose and their exp; decomposing asks the server
@@ -25,7 +26,11 @@ public class P4BloodTests
 		World.RunFrames(30);
 		try
 		{
+			World.Send("GC_ShowBloodTips {}");
+			World.WaitUI(UIInfo.BZYTipsUI);
+			Assert.Equal(StrDictionary.GetClientDictionaryString(1400003), World.Label("BZYTipsUI/GameObject/Arrow/Label"));
 			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/layermask/BloodBtn");
+			Assert.Null(World.UI(UIInfo.BZYTipsUI));
 			Assert.Equal("CG_ActiveBloodAwaken_Ask {}", World.Sent("CG_ActiveBloodAwaken_Ask"));
 			Assert.True(World.RunUntil(() => player.BloodAwakenId == 1));
 			World.WaitUI(UIInfo.BloodShowUI);
@@ -40,6 +45,7 @@ public class P4BloodTests
 		}
 		finally
 		{
+			UIManager.CloseUI(UIInfo.BZYTipsUI);
 			UIManager.CloseUI(UIInfo.BloodShowUI);
 			UIManager.CloseUI(UIInfo.TipGetSkillLogic);
 			// the awakening's end, and the server moves the role back to the city

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Shark;
 
-// 血脉: 有可觉醒的血脉, 显示按钮与红点
+// 血脉: 有可觉醒的血脉, 显示按钮与红点, 并打开指向血脉按钮的提示 (BloodZYLogic, BZYTipsUI; 按下血脉按钮时 Event_CloseBloodTips 关掉它)
 public class GC_ShowBloodTipsHandler
 {
 	public static void Execute(object msg)
@@ -13,5 +13,6 @@ public class GC_ShowBloodTipsHandler
 		}
 		CEventManager.Instance.FireEvent(EEventType.Event_ShowBloodBtn);
 		CEventManager.Instance.FireEvent(EEventType.Event_ShowRedPointOnBlood);
+		UIManager.ShowUI(UIInfo.BZYTipsUI);
 	}
 }

@@ -299,6 +299,8 @@ public class UIPathData
 		{ "BloodCultureLogic", new KeyValuePair<string, UIType>("UI/Blood/BloodCultureLogic", UIType.TYPE_POP) },
 		// 血脉觉醒的展示（257，主角血脉觉醒时 Obj_MainPlayer.OnBloodAwaken 打开）
 		{ "BloodShowUI", new KeyValuePair<string, UIType>("UI/Blood/BloodShowUI", UIType.TYPE_POP) },
+		// 血脉指引（BZYTipsUI，服务器的 GC_ShowBloodTips 打开，指向技能栏的血脉按钮）
+		{ "BZYTipsUI", new KeyValuePair<string, UIType>("UI/Blood/BZYTipsUI", UIType.TYPE_TIP) },
 		{ "LongHunUILogic", new KeyValuePair<string, UIType>("UI/LongHun/LongHunUILogic", UIType.TYPE_POP) },
 		{ "GuiZeLingYuUI", new KeyValuePair<string, UIType>("UI/MaiDian/GuiZeLingYuUI", UIType.TYPE_POP) },
 		// 魂力（604，菜单 SoulPower）与魂力分解（3380，魂力的分解按钮）
