@@ -1,5 +1,5 @@
 // UIWindowsEnums: static class of constants, written from its uses in 2 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// BLOODSHOW is the awakening's show, which Obj_MainPlayer.OnBloodAwaken opens as 257; BLOODTIPS is fixed by nothing.
 // The members the code gives UIManager as UI ids take the number of the window they mean (UIInfo), as noted on each.
 
 namespace Shark
