@@ -3,7 +3,8 @@ using Xunit;
 
 // The server-open event (KaiFuActivityUI) from the top-right menu's 开服 (row 18): its rank tabs (FB_KaiFuPaiHang) ask
 // their rank (CG_GetKaiFuPaiHang_Ask -> GC_UpdateKaiFuPaiHangRank); the ended level rank's chest is claimed
-// (CG_GetKaiFuPaiHangReward_Ask), a good of the discount shop (shop 800) bought; a VIP good and the recharge tab tip.
+// (CG_GetKaiFuPaiHangReward_Ask), a good of the discount shop (shop 800) bought; a VIP good and the recharge tab tip; a
+// locked tab shows its chest's rewards (OpenKaiFuActivityTip) and asks nothing.
 // The first tab, the boss first-kill page (BossFirstKillPanel): the world bosses' first kills (GC_InitWorldBossData),
 // the claim (CG_GetBossFirstKillReward_Ask); a boss in a scene above the role's level tips 11002. A rank tab's
 // consumption page (FB_RMB gifts, bought through the payment stand-in: unpaid) and its rank tip (246).
@@ -74,6 +75,16 @@ public class P6KaiFuTests
 			World.Click(Tabs + "11/Bg");
 			Assert.True(World.TipShown(30040100));
 			Assert.DoesNotContain(World.SentDuring(0.3), line => line.StartsWith("CG_ShopBuy_Ask "));
+			// the beast rank opens on day 30: its locked tab shows its first chest (UIInfo.TipMessageBox, OpenKaiFuActivityTip)
+			Assert.Equal("？？？", World.Label(Tabs + "5/GrayBg/Label"));
+			World.Click(Tabs + "5/Bg");
+			World.WaitUI(UIInfo.TipMessageBox);
+			Assert.Equal("开服第3天开启，敬请期待", World.Label("TipMessageBox/Desc"));
+			Assert.Equal("神兽之王", World.Label("TipMessageBox/Grid/Item/Name"));
+			Assert.Equal(3, World.Find("TipMessageBox/Grid").transform.childCount);
+			Assert.DoesNotContain(World.SentDuring(0.3), line => line.Contains("\"RankId\":34"));
+			World.Click("TipMessageBox/OkBtn");
+			Assert.Null(World.UI(UIInfo.TipMessageBox));
 		}
 		finally
 		{

@@ -832,6 +832,7 @@ public static class UIInfo
 	public const int TaozhuangReplacingUI = ZhanJiaCSNextTip;
 	public const int TipBossEquip = 414;
 	public const int TipEquipUIPanel = 417;
+	// KaiFuActivityUI's locked tab shows it and fires Event_OpenKaiFuActivityTip: the tip OpenKaiFuActivityTip (UIType.OpenKaiFuActivityTip)
 	public const int TipMessageBox = 420;
 	public const int TipOldGodEquip = 421;
 	public const int TipSkillPanel = TipGetSkillLogic;

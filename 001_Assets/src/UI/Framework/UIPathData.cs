@@ -143,6 +143,8 @@ public class UIPathData
 		{ "EndStoryUILogic", new KeyValuePair<string, UIType>("UI/Mission/EndStoryUILogic", UIType.TYPE_STORY) },
 		{ "JuBaoPenUI", new KeyValuePair<string, UIType>("UI/JuBao/JuBaoPenUI", UIType.TYPE_POP) },
 		// 活动寻宝（525，活动菜单 1500 与寻宝道具的“使用”）与它的宝藏预览（526，提示层）
+		// 开服活动未开启页签的奖励提示（420，OpenKaiFuActivityTip）在提示层，开服活动留着
+		{ "TipMessageBox", new KeyValuePair<string, UIType>("UI/TipMessageBox", UIType.TYPE_TIP) },
 		{ "AcTreasureHuntMainPanel", new KeyValuePair<string, UIType>("UI/AcTreasHunt/AcTreasureHuntMainPanel", UIType.TYPE_POP) },
 		{ "TipAcTreasPreview", new KeyValuePair<string, UIType>("UI/AcTreasHunt/TipAcTreasPreview", UIType.TYPE_TIP) },
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },

@@ -35,7 +35,8 @@ public static class UIType
 	public const int eUIType_XueShiBaoKu = 1024;
 	public const int eUIType_XuLingXianZhen = 1025;
 	public const int GameMallMainUI = 1026;
-	public const int OpenKaiFuActivityTip = 1027;
+	// the server-open window's locked-tab tip: KaiFuActivityUI shows UIInfo.TipMessageBox and fires its event, OpenKaiFuActivityTip titles and closes itself by this
+	public const int OpenKaiFuActivityTip = UIInfo.TipMessageBox;
 	public const int POPUI = 1028;
 	public const int PurchaseAndRestitutUI = 1029;
 	public const int UI_CoinScene_Enter = 1030;
