@@ -39,7 +39,8 @@ namespace Shark
 		ActivityXingYunShuangDan = 23,
 		ActivityXYRacing = 24,
 		ActivityZhaoCaiMao = 25,
-		ActivityZhuTianBaoLun = 26,
+		// the ZhuTianBaoLun menu row (FB_ActivityBase 4251, the ActivityBaseID.ZhuTianSaoLeiActBaseId its menu item reads)
+		ActivityZhuTianBaoLun = 4251,
 		ActMeiRiTeHui = 27,
 	}
 }

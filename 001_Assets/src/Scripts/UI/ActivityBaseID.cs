@@ -80,6 +80,7 @@ namespace Shark
 		XinWuDuiHuan = 68,
 		XYSaoHua = 69,
 		YunGou = 70,
-		ZhuTianSaoLeiActBaseId = 71,
+		// the ZhuTianBaoLun menu row (FB_ActivityBase 4251, EActivityBaseID.ActivityZhuTianBaoLun): its red point and timer
+		ZhuTianSaoLeiActBaseId = 4251,
 	}
 }
