@@ -6,7 +6,8 @@ namespace Shark
 {
 	public enum EActivityBaseID
 	{
-		ActivityAllPeopleTreasure = 0,
+		// the treasure-dig menu row (FB_ActivityBase 4252, the ActivityBaseID.TreasureHunt its menu item reads)
+		ActivityAllPeopleTreasure = 4252,
 		ActivityBaiWanJiJie = 1,
 		ActivityBaiWanJiJie2 = 2,
 		ActivityBlackCardGe = 3,

@@ -71,7 +71,8 @@ namespace Shark
 		ReCharge = 59,
 		SpriteExpCritical = 60,
 		StarCraftActivity = 61,
-		TreasureHunt = 62,
+		// the treasure-dig menu row (FB_ActivityBase 4252, EActivityBaseID.ActivityAllPeopleTreasure): its red point
+		TreasureHunt = 4252,
 		TreasureHuntNew = 63,
 		TreasurePlace = 64,
 		Vip = 65,

@@ -1098,6 +1098,7 @@ public static class UIInfo
 	public const int TipWorldServer = 3201;
 	public const int TitlesInAchvPanel = 3202;
 	public const int TongGongSpeedErrorAlert = 3204;
+	// the treasure-dig activity (TreasureActivityUI): the activity menu's row 4252 (FB_ActivityBase.UIID) opens it, it closes itself by this
 	public const int TreasureActivity = 3205;
 	public const int UI_ATR = 3207;
 	public const int UI_FirstBattlePanel = 3208;

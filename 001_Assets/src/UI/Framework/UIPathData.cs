@@ -145,6 +145,8 @@ public class UIPathData
 		// 活动寻宝（525，活动菜单 1500 与寻宝道具的“使用”）与它的宝藏预览（526，提示层）
 		// 开服活动未开启页签的奖励提示（420，OpenKaiFuActivityTip）在提示层，开服活动留着
 		{ "TipMessageBox", new KeyValuePair<string, UIType>("UI/TipMessageBox", UIType.TYPE_TIP) },
+		// 挖宝活动（3205，活动菜单的全民挖宝）
+		{ "TreasureActivity", new KeyValuePair<string, UIType>("UI/TreasureActivity/TreasureActivity", UIType.TYPE_POP) },
 		{ "AcTreasureHuntMainPanel", new KeyValuePair<string, UIType>("UI/AcTreasHunt/AcTreasureHuntMainPanel", UIType.TYPE_POP) },
 		{ "TipAcTreasPreview", new KeyValuePair<string, UIType>("UI/AcTreasHunt/TipAcTreasPreview", UIType.TYPE_TIP) },
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
@@ -733,6 +735,10 @@ public class UIPathData
 		{ 19003, new KeyValuePair<string, string>("ChongJiGiftPanel3", "UI/ChongJi/ChongJiGiftPanel") },
 		{ 19004, new KeyValuePair<string, string>("ChongJiGiftPanel4", "UI/ChongJi/ChongJiGiftPanel") },
 		{ 20002, new KeyValuePair<string, string>("MoYuNoticePanel", "UI/XingYu/MoYuNoticePanel") },
+		// 挖宝活动（3205）的页签 14100 + ETreasureActivityTabType：1 全民挖宝、2 限时挖宝、3 寻宝达人
+		{ 14101, new KeyValuePair<string, string>("AllPeopleTreasurePanel", "UI/TreasureActivity/AllPeopleTreasurePanel") },
+		{ 14102, new KeyValuePair<string, string>("TimeLimitedTreasurePanel", "UI/TreasureActivity/TimeLimitedTreasurePanel") },
+		{ 14103, new KeyValuePair<string, string>("TreasureHunterPanel", "UI/TreasureActivity/TreasureHunterPanel") },
 		// 活动寻宝（525）的页签 6100 + EAcTreasureHuntType：1 开始寻宝、2 钻石折扣
 		{ 6101, new KeyValuePair<string, string>("AcTreasureHuntUI", "UI/AcTreasHunt/AcTreasureHuntUI") },
 		{ 6102, new KeyValuePair<string, string>("AcDisShopUI", "UI/AcTreasHunt/AcDisShopUI") },

@@ -1,12 +1,12 @@
 // ETreasureActivityTabType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// TreasureActivityUI's tabs, numbered from 1 as PopUIControl numbers its pages (TreasureActivityUI opens page 1 by default).
 
 namespace Shark
 {
 	public enum ETreasureActivityTabType
 	{
-		AllPeopleTreasurePanel = 0,
-		TimeLimitedTreasurePanel = 1,
-		TreasureHunterPanel = 2,
+		AllPeopleTreasurePanel = 1,
+		TimeLimitedTreasurePanel = 2,
+		TreasureHunterPanel = 3,
 	}
 }
