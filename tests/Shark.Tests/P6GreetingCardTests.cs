@@ -21,7 +21,7 @@ public class P6GreetingCardTests
 		{
 			Assert.True(World.RunUntil(() => World.Find(Page + "/CardCount") != null));
 			Assert.Equal("[5FFFB9]3[-]", World.Label(Page + "/CardCount"));
-			Assert.Equal("已送0/3张", World.Label(Page + "/Reward2/Label"));
+			Assert.Equal("0/3", World.Label(Page + "/Reward2/Label"));
 			World.Click(Page + "/SendBtn");
 			Assert.True(World.TipShown(30007005));
 			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_SendGreetingCard "));
@@ -32,7 +32,7 @@ public class P6GreetingCardTests
 			World.Click(Page + "/SendBtn");
 			Assert.Contains("\"ReceiverGuid\":200001", World.Sent("CG_SendGreetingCard"));
 			Assert.True(World.RunUntil(() => World.Label(Page + "/CardCount") == "[5FFFB9]2[-]"));
-			Assert.Equal("已送1/3张", World.Label(Page + "/Reward2/Label"));
+			Assert.Equal("1/3", World.Label(Page + "/Reward2/Label"));
 		}
 		finally
 		{

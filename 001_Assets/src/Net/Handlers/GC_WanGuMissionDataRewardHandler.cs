@@ -15,6 +15,11 @@ public class GC_WanGuMissionDataRewardHandler
 		{
 			return;
 		}
+		WanGuMissionUnitData unit = GameManager.gameManager.PlayerDataPool.AcWGQiBaoDataList.GetQBStepMissionDataById(vMsg.nMissionRewardId);
+		if (unit != null)
+		{
+			unit.Status = (int)WanGuMissionUnitStatus.WGMUS_FINISHED_AWARDED;
+		}
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateAcQBStepMissionAwList, vMsg.nMissionRewardId);
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateAcQBStepMissionRed);
 	}

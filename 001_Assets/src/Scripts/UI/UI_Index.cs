@@ -33,7 +33,7 @@ namespace Shark
 		public const int UI_PandoraWindow = 24;
 		public const int UI_TaiGuTreasureMain = 3401; // new UIInfo.UI_TaiGuTreasureMain
 		public const int UI_VipMainWindow = 309; // logic VIPMainPanel
-		public const int UI_WanGuQiBao = 3402; // new UIInfo.UI_WanGuQiBao
+		public const int UI_WanGuQiBao = 590; // UIInfo.AcWGQiBaoMainPanel (万古奇宝: the activity menu's ServerCfg.AcWGQiBaoBaseId row opens it, it closes itself as 590)
 		public const int UI_WorldServer = 28;
 		public const int UI_XinHunDaJi = 396; // logic XinHunDaJi
 		public const int UI_ChangeProfessionRecommend = 3393; // new UIInfo.UI_ChangeProfessionRecommend

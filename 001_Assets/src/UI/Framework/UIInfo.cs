@@ -1185,8 +1185,8 @@ public static class UIInfo
 	public const int WXPetDecomposeUI = 3319;
 	// EUIIndex.WXPetStrengthUI
 	public const int WXPetStrengthUI = 3320;
-	// EUIIndex.WXQiBaoUI
-	public const int WXQiBaoUI = 3321;
+	// EUIIndex.WXQiBaoUI: the 万古奇宝 item's 使用 (TipsBtnItem.OnBtnAcWGQiBaoItemUse) caches tab 2 and opens it -> AcWGQiBaoMainPanel
+	public const int WXQiBaoUI = AcWGQiBaoMainPanel;
 	// EUIModel.TipEquipTunShi
 	public const int TipEquipTunShi = 3322;
 	// EUIPanel.U_TakePohonoPanel
@@ -1331,8 +1331,8 @@ public static class UIInfo
 	public const int UI_MemoryPurchase = 3400;
 	// UI_Index.UI_TaiGuTreasureMain
 	public const int UI_TaiGuTreasureMain = 3401;
-	// UI_Index.UI_WanGuQiBao
-	public const int UI_WanGuQiBao = 3402;
+	// UI_Index.UI_WanGuQiBao: ActivityMenuItem opens it for ServerCfg.AcWGQiBaoBaseId's row -> AcWGQiBaoMainPanel (it closes 590)
+	public const int UI_WanGuQiBao = AcWGQiBaoMainPanel;
 	// eUIID.BroadSword
 	public const int BroadSword = 3403;
 	// eUIID.EquipRefine

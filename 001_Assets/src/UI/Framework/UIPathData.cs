@@ -147,6 +147,8 @@ public class UIPathData
 		{ "TipMessageBox", new KeyValuePair<string, UIType>("UI/TipMessageBox", UIType.TYPE_TIP) },
 		// 挖宝活动（3205，活动菜单的全民挖宝）
 		{ "TreasureActivity", new KeyValuePair<string, UIType>("UI/TreasureActivity/TreasureActivity", UIType.TYPE_POP) },
+		// 万古奇宝（590，活动菜单的 ServerCfg.AcWGQiBaoBaseId 行）
+		{ "AcWGQiBaoMainPanel", new KeyValuePair<string, UIType>("UI/WanGuQiBao/AcWGQiBaoMainPanel", UIType.TYPE_POP) },
 		{ "AcTreasureHuntMainPanel", new KeyValuePair<string, UIType>("UI/AcTreasHunt/AcTreasureHuntMainPanel", UIType.TYPE_POP) },
 		{ "TipAcTreasPreview", new KeyValuePair<string, UIType>("UI/AcTreasHunt/TipAcTreasPreview", UIType.TYPE_TIP) },
 		{ "YuanShenMainUI", new KeyValuePair<string, UIType>("UI/YuanShen/YuanShenMainUI", UIType.TYPE_POP) },
@@ -739,6 +741,9 @@ public class UIPathData
 		{ 14101, new KeyValuePair<string, string>("AllPeopleTreasurePanel", "UI/TreasureActivity/AllPeopleTreasurePanel") },
 		{ 14102, new KeyValuePair<string, string>("TimeLimitedTreasurePanel", "UI/TreasureActivity/TimeLimitedTreasurePanel") },
 		{ 14103, new KeyValuePair<string, string>("TreasureHunterPanel", "UI/TreasureActivity/TreasureHunterPanel") },
+		// 万古奇宝（590）的页签 7100 + n：1 长阶任务、2 奇宝等级奖励
+		{ 7101, new KeyValuePair<string, string>("AcQBStepMissionUI", "UI/WanGuQiBao/AcQBStepMissionUI") },
+		{ 7102, new KeyValuePair<string, string>("AcQBLevelAwUI", "UI/WanGuQiBao/AcQBLevelAwUI") },
 		// 活动寻宝（525）的页签 6100 + EAcTreasureHuntType：1 开始寻宝、2 钻石折扣
 		{ 6101, new KeyValuePair<string, string>("AcTreasureHuntUI", "UI/AcTreasHunt/AcTreasureHuntUI") },
 		{ 6102, new KeyValuePair<string, string>("AcDisShopUI", "UI/AcTreasHunt/AcDisShopUI") },

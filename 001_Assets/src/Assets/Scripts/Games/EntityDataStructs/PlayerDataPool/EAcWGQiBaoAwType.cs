@@ -1,10 +1,10 @@
 // EAcWGQiBaoAwType: enum, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// CanGet is the Status AcWGQiBaoDataList sets on a mission that becomes claimable: 1, the Status its red point reads.
 
 namespace Shark
 {
 	public enum EAcWGQiBaoAwType
 	{
-		CanGet = 0,
+		CanGet = 1,
 	}
 }

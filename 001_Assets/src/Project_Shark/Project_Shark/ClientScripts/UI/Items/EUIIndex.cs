@@ -9,6 +9,6 @@ namespace Shark
 		CombatPetStarUpgradeView = 3318, // new UIInfo.CombatPetStarUpgradeView
 		WXPetDecomposeUI = 3319, // new UIInfo.WXPetDecomposeUI
 		WXPetStrengthUI = 3320, // new UIInfo.WXPetStrengthUI
-		WXQiBaoUI = 3321, // new UIInfo.WXQiBaoUI
+		WXQiBaoUI = 590, // UIInfo.AcWGQiBaoMainPanel (the 万古奇宝 window, which the item opens on its tab 2)
 	}
 }
