@@ -6,7 +6,8 @@ namespace Shark
 {
 	public enum EActivityBaseID
 	{
-		ActivityAllPeopleTreasure = 0,
+		// the treasure-dig menu row (FB_ActivityBase 4252, the ActivityBaseID.TreasureHunt its menu item reads)
+		ActivityAllPeopleTreasure = 4252,
 		ActivityBaiWanJiJie = 1,
 		ActivityBaiWanJiJie2 = 2,
 		ActivityBlackCardGe = 3,
@@ -39,7 +40,8 @@ namespace Shark
 		ActivityXingYunShuangDan = 23,
 		ActivityXYRacing = 24,
 		ActivityZhaoCaiMao = 25,
-		ActivityZhuTianBaoLun = 26,
+		// the ZhuTianBaoLun menu row (FB_ActivityBase 4251, the ActivityBaseID.ZhuTianSaoLeiActBaseId its menu item reads)
+		ActivityZhuTianBaoLun = 4251,
 		ActMeiRiTeHui = 27,
 	}
 }

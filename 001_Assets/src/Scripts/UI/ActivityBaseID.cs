@@ -71,7 +71,8 @@ namespace Shark
 		ReCharge = 59,
 		SpriteExpCritical = 60,
 		StarCraftActivity = 61,
-		TreasureHunt = 62,
+		// the treasure-dig menu row (FB_ActivityBase 4252, EActivityBaseID.ActivityAllPeopleTreasure): its red point
+		TreasureHunt = 4252,
 		TreasureHuntNew = 63,
 		TreasurePlace = 64,
 		Vip = 65,
@@ -80,6 +81,7 @@ namespace Shark
 		XinWuDuiHuan = 68,
 		XYSaoHua = 69,
 		YunGou = 70,
-		ZhuTianSaoLeiActBaseId = 71,
+		// the ZhuTianBaoLun menu row (FB_ActivityBase 4251, EActivityBaseID.ActivityZhuTianBaoLun): its red point and timer
+		ZhuTianSaoLeiActBaseId = 4251,
 	}
 }

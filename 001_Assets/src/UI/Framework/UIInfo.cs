@@ -834,6 +834,7 @@ public static class UIInfo
 	public const int TaozhuangReplacingUI = ZhanJiaCSNextTip;
 	public const int TipBossEquip = 414;
 	public const int TipEquipUIPanel = 417;
+	// KaiFuActivityUI's locked tab shows it and fires Event_OpenKaiFuActivityTip: the tip OpenKaiFuActivityTip (UIType.OpenKaiFuActivityTip)
 	public const int TipMessageBox = 420;
 	public const int TipOldGodEquip = 421;
 	public const int TipSkillPanel = TipGetSkillLogic;
@@ -1101,6 +1102,7 @@ public static class UIInfo
 	public const int TipWorldServer = 3201;
 	public const int TitlesInAchvPanel = 3202;
 	public const int TongGongSpeedErrorAlert = 3204;
+	// the treasure-dig activity (TreasureActivityUI): the activity menu's row 4252 (FB_ActivityBase.UIID) opens it, it closes itself by this
 	public const int TreasureActivity = 3205;
 	public const int UI_ATR = 3207;
 	public const int UI_FirstBattlePanel = 3208;
@@ -1189,8 +1191,8 @@ public static class UIInfo
 	public const int WXPetDecomposeUI = 3319;
 	// EUIIndex.WXPetStrengthUI
 	public const int WXPetStrengthUI = 3320;
-	// EUIIndex.WXQiBaoUI
-	public const int WXQiBaoUI = 3321;
+	// EUIIndex.WXQiBaoUI: the 万古奇宝 item's 使用 (TipsBtnItem.OnBtnAcWGQiBaoItemUse) caches tab 2 and opens it -> AcWGQiBaoMainPanel
+	public const int WXQiBaoUI = AcWGQiBaoMainPanel;
 	// EUIModel.TipEquipTunShi
 	public const int TipEquipTunShi = 3322;
 	// EUIPanel.U_TakePohonoPanel
@@ -1333,8 +1335,8 @@ public static class UIInfo
 	public const int UI_MemoryPurchase = 3400;
 	// UI_Index.UI_TaiGuTreasureMain
 	public const int UI_TaiGuTreasureMain = 3401;
-	// UI_Index.UI_WanGuQiBao
-	public const int UI_WanGuQiBao = 3402;
+	// UI_Index.UI_WanGuQiBao: ActivityMenuItem opens it for ServerCfg.AcWGQiBaoBaseId's row -> AcWGQiBaoMainPanel (it closes 590)
+	public const int UI_WanGuQiBao = AcWGQiBaoMainPanel;
 	// eUIID.BroadSword
 	public const int BroadSword = 3403;
 	// eUIID.EquipRefine
