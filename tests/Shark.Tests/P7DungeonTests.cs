@@ -8,7 +8,8 @@ using Xunit;
 // CG_RequestGoToCopyScene and the server moves the role into a copy scene. With today's tries used the challenge
 // shows its tip (24022) and sends nothing. 杀狸除煞 (1017, copy scene 704) opens the entry on its page (LiTian); its mop-up (扫荡)
 // opens the confirm (225), whose OK sends CG_MopUpCopyScene_Ask; the reply opens MopUpUI with the rewards. Never cleared: a tip.
-// Its 进入 takes the role into copy scene 704, whose progress (GC_CSprocess) the HUD's copy-scene panel shows.
+// Its 进入 takes the role into copy scene 704, whose progress (GC_CSprocess) the HUD's copy-scene panel shows. In copy scene
+// 702 the HUD's encouragement button opens ExpCSUI, whose encouragement sends CG_ExpEncourage_Ask; a potion at work: a tip.
 [Collection("network")]
 public class P7DungeonTests
 {
@@ -57,6 +58,25 @@ public class P7DungeonTests
 			Assert.Equal("唤神成长坪", World.Label(Hud + "Title"));
 			Assert.Equal("当前波数：2/10", World.Label(Hud + "Stage"));
 			Assert.Equal("击杀怪物：35", World.Label(Hud + "Kill"));
+			// the HUD's encouragement button opens ExpCSUI (ExpCSOpUI) on its page; one cushion is asked for and the answer shows the bonus
+			const string Btns = "UI_MainUI/TopRight/MinMapUI/CopySceneRankUI/TopRight/Top/CopySceneRank/BtnList/";
+			World.Click(Btns + "ExpEncourageBtn");
+			World.WaitUI(UIInfo.ExpCSOpUI);
+			World.Drain();
+			World.Click("ExpCSOpUI/Encourage/OKBtn");
+			Assert.Contains("\"Type\":2", World.Sent("CG_ExpEncourage_Ask"));
+			Assert.True(World.RunUntil(() => World.Label("ExpCSOpUI/Encourage/Injury") == "伤害提升10%"));
+			World.Click("ExpCSOpUI/Encourage/CloseBtn");
+			// with the 30% potion at work its cell's use shows the tip and sends nothing
+			World.Send("GC_SyncExpCSData {\"Stage\":2,\"MonsterKillNum\":35,\"Exp\":120000,\"ExpPotion\":30}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.ExpCSData.ExpPotion == 30));
+			World.Click(Btns + "ExpPotionBtn");
+			Assert.True(World.RunUntil(() => World.Find("ExpCSOpUI/Potion/Left/ScrollView/Grid/Unit[2]/OpenBtn") != null));
+			World.Drain();
+			World.Click("ExpCSOpUI/Potion/Left/ScrollView/Grid/Unit[2]/OpenBtn");
+			Assert.True(World.TipShown(50047));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_ExpPotion_Ask"));
+			World.Click("ExpCSOpUI/Potion/CloseBtn");
 			// the server's end (GC_ExpCSUI) opens the end window (179) on the exp page counting down; its mask leaves
 			World.Send("GC_ExpCSUI {\"Type\":1,\"Op\":true}");
 			Assert.NotNull(World.WaitUI(UIInfo.PveCopyEndUI));
@@ -70,6 +90,9 @@ public class P7DungeonTests
 		finally
 		{
 			UIManager.CloseUI(UIInfo.PveCopyEndUI);
+			UIManager.CloseUI(UIInfo.ExpCSOpUI);
+			World.Send("GC_Sync_MD {\"m_nIdx\":985,\"m_nData\":0}");
+			World.Send("GC_SyncExpCSData {\"ExpPotion\":0}");
 			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
 			World.Enter();

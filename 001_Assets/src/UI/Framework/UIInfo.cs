@@ -1339,8 +1339,8 @@ public static class UIInfo
 	public const int MissionReward = 3405;
 	// eUIID.TheInherit
 	public const int TheInherit = 3407;
-	// eUIName.ExpCSUI
-	public const int ExpCSUI = 3408;
+	// eUIName.ExpCSUI: ExpCSUI closes itself by this name; the copy scene's HUD buttons open it as ExpCSOpUI: one window
+	public const int ExpCSUI = ExpCSOpUI;
 	// eUIName.RechargeGiftPanel
 	public const int RechargeGiftPanel = 3409;
 	// 小鸡快跑的结算排行（ChickenLittleEndRankPanel：GC_ChickenLittlePlayerList 到达时打开）

@@ -6,7 +6,7 @@ namespace Shark
 {
 	public enum eUIName
 	{
-		ExpCSUI = 3408, // new UIInfo.ExpCSUI
+		ExpCSUI = 138, // UIInfo.ExpCSUI (= ExpCSOpUI, the number the HUD opens it by)
 		PersonBossPanelUI = 1,
 		RechargeGiftPanel = 3409, // new UIInfo.RechargeGiftPanel
 	}
