@@ -1,7 +1,8 @@
 // ActivityBaseID: enum, written from its uses in 1 file of the tree.
 // Values fixed by the code: JuBaoPenBase 2400 (the JuBaoPen row of FB_ActivityBase, EActivityBaseID.ActivityJuBaoPen);
 // ActivityMenu 1000 and ChangeJobBase 1009 (TopRightActivityMenuUILogic.AddActivityBtn / AddZhuanZhiBtn add rows 1000 and
-// 1009, which ActivityMenuItem names ActivityBtn and ZhuanZhiBtn: "activeid=1009转职").
+// 1009, which ActivityMenuItem names ActivityBtn and ZhuanZhiBtn: "activeid=1009转职"); ACTaiGuBase 1100 (the row
+// TopRightActivityMenuUILogic.AddTaiGuYiBaoActivity adds, GetMenuItem(1100)).
 // The other members are only ordered (as their names suggest).
 
 namespace Shark
@@ -20,7 +21,7 @@ namespace Shark
 		ACPrayBaseId = 8,
 		ACRechargeBase = 9,
 		ACSheepBase = 10,
-		ACTaiGuBase = 11,
+		ACTaiGuBase = 1100,
 		ActivityApple = 12,
 		ActivityMenu = 1000,
 		ActivityZaDan = 14,

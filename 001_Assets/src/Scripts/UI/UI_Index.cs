@@ -31,7 +31,7 @@ namespace Shark
 		public const int UI_NewRechMain = 22;
 		public const int UI_NewRechShop = 23;
 		public const int UI_PandoraWindow = 24;
-		public const int UI_TaiGuTreasureMain = 3401; // new UIInfo.UI_TaiGuTreasureMain
+		public const int UI_TaiGuTreasureMain = 507; // logic TaiGuYiBaoUILogic (its title and close are 507)
 		public const int UI_VipMainWindow = 309; // logic VIPMainPanel
 		public const int UI_WanGuQiBao = 3402; // new UIInfo.UI_WanGuQiBao
 		public const int UI_WorldServer = 28;

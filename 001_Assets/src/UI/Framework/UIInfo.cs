@@ -1327,8 +1327,8 @@ public static class UIInfo
 	public const int UI_LuckyRoll = 3399;
 	// UI_Index.UI_MemoryPurchase
 	public const int UI_MemoryPurchase = 3400;
-	// UI_Index.UI_TaiGuTreasureMain
-	public const int UI_TaiGuTreasureMain = 3401;
+	// UI_Index.UI_TaiGuTreasureMain: the activity menu's 泰古遗宝 opens TaiGuYiBaoUILogic, which titles and closes itself as 507: one window
+	public const int UI_TaiGuTreasureMain = TaiGuYiBaoUILogic;
 	// UI_Index.UI_WanGuQiBao
 	public const int UI_WanGuQiBao = 3402;
 	// eUIID.BroadSword

@@ -220,6 +220,8 @@ public class UIPathData
 		{ "TipButCopySceneCountLogic", new KeyValuePair<string, UIType>("UI/Dungeon/TipButCopySceneCountLogic", UIType.TYPE_TIP) },
 		// 幻镜试炼的鼓舞、药剂、修魂（副本 702 里主界面副本按钮的 ExpEncourageBtn ...，UIInfo.ExpCSOpUI = ExpCSUI）
 		{ "ExpCSOpUI", new KeyValuePair<string, UIType>("UI/Dungeon/ExpCSUI", UIType.TYPE_POP) },
+		// 泰古遗宝（右上角活动菜单的 1100，507）
+		{ "TaiGuYiBaoUILogic", new KeyValuePair<string, UIType>("UI/TaiGuYiBao/TaiGuYiBaoUILogic", UIType.TYPE_POP) },
 		// 势力战地图（帮会战场里小地图的 MapBtn，306）
 		{ "ShiLiZhanMapPanel", new KeyValuePair<string, UIType>("UI/GuildBattle/ShiLiZhanMapPanel", UIType.TYPE_POP) },
 		// 试炼首领（永恒宝库目标“试炼首领”的前往，248）与其一个副本（252，开在它上面：它的关闭重开试炼首领的滚动）
