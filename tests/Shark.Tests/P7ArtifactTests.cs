@@ -219,4 +219,40 @@ public class P7ArtifactTests
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.ArtifactUI) == null));
 		}
 	}
+
+	// 神器认主: the welfare hall's ShenQiRenZhu tab (sub-panel 103) lists 落日弓's targets; the reached one's claim sends
+	// CG_ShenQiRenZhu_Ask and the server's answer marks it claimed; the locked 穿云弓 tab opens its condition (510)
+	[Fact]
+	public void TheWelfareHallsArtifactTargetsAreClaimedAndALockedOneTellsItsCondition()
+	{
+		const string Page = "FuLiPanel/MainPanelInfo/ShenQiRenZhuPanel/";
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/FuLi");
+		Assert.NotNull(World.WaitUI(UIInfo.FuLiPanel));
+		try
+		{
+			World.Click("FuLiPanel/Scrollview/Grid/ShenQiRenZhu/UnActive");
+			Assert.True(World.RunUntil(() => World.Find(Page + "ScrollView/Table/Tag[1]/CanOpen") != null));
+			Assert.Equal("角色等级达到30级", World.Label(Page + "ScrollView/Table/Tag[1]/Desc"));
+			Assert.Equal("[0/2]", World.Label(Page + "DownInfo/Label3"));
+			World.Drain();
+			World.Click(Page + "ScrollView/Table/Tag[1]/CanOpen");
+			Assert.Contains("\"Index\":101", World.Sent("CG_ShenQiRenZhu_Ask"));
+			Assert.True(World.RunUntil(() => World.Label(Page + "DownInfo/Label3") == "[1/2]"));
+			Assert.Equal("已领取", World.Label(Page + "ScrollView/Table/Tag[2]/Opened"));
+
+			World.Click(Page + "TabList/Tab[2]/UnActive");
+			Assert.NotNull(World.WaitUI(UIInfo.OpenShenQiRenZhuTip));
+			Assert.Equal("激活落日弓后开启穿云弓的认主", World.Label("OpenShenQiRenZhuTip/WarnLabel"));
+			World.Click("OpenShenQiRenZhuTip/OKBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.OpenShenQiRenZhuTip) == null));
+		}
+		finally
+		{
+			World.Send("GC_Sync_MD {\"m_nIdx\":998,\"m_nData\":0}");
+			UIManager.CloseUI(UIInfo.OpenShenQiRenZhuTip);
+			World.Click("FuLiPanel/Panel/Close");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.FuLiPanel) == null));
+		}
+	}
 }

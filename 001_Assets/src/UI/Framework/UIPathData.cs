@@ -544,6 +544,8 @@ public class UIPathData
 		{ 210, new KeyValuePair<string, string>("GiftPrivilegePanel", "UI/Vip/GiftPrivilegePanel") },
 		{ 101, new KeyValuePair<string, string>("DailySignPanel", "UI/FuLi/DailySignPanel") },
 		{ 102, new KeyValuePair<string, string>("LevelGiftPanel", "UI/FuLi/LevelGiftPanel") },
+		// 福利大厅的神器认主页（100 + 3，FuLiPanel.TabType.ShenQiRenZhu）
+		{ 103, new KeyValuePair<string, string>("ShenQiRenZhuPanel", "UI/FuLi/ShenQiRenZhuPanel") },
 		{ 104, new KeyValuePair<string, string>("OnLineGiftPanel", "UI/FuLi/OnLineGiftPanel") },
 		// 福利大厅（286）的问卷页（100 + 9）
 		{ 109, new KeyValuePair<string, string>("SurveyPanel", "UI/FuLi/SurveyPanel") },
