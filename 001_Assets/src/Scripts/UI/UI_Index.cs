@@ -31,7 +31,7 @@ namespace Shark
 		public const int UI_NewRechMain = 22;
 		public const int UI_NewRechShop = 23;
 		public const int UI_PandoraWindow = 24;
-		public const int UI_TaiGuTreasureMain = 3401; // new UIInfo.UI_TaiGuTreasureMain
+		public const int UI_TaiGuTreasureMain = 507; // logic TaiGuYiBaoUILogic (its title and close are 507)
 		public const int UI_VipMainWindow = 309; // logic VIPMainPanel
 		public const int UI_WanGuQiBao = 590; // UIInfo.AcWGQiBaoMainPanel (万古奇宝: the activity menu's ServerCfg.AcWGQiBaoBaseId row opens it, it closes itself as 590)
 		public const int UI_WorldServer = 28;

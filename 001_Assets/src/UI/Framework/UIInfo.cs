@@ -1333,8 +1333,8 @@ public static class UIInfo
 	public const int UI_LuckyRoll = 3399;
 	// UI_Index.UI_MemoryPurchase
 	public const int UI_MemoryPurchase = 3400;
-	// UI_Index.UI_TaiGuTreasureMain
-	public const int UI_TaiGuTreasureMain = 3401;
+	// UI_Index.UI_TaiGuTreasureMain: the activity menu's 泰古遗宝 opens TaiGuYiBaoUILogic, which titles and closes itself as 507: one window
+	public const int UI_TaiGuTreasureMain = TaiGuYiBaoUILogic;
 	// UI_Index.UI_WanGuQiBao: ActivityMenuItem opens it for ServerCfg.AcWGQiBaoBaseId's row -> AcWGQiBaoMainPanel (it closes 590)
 	public const int UI_WanGuQiBao = AcWGQiBaoMainPanel;
 	// eUIID.BroadSword
@@ -1345,8 +1345,8 @@ public static class UIInfo
 	public const int MissionReward = 3405;
 	// eUIID.TheInherit
 	public const int TheInherit = 3407;
-	// eUIName.ExpCSUI
-	public const int ExpCSUI = 3408;
+	// eUIName.ExpCSUI: ExpCSUI closes itself by this name; the copy scene's HUD buttons open it as ExpCSOpUI: one window
+	public const int ExpCSUI = ExpCSOpUI;
 	// eUIName.RechargeGiftPanel
 	public const int RechargeGiftPanel = 3409;
 	// 小鸡快跑的结算排行（ChickenLittleEndRankPanel：GC_ChickenLittlePlayerList 到达时打开）
