@@ -42,7 +42,7 @@ public class P7DungeonTests
 			Assert.Equal("唤神成长坪", World.Label("CopySceneEnterControlLogic/UICommonTitle/Title"));
 			Assert.Equal("全天开放", World.Label(Page + "Info/TimeLimit"));
 			Assert.Equal("0/2", World.Label(Page + "Info/CountLimit"));
-			Assert.Equal("30转", World.Label(Page + "Info/LevelLimit"));
+			Assert.Equal("30级", World.Label(Page + "Info/LevelLimit"));
 			Assert.Equal("击败成长坪的守护者，获得大量经验", World.Label(Page + "Info/Desc"));
 			Assert.Equal("挑战", World.Label(Page + "Btn3/Label"));
 			World.Drain();

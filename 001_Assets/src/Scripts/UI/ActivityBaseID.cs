@@ -2,7 +2,9 @@
 // Values fixed by the code: JuBaoPenBase 2400 (the JuBaoPen row of FB_ActivityBase, EActivityBaseID.ActivityJuBaoPen);
 // ActivityMenu 1000 and ChangeJobBase 1009 (TopRightActivityMenuUILogic.AddActivityBtn / AddZhuanZhiBtn add rows 1000 and
 // 1009, which ActivityMenuItem names ActivityBtn and ZhuanZhiBtn: "activeid=1009转职").
-// The other members are only ordered (as their names suggest).
+// The other members name an activity whose FB_ActivityBase row the top-right activity menu adds (TopRightActivityMenuUILogic:
+// a literal row id or an EActivityBaseID member) and ActivityMenuItem compares with the row's id: each takes that row's id.
+// Members with no row take numbers clear of the table's rows (41xx); the rest are only ordered.
 
 namespace Shark
 {
@@ -17,69 +19,69 @@ namespace Shark
 		ACEggBaseId = 5,
 		ACJinBiBase = 6,
 		ACJuBao_CardRankBase = 7,
-		ACPrayBaseId = 8,
-		ACRechargeBase = 9,
-		ACSheepBase = 10,
-		ACTaiGuBase = 11,
-		ActivityApple = 12,
+		ACPrayBaseId = 3103, // AddActivityPrayBtn's row (not 8, the PvP row)
+		ACRechargeBase = 4110, // no row: clear of row 9 (乱斗战场)
+		ACSheepBase = 4111, // no row: clear of row 10 (朱雀)
+		ACTaiGuBase = 1100, // AddTaiGuYiBaoActivity's row (not 11, 伐魔窟)
+		ActivityApple = 3102, // AddActivityAppleBtn's row
 		ActivityMenu = 1000,
-		ActivityZaDan = 14,
-		ACXianGouLiBaoBase = 15,
+		ActivityZaDan = 3101, // AddActivityZaDanBtn's row
+		ACXianGouLiBaoBase = 1061, // AddPurchaseRestitutBtn's row (零元购)
 		ACXiuLuoBase = 16,
 		AllPeopleActivityBase = 17,
 		BaiWanJiJieBase = 18,
 		BaiWanJiJieBase2 = 19,
-		BlackCardBase = 20,
+		BlackCardBase = 4100, // the black card's row (EActivityBaseID.ActivityBlackCardGe; not 20, 奇缘宝阁)
 		ChangeJobBase = 1009,
 		ChickenLittle = 22,
-		ChongJiActivity = 23,
+		ChongJiActivity = 4112, // no row: clear of row 23 (星愿)
 		ChristmasWish = 24,
 		CSQingXuan = 25,
 		DailyQuestion = 26,
-		DailyRecharge = 27,
-		DirectBuyEd = 28,
-		DirectBuySt = 29,
+		DailyRecharge = 1012, // AddDailyRecharge's row
+		DirectBuyEd = 9049, // the last of AddActivityDaZhiGouBtnList's 50 rows
+		DirectBuySt = 9000, // EActivityBaseID.ActivityBuyTempGroupStart, the first of them
 		DJFFActivity = 30,
 		DorveraShiYuanHun = 31,
 		ExpAdd = 32,
-		FireWork = 33,
+		FireWork = 1003, // the fireworks' row (AddYunYingActivity)
 		GuildGasRefining = 34,
-		HJTZActivity = 35,
-		IapGiftActivityId = 36,
+		HJTZActivity = 4113, // no row: clear of row 35 (限时拼图)
+		IapGiftActivityId = 4101, // the direct-purchase gift's row (EActivityBaseID.ActivityIapGift; not 36, 飞刀斩妖)
 		JuBaoFreeLottery = 37,
 		JuBaoPenBase = 2400,
 		JuBaoPenNewBase = 39,
 		JuBaoRichLottery = 40,
-		JYBQ = 41,
-		Ladder = 42,
-		LevelSealRewardEnter = 43,
-		LimitSpecialDiscount = 44,
+		JYBQ = 4114, // no row: clear of row 41 (成就目标)
+		Ladder = 2004, // the ladder's row (天梯)
+		LevelSealRewardEnter = 1014, // AddSealMenu's row (not 43, 公会首领)
+		LimitSpecialDiscount = 1060, // AddLimitSpecialDiscountBtn's row
 		LuckyRollNew = 45,
-		Marry = 46,
-		MarryPerfectLover = 47,
-		MemoryChallenge = 48,
-		MergeActivity = 49,
-		MergeRankEd = 50,
-		MergeRankSt = 51,
+		Marry = 1011, // AddHunLiMenu's row (not 46, 膜拜城主)
+		MarryPerfectLover = 1400, // the red point's "case 1400: 完美情人节" (not 47, 魔夺洞府)
+		MemoryChallenge = 4115, // no row: clear of row 48 (聚魂副本)
+		MergeActivity = 1013, // AddMergeActivity's row
+		MergeRankEd = 9059, // AddActivityMergeRankBtnList: EActivityBaseID.ActivityMergeRank + 0..9
+		MergeRankSt = 9050,
 		NewIapGiftId = 52,
-		NewRechargeEd = 53,
-		NewRechargeSt = 54,
+		NewRechargeEd = 9062, // AddActivityNewRechargeBtnList: EActivityBaseID.ActivityNewRecharge + 0..2
+		NewRechargeSt = 9060,
 		NewYearGift = 55,
-		QiYuanBaoGeId = 56,
-		RankActivityBase = 57,
-		Recharge = 58,
+		QiYuanBaoGeId = 20, // EActivityBaseID.ActivityQiYuanBaoGe's row (奇缘宝阁)
+		RankActivityBase = 4116, // no row: clear of row 57 (离线竞技)
+		Recharge = 1012, // its red point is the daily recharge's (CheckDailyRecharge): AddDailyRecharge's row
 		ReCharge = 59,
-		SpriteExpCritical = 60,
+		SpriteExpCritical = 1001, // AddZuoJiBaoJiActivity's row (the pet exp crit times)
 		StarCraftActivity = 61,
 		TreasureHunt = 62,
-		TreasureHuntNew = 63,
+		TreasureHuntNew = 4117, // no row: clear of row 63 (赤绝峡谷)
 		TreasurePlace = 64,
 		Vip = 65,
 		World_BossJiFen = 66,
-		World_CupAndEuro = 67,
+		World_CupAndEuro = 1010, // AddFIFAWordCup's row
 		XinWuDuiHuan = 68,
 		XYSaoHua = 69,
-		YunGou = 70,
+		YunGou = 1002, // AddYunGouActivity's row (not 70, 战宠副本)
 		ZhuTianSaoLeiActBaseId = 71,
 	}
 }
