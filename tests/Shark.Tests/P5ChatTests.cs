@@ -8,6 +8,7 @@ using Xunit;
 public class P5ChatTests
 {
 	const string Room = "UI_MainUI/Left/ChatRoomUI/ChatRoom";
+	const string Shout = "NoLimitUI/Bottom/ShoutMessageUI/Main/Panel/Label";
 
 	static bool RoomShows(string text)
 	{
@@ -83,7 +84,7 @@ public class P5ChatTests
 	}
 
 	[Fact]
-	public void TheHornSendsItsLineOnTheShoutChannel()
+	public void TheHornSendsItsLineOnTheShoutChannelAndItComesBackOnTheShoutLine()
 	{
 		World.Enter();
 		World.Click("UI_MainUI/BottomLeft/ChatUI/InputBtn");
@@ -95,6 +96,9 @@ public class P5ChatTests
 			World.Click(Room + "/ShoutPanel/SendBtn");
 			Assert.Equal("CG_ChatSendMsg {\"UrlData\":[],\"Message\":\"沙城见\",\"MsgType\":" + (int)Shark.EChannalType.CTShout + "}", World.Sent("CG_ChatSendMsg"));
 			Assert.True(World.RunUntil(() => World.Find(Room + "/ShoutPanel") == null, 5));
+			// the server's echo on the shout channel runs along the HUD's shout line
+			Assert.True(World.RunUntil(() => World.Find(Shout) != null && World.Find(Shout).GetComponent<UILabel>().text.Contains("Lanxi")
+				&& World.Find(Shout).GetComponent<UILabel>().text.EndsWith("沙城见"), 10));
 		}
 		finally
 		{

@@ -5,6 +5,8 @@
 // (ChatManager.CanReceiveChannalMsg / CanReceiveShenYuMsg; EChannalType_Private and Private name 8 too); 8 and 9 (private, system) have no chat buffer; the other
 // channels take the free numbers in the order of the chat room's channel buttons; CTNone is 0. World, Team and Guild (the
 // achievement page's share buttons 世界 队伍 帮会, MarryCharmRank's world line) are those channels: CTWorld, CTTeam, CTGuild.
+// The shout is one channel: ChatWindow's horn sends it as CTShout 2 and ChatManager.AddChatMessageToCache puts a line of
+// EChannalType_WorldShout on the shout line (ShoutChatWindow), so EChannalType_WorldShout is 2 as well.
 
 namespace Shark
 {
@@ -63,7 +65,7 @@ namespace Shark
 		EChannalType_SYSTIP = 50,
 		EChannalType_Team = 51,
 		EChannalType_World = 52,
-		EChannalType_WorldShout = 53,
+		EChannalType_WorldShout = 2, // the shout: the horn sends it as CTShout, the chat manager takes it back as this (its shout line)
 		EChannalTypeFriendChat = 54,
 		EChannalTypeFriendSys = 55,
 		EChannalTypePlot = 56,
