@@ -1,5 +1,6 @@
 // EFunctionOpenID: enum, written from its uses in 5 files of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// No value is fixed by the code: the members are only ordered (as their names suggest); EFOID_LingYuanGou stands clear
+// of another function's bit.
 
 namespace Shark
 {
@@ -13,7 +14,7 @@ namespace Shark
 		EFOID_HealthStateFJShow = 5,
 		EFOID_JuBaoPen = 6,
 		EFOID_LevelCompensate = 7,
-		EFOID_LingYuanGou = 8,
+		EFOID_LingYuanGou = 36, // not 8: bit 8 is the Monday draw's (EFunctionOpenType.MondayLuckDraw), which the login keeps closed
 		EFOID_LuckyRoll = 9,
 		EFOID_MarryPerfectLoverActivity = 10,
 		EFOID_mount = 11,

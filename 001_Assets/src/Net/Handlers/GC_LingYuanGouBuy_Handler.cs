@@ -21,6 +21,6 @@ public class GC_LingYuanGouBuy_Handler
 		}
 		data.state = 0;
 		data.buytime = vMsg.time;
-		CEventManager.Instance.FireEvent(EEventType.Event_UpdateLingGangZhiYuanRedPoint);
+		CEventManager.Instance.FireEvent<int>(EEventType.Event_PurchaseAndRestitut, vMsg.id);
 	}
 }

@@ -20,6 +20,6 @@ public class GC_LingYuanGouGetReward_Handler
 		{
 			data.state = 1;
 		}
-		CEventManager.Instance.FireEvent(EEventType.Event_UpdateLingGangZhiYuanRedPoint);
+		CEventManager.Instance.FireEvent<int>(EEventType.Event_PurchaseAndRestitut, vMsg.id);
 	}
 }

@@ -23,9 +23,9 @@ namespace Shark
 		public const int UI_InstanceMain = 3397; // new UIInfo.UI_InstanceMain
 		public const int UI_JYBQPanel = 15;
 		public const int UI_LevelSealCopySceneEnter = 424; // logic LevelSealCopySceneEnterPanelLogic
-		public const int UI_LingYuan_Main = 3398; // new UIInfo.UI_LingYuan_Main
+		public const int UI_LingYuan_Main = 1029; // UIType.PurchaseAndRestitutUI (零元购, the window that closes itself as 1029)
 		public const int UI_LuckyRoll = 3399; // new UIInfo.UI_LuckyRoll
-		public const int UI_MemoryPurchase = 3400; // new UIInfo.UI_MemoryPurchase
+		public const int UI_MemoryPurchase = 760; // UIInfo.IapGiftUILogic (the direct-purchase gift, which closes itself as 760)
 		public const int UI_MergeRankMain = 20;
 		public const int UI_NewRechExchange = 21;
 		public const int UI_NewRechMain = 22;

@@ -1321,12 +1321,14 @@ public static class UIInfo
 	public const int UI_ContributionRank = 3395;
 	// UI_Index.UI_InstanceMain
 	public const int UI_InstanceMain = 3397;
-	// UI_Index.UI_LingYuan_Main
-	public const int UI_LingYuan_Main = 3398;
+	// UI_Index.UI_LingYuan_Main: the activity menu's 零元购 (ActivityBaseID.ACXianGouLiBaoBase, row 1061) opens it, the window
+	// that closes itself as UIType.PurchaseAndRestitutUI (PurchaseAndRestitutUI: ServerCfg.LingYuanGouEnd): one window
+	public const int UI_LingYuan_Main = global::UIType.PurchaseAndRestitutUI;
 	// UI_Index.UI_LuckyRoll
 	public const int UI_LuckyRoll = 3399;
-	// UI_Index.UI_MemoryPurchase
-	public const int UI_MemoryPurchase = 3400;
+	// UI_Index.UI_MemoryPurchase: the activity menu's direct-purchase gift (ActivityBaseID.IapGiftActivityId) opens it, the
+	// window that closes itself as 760 (IapGiftUILogic: ServerCfg.IapGiftId, IapGiftEndTime): one window
+	public const int UI_MemoryPurchase = IapGiftUILogic;
 	// UI_Index.UI_TaiGuTreasureMain
 	public const int UI_TaiGuTreasureMain = 3401;
 	// UI_Index.UI_WanGuQiBao
