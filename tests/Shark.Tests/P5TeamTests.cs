@@ -125,6 +125,45 @@ public class P5TeamTests
 		}
 	}
 
+	// the my-team page's auto-match (CG_ChangeTeamTarget_Ask): the server matches the team for 野外挂机 (FB_TeamPlatform 2,
+	// WaitingTime 2 s); the leader wanting robots (NeedRobot, on) is offered one after that time (TeamRobotMemberUI, 310:
+	// FB_RobotBase 1's role); its join sends CG_TeamJoinRobot and the server seats the robot
+	[Fact]
+	public void TheAutoMatchOffersARobotWhoJoinsTheTeam()
+	{
+		const string My = "TeamRootUI/MyTeam";
+		World.Enter();
+		try
+		{
+			World.Click(Tab + "/Btns/TeamBtn");
+			World.Click(Team + "/CreateTeamPanel/CreateBtn");
+			World.WaitUI(UIInfo.TeamRootUI);
+			Assert.True(World.RunUntil(() => World.Find(My + "/HaveTeamPanel/AutoMatchBtn") != null, 5));
+			World.Click(My + "/HaveTeamPanel/AutoMatchBtn");
+			Assert.Equal("CG_ChangeTeamTarget_Ask {\"AutoMatch\":true}", World.Sent("CG_ChangeTeamTarget_Ask"));
+			Assert.True(World.TipShown(1049));
+			if (World.Find(My + "/NeedRobot/Tag") == null)
+				World.Click(My + "/NeedRobot");
+			World.WaitUI(UIInfo.TeamRobotMemberUI, 5);
+			Assert.Equal("Xiaoqing", World.Label("OpenAddRobMember/Robot1/NameLabel"));
+			Assert.Equal("38", World.Label("OpenAddRobMember/Robot1/LevelLabel"));
+			World.Click("OpenAddRobMember/OkBtn");
+			Assert.Contains("\"UserGuid\":1,", World.Sent("CG_TeamJoinRobot"));
+			Assert.True(World.RunUntil(() => World.Find(My + "/Members/2/Name") != null, 5));
+			Assert.Equal("Xiaoqing", World.Label(My + "/Members/2/Name"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TeamRobotMemberUI);
+			World.Send("GC_DismissTeam {}");
+			World.Click(Tab + "/Btns/MissionBtn");
+			UIManager.CloseUI(UIInfo.TeamRootUI);
+			World.SentDuring(0.3);
+			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
+		}
+	}
+
 	[Fact]
 	public void TheServersRefusalShowsItsTip()
 	{

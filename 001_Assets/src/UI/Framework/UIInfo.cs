@@ -1078,7 +1078,8 @@ public static class UIInfo
 	public const int SystemSettingUI = 3182;
 	public const int TattooTagPanel = 3183;
 	public const int TeamCopyUI = 3184;
-	public const int TeamRobotMemberUI = 3185;
+	// the robot offer: TeamManager opens it as OpenAddRobMember (310), it closes itself as TeamRobotMemberUI: one window
+	public const int TeamRobotMemberUI = OpenAddRobMember;
 	public const int TeamRootUILogic = 125; // the team window (TeamRootUI)
 	public const int TeamToCopySceneConfirmUI = 3188;
 	public const int TeamUI = 3189;

@@ -102,6 +102,8 @@ public class UIPathData
 		{ "GuildRight", new KeyValuePair<string, UIType>("UI/Guild/GuildHornUI", UIType.TYPE_POP) },
 		// 帮会成员的操作小面板（成员页点成员，105）：菜单层，帮会主界面留着
 		{ "GuildMemberPop", new KeyValuePair<string, UIType>("UI/Guild/GuildMemberPop", UIType.TYPE_MENUPOP) },
+		// 机器人入队（队伍自动匹配要机器人时，310）：提示层，组队界面留着
+		{ "OpenAddRobMember", new KeyValuePair<string, UIType>("UI/Team/TeamRobotMemberUI", UIType.TYPE_TIP) },
 		// 等级封印的副本进入界面（424，等级封印 UI/LevelSeal 的“前往”打开）
 		{ "LevelSealCopySceneEnterPanelLogic", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanelLogic", UIType.TYPE_POP) },
 		// 通天塔（右上角菜单，128）与开战倒计时（129）
