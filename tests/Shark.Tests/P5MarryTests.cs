@@ -85,4 +85,47 @@ public class P5MarryTests
 			World.RunFrames(2);
 		}
 	}
+	// 完美情人 (524) from the activity menu while the server's LoveCharm activity runs: its charm page (2401) with the rank
+	// rewards of FB_CharmLoveRankRewardBase and the role's place in the women's list (CG_RankListAsk 0), the full list (its
+	// own row tipped); the romance page (2402): the love points' rewards and the day's missions; a reward taken
+	// (CG_ReceiveMarryReward)
+	[Fact]
+	public void ThePerfectLoverActivityShowsTheCharmRankAndTakesARomanceReward()
+	{
+		const string P = "MarryLoverActivityPanel/MainPanel/";
+		const string Item = "UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/ActivityMenuRoot/MenuRoot/MarryPerfectLover";
+		World.Enter();
+		Assert.True(World.RunUntil(() => World.Find(Item) != null));
+		World.Click(Item);
+		try
+		{
+			World.WaitUI(UIInfo.MarryLoverActivityPanel);
+			World.Click("MarryLoverActivityPanel/TabList/1/sp1/btn");
+			Assert.True(World.RunUntil(() => World.Find(P + "MarryCharmRank/MyRank") != null
+				&& World.Label(P + "MarryCharmRank/MyRank") == "2", 5));
+			Assert.Equal("CG_RankListAsk {\"Id\":1,\"Group\":0}", World.Sent("CG_RankListAsk"));
+			Assert.Equal("CG_RankListAsk {\"Id\":0,\"Group\":0}", World.Sent("CG_RankListAsk"));
+			Assert.Equal("300", World.Label(P + "MarryCharmRank/MyCharm"));
+			Assert.Equal("第1名", World.Label(P + "MarryCharmRank/RewardGrid/RankReward(Clone)/Label"));
+			World.Click(P + "MarryCharmRank/FemaleBtn");
+			Assert.True(World.RunUntil(() => World.Find(P + "MarryCharmRank/RankPanel/Grid/RankItem") != null, 5));
+			Assert.Equal("Qingyue", World.Label(P + "MarryCharmRank/RankPanel/Grid/RankItem/Name"));
+			World.Click(P + "MarryCharmRank/RankPanel/Grid/RankItem[2]");
+			Assert.True(World.TipShown(2030201));
+
+			World.Click("MarryLoverActivityPanel/TabList/2/sp1/btn");
+			Assert.True(World.RunUntil(() => World.Find(P + "MarryMission/MyPoints") != null, 5));
+			Assert.Equal("60", World.Label(P + "MarryMission/MyPoints"));
+			Assert.Equal("给伴侣赠送鲜花（1/3）", World.Label(P + "MarryMission/TargetScrollView/Grid/TargetItem(Clone)/Desc"));
+			Assert.Equal("浪漫值达到50", World.Label(P + "MarryMission/RewardScrollView/Grid/RewardItem(Clone)/Title"));
+			World.Click(P + "MarryMission/RewardScrollView/Grid/RewardItem(Clone)/CanReward");
+			Assert.Equal("CG_ReceiveMarryReward {\"RewardType\":2}", World.Sent("CG_ReceiveMarryReward"));
+			Assert.True(World.RunUntil(() => World.Find(P + "MarryMission/RewardScrollView/Grid/RewardItem(Clone)/CanReward") == null, 5));
+			World.Click("MarryLoverActivityPanel/CloseBtn");
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.MarryLoverActivityPanel);
+		}
+	}
 }

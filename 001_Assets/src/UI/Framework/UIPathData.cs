@@ -347,6 +347,8 @@ public class UIPathData
 		// 结婚界面信息页的“结婚流程”（405）、“纪念日”（406）与“称号”（520）
 		{ "JieHunLiuCheng", new KeyValuePair<string, UIType>("UI/Marry/JieHunLiuCheng", UIType.TYPE_POP) },
 		{ "MarryJiNianRi", new KeyValuePair<string, UIType>("UI/Marry/MarryJiNianRi", UIType.TYPE_POP) },
+		// 完美情人（右上活动菜单 1400，524）
+		{ "MarryLoverActivityPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryLoverActivityPanel", UIType.TYPE_POP) },
 		{ "MarryTitlePanel", new KeyValuePair<string, UIType>("UI/Marry/MarryTitlePanel", UIType.TYPE_POP) },
 		// 宾客管理（婚礼场景里主界面婚礼面板的“宾客”，404）
 		{ "BinKeGuanLi", new KeyValuePair<string, UIType>("UI/Marry/BinKeGuanLi", UIType.TYPE_POP) },
@@ -667,6 +669,10 @@ public class UIPathData
 		{ 13005, new KeyValuePair<string, string>("ShenWangEquipLogic", "UI/ShenWang/ShenWangEquipLogic") },
 		// 3：羁绊
 		{ 13006, new KeyValuePair<string, string>("ShenWangFetterLogic", "UI/ShenWang/ShenWangFetterLogic") },
+		// 完美情人（524）的页签 2400 + 页签号：1 魅力榜、2 浪漫任务、4 情人礼物
+		{ 2401, new KeyValuePair<string, string>("MarryCharmRank", "UI/Marry/MarryCharmRank") },
+		{ 2402, new KeyValuePair<string, string>("MarryMission", "UI/Marry/MarryMission") },
+		{ 2404, new KeyValuePair<string, string>("MarryLoveGift", "UI/Marry/MarryLoveGift") },
 		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息、2 信物
 		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
