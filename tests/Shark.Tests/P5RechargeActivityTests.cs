@@ -4,7 +4,8 @@ using Xunit;
 // (1012 -> DailyRechargeLogic 398: three tiers of the day's recharge, the day's targets; a reached tier and target taken
 // by CG_DailyRechargeAward_Ask), the direct-purchase gifts (4101 -> IapGiftUILogic 760: the free gift claimed by
 // CG_RewardType 13, a paid one unpaid, the VIP 4 one tipped) and 零元购 (1061 -> PurchaseAndRestitutUI 1029: a good
-// bought through the second password and CG_LingYuanGouBuy_Ask; its YuanBao not yet back: the claim is tipped).
+// bought through the second password and CG_LingYuanGouBuy_Ask; its YuanBao not yet back: the claim is tipped); the
+// black card (4100 -> BlackCardUI 56: its task and login-day rewards taken by CG_BlackCard_Ask).
 [Collection("network")]
 public class P5RechargeActivityTests
 {
@@ -65,6 +66,46 @@ public class P5RechargeActivityTests
 			UIManager.CloseUI(UIInfo.DailyRechargeLogic);
 			UIManager.CloseUI(UIInfo.IapGiftUILogic);
 			UIManager.CloseUI(UIInfo.UI_LingYuan_Main);
+		}
+	}
+	// the black card (4100 -> BlackCardUI 56): it asks the role's black card data (CG_BlackCard_Ask 0) and opens on the
+	// entity card page; the ticket tasks' page takes a done task's reward (Action 2), a task of level 100 below it is
+	// tipped; the seven days' page takes a login day's free reward (Action 3)
+	[Fact]
+	public void TheBlackCardTakesATaskRewardAndADaysFreeReward()
+	{
+		const string P = "BlackCardUI/MainPanelInfo/";
+		World.Enter();
+		Assert.True(World.RunUntil(() => World.Find(Menu + "BlackCard") != null));
+		World.Click(Menu + "BlackCard");
+		try
+		{
+			World.WaitUI(UIInfo.BlackCardUI);
+			Assert.Contains("\"Action\":0", World.Sent("CG_BlackCard_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(P + "EntityBlackCardPanel/ClickMe") != null, 5));
+			World.Click("BlackCardUI/Scrollview/Grid/TicketTag/UnActive");
+			Assert.True(World.RunUntil(() => World.Find(P + "TicketTaskPanel/ScrollView/Grid/TaskItem/AvailableBtn") != null, 5));
+			Assert.Equal("每日登录", World.Label(P + "TicketTaskPanel/ScrollView/Grid/TaskItem/Desc"));
+			World.Click(P + "TicketTaskPanel/ScrollView/Grid/TaskItem/AvailableBtn");
+			Assert.Contains("\"Action\":2,\"Param\":1001", World.Sent("CG_BlackCard_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(P + "TicketTaskPanel/ScrollView/Grid/TaskItem/Received") != null, 5));
+			World.Click(P + "TicketTaskPanel/TabScrollView/Tab2");
+			World.Click(P + "TicketTaskPanel/ScrollView/Grid/TaskItem/NotCompletedBtn");
+			Assert.True(World.TipShown(3369));
+
+			World.Click("BlackCardUI/Scrollview/Grid/SevenDayTag/UnActive");
+			const string Day2 = P + "SevenDayBlackCardPanel/ScrollView/Grid/Day2/Free/";
+			Assert.True(World.RunUntil(() => World.Find(Day2 + "SquareItemBig") != null, 5));
+			Assert.Null(World.Find(P + "SevenDayBlackCardPanel/ScrollView/Grid/Day3/NotTime"));
+			Assert.NotNull(World.Find(P + "SevenDayBlackCardPanel/ScrollView/Grid/Day4/NotTime"));
+			World.Click(Day2 + "SquareItemBig");
+			Assert.Contains("\"Action\":3,\"Param\":2", World.Sent("CG_BlackCard_Ask"));
+			Assert.True(World.RunUntil(() => World.Find(Day2 + "GetIcon") != null, 5));
+			World.Click("BlackCardUI/CloseBtn");
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.BlackCardUI);
 		}
 	}
 }

@@ -347,6 +347,8 @@ public class UIPathData
 		// 结婚界面信息页的“结婚流程”（405）、“纪念日”（406）与“称号”（520）
 		{ "JieHunLiuCheng", new KeyValuePair<string, UIType>("UI/Marry/JieHunLiuCheng", UIType.TYPE_POP) },
 		{ "MarryJiNianRi", new KeyValuePair<string, UIType>("UI/Marry/MarryJiNianRi", UIType.TYPE_POP) },
+		// 黑卡（右上活动菜单 4100，56）
+		{ "BlackCardUI", new KeyValuePair<string, UIType>("UI/BlackCard/BlackCardUI", UIType.TYPE_POP) },
 		// 完美情人（右上活动菜单 1400，524）
 		{ "MarryLoverActivityPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryLoverActivityPanel", UIType.TYPE_POP) },
 		{ "MarryTitlePanel", new KeyValuePair<string, UIType>("UI/Marry/MarryTitlePanel", UIType.TYPE_POP) },
@@ -669,6 +671,10 @@ public class UIPathData
 		{ 13005, new KeyValuePair<string, string>("ShenWangEquipLogic", "UI/ShenWang/ShenWangEquipLogic") },
 		// 3：羁绊
 		{ 13006, new KeyValuePair<string, string>("ShenWangFetterLogic", "UI/ShenWang/ShenWangFetterLogic") },
+		// 黑卡（56）的页签 14000 + n：1 实体黑卡、2 抽奖券任务、3 七日黑卡
+		{ 14001, new KeyValuePair<string, string>("EntityBlackCardPanel", "UI/BlackCard/EntityBlackCardPanel") },
+		{ 14002, new KeyValuePair<string, string>("TicketTaskPanel", "UI/BlackCard/TicketTaskPanel") },
+		{ 14003, new KeyValuePair<string, string>("SevenDayBlackCardPanel", "UI/BlackCard/SevenDayBlackCardPanel") },
 		// 完美情人（524）的页签 2400 + 页签号：1 魅力榜、2 浪漫任务、4 情人礼物
 		{ 2401, new KeyValuePair<string, string>("MarryCharmRank", "UI/Marry/MarryCharmRank") },
 		{ 2402, new KeyValuePair<string, string>("MarryMission", "UI/Marry/MarryMission") },
