@@ -1083,7 +1083,8 @@ public static class UIInfo
 	public const int SystemSettingUI = 3182;
 	public const int TattooTagPanel = 3183;
 	public const int TeamCopyUI = 3184;
-	public const int TeamRobotMemberUI = 3185;
+	// the robot offer: TeamManager opens it as OpenAddRobMember (310), it closes itself as TeamRobotMemberUI: one window
+	public const int TeamRobotMemberUI = OpenAddRobMember;
 	public const int TeamRootUILogic = 125; // the team window (TeamRootUI)
 	public const int TeamToCopySceneConfirmUI = 3188;
 	public const int TeamUI = 3189;
@@ -1327,12 +1328,14 @@ public static class UIInfo
 	public const int UI_ContributionRank = 3395;
 	// UI_Index.UI_InstanceMain
 	public const int UI_InstanceMain = 3397;
-	// UI_Index.UI_LingYuan_Main
-	public const int UI_LingYuan_Main = 3398;
+	// UI_Index.UI_LingYuan_Main: the activity menu's 零元购 (ActivityBaseID.ACXianGouLiBaoBase, row 1061) opens it, the window
+	// that closes itself as UIType.PurchaseAndRestitutUI (PurchaseAndRestitutUI: ServerCfg.LingYuanGouEnd): one window
+	public const int UI_LingYuan_Main = global::UIType.PurchaseAndRestitutUI;
 	// UI_Index.UI_LuckyRoll
 	public const int UI_LuckyRoll = 3399;
-	// UI_Index.UI_MemoryPurchase
-	public const int UI_MemoryPurchase = 3400;
+	// UI_Index.UI_MemoryPurchase: the activity menu's direct-purchase gift (ActivityBaseID.IapGiftActivityId) opens it, the
+	// window that closes itself as 760 (IapGiftUILogic: ServerCfg.IapGiftId, IapGiftEndTime): one window
+	public const int UI_MemoryPurchase = IapGiftUILogic;
 	// UI_Index.UI_TaiGuTreasureMain: the activity menu's 泰古遗宝 opens TaiGuYiBaoUILogic, which titles and closes itself as 507: one window
 	public const int UI_TaiGuTreasureMain = TaiGuYiBaoUILogic;
 	// UI_Index.UI_WanGuQiBao: ActivityMenuItem opens it for ServerCfg.AcWGQiBaoBaseId's row -> AcWGQiBaoMainPanel (it closes 590)

@@ -104,6 +104,8 @@ public class UIPathData
 		{ "GuildRight", new KeyValuePair<string, UIType>("UI/Guild/GuildHornUI", UIType.TYPE_POP) },
 		// 帮会成员的操作小面板（成员页点成员，105）：菜单层，帮会主界面留着
 		{ "GuildMemberPop", new KeyValuePair<string, UIType>("UI/Guild/GuildMemberPop", UIType.TYPE_MENUPOP) },
+		// 机器人入队（队伍自动匹配要机器人时，310）：提示层，组队界面留着
+		{ "OpenAddRobMember", new KeyValuePair<string, UIType>("UI/Team/TeamRobotMemberUI", UIType.TYPE_TIP) },
 		// 等级封印的副本进入界面（424，等级封印 UI/LevelSeal 的“前往”打开）
 		{ "LevelSealCopySceneEnterPanelLogic", new KeyValuePair<string, UIType>("UI/Realm/LevelSealCopySceneEnterPanelLogic", UIType.TYPE_POP) },
 		// 通天塔（右上角菜单，128）与开战倒计时（129）
@@ -363,6 +365,10 @@ public class UIPathData
 		// 结婚界面信息页的“结婚流程”（405）、“纪念日”（406）与“称号”（520）
 		{ "JieHunLiuCheng", new KeyValuePair<string, UIType>("UI/Marry/JieHunLiuCheng", UIType.TYPE_POP) },
 		{ "MarryJiNianRi", new KeyValuePair<string, UIType>("UI/Marry/MarryJiNianRi", UIType.TYPE_POP) },
+		// 黑卡（右上活动菜单 4100，56）
+		{ "BlackCardUI", new KeyValuePair<string, UIType>("UI/BlackCard/BlackCardUI", UIType.TYPE_POP) },
+		// 完美情人（右上活动菜单 1400，524）
+		{ "MarryLoverActivityPanel", new KeyValuePair<string, UIType>("UI/Marry/MarryLoverActivityPanel", UIType.TYPE_POP) },
 		{ "MarryTitlePanel", new KeyValuePair<string, UIType>("UI/Marry/MarryTitlePanel", UIType.TYPE_POP) },
 		// 宾客管理（婚礼场景里主界面婚礼面板的“宾客”，404）
 		{ "BinKeGuanLi", new KeyValuePair<string, UIType>("UI/Marry/BinKeGuanLi", UIType.TYPE_POP) },
@@ -685,6 +691,14 @@ public class UIPathData
 		{ 13005, new KeyValuePair<string, string>("ShenWangEquipLogic", "UI/ShenWang/ShenWangEquipLogic") },
 		// 3：羁绊
 		{ 13006, new KeyValuePair<string, string>("ShenWangFetterLogic", "UI/ShenWang/ShenWangFetterLogic") },
+		// 黑卡（56）的页签 14000 + n：1 实体黑卡、2 抽奖券任务、3 七日黑卡
+		{ 14001, new KeyValuePair<string, string>("EntityBlackCardPanel", "UI/BlackCard/EntityBlackCardPanel") },
+		{ 14002, new KeyValuePair<string, string>("TicketTaskPanel", "UI/BlackCard/TicketTaskPanel") },
+		{ 14003, new KeyValuePair<string, string>("SevenDayBlackCardPanel", "UI/BlackCard/SevenDayBlackCardPanel") },
+		// 完美情人（524）的页签 2400 + 页签号：1 魅力榜、2 浪漫任务、4 情人礼物
+		{ 2401, new KeyValuePair<string, string>("MarryCharmRank", "UI/Marry/MarryCharmRank") },
+		{ 2402, new KeyValuePair<string, string>("MarryMission", "UI/Marry/MarryMission") },
+		{ 2404, new KeyValuePair<string, string>("MarryLoveGift", "UI/Marry/MarryLoveGift") },
 		// 结婚界面（519）的页签 EUIBaseID.UI_MarryUI 0 + n：1 信息、2 信物
 		{ 1, new KeyValuePair<string, string>("MarryInfoPanel", "UI/Marry/MarryInfoPanel") },
 		{ 2, new KeyValuePair<string, string>("MarryXinWuPanel", "UI/Marry/MarryXinWuPanel") },
