@@ -18,6 +18,11 @@ namespace Shark
 			{
 				CEventManager.Instance.FireEvent(EEventType.Event_SetDailyDone);
 			}
+			// the seven-day gift's claimed days: the open seven-day window (SevenGiftPanel) shows the claim
+			if (vMsg.m_nIdx == (int)EMissionDataId.EMDI_SevenDayRewards)
+			{
+				CEventManager.Instance.FireEvent(EEventType.Event_CheckSevenDayRedPoint);
+			}
 			if (vMsg.m_nIdx == 306)
             {
                 CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint);
