@@ -718,7 +718,8 @@ public static class UIInfo
 	public const int EquipTransferPanel = 131;
 	public const int ErrorUI_UI = 132;
 	public const int ExChangeArtifactAlert = 133;
-	public const int EXP_BLESSING = 137;
+	// ShowUI(UIInfo.EXP_BLESSING): the role window's attribute page (UIBagCtrl.ShowExpBlessingBtnOnClick) opens the blessing, whose own title is 423: one window
+	public const int EXP_BLESSING = ExpBlessing;
 	public const int ExpCSOpUI = 138;
 	public const int ExpPotionMallPanel = 139;
 	public const int ExShopPanel = 140;
