@@ -7,8 +7,9 @@ namespace Shark
 	public enum EActivityBaseID
 	{
 		ActivityAllPeopleTreasure = 0,
-		ActivityBaiWanJiJie = 1,
-		ActivityBaiWanJiJie2 = 2,
+		// 百万集结 and its second: FB_ActivityBase 4301 / 4302 (AddBaiWanJiJieActivity / 2; ActivityBaseID.BaiWanJiJieBase / 2)
+		ActivityBaiWanJiJie = 4301,
+		ActivityBaiWanJiJie2 = 4302,
 		ActivityBlackCardGe = 3,
 		// the first of the runs the top-right menu checks each minute (direct purchase start + 0..49, merge rank + 0..9,
 		// new recharge + 0..2): clear of the other activities' ids, which that check would otherwise take off the menu
@@ -28,7 +29,8 @@ namespace Shark
 		// the server config's JuBaoPen as AddJuBaoActivity is)
 		ActivityJuBaoPen2 = (int)ActivityBaseID.JuBaoFreeLottery,
 		ActivityLevelReward = 14,
-		ActivityLimitSpecialDiscount = 15,
+		// 限时特惠: the row 1060 AddLimitSpecialDiscountBtn adds and then looks for by this id
+		ActivityLimitSpecialDiscount = 1060,
 		ActivityMarryPerfectLover = 16,
 		ActivityMergeRank = 9050,
 		ActivityNewIapGift = 18,

@@ -11,6 +11,8 @@ public class GC_BuyRMBGiftSuccessHandler
 		{
 			return;
 		}
+		// the time-limited bags bought, which the 限时特惠 window (LimitSpecialDiscount) marks bought
+		LimitSpecialDiscount.timeLimitBagData = vMsg.TimeLimitBagData;
 		CEventManager.Instance.FireEvent(EEventType.Event_UpdateRMBGift);
 		CEventManager.Instance.FireEvent(EEventType.Event_ClearRMBGiftRedPoint);
 	}

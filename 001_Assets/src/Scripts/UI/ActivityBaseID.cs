@@ -27,8 +27,10 @@ namespace Shark
 		ACXianGouLiBaoBase = 15,
 		ACXiuLuoBase = 16,
 		AllPeopleActivityBase = 17,
-		BaiWanJiJieBase = 18,
-		BaiWanJiJieBase2 = 19,
+		// 百万集结 and its second (EActivityBaseID.ActivityBaiWanJiJie / 2: the rows AddBaiWanJiJieActivity / 2 add, whose menu items
+		// this reads for their time and red point)
+		BaiWanJiJieBase = 4301,
+		BaiWanJiJieBase2 = 4302,
 		BlackCardBase = 20,
 		ChangeJobBase = 1009,
 		ChickenLittle = 22,
@@ -53,7 +55,8 @@ namespace Shark
 		JYBQ = 41,
 		Ladder = 42,
 		LevelSealRewardEnter = 43,
-		LimitSpecialDiscount = 44,
+		// 限时特惠: FB_ActivityBase 1060, the row AddLimitSpecialDiscountBtn adds (EActivityBaseID.ActivityLimitSpecialDiscount)
+		LimitSpecialDiscount = 1060,
 		LuckyRollNew = 45,
 		Marry = 46,
 		MarryPerfectLover = 47,

@@ -10,7 +10,7 @@ namespace Shark
 		public int ResPath;
 		public List<int> ItemIdList = new List<int>();
 		public List<int> MaxIiemList = new List<int>();
-		public List<int> NameIdList = new List<int>();
+		public List<string> NameIdList = new List<string>();
 		public List<int> ParamIdList = new List<int>();
 		public List<int> UiInfoIdList = new List<int>();
 
@@ -34,7 +34,7 @@ namespace Shark
 			get { return MaxIiemList.Count; }
 		}
 
-		public int GetNameIdList(int index)
+		public string GetNameIdList(int index)
 		{
 			return NameIdList[index];
 		}

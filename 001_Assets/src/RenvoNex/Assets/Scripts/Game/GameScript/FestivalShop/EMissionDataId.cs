@@ -1,5 +1,5 @@
 // EMissionDataId: enum, written from its uses in 286 files of the tree.
-// Values fixed by the code: EMissionDataId_1017 (the number in its name); EMissionDataId_1659 (the number in its name); EMissionDataId_2140 (the number in its name); EMissionDataId_307 (the number in its name); EMissionDataId_444 (the number in its name); EMissionDataId_445 (the number in its name); EMissionDataId_448 (the number in its name); EMissionDataId_451 (the number in its name); EMissionDataId_663 (the number in its name); EMissionDataId_985 (the number in its name); EMissionDataId_986 (the number in its name); FOMD_Level 750 and FOMD_PassTheLowRewardFound1/30 751/780 (FindRewardPanel reads the level as 750 and the finds as 751-780); EMissionSetId_Mon_Lucky_ItemShow1-3 1841-1843 (the Monday draw's chosen prizes, which MondayLuckDrawSelectItemPanel reads as 1841-1843).
+// Values fixed by the code: EMissionDataId_1017 (the number in its name); EMissionDataId_1659 (the number in its name); EMissionDataId_2140 (the number in its name); EMissionDataId_307 (the number in its name); EMissionDataId_444 (the number in its name); EMissionDataId_445 (the number in its name); EMissionDataId_448 (the number in its name); EMissionDataId_451 (the number in its name); EMissionDataId_663 (the number in its name); EMissionDataId_985 (the number in its name); EMissionDataId_986 (the number in its name); FOMD_Level 750 and FOMD_PassTheLowRewardFound1/30 751/780 (FindRewardPanel reads the level as 750 and the finds as 751-780); EMissionSetId_Mon_Lucky_ItemShow1-3 1841-1843 (the Monday draw's chosen prizes, which MondayLuckDrawSelectItemPanel reads as 1841-1843); BWJJS_DAY1/5 2702/2706 and EM_2713/EM_2717 (the 百万集结 days, as the red points read them).
 // MissionDataId_MingGeType and MissionDataId_XiaoZhouTianType, by which the fifth and seventh changes' tips (MingGeTips,
 // YuanShenTips) read the lit MingGe and WuXing, are the job-change window's MData_Index5 (326) and MData_Index13 (328).
 // The other members are only ordered (as their names suggest); their numbers are not fixed by the code. MDI_Number, the bound of the mission data container (MissionContainer), stands past the greatest mission data id the code reads (4096: (EMissionDataId)4096 in TreasurePlaceLogic).
@@ -24,8 +24,10 @@ namespace Shark
 		BitEMissionRightMissionStage1 = 13,
 		BossTouZiFlag = 14,
 		BossTouZiType = 15,
-		BWJJS_DAY1 = 16,
-		BWJJS_DAY5 = 17,
+		// 百万集结's five days: the red point (BaiWanJiJieRedPoint) reads them as 2702-2706, the second's (EM_2713-EM_2717) as 2713-2717;
+		// GCSyncMissionMD's enumMDID_Wanbao1_State..5 (and _State2) ranges are these days
+		BWJJS_DAY1 = 2702,
+		BWJJS_DAY5 = 2706,
 		ChaoFanTreasureBlessing = 18,
 		Combat_Hard = 19,
 		CompleteNpcPosId = 20,
@@ -53,8 +55,8 @@ namespace Shark
 		EFD_OnlineAwardFlag = 42,
 		EFD_ShenQiRenZhuTab0Flags = 43,
 		Eid_BenYuanHuaCount = 44,
-		EM_2713 = 45,
-		EM_2717 = 46,
+		EM_2713 = 2713,
+		EM_2717 = 2717,
 		emBackPackItemAddCapacity_3 = 47,
 		EMD_BRAWLCS_REWARD = 48,
 		EMDATAID_TODAY_FANHUA_TIMES = 49,
@@ -283,10 +285,10 @@ namespace Shark
 		enuMDID_ShenYuSC = 272,
 		enumMDID_FengShouCity = 273,
 		enumMDID_KingWabaoState_Begin = 274,
-		enumMDID_Wanbao1_State = 275,
-		enumMDID_Wanbao1_State2 = 276,
-		enumMDID_Wanbao5_State = 277,
-		enumMDID_Wanbao5_State2 = 278,
+		enumMDID_Wanbao1_State = BWJJS_DAY1,
+		enumMDID_Wanbao1_State2 = EM_2713,
+		enumMDID_Wanbao5_State = BWJJS_DAY5,
+		enumMDID_Wanbao5_State2 = EM_2717,
 		enumMDID_WarFire = 279,
 		EShenWangLiLianGetFlag = 280,
 		ESpecialDataJoinShenYu = 281,
