@@ -62,8 +62,9 @@ namespace Shark
 		MarryPerfectLover = 47,
 		MemoryChallenge = 48,
 		MergeActivity = 49,
-		MergeRankEd = 50,
-		MergeRankSt = 51,
+		// 合服消费榜: the rows AddActivityMergeRankBtnList adds, EActivityBaseID.ActivityMergeRank + 0..9
+		MergeRankEd = 9059,
+		MergeRankSt = 9050,
 		NewIapGiftId = 52,
 		NewRechargeEd = 53,
 		NewRechargeSt = 54,

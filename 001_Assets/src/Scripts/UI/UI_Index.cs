@@ -26,7 +26,7 @@ namespace Shark
 		public const int UI_LingYuan_Main = 3398; // new UIInfo.UI_LingYuan_Main
 		public const int UI_LuckyRoll = 3399; // new UIInfo.UI_LuckyRoll
 		public const int UI_MemoryPurchase = 3400; // new UIInfo.UI_MemoryPurchase
-		public const int UI_MergeRankMain = 20;
+		public const int UI_MergeRankMain = 3104; // UIInfo.MergeConsumeRankUI (MergeConsumeRankUILogic listens on Event_OpenMergeRankUI)
 		public const int UI_NewRechExchange = 21;
 		public const int UI_NewRechMain = 22;
 		public const int UI_NewRechShop = 23;

@@ -1006,7 +1006,8 @@ public static class UIInfo
 	public const int OfflineCompetitionDescription = OfflineCompetitionCopySceneEndPanel;
 	public const int OnHookNewSystemPanel = 3120;
 	public const int OtherPlayerSummolPartnerUI = 3121;
-	public const int OtherRankingUI = 3122;
+	// ShowUI(UIInfo.OtherRankingUI): the merge consume rank's RankBtn (MergeConsumeRankUILogic) opens the rank tip, whose own title is 830: one window
+	public const int OtherRankingUI = MergeConsumeRankTip;
 	public const int PlayerBagUI = 3123;
 	// the other player's info panel (PlayerDetailLogic) that ChatTool shows as PlayerInfoDlog
 	public const int PlayerDetail = PlayerInfoDlog;
