@@ -9,8 +9,9 @@ namespace Shark
 	{
 		// the treasure-dig menu row (FB_ActivityBase 4252, the ActivityBaseID.TreasureHunt its menu item reads)
 		ActivityAllPeopleTreasure = 4252,
-		ActivityBaiWanJiJie = 1,
-		ActivityBaiWanJiJie2 = 2,
+		// 百万集结 and its second: FB_ActivityBase 4301 / 4302 (AddBaiWanJiJieActivity / 2; ActivityBaseID.BaiWanJiJieBase / 2)
+		ActivityBaiWanJiJie = 4301,
+		ActivityBaiWanJiJie2 = 4302,
 		// the black card's menu entry (BlackCardUI): the id its menu item reads (ActivityBaseID.BlackCardBase, its timer and click)
 		ActivityBlackCardGe = (int)ActivityBaseID.BlackCardBase,
 		// the first of the runs the top-right menu checks each minute (direct purchase start + 0..49, merge rank + 0..9,

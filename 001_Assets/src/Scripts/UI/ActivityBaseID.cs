@@ -29,8 +29,10 @@ namespace Shark
 		ACXianGouLiBaoBase = 1061, // AddPurchaseRestitutBtn's row (零元购)
 		ACXiuLuoBase = 16,
 		AllPeopleActivityBase = 17,
-		BaiWanJiJieBase = 18,
-		BaiWanJiJieBase2 = 19,
+		// 百万集结 and its second (EActivityBaseID.ActivityBaiWanJiJie / 2: the rows AddBaiWanJiJieActivity / 2 add, whose menu items
+		// this reads for their time and red point)
+		BaiWanJiJieBase = 4301,
+		BaiWanJiJieBase2 = 4302,
 		BlackCardBase = 4100, // the black card's row (EActivityBaseID.ActivityBlackCardGe; not 20, 奇缘宝阁)
 		ChangeJobBase = 1009,
 		ChickenLittle = 22,

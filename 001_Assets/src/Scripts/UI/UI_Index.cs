@@ -26,7 +26,7 @@ namespace Shark
 		public const int UI_LingYuan_Main = 1029; // UIType.PurchaseAndRestitutUI (零元购, the window that closes itself as 1029)
 		public const int UI_LuckyRoll = 3399; // new UIInfo.UI_LuckyRoll
 		public const int UI_MemoryPurchase = 760; // UIInfo.IapGiftUILogic (the direct-purchase gift, which closes itself as 760)
-		public const int UI_MergeRankMain = 20;
+		public const int UI_MergeRankMain = 3104; // UIInfo.MergeConsumeRankUI (MergeConsumeRankUILogic listens on Event_OpenMergeRankUI)
 		public const int UI_NewRechExchange = 21;
 		public const int UI_NewRechMain = 22;
 		public const int UI_NewRechShop = 23;

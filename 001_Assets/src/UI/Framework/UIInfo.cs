@@ -720,7 +720,8 @@ public static class UIInfo
 	public const int EquipTransferPanel = 131;
 	public const int ErrorUI_UI = 132;
 	public const int ExChangeArtifactAlert = 133;
-	public const int EXP_BLESSING = 137;
+	// ShowUI(UIInfo.EXP_BLESSING): the role window's attribute page (UIBagCtrl.ShowExpBlessingBtnOnClick) opens the blessing, whose own title is 423: one window
+	public const int EXP_BLESSING = ExpBlessing;
 	public const int ExpCSOpUI = 138;
 	public const int ExpPotionMallPanel = 139;
 	public const int ExShopPanel = 140;
@@ -1009,7 +1010,8 @@ public static class UIInfo
 	public const int OfflineCompetitionDescription = OfflineCompetitionCopySceneEndPanel;
 	public const int OnHookNewSystemPanel = 3120;
 	public const int OtherPlayerSummolPartnerUI = 3121;
-	public const int OtherRankingUI = 3122;
+	// ShowUI(UIInfo.OtherRankingUI): the merge consume rank's RankBtn (MergeConsumeRankUILogic) opens the rank tip, whose own title is 830: one window
+	public const int OtherRankingUI = MergeConsumeRankTip;
 	public const int PlayerBagUI = 3123;
 	// the other player's info panel (PlayerDetailLogic) that ChatTool shows as PlayerInfoDlog
 	public const int PlayerDetail = PlayerInfoDlog;
