@@ -44,7 +44,8 @@ public class P6ExpBlessingTests
 			UIManager.CloseUI(UIInfo.BAG);
 			World.Send("GC_LevelSealExp {\"Exp\":20000,\"Level\":1,\"StoreExp\":60000}");
 			World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":" + level + ",\"ExpLeft\":0}");
-			// level 300 hid the HUD's exp ball, which a lower level does not show again: its data, sent again, does
+			// level 360 hid the HUD's exp ball for good (its OnDisable drops its event); a new login shows it again, as this
+			World.Find("UI_MainUI/Left").transform.Find("FindExpBall").gameObject.SetActive(true);
 			World.Send("GC_LoginPushExpGlobe {\"ExpGlobe\":{\"MissionExp\":5000,\"MissionCount\":3,\"MonsterExp\":2000,\"MonsterCount\":10}}");
 			MessageBoxLogic.CloseBox();
 		}
