@@ -6,14 +6,14 @@ namespace Shark
 {
 	public static class EUIType
 	{
-		public const int BuyCopySceneCount = 3327; // new UIInfo.BuyCopySceneCount
+		public const int BuyCopySceneCount = UIInfo.BuyCopySceneCount; // UIInfo.TipButCopySceneCountLogic
 		public const int CopySceneEnter = 314; // UIInfo.CopySceneEnterControlLogic (the entry window the exp panel sits in)
 		public const int EUIType_LevelReward = 505; // UIInfo.LevelRewardUI
 		public const int EUIType_Marry = UIInfo.MarryInfoUILogic; // the marry window 519 (menu item 23 opens it; its tabs colour 519's title, whose close button closes it)
 		public const int EUIType_MarryTest = UIInfo.CoupleTestIconPanel; // the wedding quiz 110 (GC_ChooseListQingYuan opens it as CoupleTestIconPanel)
 		public const int EUIType_MarryTitle = UIInfo.MarryTitlePanel; // the marriage titles 520 (the marriage info page's 称号 opens it by number)
 		public const int EUT_ChangeMenPai_Panel = UIInfo.ChangeMenPaiUI; // ChangeMenPaiUILogic closes the sect window 348 by it
-		public const int ExpBlessWnd = 3333; // new UIInfo.ExpBlessWnd
+		public const int ExpBlessWnd = UIInfo.ExpBlessWnd; // UIInfo.ExpBlessing
 		public const int ItemInfo = 3334; // new UIInfo.ItemInfo
 		public const int KnapsackPanel = 77; // UIInfo.BAG
 		public const int LadderMissionUI = 3336; // new UIInfo.LadderMissionUI

@@ -8,7 +8,7 @@ namespace Shark
 	{
 		public const int UI_ActiveRebate = 525; // UIInfo.AcTreasureHuntMainPanel (the activity treasure hunt: its tab 1 is the hunt)
 		public const int UI_ActivityItemList = 142; // UIInfo.ActivityUI (its item list ActivityUILogic)
-		public const int UI_ActivityWorld = 3390; // new UIInfo.WorldServerUIControlcs
+		public const int UI_ActivityWorld = UIInfo.WorldServerUIControlcs; // UIInfo.WorldServerUI
 		public const int UI_ActivityWorldServer = 3391; // new UIInfo.LimitActivityLogic
 		public const int UI_BattleSetMain = 73; // logic GameSetUpLogic
 		public const int UI_BuyResWindow = 3392; // new UIInfo.UI_BuyResWindow

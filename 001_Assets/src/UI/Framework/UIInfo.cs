@@ -1186,10 +1186,10 @@ public static class UIInfo
 	public const int ShenZhuangEquipDecomposeLogic = 3315;
 	// EUIFunctionID.UIFuncID_DyUI_CharacterInfoCommon
 	public const int UIFuncID_DyUI_CharacterInfoCommon = 3316;
-	// EUIINFO.UI_PublicWelfert
-	public const int UI_PublicWelfert = 3317;
-	// EUIIndex.CombatPetStarUpgradeView
-	public const int CombatPetStarUpgradeView = 3318;
+	// EUIINFO.UI_PublicWelfert: MergeExpAddAct opens it and fires Event_ActivityJump, which only the activity hall (ActivityUIControl) hears
+	public const int UI_PublicWelfert = ActivityUI;
+	// EUIIndex.CombatPetStarUpgradeView: TipsBtnItem's callback fires Event_OpenComatPetStarUpgradePanel, which CombatPetEquipStrengthenPanelLogic (602) hears
+	public const int CombatPetStarUpgradeView = CombatPetEquipPanel;
 	// EUIIndex.WXPetDecomposeUI
 	public const int WXPetDecomposeUI = 3319;
 	// EUIIndex.WXPetStrengthUI
@@ -1204,8 +1204,8 @@ public static class UIInfo
 	public const int SpecialFittingUILogic = 336;
 	// EUITragetType.ChuJiPingBiUI
 	public const int ChuJiPingBiLogic = 3326;
-	// EUIType.BuyCopySceneCount
-	public const int BuyCopySceneCount = 3327;
+	// EUIType.BuyCopySceneCount: ExpEnterPanelLogic's callback fires Event_InitBuyCopySceneCountUI, which TipButCopySceneCountLogic (title and close 228) hears
+	public const int BuyCopySceneCount = TipButCopySceneCountLogic;
 	// EUIType.CopySceneEnter
 	public const int ExpEnterPanelLogic = 3328;
 	// EUIType.EUIType_Marry
@@ -1217,8 +1217,8 @@ public static class UIInfo
 	public const int MarryTitlePanel = 520;
 	// EUIType.EUT_ChangeMenPai_Panel
 	public const int EUT_ChangeMenPai_Panel = ChangeMenPaiUI;
-	// EUIType.ExpBlessWnd
-	public const int ExpBlessWnd = 3333;
+	// EUIType.ExpBlessWnd: MainPlayerPropertyPanel.ShowExpBlessingBtnOnClick opens the blessing, as UIBagCtrl's EXP_BLESSING does (title 423)
+	public const int ExpBlessWnd = ExpBlessing;
 	// EUIType.ItemInfo
 	public const int ItemInfo = 3334;
 	// EUIType.LadderMissionUI
@@ -1258,12 +1258,12 @@ public static class UIInfo
 	public const int EW_050001 = GuildRight;
 	// EaseWindow.EW_Action_FanLi
 	public const int EW_Action_FanLi = 3354;
-	// EaseWindow.EW_ArtifactNew
-	public const int EW_ArtifactNew = 3355;
-	// EaseWindow.EW_Level2PwdSetWin
-	public const int EW_Level2PwdSetWin = 3356;
-	// EaseWindow.EW_ShenWangLiLian
-	public const int EW_ShenWangLiLian = 3359;
+	// EaseWindow.EW_ArtifactNew: GC_OpenShenWangShiLian Ret_Type 2 sets ArtifactData.GetNewArtifactId and shows it: the new-artifact window (GetNewArtifactUILogic)
+	public const int EW_ArtifactNew = GetNewArtifact;
+	// EaseWindow.EW_Level2PwdSetWin: GC_OpenLevel2Pwd: the level-2 password's set panel (Level2PwdSetUpPanel) is the settings window's Level2PwdMainPanel page
+	public const int EW_Level2PwdSetWin = GameSetUpLogic;
+	// EaseWindow.EW_ShenWangLiLian: the trial's page (ShenWangLiLian, which sends CG_OpenShenWangShiLian) is the welfare hall's ShenWang tab: GC_OpenShenWangShiLian closes it
+	public const int EW_ShenWangLiLian = FuLiPanel;
 	// FunctionPanelID.CSSCOPE_UI
 	public const int CsShop = 3360;
 	// PanelID.FindTwicePanel; ShowUI(214): FindReward.OnClickFind (a find of more than once), whose callback fires Event_FindTwiceInfo, the event of FindTwicePanel
@@ -1292,8 +1292,8 @@ public static class UIInfo
 	public const int PicturePuzzleUI = 3372;
 	// UIInfo2.ZhuTianBaoLunZiYuan
 	public const int ZhuTianBaoLunZiYuan = 3373;
-	// UILayoutConfig.ENUM_COMPOUNDPANEL
-	public const int NormalCompoundPanel = 3374;
+	// UILayoutConfig.ENUM_COMPOUNDPANEL: NormalCompoundPanel (page 702 of the compound window) closes the window by it
+	public const int NormalCompoundPanel = DiamondCompoundPanel;
 	// UIName.DecomposeSelectPanel
 	public const int DecomposeSelectPanel = 3375;
 	// UINameConst.MainFuncButton
@@ -1316,8 +1316,8 @@ public static class UIInfo
 	public const int UI_COMBATPET_COMPOUND = 3387;
 	// UI_Index.UI_ActiveRebate: ActivityMenuItem opens it with tab 1 for ServerCfg.ActivityTreasureHuntId's row -> AcTreasureHuntMainPanel (tab 1 开始寻宝)
 	public const int UI_ActiveRebate = AcTreasureHuntMainPanel;
-	// UI_Index.UI_ActivityWorld
-	public const int WorldServerUIControlcs = 3390;
+	// UI_Index.UI_ActivityWorld: ActivityMenuItem's callback fires Event_OnOpenWorldServerUI, which WorldServerUIControlcs (title 385) hears
+	public const int WorldServerUIControlcs = WorldServerUI;
 	// UI_Index.UI_ActivityWorldServer
 	public const int LimitActivityLogic = 3391;
 	// UI_Index.UI_BuyResWindow
@@ -1352,8 +1352,8 @@ public static class UIInfo
 	public const int TheInherit = 3407;
 	// eUIName.ExpCSUI: ExpCSUI closes itself by this name; the copy scene's HUD buttons open it as ExpCSOpUI: one window
 	public const int ExpCSUI = ExpCSOpUI;
-	// eUIName.RechargeGiftPanel
-	public const int RechargeGiftPanel = 3409;
+	// eUIName.RechargeGiftPanel: PersonBossPanelUILogic's first-recharge button: RechargeGiftPanel is the VIP window's page 203
+	public const int RechargeGiftPanel = VIPMainPanel;
 	// 小鸡快跑的结算排行（ChickenLittleEndRankPanel：GC_ChickenLittlePlayerList 到达时打开）
 	public const int ChickenLittleEndRankPanel = 3471;
 

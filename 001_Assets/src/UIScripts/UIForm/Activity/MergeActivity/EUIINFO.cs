@@ -7,7 +7,7 @@ namespace Shark
 	public enum EUIINFO
 	{
 		UI_MergeActivity = 280, // logic MergeActivityPanel = UIInfo.MergeActivityPanel
-		UI_PublicWelfert = 3317, // new UIInfo.UI_PublicWelfert
+		UI_PublicWelfert = UIInfo.UI_PublicWelfert, // UIInfo.ActivityUI
 		UI_Recharge = 3135, // UIInfo.Recharge
 	}
 }

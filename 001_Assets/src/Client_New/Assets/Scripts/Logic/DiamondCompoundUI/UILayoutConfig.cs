@@ -6,6 +6,6 @@ namespace Shark
 {
 	public enum UILayoutConfig
 	{
-		ENUM_COMPOUNDPANEL = 3374, // new UIInfo.NormalCompoundPanel
+		ENUM_COMPOUNDPANEL = UIInfo.NormalCompoundPanel, // UIInfo.DiamondCompoundPanel
 	}
 }

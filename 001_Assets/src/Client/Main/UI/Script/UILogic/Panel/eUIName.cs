@@ -8,6 +8,6 @@ namespace Shark
 	{
 		ExpCSUI = 138, // UIInfo.ExpCSUI (= ExpCSOpUI, the number the HUD opens it by)
 		PersonBossPanelUI = 1,
-		RechargeGiftPanel = 3409, // new UIInfo.RechargeGiftPanel
+		RechargeGiftPanel = UIInfo.RechargeGiftPanel, // UIInfo.VIPMainPanel
 	}
 }
