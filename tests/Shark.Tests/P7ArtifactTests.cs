@@ -171,6 +171,13 @@ public class P7ArtifactTests
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.GetNewArtifact) == null));
 			Application.logMessageReceived -= keep;
 			Assert.Empty(errors);
+			// the ShenWang trial's answer (Ret_Type 2) sets artifact 205 new and shows it as EaseWindow.EW_ArtifactNew: the same window, which takes the id
+			int shown = GameManager.gameManager.PlayerDataPool.ArtifactData.ShowArtifactId;
+			World.Send("GC_OpenShenWangShiLian {\"Ret_Type\":2}");
+			Assert.NotNull(World.WaitUI(UIInfo.GetNewArtifact));
+			Assert.Equal(-1, GameManager.gameManager.PlayerDataPool.ArtifactData.GetNewArtifactId);
+			UIManager.CloseUI(UIInfo.GetNewArtifact);
+			GameManager.gameManager.PlayerDataPool.ArtifactData.ShowArtifactId = shown;
 		}
 		finally
 		{
