@@ -1260,8 +1260,8 @@ public static class UIInfo
 	public const int EW_Action_FanLi = 3354;
 	// EaseWindow.EW_ArtifactNew: GC_OpenShenWangShiLian Ret_Type 2 sets ArtifactData.GetNewArtifactId and shows it: the new-artifact window (GetNewArtifactUILogic)
 	public const int EW_ArtifactNew = GetNewArtifact;
-	// EaseWindow.EW_Level2PwdSetWin: GC_OpenLevel2Pwd: the level-2 password's set panel (Level2PwdSetUpPanel) is the settings window's Level2PwdMainPanel page
-	public const int EW_Level2PwdSetWin = GameSetUpLogic;
+	// EaseWindow.EW_Level2PwdSetWin
+	public const int EW_Level2PwdSetWin = 3356;
 	// EaseWindow.EW_ShenWangLiLian: the trial's page (ShenWangLiLian, which sends CG_OpenShenWangShiLian) is the welfare hall's ShenWang tab: GC_OpenShenWangShiLian closes it
 	public const int EW_ShenWangLiLian = FuLiPanel;
 	// FunctionPanelID.CSSCOPE_UI
