@@ -14,7 +14,7 @@ namespace Shark
 		ACCardHuntBaseID = 13,
 		ACChickenBase = 1,
 		ACDeYunBase = 2,
-		ACDorveraKunDuoBaoBase = 3,
+		ACDorveraKunDuoBaoBase = 4455, // 乾坤夺宝's row (EActivityBaseID.ActivityDorveraKunDuoBao, AddDorveraKunDuoBaoBtn): clear of the others
 		ACDorveraShiZhiYuanBase = 4,
 		ACEggBaseId = 5,
 		ACJinBiBase = 6,

@@ -264,7 +264,17 @@ public class ComponentBase : MonoBehaviour
 
 	public void AddAndProcessCoroutine(IEnumerator routine)
 	{
-		if (routine == null || !gameObject.activeInHierarchy)
+		if (routine == null)
+		{
+			return;
+		}
+		// a logic made with new over a node of its window (DorveraKunDuoBaoReward) has no GameObject: the game's runner runs it
+		if (gameObject == null)
+		{
+			StartCoroutineManager.inst.ProcessFun(routine);
+			return;
+		}
+		if (!gameObject.activeInHierarchy)
 		{
 			return;
 		}

@@ -63,6 +63,8 @@ public class UIPathData
 		// 聚宝（3309，活动菜单的聚宝福袋）
 		{ "JuBaoMainUILogic", new KeyValuePair<string, UIType>("UI/JuBao/JuBaoMainUILogic", UIType.TYPE_POP) },
 		{ "DrawSelectItemUI", new KeyValuePair<string, UIType>("UI/JuBao/DrawSelectItemUI", UIType.TYPE_POP) },
+		// 乾坤夺宝（2055，活动菜单的乾坤夺宝，EUIID.UIID_DorveraKunDuoBao）
+		{ "UIID_DorveraKunDuoBao", new KeyValuePair<string, UIType>("UI/DorveraKunDuoBao/DorveraKunDuoBaoUI", UIType.TYPE_POP) },
 		{ "GreetingCardUIRoot", new KeyValuePair<string, UIType>("UI/GreetingCard/GreetingCardUIRoot", UIType.TYPE_POP) },
 		{ "WorldCupMainUI", new KeyValuePair<string, UIType>("UI/WorldCup/WorldCupMainUI", UIType.TYPE_POP) },
 		{ "TipExchangeItem", new KeyValuePair<string, UIType>("UI/WorldCup/TipExchangeItem", UIType.TYPE_TIP) },
