@@ -5,7 +5,8 @@ using Xunit;
 // Mount: the skill bar's ride button (shown with function 39, the fly button's) asks the server to ride; the server's
 // GC_PetRideMount_Ret mounts the main player. The fly button in a scene that forbids flying shows its tip; in 落霞谷
 // (FB_SceneClass 11, IsCanFly) it asks to take off (CG_FLYSTATE) and the server's answer puts the role in the air with
-// the flying HUD (FlyRootLogic), whose land button finds no ground under the stand-in's role: tip 11204.
+// the flying HUD (FlyRootLogic), whose land button asks to land (CG_FLYSTATE isFly false): the server's answer sets the role
+// down on the scene's ground (CG_SetFlyLimit) and the fly button shows again.
 [Collection("network")]
 public class P4MountTests
 {
@@ -48,13 +49,19 @@ public class P4MountTests
 			Assert.Contains("\"isFly\":true", World.Sent("CG_FLYSTATE"));
 			Assert.True(World.RunUntil(() => player.IsFlying && player.IsCanFlyOperate && World.Find("UI_MainUI/BottomRight/FlyUI/Land/LandBtn") != null));
 			World.Click("UI_MainUI/BottomRight/FlyUI/Land/LandBtn");
-			Assert.True(World.TipShown(11204));
+			Assert.Contains("\"isFly\":false", World.Sent("CG_FLYSTATE"));
+			Assert.Equal("CG_SetFlyLimit {\"IsLimit\":false}", World.Sent("CG_SetFlyLimit"));
+			Assert.False(player.IsFlying);
+			Assert.Equal(0f, player.Position.y);
 		}
 		finally
 		{
-			// the server sets the role down, and moves it back to the city
-			World.Send("GC_ResetFlyState {\"ObjId\":1,\"IsFlying\":false}");
-			World.RunUntil(() => !player.IsFlying);
+			// the server sets the role down (if the landing failed), and moves it back to the city
+			if (player.IsFlying)
+			{
+				World.Send("GC_ResetFlyState {\"ObjId\":1,\"IsFlying\":false}");
+				World.RunUntil(() => !player.IsFlying);
+			}
 			EnterScene(10);
 		}
 		Assert.NotNull(World.Find(BtnGrid + "FlyBtn"));

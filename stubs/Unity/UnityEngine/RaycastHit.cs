@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.RaycastHit: what a raycast hit (there is no physics here, so nothing is ever hit).
+// Stand-in for UnityEngine.RaycastHit: what a raycast hit (here only the scene's ground is ever hit: Physics).
 namespace UnityEngine
 {
 	public struct RaycastHit
