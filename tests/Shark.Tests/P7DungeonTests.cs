@@ -71,6 +71,8 @@ public class P7DungeonTests
 			World.Send("GC_SyncExpCSData {\"Stage\":2,\"MonsterKillNum\":35,\"Exp\":120000,\"ExpPotion\":30}");
 			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.ExpCSData.ExpPotion == 30));
 			World.Click(Btns + "ExpPotionBtn");
+			// a second click refills the open page: its cells are made again, not added to the old ones
+			World.Click(Btns + "ExpPotionBtn");
 			Assert.True(World.RunUntil(() => World.Find("ExpCSOpUI/Potion/Left/ScrollView/Grid/Unit[2]/OpenBtn") != null));
 			World.Drain();
 			World.Click("ExpCSOpUI/Potion/Left/ScrollView/Grid/Unit[2]/OpenBtn");

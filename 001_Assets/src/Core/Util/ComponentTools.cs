@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Takes the logic components (ComponentBase) off the objects under a parent, before a UI fills them again.
+/// Clears a parent before a UI fills it again: the logic components (ComponentBase) under it are taken off and its
+/// children destroyed (callers add new children, or test that none is left).
 /// </summary>
 public class ComponentTools
 {
@@ -19,5 +20,6 @@ public class ComponentTools
 				ComponentFactory.Inst.RemoveComponent(comps[i]);
 			}
 		}
+		parent.DestroyChildren();
 	}
 }
