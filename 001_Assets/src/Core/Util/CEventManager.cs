@@ -131,6 +131,11 @@ public class CEventManager
 				{
 					handler(arg1);
 				}
+				else if (handlers[i] is Action plain)
+				{
+					// a handler that takes none of the event's arguments (MiniMapLogic's on Event_CombatPower)
+					plain();
+				}
 				else
 				{
 					Mismatch(eventType, handlers[i]);
@@ -164,6 +169,10 @@ public class CEventManager
 				if (handler != null)
 				{
 					handler(arg1, arg2);
+				}
+				else if (handlers[i] is Action plain)
+				{
+					plain();
 				}
 				else
 				{
@@ -199,6 +208,10 @@ public class CEventManager
 				{
 					handler(arg1, arg2, arg3);
 				}
+				else if (handlers[i] is Action plain)
+				{
+					plain();
+				}
 				else
 				{
 					Mismatch(eventType, handlers[i]);
@@ -232,6 +245,10 @@ public class CEventManager
 				if (handler != null)
 				{
 					handler(arg1, arg2, arg3, arg4);
+				}
+				else if (handlers[i] is Action plain)
+				{
+					plain();
 				}
 				else
 				{
