@@ -18,6 +18,13 @@ public class P2AutoCombatTests
 			Assert.True(World.RunUntil(() => GameManager.gameManager.IsAutoCombat));
 			Assert.Contains("ObjId", World.Sent("CG_SelectTarget"));
 			Assert.True(World.RunUntil(() => World.Find(Auto + "/On") != null));
+			// while it fights, the HUD's exp notice (ShowExpLogic) reads the level's row of FB_ActivityBonus each frame
+			var errors = new System.Collections.Generic.List<string>();
+			UnityEngine.Application.LogCallback keep = (text, stack, type) => { if (text.Contains("Exception")) errors.Add(text); };
+			UnityEngine.Application.logMessageReceived += keep;
+			World.RunFrames(3);
+			UnityEngine.Application.logMessageReceived -= keep;
+			Assert.Empty(errors);
 			World.Click(Auto);
 			Assert.True(World.RunUntil(() => !GameManager.gameManager.IsAutoCombat));
 			Assert.True(World.RunUntil(() => World.Find(Auto + "/Off") != null));

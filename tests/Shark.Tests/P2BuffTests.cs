@@ -21,6 +21,8 @@ public class P2BuffTests
 			Assert.True(World.RunUntil(() => World.Find(Bar + "BuffPanel/ScrollView/Table/1001") != null));
 			Assert.Equal("攻击强化", World.Label(Bar + "BuffPanel/ScrollView/Table/1001/Name"));
 			Assert.Equal("2", World.Label(Bar + "BuffPanel/ScrollView/Table/1001/Count"));
+			Assert.Equal("攻击力提高10%", World.Label(Bar + "BuffPanel/ScrollView/Table/1001/Desc"));
+			Assert.Equal("永久", World.Label(Bar + "BuffPanel/ScrollView/Table/1001/Time"));
 		}
 		finally
 		{

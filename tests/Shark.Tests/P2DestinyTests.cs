@@ -10,18 +10,25 @@ public class P2DestinyTests
 	public void TheMenuOpensTheBloodPage()
 	{
 		World.Enter();
+		// the blood stand's model (FB_CharModel 40001) takes its colour as it loads
+		var errors = new System.Collections.Generic.List<string>();
+		UnityEngine.Application.LogCallback keep = (text, stack, type) => { if (text.Contains("Exception")) errors.Add(text); };
+		UnityEngine.Application.logMessageReceived += keep;
 		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
 		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/DestinyBlood/Close/Open/Btn");
 		World.WaitUI(UIInfo.DestinyUI);
 		try
 		{
 			Assert.True(World.RunUntil(() => World.Find("DestinyUI/Panel/DestinyUI_Blood/Label") != null && World.Label("DestinyUI/Panel/DestinyUI_Blood/Label") != ""));
+			Assert.True(World.RunUntil(() => World.Find("tianmingtaizi1/Player/Role(Clone)") != null));
+			Assert.Empty(errors);
 			Assert.Equal("青龙血脉 Lv.2\n白虎血脉 Lv.0", World.Label("DestinyUI/Panel/DestinyUI_Blood/Label"));
 			World.Click("DestinyUI/Right/RightTabs/Galaxy");
 			Assert.True(World.TipShown(160211));
 		}
 		finally
 		{
+			UnityEngine.Application.logMessageReceived -= keep;
 			UIManager.CloseUI(UIInfo.DestinyUI);
 		}
 	}
