@@ -36,6 +36,7 @@ public class P2JobChangeSevenTests
 			World.WaitUI(UIInfo.ChangeJobUI);
 			Assert.Equal("逍遥·七转", World.Label(Seven + "RightInfo/JobTip/NowJob"));
 			Assert.Contains("3/5", World.Label(Seven + "RightInfo/Value1/Label2"));
+			Assert.DoesNotContain(World.Find(Seven.TrimEnd('/')).GetComponentsInChildren<UILabel>(), l => l.text.Contains("#{"));
 			Assert.True(World.Find(Seven + "ItemList/4/CanActive").activeSelf);
 			World.Click(Seven + "ItemList/4");
 			World.WaitUI(UIInfo.YuanShenTips);
