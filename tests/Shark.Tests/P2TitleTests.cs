@@ -57,6 +57,12 @@ public class P2TitleTests
 			World.Send("GC_RetChangeTitle {\"Id\":102,\"Result\":0}");
 			Assert.True(World.TipShown(7008));
 			Assert.NotEqual(102, GameManager.gameManager.PlayerDataPool.HonorData.CurrentTitleId);
+
+			// the window's fourth tab (称号) shows the title page: the titles owned of the classes' number
+			World.Find("BAG/Tabs/Grid").transform.GetChild(3).gameObject.SendMessage("OnClick");
+			World.Sent("CG_RequestTitle");
+			World.RunFrames(5);
+			Assert.Equal("2/2", World.Label("BAG/MainPanelInfo/TitlePanel/Right/Total/Count/Value"));
 		}
 		finally
 		{

@@ -100,6 +100,7 @@ public class P7ZhanJiaTests
 		{
 			World.Send("GC_AddShenWanItem {\"ShenWangEquipList\":[{\"TabId\":1002,\"Guid\":5001,\"Component\":2}]}");
 			Assert.True(World.RunUntil(() => World.Find(Notice + "panel/ItemName") != null && World.Label(Notice + "panel/ItemName") == "破军战铠"));
+			Assert.Equal("获得更好的战甲", World.Label(Notice + "Title"));
 			World.Click(Notice + "Button");
 			Assert.Contains("5001", World.Sent("CG_WearShenWangEquip"));
 			Assert.True(World.RunUntil(() => data.GetEquipedZhanJiaByComponent(1, 2) != null));

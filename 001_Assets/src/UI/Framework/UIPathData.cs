@@ -678,6 +678,10 @@ public class UIPathData
 		{ 1505, new KeyValuePair<string, string>("GuildBlessPanel", "UI/Guild/GuildBlessPanel") },
 		// 角色界面（77）的页签 42 + n：3 成就
 		{ 45, new KeyValuePair<string, string>("AchievementPanel", "UI/Role/AchievementPanel") },
+		// 角色界面（77）的页签 42 + n：4 称号
+		{ 46, new KeyValuePair<string, string>("TitlePanel", "UI/Role/TitlePanel") },
+		// 称号页的"更换称号"按钮加载子面板 613（界面 613 是纪灵的境界窗口）：称号佩戴面板
+		{ 613, new KeyValuePair<string, string>("TitleWarePanel", "UI/Role/TitleWarePanel") },
 		// 角色界面（77）的页签 42 + n：5 聚魂
 		{ 47, new KeyValuePair<string, string>("JuHunUILogic", "UI/Role/JuHunUILogic") },
 		// 角色界面（77）的页签 42 + n：6 灵宝
