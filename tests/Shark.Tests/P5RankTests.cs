@@ -45,6 +45,8 @@ public class P5RankTests
 			World.Drain();
 			types.GetChild(0).gameObject.SendMessage("OnClick");
 			Assert.Equal("CG_RankListAsk {\"Id\":0,\"Group\":0}", World.Sent("CG_RankListAsk"));
+			Assert.True(World.RunUntil(() => World.Label(Rows + "Item0/Name") == "Qingyue", 5));
+			Assert.Equal("18000", World.Label("RankUILogic/My/Other"));
 		}
 		finally
 		{
