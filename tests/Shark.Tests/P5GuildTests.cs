@@ -95,6 +95,8 @@ public class P5GuildTests
 			Assert.Equal("CG_ChangePositionGuild {\"GuildId\":5003,\"GuildPosition\":2,\"UpPlayerId\":100011,\"DownPlayerId\":0}", World.Sent("CG_ChangePositionGuild"));
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.GuildMemberPop) == null, 5));
 			Assert.Equal(2, GameManager.gameManager.GuildManager.GetPositionInGuild(100011));
+			Assert.True(World.TipShown(3200));
+			Assert.Equal("[FBFFFF]副帮主", World.Label(Page + "/MemberList/ScrollView/Grid/100011/LeftNames/Position"));
 			World.Click(Page + "/MemberList/ScrollView/Grid/100009");
 			World.WaitUI(UIInfo.GuildMemberPop);
 			Assert.Equal("离线", World.Label("GuildMemberPop/Info/State"));

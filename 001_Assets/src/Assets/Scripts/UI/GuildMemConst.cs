@@ -13,12 +13,13 @@ public static class GuildMemConst
 		SUCESS = 5,
 	}
 
+	// GC_ChangePositionGuild_RetHandler takes Result 0 as success; GuildInfoPanel reads 65, 66, 59 for tips 3203, 3204, 3205
 	public enum ChanageGuildJob
 	{
-		ActivityNoFind = 0,
-		GuildNotFound = 1,
-		NoPermission = 2,
-		SUCESS = 3,
+		ActivityNoFind = 66,
+		GuildNotFound = 59,
+		NoPermission = 65,
+		SUCESS = 0,
 	}
 
 	public enum ChiefQuitGuild
