@@ -47,6 +47,7 @@ public class P6ActivityTests
 			World.Click(Page + "ItemScrollView/Grid/ActivityItem(Clone)[2]");
 			World.WaitUI(UIInfo.PopTipActivity);
 			Assert.Equal("强化石,经验丹", World.Label("PopTipActivity/GiftInfo"));
+			Assert.Equal("20級", World.Label("PopTipActivity/JoinLimit"));
 			Assert.Equal(2, World.Find("PopTipActivity/ScrollView/Grid").transform.childCount);
 			World.Click("PopTipActivity/CloseBtn");
 			World.Click(Page + "WeekPlan");

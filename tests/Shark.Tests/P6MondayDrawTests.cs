@@ -42,6 +42,7 @@ public class P6MondayDrawTests
 			Assert.Equal("再抽7次必得大奖", World.Label(Root + "/BaseCount"));
 			Assert.Equal(3, World.Find(Root + "/Missions/ScrollView/Grid").transform.childCount);
 			Assert.True(World.RunUntil(() => World.Find(Root + "/Notice/ScrollView/Grid").transform.childCount == 2));
+			Assert.Contains("在周一抽奖中[FF5D6B]抽中大奖[-]，获得", World.Label(Root + "/Notice/ScrollView/Grid/Notice[2]/Label"));
 			World.Click(Root + "/DrawBtn");
 			Assert.Equal("CG_MondayLuckDrawRoll_Ask {\"Type\":0}", World.Sent("CG_MondayLuckDrawRoll_Ask"));
 			Assert.NotNull(World.Find(Root + "/Mask"));

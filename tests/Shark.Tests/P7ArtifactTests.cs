@@ -120,6 +120,7 @@ public class P7ArtifactTests
 		}
 		Assert.Equal(name, World.Label(Info + "Center/Name"));
 		World.Click(Info + "Center/Btn");
+		Assert.DoesNotContain("#{", World.Label("ArtifactUI/UnitLogic/Labels/ArtifactDesc"));
 		World.Drain();
 		World.Click("ArtifactUI/UnitLogic/Btns/DesGotoCopySceneBtn");
 	}
