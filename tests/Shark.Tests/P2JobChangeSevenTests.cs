@@ -55,6 +55,7 @@ public class P2JobChangeSevenTests
 			World.Click(Seven + "RightInfo/ChangeJobInfo/Btn");
 			Assert.Contains("\"Type\":2", World.Sent("CG_ChangeJob7_Ask"));
 			Assert.True(World.RunUntil(() => World.Label(Seven + "RightInfo/Value1/Label2").Contains("5/5")));
+			Assert.Equal("凝聚元神", World.Label(Seven + "RightInfo/ChangeJobInfo/Btn/Label"));
 			Assert.True(World.Find(Seven + "ItemList/5/Active").activeSelf);
 
 			World.Click(Seven + "RightInfo/ChangeJobInfo/Btn");
