@@ -10,7 +10,8 @@ public class MissionOffSetItem : ComponentBase
 
     public override void Awake()
     {
-        m_Widget = this.gameObject.GetComponent<UIWidget>();
+        if (!m_Widget)
+            m_Widget = this.gameObject.GetComponent<UIWidget>();
         CreateUpdateTimer(UpdateTimerType.FRAME);
     }
 
