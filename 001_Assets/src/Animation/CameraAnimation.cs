@@ -30,6 +30,7 @@ public class CameraAnimation
 		{
 			return;
 		}
+		OnFinish();
 		m_CameraTrans = camera.transform;
 		m_OldParent = m_CameraTrans.parent;
 		m_OldLocalPos = m_CameraTrans.localPosition;
