@@ -17,7 +17,7 @@ internal class GC_JoinTeamHandler
 			return;
 		}
 		Obj_MainPlayer mainPlayer = Singleton<ObjManager>.Instance.MainPlayer;
-		if (mainPlayer.IsInTeamShip())
+		if (mainPlayer != null && mainPlayer.IsInTeamShip())
 		{
 			if (mainPlayer.IsTeamLeader() && mainPlayer.IsOnMount())
 			{
@@ -47,7 +47,7 @@ internal class GC_JoinTeamHandler
 			teamManager.RequestChangeTeamTarget(teamManager.AutoMatchTargetId, teamManager.MinLimit, teamManager.MaxLimit, !teamManager.AutoMatch);
 			teamManager.AutoMatch = false;
 		}
-		if (!gc_JoinTeam.MoveSpeedSpecified)
+		if (!gc_JoinTeam.MoveSpeedSpecified && mainPlayer != null)
 		{
 			if (gc_JoinTeam.LeaderGuid == mainPlayer.GUID)
 			{
