@@ -569,7 +569,7 @@ public class SendGiftPanelLogic : ComponentBase
 
         if (count > 0)
         {
-            GiftItem item = CheckAndAddComp<GiftItem>(go);
+            GiftItem item = CheckAndAddComp<GiftItem>(go.transform.parent.gameObject);
             CItem cItem = item.m_CacheItem;
 
             int iCount = --item.Count;
@@ -650,7 +650,7 @@ public class SendGiftPanelLogic : ComponentBase
     /// <param name="go"></param>
     public void SpecialItemSubBtnOnClick(GameObject go)
     {
-        GiftItem item = CheckAndAddComp<GiftItem>(go);
+        GiftItem item = CheckAndAddComp<GiftItem>(go.transform.parent.gameObject);
         if (item.Count == 0)
         {
             return;
