@@ -353,13 +353,15 @@ public class FriendContainer
         }
 
         outLineList.Sort((left, right) => {
-            if (GameManager.gameManager.FriendManager.NoReadCountDict.ContainsKey(left.Guid))
+            bool tLeftNoRead = GameManager.gameManager.FriendManager.NoReadCountDict.ContainsKey(left.Guid);
+            bool tRightNoRead = GameManager.gameManager.FriendManager.NoReadCountDict.ContainsKey(right.Guid);
+            if (tLeftNoRead == tRightNoRead)
             {
-                return -1;
+                return 0;
             }
             else
             {
-                return GameManager.gameManager.FriendManager.NoReadCountDict.ContainsKey(right.Guid) ? -1 : 1;
+                return tLeftNoRead ? -1 : 1;
             }
         });
 
