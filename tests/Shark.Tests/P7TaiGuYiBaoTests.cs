@@ -46,4 +46,26 @@ public class P7TaiGuYiBaoTests
 			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.TaiGuRelicData.All(d => d.BuyCount == 0)));
 		}
 	}
+
+	// a relic valid for years counts its time left in hours, days included (剩余时间：HH:MM:SS)
+	[Fact]
+	public void ARelicsTimeLeftCountsItsDays()
+	{
+		World.Enter();
+		Transform menu = World.Find(Menu).transform;
+		Enumerable.Range(0, menu.childCount).Select(i => menu.GetChild(i).gameObject)
+			.First(go => go.name == "TaiGuYiBao" && go.GetComponent<ActivityMenuItem>().ActivityData != null).SendMessage("OnClick");
+		Assert.NotNull(World.WaitUI(UIInfo.TaiGuYiBaoUILogic));
+		try
+		{
+			string prefix = StrDictionary.GetClientDictionaryString(30001011, "", "", "").Split(':')[0];
+			Assert.True(World.RunUntil(() => World.Label("TaiGuYiBaoUILogic/ScrollView/Grid/Item[1]/RemainingTime").StartsWith(prefix)));
+			string left = World.Label("TaiGuYiBaoUILogic/ScrollView/Grid/Item[1]/RemainingTime").Substring(prefix.Length);
+			Assert.True(int.Parse(left.Split(':')[0]) >= 24, left);
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TaiGuYiBaoUILogic);
+		}
+	}
 }

@@ -134,7 +134,7 @@ public class TaiGuYiBaoItem : ComponentBase
         this.m_endTime = new DateTime(relicShopData.ItemValidTime * 10000L);
         this.m_lastSecond = -1;
         TimeSpan timeSpan = this.m_endTime - new DateTime(ServerTimeHelper.CurServerTime * 10000L);
-        if (timeSpan.Hours <= 0 && timeSpan.Minutes <= 0 && timeSpan.Seconds <= 0)
+        if (timeSpan.Days <= 0 && timeSpan.Hours <= 0 && timeSpan.Minutes <= 0 && timeSpan.Seconds <= 0)
         {
             this.m_isTimeOut = true;
             CEventManager.Instance.FireEvent<int>(EEventType.Event_OnTaiGuYiBaoItemMissTime, this.tabId, null);
@@ -198,11 +198,11 @@ public class TaiGuYiBaoItem : ComponentBase
         TimeSpan timeSpan = this.m_endTime - new DateTime(ServerTimeHelper.CurServerTime * 10000L);
         if (this.m_lastSecond != timeSpan.Seconds)
         {
-            if (timeSpan.Hours > 0)
+            if (timeSpan.Days > 0 || timeSpan.Hours > 0)
             {
                 this.m_remainingTime.text = StrDictionary.GetClientDictionaryString(30001011, new object[]
                 {
-                    (timeSpan.Hours > 9) ? timeSpan.Hours.ToString() : ("0" + timeSpan.Hours),
+                    ((int)timeSpan.TotalHours > 9) ? ((int)timeSpan.TotalHours).ToString() : ("0" + timeSpan.Hours),
                     (timeSpan.Minutes > 9) ? timeSpan.Minutes.ToString() : ("0" + timeSpan.Minutes),
                     (timeSpan.Seconds > 9) ? timeSpan.Seconds.ToString() : ("0" + timeSpan.Seconds)
                 });

@@ -75,7 +75,7 @@ public class TaiGuYiBaoUILogic : ComponentBase
         TimeSpan timeSpan = this.m_endTime - new DateTime(ServerTimeHelper.CurServerTime * 10000L);
         if (this.m_lastSecond != timeSpan.Seconds)
         {
-            if (timeSpan.Hours <= 0 && timeSpan.Minutes <= 0 && timeSpan.Seconds <= 0)
+            if (timeSpan.Days <= 0 && timeSpan.Hours <= 0 && timeSpan.Minutes <= 0 && timeSpan.Seconds <= 0)
             {
                 this.m_isTimeOut = true;
             }
