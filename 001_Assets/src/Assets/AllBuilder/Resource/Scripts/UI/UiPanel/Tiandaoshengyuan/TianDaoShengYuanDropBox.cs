@@ -65,6 +65,14 @@ public class TianDaoShengYuanDropBox : ComponentBase
             return;
         }
         m_MiaoSuLabel.text = StrDictionary.GetClientDictionaryString(cLabel.LabelStrId);
+        for (int i = m_Grid.transform.childCount - 1; i >= 0; i--)
+        {
+            Transform vChild = m_Grid.transform.GetChild(i);
+            if (vChild.gameObject != m_Item)
+            {
+                NGUITools.Destroy(vChild.gameObject);
+            }
+        }
         for (int i = 0; i < cReward.ItemIDListLength; i++)
         {
             if (cReward.GetItemIDList(i) > 0)
