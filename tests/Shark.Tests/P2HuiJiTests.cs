@@ -38,4 +38,28 @@ public class P2HuiJiTests
 			UIManager.CloseUI(UIInfo.BAG);
 		}
 	}
+
+	// A badge not yet active asks the activation's cost, its level-1 row (FB_GoldenBadgeLevelUp 20001: 3), not level 2's (6).
+	[Fact]
+	public void ABadgeNotYetActiveShowsTheActivationsCost()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Bag");
+		World.WaitUI(UIInfo.BAG);
+		World.RunFrames(2);
+		try
+		{
+			World.Click("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/HuiJiBtn");
+			World.WaitUI(UIInfo.HUIJIPANEL);
+			Assert.True(World.RunUntil(() => World.Label(Right + "Name").StartsWith("青龙徽记")));
+			World.Click("HUIJIPANEL/Left/List/2");
+			Assert.Equal("白虎徽记Lv.0", World.Label(Right + "Name"));
+			Assert.EndsWith("/3[-]", World.Label(Right + "Condition/Item/Count"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.HUIJIPANEL);
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
 }

@@ -162,7 +162,7 @@ public class HuiJiLogic : ComponentBase
     if (!this.IsContainId(this.m_CurSelectId))
     {
       num1 = this.GetCurLevelId(this.m_CurSelectId) + this.m_CurSelectId * 10000 + 1;
-      num2 = this.GetCurLevelId(this.m_CurSelectId) + this.m_CurSelectId * 10000 + 2;
+      num2 = this.GetCurLevelId(this.m_CurSelectId) + this.m_CurSelectId * 10000 + 1;
       this.m_Title1Label.text = StrDictionary.GetClientDictionaryString(44000000);
       this.m_ActivityLabel.text = StrDictionary.GetClientDictionaryString(44000001);
     }
@@ -179,8 +179,7 @@ public class HuiJiLogic : ComponentBase
       this.m_CurTabId = dataById2.Id;
       for (int index = 0; index < this.CurDesList.Count; ++index)
       {
-        if (dataById2.GetAttrIdList(index) == -1 || dataById2.GetAttrValueList(index) == -1)
-          this.CurDesList[index].gameObject.SetActive(false);
+        this.CurDesList[index].gameObject.SetActive(dataById2.GetAttrIdList(index) != -1 && dataById2.GetAttrValueList(index) != -1);
         Transform transform = this.CurDesList[index].transform.Find("SevenStarAttrDes");
         if ((UnityEngine.Object) transform != (UnityEngine.Object) null)
         {
@@ -207,8 +206,7 @@ public class HuiJiLogic : ComponentBase
       this.m_MaxObj.gameObject.SetActive(false);
       for (int index = 0; index < this.NextLevelList.Count; ++index)
       {
-        if (dataById3.GetAttrIdList(index) == -1 || dataById3.GetAttrValueList(index) == -1)
-          this.NextLevelList[index].gameObject.SetActive(false);
+        this.NextLevelList[index].gameObject.SetActive(dataById3.GetAttrIdList(index) != -1 && dataById3.GetAttrValueList(index) != -1);
         Transform transform = this.NextLevelList[index].transform.Find("SevenStarAttrDes");
         if ((UnityEngine.Object) transform != (UnityEngine.Object) null)
         {
