@@ -373,7 +373,7 @@ public class NewWantSaleLogic : ComponentBase
 
     public bool IsCanAuction(CItem vItem)
     {
-        if (vItem.GetCommonItemTab.IsAuctionItem)
+        if (vItem.GetCommonItemTab != null && vItem.GetCommonItemTab.IsAuctionItem)
         {
             if (vItem.BindFlag)
             {

@@ -907,7 +907,7 @@ namespace Games.Item
             {
                 return false;
             }
-            if (this.GetCommonItemTab.IsAuctionItem)
+            if (this.GetCommonItemTab != null && this.GetCommonItemTab.IsAuctionItem)
             {
                 if (this.GetCommonItemTab.ClassID == 4)//装备都可以拍卖
                 {
