@@ -202,6 +202,7 @@ public class FlyCutterUI : ComponentBase
             else if (flyCutterState == 3)
             {
                 TimerManager.Inst.RemoveTimer(allTimeID);
+                TimerManager.Inst.RemoveTimer(bombTimeID);
                 SendMsg(5, false);
                 flyCutterLevel++;
                 flyCutterState = 0;
@@ -254,6 +255,7 @@ public class FlyCutterUI : ComponentBase
         for (int i = flyCutterData.KnifeNum; i < knifeItems.Count; i++)
         {
             knifeItems[i].SetActive(false);
+            knifeItems[i].hasUsed = true;
         }
 
         rndNum = 0;
