@@ -147,7 +147,7 @@ public class MarryCharmRank : ComponentBase
             {
                 int nMyCharmNum;
                 nMyRankId = GetMyRankId(m_MaleRankList, out nMyCharmNum);
-                m_MyRankUnit.RankId = nMyRankId;
+                if (m_MyRankUnit != null) m_MyRankUnit.RankId = nMyRankId;
                 if (nMyRankId != -1)
                 {
                     m_RankLabel.text = nMyRankId.ToString();
@@ -180,7 +180,7 @@ public class MarryCharmRank : ComponentBase
             {
                 int nMyCharmNum;
                 nMyRankId = GetMyRankId(m_FemaleRankList, out nMyCharmNum);
-                m_MyRankUnit.RankId = nMyRankId;
+                if (m_MyRankUnit != null) m_MyRankUnit.RankId = nMyRankId;
                 if (nMyRankId != -1)
                 {
                     m_RankLabel.text = nMyRankId.ToString();
@@ -189,7 +189,7 @@ public class MarryCharmRank : ComponentBase
                 else
                 {
                     m_RankLabel.text = m_Str1;
-                    m_CharmNumLabel.text = m_MyRankUnit.IntParam1.ToString();
+                    m_CharmNumLabel.text = m_MyRankUnit != null ? m_MyRankUnit.IntParam1.ToString() : "0";
                 }
             }
         }
