@@ -128,4 +128,31 @@ public class P5MarryTests
 			UIManager.CloseUI(UIInfo.MarryLoverActivityPanel);
 		}
 	}
+
+	// the romance page open, the server's new day brings fewer missions (GC_MarryMissionData): the page lists only them
+	[Fact]
+	public void TheRomancePageDropsTheRowsOfMissionsNoLongerSent()
+	{
+		const string P = "MarryLoverActivityPanel/MainPanel/MarryMission/TargetScrollView/Grid/";
+		const string Item = "UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/ActivityMenuRoot/MenuRoot/MarryPerfectLover";
+		const string Data = "GC_MarryMissionData {\"MarryMissionData\":{\"MarryMissionUnits\":[{\"MissionId\":1,\"TargetNum\":3,\"CompTimes\":1,\"DataId\":1}{0}]},"
+			+ "\"MarryRewardData\":{\"MarryLovePoints\":60,\"MarryRewardState\":[1,0,0]}}";
+		World.Enter();
+		Assert.True(World.RunUntil(() => World.Find(Item) != null));
+		World.Click(Item);
+		try
+		{
+			World.WaitUI(UIInfo.MarryLoverActivityPanel);
+			World.Click("MarryLoverActivityPanel/TabList/2/sp1/btn");
+			Assert.True(World.RunUntil(() => World.Find(P + "TargetItem(Clone)[2]") != null, 5));
+			World.Send(Data.Replace("{0}", ""));
+			Assert.Equal("给伴侣赠送鲜花（1/3）", World.Label(P + "TargetItem(Clone)/Desc"));
+			Assert.Null(World.Find(P + "TargetItem(Clone)[2]"));
+		}
+		finally
+		{
+			World.Send(Data.Replace("{0}", ",{\"MissionId\":2,\"TargetNum\":3,\"CompTimes\":3,\"DataId\":2}"));
+			UIManager.CloseUI(UIInfo.MarryLoverActivityPanel);
+		}
+	}
 }

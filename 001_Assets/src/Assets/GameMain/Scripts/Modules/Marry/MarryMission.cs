@@ -104,6 +104,10 @@ public class MarryMission : ComponentBase
     void InitTargetItemList()
     {
         SMDMarryDailyMission vMarryDailyMission = GameManager.gameManager.PlayerDataPool.MarryBaseData.MarryDailyMission;
+        if (vMarryDailyMission == null)
+        {
+            return;
+        }
         bool bReset = m_TargetGrid.transform.childCount == 0;
         List<TargetItem> lstTargetItem = new List<TargetItem>();
         for (int i = 0; i < vMarryDailyMission.MarryMissionUnits.Count; i++)
@@ -136,7 +140,7 @@ public class MarryMission : ComponentBase
         for (int i = 0; i < lstTargetItem.Count; i++)
         {
             GameObject go = null;
-            if (bReset)
+            if (bReset || i >= m_TargetGrid.transform.childCount)
             {
                 go = GameObject.Instantiate(m_TargetItem, m_TargetGrid.transform);
                 go.SetActive(true);
@@ -149,10 +153,18 @@ public class MarryMission : ComponentBase
             go.SetActive(true);
             comp.InitItem(lstTargetItem[i]);
         }
+        for (int i = lstTargetItem.Count; i < m_TargetGrid.transform.childCount; i++)
+        {
+            m_TargetGrid.transform.GetChild(i).gameObject.SetActive(false);
+        }
         if (bReset)
         {
             m_TargetGrid.Reposition();
             m_TargetScrollView.ResetPosition();
+        }
+        else
+        {
+            m_TargetGrid.Reposition();
         }
     }
 
