@@ -30,6 +30,8 @@ public class Carrier : ComponentBase
         for (int i = 0; i < SkillCd.Count; ++i)
         {
             SkillCooldown skillCd = SkillCd[i];
+            if (skillCd == null)
+                continue;
             if (!skillCd.IsCoolDown)
             {
                 CooldownSprites[i].fillAmount = skillCd.Reat;
@@ -83,6 +85,7 @@ public class Carrier : ComponentBase
             if (playerData.OwnSkillInfo[i].SkillId == -1)
             {
                 m_goSkill[i].SetActive(false);
+                SkillCd.Add(null);
                 continue;
             }
             SkillCooldown skillCd = new SkillCooldown(playerData.OwnSkillInfo[i].SkillId);
