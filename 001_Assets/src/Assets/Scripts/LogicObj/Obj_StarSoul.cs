@@ -426,7 +426,7 @@ public class Obj_StarSoul : ComponentBase
                         SetState(State.Idle);
                         return;
                     }
-                    else if (Vector3.Distance(ObjTrans.position, m_MeshAgent.destination) < 0.01f + AttackDistance)
+                    else if (Vector3.Distance(ObjTrans.position, m_Target.ObjTransform.position) < 0.01f + AttackDistance)
                     {
                         SetState(State.Idle);
                         return;

@@ -516,7 +516,7 @@ public class Obj_MaiDianStarSoul : ComponentBase
         switch (state)
         {
             case MoveState.Attack:
-                if (m_Target == null || m_Target.IsDie() || UnityEngine.Vector3.Distance(m_ObjTrans.position, m_MeshAgent.destination) < 0.01 + AttackDistance)
+                if (m_Target == null || m_Target.IsDie() || UnityEngine.Vector3.Distance(m_ObjTrans.position, m_Target.ObjTransform.position) < 0.01 + AttackDistance)
                 {
                     SetState(State.Idle);
                     return;
