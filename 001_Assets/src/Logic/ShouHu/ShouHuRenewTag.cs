@@ -411,12 +411,14 @@ public class ShouHuRenewTag : ComponentBase
             {
                 string str = vAttr.GetAttrValueList(i).ToString();
                 int id = vAttr.GetAttrIDList(i);
+                int valueIndex = i;
                 if (id == -1)
                 {
                     if (vAttr.GetAttrIDList(i - 1) == (int)EPropertyType.IRON)
                     {
                         id = (int)EPropertyType.WOOD;
-                        str = vAttr.GetAttrValueList(i - 1).ToString();
+                        valueIndex = i - 1;
+                        str = vAttr.GetAttrValueList(valueIndex).ToString();
                     }
                     else
                     {
@@ -458,7 +460,7 @@ public class ShouHuRenewTag : ComponentBase
                 }
                 if (nId == id)
                 {
-                    AddCombatPower += MyUtility.CalcCombatPowerByAdd(vAttr.GetAttrValueList(i), nId);
+                    AddCombatPower += MyUtility.CalcCombatPowerByAdd(vAttr.GetAttrValueList(valueIndex), nId);
 
                     UIManager.SetLabel(vQHLabel, "["+FB_StrDictionaryProvider.Instance.GetDataById((int)StrDictionaryFinal.EStrId_ShenBing).StrDictionary.Substring(0,6)+"]"+StrDictionary.GetClientDictionaryString((int)StrDictionaryFinal.EStrId_AddBasePro) + str + ")");
                     return;

@@ -247,13 +247,15 @@ public class BaseAttrTip : ComponentBase
             {
                 string nValue = tQHData.GetAttrValueList(i).ToString();
                 int nTempId = tQHData.GetAttrIDList(i);
+                int nValueIndex = i;
 
                 if (nTempId == -1)
                 {
                     if (tQHData.GetAttrIDList(i-1) == 30)
                     {
                         nTempId = 2;
-                        nValue = tQHData.GetAttrValueList(i-1).ToString();
+                        nValueIndex = i - 1;
+                        nValue = tQHData.GetAttrValueList(nValueIndex).ToString();
                     }
                     else
                     {
@@ -303,7 +305,7 @@ public class BaseAttrTip : ComponentBase
                     sb.Append(")");
                     string str = sb.ToString();
                     MyStrBuilder.Recycle(sb);
-                    AddCombatPower += MyUtility.CalcCombatPowerByAdd(tQHData.GetAttrValueList(i), nAttrId);
+                    AddCombatPower += MyUtility.CalcCombatPowerByAdd(tQHData.GetAttrValueList(nValueIndex), nAttrId);
                     UIManager.SetLabel(rAttrAddLabel, str);
                     return;
                 }

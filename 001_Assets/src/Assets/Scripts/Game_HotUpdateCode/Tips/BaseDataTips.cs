@@ -709,12 +709,14 @@ public class BaseDataTips : ComponentBase
             {
                 string nStreThValue = vStrenInfo.GetAttrValueList(i).ToString();
                 int nAttr = vStrenInfo.GetAttrIDList(i);
+                int nValueIndex = i;
                 if(nAttr == -1)
                 {
                     if (vStrenInfo.GetAttrIDList(i - 1) == 30)
                     {
                         nAttr = 2;
-                        nStreThValue = vStrenInfo.GetAttrValueList(i - 1).ToString();
+                        nValueIndex = i - 1;
+                        nStreThValue = vStrenInfo.GetAttrValueList(nValueIndex).ToString();
 
                     }
                     else
@@ -755,13 +757,13 @@ public class BaseDataTips : ComponentBase
                 }
                 if (nId == nAttr)
                 {
-                    AddCombatPower += MyUtility.CalcCombatPowerByAdd(vStrenInfo.GetAttrValueList(i), nId);
+                    AddCombatPower += MyUtility.CalcCombatPowerByAdd(vStrenInfo.GetAttrValueList(nValueIndex), nId);
                     StringBuilder str = MyStrBuilder.Get();
                     str.Append("[");
                     str.Append(Shark.FB_StrDictionaryProvider.Instance.GetDataById(3737).StrDictionary.Substring(0, 6));
                     str.Append("]");
                     str.Append(StrDictionary.GetClientDictionaryString(1662179));
-                    str.Append(Utils.GetTeQuanAttrValue((EPropertyType)nAttr, vStrenInfo.GetAttrValueList(i), EPrivilegeTagType.QiangHua));
+                    str.Append(Utils.GetTeQuanAttrValue((EPropertyType)nAttr, vStrenInfo.GetAttrValueList(nValueIndex), EPrivilegeTagType.QiangHua));
                     str.Append(")");
                     string ValueTip = str.ToString();
                     MyStrBuilder.Recycle(str);
