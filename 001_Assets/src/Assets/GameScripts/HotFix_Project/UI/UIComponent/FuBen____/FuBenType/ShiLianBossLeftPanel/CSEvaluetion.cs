@@ -86,7 +86,7 @@ public class CSEvaluetion : ComponentBase
                 }
             }
 
-            if (Data.EvaluationLogic == 5)
+            else if (Data.EvaluationLogic == 5)
             {
                 if (GameManager.gameManager.PlayerDataPool.CopySceneEvaluetion <= 2)
                 {
@@ -378,7 +378,7 @@ public class CSEvaluetion : ComponentBase
             }
         }
 
-        if (Data.EvaluationLogic == 5)
+        else if (Data.EvaluationLogic == 5)
         {
             if (GameManager.gameManager.PlayerDataPool.CopySceneEvaluetion <= 2)
             {
