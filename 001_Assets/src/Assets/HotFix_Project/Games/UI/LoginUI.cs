@@ -615,6 +615,10 @@ public partial class LoginUI : ComponentBase
                     GameObject go = m_Table.transform.Find(i.ToString()).gameObject;
                     go.SetActive(true);
                     go.GetComponent<UILabel>().text = m_GameAgreement2[i];
+                    if (m_GameAgreement2[i].Contains("[url"))
+                    {
+                        UIEventListener.Get(go).onClick = OpenUrl;
+                    }
                 }
             }
         }
