@@ -121,15 +121,16 @@ public class PlayMethodMessageUI : ComponentBase
     //拿到要发送的信息,只在添加信息的时候调用
     private void GetMessage(int nId)
     {
-        var data = FB_PlayMethodBroadcastProvider.Instance.GetDataById(nId);
-        if (data.MinLvl <= GameManager.gameManager.PlayerDataPool.AttrData.Level
-            && data.MaxLvl >= GameManager.gameManager.PlayerDataPool.AttrData.Level)
+        m_CacheData = null;
+        for (int i = 0; i < m_MessageCount; i++)
         {
-            m_CacheData = data;
-        }
-        else
-        {
-            GetMessage((nId+1)%m_MessageCount);
+            var data = FB_PlayMethodBroadcastProvider.Instance.GetDataById((nId + i) % m_MessageCount);
+            if (data.MinLvl <= GameManager.gameManager.PlayerDataPool.AttrData.Level
+                && data.MaxLvl >= GameManager.gameManager.PlayerDataPool.AttrData.Level)
+            {
+                m_CacheData = data;
+                return;
+            }
         }
     }
 
