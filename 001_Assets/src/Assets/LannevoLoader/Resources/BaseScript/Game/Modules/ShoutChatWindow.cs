@@ -117,6 +117,9 @@ public class ShoutChatWindow : ComponentBase
             if (config == null)
             {
                 LogModule.ErrorLog("Emotion Id Is Not Find !");
+                lastText = inputText.Substring(lastindex + 1);
+                inputText = inputText.Substring(0, startindex) + SPACE_STRING + inputText.Substring(lastindex + 1);
+                continue;
             }
             GameObject emotion = null;
             if (m_EmotionRootTr.childCount > childcount)
