@@ -108,10 +108,18 @@ public class JieYuanCompoundPanel : ComponentBase
             if (item != null && item.Type / 100 == 9)
             {
                 m_CurId = index;
+                isFold = true;
             }
         }
 
-        CheckSelectItem();
+        if (isFold && m_CurId >= 0)
+        {
+            InitLeftPanel();
+        }
+        else
+        {
+            CheckSelectItem();
+        }
 
         CEventManager.Instance.RegisterEvent(EEventType.Event_JieYuanCompoundRefresh, OnComposeSuccess);
     }
@@ -136,7 +144,14 @@ public class JieYuanCompoundPanel : ComponentBase
         m_itemCompoundTypeList = data;
 
         InitPanel();
-        CheckSelectItem();
+        if (isFold && m_CurId >= 0)
+        {
+            InitLeftPanel();
+        }
+        else
+        {
+            CheckSelectItem();
+        }
     }
 
     public void InitPanel()
