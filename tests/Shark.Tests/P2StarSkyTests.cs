@@ -46,4 +46,28 @@ public class P2StarSkyTests
 			UIManager.CloseUI(UIInfo.UI_NewSkillModule);
 		}
 	}
+
+	// Each skill of the list selects itself: after 地煞星, a click on 天罡星 selects 天罡星 and leaves 地煞星's gathering page.
+	[Fact]
+	public void EachSkillOfTheListSelectsItself()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Skill/Close/Open/Btn");
+		World.WaitUI(UIInfo.UI_NewSkillModule);
+		try
+		{
+			World.Find("UI_NewSkillModule/Tabs/Grid").transform.GetChild(4).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(SS + "Left/Table/Lock_032") != null));
+			World.Click(SS + "Left/Table/Lock_032");
+			Assert.NotNull(World.Find(SS + "Right/NingJu"));
+			World.Click(SS + "Left/Table/Active_031");
+			Assert.False(World.Find(SS + "Left/Table/Active_031").GetComponent<UIButton>().isEnabled);
+			Assert.Null(World.Find(SS + "Right/NingJu"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.UI_NewSkillModule);
+		}
+	}
 }

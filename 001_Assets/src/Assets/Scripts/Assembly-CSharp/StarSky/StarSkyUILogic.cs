@@ -440,7 +440,8 @@ public class StarSkyUILogic : ComponentBase
             btn = itemGo.GetComponent<UIButton>();
             if (btn != null)
             {
-                btn.onClick.Add(new EventDelegate(() => { OnSkillItemBtnClick(itemGo); }));
+                var clickGo = itemGo;
+                btn.onClick.Add(new EventDelegate(() => { OnSkillItemBtnClick(clickGo); }));
             }
 
             itemTrans.parent = Table;
