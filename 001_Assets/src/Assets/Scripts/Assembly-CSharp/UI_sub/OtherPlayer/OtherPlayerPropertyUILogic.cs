@@ -271,6 +271,10 @@ public class OtherPlayerPropertyUILogic : ComponentBase
             for (int i = 0; i < (int)lst.Count; i++)
             {
                 var equip = lst[i];
+                if (equip.Equip == null)
+                {
+                    continue;
+                }
                 var attr = FB_EquipAttrProvider.Instance.GetDataById(equip.Equip.ItemId);
                 if(null == attr)
                 {
