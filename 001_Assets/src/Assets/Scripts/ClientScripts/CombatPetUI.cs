@@ -277,6 +277,7 @@ public class CombatPetUI : PopUIControl
             m_Bg1.SetActive(levelUp);
             m_Bg2.SetActive(!levelUp);
             m_Bg3.SetActive(false);
+            m_Bg4.SetActive(false);
         }
     }
 
