@@ -6,6 +6,7 @@ using Games.Scene;
 public class AreaItem : ComponentBase
 {
     private int m_nId = -1;
+    private bool m_bEnterSent = false;
     private EffectLogic m_EffectLogic;
     private Obj_MainPlayer mainPlayer;
 
@@ -18,7 +19,12 @@ public class AreaItem : ComponentBase
     {
         if (mainPlayer != null)
         {
-            if (Vector3.Distance(mainPlayer.ObjTransform.position, transform.position) < 1)
+            bool bInside = Vector3.Distance(mainPlayer.ObjTransform.position, transform.position) < 1;
+            if (!bInside)
+            {
+                m_bEnterSent = false;
+            }
+            if (bInside && !m_bEnterSent)
             {
                 if (m_nId != -1)
                 {
@@ -35,6 +41,7 @@ public class AreaItem : ComponentBase
                                 vEnter.missionId = missionId;
                                 vEnter.areaId = m_nId;
                                 NetworkSystem.Instance.SendMessage(vEnter);
+                                m_bEnterSent = true;
                             }
                         }
                     }
