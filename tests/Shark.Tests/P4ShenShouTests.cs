@@ -54,6 +54,25 @@ public class P4ShenShouTests
 	}
 
 	[Fact]
+	public void ABeastsAttributesCountItsSoulsStrengthening()
+	{
+		World.Enter();
+		OpenBeastWindow();
+		try
+		{
+			// 朱雀 at rest: attack 280 and defence 1700, its five souls' (level 1) base and strengthening, FB_ShenShouEquipLevelUp
+			// part * 1000 + level: 30 + 30 attack, 20 + 100 defence
+			World.Click(Tab + "Left/ScrollView/Grid/3");
+			Assert.Equal("[818181]280[-][29895F]+60[-]", World.Label(Tab + "Attr/InActive/Attr1/Value"));
+			Assert.Equal("[818181]1700[-][29895F]+120[-]", World.Label(Tab + "Attr/InActive/Attr2/Value"));
+		}
+		finally
+		{
+			CloseBeastWindow();
+		}
+	}
+
+	[Fact]
 	public void WithEveryPlaceTakenGoOutShowsItsTipAndSendsNothing()
 	{
 		World.Enter();

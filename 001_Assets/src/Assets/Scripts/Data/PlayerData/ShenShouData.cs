@@ -458,7 +458,7 @@ public class ShenShouData
                     }
                 }
                 //强化属性
-                FB_ShenShouEquipLevelUp vLevelUp = FB_ShenShouEquipLevelUpProvider.Instance.GetDataById(vItem.Id);
+                FB_ShenShouEquipLevelUp vLevelUp = FB_ShenShouEquipLevelUpProvider.Instance.GetDataById(vEquip.Component * 1000 + vItem.Level);
                 if (vLevelUp != null)
                 {
                     for (int j = 0; j < vLevelUp.AttrIdListLength; j++)
@@ -534,7 +534,7 @@ public class ShenShouData
                     }
                 }
                 //强化属性
-                FB_ShenShouEquipLevelUp vLevelUp = FB_ShenShouEquipLevelUpProvider.Instance.GetDataById(vItem.Id);
+                FB_ShenShouEquipLevelUp vLevelUp = FB_ShenShouEquipLevelUpProvider.Instance.GetDataById(vEquip.Component * 1000 + vItem.Level);
                 if (vLevelUp != null)
                 {
                     for (int j = 0; j < vLevelUp.AttrIdListLength; j++)
