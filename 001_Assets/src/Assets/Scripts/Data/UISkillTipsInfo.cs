@@ -833,15 +833,18 @@ public class SkillTips : ComponentBase
         m_SkillRoot2.SetActive(false);
         if (bIsLock)
         {
-            m_IsJustOne = false;
+            m_IsJustOne = _NextSkillBase == null;
 
             m_SkillRoot1.SetActive(true);
             m_SkillDesc1.text = StrDictionary.GetClientDictionaryString(1662361);
             m_DescLabel1.text = StrDictionary.GetClientDictionaryString(sPassiveSkillBase.SkillDescId);
 
-            m_SkillRoot2.SetActive(true);
-            m_SkillDesc2.text = StrDictionary.GetClientDictionaryString(1662362) + _FullLevel;
-            m_DescLabel2.text = StrDictionary.GetClientDictionaryString(_NextSkillBase.SkillDescId);
+            if (_NextSkillBase != null)
+            {
+                m_SkillRoot2.SetActive(true);
+                m_SkillDesc2.text = StrDictionary.GetClientDictionaryString(1662362) + _FullLevel;
+                m_DescLabel2.text = StrDictionary.GetClientDictionaryString(_NextSkillBase.SkillDescId);
+            }
         }
         else
         {
