@@ -450,7 +450,7 @@ public class GuideLogic : ComponentBase
     public int CurrentSoundsId
     {
         set {
-            if (currentSoundsId != value && currentSoundsId != -1)
+            if (currentSoundsId != value && value != -1)
             {
                 currentSoundsId = value;
                 GameManager.gameManager.SoundManager.PlayGuideSound(currentSoundsId);
@@ -707,7 +707,7 @@ public class GuideLogic : ComponentBase
                 }
             }
 
-            if (vGameObject == null)
+            if (vGameObject == null && missionList.Count > 0)
             {
                 vGameObject = missionList[0].gameObject;
             }
@@ -881,7 +881,7 @@ public class GuideLogic : ComponentBase
 
     void OnUIChangeNotify()
     {
-        if (!m_bIsShowNext)
+        if (!m_bIsShowNext && m_GuideBase != null)
         {
             FinishGuide();
         }
