@@ -107,7 +107,7 @@ public class CardExpandData
                     LogModule.DebugLog($" CommonItem表不包含ID:{itemDataList[i].ItemId}");
                 }
 
-                if (temp.UseLogicId == 89)
+                if (temp != null && temp.UseLogicId == 89)
                 {
                     fB_CommonItems.Add(itemDataList[i]);
                 }
@@ -361,7 +361,7 @@ public class CardExpandData
         for (int j = 0; j < GameManager.gameManager.PlayerDataPool.BackPack.ItemList.Count; j++)
         {
             var temp = GameManager.gameManager.PlayerDataPool.BackPack.ItemList[j];
-            if (idList.Contains(temp.ItemId) || FB_CommonItemProvider.Instance.GetDataById(temp.ItemId).UseLogicId == 89)  //已经激活保底道具   or 本就是保底道具
+            if (idList.Contains(temp.ItemId) || FB_CommonItemProvider.Instance.GetDataById(temp.ItemId)?.UseLogicId == 89)  //已经激活保底道具   or 本就是保底道具
             {
                 show = true;
                 break;
