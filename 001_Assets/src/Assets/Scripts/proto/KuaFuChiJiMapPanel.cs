@@ -502,7 +502,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
     {
         m_currentSceneClassData = FB_SceneClassProvider.Instance.GetDataById(m_nSceneId);
         m_sceneLogicWidth = m_currentSceneClassData.SceneMapLogicWidth;
-        m_sceneLogicHeight = m_currentSceneClassData.SceneMapLogicWidth;
+        m_sceneLogicHeight = m_currentSceneClassData.SceneMapLogicHeight;
 
         GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask(m_currentSceneClassData.SceneMapTexture, m_miniMapBgTexture));
 

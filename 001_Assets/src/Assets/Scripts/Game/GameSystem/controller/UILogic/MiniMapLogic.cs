@@ -105,7 +105,7 @@ namespace GameSystem
 
 
 			m_sceneLogicWidth = m_sceneClassData.SceneMapLogicWidth;
-			m_sceneLogicHeight = m_sceneClassData.SceneMapLogicWidth;
+			m_sceneLogicHeight = m_sceneClassData.SceneMapLogicHeight;
 
             m_radarPanel.SetActive(false);
 		}
