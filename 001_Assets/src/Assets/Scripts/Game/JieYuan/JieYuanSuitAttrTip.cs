@@ -211,6 +211,7 @@ public class JieYuanSuitAttrTip : ComponentBase
                 var vSuitInfo = FB_JieYuanSuitProvider.Instance.GetDataById(vInfo.GetSuitIDList(i));
                 if (vSuitInfo == null)
                     continue;
+                AttrTran.gameObject.SetActive(true);
 
                 //套装激活数量
                 if(i < nActiveCount)
@@ -424,6 +425,7 @@ public class JieYuanSuitAttrTip : ComponentBase
     /// <param name="eType"></param>
     private void SetSuitAttr(UILabel vLabel, int nAttrId, int nAttrValue, ESuitAttrType eType)
     {
+        vLabel.transform.parent.gameObject.SetActive(true);
         if(nAttrId < 0 && eType != ESuitAttrType.Type_Power)
         {
             vLabel.gameObject.SetActive(false);
@@ -481,6 +483,7 @@ public class JieYuanSuitAttrTip : ComponentBase
             return;
         }
         vLabel.gameObject.SetActive(true);
+        vLabel.transform.parent.gameObject.SetActive(true);
         SuiHeight += 30;
         StringBuilder sb = MyStrBuilder.Get();
         switch (eType)
