@@ -335,8 +335,10 @@ public class OperationActivityUILogic : ComponentBase
                 UpdateCommonGiftList(item.TypeData.GiftType);
                 break;
             case (int)EOperationActivityType.ET_FreeLottery:
+                m_bIsRet = true;
                 break;
             default:
+                m_bIsRet = true;
                 break;
         }
     }
