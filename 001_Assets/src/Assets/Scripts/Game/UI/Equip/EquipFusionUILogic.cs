@@ -272,9 +272,15 @@ public class EquipFusionUILogic : ComponentBase
         if (!isJump)
         {
             m_selectEquipIndex = 0;
-            UpdateCenterEquipItem(onEquipList[0]);
+            if (onEquipList != null && onEquipList.Count > 0)
+            {
+                UpdateCenterEquipItem(onEquipList[0]);
+            }
         }
-        onEquipList.Clear();
+        if (onEquipList != null)
+        {
+            onEquipList.Clear();
+        }
     }
 
     private void InitLookAllAttrTips()
