@@ -55,7 +55,8 @@ public class SpecialAttributeLogic : ComponentBase
 
         for (int index = 0; index < listProType.Count; index++)
         {
-            GameObject item = GameObjPool.Instance.AddChild<PropertyIntroItem>("PropertyItem", m_Grid.transform, true).gameObject;
+            var pooledItem = GameObjPool.Instance.AddChild<PropertyIntroItem>("PropertyItem", m_Grid.transform, true);
+            GameObject item = pooledItem != null ? pooledItem.gameObject : null;
             if (null != item)
             {
                 SetLabel(item, listProType[index], index % 2 == 1);
