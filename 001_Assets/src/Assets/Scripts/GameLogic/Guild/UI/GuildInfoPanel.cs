@@ -493,6 +493,8 @@ public class GuildInfoPanel : GuildTabTypeBase
         }
         else
         {
+            m_ReceiveWagesBtn.transform.Find("UnActive").gameObject.SetActive(false);
+            m_ReceiveWagesBtn.transform.Find("Active").gameObject.SetActive(true);
             UIEventListener.Get(m_ReceiveWagesBtn.transform.Find("Active").gameObject).onClick =GetFreeOCTime;
             m_RedPoint.SetActive(true);
         }
