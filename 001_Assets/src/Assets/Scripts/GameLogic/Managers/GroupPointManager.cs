@@ -604,7 +604,7 @@ namespace Shark
             {
                 if (m_CurrentGroupPoint != null)
                 {
-                    var groupRoot = m_CurrentGroupPoint.ModelNode.transform.GetChild(0);
+                    var groupRoot = m_CurrentGroupPoint.ModelNode.transform.childCount > 0 ? m_CurrentGroupPoint.ModelNode.transform.GetChild(0) : null;
                     if (groupRoot == null)
                     {
                         groupRoot = m_CurrentGroupPoint.ModelNode.transform; //没有node节点特殊处理
