@@ -83,6 +83,7 @@ public class CoinSceneSelectCard : ComponentBase
         m_FrontScale.ResetToBeginning();
         m_FrontScale.PlayForward();
         m_FrontScale.onFinished.Clear();
+        m_BackScale.onFinished.Clear();
         m_BackScale.from = new Vector3(0, 1, 1);
         m_BackScale.duration = 0.3f;
         m_BackScale.delay = 0.3f;
