@@ -228,7 +228,7 @@ public class TeamButtonContral : ComponentBase
         Background.gameObject.SetActive(true);
 
         //如果是机器人
-        if (Unit.IsRobot)
+        if (Unit != null && Unit.IsRobot)
         {
             SendMessageBtn.SetActive(false);
             MakeFriendBtn.SetActive(false);
