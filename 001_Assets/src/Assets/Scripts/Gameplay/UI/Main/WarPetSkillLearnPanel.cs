@@ -132,7 +132,8 @@ public class WarPetSkillLearnPanel : ComponentBase
         m_MiddleGrid.transform.parent.localPosition = new Vector3(-140, m_LowGrid.transform.parent.localPosition.y - (float)System.Math.Ceiling(l / 4) * 80 - 70, 0);
         m_HighGrid.transform.parent.localPosition = new Vector3(-140, m_MiddleGrid.transform.parent.localPosition.y - (float)System.Math.Ceiling(m / 4) * 80 - 70, 0);
 
-        OnAddSkillIconClick(m_LowGrid.transform.GetChild(0).gameObject);
+        if (countLow > 0)
+            OnAddSkillIconClick(m_LowGrid.transform.GetChild(0).gameObject);
 
     }
 
