@@ -584,14 +584,14 @@ public class AcTreasureHuntDataList
             data = listTab[i];
             if (data != null)
             {
-                treasureData = new AcTreasureHuntData(data);
                 if (!m_AcTreasureHuntDataList.ContainsKey(data.ID))
                 {
+                    treasureData = new AcTreasureHuntData(data);
                     m_AcTreasureHuntDataList.Add(data.ID, treasureData);
                 }
                 else
                 {
-                    m_AcTreasureHuntDataList[data.ID] = treasureData;
+                    treasureData = m_AcTreasureHuntDataList[data.ID];
                 }
             }
         }
