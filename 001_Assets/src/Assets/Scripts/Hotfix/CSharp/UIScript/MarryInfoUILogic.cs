@@ -325,6 +325,11 @@ public class MarryInfoUILogic : ComponentBase
         }
         else
         {
+            if (bParner)
+            {
+                bShowLeftPar = true;
+            }
+
             if (!m_RightEffect.gameObject.activeSelf)
             {
                 m_RightEffect.gameObject.SetActive(true);
