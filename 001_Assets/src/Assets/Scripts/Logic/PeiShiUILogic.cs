@@ -286,6 +286,8 @@ public class PeiShiUILogic : ComponentBase
 
         m_LeftSiftName.text = StrDictionary.GetClientDictionaryString(8118);
         m_RightSiftName.text = StrDictionary.GetClientDictionaryString(8112);
+        m_LeftSfitParam = -1;
+        m_RightSfitParam = -1;
         m_LeftArrow.transform.localRotation = Quaternion.Euler(0, 0, 0);
         m_RightArrow.transform.localRotation = Quaternion.Euler(0, 0, 0);
     }
