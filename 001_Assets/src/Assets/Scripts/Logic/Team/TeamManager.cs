@@ -1119,7 +1119,7 @@ public class TeamManager
 		else
 		{
 			ETriggerType openType = (ETriggerType)vData.OpenType;
-			for (int i = 0; i < vData.GetOpenTimeList(i); i++)
+			for (int i = 0; i < vData.OpenTimeListLength; i++)
 			{
 				if (vData.GetOpenTimeList(i) < 0)
 				{
