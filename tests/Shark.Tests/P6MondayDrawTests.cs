@@ -83,6 +83,37 @@ public class P6MondayDrawTests
 		}
 	}
 
+	// the mask tapped in the moment between the ten draws' wheel stopping and their result window: nothing is replayed
+	// (the record is asked once, the result window opens once)
+	[Fact]
+	public void TheMaskAfterTenDrawsReplaysNothing()
+	{
+		OpenOn(DayOfWeek.Monday);
+		try
+		{
+			World.Click(Root + "/CheckBox");
+			World.Click(Root + "/DrawBtn");
+			Assert.Equal("CG_MondayLuckDrawRoll_Ask {\"Type\":1}", World.Sent("CG_MondayLuckDrawRoll_Ask"));
+			// the wheel stops: the record asked again, the mask up till the result window
+			World.Sent("CG_MondayLuckDrawNotice_Ask");
+			World.Click(Root + "/Mask");
+			Assert.DoesNotContain(World.SentDuring(1), line => line.StartsWith("CG_MondayLuckDrawNotice_Ask "));
+			World.WaitUI(UIInfo.MondayLuckDrawShowPanel);
+			World.Click("MondayLuckDrawShowPanel/OkBtn");
+			World.RunFrames(30);
+			Assert.Null(World.UI(UIInfo.MondayLuckDrawShowPanel));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.MondayLuckDrawShowPanel);
+			if (World.Find(Root + "/CheckBox/Sprite") != null)
+			{
+				World.Click(Root + "/CheckBox");
+			}
+			Close();
+		}
+	}
+
 	[Fact]
 	public void OutsideItsHoursTheDrawTips()
 	{

@@ -55,6 +55,7 @@ class MondayLuckDrawPanel : ComponentBase
 
 
     private bool isPlaying = false;
+    private bool isRolling = false;
     private GameObject playingMask;
 
 
@@ -144,6 +145,7 @@ class MondayLuckDrawPanel : ComponentBase
         m_curNoticeType = NoticeType.GlobalNotice;
         SetPanel(NoticeType.GlobalNotice);
         isPlaying = false;
+        isRolling = false;
 
         playingMask.SetActive(isPlaying);
         ResetEffect();
@@ -534,6 +536,7 @@ class MondayLuckDrawPanel : ComponentBase
 
     public void SelectItem(int nSeat ,List<CItem> itemList = null,List<int> starList = null)
     {
+        isRolling = true;
         m_DrawBtnEffect.SetActive(false);
 
         m_tweenRotate.enabled = true;
@@ -588,6 +591,7 @@ class MondayLuckDrawPanel : ComponentBase
 
     void SingleTweenOver()
     {
+        isRolling = false;
         isPlaying = false;
         playingMask.SetActive(isPlaying);
 
@@ -630,6 +634,7 @@ class MondayLuckDrawPanel : ComponentBase
 
     void RealAllTweenOver()
     {
+        isRolling = false;
         
         m_DrawAllStartEffect.SetActive(false);
         m_DrawAllEndEffect.SetActive(true);
@@ -807,7 +812,7 @@ class MondayLuckDrawPanel : ComponentBase
     }
     public void OnClickMask()
     {
-        if (isPlaying)
+        if (isPlaying && isRolling)
         {
             if (m_showItemList.Count == 1)
             {
