@@ -66,7 +66,7 @@ public class JiLingAttrLogic : ComponentBase
         for (int i = 0; i < count3.Count; i++)
         { 
             GameObject obj = NGUITools.GetChild(m_EffectGrid.gameObject, itemRoot01, m_StoneEffectItemObj);
-            SetGroupAttr3(obj, count2[i]);
+            SetGroupAttr3(obj, count3[i]);
         }
 
         if(m_EffectGrid.transform.childCount>0)
@@ -167,7 +167,7 @@ public class JiLingAttrLogic : ComponentBase
         var dataAttr01 = FB_JiLingQiLingGongMingAddAttrProvider.Instance.ListData;
         for (int id = 0; id < dataAttr01.Count; id++)
         {
-            if (dataAttr01[id].GongMingLevel <= mJiLingData.GetQLGongMingLevel(id + 1) && dataAttr01[id].QiLingType == id + 1)
+            if (id == i && dataAttr01[id].GongMingLevel <= mJiLingData.GetQLGongMingLevel(id + 1) && dataAttr01[id].QiLingType == id + 1)
             {
                 strTitle = StrDictionary.GetClientDictionaryString(30050071 + i);
                 strNum = dataAttr01[id].GongMingLevel.ToString();
@@ -177,8 +177,8 @@ public class JiLingAttrLogic : ComponentBase
                     strAttr.Add(StrDictionary.GetClientDictionaryString(dataAttr01[id].GetAttrIDList(j)));
                     strAttrValue.Add(SetPersentStr(dataAttr01[id].GetAttrValueList(j), dataAttr01[id].GetAttrIDList(j)));
                 }
+                num = dataAttr01[id].AttrIDListLength;
             }
-            num = dataAttr01[id].AttrIDListLength;
         }
         root.transform.Find("Title").GetComponent<UILabel>().text = strTitle;
         root.transform.Find("Num").GetComponent<UILabel>().text = strNum;
