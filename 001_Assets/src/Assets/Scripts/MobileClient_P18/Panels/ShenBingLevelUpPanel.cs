@@ -231,6 +231,7 @@ public class ShenBingLevelUpPanel : ComponentBase
 
                 if (nextLevelData != null)
                 {
+                    m_NextValues[i].gameObject.SetActive(true);
                     tmpStr = UIManager.GetAttrValueTxt(
                              Utils.GetTeQuanAttrValue((EPropertyType)nextLevelData.GetAttrIDList(i),
                                  nextLevelData.GetAttrValueList(i),
@@ -414,6 +415,7 @@ public class ShenBingLevelUpPanel : ComponentBase
         UIChecker.SetActive(m_ShengBingLogic.m_ItemDesc, true);
         UIChecker.SetActive(m_MaxSp, false);
         UIChecker.SetActive(m_BtnPanel, true);
+        UIChecker.SetActive(m_LevelValue.gameObject, true);
     }
 
     public void OnLevelUpBtnOnClick(object obj)
