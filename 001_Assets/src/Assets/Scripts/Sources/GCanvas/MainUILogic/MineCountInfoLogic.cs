@@ -173,6 +173,7 @@ public class MineCountInfoLogic : ComponentBase
                 }
             }
 
+            int targetObjId = m_SmlMineObjId[nearest_index];
             AutoSearchPoint tAutoPoint = new AutoSearchPoint(GameManager.gameManager.RunningScene,
                 m_SmlMinePosX[nearest_index], m_SmlMinePosZ[nearest_index], -1);
             GameManager.gameManager.AutoSearch.BuildPath(tAutoPoint, true, true, 2,
@@ -180,7 +181,7 @@ public class MineCountInfoLogic : ComponentBase
                 {
                     m_Tip.SetActive(false);
                     PlayerPreferenceData.ShownMineBubble = 1;
-                    Obj_GroupPoint tObj = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(m_SmlMineObjId[nearest_index]);
+                    Obj_GroupPoint tObj = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(targetObjId);
                     if (tObj != null)
                     {
                         GameManager.gameManager.GroupPointsManager.PickUpGroupPoint(tObj.gameObject);
@@ -212,6 +213,7 @@ public class MineCountInfoLogic : ComponentBase
                 }
             }
 
+            int targetObjId = m_BigMineObjId[nearest_index];
             AutoSearchPoint tAutoPoint = new AutoSearchPoint(GameManager.gameManager.RunningScene,
                 m_BigMinePosX[nearest_index], m_BigMinePosZ[nearest_index], -1);
             GameManager.gameManager.AutoSearch.BuildPath(tAutoPoint, true, true, 2,
@@ -219,7 +221,7 @@ public class MineCountInfoLogic : ComponentBase
                 {
                     m_Tip.SetActive(false);
                     PlayerPreferenceData.ShownMineBubble = 1;
-                    Obj_GroupPoint tObj = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(m_BigMineObjId[nearest_index]);
+                    Obj_GroupPoint tObj = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(targetObjId);
                     if (tObj != null)
                     {
                         GameManager.gameManager.GroupPointsManager.PickUpGroupPoint(tObj.gameObject);

@@ -152,11 +152,12 @@ public class ChestCountInfoLogic : ComponentBase
             }
         }
 
+        int targetObjId = m_SmlChestObjId[nearest_index];
         var ap = new AutoSearchPoint(GameManager.gameManager.RunningScene, m_SmlChestPosX[nearest_index], m_SmlChestPosZ[nearest_index],-1);
         GameManager.gameManager.AutoSearch.BuildPath(ap, true, true, 2, (param) => {
             m_Tip.SetActive(false);
             PlayerPreferenceData.ShownChestBubble = 1;
-            Obj_GroupPoint mGroupPoin = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(m_SmlChestObjId[nearest_index]);
+            Obj_GroupPoint mGroupPoin = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(targetObjId);
             if (mGroupPoin != null)
             {
                 GameManager.gameManager.GroupPointsManager.PickUpGroupPoint(mGroupPoin.gameObject);
@@ -186,11 +187,12 @@ public class ChestCountInfoLogic : ComponentBase
             }
         }
 
+        int targetObjId = m_BigChestObjId[nearest_index];
         var ap = new AutoSearchPoint(GameManager.gameManager.RunningScene, m_BigChestPosX[nearest_index], m_BigChestPosZ[nearest_index], -1);
         GameManager.gameManager.AutoSearch.BuildPath(ap, true, true, 2, (param) => {
             m_Tip.SetActive(false);
             PlayerPreferenceData.ShownChestBubble = 1;
-            Obj_GroupPoint mGroupPoin = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(m_BigChestObjId[nearest_index]);
+            Obj_GroupPoint mGroupPoin = Singleton<ObjManager>.Instance.FindObjGroupPointInScene(targetObjId);
             if (mGroupPoin != null)
             {
                 GameManager.gameManager.GroupPointsManager.PickUpGroupPoint(mGroupPoin.gameObject);
