@@ -1039,7 +1039,11 @@ public class GuildMemberPanel : GuildTabTypeBase
                 mLastClickedGuildMem.transform.Find("LeftNames/Position").GetComponent<UILabel>().text = GetPositionName(changePosition, 0);
                 if (downPlayerId != 0)//降职员工的职位设置成普通成员
                 {
-                    m_MemGridTr.Find(downPlayerId.ToString() + "/LeftNames/Position").GetComponent<UILabel>().text = GetPositionName(6, 0);
+                    Transform downPosition = m_MemGridTr.Find(downPlayerId.ToString() + "/LeftNames/Position");
+                    if (downPosition != null)
+                    {
+                        downPosition.GetComponent<UILabel>().text = GetPositionName(6, 0);
+                    }
                 }
             }
             SetDissoveBtnState();
