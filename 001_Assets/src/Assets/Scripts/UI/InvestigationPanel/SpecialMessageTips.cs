@@ -149,6 +149,12 @@ public class SpecialMessageTips : ComponentBase
     {
         m_UsingList.Remove(vItem);
         m_AvailableQueue.Enqueue(vItem);
+
+        if (m_WaitQueue.Count > 0)
+        {
+            var wait = m_WaitQueue.Dequeue();
+            ShowTip(wait.TipType, wait.Params);
+        }
     }
 
     private void SetState(bool b)
