@@ -535,7 +535,7 @@ public class WarehouseUILogic : ComponentBase
         int unLockedCapacity = GameManager.gameManager.PlayerDataPool.WarehouseSizeUnLocked;
         for (int i = unLockedCapacity + 1; i < unLockedCapacity + (m_AddCount + 1); ++i)
         {
-            FB_PackageUnlock temp = FB_PackageUnlockProvider.Instance.GetDataById(i);
+            FB_PackageUnlock temp = FB_PackageUnlockProvider.Instance.GetDataById(i + 1000);
             if (temp != null)
             {
                 sum += temp.ItemNum;
