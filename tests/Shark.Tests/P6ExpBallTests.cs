@@ -39,4 +39,23 @@ public class P6ExpBallTests
 		}
 		Assert.Null(World.UI(UIInfo.FindExpBallGetExpPanel));
 	}
+
+	// all the experience found back, the ball hides; experience pushed again shows it again
+	[Fact]
+	public void TheBallShowsAgainForNewExperience()
+	{
+		World.Enter();
+		const string Ball = "UI_MainUI/Left/FindExpBall/Btn";
+		Assert.True(World.RunUntil(() => World.Find(Ball) != null));
+		try
+		{
+			World.Send("GC_LoginPushExpGlobe {\"ExpGlobe\":{\"MissionExp\":0,\"MissionCount\":0,\"MonsterExp\":0,\"MonsterCount\":0}}");
+			Assert.True(World.RunUntil(() => World.Find(Ball) == null));
+		}
+		finally
+		{
+			World.Send("GC_LoginPushExpGlobe {\"ExpGlobe\":{\"MissionExp\":5000,\"MissionCount\":3,\"MonsterExp\":2000,\"MonsterCount\":10}}");
+		}
+		Assert.True(World.RunUntil(() => World.Find(Ball) != null));
+	}
 }

@@ -14,10 +14,15 @@ public class FindExpBallBtn : ComponentBase
 
 	public override void OnEnable()
 	{
+		CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetFindExpBallActive, SetObjActive);
 		CEventManager.Instance.RegisterEvent(EEventType.Event_SetFindExpBallActive, SetObjActive);
 	}
 
 	public override void OnDisable()
+	{
+	}
+
+	public override void OnDestroy()
 	{
 		CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetFindExpBallActive, SetObjActive);
 	}
