@@ -182,6 +182,19 @@ public class FlyRootLogic : ComponentBase
 	private void OnPress(GameObject go, bool flag)
 	{
 		Games.LogicObj.Obj_MainPlayer mainPlayer = Singleton<ObjManager>.GetInstance().MainPlayer;
+		if (!flag)
+		{
+			if (go.Equals(upButton.gameObject))
+			{
+				isUpPressing = false;
+				m_UpSprite.gameObject.SetActive(false);
+			}
+			else
+			{
+				isDownPressing = false;
+				m_DownSprite.gameObject.SetActive(false);
+			}
+		}
 		if (!mainPlayer.IsFlying)
 		{
 			return;
