@@ -74,7 +74,7 @@ class StarSoulBattleAttrInfo : ComponentBase
                 FB_StarSoulUnitLevel hunJiangLevelAttr = FB_StarSoulUnitLevelProvider.Instance.GetDataById(hunJiangId * 100 + hunjiangLevel);
                 if (hunJiangLevelAttr == null)
                 {
-                    return;
+                    continue;
                 }
                 int idx = starSoulData.IsHunJiangOnBattle(hunJiangId); // 是否上阵
                 FB_HunJiangShangZhen values = null;
@@ -121,6 +121,8 @@ class StarSoulBattleAttrInfo : ComponentBase
                 continue;
             }
 
+            attrValueArray[index].gameObject.SetActive(true);
+            attrNameArray[index].gameObject.SetActive(true);
             string showValue = UIManager.GetAttrValueTxt(enumerator.Current.Value, (EPropertyType)enumerator.Current.Key);
             UIManager.SetLabel(attrNameArray[index], UITool.GetFormatAttrName(enumerator.Current.Key));
             UIManager.SetLabel(attrValueArray[index], showValue);
