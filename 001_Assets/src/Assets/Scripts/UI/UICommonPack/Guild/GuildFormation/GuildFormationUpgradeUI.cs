@@ -126,6 +126,7 @@ public class GuildFormationUpgradeUI : ComponentBase
 			NGUITools.HideChildren(m_FormationGrid, itemRoot01, 0);
 		}
 		m_FormationList.Clear();
+		m_FormationUnitList.Clear();
 		m_FormationList.AddRange(GameManager.gameManager.PlayerDataPool.GuildFormationList);
 		for (int i = 1; i < m_FormationList.Count; i++)
 		{
