@@ -208,7 +208,7 @@ public class ShenYuRank : ComponentBase
         for (int i = 0; i < GetSubList(index).Count; i++)
         {
             UnityEngine.GameObject go =
-                NGUITools.GetChild(m_LeftSubGrid.gameObject, itemRoot01.gameObject, m_SubTab);
+                NGUITools.GetChild(m_LeftSubGrid.gameObject, itemRoot02.gameObject, m_SubTab);
             LeftSubItem item = CheckAndAddComp<LeftSubItem>(go, true);
             item.Selected = false;
             UIEventListener.Get(go).onClick = this.SubTypeOnClick;

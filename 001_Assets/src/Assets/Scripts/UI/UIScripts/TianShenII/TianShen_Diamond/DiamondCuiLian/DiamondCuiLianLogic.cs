@@ -375,7 +375,7 @@ public class DiamondCuiLianLogic : ComponentBase
                 FB_DiamondBase dd = FB_DiamondBaseProvider.Instance.GetDataById(ib.Id);
                 if (dd != null && dd.DiamondLevel >= 4)
                 {
-                    var mainTypeItem = NGUITools.GetChild(m_SubGrid.gameObject, itemRoot01.gameObject, m_SubType);
+                    var mainTypeItem = NGUITools.GetChild(m_SubGrid.gameObject, itemRoot02.gameObject, m_SubType);
                     var diamondType = this.CheckAndAddComp<CuiLianSubTag>(mainTypeItem);
                     UIEventListener.Get(mainTypeItem).onClick = SubTypeOnClick;
 
