@@ -302,17 +302,19 @@ public class ChuanChengPanel : ComponentBase
     private void CloseSelectPanel()
     {
         GameManager.Instance.SoundManager.PlaySoundEffect(22021);
+        LastSelectGuid = CurSelectId;
         m_SelectPanel.SetActive(false);
     }
 
     private void SelectOkBtnClick()
     {
         GameManager.Instance.SoundManager.PlaySoundEffect(22021);
-        if (CurSelectId == -1)
+        if (LastSelectGuid == -1)
         {
             MessageTipManager.ShowTips(30008069);
             return;
         }
+        CurSelectId = LastSelectGuid;
         m_SelectPanel.SetActive(false);
         SetRightPanel(CurSelectId);
     }
@@ -496,8 +498,8 @@ public class ChuanChengPanel : ComponentBase
     private void OnWarPetUnitBtnClick(GameObject go)
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
-        int id = -1;
-        if (!int.TryParse(go.name,out id))
+        long id = -1;
+        if (!long.TryParse(go.name,out id))
         {
             return;
         }
@@ -505,7 +507,6 @@ public class ChuanChengPanel : ComponentBase
         {
             return;
         }
-        CurSelectId = id;
         LastSelectGuid = id;
         ClearAllWarPetButtonSelect();
         SetWarPetButtonSelect(go.transform, true);
