@@ -57,9 +57,9 @@ public class FindTwicePanel : ComponentBase
 		nMaxTimes = Max;
 		nStage = Stage;
 		VipMaxTime = nVipMax;
-		nNowTimes = Max + nVipMax;
+		nNowTimes = Max + (Stage == 1 ? nVipMax : 0);
 		IsUpdate = true;
-		m_ProgressBar.numberOfSteps = Max + nVipMax;
+		m_ProgressBar.numberOfSteps = Max + (Stage == 1 ? nVipMax : 0);
 
 		FB_FindRewardBase tab = FB_FindRewardBaseProvider.Instance.GetDataById(vTab.BaseID);
 		if (tab != null)
