@@ -326,7 +326,7 @@ public class MainPlayerPropertyPanel : ComponentBase
         if (m_curExp != m_tgtExp)
         {
             long newValue = m_curExp + m_detaExp;
-            if (newValue > m_tgtExp)
+            if ((m_detaExp > 0 && newValue > m_tgtExp) || (m_detaExp < 0 && newValue < m_tgtExp))
             {
                 newValue = m_tgtExp;
             }
@@ -516,7 +516,7 @@ public class MainPlayerPropertyPanel : ComponentBase
         titleBtn.onClick.Add(new EventDelegate(TitleBtnOnClick));
 
         var titleWarePanelCloseBtn = uiAttrList.m_lstGameObj[43].GetComponent<UIButton>();
-        titleWarePanelCloseBtn.onClick.Add(new EventDelegate(WorldLevelInfoCloseBtnOnClick));
+        titleWarePanelCloseBtn.onClick.Add(new EventDelegate(TitleWarePanelCloseBtnOnClick));
 
         var worldInfoPanelCloseBtn = uiAttrList.m_lstGameObj[44].GetComponent<UIButton>();
         worldInfoPanelCloseBtn.onClick.Add(new EventDelegate(WorldLevelInfoCloseBtnOnClick));
@@ -903,6 +903,8 @@ public class MainPlayerPropertyPanel : ComponentBase
                 return MainProperUITabType.AchievementTab;
             case "TitleTab":
                 return MainProperUITabType.TitleTab;
+            case "JuHunTab":
+                return MainProperUITabType.JuHunTab;
             case "LingBaoTab":
                 return MainProperUITabType.LingBaoTab;
         }
@@ -1010,6 +1012,17 @@ public class MainPlayerPropertyPanel : ComponentBase
         m_worldLevelInfoPanel.SetActive(false);
     }
 
+    private void TitleWarePanelCloseBtnOnClick()
+    {
+        GameManager.gameManager.SoundManager.PlaySoundEffect(SoundDefine.Switch_UI_Close, 1f);
+        UIAnimationUtil.CommonCloseUI(m_titleWarePanel, TitleWarePanelCloseFinished);
+    }
+
+    private void TitleWarePanelCloseFinished()
+    {
+        m_titleWarePanel.SetActive(false);
+    }
+
     private void UpdateTitleRedPoint(bool bShow)
     {
         m_titleRedPoint.SetActive(bShow);
@@ -1047,6 +1060,11 @@ public class MainPlayerPropertyPanel : ComponentBase
         UpdateJuHunPoint();
         UpdateLingBaoRedPoint();
         UpdatePeiShiRedPoint();
+
+        if (m_curExp != m_tgtExp)
+        {
+            StartUpdateExp(m_tgtExp, m_maxExp);
+        }
     }
 
     public override void OnDisable()
@@ -1072,6 +1090,7 @@ public class MainPlayerPropertyPanel : ComponentBase
         if (m_isExpUpdateInvoked)
         {
             this.RemoveTimer(m_TimerId);
+            m_isExpUpdateInvoked = false;
         }
 
         if (m_FakeObject != null)
