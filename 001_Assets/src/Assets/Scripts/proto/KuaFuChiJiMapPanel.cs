@@ -427,7 +427,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
         int idx = 0;
         m_arrPanels = new GameObject[2];
         m_arrPanels[idx++] = m_plnZone;
-        m_arrPanels[idx++] = null;
+        m_arrPanels[idx++] = m_plnWorld;
 
         m_nSceneId = nSceneId;
         m_currentSceneClassData = FB_SceneClassProvider.Instance.GetDataById(m_nSceneId);
@@ -488,6 +488,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
 
         HideAllTeamerPoints();
 
+        CheckAndRemoveTimer(timer_2);
         timer_2 = CreateAndAddTimer(0, REQUEST_TEAMER_POSIT_INTERVAL, -1, false, CyclingRequestTeamerPosit);
         
     }
@@ -1056,7 +1057,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
                         GetDropEquipName(offlineReward.GetViewDroplevelList(1)), GetEquipUnitString(offlineReward.GetViewDropNumList(1)));
                     }
                 }
-                else
+                else if (nInfoLineCount == 3)
                 {
                     SetMonsterTipsLine(EInfoLineType.BlueEquip, 0,
                         GetDropEquipName(offlineReward.GetViewDroplevelList(0)), GetEquipUnitString(offlineReward.GetViewDropNumList(0)), offlineReward.GetViewDroplevelList(0));
@@ -1478,7 +1479,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
         NGUITools.HideChildren(m_monsterPointContainer, itemRoot03);
 
         List<FB_MiniMap> lstSpecialData = GetTargetListByType(type);
-        if (lstSpecialData.Count > 0)
+        if (lstSpecialData.Count > 0 && type == MiniMapData.eZoneTargetType.ZTT_MONSTER)
             DrawMonsterPoints();
         else
         {
