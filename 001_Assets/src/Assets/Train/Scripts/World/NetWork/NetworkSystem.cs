@@ -60,6 +60,7 @@ namespace Shark
         private bool UseThreadReceiveMsg = false;
         private ConcurrentQueue<object> sendMsgQueue = new ConcurrentQueue<object>();
         private string mDisconnectReson = string.Empty;
+        private volatile bool m_bCloseConnectingPending = false;
         private long PROCESS_MSG_DURATION = 1000000 / 3;
 
         public bool IsTrytoResetClient = true;
@@ -176,6 +177,11 @@ namespace Shark
         public void Tick()
         {
             DealDisconnectReason();
+            if (m_bCloseConnectingPending)
+            {
+                m_bCloseConnectingPending = false;
+                UIManager.CloseUI(UIInfo.ConnectingUI);
+            }
             if (IsWaitMsg && CanProcessMsg && WaitMsgTime + 4000 < ServerTimeHelper.CurLocalTime)
             {
                 UIManager.ShowUI(UIInfo.ConnectingUI);
@@ -359,7 +365,7 @@ namespace Shark
 
             TimeUtility.RemoteTimeOffset = (TimeUtility.RemoteTimeOffset * (m_PingPongNumber - 1) + timeDifferental) / m_PingPongNumber;
 
-            m_PingRec.m_Ping = TimeUtility.AverageRoundtripTime / 2;
+            PingRec.m_Ping = TimeUtility.AverageRoundtripTime / 2;
             m_PingRec.m_TimeDifferental = TimeUtility.RemoteTimeOffset;
 
             if (Mathf.Abs(m_nProviousPingValue - m_PingRec.m_Ping) < 50)
@@ -1921,7 +1927,13 @@ namespace Shark
                         {
                             continue;
                         }
-                        Instance.Reset(false);
+                        NetWorkHelper.Instance.IsConnected = false;
+                        NetWorkHelper.Instance.Disconnect();
+                        IsExitOption = false;
+                        IsLogin = false;
+                        IsWaitMsg = false;
+                        IsSendLogin = false;
+                        m_bCloseConnectingPending = true;
                         Instance.ClientReconnect();
                         reconnectBeginTicks = DateTime.Now.Ticks + reconnectTicks;
                         tryReconnectCount--;
