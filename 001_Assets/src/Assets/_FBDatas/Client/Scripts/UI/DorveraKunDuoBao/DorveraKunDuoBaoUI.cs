@@ -47,6 +47,7 @@ public class DorveraKunDuoBaoUI : ComponentBase
     int stopIndex;
     int timerId = -1;
     bool isMoving;
+    float spinDuration;
 
     public override void Awake()
     {
@@ -73,6 +74,7 @@ public class DorveraKunDuoBaoUI : ComponentBase
         missionObjs[9] = attr.m_lstGameObj[15];
 
         tr = attr.m_lstGameObj[16].GetComponent<TweenRotation>();
+        spinDuration = tr.duration;
 
         slider = attr.m_lstGameObj[17].GetComponent<UISlider>();
         ts = attr.m_lstGameObj[17].GetComponent<TweenSlider>();
@@ -573,6 +575,7 @@ public class DorveraKunDuoBaoUI : ComponentBase
         var rewIndex = GameManager.gameManager.PlayerDataPool.DorveraKunDuoBaoData.DuoBaoData.RewIndex;
         tr.@from.z = -stopIndex * 60;
         tr.to.z = -1800 - rewIndex * 60;
+        tr.duration = spinDuration;
         tr.ResetToBeginning();
         tr.PlayForward();
         effectRoot8.SetActive(false);
