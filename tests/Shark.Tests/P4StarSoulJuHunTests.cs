@@ -39,4 +39,31 @@ public class P4StarSoulJuHunTests
 			World.Click("CardTreasureHuntPanel/UICommonTitle/Close");
 		}
 	}
+
+	[Fact]
+	public void ClosingTheAnimationAfterTheGatheringSendsNoSecondRequest()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/LingPu/Close/Open/Btn");
+		World.WaitUI(UIInfo.CardTreasureHuntPanel);
+		try
+		{
+			World.Find("CardTreasureHuntPanel/Tabs/Grid").transform.GetChild(4).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(R + "Left/ScrollView/Grid/1") != null));
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":4000041,\"ItemId\":103059001,\"ItemCount\":1}],\"IsNoTip\":true}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(103059001) == 1));
+			World.Click(R + "Left/ScrollView/Grid/1");
+			World.Drain();
+			World.Click(R + "Right/SoulPoolBtn");
+			World.Sent("CG_HunJiangJuHun_Ask");
+			// the animation's mask stays over the page after the request; closing it asks nothing more
+			World.Click(R + "MaskBtn");
+			Assert.DoesNotContain(World.SentDuring(0.5), line => line.StartsWith("CG_HunJiangJuHun_Ask "));
+		}
+		finally
+		{
+			World.Click("CardTreasureHuntPanel/UICommonTitle/Close");
+		}
+	}
 }

@@ -831,8 +831,8 @@ public class StarSoulJvHunPanel : ComponentBase
             }
             else if (tSoulUnitBase.UnLockType == 3)
             {
-                int tUnitLevel = m_HunJiangData.GetStarSoulLevel(CurSelectId);
-                FB_StarSoulUnitLevel tSoulUnitLevel = FB_StarSoulUnitLevelProvider.Instance.GetDataById(CurSelectId * 100 + tUnitLevel);
+                int tUnitLevel = m_HunJiangData.GetStarSoulLevel(tSoulInfo.UnitId);
+                FB_StarSoulUnitLevel tSoulUnitLevel = FB_StarSoulUnitLevelProvider.Instance.GetDataById(tSoulInfo.UnitId * 100 + tUnitLevel);
                 tHunJiangItem.ItemId = tSoulUnitLevel.CostItemId;
             }
             tHunJiangItem.ItemCount = CurUseNum * tSoulInfo.GetItemNum;
@@ -1229,7 +1229,8 @@ public class StarSoulJvHunPanel : ComponentBase
 
     private void OnSoulEffectCloseBtnClick()
     {
-        m_PlayTime = 1;
+        if (m_PlayTime > 0)
+            m_PlayTime = 1;
         SetSoulEffect(false);
     }
 
