@@ -282,6 +282,7 @@ public class UnLockCardExpandPanel : ComponentBase
 			if (dataById2.CostCardScore == -1)
 			{
 				m_SelectIcon1.GetComponent<UISprite>().enabled = false;
+				m_SelectIcon2.SetActive(false);
 				if (!m_SelectIcon2.activeSelf)
 				{
 					m_SelectIcon1.SetActive(true);
