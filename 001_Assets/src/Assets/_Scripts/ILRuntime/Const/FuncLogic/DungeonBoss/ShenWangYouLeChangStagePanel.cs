@@ -100,6 +100,7 @@ public class ShenWangYouLeChangStagePanel : ComponentBase
         {
             this.m_Grid.GetChild(i).Find("Container").gameObject.SetActive(false);
         }
+        m_go.transform.Find("Container").gameObject.SetActive(true);
         GameObject item = GameObject.Instantiate(m_Effect, m_go.transform.Find("Container"));
         m_go.transform.Find("Container").GetChild(0).transform.localScale = new Vector3(0.82f, 0.5f, 1);
         m_go.transform.Find("Container").GetChild(0).transform.localPosition = new Vector3(0f, 12f, 0f);
