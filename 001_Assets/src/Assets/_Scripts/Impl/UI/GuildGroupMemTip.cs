@@ -173,7 +173,7 @@ public class GuildGroupMemTip : ComponentBase
                     m_PowerBtn.transform.Find("Label").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString("#{2000770}");        // 邀请入队
                     UIEventListener.Get(m_PowerBtn.gameObject).onClick = OnClickInviteBtn;
                 }
-                else
+                else if (!((permLst.GetPermissionList(6) || permLst.GetPermissionList(7)) && GuildTeamPanel.ClickedGroupId > 0))
                 {
                     m_PowerBtn.gameObject.SetActive(false);
                 }
