@@ -61,6 +61,7 @@ public class CombatPetData
         }
 
         m_CombatPetUnits = nData;
+        m_CombatPetCopyData = new List<CombatPetCopySceneIdAndStar>();
         m_StageTypeStarNum = new List<int>();
         m_CombatPetRewards = new List<List<int>>();
         for (int i = 0; i < nData.CombatPetUnits.Count; i++)//enum id
