@@ -212,6 +212,7 @@ public class GuShenDiamondItemCtrl : ComponentBase
     {
         m_IsSpecialClick = true;
         m_bIsEquiped = false;
+        m_ItemUnit = null;
         m_ItemBase = FB_OldGodDiamondBaseProvider.Instance.GetDataById(nItemId);
         if (m_ItemBase != null)
         {
@@ -399,7 +400,7 @@ public class GuShenDiamondItemCtrl : ComponentBase
 
     void UpdateIcon()
     {
-        if (m_ItemUnit == null && m_ItemBase == null)
+        if (m_ItemUnit == null || m_ItemBase == null)
         {
             UIManager.SetAtlas(m_Icon, null);
             return;
@@ -445,7 +446,7 @@ public class GuShenDiamondItemCtrl : ComponentBase
 
     void UpdateQuality()
     {
-        if (m_ItemUnit == null && m_ItemBase == null)
+        if (m_ItemUnit == null || m_ItemBase == null)
         {
             m_Quality.enabled = false;
             ClearQualityEffect();
@@ -464,7 +465,7 @@ public class GuShenDiamondItemCtrl : ComponentBase
     /// </summary>
     private void UpdateTypeSpr()
     {
-        if (m_ItemUnit == null && m_ItemBase == null)
+        if (m_ItemUnit == null || m_ItemBase == null)
         {
             m_TypeSpr.gameObject.SetActive(false);
             return;

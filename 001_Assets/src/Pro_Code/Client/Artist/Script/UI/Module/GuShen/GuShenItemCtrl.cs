@@ -232,6 +232,7 @@ public class GuShenItemCtrl : ComponentBase
     {
         m_IsSpecialClick = true;
         m_bIsEquiped = false;
+        m_ItemUnit = null;
         m_ItemBase = FB_OldGodItemBaseProvider.Instance.GetDataById(nItemId);
         if (m_ItemBase != null)
         {
@@ -413,7 +414,7 @@ public class GuShenItemCtrl : ComponentBase
 
     void UpdateIcon()
     {
-        if (m_ItemUnit == null && m_ItemBase == null)
+        if (m_ItemUnit == null || m_ItemBase == null)
         {
             UIManager.SetAtlas(m_Icon, null);
             return;
@@ -512,7 +513,7 @@ public class GuShenItemCtrl : ComponentBase
     }
     void UpdateQuality()
     {
-        if (m_ItemUnit == null && m_ItemBase == null)
+        if (m_ItemUnit == null || m_ItemBase == null)
         {
             m_Quality.enabled = false;
             ClearQualityEffect();
