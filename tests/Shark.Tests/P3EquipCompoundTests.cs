@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Games.LogicObj;
 using UnityEngine;
@@ -51,6 +52,34 @@ public class P3EquipCompoundTests
 		{
 			UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
 			World.Send("GC_UserLevelUp {\"ObjId\":" + me.ServerID + ",\"Level\":" + level + ",\"ExpLeft\":0}");
+		}
+	}
+
+	// below level 100 the page shows its level tip (1543) and opens without a throw (the inlay data its jump check reads
+	// was only taken at level 100)
+	[Fact]
+	public void BelowLevelHundredThePageShowsItsLevelTip()
+	{
+		World.Enter();
+		Assert.True(ObjManager.Instance.MainPlayer.BaseAttr.Level < 100);
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/HeCheng/Close/Open/Btn");
+		GameObject window = World.WaitUI(UIInfo.DiamondCompoundPanel);
+		List<string> errors = new List<string>();
+		Application.LogCallback keep = (text, stack, type) => { if (text.Contains("Exception")) errors.Add(text); };
+		try
+		{
+			Assert.True(World.RunUntil(() => window.GetComponentInChildren<MenPiaoCompoundPanel>() != null));
+			Application.logMessageReceived += keep;
+			window.transform.Find("Tabs/Grid").GetChild(2).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Assert.True(World.RunUntil(() => window.GetComponentInChildren<EquipCompoundPanel>() != null));
+			Assert.True(World.TipShown(1543));
+			Assert.Empty(errors);
+		}
+		finally
+		{
+			Application.logMessageReceived -= keep;
+			UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
 		}
 	}
 }

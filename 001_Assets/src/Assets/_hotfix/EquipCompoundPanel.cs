@@ -618,6 +618,7 @@ public class EquipCompoundPanel : ComponentBase
             m_CacheSpecialData.AddRange(_data);
         }
 
+        m_inlayData = GameManager.gameManager.PlayerDataPool.InlayData;
         if (GetPlayerLevel() < 100)
         {
             m_compoundPanel.SetActive(false);
