@@ -366,6 +366,7 @@ public class TianFuLearnPanel : ComponentBase
             m_ActiveTianFuGrid.GetChild(i).Find("Lock").gameObject.SetActive(false);
         }
         SelectCount = 0;
+        NeedCount = 0;
         UIManager.SetLabel(m_NeedCount, "");
         if (showResultCoroutine != null)
             StartCoroutineManager.inst.StopCor(showResultCoroutine);
