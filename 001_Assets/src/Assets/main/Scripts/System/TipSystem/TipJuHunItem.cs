@@ -146,6 +146,10 @@ public class TipJuHunItem : ComponentBase
     {
         InitBind();
 
+        m_CanEquip = false;
+        m_IsEquiped = false;
+        m_IsCore = false;
+        m_CanDecompose = false;
         m_SelectItem = GameManager.gameManager.PlayerDataPool.TipItem;
         // 获取患灵信息
         var TowerInfo = JuHunData.GetJuHunInBagByGuid(m_SelectItem.ItemGuid);
