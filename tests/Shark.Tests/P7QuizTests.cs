@@ -91,4 +91,48 @@ public class P7QuizTests
 			UIManager.CloseUI(UIInfo.ActivityUI);
 		}
 	}
+
+	static string OpenWitContest()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/Activity");
+		World.WaitUI(UIInfo.ActivityUI);
+		World.Find("ActivityUI/ActivityUILogic/TypeScrollView/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+		World.RunFrames(2);
+		UnityEngine.Transform items = World.Find("ActivityUI/ActivityUILogic/ItemScrollView/Grid").transform;
+		for (int i = 0; i < items.childCount; i++)
+		{
+			if (items.GetChild(i).gameObject.activeSelf && World.Label(items.GetChild(i).gameObject, "Name") == "智力比拼")
+			{
+				World.Click(items.GetChild(i).gameObject, "CanJoinBtn");
+			}
+		}
+		Assert.NotNull(World.WaitUI(UIInfo.ZhiLiBiPinUILogic));
+		Assert.True(World.RunUntil(() => World.Find("ZhiLiBiPinUILogic/AnswerPanel/Num") != null));
+		Assert.Equal("第2/10题", World.Label("ZhiLiBiPinUILogic/AnswerPanel/Num"));
+		for (int n = 1; n <= 4; n++)
+		{
+			if (World.Label("ZhiLiBiPinUILogic/AnswerPanel/" + n + "/Normal/Answer") == "强化石")
+			{
+				return n.ToString();
+			}
+		}
+		return "1";
+	}
+
+	// the answered question's wait (three seconds on the server's clock) brings the next question
+	[Fact]
+	public void TheWitContestsNextQuestionFollowsTheAnswer()
+	{
+		try
+		{
+			World.Click("ZhiLiBiPinUILogic/AnswerPanel/" + OpenWitContest());
+			Assert.True(World.RunUntil(() => World.Label("ZhiLiBiPinUILogic/AnswerPanel/Num") == "第3/10题", 6));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.ZhiLiBiPinUILogic);
+			UIManager.CloseUI(UIInfo.ActivityUI);
+		}
+	}
 }

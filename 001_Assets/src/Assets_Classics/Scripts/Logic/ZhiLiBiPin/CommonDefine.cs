@@ -1,10 +1,10 @@
 // CommonDefine: static class of constants, written from its uses in 1 file of the tree.
-// No value is fixed by the code: the members are only ordered (as their names suggest).
+// The value follows the platform's tick length.
 
 namespace Shark
 {
 	public static class CommonDefine
 	{
-		public const int TIME_TICKS_PER_MILLISECOND = 0;
+		public const int TIME_TICKS_PER_MILLISECOND = (int)System.TimeSpan.TicksPerMillisecond;
 	}
 }
