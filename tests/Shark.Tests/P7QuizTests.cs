@@ -135,4 +135,30 @@ public class P7QuizTests
 			UIManager.CloseUI(UIInfo.ActivityUI);
 		}
 	}
+
+	// a question answered ten seconds in (of its twelve) is answered once: a second click sends nothing, and its
+	// countdown ending during the wait for the next sends no timed-out answer (type 2)
+	[Fact]
+	public void AnAnsweredWitQuestionIsSentOnce()
+	{
+		try
+		{
+			string right = OpenWitContest();
+			long now = ServerTimeHelper.CurLocalTime;
+			World.Send("Msg_Pong {\"send_ping_time\":" + now + ",\"send_pong_time\":" + (now + 10000) + "}");
+			World.Drain();
+			World.Click("ZhiLiBiPinUILogic/AnswerPanel/" + right);
+			World.Click("ZhiLiBiPinUILogic/AnswerPanel/" + (right == "1" ? "2" : "1"));
+			System.Collections.Generic.List<string> sent = World.SentDuring(3.5);
+			Assert.Single(sent, l => l.StartsWith("CG_WitCompete") && l.Contains("\"type\":0"));
+			Assert.DoesNotContain(sent, l => l.StartsWith("CG_WitCompete") && l.Contains("\"type\":2"));
+		}
+		finally
+		{
+			long now = ServerTimeHelper.CurLocalTime;
+			World.Send("Msg_Pong {\"send_ping_time\":" + now + ",\"send_pong_time\":" + now + "}");
+			UIManager.CloseUI(UIInfo.ZhiLiBiPinUILogic);
+			UIManager.CloseUI(UIInfo.ActivityUI);
+		}
+	}
 }

@@ -491,7 +491,12 @@ public class ZhiLiBiPinUILogic : ComponentBase
 
     public void OnAnswerClick(GameObject AnswerGo)
     {
+        if (IsAnswerQuestion || IsWaitNextQuestion)
+        {
+            return;
+        }
         IsAnswerQuestion = true;
+        IsStartQuestionCountDowm = false;
         int AnswerId = int.Parse(AnswerGo.name) - 1;
         int vSelect = randomAnswerList[AnswerId];
         CG_WitCompete msg = new CG_WitCompete();
