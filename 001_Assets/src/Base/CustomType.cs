@@ -185,7 +185,7 @@ public class FriendUnit
 
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        return Guid.GetHashCode();
     }
 
     #endregion
