@@ -647,7 +647,7 @@ public class GanEnHuiKuiLogic : ComponentBase
             Shark.FB_PassiveSkillBase m_MinorSkill = Shark.FB_PassiveSkillBaseProvider.Instance.GetDataById(m_MinorSkillId[i]);
             if (m_MinorSkill == null)
             {
-                return;
+                continue;
             }
             UIManager.SetSkillIcon(m_MinorSkillIcon[i], m_MinorSkill.Icon);
         }
