@@ -850,7 +850,6 @@ public class GuildWarehousePanel : ComponentBase
     /// </summary>
     public void CleanUpEquipItem()
     {
-        m_isCleanUping = true;
         nEquipJie = 0;
         nEquipQuality = 0;
         nEquipStar = 0;
@@ -859,6 +858,7 @@ public class GuildWarehousePanel : ComponentBase
             GameManager.gameManager.PlayerDataPool.GuildPosition == 2 ||
             GameManager.gameManager.PlayerDataPool.GuildPosition == 3)
         {
+            m_isCleanUping = true;
             if (GameManager.gameManager.PlayerDataPool.GuildWarehouseIsShowMyEquip) //清理时，取消我可穿戴状态
             {
                 OnClickIsShowMyEquip();
@@ -1601,10 +1601,18 @@ public class GuildWarehousePanel : ComponentBase
 
     private void InitLoopItemList()
     {
+        bool needCreate = WrapSVContent == null;
         WrapSVContent = CheckAndAddComp<ItemWrapScrollViewContent>(WrapSVContentObj);        
         WrapSVContent.Init(nItemSize, nTotleCount, nActualCount, OnGotoBack, OnGotoBack);
    
-        CreateItemObj(nActualCount);
+        if (needCreate)
+        {
+            CreateItemObj(nActualCount);
+        }
+        else
+        {
+            WrapSVContent.CalChild(WrapSVContent.transform);
+        }
     }
 
     private void CreateItemObj(int nCount)
