@@ -104,7 +104,7 @@ public class SelectZhanBu : ComponentBase {
                 tempStr = "scroll_title_daji";
                 break;
             case 4:
-                tempStr = "scroll_title_zhong]ji";
+                tempStr = "scroll_title_zhongji";
                 break;
             case 5:
                 tempStr = "scroll_title_xiaoji";
