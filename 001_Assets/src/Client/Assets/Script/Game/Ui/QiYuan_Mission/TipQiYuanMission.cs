@@ -86,15 +86,21 @@ public class TipQiYuanMission : ComponentBase
                 for (int i = 0; i < data.Count; i++)
                 {
                     
-                    var Item = m_MissionGrid.transform.GetChild(i).gameObject;
+                    var Item = i < m_MissionGrid.transform.childCount ? m_MissionGrid.transform.GetChild(i).gameObject : NGUITools.AddChild(m_MissionGrid.gameObject, m_MissionItemObj);
                     if (Item != null)
                     {
+                        Item.SetActive(true);
                         QiYuanMissionItem cell = this.CheckAndAddComp<QiYuanMissionItem>(Item);
                         cell.InitItem(data[i]);
                     }
                     
                 }
             }
+            for (int i = data.Count; i < m_MissionGrid.transform.childCount; i++)
+            {
+                m_MissionGrid.transform.GetChild(i).gameObject.SetActive(false);
+            }
+            m_MissionGrid.Reposition();
         }
     }
 
