@@ -50,7 +50,7 @@ public class AvatarPartUnit
             ColorId = vPart.DefaultColor;
             if (ColorId == -1)
             {
-                Color = 0;
+                m_nColor = 0;
                 return;
             }
 
