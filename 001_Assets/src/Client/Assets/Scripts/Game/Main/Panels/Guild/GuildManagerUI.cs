@@ -74,12 +74,14 @@ public class GuildManagerUI : ComponentBase
         if (GuildBase != null)
         {
             this.CapitalLabel.text = m_Capital.ToString();
-            this.MaintenanceLabel.text =  GuildBase.UpKeepMoney.ToString();
+            this.MaintenanceLabel.text = StrDictionary.GetClientDictionaryString(1663120) + GuildBase.UpKeepMoney +
+                                         StrDictionary.GetClientDictionaryString(1663121) + StrDictionary.GetClientDictionaryString(1663122);
             if (m_Capital > GuildBase.HighUpKeepLimit)
             {
-                this.MaintenanceLabel.text = GuildBase.HighUpKeepMoney.ToString();
+                this.MaintenanceLabel.text = StrDictionary.GetClientDictionaryString(1663120) + GuildBase.HighUpKeepMoney +
+                                             StrDictionary.GetClientDictionaryString(1663121) + StrDictionary.GetClientDictionaryString(1663124);
             }
-            this.DividendLabel.text = m_Dividend.ToString();
+            this.DividendLabel.text = StrDictionary.GetClientDictionaryString(1663125) + m_Dividend;
             StringBuilder strbuilder = MyStrBuilder.Get();
             strbuilder.Append(m_GuildLevel);
             strbuilder.Append("/");
@@ -87,9 +89,9 @@ public class GuildManagerUI : ComponentBase
             string strLevel = strbuilder.ToString();
             MyStrBuilder.Recycle(strbuilder);
 
-            this.LevelLabel.text = strLevel;
-            this.UpgradeCostLabel.text = GuildBase.CostMoney.ToString();
-            this.UpgradeNeedLabel.text = GuildBase.NeedMoney.ToString();
+            this.LevelLabel.text = StrDictionary.GetClientDictionaryString(1663126) + " " + strLevel;
+            this.UpgradeCostLabel.text = StrDictionary.GetClientDictionaryString(1663127) + " " + GuildBase.CostMoney;
+            this.UpgradeNeedLabel.text = StrDictionary.GetClientDictionaryString(1663128) + " " + GuildBase.NeedMoney;
         }
 
         m_FormationLevel = GameManager.gameManager.GuildManager.GuildContainerForMem.CurGuild.FormationLevel;
