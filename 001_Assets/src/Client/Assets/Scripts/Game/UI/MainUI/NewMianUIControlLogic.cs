@@ -522,6 +522,12 @@ public partial class NewMianUIControlLogic : ComponentBase
 
         GetObjByAnchor(GlobeDefine.EMainUIAchorType.Type_BottomLeft, 184).transform.localPosition = Vector3.zero;
 
+        var lingShouBtn = GetObjByAnchor(GlobeDefine.EMainUIAchorType.Type_BottomLeft, 215);
+        if (null != lingShouBtn)
+        {
+            lingShouBtn.transform.localPosition = Vector3.zero;
+        }
+
         GetObjByAnchor(GlobeDefine.EMainUIAchorType.Type_Top, 356).transform.localPosition = Vector3.zero;
 
         ShowAutoEquip();
