@@ -389,7 +389,6 @@ public class LoadingWindow : ComponentBase
 
         DebugLog("### LoadSceneFromBundle 1");
         AsyncOperation curAsync = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(m_nextSceneName);
-        yield return curAsync;
         QKDot.Instance.RecordDot("ActiveSecene");
 
         DebugLog("### LoadSceneFromBundle 2");
