@@ -565,7 +565,7 @@ public class PopTipItem : ComponentBase
             }
 
             string extraText = "";
-            for (int i = 1; i < tableIDs.Count; i++)
+            for (int i = 0; i < tableIDs.Count; i++)
             {
                 FB_CommonItem item = FB_CommonItemProvider.Instance.GetDataById(tableIDs[i]);
                 if (item != null)
