@@ -844,6 +844,8 @@ public class VIPMainPanel : PopUIControl
                 return EVIPPanelTag.BOSSInvestTag;
             case "GiftPrivilegeTag":
                 return EVIPPanelTag.GiftPrivilegeTag;
+            case "YuanBaoInvestPlusTag":
+                return EVIPPanelTag.YuanBaoInvestPlusTag;
             default:
                 return EVIPPanelTag.YueKaTag;
         }
