@@ -982,13 +982,13 @@ public class EquipZhuHunUILogic : ComponentBase
     void OnLowBtnClick()
     {
         m_CurLow = true;
-        SetCurLowHigh();
+        SetCurState();
     }
 
     void OnHighBtnClick()
     {
         m_CurLow = false;
-        SetCurLowHigh();
+        SetCurState();
     }
 
     void OnZhuHunBtnClick()
