@@ -157,7 +157,8 @@ public class CombatUpAnalyzeLogic : ComponentBase
         if (m_CurSectionID <= 0 || showNum > MaxCount)
         {
             showNum = MaxCount;
-            m_CurSectionID = MaxCount;
+            if (m_CurSectionID <= 0 || m_CurSectionID > MaxCount)
+                m_CurSectionID = MaxCount;
         }
         
         //默认选择第一章
@@ -440,6 +441,9 @@ public class CombatUpAnalyzeLogic : ComponentBase
     /// </summary>
     private void InitAllTarget()
     {
+        vNotDoneList.Clear();
+        vDoneList.Clear();
+
         if (m_ItemGrid != null)
             NGUITools.HideChildren(m_ItemGrid, itemRoot01);
 
