@@ -148,11 +148,12 @@ public class UIEquipRing : ComponentBase
 
         public void OnClickBtnL()
         {
-            if (null == m_CItemL || null == m_SelectedItem)
+            if (null == m_SelectedItem)
             {
                 return;
             }
-            Singleton<ObjManager>.Instance.MainPlayer.EquipEquip(m_SelectedItem, m_CItemL.ItemGuid);
+            long targetRingGUID = null == m_CItemL ? -1 : m_CItemL.ItemGuid;
+            Singleton<ObjManager>.Instance.MainPlayer.EquipEquip(m_SelectedItem, targetRingGUID);
             UIManager.CloseUI(UIInfo.UIEquipRing);
         }
 
@@ -186,6 +187,7 @@ public class UIEquipRing : ComponentBase
         {
             SuitEquipData suitEquipData = GameManager.gameManager.PlayerDataPool.SuitEquipData;
             var equipedRings = suitEquipData.GetSuitEquipData(suitEquipData.CurrentFavIndex).GetEquipedRings();
+            m_CItemL = null;
             if (equipedRings.Count > 0)
             {
                 m_CItemL = equipedRings[0];
@@ -208,11 +210,12 @@ public class UIEquipRing : ComponentBase
 
         public void OnClickFavBtnL()
         {
-            if (null == m_CItemL || null == m_SelectedItem)
+            if (null == m_SelectedItem)
             {
                 return;
             }
-            Singleton<ObjManager>.Instance.MainPlayer.CollectionEquip(m_SelectedItem, m_CItemL.ItemGuid);
+            long targetRingGUID = null == m_CItemL ? -1 : m_CItemL.ItemGuid;
+            Singleton<ObjManager>.Instance.MainPlayer.CollectionEquip(m_SelectedItem, targetRingGUID);
             UIManager.CloseUI(UIInfo.UIEquipRing);
         }
 
