@@ -673,7 +673,7 @@ public class MiracleOrXiLianAttrTip : ComponentBase
 
                 SetAttrXingZhang(m_AttrList[i], value, id, true); //设置属性值
                 UIManager.SetLabelColor(m_AttrList[i], GameManager.Instance.ColorManager.GetGuShenMiracleAttrColor(vEquipItem, i));
-                BaseCombatPower += MyUtility.CalcCombatPowerByAdd(value, id);
+                BaseCombatPower += MyUtility.CalcCombatPowerByAdd(id, value);
             }
             else
             {
