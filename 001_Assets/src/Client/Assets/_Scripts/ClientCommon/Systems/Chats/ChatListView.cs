@@ -499,7 +499,7 @@ public class ChatListView : ComponentBase
         GameObject obj = null;
         if (true == msg.IsMainPlayerSend)
         {
-            if (null != MsgNodeRightPrefab)
+            if (null != MsgNodeRightPrefab && null == MsgNodeFriendRightPrefab)
             {
                 obj = Instantiate(MsgNodeRightPrefab) as GameObject;
             }
@@ -511,7 +511,7 @@ public class ChatListView : ComponentBase
         }
         else
         {
-            if (null != MsgNodeLeftPrefab)
+            if (null != MsgNodeLeftPrefab && null == MsgNodeFriendLeftPrefab)
             {
                 obj = Instantiate(MsgNodeLeftPrefab) as GameObject;
             }
