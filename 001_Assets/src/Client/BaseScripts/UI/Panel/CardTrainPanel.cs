@@ -222,6 +222,9 @@ public class CardTrainPanel : ComponentBase
             }
 
             m_combatObj.SetActive(false);
+            m_itemCtrl.gameObject.SetActive(true);
+            m_levelUpBtnObj.SetActive(true);
+            m_itemBgObj.SetActive(true);
             m_attTitleLabel.text = StrDictionary.GetClientDictionaryString(2011522);
             SetProperty(curCardLevelUpTmp, null, m_attrGrid,true);
 
@@ -423,6 +426,9 @@ public class CardTrainPanel : ComponentBase
         {
             CheckAndAddComp<WingPropertyLine>(m_levelupSubRoot).Init(levelText, curLevel.ToString(), nextLevel.ToString());
             m_levelupSubRoot.SetActive(true);
+            m_arrow.SetActive(true);
+            m_nextLevelLabel.gameObject.SetActive(true);
+            m_itemCtrl.gameObject.SetActive(true);
             m_maxLevelIconObj.SetActive(false);
             m_levelUpBtnObj.SetActive(true);
             m_itemBgObj.SetActive(true);
