@@ -370,13 +370,14 @@ public class MoneyCopySceneStageUILogic : ComponentBase
             {
                 string StageoutString = "-1";
                 GameObject tIDTrans = null;
-                if (m_TableTr.childCount < 1)
+                int iconIndex = t.StageDic > 0 ? 1 : 0;
+                if (m_TableTr.childCount <= iconIndex)
                 {
                     tIDTrans = NGUITools.GetChild(m_Table.gameObject, itemRoot01, StageInfo);
                 }
                 else
                 {
-                    tIDTrans = m_TableTr.GetChild(1).gameObject;
+                    tIDTrans = m_TableTr.GetChild(iconIndex).gameObject;
                 }
 
                 CopySceneStageItem tIDComp = this.CheckAndAddComp<CopySceneStageItem>(tIDTrans, true, null);
@@ -393,13 +394,14 @@ public class MoneyCopySceneStageUILogic : ComponentBase
                 string score = InitStr(t.StageTip, t.Tips1Num, NumTip);
                 GameObject tIDTrans = null;
 
-                if (m_TableTr.childCount == 1 || t.IconId != -1)
+                int tipIndex = (t.StageDic > 0 ? 1 : 0) + (icon == 0 ? 1 : 0);
+                if (m_TableTr.childCount <= tipIndex)
                 {
                     tIDTrans = NGUITools.GetChild(m_Table.gameObject, itemRoot01, StageInfo);
                 }
                 else
                 {
-                    tIDTrans = m_TableTr.GetChild(1).gameObject;
+                    tIDTrans = m_TableTr.GetChild(tipIndex).gameObject;
                     tIDTrans.SetActive(true);
                 }
 
