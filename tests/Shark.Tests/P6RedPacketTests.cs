@@ -38,4 +38,37 @@ public class P6RedPacketTests
 			UIManager.CloseUI(UIInfo.TipAcRedBag);
 		}
 	}
+
+	// the opened packet (the first of the list, all before it opened) closed by its mask: its move to the chat box's packet
+	// list looks for its place there without a throw
+	[Fact]
+	public void TheOpenedPacketsMaskFindsItsPlaceInTheList()
+	{
+		World.Enter();
+		// one more packet of the wave (the day's first may be opened already)
+		World.Send("GC_AddRedPackage {\"Status\":0,\"TianCiHongFuData\":{\"GetRedPackageIndex\":0,\"RedPackageStatu\":0}}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.AcRedBagData.IsNoOpenRedBag() && World.Find(Packet) != null));
+		World.Click(Packet);
+		World.WaitUI(UIInfo.TipAcRedBag);
+		var errors = new System.Collections.Generic.List<string>();
+		UnityEngine.Application.LogCallback keep = (text, stack, type) => { if (type == UnityEngine.LogType.Exception) errors.Add(text); };
+		UnityEngine.Application.logMessageReceived += keep;
+		try
+		{
+			// the packet's one-second show
+			World.RunFrames(40);
+			World.Click("SMDTianCiHongFuPanel/NoOpen/OpenBtn");
+			Assert.True(World.RunUntil(() => World.Find("SMDTianCiHongFuPanel/Opened/Name") != null));
+			World.Click("SMDTianCiHongFuPanel/Mask");
+			World.RunFrames(40);
+			Assert.Empty(errors);
+		}
+		finally
+		{
+			UnityEngine.Application.logMessageReceived -= keep;
+			UIManager.CloseUI(UIInfo.TipAcRedBag);
+			// the chat box's packets shown again, as the packet's close ends
+			CEventManager.Instance.FireEvent(EEventType.Event_ShowAcRedBagBtnList, false);
+		}
+	}
 }

@@ -322,7 +322,7 @@ public class TipAcRedBag : ComponentBase
                     openedNum++;
                 if (data.GetRedPackageIndex == m_RedBagIndex && i < acRedBagTrans.childCount)
                 {
-                    return GetRelativePos(acRedBagTrans.GetChild(i - openedNum), m_TPNoOpen.transform);
+                    return GetRelativePos(acRedBagTrans.GetChild(Mathf.Max(0, i - openedNum)), m_TPNoOpen.transform);
                 }
             }
         }
