@@ -466,7 +466,7 @@ public class TipEquipCompare : ComponentBase
             int oriHeight = 0;
             for (int i = 0; i < equipSuit.childCount; i++)
             {
-                StoneEffectItem effect = this.CheckAndAddComp<StoneEffectItem>(equipSuit.GetChild(0).gameObject);
+                StoneEffectItem effect = this.CheckAndAddComp<StoneEffectItem>(equipSuit.GetChild(i).gameObject);
                 if (i == 1)
                 {
                     height += 10;
