@@ -483,7 +483,7 @@ public class ShenBingLevelUpPanel : ComponentBase
             }
         }
 
-        m_CurLevelData = FB_GodWeaponLevelProvider.Instance.GetDataById(m_TmpLevel);
+        m_CurLevelData = FB_GodWeaponLevelProvider.Instance.GetDataById(nCurID * 10000 + m_TmpLevel);
         if (m_CurLevelData == null)
         {
             m_CurLevelData = nOldLevelData;

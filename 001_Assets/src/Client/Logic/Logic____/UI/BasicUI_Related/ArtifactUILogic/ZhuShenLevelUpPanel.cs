@@ -437,7 +437,7 @@ public class ZhuShenLevelUpPanel : ComponentBase
                 return;
             }
         }
-        m_CurLevelData = FB_GodWeaponLevelProvider.Instance.GetDataById(m_TmpLevel);
+        m_CurLevelData = FB_GodWeaponLevelProvider.Instance.GetDataById(nCurID * 10000 + m_TmpLevel);
         if (m_CurLevelData == null)
             m_CurLevelData = nOldLevelData;
         if (m_CurLevelData.Exp == -1)
