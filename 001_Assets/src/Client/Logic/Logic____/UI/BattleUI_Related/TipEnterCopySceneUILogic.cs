@@ -108,7 +108,7 @@ public class TipEnterCopySceneUILogic : ComponentBase
 
     private void SetLabelColor(UILabel label, bool bEnough)
     {
-        string strTitle = ChatTool.SetTextColor((bEnough) ? ColorManager.ItemQualityColor[0] : ColorManager.ItemQualityColor[5], label.text.ToString());
+        string strTitle = ChatTool.SetTextColor((bEnough) ? ColorManager.ItemQualityColor[0] : ColorManager.ItemQualityColor[5], NGUIText.StripSymbols(label.text));
         UIManager.SetLabel(label, strTitle);
     }
 
