@@ -161,7 +161,8 @@ class RuneComposeUILogic : ComponentBase
         if (CurId < 0)
             return;
 
-        if (!IsComposeUnLock(CurId)) return;
+        FB_ItemCompoundBase compoundItem = FB_ItemCompoundBaseProvider.Instance.GetDataById(CurId);
+        if (compoundItem == null || !IsComposeUnLock(compoundItem.CompoundID)) return;
 
         CG_NewCompound_Ask ask = new CG_NewCompound_Ask();
         ask.ItemId = CurId;
@@ -489,7 +490,7 @@ class RuneComposeUILogic : ComponentBase
             cItem = new CItem();
         }
         cItem.CleanUp();
-        cItem.ItemId = CurId;
+        cItem.ItemId = compoundItem.CompoundID;
         TargetItemCtrl.ChangeItem(cItem, m_ComposeTargetNum);
         TargetItemCtrl.SetBtnOnClickNoneBtn();
 
