@@ -49,7 +49,7 @@ public class DorveraFaRankUILogic : ComponentBase
         m_UIWrapContentHelper = null;
         if (m_list != null)
         {
-            m_list.Clear();
+            m_list = null;
         }
     }
 
@@ -103,6 +103,7 @@ public class DorveraFaRankUILogic : ComponentBase
             }
             else
             {
+                m_list = GameManager.gameManager.PlayerDataPool.DorveraFaMoKuData.m_list;
                 m_UIWrapContentHelper.Refresh(0);
                 m_Tips.SetActive(true);
             }
