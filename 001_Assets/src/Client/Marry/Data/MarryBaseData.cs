@@ -122,14 +122,14 @@ public class MarryBaseData
 
     private int SortShopItem(Shark.MarryShopItemData a, Shark.MarryShopItemData b)
     {
-        if (a.Count >= a.SunCount)
+        if (a.Count >= a.SunCount && b.Count < b.SunCount)
         {
             return 1;
         }
         
-        if (b.Count >= a.SunCount)
+        if (b.Count >= b.SunCount && a.Count < a.SunCount)
         {
-            return 1;
+            return -1;
         }
         return a.TabId - b.TabId;
     }
