@@ -31,4 +31,24 @@ public class P1FuncPerTests
 			UIManager.CloseUI(UIInfo.FuncPerTipUI);
 		}
 	}
+
+	// The function shown as its texture (FB_FunctionPrepare FakeObjIDList -1) stays so when the history closes.
+	[Fact]
+	public void ClosingTheHistoryBringsNoModelOverTheTexture()
+	{
+		World.Enter();
+		try
+		{
+			World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/FuncPer/Root");
+			GameObject tip = World.WaitUI(UIInfo.FuncPerTipUI);
+			World.Click(tip, "FuncPerPanel/HistoryBtn");
+			World.Click(tip, "HistoryPanel/CloseBtn");
+			Assert.True(tip.transform.Find("FuncPerPanel/Tex").gameObject.activeSelf);
+			Assert.False(tip.transform.Find("FuncPerPanel/Model").gameObject.activeSelf);
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.FuncPerTipUI);
+		}
+	}
 }

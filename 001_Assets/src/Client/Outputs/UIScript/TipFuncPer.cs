@@ -240,6 +240,10 @@ public class TipFuncPer : ComponentBase
         m_RightArrow.SetActive(m_CurFuncPerId > 1 && vData.ID < m_CurFuncPerId);
 
         m_Data = vData;
+        m_IsSetAni = false;
+        WingAnim = null;
+        ShenQiAnim = null;
+        m_CharacterAnims = null;
 
         var self = Singleton<ObjManager>.Instance.MainPlayer;
         if (self != null)
@@ -393,7 +397,7 @@ public class TipFuncPer : ComponentBase
         m_ScrollViewPanel.gameObject.SetActive(false);
         if (m_UIModel.gameObject != null)
         {
-            m_UIModel.gameObject.SetActive(true);
+            m_UIModel.gameObject.SetActive(!m_FuncTex.gameObject.activeSelf);
         }
         UpdatePlayAnim();
     }
