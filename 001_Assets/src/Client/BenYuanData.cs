@@ -69,6 +69,10 @@ public class BenYuanData
 
         if(fb1.Component == (int)EBenYuanComponent.Empty && fb2.Component == (int)EBenYuanComponent.Empty)
         {
+            if(fb1.Quality == fb2.Quality)
+            {
+                return 0;
+            }
             if(fb1.Quality <= fb2.Quality)
             {
                 return 1;
@@ -142,6 +146,10 @@ public class BenYuanData
 
         if(fb1.Component == (int)EBenYuanComponent.Empty && fb2.Component == (int)EBenYuanComponent.Empty)
         {
+            if(fb1.Quality == fb2.Quality)
+            {
+                return 0;
+            }
             if(fb1.Quality <= fb2.Quality)
             {
                 return 1;

@@ -1055,7 +1055,12 @@ public class BenYuanMainUI : ComponentBase
                 item2.Component == (int)EBenYuanComponent.BYComponent_None)
             {
                 //1.首先按照品质排序,大的在前面
-                if (item1.Quality <= item2.Quality)
+                if (item1.Quality == item2.Quality)
+                {
+                    return 0;
+                }
+
+                if (item1.Quality < item2.Quality)
                 {
                     return 1;
                 }
