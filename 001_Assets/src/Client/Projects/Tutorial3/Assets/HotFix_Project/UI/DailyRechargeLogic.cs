@@ -120,7 +120,7 @@ public class DailyRechargeLogic : ComponentBase
             }
             else
             {
-                m_TimeLable.text = m_Str1 + ts.Seconds + m_Miao;
+                m_TimeLable.text = m_Str1 + ts.Minutes + m_Fen + ts.Seconds + m_Miao;
             }
         }
         else
@@ -154,6 +154,11 @@ public class DailyRechargeLogic : ComponentBase
     public override void OnDisable()
     {
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_RefreshDailyRecharge, RefreshBtn);
+        if (timerID >= 0)
+        {
+            TimerManager.Inst.RemoveTimer(timerID);
+            timerID = -1;
+        }
     }
     public void InitFirstEnter()
     {
