@@ -508,9 +508,12 @@ public class GCBroadCastAttrHandler
 						}
 					}
 				}
-				else if (gC_BroadCastAttr.DeleteBindChildrean.Count > 0)
+				else if (gC_BroadCastAttr.DeleteBindChildrean.Count > 0 || gC_BroadCastAttr.AddBindChildren.Count > 0)
 				{
-					obj_Character.OnDeleteBindChild(gC_BroadCastAttr.DeleteBindChildrean);
+					if (gC_BroadCastAttr.DeleteBindChildrean.Count > 0)
+					{
+						obj_Character.OnDeleteBindChild(gC_BroadCastAttr.DeleteBindChildrean);
+					}
 					if (gC_BroadCastAttr.AddBindChildren.Count > 0)
 					{
 						obj_Character.OnAddBindChildren(gC_BroadCastAttr.AddBindChildren);
@@ -609,11 +612,14 @@ public class GCBroadCastAttrHandler
 					{
 						GameManager.gameManager.PlayerDataPool.WorldBossDropNPCId = -1;
 					}
-					else
+					else if (obj_NPC2 != null)
 					{
 						GameManager.gameManager.PlayerDataPool.WorldBossDropNPCId = obj_NPC2.ServerID;
 					}
-					obj_NPC2.ChangeDropObj();
+					if (obj_NPC2 != null)
+					{
+						obj_NPC2.ChangeDropObj();
+					}
 				}
 				else if (gC_BroadCastAttr.ChangeJobLevelSpecified)
 				{
