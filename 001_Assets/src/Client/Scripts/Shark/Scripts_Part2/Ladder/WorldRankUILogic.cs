@@ -129,7 +129,7 @@ public partial class WorldRankUILogic : ComponentBase
     {
         long myGuid = Singleton<ObjManager>.Instance.MainPlayer.GUID;
         int index = -1;
-        for (int i = 0; i < m_RankList.Count; i++)
+        for (int i = 0; m_RankList != null && i < m_RankList.Count; i++)
         {
             if (m_RankList[i].CharGuid == myGuid)
             {
