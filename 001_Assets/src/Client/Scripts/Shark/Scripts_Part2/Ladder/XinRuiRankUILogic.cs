@@ -273,7 +273,7 @@ public partial class XinRuiRankUILogic : ComponentBase
     {
         //强制滑倒顶端
         m_RankWrapContentHelp.ResetScroll();
-        m_RankList = vList;
+        m_RankList = vList ?? new List<LadderPlayerUnit>();
         ResetXinRuiRank(m_RankList);
 
         if (vList == null || vList.Count == 0)
