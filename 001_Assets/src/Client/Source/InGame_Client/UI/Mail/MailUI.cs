@@ -30,10 +30,10 @@ public class MailUI : ComponentBase
         m_Mails = GameManager.gameManager.PlayerDataPool.Mails;
         for (int i = 0; i < 20 && i < m_Mails.Count; i++)
         {
-            m_Grid.transform.Find("Title").GetComponent<UILabel>().text = m_Mails[i].Title;
+            m_Grid.transform.GetChild(i).Find("Title").GetComponent<UILabel>().text = m_Mails[i].Title;
 
             DateTime time = new DateTime(m_Mails[i].SendTime);
-            m_Grid.transform.Find("DateTime").GetComponent<UILabel>().text = time.ToString();
+            m_Grid.transform.GetChild(i).Find("DateTime").GetComponent<UILabel>().text = time.ToString();
         }
         m_Grid.transform.GetComponent<UIGrid>().Reposition();
         m_Grid.transform.parent.GetComponent<UIScrollView>().ResetPosition();
