@@ -192,7 +192,7 @@ public class ZhongShenDianUILogic : ComponentBase
         InitLeft();
         InitButtom();
 
-        if (CurPlayerData == null)
+        if (CurPlayerData == null && this.ZhongShenDianData.DataList.Count > 0)
         {
             OnZhongShenDianUnitBtnClick(ListRoot.transform.GetChild(0).gameObject);
         }
