@@ -3289,7 +3289,8 @@ public class UIItemCtrl : ComponentBase
 	public void ClearDoubleClick()
 	{
 		onDoubleClick = null;
-		m_Button.enabled = true;
+		if (m_Button != null)
+			m_Button.enabled = true;
 		m_IsDouble = false;
 	}
 
