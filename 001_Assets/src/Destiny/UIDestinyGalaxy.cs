@@ -2223,7 +2223,7 @@ public class DestinyUI_Galaxy : ComponentBase
                             }
                             else if (missionBase.MissionType == (int)MissionType.ActiveMission)
                             {
-                                FB_MissionDictionary missionDictionary = FB_MissionDictionaryProvider.Instance.GetDataById(preBase.MissionID);
+                                FB_MissionDictionary missionDictionary = FB_MissionDictionaryProvider.Instance.GetDataById(destinyBase.MissionID);
                                 if (missionDictionary != null)
                                 {
                                     UIManager.SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160043, missionDictionary.MissionName));

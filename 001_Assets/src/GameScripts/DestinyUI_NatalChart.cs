@@ -1964,7 +1964,7 @@ public class DestinyUI_NatalChart : ComponentBase
                             }
                             else if (data4.MissionType == (int)MissionType.MT_Dictionary)
                             {
-                                Shark.FB_MissionDictionary data6 = FB_MissionDictionaryProvider.Instance.GetDataById(data3.MissionID);
+                                Shark.FB_MissionDictionary data6 = FB_MissionDictionaryProvider.Instance.GetDataById(data0.MissionID);
                                 if (data6 != null)
                                     UIManager.SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160043, data6.MissionName));
                             }

@@ -2211,11 +2211,11 @@ public class DestinyUI_Spirit : ComponentBase
                             }
                             else if (missionBase.MissionType == 1)
                             {
-                                Shark.FB_MissionDictionary itemMission = FB_MissionDictionaryProvider.Instance.GetDataById(item1.MissionID);
+                                Shark.FB_MissionDictionary itemMission = FB_MissionDictionaryProvider.Instance.GetDataById(item.MissionID);
                                 if (itemMission != null)
                                 {
                                     UIManager.SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160043, itemMission.MissionName));
-                                    m_MissionId = item1.MissionID;
+                                    m_MissionId = item.MissionID;
                                     return;
                                 }
                             }
