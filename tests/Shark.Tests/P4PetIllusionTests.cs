@@ -39,4 +39,35 @@ public class P4PetIllusionTests
 			World.Click("PetTrainUILogic/UICommonTitle/Close");
 		}
 	}
+
+	[Fact]
+	public void AFilterThatHidesTheShownMountLeavesItsRide()
+	{
+		World.Enter();
+		int ridden = GameManager.gameManager.PlayerDataPool.PetData.SelMountIdx;
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/ZuoJi/Close/Open/Btn");
+		GameObject window = World.WaitUI(UIInfo.PetTrainUILogic);
+		try
+		{
+			UICamera.Click(window.transform.Find("Tabs/Grid").GetChild(1).gameObject);
+			Assert.True(World.RunUntil(() => World.Find(T + "Left/ScrollView/Grid/2") != null));
+			World.Click(T + "Left/ScrollView/Grid/2");
+			Assert.Equal("赤焰麒麟", World.Label(T + "Model/Name"));
+			// the special mounts' filter lists none of the owned ones; the panel still shows 赤焰麒麟 and rides it
+			World.Click(T + "Left/Select");
+			World.Click(T + "Left/Select/Panel/Grid/2");
+			Assert.Null(World.Find(T + "Left/ScrollView/Grid/2"));
+			World.Drain();
+			World.Click(T + "Right/ActBtn");
+			Assert.Contains("\"Index\":2", World.Sent("CG_PetSetSelMountIdx_Ask"));
+		}
+		finally
+		{
+			World.Click(T + "Left/Select");
+			World.Click(T + "Left/Select/Panel/Grid/3");
+			World.Click("PetTrainUILogic/UICommonTitle/Close");
+			World.Send("GC_PetSetSelMountIdx_Ret {\"Index\":" + ridden + "}");
+		}
+	}
 }

@@ -572,11 +572,7 @@ public class PetIllusionUILogic : ComponentBase
             return;
         }
 
-        int nIndex = -1;
-        if (!int.TryParse(SelectObj.name, out nIndex))
-        {
-            return;
-        }
+        int nIndex = CurId;
 
         if (!PlayerPetData.IsActiveMount(nIndex))
         {
