@@ -1509,6 +1509,7 @@ public class WingPanel : ComponentBase
     private GameObject m_changeWingSprite;
     private GameObject m_unLockWingSprite;
     GameObject m_getWayBtn;
+    private FB_WingTransmog m_currentWingTransmog;
     private void WingTableItemOnClick(GameObject go)
     {
         if(go == null)
@@ -1516,7 +1517,7 @@ public class WingPanel : ComponentBase
             return ;
         }
         WingTableItem tmdWTI = CheckAndAddComp<WingTableItem>(go.transform.parent.gameObject);
-        if(m_currentWingTableItem != null && m_currentWingTableItem == tmdWTI)
+        if(m_currentWingTableItem != null && m_currentWingTableItem == tmdWTI && m_currentWingTransmog == tmdWTI.m_wtm)
         {
             return;
         }
@@ -1526,6 +1527,7 @@ public class WingPanel : ComponentBase
             m_currentWingTableItem.Selected = false;
         }
         m_currentWingTableItem = tmdWTI;
+        m_currentWingTransmog = tmdWTI.m_wtm;
         m_currentWingTableItem.Selected = true;
         ChangeWing(m_currentWingTableItem, true);
     }
