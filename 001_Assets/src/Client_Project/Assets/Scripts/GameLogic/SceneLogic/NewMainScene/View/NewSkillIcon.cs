@@ -192,7 +192,7 @@ public class NewSkillSceneManager
                     m_EffectRoot.transform.localRotation = Quaternion.identity;
                     if (m_SkillTab != null)
                     {
-                        m_EffectRoot.transform.localScale = new Vector3(m_SkillTab.PosX, m_SkillTab.PosY, m_SkillTab.PosZ);
+                        m_EffectRoot.transform.localPosition = new Vector3(m_SkillTab.PosX, m_SkillTab.PosY, m_SkillTab.PosZ);
                     }
                 }
                 ResetCamera();
