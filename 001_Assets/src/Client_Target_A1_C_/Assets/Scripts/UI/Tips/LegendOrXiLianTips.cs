@@ -1132,6 +1132,8 @@ public class LegendOrXiLianTips : ComponentBase
             return;
         }
 
+        vLabel.gameObject.SetActive(value: true);
+
         if (bIsMiracle)
         {
             LegendAttrHeight += 25;
@@ -1168,6 +1170,8 @@ public class LegendOrXiLianTips : ComponentBase
             m_RangeList[index].gameObject.SetActive(value: false);
             return;
         }
+
+        vLabel.gameObject.SetActive(value: true);
 
         if (bIsMiracle)
         {

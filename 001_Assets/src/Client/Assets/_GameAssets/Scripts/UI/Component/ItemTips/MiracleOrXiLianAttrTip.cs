@@ -569,6 +569,7 @@ public class MiracleOrXiLianAttrTip : ComponentBase
             UIChecker.SetActive(vLabel.gameObject, false);
             return;
         }
+        UIChecker.SetActive(vLabel.gameObject, true);
         if (bIsMiracle)
         {
             MiracleAttrHeight += 25;
@@ -689,6 +690,7 @@ public class MiracleOrXiLianAttrTip : ComponentBase
             vLabel.gameObject.SetActive(false);
             return;
         }
+        vLabel.gameObject.SetActive(true);
         if (bIsMiracle)
         {
             MiracleAttrHeight += 25;
@@ -722,6 +724,7 @@ public class MiracleOrXiLianAttrTip : ComponentBase
             vLabel.gameObject.SetActive(false);
             return;
         }
+        vLabel.gameObject.SetActive(true);
         if (bIsMiracle)
         {
             MiracleAttrHeight += 25;
