@@ -109,7 +109,7 @@ public class SoulPowerCompoundPanel : ComponentBase
         {
             var compoundID = curUIInfo / 10;//合成物id
             FB_ItemCompoundBase compoundData = FB_ItemCompoundBaseProvider.Instance.GetDataById(compoundID);
-            if (compoundData != null && compoundData.Type / 100 == 9)
+            if (compoundData != null && compoundData.Type / 100 == 12)
             {
                 m_CurId = compoundID;
             }
@@ -278,7 +278,7 @@ public class SoulPowerCompoundPanel : ComponentBase
         Transform transType = trans.Find("ChildList");
         if (transType != null)
         {
-            bChildActive = (!transType.gameObject.activeSelf);
+            bChildActive = bActive && (!transType.gameObject.activeSelf);
             transType.gameObject.SetActive(bChildActive);
             if (bChildActive)
             {
