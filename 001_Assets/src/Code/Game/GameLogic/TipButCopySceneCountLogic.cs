@@ -226,6 +226,7 @@ public class TipButCopySceneCountLogic : ComponentBase
     private void InitShenMoJiangYuBuyCountUI()
     {
         m_IsShenMoJiangYu = true;
+        m_CopySceneData = null;
         var vVipLvl = GameManager.gameManager.PlayerDataPool.VipLvl;
         var vipData = FB_VIPLimitProvider.Instance.GetDataById(32);
         if (vipData == null)
