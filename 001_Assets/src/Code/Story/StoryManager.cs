@@ -179,6 +179,14 @@ public class StoryManager : Singleton<StoryManager>
         if (this.m_CurrentStoryGo != null)
         {
             this.OnlyRecycleStory();
+            if (this.m_MainCamera)
+            {
+                this.m_MainCamera.cullingMask = this.m_nBackupMask;
+            }
+            if (this.m_UICamera)
+            {
+                this.m_UICamera.depth = this.m_UICameraDepth;
+            }
         }
         this.DelayResetAnchor();
         UIManager.CloseUI(EUIWinID.StoryTime, true, false, null);
