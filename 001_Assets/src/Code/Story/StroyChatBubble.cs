@@ -182,6 +182,10 @@ public class StroryChatBubble : ComponentBase
 
     public void LateUpdate()
     {
+        if ((this.m_BindObjTrans == null) || (UICamera.mainCamera == null) || (this.m_fLifeTime < Time.time))
+        {
+            return;
+        }
         Vector3 position = (this.m_BindObjTrans.position + ((Vector3)(this.m_Position * this.m_BindObjTrans.transform.localScale.x)));
         Vector3 vector2 = Camera.main.WorldToScreenPoint(position);
         Vector3 vector3 = UICamera.mainCamera.ScreenToWorldPoint(vector2);
