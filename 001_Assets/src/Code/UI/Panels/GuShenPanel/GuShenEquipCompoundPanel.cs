@@ -1006,6 +1006,7 @@ public class GuShenEquipCompoundPanel : ComponentBase
             var vItemCompoundBase = FB_ItemCompoundBaseProvider.Instance.GetDataById(m_curMainTableItem.m_itemCompoundType.GetCompoundIDList(index));
             if (vItemCompoundBase != null)
             {
+                bDiaEnough = true;
                 for (int i = 0; i < vItemCompoundBase.RequireIDListLength; i++)
                 {
                     m_leftItemCtrl_1.gameObject.SetActive(vItemCompoundBase.GetRequireIDList(0) != -1);
@@ -1037,12 +1038,12 @@ public class GuShenEquipCompoundPanel : ComponentBase
                     if (vItemCompoundBase.GetRequireIDList(0) != -1)
                     {
                         var count = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vItemCompoundBase.GetRequireIDList(0));
-                        bDiaEnough = count >= vItemCompoundBase.GetRequireNumList(0);
+                        bDiaEnough &= count >= vItemCompoundBase.GetRequireNumList(0);
                     }
                     else
                     {
                         var count = GameManager.gameManager.PlayerDataPool.GuShenData.GetItemCountByDiamondId(vItemCompoundBase.GetRequireIDList(i));
-                        bDiaEnough = count >= vItemCompoundBase.GetRequireNumList(i);
+                        bDiaEnough &= count >= vItemCompoundBase.GetRequireNumList(i);
                     }
                     SetDiaItemCtrl(vItemCompoundBase.GetRequireIDList(i), i);
                 }
