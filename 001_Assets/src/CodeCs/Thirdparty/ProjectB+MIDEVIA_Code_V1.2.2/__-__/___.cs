@@ -379,6 +379,10 @@ public class ZhanJiaData
             tmpSMDSeasonData = new SMDSeasonData();
             tmpSMDSeasonData.SeasonId = m_CurrSeasonId;
             TmpZhanJiaBagList.Add(tmpSMDSeasonData);
+            if (!m_ZhanJiaBagList.Contains(tmpSMDSeasonData))
+            {
+                m_ZhanJiaBagList.Add(tmpSMDSeasonData);
+            }
         }
 
         SMDShenWangEquip tmpEquip = null;
@@ -1208,6 +1212,8 @@ public class ZhanJiaData
                     }
                     return 1;
                 }
+
+                return 0;
             }
             else
             {
