@@ -802,7 +802,7 @@ public class TopRightActivityMenuUILogic : ComponentBase
 		{
 			return true;
 		}
-		if (vCurTime >= vServerConfig.MergeExpAddStartTime && vCurTime < vServerConfig.MergeExpAddStartTime)
+		if (vCurTime >= vServerConfig.MergeExpAddStartTime && vCurTime < vServerConfig.MergeExpAddEndTime)
 		{
 			return true;
 		}
@@ -1548,8 +1548,8 @@ public class TopRightActivityMenuUILogic : ComponentBase
 
         if(vStart >= vEnd)
         {
-            DateTime vDay0 = vStart.AddDays(vEnd.Day).AddMinutes(1);
-            DateTime vDay1 = vStart.AddDays(vEnd.Day + 1);
+            DateTime vDay0 = new DateTime(vEnd.Year, vEnd.Month, vEnd.Day).AddMinutes(1);
+            DateTime vDay1 = new DateTime(vEnd.Year, vEnd.Month, vEnd.Day).AddDays(1);
             if (vEnd >= vDay0 && vEnd < vDay1)
             {
                 FB_ActivityBase vActivityBase = FB_ActivityBaseProvider.Instance.GetDataById((int)EActivityBaseID.ActMeiRiTeHui);
