@@ -73,7 +73,8 @@ public class AdvanceAttributeLogic : ComponentBase
         Transform parent = m_Grid.transform;
         for (int i = 0; i < proData.Count; i++)
         {
-            GameObject item = Singleton<GameObjPool>.Instance.AddChild<PropertyIntroItem>("PropertyItem",m_Grid.transform).gameObject;
+            PropertyIntroItem pooledItem = Singleton<GameObjPool>.Instance.AddChild<PropertyIntroItem>("PropertyItem",m_Grid.transform);
+            GameObject item = pooledItem != null ? pooledItem.gameObject : null;
             if (null != item)
             {
                 SetLabel(item, proData[i], i % 2 == 1);
