@@ -187,6 +187,10 @@ public class HoleItem : ComponentBase
         {
             m_SelectObj.SetActive(true);
         }
+        if (m_HoleData == null)
+        {
+            return;
+        }
         if (m_HoleData.Id == 0)
         {
             CEventManager.Instance.FireEvent(EEventType.Event_UpdateStoneEffect, m_HoleData, true);
