@@ -661,7 +661,7 @@ public class GuShenData
 			return;
 		}
 		SMDOldGodDiamondUnit[] slots = GetSlots(msg.GodId, msg.Component);
-		if (slots[msg.Index] != null)
+		if (slots[msg.Index] != null && slots[msg.Index].Guid > 0)
 		{
 			AddDiamondToBag(slots[msg.Index]);
 		}
