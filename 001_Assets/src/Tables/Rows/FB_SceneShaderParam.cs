@@ -22,6 +22,7 @@ namespace Shark
 		public int PBRBackLightColorDay;
 		public int PBRLightColorDay;
 		public float SecondDiffusePower;
+		public float SecondFinalPower;
 		public float SecondShadowFactor;
 	}
 }

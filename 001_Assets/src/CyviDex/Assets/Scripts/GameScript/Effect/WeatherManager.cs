@@ -288,7 +288,7 @@ public class WeatherManager
         Shader.SetGlobalFloat("_FirstShadowFactor", nShaderData.FirstShadowFactor);
         Shader.SetGlobalFloat("_FirstFinalPower", nShaderData.FirstFinalPower);
         Shader.SetGlobalFloat("_SecondShadowFactor", nShaderData.SecondShadowFactor);
-        Shader.SetGlobalFloat("_SecondFinalPower", nShaderData.SecondShadowFactor);
+        Shader.SetGlobalFloat("_SecondFinalPower", nShaderData.SecondFinalPower);
         Shader.SetGlobalFloat("_FogStart", nShaderData.FogStart);
         Shader.SetGlobalFloat("_FogEnd", nShaderData.FogEnd);
         Shader.SetGlobalFloat("_FogHightPower", nShaderData.FogHightPower);
