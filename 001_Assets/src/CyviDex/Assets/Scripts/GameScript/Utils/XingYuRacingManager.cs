@@ -77,6 +77,8 @@ public class XingYuRacingManager
     public Dictionary<int, SMDStarCraftStarStatus> GetStarCraftUserRewardDic()
     {
         Dictionary<int, SMDStarCraftStarStatus> sMDStarCraftUserRewardDic = new Dictionary<int, SMDStarCraftStarStatus>();
+        if (StarCraftUserReward == null)
+            return sMDStarCraftUserRewardDic;
         for (int i = 0; i < StarCraftUserReward.StarStatus.Count; i++)
         {
             if (!sMDStarCraftUserRewardDic.ContainsKey(StarCraftUserReward.StarStatus[i].StarID))
@@ -270,6 +272,8 @@ public class XingYuRacingManager
     public List<SMDStarCraftMissionData> GetCurTaskByType(int btnType)
     {
         List<SMDStarCraftMissionData> sMDStarCraftMissionDatas = new List<SMDStarCraftMissionData>();
+        if (this.sMDStarCraftMissionDatas == null)
+            return sMDStarCraftMissionDatas;
         for (int i = 0; i < this.sMDStarCraftMissionDatas.Count; i++)
         {
             FB_XingYuTicketMission sMDStarCraftMission = FB_XingYuTicketMissionProvider.Instance.GetDataById(this.sMDStarCraftMissionDatas[i].StarCraftMissionId);
