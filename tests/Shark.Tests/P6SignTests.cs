@@ -41,4 +41,35 @@ public class P6SignTests
 		}
 		Assert.Null(World.UI(UIInfo.FuLiPanel));
 	}
+
+	// every listed day signed (mission data 236, EMissionData_GetInDaySignTime: 3 days, the three of FB_SignInReward): the page
+	// opens on them without a throw
+	[Fact]
+	public void AllListedDaysSignedOpenThePage()
+	{
+		World.Enter();
+		World.Send("GC_Sync_MD {\"m_nIdx\":236,\"m_nData\":3}");
+		World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":60,\"ExpLeft\":0}");
+		var errors = new System.Collections.Generic.List<string>();
+		Application.LogCallback keep = (text, stack, type) => { if (type == LogType.Exception) errors.Add(text); };
+		Application.logMessageReceived += keep;
+		try
+		{
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMissionData_GetInDaySignTime) == 3));
+			World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/FuLi");
+			World.WaitUI(UIInfo.FuLiPanel);
+			Assert.True(World.RunUntil(() => World.Find(Page + "/ScrollView/Grid") != null && World.Find(Page + "/ScrollView/Grid").transform.childCount == 3));
+			Assert.Equal("本月已签到3天，可补签3次", World.Label(Page + "/Retroactive"));
+			World.RunFrames(5);
+			Assert.Empty(errors);
+		}
+		finally
+		{
+			Application.logMessageReceived -= keep;
+			World.Click("FuLiPanel/Panel/Close");
+			World.Send("GC_UserLevelUp {\"ObjId\":1,\"Level\":35,\"ExpLeft\":0}");
+			World.Send("GC_Sync_MD {\"m_nIdx\":236,\"m_nData\":0}");
+		}
+		Assert.Null(World.UI(UIInfo.FuLiPanel));
+	}
 }

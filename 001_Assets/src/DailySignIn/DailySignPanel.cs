@@ -245,7 +245,7 @@ public class DailySignPanel : ComponentBase
 
     private void UpdateGridPanel()
     {
-        if (m_DailyGrid.GetChild(nDays).gameObject != null && m_DailyScrollView.GetComponent<UIPanel>() != null)
+        if (m_DailyGrid.GetChild(nDays) != null && m_DailyGrid.GetChild(nDays).gameObject != null && m_DailyScrollView.GetComponent<UIPanel>() != null)
         {
             if ((m_DailyScrollView.GetComponent<UIPanel>().GetViewSize().y - m_DailyScrollView.GetComponent<UIPanel>().clipOffset.y) < (nDays/5+1)*144)
             {
