@@ -708,11 +708,15 @@ public class RealmXiuLianPanel : ComponentBase
                     m_isTuPoing = true;
                     EffectManager.Instance.CreateEffect(@"WSUIeffect/WS_UI_jingjieXL_" + s + "_tupo", m_modelEffectRoot.parent.gameObject, 0, CENTEREFFECT, 2000);
 
+                    bool finishSet = false;
                     for(int i = 0; i < m_stageTweenPosiArry.Length; i++)
                     {
+                        if(m_stageTweenPosiArry[i] == null)
+                            continue;
                         m_stageTweenPosiArry[i].ResetToBeginning();
-                        if(i == 0)
+                        if(!finishSet)
                         {
+                            finishSet = true;
                             m_stageTweenPosiArry[i].onFinished.Clear();
                             m_stageTweenPosiArry[i].SetOnFinished(OnTuPoTweenPosiEnd);
                         }
