@@ -282,9 +282,12 @@ public class GuShenLevelUpTip : ComponentBase
         InitInspector();
         OnInitGuShenList();
         CreateUpdateTimer(UpdateTimerType.FRAME);
+    }
+
+    public override void OnEnable()
+    {
         CEventManager.Instance.RegisterEvent<GC_OldGodItemLevelUp_Ret>(EEventType.Event_GuShenLevelUpSuccess,
             OnLevelUpSuccess);
-        
     }
 
     public override void Update()
