@@ -53,7 +53,8 @@ internal class TeamContainer
         {
             if (i >= lstMember.Count)
             {
-                break;
+                this.m_Members[i].CleanUp();
+                continue;
             }
             this.m_Members[i].InitInfo(lstMember[i]);
         }
