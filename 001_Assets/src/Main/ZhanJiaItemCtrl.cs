@@ -633,7 +633,7 @@ public class ZhanJiaItemCtrl : ComponentBase
 
     void UpdateIcon()
     {
-        if (m_Item == null && m_EquipData == null)
+        if (m_EquipData == null)
         {
             UIManager.SetAtlas(Icon, null);
         }
@@ -695,7 +695,7 @@ public class ZhanJiaItemCtrl : ComponentBase
 
     void UpdateQuality()
     {
-        if (m_Item == null && m_EquipData == null)
+        if (m_EquipData == null)
         {
             Quality.enabled = false;
             ClearQualityEffect();

@@ -394,7 +394,7 @@ public class CombatPetItemCtrl : ComponentBase
     // 更新图标
     private void UpdateIcon()
     {
-        if (m_Item == null && m_EquipData == null)
+        if (m_EquipData == null)
         {
             UIManager.SetAtlas(this.Icon, null);
             return;
@@ -437,7 +437,7 @@ public class CombatPetItemCtrl : ComponentBase
     // 更新品质图标
     private void UpdateQuality()
     {
-        if (m_Item == null && m_EquipData == null)
+        if (m_EquipData == null)
         {
             this.Quality.enabled = false;
             ClearQualityEffect();

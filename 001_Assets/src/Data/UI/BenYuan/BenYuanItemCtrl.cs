@@ -126,6 +126,7 @@ public class BenYuanItemCtrl : ComponentBase
 	public void ChangeItem(int nItemId)
 	{
 		this.m_BenYuanData = FB_BenYuanItemBaseProvider.Instance.GetDataById(nItemId);
+		this.m_Item = null;
 		if (this.m_BenYuanData != null)
 		{
 			this.m_Item = new SMDBenYuanItemUnit();
@@ -175,7 +176,7 @@ public class BenYuanItemCtrl : ComponentBase
 
 	private void UpdateIcon()
 	{
-		if (this.m_Item == null && this.m_BenYuanData == null)
+		if (this.m_BenYuanData == null)
 		{
 			UIManager.SetAtlas(this.m_Icon, null);
 			return;
@@ -185,7 +186,7 @@ public class BenYuanItemCtrl : ComponentBase
 
 	private void UpdateLevel()
 	{
-		if (this.m_Item == null && this.m_BenYuanData == null)
+		if (this.m_BenYuanData == null)
 		{
 			if (this.m_JieLabel != null && this.m_LevelLabel != null)
 			{
@@ -229,7 +230,7 @@ public class BenYuanItemCtrl : ComponentBase
 
 	private void UpdateQuality()
 	{
-		if (this.m_Item == null && this.m_BenYuanData == null)
+		if (this.m_BenYuanData == null)
 		{
 			this.m_Quality.enabled = false;
 			this.ClearQualityEffect();
