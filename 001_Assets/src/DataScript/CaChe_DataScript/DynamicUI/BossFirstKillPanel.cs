@@ -445,6 +445,10 @@ internal class BossFirstKillPanel : ComponentBase
 
         UIManager.SetLabel(m_NameLabel, data1.Name);
 
+        if (FakeObj != null)
+        {
+            FakeObj.HideFakeObj(false);
+        }
         FakeObj = new FakeObject();
         AnimaLogic = null;
         FakeObj.initFakeObject(data.BossFirstKillFakeObjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer,
