@@ -112,4 +112,32 @@ public class P2JiLingPanelTests
 			UIManager.CloseUI(UIInfo.JiLingUILogic);
 		}
 	}
+
+	// A WuHun not yet raised (level 0) shows no gains; once it reaches level 1 the next level's gains show again.
+	[Fact]
+	public void TheWuHunsFirstLevelShowsTheNextLevelsGains()
+	{
+		World.Enter();
+		World.Send("GC_JiLingWuHunLevelUp {\"WuHunJiLingData\":{\"WuHunLevel\":0,\"AttrRateList\":[3500]}}");
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/JiLing/Close/Open/Btn");
+		World.WaitUI(UIInfo.JiLingUILogic);
+		try
+		{
+			World.Find("JiLingUILogic/Tabs/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
+			World.RunFrames(2);
+			World.Click("JiLingUILogic/MainPanel/JiLingTreeUILogic/WuHun");
+			World.WaitUI(UIInfo.JiLingWuHunUILogic);
+			Assert.Null(World.Find(WH + "StepUp/Adds/2"));
+			World.Send("GC_JiLingWuHunLevelUp {\"WuHunJiLingData\":{\"WuHunLevel\":1,\"AttrRateList\":[3500]}}");
+			Assert.True(World.RunUntil(() => World.Label("JiLingWuHunUILogic/Left/Level") == "Lv.1"));
+			Assert.Equal("+800", World.Label(WH + "StepUp/Adds/2"));
+		}
+		finally
+		{
+			World.Send("GC_JiLingWuHunLevelUp {\"WuHunJiLingData\":{\"WuHunLevel\":1,\"AttrRateList\":[3500]}}");
+			UIManager.CloseUI(UIInfo.JiLingWuHunUILogic);
+			UIManager.CloseUI(UIInfo.JiLingUILogic);
+		}
+	}
 }

@@ -429,6 +429,10 @@ public class JiLingWuHunUILogic : ComponentBase
         }
         else
         {
+            for (int i = 0; i < m_arrBaseAttrAddValue.Length; i++)
+            {
+                m_arrBaseAttrAddValue[i].gameObject.SetActive(true);
+            }
             UIManager.SetLabel(m_arrBaseAttrAddValue[0], nextData.Id.ToString());
         }
 
