@@ -22,6 +22,7 @@ public class DrawUILogic : ComponentBase
     private GameObject m_Dorvera;
     private bool m_IsClose;
     bool m_Stop;
+    private bool m_MissionSent;
     #region 方法
 
     public override void Awake()
@@ -69,11 +70,15 @@ public class DrawUILogic : ComponentBase
         mc.bindId = -1;
         mc.doubleExp = false;
         NetworkSystem.Instance.SendMessage(mc);
+        m_MissionSent = true;
     }
 
     public override void OnDestroy()
     {
-        OnDisable();
+        if (!m_MissionSent)
+        {
+            OnDisable();
+        }
     }
 
     void EndShow()
