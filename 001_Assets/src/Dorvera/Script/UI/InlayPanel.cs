@@ -1163,7 +1163,7 @@ public class InlayPanel : ComponentBase
 		CEventManager.Instance.RegisterEvent<GC_DiamondTakeOff_Ret>(EEventType.Event_UpdateDiamondTakeOffInfoForInlayPanel, UpdateTakeOffInfo);
 		CEventManager.Instance.RegisterEvent<GC_DiamondLevelUp_Ret>(EEventType.Event_DiamondLevelUp, UpdateDiamondLevelUp);
 		CEventManager.Instance.RegisterEvent(EEventType.Event_ChangeShader, HideEffectPanel);
-		if (!m_isAwake)
+		if (!m_isAwake && m_leftSelectIndex >= 0 && m_leftSelectIndex < m_leftList.Count)
 		{
 			int index = 0;
 			List<SlotCheckResult> list = new List<SlotCheckResult>();
