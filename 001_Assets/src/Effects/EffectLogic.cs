@@ -19,6 +19,8 @@ public class EffectLogic : ComponentBase
 		public float EndTime;
 		public EffectLoadTask.PlayEffectDelegate DelPlayEffect;
 		public object Param;
+		// 实例载入时的层，对话结束后还原
+		public int OrigLayer = -1;
 	}
 
 	private List<EffectInfo> m_lstPlaying = new List<EffectInfo>();
@@ -43,10 +45,22 @@ public class EffectLogic : ComponentBase
 		get { return m_bIsChating; }
 		set
 		{
+			bool bRestore = m_bIsChating && !value && !bUIModel;
 			m_bIsChating = value;
 			for (int i = 0; i < m_lstPlaying.Count; i++)
 			{
-				SetEffectLayer(m_lstPlaying[i].EffectObj);
+				if (bRestore)
+				{
+					RestoreEffectLayer(m_lstPlaying[i]);
+				}
+				else
+				{
+					SetEffectLayer(m_lstPlaying[i].EffectObj);
+				}
+			}
+			for (int i = 0; bRestore && i < m_lstKeep.Count; i++)
+			{
+				RestoreEffectLayer(m_lstKeep[i]);
 			}
 		}
 	}
@@ -145,6 +159,7 @@ public class EffectLogic : ComponentBase
 	private void OnEffectObjReady(EffectInfo info, GameObject effectObj)
 	{
 		info.EffectObj = effectObj;
+		info.OrigLayer = effectObj != null ? effectObj.layer : -1;
 		AttachEffect(effectObj);
 		SetEffectLayer(effectObj);
 		RefreshActive(info);
@@ -385,6 +400,14 @@ public class EffectLogic : ComponentBase
 		if (bUIModel || m_bIsChating)
 		{
 			NGUITools.SetChildLayer(effectObj.transform, m_ModelObj.layer);
+		}
+	}
+
+	private void RestoreEffectLayer(EffectInfo info)
+	{
+		if (info.EffectObj != null && info.OrigLayer >= 0)
+		{
+			NGUITools.SetChildLayer(info.EffectObj.transform, info.OrigLayer);
 		}
 	}
 
