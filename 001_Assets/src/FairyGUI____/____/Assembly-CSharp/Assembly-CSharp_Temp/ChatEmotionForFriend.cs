@@ -459,6 +459,10 @@ public class ChatEmotionForFriend : ComponentBase
                 UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnItemBtnClick);
             }
         }
+        for (int j = list.Count; j < parent.childCount; j++)
+        {
+            parent.GetChild(j).gameObject.SetActive(false);
+        }
     }
 
     private void InitMission()
