@@ -211,6 +211,28 @@ public class P7ArtifactTests
 		}
 	}
 
+	// A lost copy scene wins no destiny: the way back opens no new-destiny window (3057).
+	[Fact]
+	public void TheLostCopySceneGivesNoNewDestiny()
+	{
+		World.Enter();
+		try
+		{
+			EnterBowsCopyScene();
+			World.Send("GC_ArtifactCopySceneEnd {\"Win\":false,\"ArtifactId\":202}");
+			Assert.NotNull(World.WaitUI(UIInfo.PveCopyEndUI));
+			Assert.True(World.RunUntil(() => World.Find("PveCopyEndUI/MainPanel/ArtifactLose/Exit") != null));
+			World.Click("PveCopyEndUI/Mask");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+			Assert.False(World.RunUntil(() => World.UI(UIInfo.GetNewArtifact) != null, 2));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.GetNewArtifact);
+			BackToTown();
+		}
+	}
+
 	[Fact]
 	public void TheBowAboveTheRolesLevelShowsItsTip()
 	{

@@ -9,7 +9,7 @@ namespace Shark
             {
                 return;
             }
-            if (gcmsg.WinSpecified && gcmsg.WinSpecified)        //赢了
+            if (gcmsg.WinSpecified && gcmsg.Win)        //赢了
             {
                 GameManager.gameManager.PlayerDataPool.ArtifactData.GetNewDestinyId = gcmsg.ArtifactId;
             }
