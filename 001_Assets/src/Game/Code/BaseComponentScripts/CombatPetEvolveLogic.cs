@@ -273,7 +273,7 @@ public class CombatPetEvolveLogic : ComponentBase
         {
             for (int i = 0; i < m_WarPetUnitListTr.childCount; ++i)
             {
-                m_WarPetUnitListTr.GetChild(i).gameObject.SetActive(true);
+                m_WarPetUnitListTr.GetChild(i).gameObject.SetActive(i < UnlockWarPetList.Count);
             }
         }
         else
