@@ -484,7 +484,7 @@ public class Obj_WarPet : ComponentBase
         switch (state)
         {
             case MoveState.Attack:
-                if (null == m_Target || m_Target.IsDie() || Vector3.Distance(m_ObjTrans.position, m_MeshAgent.destination) < 0.01f + AttackDistance)
+                if (null == m_Target || m_Target.IsDie() || Vector3.Distance(m_ObjTrans.position, m_Target.ObjTransform.position) < 0.01f + AttackDistance)
                 {
                     SetState(State.Idle);
                     return;
