@@ -10,6 +10,7 @@ public class ShouHuRenew : ComponentBase
     private ShouHuRenewTag m_ShouHuRenewTag;
 
     private FakeObject m_FakeObj;
+    private int m_nFakeObjItemId = -1;
 
     public override void Awake()
     {
@@ -104,8 +105,14 @@ public class ShouHuRenew : ComponentBase
 
     private void ShowTexModel(int nItemId)
     {
+        if (m_FakeObj != null && m_nFakeObjItemId != nItemId)
+        {
+            m_FakeObj.HideFakeObj(true);
+            m_FakeObj = null;
+        }
         if (m_FakeObj == null)
         {
+            m_nFakeObjItemId = nItemId;
             m_FakeObj = new FakeObject();
             FB_ShouHuBase fb_ShouHu = FB_ShouHuBaseProvider.Instance.GetDataById(nItemId);
             if (fb_ShouHu != null)
