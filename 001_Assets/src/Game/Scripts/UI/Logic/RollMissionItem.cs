@@ -121,7 +121,8 @@ public class RollMissionItem : ComponentBase
 		{
 			if (tReward.GetItemIDList(i) > 0)
 			{
-				GameObject tGo = NGUITools.AddChild(m_RewardGrid.gameObject, m_RewardObj, false);
+				GameObject tGo = GenerateNum < m_RewardGrid.transform.childCount ? m_RewardGrid.transform.GetChild(GenerateNum).gameObject : NGUITools.AddChild(m_RewardGrid.gameObject, m_RewardObj, false);
+				tGo.SetActive(true);
 				GenerateNum++;
 				UIItemCtrl m_Item = CheckAndAddComp<UIItemCtrl>(tGo);
 				CItem item = new CItem();
