@@ -160,8 +160,12 @@ public class ShengLingCopySceneUILogic : ComponentBase
         for (int i = 0; i < m_BossGrid.transform.childCount; ++i)
         {
             Transform t = m_BossGrid.GetChild(i);
-            this.CheckAndAddComp<ShengLingBossItem>(t.gameObject).
-                InitItem(dataList[i], i, this);
+            t.gameObject.SetActive(i < dataList.Count);
+            if (i < dataList.Count)
+            {
+                this.CheckAndAddComp<ShengLingBossItem>(t.gameObject).
+                    InitItem(dataList[i], i, this);
+            }
         }
 
         UpdateDesc1();
