@@ -69,6 +69,7 @@ public class JiLingData
         BagList = m_Data.JiLingBagList;
         PlayList = m_Data.PlayList;
         WuHunLevel = WuHunData.WuHunLevel;
+        WuHunAttrList.Clear();
         WuHunAttrList.AddRange(WuHunData.AttrRateList);
     }
 
@@ -106,7 +107,7 @@ public class JiLingData
     {
         if (QiLingDataList != null)
         {
-            QiLingDataList.Clear();
+            QiLingDataList.RemoveAll(d => d.TabId == vData.TabId);
             QiLingDataList.Add(vData);
         }
     }
