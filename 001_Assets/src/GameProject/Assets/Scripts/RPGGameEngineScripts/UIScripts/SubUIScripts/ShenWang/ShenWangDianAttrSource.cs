@@ -77,6 +77,8 @@ public class ShenWangDianAttrSource : ComponentBase
     private void UpdateView(int groupId)
     {
         m_GroupId = groupId;
+        m_AttrIdList.Clear();
+        m_AttrValueList.Clear();
         //获取属性列表
         if (groupId == -1)
         {
