@@ -55,6 +55,8 @@ namespace UnityEngine
 			}
 		}
 
+		public Vector4 GetColumn(int index) { return new Vector4(this[0, index], this[1, index], this[2, index], this[3, index]); }
+
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
 		{
 			Vector3 cx = q * new Vector3(s.x, 0f, 0f);

@@ -43,6 +43,8 @@ namespace UnityEngine
 			}
 		}
 
+		public float magnitude { get { return Mathf.Sqrt(x * x + y * y + z * z + w * w); } }
+
 		public void Set(float newX, float newY, float newZ, float newW) { x = newX; y = newY; z = newZ; w = newW; }
 		public static Vector4 Lerp(Vector4 a, Vector4 b, float t)
 		{

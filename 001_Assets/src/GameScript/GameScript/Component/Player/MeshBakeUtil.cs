@@ -138,7 +138,8 @@ public sealed class MeshBakeUtil
 	private static void SetTransformMatrix(Transform trans, Matrix4x4 m)
 	{
 		trans.position = new Vector3(m.m03, m.m13, m.m23);
-		Vector3 lossyScale = trans.lossyScale;
+		trans.rotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));
+		Vector3 lossyScale = new Vector3(m.GetColumn(0).magnitude, m.GetColumn(1).magnitude, m.GetColumn(2).magnitude);
 		Vector3 lossyScale2 = trans.parent.lossyScale;
 		trans.localScale = new Vector3(lossyScale.x / lossyScale2.x, lossyScale.y / lossyScale2.y, lossyScale.z / lossyScale2.z);
 	}
@@ -158,7 +159,7 @@ public sealed class MeshBakeUtil
 			Transform transform = bones[j];
 			if (exclude == null || !exclude.Contains(transform))
 			{
-				Matrix4x4 m = smr.rootBone.worldToLocalMatrix * bindposes[j].inverse;
+				Matrix4x4 m = smr.rootBone.localToWorldMatrix * bindposes[j].inverse;
 				MeshBakeUtil.SetTransformMatrix(transform, m);
 			}
 		}
