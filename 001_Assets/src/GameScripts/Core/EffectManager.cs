@@ -284,6 +284,7 @@ class UIEffectUnit
         m_objToAttach = vToAttach;
         m_fDelayTime = Time.time + fDelayTime;
         m_fDeleteTime = Time.time + fDeleteTime;
+        m_bInfinityPlayTime = fDeleteTime < 0;
     }
     #endregion
 
