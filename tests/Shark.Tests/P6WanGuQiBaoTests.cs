@@ -5,7 +5,8 @@ using Xunit;
 // config's WnGuQiBaoAct times run (FB_ActivityBase 1900, ServerCfg.AcWGQiBaoBaseId): the menu asks CG_UpdateWanGuData; the
 // step-mission page lists the first day's missions, a claimable one sends CG_WanGuMissionDataReward and shows taken; the
 // locked day tips its opening day. The level page levels the treasure (CG_UpdateWanGuPropExp) and takes level 1's reward
-// (CG_UpdateWanGuPropReward 2).
+// (CG_UpdateWanGuPropReward 2). The server's clock stands on the activity's fifth day (2026-12-05; it starts 12-01), the
+// second day tab's 15 days not yet reached.
 [Collection("network")]
 public class P6WanGuQiBaoTests
 {
@@ -13,10 +14,19 @@ public class P6WanGuQiBaoTests
 	const string Step = "AcWGQiBaoMainPanel/PanelContainer/AcQBStepMissionUI/";
 	const string Level = "AcWGQiBaoMainPanel/PanelContainer/AcQBLevelAwUI/";
 
+	static void Clock(long pong)
+	{
+		long now = System.DateTime.Now.Ticks / 10000;
+		World.Send("Msg_Pong {\"send_ping_time\":" + now + ",\"send_pong_time\":" + (pong < 0 ? now : pong) + "}");
+		CEventManager.Instance.FireEvent(EEventType.Event_UpdateActivityMenu);
+		World.RunFrames(5);
+	}
+
 	[Fact]
 	public void AMissionAndALevelRewardAreTaken()
 	{
 		World.Enter();
+		Clock(new System.DateTime(2026, 12, 5, 12, 0, 0).Ticks / 10000);
 		Assert.True(World.RunUntil(() => World.Find(Item) != null));
 		World.Click(Item);
 		World.WaitUI(UIInfo.AcWGQiBaoMainPanel);
@@ -47,6 +57,7 @@ public class P6WanGuQiBaoTests
 		finally
 		{
 			World.Click("AcWGQiBaoMainPanel/CloseBtn");
+			Clock(-1);
 			// the items the rewards gave taken back
 			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6100120,\"m_nItemCount\":5}"); World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6100121,\"m_nItemCount\":5}"); World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6100122,\"m_nItemCount\":10}");
 		}
