@@ -918,7 +918,7 @@ public class LingBaoPanel : ComponentBase
             // 基础属性
             for (int i = 0; i < m_BaseAttrNames.Length; i++)
             {
-                if (i >= tCurrLevelUp.AttrIdListLength) return;
+                if (i >= tCurrLevelUp.AttrIdListLength) break;
 
                 int tAttrId = tCurrLevelUp.GetAttrIdList(i);
                 int tValue = tCurrLevelUp.GetAttrValueList(i);
@@ -950,7 +950,7 @@ public class LingBaoPanel : ComponentBase
                 FB_LingBaoLevelUp tNextLevelUp = FB_LingBaoLevelUpProvider.Instance.GetDataById(tLingBaoUnit.Id * 1000 + tLingBaoUnit.Level + 1);
                 for (int i = 0; i < m_BaseAttrNextValues.Length; i++)
                 {
-                    if (i >= tNextLevelUp.AttrIdListLength) return;
+                    if (i >= tNextLevelUp.AttrIdListLength) break;
 
                     int tAttrId = tNextLevelUp.GetAttrIdList(i);
                     int tValue = tNextLevelUp.GetAttrValueList(i) - tCurrLevelUp.GetAttrValueList(i);
@@ -1093,7 +1093,7 @@ public class LingBaoPanel : ComponentBase
             // 基础属性
             for (int i = 0; i < m_BaseAttrNames.Length; i++)
             {
-                if (i >= tCurrLevelUp.AttrIdListLength) return;
+                if (i >= tCurrLevelUp.AttrIdListLength) break;
 
                 int tAttrId = tCurrLevelUp.GetAttrIdList(i);
                 int tValue = tCurrLevelUp.GetAttrValueList(i);
