@@ -111,4 +111,30 @@ public class P1SettingsTests
 			UIManager.CloseUI(UIInfo.GameSetUpLogic);
 		}
 	}
+
+	// The players-shown setting kept in the preferences (the middle one, 10 players) is the one applied when the
+	// quality settings are read again (GameSettingManager.InitGameFrameQuality, as on the next start)
+	[Fact]
+	public void TheSavedPlayerCountIsAppliedAgain()
+	{
+		World.Enter();
+		GameSettingManager settings = GameManager.gameManager.GameSettingManager;
+		int before = PlayerPreferenceData.RoleNumSet;
+		int count = PlayerPreferenceData.SystemShowOtherPlayerCount;
+		int roleNum = settings.RoleNum;
+		try
+		{
+			settings.RoleNum = -1;
+			settings.SetRoleNum_Middle();
+			settings.RoleNum = -1;
+			settings.InitGameFrameQuality();
+			Assert.Equal(10, PlayerPreferenceData.SystemShowOtherPlayerCount);
+		}
+		finally
+		{
+			PlayerPreferenceData.RoleNumSet = before;
+			PlayerPreferenceData.SystemShowOtherPlayerCount = count;
+			settings.RoleNum = roleNum;
+		}
+	}
 }

@@ -512,7 +512,7 @@ public class GameSettingManager
     public void SetShaderQuality_Low()
     {
 
-        if (PlayerPreferenceData.SettingShader == 0)
+        if (PlayerPreferenceData.SettingShader == 0 && Shader.globalMaximumLOD == 600)
             return;
 
         Shader.globalMaximumLOD = 600;
@@ -741,6 +741,22 @@ public class GameSettingManager
         if (m_GameFrameData == null)
         {
             nOption = PlayerPreferenceData.RoleNumSet;
+            switch (nOption)
+            {
+                case (int)ERoleNumType.UltraHigh:
+                    SetRoleNum_Hight();
+                    break;
+                case (int)ERoleNumType.Hight:
+                    SetRoleNum_Middle();
+                    break;
+                case (int)ERoleNumType.Middle:
+                    SetRoleNum_Low();
+                    break;
+                case (int)ERoleNumType.Low:
+                    SetRoleNum_None();
+                    break;
+            }
+            return;
         }
         else
         {
