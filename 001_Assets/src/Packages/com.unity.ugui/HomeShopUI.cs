@@ -195,6 +195,12 @@ public class HomeShopUI : ComponentBase
                 prefItem.transform.Find("LabelMoney").gameObject.SetActive(false);
                 prefItem.transform.Find("VipVisible").gameObject.SetActive(true);
             }
+            else
+            {
+                prefItem.transform.Find("MoneySprite").gameObject.SetActive(true);
+                prefItem.transform.Find("LabelMoney").gameObject.SetActive(true);
+                prefItem.transform.Find("VipVisible").gameObject.SetActive(false);
+            }
 
             UIEventListener.Get(prefItem).onClick = OnClickNormalItemEx;
         }

@@ -251,6 +251,12 @@ public class GuildShopUI : ComponentBase
                 go.transform.Find("LabelMoney").gameObject.SetActive(false);
                 go.transform.Find("VipVisible").gameObject.SetActive(true);
             }
+            else
+            {
+                go.transform.Find("MoneySprite").gameObject.SetActive(true);
+                go.transform.Find("LabelMoney").gameObject.SetActive(true);
+                go.transform.Find("VipVisible").gameObject.SetActive(false);
+            }
             UIEventListener.Get(go).onClick = OnClickNormalItemEx;
         }
         m_GridItem.GetComponent<UIGrid>().Reposition();

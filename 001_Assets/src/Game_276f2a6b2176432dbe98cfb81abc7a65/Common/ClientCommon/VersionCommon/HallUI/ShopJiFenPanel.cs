@@ -595,6 +595,12 @@ public class ShopJiFenPanel : ComponentBase
                child.transform.Find("LabelMoney").gameObject.SetActive(false);
                child.transform.Find("VipVisible").gameObject.SetActive(true);
            }
+           else
+           {
+               child.transform.Find("MoneySprite").gameObject.SetActive(true);
+               child.transform.Find("LabelMoney").gameObject.SetActive(true);
+               child.transform.Find("VipVisible").gameObject.SetActive(false);
+           }
 
             UIEventListener.Get(child).onClick = OnClickNormalItemEx;
         }

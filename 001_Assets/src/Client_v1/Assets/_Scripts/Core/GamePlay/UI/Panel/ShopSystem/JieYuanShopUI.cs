@@ -326,6 +326,12 @@ public class JieYuanShopUI : ComponentBase
                 pref.transform.Find("LabelMoney").gameObject.SetActive(false);
                 pref.transform.Find("VipVisible").gameObject.SetActive(true);
             }
+            else
+            {
+                pref.transform.Find("MoneySprite").gameObject.SetActive(true);
+                pref.transform.Find("LabelMoney").gameObject.SetActive(true);
+                pref.transform.Find("VipVisible").gameObject.SetActive(false);
+            }
 
             UIEventListener.Get(pref).onClick = OnClickNormalItemEx;
         }
