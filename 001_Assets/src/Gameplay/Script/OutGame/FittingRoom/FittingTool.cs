@@ -527,7 +527,7 @@ public class FittingTool
             {
                 if (null != renderParts[i]
                     && !renderParts[i].GetComponent<EffectSetting>()
-                            && null != renderParts[i].material
+                            && null != renderParts[i].sharedMaterial
                             && IsBodyRenderer(renderParts[i], isPlayer)
                             && !vBodyMaterialList.Contains(renderParts[i]))
                 {
