@@ -312,14 +312,15 @@ public class NiuDanJiPanel : ComponentBase
             }
         }
         m_BigGrid.Reposition();
+        int normalIndex = 0;
         for (int i = 5; i < m_Data.ItemIdListLength; i++)
         {
             if (m_Data.GetItemIdList(i) >= 0)
             {
                 GameObject go = null;
-                if (i < m_NormalGrid.transform.childCount)
+                if (normalIndex < m_NormalGrid.transform.childCount)
                 {
-                    go = m_NormalGrid.transform.GetChild(i).gameObject;
+                    go = m_NormalGrid.transform.GetChild(normalIndex).gameObject;
                 }
                 if (go == null)
                 {
@@ -332,6 +333,7 @@ public class NiuDanJiPanel : ComponentBase
                 itemCtrl.gameObject.SetActive(true);
                 itemCtrl.ChangeItem(item, m_BitNum);
                 itemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
+                normalIndex++;
             }
         }
         m_NormalGrid.Reposition();
