@@ -73,9 +73,10 @@ public class GC_SyncFunctionOpen_Handler
 						}
 						else if (fB_FunctionBase.IsShowTips)
 						{
+							bool flag = true;
 							if (fB_FunctionBase.ID == 507)
 							{
-								bool flag = false;
+								flag = false;
 								List<Shark.FB_TimeLimitBag> listData = FB_TimeLimitBagProvider.Instance.ListData;
 								for (int j = 0; j < listData.Count; j++)
 								{
@@ -85,15 +86,14 @@ public class GC_SyncFunctionOpen_Handler
 										break;
 									}
 								}
-								if (!flag)
-								{
-									return;
-								}
 							}
-							UIManager.ShowUI(182, delegate(bool bSync, object[] vParams)
+							if (flag)
 							{
-								CEventManager.Instance.FireEvent<Shark.FB_FunctionBase>(EEventType.Event_OpenFuncInit, fB_FunctionBase, null);
-							}, new object[0]);
+								UIManager.ShowUI(182, delegate(bool bSync, object[] vParams)
+								{
+									CEventManager.Instance.FireEvent<Shark.FB_FunctionBase>(EEventType.Event_OpenFuncInit, fB_FunctionBase, null);
+								}, new object[0]);
+							}
 						}
 					}
 					else
