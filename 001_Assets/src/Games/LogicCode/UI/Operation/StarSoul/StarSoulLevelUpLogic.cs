@@ -787,8 +787,10 @@ public class StarSoulLevelUpLogic : ComponentBase
         level_y = level_y < 0 ? 0 : level_y;
         a = a + x.Quality * (1000000 * 10) + level_x * 10000 + x.ID;
         b = b + y.Quality * (1000000 * 10) + level_y * 10000 + y.ID;
-        if (b <= a)
+        if (b < a)
             return -1;
+        else if (b == a)
+            return 0;
         else
             return 1;
     }
@@ -955,7 +957,7 @@ public class StarSoulLevelUpLogic : ComponentBase
 
         if (NowSelectID == CurId && level != NowLevel)
         {
-            if (starLvl2 != -1)
+            if (starLvl2 > 0)
             {
                 StarEffect[starLvl2 - 1].SetActive(false);
                 StarEffect[starLvl2 - 1].SetActive(true);
