@@ -47,4 +47,20 @@ public class P1SceneObjectsTests
 			}
 		}
 	}
+
+	// the role walking (its path agent going to the point) and stopped stands where it stopped, frames later too
+	[Fact]
+	public void TheRoleStoppedStandsStill()
+	{
+		World.Enter();
+		Obj_MainPlayer me = ObjManager.Instance.MainPlayer;
+		Vector3 from = me.Position;
+		me.MoveTo(from + new Vector3(8f, 0f, 0f));
+		World.RunFrames(5);
+		me.StopMove();
+		Vector3 stopped = me.Position;
+		World.RunFrames(30);
+		Assert.True(Vector3.Distance(from, stopped) > 0.1f);
+		Assert.True(Vector3.Distance(stopped, me.Position) < 0.01f);
+	}
 }

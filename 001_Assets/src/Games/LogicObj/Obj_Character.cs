@@ -277,6 +277,10 @@ namespace Games.LogicObj
 			bool wasMoving = IsMoving;
 			IsMoving = false;
 			MoveTarget = null;
+			if (NavAgent != null && NavAgent.enabled)
+			{
+				NavAgent.ResetPath();
+			}
 			if (wasMoving)
 			{
 				OnMoveOver();
@@ -297,6 +301,10 @@ namespace Games.LogicObj
 			if (m_moveTargetTrans != null)
 			{
 				VecTargetPos = m_moveTargetTrans.position;
+				if (NavAgent != null && NavAgent.enabled)
+				{
+					NavAgent.destination = VecTargetPos;
+				}
 			}
 			if (Vector3.Distance(Position, VecTargetPos) <= StopRange)
 			{
