@@ -194,6 +194,7 @@ namespace Games.LogicObj
             }
             else
             {
+                PlayerData.ShenYuData.GotoShenYuFlagIndex = nIndex;
                 bool HasCache = !GameManager.gameManager.AutoSearch.SceneCached.IsEmpty();
                 CancelAllMoveOpt(HasCache, true);
 
