@@ -863,6 +863,7 @@ public class CopySceneRankUILogic : ComponentBase
         {
             this.m_LabShouhu.gameObject.SetActive(false);
         }
+        this.nRate = -1;
         if (this.m_LabPotion1.gameObject.activeSelf)
         {
             this.m_LabPotion1.gameObject.SetActive(false);
@@ -2776,6 +2777,7 @@ public class CopySceneRankUILogic : ComponentBase
         else if (this.m_LabShouhu.gameObject.activeSelf)
         {
             this.m_LabShouhu.gameObject.SetActive(false);
+            this.nRate = -1;
         }
     }
 
