@@ -50,6 +50,7 @@ public class TicketTaskItem : ComponentBase
         m_TaskDesc.text = m_Data.Name;
         m_ParentPanel = parent;
         NGUITools.HideChildren(m_Grid, itemRoot01);
+        int itemCount = 0;
 
         for (int i = 0; i < data.BonusIDListLength; i++)
         {
@@ -57,6 +58,7 @@ public class TicketTaskItem : ComponentBase
             {
                 GameObject itemGo = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, ItemCtrlPrefab);
                 UIItemCtrl Item = CheckAndAddComp<UIItemCtrl>(itemGo);
+                itemCount++;
 
                 CItem Citem = new CItem();
                 Citem.ItemId = data.GetBonusIDList(i);
@@ -69,7 +71,7 @@ public class TicketTaskItem : ComponentBase
         }
         m_Grid.Reposition();
         m_ScrollView.ResetPosition();
-        m_ScrollView.enabled = data.GetBonusNumList(0) > 4;
+        m_ScrollView.enabled = itemCount > 4;
 
         int status = 0;
         SMDBlackCardData BlackCardData = GameManager.gameManager.PlayerDataPool.BlackCardData;
