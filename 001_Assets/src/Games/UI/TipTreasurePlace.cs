@@ -60,6 +60,7 @@ public class TipTreasurePlace : ComponentBase
         {
             if (Rewards.GetItemIDList(1) == -1)
             {   //两个道具显示一个
+                m_TwoObj.SetActive(false);
                 m_OneObj.SetActive(true);
                 CItem citem = new CItem();
                 citem.ItemId = Rewards.GetItemIDList(0);
@@ -71,6 +72,7 @@ public class TipTreasurePlace : ComponentBase
             }
             else
             {   //两个道具显示两个
+                m_OneObj.SetActive(false);
                 m_TwoObj.SetActive(true);
                 CItem citem1 = new CItem();
                 citem1.ItemId = Rewards.GetItemIDList(0);
