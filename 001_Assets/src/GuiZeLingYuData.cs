@@ -324,7 +324,8 @@ public class GuiZeLingYuData
         for (int i = 0; i < vSuit.Parts.Count; i++)
         {
 
-            count = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vSuit.Parts[i].Id);
+            FB_MaiDianPart vNextPart = FB_MaiDianPartProvider.Instance.GetDataById(vSuit.Parts[i].Id + 1);
+            count = vNextPart == null ? -1 : GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vNextPart.PayItemID);
             if (GetNextCount(vSuit.Parts[i].Id) < 0)
             {
                 return false;
