@@ -462,7 +462,7 @@ public class CombatPetCompoundLogic : ComponentBase
 							{
 								num3 = key2;
 							}
-							if (list2[num4] && num5 >= 3)
+							if (!list2[num4] && num5 >= 3)
 							{
 								dictionary[key2] = 0;
 								this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, cItem2, num5);
