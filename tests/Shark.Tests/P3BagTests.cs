@@ -132,4 +132,39 @@ public class P3BagTests
 			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(3000008) != null);
 		}
 	}
+
+	// An ore put in the resolve list is let go when the player leaves the tab: back on the resolve tab the list is empty
+	// and the decompose button shows its nothing-chosen tip, it sends nothing.
+	[Fact]
+	public void TheResolveListIsEmptyAgainAfterTheTabIsLeft()
+	{
+		World.Enter();
+		World.Click(BagButton);
+		Assert.NotNull(World.WaitUI(UIInfo.BAG));
+		const string Tabs = "BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/";
+		const string Page = "BAG/AtrBagPanel/RESOLVEITEMPANEL/ResolveItemBg";
+		try
+		{
+			World.Click(Tabs + "ResolveTab/InactiveBtn");
+			Assert.True(World.RunUntil(() => World.Find(Page) != null));
+			GameObject ore = Cell(101000005).gameObject;
+			ore.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			ore.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			ore.SendMessage("OnDoubleClick", SendMessageOptions.DontRequireReceiver);
+			Assert.NotNull(World.Find(Page + "/ResolveItemsContainer/0").GetComponent<UIItemCtrl>().Item);
+
+			World.Click(Tabs + "AllItemTab/InactiveBtn");
+			World.Click(Tabs + "ResolveTab/InactiveBtn");
+			Assert.True(World.RunUntil(() => World.Find(Page) != null));
+			Assert.Null(World.Find(Page + "/ResolveItemsContainer/0").GetComponent<UIItemCtrl>().Item);
+			World.Click(Page + "/BottomBtn/DecomposeBtn");
+			Assert.True(World.TipShown(11641));
+			Assert.DoesNotContain(World.SentDuring(0.3), l => l.StartsWith("CG_DecomposeItem_Ask "));
+		}
+		finally
+		{
+			World.Click(Tabs + "AllItemTab/InactiveBtn");
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
 }

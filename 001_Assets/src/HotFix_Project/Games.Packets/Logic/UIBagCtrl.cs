@@ -2447,9 +2447,9 @@ public class UIBagCtrl : PopUIControl
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(SoundDefine.Sound_Class_INTERFACE, 1.0f);
         UIAnimationUtil.AddPopUIAnimation(2, UnLockPanel, false);
-        UIManager.SetLabel(AddCountLabel, m_AddCount.ToString());
-        mSelectNum = 50;
+        mSelectNum = Math.Min(m_AddCount, GameDefines.BagMaxUnlock - GameManager.gameManager.PlayerDataPool.BagSizeYBUnlock);
         m_AddCount = mSelectNum;
+        UIManager.SetLabel(AddCountLabel, m_AddCount.ToString());
         m_InputLabel.text = mSelectNum.ToString();
         UpdateUnLockItem();
     }
@@ -2697,7 +2697,7 @@ public class UIBagCtrl : PopUIControl
 
     private void ClearAllDecompose()
     {
-        if (m_TabType == TabType.ResolveTab && DecomposeList != null)
+        if (DecomposeList != null)
         {
             UIItemCtrl ctrl = null;
             for (int i = 0; i < DecomposeList.childCount; i++)
@@ -3569,6 +3569,11 @@ public class UIBagCtrl : PopUIControl
 
     private void RefreshSevenStarEnterBtn()
     {
+        if (m_SprSevenStars == null || m_SevenStarBtnEffects == null)
+        {
+            return;
+        }
+
         bool flag = false;
         for (int i = 0; i < m_SprSevenStars.Length; i++)
         {
