@@ -959,6 +959,7 @@ public class ShenShouEquipUILogic : ComponentBase
             MoneyCost = costMoney;
             UIManager.SetLabel(DoubleLabel, MoneyCost.ToString());
             DoubleStrengthenBtn.isEnabled = CurItem != null && ShenShouData.CanStrengthenItem(CurItem) && DecomposeList.Count > 0;
+            StrengthenBtn.isEnabled = DoubleStrengthenBtn.isEnabled;
         }
         else
         {
