@@ -144,7 +144,7 @@ class AcTreasUIHuntItem : ComponentBase
 
         // 光效
         mEffectBaseName = "WSUIeffect/WS_UI_YJXB_01";
-        mEffectBaseGroupName = "AcTreasHuntItemBaseGroupName";
+        mEffectBaseGroupName = "AcTreasHuntItemBaseGroupName" + m_bgBase.GetInstanceID();
         mEffectExplosionName = "WSUIeffect/WS_UI_YJXB_TB_01";
         mEffectExplosionGroupName = "AcTreasHuntItemGroupName";
         mEffectEnterName = "WSUIeffect/WS_UI_YJXB_RK_01";
