@@ -110,4 +110,21 @@ public class P7CopyEndTests
 			BackToTown();
 		}
 	}
+
+	// A last reward the item table lacks is passed over and the end still offers the next floor.
+	[Fact]
+	public void ALastRewardNotInTheItemTableStillOffersTheNextFloor()
+	{
+		World.Enter();
+		try
+		{
+			EnterTowerAndEnd(103, "GC_CopySceneEnd {\"IsSuccess\":true,\"CopySceneId\":1301,\"Exp\":8000,\"RewardItemId\":[101000001,999999999],\"RewardItemCount\":[3,1]}");
+			Assert.True(World.RunUntil(() => World.Find(Page + "ContinueBtn") != null));
+			Assert.Equal(1, World.Find(Page + "Reward/Grid").transform.childCount);
+		}
+		finally
+		{
+			BackToTown();
+		}
+	}
 }

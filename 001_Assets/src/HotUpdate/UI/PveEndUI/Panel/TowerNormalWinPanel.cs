@@ -205,7 +205,13 @@ public class TowerNormalWinPanel : CopyEndBasePanel
             {
                 FB_CommonItem cItemDefine = FB_CommonItemProvider.Instance.GetDataById(m_rewardItemId[i]);
                 if (cItemDefine == null || m_grid == null)
+                {
+                    if (i == m_rewardItemId.Count - 1)
+                    {
+                        CheckLastBossLevel();
+                    }
                     continue;
+                }
                 item = NGUITools.AddChild(m_grid.gameObject, m_prfbRewardTableItem, false);
 
                 GameObject parent = NGUITools.AddChild(m_effectGrid.gameObject, emptyNode, false);
