@@ -75,4 +75,31 @@ public class P7RealmTests
 			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(200) == 0));
 		}
 	}
+
+	// The tries used up on an earlier day (2026-01-01) count for nothing today: the entry shows them whole and its
+	// challenge is sent.
+	[Fact]
+	public void TriesUsedOnAnEarlierDayDoNotStopTheChallenge()
+	{
+		World.Enter();
+		World.Send("GC_Sync_MD {\"m_nIdx\":200,\"m_nData\":26010103}");
+		Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(200) == 26010103));
+		try
+		{
+			World.Click(SealBtn);
+			World.WaitUI(UIInfo.LevelSeal);
+			World.Click("LevelSeal/Btn");
+			Assert.NotNull(World.WaitUI(UIInfo.LevelSealCopySceneEnterPanelLogic));
+			Assert.Equal("3/3", World.Label("LevelSealCopySceneEnterPanelLogic/Info/CountLimit"));
+			World.Drain();
+			World.Click("LevelSealCopySceneEnterPanelLogic/Btn3");
+			Assert.Contains("\"CopySceneId\":1402", World.Sent("CG_RequestGoToCopyScene"));
+		}
+		finally
+		{
+			World.Send("GC_Sync_MD {\"m_nIdx\":200,\"m_nData\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(200) == 0));
+			BackToCity();
+		}
+	}
 }

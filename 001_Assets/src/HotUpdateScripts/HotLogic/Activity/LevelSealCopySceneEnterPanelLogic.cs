@@ -202,6 +202,7 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
             MyStrBuilder.Recycle(lvl);
 
             m_CountLimit.text = strlvl;
+            missionId = 0;
         }
         else
         {
@@ -436,6 +437,10 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
         var missionCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_CopySceneData.MDId);
+        if (missionCount / 100 != TimeCheckHelp.CheckRefreshTime(missionCount / 100, ERefreshType.ERefreshType_Day))
+        {
+            missionCount = 0;
+        }
 
         if (m_CopySceneData.AttendTimes - missionCount % 100 == 0)
         {
