@@ -232,8 +232,16 @@ public class HotFixStart
 			if (!string.IsNullOrEmpty(txt))
 			{
 				DataInstance<Tab_fwqlist>.Instance.GetData().Clear();
-				DataInstance<Tab_fwqlist>.Instance.Load(txt);
-				GfxLogicBrige.Instance.TxtServerList = null;
+				try
+				{
+					DataInstance<Tab_fwqlist>.Instance.Load(txt);
+					GfxLogicBrige.Instance.TxtServerList = null;
+				}
+				catch (System.Exception e)
+				{
+					DataInstance<Tab_fwqlist>.Instance.GetData().Clear();
+					Debug.LogError(e.ToString() + " " + txt);
+				}
 			}
 
 			if (GfxLogicBrige.Instance.IsTiShen)
