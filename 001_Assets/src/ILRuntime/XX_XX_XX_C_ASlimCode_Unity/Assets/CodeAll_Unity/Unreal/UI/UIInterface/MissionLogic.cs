@@ -41,6 +41,7 @@ public class MissionLogic : ComponentBase
         CEventManager.Instance.RegisterEvent<MissionType, int, bool>(EEventType.Event_SetMissionListSelect, SetMissionSelect);
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_OnDiamondTabSelect, SwitchTab);
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateCurSelectedMissionDiamondId,UpdateCurSelectedDiamondId);
+        started = true;
     }
 
     public override void OnDisable()
