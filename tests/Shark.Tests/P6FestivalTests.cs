@@ -55,4 +55,38 @@ public class P6FestivalTests
 		}
 		Assert.Null(World.UI(UIInfo.XianYuMainPanel));
 	}
+
+	// a good priced in YuanBao (ConsumMoney set, no item to give) is exchanged without asking for an item
+	[Fact]
+	public void AGoodPricedInYuanBaoIsExchanged()
+	{
+		World.Enter();
+		World.Send("GC_GetFestivalShopItemInfo {\"ShopType\":1,\"ItemList\":[{\"ItemId\":101000003,\"CanBuyNum\":5,\"ConsumItemId\":-1,\"ConsumNum\":1,\"ShopId\":3,\"ItemIndex\":1,\"ConsumMoney\":" + (int)MONEYTYPE.MONEY_YUANBAO + "}]}");
+		Assert.True(World.RunUntil(() => World.Find(Item) != null));
+		World.Click(Item);
+		World.WaitUI(UIInfo.XianYuMainPanel);
+		int zongZi = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(102600001);
+		int bought = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.HardCode1_FestivalShopInfo_ED);
+		try
+		{
+			World.Click("XianYuMainPanel/Scroll View/RightTabBtns/FestivalShop");
+			Assert.True(World.RunUntil(() => World.Find(Grid + "/ShopItem/Name") != null && World.Label(Grid + "/ShopItem/Name") == "经验丹"));
+			World.Drain();
+			World.Click(Grid + "/ShopItem/CanBtn");
+			string sent;
+			do sent = World.Sent("CG_TimeLimitActivity_Ask"); while (!sent.Contains("\"TimeLimitActivityId\":7"));
+			Assert.Contains("\"SelectIndex\":3", sent);
+		}
+		finally
+		{
+			World.Click("XianYuMainPanel/Close");
+			int gone = zongZi - GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(102600001);
+			if (gone > 0)
+			{
+				World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":6200001,\"ItemId\":102600001,\"ItemCount\":" + gone + "}],\"IsNoTip\":true}");
+			}
+			World.Send("GC_Sync_MD {\"m_nIdx\":298,\"m_nData\":" + bought + "}");
+			World.Send("GC_GetFestivalShopItemInfo {\"ShopType\":1,\"ItemList\":[{\"ItemId\":101000001,\"CanBuyNum\":5,\"ConsumItemId\":102600001,\"ConsumNum\":1,\"ShopId\":1,\"ItemIndex\":1,\"ConsumMoney\":-1},{\"ItemId\":101000002,\"CanBuyNum\":3,\"ConsumItemId\":102600001,\"ConsumNum\":5,\"ShopId\":2,\"ItemIndex\":2,\"ConsumMoney\":-1}]}");
+		}
+	}
 }

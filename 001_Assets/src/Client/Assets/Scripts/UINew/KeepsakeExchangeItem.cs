@@ -52,7 +52,7 @@ public class KeepsakeExchangeItem : ComponentBase
 		{
 			return;
 		}
-		if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) < vInfo.ConsumNum)
+		if (vInfo.ConsumMoney < 0 && GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) < vInfo.ConsumNum)
 		{
 			FB_CommonItem dataById = FB_CommonItemProvider.Instance.GetDataById(vInfo.ConsumItemId);
 			MessageTipManager.ShowTips(2713, dataById.Name);

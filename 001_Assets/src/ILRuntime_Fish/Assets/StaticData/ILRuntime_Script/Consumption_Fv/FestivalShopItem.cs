@@ -54,7 +54,7 @@ public class FestivalShopItem : ComponentBase
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1);
         if (vInfo.CanBuyNum - GameManager.gameManager.MissionManager.Missions.GetMissionDataById(m_MissionDataId + vInfo.ItemIndex - 1)< 10)
         {
-            if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) < vInfo.ConsumNum)
+            if (vInfo.ConsumMoney < 0 && GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) < vInfo.ConsumNum)
             {
                 FB_CommonItem ItemInfo = FB_CommonItemProvider.Instance.GetDataById(vInfo.ConsumItemId);
                 MessageTipManager.ShowTips(2713, ItemInfo.Name);
