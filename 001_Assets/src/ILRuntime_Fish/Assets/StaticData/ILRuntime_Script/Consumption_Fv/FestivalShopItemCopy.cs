@@ -47,7 +47,7 @@ public class FestivalShopItemCopy : ComponentBase
     {
         if (vInfo.CanBuyNum - GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_ACTIVITY_FIVESTAR_SIGNIN_BEGIN_INDEX + vInfo.ItemIndex - 1) < 10)
         {
-            if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) < vInfo.ConsumNum)
+            if (vInfo.ConsumMoney < 0 && GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) < vInfo.ConsumNum)
             {
                 FB_CommonItem ItemInfo = FB_CommonItemProvider.Instance.GetDataById(vInfo.ConsumItemId);
                 MessageTipManager.ShowTips(2713, ItemInfo.Name);
