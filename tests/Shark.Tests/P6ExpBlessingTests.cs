@@ -27,7 +27,7 @@ public class P6ExpBlessingTests
 			World.Click("BAG/AtrBagPanel/RightAnchor/AttGroup/ExpBlessingBtn");
 			World.WaitUI(UIInfo.ExpBlessing);
 			Assert.Equal("Lv.1", World.Label("ExpBlessing/BlessingExp/Label"));
-			Assert.Equal("2.0万/5.0万", World.Label("ExpBlessing/BlessingExp/ExpInfo/ExpLabel"));
+			Assert.Equal("2.00万/5.00万", World.Label("ExpBlessing/BlessingExp/ExpInfo/ExpLabel"));
 			Assert.Equal("2000", World.Label("ExpBlessing/BlessingAttr/0/Next"));
 			World.Drain();
 			World.Click("ExpBlessing/ExpBegin");

@@ -632,15 +632,15 @@ public class ExpBlessing : ComponentBase
         }
         else if (Exp < Yi)
         {
-            return (Exp / Wang).ToString() + "." + ((Exp % Wang / (Wang / 100))) + StrDictionary.GetClientDictionaryString(16533);
+            return (Exp / Wang).ToString() + "." + ((Exp % Wang / (Wang / 100))).ToString("D2") + StrDictionary.GetClientDictionaryString(16533);
         }
         else if (Exp < WanYi)
         {
-            return (Exp / Yi).ToString() + "." + ((Exp % Yi / (Yi / 100))) + StrDictionary.GetClientDictionaryString(16534);
+            return (Exp / Yi).ToString() + "." + ((Exp % Yi / (Yi / 100))).ToString("D2") + StrDictionary.GetClientDictionaryString(16534);
         }
         else
         {
-            return (Exp / WanYi).ToString() + "." + ((Exp % WanYi / (WanYi / 100))) + StrDictionary.GetClientDictionaryString(16535);
+            return (Exp / WanYi).ToString() + "." + ((Exp % WanYi / (WanYi / 100))).ToString("D2") + StrDictionary.GetClientDictionaryString(16535);
         }
     }
 
