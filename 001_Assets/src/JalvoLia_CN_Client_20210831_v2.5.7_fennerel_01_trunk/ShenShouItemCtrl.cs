@@ -338,7 +338,7 @@ public class ShenShouItemCtrl : ComponentBase
 
     private void UpdateIcon()
     {
-        if (null == this.m_Item && null == this.m_EquipData)
+        if (null == this.m_EquipData)
         {
             UIManager.SetAtlas(this.Icon, null);
         }
@@ -378,7 +378,7 @@ public class ShenShouItemCtrl : ComponentBase
     }
     private void UpdateQuality()
     {
-        if (null == this.m_Item && null == this.m_EquipData)
+        if (null == this.m_EquipData)
         {
             this.Quality.enabled = false;
             this.ClearQualityEffect();
