@@ -63,20 +63,20 @@ public class CombatShow : ComponentBase
         if (combatNum >= 100000000)
         {
             str = string.Format("{0:N3}", combatNum / 100000 / 1000f);
-            m_UnitOfMeasurement.spriteName = "common_yi";
+            if (m_UnitOfMeasurement != null) m_UnitOfMeasurement.spriteName = "common_yi";
         }
         else if (combatNum >= 100000)
         {
             str = string.Format("{0:N2}", (int)(combatNum / 100) / 100f);
-            m_UnitOfMeasurement.spriteName = "common_wan";
+            if (m_UnitOfMeasurement != null) m_UnitOfMeasurement.spriteName = "common_wan";
         }
         else
         {
             str = string.Format("{0}", combatNum);
-            m_UnitOfMeasurement.spriteName = "";
+            if (m_UnitOfMeasurement != null) m_UnitOfMeasurement.spriteName = "";
         }
 
-        if (!m_UnitOfMeasurement.gameObject.activeSelf)
+        if (m_UnitOfMeasurement != null && !m_UnitOfMeasurement.gameObject.activeSelf)
         {
             m_UnitOfMeasurement.gameObject.SetActive(true);
         }
