@@ -68,7 +68,7 @@ public class DiamondInlayedTips : ComponentBase
         int nCount = 0;
         Shark.FB_DiamondSet vinfo = diamondSetInfo;
 
-        GameObject[] diamondArray = new GameObject[vinfo.SlotNum];
+        GameObject[] diamondArray = new GameObject[Mathf.Max(vinfo.SlotNum, 5)];
         diamondArray[nCount++] = m_Diamond1;
         diamondArray[nCount++] = m_Diamond2;
         diamondArray[nCount++] = m_Diamond3;
