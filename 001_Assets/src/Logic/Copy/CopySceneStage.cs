@@ -263,6 +263,7 @@ public class CopySceneStage : ComponentBase
         TowerStagePanel.SetRootObjActive(false);
         JuHunStagePanel.SetRootObjActive(false);
         HuanTianShenDianPanel.SetRootObjActive(false);
+        SealCopyScenePanel.SetRootObjActive(false);
         ShenWangYouLeChangPanel.SetRootObjActive(false);
         m_CopySceneBossAwardDropPanel.SetRootObjActive(false);
         GuildRefineForcePanel.SetRootObjActive(false);
