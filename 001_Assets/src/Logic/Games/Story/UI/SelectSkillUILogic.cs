@@ -52,9 +52,9 @@ internal class TmpSkillUILogic : ComponentBase
     {
         int _Count = 0;
         GameObject goTmpSkillList = TmpSkillList.gameObject;
+        TmpSkillCD.Clear();
         foreach (int key in TmpSkillInfo.Keys)//初始化临时技能列表
         {
-            TmpSkillCD.Clear();
             TmpSkillCD.Add(key, TmpSkillInfo[key].CDTime > 0 ? true : false);
             GameObject go = null;
             if (_Count < TmpSkillListTr.childCount)
@@ -106,6 +106,7 @@ internal class TmpSkillUILogic : ComponentBase
         }
         Transform tr = go.transform;
         Transform trTmp = null;
+        TmpSkillCD[skillId] = TmpSkillInfo[skillId].CDTime > 0;
         if (TmpSkillInfo[skillId].CDTime <= 0 && TmpSkillCD[skillId] == false)
         {
             trTmp = tr.Find("Mask");
