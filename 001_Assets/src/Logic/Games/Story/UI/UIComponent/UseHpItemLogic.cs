@@ -174,7 +174,7 @@ public class UseHpItemLogic : ComponentBase
         UIManager.SetLabel(m_ItemCount, m_Count.ToString());
         int curScene = GameManager.gameManager.RunningScene;
         Shark.FB_SceneClass _FB_SceneClass = FB_SceneClassProvider.Instance.GetDataById(curScene); 
-        if (_FB_SceneClass.ResName != "PVP_01" && m_Count > 0)
+        if ((_FB_SceneClass == null || _FB_SceneClass.ResName != "PVP_01") && m_Count > 0)
         {
             if (!m_UsePanel.activeSelf)
             {
@@ -201,7 +201,7 @@ public class UseHpItemLogic : ComponentBase
         int curScene = GameManager.gameManager.RunningScene;
         Shark.FB_SceneClass _FB_SceneClass = FB_SceneClassProvider.Instance.GetDataById(curScene); 
         //当药水少于或者等于0的时候 变为购买状态
-        if (_FB_SceneClass.ResName != "PVP_01" && m_Count <= 0)
+        if ((_FB_SceneClass == null || _FB_SceneClass.ResName != "PVP_01") && m_Count <= 0)
         {
             m_UsePanel.SetActive(false);
             m_BuyPanel.SetActive(true);
