@@ -289,7 +289,10 @@ public class CardItem : ComponentBase
         barValue = (float)value / score;
 
         m_progressBarSp.value = barValue;
-        m_maxLvlObj.SetActive(isMaxLvl);
+        if (m_maxLvlObj != null)
+        {
+            m_maxLvlObj.SetActive(isMaxLvl);
+        }
         m_countBar.SetActive(!isMaxLvl);
     }
 
