@@ -248,4 +248,16 @@ public class P7LadderTests
 			UIManager.CloseUI(UIInfo.ActivityUI);
 		}
 	}
+
+	// The server's match found (GC_LadderMatch_Ret OptType 1) is answered with CG_LadderMatch_Ask of that kind and session.
+	[Fact]
+	public void TheServersMatchFoundIsAnsweredWithItsKind()
+	{
+		World.Enter();
+		World.Drain();
+		World.Send("GC_LadderMatch_Ret {\"OptType\":1,\"GuestSession\":\"s7\"}");
+		string ask = World.Sent("CG_LadderMatch_Ask");
+		Assert.Contains("\"OptType\":1", ask);
+		Assert.Contains("\"GuestSession\":\"s7\"", ask);
+	}
 }

@@ -29,7 +29,7 @@ namespace Shark
 					mainPlayer.RideOrUnMount(-1);
 				}
 				CG_LadderMatch_Ask cg_LadderMatch_Ask = new CG_LadderMatch_Ask();
-				gc_LadderMatch_Ret.OptType = 1;
+				cg_LadderMatch_Ask.OptType = 1;
 				cg_LadderMatch_Ask.GuestSession = gc_LadderMatch_Ret.GuestSession;
 				NetworkSystem.Instance.SendMessage(cg_LadderMatch_Ask);
 				return;
