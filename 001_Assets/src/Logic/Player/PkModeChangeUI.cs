@@ -41,6 +41,7 @@ public class PkModeChangeUI : ComponentBase
                 m_PeaceSelected.SetActive( true );
                 m_ForceSelected.SetActive( false );
                 m_AllSelected.SetActive( false );
+                m_CampSelected.SetActive( false );
                 break;
             }
             case 4:
@@ -48,6 +49,7 @@ public class PkModeChangeUI : ComponentBase
                 m_PeaceSelected.SetActive( false );
                 m_ForceSelected.SetActive( true );
                 m_AllSelected.SetActive( false );
+                m_CampSelected.SetActive( false );
                 break;
             }
             case 5: 
@@ -55,6 +57,15 @@ public class PkModeChangeUI : ComponentBase
                 m_PeaceSelected.SetActive( false );
                 m_ForceSelected.SetActive( false );
                 m_AllSelected.SetActive( true );
+                m_CampSelected.SetActive( false );
+                break;
+            }
+            case 16:
+            {
+                m_PeaceSelected.SetActive( false );
+                m_ForceSelected.SetActive( false );
+                m_AllSelected.SetActive( false );
+                m_CampSelected.SetActive( true );
                 break;
             }
         }
