@@ -136,7 +136,7 @@ public class PlayerExpLogic : ComponentBase
                 m_IsMoving = false;
                 return;
             }
-            if (m_YuanShenOldExp < tempData.YuanShenExp) {
+            if (m_YuanShenOldLevel < tempData.YuanShenLevel || m_YuanShenOldExp < tempData.YuanShenExp) {
                 m_IsMoving = true;
             }
             else {
