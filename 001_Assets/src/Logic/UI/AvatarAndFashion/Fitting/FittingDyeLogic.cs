@@ -266,7 +266,7 @@ public class FittingDyeLogic : ComponentBase
         m_ItemName.gameObject.SetActive(false);
 
         AvatarPartUnit unit = AvatarPart;
-        if (unit.ColorOpt == EColorOptType.ColorChanged && unit.ColorId != -1)
+        if (unit != null && unit.ColorOpt == EColorOptType.ColorChanged && unit.ColorId != -1)
         {
             FB_PlayerSkinColor skinColorConfig = FB_PlayerSkinColorProvider.Instance.GetDataById(unit.ColorId);
             if (skinColorConfig != null)
