@@ -825,7 +825,7 @@ internal class RuneSetUILogic : ComponentBase
                     UIButton btn = sub.GetComponent<UIButton>();
                     if (btn != null)
                     {
-                        btn.onClick.Add(new EventDelegate(RuneEmputyOnClick));
+                        EventDelegate.Add(btn.onClick, RuneEmputyOnClick);
                     }
                 }
             }
@@ -932,7 +932,7 @@ internal class RuneSetUILogic : ComponentBase
                 UIButton btn = activeIcon.GetComponent<UIButton>();
                 if (btn != null)
                 {
-                    btn.onClick.Add(new EventDelegate(SpecialRuneEmputyOnClick));
+                    EventDelegate.Add(btn.onClick, SpecialRuneEmputyOnClick);
                 }
             }
             CheckSpecialRune(nRuneType, trans);
