@@ -182,7 +182,7 @@ using UnityEngine;
 
         UIManager.SetLabel(SkillDesc, str);
 
-        SkillLock.SetActive(!ActivePassiveSkill(fb_skillList.PassiveSkillID));
+        SkillLock.SetActive(!ActivePassiveSkill(id));
 
     }   
 
