@@ -140,7 +140,7 @@ public class RelifeUILogic : ComponentBase
                                     cost = dataById3.GetPriceList(i);
                                     break;
                                 }
-                                if (num - 2 > dataById3.GetPriceRangeList(i) && num - 2 < dataById3.GetPriceRangeList(i + 1))
+                                if (num - 2 > dataById3.GetPriceRangeList(i) && (i + 1 >= dataById3.PriceRangeListLength || num - 2 < dataById3.GetPriceRangeList(i + 1)))
                                 {
                                     cost = dataById3.GetPriceList(i);
                                     break;
@@ -235,7 +235,7 @@ public class RelifeUILogic : ComponentBase
                 {
                     for (int j = 0; j < dataById4.PriceRangeListLength; j++)
                     {
-                        if (num2 - 2 >= dataById4.GetPriceRangeList(j) && num2 - 2 < dataById4.GetPriceRangeList(j + 1))
+                        if (num2 - 2 >= dataById4.GetPriceRangeList(j) && (j + 1 >= dataById4.PriceRangeListLength || num2 - 2 < dataById4.GetPriceRangeList(j + 1)))
                         {
                             cost = dataById4.GetPriceList(j);
                             break;
