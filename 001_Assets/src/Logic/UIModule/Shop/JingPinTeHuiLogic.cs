@@ -184,6 +184,10 @@ public class JingPinTeHuiLogic : ComponentBase
         }
         
         m_Price.text = StrDictionary.GetClientDictionaryString(40002003, m_RMB.Price / 100);
+        if (FakeObj != null)
+        {
+            FakeObj.Destroy();
+        }
         FakeObj = new FakeObject();
         FakeObj.initFakeObject(m_IapGiftReward.ShowModel, GameManager.gameManager.ActiveScene.FakeObjTrans,
             GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1,
