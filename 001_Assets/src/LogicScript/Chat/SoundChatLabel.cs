@@ -99,9 +99,9 @@ internal class SoundChatLabel : ComponentBase
         }
 
         if (list.m_lstUIButton[0] != null)
-            list.m_lstUIButton[0].onClick.Add(new EventDelegate(OnHeadIconBtnClick));
+            EventDelegate.Add(list.m_lstUIButton[0].onClick, OnHeadIconBtnClick);
         if (list.m_lstUIButton[1] != null)
-            list.m_lstUIButton[1].onClick.Add(new EventDelegate(OnSoundBtnClick));
+            EventDelegate.Add(list.m_lstUIButton[1].onClick, OnSoundBtnClick);
 
         if (list.m_lstIntValue.Count == 3)
         {
@@ -167,11 +167,10 @@ internal class SoundChatLabel : ComponentBase
         InitInspector();
 
         SendGuid = chatInfo.Guid;
+        isRight = chatInfo.IsMainPlayerSend;
         Init();
         SetChatBoardInfo(chatInfo);
         SetPeiShiInfo(chatInfo);
-
-        isRight = chatInfo.IsMainPlayerSend;
 
         AutoChangeSize(chatInfo.Channal);
     }
