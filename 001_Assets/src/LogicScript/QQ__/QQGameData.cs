@@ -242,7 +242,7 @@ public class QQGameData
         if (nA == 0)
             return (int)eQQDaWanKaGetRewardType.UnGet;
 
-        if (nA <= nB)
+        if (nA > nB)
             return (int)eQQDaWanKaGetRewardType.CanGet;
 
         return (int)eQQDaWanKaGetRewardType.AlreadyGet;
