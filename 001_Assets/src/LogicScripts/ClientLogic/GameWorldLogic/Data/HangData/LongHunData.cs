@@ -253,7 +253,8 @@ public class LongHunData {
         }
         int vPayItemCount = -1;
         for (int i = 0; i < vSuit.Parts.Count; i++) {
-            vPayItemCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vSuit.Parts[i].Id);
+            FB_MaiDianPart vNextPart = FB_MaiDianPartProvider.Instance.GetDataById(vSuit.Parts[i].Id + 1);
+            vPayItemCount = vNextPart == null ? -1 : GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vNextPart.PayItemID);
             if (GetNextCount(vSuit.Parts[i].Id) < 0) {//满级
                 return false;
             }
