@@ -65,7 +65,7 @@ public class TeZhiFenJieUILogic : ComponentBase
         }
         else
         {
-            SetTeZhiSift((EFenJieSiftType)PlayerPreferenceData.TeZhiSift, true);
+            SetTeZhiSift((EFenJieSiftType)PlayerPreferenceData.TeZhiFenJieSift, true);
         }
 
         UpdateFenJiePoint();
