@@ -72,6 +72,7 @@ public class RacingTaskAwardItem : ComponentBase
                 awardItem = m_AwardList.transform.GetChild(index).gameObject as GameObject;
             }
 
+            awardItem.SetActive(true);
             UIItemCtrl awardItemCtrl = CheckAndAddComp<UIItemCtrl>(awardItem);
             Games.Item.CItem item = awardItemCtrl.Item;
             if (item == null)
