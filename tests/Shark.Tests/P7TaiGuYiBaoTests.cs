@@ -68,4 +68,27 @@ public class P7TaiGuYiBaoTests
 			UIManager.CloseUI(UIInfo.TaiGuYiBaoUILogic);
 		}
 	}
+
+	// a refresh that brings no relics empties the open window
+	[Fact]
+	public void ARefreshWithNoRelicsEmptiesTheWindow()
+	{
+		World.Enter();
+		Transform menu = World.Find(Menu).transform;
+		Enumerable.Range(0, menu.childCount).Select(i => menu.GetChild(i).gameObject)
+			.First(go => go.name == "TaiGuYiBao" && go.GetComponent<ActivityMenuItem>().ActivityData != null).SendMessage("OnClick");
+		Assert.NotNull(World.WaitUI(UIInfo.TaiGuYiBaoUILogic));
+		try
+		{
+			Assert.True(World.RunUntil(() => World.Find("TaiGuYiBaoUILogic/ScrollView/Grid/Item") != null));
+			World.Send("GC_RefTaiGuRelicData {\"RefStatus\":0,\"RelicShopDataList\":[]}");
+			Assert.True(World.RunUntil(() => World.Find("TaiGuYiBaoUILogic/ScrollView/Grid/Item") == null));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TaiGuYiBaoUILogic);
+			World.Send("GC_RefTaiGuRelicData " + Relics);
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.TaiGuRelicData.Count == 3));
+		}
+	}
 }

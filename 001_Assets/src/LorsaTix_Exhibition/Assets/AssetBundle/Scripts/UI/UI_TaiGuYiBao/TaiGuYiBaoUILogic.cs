@@ -148,6 +148,10 @@ public class TaiGuYiBaoUILogic : ComponentBase
             this.m_grid.Reposition();
             this.m_scrollView.ResetPosition();
         }
+        else
+        {
+            NGUITools.HideChildren(this.m_grid, this.itemRoot01, 0);
+        }
     }
 
     public int CanBuyItemCompare(RelicShopData x, RelicShopData y)
