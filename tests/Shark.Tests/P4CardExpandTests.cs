@@ -87,4 +87,27 @@ public class P4CardExpandTests
 			World.Drain();
 		}
 	}
+
+	// The second class (王品书册) has no books: choosing it after the first leaves none of the first class's books shown.
+	[Fact]
+	public void AClassWithoutBooksShowsNoneOfTheFirstClasssBooks()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/Card/Close/Open/Btn");
+		World.WaitUI(UIInfo.CardGamePanel);
+		try
+		{
+			World.Find("CardGamePanel/Tabs/Grid").transform.GetChild(2).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find(P + "BookGridScrollView/BookGrid/2") != null));
+			World.Click(P + "CardAtlasRight/LeftMenu/LeftBtns/2");
+			Assert.Equal("已激活：0/0", World.Label(P + "CardAtlas/CurActiveCount"));
+			Assert.Null(World.Find(P + "BookGridScrollView/BookGrid/1"));
+			Assert.Null(World.Find(P + "BookGridScrollView/BookGrid/2"));
+		}
+		finally
+		{
+			World.Click("CardGamePanel/CloseBtn");
+		}
+	}
 }

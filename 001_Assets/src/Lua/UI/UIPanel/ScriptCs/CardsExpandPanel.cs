@@ -203,6 +203,9 @@ public class CardsExpandPanel:ComponentBase {
 				go.SetActive(true);
 				childIndex++;
 			}
+			for (int i = childIndex; i < m_BookGridTr.childCount; i++) {
+				m_BookGridTr.GetChild(i).gameObject.SetActive(false);
+			}
 			m_BookGrid.Reposition();
 			curXianYuZhiYiChapterBase = chapterBase;
 			SetCurActiveCount(chapterBase);
