@@ -838,6 +838,7 @@ class StarSoulBattlePanel : ComponentBase
             }
             else
             {
+                m_HunJiangAttrList[i].gameObject.SetActive(true);
                 FB_AttrPowerBase tAttrPowerData;
 
                 strName = UITool.GetFormatAttrName(tSLData.GetAttrIdList(i));
@@ -889,6 +890,7 @@ class StarSoulBattlePanel : ComponentBase
                 }
                 else
                 {
+                    m_HunJiangNextAttrValueList[i].gameObject.SetActive(true);
                     strValue = UIManager.GetAttrValueTxt(Mathf.RoundToInt(tSLData.GetAttrValueList(i) * tSZData2.ShangZhenAttrmultiple), (EPropertyType)tSLData.GetAttrIdList(i));
 
                     UIManager.SetLabel(m_HunJiangNextAttrValueList[i], ("+" + strValue));
