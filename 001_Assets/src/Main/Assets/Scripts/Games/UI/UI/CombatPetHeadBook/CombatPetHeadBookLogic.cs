@@ -503,6 +503,10 @@ public class CombatPetHeadBookLogic : ComponentBase
         }
         for (int i = 0; i < AttrEffectArr.Length; i++)
         {
+            if (AttrEffectArr[i] == null)
+            {
+                continue;
+            }
             AttrEffectArr[i].gameObject.SetActive(false);
             AttrEffectArr[i].gameObject.SetActive(true);
         }
