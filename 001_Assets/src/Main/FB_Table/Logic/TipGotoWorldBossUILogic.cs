@@ -53,6 +53,7 @@ internal class TipGotoWorldBossUILogic : ComponentBase
     private void InitPanel(WorldBossData.PositionData data)
     {
         vData = data;
+        Del = null;
         ShowEnterCopyScenePanel();
     }
 
@@ -308,6 +309,15 @@ internal class TipGotoWorldBossUILogic : ComponentBase
             if (dataById3 != null)
             {
                 num2 = dataById3.ItemNum;
+            }
+        }
+        else if (num == 100)
+        {
+            int count5 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1760);
+            FB_PackageUnlock dataById8 = FB_PackageUnlockProvider.Instance.GetDataById(2100 + count5);
+            if (dataById8 != null)
+            {
+                num2 = dataById8.ItemNum;
             }
         }
         else if (num == 7)
