@@ -477,7 +477,7 @@ public class ChatManager
 							content4 = Utils.GetMoneyName((MONEYTYPE)dataById.GetPriceTypeList(i));
 							break;
 						}
-						if (missionDataById - 3 > dataById.GetPriceRangeList(i) && missionDataById - 3 < dataById.GetPriceRangeList(i + 1))
+						if (missionDataById - 3 > dataById.GetPriceRangeList(i) && (i + 1 >= dataById.PriceRangeListLength || missionDataById - 3 < dataById.GetPriceRangeList(i + 1)))
 						{
 							num8 = dataById.GetPriceList(i);
 							content4 = Utils.GetMoneyName((MONEYTYPE)dataById.GetPriceTypeList(i));
@@ -1227,6 +1227,10 @@ public class ChatManager
 			return false;
 		}
 		if (data.LevelLimit > 0 && GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level >= data.LevelLimit)
+		{
+			return false;
+		}
+		if (data.RechargeRMBLimit <= 0 && data.RechargeYuanBaoLimit <= 0 && data.LevelLimit <= 0)
 		{
 			return false;
 		}
