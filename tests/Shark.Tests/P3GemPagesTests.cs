@@ -110,4 +110,22 @@ public class P3GemPagesTests
 			UIManager.CloseUI(UIInfo.DiamondMainPanel);
 		}
 	}
+
+	// the cloth's refined gems raise its resonance coefficient (FB_DiamondCuiLian.Rate: 2000 for the level-5 gem refined
+	// twice, 1000 more once the CuiLian page has refined the level-4 gem)
+	[Fact]
+	public void TheGongZhenPageShowsTheClothsRefiningCoefficient()
+	{
+		World.Enter();
+		try
+		{
+			GameObject page = OpenPage(3, "DiaGongZhen");
+			bool level4Refined = GameManager.gameManager.PlayerDataPool.InlayData.m_Data[1].CuiLianArray[0] > 0;
+			Assert.Equal(level4Refined ? "1.30" : "1.20", World.Label(page, "Right/Attr/Add0/Label2"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.DiamondMainPanel);
+		}
+	}
 }

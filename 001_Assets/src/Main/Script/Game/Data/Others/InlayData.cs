@@ -628,14 +628,16 @@ public class InlayData
         int xishu = 0;
         if (m_Data != null && m_Data[point] != null)
         {
-            for (int i = 0; i < GetCuiLianIdList(point).Count; i++)
+            List<int> idList = GetCuiLianIdList(point);
+            for (int i = 0; i < idList.Count; i++)
             {
-                var tb = FB_DiamondCuiLianProvider.Instance.GetDataById(GetCuiLianIdList(point)[i]);
+                var tb = FB_DiamondCuiLianProvider.Instance.GetDataById(idList[i]);
                 if (tb != null)
                 {
                     xishu += tb.Rate;
                 }
             }
+            MyListPool<int>.Recycle(idList);
         }
         return xishu;
     }
@@ -660,7 +662,6 @@ public class InlayData
                 }
             }
         }
-        MyListPool<int>.Recycle(idList);
         return idList;
     }
 
