@@ -105,4 +105,32 @@ public class P5ChatTests
 			World.Click(Room + "/CloseBtn");
 		}
 	}
+
+	// an item shown in the chat (an item tip's show button: Event_ChatShowItem) after a few words; the horn's line typed
+	// and its panel closed; the chat line edited again sends its item link where it now starts
+	[Fact]
+	public void AnItemLinkEditedAfterTheHornsPanelClosedIsSentWhereItStarts()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/BottomLeft/ChatUI/InputBtn");
+		try
+		{
+			World.Type(Room + "/Bottom/InputContainer/NormalInput", "abc");
+			CEventManager.Instance.FireEvent(EEventType.Event_ChatShowItem, 101000001, "强化石");
+			string line = World.Find(Room + "/Bottom/InputContainer/NormalInput").GetComponent<UIInput>().value;
+			Assert.StartsWith("abc", line);
+			World.Click(Room + "/Bottom/HornBtn");
+			World.Type(Room + "/ShoutPanel/ShoutInput", "x");
+			World.Click(Room + "/ShoutPanel/CloseBtn");
+			World.Type(Room + "/Bottom/InputContainer/NormalInput", line.Substring(1));
+			World.Drain();
+			World.Click(Room + "/Bottom/InputContainer/SendBtn");
+			Assert.Contains("\"StartPos\":2,", World.Sent("CG_ChatSendMsg"));
+		}
+		finally
+		{
+			World.Type(Room + "/Bottom/InputContainer/NormalInput", "");
+			World.Click(Room + "/CloseBtn");
+		}
+	}
 }

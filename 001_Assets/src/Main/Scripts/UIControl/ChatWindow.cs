@@ -1398,7 +1398,7 @@ public class ChatWindow : ComponentBase
         {
             string OldStr = InputWindow.value;
             OldStr = OldStr.Remove(PosUrl.StartPos, PosUrl.ShowStr.Length);
-            PosUrl = ChatTool.ResetUrlData(PosUrl, strName, InputWindow.value.Length, EChatUrlType.ECUT_EquipTips, lGuid.ToString());
+            PosUrl = ChatTool.ResetUrlData(PosUrl, strName, OldStr.Length, EChatUrlType.ECUT_EquipTips, lGuid.ToString());
             OldStr = OldStr.Insert(PosUrl.StartPos, PosUrl.ShowStr);
 
             InputWindow.value = OldStr;
@@ -1435,7 +1435,7 @@ public class ChatWindow : ComponentBase
         {
             string OldStr = InputWindow.value;
             OldStr = OldStr.Remove(PosUrl.StartPos, PosUrl.ShowStr.Length);
-            PosUrl = ChatTool.ResetUrlData(PosUrl, strName, InputWindow.value.Length, eChatUrlType, nItemId.ToString());
+            PosUrl = ChatTool.ResetUrlData(PosUrl, strName, OldStr.Length, eChatUrlType, nItemId.ToString());
             OldStr = OldStr.Insert(PosUrl.StartPos, PosUrl.ShowStr);
 
             InputWindow.value = OldStr;
@@ -2184,6 +2184,7 @@ public class ChatWindow : ComponentBase
             InputWindow = NormalInput;
             InputLabel = NormalInputLabel;
         }
+        mInputStr = InputWindow.value;
 
         m_IsPosRight = !m_IsPosRight;
         this.isShout = isShout;
