@@ -67,7 +67,7 @@ public class BranchItem : ComponentBase
 		this.m_Select.SetActive(bSelect);
 		this.m_Bg.SetActive(!bSelect);
 		UIManager.SetLabelColor(this.m_Label, bSelect ? "[2D303Cff]" : "[B8D7FFff]");
-		EMission_State state = this.m_MissionUnit.State;
+		EMission_State state = (this.m_MissionUnit != null) ? this.m_MissionUnit.State : EMission_State.Invalid;
 		if (state != EMission_State.Invalid)
 		{
 			if (state == EMission_State.Accepted)
