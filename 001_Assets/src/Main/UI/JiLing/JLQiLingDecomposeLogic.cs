@@ -139,6 +139,7 @@ public class JLQiLingDecomposeLogic:ComponentBase
             else
             {
                 item.ChangeItem(null);
+                UIEventListener.Get(go).onClick = null;
             }            
         }
         m_Grid.Reposition();
@@ -287,7 +288,15 @@ public class JLQiLingDecomposeLogic:ComponentBase
 
     void OnDecomposeSuccess()
     {
+        for (int i = 0; i < m_SelectList.Count; i++)
+        {
+            m_SelectList[i].SetSelect(false);
+        }
+        m_SelectList.Clear();
+        m_SpecialItem.Clear();
+        m_UnLockItem.Clear();
         InitBagList();
+        UpdateSelectMoney();
         if (m_effectRoot.transform.childCount <= 0)
         {
             EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_fenjie_01_tip", m_effectRoot, 0, "WS_UI_fenjie_01_tip", 1000);
