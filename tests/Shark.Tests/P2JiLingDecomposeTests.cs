@@ -83,4 +83,29 @@ public class P2JiLingDecomposeTests
 			UIManager.CloseUI(UIInfo.JiLingUILogic);
 		}
 	}
+
+	[Fact]
+	public void ADecomposeLeavesNoTianMingPieceChosen()
+	{
+		try
+		{
+			OpenTree();
+			World.Click("JiLingUILogic/MainPanel/JiLingTreeUILogic/TianMing");
+			World.WaitUI(UIInfo.JiLingTianMingUILogic);
+			World.Click("JiLingTianMingUILogic/DecBtn");
+			World.WaitUI(UIInfo.JLTianMingDecomposeLogic);
+			World.Find("JLTianMingDecomposeLogic/ScrollView/Grid").transform.GetChild(0).gameObject.SendMessage("OnClick");
+			Assert.NotEqual("0", World.Label("JLTianMingDecomposeLogic/Money/Count"));
+			// the decompose's answer refreshes the list: the pieces now in its slots were not chosen
+			World.Send("GC_JiLingDecompose {\"type\":2}");
+			Assert.Equal("0", World.Label("JLTianMingDecomposeLogic/Money/Count"));
+			Assert.False(World.Find("JLTianMingDecomposeLogic/DecomposeBtn").GetComponent<UIButton>().isEnabled);
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.JLTianMingDecomposeLogic);
+			UIManager.CloseUI(UIInfo.JiLingTianMingUILogic);
+			UIManager.CloseUI(UIInfo.JiLingUILogic);
+		}
+	}
 }

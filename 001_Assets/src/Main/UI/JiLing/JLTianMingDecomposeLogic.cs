@@ -171,6 +171,7 @@ public class JLTianMingDecomposeLogic : ComponentBase
             else
             {
                 item.ChangeItem(null);
+                UIEventListener.Get(go).onClick = null;
             }
         }
         m_Grid.Reposition();
@@ -308,7 +309,13 @@ public class JLTianMingDecomposeLogic : ComponentBase
 
     void OnDecomposeSuccess()
     {
+        for (int i = 0; i < m_SelectList.Count; i++)
+        {
+            m_SelectList[i].SetSelect(false);
+        }
+        m_SelectList.Clear();
         InitBagList();
+        UpdateSelectMoney();
         if (m_effectRoot.transform.childCount <= 0)
         {
             EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_fenjie_01_tip", m_effectRoot, 0, "WS_UI_fenjie_01_tip", 1000);
