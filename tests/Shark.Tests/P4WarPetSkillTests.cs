@@ -40,4 +40,29 @@ public class P4WarPetSkillTests
 			World.Send("GC_WarPetSkillForget {\"Guid\":7000002,\"SkillId\":101}");
 		}
 	}
+
+	// 火灵狐 at its top level (60): the list's hide-max-level button hides it, and pressing it again shows it.
+	[Fact]
+	public void TheHideButtonHidesAPetAtItsTopLevel()
+	{
+		World.Enter();
+		World.Send("GC_WarPetCulture {\"Guid\":7000001,\"Level\":60,\"CurrIntegral\":600}");
+		World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/layermask/ExtraSkill/WarPetSkill/AddIcon");
+		World.WaitUI(UIInfo.CombatPetUI);
+		try
+		{
+			Assert.True(World.RunUntil(() => World.Find(S + "Left/ScrollView/Grid/7000001") != null));
+			World.Click(S + "Left/HideBtn");
+			Assert.Null(World.Find(S + "Left/ScrollView/Grid/7000001"));
+			Assert.NotNull(World.Find(S + "Left/ScrollView/Grid/7000002"));
+			World.Click(S + "Left/HideBtn");
+			Assert.NotNull(World.Find(S + "Left/ScrollView/Grid/7000001"));
+		}
+		finally
+		{
+			PlayerPreferenceData.StarSoulHideMaxLevel = false;
+			World.Click("CombatPetUI/UICommonTitle/Close");
+			World.Send("GC_WarPetCulture {\"Guid\":7000001,\"Level\":1,\"CurrIntegral\":600}");
+		}
+	}
 }

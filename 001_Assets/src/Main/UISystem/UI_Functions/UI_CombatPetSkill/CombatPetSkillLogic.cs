@@ -923,6 +923,7 @@ public class CombatPetSkillLogic : ComponentBase
     {
         Disappear = !Disappear;
         PlayerPreferenceData.StarSoulHideMaxLevel = Disappear;
+        Init();
         WarPetUnitList.Reposition();
         ScrollView.ResetPosition();
         ChoseBtn();
@@ -1701,6 +1702,10 @@ public class CombatPetSkillLogic : ComponentBase
 		}
 
 		FB_WarPetBase fB_WarPetBase = FB_WarPetBaseProvider.Instance.GetDataById(WarPetData.GetWarPetTabIdByGuid(CurId));
+		if (fB_WarPetBase == null)
+		{
+			return;
+		}
 		FB_PassiveSkillBase fB_PassiveSkillBase = FB_PassiveSkillBaseProvider.Instance.GetDataById(fB_WarPetBase.PassiveSkilId);
 		m_GuYouTianFu01.name = fB_PassiveSkillBase.ID.ToString();
 		UIManager.SetSkillIcon(m_GuYouTianFu01.transform.GetChild(0).gameObject.GetComponent<UISprite>(), (fB_PassiveSkillBase.Icon), 0);
@@ -1886,7 +1891,9 @@ public class CombatPetSkillLogic : ComponentBase
         {
             for (int i = 0; i < WarPetUnitListTr.childCount; i++)
             {
-                WarPetUnitListTr.GetChild(i).gameObject.SetActive(true);
+                Transform child = WarPetUnitListTr.GetChild(i);
+                int id = -1;
+                child.gameObject.SetActive(!(int.TryParse(child.name, out id) && IsMaxLevelHidden(id)));
             }
             return;
         }
@@ -1906,7 +1913,7 @@ public class CombatPetSkillLogic : ComponentBase
                     enable = 0;
                 }
 
-                if (enable == 0)
+                if (enable == 0 && !IsMaxLevelHidden(id))
                 {
                     child.gameObject.SetActive(true);
                 }
@@ -1917,6 +1924,16 @@ public class CombatPetSkillLogic : ComponentBase
                 }
             }
         }
+    }
+
+    private bool IsMaxLevelHidden(long guid)
+    {
+        if (!Disappear)
+        {
+            return false;
+        }
+        FB_WarPetBase data = FB_WarPetBaseProvider.Instance.GetDataById(WarPetData.GetWarPetTabIdByGuid(guid));
+        return data != null && WarPetData.GetWarPetLevelByGuid(guid) >= data.MaxLevel;
     }
 
     void UpdateRedPoint()
