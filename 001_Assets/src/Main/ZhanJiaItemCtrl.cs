@@ -994,6 +994,11 @@ public class ZhanJiaItemCtrl : ComponentBase
         bool reValue = false;
 
         Shark.SMDSeasonData Data = ZhanJiaData.GetSMDSeasonDataByGuid(this.m_Item.Guid);
+        if (Data == null)
+        {
+            vSameEquip = null;
+            return reValue;
+        }
 
         vSameEquip = ZhanJiaData.GetEquipedZhanJiaByComponent(Data.SeasonId, this.m_Item.Component);
         if (vSameEquip != null && vSameEquip.Guid != this.m_Item.Guid)
