@@ -465,7 +465,7 @@ internal class ChatTool
             else
             {
                 int startPos = str.IndexOf(vShowStr);
-                if(startPos > 0)
+                if(startPos >= 0)
                 {
                     if(str.Substring(startPos, vShowStr.Length).Equals(vShowStr))
                     {
@@ -1082,6 +1082,7 @@ internal class ChatTool
                     CItem tempCItem = new CItem();
                     tempCItem.ItemId = showItem5.Id;
                     tempCItem.ItemGuid = -1;
+                    Singleton<TipsManager>.Instance.ShowCommonItemTips(tempCItem, bIsRight, GameManager.gameManager.PlayerDataPool.ChatUrlPosition);
                 }
                 else
                 {
