@@ -51,6 +51,35 @@ public class P5ShopTests
 		}
 	}
 
+	// the goods listed again (the server's GC_RetShopGoods), now none: the list empties, nothing is picked
+	[Fact]
+	public void TheShenYuShopListedAgainWithNoGoodsEmptiesItsList()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/ShenYu");
+		World.WaitUI(UIInfo.ShenYuUILogic);
+		System.Collections.Generic.List<string> errors = new System.Collections.Generic.List<string>();
+		UnityEngine.Application.LogCallback keep = (text, stack, type) => { if ((text + stack).Contains("ShopJiFenOnlyPanel")) errors.Add(text); };
+		try
+		{
+			World.Click("ShenYuUILogic/MainPanel/ShenYuMainPanel/StoreBtn");
+			World.WaitUI(UIInfo.ExchangeShopUI);
+			Assert.True(World.RunUntil(() => World.Find(Goods + "105000002") != null));
+			UnityEngine.Application.logMessageReceived += keep;
+			World.Send("GC_RetShopGoods {\"ShopId\":105,\"RefreshTimeType\":-1,\"RefreshTime\":0,\"CanRefreshByHand\":false,\"HandRefreshMoneyType\":0,\"HandRefreshMoneyNum\":0,\"GoodsList\":[]}");
+			Assert.True(World.RunUntil(() => World.Find(Goods + "105000001") == null));
+			Assert.Empty(errors);
+		}
+		finally
+		{
+			UnityEngine.Application.logMessageReceived -= keep;
+			if (World.UI(UIInfo.ExchangeShopUI) != null) World.Click(Shop + "CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ExchangeShopUI) == null));
+			if (World.UI(UIInfo.ShenYuUILogic) != null) World.Click("ShenYuUILogic/UICommonTitle/Close");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.ShenYuUILogic) == null));
+		}
+	}
+
 	// the points shop (159, ShopJiFenPanel; its tab ShopTabLogic lists FB_ShopClass 2's shop types): the emotion pack's
 	// buy button (TipEmotion) opens it through the pack's get-path (FB_GetPathBase 1: shop 107), which asks shop 107's
 	// goods with the pack picked; buying it sends CG_ShopBuy_Ask (tip 3117); a good paid in bound diamonds the role lacks: tip 3126

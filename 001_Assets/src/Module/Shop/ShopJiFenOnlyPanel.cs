@@ -440,7 +440,7 @@ public class ShopJiFenOnlyPanel : ComponentBase
         }
         if (m_GridItem.transform.childCount != 0)
         {
-            NGUITools.HideChildren(m_GridItem, itemRoot01, 0);
+            NGUITools.HideChildren(m_GridItem, itemRoot02, 0);
         }
         if (mShopTypeId == 37)
         {
@@ -486,7 +486,7 @@ public class ShopJiFenOnlyPanel : ComponentBase
                 }
             }
         }
-        else
+        else if (itemList.Count > 0)
         {
             GameObject mNormalShopBuy = m_GridItem.transform.GetChild(0).gameObject;
             OnClickNormalItem(mNormalShopBuy);
