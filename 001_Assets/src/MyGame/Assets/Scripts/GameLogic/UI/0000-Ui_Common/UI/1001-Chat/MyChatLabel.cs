@@ -466,7 +466,7 @@ public class MyChatLabel : ComponentBase
 
             GameManager.gameManager.PlayerDataPool.ChatUrlPosition = targetUrlPosition;
 
-            if (clickUrlData.UrlType == (int)Shark.EChatUrlType.Friend_Add)
+            if (clickUrlData != null && clickUrlData.UrlType == (int)Shark.EChatUrlType.Friend_Add)
             {
                 if (m_CacheChatInfo != null)
                 {// 修改协议发送的类型防止多次添加好友
@@ -1099,6 +1099,9 @@ public class MyChatLabel : ComponentBase
             if (emotionData == null)
             {
                 LogModule.ErrorLog("Emotion Id Is Not Find !");
+                int oldTextLength = shortText.Length;
+                shortText = shortText.Substring(0, startPos) + shortText.Substring(endPos + 1);
+                ChatTool.ResetUrlDataStartPosition(m_UrlDataList, 0, startPos, shortText.Length - oldTextLength);
             }
             else
             {
