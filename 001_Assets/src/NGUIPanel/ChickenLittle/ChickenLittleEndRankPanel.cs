@@ -220,6 +220,7 @@ public class ChickenLittleEndRankPanel : ComponentBase
         {
             if (CheckCanCountDown())
             {
+                CheckAndRemoveTimer(endCountTimerId);
                 endCountTimerId = CreateAndAddTimer(0, 1, -1, false, EndTimeCountDown);
             }
             CEventManager.Instance.FireEvent(EEventType.Event_ChickenLittleGameOver);
@@ -257,16 +258,14 @@ public class ChickenLittleEndRankPanel : ComponentBase
         {
             if (EndUIData.PlayerLiveTime[x] == EndUIData.PlayerLiveTime[y])
             {
-                if (EndUIData.PlayerKillNum[y] >= EndUIData.PlayerKillNum[x]) return 1;
-                return -1;
+                return EndUIData.PlayerKillNum[y].CompareTo(EndUIData.PlayerKillNum[x]);
             }
             if (EndUIData.PlayerLiveTime[y] > EndUIData.PlayerLiveTime[x]) return 1;
             return -1;
         }
         if (EndUIData.PlayerLiveTime[x] == EndUIData.PlayerLiveTime[y])
         {
-            if (EndUIData.Playerhurt[y] >= EndUIData.Playerhurt[x]) return 1;
-            return -1;
+            return EndUIData.Playerhurt[y].CompareTo(EndUIData.Playerhurt[x]);
         }
         if (EndUIData.PlayerLiveTime[y] > EndUIData.PlayerLiveTime[x]) return 1;
         return -1;
