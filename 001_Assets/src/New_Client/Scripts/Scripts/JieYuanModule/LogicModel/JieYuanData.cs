@@ -630,10 +630,11 @@ public class JieYuanData
             {
                 return -1;
             }
-            else
+            else if (nBase1.Quality < nBase2.Quality)
             {
                 return 1;
             }
+            return 0;
         }
     }
 
