@@ -76,6 +76,7 @@ namespace Games.LogicObj
         public int GetSubDropItemId()
         {
             var id = -1;
+            if (SubDropItems == null) return id;
             for(int i=0;i< SubDropItems.Length;i++)
             {
                 var item = SubDropItems[i];
