@@ -1,4 +1,5 @@
 using Games.Item;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -202,6 +203,31 @@ public class P3EquipTests
 				World.Click("BAG/AtrBagPanel/RightAnchor/BAG_PANEL/RightTabBtns/AllItemTab/InactiveBtn");
 			}
 			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
+
+	// A world notice's shown item that is no equipment (兽骨): the server's GC_LookWordNoticeEquip_Ret opens its item tip
+	// only, no equipment tip (whose FB_TipsEquipList row it has not) over it.
+	[Fact]
+	public void AWorldNoticesBonesOpenTheItemTipOnly()
+	{
+		World.Enter();
+		List<string> errors = new List<string>();
+		Application.LogCallback keep = (text, stack, type) => { if (text.Contains("Exception")) errors.Add(text); };
+		try
+		{
+			Application.logMessageReceived += keep;
+			World.Send("GC_LookWordNoticeEquip_Ret {\"Equip\":{\"Id\":101000020,\"Equip\":{\"ItemGuid\":-1,\"ItemId\":101000020,\"ActiveTime\":-1}}}");
+			World.WaitUI(UIInfo.CommonItemTipsUI);
+			World.RunFrames(10);
+			Assert.Null(World.UI(UIInfo.CommonEquipTipsUI));
+			Assert.Empty(errors);
+		}
+		finally
+		{
+			Application.logMessageReceived -= keep;
+			UIManager.CloseAllTipUI();
+			GameManager.gameManager.OtherPlayerData.IsOtherTips = false;
 		}
 	}
 }

@@ -26,7 +26,6 @@ public class GC_LookWordNoticeEquip_Ret_Handler
 				{
 					Singleton<TipsManager>.Instance.ShowCommonItemTips(showItem.Equip, !flag, GameManager.gameManager.PlayerDataPool.ChatUrlPosition);
 				}
-				Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, showItem.Equip);
 			}
 			else if (showItem.ShenShouItem != null)
 			{
