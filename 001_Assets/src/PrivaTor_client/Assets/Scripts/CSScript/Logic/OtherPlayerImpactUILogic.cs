@@ -60,6 +60,7 @@ public class OtherPlayerImpactUILogic : ComponentBase
             if (m_ImpactInfo[i].ImpactId == nImpactId)
             {
                 m_ImpactInfo.RemoveAt(i);
+                ResetImpact();
                 return;
             }
         }
@@ -67,6 +68,7 @@ public class OtherPlayerImpactUILogic : ComponentBase
     private void ResetImpact()
     {
         SortList(ImpactInfo);
+        UpdateImpact();
     }
 
     private void SortList(List<ClientImpactInfo> lstImpact)
