@@ -136,6 +136,10 @@ public class KaiFuPaiHangRankTip : ComponentBase
             this.CheckAndAddComp<KaiFuPaiHangRankTagInfo>(t).OnInitData(vCurRank[i], i, m_RankType);
 			index++;
         }
+        for (int i = 0; i < m_RankGrid.transform.childCount; i++)
+        {
+            m_RankGrid.transform.GetChild(i).gameObject.SetActive(i < index);
+        }
         m_RankGrid.Reposition();
         m_RankScrollView.ResetPosition();
 
