@@ -51,11 +51,21 @@ public class LimitSpecialDiscount : ComponentBase
     public override void OnEnable()
     {
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateRMBGift, InitBtnList);
+        if (tabItems.Count > 0 && LimitSpecialDiscountItem.select != null && this.timerID < 0)
+        {
+            this.timerID = TimerManager.Inst.CreateTimer(0f, 1f, -1, false, this.UpdateLeftTime, null, null, null);
+            this.UpdateLeftTime(null);
+        }
     }
 
     public override void OnDisable()
     {
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateRMBGift, InitBtnList);
+        if (this.timerID >= 0)
+        {
+            TimerManager.Inst.RemoveTimer(this.timerID);
+            this.timerID = -1;
+        }
     }
 
     #endregion
@@ -227,6 +237,7 @@ public class LimitSpecialDiscount : ComponentBase
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(SoundTable.eSound.dialog_close);
         TimerManager.Inst.RemoveTimer(this.timerID);
+        this.timerID = -1;
         UIManager.CloseUI(UIInfo.LimitSpecialDiscount);
     }
 
