@@ -490,7 +490,11 @@ public class ArtifactUnitUILogic : ComponentBase
         {
             int Value = dataBaseLvUp.GetAttrValueList(i);
             int Type = dataBaseLvUp.GetAttrIdList(i);
-            CurCombatValue += Value * FB_AttrPowerBaseProvider.Instance.GetDataById(Type).Ratio;
+            var powerData = FB_AttrPowerBaseProvider.Instance.GetDataById(Type);
+            if (powerData != null)
+            {
+                CurCombatValue += Value * powerData.Ratio;
+            }
         }
         m_CombatShow.SetCombat((long)CurCombatValue, false, true);
     }
