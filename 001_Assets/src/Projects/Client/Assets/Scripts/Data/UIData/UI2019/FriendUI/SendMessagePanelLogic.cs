@@ -165,10 +165,15 @@ public class SendMessagePanelLogic : ComponentBase
         m_IsPosRight = false;
         SetSpeechState(SpeechState.Invalid);
         IsPanelActive = true;
+        CreateUpdateTimer(UpdateTimerType.FRAME);
+    }
+
+    public override void OnEnable()
+    {
+        base.OnEnable();
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateFriendMessage, UpdateChatMessage);
         CEventManager.Instance.RegisterEvent<FriendItem, string, string, string>(EEventType.Event_SetBaseInfoToSendMessagePanel, SetBaseInfoToSendMessagePanel);
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_OpenChatMissionPanelInFriendUI, OpenMissionPanel);
-        CreateUpdateTimer(UpdateTimerType.FRAME);
     }
 
     public override void OnDisable()
