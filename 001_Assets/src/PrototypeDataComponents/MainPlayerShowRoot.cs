@@ -48,7 +48,7 @@ public class MainPlayerShowRoot : ComponentBase
     public override void OnReUse()
     {
         base.OnReUse();
-        this.Awake();
+        this.SetAttributes();
         this.OnEnable();
         this.CreateUpdateTimer(UpdateTimerType.FRAME);
         this.RegisterEvent();
