@@ -74,7 +74,7 @@ public class MenuUILogic : ComponentBase
         var StarSoulBtn = transform.Find("Right/Right/StarSoulBtn/Sprite (1)");
         m_StarSoulRedPoint = StarSoulBtn.Find("RedPoint").gameObject;
         var EquipBtn = transform.Find("Left/Left/EquipBtn/Sprite (1)");
-        m_EquipRedPoint = EquipBtn.Find("RedPoint)").gameObject;
+        m_EquipRedPoint = EquipBtn.Find("RedPoint").gameObject;
         var HeChengBtn = transform.Find("Left/Left/HeChengBtn/Sprite (1)");
         m_HeChengRedPoint = HeChengBtn.Find("RedPoint").gameObject;
 
