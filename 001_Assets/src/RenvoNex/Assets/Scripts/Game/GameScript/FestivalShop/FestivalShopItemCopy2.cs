@@ -48,10 +48,10 @@ public class FestivalShopItemCopy2 : ComponentBase
         if (vInfo.CanBuyNum - (int)(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)((int)EMissionDataId.emBackPackItemAddCapacity_3 + vInfo.ItemIndex - 1))) < 10)
         {
             int nNeedItemNum = vInfo.ConsumNum;
-            if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) < nNeedItemNum)    // 检查数量是否足够
+            if (vInfo.ConsumMoney < 0 && GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) < nNeedItemNum)    // 检查数量是否足够
             {
                 FB_CommonItem commonItem = FB_CommonItemProvider.Instance.GetDataById(vInfo.ConsumItemId);
-                MessageTipManager.ShowTips(EStringTableDefs.emPartner_RandomCard_ItemEnough, commonItem.Name);
+                MessageTipManager.ShowTips(EStringTableDefs.emPartner_RandomCard_ItemEnough, commonItem != null ? commonItem.Name : string.Empty);
                 return;
             }
             if (GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize() > 0)    // 检查背包容量
