@@ -216,10 +216,10 @@ public class YuanShenBoss : ComponentBase
 
     public override void OnDisable()
     {
-        m_FakeObj = null;
-
         CEventManager.Instance.UnRegisterEvent<int, bool>(EEventType.Event_UpdateBossAttention, UpdateWorldBossAttention);
         OnDestroy();
+
+        m_FakeObj = null;
     }
 
     public void OnShow()
@@ -252,7 +252,12 @@ public class YuanShenBoss : ComponentBase
             {
                 if (nClass % 100 == m_Ceng)
                 {
+                    if (nUnitActiveCount >= m_LeftList.transform.childCount)
+                    {
+                        UnityEngine.Object.Instantiate<GameObject>(m_UnitPrefab, m_LeftList.transform);
+                    }
                     vGo = m_LeftList.transform.GetChild(nUnitActiveCount).gameObject;
+                    vGo.SetActive(true);
                     nUnitActiveCount++;
 
                     UIEventListener.Get(vGo).onClick = OnBossUnitBtnClick;
@@ -263,6 +268,13 @@ public class YuanShenBoss : ComponentBase
                 }
             }
         }
+        for (int i = nUnitActiveCount; i < m_LeftList.transform.childCount; i++)
+        {
+            vGo = m_LeftList.transform.GetChild(i).gameObject;
+            vGo.name = "-1";
+            vGo.SetActive(false);
+        }
+        m_LeftList.Reposition();
         OnBossUnitBtnClick(m_LeftList.transform.GetChild(0).gameObject);
     }
 
