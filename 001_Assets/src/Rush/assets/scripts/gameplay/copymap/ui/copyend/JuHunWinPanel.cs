@@ -121,7 +121,7 @@ public class JuHunWinPanel : CopyEndBasePanel
             for (int i = 0; i < vMsg.RewardItemId.Count; i++)
             {
                 FB_CommonItem item = FB_CommonItemProvider.Instance.GetDataById(vMsg.RewardItemId[i]);
-                if(item != null && item.Quality != n)
+                if(item == null || item.Quality != n)
                 {
                     continue;
                 }
