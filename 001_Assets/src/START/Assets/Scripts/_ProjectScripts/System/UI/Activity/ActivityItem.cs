@@ -927,6 +927,7 @@ public class ActivityItem : ComponentBase
             if (tempData != null)
             {
                 tempTotalPoint = tempTotalPoint + tempData.TotalPoint;
+                missionResetFlag = false;
                 int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)tempData.AddActivityId) / 1000;
                 if (missionDataById != refreshTime)
                 {
