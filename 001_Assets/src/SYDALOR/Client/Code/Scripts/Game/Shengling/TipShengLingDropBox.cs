@@ -49,6 +49,13 @@ public class TipShengLingDropBox : ComponentBase
         {
             return right-left; // 由高到低的排序  
         });
+        for (int i = m_DropGrid.transform.childCount - 1; i >= 0; i--)
+        {
+            Transform child = m_DropGrid.transform.GetChild(i);
+            if (child.gameObject == m_DropItem) continue;
+            child.parent = null;
+            UnityEngine.Object.Destroy(child.gameObject);
+        }
         for (int i = 0; i < vList.Count; i++)
         {
             GameObject dropItemOne = NGUITools.AddChild(m_DropGrid.gameObject, m_DropItem);
