@@ -127,13 +127,16 @@ public class TipShengLingSkillItem : ComponentBase // 圣灵技能界面
         m_SkillRoot2.SetActive(false);
         if (bIsLock)
         {
-            m_IsJustOne = false;
+            m_IsJustOne = vNextData == null;
             m_SkillRoot1.SetActive(true);
             m_SkillDesc1.text = StrDictionary.GetClientDictionaryString("#{3837}");
             m_DescLabel1.text = StrDictionary.GetClientDictionaryString(passSkillData.SkillDescId);
-            m_SkillRoot2.SetActive(true);
-            m_SkillDesc2.text = StrDictionary.GetClientDictionaryString("#{3838}") + level;
-            m_DescLabel2.text = StrDictionary.GetClientDictionaryString(vNextData.SkillDescId);
+            if (vNextData != null)
+            {
+                m_SkillRoot2.SetActive(true);
+                m_SkillDesc2.text = StrDictionary.GetClientDictionaryString("#{3838}") + level;
+                m_DescLabel2.text = StrDictionary.GetClientDictionaryString(vNextData.SkillDescId);
+            }
         }
         else if (bIsFullLevel)
         {
