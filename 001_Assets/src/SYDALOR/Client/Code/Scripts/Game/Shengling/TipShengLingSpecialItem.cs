@@ -45,6 +45,7 @@ public class TipShengLingSpecialItem : ComponentBase //圣灵特殊奖励展示�
             Transform itemTrranfrom = m_SkillGrid.GetChild(i);
             if (i < newList.Count)
             {
+                itemTrranfrom.gameObject.SetActive(true);
                 FB_ShengLingLevelUp ItemData =
                     FB_ShengLingLevelUpProvider.Instance.GetDataById(newList[i]);
                 if (ItemData != null)
