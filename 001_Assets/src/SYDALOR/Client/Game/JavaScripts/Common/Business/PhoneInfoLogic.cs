@@ -163,6 +163,7 @@ public class PhoneInfoLogic : ComponentBase
         {
             RefreshNet = true;
             mNetRefreshFrequency = 30f;
+            UpdateNet();
         }
     }
 
