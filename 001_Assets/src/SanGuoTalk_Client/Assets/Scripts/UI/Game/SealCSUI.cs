@@ -224,6 +224,8 @@ public class SealCSUI : ComponentBase
         {
             m_ShouHu.SetActive(true);
 
+            m_BestShouHuItemId = 0;
+            m_BestShouHuRate = 0;
             CItemContainer backpack = GameManager.gameManager.PlayerDataPool.BackPack;
             for (int i = 0; i < m_ExpShouHuItemIdArray.Length; i++)
             {
