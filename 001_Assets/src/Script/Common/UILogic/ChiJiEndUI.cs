@@ -195,7 +195,7 @@ public class ChiJiEndUI : ComponentBase
 
     private void SetHeadIcon()
     {
-        Obj_MainPlayer player = Singleton<Obj_MainPlayer>.Instance;
+        Obj_MainPlayer player = Singleton<ObjManager>.Instance.MainPlayer;
         GameManager.Instance.SetHeadIcon(m_HeadIcon, player.MenPai, player.Sex);
     }
 
