@@ -58,6 +58,7 @@ public class DealItem : ComponentBase
             itemData.StarCount = nData.StartCount;
             m_ItemCtrl_BenYuan.gameObject.SetActive(true);
             m_ItemCtrl_BenYuan.ChangeItem(itemData);
+            m_ItemName.text = data != null ? data.Name : string.Empty;
         }
         else if (itemclass == EItemClass.EquipmentJieYuan)
         {
