@@ -720,7 +720,7 @@ namespace Shark
                 }
                 else //有自动寻路公交 
                 {
-                    Vector3 vPos = BusConst.BusPos[busIndex][BusConst.BusPos.Length];
+                    Vector3 vPos = BusConst.BusPos[busIndex][BusConst.BusPos[busIndex].Length - 1];
                     float nPosX = vPos.x, nPosY = vPos.y, nPosZ = vPos.z;
 
                     AutoSearchPoint vDestPoint = new AutoSearchPoint(GameManager.gameManager.RunningScene, nPosX, nPosY, 0, vUnit.MissionId, nPosZ);
