@@ -229,7 +229,7 @@ public class DiaGongZhen : ComponentBase
 
         List<GC_DiamondObj> sortArray = m_inlayData.GetDiamondGongZhenSortArray(m_equipList[m_leftSelectIndex], useEquipPoint);
 
-        if(sortArray.Count <= 0 || m_inlayData.m_Data[m_leftSelectIndex].SlotArray.Count <= 0)
+        if(sortArray.Count <= 0 || m_inlayData.m_Data[useEquipPoint].SlotArray.Count <= 0)
         {
             for (int i = 0; i < m_slotItemInfoList.Count; i++)
             {
@@ -806,8 +806,11 @@ public class DiaGongZhen : ComponentBase
             m_isAwake = false;
         }
 
-        m_leftSelectIndex = 0;
-        LeftTableItemOnClick(m_leftList[0].gameObject);
+        if (m_leftList.Count > 0)
+        {
+            m_leftSelectIndex = 0;
+            LeftTableItemOnClick(m_leftList[0].gameObject);
+        }
 
     }
 
