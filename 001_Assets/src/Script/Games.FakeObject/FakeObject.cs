@@ -510,6 +510,7 @@ namespace Games.FakeObject
             if (m_FakeObjBackGround != null)
             {
                 GameObject.Destroy(m_FakeObjBackGround);
+                m_FakeObjBackGround = null;
             }
 
             if (null != m_MountObj)
