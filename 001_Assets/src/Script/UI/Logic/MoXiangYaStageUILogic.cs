@@ -203,6 +203,10 @@ public class MoXiangYaStageUILogic : ComponentBase
                 ResetBossUnit(go.transform, item);
             }
         }
+        for (int i = count; i < List.transform.childCount; i++)
+        {
+            List.transform.GetChild(i).gameObject.SetActive(false);
+        }
         List.Reposition();
         ScrollView.ResetPosition();
     }
@@ -326,7 +330,7 @@ public class MoXiangYaStageUILogic : ComponentBase
             return;
         }
         // 检查复活时间
-        var ator = m_TimeDic.GetEnumerator();
+        var ator = m_TimeDic.ToList().GetEnumerator();
         while (ator.MoveNext())
         {
             if (ator.Current.Value.gameObject.activeSelf == false)
