@@ -53,6 +53,7 @@ public class ShenQiShenWangPanel :ComponentBase
         this.m_OnLineObj = tmp[5];
         this.m_CDKObj = tmp[6];
         this.m_ShenWangLiLianObj = tmp[7];
+        this.m_ShenQiRenZhuPanelScript = CheckAndAddComp<ShenQiRenZhuPanel>(this.m_ShenQiRenZhuObj);
         this.m_shenWangLiLianButton = tmp[8];
         this.m_RenZhuButton_1 = tmp[9];
         this.m_RenZhuButton_2 = tmp[10];
@@ -185,8 +186,11 @@ public class ShenQiShenWangPanel :ComponentBase
     public void SwitchShenQiRenZhu(GameObject vObj)
     {
         this.CloseAllTab();
-        m_ShenQiRenZhuTag.transform.Find("Active").gameObject.SetActive(true);
-        m_ShenQiRenZhuTag.transform.Find("UnActive").gameObject.SetActive(false);
+        if (m_ShenQiRenZhuTag != null)
+        {
+            m_ShenQiRenZhuTag.transform.Find("Active").gameObject.SetActive(true);
+            m_ShenQiRenZhuTag.transform.Find("UnActive").gameObject.SetActive(false);
+        }
         this.CloseAllPanel();
 
         m_ShenQiRenZhuObj.SetActive(true);
@@ -279,32 +283,33 @@ public class ShenQiShenWangPanel :ComponentBase
     #region 功能开启 
     public void CheckAllKaiQi()
     {
-        if (!IsOpenKaiFuJiZi())
+        if (!IsOpenKaiFuJiZi() && m_KaiFuJiZiTag != null)
         {
             m_KaiFuJiZiTag.SetActive(false);
         }
 
-        if (!IsOpenOnLine())
+        if (!IsOpenOnLine() && m_OnLineTag != null)
         {
             m_OnLineTag.SetActive(false);
         }
-        if (!IsOpenLevel())
+        if (!IsOpenLevel() && m_LevelTag != null)
         {
             m_LevelTag.SetActive(false);
         }
 
 
-        if (!IsOppoChannel())
+        if (!IsOppoChannel() && m_OppoTag != null)
         {
             m_OppoTag.SetActive(false);
         }
 
         if (Utils.IsIosPingShen())
         {
-            m_CDKTag.SetActive(false);
+            if (m_CDKTag != null)
+                m_CDKTag.SetActive(false);
             return;
         }
-        if (vConfig.ISCanShowCDk == 0)
+        if (vConfig.ISCanShowCDk == 0 && m_CDKTag != null)
         {
             m_CDKTag.SetActive(false);
         }
@@ -536,6 +541,9 @@ class ShenWangLiLian : ComponentBase
     {
         this.m_DownLabel_1.text = StrDictionary.GetClientDictionaryString(38050);
         this.m_DownLabel_2.text = "[ffb966FF]"+StrDictionary.GetClientDictionaryString(38051);
+        this.m_DownOpened.SetActive(false);
+        this.m_DownNoOpen.SetActive(false);
+        this.m_DownCanOpen.SetActive(false);
 
         if (GameManager.gameManager.PlayerDataPool.ArtifactData.IsArtifactActivated(205))
         {
@@ -714,6 +722,9 @@ class ShenWangLiLianTag : ComponentBase
     {
         m_Index = nIndex;
         m_Stage = nStage;
+        m_Opened.SetActive(false);
+        m_CanOpen.SetActive(false);
+        m_NoOpen.SetActive(false);
         switch (m_Stage)
         {
             case 1:
@@ -738,6 +749,12 @@ class ShenWangLiLianTag : ComponentBase
             return;
         }
 
+        for (int c = m_Grid.transform.childCount - 1; c >= 0; c--)
+        {
+            GameObject vChild = m_Grid.transform.GetChild(c).gameObject;
+            vChild.SetActive(false);
+            GameObject.Destroy(vChild);
+        }
         for (int i = 0; i < vData.ItemIdListLength; i++)
         {
             if ( vData.GetItemIdList(i) > 0 && FB_CommonItemProvider.Instance.GetDataById(vData.GetItemIdList(i)) != null)
