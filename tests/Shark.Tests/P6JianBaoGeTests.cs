@@ -51,4 +51,39 @@ public class P6JianBaoGeTests
 		Assert.Null(World.UI(UIInfo.JianBaoGePanel));
 		Assert.Null(World.UI(UIInfo.JianBaoGeTip));
 	}
+
+	// a draw paid with the cost item does not turn the YuanBao question off: once the item is gone, it asks again
+	[Fact]
+	public void ADrawWithTheItemStillAsksOnceTheItemIsGone()
+	{
+		World.Enter();
+		World.Send("GC_Sync_MD {\"m_nIdx\":415,\"m_nData\":3}");
+		Assert.True(World.RunUntil(() => World.Find(Item) != null));
+		World.Click(Item);
+		World.WaitUI(UIInfo.JianBaoGePanel);
+		try
+		{
+			World.Sent("CG_JianBaoGe_Ask");
+			World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":6250001,\"ItemId\":109000002,\"ItemCount\":1}],\"IsNoTip\":true}");
+			World.Click("JianBaoGePanel/One/Btn");
+			Assert.Contains("\"RequestType\":1", World.Sent("CG_JianBaoGe_Ask"));
+			World.WaitUI(UIInfo.JianBaoGeTip);
+			World.Click("JianBaoGeTip/CloseBtn");
+			World.Send("GC_Delet_ITEM {\"m_nItemGuid\":6250001,\"m_nItemCount\":1}");
+			World.Click("JianBaoGePanel/One/Btn");
+			World.WaitUI(UIInfo.MessageBox, 2);
+			Assert.Equal("道具不足，是否花费20元宝鉴宝？", World.Label("MessageBox/Content"));
+		}
+		finally
+		{
+			MessageBoxLogic.CloseBox();
+			GameManager.gameManager.PlayerDataPool.JianBaoGeOption = false;
+			if (World.UI(UIInfo.JianBaoGeTip) != null)
+			{
+				World.Click("JianBaoGeTip/CloseBtn");
+			}
+			World.Click("JianBaoGePanel/CloseBtn");
+			World.Send("GC_Sync_MD {\"m_nIdx\":415,\"m_nData\":3}");
+		}
+	}
 }

@@ -401,7 +401,7 @@ public class JianBaoGePanel : ComponentBase
         else
         {
             //因为领取物品
-            OnClickOK(true);
+            OnClickOK(null);
         }
     }
 
@@ -445,7 +445,7 @@ public class JianBaoGePanel : ComponentBase
         else
         {
             //因为领取物品
-            OnClickOK(true);
+            OnClickOK(null);
         }
     }
 
