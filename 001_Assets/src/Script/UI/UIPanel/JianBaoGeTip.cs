@@ -207,7 +207,7 @@ public class JianBaoGeTip:ComponentBase
         else
         {
             //因为领取物品
-            OnClickOK(true);
+            OnClickOK(null);
         }
     }
 
@@ -246,7 +246,7 @@ public class JianBaoGeTip:ComponentBase
         else
         {
             //因为领取物品
-            OnClickOK(true);
+            OnClickOK(null);
         }
     }
 
