@@ -39,4 +39,37 @@ public class P6PrayTests
 		}
 		Assert.Null(World.UI(UIInfo.ActivityPrayPanel));
 	}
+
+	// a draw paid with a 香 does not turn the YuanBao question off: ten draws with too few 香 still ask
+	[Fact]
+	public void ADrawWithAnIncenseStillAsksForTen()
+	{
+		World.Enter();
+		Assert.True(World.RunUntil(() => World.Find(Item) != null));
+		World.Click(Item);
+		World.WaitUI(UIInfo.ActivityPrayPanel);
+		int incense = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(102600002);
+		bool option = GameManager.gameManager.PlayerDataPool.ActivityPrayData.IsOption;
+		GameManager.gameManager.PlayerDataPool.ActivityPrayData.IsOption = false;
+		try
+		{
+			World.Sent("CG_ActivityPray_Ask");
+			World.Click(W + "One/Btn");
+			Assert.Contains("\"Action\":1", World.Sent("CG_ActivityPray_Ask"));
+			World.Click(W + "Ten/Btn");
+			World.WaitUI(UIInfo.MessageBox, 2);
+		}
+		finally
+		{
+			MessageBoxLogic.CloseBox();
+			UIManager.CloseUI(UIInfo.ActivityPrayShowPanel);
+			World.Click(W + "CloseBtn");
+			GameManager.gameManager.PlayerDataPool.ActivityPrayData.IsOption = option;
+			int gone = incense - GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(102600002);
+			if (gone > 0)
+			{
+				World.Send("GC_Add_ITEM {\"m_lstComItem\":[{\"ItemGuid\":6400001,\"ItemId\":102600002,\"ItemCount\":" + gone + "}],\"IsNoTip\":true}");
+			}
+		}
+	}
 }

@@ -433,7 +433,7 @@ public class ActivityPrayUILogic : ComponentBase
             MessageBoxLogic.OpenOptionOkCancelBox(content, null, OneOptionOkClick, null, toggle);
             return;
         }
-        OneOptionOkClick(true);
+        OneOptionOkClick(null);
     }
 
     void OneOptionOkClick(object param)
@@ -472,7 +472,7 @@ public class ActivityPrayUILogic : ComponentBase
                 return;
             }
         }
-        TenOptionOkClick(true);
+        TenOptionOkClick(null);
     }
 
     void TenOptionOkClick(object param)

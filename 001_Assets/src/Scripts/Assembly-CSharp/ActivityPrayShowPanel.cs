@@ -181,7 +181,7 @@ public class ActivityPrayShowPanel : ComponentBase
         }
         else
         {
-            SendMessageOne(true);
+            SendMessageOne(null);
         }
     }
 
@@ -207,7 +207,7 @@ public class ActivityPrayShowPanel : ComponentBase
         }
         else
         {
-            SendMessageTen(true);
+            SendMessageTen(null);
         }
     }
 
