@@ -337,7 +337,7 @@ public class FindReward : ComponentBase
 
         if (vBase.GetParamList(1) == 1)//经验1金币0
         {
-            if (vBase.GetParamList(0) >= 0 && vBase.GetParamList(0) < tab.ParamListLength)
+            if (tab != null && vBase.GetParamList(0) >= 0 && vBase.GetParamList(0) < tab.ParamListLength)
             {
                 long nNum = 0;
                 if (nStage == 1)
@@ -356,7 +356,7 @@ public class FindReward : ComponentBase
         }
         else
         {
-            if (vBase.GetParamList(0) >= 0 && vBase.GetParamList(0) < tab.ParamListLength)
+            if (tab != null && vBase.GetParamList(0) >= 0 && vBase.GetParamList(0) < tab.ParamListLength)
             {
                 long nNum = 0;
                 if (nStage == 1)
