@@ -137,6 +137,7 @@ public class WingData
         }
         WingBigLevel = bigLevel;
         WingSmallLevel = smallLevel;
+        Exp = exp;
         //处理翅膀该状态的数据
         if (WinBaseData == null ||
             LastWingBigLevel != WingBigLevel ||
