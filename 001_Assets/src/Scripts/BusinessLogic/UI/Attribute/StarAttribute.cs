@@ -57,7 +57,7 @@ public class StarAttribute : ComponentBase
             if (fb_StarAttribute == null)
                 return;
             FB_StarAttribute fstar2 = FB_StarAttributeProvider.Instance.GetDataById(fb_StarAttribute.ID-1);
-            if (level > fb_StarAttribute.StarNum)
+            if (level >= fb_StarAttribute.StarNum)
             {
                 fstar2 = fb_StarAttribute;
                 fb_StarAttribute = null;
