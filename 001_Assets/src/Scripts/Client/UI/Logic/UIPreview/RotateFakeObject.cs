@@ -402,6 +402,7 @@ public class RotateFakeObject : ComponentBase
             }
             else
             {//手机平台
+                m_Speed = 0f;
                 for (int touchIndex = 0; touchIndex < Input.touchCount; touchIndex++)
                 {
                     Touch pTouch = Input.GetTouch(touchIndex);
