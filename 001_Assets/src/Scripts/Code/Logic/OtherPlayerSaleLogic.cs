@@ -72,6 +72,8 @@ public class OtherPlayerSalePanelLogic : ComponentBase
         List<SMDAuctionItem> priceItems = GameManager.gameManager.AuctionManager.AuctionData.PriceItems;
         if (priceItems.Count > 0)
         {
+            this.m_ItemGuid.gameObject.SetActive(true);
+            this.m_NoTitle.SetActive(false);
             for (int i = 0; i < this.m_ItemGuidTr.childCount; i++)
             {
                 if (!this.CheckListByIndexIsNull(priceItems, i))
@@ -96,6 +98,11 @@ public class OtherPlayerSalePanelLogic : ComponentBase
                 this.m_ItemScrollView.ResetPosition();
             }
         }
+        else
+        {
+            this.m_ItemGuid.gameObject.SetActive(false);
+            this.m_NoTitle.SetActive(true);
+        }
     }
     public void UpdateSellItem()
     {
@@ -103,6 +110,8 @@ public class OtherPlayerSalePanelLogic : ComponentBase
         List<SMDAuctionItem> priceItems = GameManager.gameManager.AuctionManager.AuctionData.PriceItems;
         if (priceItems.Count > 0)
         {
+            this.m_ItemGuid.gameObject.SetActive(true);
+            this.m_NoTitle.SetActive(false);
             for (int i = 0; i < this.m_ItemGuidTr.childCount; i++)
             {
                 if (!this.CheckListByIndexIsNull(priceItems, i))
@@ -124,6 +133,11 @@ public class OtherPlayerSalePanelLogic : ComponentBase
                     this.m_ItemGuidTr.GetChild(i).gameObject.SetActive(false);
                 }
             }
+        }
+        else
+        {
+            this.m_ItemGuid.gameObject.SetActive(false);
+            this.m_NoTitle.SetActive(true);
         }
         this.m_ItemGuid.RepositionNow = true;
         this.m_ItemScrollView.ResetPosition();
