@@ -197,4 +197,29 @@ public class P7XingYuTests
 			Assert.True(World.RunUntil(() => GameManager.gameManager.XingYuRacingManager.MenPiaoNum == 3));
 		}
 	}
+
+	// In the star's copy scene the server's rank with the damage (GC_GetCSRank) sets the total damage; a rank with no one
+	// in it puts it back to 0.
+	[Fact]
+	public void AnEmptyRankInTheStarsCopySceneZeroesTheDamage()
+	{
+		World.Enter();
+		try
+		{
+			OpenStar(1003);
+			World.Click("XingYuTuStarInfoPanel/CombatBtn");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 1901 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Send("GC_GetCSRank {\"RankData\":[{\"Guid\":100001,\"RankId\":1,\"Group\":0,\"LongParam1\":500}]}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.XingYuCopySceneTotalDamage == 500));
+			World.Send("GC_GetCSRank {\"RankData\":[]}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.XingYuCopySceneTotalDamage == 0));
+		}
+		finally
+		{
+			Close();
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
 }

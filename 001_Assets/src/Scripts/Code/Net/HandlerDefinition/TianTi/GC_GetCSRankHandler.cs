@@ -14,7 +14,7 @@ internal class GC_GetCSRankHandler
 		CEventManager.Instance.FireEvent<List<Shark.SMDRankUnit>>(EEventType.Event_GetCSRank, gC_GetCSRank.RankData, null);
 		if (GameManager.gameManager.RunningScene >= 1901 && GameManager.gameManager.RunningScene <= 1910)
 		{
-			GameManager.gameManager.PlayerDataPool.XingYuCopySceneTotalDamage = gC_GetCSRank.RankData[0].LongParam1;
+			GameManager.gameManager.PlayerDataPool.XingYuCopySceneTotalDamage = gC_GetCSRank.RankData.Count > 0 ? gC_GetCSRank.RankData[0].LongParam1 : 0;
 			CEventManager.Instance.FireEvent(EEventType.Event_XingYuCopySceneUpdateDamage, null);
 		}
 	}
