@@ -367,7 +367,7 @@ public class LiTianHuanJingEnterPanelLogic : EnterModelPanelLogic
         {
             if ((buyEnterCount / 100) != dataDay)// 购买的不是今日的（旧记录）
             {
-                if (m_Data.Rounds - (enterCount % 100) == 0)
+                if (m_Data.Rounds + GetAddJoninCount() - (enterCount % 100) <= 0)
                 {
                     if (m_CopySceneData.VIPLimitID == -1)
                     {
@@ -385,7 +385,7 @@ public class LiTianHuanJingEnterPanelLogic : EnterModelPanelLogic
             else
             {
                 // 购买的有，那么剩余的局数需要计算一下购买的次数
-                if (m_Data.Rounds + (buyEnterCount % 100) - (enterCount % 100) == 0)
+                if (m_Data.Rounds + GetAddJoninCount() + (buyEnterCount % 100) - (enterCount % 100) <= 0)
                 {
                     UIManager.ShowUI(228, (bSync, vParams) =>
                     {
