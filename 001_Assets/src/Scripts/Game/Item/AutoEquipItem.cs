@@ -473,14 +473,18 @@ namespace Games.Item
             {
                 int[] tmpValue = m_SpecialId.ToArray();
                 Queue<int> tmpQueue = new Queue<int>();
+                Action[] tmpActions = m_SpecialAction.ToArray();
+                Queue<Action> tmpActionQueue = new Queue<Action>();
                 for (int i = 0; i < tmpValue.Length; i++)
                 {
                     if (tmpValue[i] != itemID)
                     {
                         tmpQueue.Enqueue(tmpValue[i]);
+                        tmpActionQueue.Enqueue(tmpActions[i]);
                     }
                 }
                 m_SpecialId = tmpQueue;
+                m_SpecialAction = tmpActionQueue;
             }
         }
 
