@@ -1132,7 +1132,7 @@ namespace Games.LogicObj
                     m_playerHeadInfo.ShowTitle(false);
                 }
             }
-            else if (GameManager.gameManager.RunningScene == 1350)
+            else if (GameManager.gameManager.RunningScene == 1350 && m_playerHeadInfo != null)
             {
                 m_playerHeadInfo.ShowTitle(false);
             }
@@ -2261,7 +2261,7 @@ namespace Games.LogicObj
                     }
                 }
             }
-            float distance = Vector2.Distance(ObjTransform.position, parent.Position);
+            float distance = Vector3.Distance(ObjTransform.position, parent.Position);
             if (distance - followDistance > 0.5f)
             {
                 BaseAttr.MoveSpeed += (distance - followDistance) / 0.5f;
