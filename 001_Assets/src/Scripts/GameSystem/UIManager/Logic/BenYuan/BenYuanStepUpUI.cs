@@ -261,7 +261,7 @@ public class BenYuanStepUpUI : ComponentBase
                 StringBuilder stringBuilder = MyStrBuilder.Get();
                 stringBuilder.Append(StrDictionary.GetClientDictionaryString(dataById3.GetAttrIdList(i), new object[0]));
                 stringBuilder.Append("+");
-                stringBuilder.Append(dataById2.GetAttrValueList(i));
+                stringBuilder.Append(dataById3.GetAttrValueList(i));
                 string text = stringBuilder.ToString();
                 MyStrBuilder.Recycle(stringBuilder);
                 this.m_NormalAttrsRight[i].text = text;
