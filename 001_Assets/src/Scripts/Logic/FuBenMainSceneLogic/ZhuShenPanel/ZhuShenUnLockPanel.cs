@@ -132,12 +132,10 @@ public class ZhuShenUnLockPanel : ComponentBase
         nCurID = artifactID;
         nCurData = FB_GodWeaponBaseProvider.Instance.GetDataById(artifactID);
         nCurArtifactData = FB_ArtifactBaseProvider.Instance.GetDataById(artifactID);
-        maxExp = FB_GodWeaponLevelProvider.Instance.GetDataById(nCurID * 10000).Exp;
-        nOldExp = GameManager.gameManager.PlayerDataPool.GodEngineryExp[nCurData.Order];
-        if (nCurData == null || nCurArtifactData==null) return;
-        
-      
         nFirstLevelData = FB_GodWeaponLevelProvider.Instance.GetDataById(nCurID * 10000);
+        if (nCurData == null || nCurArtifactData==null || nFirstLevelData == null) return;
+        maxExp = nFirstLevelData.Exp;
+        nOldExp = GameManager.gameManager.PlayerDataPool.GodEngineryExp[nCurData.Order];
         InitAtrPanel();
         UpdateUnLockProgress();
         UpdateExp();
@@ -226,7 +224,7 @@ public class ZhuShenUnLockPanel : ComponentBase
             NetworkSystem.Instance.SendMessage(tmpSendMsg);
             return;
         }
-        else if (nCurIndex == -1)
+        else if (m_ZhuShenLogic.NQuaityID == -1)
         {
             if (isAuto)
             {
@@ -266,6 +264,10 @@ public class ZhuShenUnLockPanel : ComponentBase
             }
             else
             {
+                if (isAuto)
+                {
+                    CancelAutoUnLock();
+                }
                 MessageTipManager.ShowTips(2108);
                 m_ZhuShenLogic.UpdateSelectCostItem(false);
                 return;
