@@ -128,6 +128,7 @@ public class KneadFaceUILogic : ComponentBase
     private int CurCreatePlayerId;
     private int m_Sex = 1;
     Texture2D tex;
+    private RenderTexture m_KneadRenderTex;
     private RotateSelectRoleCamera m_RotateLogic;
     private float m_SelectRotateSpeed;
     private FakeObject m_FakeObj;
@@ -367,8 +368,9 @@ public class KneadFaceUILogic : ComponentBase
             Camera.main.cullingMask &= ~(1 << 21);
             Camera.main.cullingMask &= ~(1 << 29);
             Camera.main.allowHDR = false;
-            RenderTexture tex = new RenderTexture(2560, 1440, 1);
-            Camera.main.targetTexture = tex;
+            ReleaseKneadRenderTex();
+            m_KneadRenderTex = new RenderTexture(2560, 1440, 1);
+            Camera.main.targetTexture = m_KneadRenderTex;
             Camera.main.transform.localRotation = new Quaternion(.1f, 0, 0, 1);
             m_SelectRotateSpeed = m_SelectRoleUILogic.Speed;
             m_SelectRoleUILogic.Speed = 5f;
@@ -433,6 +435,7 @@ public class KneadFaceUILogic : ComponentBase
             m_SelectRoleUILogic.Speed = m_SelectRotateSpeed;
             m_RotateLogic.IsRotateCamera = true;
         }
+        ReleaseKneadRenderTex();
 
         if (m_FakeObj != null)
         {
@@ -462,6 +465,21 @@ public class KneadFaceUILogic : ComponentBase
     {
         m_KneadFaceItemCtrList.Clear();
         OnDisable();
+    }
+
+    private void ReleaseKneadRenderTex()
+    {
+        if (m_KneadRenderTex == null)
+        {
+            return;
+        }
+        if (Camera.main != null && Camera.main.targetTexture == m_KneadRenderTex)
+        {
+            Camera.main.targetTexture = null;
+        }
+        m_KneadRenderTex.Release();
+        UnityEngine.Object.Destroy(m_KneadRenderTex);
+        m_KneadRenderTex = null;
     }
 
     #region 初始化
