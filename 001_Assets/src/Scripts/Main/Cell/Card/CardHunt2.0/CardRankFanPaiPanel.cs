@@ -133,7 +133,7 @@ public class CardRankFanPaiPanel : ComponentBase
     {
         float temp = 0;
         float proportion = 1f / 14f; //7个分隔符，1个分隔符占比1/14
-        if (activeValue > 0 && activeValue <= cardFlopBases[0].ActiveLimit)
+        if (activeValue >= 0 && activeValue <= cardFlopBases[0].ActiveLimit)
         {
             temp = activeValue / cardFlopBases[0].ActiveLimit;
             m_ProgressValue1.fillAmount = temp;
