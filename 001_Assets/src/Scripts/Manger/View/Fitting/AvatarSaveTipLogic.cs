@@ -48,8 +48,12 @@ public class AvatarSaveTipLogic : ComponentBase
             {
 				t_ItemName = data.Name;
 				m_Content.text = StrDictionary.GetClientDictionaryString_WithNameSex(8801, t_ItemName);
-				for(int j = 0; j < vPartUnit.ColorList.Count; j++)
+				m_nSelectIndex = -1;
+				for(int j = 0; j < m_ColorContainerTr.childCount; j++)
 	            {
+					m_ColorContainerTr.GetChild(j).gameObject.SetActive(j < vPartUnit.ColorList.Count);
+					if (j >= vPartUnit.ColorList.Count)
+						continue;
 	                Shark.SMDAvatarPartColor t_SMDAvatarPartColor = vPartUnit.ColorList[j];
 					AvatarColorItem t_AvatarColorItem = ComponentFactory.Inst.GetComponent<AvatarColorItem>(m_ColorContainerTr.GetChild(j).gameObject);
 					UIEventListener.Get(t_AvatarColorItem.gameObject).onClick = OnColorClick;
