@@ -195,6 +195,9 @@ public class DanMuUILogic : ComponentBase
 
     void GetAllDanMu()
     {
+        m_King1MsgList.Clear();
+        m_King2MsgList.Clear();
+        m_King3MsgList.Clear();
         Dictionary<long, List<SMDKingMsgUnit>>.Enumerator tempAllDanMu = GameManager.gameManager.ChatManager.GetAllKingMsg().GetEnumerator();
         while (tempAllDanMu.MoveNext())
         {
