@@ -227,7 +227,7 @@ public class JieYuanItemCtrl : ComponentBase
         {
             m_Quality.spriteName = "common_border_0";
             ClearQualityEffect();
-            m_QualityEffect.ClearJieYuanSymbol();
+            if (m_QualityEffect != null) m_QualityEffect.ClearJieYuanSymbol();
             return;
         }
         if (m_IsBgIcon)
@@ -240,7 +240,7 @@ public class JieYuanItemCtrl : ComponentBase
         {
             m_Quality.enabled = false;
             ClearQualityEffect();
-            m_QualityEffect.ClearJieYuanSymbol();
+            if (m_QualityEffect != null) m_QualityEffect.ClearJieYuanSymbol();
             Transform trans = this.transform.Find("QualityEffect");
             if (trans != null)
             {
@@ -501,16 +501,19 @@ public class JieYuanItemCtrl : ComponentBase
         }
         else
         {
+            bool bDir = true;
             Vector3 vPos = UIRoot.list[0].transform.InverseTransformPoint(this.transform.position);
             if (vPos.x > 0)
             {
                 vPos.x -= m_Quality.width / 2f;
+                bDir = false;
             }
             else
             {
                 vPos.x += m_Quality.width / 2f;
             }
             vPos.y += m_Quality.height / 2f;
+            Singleton<TipsManager>.Instance.ShowCommonJieYuanTips(vPos, bDir, m_JieYuanItem, true, bIsGetPath);
         }
     }
     /// <summary>
