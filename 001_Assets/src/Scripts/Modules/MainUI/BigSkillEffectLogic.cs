@@ -17,6 +17,7 @@ public class BigSkillEffectLogic:ComponentBase
 	private GameObject itemRoot01 = null;
 	private bool m_bCoroutine = false;
 	private bool m_bSkillIcon = false;
+	private IEnumerator m_CurCoroutine = null;
 
 	public override void Awake()
 	{
@@ -76,7 +77,8 @@ public class BigSkillEffectLogic:ComponentBase
 		if (tab.IsBlood)// 血脉大招特殊处理
 		{
 			m_bSkillIcon = false;
-			AddAndProcessCoroutine(ShowBloodSkillIcon());
+			m_CurCoroutine = ShowBloodSkillIcon();
+			AddAndProcessCoroutine(m_CurCoroutine);
 			return;
 		}
 		FB_CloseUpShot closeUpShot = FB_CloseUpShotProvider.Instance.GetDataById(animation.CloseUpShot);
@@ -84,7 +86,8 @@ public class BigSkillEffectLogic:ComponentBase
 			return;
 
 		m_CloseUpShotTime = closeUpShot.Time / 1000f;
-		AddAndProcessCoroutine(ShowSkillIcon());
+		m_CurCoroutine = ShowSkillIcon();
+		AddAndProcessCoroutine(m_CurCoroutine);
 
 		if (GfxPlayerPrefsData.BigSkillCamAnim <= 0)
 		{
@@ -183,16 +186,22 @@ public class BigSkillEffectLogic:ComponentBase
 
 	private void CloseEffect()
 	{
-		if (m_bCoroutine)
+		if (m_bCoroutine && m_CurCoroutine != null)
 		{
 			if (m_bSkillIcon)
 			{
-				RemoveCoroutine(ShowSkillIcon());
+				RemoveCoroutine(m_CurCoroutine);
+				GameManager.gameManager.PlayerDataPool.IsBigSkillShow = false;
+				if (GfxPlayerPrefsData.BigSkillCamAnim <= 0)
+				{
+					CEventManager.Instance.FireEvent<bool>(EEventType.Event_BigSkillShowTime, true);
+				}
 			}
 			else
 			{
-				RemoveCoroutine(ShowBloodSkillIcon());
+				RemoveCoroutine(m_CurCoroutine);
 			}
+			m_bCoroutine = false;
 		}
 		
 		gameObject.transform.localPosition -= new Vector3(280,0,0);
