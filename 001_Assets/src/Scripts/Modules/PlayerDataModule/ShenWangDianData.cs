@@ -85,7 +85,8 @@ public class ShenWangDianData
                 }
             }
 
-            m_ShenWangDianHeroEquipsDic[heroId].Sort(ShenWangEquipListSortFunc);
+            if (m_ShenWangDianHeroEquipsDic.ContainsKey(heroId))
+                m_ShenWangDianHeroEquipsDic[heroId].Sort(ShenWangEquipListSortFunc);
         }
     }
 
