@@ -713,7 +713,7 @@ public class WarPetEquipCompoundPanel : ComponentBase
         //根据Id
         var vComId = m_targetCommonItem.Component;
         var levelDataCount = FB_WarPetEquipLevelUpProvider.Instance.ListData.Count;
-        for (int i = vComId*1000 +1; i < (vComId*1000+m_StrengthenMaxLevel); i++)
+        for (int i = vComId*1000 +1; i <= (vComId*1000+m_StrengthenMaxLevel); i++)
         {
             var vLevelDataContent = FB_WarPetEquipLevelUpProvider.Instance.GetDataById(i);
             if (vLevelDataContent != null)
