@@ -56,6 +56,7 @@ public class UICommonRightDiamondTabs : ComponentBase
         if (m_diamonTabs.Count > 0)
         {
             m_diamonTabs.Clear();
+            m_CurSelectTab = null;
             NGUITools.HideChildren(tabParent, itemRoot001);
         }
         int defaultTab = 0;
