@@ -287,6 +287,7 @@ public class JuHunData
                 {
                     unit.Id = vUnit.Id;
                     unit.Guid = vUnit.Guid;
+                    unit.Level = vUnit.Level;
                     return;
                 }
             }
