@@ -44,4 +44,30 @@ public class P6MergeRankTests
 		}
 		Assert.Null(World.UI(UIInfo.MergeConsumeRankUI));
 	}
+
+	// the rank sent again with fewer spenders while the tip shows: the rows left over are hidden
+	[Fact]
+	public void TheRankTipHidesTheRowsOfAShorterRank()
+	{
+		World.Enter();
+		World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/ActivityMenuRoot/MenuRoot/MergeRank");
+		World.WaitUI(UIInfo.MergeConsumeRankUI);
+		try
+		{
+			World.Click(Root + "/RankBtn");
+			World.WaitUI(UIInfo.MergeConsumeRankTip);
+			UnityEngine.Transform grid = World.Find("MergeConsumeRankTip/Rank/Grid").transform;
+			Assert.True(World.RunUntil(() => grid.childCount == 3));
+			World.Send("GC_MergeRankActivity_Ret {\"Action\":0,\"ActivityId\":9501,\"Param\":0,\"Data\":{\"ActivityId\":9501,\"RankList\":[{\"Guid\":100010,\"RankId\":1,\"Group\":1,\"StrParam1\":\"Qingyue\",\"IntParam1\":8800,\"IntParam3\":1}]},\"Unit\":{\"Guid\":100001,\"RankId\":1,\"Group\":1,\"StrParam1\":\"Lanxi\",\"IntParam1\":3200,\"IntParam3\":2,\"IntParam4\":0}}");
+			Assert.True(World.RunUntil(() => !grid.GetChild(1).gameObject.activeSelf, 2));
+			Assert.True(grid.GetChild(0).gameObject.activeSelf);
+			Assert.False(grid.GetChild(2).gameObject.activeSelf);
+		}
+		finally
+		{
+			World.Send("GC_MergeRankActivity_Ret {\"Action\":0,\"ActivityId\":9501,\"Param\":0,\"Data\":{\"ActivityId\":9501,\"RankList\":[{\"Guid\":100010,\"RankId\":1,\"Group\":1,\"StrParam1\":\"Qingyue\",\"IntParam1\":8800,\"IntParam3\":1},{\"Guid\":100001,\"RankId\":1,\"Group\":1,\"StrParam1\":\"Lanxi\",\"IntParam1\":3200,\"IntParam3\":2},{\"Guid\":100009,\"RankId\":1,\"Group\":1,\"StrParam1\":\"Yunhe\",\"IntParam1\":1500,\"IntParam3\":3}]},\"Unit\":{\"Guid\":100001,\"RankId\":1,\"Group\":1,\"StrParam1\":\"Lanxi\",\"IntParam1\":3200,\"IntParam3\":2,\"IntParam4\":0}}");
+			UIManager.CloseUI(UIInfo.MergeConsumeRankTip);
+			World.Click(Root + "/CloseBtn");
+		}
+	}
 }

@@ -96,8 +96,14 @@ public class MergeConsumeRankTip : ComponentBase
             for (int i = 0; i < tempSMDRankActivityData.RankList.Count; i++)
             {
                 GameObject go = UITool.GetOrCreateGo(nCount, m_RankGrid.transform, m_RightRankItem);
+                go.SetActive(true);
                 this.CheckAndAddComp<MergeConsumeRankInfo>(go).OnInitData(tempSMDRankActivityData.RankList[i], i);
                 nCount++;
+            }
+
+            for (int i = nCount; i < m_RankGrid.transform.childCount; i++)
+            {
+                m_RankGrid.transform.GetChild(i).gameObject.SetActive(false);
             }
 
             m_RankGrid.Reposition();
