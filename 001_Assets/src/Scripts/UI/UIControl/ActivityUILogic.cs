@@ -356,9 +356,9 @@ public class ActivityUILogic : ComponentBase
             {
                 var tItem = ActivityTypeList[i];
                 var tTempData = new List<Shark.FB_ActivityBase>();
-                if (tData[i] != null)
+                if (tItem.ActivityTypeData != null)
                 {
-                    tTempData = GetTempDataList(tData[i]);
+                    tTempData = GetTempDataList(tItem.ActivityTypeData);
                 }
                 tItem.InitRedPoint(tTempData);
             }
