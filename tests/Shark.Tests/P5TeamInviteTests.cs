@@ -43,4 +43,33 @@ public class P5TeamInviteTests
 			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
 		}
 	}
+
+	// the invitation sent again while the list is open: the list is made anew on the same lines, whose yes answers once
+	[Fact]
+	public void AnInvitationSentAgainWhileTheListIsOpenIsAnsweredOnce()
+	{
+		const string Invite = "GC_TeamInvite {\"TeamId\":31,\"UserGuid\":100011,\"UserName\":\"Qingfeng\",\"Level\":60,\"MenPai\":10,\"Sex\":1,\"TeamTargetId\":0,\"MinLimit\":1,\"MaxLimit\":400}";
+		World.Enter();
+		try
+		{
+			World.Send(Invite);
+			Assert.True(World.RunUntil(() => TeamEvent() != null, 5));
+			UICamera.Click(TeamEvent().gameObject);
+			World.WaitUI(UIInfo.TipInvite);
+			World.Send(Invite);
+			Assert.True(World.RunUntil(() => World.Find("TipInvite/ScrollView/Grid").transform.childCount == 1, 5));
+			World.Drain();
+			World.Click(World.Find("TipInvite/ScrollView/Grid").transform.GetChild(0).gameObject, "OkBtn");
+			Assert.Single(World.SentDuring(1), l => l.StartsWith("CG_InviteJoinTeam_Ret"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.TipInvite);
+			World.Send("GC_DismissTeam {}");
+			UIManager.CloseUI(UIInfo.TeamRootUI);
+			World.SentDuring(0.3);
+			World.Send("GC_Sync_GuildBaseData {\"DataType\":1,\"GuildId\":-1}");
+			World.RunUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 5);
+		}
+	}
 }

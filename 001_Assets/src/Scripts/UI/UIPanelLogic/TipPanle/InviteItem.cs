@@ -106,8 +106,8 @@ public class InviteItem : ComponentBase
         m_HeadIcon = tAttrList.m_lstSprite[0];
 
         //Button
-        tAttrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OkBtnOnClick));
-        tAttrList.m_lstUIButton[1].onClick.Add(new EventDelegate(CanelBtnOnClick));
+        EventDelegate.Add(tAttrList.m_lstUIButton[0].onClick, OkBtnOnClick);
+        EventDelegate.Add(tAttrList.m_lstUIButton[1].onClick, CanelBtnOnClick);
     }
 
     public void InitItem_Guild(int nType, GC_InviteGuildToPlayer_Ret vMsg)
