@@ -302,6 +302,7 @@ public class ShenShiPanel : ComponentBase
                     if (int.Parse(m_leftBtnsGoList[i].name) == id)
                     {
                         OnTypeBtnClick(m_leftBtnsGoList[i]);
+                        OnShow();
                         return;
                     }
                 }
