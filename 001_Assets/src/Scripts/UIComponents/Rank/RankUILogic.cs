@@ -575,7 +575,7 @@ GameDefine_Globe.EFakeObjType.OfflinePlayer, -1, info.wing, info.occupation, 0, 
                 if (rankId == 1)
                 { //0表示空,进阶id和魂师等级
                     FB_AdvancedBase fb = FB_AdvancedBaseProvider.Instance.GetDataById(m_MySelfRank.IntParam1);
-                    m_Other.text = fb.Name;
+                    m_Other.text = fb != null ? fb.Name : string.Empty;
                 }
                 else if (rankId == 2)
                 { //0表示空,巅峰id和武者等级
@@ -871,6 +871,7 @@ GameDefine_Globe.EFakeObjType.OfflinePlayer, -1, info.wing, info.occupation, 0, 
         }
         else
         {
+            m_SelectRankType = rankTypeItem;
             rankTypeItem.Selected = false;
             rankTypeItem.DownArrow();
             m_MainGrid.Reposition();
@@ -880,7 +881,7 @@ GameDefine_Globe.EFakeObjType.OfflinePlayer, -1, info.wing, info.occupation, 0, 
                 {
                     if (GameManager.gameManager.RankManager.CacheRankeBaseId != 0)
                     {//缓存值不为0,表示走了跳转下的缓存数据设定,按照跳转设置来
-                        var rankId = FB_RankBaseProvider.Instance.GetDataById(rankTypeItem.ChartTypeData.GetRankIDList(nIndex));
+                        var rankId = FB_RankBaseProvider.Instance.GetDataById(GameManager.gameManager.RankManager.CacheRankeBaseId);
                         if (rankId != null)
                         {
                             GameManager.gameManager.RankManager.GetRankList(rankId.ID);
