@@ -24,6 +24,7 @@ public class ExpCSUI : ComponentBase
     private GameObject itemRoot01 = null;   //复用垃圾桶
     private UIGrid m_HuaShenExpPotionGrid;
     private UISprite m_ExpPotionBg;
+    private int m_ExpPotionBgBaseWidth;
     private int[] m_ExpPitionItemIdArray = new int[] { 102300003, 102300002, 102300001, 102300000 };
     private int[] m_HuaShenExpPitionItemIdArray = new int[] { 103500026, 103500025, 103500024, 103500023, 103500022, 103500021 };
     private int[] m_ExpPitionShopItemIdArray = new int[] { 6000001 };
@@ -254,6 +255,7 @@ public class ExpCSUI : ComponentBase
 
         m_HuaShenExpPotionGrid = attrList.m_lstGameObj[40].GetComponent<UIGrid>();
         m_ExpPotionBg = attrList.m_lstSprite[0];
+        m_ExpPotionBgBaseWidth = m_ExpPotionBg.width;
 
         UIButton op = attrList.m_lstUIButton[0];
         op.onClick.Add(new EventDelegate(OnClickOpShouHu0Btn));
@@ -371,6 +373,8 @@ public class ExpCSUI : ComponentBase
             m_End.SetActive(false);
             m_ShouHu.SetActive(true);
 
+            m_BestShouHuItemId = 0;
+            m_BestShouHuRate = 0;
             CItemContainer itemContainer = GameManager.gameManager.PlayerDataPool.BackPack;
             for (int i = 0; i < m_ExpShouHuItemIdArray.Length; i++)
             {
@@ -636,7 +640,7 @@ public class ExpCSUI : ComponentBase
         UIChecker.SetActive(parent.gameObject, isShowHuaShen);
         if(isShowHuaShen)
         {
-            m_ExpPotionBg.width += 500;
+            m_ExpPotionBg.width = m_ExpPotionBgBaseWidth + 500;
             parent.localPosition = new Vector3(245, -64, 0);
             m_ExpPotionGrid.transform.parent.parent.localPosition = new Vector3(-245, -64, 0);
         }
@@ -680,7 +684,7 @@ public class ExpCSUI : ComponentBase
         CItem item = null;
         for (int i = 0; i < itemContainer.ItemList.Count; i++)
         {
-            if (itemContainer.ItemList[i].ItemId == m_BestShouHuItemId && itemContainer.ItemList[i].ActiveTime >= ServerTimeHelper.CurServerTime)
+            if (itemContainer.ItemList[i] != null && itemContainer.ItemList[i].ItemId == m_BestShouHuItemId && itemContainer.ItemList[i].ActiveTime >= ServerTimeHelper.CurServerTime)
             {
                 item = itemContainer.ItemList[i];
                 break;
