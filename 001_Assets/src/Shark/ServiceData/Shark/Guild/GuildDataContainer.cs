@@ -330,7 +330,7 @@ namespace Shark
         {
             int num = 0;
             Int64 playerId = Singleton<ObjManager>.Instance.MainPlayer.GUID;
-            for (int i = 0; i < m_CurGuild.GuildMemberCount; i++)
+            for (int i = 0; m_CurGuild.GuildMemberDataList != null && i < m_CurGuild.GuildMemberDataList.Count; i++)
             {
                 if (m_CurGuild.GuildMemberDataList[i].CharGuid == playerId)
                 {
@@ -343,7 +343,7 @@ namespace Shark
         public void SetGuildSharedRedNum(int num)
         {
             Int64 playerId = Singleton<ObjManager>.Instance.MainPlayer.GUID;
-            for (int i = 0; i < m_CurGuild.GuildMemberCount; i++)
+            for (int i = 0; m_CurGuild.GuildMemberDataList != null && i < m_CurGuild.GuildMemberDataList.Count; i++)
             {
                 if (m_CurGuild.GuildMemberDataList[i].CharGuid == playerId)
                 {
@@ -355,9 +355,10 @@ namespace Shark
         public Int64 GetChiefGuidByPosition(Int64 mGuildId)
         {
             Int64 guid = 0;
-            if (m_GuildDict[mGuildId] != null)
+            GuildMemberUnit guild;
+            if (m_GuildDict.TryGetValue(mGuildId, out guild) && guild != null)
             {
-                guid = m_GuildDict[mGuildId].GuildChiefGuidId;
+                guid = guild.GuildChiefGuidId;
             }
             return guid;
         }
