@@ -141,9 +141,9 @@ public class TreasurePlaceLogic : ComponentBase
         {
             nTime1 = timeSpan.Seconds;
 
-            if (timeSpan.Hours > 0)
+            if (timeSpan.TotalHours >= 1)
             {
-                m_TimtLimit.text = timeSpan.Hours + Utils.Hour + timeSpan.Minutes + Utils.Minute + timeSpan.Seconds + Utils.Second;
+                m_TimtLimit.text = (int)timeSpan.TotalHours + Utils.Hour + timeSpan.Minutes + Utils.Minute + timeSpan.Seconds + Utils.Second;
             }
             else if (timeSpan.Minutes > 0)
             {
