@@ -361,7 +361,7 @@ public class ItemTreasurePanel : ComponentBase
 
         m_TenMask.SetActive(true);
         m_FiftyMask.SetActive(true);
-        for (int i = 0; i <= nNum; i++)
+        for (int i = 0; i <= nNum; )
         {
 
             if (IsStop == true)
