@@ -297,4 +297,28 @@ public class P7DungeonTests
 			World.Enter();
 		}
 	}
+
+	// A second mop-up's reply on the open result window: its 再次扫荡 still asks once.
+	[Fact]
+	public void AfterASecondReplyTheMopUpsGoOnAsksOnce()
+	{
+		World.Enter();
+		OpenEntry("杀狸除煞", "CopySceneEnterControlLogic/LiTian/");
+		try
+		{
+			World.Click("CopySceneEnterControlLogic/LiTian/Btn2");
+			World.WaitUI(UIInfo.TipMopUpLogic);
+			World.Click("TipMopUpLogic/OKBtn");
+			World.WaitUI(UIInfo.MopUpUI);
+			World.Send("GC_MopUpCopyScene_Ret {\"Exp\":120000,\"MoneyType\":0,\"MoneyNUm\":5000,\"ItemID\":[101000001],\"ItemNum\":[3],\"CopySceneId\":704,\"LevelLimit\":0}");
+			World.Drain();
+			World.Click("MopUpUI/HaveCount/GoOnBtn");
+			Assert.Single(World.SentDuring(0.5), l => l.StartsWith("CG_MopUpCopyScene_Ask"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.MopUpUI);
+			World.Enter();
+		}
+	}
 }

@@ -202,9 +202,9 @@ public class MopUpUILogic : ComponentBase
 
 
         // 按钮事件注册通过 attribute list
-        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(ClickCloseBtn)));
-        attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(new EventDelegate.Callback(GoOnBtnClick)));
-        attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(new EventDelegate.Callback(ClickGoOnBtn)));
+        EventDelegate.Add(attrList.m_lstUIButton[0].onClick, new EventDelegate.Callback(ClickCloseBtn));
+        EventDelegate.Add(attrList.m_lstUIButton[1].onClick, new EventDelegate.Callback(GoOnBtnClick));
+        EventDelegate.Add(attrList.m_lstUIButton[2].onClick, new EventDelegate.Callback(ClickGoOnBtn));
 
         if (itemRoot01 == null)
         {
