@@ -196,4 +196,29 @@ public class P5GuildTests
 			UIManager.CloseUI(UIInfo.GuildListPanel);
 		}
 	}
+
+	// a search whose answer holds a guild the list doesn't know (5099) lists the guilds it knows
+	[Fact]
+	public void ASearchAnswerWithAnUnknownGuildListsTheKnownOnes()
+	{
+		const string Grid = "GuildListPanel/GridList/ScrollView/Grid";
+		World.Enter();
+		try
+		{
+			OpenGuildList();
+			Assert.True(World.RunUntil(() => World.Find(Grid + "/5004/Name") != null, 5));
+			World.Type("GuildListPanel/Search/Input", "天剑门");
+			World.Click("GuildListPanel/Search/SearchBtn");
+			World.Sent("CG_SearchGuild");
+			World.Send("GC_SearchGuild_Ret {\"Result\":0,\"GuildId\":[5002,5099]}");
+			Assert.True(World.RunUntil(() => World.Find(Grid + "/5001") == null, 5));
+			Assert.Equal("天剑门", World.Label(Grid + "/5002/Name"));
+			UnityEngine.Transform grid = World.Find(Grid).transform;
+			Assert.Equal(1, System.Linq.Enumerable.Count(System.Linq.Enumerable.Range(0, grid.childCount), i => grid.GetChild(i).gameObject.activeSelf));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.GuildListPanel);
+		}
+	}
 }

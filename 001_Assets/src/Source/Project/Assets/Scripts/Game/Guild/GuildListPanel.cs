@@ -273,7 +273,7 @@ public class GuildListPanel : ComponentBase
             m_FriendWrapContentHelper = UIWrapContentHelper.Create(m_FriendWrapContent);
             m_FriendWrapContentHelper.OnRenderEvent = OnRenderWrapContentFriend2;
             m_FriendWrapContentHelper.ResetScroll();
-            m_FriendWrapContentHelper.Refresh(searchGuildList.Count);
+            m_FriendWrapContentHelper.Refresh(m_SearchList.Count);
             //如果在搜索之後直接返回，那麼到時候返回顯示全部的公會列表時滑動列表位置不會在頂端需要強制設置位置到頂端
             m_Grid.transform.parent.GetComponent<UIScrollView>().ResetPosition();
         }
