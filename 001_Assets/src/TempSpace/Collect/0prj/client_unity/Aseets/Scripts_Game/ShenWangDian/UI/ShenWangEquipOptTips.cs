@@ -117,7 +117,7 @@ public class ShenWangEquipOptTips : ComponentBase
         }
 
         var starData = FB_HuanJingEquipStarProvider.Instance.GetDataById((m_EquipId * 100) + m_Level);
-        if (starData.GetCostItemIdList(0) < 0)
+        if (starData == null || starData.GetCostItemIdList(0) < 0)
         {
             Btn_Cancel_OnClick();
             return;
