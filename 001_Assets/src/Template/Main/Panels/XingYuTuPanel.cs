@@ -114,7 +114,7 @@ public class XingYuTuPanel : ComponentBase
         else
         {
             Touch[] touchs = GameManager.gameManager.PhysicHelper.GetTouchs();
-            isUp = touchs.Length > 0 && touchs[0].phase == TouchPhase.Ended;
+            isUp = touchs.Length == 0 || touchs[0].phase == TouchPhase.Ended || touchs[0].phase == TouchPhase.Canceled;
         }
 
         return isUp;
@@ -229,7 +229,7 @@ public class XingYuTuPanel : ComponentBase
         {
             SetStar(_FB_StarCraftMap.ID, IsOccupyStar(_FB_StarCraftMap.ID));
 
-            if (!isLink && OccupyStarDic[_FB_StarCraftMap.ID].RewardStatus != 0)
+            if (!isLink && OccupyStarDic.ContainsKey(_FB_StarCraftMap.ID) && OccupyStarDic[_FB_StarCraftMap.ID].RewardStatus != 0)
             {
                 string[] linkStar = _FB_StarCraftMap.Link.Split(',');
                 foreach (string s in linkStar)
@@ -310,7 +310,8 @@ public class XingYuTuPanel : ComponentBase
         SetCurCenterStarId();
         InitInfo();
         InitMarkList();
-        StarParent.localPosition = new Vector3(-StarItemDic[CurCenterPointId].transform.localPosition.x, -StarItemDic[CurCenterPointId].transform.localPosition.y, 0);
+        if (StarItemDic.ContainsKey(CurCenterPointId))
+            StarParent.localPosition = new Vector3(-StarItemDic[CurCenterPointId].transform.localPosition.x, -StarItemDic[CurCenterPointId].transform.localPosition.y, 0);
         ResetStarParentPos();
     }
     void OccupyStar(int starId)
@@ -336,7 +337,7 @@ public class XingYuTuPanel : ComponentBase
     }
     private bool IsOccupyStar(int starId)
     {
-        if (OccupyStarList.Contains(starId) && OccupyStarDic[starId].RewardStatus != 0)
+        if (OccupyStarList.Contains(starId) && OccupyStarDic.ContainsKey(starId) && OccupyStarDic[starId].RewardStatus != 0)
         {
             return true;
         }
@@ -412,7 +413,7 @@ public class XingYuTuPanel : ComponentBase
         if (XingYuRacingManager.JiJieInfo != null)
         {
             int jijieID = XingYuRacingManager.JiJieInfo.StarID;
-            if (FB_StarCraftMapProvider.Instance.GetDataById(jijieID) != null)
+            if (FB_StarCraftMapProvider.Instance.GetDataById(jijieID) != null && CurrGroupStarIdList.Contains(jijieID))
             {
                 if(CurCenterPointId != jijieID)
                 CurCenterPointId = jijieID;
