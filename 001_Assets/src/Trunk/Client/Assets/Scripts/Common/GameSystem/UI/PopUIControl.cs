@@ -135,6 +135,8 @@ public abstract class PopUIControl : ComponentBase
     {
         MainPanelIsClose = false;
         RemoveAllTab();
+        m_lstPageOnLoad.Clear();
+        LastLoadTabIndex = -1;
     }
 
     /// <summary>
@@ -284,6 +286,7 @@ public abstract class PopUIControl : ComponentBase
                 GameObject.Destroy(m_TabList[i]);
             }
         }
+        m_TabList.Clear();
         m_ComponentBaseList.Clear();
         m_PanelKeys.Clear();
     }
