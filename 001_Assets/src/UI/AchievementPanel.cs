@@ -582,6 +582,8 @@ public class AchievementPanel : ComponentBase
     /// </summary>
     private void FillNearAchedScrollView()
     {
+        Singleton<GameObjPool>.Instance.PutAllChild<AchvDetailTableItem>("AchvDetailTableItem", m_recentGridTr);
+
         List<SMDAchievementUnitData> list = m_honorData.GetUnAchievedList();
         m_lastSelectedItem = null;
         GameObject go;
