@@ -96,10 +96,11 @@ public class GuildDuoMaoMao : ComponentBase
         DateTime target = new DateTime(GameManager.gameManager.PlayerDataPool.GuildDuoMaoMaoLowTime * 10000L + 1200000000L);
         DateTime now = new DateTime(ServerTimeHelper.CurServerTime * 10000L);
         TimeSpan subTime = target - now;
-        if (subTime.Seconds < 0 && !bEnd)
+        if (subTime.Ticks < 0)
         {
             bEnd = true;
             LowTimeNum.text = "00:00";
+            m_lastLowSecond = -1;
         }
         else
         {
@@ -127,7 +128,12 @@ public class GuildDuoMaoMao : ComponentBase
 
         target = new DateTime(GameManager.gameManager.PlayerDataPool.GuildDuoMaoMaoHighTime * 10000L + 1200000000L);
         subTime = target - now;
-        if (m_lastHighSecond != subTime.Seconds)
+        if (subTime.Ticks < 0)
+        {
+            HighTimeNum.text = "00:00";
+            m_lastHighSecond = -1;
+        }
+        else if (m_lastHighSecond != subTime.Seconds)
         {
             StringBuilder stringBuilder = MyStrBuilder.Get();
             if (subTime.Minutes < 10)
