@@ -66,12 +66,16 @@ public class MessageBoxLogic : ComponentBase
 	private BoxData m_Data;
 	private int m_nCountDownTimer = -1;
 	private int m_nLeftSeconds;
+	private Vector3 m_OKBtnPos;
+	private Vector3 m_CancelBtnPos;
 
 	public override void Awake()
 	{
 		AttributeList attrList = GetAttrList();
 		m_OKBtn = attrList.m_lstGameObj[0];
 		m_CancelBtn = attrList.m_lstGameObj[1];
+		m_OKBtnPos = m_OKBtn.transform.localPosition;
+		m_CancelBtnPos = m_CancelBtn.transform.localPosition;
 		m_Option = attrList.m_lstGameObj[2];
 		m_OptionCheck = attrList.m_lstGameObj[3];
 		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnOKBtnClick));
@@ -248,6 +252,8 @@ public class MessageBoxLogic : ComponentBase
 		m_Option.SetActive(data.bOption);
 		m_OptionCheck.SetActive(data.bOptionChecked);
 		UIManager.SetLabel(m_OptionLabel, data.optionText ?? string.Empty);
+		m_OKBtn.transform.localPosition = m_OKBtnPos;
+		m_CancelBtn.transform.localPosition = m_CancelBtnPos;
 		if (data.bSwapBtn)
 		{
 			Vector3 okPos = m_OKBtn.transform.localPosition;
