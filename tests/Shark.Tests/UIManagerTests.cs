@@ -66,4 +66,24 @@ public class UIManagerTests
 		Assert.Equal(1, okCount);
 		Assert.Null(UIManager.GetUIByUIInfo(UIInfo.MessageBox));
 	}
+
+	// a pop-up window opened again while another covers it comes back on top: clearing the cache leaves it open
+	[Fact]
+	public void AWindowBroughtBackOnTopStaysOpenWhenTheCacheIsCleared()
+	{
+		World.Enter();
+		try
+		{
+			UIManager.ShowUI(UIInfo.BAG);
+			UIManager.ShowUI(UIInfo.GameSetUpLogic);
+			UIManager.ShowUI(UIInfo.BAG);
+			UIManager.ClearAllCacheUI();
+			Assert.True(UIManager.UIIsOpenedById(UIInfo.BAG));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.BAG);
+			UIManager.CloseUI(UIInfo.GameSetUpLogic);
+		}
+	}
 }

@@ -169,6 +169,7 @@ public partial class UIManager
 		if (pathData.uiType == UIPathData.UIType.TYPE_POP && m_CurUIId != pathData.id)
 		{
 			HideCurPopUI(pathData.id);
+			RemoveFromCache(pathData.id);
 			m_CurUIId = pathData.id;
 		}
 		if (!uiObj.activeSelf)
