@@ -32,6 +32,10 @@ public class UIWrapContentHelper
 			go.SetActive(false);
 			return;
 		}
+		if (!go.activeSelf)
+		{
+			go.SetActive(true);
+		}
 		if (OnRenderEvent != null)
 		{
 			OnRenderEvent(go, realIndex);
