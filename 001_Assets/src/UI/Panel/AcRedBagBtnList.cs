@@ -66,10 +66,10 @@ public class AcRedBagBtnList : ComponentBase
                 }
                 curShowNum++;
             }
-            if (m_TianCi != null && m_TianCi.RedPackageStatu == 1)
+            if ((m_TianCi == null || m_TianCi.RedPackageStatu != 0) && m_CurNewRBIndex == -1)
             {
                 tempRBHaveGet++;
-                //已领红包数
+                //新红包之前未显示的红包数
             }
         }
         if (m_CurNewRBIndex != -1)
