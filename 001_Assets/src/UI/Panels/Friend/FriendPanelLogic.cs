@@ -73,7 +73,9 @@ public class FriendPanelLogic : ComponentBase
 		Transform grid = m_FriendGrid.transform;
 		for (int i = grid.childCount - 1; i >= 0; i--)
 		{
-			GameObject.Destroy(grid.GetChild(i).gameObject);
+			Transform child = grid.GetChild(i);
+			child.parent = null;
+			GameObject.Destroy(child.gameObject);
 		}
 		List<FriendUnit> friends = GameManager.gameManager.FriendManager.GetSortFriendList(Shark.EFriendGroup.t1);
 		for (int i = 0; i < friends.Count; i++)
