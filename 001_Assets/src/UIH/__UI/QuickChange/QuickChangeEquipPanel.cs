@@ -93,10 +93,15 @@ public class QuickChangeEquipPanel : ComponentBase
             {
                 subBtnGo = GameObject.Instantiate(m_SubBtnPrefab, m_GridTr);
             }
+            UIChecker.SetActive(subBtnGo, true);
             FB_QuickChangeEquip tb = newList[i];
             DropDownSubBtn btnBase = this.CheckAndAddComp<DropDownSubBtn>(subBtnGo);
             btnBase.Init(tb);
             btnBase.SetBtnOnClick(SubBtnOnClick, subBtnGo);
+        }
+        for (int i = newList.Count; i < m_GridTr.childCount; i++)
+        {
+            UIChecker.SetActive(m_GridTr.GetChild(i).gameObject, false);
         }
         m_Grid.Reposition();
     }
