@@ -102,7 +102,7 @@ public class SubTitleTableItemBtn : ComponentBase
             m_ownedNormalNameLabel.text = StrDictionary.GetClientDictionaryString(1667028);
         }
 
-        if (m_tb.Type == (int)ETitleType.Name)
+        if (m_tb == null || m_tb.Type == (int)ETitleType.Name)
         {
             m_unownedSelectedNameLabel.text = m_ownedNormalNameLabel.text;
             m_unownedNormalNameLabel.text = m_ownedNormalNameLabel.text;
@@ -163,7 +163,7 @@ public class SubTitleTableItemBtn : ComponentBase
                 m_ownedSelectedObj.SetActive(m_selected);
                 m_unOwnedSelectedObj.SetActive(!m_selected);
 
-                if (m_tb.Type==(int)ETitleType.Name)
+                if (m_tb == null || m_tb.Type==(int)ETitleType.Name)
                 {
                     m_ownedSelectedNameLabel.gameObject.SetActive(m_selected);
                     m_ownedNormalNameLabel.gameObject.SetActive(!m_selected);
@@ -173,7 +173,7 @@ public class SubTitleTableItemBtn : ComponentBase
             {
                 m_unOwnedSelectedObj.SetActive(m_selected);
                 m_ownedSelectedObj.SetActive(!m_selected);
-                if (m_tb.Type==(int)ETitleType.Name)
+                if (m_tb == null || m_tb.Type==(int)ETitleType.Name)
                 {
                     m_unownedSelectedNameLabel.gameObject.SetActive(m_selected);
                     m_unownedNormalNameLabel.gameObject.SetActive(!m_selected);
