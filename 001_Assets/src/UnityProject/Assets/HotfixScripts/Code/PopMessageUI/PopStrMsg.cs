@@ -96,11 +96,13 @@ public class PopStrMsg : ComponentBase
         else if (Input.touchCount > 0)
         {
             bool bShouldClose = true;
+            bool bHasBegan = false;
             for (int i = 0; i < Input.touchCount; ++i)
             {
                 Touch touch = Input.GetTouch(i);
                 if (touch.phase == TouchPhase.Began)
                 {
+                    bHasBegan = true;
                     Ray ray = UICamera.mainCamera.ScreenPointToRay(touch.position);
                     RaycastHit[] hits = Physics.RaycastAll(ray);
                     foreach (var hit in hits)
@@ -119,7 +121,7 @@ public class PopStrMsg : ComponentBase
                 }
             }
 
-            if (bShouldClose == true)
+            if (bShouldClose == true && bHasBegan)
             {
                 ClosePopStrMsgUI();
                 return;
