@@ -54,4 +54,30 @@ public class P5FlowerTests
 			World.RunFrames(2);
 		}
 	}
+
+	// a chat line's send-flowers link (ChatTool.OnClickLink, SENT_FLOWERS) opens the send page on the line's speaker, who is
+	// listed with the online friends; a friend picked there is the one the flower is for
+	[Fact]
+	public void AFriendPickedAfterTheChatLinksPlayerIsTheOneGivenTo()
+	{
+		World.Enter();
+		try
+		{
+			UIManager.ShowUI(UIInfo.FlowerUI, (bool a, object[] b) =>
+			{
+				CEventManager.Instance.FireEvent(EEventType.Event_FlowerUIOpen, "Lanfeng", 300001L, 103050001);
+			});
+			World.WaitUI(UIInfo.FlowerMainUI);
+			Assert.True(World.RunUntil(() => World.Label(Send + "NameBtn/Label") == "Lanfeng", 5));
+			World.Click(Send + "NameBtn");
+			Assert.NotNull(World.Find(Send + "NameScroll/Grid/300001"));
+			World.Click(Send + "NameScroll/Grid/200001");
+			Assert.Equal("Qingyue", World.Label(Send + "NameBtn/Label"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.FlowerMainUI);
+			World.RunFrames(2);
+		}
+	}
 }

@@ -378,7 +378,7 @@ public class FlowerUI : ComponentBase
         }
         else
         {
-            if (m_TempInfo.m_TemGuid != -1)
+            if (m_TempInfo.m_TemGuid != -1 && go.name == m_TempInfo.m_TemGuid.ToString())
             {
                 m_PlayerName.text = m_TempInfo.m_TemName;
                 m_PlyaerId = m_TempInfo.m_TemGuid;
