@@ -64,6 +64,11 @@ public class TempLeavePanel : ComponentBase
 		}
 		if (m_fCountDonwTime <= 0f)
 		{
+			if (MiniMapData.GetPerfectGuaJiMiniMapData() == null)
+			{
+				UIManager.CloseUI(428);
+				return;
+			}
 			OnGoToBtnClick();
 		}
 	}
