@@ -325,7 +325,7 @@ public class TreasureShopPanel : ComponentBase
 
             if (flag2)
             {
-                GameObject gameObject = NGUITools.AddChild(m_Grid.gameObject, m_ShopTag);
+                GameObject gameObject = NGUITools.GetChild(m_Grid.gameObject, itemRoot01.gameObject, m_ShopTag);
                 TreasureShopTag CompTreasureShopTag = this.CheckAndAddComp<TreasureShopTag>(gameObject, true, null);
                 CompTreasureShopTag.Init(vMsg.GoodsList[i].GoodsId);
             }
