@@ -101,7 +101,7 @@ public class TipSellItemUILogic : ComponentBase
 
         NGUITools.HideChildren(m_SellGrid, itemRoot01);
         int count = m_CacheList.Count;
-        for (int i = 0; i < TOTAL_COUNT; i++)
+        for (int i = 0; i < Mathf.Max(TOTAL_COUNT, count); i++)
         {
             GameObject itemCell = NGUITools.GetChild(m_SellGrid.gameObject, itemRoot01, m_SellItemObj); 
             if (i < count)
