@@ -251,7 +251,7 @@ public class XinYuanReward : ComponentBase
             return;
         }
         int count = m_SelectItemConfig.CountLimit - GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_SelectItemConfig.MDId);
-        int min = count < mCanGetRewardCount ? count : mCanGetRewardCount;
+        int min = m_SelectItemConfig.CountLimit != -1 && count < mCanGetRewardCount ? count : mCanGetRewardCount;
         if (mSelectNum > min)
         {
             mSelectNum = min;
