@@ -790,7 +790,7 @@ public class CombatPetTacticalLogic : ComponentBase
         m_TunShiBtnEffect.SetActive(m_JinJieRedPoint.activeSelf);
         CItem item = new CItem();
         UIItemCtrl itemCtrl = CheckAndAddComp<UIItemCtrl>(m_SquareItem);
-        if (levelUp.UnLockItem == -1)
+        if (levelUp == null || levelUp.UnLockItem == -1)
         {
             m_JinJieBtn.gameObject.SetActive(false);
 
