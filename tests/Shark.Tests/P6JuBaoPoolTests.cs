@@ -56,4 +56,35 @@ public class P6JuBaoPoolTests
 		}
 		Assert.Null(World.UI(UIInfo.JuBaoMainUILogic));
 	}
+
+	// two items chosen, the tabs switched there and back: unchecking, checking another and unchecking the second leaves one
+	[Fact]
+	public void TheCountOfChosenItemsStaysRightAfterTheTabsAreSwitched()
+	{
+		World.Enter();
+		Assert.True(World.RunUntil(() => World.Find(Item) != null));
+		World.Click(Item);
+		GameObject win = World.WaitUI(UIInfo.JuBaoMainUILogic);
+		try
+		{
+			win.transform.Find("Tabs/Grid").GetChild(1).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Assert.True(World.RunUntil(() => World.Find("JuBaoMainUILogic/MainPanel/JuBaoFuDaiLogic/ChangeBtn") != null));
+			World.Click("JuBaoMainUILogic/MainPanel/JuBaoFuDaiLogic/ChangeBtn");
+			World.WaitUI(UIInfo.DrawSelectItemUI);
+			Check(0);
+			Check(1);
+			World.Click("DrawSelectItemUI/Tabs/FirstTab");
+			World.Click("DrawSelectItemUI/Tabs/SpecialTab");
+			Check(1);
+			Check(2);
+			Check(0);
+			Assert.Equal("选择奖池物品 [5FFFB9]([-][FF5D6B]1[-][5FFFB9]/2)[-]", World.Label("DrawSelectItemUI/Title"));
+		}
+		finally
+		{
+			if (World.UI(UIInfo.DrawSelectItemUI) != null) World.Click("DrawSelectItemUI/CloseBtn");
+			if (World.UI(UIInfo.JuBaoMainUILogic) != null) World.Click("JuBaoMainUILogic/UICommonTitle/Close");
+		}
+		Assert.Null(World.UI(UIInfo.JuBaoMainUILogic));
+	}
 }

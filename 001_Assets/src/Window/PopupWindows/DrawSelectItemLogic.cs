@@ -81,8 +81,8 @@ public class DrawSelectItemLogic : ComponentBase
 
     private void Init()
     { 
-        InitFirstItemPool();
         m_curState = RewardState.ITEM;
+        InitFirstItemPool();
         SetPanel(m_curState);
         UpdateBtnState();
         UpdateTitleLabel();
@@ -124,7 +124,7 @@ public class DrawSelectItemLogic : ComponentBase
         var ItemList = FB_SYHJuBaoFuDaiItemProvider.Instance.ListData;
         int index = -1;
         var isLimit = false;
-        m_ItemState = default(ItemState);
+        m_ItemState = ItemStateArry[(int)m_curState];
         for (int i = 0; i < ItemList.Count; i++)
         {
             if (ItemList[i].Type == (int)m_curState)
