@@ -143,6 +143,7 @@ public class WingSpiritBtn : ComponentBase {
         if (PetSoulStoneData.CanLevelUp(m_PetSoulID)) {
             GameManager.gameManager.PlayerDataPool.CombatPowerDelayTime = 0.5f;
             GameManager.gameManager.SoundManager.PlaySoundEffect(EnumSoundType.EnumSoundType_WingFly, 1f);
+            curPetSoulId = m_PetSoulID;
             PetData.SendBatchUseItemMsg(m_PetSoulID, QuickUseSoulStoneType.Wing);
         }
         else {
