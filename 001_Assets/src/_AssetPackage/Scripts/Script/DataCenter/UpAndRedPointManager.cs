@@ -176,11 +176,17 @@ public partial class UpAndRedPointManager
                 if (up.needUpdate && Time.time-up.UpdateTime>1.0f)
                 {
                         ProfilerUtil.BeginSample(up.funcName);
-                        up.func();
-                        ProfilerUtil.EndSample();
-                        up.UpdateTime = Time.time;
+                        try
+                        {
+                            up.func();
+                        }
+                        finally
+                        {
+                            ProfilerUtil.EndSample();
+                            up.UpdateTime = Time.time;
+                            up.needUpdate = false;
+                        }
                         needRefreshTopRithtMenu = true;
-                        up.needUpdate = false;
                    
                     // 如果超过时间片 则退出 1s = 10000000 0.025s = 250000
                     if (DateTime.Now.Ticks > limit)
