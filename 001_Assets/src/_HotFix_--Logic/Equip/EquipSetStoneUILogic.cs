@@ -581,9 +581,6 @@ public class EquipSetStoneUILogic : ComponentBase
         int nComponentX = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(x.ItemGuid);
         int nComponentY = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(y.ItemGuid);
         
-        var listSetStoneX = GameManager.gameManager.PlayerDataPool.GetEquipSuitStone(nComponentX);
-        var listSetStoneY = GameManager.gameManager.PlayerDataPool.GetEquipSuitStone(nComponentY);
-
         var topLevel = 15;
 
         EquipSetStoneManager.CheckCanSetStone(x, 0);
@@ -593,6 +590,13 @@ public class EquipSetStoneUILogic : ComponentBase
         EquipSetStoneManager.CheckCanSetStone(y, 1);
         EquipSetStoneManager.CheckEquipSlotStone(x);
         EquipSetStoneManager.CheckEquipSlotStone(y);
+
+        var listSetStoneX = GameManager.gameManager.PlayerDataPool.GetEquipSuitStone(nComponentX);
+        var listSetStoneY = GameManager.gameManager.PlayerDataPool.GetEquipSuitStone(nComponentY);
+        if (listSetStoneX == null || listSetStoneX.Count < 2 || listSetStoneY == null || listSetStoneY.Count < 2)
+        {
+            return sortIndex[nComponentX] - sortIndex[nComponentY];
+        }
         
         if ((listSetStoneX[0].Level != topLevel || listSetStoneX[1].Level != topLevel) && (listSetStoneY[0].Level == topLevel && listSetStoneY[1].Level == topLevel))
         {
@@ -695,6 +699,10 @@ public class EquipSetStoneUILogic : ComponentBase
     private void UpdateStoneInfo()
     {
         EquipSetStone equipStone = GameManager.gameManager.EquipSetStoneManager.GetEquipSetStone();
+        if (equipStone == null || GameManager.gameManager.EquipSetStoneManager.CacheSelectEquip == null)
+        {
+            return;
+        }
         int nComponent = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(GameManager.gameManager.EquipSetStoneManager.CacheSelectEquip.ItemGuid);
         int nType = GameManager.gameManager.EquipSetStoneManager.CacheSelectHoleIndex;
         FB_EquipSetStone stoneSet = null;
