@@ -55,6 +55,45 @@ public class P3EquipCompoundTests
 		}
 	}
 
+	// the TaiGu step-up list reuses the part rows: back on 二星橙装 its coat is still chosen by a click
+	[Fact]
+	public void TheCoatIsChosenAgainAfterTheTaiGuStepUpList()
+	{
+		World.Enter();
+		var me = ObjManager.Instance.MainPlayer;
+		int level = me.BaseAttr.Level;
+		World.Send("GC_UserLevelUp {\"ObjId\":" + me.ServerID + ",\"Level\":100,\"ExpLeft\":0}");
+		World.Click("UI_MainUI/TopRight/MinMapUI/MenuBtn");
+		World.Click("UI_MainUI/BottomRight/MenuPanel/Menu/Grid/HeCheng/Close/Open/Btn");
+		GameObject window = World.WaitUI(UIInfo.DiamondCompoundPanel);
+		try
+		{
+			Assert.True(World.RunUntil(() => window.GetComponentInChildren<MenPiaoCompoundPanel>() != null));
+			window.transform.Find("Tabs/Grid").GetChild(2).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			EquipCompoundPanel page = null;
+			Assert.True(World.RunUntil(() => (page = window.GetComponentInChildren<EquipCompoundPanel>()) != null));
+			GameObject root = page.gameObject;
+			root.GetComponentsInChildren<EquipTypeItem>().Single(k => k.m_equipType == EquipTypeItem.EEquipType.TaiGuStepUp).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			World.RunFrames(1);
+			root.GetComponentsInChildren<EquipSubTableItem>().Single(s => s.m_equipType == EquipTypeItem.EEquipType.TaiGuStepUp).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			World.RunFrames(1);
+			Assert.Equal("精铁盔", root.GetComponentsInChildren<EquipPointTableItem>().Single().m_commonItem.Name);
+
+			root.GetComponentsInChildren<EquipTypeItem>().Single(k => k.m_equipType == EquipTypeItem.EEquipType.Normal).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			World.RunFrames(1);
+			EquipPointTableItem part = root.GetComponentsInChildren<EquipPointTableItem>().Single();
+			Assert.Equal("四阶二星战衣", part.m_selectedNameLabel.text);
+			part.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			World.RunFrames(1);
+			Assert.Contains("四阶二星战衣", World.Label(root, "Right/Compound/TargetName"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
+			World.Send("GC_UserLevelUp {\"ObjId\":" + me.ServerID + ",\"Level\":" + level + ",\"ExpLeft\":0}");
+		}
+	}
+
 	// below level 100 the page shows its level tip (1543) and opens without a throw (the inlay data its jump check reads
 	// was only taken at level 100)
 	[Fact]

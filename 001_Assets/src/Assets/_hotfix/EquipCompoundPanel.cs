@@ -380,6 +380,7 @@ public class EquipCompoundPanel : ComponentBase
             child.SetActive(true);
             item = CheckAndAddComp<EquipPointTableItem>(child, true);
             item.EquipPoint = int.Parse(poss[i]);
+            UIEventListener.Get(item.gameObject).onClick = EquipPointTableItemOnClick;
             item.Selected = false;
 
             CItem commonItem = new CItem();
@@ -404,7 +405,7 @@ public class EquipCompoundPanel : ComponentBase
 
         CheckOtherNeedTuiJian();
         //每次进入的合成装备点，都需要把ScrollView拉到最顶部
-        SpringPanel.Begin(m_equipPointScrollView.gameObject, m_orgScrollViewPos, 1000);
+        SpringPanel.Begin(m_equipPointScrollView.gameObject, equipPointSVPos, 1000);
     }
 
     /// <summary>
@@ -1030,7 +1031,7 @@ public class EquipCompoundPanel : ComponentBase
     {
         m_subGrid.Reposition();
         m_mainGrid.Reposition();
-        for (int i = m_curMainTableItem.Index + 1; i < m_mainGrid.transform.childCount; i++)
+        for (int i = m_curMainTableItem.transform.GetSiblingIndex() + 1; i < m_mainGrid.transform.childCount; i++)
         {
             m_mainGrid.transform.GetChild(i).localPosition += new Vector3(0, -1 * m_subGrid.transform.childCount * m_subGrid.cellHeight - 6);
         }

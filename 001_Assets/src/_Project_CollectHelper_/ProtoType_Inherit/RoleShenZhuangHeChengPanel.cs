@@ -188,6 +188,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			gameObject.SetActive(true);
 			equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(gameObject, true);
 			equipPointTableItem.EquipPoint = int.Parse(array[j]);
+			UIEventListener.Get(equipPointTableItem.gameObject).onClick = EquipPointTableItemOnClick;
 			equipPointTableItem.Selected = false;
 			CItem cItem = new CItem();
 			cItem.ItemId = MakeItemId(equipPointTableItem.EquipPoint, m_curMainTableItem.m_equipCompoundType, m_curSubTableItem.PinJie);
@@ -207,7 +208,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		}
 		m_equipPointGrid.Reposition();
 		CheckOtherNeedTuiJian();
-		SpringPanel.Begin(m_equipPointScrollView.gameObject, m_orgScrollViewPos, 1000f);
+		SpringPanel.Begin(m_equipPointScrollView.gameObject, equipPointSVPos, 1000f);
 	}
 
 	private bool CheckNeedShowTuiJian(FB_EquipAttr nowEquipData, FB_CommonItem commonData)
@@ -714,7 +715,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 	{
 		m_subGrid.Reposition();
 		m_mainGrid.Reposition();
-		for (int i = m_curMainTableItem.Index + 1; i < m_mainGrid.transform.childCount; i++)
+		for (int i = m_curMainTableItem.transform.GetSiblingIndex() + 1; i < m_mainGrid.transform.childCount; i++)
 		{
 			m_mainGrid.transform.GetChild(i).localPosition += new Vector3(0f, -1f * (float)m_subGrid.transform.childCount * m_subGrid.cellHeight - 6f);
 		}

@@ -342,7 +342,7 @@ public class GuShenEquipCompoundPanel : ComponentBase
         }
         //窗口打开时重置位置
         m_equipPointGrid.Reposition();
-        SpringPanel.Begin(m_equipPointScrollView.gameObject, m_orgScrollViewPos, 1000);
+        SpringPanel.Begin(m_equipPointScrollView.gameObject, equipPointSVPos, 1000);
     }
 
     void EquipPointTableItemOnClick(GameObject vGo)

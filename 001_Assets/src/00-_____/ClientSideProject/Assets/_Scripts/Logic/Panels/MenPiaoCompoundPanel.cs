@@ -500,7 +500,7 @@ public class MenPiaoCompoundPanel : ComponentBase
         m_mainGrid.Reposition();
         if (bExpand)
         {
-            for (int i = m_curMainTableItem.Index + 1; i < m_mainGrid.transform.childCount; i++)
+            for (int i = m_curMainTableItem.transform.GetSiblingIndex() + 1; i < m_mainGrid.transform.childCount; i++)
             {
                m_mainGrid.transform.GetChild(i).localPosition += new Vector3(0, (-1 * m_subGrid.transform.childCount) * m_subGrid.cellHeight - 6);
             }
