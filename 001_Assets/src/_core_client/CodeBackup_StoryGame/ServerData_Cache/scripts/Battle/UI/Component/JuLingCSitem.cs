@@ -87,7 +87,7 @@ public class JuLingCSitem : ComponentBase
 
     private void InitVar()
     {
-        EFFECT_UP_WS_DOING = nameof(EFFECT_UP_WS_DOING);
+        EFFECT_UP_WS_DOING = nameof(EFFECT_UP_WS_DOING) + GetHashCode();
         EFFECT_UP_WS_LOCK = nameof(EFFECT_UP_WS_LOCK);
 
         EffectDoingAtt = "WS_UI_JuLingFuBen_02_men_hong";
