@@ -184,7 +184,7 @@ public class KaiFuActivityData
                     {
                         for (int nIndex = 0; nIndex < GameManager.gameManager.PlayerDataPool.GetKaiFuPaiHangRank()[vValue.ID / 100 - 1].RankList.Count; nIndex++)
                         {
-                            if ((vTab.ID/100 == (int)EKaiFuPaiHang_Type.EType_ShenShou ? GameManager.gameManager.PlayerDataPool.GetKaiFuPaiHangRank()[vValue.ID / 100 - 1].RankList[nIndex].LongParam1 : GameManager.gameManager.PlayerDataPool.GetKaiFuPaiHangRank()[vValue.ID / 100 - 1].RankList[nIndex].IntParam1) >= vValue.GetGoalList(0) &&
+                            if ((vTab.ID == (int)EKaiFuPaiHang_Type.EType_ShenShou ? GameManager.gameManager.PlayerDataPool.GetKaiFuPaiHangRank()[vValue.ID / 100 - 1].RankList[nIndex].LongParam1 : GameManager.gameManager.PlayerDataPool.GetKaiFuPaiHangRank()[vValue.ID / 100 - 1].RankList[nIndex].IntParam1) >= vValue.GetGoalList(0) &&
                             GameManager.gameManager.PlayerDataPool.GetKaiFuPaiHangRank()[vValue.ID / 100 - 1].RankList[nIndex].Guid == Singleton<ObjManager>.Instance.MainPlayer.GUID)
                             {
                                 bFlag  = true;
