@@ -51,6 +51,8 @@ public class EquipDecomposePanel : ComponentBase
 			this.InitJieZhiXiangLianData(vEquipItem);
 			return;
 		}
+		this.m_OKBtn.onClick.Clear();
+		this.m_OKBtn.onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OkBtnOnClick)));
 		this.InitUI(this.m_toggleBtn.value);
 	}
 
@@ -383,6 +385,8 @@ public class EquipDecomposePanel : ComponentBase
 	{
 		this.m_equipItem = vEquipItem;
 		this.m_contentLabel.text = StrDictionary.GetClientDictionaryString(7237, new object[0]);
+		this.m_OKBtn.onClick.Clear();
+		this.m_OKBtn.onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OkBtnOnClick)));
 		UIChecker.SetActive(this.m_toggleBtn.transform.parent.gameObject, false);
 		if (this.m_toggleBtn.value)
 		{
