@@ -172,6 +172,8 @@ public class MergeConsumeRankUILogic : ComponentBase
                 InitFirstAwardList(valueData);
             }
         }
+        //清除多余的Item
+        UITool.SetChildActiveFalse(idx, m_RightGrid.transform);
         m_RightGrid.Reposition();
         m_RightScrollView.ResetPosition();
 
