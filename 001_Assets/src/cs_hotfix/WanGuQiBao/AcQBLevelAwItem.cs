@@ -264,9 +264,9 @@ AcQBLevelAwItem : ComponentBase
     i = 0; i < mLvReward.RewardIdListLength; i++) {
       if (-1 != mLvReward.GetRewardIdList(i))
         if (1 == mLvReward.GetRewardTypeList(i))
-          (this).InitItem(this.m_GridBase, mLvReward.GetRewardIdList(i), mLvReward.GetRewardNumList(i), null != mLvData && mLvData.LowRewardStatus, false, mLvData.Level % 1000);
+          (this).InitItem(this.m_GridBase, mLvReward.GetRewardIdList(i), mLvReward.GetRewardNumList(i), null != mLvData && mLvData.LowRewardStatus, false, (null != mLvData ? mLvData.Level : mLv) % 1000);
         else if (2 == mLvReward.GetRewardTypeList(i))
-          (this).InitItem(this.m_GridSenior, mLvReward.GetRewardIdList(i), mLvReward.GetRewardNumList(i), null != mLvData && mLvData.HighRewardStatus, true, mLvData.Level % 1000);
+          (this).InitItem(this.m_GridSenior, mLvReward.GetRewardIdList(i), mLvReward.GetRewardNumList(i), null != mLvData && mLvData.HighRewardStatus, true, (null != mLvData ? mLvData.Level : mLv) % 1000);
     }
 
     (this.m_GridBase).Reposition();
