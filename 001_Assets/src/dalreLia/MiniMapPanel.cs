@@ -934,7 +934,7 @@ public class MiniMapPanel : ComponentBase
 					SetMonsterTipsLine(EInfoLineType.PurPleEquip, 0, GetDropEquipName(dataById.GetViewDroplevelList(1)), GetEquipUnitString(dataById.GetViewDropNumList(1)));
 				}
 			}
-			else
+			else if (num == 3)
 			{
 				SetMonsterTipsLine(EInfoLineType.BlueEquip, 0, GetDropEquipName(dataById.GetViewDroplevelList(0)), GetEquipUnitString(dataById.GetViewDropNumList(0)), dataById.GetViewDroplevelList(0));
 				SetMonsterTipsLine(EInfoLineType.PurPleEquip, 1, GetDropEquipName(dataById.GetViewDroplevelList(1)), GetEquipUnitString(dataById.GetViewDropNumList(1)));
@@ -1332,6 +1332,7 @@ public class MiniMapPanel : ComponentBase
 	private void InitChooseLayerPanel(int SceneID, Transform postition)
 	{
 		List<FB_SceneClass> listData = FB_SceneClassProvider.Instance.ListData;
+		CengCount = 0;
 		for (int i = 0; i < listData.Count; i++)
 		{
 			if (listData[i].YuanShenLevelLimit > 0)
