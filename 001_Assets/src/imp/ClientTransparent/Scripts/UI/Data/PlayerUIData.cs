@@ -85,6 +85,7 @@ public class ZhongShenDianData
 
         this.m_nEnterCount = nCount;
 
+        m_vMyData = null;
         long HeroGuid = Singleton<ObjManager>.Instance.MainPlayer.GUID;
         for (int i = 0; i < m_lstData.Count; i++)
         {
