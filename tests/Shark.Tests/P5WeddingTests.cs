@@ -89,6 +89,45 @@ public class P5WeddingTests
 		}
 	}
 
+	// the server's list sent again while the window is open (the 12:00 slot freed): that slot shows free and its booking
+	// goes out
+	[Fact]
+	public void ASlotFreedWhileTheWindowIsOpenCanBeBooked()
+	{
+		World.Enter();
+		DateTime ten = DateTime.Now.Date.AddHours(10);
+		World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + ten.Ticks / TimeSpan.TicksPerMillisecond + "}");
+		World.Send("GC_MarrySuccess {\"PartnerName\":\"Qingyue\",\"PartnerGuid\":200001,\"PartnerMenPai\":10,\"lParam\":1}");
+		World.Send("GC_Sync_MF {\"m_nIdx\":37,\"m_bFlag\":true}");
+		try
+		{
+			World.Send("GC_ShowQuestionUI {\"UIID\":397}");
+			World.WaitUI(UIInfo.HongNiangPanel);
+			World.Click("HongNiangPanel/Btn1");
+			World.WaitUI(UIInfo.MarryMainUI);
+			World.Click("MarryMainUI/YuYueBtn");
+			World.WaitUI(UIInfo.MarryYuYuePanel);
+			Assert.True(World.RunUntil(() => World.Find(Book + "ScrollView/Grid/2") != null, 5));
+			Assert.Equal("已被预约", World.Label(Book + "ScrollView/Grid/1/2"));
+
+			string free = "{\"XinRen_1\":{\"Guid\":0,\"Name\":\"\",\"MenPai\":0,\"Sex\":0},\"XinRen_2\":{\"Guid\":0,\"Name\":\"\",\"MenPai\":0,\"Sex\":0},\"Stage\":0,\"MaxNum\":50}";
+			World.Send("GC_UpdateYuYueList_Ret {\"vInfo\":[" + free + "," + free + "," + free + "]}");
+			Assert.True(World.RunUntil(() => World.Label(Book + "ScrollView/Grid/1/2") == "可预约", 5));
+			World.Click(Book + "ScrollView/Grid/1");
+			World.Click(Book + "Btn");
+			Assert.Equal("CG_OrderWedding_Ask {\"TimeId\":1}", World.Sent("CG_OrderWedding_Ask"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.MarryYuYuePanel);
+			UIManager.CloseUI(UIInfo.MarryMainUI);
+			UIManager.CloseUI(UIInfo.HongNiangPanel);
+			World.Send("GC_Sync_MF {\"m_nIdx\":37,\"m_bFlag\":false}");
+			World.Send("GC_MarrySuccess {\"PartnerName\":\"\",\"PartnerGuid\":0,\"lParam\":0}");
+			World.Send("Msg_Pong {\"send_ping_time\":" + ServerTimeHelper.CurLocalTime + ",\"send_pong_time\":" + ServerTimeHelper.CurLocalTime + "}");
+		}
+	}
+
 	// in the wedding hall (scene 116, typed on the server with the couple's wedding and its applicant) the HUD's wedding
 	// panel shows its buttons; 宾客 opens the guests (BinKeGuanLi 404): the applicant's agree sends CG_BinKeGuanLi_Ask 2
 	// and the server's answer takes her in; refusing all with none left: tip 34635

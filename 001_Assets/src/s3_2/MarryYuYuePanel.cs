@@ -119,6 +119,7 @@ public class MarryYuYuePanel : ComponentBase
 
 	private void UpdateHunLiStage(List<SMDMarryInfo> StageList)
 	{
+		MyStageList.Clear();
 		MyStageList.AddRange(StageList);
 		UpdateTime();
 		m_MissTimeNum = 0;
