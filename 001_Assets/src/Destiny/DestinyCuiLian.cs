@@ -167,13 +167,13 @@ public class DestinyCuiLian : ComponentBase
 		int index = m_Index;
 		bool canUnLock = AllowUnLock;
 		bool isUnLock = m_IsUnLock;
-		UIManager.ShowUI(327, (bool bSuccess, object[] param) =>
+		UIManager.ShowUI(UIInfo.SkillTips, (bool bSuccess, object[] param) =>
 		{
 			if (!bSuccess)
 			{
 				return;
 			}
-			GameObject tipUI = UIManager.GetUIByUIInfo(327);
+			GameObject tipUI = UIManager.GetUIByUIInfo(UIInfo.SkillTips);
 			if (tipUI == null)
 			{
 				return;

@@ -6,7 +6,7 @@ namespace Shark
 {
 	public static class UI_INDEX
 	{
-		public const int BIG_MAP = 41; // UIInfo.MiniMapUI (world map)
+		public const int BIG_MAP = UIInfo.MiniMapUI; // world map
 		public const int CYCLE_ONLINE_NOTICE = 1;
 		public const int EQUIP_DESCRIPTION = 2;
 		public const int EQUIPOVER_CHANGE_LVUP = 3;
@@ -22,9 +22,9 @@ namespace Shark
 		public const int SET_CHAT = 13;
 		public const int SHOW_ITEM_TIPS = 14;
 		public const int SYSTEM_SET_DIALOG = 15;
-		public const int TASK_ROUND_TIPS = 3386; // new UIInfo.TASK_ROUND_TIPS
+		public const int TASK_ROUND_TIPS = UIInfo.TASK_ROUND_TIPS;
 		public const int TOCK_CROSS = 17;
 		public const int TWO_YIWOTAI = 18;
-		public const int UI_COMBATPET_COMPOUND = 585; // UIInfo.CombatPetUI: the compound tab keeps its tab (7) for the war-pet window, as the level-up tab keeps 0 for 585
+		public const int UI_COMBATPET_COMPOUND = UIInfo.CombatPetUI; // the compound tab keeps its tab (7) for the war-pet window, as the level-up tab keeps 0 for 585
 	}
 }

@@ -23,7 +23,7 @@ public class PetUILogic : PopUIControl
         m_FakeObj = new FakeObject();
         AttributeList attrList = GetAttrList();
         UICommonTitle title = CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[0], true);
-        title.Init(92, true, true, Shark.MONEYTYPE.DIAMOND, Shark.MONEYTYPE.COIN, Shark.MONEYTYPE.COPPER);
+        title.Init(UIInfo.PetTrainUILogic, true, true, Shark.MONEYTYPE.DIAMOND, Shark.MONEYTYPE.COIN, Shark.MONEYTYPE.COPPER);
         title.closeCallBack = OnCloseBtnClick;
         m_Tabs = CheckAndAddComp<UICommonRightDiamondTabs>(attrList.m_lstGameObj[1], true);
         m_Tabs.InitTabs(title);

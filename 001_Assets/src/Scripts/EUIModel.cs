@@ -6,6 +6,6 @@ namespace Shark
 {
 	public enum EUIModel
 	{
-		TipEquipTunShi = 3322, // new UIInfo.TipEquipTunShi
+		TipEquipTunShi = UIInfo.TipEquipTunShi,
 	}
 }

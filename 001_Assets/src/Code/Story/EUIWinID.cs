@@ -6,6 +6,6 @@ namespace Shark
 {
 	public static class EUIWinID
 	{
-		public const int StoryTime = 3345; // new UIInfo.StoryTime
+		public const int StoryTime = UIInfo.StoryTime;
 	}
 }

@@ -4,8 +4,8 @@
 /// </summary>
 public static class UINameConst
 {
-	public const int equipCompoundPanel = 3378; // new UIInfo.equipCompoundPanel
-	public const int PrivilegeUI = 3377; // new UIInfo.PrivilegeUI
+	public const int equipCompoundPanel = UIInfo.equipCompoundPanel;
+	public const int PrivilegeUI = UIInfo.PrivilegeUI;
 	public const int ShowFunctionUI = 328; // logic ShowFunctionUI
-	public const int MainFuncButton = 3376; // new UIInfo.MainFuncButton
+	public const int MainFuncButton = UIInfo.MainFuncButton;
 }

@@ -6,8 +6,8 @@ namespace Shark
 {
 	public static class EXUIWindow
 	{
-		public const int PaintBuyMessage = 3349; // new UIInfo.PaintBuyMessage
-		public const int PaintRewardPreview = 3350; // new UIInfo.PaintRewardPreview
-		public const int PaintShowPanel = 599; // UIInfo.PaintShowPanel, the number GC_GetPaintingReward opens it by
+		public const int PaintBuyMessage = UIInfo.PaintBuyMessage;
+		public const int PaintRewardPreview = UIInfo.PaintRewardPreview;
+		public const int PaintShowPanel = UIInfo.PaintShowPanel; // the number GC_GetPaintingReward opens it by
 	}
 }

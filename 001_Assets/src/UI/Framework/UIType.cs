@@ -42,5 +42,5 @@ public static class UIType
 	public const int UI_CoinScene_Enter = 1030;
 	public const int UI_CoinSceneEnd = 1031;
 	public const int UI_Massage = 1032;
-	public const int UI_Team = 125; // UIInfo.TeamRootUI, the team window
+	public const int UI_Team = UIInfo.TeamRootUI; // the team window
 }

@@ -6,6 +6,6 @@ namespace Shark
 {
 	public enum EUIFunctionID
 	{
-		UIFuncID_DyUI_CharacterInfoCommon = 3316, // new UIInfo.UIFuncID_DyUI_CharacterInfoCommon
+		UIFuncID_DyUI_CharacterInfoCommon = UIInfo.UIFuncID_DyUI_CharacterInfoCommon,
 	}
 }

@@ -7,12 +7,12 @@ namespace Shark
 	public enum EaseWindow
 	{
 		ER_Level2Pwd = UIInfo.Level2PwdForceLock1Panel, // GC_Level2Pwd_Ret's ShowPanel: the forced unlock's count-down window
-		EW_050001 = 189, // UIInfo.GuildRight: the guild horn, which GC_GuildHorn_Ret closes when sent
-		EW_Action_FanLi = 3354, // new UIInfo.EW_Action_FanLi
+		EW_050001 = UIInfo.GuildRight, // the guild horn, which GC_GuildHorn_Ret closes when sent
+		EW_Action_FanLi = UIInfo.EW_Action_FanLi,
 		EW_ArtifactNew = UIInfo.EW_ArtifactNew, // UIInfo.GetNewArtifact
-		EW_Level2PwdSetWin = 3356, // new UIInfo.EW_Level2PwdSetWin
-		EW_RechargePanel_Index = 343, // UIInfo.RechargePanel
-		EW_SetName = 3024, // UIInfo.ChangePlayerNameUI
+		EW_Level2PwdSetWin = UIInfo.EW_Level2PwdSetWin,
+		EW_RechargePanel_Index = UIInfo.RechargePanel,
+		EW_SetName = UIInfo.ChangePlayerNameUI,
 		EW_ShenWangLiLian = UIInfo.EW_ShenWangLiLian, // UIInfo.FuLiPanel
 	}
 }

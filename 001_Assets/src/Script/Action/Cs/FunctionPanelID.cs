@@ -6,6 +6,6 @@ namespace Shark
 {
 	public enum FunctionPanelID
 	{
-		CSSCOPE_UI = 3360, // new UIInfo.CsShop
+		CSSCOPE_UI = UIInfo.CsShop,
 	}
 }

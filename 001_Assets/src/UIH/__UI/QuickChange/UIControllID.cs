@@ -6,6 +6,6 @@ namespace Shark
 {
 	public enum UIControllID
 	{
-		UnLockEquipQuickChangePanel = 3370, // new UIInfo.UnLockEquipQuickChangePanel
+		UnLockEquipQuickChangePanel = UIInfo.UnLockEquipQuickChangePanel,
 	}
 }

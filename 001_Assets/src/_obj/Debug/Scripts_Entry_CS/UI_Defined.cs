@@ -6,8 +6,8 @@ namespace Shark
 {
 	public enum UI_Defined
 	{
-		UI_Bag = 77, // UIInfo.BAG
-		UI_LIANXIREN_CANSAI = 158, // UIInfo.FriendNewUI (the HUD friend button)
-		UI_WarPetMainView = 585, // UIInfo.CombatPetUI (the war-pet window: the skill bar caches its tab as its tabs cache 585)
+		UI_Bag = UIInfo.BAG,
+		UI_LIANXIREN_CANSAI = UIInfo.FriendNewUI, // the HUD friend button
+		UI_WarPetMainView = UIInfo.CombatPetUI, // the war-pet window: the skill bar caches its tab as its tabs cache 585
 	}
 }

@@ -6,6 +6,6 @@ namespace Shark
 {
 	public static class ENPCINTERACTION
 	{
-		public const int ENPCINTERACTION_TEAMBUILD = 125; // UIInfo.TeamRootUI, the team window
+		public const int ENPCINTERACTION_TEAMBUILD = UIInfo.TeamRootUI; // the team window
 	}
 }

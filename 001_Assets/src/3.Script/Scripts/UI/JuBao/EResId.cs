@@ -6,7 +6,7 @@ namespace Shark
 {
 	public enum EResId
 	{
-		UI_ExchangeShop = 3038, // UIInfo.DrawSelectItemUI: the lucky bag's 更换 (ChangeItemBtnOnClick) picks the bag's pool there
-		UI_JuBao = 3309, // new UIInfo.JuBaoMainUILogic
+		UI_ExchangeShop = UIInfo.DrawSelectItemUI, // the lucky bag's 更换 (ChangeItemBtnOnClick) picks the bag's pool there
+		UI_JuBao = UIInfo.JuBaoMainUILogic,
 	}
 }

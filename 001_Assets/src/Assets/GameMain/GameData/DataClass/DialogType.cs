@@ -6,6 +6,6 @@ namespace Shark
 {
 	public static class DialogType
 	{
-		public const int FLYCUTTER = 3300; // new UIInfo.FlyCutterUI
+		public const int FLYCUTTER = UIInfo.FlyCutterUI;
 	}
 }

@@ -6,6 +6,6 @@ namespace Shark
 {
 	public static class EUITragetType
 	{
-		public const int ChuJiPingBiUI = 3326; // new UIInfo.ChuJiPingBiLogic
+		public const int ChuJiPingBiUI = UIInfo.ChuJiPingBiLogic;
 	}
 }

@@ -7,6 +7,6 @@ namespace Shark
 	public static class UIWindowsEnums
 	{
 		public const int BLOODSHOW = UIInfo.BloodShowUI; // the awakening's show, opened as 257 (Obj_MainPlayer.OnBloodAwaken)
-		public const int BLOODTIPS = 3382; // new UIInfo.BloodTips
+		public const int BLOODTIPS = UIInfo.BloodTips;
 	}
 }

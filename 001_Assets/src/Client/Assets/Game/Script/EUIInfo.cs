@@ -6,10 +6,10 @@ namespace Shark
 {
 	public static class EUIInfo
 	{
-		public const int NpcDialogUI = 305; // UIInfo.NpcDialogUI
-		public const int TakePhoto = 401; // UIInfo.TakePhoto
-		public const int TeamCopyUI = 3184; // UIInfo.TeamCopyUI
-		public const int TeamUI = 3189; // UIInfo.TeamUI
-		public const int UIGoodsDetailsPopUpControl = 3216; // UIInfo.UIGoodsDetailsPopUpControl
+		public const int NpcDialogUI = UIInfo.NpcDialogUI;
+		public const int TakePhoto = UIInfo.TakePhoto;
+		public const int TeamCopyUI = UIInfo.TeamCopyUI;
+		public const int TeamUI = UIInfo.TeamUI;
+		public const int UIGoodsDetailsPopUpControl = UIInfo.UIGoodsDetailsPopUpControl;
 	}
 }

@@ -7,6 +7,6 @@ namespace Shark
 	public static class EResUI
 	{
 		public const int FUNCTION_PREVIEW = UIInfo.TipFuncPer; // the window UIInfo.FuncPerTipUI
-		public const int ShenZhuangEquipDecompose = 3315; // new UIInfo.ShenZhuangEquipDecomposeLogic
+		public const int ShenZhuangEquipDecompose = UIInfo.ShenZhuangEquipDecomposeLogic;
 	}
 }

@@ -5,6 +5,6 @@ namespace Shark
 {
 	public enum ETitleName
 	{
-		name_cardTrain = 487, // UIInfo.CardTrainPanel: the window CardTrainPanel is shown as (CardItem ShowUI(487))
+		name_cardTrain = UIInfo.CardTrainPanel, // the window CardTrainPanel is shown as (CardItem ShowUI(487))
 	}
 }

@@ -6,9 +6,9 @@ namespace Shark
 {
 	public static class ENUMUILevel
 	{
-		public const int Tips = 426; // UIInfo.TipsUI
-		public const int Tips116 = 3306; // new UIInfo.Tips116
-		public const int Tips237 = 3307; // new UIInfo.TipEquipCompare
-		public const int Warehouse = 3308; // new UIInfo.Warehouse
+		public const int Tips = UIInfo.TipsUI;
+		public const int Tips116 = UIInfo.Tips116;
+		public const int Tips237 = UIInfo.TipEquipCompare;
+		public const int Warehouse = UIInfo.Warehouse;
 	}
 }

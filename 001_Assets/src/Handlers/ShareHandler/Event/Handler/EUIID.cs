@@ -53,9 +53,9 @@ namespace Shark
 		public const int UI_GuaJiMode = 2022;
 		// the main HUD (NewMianUIControlLogic): RelifeUILogic re-opens it as ShowUI(28) / GetUIByUIInfo(28)
 		public const int UI_MainUI = 28;
-		public const int UI_Marry_Messida = 391; // UIInfo.DiJieYinYuan (GC_MarrySuccess opens it and fires Event_ShowYinYuanPanelBtn, which DiJieYinYuan hears)
-		public const int UI_Marry_WuNv = 486; // UIInfo.WuNvUI (WuNvUI closes itself as it)
-		public const int UI_MissionDialogue = 83; // UIInfo.MissionDialogue
+		public const int UI_Marry_Messida = UIInfo.DiJieYinYuan; // GC_MarrySuccess opens it and fires Event_ShowYinYuanPanelBtn, which DiJieYinYuan hears
+		public const int UI_Marry_WuNv = UIInfo.WuNvUI; // WuNvUI closes itself as it
+		public const int UI_MissionDialogue = UIInfo.MissionDialogue;
 		public const int UI_MyPlayerCharacter = 2026;
 		public const int UI_NewSevenDayPanel = 2027;
 		public const int UI_NiuDanJi = 2028;
@@ -76,11 +76,11 @@ namespace Shark
 		public const int UI_ShouHuRenew = UIInfo.ShouHuRenew; // opened as 258
 		public const int UI_SpVIP = 2043;
 		public const int UI_TipShenShou = 2044;
-		public const int UI_VipProbation = 460; // UIInfo.VipProbationUI (TipsBtnItem opens it by that name, VipProbation closes it by this)
-		public const int UI_VipRenew = 355; // UIInfo.VipRenew
+		public const int UI_VipProbation = UIInfo.VipProbationUI; // TipsBtnItem opens it by that name, VipProbation closes it by this
+		public const int UI_VipRenew = UIInfo.VipRenew;
 		public const int UI_XingHunTeZhi = 432; // the trait bag: ShowUI(432) (TeZhiUILogiccs, TeZhiItem)
 		public const int UI_YingYanLevelRewards = 2048;
-		public const int UIDiamondCompound = 211; // UIInfo.DiamondCompoundPanel: its logic DiamondCompoundPanel
+		public const int UIDiamondCompound = UIInfo.DiamondCompoundPanel; // its logic DiamondCompoundPanel
 		public const int UIEquipmentAll = 2050;
 		public const int UIEquipmentSet = 2051;
 		public const int UIFaQiMain = 2052;
@@ -96,11 +96,11 @@ namespace Shark
 		public const int UIRealm = 2062;
 		public const int UIRunenMain = 2063;
 		public const int UISelectOption = 2064;
-		public const int UISkillPanel = 17; // UIInfo.UI_NewSkillModule (the skill window)
+		public const int UISkillPanel = UIInfo.UI_NewSkillModule; // the skill window
 		public const int UIStarMain = 2066;
 		public const int UIStateMainPanel = 2067;
 		public const int UIWingStarMain = 2068;
 		public const int UnlockUI = 2069;
-		public const int WishUI = 3224; // UIInfo.WishUI
+		public const int WishUI = UIInfo.WishUI;
 	}
 }

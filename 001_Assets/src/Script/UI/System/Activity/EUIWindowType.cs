@@ -6,6 +6,6 @@ namespace Shark
 {
 	public static class EUIWindowType
 	{
-		public const int OppoPrivilegeUI = 361; // UIInfo.OppoPrivilegeUI (FuLiPanel.SwitchOppo opens it as 361)
+		public const int OppoPrivilegeUI = UIInfo.OppoPrivilegeUI; // FuLiPanel.SwitchOppo opens it as 361
 	}
 }

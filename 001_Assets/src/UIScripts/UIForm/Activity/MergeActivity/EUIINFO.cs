@@ -8,6 +8,6 @@ namespace Shark
 	{
 		UI_MergeActivity = 280, // logic MergeActivityPanel = UIInfo.MergeActivityPanel
 		UI_PublicWelfert = UIInfo.UI_PublicWelfert, // UIInfo.ActivityUI
-		UI_Recharge = 3135, // UIInfo.Recharge
+		UI_Recharge = UIInfo.Recharge,
 	}
 }

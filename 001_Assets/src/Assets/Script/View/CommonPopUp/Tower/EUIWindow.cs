@@ -6,7 +6,7 @@ namespace Shark
 {
 	public static class EUIWindow
 	{
-		public const int StructureGemGu = 3346; // new UIInfo.StructureGemGu
-		public const int Tower = 128; // UIInfo.TowerPanel
+		public const int StructureGemGu = UIInfo.StructureGemGu;
+		public const int Tower = UIInfo.TowerPanel;
 	}
 }

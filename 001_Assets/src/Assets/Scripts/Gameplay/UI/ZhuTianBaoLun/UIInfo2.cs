@@ -6,6 +6,6 @@ namespace Shark
 {
 	public enum UIInfo2
 	{
-		ZhuTianBaoLunZiYuan = 3373, // new UIInfo.ZhuTianBaoLunZiYuan
+		ZhuTianBaoLunZiYuan = UIInfo.ZhuTianBaoLunZiYuan,
 	}
 }

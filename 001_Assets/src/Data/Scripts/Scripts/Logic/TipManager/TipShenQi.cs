@@ -61,6 +61,6 @@ public class TipShenQi : ComponentBase
 
 	private void OnCloseClick()
 	{
-		UIManager.CloseUI(358);
+		UIManager.CloseUI(UIInfo.TipShenQi);
 	}
 }

@@ -6,8 +6,8 @@ namespace Shark
 {
 	public static class EUIPrefabID
 	{
-		public const int PanelSpecialFitting = 336; // UIInfo.SpecialFittingUILogic (Obj_OtherPlayer shows it as 336)
-		public const int TipAcRedBag = 3192; // UIInfo.TipAcRedBag
-		public const int WorldMap = 41; // UIInfo.MiniMapUI (world map)
+		public const int PanelSpecialFitting = UIInfo.SpecialFittingUILogic; // Obj_OtherPlayer shows it as 336
+		public const int TipAcRedBag = UIInfo.TipAcRedBag;
+		public const int WorldMap = UIInfo.MiniMapUI; // world map
 	}
 }

@@ -7,8 +7,8 @@ namespace Shark
 	public enum EUIIndex
 	{
 		CombatPetStarUpgradeView = UIInfo.CombatPetStarUpgradeView, // UIInfo.CombatPetEquipPanel
-		WXPetDecomposeUI = 3319, // new UIInfo.WXPetDecomposeUI
-		WXPetStrengthUI = 3320, // new UIInfo.WXPetStrengthUI
-		WXQiBaoUI = 590, // UIInfo.AcWGQiBaoMainPanel (the 万古奇宝 window, which the item opens on its tab 2)
+		WXPetDecomposeUI = UIInfo.WXPetDecomposeUI,
+		WXPetStrengthUI = UIInfo.WXPetStrengthUI,
+		WXQiBaoUI = UIInfo.AcWGQiBaoMainPanel, // the 万古奇宝 window, which the item opens on its tab 2
 	}
 }

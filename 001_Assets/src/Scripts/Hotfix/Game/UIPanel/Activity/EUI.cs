@@ -6,6 +6,6 @@ namespace Shark
 {
 	public enum EUI
 	{
-		RechargePanel = 343, // UIInfo.RechargePanel
+		RechargePanel = UIInfo.RechargePanel,
 	}
 }

@@ -4,6 +4,6 @@
 
 public enum UIASSETS
 {
-	JIBAN_PANEL = 3362, // new UIInfo.JIBAN_PANEL
-	JiBanGetAwardUsePanel = 3363, // new UIInfo.JiBanGetAwardUsePanel
+	JIBAN_PANEL = UIInfo.JIBAN_PANEL,
+	JiBanGetAwardUsePanel = UIInfo.JiBanGetAwardUsePanel,
 }

@@ -7,6 +7,6 @@ namespace Shark
 	public static class EUIPanel
 	{
 		public const int U_BossShut = 175; // logic BossShutUILogic
-		public const int U_TakePohonoPanel = 3323; // new UIInfo.U_TakePohonoPanel
+		public const int U_TakePohonoPanel = UIInfo.U_TakePohonoPanel;
 	}
 }

@@ -6,6 +6,6 @@ namespace Shark
 {
 	public static class EViewType
 	{
-		public const int ViewActivity = 153; // UIInfo.OperationActivityUILogic
+		public const int ViewActivity = UIInfo.OperationActivityUILogic;
 	}
 }

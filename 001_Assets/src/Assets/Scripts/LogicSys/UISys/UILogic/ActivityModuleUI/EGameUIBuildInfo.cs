@@ -6,6 +6,6 @@ namespace Shark
 {
 	public static class EGameUIBuildInfo
 	{
-		public const int FreeViewCameraPanel = 30; // UIInfo.FreeViewCameraPanel: MiniMapLogic.ShowFreeCameraUI ShowUI(30)
+		public const int FreeViewCameraPanel = UIInfo.FreeViewCameraPanel; // MiniMapLogic.ShowFreeCameraUI ShowUI(30)
 	}
 }

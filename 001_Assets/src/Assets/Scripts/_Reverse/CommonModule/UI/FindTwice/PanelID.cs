@@ -6,6 +6,6 @@ namespace Shark
 {
 	public static class PanelID
 	{
-		public const int FindTwicePanel = 214; // UIInfo.FindTwicePanel (FindReward shows it as 214)
+		public const int FindTwicePanel = UIInfo.FindTwicePanel; // FindReward shows it as 214
 	}
 }

@@ -6,6 +6,6 @@ namespace Shark
 {
 	public enum UIWIDGET
 	{
-		GUSHEN_DIAMOND_INFO = 3379, // new UIInfo.GuShenDiamondSuitTip
+		GUSHEN_DIAMOND_INFO = UIInfo.GuShenDiamondSuitTip,
 	}
 }

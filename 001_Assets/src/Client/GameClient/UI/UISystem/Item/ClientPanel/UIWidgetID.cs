@@ -6,6 +6,6 @@ namespace Shark
 {
 	public enum UIWidgetID
 	{
-		DecomposeSoulPower = 3380, // new UIInfo.SoulPowerDecomposeUI
+		DecomposeSoulPower = UIInfo.SoulPowerDecomposeUI,
 	}
 }

@@ -5,6 +5,6 @@ namespace Shark
 {
 	public enum ResourceItemIdDefine
 	{
-		RuneControlUILogicTitleId = 256, // UIInfo.RuneControlUILogic: a window's title is read by its UI id
+		RuneControlUILogicTitleId = UIInfo.RuneControlUILogic, // a window's title is read by its UI id
 	}
 }

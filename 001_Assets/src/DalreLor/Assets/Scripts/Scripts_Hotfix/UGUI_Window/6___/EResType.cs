@@ -6,11 +6,11 @@ namespace Shark
 {
 	public enum EResType
 	{
-		Guild_Donation = 3310, // new UIInfo.DonationPanel
+		Guild_Donation = UIInfo.DonationPanel,
 		Guild_Guild_Creat = 99, // logic CreatGuildPanel
-		Guild_Guild_Main = 100, // UIInfo.GuildMain
-		Guild_GuildMainPanel = 100, // UIInfo.GuildMain
-		UI_UnBindMoneyPanel = 3313, // new UIInfo.UI_UnBindMoneyPanel
+		Guild_Guild_Main = UIInfo.GuildMain,
+		Guild_GuildMainPanel = UIInfo.GuildMain,
+		UI_UnBindMoneyPanel = UIInfo.UI_UnBindMoneyPanel,
 		WarBoss = 5,
 	}
 }

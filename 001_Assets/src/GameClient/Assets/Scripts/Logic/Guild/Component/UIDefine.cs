@@ -6,8 +6,8 @@ namespace Shark
 {
 	public static class UIDefine
 	{
-		public const int POPTIPFORACTIVITY = 144; // UIInfo.PopTipActivity
-		public const int UI_PICTURE_PUZZLE_ID = 3372; // new UIInfo.PicturePuzzleUI
+		public const int POPTIPFORACTIVITY = UIInfo.PopTipActivity;
+		public const int UI_PICTURE_PUZZLE_ID = UIInfo.PicturePuzzleUI;
 		public const int UI_SFX_ID_BUTTON_CLICK = 2;
 	}
 }

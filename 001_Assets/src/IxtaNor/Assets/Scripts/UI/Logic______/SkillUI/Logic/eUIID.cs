@@ -4,9 +4,9 @@
 
 public static class eUIID
 {
-	public const int BroadSword = 3403; // new UIInfo.BroadSword
-	public const int EquipRefine = 3404; // new UIInfo.EquipRefine
-	public const int MissionReward = 3405; // new UIInfo.MissionReward
-	public const int Skill = 17; // UIInfo.UI_NewSkillModule (SkillTabCtrlLogic)
-	public const int TheInherit = 3407; // new UIInfo.TheInherit
+	public const int BroadSword = UIInfo.BroadSword;
+	public const int EquipRefine = UIInfo.EquipRefine;
+	public const int MissionReward = UIInfo.MissionReward;
+	public const int Skill = UIInfo.UI_NewSkillModule; // SkillTabCtrlLogic
+	public const int TheInherit = UIInfo.TheInherit;
 }

@@ -6,8 +6,8 @@ namespace Shark
 {
 	public enum EGameUIWindow
 	{
-		UI_IAPReChargePanel = 3302, // new UIInfo.UI_IAPReChargePanel
-		UI_KLDSPanel = 3303, // new UIInfo.UI_KLDSPanel
-		UI_VIPComparePanel = 3304, // new UIInfo.UI_VIPComparePanel
+		UI_IAPReChargePanel = UIInfo.UI_IAPReChargePanel,
+		UI_KLDSPanel = UIInfo.UI_KLDSPanel,
+		UI_VIPComparePanel = UIInfo.UI_VIPComparePanel,
 	}
 }
