@@ -5,7 +5,7 @@
 //   GuildInvite = 4: TipInvite.cs:101 reads 4 as the guild invite list (GC_InviteGuildToPlayer_Ret, as FuncEventManager.cs:142/296).
 // Values paired with a member of the other enums (same event, same number), not fixed by a literal:
 //   Activity = EFunctionEventType.EFET_ActivityTips (AcitivityID: FuncEventManager.cs:299, GUIWorldCreateMain.cs:227);
-//   PVP = FuncEventType.Event_Pk (2: PK-_____.cs:183);
+//   PVP = FuncEventType.Event_Pk (2: TipPkState.cs:183);
 //   GuaJi, Shouwei, Guard, Findbaobei, VipExpires, BackHouseTunShi = FuncEventType's Event_Guaji, Event_BuyMedicine,
 //   Event_Renew_Unlimited, Event_ActivityFind, Event_VipEventExpires, Event_Tunshi (FuncEventManager.cs:382-541 raises
 //   them into the new queue, EventQueueUILogic.InitNewEventPanel shows them: CheckMedicne = the buy-medicine event).

@@ -112,7 +112,7 @@ public static class UIInfo
 	public const int TipIntegral = 163;
 	// Title(166): TipInvite.cs:35 TipInvite.InitAttr -> TipInvite
 	public const int TipInvite = 166;
-	// Title(167): PK-_____.cs:106 TipPkState.InitAttr -> TipPkState
+	// Title(167): TipPkState.cs:106 TipPkState.InitAttr -> TipPkState
 	public const int TipPkState = 167;
 	// ShowUI(168): LoginUI -> login window
 	public const int LogOnUI = 168;

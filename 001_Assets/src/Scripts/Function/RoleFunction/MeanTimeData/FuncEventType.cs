@@ -3,7 +3,7 @@
 // Values the code fixes:
 //   Event_Dead = 0: Obj_OhterPlayer.cs:52-54 raises the dead event (relive UI 75) as 0; FindEevtUnit.PlayerRelife ends it.
 //   FT_JoystickMove = 0: Obj_MainPlayer.cs:902-904 raises it where the relive UI opens: the dead event.
-//   Event_Pk = 2: PK-_____.cs:183 ends 2 on PK value 0 without the death-PK buff, as CheckPkState (EventQueueUILogic.cs:200-202).
+//   Event_Pk = 2: TipPkState.cs:183 ends 2 on PK value 0 without the death-PK buff, as CheckPkState (EventQueueUILogic.cs:200-202).
 //   EnterWuYanJue = 2: the buff handlers queue it for the buff FB_ClientConfig 9 names, then check the PK state (Event_CheckPkState
 //   ends 2 when the PK value and the death-PK buff are gone): the PK event.
 //   Event_Mail = 13: ReciveMail_RetHandler.cs:19-27 and MailPanel.cs:131/199 raise and end the mail event as 13.
