@@ -185,7 +185,7 @@ public static class UIInfo
 	public const int OtherPlayerSalePanelLogic = 261;
 	// CloseUI(263): StarAttribute.cs:206 StarAttribute.CloseUI -> StarAttribute
 	public const int StarAttribute = 263;
-	// CloseUI(265): Baoxiang2.cs:602 baoxiang.LingquBtn -> baoxiang
+	// CloseUI(265): baoxiang.cs:602 baoxiang.LingquBtn -> baoxiang
 	public const int baoxiang = 265;
 	// CloseUI(266): TipStarSoulSkill.cs:383 TipStarSoulSkill.OnCloseBtnClick -> TipStarSoulSkill
 	public const int TipStarSoulSkill = 266;
