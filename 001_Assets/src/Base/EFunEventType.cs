@@ -4,7 +4,7 @@
 //   GroupInvite = 3: GC_TeamInviteHandler.cs:22-30 raises the team invite as 3; TipInvite.cs:85 reads 3 as the team list.
 //   GuildInvite = 4: TipInvite.cs:101 reads 4 as the guild invite list (GC_InviteGuildToPlayer_Ret, as FuncEventManager.cs:142/296).
 // Values paired with a member of the other enums (same event, same number), not fixed by a literal:
-//   Activity = EFunctionEventType.EFET_ActivityTips (AcitivityID: FuncEventManager.cs:299, GUIWorldCreateMain.cs:227);
+//   Activity = EFunctionEventType.EFET_ActivityTips (AcitivityID: FuncEventManager.cs:299, EventItem.cs:227);
 //   PVP = FuncEventType.Event_Pk (2: TipPkState.cs:183);
 //   GuaJi, Shouwei, Guard, Findbaobei, VipExpires, BackHouseTunShi = FuncEventType's Event_Guaji, Event_BuyMedicine,
 //   Event_Renew_Unlimited, Event_ActivityFind, Event_VipEventExpires, Event_Tunshi (FuncEventManager.cs:382-541 raises

@@ -1,4 +1,4 @@
-// EFunctionEventType: enum, written from its uses in 1 file of the tree (EventItem, GUIWorldCreateMain.cs, the event
+// EFunctionEventType: enum, written from its uses in 1 file of the tree (EventItem.cs, the event
 // queue's cells). The event queue's one int: the same numbers as EFunEventType and FuncEventType (one number per event).
 // Values the code fixes:
 //   EFET_CombatTraining = 0: the dead event (its cell opens relive UI 75 and closes the main UI, as Obj_OhterPlayer.cs:47-56 raising 0).
