@@ -25,13 +25,13 @@ public class GetNewModelUILogic : ComponentBase
 
 	public override void OnEnable()
 	{
-		bool flag = UIManager.GetUIByUIInfo(319) != null;
-		if (flag)
+		bool isFirstRechargeOpen = UIManager.GetUIByUIInfo(319) != null;
+		if (isFirstRechargeOpen)
 		{
 			CEventManager.Instance.FireEvent<bool>(EEventType.Event_UpdateFirstRechargeUIModel, false, null);
 		}
-		bool flag2 = UIManager.GetUIByUIInfo(852) != null;
-		if (flag2)
+		bool isNewFirstRechargeOpen = UIManager.GetUIByUIInfo(852) != null;
+		if (isNewFirstRechargeOpen)
 		{
 			CEventManager.Instance.FireEvent<bool>(EEventType.Event_NewFirstRechargeUIModelUpdate, false, null);
 		}
@@ -49,8 +49,8 @@ public class GetNewModelUILogic : ComponentBase
 
 	public override void Update()
 	{
-		bool flag = this.m_Type == GetNewModelType.NewModel_Wing;
-		if (flag)
+		bool isWing = this.m_Type == GetNewModelType.NewModel_Wing;
+		if (isWing)
 		{
 			this.PlayWingAnim();
 		}
@@ -63,19 +63,19 @@ public class GetNewModelUILogic : ComponentBase
 
 	public void BeginShakeCamera(int nCount, float fShakeInterval, float fPower, CameraLogic.CameraShakeMode eMode, float fRate, float fDelay, int nIdShake = -1)
 	{
-		bool flag = GfxPlayerPrefsData.CombatShakeCamera >= 1;
-		if (!flag)
+		bool isShakeOff = GfxPlayerPrefsData.CombatShakeCamera >= 1;
+		if (!isShakeOff)
 		{
 			bool isFitting = GfxLogicBrige.Instance.IsFitting;
 			if (!isFitting)
 			{
-				bool flag2 = nCount < 1;
-				if (!flag2)
+				bool isCountTooSmall = nCount < 1;
+				if (!isCountTooSmall)
 				{
 					if (this.isShakeCamera)
 					{
-						bool flag3 = fPower < this.m_fShakeIntensity;
-						if (flag3)
+						bool isWeakerShake = fPower < this.m_fShakeIntensity;
+						if (isWeakerShake)
 						{
 							return;
 						}
@@ -121,8 +121,8 @@ public class GetNewModelUILogic : ComponentBase
 
 	public void CancleShakeCamera(int nIdShake)
 	{
-		bool flag = this.isShakeCamera && this.m_nIdShake == nIdShake;
-		if (flag)
+		bool isSameShake = this.isShakeCamera && this.m_nIdShake == nIdShake;
+		if (isSameShake)
 		{
 			this.EndShakeCamera();
 		}
@@ -130,22 +130,22 @@ public class GetNewModelUILogic : ComponentBase
 
 	private void UpdateShake()
 	{
-		bool flag = this.m_fShakeStartTime > Time.time;
-		if (!flag)
+		bool isNotStarted = this.m_fShakeStartTime > Time.time;
+		if (!isNotStarted)
 		{
-			bool flag2 = Time.time - this.m_fShakeStartTime > this.m_fShakTotolTime;
-			if (flag2)
+			bool isShakeOver = Time.time - this.m_fShakeStartTime > this.m_fShakTotolTime;
+			if (isShakeOver)
 			{
 				this.EndShakeCamera();
 			}
 			else
 			{
-				bool flag3 = Time.time - this.m_fShakPerStartTime > this.m_fShakeInterval;
-				if (flag3)
+				bool isStepOver = Time.time - this.m_fShakPerStartTime > this.m_fShakeInterval;
+				if (isStepOver)
 				{
 					this.m_ShakeStartPos = this.m_ShakeNextPos;
-					bool flag4 = Time.time - this.m_fShakeStartTime > this.m_fShakTotolTime - this.m_fShakeInterval * 0.5f;
-					if (flag4)
+					bool isLastStep = Time.time - this.m_fShakeStartTime > this.m_fShakTotolTime - this.m_fShakeInterval * 0.5f;
+					if (isLastStep)
 					{
 						this.m_ShakeNextPos = Vector2.zero;
 						this.m_fShakeInterval *= 0.5f;
@@ -153,29 +153,29 @@ public class GetNewModelUILogic : ComponentBase
 					else
 					{
 						this.m_nLeftCount--;
-						float num = Mathf.Pow(this.m_fRate, (float)(this.m_nShakeCount - this.m_nLeftCount)) * this.m_fShakeIntensity;
+						float stepPower = Mathf.Pow(this.m_fRate, (float)(this.m_nShakeCount - this.m_nLeftCount)) * this.m_fShakeIntensity;
 						switch (this.m_eShakeMode)
 						{
 						case CameraLogic.CameraShakeMode.Horizontal:
 							bool bShakeUpLeft = this.m_bShakeUpLeft;
 							if (bShakeUpLeft)
 							{
-								this.m_ShakeNextPos = new Vector2(-1f * num, 0f);
+								this.m_ShakeNextPos = new Vector2(-1f * stepPower, 0f);
 							}
 							else
 							{
-								this.m_ShakeNextPos = new Vector2(num, 0f);
+								this.m_ShakeNextPos = new Vector2(stepPower, 0f);
 							}
 							break;
 						case CameraLogic.CameraShakeMode.vertical:
 							bool bShakeUpLeft2 = this.m_bShakeUpLeft;
 							if (bShakeUpLeft2)
 							{
-								this.m_ShakeNextPos = new Vector2(0f, num);
+								this.m_ShakeNextPos = new Vector2(0f, stepPower);
 							}
 							else
 							{
-								this.m_ShakeNextPos = new Vector2(0f, -1f * num);
+								this.m_ShakeNextPos = new Vector2(0f, -1f * stepPower);
 							}
 							break;
 						case CameraLogic.CameraShakeMode.Random:
@@ -189,9 +189,9 @@ public class GetNewModelUILogic : ComponentBase
 				}
 				else
 				{
-					float num2 = (Time.time - this.m_fShakPerStartTime) / this.m_fShakeInterval;
-					Vector2 vector = Vector2.Lerp(this.m_ShakeStartPos, this.m_ShakeNextPos, num2);
-					UICamera.mainCamera.transform.localPosition += new Vector3(vector.x, vector.y, 0f);
+					float stepProgress = (Time.time - this.m_fShakPerStartTime) / this.m_fShakeInterval;
+					Vector2 shakeOffset = Vector2.Lerp(this.m_ShakeStartPos, this.m_ShakeNextPos, stepProgress);
+					UICamera.mainCamera.transform.localPosition += new Vector3(shakeOffset.x, shakeOffset.y, 0f);
 				}
 			}
 		}
@@ -199,17 +199,17 @@ public class GetNewModelUILogic : ComponentBase
 
 	private void PlayWingAnim()
 	{
-		bool flag = this.WingAnim == null && this.NewModel.transform.childCount > 0;
-		if (flag)
+		bool needFindAnim = this.WingAnim == null && this.NewModel.transform.childCount > 0;
+		if (needFindAnim)
 		{
 			Transform child = this.NewModel.transform.GetChild(0);
 			this.WingAnim = child.GetComponentInChildren<Animation>();
 		}
-		bool flag2 = this.WingAnim != null;
-		if (flag2)
+		bool hasWingAnim = this.WingAnim != null;
+		if (hasWingAnim)
 		{
-			bool flag3 = !this.WingAnim.isPlaying;
-			if (flag3)
+			bool isAnimStopped = !this.WingAnim.isPlaying;
+			if (isAnimStopped)
 			{
 				this.WingAnim.Play(this.WingIdleClipName);
 			}
@@ -253,17 +253,17 @@ public class GetNewModelUILogic : ComponentBase
 		this.m_AttrNum = new UILabel[this.m_AttrRoot.childCount];
 		for (int i = 0; i < this.m_AttrRoot.childCount; i++)
 		{
-			UILabel component = this.m_AttrRoot.GetChild(i).GetComponent<UILabel>();
-			this.m_AttrName[i] = component;
-			UILabel component2 = this.m_AttrRoot.GetChild(i).GetChild(0).GetComponent<UILabel>();
-			this.m_AttrNum[i] = component2;
+			UILabel nameLabel = this.m_AttrRoot.GetChild(i).GetComponent<UILabel>();
+			this.m_AttrName[i] = nameLabel;
+			UILabel numLabel = this.m_AttrRoot.GetChild(i).GetChild(0).GetComponent<UILabel>();
+			this.m_AttrNum[i] = numLabel;
 		}
 	}
 
 	private void Init(int nModelID, GetNewModelType type, GetNewModelUILogic.VoidDel del)
 	{
-		bool flag = type == GetNewModelType.NewModel_WarPet;
-		if (flag)
+		bool isWarPet = type == GetNewModelType.NewModel_WarPet;
+		if (isWarPet)
 		{
 			this.m_WarPetID = nModelID;
 			this.m_ModelID = GameManager.gameManager.PlayerDataPool.WarPetData.GetWarPetTabIdByGuid(nModelID);
@@ -292,8 +292,8 @@ public class GetNewModelUILogic : ComponentBase
 			this.InitMaiDianStarSoul();
 			break;
 		}
-		bool flag2 = this.m_UIModelId == -1;
-		if (!flag2)
+		bool hasNoModel = this.m_UIModelId == -1;
+		if (!hasNoModel)
 		{
 			this.NewModel.ShowUIModel(this.m_ModelPath, this.m_UIModelId, -1, true);
 			UIManager.SetLabel(this.GetNewName, this.m_ModelName);
@@ -329,33 +329,33 @@ public class GetNewModelUILogic : ComponentBase
 	private void RightTweenOver()
 	{
 		this.isShakeCamera = true;
-		Shark.FB_ShakeCamera dataById = FB_ShakeCameraProvider.Instance.GetDataById(60001);
-		bool flag = dataById != null;
-		if (flag)
+		Shark.FB_ShakeCamera shakeData = FB_ShakeCameraProvider.Instance.GetDataById(60001);
+		bool hasShakeData = shakeData != null;
+		if (hasShakeData)
 		{
-			this.BeginShakeCamera(dataById.ShakeCount, dataById.ShakeInterval, dataById.ShakePower, (CameraLogic.CameraShakeMode)dataById.ShakeMode, dataById.ReduceFactor, dataById.Delay, 60001);
+			this.BeginShakeCamera(shakeData.ShakeCount, shakeData.ShakeInterval, shakeData.ShakePower, (CameraLogic.CameraShakeMode)shakeData.ShakeMode, shakeData.ReduceFactor, shakeData.Delay, 60001);
 		}
 	}
 
 	private void InitMount()
 	{
-		Shark.FB_PetMount dataById = FB_PetMountProvider.Instance.GetDataById(this.m_ModelID);
-		bool flag = dataById == null;
-		if (!flag)
+		Shark.FB_PetMount petMount = FB_PetMountProvider.Instance.GetDataById(this.m_ModelID);
+		bool hasNoPetMount = petMount == null;
+		if (!hasNoPetMount)
 		{
-			Shark.FB_CharMount dataById2 = FB_CharMountProvider.Instance.GetDataById(dataById.ModelID);
-			bool flag2 = dataById2 == null;
-			if (!flag2)
+			Shark.FB_CharMount charMount = FB_CharMountProvider.Instance.GetDataById(petMount.ModelID);
+			bool hasNoCharMount = charMount == null;
+			if (!hasNoCharMount)
 			{
-				Shark.FB_CharModel dataById3 = FB_CharModelProvider.Instance.GetDataById(dataById2.ModelId);
-				bool flag3 = dataById3 == null;
-				if (!flag3)
+				Shark.FB_CharModel charModel = FB_CharModelProvider.Instance.GetDataById(charMount.ModelId);
+				bool hasNoCharModel = charModel == null;
+				if (!hasNoCharModel)
 				{
-					this.m_ModelPath = dataById3.ResPath;
-					this.m_ModelName = dataById.Name;
-					this.m_UIModelId = dataById2.UIModelId;
-					this.m_DescStrID = dataById.UnlockDescStrId;
-					this.InitMountAttr(dataById);
+					this.m_ModelPath = charModel.ResPath;
+					this.m_ModelName = petMount.Name;
+					this.m_UIModelId = charMount.UIModelId;
+					this.m_DescStrID = petMount.UnlockDescStrId;
+					this.InitMountAttr(petMount);
 				}
 			}
 		}
@@ -363,43 +363,43 @@ public class GetNewModelUILogic : ComponentBase
 
 	private void InitMountAttr(Shark.FB_PetMount vPetMount)
 	{
-		string text = string.Empty;
-		int num = -1;
+		string attrName = string.Empty;
+		int petLevel = -1;
 		PetData petData = GameManager.gameManager.PlayerDataPool.PetData;
-		bool flag = vPetMount.UnLockType == 1;
-		if (flag)
+		bool isLevelUnlock = vPetMount.UnLockType == 1;
+		if (isLevelUnlock)
 		{
-			num = (int)petData.Level;
-			bool flag2 = num < (int)vPetMount.UnLockParam;
-			if (flag2)
+			petLevel = (int)petData.Level;
+			bool isBelowUnlockLevel = petLevel < (int)vPetMount.UnLockParam;
+			if (isBelowUnlockLevel)
 			{
-				num = (int)vPetMount.UnLockParam;
+				petLevel = (int)vPetMount.UnLockParam;
 			}
 			else
 			{
-				num = Mathf.Min((int)vPetMount.UnLockParam + 11, (int)petData.Level);
+				petLevel = Mathf.Min((int)vPetMount.UnLockParam + 11, (int)petData.Level);
 			}
 		}
 		else
 		{
-			num = (int)vPetMount.UnLockParam;
+			petLevel = (int)vPetMount.UnLockParam;
 		}
-		Shark.FB_PetBase dataById = FB_PetBaseProvider.Instance.GetDataById(num);
-		bool flag3 = dataById == null;
-		if (!flag3)
+		Shark.FB_PetBase petBase = FB_PetBaseProvider.Instance.GetDataById(petLevel);
+		bool hasNoPetBase = petBase == null;
+		if (!hasNoPetBase)
 		{
 			this.m_Combat = 0f;
 			for (int i = 0; i < 4; i++)
 			{
-				text = StrDictionary.GetClientDictionaryString((int)petData.GetPetAttrId(i), new object[0]);
-				UIManager.SetLabel(this.m_AttrName[i], text);
+				attrName = StrDictionary.GetClientDictionaryString((int)petData.GetPetAttrId(i), new object[0]);
+				UIManager.SetLabel(this.m_AttrName[i], attrName);
 				UITool.AdjustLabelXSpace(this.m_AttrName[i], "：");
-				float petAttrBaseValueByIndex = petData.GetPetAttrBaseValueByIndex(i, dataById);
+				float petAttrBaseValueByIndex = petData.GetPetAttrBaseValueByIndex(i, petBase);
 				UIManager.SetLabel(this.m_AttrNum[i], petAttrBaseValueByIndex.ToString());
 				this.m_Combat += petAttrBaseValueByIndex * FB_AttrPowerBaseProvider.Instance.GetDataById((int)petData.GetPetAttrId(i)).Ratio;
 			}
-			text = StrDictionary.GetClientDictionaryString(1667114, new object[0]);
-			UIManager.SetLabel(this.m_AttrName[4], text);
+			attrName = StrDictionary.GetClientDictionaryString(1667114, new object[0]);
+			UIManager.SetLabel(this.m_AttrName[4], attrName);
 			UITool.AdjustLabelXSpace(this.m_AttrName[4], "：");
 			UIManager.SetLabel(this.m_AttrNum[4], vPetMount.AvatarExp.ToString());
 			for (int j = 5; j < this.m_AttrRoot.childCount; j++)
@@ -411,127 +411,127 @@ public class GetNewModelUILogic : ComponentBase
 
 	private void InitWing()
 	{
-		Shark.FB_WingTransmog dataById = FB_WingTransmogProvider.Instance.GetDataById(this.m_ModelID);
-		bool flag = dataById == null;
-		if (!flag)
+		Shark.FB_WingTransmog wingTransmog = FB_WingTransmogProvider.Instance.GetDataById(this.m_ModelID);
+		bool hasNoTransmog = wingTransmog == null;
+		if (!hasNoTransmog)
 		{
-			Shark.FB_CharWing dataById2 = FB_CharWingProvider.Instance.GetDataById(dataById.CharWingID);
-			bool flag2 = dataById2 == null;
-			if (!flag2)
+			Shark.FB_CharWing charWing = FB_CharWingProvider.Instance.GetDataById(wingTransmog.CharWingID);
+			bool hasNoCharWing = charWing == null;
+			if (!hasNoCharWing)
 			{
-				this.m_ModelPath = dataById2.MountModel;
-				this.m_ModelName = dataById.Name;
-				this.m_UIModelId = dataById2.UIModel;
-				this.m_DescStrID = dataById.UnlockWingDesStrID;
-				this.InitWingAttr(dataById);
+				this.m_ModelPath = charWing.MountModel;
+				this.m_ModelName = wingTransmog.Name;
+				this.m_UIModelId = charWing.UIModel;
+				this.m_DescStrID = wingTransmog.UnlockWingDesStrID;
+				this.InitWingAttr(wingTransmog);
 			}
 		}
 	}
 
 	private int CalcCombatPower(Shark.FB_WingBase vWingBase)
 	{
-		bool flag = vWingBase == null;
+		bool hasNoWingBase = vWingBase == null;
 		int result;
-		if (flag)
+		if (hasNoWingBase)
 		{
 			result = 0;
 		}
 		else
 		{
-			Shark.FB_AttrPowerBase dataById = FB_AttrPowerBaseProvider.Instance.GetDataById((int)vWingBase.Attribute0ID);
-			float num = 0f;
-			bool flag2 = dataById != null;
-			if (flag2)
+			Shark.FB_AttrPowerBase attrPower = FB_AttrPowerBaseProvider.Instance.GetDataById((int)vWingBase.Attribute0ID);
+			float power = 0f;
+			bool hasAttr0Power = attrPower != null;
+			if (hasAttr0Power)
 			{
-				num += dataById.Ratio * vWingBase.Attribute0Value;
+				power += attrPower.Ratio * vWingBase.Attribute0Value;
 			}
-			dataById = FB_AttrPowerBaseProvider.Instance.GetDataById((int)vWingBase.Attribute1ID);
-			bool flag3 = dataById != null;
-			if (flag3)
+			attrPower = FB_AttrPowerBaseProvider.Instance.GetDataById((int)vWingBase.Attribute1ID);
+			bool hasAttr1Power = attrPower != null;
+			if (hasAttr1Power)
 			{
-				num += dataById.Ratio * vWingBase.Attribute1Value;
+				power += attrPower.Ratio * vWingBase.Attribute1Value;
 			}
-			dataById = FB_AttrPowerBaseProvider.Instance.GetDataById((int)vWingBase.Attribute2ID);
-			bool flag4 = dataById != null;
-			if (flag4)
+			attrPower = FB_AttrPowerBaseProvider.Instance.GetDataById((int)vWingBase.Attribute2ID);
+			bool hasAttr2Power = attrPower != null;
+			if (hasAttr2Power)
 			{
-				num += dataById.Ratio * vWingBase.Attribute2Value;
+				power += attrPower.Ratio * vWingBase.Attribute2Value;
 			}
-			result = (int)num;
+			result = (int)power;
 		}
 		return result;
 	}
 
 	private void InitWingAttr(Shark.FB_WingTransmog vWingTransmog)
 	{
-		Shark.FB_WingBase dataById = FB_WingBaseProvider.Instance.GetDataById(vWingTransmog.UnlockID);
-		bool flag = dataById == null;
-		if (!flag)
+		Shark.FB_WingBase wingBase = FB_WingBaseProvider.Instance.GetDataById(vWingTransmog.UnlockID);
+		bool hasNoWingBase = wingBase == null;
+		if (!hasNoWingBase)
 		{
-			this.m_Combat = (float)this.CalcCombatPower(dataById);
-			string text = string.Empty;
-			string text2 = string.Empty;
+			this.m_Combat = (float)this.CalcCombatPower(wingBase);
+			string attrName = string.Empty;
+			string attrValue = string.Empty;
 			for (int i = 0; i < 7; i++)
 			{
 				switch (i)
 				{
 				case 0:
-					text = UIManager.GetAttrNameById((int)dataById.Attribute0ID);
-					text2 = UIManager.GetAttrValueTxt((int)dataById.Attribute0Value, (Shark.EPropertyType)dataById.Attribute0ID, 0);
+					attrName = UIManager.GetAttrNameById((int)wingBase.Attribute0ID);
+					attrValue = UIManager.GetAttrValueTxt((int)wingBase.Attribute0Value, (Shark.EPropertyType)wingBase.Attribute0ID, 0);
 					break;
 				case 1:
-					text = UIManager.GetAttrNameById((int)dataById.Attribute1ID);
-					text2 = UIManager.GetAttrValueTxt((int)dataById.Attribute1Value, (Shark.EPropertyType)dataById.Attribute1ID, 0);
+					attrName = UIManager.GetAttrNameById((int)wingBase.Attribute1ID);
+					attrValue = UIManager.GetAttrValueTxt((int)wingBase.Attribute1Value, (Shark.EPropertyType)wingBase.Attribute1ID, 0);
 					break;
 				case 2:
-					text = UIManager.GetAttrNameById((int)dataById.Attribute2ID);
-					text2 = UIManager.GetAttrValueTxt((int)dataById.Attribute2Value, (Shark.EPropertyType)dataById.Attribute2ID, 0);
+					attrName = UIManager.GetAttrNameById((int)wingBase.Attribute2ID);
+					attrValue = UIManager.GetAttrValueTxt((int)wingBase.Attribute2Value, (Shark.EPropertyType)wingBase.Attribute2ID, 0);
 					break;
 				case 3:
-					text = StrDictionary.GetClientDictionaryString(1667111, new object[0]);
-					text2 = dataById.FlySpeed.ToString();
+					attrName = StrDictionary.GetClientDictionaryString(1667111, new object[0]);
+					attrValue = wingBase.FlySpeed.ToString();
 					break;
 				case 4:
-					text = StrDictionary.GetClientDictionaryString(1667112, new object[0]);
-					text2 = dataById.QuickenFlySpeed.ToString();
+					attrName = StrDictionary.GetClientDictionaryString(1667112, new object[0]);
+					attrValue = wingBase.QuickenFlySpeed.ToString();
 					break;
 				case 5:
-					text = StrDictionary.GetClientDictionaryString(1667113, new object[0]);
-					text2 = dataById.WingPowerMax.ToString();
+					attrName = StrDictionary.GetClientDictionaryString(1667113, new object[0]);
+					attrValue = wingBase.WingPowerMax.ToString();
 					break;
 				case 6:
-					text = StrDictionary.GetClientDictionaryString(1667114, new object[0]);
-					bool flag2 = vWingTransmog == null;
-					if (flag2)
+					attrName = StrDictionary.GetClientDictionaryString(1667114, new object[0]);
+					bool hasNoTransmog = vWingTransmog == null;
+					if (hasNoTransmog)
 					{
 						return;
 					}
-					text2 = vWingTransmog.AvatarExp.ToString();
+					attrValue = vWingTransmog.AvatarExp.ToString();
 					break;
 				}
-				int num = -1;
-				bool flag3 = int.TryParse(text2, out num);
-				if (flag3)
+				int parsedValue = -1;
+				bool isNumber = int.TryParse(attrValue, out parsedValue);
+				if (isNumber)
 				{
-					bool flag4 = num == -1;
-					if (flag4)
+					bool isUnset = parsedValue == -1;
+					if (isUnset)
 					{
 						this.m_AttrName[i].gameObject.SetActive(false);
 					}
 					else
 					{
 						this.m_AttrName[i].gameObject.SetActive(true);
-						UIManager.SetLabel(this.m_AttrName[i], text);
+						UIManager.SetLabel(this.m_AttrName[i], attrName);
 						UITool.AdjustLabelXSpace(this.m_AttrName[i], "：");
-						UIManager.SetLabel(this.m_AttrNum[i], text2);
+						UIManager.SetLabel(this.m_AttrNum[i], attrValue);
 					}
 				}
 				else
 				{
 					this.m_AttrName[i].gameObject.SetActive(true);
-					UIManager.SetLabel(this.m_AttrName[i], text);
+					UIManager.SetLabel(this.m_AttrName[i], attrName);
 					UITool.AdjustLabelXSpace(this.m_AttrName[i], "：");
-					UIManager.SetLabel(this.m_AttrNum[i], text2);
+					UIManager.SetLabel(this.m_AttrNum[i], attrValue);
 				}
 			}
 			this.m_AttrRoot.GetComponent<UIGrid>().Reposition();
@@ -540,29 +540,29 @@ public class GetNewModelUILogic : ComponentBase
 
 	private void InitStarSoul()
 	{
-		Shark.FB_StarSoulUnitBase dataById = FB_StarSoulUnitBaseProvider.Instance.GetDataById(this.m_ModelID);
-		bool flag = dataById == null;
-		if (!flag)
+		Shark.FB_StarSoulUnitBase unitBase = FB_StarSoulUnitBaseProvider.Instance.GetDataById(this.m_ModelID);
+		bool hasNoUnitBase = unitBase == null;
+		if (!hasNoUnitBase)
 		{
-			int num = -1;
-			int num2 = GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 - 1;
-			bool flag2 = num2 >= 0 && num2 <= 3;
-			if (flag2)
+			int charSoulId = -1;
+			int menPaiIndex = GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 - 1;
+			bool isKnownMenPai = menPaiIndex >= 0 && menPaiIndex <= 3;
+			if (isKnownMenPai)
 			{
-				num = dataById.CharSoulId;
+				charSoulId = unitBase.CharSoulId;
 			}
-			Shark.FB_CharSoul dataById2 = FB_CharSoulProvider.Instance.GetDataById(num);
-			bool flag3 = dataById2 == null;
-			if (!flag3)
+			Shark.FB_CharSoul charSoul = FB_CharSoulProvider.Instance.GetDataById(charSoulId);
+			bool hasNoCharSoul = charSoul == null;
+			if (!hasNoCharSoul)
 			{
-				Shark.FB_CharModel dataById3 = FB_CharModelProvider.Instance.GetDataById(dataById2.CharModelId);
-				bool flag4 = dataById3 == null;
-				if (!flag4)
+				Shark.FB_CharModel charModel = FB_CharModelProvider.Instance.GetDataById(charSoul.CharModelId);
+				bool hasNoCharModel = charModel == null;
+				if (!hasNoCharModel)
 				{
-					this.m_ModelPath = dataById3.ResPath;
-					this.m_ModelName = dataById.Name;
-					this.m_UIModelId = dataById2.UIModel;
-					this.m_DescStrID = dataById.UnlockDescStrId;
+					this.m_ModelPath = charModel.ResPath;
+					this.m_ModelName = unitBase.Name;
+					this.m_UIModelId = charSoul.UIModel;
+					this.m_DescStrID = unitBase.UnlockDescStrId;
 					this.InitStarSoulAttr();
 				}
 			}
@@ -571,50 +571,50 @@ public class GetNewModelUILogic : ComponentBase
 
 	private void InitStarSoulAttr()
 	{
-		Shark.FB_StarSoulUnitLevel dataById = FB_StarSoulUnitLevelProvider.Instance.GetDataById(this.m_ModelID * 100 + 1);
-		bool flag = dataById != null;
-		if (flag)
+		Shark.FB_StarSoulUnitLevel unitLevel = FB_StarSoulUnitLevelProvider.Instance.GetDataById(this.m_ModelID * 100 + 1);
+		bool hasUnitLevel = unitLevel != null;
+		if (hasUnitLevel)
 		{
-			for (int i = 0; i < dataById.AttrValueListLength; i++)
+			for (int i = 0; i < unitLevel.AttrValueListLength; i++)
 			{
-				string clientDictionaryContent = UIManager.GetAttrNameById(dataById.GetAttrIdList(i));
+				string clientDictionaryContent = UIManager.GetAttrNameById(unitLevel.GetAttrIdList(i));
 				UIManager.SetLabel(this.m_AttrName[i], clientDictionaryContent);
 				UITool.AdjustLabelXSpace(this.m_AttrName[i], "：");
-				UIManager.SetLabel(this.m_AttrNum[i], dataById.GetAttrValueList(i).ToString());
+				UIManager.SetLabel(this.m_AttrNum[i], unitLevel.GetAttrValueList(i).ToString());
 			}
-			for (int j = dataById.AttrValueListLength; j < this.m_AttrName.Length; j++)
+			for (int j = unitLevel.AttrValueListLength; j < this.m_AttrName.Length; j++)
 			{
 				this.m_AttrName[j].gameObject.SetActive(false);
 			}
-			this.m_Combat = dataById.CombatPower;
+			this.m_Combat = unitLevel.CombatPower;
 		}
 	}
 
 	private void InitMaiDianStarSoul()
 	{
-		Shark.FB_MaiDianSuit dataById = FB_MaiDianSuitProvider.Instance.GetDataById(this.m_ModelID);
-		bool flag = dataById == null;
-		if (!flag)
+		Shark.FB_MaiDianSuit suit = FB_MaiDianSuitProvider.Instance.GetDataById(this.m_ModelID);
+		bool hasNoSuit = suit == null;
+		if (!hasNoSuit)
 		{
-			int num = -1;
-			int num2 = GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 - 1;
-			bool flag2 = num2 >= 0 && num2 <= 3;
-			if (flag2)
+			int wearModelId = -1;
+			int menPaiIndex = GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 - 1;
+			bool isKnownMenPai = menPaiIndex >= 0 && menPaiIndex <= 3;
+			if (isKnownMenPai)
 			{
-				num = dataById.Wear;
+				wearModelId = suit.Wear;
 			}
-			Shark.FB_MaiDianStarSoulModel dataById2 = FB_MaiDianStarSoulModelProvider.Instance.GetDataById(num);
-			bool flag3 = dataById2 == null;
-			if (!flag3)
+			Shark.FB_MaiDianStarSoulModel soulModel = FB_MaiDianStarSoulModelProvider.Instance.GetDataById(wearModelId);
+			bool hasNoSoulModel = soulModel == null;
+			if (!hasNoSoulModel)
 			{
-				Shark.FB_CharModel dataById3 = FB_CharModelProvider.Instance.GetDataById(dataById2.ModelId);
-				bool flag4 = dataById3 == null;
-				if (!flag4)
+				Shark.FB_CharModel charModel = FB_CharModelProvider.Instance.GetDataById(soulModel.ModelId);
+				bool hasNoCharModel = charModel == null;
+				if (!hasNoCharModel)
 				{
-					this.m_ModelPath = dataById3.ResPath;
-					this.m_ModelName = dataById.Name;
-					this.m_UIModelId = dataById2.UIModelTabId;
-					this.m_DescStrID = dataById.UnlockDescStrId;
+					this.m_ModelPath = charModel.ResPath;
+					this.m_ModelName = suit.Name;
+					this.m_UIModelId = soulModel.UIModelTabId;
+					this.m_DescStrID = suit.UnlockDescStrId;
 					this.InitMaiDianStarSoulAttr();
 				}
 			}
@@ -623,55 +623,55 @@ public class GetNewModelUILogic : ComponentBase
 
 	private void InitMaiDianStarSoulAttr()
 	{
-		List<MaiDianSuitUnlockAttr> list = new List<MaiDianSuitUnlockAttr>();
-		Shark.FB_MaiDianSuit dataById = FB_MaiDianSuitProvider.Instance.GetDataById(this.m_ModelID);
-		bool flag = dataById != null;
-		if (flag)
+		List<MaiDianSuitUnlockAttr> unlockAttrs = new List<MaiDianSuitUnlockAttr>();
+		Shark.FB_MaiDianSuit suit = FB_MaiDianSuitProvider.Instance.GetDataById(this.m_ModelID);
+		bool hasSuit = suit != null;
+		if (hasSuit)
 		{
-			for (int i = 0; i < dataById.ItemListLength; i++)
+			for (int i = 0; i < suit.ItemListLength; i++)
 			{
-				bool flag2 = dataById.GetItemList(i) > 0;
-				if (flag2)
+				bool hasItem = suit.GetItemList(i) > 0;
+				if (hasItem)
 				{
-					Shark.FB_MaiDianPart dataById2 = FB_MaiDianPartProvider.Instance.GetDataById((int)dataById.GetItemList(i));
-					bool flag3 = dataById2 != null;
-					if (flag3)
+					Shark.FB_MaiDianPart part = FB_MaiDianPartProvider.Instance.GetDataById((int)suit.GetItemList(i));
+					bool hasPart = part != null;
+					if (hasPart)
 					{
-						for (int j = 0; j < dataById2.AttributeIDListLength; j++)
+						for (int j = 0; j < part.AttributeIDListLength; j++)
 						{
-							bool flag4 = dataById2.GetAttributeIDList(j) > 0;
-							if (flag4)
+							bool hasAttr = part.GetAttributeIDList(j) > 0;
+							if (hasAttr)
 							{
-								bool flag5 = false;
-								for (int k = 0; k < list.Count; k++)
+								bool isFound = false;
+								for (int k = 0; k < unlockAttrs.Count; k++)
 								{
-									bool flag6 = list[k].AttrId == (int)dataById2.GetAttributeIDList(j);
-									if (flag6)
+									bool isSameAttr = unlockAttrs[k].AttrId == (int)part.GetAttributeIDList(j);
+									if (isSameAttr)
 									{
-										bool flag7 = dataById2.GetAttributeValueList(j) > 0f;
-										if (flag7)
+										bool hasValue = part.GetAttributeValueList(j) > 0f;
+										if (hasValue)
 										{
-											list[k].AttrValue += dataById2.GetAttributeValueList(j);
+											unlockAttrs[k].AttrValue += part.GetAttributeValueList(j);
 										}
-										flag5 = true;
+										isFound = true;
 										break;
 									}
 								}
-								bool flag8 = !flag5;
-								if (flag8)
+								bool isNotFound = !isFound;
+								if (isNotFound)
 								{
 									MaiDianSuitUnlockAttr maiDianSuitUnlockAttr = new MaiDianSuitUnlockAttr();
-									maiDianSuitUnlockAttr.AttrId = dataById2.GetAttributeIDList(j);
-									bool flag9 = dataById2.GetAttributeValueList(j) > 0f;
-									if (flag9)
+									maiDianSuitUnlockAttr.AttrId = part.GetAttributeIDList(j);
+									bool hasValue = part.GetAttributeValueList(j) > 0f;
+									if (hasValue)
 									{
-										maiDianSuitUnlockAttr.AttrValue = dataById2.GetAttributeValueList(j);
+										maiDianSuitUnlockAttr.AttrValue = part.GetAttributeValueList(j);
 									}
 									else
 									{
 										maiDianSuitUnlockAttr.AttrValue = 0f;
 									}
-									list.Add(maiDianSuitUnlockAttr);
+									unlockAttrs.Add(maiDianSuitUnlockAttr);
 								}
 							}
 						}
@@ -679,51 +679,51 @@ public class GetNewModelUILogic : ComponentBase
 				}
 			}
 		}
-		for (int l = 0; l < list.Count; l++)
+		for (int l = 0; l < unlockAttrs.Count; l++)
 		{
-			string clientDictionaryContent = UIManager.GetAttrNameById(list[l].AttrId);
+			string clientDictionaryContent = UIManager.GetAttrNameById(unlockAttrs[l].AttrId);
 			UIManager.SetLabel(this.m_AttrName[l], clientDictionaryContent);
 			UITool.AdjustLabelXSpace(this.m_AttrName[l], "：");
-			UIManager.SetLabel(this.m_AttrNum[l], UIManager.GetAttrValueTxt(list[l].AttrValue, (Shark.EPropertyType)list[l].AttrId, 0));
+			UIManager.SetLabel(this.m_AttrNum[l], UIManager.GetAttrValueTxt(unlockAttrs[l].AttrValue, (Shark.EPropertyType)unlockAttrs[l].AttrId, 0));
 		}
-		for (int m = list.Count; m < this.m_AttrName.Length; m++)
+		for (int m = unlockAttrs.Count; m < this.m_AttrName.Length; m++)
 		{
 			this.m_AttrName[m].gameObject.SetActive(false);
 		}
 		this.m_Combat = 0f;
-		for (int n = 0; n < list.Count; n++)
+		for (int n = 0; n < unlockAttrs.Count; n++)
 		{
-			Shark.FB_AttrPowerBase dataById3 = FB_AttrPowerBaseProvider.Instance.GetDataById(list[n].AttrId);
-			bool flag10 = dataById3 != null;
-			if (flag10)
+			Shark.FB_AttrPowerBase attrPower = FB_AttrPowerBaseProvider.Instance.GetDataById(unlockAttrs[n].AttrId);
+			bool hasPower = attrPower != null;
+			if (hasPower)
 			{
-				this.m_Combat += (float)((long)((float)list[n].AttrValue * dataById3.Ratio));
+				this.m_Combat += (float)((long)((float)unlockAttrs[n].AttrValue * attrPower.Ratio));
 			}
 		}
 	}
 
 	private void InitWarPet()
 	{
-		Shark.FB_WarPetBase dataById = FB_WarPetBaseProvider.Instance.GetDataById(this.m_ModelID);
-		bool flag = dataById == null;
-		if (!flag)
+		Shark.FB_WarPetBase warPet = FB_WarPetBaseProvider.Instance.GetDataById(this.m_ModelID);
+		bool hasNoWarPet = warPet == null;
+		if (!hasNoWarPet)
 		{
-			Shark.FB_WarPetModel dataById2 = FB_WarPetModelProvider.Instance.GetDataById(dataById.CharSoulId);
-			bool flag2 = dataById2 == null;
-			if (!flag2)
+			Shark.FB_WarPetModel warPetModel = FB_WarPetModelProvider.Instance.GetDataById(warPet.CharSoulId);
+			bool hasNoWarPetModel = warPetModel == null;
+			if (!hasNoWarPetModel)
 			{
-				Shark.FB_CharModel dataById3 = FB_CharModelProvider.Instance.GetDataById(dataById2.ModelId);
-				bool flag3 = dataById3 == null;
-				if (!flag3)
+				Shark.FB_CharModel charModel = FB_CharModelProvider.Instance.GetDataById(warPetModel.ModelId);
+				bool hasNoCharModel = charModel == null;
+				if (!hasNoCharModel)
 				{
 					this.m_AttrRootObj.transform.localPosition = new Vector3(275f, 175f, 0f);
 					this.GetNewDesc.gameObject.SetActive(false);
 					this.m_combatShow.gameObject.SetActive(false);
 					this.m_WarPetSkillRoot.SetActive(true);
 					this.m_AttrBg.gameObject.SetActive(false);
-					this.m_ModelPath = dataById3.ResPath;
-					this.m_ModelName = dataById.Name;
-					this.m_UIModelId = dataById2.UIModelTabId;
+					this.m_ModelPath = charModel.ResPath;
+					this.m_ModelName = warPet.Name;
+					this.m_UIModelId = warPetModel.UIModelTabId;
 					this.InitWarPetAttr();
 					this.InitWarPetSkill();
 				}
@@ -733,42 +733,42 @@ public class GetNewModelUILogic : ComponentBase
 
 	private void InitWarPetAttr()
 	{
-		Shark.FB_WarPetLevelUp dataById = FB_WarPetLevelUpProvider.Instance.GetDataById(this.m_ModelID * 1000 + 1);
-		bool flag = dataById != null;
-		if (flag)
+		Shark.FB_WarPetLevelUp levelUp = FB_WarPetLevelUpProvider.Instance.GetDataById(this.m_ModelID * 1000 + 1);
+		bool hasLevelUp = levelUp != null;
+		if (hasLevelUp)
 		{
 			int warPetStarCountByGuid = GameManager.gameManager.PlayerDataPool.WarPetData.GetWarPetStarCountByGuid(this.m_WarPetID);
-			float num = 0f;
-			bool flag2 = warPetStarCountByGuid > 0;
-			if (flag2)
+			float starMultiplier = 0f;
+			bool hasStars = warPetStarCountByGuid > 0;
+			if (hasStars)
 			{
-				Shark.FB_WarPetRandomStar dataById2 = FB_WarPetRandomStarProvider.Instance.GetDataById(1);
-				for (int i = 0; i < dataById2.StarListLength; i++)
+				Shark.FB_WarPetRandomStar randomStar = FB_WarPetRandomStarProvider.Instance.GetDataById(1);
+				for (int i = 0; i < randomStar.StarListLength; i++)
 				{
-					bool flag3 = (int)dataById2.GetStarList(i) == warPetStarCountByGuid;
-					if (flag3)
+					bool isThisStar = (int)randomStar.GetStarList(i) == warPetStarCountByGuid;
+					if (isThisStar)
 					{
-						num = (float)dataById2.GetAttributeMultiplierList(i) / 10000f;
+						starMultiplier = (float)randomStar.GetAttributeMultiplierList(i) / 10000f;
 					}
 				}
 			}
-			for (int j = 0; j < dataById.AttrValListLength; j++)
+			for (int j = 0; j < levelUp.AttrValListLength; j++)
 			{
-				string clientDictionaryContent = UIManager.GetAttrNameById(dataById.GetAttrIdList(j));
+				string clientDictionaryContent = UIManager.GetAttrNameById(levelUp.GetAttrIdList(j));
 				UIManager.SetLabel(this.m_AttrName[j], clientDictionaryContent);
 				UITool.AdjustLabelXSpace(this.m_AttrName[j], "：");
-				bool flag4 = warPetStarCountByGuid > 0;
-				if (flag4)
+				bool isStarred = warPetStarCountByGuid > 0;
+				if (isStarred)
 				{
-					float num2 = dataById.GetAttrValList(j);
-					UIManager.SetLabel(this.m_AttrNum[j], ((int)(num2 + num2 * num)).ToString());
+					float baseValue = levelUp.GetAttrValList(j);
+					UIManager.SetLabel(this.m_AttrNum[j], ((int)(baseValue + baseValue * starMultiplier)).ToString());
 				}
 				else
 				{
-					UIManager.SetLabel(this.m_AttrNum[j], dataById.GetAttrValList(j).ToString());
+					UIManager.SetLabel(this.m_AttrNum[j], levelUp.GetAttrValList(j).ToString());
 				}
 			}
-			for (int k = dataById.AttrValListLength; k < this.m_AttrName.Length; k++)
+			for (int k = levelUp.AttrValListLength; k < this.m_AttrName.Length; k++)
 			{
 				this.m_AttrName[k].gameObject.SetActive(false);
 			}
@@ -778,31 +778,31 @@ public class GetNewModelUILogic : ComponentBase
 
 	private void InitWarPetSkill()
 	{
-		Shark.FB_WarPetBase dataById = FB_WarPetBaseProvider.Instance.GetDataById(this.m_ModelID);
-		bool flag = dataById == null;
-		if (!flag)
+		Shark.FB_WarPetBase warPet = FB_WarPetBaseProvider.Instance.GetDataById(this.m_ModelID);
+		bool hasNoWarPet = warPet == null;
+		if (!hasNoWarPet)
 		{
-			Shark.FB_PassiveSkillBase dataById2 = FB_PassiveSkillBaseProvider.Instance.GetDataById(dataById.PassiveSkilId);
-			bool flag2 = dataById2 == null;
-			if (!flag2)
+			Shark.FB_PassiveSkillBase passiveSkill = FB_PassiveSkillBaseProvider.Instance.GetDataById(warPet.PassiveSkilId);
+			bool hasNoPassiveSkill = passiveSkill == null;
+			if (!hasNoPassiveSkill)
 			{
-				UIManager.SetSkillIcon(this.m_SkillPrefab01.transform.Find("Icon").GetComponent<UISprite>(), dataById2.Icon, 0);
-				Shark.FB_WarPetTalent dataById3 = FB_WarPetTalentProvider.Instance.GetDataById(dataById.FixedTalent);
-				bool flag3 = dataById3 == null;
-				if (!flag3)
+				UIManager.SetSkillIcon(this.m_SkillPrefab01.transform.Find("Icon").GetComponent<UISprite>(), passiveSkill.Icon, 0);
+				Shark.FB_WarPetTalent fixedTalent = FB_WarPetTalentProvider.Instance.GetDataById(warPet.FixedTalent);
+				bool hasNoFixedTalent = fixedTalent == null;
+				if (!hasNoFixedTalent)
 				{
-					UIManager.SetSkillIcon(this.m_SkillPrefab02.transform.Find("Icon").GetComponent<UISprite>(), dataById3.Icon, 0);
-					for (int i = 0; i < dataById.RandomTalentListLength; i++)
+					UIManager.SetSkillIcon(this.m_SkillPrefab02.transform.Find("Icon").GetComponent<UISprite>(), fixedTalent.Icon, 0);
+					for (int i = 0; i < warPet.RandomTalentListLength; i++)
 					{
-						bool flag4 = dataById.GetRandomTalentList(i) > 0;
-						if (flag4)
+						bool hasTalent = warPet.GetRandomTalentList(i) > 0;
+						if (hasTalent)
 						{
-							GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_SkillPrefab01, this.m_WarPetSkillGrid.transform);
-							gameObject.name = dataById.GetRandomTalentList(i).ToString();
-							Shark.FB_WarPetTalent dataById4 = FB_WarPetTalentProvider.Instance.GetDataById(dataById.GetRandomTalentList(i));
-							UIManager.SetSkillIcon(gameObject.transform.Find("Icon").GetComponent<UISprite>(), dataById4.Icon, 0);
-							gameObject.SetActive(true);
-							UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.WarPetRandomSkillClickByName);
+							GameObject skillItem = UnityEngine.Object.Instantiate<GameObject>(this.m_SkillPrefab01, this.m_WarPetSkillGrid.transform);
+							skillItem.name = warPet.GetRandomTalentList(i).ToString();
+							Shark.FB_WarPetTalent randomTalent = FB_WarPetTalentProvider.Instance.GetDataById(warPet.GetRandomTalentList(i));
+							UIManager.SetSkillIcon(skillItem.transform.Find("Icon").GetComponent<UISprite>(), randomTalent.Icon, 0);
+							skillItem.SetActive(true);
+							UIEventListener.Get(skillItem).onClick = new UIEventListener.VoidDelegate(this.WarPetRandomSkillClickByName);
 						}
 					}
 					this.m_WarPetSkillGrid.Reposition();
@@ -813,8 +813,8 @@ public class GetNewModelUILogic : ComponentBase
 
 	private void InitWarPetStar(int starCount)
 	{
-		bool flag = starCount < 0;
-		if (!flag)
+		bool hasNoStars = starCount < 0;
+		if (!hasNoStars)
 		{
 			this.m_WarPetStarRoot.SetActive(true);
 			Transform transform = this.m_WarPetStarRoot.transform;
@@ -827,11 +827,11 @@ public class GetNewModelUILogic : ComponentBase
 
 	private void WarPetPassiveSkillClick(GameObject go)
 	{
-		Shark.FB_WarPetBase dataById = FB_WarPetBaseProvider.Instance.GetDataById(this.m_ModelID);
+		Shark.FB_WarPetBase warPet = FB_WarPetBaseProvider.Instance.GetDataById(this.m_ModelID);
 		Vector3 position = UIRoot.list[0].transform.InverseTransformPoint(this.m_SkillPrefab01.transform.position);
 		position.x -= 235f;
 		position.z = -5000f;
-		Singleton<TipsManager>.Instance.ShowWarPetSkillTips(SkillTipType.WarPetPassiveSkill, position, (int)dataById.PassiveSkilId, -1, 1, false, "");
+		Singleton<TipsManager>.Instance.ShowWarPetSkillTips(SkillTipType.WarPetPassiveSkill, position, (int)warPet.PassiveSkilId, -1, 1, false, "");
 	}
 
 	private void WarPetRandomSkillClick(GameObject go)
@@ -839,39 +839,39 @@ public class GetNewModelUILogic : ComponentBase
 		Vector3 position = UIRoot.list[0].transform.InverseTransformPoint(this.m_SkillPrefab02.transform.position);
 		position.x -= 235f;
 		position.z = -5000f;
-		Shark.FB_WarPetBase dataById = FB_WarPetBaseProvider.Instance.GetDataById(this.m_ModelID);
-		Singleton<TipsManager>.Instance.ShowWarPetSkillTips(SkillTipType.WarPetRandomSkill, position, (int)dataById.FixedTalent, -1, 1, false, "");
+		Shark.FB_WarPetBase warPet = FB_WarPetBaseProvider.Instance.GetDataById(this.m_ModelID);
+		Singleton<TipsManager>.Instance.ShowWarPetSkillTips(SkillTipType.WarPetRandomSkill, position, (int)warPet.FixedTalent, -1, 1, false, "");
 	}
 
 	private void WarPetRandomSkillClickByName(GameObject go)
 	{
-		int num = -1;
-		bool flag = int.TryParse(go.name, out num);
-		if (flag)
+		int talentId = -1;
+		bool isParsed = int.TryParse(go.name, out talentId);
+		if (isParsed)
 		{
 			Vector3 position = UIRoot.list[0].transform.InverseTransformPoint(go.transform.position);
 			position.x -= 235f;
 			position.y += 100f;
 			position.z = -5000f;
-			Singleton<TipsManager>.Instance.ShowWarPetSkillTips(SkillTipType.WarPetRandomSkill, position, num, -1, 1, false, "");
+			Singleton<TipsManager>.Instance.ShowWarPetSkillTips(SkillTipType.WarPetRandomSkill, position, talentId, -1, 1, false, "");
 		}
 	}
 
 	public void OnCloseGetNewModelPanelBtnClick()
 	{
 		UIManager.CloseUI(335, true, false, null, new object[0]);
-		bool flag = this.m_del != null;
-		if (flag)
+		bool hasCallback = this.m_del != null;
+		if (hasCallback)
 		{
 			this.m_del();
 		}
-		bool flag2 = UIManager.GetUIByUIInfo(319) != null;
-		if (flag2)
+		bool isFirstRechargeOpen = UIManager.GetUIByUIInfo(319) != null;
+		if (isFirstRechargeOpen)
 		{
 			CEventManager.Instance.FireEvent<bool>(EEventType.Event_UpdateFirstRechargeUIModel, true, null);
 		}
-		bool flag3 = UIManager.GetUIByUIInfo(852) != null;
-		if (flag3)
+		bool isNewFirstRechargeOpen = UIManager.GetUIByUIInfo(852) != null;
+		if (isNewFirstRechargeOpen)
 		{
 			CEventManager.Instance.FireEvent<bool>(EEventType.Event_NewFirstRechargeUIModelUpdate, true, null);
 		}
