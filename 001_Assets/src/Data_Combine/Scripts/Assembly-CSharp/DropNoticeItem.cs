@@ -35,94 +35,94 @@ public class DropNoticeItem : ComponentBase
         string userName = stringBuilder.ToString();
         MyStrBuilder.Recycle(stringBuilder);
         this.m_Url1 = userName;
-        string name = string.Empty;
+        string sceneName = string.Empty;
         FB_SceneClass dataById = FB_SceneClassProvider.Instance.GetDataById(vNotice.SceneId);
         if (dataById != null)
         {
-            name = dataById.Name;
+            sceneName = dataById.Name;
         }
         string monsterName = vNotice.MonsterName;
         string itemCount = string.Empty + vNotice.ItemCount;
-        string str = string.Empty;
+        string itemLink = string.Empty;
         int nQualityIndex = -1;
-        string text = string.Empty;
-        ItemTool.GetItemNameAndQuality(vNotice.ItemId, out text, out nQualityIndex);
-        if (nQualityIndex < 0 || string.IsNullOrEmpty(text))
+        string itemName = string.Empty;
+        ItemTool.GetItemNameAndQuality(vNotice.ItemId, out itemName, out nQualityIndex);
+        if (nQualityIndex < 0 || string.IsNullOrEmpty(itemName))
         {
             return;
         }
         if (vNotice.DropType == 0)
         {
-            StringBuilder stringBuilder2 = MyStrBuilder.Get();
-            stringBuilder2.Append("[url=1_");
-            stringBuilder2.Append(vNotice.ItemId);
-            stringBuilder2.Append("]");
-            stringBuilder2.Append(ColorManager.ItemQualityColor[nQualityIndex]);
-            stringBuilder2.Append("[");
-            stringBuilder2.Append(text);
-            stringBuilder2.Append("][/url][FBFFFF]");
-            string str2 = stringBuilder2.ToString();
-            MyStrBuilder.Recycle(stringBuilder2);
-            str = str2;
+            StringBuilder urlBuilder = MyStrBuilder.Get();
+            urlBuilder.Append("[url=1_");
+            urlBuilder.Append(vNotice.ItemId);
+            urlBuilder.Append("]");
+            urlBuilder.Append(ColorManager.ItemQualityColor[nQualityIndex]);
+            urlBuilder.Append("[");
+            urlBuilder.Append(itemName);
+            urlBuilder.Append("][/url][FBFFFF]");
+            string itemUrl = urlBuilder.ToString();
+            MyStrBuilder.Recycle(urlBuilder);
+            itemLink = itemUrl;
         }
         else if (vNotice.DropType == 1)
         {
-            StringBuilder stringBuilder3 = MyStrBuilder.Get();
-            stringBuilder3.Append("[url=2_");
-            stringBuilder3.Append(vNotice.FindID);
-            stringBuilder3.Append("]");
-            stringBuilder3.Append(ColorManager.ItemQualityColor[nQualityIndex]);
-            stringBuilder3.Append("[");
-            stringBuilder3.Append(text);
-            stringBuilder3.Append("][/url][FBFFFF]");
-            string str3 = stringBuilder3.ToString();
-            MyStrBuilder.Recycle(stringBuilder3);
-            str = str3;
+            StringBuilder urlBuilder = MyStrBuilder.Get();
+            urlBuilder.Append("[url=2_");
+            urlBuilder.Append(vNotice.FindID);
+            urlBuilder.Append("]");
+            urlBuilder.Append(ColorManager.ItemQualityColor[nQualityIndex]);
+            urlBuilder.Append("[");
+            urlBuilder.Append(itemName);
+            urlBuilder.Append("][/url][FBFFFF]");
+            string itemUrl = urlBuilder.ToString();
+            MyStrBuilder.Recycle(urlBuilder);
+            itemLink = itemUrl;
         }
         else if (vNotice.DropType == 2)
         {
-            StringBuilder stringBuilder4 = MyStrBuilder.Get();
-            stringBuilder4.Append("[url=2_");
-            stringBuilder4.Append(vNotice.FindID);
-            stringBuilder4.Append("]");
-            stringBuilder4.Append(ColorManager.ItemQualityColor[nQualityIndex]);
-            stringBuilder4.Append("[");
-            stringBuilder4.Append(text);
-            stringBuilder4.Append("][/url]");
-            string str4 = stringBuilder4.ToString();
-            MyStrBuilder.Recycle(stringBuilder4);
-            str = ChatTool.SetTextColor(ColorManager.UITextColor[0], str4);
+            StringBuilder urlBuilder = MyStrBuilder.Get();
+            urlBuilder.Append("[url=2_");
+            urlBuilder.Append(vNotice.FindID);
+            urlBuilder.Append("]");
+            urlBuilder.Append(ColorManager.ItemQualityColor[nQualityIndex]);
+            urlBuilder.Append("[");
+            urlBuilder.Append(itemName);
+            urlBuilder.Append("][/url]");
+            string itemUrl = urlBuilder.ToString();
+            MyStrBuilder.Recycle(urlBuilder);
+            itemLink = ChatTool.SetTextColor(ColorManager.UITextColor[0], itemUrl);
         }
-        this.m_Url2 = str;
-        StringBuilder stringBuilder5 = MyStrBuilder.Get();
-        stringBuilder5.Append("[FBFFFF]");
-        stringBuilder5.Append(dateTime.ToString("yyyy-MM-dd[00000000]間距[-]HH:mm:ss"));
-        stringBuilder5.Append("[00000000]間距[-]");
+        this.m_Url2 = itemLink;
+        StringBuilder noticeBuilder = MyStrBuilder.Get();
+        noticeBuilder.Append("[FBFFFF]");
+        noticeBuilder.Append(dateTime.ToString("yyyy-MM-dd[00000000]間距[-]HH:mm:ss"));
+        noticeBuilder.Append("[00000000]間距[-]");
         if (ItemTool.GetItemClass(vNotice.ItemId) == EItemClass.EIC_Source)
         {
-            stringBuilder5.Append(StrDictionary.GetClientDictionaryString(35060, new object[]
+            noticeBuilder.Append(StrDictionary.GetClientDictionaryString(35060, new object[]
             {
                 userName,
-                name,
+                sceneName,
                 monsterName,
                 itemCount,
-                str
+                itemLink
             }));
         }
         else
         {
-            stringBuilder5.Append(StrDictionary.GetClientDictionaryString(35030, new object[]
+            noticeBuilder.Append(StrDictionary.GetClientDictionaryString(35030, new object[]
             {
                 userName,
-                name,
+                sceneName,
                 monsterName,
                 itemCount,
-                str
+                itemLink
             }));
         }
-        string text2 = stringBuilder5.ToString();
-        MyStrBuilder.Recycle(stringBuilder5);
-        this.m_NoticeLabel.text = text2;
+        string noticeText = noticeBuilder.ToString();
+        MyStrBuilder.Recycle(noticeBuilder);
+        this.m_NoticeLabel.text = noticeText;
     }
 
     public void InitNotice_Other(DropItemNotice vNotice, bool bIsTop, int nIndex)
@@ -133,7 +133,7 @@ public class DropNoticeItem : ComponentBase
         StringBuilder stringBuilder = new StringBuilder();
         stringBuilder.Append("[FBFFFF]");
         stringBuilder.Append(dateTime.ToString("yyyy-MM-dd HH:mm:ss"));
-        string arg = stringBuilder.ToString();
+        string timeText = stringBuilder.ToString();
         stringBuilder.Clear();
         stringBuilder.Append("[url=3_");
         stringBuilder.Append(vNotice.UserGuid);
@@ -143,19 +143,19 @@ public class DropNoticeItem : ComponentBase
         string url = stringBuilder.ToString();
         this.m_Url1 = url;
         stringBuilder.Clear();
-        string name = string.Empty;
+        string sceneName = string.Empty;
         FB_SceneClass dataById = FB_SceneClassProvider.Instance.GetDataById(vNotice.SceneId);
         if (dataById != null)
         {
-            name = dataById.Name;
+            sceneName = dataById.Name;
         }
         string monsterName = vNotice.MonsterName;
         string itemCount = string.Empty + vNotice.ItemCount;
-        string str = string.Empty;
+        string itemLink = string.Empty;
         int nQualityIndex = -1;
-        string text = string.Empty;
-        ItemTool.GetItemNameAndQuality(vNotice.ItemId, out text, out nQualityIndex);
-        if (nQualityIndex < 0 || string.IsNullOrEmpty(text))
+        string itemName = string.Empty;
+        ItemTool.GetItemNameAndQuality(vNotice.ItemId, out itemName, out nQualityIndex);
+        if (nQualityIndex < 0 || string.IsNullOrEmpty(itemName))
         {
             return;
         }
@@ -166,9 +166,9 @@ public class DropNoticeItem : ComponentBase
             stringBuilder.Append("]");
             stringBuilder.Append(ColorManager.ItemQualityColor[nQualityIndex]);
             stringBuilder.Append("[");
-            stringBuilder.Append(text);
+            stringBuilder.Append(itemName);
             stringBuilder.Append("][/url][FBFFFF]");
-            str = stringBuilder.ToString();
+            itemLink = stringBuilder.ToString();
             stringBuilder.Clear();
         }
         else if (vNotice.DropType == 1)
@@ -178,9 +178,9 @@ public class DropNoticeItem : ComponentBase
             stringBuilder.Append("]");
             stringBuilder.Append(ColorManager.ItemQualityColor[nQualityIndex]);
             stringBuilder.Append("[");
-            stringBuilder.Append(text);
+            stringBuilder.Append(itemName);
             stringBuilder.Append("][/url][FBFFFF]");
-            str = stringBuilder.ToString();
+            itemLink = stringBuilder.ToString();
             stringBuilder.Clear();
         }
         else if (vNotice.DropType == 2)
@@ -190,38 +190,38 @@ public class DropNoticeItem : ComponentBase
             stringBuilder.Append("]");
             stringBuilder.Append(ColorManager.ItemQualityColor[nQualityIndex]);
             stringBuilder.Append("[");
-            stringBuilder.Append(text);
+            stringBuilder.Append(itemName);
             stringBuilder.Append("][/url]");
-            str = ChatTool.SetTextColor(ColorManager.UITextColor[0], stringBuilder.ToString());
+            itemLink = ChatTool.SetTextColor(ColorManager.UITextColor[0], stringBuilder.ToString());
             stringBuilder.Clear();
         }
-        this.m_Url2 = str;
-        string text2 = string.Empty;
+        this.m_Url2 = itemLink;
+        string noticeText = string.Empty;
         if (ItemTool.GetItemClass(vNotice.ItemId) == EItemClass.EIC_Source)
         {
-            text2 = StrDictionary.GetClientDictionaryString(35060, new object[]
+            noticeText = StrDictionary.GetClientDictionaryString(35060, new object[]
             {
                 url,
-                name,
+                sceneName,
                 monsterName,
                 itemCount,
-                str
+                itemLink
             });
         }
         else
         {
-            text2 = StrDictionary.GetClientDictionaryString(35030, new object[]
+            noticeText = StrDictionary.GetClientDictionaryString(35030, new object[]
             {
                 url,
-                name,
+                sceneName,
                 monsterName,
                 itemCount,
-                str
+                itemLink
             });
         }
-        stringBuilder.Append(arg);
+        stringBuilder.Append(timeText);
         stringBuilder.Append(" ");
-        stringBuilder.Append(text2);
+        stringBuilder.Append(noticeText);
         this.m_NoticeLabel.text = stringBuilder.ToString();
         stringBuilder.Clear();
     }
@@ -237,19 +237,19 @@ public class DropNoticeItem : ComponentBase
         {
             return;
         }
-        string[] array = urlAtPosition.Split(new char[]
+        string[] urlParts = urlAtPosition.Split(new char[]
         {
             '_'
         });
-        int num = int.Parse(array[0]);
-        long num2 = -1L;
-        int num3 = -1;
+        int urlType = int.Parse(urlParts[0]);
+        long playerGuid = -1L;
+        int itemId = -1;
         CItem citem = null;
-        switch (num)
+        switch (urlType)
         {
             case 0:
-                num2 = long.Parse(array[1]);
-                if (Singleton<ObjManager>.Instance.MainPlayer.GUID == num2)
+                playerGuid = long.Parse(urlParts[1]);
+                if (Singleton<ObjManager>.Instance.MainPlayer.GUID == playerGuid)
                 {
                     UIManager.AddCacheUIInfoToUI(77, 0);
                     UIManager.ShowUI(77, null);
@@ -259,7 +259,7 @@ public class DropNoticeItem : ComponentBase
                     ChatTool.GetUrlPositionInLabel(this.m_NoticeLabel, this.m_Url1, out localPos, true);
                     localPos = UIRoot.list[0].transform.InverseTransformPoint(this.m_NoticeLabel.cachedTransform.TransformPoint(localPos));
                     CG_CheckOtherPlayerInfo cg_CheckOtherPlayerInfo = new CG_CheckOtherPlayerInfo();
-                    cg_CheckOtherPlayerInfo.Guid = num2;
+                    cg_CheckOtherPlayerInfo.Guid = playerGuid;
                     cg_CheckOtherPlayerInfo.isRight = true;
                     NetworkSystem.Instance.SendMessage(cg_CheckOtherPlayerInfo);
                     GameManager.gameManager.PlayerDataPool.ChatUrlPosition = localPos;
@@ -268,53 +268,53 @@ public class DropNoticeItem : ComponentBase
             case 1:
                 ChatTool.GetUrlPositionInLabel(this.m_NoticeLabel, this.m_Url2, out localPos, false);
                 localPos = UIRoot.list[0].transform.InverseTransformPoint(this.m_NoticeLabel.cachedTransform.TransformPoint(localPos));
-                num3 = int.Parse(array[1]);
-                EItemClass itemClass = ItemTool.GetItemClass(num3);
+                itemId = int.Parse(urlParts[1]);
+                EItemClass itemClass = ItemTool.GetItemClass(itemId);
                 bIsLeft = (localPos.x <= 0f);
                 if (itemClass == EItemClass.EIC_Source)
                 {
                     SMDJieYuanItemUnit unit = new SMDJieYuanItemUnit
                     {
-                        Id = num3
+                        Id = itemId
                     };
                     Singleton<TipsManager>.Instance.ShowCommonJieYuanTips(localPos, bIsLeft, unit, false, false);
                 }
                 else if (itemClass == EItemClass.EIC_ShenShouEquip)
                 {
-                    GameManager.gameManager.PlayerDataPool.m_ShenShouEquipId = num3;
+                    GameManager.gameManager.PlayerDataPool.m_ShenShouEquipId = itemId;
                     Singleton<TipsManager>.Instance.ShowShenShouEquipTips(localPos, bIsLeft, false, false, -1, null);
                 }
                 else if (itemClass == EItemClass.EIC_WarPetEquip)
                 {
-                    GameManager.gameManager.PlayerDataPool.m_WarPetEquipId = num3;
+                    GameManager.gameManager.PlayerDataPool.m_WarPetEquipId = itemId;
                     Singleton<TipsManager>.Instance.ShowWarPetEquipTips(localPos, bIsLeft, false, false, -1, false, null);
                 }
                 else if (itemClass == EItemClass.EIC_ShenWangEquip)
                 {
-                    FB_ShenWangZhanJiaEquip dataById = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(num3);
+                    FB_ShenWangZhanJiaEquip dataById = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(itemId);
                     if (dataById != null)
                     {
                         SMDShenWangEquip tipZhanJiaEquipItem = new SMDShenWangEquip
                         {
-                            TabId = num3,
+                            TabId = itemId,
                             Component = dataById.Component
                         };
                         GameManager.gameManager.PlayerDataPool.TipZhanJiaEquipItem = tipZhanJiaEquipItem;
-                        GameManager.gameManager.PlayerDataPool.m_ZhanJiaEquipId = num3;
+                        GameManager.gameManager.PlayerDataPool.m_ZhanJiaEquipId = itemId;
                         Singleton<TipsManager>.Instance.ShowZhanJiaEquipTips(localPos, bIsLeft, false, false, null, true);
                     }
                     else
                     {
                         Debug.LogErrorFormat("FB_ShenWangZhanJiaEquip id = {0} id null !", new object[]
                         {
-                            num3
+                            itemId
                         });
                     }
                 }
                 else
                 {
                     citem = new CItem();
-                    citem.ItemId = num3;
+                    citem.ItemId = itemId;
                     if (citem.GetEquipAttrTab != null)
                     {
                         Singleton<TipsManager>.Instance.ShowCommonEquipTips(localPos, bIsLeft, citem, false, null, false);
@@ -331,14 +331,14 @@ public class DropNoticeItem : ComponentBase
                     localPos = UIRoot.list[0].transform.InverseTransformPoint(this.m_NoticeLabel.cachedTransform.TransformPoint(localPos));
                     CG_DropNotice_Ask cg_DropNotice_Ask = new CG_DropNotice_Ask();
                     cg_DropNotice_Ask.AskType = 1;
-                    cg_DropNotice_Ask.EquipGuid = long.Parse(array[1]);
+                    cg_DropNotice_Ask.EquipGuid = long.Parse(urlParts[1]);
                     NetworkSystem.Instance.SendMessage(cg_DropNotice_Ask);
                     GameManager.gameManager.PlayerDataPool.ChatUrlPosition = localPos;
                     break;
                 }
             case 3:
-                num2 = long.Parse(array[1]);
-                if (Singleton<ObjManager>.Instance.MainPlayer.GUID == num2)
+                playerGuid = long.Parse(urlParts[1]);
+                if (Singleton<ObjManager>.Instance.MainPlayer.GUID == playerGuid)
                 {
                     UIManager.AddCacheUIInfoToUI(77, 0);
                     UIManager.ShowUI(77, null);
@@ -348,7 +348,7 @@ public class DropNoticeItem : ComponentBase
                     ChatTool.GetUrlPositionInLabel(this.m_NoticeLabel, this.m_Url1, out localPos, false);
                     localPos = UIRoot.list[0].transform.InverseTransformPoint(this.m_NoticeLabel.cachedTransform.TransformPoint(localPos));
                     CG_LookOtherWorldPlayer cg_LookOtherWorldPlayer = new CG_LookOtherWorldPlayer();
-                    cg_LookOtherWorldPlayer.Guid = num2;
+                    cg_LookOtherWorldPlayer.Guid = playerGuid;
                     NetworkSystem.Instance.SendMessage(cg_LookOtherWorldPlayer);
                     GameManager.gameManager.PlayerDataPool.ChatUrlPosition = localPos;
                 }
@@ -357,30 +357,30 @@ public class DropNoticeItem : ComponentBase
                 ChatTool.GetUrlPositionInLabel(this.m_NoticeLabel, this.m_Url2, out localPos, false);
                 localPos = UIRoot.list[0].transform.InverseTransformPoint(this.m_NoticeLabel.cachedTransform.TransformPoint(localPos));
                 bIsLeft = (localPos.x <= 0f);
-                num3 = int.Parse(array[1]);
-                EItemClass itemClass2 = ItemTool.GetItemClass(num3);
+                itemId = int.Parse(urlParts[1]);
+                EItemClass itemClass2 = ItemTool.GetItemClass(itemId);
                 if (itemClass2 == EItemClass.EIC_Source)
                 {
                     SMDJieYuanItemUnit unit2 = new SMDJieYuanItemUnit
                     {
-                        Id = num3
+                        Id = itemId
                     };
                     Singleton<TipsManager>.Instance.ShowCommonJieYuanTips(localPos, bIsLeft, unit2, false, false);
                 }
                 else if (itemClass2 == EItemClass.EIC_ShenShouEquip)
                 {
-                    GameManager.gameManager.PlayerDataPool.m_ShenShouEquipId = num3;
+                    GameManager.gameManager.PlayerDataPool.m_ShenShouEquipId = itemId;
                     Singleton<TipsManager>.Instance.ShowShenShouEquipTips(localPos, bIsLeft, false, false, -1, null);
                 }
                 else if (itemClass2 == EItemClass.EIC_WarPetEquip)
                 {
-                    GameManager.gameManager.PlayerDataPool.m_WarPetEquipId = num3;
+                    GameManager.gameManager.PlayerDataPool.m_WarPetEquipId = itemId;
                     Singleton<TipsManager>.Instance.ShowWarPetEquipTips(localPos, bIsLeft, false, false, -1, false, null);
                 }
                 else
                 {
                     citem = new CItem();
-                    citem.ItemId = num3;
+                    citem.ItemId = itemId;
                     if (citem.GetEquipAttrTab != null)
                     {
                         Singleton<TipsManager>.Instance.ShowCommonEquipTips(localPos, bIsLeft, citem, false, null, false);
@@ -398,7 +398,7 @@ public class DropNoticeItem : ComponentBase
                     GameManager.gameManager.PlayerDataPool.ChatUrlPosition = localPos;
                     CG_WorldDropNotice_Ask cg_WorldDropNotice_Ask = new CG_WorldDropNotice_Ask();
                     cg_WorldDropNotice_Ask.AskType = 1;
-                    cg_WorldDropNotice_Ask.EquipGuid = long.Parse(array[1]);
+                    cg_WorldDropNotice_Ask.EquipGuid = long.Parse(urlParts[1]);
                     NetworkSystem.Instance.SendMessage(cg_WorldDropNotice_Ask);
                     break;
                 }
@@ -407,8 +407,8 @@ public class DropNoticeItem : ComponentBase
 
     private Vector2 GetTouchPoint(UIWidget vWidget)
     {
-        Vector3 vector = vWidget.transform.worldToLocalMatrix.MultiplyPoint(UICamera.lastHit.point);
-        return new Vector2(vector.x + vWidget.transform.position.x, vector.y + vWidget.transform.position.y);
+        Vector3 localHit = vWidget.transform.worldToLocalMatrix.MultiplyPoint(UICamera.lastHit.point);
+        return new Vector2(localHit.x + vWidget.transform.position.x, localHit.y + vWidget.transform.position.y);
     }
 
     private GameObject m_BgIcon;
