@@ -123,40 +123,40 @@ public class CombatPetCopySceneEnter : ComponentBase
 	private void Init(bool bFirst = false)
 	{
 		List<FB_CombatPetScene> listData = FB_CombatPetSceneProvider.Instance.ListData;
-		List<FB_CombatPetScene> list = new List<FB_CombatPetScene>();
+		List<FB_CombatPetScene> stageScenes = new List<FB_CombatPetScene>();
 		for (int i = 0; i < listData.Count; i++)
 		{
 			if (listData[i].StageType == this.m_StageType)
 			{
-				list.Add(listData[i]);
+				stageScenes.Add(listData[i]);
 			}
 		}
 		for (int j = 0; j < this.m_GridTr.childCount; j++)
 		{
 			this.m_GridTr.GetChild(j).gameObject.SetActive(false);
 		}
-		for (int k = 0; k < list.Count; k++)
+		for (int k = 0; k < stageScenes.Count; k++)
 		{
-			if (list[k].StageType == this.m_StageType)
+			if (stageScenes[k].StageType == this.m_StageType)
 			{
-				GameObject gameObject;
+				GameObject unitObj;
 				if (this.m_GridTr.childCount <= k)
 				{
-					gameObject = NGUITools.AddChild(this.m_Grid.gameObject, this.m_UnitPrefab, false);
+					unitObj = NGUITools.AddChild(this.m_Grid.gameObject, this.m_UnitPrefab, false);
 				}
 				else
 				{
-					gameObject = this.m_GridTr.GetChild(k).gameObject;
+					unitObj = this.m_GridTr.GetChild(k).gameObject;
 				}
-				gameObject.SetActive(true);
-				CombatPetCopySceneUnit combatPetCopySceneUnit = base.CheckAndAddComp<CombatPetCopySceneUnit>(gameObject, true, null);
-				string name = string.Format("{0}-{1}", this.m_StageType, k + 1);
-				combatPetCopySceneUnit.Init(list[k], name, k, this.m_StageIndex);
+				unitObj.SetActive(true);
+				CombatPetCopySceneUnit combatPetCopySceneUnit = base.CheckAndAddComp<CombatPetCopySceneUnit>(unitObj, true, null);
+				string unitName = string.Format("{0}-{1}", this.m_StageType, k + 1);
+				combatPetCopySceneUnit.Init(stageScenes[k], unitName, k, this.m_StageIndex);
 				if (bFirst)
 				{
 					if (k + 1 == GameManager.gameManager.PlayerDataPool.m_combatPetData.m_LockStageIndex)
 					{
-						this.m_CombatPetBaseId = list[k].CombatPetBaseId;
+						this.m_CombatPetBaseId = stageScenes[k].CombatPetBaseId;
 					}
 				}
 			}
@@ -165,16 +165,16 @@ public class CombatPetCopySceneEnter : ComponentBase
 		this.m_ScrollView.ResetPosition();
 		if (GameManager.gameManager.PlayerDataPool.m_combatPetData.m_SelectStageType == this.m_StageType)
 		{
-			int num = (int)(-(int)((GameManager.gameManager.PlayerDataPool.m_combatPetData.m_SelectStageIndex - 1) * this.m_Grid.cellHeight) - -230);
-			if (num > 0)
+			int scrollOffset = (int)(-(int)((GameManager.gameManager.PlayerDataPool.m_combatPetData.m_SelectStageIndex - 1) * this.m_Grid.cellHeight) - -230);
+			if (scrollOffset > 0)
 			{
-				num = 0;
+				scrollOffset = 0;
 			}
-			else if (num < (float)(-260) - this.m_Grid.cellHeight * (float)(list.Count - 6))
+			else if (scrollOffset < (float)(-260) - this.m_Grid.cellHeight * (float)(stageScenes.Count - 6))
 			{
-				num = -260 - (int)this.m_Grid.cellHeight * (list.Count - 6);
+				scrollOffset = -260 - (int)this.m_Grid.cellHeight * (stageScenes.Count - 6);
 			}
-			UIManager.SetScrollViewOffset(this.m_ScrollView, -num, false, 0f);
+			UIManager.SetScrollViewOffset(this.m_ScrollView, -scrollOffset, false, 0f);
 		}
 		this.UpdateJoinLabel(null);
 		this.UpdateGiftBtn();
@@ -191,9 +191,9 @@ public class CombatPetCopySceneEnter : ComponentBase
 		StringBuilder myStrBuilder = MyStrBuilder.Get();
 		myStrBuilder.Append("bg_");
 		myStrBuilder.Append(this.m_StageType);
-		string text = myStrBuilder.ToString();
+		string bgSpriteName = myStrBuilder.ToString();
 		MyStrBuilder.Recycle(myStrBuilder);
-		this.m_Bg.spriteName = text;
+		this.m_Bg.spriteName = bgSpriteName;
 	}
 
 	private void SetCopySceneLimitId(int nId, int nCombatPetBaseId)
@@ -252,17 +252,17 @@ public class CombatPetCopySceneEnter : ComponentBase
 			MessageTipManager.ShowTips(24018, new object[0]);
 			return;
 		}
-		int num = -1;
+		int limitLevel = -1;
 		FB_MopUpBase datairetry3 = FB_MopUpBaseProvider.Instance.GetDataById(this.m_Data.MopUpID);
 		if (datairetry3 != null)
 		{
-			num = datairetry3.LimitLvl;
+			limitLevel = datairetry3.LimitLvl;
 		}
-		if (GameManager.gameManager.PlayerDataPool.AttrData.Level < num)
+		if (GameManager.gameManager.PlayerDataPool.AttrData.Level < limitLevel)
 		{
 			MessageTipManager.ShowTips(24042, new object[]
 			{
-				num
+				limitLevel
 			});
 			return;
 		}
@@ -273,32 +273,32 @@ public class CombatPetCopySceneEnter : ComponentBase
 		}
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)copyScene.MDId);
 		int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)copyScene.BuyAttendTimesMDID);
-		int num2 = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.ERT_Day);
-		bool flag;
-		if (missionDataById / 100 != num2)
+		int refreshDay = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.ERT_Day);
+		bool isCountUsedUp;
+		if (missionDataById / 100 != refreshDay)
 		{
-			flag = false;
+			isCountUsedUp = false;
 		}
-		else if (missionDataById2 / 100 != num2)
+		else if (missionDataById2 / 100 != refreshDay)
 		{
 			if (this.m_Data.Rounds - missionDataById % 100 != 0)
 			{
-				flag = false;
+				isCountUsedUp = false;
 			}
 			else
 			{
-				flag = true;
+				isCountUsedUp = true;
 			}
 		}
 		else if (this.m_Data.Rounds + missionDataById2 % 100 - missionDataById % 100 != 0)
 		{
-			flag = false;
+			isCountUsedUp = false;
 		}
 		else
 		{
-			flag = true;
+			isCountUsedUp = true;
 		}
-		if (flag)
+		if (isCountUsedUp)
 		{
 			UIManager.ShowUI(228, delegate(bool bSync, object[] vParams)
 			{
@@ -366,19 +366,19 @@ public class CombatPetCopySceneEnter : ComponentBase
 		{
 			return;
 		}
-		bool flag = false;
+		bool canEnter = false;
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)copyScene.MDId);
 		int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)copyScene.BuyAttendTimesMDID);
-		int num = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.ERT_Day);
-		if (missionDataById / 100 != num)
+		int refreshDay = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.ERT_Day);
+		if (missionDataById / 100 != refreshDay)
 		{
-			flag = true;
+			canEnter = true;
 		}
-		else if (missionDataById2 / 100 != num)
+		else if (missionDataById2 / 100 != refreshDay)
 		{
 			if (this.m_Data.Rounds - missionDataById % 100 != 0)
 			{
-				flag = true;
+				canEnter = true;
 			}
 			else
 			{
@@ -390,7 +390,7 @@ public class CombatPetCopySceneEnter : ComponentBase
 		}
 		else if (this.m_Data.Rounds + missionDataById2 % 100 - missionDataById % 100 != 0)
 		{
-			flag = true;
+			canEnter = true;
 		}
 		else
 		{
@@ -399,7 +399,7 @@ public class CombatPetCopySceneEnter : ComponentBase
 				CEventManager.Instance.FireEvent<FB_CopySceneLimit>(EEventType.Event_InitBuyCopySceneCountUI, copyScene, null);
 			}, new object[0]);
 		}
-		if (flag)
+		if (canEnter)
 		{
 			CG_EnterCombatPetScene cg_EnterCombatPetScene = new CG_EnterCombatPetScene();
 			cg_EnterCombatPetScene.LevelId = datairetry.ID;
@@ -470,23 +470,23 @@ public class CombatPetCopySceneEnter : ComponentBase
 			this.m_Gift_1.text = datairetry.GetStarLimitList(0).ToString();
 			this.m_Gift_2.text = datairetry.GetStarLimitList(1).ToString();
 			this.m_Gift_3.text = datairetry.GetStarLimitList(2).ToString();
-			int num = 0;
+			int starCount = 0;
 			List<int> stageTypeStarNum = GameManager.gameManager.PlayerDataPool.m_combatPetData.m_StageTypeStarNum;
 			if (stageTypeStarNum.Count >= this.m_StageType)
 			{
-				num = stageTypeStarNum[this.m_StageType - 1];
+				starCount = stageTypeStarNum[this.m_StageType - 1];
 			}
-			if (num <= datairetry.GetStarLimitList(0))
+			if (starCount <= datairetry.GetStarLimitList(0))
 			{
-				this.m_Foreground.width = (int)((float)num / (float)datairetry.GetStarLimitList(0) * 126f);
+				this.m_Foreground.width = (int)((float)starCount / (float)datairetry.GetStarLimitList(0) * 126f);
 			}
-			else if (num <= datairetry.GetStarLimitList(1))
+			else if (starCount <= datairetry.GetStarLimitList(1))
 			{
-				this.m_Foreground.width = (int)(189f + (float)(num - datairetry.GetStarLimitList(0)) / (float)(datairetry.GetStarLimitList(1) - datairetry.GetStarLimitList(0)) * 132f);
+				this.m_Foreground.width = (int)(189f + (float)(starCount - datairetry.GetStarLimitList(0)) / (float)(datairetry.GetStarLimitList(1) - datairetry.GetStarLimitList(0)) * 132f);
 			}
-			else if (num <= datairetry.GetStarLimitList(2))
+			else if (starCount <= datairetry.GetStarLimitList(2))
 			{
-				this.m_Foreground.width = (int)(384f + (float)(num - datairetry.GetStarLimitList(1)) / (float)(datairetry.GetStarLimitList(2) - datairetry.GetStarLimitList(1)) * 132f);
+				this.m_Foreground.width = (int)(384f + (float)(starCount - datairetry.GetStarLimitList(1)) / (float)(datairetry.GetStarLimitList(2) - datairetry.GetStarLimitList(1)) * 132f);
 			}
 			if (this.m_StageType == 1)
 			{
@@ -517,8 +517,8 @@ public class CombatPetCopySceneEnter : ComponentBase
 
 	private void StarGiftBtnOnClick(GameObject go)
 	{
-		int num = -1;
-		if (!int.TryParse(go.name, out num))
+		int giftIndex = -1;
+		if (!int.TryParse(go.name, out giftIndex))
 		{
 			return;
 		}
@@ -528,43 +528,43 @@ public class CombatPetCopySceneEnter : ComponentBase
 			return;
 		}
 		List<int> stageTypeStarNum = GameManager.gameManager.PlayerDataPool.m_combatPetData.m_StageTypeStarNum;
-		int num2 = 0;
+		int starCount = 0;
 		if (stageTypeStarNum.Count >= this.m_StageType)
 		{
-			num2 = stageTypeStarNum[this.m_StageType - 1];
+			starCount = stageTypeStarNum[this.m_StageType - 1];
 		}
-		int starLimitList = datairetry.GetStarLimitList(num);
-		if (num2 >= starLimitList)
+		int starLimitList = datairetry.GetStarLimitList(giftIndex);
+		if (starCount >= starLimitList)
 		{
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
-			int num3 = this.m_StageType * 10000 + starLimitList;
-			if (GameManager.gameManager.PlayerDataPool.m_combatPetData.m_CombatPetRewards[this.m_StageType - 1][num] == 1)
+			int rewardParam = this.m_StageType * 10000 + starLimitList;
+			if (GameManager.gameManager.PlayerDataPool.m_combatPetData.m_CombatPetRewards[this.m_StageType - 1][giftIndex] == 1)
 			{
 				return;
 			}
 			CG_CombatPetReward cg_CombatPetReward = new CG_CombatPetReward();
 			cg_CombatPetReward.Type = 1;
-			cg_CombatPetReward.RewardParam = num3;
+			cg_CombatPetReward.RewardParam = rewardParam;
 			NetworkSystem.Instance.SendMessage(cg_CombatPetReward);
 		}
 		else
 		{
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
-			FB_SYHBonusByStage datairetry2 = FB_SYHBonusByStageProvider.Instance.GetDataById(datairetry.GetBonusIndexList(num));
+			FB_SYHBonusByStage datairetry2 = FB_SYHBonusByStageProvider.Instance.GetDataById(datairetry.GetBonusIndexList(giftIndex));
 			if (datairetry2 == null)
 			{
 				return;
 			}
 			this.m_TipPanel.SetActive(true);
-			if (num == 0)
+			if (giftIndex == 0)
 			{
 				this.m_TipPanel.transform.Find("Position").localPosition = new Vector3(-263f, -17f, 0f);
 			}
-			else if (num == 1)
+			else if (giftIndex == 1)
 			{
 				this.m_TipPanel.transform.Find("Position").localPosition = new Vector3(-69f, -17f, 0f);
 			}
-			else if (num == 2)
+			else if (giftIndex == 2)
 			{
 				this.m_TipPanel.transform.Find("Position").localPosition = new Vector3(124f, -17f, 0f);
 			}
@@ -599,25 +599,25 @@ public class CombatPetCopySceneEnter : ComponentBase
 			return;
 		}
 		SMDCombatPetSceneData combatPetUnits = GameManager.gameManager.PlayerDataPool.m_combatPetData.m_CombatPetUnits;
-		int num = 0;
+		int sceneCount = 0;
 		List<FB_CombatPetScene> listData = FB_CombatPetSceneProvider.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
 			if (listData[i].StageType == this.m_StageType)
 			{
-				num++;
+				sceneCount++;
 			}
 		}
-		bool flag = false;
+		bool isPassRewarded = false;
 		if (combatPetUnits.CombatPetUnits.Count >= this.m_StageType)
 		{
-			flag = combatPetUnits.CombatPetUnits[this.m_StageType - 1].IsPassReward;
+			isPassRewarded = combatPetUnits.CombatPetUnits[this.m_StageType - 1].IsPassReward;
 		}
-		if (flag)
+		if (isPassRewarded)
 		{
 			return;
 		}
-		if (combatPetUnits.CombatPetUnits.Count >= this.m_StageType && combatPetUnits.CombatPetUnits[this.m_StageType - 1].PassListId.Count >= num)
+		if (combatPetUnits.CombatPetUnits.Count >= this.m_StageType && combatPetUnits.CombatPetUnits[this.m_StageType - 1].PassListId.Count >= sceneCount)
 		{
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
 			CG_CombatPetReward cg_CombatPetReward = new CG_CombatPetReward();
@@ -673,30 +673,30 @@ public class CombatPetCopySceneEnter : ComponentBase
 		{
 			return;
 		}
-		int num = 1;
-		int num2 = 0;
+		int stageType = 1;
+		int stageIndex = 0;
 		if (combatPetUnits.CombatPetUnits != null && combatPetUnits.CombatPetUnits.Count > 0)
 		{
-			num = combatPetUnits.CombatPetUnits.Count;
-			num2 = combatPetUnits.CombatPetUnits[num - 1].PassListId.Count;
+			stageType = combatPetUnits.CombatPetUnits.Count;
+			stageIndex = combatPetUnits.CombatPetUnits[stageType - 1].PassListId.Count;
 		}
 		List<FB_CombatPetScene> listData = FB_CombatPetSceneProvider.Instance.ListData;
-		List<FB_CombatPetScene> list = new List<FB_CombatPetScene>();
+		List<FB_CombatPetScene> stageScenes = new List<FB_CombatPetScene>();
 		for (int i = 0; i < listData.Count; i++)
 		{
-			if (listData[i].StageType == num)
+			if (listData[i].StageType == stageType)
 			{
-				list.Add(listData[i]);
+				stageScenes.Add(listData[i]);
 			}
 		}
-		bool flag = false;
-		if (num2 >= list.Count)
+		bool isNextStageOpen = false;
+		if (stageIndex >= stageScenes.Count)
 		{
-			int num3 = num + 1;
+			int nextStageType = stageType + 1;
 			FB_CombatPetScene fb_CombatPetScene = null;
 			for (int j = 0; j < listData.Count; j++)
 			{
-				if (listData[j].StageType == num3)
+				if (listData[j].StageType == nextStageType)
 				{
 					fb_CombatPetScene = listData[j];
 					FB_CombatPetBase datairetry = FB_CombatPetBaseProvider.Instance.GetDataById(fb_CombatPetScene.CombatPetBaseId);
@@ -704,52 +704,52 @@ public class CombatPetCopySceneEnter : ComponentBase
 					{
 						break;
 					}
-					flag = true;
+					isNextStageOpen = true;
 					break;
 				}
 			}
 		}
-		else if (num == 1 && num2 == 0 && list.Count > 0)
+		else if (stageType == 1 && stageIndex == 0 && stageScenes.Count > 0)
 		{
-			FB_CombatPetBase datairetry2 = FB_CombatPetBaseProvider.Instance.GetDataById(list[0].CombatPetBaseId);
+			FB_CombatPetBase datairetry2 = FB_CombatPetBaseProvider.Instance.GetDataById(stageScenes[0].CombatPetBaseId);
 			if (GameManager.gameManager.PlayerDataPool.AttrData.Level >= datairetry2.MinLvl)
 			{
-				num2++;
+				stageIndex++;
 			}
 		}
 		else
 		{
-			for (int k = 0; k < list.Count; k++)
+			for (int k = 0; k < stageScenes.Count; k++)
 			{
-				if (num == list[k].StageType && k + 1 == num2)
+				if (stageType == stageScenes[k].StageType && k + 1 == stageIndex)
 				{
-					FB_CombatPetBase datairetry3 = FB_CombatPetBaseProvider.Instance.GetDataById(list[k].CombatPetBaseId);
+					FB_CombatPetBase datairetry3 = FB_CombatPetBaseProvider.Instance.GetDataById(stageScenes[k].CombatPetBaseId);
 					if (datairetry3 == null || FB_CopySceneLimitProvider.Instance.GetDataById(datairetry3.CopySceneId) == null)
 					{
 						break;
 					}
-					int num4 = k + 1;
-					if (num4 >= list.Count)
+					int nextIndex = k + 1;
+					if (nextIndex >= stageScenes.Count)
 					{
 						break;
 					}
-					FB_CombatPetBase datairetry4 = FB_CombatPetBaseProvider.Instance.GetDataById(list[num4].CombatPetBaseId);
+					FB_CombatPetBase datairetry4 = FB_CombatPetBaseProvider.Instance.GetDataById(stageScenes[nextIndex].CombatPetBaseId);
 					if (datairetry4 == null || GameManager.gameManager.PlayerDataPool.AttrData.Level < datairetry4.MinLvl)
 					{
 						break;
 					}
-					num2++;
+					stageIndex++;
 					break;
 				}
 			}
 		}
-		if (flag)
+		if (isNextStageOpen)
 		{
-			num2 = 1;
-			num++;
+			stageIndex = 1;
+			stageType++;
 		}
-		this.SetStageType(num);
-		this.m_StageIndex = num2;
+		this.SetStageType(stageType);
+		this.m_StageIndex = stageIndex;
 		GameManager.gameManager.PlayerDataPool.m_combatPetData.m_LockStageType = this.m_StageType;
 		GameManager.gameManager.PlayerDataPool.m_combatPetData.m_LockStageIndex = this.m_StageIndex;
 		GameManager.gameManager.PlayerDataPool.m_combatPetData.m_SelectStageType = this.m_StageType;
@@ -767,9 +767,9 @@ public class CombatPetCopySceneEnter : ComponentBase
 			return 0;
 		}
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_CopySceneData.BuyAttendTimesMDID);
-		int num = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.ERT_Day);
+		int refreshDay = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.ERT_Day);
 		int result;
-		if (missionDataById / 100 != num)
+		if (missionDataById / 100 != refreshDay)
 		{
 			result = 0;
 		}
@@ -797,19 +797,19 @@ public class CombatPetCopySceneEnter : ComponentBase
 		}
 		FB_CopySceneLimit data = FB_CopySceneLimitProvider.Instance.GetDataById(datairetry.CopySceneId);
 		int addJoninCount = this.GetAddJoninCount(data);
-		int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)this.m_Data.JoinCountId) % 100;
-		int num2 = this.m_Data.Rounds + addJoninCount;
-		if (num > num2)
+		int joinedCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)this.m_Data.JoinCountId) % 100;
+		int maxCount = this.m_Data.Rounds + addJoninCount;
+		if (joinedCount > maxCount)
 		{
-			num = 0;
+			joinedCount = 0;
 		}
-		if (num >= num2)
+		if (joinedCount >= maxCount)
 		{
-			this.m_JoinCount.text = string.Format("[FF5D6B]{0}/{1}[-]", num, num2);
+			this.m_JoinCount.text = string.Format("[FF5D6B]{0}/{1}[-]", joinedCount, maxCount);
 		}
 		else
 		{
-			this.m_JoinCount.text = string.Format("[5FFFB9]{0}/{1}[-]", num, num2);
+			this.m_JoinCount.text = string.Format("[5FFFB9]{0}/{1}[-]", joinedCount, maxCount);
 		}
 	}
 
@@ -846,13 +846,13 @@ public class CombatPetCopySceneEnter : ComponentBase
 			return;
 		}
 		List<int> stageTypeStarNum = GameManager.gameManager.PlayerDataPool.m_combatPetData.m_StageTypeStarNum;
-		int num = 0;
+		int starCount = 0;
 		if (stageTypeStarNum.Count >= this.m_StageType)
 		{
-			num = stageTypeStarNum[this.m_StageType - 1];
+			starCount = stageTypeStarNum[this.m_StageType - 1];
 		}
 		int starLimitList = datairetry.GetStarLimitList(nIndex);
-		if (num >= starLimitList)
+		if (starCount >= starLimitList)
 		{
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
 			if (GameManager.gameManager.PlayerDataPool.m_combatPetData.m_CombatPetRewards[this.m_StageType - 1][nIndex] == 1)
@@ -897,21 +897,21 @@ public class CombatPetCopySceneEnter : ComponentBase
 			return;
 		}
 		SMDCombatPetSceneData combatPetUnits = GameManager.gameManager.PlayerDataPool.m_combatPetData.m_CombatPetUnits;
-		int num = 0;
+		int sceneCount = 0;
 		List<FB_CombatPetScene> listData = FB_CombatPetSceneProvider.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
 			if (listData[i].StageType == this.m_StageType)
 			{
-				num++;
+				sceneCount++;
 			}
 		}
-		bool flag = false;
+		bool isPassRewarded = false;
 		if (combatPetUnits.CombatPetUnits.Count >= this.m_StageType)
 		{
-			flag = combatPetUnits.CombatPetUnits[this.m_StageType - 1].IsPassReward;
+			isPassRewarded = combatPetUnits.CombatPetUnits[this.m_StageType - 1].IsPassReward;
 		}
-		if (flag)
+		if (isPassRewarded)
 		{
 			this.m_PassRewardSpr.spriteName = "xiangzi_3_open";
 			this.m_PassRewardEffect.SetActive(false);
@@ -920,7 +920,7 @@ public class CombatPetCopySceneEnter : ComponentBase
 		else
 		{
 			this.m_PassRewardSpr.spriteName = "xiangzi_3";
-			if (combatPetUnits.CombatPetUnits.Count >= this.m_StageType && combatPetUnits.CombatPetUnits[this.m_StageType - 1].PassListId.Count >= num)
+			if (combatPetUnits.CombatPetUnits.Count >= this.m_StageType && combatPetUnits.CombatPetUnits[this.m_StageType - 1].PassListId.Count >= sceneCount)
 			{
 				this.m_PassRewardEffect.SetActive(true);
 				if (this.m_PassRewardEffect.transform.childCount == 0)
