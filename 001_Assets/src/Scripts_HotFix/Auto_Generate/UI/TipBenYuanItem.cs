@@ -162,16 +162,16 @@ public class TipBenYuanItem : ComponentBase
 
 	private void InitGetPathList()
 	{
-		FB_GetPathInfo dataById = FB_GetPathInfoProvider.Instance.GetDataById(m_BenYuanData.GetPathID);
-		if (dataById == null)
+		FB_GetPathInfo pathInfo = FB_GetPathInfoProvider.Instance.GetDataById(m_BenYuanData.GetPathID);
+		if (pathInfo == null)
 		{
 			return;
 		}
-		if (dataById.NoPathID == -1)
+		if (pathInfo.NoPathID == -1)
 		{
 			m_NoPathLabel.gameObject.SetActive(false);
 			m_GetPathBg.SetActive(true);
-			List<int> pathIdList = GetPathIdList(FBTools.GetListInt(dataById.GetGetPathInfoIDList, dataById.GetPathInfoIDListLength));
+			List<int> pathIdList = GetPathIdList(FBTools.GetListInt(pathInfo.GetGetPathInfoIDList, pathInfo.GetPathInfoIDListLength));
 			if (pathIdList.Count <= 0)
 			{
 				return;
@@ -179,14 +179,14 @@ public class TipBenYuanItem : ComponentBase
 			NGUITools.HideChildren(_PathGrid, itemRoot01, 0);
 			for (int i = 0; i < pathIdList.Count; i++)
 			{
-				FB_GetPathBase dataById2 = FB_GetPathBaseProvider.Instance.GetDataById(pathIdList[i]);
-				if (dataById2 == null)
+				FB_GetPathBase pathBase = FB_GetPathBaseProvider.Instance.GetDataById(pathIdList[i]);
+				if (pathBase == null)
 				{
 					return;
 				}
 				GameObject child = NGUITools.GetChild(_PathGrid.gameObject, itemRoot01, _GetPathItemObj);
 				GetPathItem getPathItem = CheckAndAddComp<GetPathItem>(child, true);
-				getPathItem.InitItem(dataById2, -1, i, false, false, false, string.Empty);
+				getPathItem.InitItem(pathBase, -1, i, false, false, false, string.Empty);
 			}
 			_PathGrid.Reposition();
 			_PathScrollView.ResetPosition();
@@ -195,77 +195,77 @@ public class TipBenYuanItem : ComponentBase
 		{
 			m_NoPathLabel.gameObject.SetActive(true);
 			m_GetPathBg.SetActive(false);
-			m_NoPathLabel.text = StrDictionary.GetClientDictionaryString(dataById.NoPathID);
+			m_NoPathLabel.text = StrDictionary.GetClientDictionaryString(pathInfo.NoPathID);
 		}
 	}
 
 	private List<int> GetPathIdList(List<int> vDataList)
 	{
-		List<int> list = new List<int>();
+		List<int> pathIds = new List<int>();
 		for (int i = 0; i < vDataList.Count; i++)
 		{
 			if (vDataList[i] != -1)
 			{
-				list.Add(vDataList[i]);
+				pathIds.Add(vDataList[i]);
 			}
 		}
-		return list;
+		return pathIds;
 	}
 
 	public void UpdateSize(Vector3 pos, bool bIsRight)
 	{
-		int num = m_BgIcon.width;
-		int num2 = 172;
+		int bgWidth = m_BgIcon.width;
+		int bgHeight = 172;
 		if (m_ItemScrollView.bounds.size.y > 241f)
 		{
 			m_CenterBox.center = Vector3.zero;
 			m_CenterBox.size = new Vector3(m_ItemScrollView.bounds.size.x, 250f, m_ItemScrollView.bounds.size.z);
 			m_ItemScrollView.disableDragIfFits = false;
-			num2 += 250;
+			bgHeight += 250;
 		}
 		else
 		{
-			int num3 = 250 - (int)m_ItemScrollView.bounds.size.y;
-			m_CenterBox.center = new Vector3(0f, num3 / 2, 0f);
+			int blankHeight = 250 - (int)m_ItemScrollView.bounds.size.y;
+			m_CenterBox.center = new Vector3(0f, blankHeight / 2, 0f);
 			m_CenterBox.size = m_ItemScrollView.bounds.size;
 			m_ItemScrollView.disableDragIfFits = true;
-			num2 += (int)m_ItemScrollView.bounds.size.y;
+			bgHeight += (int)m_ItemScrollView.bounds.size.y;
 		}
 		if (m_bIsShowGetPath)
 		{
-			_PopGetPathObj.transform.localPosition = new Vector3(0f, -num2 + 10, 0f);
+			_PopGetPathObj.transform.localPosition = new Vector3(0f, -bgHeight + 10, 0f);
 			if (m_NoPathLabel.gameObject.activeSelf)
 			{
-				num2 += 90;
+				bgHeight += 90;
 			}
 			else
 			{
-				num2 += 170;
+				bgHeight += 170;
 			}
 		}
 		if (bIsRight)
 		{
-			pos.x += num / 2;
+			pos.x += bgWidth / 2;
 		}
 		else
 		{
-			pos.x -= num / 2;
+			pos.x -= bgWidth / 2;
 		}
-		m_BgIcon.height = num2;
+		m_BgIcon.height = bgHeight;
 		UIRoot uIRoot = UIRoot.list[0];
 		if (uIRoot == null)
 		{
 			LogModule.ErrorLog("UIRoot is null !");
 		}
-		float num4 = uIRoot.manualHeight / 2;
-		if ((float)m_BgIcon.height > pos.y + num4)
+		float halfScreenHeight = uIRoot.manualHeight / 2;
+		if ((float)m_BgIcon.height > pos.y + halfScreenHeight)
 		{
-			pos.y = (float)m_BgIcon.height - num4;
+			pos.y = (float)m_BgIcon.height - halfScreenHeight;
 		}
-		float num5 = uIRoot.manualWidth / 2;
-		if (bIsRight && pos.x + num / 2 > num5)
+		float halfScreenWidth = uIRoot.manualWidth / 2;
+		if (bIsRight && pos.x + bgWidth / 2 > halfScreenWidth)
 		{
-			pos.x = num5 - num / 2;
+			pos.x = halfScreenWidth - bgWidth / 2;
 		}
 		base.transform.localPosition = pos;
 	}
@@ -278,23 +278,23 @@ public class TipBenYuanItem : ComponentBase
 			{
 				return;
 			}
-			bool flag = true;
+			bool isClickOutside = true;
 			Vector3 mousePosition = Input.mousePosition;
-			RaycastHit[] array = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(mousePosition));
-			foreach (RaycastHit raycastHit in array)
+			RaycastHit[] hits = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(mousePosition));
+			foreach (RaycastHit raycastHit in hits)
 			{
 				if (raycastHit.collider.gameObject == m_BgIcon.gameObject)
 				{
-					flag = false;
+					isClickOutside = false;
 					break;
 				}
 				if (m_ButtonGo != null && raycastHit.collider.gameObject == m_ButtonGo)
 				{
-					flag = false;
+					isClickOutside = false;
 					break;
 				}
 			}
-			if (flag)
+			if (isClickOutside)
 			{
 				ClosePopItemUI();
 			}
@@ -304,35 +304,35 @@ public class TipBenYuanItem : ComponentBase
 		{
 			return;
 		}
-		bool flag2 = true;
+		bool isTouchOutside = true;
 		for (int j = 0; j < Input.touchCount; j++)
 		{
 			Touch touch = Input.GetTouch(j);
 			if (touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Stationary)
 			{
-				flag2 = false;
+				isTouchOutside = false;
 				break;
 			}
-			RaycastHit[] array = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(touch.position));
-			foreach (RaycastHit raycastHit2 in array)
+			RaycastHit[] hits = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(touch.position));
+			foreach (RaycastHit raycastHit2 in hits)
 			{
 				if (raycastHit2.collider.gameObject == m_BgIcon.gameObject)
 				{
-					flag2 = false;
+					isTouchOutside = false;
 					break;
 				}
 				if (m_ButtonGo != null && raycastHit2.collider.gameObject == m_ButtonGo)
 				{
-					flag2 = false;
+					isTouchOutside = false;
 					break;
 				}
 			}
-			if (!flag2)
+			if (!isTouchOutside)
 			{
 				break;
 			}
 		}
-		if (flag2)
+		if (isTouchOutside)
 		{
 			ClosePopItemUI();
 		}
