@@ -154,10 +154,10 @@ public class KuaFuChiJiMainUI : ComponentBase
 
 	private void ShowShuoMingAnim()
 	{
-		Animator component = m_MainUI.transform.parent.Find("DaoJiShi").Find("Sprite").GetComponent<Animator>();
-		if (!component.isActiveAndEnabled)
+		Animator shuoMingAnimator = m_MainUI.transform.parent.Find("DaoJiShi").Find("Sprite").GetComponent<Animator>();
+		if (!shuoMingAnimator.isActiveAndEnabled)
 		{
-			component.enabled = true;
+			shuoMingAnimator.enabled = true;
 		}
 	}
 
@@ -212,8 +212,8 @@ public class KuaFuChiJiMainUI : ComponentBase
 		{
 			return;
 		}
-		int num = RuMoTime / 60;
-		int num2 = RuMoTime % 60;
+		int minutes = RuMoTime / 60;
+		int seconds = RuMoTime % 60;
 		if (null == infoLabel)
 		{
 			infoLabel = m_RuMoTimeLabelTr.Find("Info/Label").GetComponent<UILabel>();
@@ -226,16 +226,16 @@ public class KuaFuChiJiMainUI : ComponentBase
 		{
 			infoGo = m_RuMoTimeLabelTr.Find("Info").gameObject;
 		}
-		if (num == 0 && num2 >= 50)
+		if (minutes == 0 && seconds >= 50)
 		{
 			UIChecker.SetActive(infoGo, true);
 			infoLabel.text = StrDictionary.GetClientDictionaryString(1663312);
 			spriteWidget.width = infoLabel.width + 30;
 		}
-		else if (num == 0 && num2 <= 20 && num2 > 0)
+		else if (minutes == 0 && seconds <= 20 && seconds > 0)
 		{
 			UIChecker.SetActive(infoGo, true);
-			infoLabel.text = StrDictionary.GetClientDictionaryString(1663313, num2);
+			infoLabel.text = StrDictionary.GetClientDictionaryString(1663313, seconds);
 			spriteWidget.width = infoLabel.width + 30;
 		}
 		else
@@ -243,18 +243,18 @@ public class KuaFuChiJiMainUI : ComponentBase
 			UIChecker.SetActive(infoGo, false);
 		}
 		StringBuilder builder = MyStrBuilder.Get();
-		if (num < 10)
+		if (minutes < 10)
 		{
 			builder.Append(0);
 		}
-		builder.Append(num);
+		builder.Append(minutes);
 		builder.Append(":");
-		if (num2 < 10)
+		if (seconds < 10)
 		{
 			builder.Append(0);
 		}
-		builder.Append(num2);
-		string text = builder.ToString();
+		builder.Append(seconds);
+		string timeText = builder.ToString();
 		MyStrBuilder.Recycle(builder);
 		if (null == Label_2)
 		{
@@ -264,7 +264,7 @@ public class KuaFuChiJiMainUI : ComponentBase
 		{
 			progress = m_RuMoTimeLabelTr.Find("ValueBg/Value").GetComponent<UIProgressBar>();
 		}
-		Label_2.text = text;
+		Label_2.text = timeText;
 		progress.value = (float)RuMoTime / 90f;
 		RuMoTime--;
 	}
@@ -282,8 +282,8 @@ public class KuaFuChiJiMainUI : ComponentBase
 			DaoJiShiTime--;
 			return;
 		}
-		int num = (int)(GameManager.gameManager.PlayerDataPool.ChiJiStageTime - ServerTimeHelper.CurServerTime) / 60 / 1000;
-		int num2 = (int)(GameManager.gameManager.PlayerDataPool.ChiJiStageTime - ServerTimeHelper.CurServerTime) / 1000 % 60;
+		int minutes = (int)(GameManager.gameManager.PlayerDataPool.ChiJiStageTime - ServerTimeHelper.CurServerTime) / 60 / 1000;
+		int seconds = (int)(GameManager.gameManager.PlayerDataPool.ChiJiStageTime - ServerTimeHelper.CurServerTime) / 1000 % 60;
 		if (GameManager.gameManager.PlayerDataPool.ChiJiNextQuanId == 999999 || GameManager.gameManager.PlayerDataPool.ChiJiNowQuanId == 999999)
 		{
 			m_MainUI.transform.parent.Find("DaoJiShi/Label_2").gameObject.SetActive(false);
@@ -294,22 +294,22 @@ public class KuaFuChiJiMainUI : ComponentBase
 			m_MainUI.transform.parent.Find("DaoJiShi/Label_2").gameObject.SetActive(true);
 			m_MainUI.transform.parent.Find("DaoJiShi/Label_1").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663202 + GameManager.gameManager.PlayerDataPool.ChiJiStageId);
 		}
-		if (num == 0 && num2 == 5 && GameManager.gameManager.PlayerDataPool.ChiJiStageId == 0)
+		if (minutes == 0 && seconds == 5 && GameManager.gameManager.PlayerDataPool.ChiJiStageId == 0)
 		{
 			StartDown(5);
 		}
-		if (num == 0 && num2 == 5 && GameManager.gameManager.PlayerDataPool.ChiJiStageId == 1)
+		if (minutes == 0 && seconds == 5 && GameManager.gameManager.PlayerDataPool.ChiJiStageId == 1)
 		{
 			ShowTips("#{1663185}", "", 5);
 		}
-		if (num == 0 && num2 == 20)
+		if (minutes == 0 && seconds == 20)
 		{
 			bShowQiPao = true;
 		}
-		if (num == 0 && num2 <= 20 && GameManager.gameManager.PlayerDataPool.ChiJiStageId == 2 && bShowQiPao)
+		if (minutes == 0 && seconds <= 20 && GameManager.gameManager.PlayerDataPool.ChiJiStageId == 2 && bShowQiPao)
 		{
 			m_MainUI.transform.parent.Find("DaoJiShi/Label_3Info").gameObject.SetActive(true);
-			m_MainUI.transform.parent.Find("DaoJiShi/Label_3Info/Label").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663186, num2);
+			m_MainUI.transform.parent.Find("DaoJiShi/Label_3Info/Label").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663186, seconds);
 			m_MainUI.transform.parent.Find("DaoJiShi/Label_3Info/Sprite").GetComponent<UIWidget>().width = m_MainUI.transform.parent.Find("DaoJiShi/Label_3Info/Label").GetComponent<UILabel>().width + 30;
 			m_MainUI.transform.parent.Find("DaoJiShi/Map").GetChild(0).gameObject.SetActive(true);
 		}
@@ -318,7 +318,7 @@ public class KuaFuChiJiMainUI : ComponentBase
 			m_MainUI.transform.parent.Find("DaoJiShi/Label_3Info").gameObject.SetActive(false);
 			m_MainUI.transform.parent.Find("DaoJiShi/Map").GetChild(0).gameObject.SetActive(false);
 		}
-		if (GameManager.gameManager.PlayerDataPool.ChiJiStageId == 1 && num == 0 && num2 == 0)
+		if (GameManager.gameManager.PlayerDataPool.ChiJiStageId == 1 && minutes == 0 && seconds == 0)
 		{
 			QiPao();
 		}
@@ -330,7 +330,7 @@ public class KuaFuChiJiMainUI : ComponentBase
 		{
 			m_MainUI.transform.parent.Find("DaoJiShi").Find("Sprite").gameObject.SetActive(false);
 		}
-		m_MainUI.transform.parent.Find("DaoJiShi/Label_2").GetComponent<UILabel>().text = num.ToString("00") + ":" + num2.ToString("00");
+		m_MainUI.transform.parent.Find("DaoJiShi/Label_2").GetComponent<UILabel>().text = minutes.ToString("00") + ":" + seconds.ToString("00");
 		if (!m_MainUI.transform.parent.Find("DaoJiShi").gameObject.activeSelf)
 		{
 			m_MainUI.transform.parent.Find("DaoJiShi").gameObject.SetActive(true);
@@ -399,19 +399,19 @@ public class KuaFuChiJiMainUI : ComponentBase
 		m_StartSprite.SetActive(true);
 		if (!string.IsNullOrEmpty(vStrParam))
 		{
-			string s = vStrId.Substring(2, vStrId.Length - 3);
-			m_StartSprite.transform.Find("Sprite").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(int.Parse(s), vStrParam);
+			string dictIdText = vStrId.Substring(2, vStrId.Length - 3);
+			m_StartSprite.transform.Find("Sprite").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(int.Parse(dictIdText), vStrParam);
 		}
 		else if (nintParam != -1)
 		{
-			string s2 = vStrId.Substring(2, vStrId.Length - 3);
-			m_StartSprite.transform.Find("Sprite").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(int.Parse(s2), nintParam.ToString());
+			string dictIdText = vStrId.Substring(2, vStrId.Length - 3);
+			m_StartSprite.transform.Find("Sprite").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(int.Parse(dictIdText), nintParam.ToString());
 			nintParam--;
 		}
 		else
 		{
-			string s3 = vStrId.Substring(2, vStrId.Length - 3);
-			m_StartSprite.transform.Find("Sprite").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(int.Parse(s3));
+			string dictIdText = vStrId.Substring(2, vStrId.Length - 3);
+			m_StartSprite.transform.Find("Sprite").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(int.Parse(dictIdText));
 		}
 		CountDownIndex--;
 	}
@@ -459,18 +459,18 @@ public class KuaFuChiJiMainUI : ComponentBase
 		}
 		InitPanel();
 		m_MainUI.SetActive(true);
-		int num = 0;
+		int ruMoCount = 0;
 		for (int i = 0; i < GameManager.gameManager.PlayerDataPool.ChiJiPlayerList.Count; i++)
 		{
 			if (!GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].IsDie && GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].IsRuMo)
 			{
-				num++;
+				ruMoCount++;
 			}
 		}
-		UpdateRuMoPlayerNum(num);
+		UpdateRuMoPlayerNum(ruMoCount);
 		for (int j = 0; j < 6; j++)
 		{
-			int num2 = 0;
+			int aliveCount = 0;
 			for (int k = 0; k < 5; k++)
 			{
 				if (j * 5 + k >= GameManager.gameManager.PlayerDataPool.ChiJiPlayerList.Count)
@@ -507,17 +507,17 @@ public class KuaFuChiJiMainUI : ComponentBase
 					{
 						for (int m = 1; m <= 4; m++)
 						{
-							StringBuilder builder2 = MyStrBuilder.Get();
-							builder2.Append("SpriteList/");
-							builder2.Append(j + 1);
-							builder2.Append("/RuMoList/");
-							builder2.Append(m);
-							string path2 = builder2.ToString();
-							MyStrBuilder.Recycle(builder2);
-							if (!m_MainUI.transform.Find(path2).gameObject.activeSelf)
+							StringBuilder builder = MyStrBuilder.Get();
+							builder.Append("SpriteList/");
+							builder.Append(j + 1);
+							builder.Append("/RuMoList/");
+							builder.Append(m);
+							string path = builder.ToString();
+							MyStrBuilder.Recycle(builder);
+							if (!m_MainUI.transform.Find(path).gameObject.activeSelf)
 							{
-								m_MainUI.transform.Find(path2).GetComponent<UISprite>().spriteName = "Chiji_Self";
-								m_MainUI.transform.Find(path2).gameObject.SetActive(true);
+								m_MainUI.transform.Find(path).GetComponent<UISprite>().spriteName = "Chiji_Self";
+								m_MainUI.transform.Find(path).gameObject.SetActive(true);
 								break;
 							}
 						}
@@ -527,24 +527,24 @@ public class KuaFuChiJiMainUI : ComponentBase
 				{
 					for (int n = 1; n <= 4; n++)
 					{
-						StringBuilder builder3 = MyStrBuilder.Get();
-						builder3.Append("SpriteList/");
-						builder3.Append(j + 1);
-						builder3.Append("/RuMoList/");
-						builder3.Append(n);
-						string path3 = builder3.ToString();
-						MyStrBuilder.Recycle(builder3);
-						if (!m_MainUI.transform.Find(path3).gameObject.activeSelf)
+						StringBuilder builder = MyStrBuilder.Get();
+						builder.Append("SpriteList/");
+						builder.Append(j + 1);
+						builder.Append("/RuMoList/");
+						builder.Append(n);
+						string path = builder.ToString();
+						MyStrBuilder.Recycle(builder);
+						if (!m_MainUI.transform.Find(path).gameObject.activeSelf)
 						{
-							m_MainUI.transform.Find(path3).GetComponent<UISprite>().spriteName = "Chiji_Small_RuMo";
-							m_MainUI.transform.Find(path3).gameObject.SetActive(true);
+							m_MainUI.transform.Find(path).GetComponent<UISprite>().spriteName = "Chiji_Small_RuMo";
+							m_MainUI.transform.Find(path).gameObject.SetActive(true);
 							break;
 						}
 					}
 				}
-				num2++;
+				aliveCount++;
 			}
-			m_LabelList.transform.Find((j + 1).ToString()).GetComponent<UILabel>().text = num2.ToString();
+			m_LabelList.transform.Find((j + 1).ToString()).GetComponent<UILabel>().text = aliveCount.ToString();
 		}
 	}
 }
