@@ -123,28 +123,28 @@ public class HuiJiLogic : ComponentBase
 
   private void JumpSelectBtn(int itemId)
   {
-    int num1 = -1;
+    int levelUpId = -1;
     List<FB_GoldenBadgeLevelUp> listData = FB_GoldenBadgeLevelUpProvider.Instance.ListData;
     for (int index = 0; index < listData.Count; ++index)
     {
       if (listData[index].CostItemId == itemId)
       {
-        num1 = listData[index].Id;
+        levelUpId = listData[index].Id;
         break;
       }
     }
-    this.m_CurSelectId = num1 / 10000;
+    this.m_CurSelectId = levelUpId / 10000;
     this.UpdateAll();
   }
 
   private void UpdateLeft()
   {
-    int result = 0;
+    int badgeId = 0;
     for (int index = 0; index < this.LeftItemList.Count; ++index)
     {
-      if (!int.TryParse(this.LeftItemList[index].gameObject.name, out result))
+      if (!int.TryParse(this.LeftItemList[index].gameObject.name, out badgeId))
         return;
-      this.SetLeftSprState(this.LeftItemList[index].gameObject, this.tmpIntList.Contains(result));
+      this.SetLeftSprState(this.LeftItemList[index].gameObject, this.tmpIntList.Contains(badgeId));
       UIEventListener.Get(this.LeftItemList[index].gameObject).onClick = new UIEventListener.VoidDelegate(this.ClickLeftItem);
     }
   }
@@ -154,126 +154,126 @@ public class HuiJiLogic : ComponentBase
     this.UpdataLeftRedPoint();
     if (this.m_CurSelectId == -1)
       return;
-    int num1 = -1;
-    int num2 = -1;
-    FB_GoldenBadgeBase dataById1 = FB_GoldenBadgeBaseProvider.Instance.GetDataById(this.m_CurSelectId);
-    if (dataById1 != null)
-      this.m_TitleLabel.text = dataById1.Name + "Lv." + (object) this.GetCurLevelId(this.m_CurSelectId);
+    int curLevelUpId = -1;
+    int nextLevelUpId = -1;
+    FB_GoldenBadgeBase badgeBase = FB_GoldenBadgeBaseProvider.Instance.GetDataById(this.m_CurSelectId);
+    if (badgeBase != null)
+      this.m_TitleLabel.text = badgeBase.Name + "Lv." + (object) this.GetCurLevelId(this.m_CurSelectId);
     if (!this.IsContainId(this.m_CurSelectId))
     {
-      num1 = this.GetCurLevelId(this.m_CurSelectId) + this.m_CurSelectId * 10000 + 1;
-      num2 = this.GetCurLevelId(this.m_CurSelectId) + this.m_CurSelectId * 10000 + 1;
+      curLevelUpId = this.GetCurLevelId(this.m_CurSelectId) + this.m_CurSelectId * 10000 + 1;
+      nextLevelUpId = this.GetCurLevelId(this.m_CurSelectId) + this.m_CurSelectId * 10000 + 1;
       this.m_Title1Label.text = StrDictionary.GetClientDictionaryString(44000000);
       this.m_ActivityLabel.text = StrDictionary.GetClientDictionaryString(44000001);
     }
     else
     {
-      num1 = this.GetCurLevelId(this.m_CurSelectId) + this.m_CurSelectId * 10000;
-      num2 = this.GetCurLevelId(this.m_CurSelectId) + 1 + 10000 * this.m_CurSelectId;
+      curLevelUpId = this.GetCurLevelId(this.m_CurSelectId) + this.m_CurSelectId * 10000;
+      nextLevelUpId = this.GetCurLevelId(this.m_CurSelectId) + 1 + 10000 * this.m_CurSelectId;
       this.m_Title1Label.text = StrDictionary.GetClientDictionaryString(44000002);
       this.m_ActivityLabel.text = StrDictionary.GetClientDictionaryString(44000003);
     }
-    FB_GoldenBadgeLevelUp dataById2 = FB_GoldenBadgeLevelUpProvider.Instance.GetDataById(num1);
-    if (dataById2 != null)
+    FB_GoldenBadgeLevelUp curLevelUp = FB_GoldenBadgeLevelUpProvider.Instance.GetDataById(curLevelUpId);
+    if (curLevelUp != null)
     {
-      this.m_CurTabId = dataById2.Id;
+      this.m_CurTabId = curLevelUp.Id;
       for (int index = 0; index < this.CurDesList.Count; ++index)
       {
-        this.CurDesList[index].gameObject.SetActive(dataById2.GetAttrIdList(index) != -1 && dataById2.GetAttrValueList(index) != -1);
-        Transform transform = this.CurDesList[index].transform.Find("SevenStarAttrDes");
-        if ((UnityEngine.Object) transform != (UnityEngine.Object) null)
+        this.CurDesList[index].gameObject.SetActive(curLevelUp.GetAttrIdList(index) != -1 && curLevelUp.GetAttrValueList(index) != -1);
+        Transform attrDesTr = this.CurDesList[index].transform.Find("SevenStarAttrDes");
+        if ((UnityEngine.Object) attrDesTr != (UnityEngine.Object) null)
         {
-          UILabel uiLabel = transform.GetComponent<UILabel>();
+          UILabel uiLabel = attrDesTr.GetComponent<UILabel>();
           if ((UnityEngine.Object) uiLabel != (UnityEngine.Object) null)
           {
-            uiLabel.text = StrDictionary.GetClientDictionaryString(dataById2.GetAttrIdList(index));
+            uiLabel.text = StrDictionary.GetClientDictionaryString(curLevelUp.GetAttrIdList(index));
             uiLabel.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "FFFFFF" : "818181");
           }
-          UILabel component = transform.transform.Find("AttrValue").GetComponent<UILabel>();
-          if ((UnityEngine.Object) component != (UnityEngine.Object) null)
+          UILabel valueLabel = attrDesTr.transform.Find("AttrValue").GetComponent<UILabel>();
+          if ((UnityEngine.Object) valueLabel != (UnityEngine.Object) null)
           {
             string str = string.Empty;
-            string strValue = index != 1 ? dataById2.GetAttrValueList(index).ToString() : ((float) dataById2.GetAttrValueList(index) / 10000f * 100f).ToString("f2") + "%";
-            component.text = str + strValue;
-            component.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "5FFFB9" : "818181");
+            string strValue = index != 1 ? curLevelUp.GetAttrValueList(index).ToString() : ((float) curLevelUp.GetAttrValueList(index) / 10000f * 100f).ToString("f2") + "%";
+            valueLabel.text = str + strValue;
+            valueLabel.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "5FFFB9" : "818181");
           }
         }
       }
     }
-    FB_GoldenBadgeLevelUp dataById3 = FB_GoldenBadgeLevelUpProvider.Instance.GetDataById(num2);
-    if (dataById3 != null)
+    FB_GoldenBadgeLevelUp nextLevelUp = FB_GoldenBadgeLevelUpProvider.Instance.GetDataById(nextLevelUpId);
+    if (nextLevelUp != null)
     {
       this.m_MaxObj.gameObject.SetActive(false);
       for (int index = 0; index < this.NextLevelList.Count; ++index)
       {
-        this.NextLevelList[index].gameObject.SetActive(dataById3.GetAttrIdList(index) != -1 && dataById3.GetAttrValueList(index) != -1);
-        Transform transform = this.NextLevelList[index].transform.Find("SevenStarAttrDes");
-        if ((UnityEngine.Object) transform != (UnityEngine.Object) null)
+        this.NextLevelList[index].gameObject.SetActive(nextLevelUp.GetAttrIdList(index) != -1 && nextLevelUp.GetAttrValueList(index) != -1);
+        Transform attrDesTr = this.NextLevelList[index].transform.Find("SevenStarAttrDes");
+        if ((UnityEngine.Object) attrDesTr != (UnityEngine.Object) null)
         {
-          UILabel uiLabel = transform.GetComponent<UILabel>();
+          UILabel uiLabel = attrDesTr.GetComponent<UILabel>();
           if ((UnityEngine.Object) uiLabel != (UnityEngine.Object) null)
           {
-            uiLabel.text = StrDictionary.GetClientDictionaryString(dataById3.GetAttrIdList(index));
+            uiLabel.text = StrDictionary.GetClientDictionaryString(nextLevelUp.GetAttrIdList(index));
             uiLabel.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "FFFFFF" : "818181");
           }
-          UILabel component = transform.transform.Find("AttrValue").GetComponent<UILabel>();
-          if ((UnityEngine.Object) component != (UnityEngine.Object) null)
+          UILabel valueLabel = attrDesTr.transform.Find("AttrValue").GetComponent<UILabel>();
+          if ((UnityEngine.Object) valueLabel != (UnityEngine.Object) null)
           {
             string str = string.Empty;
-            string strValue = index != 1 ? dataById3.GetAttrValueList(index).ToString() : ((float) dataById3.GetAttrValueList(index) / 10000f * 100f).ToString("f2") + "%";
-            component.text = str + strValue;
-            component.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "5FFFB9" : "818181");
+            string strValue = index != 1 ? nextLevelUp.GetAttrValueList(index).ToString() : ((float) nextLevelUp.GetAttrValueList(index) / 10000f * 100f).ToString("f2") + "%";
+            valueLabel.text = str + strValue;
+            valueLabel.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "5FFFB9" : "818181");
           }
         }
       }
-      int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById3.CostItemId);
+      int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(nextLevelUp.CostItemId);
       CItem vItem = new CItem();
-      vItem.ItemId = dataById3.CostItemId;
+      vItem.ItemId = nextLevelUp.CostItemId;
       vItem.ItemCount = itemCountByDataId;
-      this.m_ItemCtr.SetNeedCount(dataById3.CostItemCount);
+      this.m_ItemCtr.SetNeedCount(nextLevelUp.CostItemCount);
       this.m_ItemCtr.ChangeItem(vItem, this.m_BitNum);
       this.m_ItemCtr.SetBtnOnClickNoneBtnAndNoneGetPath();
-      this.m_ActivityRedPoint.gameObject.SetActive(itemCountByDataId >= dataById3.CostItemCount);
+      this.m_ActivityRedPoint.gameObject.SetActive(itemCountByDataId >= nextLevelUp.CostItemCount);
     }
-    this.m_NextLevel.gameObject.SetActive(dataById3 != null);
-    this.m_ConditionObj.gameObject.SetActive(dataById3 != null);
-    this.m_ActivtyBtn.gameObject.SetActive(dataById3 != null);
-    this.m_MaxObj.gameObject.SetActive(dataById3 == null);
+    this.m_NextLevel.gameObject.SetActive(nextLevelUp != null);
+    this.m_ConditionObj.gameObject.SetActive(nextLevelUp != null);
+    this.m_ActivtyBtn.gameObject.SetActive(nextLevelUp != null);
+    this.m_MaxObj.gameObject.SetActive(nextLevelUp == null);
   }
 
   private void UpdataLeftRedPoint()
   {
-    bool flag1 = false;
+    bool hasRedPoint = false;
     this.alreadyJiHuoList.Clear();
     for (int index = 0; index < this.m_DataList.Count; ++index)
     {
       int id = this.m_DataList[index].Id;
       this.alreadyJiHuoList.Add(id);
       int level = this.m_DataList[index].Level;
-      FB_GoldenBadgeLevelUp dataById = FB_GoldenBadgeLevelUpProvider.Instance.GetDataById(level + 1 + id * 10000);
-      if (dataById != null)
+      FB_GoldenBadgeLevelUp levelUp = FB_GoldenBadgeLevelUpProvider.Instance.GetDataById(level + 1 + id * 10000);
+      if (levelUp != null)
       {
-        int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.CostItemId);
-        int costItemCount = dataById.CostItemCount;
+        int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(levelUp.CostItemId);
+        int costItemCount = levelUp.CostItemCount;
         this.LeftRedPointList[this.m_DataList[index].Id - 1].gameObject.SetActive(itemCountByDataId >= costItemCount);
         if (itemCountByDataId >= costItemCount)
-          flag1 = true;
+          hasRedPoint = true;
       }
       else
         this.LeftRedPointList[this.m_DataList[index].Id - 1].gameObject.SetActive(false);
     }
-    if (flag1)
+    if (hasRedPoint)
       return;
     List<FB_GoldenBadgeBase> listData = FB_GoldenBadgeBaseProvider.Instance.ListData;
     for (int index = 0; index < listData.Count; ++index)
     {
       if (!this.alreadyJiHuoList.Contains(listData[index].Id))
       {
-        FB_GoldenBadgeLevelUp dataById = FB_GoldenBadgeLevelUpProvider.Instance.GetDataById(listData[index].Id * 10000 + 1);
-        if (dataById != null)
+        FB_GoldenBadgeLevelUp levelUp = FB_GoldenBadgeLevelUpProvider.Instance.GetDataById(listData[index].Id * 10000 + 1);
+        if (levelUp != null)
         {
-          int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.CostItemId);
-          int costItemCount = dataById.CostItemCount;
+          int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(levelUp.CostItemId);
+          int costItemCount = levelUp.CostItemCount;
           if (itemCountByDataId >= costItemCount)
             this.LeftRedPointList[listData[index].Id - 1].gameObject.SetActive(true);
         }
@@ -295,40 +295,40 @@ public class HuiJiLogic : ComponentBase
   {
     for (int index = 0; index < this.LeftItemList.Count; ++index)
     {
-      int result = -1;
-      GameObject gameObject = this.LeftItemList[index].gameObject;
-      if (!int.TryParse(gameObject.name, out result))
+      int badgeId = -1;
+      GameObject itemObj = this.LeftItemList[index].gameObject;
+      if (!int.TryParse(itemObj.name, out badgeId))
         return;
-      if (result < 0)
+      if (badgeId < 0)
         break;
-      Transform transform = gameObject.transform.Find("SelectEffect");
-      if ((UnityEngine.Object) transform != (UnityEngine.Object) null)
+      Transform selectEffectTr = itemObj.transform.Find("SelectEffect");
+      if ((UnityEngine.Object) selectEffectTr != (UnityEngine.Object) null)
       {
-        if (result == this.m_CurSelectId)
-          transform.gameObject.SetActive(true);
+        if (badgeId == this.m_CurSelectId)
+          selectEffectTr.gameObject.SetActive(true);
         else
-          transform.gameObject.SetActive(false);
+          selectEffectTr.gameObject.SetActive(false);
       }
     }
   }
 
   private void SetLeftSprState(GameObject go, bool isActivity)
   {
-    Transform transform = go.transform.Find("Select");
-    if ((UnityEngine.Object) transform != (UnityEngine.Object) null)
-      transform.gameObject.SetActive(isActivity);
-    transform = go.transform.Find("Unselect");
-    transform.gameObject.SetActive(!isActivity);
+    Transform stateTr = go.transform.Find("Select");
+    if ((UnityEngine.Object) stateTr != (UnityEngine.Object) null)
+      stateTr.gameObject.SetActive(isActivity);
+    stateTr = go.transform.Find("Unselect");
+    stateTr.gameObject.SetActive(!isActivity);
   }
 
   private void ClickLeftItem(GameObject go)
   {
     if ((UnityEngine.Object) go == (UnityEngine.Object) null)
       return;
-    int result = -1;
-    if (!int.TryParse(go.name, out result) || result < 0)
+    int badgeId = -1;
+    if (!int.TryParse(go.name, out badgeId) || badgeId < 0)
       return;
-    this.m_CurSelectId = result;
+    this.m_CurSelectId = badgeId;
     this.SetSelectState();
     this.UpdateRight();
   }
@@ -363,43 +363,43 @@ public class HuiJiLogic : ComponentBase
   private void OnClickAttr()
   {
     GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
-    List<int> intList = new List<int>();
-    List<long> longList = new List<long>();
-    Dictionary<int, int> dictionary = new Dictionary<int, int>();
+    List<int> attrIds = new List<int>();
+    List<long> attrValues = new List<long>();
+    Dictionary<int, int> attrValueById = new Dictionary<int, int>();
     for (int index1 = 0; index1 < this.m_DataList.Count; ++index1)
     {
-      FB_GoldenBadgeLevelUp dataById = FB_GoldenBadgeLevelUpProvider.Instance.GetDataById(this.m_DataList[index1].Id * 10000 + this.m_DataList[index1].Level);
-      if (dataById != null)
+      FB_GoldenBadgeLevelUp levelUp = FB_GoldenBadgeLevelUpProvider.Instance.GetDataById(this.m_DataList[index1].Id * 10000 + this.m_DataList[index1].Level);
+      if (levelUp != null)
       {
-        for (int index2 = 0; index2 < dataById.AttrIdListLength; ++index2)
+        for (int index2 = 0; index2 < levelUp.AttrIdListLength; ++index2)
         {
-          if (dataById.GetAttrIdList(index2) >= 0)
+          if (levelUp.GetAttrIdList(index2) >= 0)
           {
-            if (!dictionary.ContainsKey(dataById.GetAttrIdList(index2)))
-              dictionary.Add(dataById.GetAttrIdList(index2), dataById.GetAttrValueList(index2));
+            if (!attrValueById.ContainsKey(levelUp.GetAttrIdList(index2)))
+              attrValueById.Add(levelUp.GetAttrIdList(index2), levelUp.GetAttrValueList(index2));
             else
-              dictionary[dataById.GetAttrIdList(index2)] += dataById.GetAttrValueList(index2);
+              attrValueById[levelUp.GetAttrIdList(index2)] += levelUp.GetAttrValueList(index2);
           }
         }
       }
     }
-    intList.AddRange((IEnumerable<int>) dictionary.Keys);
-    for (int index = 0; index < intList.Count; ++index)
-      longList.Add((long) dictionary[intList[index]]);
-    List<string> stringList1 = new List<string>();
-    List<string> stringList2 = new List<string>();
-    for (int index = 0; index < intList.Count; ++index)
+    attrIds.AddRange((IEnumerable<int>) attrValueById.Keys);
+    for (int index = 0; index < attrIds.Count; ++index)
+      attrValues.Add((long) attrValueById[attrIds[index]]);
+    List<string> attrNames = new List<string>();
+    List<string> attrValueTexts = new List<string>();
+    for (int index = 0; index < attrIds.Count; ++index)
     {
-      stringList1.Add(StrDictionary.GetClientDictionaryString(intList[index]));
-      if (intList[index] >= 206 && intList[index] <= 208 || intList[index] == 11 || intList[index] == 95 || intList[index] == 4 || intList[index] == 8 || intList[index] == 47)
+      attrNames.Add(StrDictionary.GetClientDictionaryString(attrIds[index]));
+      if (attrIds[index] >= 206 && attrIds[index] <= 208 || attrIds[index] == 11 || attrIds[index] == 95 || attrIds[index] == 4 || attrIds[index] == 8 || attrIds[index] == 47)
       {
-        string str = ((float) longList[index] / 10000f * 100f).ToString("f2") + "%";
-        stringList2.Add(str);
+        string valueText = ((float) attrValues[index] / 10000f * 100f).ToString("f2") + "%";
+        attrValueTexts.Add(valueText);
       }
       else
-        stringList2.Add(longList[index].ToString());
+        attrValueTexts.Add(attrValues[index].ToString());
     }
-    Singleton<TipsManager>.Instance.ShowAttrTips(new Vector3(-380f, -130f, 0.0f), stringList1, stringList2, StrDictionary.GetClientDictionaryString(2030153));
+    Singleton<TipsManager>.Instance.ShowAttrTips(new Vector3(-380f, -130f, 0.0f), attrNames, attrValueTexts, StrDictionary.GetClientDictionaryString(2030153));
   }
 
   private void ActBtnOnClick()
