@@ -77,18 +77,18 @@ public class HonorGiftUILogic : ComponentBase
         }
         for (int j = 0; j < m_GetList.Count; j++)
         {
-            GameObject obj = NGUITools.AddChild(m_HonorGrid.gameObject, m_HonoGiftItemObj);
-            CheckAndAddComp<HonorGiftItem>(obj).InitItem(m_GetList[j]);
+            GameObject itemObj = NGUITools.AddChild(m_HonorGrid.gameObject, m_HonoGiftItemObj);
+            CheckAndAddComp<HonorGiftItem>(itemObj).InitItem(m_GetList[j]);
         }
         for (int k = 0; k < m_NoOpList.Count; k++)
         {
-            GameObject obj2 = NGUITools.AddChild(m_HonorGrid.gameObject, m_HonoGiftItemObj);
-            CheckAndAddComp<HonorGiftItem>(obj2).InitItem(m_NoOpList[k]);
+            GameObject itemObj = NGUITools.AddChild(m_HonorGrid.gameObject, m_HonoGiftItemObj);
+            CheckAndAddComp<HonorGiftItem>(itemObj).InitItem(m_NoOpList[k]);
         }
         for (int l = 0; l < m_DoneList.Count; l++)
         {
-            GameObject obj3 = NGUITools.AddChild(m_HonorGrid.gameObject, m_HonoGiftItemObj);
-            CheckAndAddComp<HonorGiftItem>(obj3).InitItem(m_DoneList[l]);
+            GameObject itemObj = NGUITools.AddChild(m_HonorGrid.gameObject, m_HonoGiftItemObj);
+            CheckAndAddComp<HonorGiftItem>(itemObj).InitItem(m_DoneList[l]);
         }
         m_HonorGrid.Reposition();
         m_HonorScrollView.ResetPosition();
@@ -127,27 +127,27 @@ public class HonorGiftUILogic : ComponentBase
         {
             CheckLadderHonorState(listData[i]);
         }
-        int num = 0;
-        int num2 = 0;
-        for (int j = num; j < m_GetList.Count; j++)
+        int filledCount = 0;
+        int startIndex = 0;
+        for (int j = filledCount; j < m_GetList.Count; j++)
         {
-            GameObject gameObject = m_HonorGrid.transform.GetChild(j).gameObject;
-            CheckAndAddComp<HonorGiftItem>(gameObject).InitItem(m_GetList[j]);
-            num++;
+            GameObject itemObj = m_HonorGrid.transform.GetChild(j).gameObject;
+            CheckAndAddComp<HonorGiftItem>(itemObj).InitItem(m_GetList[j]);
+            filledCount++;
         }
-        num2 = num;
-        for (int k = num2; k < num2 + m_NoOpList.Count; k++)
+        startIndex = filledCount;
+        for (int k = startIndex; k < startIndex + m_NoOpList.Count; k++)
         {
-            GameObject gameObject2 = m_HonorGrid.transform.GetChild(k).gameObject;
-            CheckAndAddComp<HonorGiftItem>(gameObject2).InitItem(m_NoOpList[k - num2]);
-            num++;
+            GameObject itemObj = m_HonorGrid.transform.GetChild(k).gameObject;
+            CheckAndAddComp<HonorGiftItem>(itemObj).InitItem(m_NoOpList[k - startIndex]);
+            filledCount++;
         }
-        num2 = num;
-        for (int l = num2; l < num2 + m_DoneList.Count; l++)
+        startIndex = filledCount;
+        for (int l = startIndex; l < startIndex + m_DoneList.Count; l++)
         {
-            GameObject gameObject3 = m_HonorGrid.transform.GetChild(l).gameObject;
-            CheckAndAddComp<HonorGiftItem>(gameObject3).InitItem(m_DoneList[l - num2]);
-            num++;
+            GameObject itemObj = m_HonorGrid.transform.GetChild(l).gameObject;
+            CheckAndAddComp<HonorGiftItem>(itemObj).InitItem(m_DoneList[l - startIndex]);
+            filledCount++;
         }
         m_HonorGrid.Reposition();
         m_HonorScrollView.ResetPosition();
