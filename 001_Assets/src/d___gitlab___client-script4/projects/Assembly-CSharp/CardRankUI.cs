@@ -68,45 +68,45 @@ public class CardRankUI : ComponentBase
 					sb.Append(Utils.Minute);
 					sb.Append(timeSpan.Seconds);
 					sb.Append(Utils.Second);
-					string text = sb.ToString();
+					string timeText = sb.ToString();
 					MyStrBuilder.Recycle(sb);
-					this.m_TimeLabel.text = text;
+					this.m_TimeLabel.text = timeText;
 				}
 				else if (timeSpan.Hours != 0)
 				{
-					StringBuilder sb2 = MyStrBuilder.Get();
-					sb2.Append("[5FFFB9]");
-					sb2.Append(timeSpan.Hours);
-					sb2.Append(Utils.Hour);
-					sb2.Append(timeSpan.Minutes);
-					sb2.Append(Utils.Minute);
-					sb2.Append(timeSpan.Seconds);
-					sb2.Append(Utils.Second);
-					string text2 = sb2.ToString();
-					MyStrBuilder.Recycle(sb2);
-					this.m_TimeLabel.text = text2;
+					StringBuilder sb = MyStrBuilder.Get();
+					sb.Append("[5FFFB9]");
+					sb.Append(timeSpan.Hours);
+					sb.Append(Utils.Hour);
+					sb.Append(timeSpan.Minutes);
+					sb.Append(Utils.Minute);
+					sb.Append(timeSpan.Seconds);
+					sb.Append(Utils.Second);
+					string timeText = sb.ToString();
+					MyStrBuilder.Recycle(sb);
+					this.m_TimeLabel.text = timeText;
 				}
 				else if (timeSpan.Minutes != 0)
 				{
-					StringBuilder sb3 = MyStrBuilder.Get();
-					sb3.Append("[5FFFB9]");
-					sb3.Append(timeSpan.Minutes);
-					sb3.Append(Utils.Minute);
-					sb3.Append(timeSpan.Seconds);
-					sb3.Append(Utils.Second);
-					string text3 = sb3.ToString();
-					MyStrBuilder.Recycle(sb3);
-					this.m_TimeLabel.text = text3;
+					StringBuilder sb = MyStrBuilder.Get();
+					sb.Append("[5FFFB9]");
+					sb.Append(timeSpan.Minutes);
+					sb.Append(Utils.Minute);
+					sb.Append(timeSpan.Seconds);
+					sb.Append(Utils.Second);
+					string timeText = sb.ToString();
+					MyStrBuilder.Recycle(sb);
+					this.m_TimeLabel.text = timeText;
 				}
 				else
 				{
-					StringBuilder sb4 = MyStrBuilder.Get();
-					sb4.Append("[5FFFB9]");
-					sb4.Append(timeSpan.Seconds);
-					sb4.Append(Utils.Second);
-					string text4 = sb4.ToString();
-					MyStrBuilder.Recycle(sb4);
-					this.m_TimeLabel.text = text4;
+					StringBuilder sb = MyStrBuilder.Get();
+					sb.Append("[5FFFB9]");
+					sb.Append(timeSpan.Seconds);
+					sb.Append(Utils.Second);
+					string timeText = sb.ToString();
+					MyStrBuilder.Recycle(sb);
+					this.m_TimeLabel.text = timeText;
 				}
 				this.LastSecond = timeSpan.Seconds;
 				return;
@@ -202,8 +202,8 @@ public class CardRankUI : ComponentBase
 	{
 		for (int i = 0; i < 3; i++)
 		{
-			bool flag = this.GetActivityState(i) == 6;
-			this.m_TypeList.transform.Find(i.ToString()).gameObject.SetActive(!flag);
+			bool isActivityOver = this.GetActivityState(i) == 6;
+			this.m_TypeList.transform.Find(i.ToString()).gameObject.SetActive(!isActivityOver);
 		}
 	}
 
@@ -414,36 +414,36 @@ public class CardRankUI : ComponentBase
 	{
 		this.IsCanGetRankReward = false;
 		NGUITools.HideChildren(this.m_Grid, this.itemRoot04, 0);
-		List<FB_CardRankRewardBase> list = new List<FB_CardRankRewardBase>();
+		List<FB_CardRankRewardBase> rewardTabs = new List<FB_CardRankRewardBase>();
 		FB_CardRankRewardBase fb_CardRankRewardBase = null;
-		FB_KaiFuPaiHang dataById = FB_KaiFuPaiHangProvider.Instance.GetDataById(11);
-		if (dataById == null)
+		FB_KaiFuPaiHang rankConfig = FB_KaiFuPaiHangProvider.Instance.GetDataById(11);
+		if (rankConfig == null)
 		{
 			return;
 		}
-		for (int i = 0; i < dataById.TypeListLength; i++)
+		for (int i = 0; i < rankConfig.TypeListLength; i++)
 		{
-			if (dataById.GetTypeList(i) != -1)
+			if (rankConfig.GetTypeList(i) != -1)
 			{
-				FB_CardRankRewardBase dataById2 = FB_CardRankRewardBaseProvider.Instance.GetDataById(dataById.GetTypeList(i));
-				if (this.GetTagStage(dataById2, false) == 2)
+				FB_CardRankRewardBase rewardBase = FB_CardRankRewardBaseProvider.Instance.GetDataById(rankConfig.GetTypeList(i));
+				if (this.GetTagStage(rewardBase, false) == 2)
 				{
-					fb_CardRankRewardBase = dataById2;
+					fb_CardRankRewardBase = rewardBase;
 				}
 				else
 				{
-					list.Add(dataById2);
+					rewardTabs.Add(rewardBase);
 				}
 			}
 		}
 		if (fb_CardRankRewardBase != null)
 		{
-			list.Insert(0, fb_CardRankRewardBase);
+			rewardTabs.Insert(0, fb_CardRankRewardBase);
 		}
 		this.flag = true;
-		for (int j = 0; j < list.Count; j++)
+		for (int j = 0; j < rewardTabs.Count; j++)
 		{
-			FB_CardRankRewardBase fb_CardRankRewardBase2 = list[j];
+			FB_CardRankRewardBase fb_CardRankRewardBase2 = rewardTabs[j];
 			int tagStage = this.GetTagStage(fb_CardRankRewardBase2, false);
 			if (tagStage == 2)
 			{
@@ -527,20 +527,20 @@ public class CardRankUI : ComponentBase
 		{
 			this.nIndex = 1;
 		}
-		int num = 0;
+		int activatedJiBanCount = 0;
 		for (int j = 0; j < this.JiBanBases.Count; j++)
 		{
 			if (GameManager.gameManager.PlayerDataPool.CardGameData.GetJiBanLevel(this.JiBanBases[j].ID) == 0)
 			{
-				bool flag = true;
+				bool isAllCardsOwned = true;
 				for (int k = 0; k < this.JiBanBases[j].CardIDListLength; k++)
 				{
 					if (this.JiBanBases[j].GetCardIDList(k) != -1 && GameManager.gameManager.PlayerDataPool.CardGameData.GetCardLevel(this.JiBanBases[j].GetCardIDList(k)) == 0)
 					{
-						flag = false;
+						isAllCardsOwned = false;
 					}
 				}
-				if (flag)
+				if (isAllCardsOwned)
 				{
 					if ((this.nIndex == -1 && this.m_TypeList.transform.Find(2.ToString()).gameObject.activeSelf) && isInit)
 					{
@@ -551,14 +551,14 @@ public class CardRankUI : ComponentBase
 			}
 			else
 			{
-				num++;
+				activatedJiBanCount++;
 			}
 		}
-		List<int> list = new List<int>(GameManager.gameManager.PlayerDataPool.CardGameData.m_AlreadyGetRewardList);
+		List<int> gotRewardIds = new List<int>(GameManager.gameManager.PlayerDataPool.CardGameData.m_AlreadyGetRewardList);
 		List<FB_CardJiBanActivateReward> listData = FB_CardJiBanActivateRewardProvider.Instance.ListData;
 		for (int i2 = 0; i2 < listData.Count; i2++)
 		{
-			if (!list.Contains(listData[i2].Id) && num >= listData[i2].ActivateLimitNum)
+			if (!gotRewardIds.Contains(listData[i2].Id) && activatedJiBanCount >= listData[i2].ActivateLimitNum)
 			{
 				if ((this.nIndex == -1 && this.m_TypeList.transform.Find(2.ToString()).gameObject.activeSelf) && isInit)
 				{
@@ -567,11 +567,11 @@ public class CardRankUI : ComponentBase
 				this.m_TypeList.transform.Find(2 + "/RedPoint").gameObject.SetActive(true);
 			}
 		}
-		int num2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)306) % 1000;
+		int flopProgress = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)306) % 1000;
 		this.curAlreadyOpenCardList = GameManager.gameManager.PlayerDataPool.CardGameData.m_CardFlopRewardIdList;
 		for (int l = 0; l < this.cardFlopBases.Count; l++)
 		{
-			if (num2 >= this.cardFlopBases[l].ActiveLimit && this.curAlreadyOpenCardList[l] == 0)
+			if (flopProgress >= this.cardFlopBases[l].ActiveLimit && this.curAlreadyOpenCardList[l] == 0)
 			{
 				if ((this.nIndex == -1 && this.m_TypeList.transform.Find(0.ToString()).gameObject.activeSelf) && isInit)
 				{
@@ -584,25 +584,25 @@ public class CardRankUI : ComponentBase
 
 	public void OnClickHelp()
 	{
-		string text = "";
+		string titleText = "";
 		string msg = "";
 		switch (this.nIndex)
 		{
 		case 0:
-			text = StrDictionary.GetClientDictionaryString(170304);
+			titleText = StrDictionary.GetClientDictionaryString(170304);
 			msg = StrDictionary.GetClientDictionaryString(170305);
 			break;
 		case 1:
-			text = StrDictionary.GetClientDictionaryString(170302);
+			titleText = StrDictionary.GetClientDictionaryString(170302);
 			msg = StrDictionary.GetClientDictionaryString(170303);
 			break;
 		case 2:
-			text = StrDictionary.GetClientDictionaryString(170306);
+			titleText = StrDictionary.GetClientDictionaryString(170306);
 			msg = StrDictionary.GetClientDictionaryString(170307);
 			break;
 		}
 		GameManager.gameManager.SoundManager.PlaySoundEffect(21042, 1f);
-		HelpTipsUI.OpenWaitBox(msg, text, NGUIText.Alignment.Left, 0);
+		HelpTipsUI.OpenWaitBox(msg, titleText, NGUIText.Alignment.Left, 0);
 	}
 
 	public void CloseRank()
@@ -701,27 +701,27 @@ public class CardRankUI : ComponentBase
 
 	public void UpdateRecommend()
 	{
-		FB_KaiFuPaiHang dataById = FB_KaiFuPaiHangProvider.Instance.GetDataById(7);
-		if (dataById != null)
+		FB_KaiFuPaiHang rankConfig = FB_KaiFuPaiHangProvider.Instance.GetDataById(7);
+		if (rankConfig != null)
 		{
 			NGUITools.HideChildren(this.m_RecommendGrid, this.itemRoot01, 0);
-			this.m_RecommendTips.text = dataById.RecommendName;
+			this.m_RecommendTips.text = rankConfig.RecommendName;
 			for (int i = 1; i <= 4; i++)
 			{
 				this.m_SpriteList.transform.Find(i.ToString()).gameObject.SetActive(false);
 			}
-			for (int j = 0; j < dataById.RecommendListLength; j++)
+			for (int j = 0; j < rankConfig.RecommendListLength; j++)
 			{
-				if (dataById.GetRecommendList(j) >= 0)
+				if (rankConfig.GetRecommendList(j) >= 0)
 				{
-					FB_GetPathBase dataById2 = FB_GetPathBaseProvider.Instance.GetDataById(dataById.GetRecommendList(j));
-					if (dataById2 == null)
+					FB_GetPathBase pathBase = FB_GetPathBaseProvider.Instance.GetDataById(rankConfig.GetRecommendList(j));
+					if (pathBase == null)
 					{
 						return;
 					}
 					this.m_SpriteList.transform.Find((j + 1).ToString()).gameObject.SetActive(true);
 					GameObject child = NGUITools.GetChild(this.m_RecommendGrid.gameObject, this.itemRoot01, this.m_GetPathItem);
-					this.CheckAndAddComp<GetPathItem>(child, true, null).InitItem(dataById2, dataById.ItemId, 0, true, false, false, "");
+					this.CheckAndAddComp<GetPathItem>(child, true, null).InitItem(pathBase, rankConfig.ItemId, 0, true, false, false, "");
 				}
 			}
 			this.m_RecommendGrid.Reposition();
@@ -756,17 +756,17 @@ public class CardRankUI : ComponentBase
 		{
 			this.m_noRankDataShowGo.SetActive(true);
 		}
-		int num = 0;
+		int selfRowCount = 0;
 		if (this.vCurRank.Count != 0 && this.vCurRank[this.vCurRank.Count - 1].Guid == Singleton<ObjManager>.Instance.MainPlayer.GUID)
 		{
-			num = 1;
+			selfRowCount = 1;
 		}
-		for (int j = 0; j < this.vCurRank.Count - num; j++)
+		for (int j = 0; j < this.vCurRank.Count - selfRowCount; j++)
 		{
 			GameObject child = NGUITools.GetChild(this.m_RankGrid.gameObject, this.itemRoot03, this.m_RankTag_1);
-			UILabel component = child.transform.Find("Id").GetComponent<UILabel>();
-			int num2 = j + 1;
-			component.text = num2.ToString();
+			UILabel idLabel = child.transform.Find("Id").GetComponent<UILabel>();
+			int rankNo = j + 1;
+			idLabel.text = rankNo.ToString();
 			child.transform.Find("Name").GetComponent<UILabel>().text = this.vCurRank[j].StrParam1;
 			if (j + 1 == 1)
 			{
@@ -790,9 +790,9 @@ public class CardRankUI : ComponentBase
 			}
 			if (this.nIndex == 1)
 			{
-				UILabel component2 = child.transform.Find("Lvl").GetComponent<UILabel>();
+				UILabel lvlLabel = child.transform.Find("Lvl").GetComponent<UILabel>();
 				int i = this.vCurRank[j].IntParam1;
-				component2.text = i.ToString();
+				lvlLabel.text = i.ToString();
 			}
 			child.SetActive(true);
 		}
@@ -824,9 +824,9 @@ public class CardRankUI : ComponentBase
 			{
 				this.m_RankInfo.transform.Find("MyRank/1/Num" + (this.MyRank + 1)).gameObject.SetActive(true);
 			}
-			UILabel component3 = this.m_RankInfo.transform.Find("MyRank/1/Label1").GetComponent<UILabel>();
+			UILabel myRankLabel = this.m_RankInfo.transform.Find("MyRank/1/Label1").GetComponent<UILabel>();
 			int i = this.MyRank + 1;
-			component3.text = i.ToString();
+			myRankLabel.text = i.ToString();
 			this.m_RankInfo.transform.Find("MyRank/1/Name").GetComponent<UILabel>().text = Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.RoleName;
 			this.m_RankInfo.transform.Find("MyRank/1/Rank").GetComponent<UILabel>().text = this.MyRankStr;
 		}
@@ -854,11 +854,11 @@ public class CardRankUI : ComponentBase
 		}
 		this.m_AlreadyLoadPanel.Add(6001);
 		this.m_JiBanPanel = resItem;
-		Transform transform = this.m_JiBanPanel.transform;
-		transform.parent = this.m_MainPanelRoot.transform;
-		transform.localPosition = Vector3.zero;
-		transform.localScale = Vector3.one;
-		transform.localRotation = Quaternion.identity;
+		Transform panelTr = this.m_JiBanPanel.transform;
+		panelTr.parent = this.m_MainPanelRoot.transform;
+		panelTr.localPosition = Vector3.zero;
+		panelTr.localScale = Vector3.one;
+		panelTr.localRotation = Quaternion.identity;
 		this.m_JiBanPanel.SetActive(true);
 		this.m_CardRankJiBanPanel = this.CheckAndAddComp<CardRankJiBanPanel>(this.m_JiBanPanel, true, null);
 		if (this.nIndex != 2)
@@ -891,11 +891,11 @@ public class CardRankUI : ComponentBase
 		}
 		this.m_AlreadyLoadPanel.Add(6002);
 		this.m_FanPaiPanel = resItem;
-		Transform transform = this.m_FanPaiPanel.transform;
-		transform.parent = this.m_MainPanelRoot.transform;
-		transform.localPosition = new Vector3(100f, 15f, 0f);
-		transform.localScale = Vector3.one;
-		transform.localRotation = Quaternion.identity;
+		Transform panelTr = this.m_FanPaiPanel.transform;
+		panelTr.parent = this.m_MainPanelRoot.transform;
+		panelTr.localPosition = new Vector3(100f, 15f, 0f);
+		panelTr.localScale = Vector3.one;
+		panelTr.localRotation = Quaternion.identity;
 		this.m_FanPaiPanel.SetActive(true);
 		this.m_CardRankFanPaiPanel = this.CheckAndAddComp<CardRankFanPaiPanel>(this.m_FanPaiPanel, true, null);
 		if (this.nIndex != 0)
