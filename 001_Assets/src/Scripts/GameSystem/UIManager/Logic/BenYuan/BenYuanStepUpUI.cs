@@ -24,11 +24,11 @@ public class BenYuanStepUpUI : ComponentBase
     }
     private void InitInspector()
     {
-        AttributeList component = base.transform.GetComponent<AttributeList>();
-        List<GameObject> lstGameObj = component.m_lstGameObj;
-        List<UILabel> lstLabel = component.m_lstLabel;
-        List<UISprite> lstSprite = component.m_lstSprite;
-        List<UIButton> lstUIButton = component.m_lstUIButton;
+        AttributeList attrList = base.transform.GetComponent<AttributeList>();
+        List<GameObject> lstGameObj = attrList.m_lstGameObj;
+        List<UILabel> lstLabel = attrList.m_lstLabel;
+        List<UISprite> lstSprite = attrList.m_lstSprite;
+        List<UIButton> lstUIButton = attrList.m_lstUIButton;
         this.m_TargetItemLeft = this.CheckAndAddComp<BenYuanItemCtrl>(lstGameObj[0], true, (GameObject)null);
         this.m_TargetItemRight = this.CheckAndAddComp<BenYuanItemCtrl>(lstGameObj[1], true, (GameObject)null);
         this.m_CaiLiaoCtrl = this.CheckAndAddComp<UIItemCtrl>(lstGameObj[2], true, (GameObject)null);
@@ -117,40 +117,40 @@ public class BenYuanStepUpUI : ComponentBase
         {
             return;
         }
-        FB_BenYuanItemBase dataById = FB_BenYuanItemBaseProvider.Instance.GetDataById(vUnit.Id);
-        if (dataById == null)
+        FB_BenYuanItemBase itemBase = FB_BenYuanItemBaseProvider.Instance.GetDataById(vUnit.Id);
+        if (itemBase == null)
         {
             return;
         }
-        if (dataById.Component < 1 || dataById.Component >= 8)
+        if (itemBase.Component < 1 || itemBase.Component >= 8)
         {
             return;
         }
-        int levelUpId = BenYuanData.GetLevelUpId(dataById.Component, dataById.Quality, dataById.Step, vUnit.Level);
-        FB_BenYuanItemLevelUp dataById2 = FB_BenYuanItemLevelUpProvider.Instance.GetDataById(levelUpId);
-        if (dataById2 == null)
+        int levelUpId = BenYuanData.GetLevelUpId(itemBase.Component, itemBase.Quality, itemBase.Step, vUnit.Level);
+        FB_BenYuanItemLevelUp levelUp = FB_BenYuanItemLevelUpProvider.Instance.GetDataById(levelUpId);
+        if (levelUp == null)
         {
             return;
         }
         this.m_Unit = vUnit;
         this.m_TargetItemLeft.gameObject.name = this.m_Unit.Id.ToString();
         this.m_TargetItemLeft.ChangeItem(this.m_Unit);
-        this.m_TargetNameLeft.text = dataById.Name;
+        this.m_TargetNameLeft.text = itemBase.Name;
         this.m_TargetScoreLeft.text = BenYuanData.GetCombatPower(this.m_Unit).ToString();
         // 本源基础属性
-        for (int i = 0; i < dataById2.AttrIdListLength; i++)
+        for (int i = 0; i < levelUp.AttrIdListLength; i++)
         {
-            int attrId = dataById2.GetAttrIdList(i);
+            int attrId = levelUp.GetAttrIdList(i);
             if (attrId >= 0)
             {
                 this.m_NormalAttrsLeft[i].gameObject.SetActive(true);
                 StringBuilder stringBuilder = MyStrBuilder.Get();
                 stringBuilder.Append(StrDictionary.GetClientDictionaryString(attrId, new object[0]));
                 stringBuilder.Append("+");
-                stringBuilder.Append(dataById2.GetAttrValueList(i));
-                string text = stringBuilder.ToString();
+                stringBuilder.Append(levelUp.GetAttrValueList(i));
+                string attrText = stringBuilder.ToString();
                 MyStrBuilder.Recycle(stringBuilder);
-                this.m_NormalAttrsLeft[i].text = text;
+                this.m_NormalAttrsLeft[i].text = attrText;
             }
         }
         // 本源传奇属性
@@ -161,26 +161,26 @@ public class BenYuanStepUpUI : ComponentBase
             {
                 if (j < count)
                 {
-                    int num4 = this.m_Unit.AttrAndValue[j] % 100;
-                    if (num4 >= 0)
+                    int legendAttrId = this.m_Unit.AttrAndValue[j] % 100;
+                    if (legendAttrId >= 0)
                     {
                         this.m_LegendAttrsLeft[j].gameObject.SetActive(true);
-                        StringBuilder stringBuilder2 = MyStrBuilder.Get();
-                        stringBuilder2.Append(StrDictionary.GetClientDictionaryString(num4, new object[0]));
-                        stringBuilder2.Append("+");
-                        stringBuilder2.Append(UIManager.GetAttrValueTxtByAttrAndValue(this.m_Unit.AttrAndValue[j]));
-                        string text2 = stringBuilder2.ToString();
-                        MyStrBuilder.Recycle(stringBuilder2);
-                        this.m_LegendAttrsLeft[j].text = text2;
-                        UIManager.SetLabelColor(this.m_LegendAttrsLeft[j], GameManager.Instance.ColorManager.GetAttrColor(dataById.Quality, this.m_Unit.StarCount, j));
+                        StringBuilder stringBuilder = MyStrBuilder.Get();
+                        stringBuilder.Append(StrDictionary.GetClientDictionaryString(legendAttrId, new object[0]));
+                        stringBuilder.Append("+");
+                        stringBuilder.Append(UIManager.GetAttrValueTxtByAttrAndValue(this.m_Unit.AttrAndValue[j]));
+                        string attrText = stringBuilder.ToString();
+                        MyStrBuilder.Recycle(stringBuilder);
+                        this.m_LegendAttrsLeft[j].text = attrText;
+                        UIManager.SetLabelColor(this.m_LegendAttrsLeft[j], GameManager.Instance.ColorManager.GetAttrColor(itemBase.Quality, this.m_Unit.StarCount, j));
                     }
                 }
             }
         }
-        if (dataById2.ItemId > 0)
+        if (levelUp.ItemId > 0)
         {
-            this.m_ItemId = dataById2.ItemId;
-            this.m_ItemCountNeed = dataById2.ItemCount;
+            this.m_ItemId = levelUp.ItemId;
+            this.m_ItemCountNeed = levelUp.ItemCount;
             int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(this.m_ItemId);
             CItem cItem = new CItem();
             cItem.ItemId = this.m_ItemId;
@@ -200,7 +200,7 @@ public class BenYuanStepUpUI : ComponentBase
                 this.m_CaiLiaoCtrl.SetCountLabel(string.Format("[ffffff]{0}[-]/{1}", itemCountByDataId, this.m_ItemCountNeed));
             }
         }
-        if (dataById.Step >= 12)
+        if (itemBase.Step >= 12)
         {
             this.m_InfoGo.SetActive(false);
             this.m_NormalGo.SetActive(false);
@@ -219,29 +219,29 @@ public class BenYuanStepUpUI : ComponentBase
 
     private void SetRightPartInfo(SMDBenYuanItemUnit vUnit)
     {
-        FB_BenYuanItemBase dataById = FB_BenYuanItemBaseProvider.Instance.GetDataById(vUnit.Id);
-        if (dataById == null)
+        FB_BenYuanItemBase itemBase = FB_BenYuanItemBaseProvider.Instance.GetDataById(vUnit.Id);
+        if (itemBase == null)
         {
             return;
         }
-        if (dataById.Component < 1 || dataById.Component >= 8)
+        if (itemBase.Component < 1 || itemBase.Component >= 8)
         {
             return;
         }
-        int num = vUnit.Id / 1000 * 1000 + dataById.Quality + (dataById.Step + 1) * 10;
-        FB_BenYuanItemBase dataById2 = FB_BenYuanItemBaseProvider.Instance.GetDataById(num);
-        if (dataById2 == null)
+        int nextItemId = vUnit.Id / 1000 * 1000 + itemBase.Quality + (itemBase.Step + 1) * 10;
+        FB_BenYuanItemBase nextItemBase = FB_BenYuanItemBaseProvider.Instance.GetDataById(nextItemId);
+        if (nextItemBase == null)
         {
             return;
         }
-        int levelId = dataById2.Component * 1000000 + dataById2.Quality * 100000 + dataById2.Step * 1000;
-        FB_BenYuanItemLevelUp dataById3 = FB_BenYuanItemLevelUpProvider.Instance.GetDataById(levelId);
-        if (dataById3 == null)
+        int levelId = nextItemBase.Component * 1000000 + nextItemBase.Quality * 100000 + nextItemBase.Step * 1000;
+        FB_BenYuanItemLevelUp nextLevelUp = FB_BenYuanItemLevelUpProvider.Instance.GetDataById(levelId);
+        if (nextLevelUp == null)
         {
             return;
         }
         SMDBenYuanItemUnit item = new SMDBenYuanItemUnit();
-        item.Id = num;
+        item.Id = nextItemId;
         item.Level = 0;
         item.StarCount = vUnit.StarCount;
         item.IsBind = vUnit.IsBind;
@@ -249,22 +249,22 @@ public class BenYuanStepUpUI : ComponentBase
         item.AttrAndValue.Clear();
         item.AttrAndValue.AddRange(vUnit.AttrAndValue);
         this.SetRightLegendAttr(ref item);
-        this.m_TargetItemRight.gameObject.name = num.ToString();
+        this.m_TargetItemRight.gameObject.name = nextItemId.ToString();
         this.m_TargetItemRight.ChangeItem(item);
-        this.m_TargetNameRight.text = dataById2.Name;
+        this.m_TargetNameRight.text = nextItemBase.Name;
         this.m_TargetScoreRight.text = BenYuanData.GetCombatPower(item).ToString();
-        for (int i = 0; i < dataById3.AttrIdListLength; i++)
+        for (int i = 0; i < nextLevelUp.AttrIdListLength; i++)
         {
-            if (dataById3.GetAttrIdList(i) >= 0)
+            if (nextLevelUp.GetAttrIdList(i) >= 0)
             {
                 this.m_NormalAttrsRight[i].gameObject.SetActive(true);
                 StringBuilder stringBuilder = MyStrBuilder.Get();
-                stringBuilder.Append(StrDictionary.GetClientDictionaryString(dataById3.GetAttrIdList(i), new object[0]));
+                stringBuilder.Append(StrDictionary.GetClientDictionaryString(nextLevelUp.GetAttrIdList(i), new object[0]));
                 stringBuilder.Append("+");
-                stringBuilder.Append(dataById3.GetAttrValueList(i));
-                string text = stringBuilder.ToString();
+                stringBuilder.Append(nextLevelUp.GetAttrValueList(i));
+                string attrText = stringBuilder.ToString();
                 MyStrBuilder.Recycle(stringBuilder);
-                this.m_NormalAttrsRight[i].text = text;
+                this.m_NormalAttrsRight[i].text = attrText;
             }
         }
         int count = item.AttrAndValue.Count;
@@ -274,18 +274,18 @@ public class BenYuanStepUpUI : ComponentBase
             {
                 if (j < count)
                 {
-                    int num3 = item.AttrAndValue[j] % 100;
-                    if (num3 >= 0)
+                    int legendAttrId = item.AttrAndValue[j] % 100;
+                    if (legendAttrId >= 0)
                     {
                         this.m_LegendAttrsRight[j].gameObject.SetActive(true);
-                        StringBuilder stringBuilder2 = MyStrBuilder.Get();
-                        stringBuilder2.Append(StrDictionary.GetClientDictionaryString(num3, new object[0]));
-                        stringBuilder2.Append("+");
-                        stringBuilder2.Append(UIManager.GetAttrValueTxtByAttrAndValue(item.AttrAndValue[j]));
-                        string text2 = stringBuilder2.ToString();
-                        MyStrBuilder.Recycle(stringBuilder2);
-                        this.m_LegendAttrsRight[j].text = text2;
-                        UIManager.SetLabelColor(this.m_LegendAttrsRight[j], GameManager.Instance.ColorManager.GetAttrColor(dataById.Quality, item.StarCount, j));
+                        StringBuilder stringBuilder = MyStrBuilder.Get();
+                        stringBuilder.Append(StrDictionary.GetClientDictionaryString(legendAttrId, new object[0]));
+                        stringBuilder.Append("+");
+                        stringBuilder.Append(UIManager.GetAttrValueTxtByAttrAndValue(item.AttrAndValue[j]));
+                        string attrText = stringBuilder.ToString();
+                        MyStrBuilder.Recycle(stringBuilder);
+                        this.m_LegendAttrsRight[j].text = attrText;
+                        UIManager.SetLabelColor(this.m_LegendAttrsRight[j], GameManager.Instance.ColorManager.GetAttrColor(itemBase.Quality, item.StarCount, j));
 
                     }
                 }
@@ -296,21 +296,21 @@ public class BenYuanStepUpUI : ComponentBase
 
     private void SetRightLegendAttr(ref SMDBenYuanItemUnit vItem)
     {
-        FB_BenYuanItemBase dataById = FB_BenYuanItemBaseProvider.Instance.GetDataById(vItem.Id);
-        if (dataById == null)
+        FB_BenYuanItemBase itemBase = FB_BenYuanItemBaseProvider.Instance.GetDataById(vItem.Id);
+        if (itemBase == null)
         {
             return;
         }
-        if (dataById.Component < 1 || dataById.Component >= 8)
+        if (itemBase.Component < 1 || itemBase.Component >= 8)
         {
             return;
         }
-        if (FB_EquipAttrRateProvider.Instance.GetDataById(20 + dataById.Component) == null)
+        if (FB_EquipAttrRateProvider.Instance.GetDataById(20 + itemBase.Component) == null)
         {
             return;
         }
-        FB_EquipAttrValue dataById2 = FB_EquipAttrValueProvider.Instance.GetDataById(10000 + dataById.Component * 1000 + dataById.Quality * 100 + dataById.Step);
-        if (dataById2 == null)
+        FB_EquipAttrValue attrValueTab = FB_EquipAttrValueProvider.Instance.GetDataById(10000 + itemBase.Component * 1000 + itemBase.Quality * 100 + itemBase.Step);
+        if (attrValueTab == null)
         {
             return;
         }
@@ -319,7 +319,7 @@ public class BenYuanStepUpUI : ComponentBase
             for (int i = 0; i < vItem.AttrAndValue.Count; i++)
             {
                 int nAttrId = vItem.AttrAndValue[i] % 100;
-                vItem.AttrAndValue[i] = this.GetEquipAttrAndValue(dataById2, nAttrId);
+                vItem.AttrAndValue[i] = this.GetEquipAttrAndValue(attrValueTab, nAttrId);
             }
         }
     }
@@ -346,12 +346,12 @@ public class BenYuanStepUpUI : ComponentBase
 
     private void OnStepUpSuccess(SMDBenYuanItemUnit vUnit)
     {
-        FB_BenYuanItemBase dataById = FB_BenYuanItemBaseProvider.Instance.GetDataById(vUnit.Id);
-        if (dataById == null)
+        FB_BenYuanItemBase itemBase = FB_BenYuanItemBaseProvider.Instance.GetDataById(vUnit.Id);
+        if (itemBase == null)
         {
             return;
         }
-        if (vUnit.Level < dataById.MaxLevel)
+        if (vUnit.Level < itemBase.MaxLevel)
         {
             this.m_BottomGo.SetActive(false);
             this.m_TipLabel.gameObject.SetActive(true);
