@@ -53,14 +53,14 @@ public class NewWantSaleLogic : ComponentBase
         EventDelegate onDealClick = new EventDelegate(new EventDelegate.Callback(this.DealBtnOnClick));
         this.m_DealBtn.onClick.Clear();
         this.m_DealBtn.onClick.Add(onDealClick);
-        Transform transform = this.m_BagWrapContent.transform;
-        for (int i = 0; i < transform.childCount; i++)
+        Transform wrapTr = this.m_BagWrapContent.transform;
+        for (int i = 0; i < wrapTr.childCount; i++)
         {
-            Transform child2 = transform.GetChild(i);
-            int childCount2 = child2.childCount;
-            for (int j = 0; j < childCount2; j++)
+            Transform rowTr = wrapTr.GetChild(i);
+            int cellCount = rowTr.childCount;
+            for (int j = 0; j < cellCount; j++)
             {
-                GameObject goAddScript = child2.GetChild(j).gameObject;
+                GameObject goAddScript = rowTr.GetChild(j).gameObject;
                 this.CheckAndAddComp<AuctionSaleItem>(goAddScript, true, null);
             }
         }
@@ -98,8 +98,8 @@ public class NewWantSaleLogic : ComponentBase
             int childCount = this.m_StallGridTr.childCount;
             for (int i = 0; i < childCount; i++)
             {
-                GameObject gameObject = this.m_StallGrid.GetChild(i).gameObject;
-                NewMySaleItem newMySaleItem = this.CheckAndAddComp<NewMySaleItem>(gameObject, true, null);
+                GameObject stallItemObj = this.m_StallGrid.GetChild(i).gameObject;
+                NewMySaleItem newMySaleItem = this.CheckAndAddComp<NewMySaleItem>(stallItemObj, true, null);
                 if (i < userStall.Count)
                 {
                     newMySaleItem.InitMySaleItem(userStall[i]);
@@ -116,8 +116,8 @@ public class NewWantSaleLogic : ComponentBase
             int childCount = this.m_StallGridTr.childCount;
             for (int j = 0; j < childCount; j++)
             {
-                GameObject gameObject = this.m_StallGridTr.GetChild(j).gameObject;
-                NewMySaleItem newMySaleItem = this.CheckAndAddComp<NewMySaleItem>(gameObject, true, null);
+                GameObject stallItemObj = this.m_StallGridTr.GetChild(j).gameObject;
+                NewMySaleItem newMySaleItem = this.CheckAndAddComp<NewMySaleItem>(stallItemObj, true, null);
                 newMySaleItem.Reset();
             }
         }
@@ -164,52 +164,52 @@ public class NewWantSaleLogic : ComponentBase
             if (nIndex < this.m_CurBagItemList.Count)
             {
                 vObj.SetActive(true);
-                List<object> list = this.m_CurBagItemList[nIndex];
-                Transform transform = vObj.transform;
+                List<object> rowItems = this.m_CurBagItemList[nIndex];
+                Transform rowTr = vObj.transform;
                 for (int i = 0; i < 3; i++)
                 {
-                    GameObject gameObject = transform.GetChild(i).gameObject;
-                    if (i < list.Count)
+                    GameObject cellObj = rowTr.GetChild(i).gameObject;
+                    if (i < rowItems.Count)
                     {
-                        object obj = list[i];
-                        if (obj != null)
+                        object cellData = rowItems[i];
+                        if (cellData != null)
                         {
-                            gameObject.SetActive(true);
+                            cellObj.SetActive(true);
                             EAuctionItemType eAuctionItemType = this.m_EType;
                             switch (eAuctionItemType)
                             {
                                 case EAuctionItemType.E_Common:
                                     {
-                                        CItem cItem = obj as CItem;
-                                        this.CheckAndAddComp<AuctionSaleItem>(gameObject, true, null).ChangeItem(cItem);
+                                        CItem cItem = cellData as CItem;
+                                        this.CheckAndAddComp<AuctionSaleItem>(cellObj, true, null).ChangeItem(cItem);
                                         break;
                                     }
                                 case EAuctionItemType.E_BenYuan:
                                     {
-                                        SMDBenYuanItemUnit sMDBenYuanItemUnit = obj as SMDBenYuanItemUnit;
-                                        this.CheckAndAddComp<AuctionSaleItem>(gameObject, true, null).ChangeItem(sMDBenYuanItemUnit);
+                                        SMDBenYuanItemUnit sMDBenYuanItemUnit = cellData as SMDBenYuanItemUnit;
+                                        this.CheckAndAddComp<AuctionSaleItem>(cellObj, true, null).ChangeItem(sMDBenYuanItemUnit);
                                         break;
                                     }
                                 case EAuctionItemType.E_JieYuan:
                                     {
-                                        SMDJieYuanItemUnit item = obj as SMDJieYuanItemUnit;
+                                        SMDJieYuanItemUnit item = cellData as SMDJieYuanItemUnit;
                                         if (item != null)
                                         {
                                             item.IsNew = false;
                                         }
-                                        this.CheckAndAddComp<AuctionSaleItem>(gameObject, true, null).ChangeItem(item);
+                                        this.CheckAndAddComp<AuctionSaleItem>(cellObj, true, null).ChangeItem(item);
                                         break;
                                     }
                             }
                         }
                         else
                         {
-                            gameObject.SetActive(false);
+                            cellObj.SetActive(false);
                         }
                     }
                     else
                     {
-                        gameObject.SetActive(false);
+                        cellObj.SetActive(false);
                     }
                 }
                 return;
@@ -228,101 +228,101 @@ public class NewWantSaleLogic : ComponentBase
     }
     private void GetCommonBagList()
     {
-        List<CItem> list = GameManager.gameManager.PlayerDataPool.BackPack.GetList();
-        List<CItem> list2 = new List<CItem>();
-        for (int i = 0; i < list.Count; i++)
+        List<CItem> bagItems = GameManager.gameManager.PlayerDataPool.BackPack.GetList();
+        List<CItem> saleItems = new List<CItem>();
+        for (int i = 0; i < bagItems.Count; i++)
         {
-            if (this.IsCanAuction(list[i]))
+            if (this.IsCanAuction(bagItems[i]))
             {
-                list2.Add(list[i]);
+                saleItems.Add(bagItems[i]);
             }
         }
-        int num = list2.Count / 3;
-        int num2 = list2.Count % 3;
-        for (int i = 0; i < num; i++)
+        int fullRowCount = saleItems.Count / 3;
+        int restCount = saleItems.Count % 3;
+        for (int i = 0; i < fullRowCount; i++)
         {
-            List<object> list3 = new List<object>();
+            List<object> row = new List<object>();
             for (int j = 0; j < 3; j++)
             {
-                list3.Add(list2[i * 3 + j]);
+                row.Add(saleItems[i * 3 + j]);
             }
-            this.m_CurBagItemList.Add(list3);
+            this.m_CurBagItemList.Add(row);
         }
-        if (num2 > 0)
+        if (restCount > 0)
         {
-            List<object> list4 = new List<object>();
-            for (int k = 0; k < num2; k++)
+            List<object> row = new List<object>();
+            for (int k = 0; k < restCount; k++)
             {
-                list4.Add(list2[num * 3 + k]);
+                row.Add(saleItems[fullRowCount * 3 + k]);
             }
-            this.m_CurBagItemList.Add(list4);
+            this.m_CurBagItemList.Add(row);
         }
     }
     private void GetBenYuanBagList()
     {
         List<SMDBenYuanItemUnit> bagList = GameManager.gameManager.PlayerDataPool.BenYuanData.BagList;
-        List<SMDBenYuanItemUnit> list = new List<SMDBenYuanItemUnit>();
+        List<SMDBenYuanItemUnit> saleItems = new List<SMDBenYuanItemUnit>();
         for (int i = 0; i < bagList.Count; i++)
         {
             if (this.IsCanAuction(bagList[i]))
             {
-                list.Add(bagList[i]);
+                saleItems.Add(bagList[i]);
             }
         }
         NewWantSaleLogic.BenYuanItemCompare comparer = new NewWantSaleLogic.BenYuanItemCompare();
-        list.Sort(comparer);
-        int num = list.Count / 3;
-        int num2 = list.Count % 3;
-        for (int i = 0; i < num; i++)
+        saleItems.Sort(comparer);
+        int fullRowCount = saleItems.Count / 3;
+        int restCount = saleItems.Count % 3;
+        for (int i = 0; i < fullRowCount; i++)
         {
-            List<object> list2 = new List<object>();
+            List<object> row = new List<object>();
             for (int j = 0; j < 3; j++)
             {
-                list2.Add(list[i * 3 + j]);
+                row.Add(saleItems[i * 3 + j]);
             }
-            this.m_CurBagItemList.Add(list2);
+            this.m_CurBagItemList.Add(row);
         }
-        if (num2 > 0)
+        if (restCount > 0)
         {
-            List<object> list3 = new List<object>();
-            for (int k = 0; k < num2; k++)
+            List<object> row = new List<object>();
+            for (int k = 0; k < restCount; k++)
             {
-                list3.Add(list[num * 3 + k]);
+                row.Add(saleItems[fullRowCount * 3 + k]);
             }
-            this.m_CurBagItemList.Add(list3);
+            this.m_CurBagItemList.Add(row);
         }
     }
     private void GetJieYuanBagList()
     {
         List<SMDJieYuanItemUnit> bagList = GameManager.gameManager.PlayerDataPool.JieYuanData.BagList;
-        List<SMDJieYuanItemUnit> list = new List<SMDJieYuanItemUnit>();
+        List<SMDJieYuanItemUnit> saleItems = new List<SMDJieYuanItemUnit>();
         for (int i = 0; i < bagList.Count; i++)
         {
             if (this.IsCanAuction(bagList[i]))
             {
-                list.Add(bagList[i]);
+                saleItems.Add(bagList[i]);
             }
         }
-        list.Sort(new Comparison<SMDJieYuanItemUnit>(this.Compare));
-        int num = list.Count / 3;
-        int num2 = list.Count % 3;
-        for (int i = 0; i < num; i++)
+        saleItems.Sort(new Comparison<SMDJieYuanItemUnit>(this.Compare));
+        int fullRowCount = saleItems.Count / 3;
+        int restCount = saleItems.Count % 3;
+        for (int i = 0; i < fullRowCount; i++)
         {
-            List<object> list2 = new List<object>();
+            List<object> row = new List<object>();
             for (int j = 0; j < 3; j++)
             {
-                list2.Add(list[i * 3 + j]);
+                row.Add(saleItems[i * 3 + j]);
             }
-            this.m_CurBagItemList.Add(list2);
+            this.m_CurBagItemList.Add(row);
         }
-        if (num2 > 0)
+        if (restCount > 0)
         {
-            List<object> list3 = new List<object>();
-            for (int k = 0; k < num2; k++)
+            List<object> row = new List<object>();
+            for (int k = 0; k < restCount; k++)
             {
-                list3.Add(list[num * 3 + k]);
+                row.Add(saleItems[fullRowCount * 3 + k]);
             }
-            this.m_CurBagItemList.Add(list3);
+            this.m_CurBagItemList.Add(row);
         }
     }
     public int Compare(SMDJieYuanItemUnit x, SMDJieYuanItemUnit y)
@@ -392,10 +392,10 @@ public class NewWantSaleLogic : ComponentBase
     }
     public bool IsCanAuction(SMDBenYuanItemUnit vItem)
     {
-        FB_BenYuanItemBase dataById = FB_BenYuanItemBaseProvider.Instance.GetDataById(vItem.Id);
-        if (dataById!=null)
+        FB_BenYuanItemBase itemBase = FB_BenYuanItemBaseProvider.Instance.GetDataById(vItem.Id);
+        if (itemBase!=null)
         {
-            if (dataById.Component==0||vItem.IsBind||vItem.Level!=0||vItem.Exp>0)
+            if (itemBase.Component==0||vItem.IsBind||vItem.Level!=0||vItem.Exp>0)
             {
                 return false;
             }
@@ -446,10 +446,10 @@ public class NewWantSaleLogic : ComponentBase
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
         if (!BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 175))
         {
-            FB_FunctionBase dataById = FB_FunctionBaseProvider.Instance.GetDataById(175);
-            if (dataById != null)
+            FB_FunctionBase functionBase = FB_FunctionBaseProvider.Instance.GetDataById(175);
+            if (functionBase != null)
             {
-                MessageTipManager.ShowTips(dataById.LockedTipsID, Array.Empty<object>());
+                MessageTipManager.ShowTips(functionBase.LockedTipsID, Array.Empty<object>());
             }
             this.CloseSelectBagPanel();
             return;
@@ -465,10 +465,10 @@ public class NewWantSaleLogic : ComponentBase
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
         if (!BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 190))
         {
-            FB_FunctionBase dataById = FB_FunctionBaseProvider.Instance.GetDataById(190);
-            if (dataById != null)
+            FB_FunctionBase functionBase = FB_FunctionBaseProvider.Instance.GetDataById(190);
+            if (functionBase != null)
             {
-                MessageTipManager.ShowTips(dataById.LockedTipsID, Array.Empty<object>());
+                MessageTipManager.ShowTips(functionBase.LockedTipsID, Array.Empty<object>());
             }
             this.CloseSelectBagPanel();
             return;
