@@ -101,51 +101,51 @@ public class MoDuoDSLogic : ComponentBase
 	{
 		NGUITools.HideChildren(m_GiftGrid, itemRoot01, 0);
 		m_GiftScrollView.ResetPosition();
-		FB_ActivityBase dataById = FB_ActivityBaseProvider.Instance.GetDataById(ActivityId);
-		FB_CSEvalueReward dataById2 = FB_CSEvalueRewardProvider.Instance.GetDataById(957);
-		FB_CopySceneLimit dataById3 = FB_CopySceneLimitProvider.Instance.GetDataById(957);
-		if (dataById3 == null)
+		FB_ActivityBase activityBase = FB_ActivityBaseProvider.Instance.GetDataById(ActivityId);
+		FB_CSEvalueReward evalueReward = FB_CSEvalueRewardProvider.Instance.GetDataById(957);
+		FB_CopySceneLimit copySceneLimit = FB_CopySceneLimitProvider.Instance.GetDataById(957);
+		if (copySceneLimit == null)
 		{
 			return;
 		}
-		if (dataById == null)
+		if (activityBase == null)
 		{
 			return;
 		}
-		if (dataById2 != null)
+		if (evalueReward != null)
 		{
-			for (int i = 0; i < dataById2.ItemIDListLength; i++)
+			for (int i = 0; i < evalueReward.ItemIDListLength; i++)
 			{
-				GameObject obj = NGUITools.GetChild(m_GiftGrid.gameObject, itemRoot01, m_GiftTypeObj);
-				UIItemCtrl uIItemCtrl = CheckAndAddComp<UIItemCtrl>(obj);
+				GameObject giftObj = NGUITools.GetChild(m_GiftGrid.gameObject, itemRoot01, m_GiftTypeObj);
+				UIItemCtrl uIItemCtrl = CheckAndAddComp<UIItemCtrl>(giftObj);
 				CItem cItem = new CItem();
-				cItem.ItemId = dataById2.GetItemIDList(i);
+				cItem.ItemId = evalueReward.GetItemIDList(i);
 				uIItemCtrl.ChangeItem(cItem, m_BitNum);
 				uIItemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
 				m_GiftGrid.Reposition();
 			}
 		}
-		m_TimeLabel.text = dataById.TxtTips;
-		m_LevelLabel.text = dataById3.MinLvl.ToString();
-		m_TypeLabel.text = dataById.ActivityTxtType;
-		m_InfoLabel.text = StrDictionary.GetClientDictionaryString(dataById3.IntroduceId);
+		m_TimeLabel.text = activityBase.TxtTips;
+		m_LevelLabel.text = copySceneLimit.MinLvl.ToString();
+		m_TypeLabel.text = activityBase.ActivityTxtType;
+		m_InfoLabel.text = StrDictionary.GetClientDictionaryString(copySceneLimit.IntroduceId);
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MISSION_DATA_ID_MoDuoCopySceneCount);
-		int num = missionDataById / 1000;
-		int num2;
-		if (TimeCheckHelp.CheckRefreshTime(num) == num)
+		int savedDay = missionDataById / 1000;
+		int usedCount;
+		if (TimeCheckHelp.CheckRefreshTime(savedDay) == savedDay)
 		{
-			num2 = missionDataById % 1000;
+			usedCount = missionDataById % 1000;
 		}
 		else
 		{
-			num2 = 0;
+			usedCount = 0;
 		}
-		int num3 = dataById3.CSBonusTimes - num2;
-		if (num3 < 0)
+		int leftCount = copySceneLimit.CSBonusTimes - usedCount;
+		if (leftCount < 0)
 		{
-			num3 = 0;
+			leftCount = 0;
 		}
-		m_CountLabel.text = num3 + "/1";
+		m_CountLabel.text = leftCount + "/1";
 		m_GiftGrid.Reposition();
 		m_GiftScrollView.ResetPosition();
 	}
@@ -153,13 +153,13 @@ public class MoDuoDSLogic : ComponentBase
 	public void TeamBtnOnClick()
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
-		FB_CopySceneLimit dataById = FB_CopySceneLimitProvider.Instance.GetDataById(957);
-		if (dataById == null)
+		FB_CopySceneLimit copySceneLimit = FB_CopySceneLimitProvider.Instance.GetDataById(957);
+		if (copySceneLimit == null)
 		{
 			return;
 		}
 		int level = GameManager.gameManager.PlayerDataPool.AttrData.Level;
-		if (dataById.MinLvl > level)
+		if (copySceneLimit.MinLvl > level)
 		{
 			MessageTipManager.ShowTips(1671018);
 			return;
@@ -168,12 +168,12 @@ public class MoDuoDSLogic : ComponentBase
 		{
 			if (Singleton<ObjManager>.Instance.MainPlayer.IsTeamLeader())
 			{
-				CG_RequestGoToCopyScene obj = new CG_RequestGoToCopyScene
+				CG_RequestGoToCopyScene request = new CG_RequestGoToCopyScene
 				{
 					CopySceneId = 957
 				};
 				UIManager.CloseUI(301);
-				NetworkSystem.Instance.SendMessage(obj);
+				NetworkSystem.Instance.SendMessage(request);
 			}
 			else
 			{
@@ -189,8 +189,8 @@ public class MoDuoDSLogic : ComponentBase
 
 	public void AutoBtnOnClick()
 	{
-		FB_CopySceneLimit dataById = FB_CopySceneLimitProvider.Instance.GetDataById(957);
-		if (dataById == null)
+		FB_CopySceneLimit copySceneLimit = FB_CopySceneLimitProvider.Instance.GetDataById(957);
+		if (copySceneLimit == null)
 		{
 			return;
 		}
@@ -201,11 +201,11 @@ public class MoDuoDSLogic : ComponentBase
 				int vPlatFormId = (int)vParams[0];
 				TeamRootUILogic.AutoMatch(bSyncc, vPlatFormId);
 				UIManager.CloseUI(301);
-			}, dataById.TeamPlatformId);
+			}, copySceneLimit.TeamPlatformId);
 		}
 		else if (Singleton<ObjManager>.Instance.MainPlayer.IsTeamLeader())
 		{
-			UIManager.ShowUI(125, MyTeamUILogic.ShowTargetPanel, dataById.TeamPlatformId);
+			UIManager.ShowUI(125, MyTeamUILogic.ShowTargetPanel, copySceneLimit.TeamPlatformId);
 			UIManager.CloseUI(301);
 		}
 		else
@@ -221,10 +221,10 @@ public class MoDuoDSLogic : ComponentBase
 
 	public void BuildTeam()
 	{
-		FB_CopySceneLimit dataById = FB_CopySceneLimitProvider.Instance.GetDataById(957);
-		if (dataById != null)
+		FB_CopySceneLimit copySceneLimit = FB_CopySceneLimitProvider.Instance.GetDataById(957);
+		if (copySceneLimit != null)
 		{
-			GameManager.gameManager.TeamManager.RequestBuildTeam(dataById.TeamPlatformId);
+			GameManager.gameManager.TeamManager.RequestBuildTeam(copySceneLimit.TeamPlatformId);
 		}
 	}
 }
