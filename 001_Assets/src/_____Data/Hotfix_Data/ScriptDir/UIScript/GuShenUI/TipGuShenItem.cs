@@ -382,22 +382,22 @@ public class TipGuShenItem : ComponentBase
 		{
 			if (Input.GetMouseButtonDown(0))
 			{
-				bool flag = true;
+				bool isClickOutside = true;
 				Vector3 position = Input.mousePosition;
 				foreach (RaycastHit raycastHit in Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(position)))
 				{
 					if (raycastHit.collider.gameObject == m_BgIcon.gameObject)
 					{
-						flag = false;
+						isClickOutside = false;
 						break;
 					}
 					if (m_ButtonGo != null && raycastHit.collider.gameObject == m_ButtonGo)
 					{
-						flag = false;
+						isClickOutside = false;
 						break;
 					}
 				}
-				if (flag)
+				if (isClickOutside)
 				{
 					ClosePopItemUI();
 				}
@@ -408,7 +408,7 @@ public class TipGuShenItem : ComponentBase
 		{
 			return;
 		}
-		bool flag2 = true;
+		bool isTouchOutside = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			Touch touch = Input.GetTouch(i);
@@ -416,7 +416,7 @@ public class TipGuShenItem : ComponentBase
                 touch.phase == TouchPhase.Ended ||
                 touch.phase == TouchPhase.Stationary)
             {
-                flag2 = false;
+                isTouchOutside = false;
                 break;
             }
 		    
@@ -424,21 +424,21 @@ public class TipGuShenItem : ComponentBase
 			{
 				if (raycastHit2.collider.gameObject == m_BgIcon.gameObject)
 				{
-					flag2 = false;
+					isTouchOutside = false;
 					break;
 				}
 				if (m_ButtonGo != null && raycastHit2.collider.gameObject == m_ButtonGo)
 				{
-					flag2 = false;
+					isTouchOutside = false;
 					break;
 				}
 			}
-			if (flag2)
+			if (isTouchOutside)
 			{
 				break;
 			}
 		}
-		if (flag2)
+		if (isTouchOutside)
 		{
 			ClosePopItemUI();
 		}
