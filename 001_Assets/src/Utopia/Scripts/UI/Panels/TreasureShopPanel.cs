@@ -135,22 +135,22 @@ public class TreasureShopPanel : ComponentBase
 
         for (int i = 0; i < OPENCOUNT; i++)
         {
-            GameObject gameObject = NGUITools.GetChild(m_TypeGrid.gameObject, itemRoot02.gameObject, m_TypeTab);
+            GameObject tabObj = NGUITools.GetChild(m_TypeGrid.gameObject, itemRoot02.gameObject, m_TypeTab);
 
-            gameObject.name = i.ToString();
+            tabObj.name = i.ToString();
 
-            SetTypeName(gameObject.transform, i);
+            SetTypeName(tabObj.transform, i);
 
             if (!IsTreasureOpen(i))
             {
-                gameObject.SetActive(value: false);
+                tabObj.SetActive(value: false);
             }
 
-            SetBtnSelect(gameObject.transform, currentIndex == i);
+            SetBtnSelect(tabObj.transform, currentIndex == i);
 
             UpdateShopItemList(GetTabShopTypeId(currentIndex));
 
-            UIEventListener.Get(gameObject).onClick = TypeBtnOnClick;
+            UIEventListener.Get(tabObj).onClick = TypeBtnOnClick;
         }
 
         m_TypeGrid.Reposition();
@@ -178,11 +178,11 @@ public class TreasureShopPanel : ComponentBase
 
     private void SetAllFalse()
     {
-        Transform transform = m_TypeGrid.transform;
+        Transform gridTr = m_TypeGrid.transform;
 
-        for (int i = 0; i < transform.childCount; i++)
+        for (int i = 0; i < gridTr.childCount; i++)
         {
-            Transform trans = transform.GetChild(i);
+            Transform trans = gridTr.GetChild(i);
 
             SetBtnSelect(trans, bSelelt: false);
         }
@@ -190,44 +190,44 @@ public class TreasureShopPanel : ComponentBase
 
     private void SetBtnSelect(Transform trans, bool bSelelt)
     {
-        UIButton component = trans.GetComponent<UIButton>();
+        UIButton tabButton = trans.GetComponent<UIButton>();
 
-        if (component != null)
+        if (tabButton != null)
         {
-            component.isEnabled = !bSelelt;
+            tabButton.isEnabled = !bSelelt;
         }
 
-        Transform transform = trans.Find("ActivityBtn");
+        Transform stateTr = trans.Find("ActivityBtn");
 
-        if (transform != null)
+        if (stateTr != null)
         {
-            transform.gameObject.SetActive(bSelelt);
+            stateTr.gameObject.SetActive(bSelelt);
         }
 
-        transform = trans.Find("InactiveBtn");
+        stateTr = trans.Find("InactiveBtn");
 
-        if (transform != null)
+        if (stateTr != null)
         {
-            transform.gameObject.SetActive(!bSelelt);
+            stateTr.gameObject.SetActive(!bSelelt);
         }
     }
 
     private void SetTypeName(Transform trans, int id)
     {
-        FB_ShopType dataById = FB_ShopTypeProvider.Instance.GetDataById(GetTabShopTypeId(id));
-        if (trans == null || dataById == null)
+        FB_ShopType shopType = FB_ShopTypeProvider.Instance.GetDataById(GetTabShopTypeId(id));
+        if (trans == null || shopType == null)
         {
             return;
         }
-        Transform transform = trans.Find("ActivityBtn/Label");
-        if (transform != null)
+        Transform labelTr = trans.Find("ActivityBtn/Label");
+        if (labelTr != null)
         {
-            transform.GetComponent<UILabel>().text = dataById.Name;
+            labelTr.GetComponent<UILabel>().text = shopType.Name;
         }
-        transform = trans.Find("InactiveBtn/Label");
-        if (transform != null)
+        labelTr = trans.Find("InactiveBtn/Label");
+        if (labelTr != null)
         {
-            transform.GetComponent<UILabel>().text = dataById.Name;
+            labelTr.GetComponent<UILabel>().text = shopType.Name;
         }
     }
 
@@ -300,33 +300,33 @@ public class TreasureShopPanel : ComponentBase
 
         NGUITools.HideChildren(m_Grid, itemRoot01);
 
-        bool flag = false;
+        bool hasShownItem = false;
 
         m_NoShopItem.SetActive(value: false);
 
         for (int i = 0; i < vMsg.GoodsList.Count; i++)
         {
-            bool flag2 = false;
+            bool isUnlocked = false;
 
-            FB_RuneAttr dataById = FB_RuneAttrProvider.Instance.GetDataById(vMsg.GoodsList[i].ItemId);
+            FB_RuneAttr runeAttr = FB_RuneAttrProvider.Instance.GetDataById(vMsg.GoodsList[i].ItemId);
 
-            if (dataById == null)
+            if (runeAttr == null)
             {
-                flag2 = true;
+                isUnlocked = true;
 
-                flag = true;
+                hasShownItem = true;
             }
-            else if (missionDataById >= dataById.UnlockTowID)
+            else if (missionDataById >= runeAttr.UnlockTowID)
             {
-                flag2 = true;
+                isUnlocked = true;
 
-                flag = true;
+                hasShownItem = true;
             }
 
-            if (flag2)
+            if (isUnlocked)
             {
-                GameObject gameObject = NGUITools.GetChild(m_Grid.gameObject, itemRoot01.gameObject, m_ShopTag);
-                TreasureShopTag CompTreasureShopTag = this.CheckAndAddComp<TreasureShopTag>(gameObject, true, null);
+                GameObject tagObj = NGUITools.GetChild(m_Grid.gameObject, itemRoot01.gameObject, m_ShopTag);
+                TreasureShopTag CompTreasureShopTag = this.CheckAndAddComp<TreasureShopTag>(tagObj, true, null);
                 CompTreasureShopTag.Init(vMsg.GoodsList[i].GoodsId);
             }
         }
@@ -335,7 +335,7 @@ public class TreasureShopPanel : ComponentBase
 
         m_ScrollView.ResetPosition();
 
-        if (!flag)
+        if (!hasShownItem)
         {
             m_NoShopItem.SetActive(value: true);
         }
@@ -350,10 +350,10 @@ public class TreasureShopPanel : ComponentBase
         }
         go = go.transform.parent.gameObject;
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
-        int num = int.Parse(go.name);
+        int typeIndex = int.Parse(go.name);
         for (int i = 0; i < 3; i++)
         {
-            if (i == num)
+            if (i == typeIndex)
             {
                 m_Down.transform.Find(i.ToString() + "/SureSprite").gameObject.SetActive(value: true);
             }
@@ -362,7 +362,7 @@ public class TreasureShopPanel : ComponentBase
                 m_Down.transform.Find(i.ToString() + "/SureSprite").gameObject.SetActive(value: false);
             }
         }
-        UpdateShopItemList(num + vShopClass.GetTypeIDList(0));
+        UpdateShopItemList(typeIndex + vShopClass.GetTypeIDList(0));
     }
 
     public void UpdateMoney(int vMoney)
