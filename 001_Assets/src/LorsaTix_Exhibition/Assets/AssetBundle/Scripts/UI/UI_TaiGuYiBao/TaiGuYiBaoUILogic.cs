@@ -101,10 +101,10 @@ public class TaiGuYiBaoUILogic : ComponentBase
                 DateTime dateTime2 = new DateTime(ServerTimeHelper.CurServerTime * 10000L);
                 if (!(dateTime < dateTime2))
                 {
-                    FB_TaiGuRelicShopItem dataById = FB_TaiGuRelicShopItemProvider.Instance.GetDataById(relicShopData.TabId);
-                    if (dataById != null)
+                    FB_TaiGuRelicShopItem shopItem = FB_TaiGuRelicShopItemProvider.Instance.GetDataById(relicShopData.TabId);
+                    if (shopItem != null)
                     {
-                        if (dataById.LimitBuyNum - relicShopData.BuyCount > 0)
+                        if (shopItem.LimitBuyNum - relicShopData.BuyCount > 0)
                         {
                             this.m_canBuyItemList.Add(relicShopData);
                         }
@@ -124,15 +124,15 @@ public class TaiGuYiBaoUILogic : ComponentBase
             {
                 GameObject child = NGUITools.GetChild(this.m_grid.gameObject, this.itemRoot01, this.m_taiGuYiBaoItemPrefab);
                 child.SetActive(false);
-                TaiGuYiBaoItem component = this.CheckAndAddComp<TaiGuYiBaoItem>(child, true, null);
-                component.Init(this.m_canBuyItemList[j]);
+                TaiGuYiBaoItem itemLogic = this.CheckAndAddComp<TaiGuYiBaoItem>(child, true, null);
+                itemLogic.Init(this.m_canBuyItemList[j]);
             }
             for (int k = 0; k < this.m_sellOutItemList.Count; k++)
             {
-                GameObject child2 = NGUITools.GetChild(this.m_grid.gameObject, this.itemRoot01, this.m_taiGuYiBaoItemPrefab);
-                child2.SetActive(false);
-                TaiGuYiBaoItem component2 = this.CheckAndAddComp<TaiGuYiBaoItem>(child2, true, null);
-                component2.Init(this.m_sellOutItemList[k]);
+                GameObject child = NGUITools.GetChild(this.m_grid.gameObject, this.itemRoot01, this.m_taiGuYiBaoItemPrefab);
+                child.SetActive(false);
+                TaiGuYiBaoItem itemLogic = this.CheckAndAddComp<TaiGuYiBaoItem>(child, true, null);
+                itemLogic.Init(this.m_sellOutItemList[k]);
             }
             for (int l = 0; l < this.m_grid.transform.childCount; l++)
             {
@@ -190,11 +190,11 @@ public class TaiGuYiBaoUILogic : ComponentBase
         GameManager.gameManager.SoundManager.PlaySoundEffect(22002, 1f);
         if (!GameManager.gameManager.TaiGuYiBaoPanel && this.IsShowMessageBox())
         {
-            string text = StrDictionary.GetClientDictionaryString(30001002, new object[0]);
-            string text2 = StrDictionary.GetClientDictionaryString_WithNameSex(30001003, new object[0]);
-            string text3 = StrDictionary.GetClientDictionaryString(30001004, new object[0]);
-            string text4 = StrDictionary.GetClientDictionaryString(30001005, new object[0]);
-            MessageBoxLogic.OpenOptionCancelOkBox(text, null, null, new MessageBoxLogic.OnCancelClickParam(this.ClickCloseBtn), text2, NGUIText.Alignment.Center, -1, -1, text4, text3, false);
+            string messageText = StrDictionary.GetClientDictionaryString(30001002, new object[0]);
+            string optionText = StrDictionary.GetClientDictionaryString_WithNameSex(30001003, new object[0]);
+            string cancelText = StrDictionary.GetClientDictionaryString(30001004, new object[0]);
+            string okText = StrDictionary.GetClientDictionaryString(30001005, new object[0]);
+            MessageBoxLogic.OpenOptionCancelOkBox(messageText, null, null, new MessageBoxLogic.OnCancelClickParam(this.ClickCloseBtn), optionText, NGUIText.Alignment.Center, -1, -1, okText, cancelText, false);
         }
         else
         {
@@ -223,8 +223,8 @@ public class TaiGuYiBaoUILogic : ComponentBase
         bool result = true;
         for (int i = 0; i < this.m_relicShopDataList.Count; i++)
         {
-            FB_TaiGuRelicShopItem dataById = FB_TaiGuRelicShopItemProvider.Instance.GetDataById(this.m_relicShopDataList[i].TabId);
-            if (dataById != null && dataById.LimitBuyNum - this.m_relicShopDataList[i].BuyCount > 0)
+            FB_TaiGuRelicShopItem shopItem = FB_TaiGuRelicShopItemProvider.Instance.GetDataById(this.m_relicShopDataList[i].TabId);
+            if (shopItem != null && shopItem.LimitBuyNum - this.m_relicShopDataList[i].BuyCount > 0)
             {
                 result = false;
                 break;
@@ -242,8 +242,8 @@ public class TaiGuYiBaoUILogic : ComponentBase
         bool result = false;
         for (int i = 0; i < GameManager.gameManager.PlayerDataPool.TaiGuRelicData.Count; i++)
         {
-            FB_TaiGuRelicShopItem dataById = FB_TaiGuRelicShopItemProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.TaiGuRelicData[i].TabId);
-            if (dataById != null && dataById.LimitBuyNum - GameManager.gameManager.PlayerDataPool.TaiGuRelicData[i].BuyCount > 0)
+            FB_TaiGuRelicShopItem shopItem = FB_TaiGuRelicShopItemProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.TaiGuRelicData[i].TabId);
+            if (shopItem != null && shopItem.LimitBuyNum - GameManager.gameManager.PlayerDataPool.TaiGuRelicData[i].BuyCount > 0)
             {
                 DateTime dateTime = new DateTime(GameManager.gameManager.PlayerDataPool.TaiGuRelicData[i].ItemValidTime * 10000L);
                 DateTime dateTime2 = new DateTime(ServerTimeHelper.CurServerTime * 10000L);
@@ -267,8 +267,8 @@ public class TaiGuYiBaoUILogic : ComponentBase
         }
         for (int i = 0; i < this.m_canBuyItemList.Count; i++)
         {
-            FB_TaiGuRelicShopItem dataById = FB_TaiGuRelicShopItemProvider.Instance.GetDataById(this.m_canBuyItemList[i].TabId);
-            if (dataById != null && dataById.CcurPrice == 0)
+            FB_TaiGuRelicShopItem shopItem = FB_TaiGuRelicShopItemProvider.Instance.GetDataById(this.m_canBuyItemList[i].TabId);
+            if (shopItem != null && shopItem.CcurPrice == 0)
             {
                 MessageTipManager.ShowTips(30001014, new object[0]);
                 return;
