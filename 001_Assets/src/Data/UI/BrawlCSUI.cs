@@ -61,72 +61,72 @@ public class BrawlCSUI : ComponentBase
 		this.m_bitNum = Utils.GetBitNumOfItemShowTypeList(10002);
 		attrList.m_lstGameObj[0].GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(42005, new object[0]);
 		attrList.m_lstGameObj[1].SetActive(false);
-		FB_ActivityBase dataById = FB_ActivityBaseProvider.Instance.GetDataById(9);
-		if (dataById != null)
+		FB_ActivityBase activityBase = FB_ActivityBaseProvider.Instance.GetDataById(9);
+		if (activityBase != null)
 		{
-			this.m_TimeLabel.text = dataById.TxtTips;
-			this.m_TypeLabel.text = ((dataById.OpenTimeType != 0) ? StrDictionary.GetClientDictionaryString(2003211, new object[0]) : StrDictionary.GetClientDictionaryString(2003210, new object[0]));
-			FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(dataById.GetRewardIDList(0));
-			if (dataById2 != null)
+			this.m_TimeLabel.text = activityBase.TxtTips;
+			this.m_TypeLabel.text = ((activityBase.OpenTimeType != 0) ? StrDictionary.GetClientDictionaryString(2003211, new object[0]) : StrDictionary.GetClientDictionaryString(2003210, new object[0]));
+			FB_CommonItem firstRewardItem = FB_CommonItemProvider.Instance.GetDataById(activityBase.GetRewardIDList(0));
+			if (firstRewardItem != null)
 			{
 				CItem ci = new CItem();
-				ci.ItemId = dataById2.Id;
+				ci.ItemId = firstRewardItem.Id;
 				this.m_itemCtrl1.ChangeItem(ci, this.m_bitNum);
 				this.m_itemCtrl1.SetBtnOnClickNoneBtnAndNoneGetPath();
 			}
-			FB_CommonItem dataById3 = FB_CommonItemProvider.Instance.GetDataById(dataById.GetRewardIDList(1));
-			if (dataById3 != null)
+			FB_CommonItem secondRewardItem = FB_CommonItemProvider.Instance.GetDataById(activityBase.GetRewardIDList(1));
+			if (secondRewardItem != null)
 			{
-				CItem ci2 = new CItem();
-				ci2.ItemId = dataById3.Id;
-				this.m_itemCtrl2.ChangeItem(ci2, this.m_bitNum);
+				CItem ci = new CItem();
+				ci.ItemId = secondRewardItem.Id;
+				this.m_itemCtrl2.ChangeItem(ci, this.m_bitNum);
 				this.m_itemCtrl2.SetBtnOnClickNoneBtnAndNoneGetPath();
 			}
-			FB_CommonItem dataById4 = FB_CommonItemProvider.Instance.GetDataById(dataById.GetRewardIDList(2));
-			if (dataById4 != null)
+			FB_CommonItem thirdRewardItem = FB_CommonItemProvider.Instance.GetDataById(activityBase.GetRewardIDList(2));
+			if (thirdRewardItem != null)
 			{
-				CItem ci3 = new CItem();
-				ci3.ItemId = dataById4.Id;
-				this.m_itemCtrl3.ChangeItem(ci3, this.m_bitNum);
+				CItem ci = new CItem();
+				ci.ItemId = thirdRewardItem.Id;
+				this.m_itemCtrl3.ChangeItem(ci, this.m_bitNum);
 				this.m_itemCtrl3.SetBtnOnClickNoneBtnAndNoneGetPath();
 			}
 		}
-		FB_CopySceneLimit dataById5 = FB_CopySceneLimitProvider.Instance.GetDataById(60);
-		if (dataById5 != null)
+		FB_CopySceneLimit copySceneLimit = FB_CopySceneLimitProvider.Instance.GetDataById(60);
+		if (copySceneLimit != null)
 		{
-			this.m_LevelLabel.text = dataById5.MinLvl.ToString();
-			this.m_DescLabel.text = StrDictionary.GetClientDictionaryString(dataById5.IntroduceId, new object[0]);
+			this.m_LevelLabel.text = copySceneLimit.MinLvl.ToString();
+			this.m_DescLabel.text = StrDictionary.GetClientDictionaryString(copySceneLimit.IntroduceId, new object[0]);
 			this.m_BtnEnable.SetActive(false);
 			this.m_BtnDisable.SetActive(false);
-			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById5.MDId);
-			int num = missionDataById % 100;
-			int num2 = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.ERT_Day);
-			if (missionDataById / 100 != num2)
+			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)copySceneLimit.MDId);
+			int attendedCount = missionDataById % 100;
+			int refreshDay = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.ERT_Day);
+			if (missionDataById / 100 != refreshDay)
 			{
-				num = 0;
+				attendedCount = 0;
 			}
 			StringBuilder stringBuilder = MyStrBuilder.Get();
-			if (num >= dataById5.AttendTimes)
+			if (attendedCount >= copySceneLimit.AttendTimes)
 			{
 				stringBuilder.Append("[FF0A0A]");
-				stringBuilder.Append(dataById5.AttendTimes - num);
+				stringBuilder.Append(copySceneLimit.AttendTimes - attendedCount);
 				stringBuilder.Append("[-][CCD5E5]/");
-				stringBuilder.Append(dataById5.AttendTimes);
+				stringBuilder.Append(copySceneLimit.AttendTimes);
 				stringBuilder.Append("[-]");
 				this.m_BtnDisable.SetActive(true);
 			}
 			else
 			{
 				stringBuilder.Append("[CCD5E5]");
-				stringBuilder.Append(dataById5.AttendTimes - num);
+				stringBuilder.Append(copySceneLimit.AttendTimes - attendedCount);
 				stringBuilder.Append("/");
-				stringBuilder.Append(dataById5.AttendTimes);
+				stringBuilder.Append(copySceneLimit.AttendTimes);
 				stringBuilder.Append("[-]");
 				this.m_BtnEnable.SetActive(true);
 			}
-			string text = stringBuilder.ToString();
+			string countText = stringBuilder.ToString();
 			MyStrBuilder.Recycle(stringBuilder);
-			this.m_CountLabel.text = text;
+			this.m_CountLabel.text = countText;
 			this.RefreshRewardState(false);
 		}
 		this.OnEnable();
@@ -190,16 +190,16 @@ public class BrawlCSUI : ComponentBase
 
 	private bool IsInActivityTime()
 	{
-		FB_ActivityBase dataById = FB_ActivityBaseProvider.Instance.GetDataById(9);
-		if (dataById == null)
+		FB_ActivityBase activityBase = FB_ActivityBaseProvider.Instance.GetDataById(9);
+		if (activityBase == null)
 		{
 			return false;
 		}
-		for (int i = 0; i < dataById.OpenTimeListLength; i++)
+		for (int i = 0; i < activityBase.OpenTimeListLength; i++)
 		{
-			bool flag = TimeCheckHelp.Instance.IsTrigger_BeginTime((ETimeType)dataById.OpenTimeType, dataById.GetOpenTimeList(i));
-			bool flag2 = TimeCheckHelp.Instance.IsTrigger_EndTime((ETimeType)dataById.OpenTimeType, dataById.GetEndTimeList(i));
-			if (flag && flag2)
+			bool isBeginTriggered = TimeCheckHelp.Instance.IsTrigger_BeginTime((ETimeType)activityBase.OpenTimeType, activityBase.GetOpenTimeList(i));
+			bool isEndTriggered = TimeCheckHelp.Instance.IsTrigger_EndTime((ETimeType)activityBase.OpenTimeType, activityBase.GetEndTimeList(i));
+			if (isBeginTriggered && isEndTriggered)
 			{
 				return true;
 			}
@@ -219,9 +219,9 @@ public class BrawlCSUI : ComponentBase
 			StringBuilder stringBuilder = MyStrBuilder.Get();
 			stringBuilder.Append("WSUIeffect/");
 			stringBuilder.Append(this.RewardEffectName);
-			string text = stringBuilder.ToString();
+			string effectPath = stringBuilder.ToString();
 			MyStrBuilder.Recycle(stringBuilder);
-			EffectManager.Instance.CreateEffect(text, this.m_RewardEffect, 0, this.RewardEffectName, -1, null, false);
+			EffectManager.Instance.CreateEffect(effectPath, this.m_RewardEffect, 0, this.RewardEffectName, -1, null, false);
 			this.m_RewardEffect.SetActive(true);
 		}
 		else
