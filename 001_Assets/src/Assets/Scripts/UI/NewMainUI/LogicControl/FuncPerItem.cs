@@ -6,8 +6,8 @@ internal class FuncPerItem : ComponentBase
 {
 	private void InitInspector()
 	{
-		AttributeList component = transform.GetComponent<AttributeList>();
-		System.Collections.Generic.List<GameObject> lstGameObj = component.m_lstGameObj;
+		AttributeList attrList = transform.GetComponent<AttributeList>();
+		System.Collections.Generic.List<GameObject> lstGameObj = attrList.m_lstGameObj;
 		slider = lstGameObj[0].GetComponent<UISlider>();
 		m_LockIconObj = lstGameObj[1];
 		m_ingLabelObj = lstGameObj[2];
@@ -15,7 +15,7 @@ internal class FuncPerItem : ComponentBase
 		m_bgIcon = lstGameObj[3].GetComponent<UISprite>();
 		m_chapterIcon = lstGameObj[4].GetComponent<GrayUISprite>();
 		m_effect = lstGameObj[5];
-		System.Collections.Generic.List<UILabel> lstLabel = component.m_lstLabel;
+		System.Collections.Generic.List<UILabel> lstLabel = attrList.m_lstLabel;
 		m_Title = lstLabel[0];
 		m_TitleName = lstLabel[1];
 		m_LimitTips = lstLabel[2];
@@ -32,68 +32,68 @@ internal class FuncPerItem : ComponentBase
 
 		m_ingLabelObj.SetActive(vData.ID <= curId);
 		m_LockIconObj.SetActive(vData.ID > curId);
-		string text = string.Empty;
+		string limitText = string.Empty;
 		string lvlString = Utils.GetLvlString(vData.FuncClass, true);
 		if (vData.MissionID != -1)
 		{
 			FB_MissionDictionary datById = FB_MissionDictionaryProvider.Instance.GetDataById(vData.MissionID);
 			if (datById == null)
 			{
-				text = "-1";
+				limitText = "-1";
 			}
 			else if (vData.UnlockType == 1)
 			{
-				text = StrDictionary.GetClientDictionaryString(1662306, lvlString, datById.MissionName);
+				limitText = StrDictionary.GetClientDictionaryString(1662306, lvlString, datById.MissionName);
 			}
 			else
 			{
-				text = StrDictionary.GetClientDictionaryString(1662308, lvlString, datById.MissionName);
+				limitText = StrDictionary.GetClientDictionaryString(1662308, lvlString, datById.MissionName);
 			}
 		}
 		else
 		{
-			text = lvlString + StrDictionary.GetClientDictionaryString(1662021);
+			limitText = lvlString + StrDictionary.GetClientDictionaryString(1662021);
 		}
-        m_LimitTips.text = text;
+        m_LimitTips.text = limitText;
         
 
 		//进度条纠错处理
-		float num = 0f;
+		float progress = 0f;
         float level = GameManager.gameManager.PlayerDataPool.AttrData.Level;
 		if (vData.UnlockType == -1)
 		{
-			num = level / vData.FuncClass;
+			progress = level / vData.FuncClass;
 
         }
 
         if (vData.UnlockType == 0)
 		{
 			System.Collections.Generic.List<FB_MissionBase> listData = FB_MissionBaseProvider.Instance.ListData;
-			float num2 = listData.IndexOf(FB_MissionBaseProvider.Instance.GetDataById(GameManager.gameManager.MissionManager.CurMainMissionId)) + 1;
-			float num3 = listData.IndexOf(FB_MissionBaseProvider.Instance.GetDataById(vData.MissionID)) + 1;
-			if (num3 != 0f)
+			float curMissionIndex = listData.IndexOf(FB_MissionBaseProvider.Instance.GetDataById(GameManager.gameManager.MissionManager.CurMainMissionId)) + 1;
+			float unlockMissionIndex = listData.IndexOf(FB_MissionBaseProvider.Instance.GetDataById(vData.MissionID)) + 1;
+			if (unlockMissionIndex != 0f)
 			{
-				num = num2 / num3;
+				progress = curMissionIndex / unlockMissionIndex;
 
             }
 			else
 			{
-				num = 1f;
+				progress = 1f;
             }
 
         }
 
-        if (float.IsNaN(num))
+        if (float.IsNaN(progress))
 		{
-			num = 0f;
+			progress = 0f;
         }
 
-        if (num > 1f)
+        if (progress > 1f)
 		{
-			num = 1f;
+			progress = 1f;
         }
 
-        slider.value = num;
+        slider.value = progress;
 
         if (vData.ID > curId)
 		{
