@@ -190,8 +190,8 @@ public class LimitActivityLogic : ComponentBase
             return;
         }
         this.IDlist.Add(nId);
-        FB_LimitActivityBroadcast dataById = FB_LimitActivityBroadcastProvider.Instance.GetDataById(nId);
-        if (dataById == null)
+        FB_LimitActivityBroadcast broadcast = FB_LimitActivityBroadcastProvider.Instance.GetDataById(nId);
+        if (broadcast == null)
         {
             return;
         }
@@ -200,24 +200,24 @@ public class LimitActivityLogic : ComponentBase
             this.m_ActivityObj.SetActive(false);
             CEventManager.Instance.FireEvent<bool, EMainChatBtnOpt>(EEventType.Event_MainChatBtnOpt, false, EMainChatBtnOpt.Pot_LimitActivity, null);
         }
-        this.m_Data = dataById;
+        this.m_Data = broadcast;
         this.m_PreviewObj.SetActive(false);
         this.m_DoingObj.SetActive(false);
         this.m_CountDonwTime.SetActive(false);
         this.m_GoBtn.SetActive(false);
         GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask(this.m_Data.ActivityIcon, this.m_ActivityTex, null));
-        bool bFlag = false;
-        if (dataById.TriggerType == 6)
+        bool isBeforeTrigger = false;
+        if (broadcast.TriggerType == 6)
         {
-            DateTime t = GameManager.gameManager.ServerCfg.ServerOpenDate.AddMinutes((double)dataById.TriggerTime);
-            long num = t.Year * 100000000L + t.Month * 1000000 + t.Day * 10000 + t.Hour * 100 + t.Minute;
-            bFlag = (DateTime.Now.Year * 100000000L + DateTime.Now.Month * 1000000 + DateTime.Now.Day * 10000 + DateTime.Now.Hour * 100 + DateTime.Now.Minute <= num);
+            DateTime t = GameManager.gameManager.ServerCfg.ServerOpenDate.AddMinutes((double)broadcast.TriggerTime);
+            long triggerStamp = t.Year * 100000000L + t.Month * 1000000 + t.Day * 10000 + t.Hour * 100 + t.Minute;
+            isBeforeTrigger = (DateTime.Now.Year * 100000000L + DateTime.Now.Month * 1000000 + DateTime.Now.Day * 10000 + DateTime.Now.Hour * 100 + DateTime.Now.Minute <= triggerStamp);
         }
         else
         {
-            bFlag = ((DateTime.Now.DayOfWeek == DayOfWeek.Sunday) ? 7 : ((int)DateTime.Now.DayOfWeek)) * 10000 + DateTime.Now.Hour * 100 + DateTime.Now.Minute <= this.m_Data.TriggerTime;
+            isBeforeTrigger = ((DateTime.Now.DayOfWeek == DayOfWeek.Sunday) ? 7 : ((int)DateTime.Now.DayOfWeek)) * 10000 + DateTime.Now.Hour * 100 + DateTime.Now.Minute <= this.m_Data.TriggerTime;
         }
-        if (this.m_Data.CountDownTime != -1 && bFlag)
+        if (this.m_Data.CountDownTime != -1 && isBeforeTrigger)
         {
             this.m_PreviewObj.SetActive(true);
             this.m_CountDonwTime.SetActive(true);
@@ -265,9 +265,9 @@ public class LimitActivityLogic : ComponentBase
                 stringBuilder.Append("0");
             }
             stringBuilder.Append(this.m_nCountDownTime);
-            string text = stringBuilder.ToString();
+            string countDownText = stringBuilder.ToString();
             MyStrBuilder.Recycle(stringBuilder);
-            this.m_TimeLimitl.text = text;
+            this.m_TimeLimitl.text = countDownText;
             if (this.m_nCountDownTime == 0)
             {
                 CEventManager.Instance.FireEvent<int>(EEventType.Event_UpdatePreActivityMenu, this.m_Data.ID, null);
@@ -316,21 +316,21 @@ public class LimitActivityLogic : ComponentBase
 
     public int GetTriggerTime()
     {
-        FB_ActivityBase dataById = FB_ActivityBaseProvider.Instance.GetDataById(this.m_Data.ActivityID);
-        if (dataById != null)
+        FB_ActivityBase activityBase = FB_ActivityBaseProvider.Instance.GetDataById(this.m_Data.ActivityID);
+        if (activityBase != null)
         {
-            int openTimeList = dataById.GetOpenTimeList(0);
+            int openTimeList = activityBase.GetOpenTimeList(0);
             if (openTimeList != -1)
             {
                 openTimeList %= 10000;
                 DateTime d = TimeCheckHelp.GetCurServerDateTime();
-                int num = d.Year;
+                int year = d.Year;
                 DateTime curServerDateTime = TimeCheckHelp.GetCurServerDateTime();
-                int num2 = curServerDateTime.Month;
+                int month = curServerDateTime.Month;
                 curServerDateTime = TimeCheckHelp.GetCurServerDateTime();
-                int num3 = curServerDateTime.Day;
-                DateTime d2 = new DateTime(num, num2, num3, openTimeList / 100, openTimeList % 100, 0);
-                DateTime dateTime = d2.AddSeconds((double)(-this.m_Data.CountDownTime));
+                int day = curServerDateTime.Day;
+                DateTime openTime = new DateTime(year, month, day, openTimeList / 100, openTimeList % 100, 0);
+                DateTime dateTime = openTime.AddSeconds((double)(-this.m_Data.CountDownTime));
                 return dateTime.Hour * 10000 + dateTime.Minute * 100 + dateTime.Second;
             }
         }
@@ -659,14 +659,14 @@ public class LimitActivityLogic : ComponentBase
     public void ClosePanel()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
-        FB_ActivityBase dataById = FB_ActivityBaseProvider.Instance.GetDataById(this.m_Data.ActivityID);
-        if (dataById != null)
+        FB_ActivityBase activityBase = FB_ActivityBaseProvider.Instance.GetDataById(this.m_Data.ActivityID);
+        if (activityBase != null)
         {
             GameObject uiotherwise = UIManager.GetUIByName(this.m_Data.UIName);
             if (uiotherwise != null)
             {
-                Transform transform = uiotherwise.transform.Find(this.m_Data.Path + "/" + dataById.BtnName);
-                if (transform == null)
+                Transform targetTr = uiotherwise.transform.Find(this.m_Data.Path + "/" + activityBase.BtnName);
+                if (targetTr == null)
                 {
                     LogModule.ErrorLog(string.Concat(new object[]
                     {
@@ -681,7 +681,7 @@ public class LimitActivityLogic : ComponentBase
                     this.LimitActivityTimeOutReset();
                     return;
                 }
-                Vector3 position = transform.gameObject.transform.TransformPoint(this.m_TweenRoot.transform.localPosition);
+                Vector3 position = targetTr.gameObject.transform.TransformPoint(this.m_TweenRoot.transform.localPosition);
                 Vector3 to = this.m_TweenRoot.transform.InverseTransformPoint(position);
                 this.m_TweenPosition.to = to;
                 this.PlayEffect();
