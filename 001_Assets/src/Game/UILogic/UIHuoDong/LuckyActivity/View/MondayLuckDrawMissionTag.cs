@@ -55,9 +55,9 @@ internal class MondayLuckDrawMissionTag : ComponentBase
 		StringBuilder stringBuilder = MyStrBuilder.Get();
 		stringBuilder.Append("x");
 		stringBuilder.Append(vTab.RewardCount);
-		string text = stringBuilder.ToString();
+		string countText = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		m_CountLabel.text = text;
+		m_CountLabel.text = countText;
 		m_Stage = (EStageType)vStage;
 		m_missionReceivedBtn.SetActive(value: false);
 		m_missionCanReceiveBtn.SetActive(value: false);
@@ -68,19 +68,19 @@ internal class MondayLuckDrawMissionTag : ComponentBase
 		CheckAndAddComp<UIItemCtrl>(m_ticketItem).ChangeItem(cItem, m_BitNum);
 		CheckAndAddComp<UIItemCtrl>(m_ticketItem).SetBtnOnClickNoneBtnAndNoneGetPath();
 		m_index = vTab.ID;
-		EMissionDataId num = EMissionDataId.MISSION_DATA_ID_MonadyLuckDrawMission1 + vTab.ID;
+		EMissionDataId rewardMissionDataId = EMissionDataId.MISSION_DATA_ID_MonadyLuckDrawMission1 + vTab.ID;
 		switch (vTab.ID)
 		{
 		case 0:
 		{
 			int activityVitatly = GetActivityVitatly();
-			string text2 = "[5FFFB9]";
+			string colorTag = "[5FFFB9]";
 			if (activityVitatly < vTab.TypeParam)
 			{
-				text2 = "[FF5D6B]";
+				colorTag = "[FF5D6B]";
 			}
-			m_Label.text = StrDictionary.GetClientDictionaryString(vTab.StrId, text2 + activityVitatly + "[-]");
-			if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(num) > 0)
+			m_Label.text = StrDictionary.GetClientDictionaryString(vTab.StrId, colorTag + activityVitatly + "[-]");
+			if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(rewardMissionDataId) > 0)
 			{
 				m_missionReceivedBtn.SetActive(value: true);
 			}
@@ -98,7 +98,7 @@ internal class MondayLuckDrawMissionTag : ComponentBase
 		{
 			int dailyRechargeMoney = GetDailyRechargeMoney();
 			m_Label.text = StrDictionary.GetClientDictionaryString(vTab.StrId);
-			if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(num) > 0)
+			if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(rewardMissionDataId) > 0)
 			{
 				m_missionReceivedBtn.SetActive(value: true);
 			}
@@ -114,7 +114,7 @@ internal class MondayLuckDrawMissionTag : ComponentBase
 		}
 		case 2:
 			m_Label.text = StrDictionary.GetClientDictionaryString(vTab.StrId);
-			if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(num) > 0)
+			if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(rewardMissionDataId) > 0)
 			{
 				m_missionReceivedBtn.SetActive(value: true);
 			}
@@ -130,8 +130,8 @@ internal class MondayLuckDrawMissionTag : ComponentBase
 	{
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MISSION_DATA_ID_ActivityVitality);
 		_ = new DateTime(ServerTimeHelper.CurServerTime * 10000L);
-		int num = missionDataById / 1000;
-		if (TimeCheckHelp.CheckRefreshTime(num) != num && num != 0)
+		int savedDay = missionDataById / 1000;
+		if (TimeCheckHelp.CheckRefreshTime(savedDay) != savedDay && savedDay != 0)
 		{
 			return 0;
 		}
@@ -141,8 +141,8 @@ internal class MondayLuckDrawMissionTag : ComponentBase
 	private int GetDailyRechargeMoney()
 	{
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MISSION_DATA_ID_DailyRechargeDay);
-		int num = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.E_REFRESH_DAILY);
-		if (missionDataById != num)
+		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.E_REFRESH_DAILY);
+		if (missionDataById != today)
 		{
 			return 0;
 		}
@@ -154,11 +154,11 @@ internal class MondayLuckDrawMissionTag : ComponentBase
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
 		if (m_Stage == EStageType.Type_CanOpen)
 		{
-			FB_MondayLuckDrawMissions dataById = FB_MondayLuckDrawMissionsProvider.Instance.GetDataById(m_index);
-			if (dataById != null)
+			FB_MondayLuckDrawMissions missionTab = FB_MondayLuckDrawMissionsProvider.Instance.GetDataById(m_index);
+			if (missionTab != null)
 			{
 				CG_MondayLuckDrawReceive_Ask cG_MondayLuckDrawReceive_Ask = new CG_MondayLuckDrawReceive_Ask();
-				cG_MondayLuckDrawReceive_Ask.index = dataById.ID;
+				cG_MondayLuckDrawReceive_Ask.index = missionTab.ID;
 				NetworkSystem.Instance.SendMessage(cG_MondayLuckDrawReceive_Ask);
 			}
 		}
@@ -171,22 +171,22 @@ internal class MondayLuckDrawMissionTag : ComponentBase
 		{
 			return;
 		}
-		FB_MondayLuckDrawMissions dataById = FB_MondayLuckDrawMissionsProvider.Instance.GetDataById(m_index);
-		if (dataById == null)
+		FB_MondayLuckDrawMissions missionTab = FB_MondayLuckDrawMissionsProvider.Instance.GetDataById(m_index);
+		if (missionTab == null)
 		{
 			return;
 		}
-		if (dataById.FunctionId == -1 || (dataById.FunctionId != -1 && BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, dataById.FunctionId)))
+		if (missionTab.FunctionId == -1 || (missionTab.FunctionId != -1 && BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, missionTab.FunctionId)))
 		{
-			if (dataById.UIInfoId != -1)
+			if (missionTab.UIInfoId != -1)
 			{
-				if (dataById.ID == 1 && Utils.IsInOtherWorld(isShowMsg: true))
+				if (missionTab.ID == 1 && Utils.IsInOtherWorld(isShowMsg: true))
 				{
 					return;
 				}
-				UIManager.ShowUI(dataById.UIInfoId, delegate(bool bSync, object[] vParam)
+				UIManager.ShowUI(missionTab.UIInfoId, delegate(bool bSync, object[] vParam)
 				{
-					if (dataById.Param != -1)
+					if (missionTab.Param != -1)
 					{
 						UIManager.AddCacheUIInfo(1);
 					}
