@@ -134,48 +134,48 @@ internal class StarSoulBattleInfo : ComponentBase
 		StarSoulData starSoulData = GameManager.gameManager.PlayerDataPool.StarSoulData;
 		SMDHunJiangShangZhenUnit shangZhenUnit = starSoulData.GetShangZhenUnit(mData.ID);
 		LastCacheHJ = shangZhenUnit.HunJiangId;
-		FB_StarSoulUnitBase dataById = FB_StarSoulUnitBaseProvider.Instance.GetDataById(shangZhenUnit.HunJiangId);
-		bool flag = shangZhenUnit.IsActive && dataById != null;
+		FB_StarSoulUnitBase unitBase = FB_StarSoulUnitBaseProvider.Instance.GetDataById(shangZhenUnit.HunJiangId);
+		bool isShowingHunJiang = shangZhenUnit.IsActive && unitBase != null;
 		UIChecker.SetActive(mLockGo, !shangZhenUnit.IsActive);
-		UIChecker.SetActive(mAddGo, shangZhenUnit.IsActive && dataById == null);
-		UIChecker.SetActive(mStarGo, flag);
-		UIChecker.SetActive(mSwitchGo, flag);
-		UIChecker.SetActive(mCombatGo, flag);
-		mQuantitySp.enabled = flag;
-		mStarSoulNameLab.enabled = flag;
+		UIChecker.SetActive(mAddGo, shangZhenUnit.IsActive && unitBase == null);
+		UIChecker.SetActive(mStarGo, isShowingHunJiang);
+		UIChecker.SetActive(mSwitchGo, isShowingHunJiang);
+		UIChecker.SetActive(mCombatGo, isShowingHunJiang);
+		mQuantitySp.enabled = isShowingHunJiang;
+		mStarSoulNameLab.enabled = isShowingHunJiang;
 		if (shangZhenUnit.IsActive)
 		{
-			if (dataById != null)
+			if (unitBase != null)
 			{
-				UIManager.SetLabel(mStarSoulNameLab, dataById.Name);
-				UIManager.SetLabelColorByQuality(mStarSoulNameLab, dataById.Quality);
+				UIManager.SetLabel(mStarSoulNameLab, unitBase.Name);
+				UIManager.SetLabelColorByQuality(mStarSoulNameLab, unitBase.Quality);
 				SMDStarSoulDataUnit hunJiangUnit = starSoulData.GetHunJiangUnit(shangZhenUnit.HunJiangId);
 				if (hunJiangUnit != null)
 				{
 					UIManager.SetLabel(mLevelLab, hunJiangUnit.Level.ToString());
 				}
-				mQuantitySp.spriteName = GetQuantityStr(dataById.Quality);
-				if (mFakeObj.FakeObjectById == null || mFakeObj.FakeObjectById.Id != dataById.FakeObjId)
+				mQuantitySp.spriteName = GetQuantityStr(unitBase.Quality);
+				if (mFakeObj.FakeObjectById == null || mFakeObj.FakeObjectById.Id != unitBase.FakeObjId)
 				{
-					FB_StarSoulUnitBase dataById2 = FB_StarSoulUnitBaseProvider.Instance.GetDataById(dataById.ID);
+					FB_StarSoulUnitBase dataById2 = FB_StarSoulUnitBaseProvider.Instance.GetDataById(unitBase.ID);
 					mFakeObj.initFakeObject(dataById2.ShangZhenFakeObjID, mNodeGo, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, OnModelLoadFinsh);
 				}
-				int num = 1;
+				int hunJiangLevel = 1;
 				if (hunJiangUnit != null)
 				{
-					num = hunJiangUnit.Level;
+					hunJiangLevel = hunJiangUnit.Level;
 				}
-				FB_StarSoulUnitLevel dataById3 = FB_StarSoulUnitLevelProvider.Instance.GetDataById(shangZhenUnit.HunJiangId * 100 + num);
-				float num2 = 0f;
-				for (int i = 0; i < dataById3.AttrIdListLength; i++)
+				FB_StarSoulUnitLevel unitLevel = FB_StarSoulUnitLevelProvider.Instance.GetDataById(shangZhenUnit.HunJiangId * 100 + hunJiangLevel);
+				float combatPower = 0f;
+				for (int i = 0; i < unitLevel.AttrIdListLength; i++)
 				{
-					FB_AttrPowerBase dataById4 = FB_AttrPowerBaseProvider.Instance.GetDataById(dataById3.GetAttrIdList(i));
-					if (dataById4 != null)
+					FB_AttrPowerBase attrPower = FB_AttrPowerBaseProvider.Instance.GetDataById(unitLevel.GetAttrIdList(i));
+					if (attrPower != null)
 					{
-						num2 += Mathf.RoundToInt((float)dataById3.GetAttrValueList(i) * (mData.ShangZhenAttrmultiple + 1f)) * dataById4.Ratio;
+						combatPower += Mathf.RoundToInt((float)unitLevel.GetAttrValueList(i) * (mData.ShangZhenAttrmultiple + 1f)) * attrPower.Ratio;
 					}
 				}
-				mCombatShow.SetCombat(Mathf.FloorToInt(num2));
+				mCombatShow.SetCombat(Mathf.FloorToInt(combatPower));
 			}
 			else if (!newunlock && mFakeObj != null)
 			{
@@ -203,14 +203,14 @@ internal class StarSoulBattleInfo : ComponentBase
 	private void OnModelLoadFinsh(string modelName, GameObject resObj, object param1, object param2, object param3)
 	{
 		SMDHunJiangShangZhenUnit shangZhenUnit = GameManager.gameManager.PlayerDataPool.StarSoulData.GetShangZhenUnit(mData.ID);
-		FB_StarSoulUnitBase dataById = FB_StarSoulUnitBaseProvider.Instance.GetDataById(shangZhenUnit.HunJiangId);
-		FB_FakeObjectProvider.Instance.GetDataById(dataById.FakeObjId);
-		Transform transform = mNodeGo.transform;
+		FB_StarSoulUnitBase unitBase = FB_StarSoulUnitBaseProvider.Instance.GetDataById(shangZhenUnit.HunJiangId);
+		FB_FakeObjectProvider.Instance.GetDataById(unitBase.FakeObjId);
+		Transform nodeTr = mNodeGo.transform;
 		FB_HunJiangShanghenParam parma = GetParma(mData.ID, shangZhenUnit.HunJiangId);
 		if (parma != null)
 		{
-			transform.localPosition = new Vector3(parma.PosX, parma.PosY, parma.PosZ);
-			transform.localScale = new Vector3(parma.ScaleX, parma.ScaleY, parma.ScaleZ);
+			nodeTr.localPosition = new Vector3(parma.PosX, parma.PosY, parma.PosZ);
+			nodeTr.localScale = new Vector3(parma.ScaleX, parma.ScaleY, parma.ScaleZ);
 		}
 	}
 
@@ -333,13 +333,13 @@ internal class StarSoulItem : ComponentBase
 		UIChecker.SetActive(mBattleGo, starSoulData.IsHunJiangOnBattle(mData.ID) != -1);
 		int starSoulLevel = starSoulData.GetStarSoulLevel(mData.ID);
 		UIManager.SetLabel(mStarNumLab, starSoulLevel.ToString());
-		Transform transform = mQuantityEffectGo.transform.Find("QualityEffect/Common");
-		if (transform != null)
+		Transform commonEffectTr = mQuantityEffectGo.transform.Find("QualityEffect/Common");
+		if (commonEffectTr != null)
 		{
-			transform.gameObject.SetActive(value: true);
-			for (int i = 0; i < transform.childCount; i++)
+			commonEffectTr.gameObject.SetActive(value: true);
+			for (int i = 0; i < commonEffectTr.childCount; i++)
 			{
-				transform.GetChild(i).gameObject.SetActive(mData.Quality - 4 == i);
+				commonEffectTr.GetChild(i).gameObject.SetActive(mData.Quality - 4 == i);
 			}
 		}
 	}
@@ -382,25 +382,25 @@ internal class StarSoulMutualBenefit : ComponentBase
 
 	internal void UpdateInfo(StarSoulHJGM d)
 	{
-		string strDictionary = FB_StrDictionaryProvider.Instance.GetDataById(5427).StrDictionary;
-		string strDictionary2 = FB_StrDictionaryProvider.Instance.GetDataById(5428).StrDictionary;
-		string strDictionary3 = FB_StrDictionaryProvider.Instance.GetDataById(5429).StrDictionary;
+		string descFormat = FB_StrDictionaryProvider.Instance.GetDataById(5427).StrDictionary;
+		string inactiveText = FB_StrDictionaryProvider.Instance.GetDataById(5428).StrDictionary;
+		string activeText = FB_StrDictionaryProvider.Instance.GetDataById(5429).StrDictionary;
 		StringBuilder stringBuilder = MyStrBuilder.Get();
 		for (int i = 0; i < d.mData.AttrListLength; i++)
 		{
-			int attrList = d.mData.GetAttrList(i);
-			int attrValueList = d.mData.GetAttrValueList(i);
-			if (attrList > 0)
+			int attrId = d.mData.GetAttrList(i);
+			int attrValue = d.mData.GetAttrValueList(i);
+			if (attrId > 0)
 			{
 				if (stringBuilder.Length > 0)
 				{
 					stringBuilder.Append("，");
 				}
-				stringBuilder.Append(UIManager.GetAttrNameById(attrList) + UIManager.GetAttrValueStringIncOrDel(attrValueList, (EPropertyType)attrList));
+				stringBuilder.Append(UIManager.GetAttrNameById(attrId) + UIManager.GetAttrValueStringIncOrDel(attrValue, (EPropertyType)attrId));
 			}
 		}
-		string text = string.Format(strDictionary, d.mData.Name, d.mIsActive ? strDictionary3 : strDictionary2, d.mData.StarCount, d.quantityDesc, stringBuilder.ToString());
-		UIManager.SetLabel(attrDescLab, text);
+		string attrDescText = string.Format(descFormat, d.mData.Name, d.mIsActive ? activeText : inactiveText, d.mData.StarCount, d.quantityDesc, stringBuilder.ToString());
+		UIManager.SetLabel(attrDescLab, attrDescText);
 		MyStrBuilder.Recycle(stringBuilder);
 	}
 }
@@ -422,24 +422,24 @@ internal class StarSoulNewBattlePanel : ComponentBase
 	{
 		base.Awake();
 		AttributeList attrList = GetAttrList();
-		GameObject gameObject = attrList.m_lstGameObj[0];
+		GameObject starRootObj = attrList.m_lstGameObj[0];
 		mBattleEffectParent = attrList.m_lstGameObj[1];
-		GameObject gameObject2 = attrList.m_lstGameObj[2];
-		GameObject gameObject3 = attrList.m_lstGameObj[3];
-		mStarSoulBattleAttrInfo = CheckAndAddComp<StarSoulBattleAttrInfo>(gameObject3, addnew: true);
+		GameObject attrEffectRootObj = attrList.m_lstGameObj[2];
+		GameObject attrInfoObj = attrList.m_lstGameObj[3];
+		mStarSoulBattleAttrInfo = CheckAndAddComp<StarSoulBattleAttrInfo>(attrInfoObj, addnew: true);
 		mBattleStarSoulNumLab = attrList.m_lstLabel[0];
 		mFakeTex = attrList.m_lstTexture[0];
 		mAttrEffectParent = new Transform[4];
 		for (int i = 0; i < mAttrEffectParent.Length; i++)
 		{
-			mAttrEffectParent[i] = gameObject2.transform.GetChild(i);
+			mAttrEffectParent[i] = attrEffectRootObj.transform.GetChild(i);
 		}
-		Transform transform = gameObject.transform;
+		Transform starRootTr = starRootObj.transform;
 		mStarInfoLst = new List<StarSoulBattleInfo>();
 		foreach (FB_HunJiangShangZhen listDatum in FB_HunJiangShangZhenProvider.Instance.ListData)
 		{
-			Transform transform2 = transform.Find(listDatum.ID.ToString());
-			StarSoulBattleInfo starSoulBattleInfo = CheckAndAddComp<StarSoulBattleInfo>(transform2.gameObject);
+			Transform starTr = starRootTr.Find(listDatum.ID.ToString());
+			StarSoulBattleInfo starSoulBattleInfo = CheckAndAddComp<StarSoulBattleInfo>(starTr.gameObject);
 			starSoulBattleInfo.ProcessInit();
 			starSoulBattleInfo.SetData(listDatum);
 			mStarInfoLst.Add(starSoulBattleInfo);
@@ -456,18 +456,18 @@ internal class StarSoulNewBattlePanel : ComponentBase
 	{
 		Texture fakeTexture = GameManager.gameManager.FakeTexture;
 		mFakeTex.mainTexture = GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
-		Transform transform = GameManager.gameManager.ActiveScene.FakeObjTrans.transform.Find("StarSoulNodes");
-		UIChecker.SetActive(transform?.gameObject, true);
-		if (null == transform)
+		Transform nodesRoot = GameManager.gameManager.ActiveScene.FakeObjTrans.transform.Find("StarSoulNodes");
+		UIChecker.SetActive(nodesRoot?.gameObject, true);
+		if (null == nodesRoot)
 		{
-			GameObject gameObject = new GameObject("StarSoulNodes");
-			transform = gameObject.transform;
-			transform.parent = GameManager.gameManager.ActiveScene.FakeObjTrans.transform;
-			transform.localPosition = new Vector3(0f, 0f, 10f);
-			transform.localEulerAngles = Vector3.zero;
-			transform.localScale = Vector3.one;
+			GameObject nodeObj = new GameObject("StarSoulNodes");
+			nodesRoot = nodeObj.transform;
+			nodesRoot.parent = GameManager.gameManager.ActiveScene.FakeObjTrans.transform;
+			nodesRoot.localPosition = new Vector3(0f, 0f, 10f);
+			nodesRoot.localEulerAngles = Vector3.zero;
+			nodesRoot.localScale = Vector3.one;
 		}
-		Vector3[] array = new Vector3[8]
+		Vector3[] nodePositions = new Vector3[8]
 		{
 			new Vector3(-1.88f, 0.72f, 0f),
 			new Vector3(-1.37f, 1.26f, 0f),
@@ -478,34 +478,34 @@ internal class StarSoulNewBattlePanel : ComponentBase
 			new Vector3(1.13f, 0.72f, 0f),
 			new Vector3(1.63f, 1.26f, 0f)
 		};
-		int num = 0;
+		int nodeIndex = 0;
 		foreach (StarSoulBattleInfo mStarInfo in mStarInfoLst)
 		{
-			string text = mStarInfo.GetId().ToString();
-			Transform transform2 = transform.Find(text);
-			if (null == transform2)
+			string idText = mStarInfo.GetId().ToString();
+			Transform starNode = nodesRoot.Find(idText);
+			if (null == starNode)
 			{
-				GameObject gameObject = new GameObject($"{mStarInfo.GetId()}");
-				transform2 = gameObject.transform;
-				transform2.parent = transform;
-				transform2.localPosition = Vector3.zero;
-				transform2.localEulerAngles = Vector3.zero;
-				transform2.localScale = Vector3.one;
+				GameObject nodeObj = new GameObject($"{mStarInfo.GetId()}");
+				starNode = nodeObj.transform;
+				starNode.parent = nodesRoot;
+				starNode.localPosition = Vector3.zero;
+				starNode.localEulerAngles = Vector3.zero;
+				starNode.localScale = Vector3.one;
 			}
-			((Component)transform2).transform.localPosition = array[num];
-			Transform transform3 = transform2.Find("offset");
-			if (null == transform3)
+			((Component)starNode).transform.localPosition = nodePositions[nodeIndex];
+			Transform offsetNode = starNode.Find("offset");
+			if (null == offsetNode)
 			{
-				transform3 = new GameObject("offset").transform;
-				((Component)transform3).transform.parent = transform2;
-				transform3.localPosition = Vector3.zero;
-				transform3.localEulerAngles = Vector3.zero;
-				transform3.localScale = Vector3.one;
+				offsetNode = new GameObject("offset").transform;
+				((Component)offsetNode).transform.parent = starNode;
+				offsetNode.localPosition = Vector3.zero;
+				offsetNode.localEulerAngles = Vector3.zero;
+				offsetNode.localScale = Vector3.one;
 			}
-			mStarInfo.SetNode(((Component)transform3).gameObject);
-			num++;
+			mStarInfo.SetNode(((Component)offsetNode).gameObject);
+			nodeIndex++;
 		}
-		UIChecker.SetActive(((Component)transform).gameObject, true);
+		UIChecker.SetActive(((Component)nodesRoot).gameObject, true);
 	}
 
 	public override void OnEnable()
@@ -538,7 +538,7 @@ internal class StarSoulNewBattlePanel : ComponentBase
 				mStarInfo.UpdateInfo();
 			}
 		}
-		int num = 0;
+		int battleCount = 0;
 		foreach (StarSoulBattleInfo mStarInfo2 in mStarInfoLst)
 		{
 			if (mStarInfo2.HaveHJ() && mStarInfo2.IsNeedChangeFakeObj())
@@ -547,7 +547,7 @@ internal class StarSoulNewBattlePanel : ComponentBase
 			}
 			if (mStarInfo2.HaveHJ())
 			{
-				num++;
+				battleCount++;
 			}
 		}
 		UpdateStarSoulAttr(hjszId, hjId);
@@ -556,8 +556,8 @@ internal class StarSoulNewBattlePanel : ComponentBase
 		{
 			EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_shuxingtisheng_01", mAttrEffectParent[i].gameObject, 0, "AttrEffect", 1000);
 		}
-		UpdateFakeTexStatus(num > 0);
-		UIManager.SetLabel(mBattleStarSoulNumLab, $"{num}/{mStarInfoLst.Count}");
+		UpdateFakeTexStatus(battleCount > 0);
+		UIManager.SetLabel(mBattleStarSoulNumLab, $"{battleCount}/{mStarInfoLst.Count}");
 	}
 
 	private void UpdateStarSoulAttr(int hjszId, int hjId)
@@ -584,7 +584,7 @@ internal class StarSoulNewBattlePanel : ComponentBase
 		}
 		StarSoulData starSoulData = GameManager.gameManager.PlayerDataPool.StarSoulData;
 		SMDHunJiangShangZhenUnit sMDHunJiangShangZhenUnit = null;
-		int num = 0;
+		int battleCount = 0;
 		foreach (SMDHunJiangShangZhenUnit lstShangZhenUnitDatum in starSoulData.lstShangZhenUnitData)
 		{
 			if (sMDHunJiangShangZhenUnit == null)
@@ -593,11 +593,11 @@ internal class StarSoulNewBattlePanel : ComponentBase
 			}
 			if (lstShangZhenUnitDatum.HunJiangId > 0)
 			{
-				num++;
+				battleCount++;
 			}
 		}
-		UpdateFakeTexStatus(num > 0);
-		UIManager.SetLabel(mBattleStarSoulNumLab, $"{num}/{mStarInfoLst.Count}");
+		UpdateFakeTexStatus(battleCount > 0);
+		UIManager.SetLabel(mBattleStarSoulNumLab, $"{battleCount}/{mStarInfoLst.Count}");
 		if (sMDHunJiangShangZhenUnit != null)
 		{
 			UpdateStarSoulAttr(sMDHunJiangShangZhenUnit.Index, sMDHunJiangShangZhenUnit.HunJiangId);
@@ -640,12 +640,12 @@ internal class StarSoulSelectPanel : ComponentBase
 		AttributeList attrList = GetAttrList();
 		mStarSoulItemGrid = attrList.m_lstGameObj[0].GetComponent<UIGrid>();
 		mStarSoulPrefab = attrList.m_lstGameObj[1];
-		GameObject gameObject = attrList.m_lstGameObj[2];
-		GameObject gameObject2 = attrList.m_lstGameObj[3];
+		GameObject confirmBtnObj = attrList.m_lstGameObj[2];
+		GameObject jiBanBtnObj = attrList.m_lstGameObj[3];
 		mHideRootGo = attrList.m_lstGameObj[4];
 		UIButton uIButton = attrList.m_lstUIButton[0];
-		UIEventListener.Get(gameObject).onClick = OnConfirmBtnClicked;
-		UIEventListener.Get(gameObject2).onClick = OnJBBtnClicked;
+		UIEventListener.Get(confirmBtnObj).onClick = OnConfirmBtnClicked;
+		UIEventListener.Get(jiBanBtnObj).onClick = OnJBBtnClicked;
 		uIButton.onClick.Add(new EventDelegate(OnCloseBtnClicked));
 		OnEnable();
 		UpdateGrid();
@@ -696,25 +696,25 @@ internal class StarSoulSelectPanel : ComponentBase
 	private void UpdateGrid()
 	{
 		StarSoulData dataPool = GameManager.gameManager.PlayerDataPool.StarSoulData;
-		List<FB_StarSoulUnitBase> list = new List<FB_StarSoulUnitBase>();
+		List<FB_StarSoulUnitBase> unlockedUnits = new List<FB_StarSoulUnitBase>();
 		foreach (SMDStarSoulDataUnit starSoul in dataPool.StarSoulList)
 		{
-			FB_StarSoulUnitBase dataById = FB_StarSoulUnitBaseProvider.Instance.GetDataById(starSoul.Id);
-			if (dataById != null)
+			FB_StarSoulUnitBase unitBase = FB_StarSoulUnitBaseProvider.Instance.GetDataById(starSoul.Id);
+			if (unitBase != null)
 			{
-				list.Add(dataById);
+				unlockedUnits.Add(unitBase);
 			}
 			else
 			{
 				LogModule.DebugLog($"{starSoul.Id} Not Found In StarSoulUnitBase");
 			}
 		}
-		if (list.Count > 0)
+		if (unlockedUnits.Count > 0)
 		{
-			list.Sort((FB_StarSoulUnitBase x, FB_StarSoulUnitBase y) => dataPool.CompareUnlockUnit2(x, y));
+			unlockedUnits.Sort((FB_StarSoulUnitBase x, FB_StarSoulUnitBase y) => dataPool.CompareUnlockUnit2(x, y));
 		}
 		NGUITools.HideChildren(mHideRootGo, ((Component)mStarSoulItemGrid).gameObject);
-		foreach (FB_StarSoulUnitBase item in list)
+		foreach (FB_StarSoulUnitBase item in unlockedUnits)
 		{
 			GameObject child = NGUITools.GetChild(mStarSoulItemGrid, mHideRootGo, mStarSoulPrefab);
 			StarSoulItem starSoulItem = CheckAndAddComp<StarSoulItem>(child, addnew: true);
