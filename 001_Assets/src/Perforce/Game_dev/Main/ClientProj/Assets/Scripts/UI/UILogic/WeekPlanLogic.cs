@@ -59,12 +59,12 @@ public class WeekPlanUILogic : ComponentBase
 
 	private void InitArr()
 	{
-		int length = m_TargetTimeArr.GetLength(0);
-		int length2 = m_TargetTimeArr.GetLength(1);
+		int dayCount = m_TargetTimeArr.GetLength(0);
+		int slotCount = m_TargetTimeArr.GetLength(1);
 		List<FB_WeekPlan> listData = FB_WeekPlanProvider.Instance.ListData;
-		for (int i = 0; i < length; i++)
+		for (int i = 0; i < dayCount; i++)
 		{
-			for (int j = 0; j < length2; j++)
+			for (int j = 0; j < slotCount; j++)
 			{
 				FB_WeekPlan fB_WeekPlan = null;
 				fB_WeekPlan = listData[i];
@@ -72,32 +72,32 @@ public class WeekPlanUILogic : ComponentBase
 				{
 					for (int k = 0; k < fB_WeekPlan.TimeListLength; k++)
 					{
-						int num = fB_WeekPlan.GetTimeList(k) % 10000;
+						int clock = fB_WeekPlan.GetTimeList(k) % 10000;
 						StringBuilder stringBuilder = MyStrBuilder.Get();
-						stringBuilder.Append(num / 100);
+						stringBuilder.Append(clock / 100);
 						stringBuilder.Append(":");
-						if (num % 100 == 0)
+						if (clock % 100 == 0)
 						{
 							stringBuilder.Append("00");
 						}
 						else
 						{
-							stringBuilder.Append(num % 100);
+							stringBuilder.Append(clock % 100);
 						}
-						string text = stringBuilder.ToString();
+						string timeText = stringBuilder.ToString();
 						MyStrBuilder.Recycle(stringBuilder);
-						m_TimeLabelList[k].text = text;
+						m_TimeLabelList[k].text = timeText;
 					}
 				}
 				m_TargetTimeArr[i, j] = fB_WeekPlan.GetTimeList(j);
 			}
 		}
-		m_ActivityLabelArr = new UILabel[length, length2];
+		m_ActivityLabelArr = new UILabel[dayCount, slotCount];
 	}
 
 	private void InitWeekPlanData()
 	{
-		List<FB_ActivityBase> list = new List<FB_ActivityBase>();
+		List<FB_ActivityBase> rotatingActivities = new List<FB_ActivityBase>();
 		List<FB_ActivityBase> listData = FB_ActivityBaseProvider.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
@@ -136,9 +136,9 @@ public class WeekPlanUILogic : ComponentBase
 					break;
 				}
 			}
-			if (fB_ActivityBase.OpenTimeType == 8 && !list.Contains(fB_ActivityBase))
+			if (fB_ActivityBase.OpenTimeType == 8 && !rotatingActivities.Contains(fB_ActivityBase))
 			{
-				list.Add(fB_ActivityBase);
+				rotatingActivities.Add(fB_ActivityBase);
 			}
 		}
 		int serverTimeOpenDayOfCalendar = 0;
@@ -153,54 +153,54 @@ public class WeekPlanUILogic : ComponentBase
 		{
 			return;
 		}
-		for (int l = 0; l < list.Count; l++)
+		for (int l = 0; l < rotatingActivities.Count; l++)
 		{
 			if ((serverTimeOpenDayOfCalendar <= 8 - remainWeek || remainWeek + l <= 7) && (serverTimeOpenDayOfCalendar > 8 - remainWeek || remainWeek + l > 7))
 			{
 				continue;
 			}
-			int num = ((remainWeek + l > 7) ? (remainWeek + l - 7) : (remainWeek + l)) * 10000 + 2100;
-			if (m_TimeDict.ContainsKey(num))
+			int timeKey = ((remainWeek + l > 7) ? (remainWeek + l - 7) : (remainWeek + l)) * 10000 + 2100;
+			if (m_TimeDict.ContainsKey(timeKey))
 			{
-				m_TimeDict[num] = list[l];
+				m_TimeDict[timeKey] = rotatingActivities[l];
 			}
 			else
 			{
-				m_TimeDict.Add(num, list[l]);
+				m_TimeDict.Add(timeKey, rotatingActivities[l]);
 			}
 		}
 	}
 
 	private void InitActivityLabel()
 	{
-		Transform transform = m_LabelParent.transform;
-		if (transform.childCount <= 0)
+		Transform labelParentTr = m_LabelParent.transform;
+		if (labelParentTr.childCount <= 0)
 		{
 			return;
 		}
-		for (int i = 0; i < transform.childCount; i++)
+		for (int i = 0; i < labelParentTr.childCount; i++)
 		{
-			GameObject gameObject = transform.GetChild(i).gameObject;
-			string[] array = gameObject.name.Split('_');
-			int num = int.Parse(array[0]);
-			int num2 = int.Parse(array[1]);
-			m_ActivityLabelArr[num, num2] = gameObject.GetComponent<UILabel>();
+			GameObject labelObj = labelParentTr.GetChild(i).gameObject;
+			string[] nameParts = labelObj.name.Split('_');
+			int dayIndex = int.Parse(nameParts[0]);
+			int slotIndex = int.Parse(nameParts[1]);
+			m_ActivityLabelArr[dayIndex, slotIndex] = labelObj.GetComponent<UILabel>();
 		}
 	}
 
 	private void InitWeekPlan()
 	{
-		int length = m_TargetTimeArr.GetLength(0);
-		int length2 = m_TargetTimeArr.GetLength(1);
-		int length3 = m_ActivityLabelArr.GetLength(0);
-		int length4 = m_ActivityLabelArr.GetLength(1);
-		if (length != length3 || length2 != length4)
+		int dayCount = m_TargetTimeArr.GetLength(0);
+		int slotCount = m_TargetTimeArr.GetLength(1);
+		int labelDayCount = m_ActivityLabelArr.GetLength(0);
+		int labelSlotCount = m_ActivityLabelArr.GetLength(1);
+		if (dayCount != labelDayCount || slotCount != labelSlotCount)
 		{
 			return;
 		}
-		for (int i = 0; i < length; i++)
+		for (int i = 0; i < dayCount; i++)
 		{
-			for (int j = 0; j < length2; j++)
+			for (int j = 0; j < slotCount; j++)
 			{
 				int timeKey = m_TargetTimeArr[i, j];
 				UILabel uILabel = m_ActivityLabelArr[i, j];
