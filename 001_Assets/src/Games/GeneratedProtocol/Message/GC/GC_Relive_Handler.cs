@@ -60,10 +60,10 @@ public class GC_Player_Relive_Handler
 		}
 		if (FB_SceneClassProvider.Instance.GetDataById(GameManager.gameManager.RunningScene).Type > 0)
 		{
-			Dictionary<int, Shark.FB_WorldBoss> data = FB_WorldBossProvider.Instance.GetData();
-			foreach (int num in data.Keys)
+			Dictionary<int, Shark.FB_WorldBoss> worldBosses = FB_WorldBossProvider.Instance.GetData();
+			foreach (int bossId in worldBosses.Keys)
 			{
-				if (data[num].SceneID == GameManager.gameManager.RunningScene)
+				if (worldBosses[bossId].SceneID == GameManager.gameManager.RunningScene)
 				{
 					JsonData jsonData = ChanConnector.GetJsonData();
 					jsonData["event_type"] = "EventStageStart";
@@ -72,15 +72,15 @@ public class GC_Player_Relive_Handler
 					return;
 				}
 			}
-			Dictionary<int, Shark.FB_CopySceneLimit> data2 = FB_CopySceneLimitProvider.Instance.GetData();
-			foreach (int num2 in data2.Keys)
+			Dictionary<int, Shark.FB_CopySceneLimit> copySceneLimits = FB_CopySceneLimitProvider.Instance.GetData();
+			foreach (int copySceneId in copySceneLimits.Keys)
 			{
-				if (data2[num2].SceneId == GameManager.gameManager.RunningScene)
+				if (copySceneLimits[copySceneId].SceneId == GameManager.gameManager.RunningScene)
 				{
-					JsonData jsonData2 = ChanConnector.GetJsonData();
-					jsonData2["event_type"] = "EventStageStart";
-					jsonData2["StageID"] = GameManager.gameManager.RunningScene.ToString();
-					SdkEvent.Dot(jsonData2);
+					JsonData jsonData = ChanConnector.GetJsonData();
+					jsonData["event_type"] = "EventStageStart";
+					jsonData["StageID"] = GameManager.gameManager.RunningScene.ToString();
+					SdkEvent.Dot(jsonData);
 					break;
 				}
 			}
