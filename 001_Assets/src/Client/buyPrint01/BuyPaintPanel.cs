@@ -181,8 +181,8 @@ class BuyPaintPanel : ComponentBase
         {
             if (ItemTool.GetItemClass(rewards[i]) == EItemClass.EIC_SHENWANGZHANJIA)
             {
-                GameObject obj = NGUITools.GetChild(m_gridLow.gameObject, itemRoot02, m_zhanjiaPref);
-                ZhanJiaItemCtrl itemComp = this.CheckAndAddComp<ZhanJiaItemCtrl>(obj);
+                GameObject itemObj = NGUITools.GetChild(m_gridLow.gameObject, itemRoot02, m_zhanjiaPref);
+                ZhanJiaItemCtrl itemComp = this.CheckAndAddComp<ZhanJiaItemCtrl>(itemObj);
                 SMDShenWangEquip info1 = new SMDShenWangEquip();
                 FB_ShenWangZhanJiaEquip tmpDic = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(rewards[i]);
                 if (tmpDic == null)
@@ -203,12 +203,12 @@ class BuyPaintPanel : ComponentBase
 
                 int stmpindex = 9 - tmpDic.Quality;
 
-                obj.name = stmpindex.ToString();
+                itemObj.name = stmpindex.ToString();
             }
             else {
-                GameObject obj = NGUITools.GetChild(m_gridLow.gameObject, itemRoot01, m_itemPref);
+                GameObject itemObj = NGUITools.GetChild(m_gridLow.gameObject, itemRoot01, m_itemPref);
 
-                UIItemCtrl itemComp = this.CheckAndAddComp<UIItemCtrl>(obj);
+                UIItemCtrl itemComp = this.CheckAndAddComp<UIItemCtrl>(itemObj);
                 info = new CItem();
                 info.ItemId = rewards[i];
                 info.ItemCount = rewardNums[i];
@@ -222,7 +222,7 @@ class BuyPaintPanel : ComponentBase
                 {
                     int stmpindex = 9 - zBaseItemDic.Quality;
 
-                    obj.name = stmpindex.ToString();
+                    itemObj.name = stmpindex.ToString();
                 }
             }
 
@@ -243,8 +243,8 @@ class BuyPaintPanel : ComponentBase
         {
             if (ItemTool.GetItemClass(rewards[i]) == EItemClass.EIC_SHENWANGZHANJIA)
             {
-                GameObject obj = NGUITools.GetChild(m_gridHigh.gameObject, itemRoot02, m_zhanjiaPref);
-                ZhanJiaItemCtrl itemComp = this.CheckAndAddComp<ZhanJiaItemCtrl>(obj);
+                GameObject itemObj = NGUITools.GetChild(m_gridHigh.gameObject, itemRoot02, m_zhanjiaPref);
+                ZhanJiaItemCtrl itemComp = this.CheckAndAddComp<ZhanJiaItemCtrl>(itemObj);
                 SMDShenWangEquip info1 = new SMDShenWangEquip();
                 FB_ShenWangZhanJiaEquip tmpDic = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(rewards[i]);
                 if (tmpDic == null)
@@ -265,12 +265,12 @@ class BuyPaintPanel : ComponentBase
 
                 int stmpindex = 9 - tmpDic.Quality;
 
-                obj.name = stmpindex.ToString();
+                itemObj.name = stmpindex.ToString();
             }
             else {
-                GameObject obj = NGUITools.GetChild(m_gridHigh.gameObject, itemRoot01, m_itemPref);
+                GameObject itemObj = NGUITools.GetChild(m_gridHigh.gameObject, itemRoot01, m_itemPref);
 
-                UIItemCtrl itemComp = this.CheckAndAddComp<UIItemCtrl>(obj);
+                UIItemCtrl itemComp = this.CheckAndAddComp<UIItemCtrl>(itemObj);
                 info = new CItem();
                 info.ItemId = rewards[i];
                 info.ItemCount = rewardNums[i];
@@ -284,7 +284,7 @@ class BuyPaintPanel : ComponentBase
                 {
                     int stmpindex = 9 - zBaseItemDic.Quality;
 
-                    obj.name = stmpindex.ToString();
+                    itemObj.name = stmpindex.ToString();
                 }
             }
 
