@@ -30,16 +30,16 @@ public class CombatPetCopySceneEnter : ComponentBase
 		this.m_Gift_2 = attrList.m_lstLabel[3];
 		this.m_Gift_3 = attrList.m_lstLabel[4];
 		this.m_DropLabel_1 = attrList.m_lstLabel[5];
-		FB_CombatPetReward datairetry = FB_CombatPetRewardProvider.Instance.GetDataById(1);
-		this.m_DropLabel_1.text = StrDictionary.GetClientDictionaryString(datairetry.DicId, new object[0]);
+		FB_CombatPetReward stageReward = FB_CombatPetRewardProvider.Instance.GetDataById(1);
+		this.m_DropLabel_1.text = StrDictionary.GetClientDictionaryString(stageReward.DicId, new object[0]);
 		this.m_DropLabel_2 = attrList.m_lstLabel[6];
-		datairetry = FB_CombatPetRewardProvider.Instance.GetDataById(2);
-		this.m_DropLabel_2.text = StrDictionary.GetClientDictionaryString(datairetry.DicId, new object[0]);
+		stageReward = FB_CombatPetRewardProvider.Instance.GetDataById(2);
+		this.m_DropLabel_2.text = StrDictionary.GetClientDictionaryString(stageReward.DicId, new object[0]);
 		this.m_DropLabel_3 = attrList.m_lstLabel[7];
 		this.m_GiftTipName = attrList.m_lstLabel[8];
 		this.m_JoinCount = attrList.m_lstLabel[9];
-		datairetry = FB_CombatPetRewardProvider.Instance.GetDataById(3);
-		this.m_DropLabel_3.text = StrDictionary.GetClientDictionaryString(datairetry.DicId, new object[0]);
+		stageReward = FB_CombatPetRewardProvider.Instance.GetDataById(3);
+		this.m_DropLabel_3.text = StrDictionary.GetClientDictionaryString(stageReward.DicId, new object[0]);
 		this.m_Bg = attrList.m_lstSprite[0];
 		UICommonTitle uicommonTitle = base.CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[3], true, null);
 		uicommonTitle.Init(0x24B, true, false, MONEYTYPE.MONEY_COMBAT_PET, MONEYTYPE.MONEY_PEAK, MONEYTYPE.MONEY_COMBAT_BATTLE, MONEYTYPE.MONEY_NO);
@@ -204,12 +204,12 @@ public class CombatPetCopySceneEnter : ComponentBase
 	private void BuyAddCountBtnOnClick()
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
-		FB_CombatPetBase datairetry = FB_CombatPetBaseProvider.Instance.GetDataById(this.m_CombatPetBaseId);
-		if (datairetry == null)
+		FB_CombatPetBase petBase = FB_CombatPetBaseProvider.Instance.GetDataById(this.m_CombatPetBaseId);
+		if (petBase == null)
 		{
 			return;
 		}
-		FB_CopySceneLimit copyScene = FB_CopySceneLimitProvider.Instance.GetDataById(datairetry.CopySceneId);
+		FB_CopySceneLimit copyScene = FB_CopySceneLimitProvider.Instance.GetDataById(petBase.CopySceneId);
 		if (copyScene == null)
 		{
 			return;
@@ -232,31 +232,31 @@ public class CombatPetCopySceneEnter : ComponentBase
 		{
 			return;
 		}
-		FB_SceneClass datairetry = FB_SceneClassProvider.Instance.GetDataById(GameManager.gameManager.RunningScene);
-		if (datairetry == null)
+		FB_SceneClass sceneClass = FB_SceneClassProvider.Instance.GetDataById(GameManager.gameManager.RunningScene);
+		if (sceneClass == null)
 		{
 			return;
 		}
-		FB_CombatPetBase datairetry2 = FB_CombatPetBaseProvider.Instance.GetDataById(this.m_CombatPetBaseId);
-		if (datairetry2 == null)
+		FB_CombatPetBase petBase = FB_CombatPetBaseProvider.Instance.GetDataById(this.m_CombatPetBaseId);
+		if (petBase == null)
 		{
 			return;
 		}
-		FB_CopySceneLimit copyScene = FB_CopySceneLimitProvider.Instance.GetDataById(datairetry2.CopySceneId);
+		FB_CopySceneLimit copyScene = FB_CopySceneLimitProvider.Instance.GetDataById(petBase.CopySceneId);
 		if (copyScene == null)
 		{
 			return;
 		}
-		if (datairetry.Type == 2 || datairetry.SceneID == 101)
+		if (sceneClass.Type == 2 || sceneClass.SceneID == 101)
 		{
 			MessageTipManager.ShowTips(24018, new object[0]);
 			return;
 		}
 		int limitLevel = -1;
-		FB_MopUpBase datairetry3 = FB_MopUpBaseProvider.Instance.GetDataById(this.m_Data.MopUpID);
-		if (datairetry3 != null)
+		FB_MopUpBase mopUpBase = FB_MopUpBaseProvider.Instance.GetDataById(this.m_Data.MopUpID);
+		if (mopUpBase != null)
 		{
-			limitLevel = datairetry3.LimitLvl;
+			limitLevel = mopUpBase.LimitLvl;
 		}
 		if (GameManager.gameManager.PlayerDataPool.AttrData.Level < limitLevel)
 		{
@@ -329,22 +329,22 @@ public class CombatPetCopySceneEnter : ComponentBase
 		{
 			return;
 		}
-		FB_CombatPetBase datairetry = FB_CombatPetBaseProvider.Instance.GetDataById(this.m_CombatPetBaseId);
-		if (datairetry == null)
+		FB_CombatPetBase petBase = FB_CombatPetBaseProvider.Instance.GetDataById(this.m_CombatPetBaseId);
+		if (petBase == null)
 		{
 			return;
 		}
-		FB_SceneClass datairetry2 = FB_SceneClassProvider.Instance.GetDataById(GameManager.gameManager.RunningScene);
-		if (datairetry2 == null)
+		FB_SceneClass sceneClass = FB_SceneClassProvider.Instance.GetDataById(GameManager.gameManager.RunningScene);
+		if (sceneClass == null)
 		{
 			return;
 		}
-		FB_CopySceneLimit copyScene = FB_CopySceneLimitProvider.Instance.GetDataById(datairetry.CopySceneId);
+		FB_CopySceneLimit copyScene = FB_CopySceneLimitProvider.Instance.GetDataById(petBase.CopySceneId);
 		if (copyScene == null)
 		{
 			return;
 		}
-		if (datairetry.MinLvl > GameManager.gameManager.PlayerDataPool.AttrData.Level)
+		if (petBase.MinLvl > GameManager.gameManager.PlayerDataPool.AttrData.Level)
 		{
 			MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(8548, new object[]
 			{
@@ -352,12 +352,12 @@ public class CombatPetCopySceneEnter : ComponentBase
 			}));
 			return;
 		}
-		if (!datairetry2.CanEnterCopyScene)
+		if (!sceneClass.CanEnterCopyScene)
 		{
 			MessageTipManager.ShowTips(2003188, new object[0]);
 			return;
 		}
-		if (datairetry2.Type == 2 || datairetry2.SceneID == 101)
+		if (sceneClass.Type == 2 || sceneClass.SceneID == 101)
 		{
 			MessageTipManager.ShowTips(24021, new object[0]);
 			return;
@@ -402,12 +402,12 @@ public class CombatPetCopySceneEnter : ComponentBase
 		if (canEnter)
 		{
 			CG_EnterCombatPetScene cg_EnterCombatPetScene = new CG_EnterCombatPetScene();
-			cg_EnterCombatPetScene.LevelId = datairetry.ID;
+			cg_EnterCombatPetScene.LevelId = petBase.ID;
 			NetworkSystem.Instance.SendMessage(cg_EnterCombatPetScene);
 			CG_RequestGoToCopyScene cg_RequestGoToCopyScene = new CG_RequestGoToCopyScene();
 			cg_RequestGoToCopyScene.CopySceneId = copyScene.Id;
 			NetworkSystem.Instance.SendMessage(cg_RequestGoToCopyScene);
-			GameManager.gameManager.PlayerDataPool.m_combatPetData.CurrentCopySceneBaseId = datairetry.ID;
+			GameManager.gameManager.PlayerDataPool.m_combatPetData.CurrentCopySceneBaseId = petBase.ID;
 		}
 	}
 
@@ -459,34 +459,34 @@ public class CombatPetCopySceneEnter : ComponentBase
 		{
 			this.m_StageType = 3;
 		}
-		FB_CombatPetReward datairetry = FB_CombatPetRewardProvider.Instance.GetDataById(this.m_StageType);
-		if (datairetry != null)
+		FB_CombatPetReward stageReward = FB_CombatPetRewardProvider.Instance.GetDataById(this.m_StageType);
+		if (stageReward != null)
 		{
 			if (this.m_FakeObj == null)
 			{
 				this.m_FakeObj = new FakeObject();
 			}
-			this.m_FakeObj.initFakeObject(datairetry.FakeObjectId, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1);
-			this.m_Gift_1.text = datairetry.GetStarLimitList(0).ToString();
-			this.m_Gift_2.text = datairetry.GetStarLimitList(1).ToString();
-			this.m_Gift_3.text = datairetry.GetStarLimitList(2).ToString();
+			this.m_FakeObj.initFakeObject(stageReward.FakeObjectId, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1);
+			this.m_Gift_1.text = stageReward.GetStarLimitList(0).ToString();
+			this.m_Gift_2.text = stageReward.GetStarLimitList(1).ToString();
+			this.m_Gift_3.text = stageReward.GetStarLimitList(2).ToString();
 			int starCount = 0;
 			List<int> stageTypeStarNum = GameManager.gameManager.PlayerDataPool.m_combatPetData.m_StageTypeStarNum;
 			if (stageTypeStarNum.Count >= this.m_StageType)
 			{
 				starCount = stageTypeStarNum[this.m_StageType - 1];
 			}
-			if (starCount <= datairetry.GetStarLimitList(0))
+			if (starCount <= stageReward.GetStarLimitList(0))
 			{
-				this.m_Foreground.width = (int)((float)starCount / (float)datairetry.GetStarLimitList(0) * 126f);
+				this.m_Foreground.width = (int)((float)starCount / (float)stageReward.GetStarLimitList(0) * 126f);
 			}
-			else if (starCount <= datairetry.GetStarLimitList(1))
+			else if (starCount <= stageReward.GetStarLimitList(1))
 			{
-				this.m_Foreground.width = (int)(189f + (float)(starCount - datairetry.GetStarLimitList(0)) / (float)(datairetry.GetStarLimitList(1) - datairetry.GetStarLimitList(0)) * 132f);
+				this.m_Foreground.width = (int)(189f + (float)(starCount - stageReward.GetStarLimitList(0)) / (float)(stageReward.GetStarLimitList(1) - stageReward.GetStarLimitList(0)) * 132f);
 			}
-			else if (starCount <= datairetry.GetStarLimitList(2))
+			else if (starCount <= stageReward.GetStarLimitList(2))
 			{
-				this.m_Foreground.width = (int)(384f + (float)(starCount - datairetry.GetStarLimitList(1)) / (float)(datairetry.GetStarLimitList(2) - datairetry.GetStarLimitList(1)) * 132f);
+				this.m_Foreground.width = (int)(384f + (float)(starCount - stageReward.GetStarLimitList(1)) / (float)(stageReward.GetStarLimitList(2) - stageReward.GetStarLimitList(1)) * 132f);
 			}
 			if (this.m_StageType == 1)
 			{
@@ -522,8 +522,8 @@ public class CombatPetCopySceneEnter : ComponentBase
 		{
 			return;
 		}
-		FB_CombatPetReward datairetry = FB_CombatPetRewardProvider.Instance.GetDataById(this.m_StageType);
-		if (datairetry == null)
+		FB_CombatPetReward stageReward = FB_CombatPetRewardProvider.Instance.GetDataById(this.m_StageType);
+		if (stageReward == null)
 		{
 			return;
 		}
@@ -533,7 +533,7 @@ public class CombatPetCopySceneEnter : ComponentBase
 		{
 			starCount = stageTypeStarNum[this.m_StageType - 1];
 		}
-		int starLimitList = datairetry.GetStarLimitList(giftIndex);
+		int starLimitList = stageReward.GetStarLimitList(giftIndex);
 		if (starCount >= starLimitList)
 		{
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
@@ -550,8 +550,8 @@ public class CombatPetCopySceneEnter : ComponentBase
 		else
 		{
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
-			FB_SYHBonusByStage datairetry2 = FB_SYHBonusByStageProvider.Instance.GetDataById(datairetry.GetBonusIndexList(giftIndex));
-			if (datairetry2 == null)
+			FB_SYHBonusByStage stageBonus = FB_SYHBonusByStageProvider.Instance.GetDataById(stageReward.GetBonusIndexList(giftIndex));
+			if (stageBonus == null)
 			{
 				return;
 			}
@@ -572,11 +572,11 @@ public class CombatPetCopySceneEnter : ComponentBase
 			{
 				starLimitList
 			});
-			for (int i = 0; i < datairetry2.ItemIDListLength; i++)
+			for (int i = 0; i < stageBonus.ItemIDListLength; i++)
 			{
 				CItem item = new CItem();
-				item.ItemId = datairetry2.GetItemIDList(i);
-				item.m_nItemCount = datairetry2.GetItemNumList(i);
+				item.ItemId = stageBonus.GetItemIDList(i);
+				item.m_nItemCount = stageBonus.GetItemNumList(i);
 				if (i == 0)
 				{
 					this.m_TipUIItemCtrl_1.ChangeItem(item, this.m_BitNum);
@@ -593,8 +593,8 @@ public class CombatPetCopySceneEnter : ComponentBase
 
 	private void PassRewardBtnOnClick()
 	{
-		FB_CombatPetReward datairetry = FB_CombatPetRewardProvider.Instance.GetDataById(this.m_StageType);
-		if (datairetry == null)
+		FB_CombatPetReward stageReward = FB_CombatPetRewardProvider.Instance.GetDataById(this.m_StageType);
+		if (stageReward == null)
 		{
 			return;
 		}
@@ -628,19 +628,19 @@ public class CombatPetCopySceneEnter : ComponentBase
 		else
 		{
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
-			FB_SYHBonusByStage datairetry2 = FB_SYHBonusByStageProvider.Instance.GetDataById(datairetry.PassReward);
-			if (datairetry2 == null)
+			FB_SYHBonusByStage stageBonus = FB_SYHBonusByStageProvider.Instance.GetDataById(stageReward.PassReward);
+			if (stageBonus == null)
 			{
 				return;
 			}
 			this.m_TipPanel.SetActive(true);
 			this.m_TipPanel.transform.Find("Position").localPosition = new Vector3(-202f, 57f, 0f);
 			this.m_GiftTipName.text = StrDictionary.GetClientDictionaryString(2030903, new object[0]);
-			for (int j = 0; j < datairetry2.ItemIDListLength; j++)
+			for (int j = 0; j < stageBonus.ItemIDListLength; j++)
 			{
 				CItem item = new CItem();
-				item.ItemId = datairetry2.GetItemIDList(j);
-				item.m_nItemCount = datairetry2.GetItemNumList(j);
+				item.ItemId = stageBonus.GetItemIDList(j);
+				item.m_nItemCount = stageBonus.GetItemNumList(j);
 				if (j == 0)
 				{
 					this.m_TipUIItemCtrl_1.ChangeItem(item, this.m_BitNum);
@@ -699,8 +699,8 @@ public class CombatPetCopySceneEnter : ComponentBase
 				if (listData[j].StageType == nextStageType)
 				{
 					fb_CombatPetScene = listData[j];
-					FB_CombatPetBase datairetry = FB_CombatPetBaseProvider.Instance.GetDataById(fb_CombatPetScene.CombatPetBaseId);
-					if (datairetry == null || FB_CopySceneLimitProvider.Instance.GetDataById(datairetry.CopySceneId) == null || GameManager.gameManager.PlayerDataPool.AttrData.Level < datairetry.MinLvl)
+					FB_CombatPetBase nextStagePetBase = FB_CombatPetBaseProvider.Instance.GetDataById(fb_CombatPetScene.CombatPetBaseId);
+					if (nextStagePetBase == null || FB_CopySceneLimitProvider.Instance.GetDataById(nextStagePetBase.CopySceneId) == null || GameManager.gameManager.PlayerDataPool.AttrData.Level < nextStagePetBase.MinLvl)
 					{
 						break;
 					}
@@ -711,8 +711,8 @@ public class CombatPetCopySceneEnter : ComponentBase
 		}
 		else if (stageType == 1 && stageIndex == 0 && stageScenes.Count > 0)
 		{
-			FB_CombatPetBase datairetry2 = FB_CombatPetBaseProvider.Instance.GetDataById(stageScenes[0].CombatPetBaseId);
-			if (GameManager.gameManager.PlayerDataPool.AttrData.Level >= datairetry2.MinLvl)
+			FB_CombatPetBase firstPetBase = FB_CombatPetBaseProvider.Instance.GetDataById(stageScenes[0].CombatPetBaseId);
+			if (GameManager.gameManager.PlayerDataPool.AttrData.Level >= firstPetBase.MinLvl)
 			{
 				stageIndex++;
 			}
@@ -723,8 +723,8 @@ public class CombatPetCopySceneEnter : ComponentBase
 			{
 				if (stageType == stageScenes[k].StageType && k + 1 == stageIndex)
 				{
-					FB_CombatPetBase datairetry3 = FB_CombatPetBaseProvider.Instance.GetDataById(stageScenes[k].CombatPetBaseId);
-					if (datairetry3 == null || FB_CopySceneLimitProvider.Instance.GetDataById(datairetry3.CopySceneId) == null)
+					FB_CombatPetBase curPetBase = FB_CombatPetBaseProvider.Instance.GetDataById(stageScenes[k].CombatPetBaseId);
+					if (curPetBase == null || FB_CopySceneLimitProvider.Instance.GetDataById(curPetBase.CopySceneId) == null)
 					{
 						break;
 					}
@@ -733,8 +733,8 @@ public class CombatPetCopySceneEnter : ComponentBase
 					{
 						break;
 					}
-					FB_CombatPetBase datairetry4 = FB_CombatPetBaseProvider.Instance.GetDataById(stageScenes[nextIndex].CombatPetBaseId);
-					if (datairetry4 == null || GameManager.gameManager.PlayerDataPool.AttrData.Level < datairetry4.MinLvl)
+					FB_CombatPetBase nextPetBase = FB_CombatPetBaseProvider.Instance.GetDataById(stageScenes[nextIndex].CombatPetBaseId);
+					if (nextPetBase == null || GameManager.gameManager.PlayerDataPool.AttrData.Level < nextPetBase.MinLvl)
 					{
 						break;
 					}
@@ -790,12 +790,12 @@ public class CombatPetCopySceneEnter : ComponentBase
 
 	private void UpdateJoinLabel(FB_CopySceneLimit tab)
 	{
-		FB_CombatPetBase datairetry = FB_CombatPetBaseProvider.Instance.GetDataById(this.m_CombatPetBaseId);
-		if (datairetry == null)
+		FB_CombatPetBase petBase = FB_CombatPetBaseProvider.Instance.GetDataById(this.m_CombatPetBaseId);
+		if (petBase == null)
 		{
 			return;
 		}
-		FB_CopySceneLimit data = FB_CopySceneLimitProvider.Instance.GetDataById(datairetry.CopySceneId);
+		FB_CopySceneLimit data = FB_CopySceneLimitProvider.Instance.GetDataById(petBase.CopySceneId);
 		int addJoninCount = this.GetAddJoninCount(data);
 		int joinedCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)this.m_Data.JoinCountId) % 100;
 		int maxCount = this.m_Data.Rounds + addJoninCount;
@@ -840,8 +840,8 @@ public class CombatPetCopySceneEnter : ComponentBase
 		{
 			return;
 		}
-		FB_CombatPetReward datairetry = FB_CombatPetRewardProvider.Instance.GetDataById(this.m_StageType);
-		if (datairetry == null)
+		FB_CombatPetReward stageReward = FB_CombatPetRewardProvider.Instance.GetDataById(this.m_StageType);
+		if (stageReward == null)
 		{
 			return;
 		}
@@ -851,7 +851,7 @@ public class CombatPetCopySceneEnter : ComponentBase
 		{
 			starCount = stageTypeStarNum[this.m_StageType - 1];
 		}
-		int starLimitList = datairetry.GetStarLimitList(nIndex);
+		int starLimitList = stageReward.GetStarLimitList(nIndex);
 		if (starCount >= starLimitList)
 		{
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
@@ -878,8 +878,8 @@ public class CombatPetCopySceneEnter : ComponentBase
 		else
 		{
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
-			FB_SYHBonusByStage datairetry2 = FB_SYHBonusByStageProvider.Instance.GetDataById(datairetry.GetBonusIndexList(nIndex));
-			if (datairetry2 == null)
+			FB_SYHBonusByStage stageBonus = FB_SYHBonusByStageProvider.Instance.GetDataById(stageReward.GetBonusIndexList(nIndex));
+			if (stageBonus == null)
 			{
 				return;
 			}
@@ -891,8 +891,8 @@ public class CombatPetCopySceneEnter : ComponentBase
 
 	private void SetPassRewardBtn()
 	{
-		FB_CombatPetReward datairetry = FB_CombatPetRewardProvider.Instance.GetDataById(this.m_StageType);
-		if (datairetry == null)
+		FB_CombatPetReward stageReward = FB_CombatPetRewardProvider.Instance.GetDataById(this.m_StageType);
+		if (stageReward == null)
 		{
 			return;
 		}
