@@ -177,14 +177,14 @@ public class ChatManager
 			return null;
 		}
 		int count = value.GetCount();
-		int num = count - (ChatStep + 1) * 20;
-		int num2 = ((num >= 0) ? 20 : Mathf.Max(0, count - ChatStep * 20));
-		if (num2 <= 0)
+		int startIndex = count - (ChatStep + 1) * 20;
+		int stepCount = ((startIndex >= 0) ? 20 : Mathf.Max(0, count - ChatStep * 20));
+		if (stepCount <= 0)
 		{
 			return null;
 		}
-		num = Mathf.Max(0, num);
-		return value.ChatInfoList.GetRange(num, num2);
+		startIndex = Mathf.Max(0, startIndex);
+		return value.ChatInfoList.GetRange(startIndex, stepCount);
 	}
 
 	public int GetChatInfoMaxCount(EChannalType type)
@@ -294,10 +294,10 @@ public class ChatManager
 
 	public void AddChatMessageToCache(GC_ChatGetMsg vMsg, bool vIsMainPlayerSend, bool isRobot = false)
 	{
-		long num = -1L;
+		long recId = -1L;
 		if (vMsg.RecIdSpecified)
 		{
-			num = vMsg.RecId;
+			recId = vMsg.RecId;
 		}
 		ChatTool.SetUrlStartPosition(vMsg.Message, vMsg.url);
 		EChannalType eChannalType = (EChannalType)vMsg.MsgType;
@@ -306,18 +306,18 @@ public class ChatManager
 		if (vMsg.SoundDataGuid > 0L || vMsg.SoundDataSpecified)
 		{
 			string serverSoundData = ((!vMsg.SoundDataSpecified) ? null : Convert.ToBase64String(vMsg.SoundData));
-			chatInfo.Init(eChannalType, vMsg.Message, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, vMsg.SendTime, vMsg.SoundDataGuid, (!vMsg.SoundDataLengthSpecified) ? 1f : vMsg.SoundDataLength, serverSoundData, num, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, vMsg.YuanShenLevel, vMsg.QQData);
+			chatInfo.Init(eChannalType, vMsg.Message, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, vMsg.SendTime, vMsg.SoundDataGuid, (!vMsg.SoundDataLengthSpecified) ? 1f : vMsg.SoundDataLength, serverSoundData, recId, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, vMsg.YuanShenLevel, vMsg.QQData);
 			chatInfo.SetSexData(vMsg.Sex);
 			AddSoundQueue(chatInfo);
 		}
 		else if (vMsg.EmotionIdSpecified && vMsg.EmotionId > 0)
 		{
-			chatInfo.Init(eChannalType, vMsg.Message, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, num, vMsg.SendTime, vMsg.WorldIdSpecified ? vMsg.WorldId : (-1), vMsg.ServerNameSpecified ? vMsg.ServerName : null, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, vMsg.EmotionId, vMsg.YuanShenLevel, vMsg.QQData);
+			chatInfo.Init(eChannalType, vMsg.Message, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, recId, vMsg.SendTime, vMsg.WorldIdSpecified ? vMsg.WorldId : (-1), vMsg.ServerNameSpecified ? vMsg.ServerName : null, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, vMsg.EmotionId, vMsg.YuanShenLevel, vMsg.QQData);
 			chatInfo.SetSexData(vMsg.Sex);
 		}
 		else
 		{
-			chatInfo.Init(eChannalType, vMsg.Message, vMsg.url, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, false, num, vMsg.SendTime, vMsg.WorldIdSpecified ? vMsg.WorldId : (-1), vMsg.ServerNameSpecified ? vMsg.ServerName : null, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, -1, isRobot, vMsg.YuanShenLevel, vMsg.QQData);
+			chatInfo.Init(eChannalType, vMsg.Message, vMsg.url, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, false, recId, vMsg.SendTime, vMsg.WorldIdSpecified ? vMsg.WorldId : (-1), vMsg.ServerNameSpecified ? vMsg.ServerName : null, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, -1, isRobot, vMsg.YuanShenLevel, vMsg.QQData);
 			chatInfo.SetSexData(vMsg.Sex);
 		}
 		AddChatInfoToCache(chatInfo);
@@ -390,41 +390,41 @@ public class ChatManager
 
 	public void AddPersonMessage(ESystemMessageType nType, object nParam1 = null, object nParam2 = null, object nParam3 = null)
 	{
-		string text = "";
-		List<UrlData> list = MyListPool<UrlData>.Get();
+		string message = "";
+		List<UrlData> urlList = MyListPool<UrlData>.Get();
 		switch (nType)
 		{
 		case ESystemMessageType.ESystemMessageType_GetItem:
 		{
-			int num2 = (int)nParam1;
+			int itemId = (int)nParam1;
 			int vCount = (int)nParam2;
-			ItemTool.GetItemNameAndQuality(num2, out var nName2, out var rankLv);
+			ItemTool.GetItemNameAndQuality(itemId, out var nName2, out var rankLv);
 			string nStr = ChatTool.SetTextColor(ColorManager.ItemQualityColor[rankLv], nName2);
-			FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(num2);
-			text = ((dataById2 == null || dataById2.ClassID != 17) ? StrDictionary.GetClientDictionaryString(2214, vCount, nStr) : StrDictionary.GetClientDictionaryString(2244, vCount, nStr));
+			FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(itemId);
+			message = ((dataById2 == null || dataById2.ClassID != 17) ? StrDictionary.GetClientDictionaryString(2214, vCount, nStr) : StrDictionary.GetClientDictionaryString(2244, vCount, nStr));
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_ExpChange:
 		{
-			long num3 = (long)nParam1;
+			long expCount = (long)nParam1;
 			int num4 = (int)nParam2;
 			long moneyTempID = (long)nParam3;
 			string moneyName = StrDictionary.GetClientDictionaryString(1672003);
 			if (num4 <= 0 && moneyTempID <= 0)
 			{
-				text = StrDictionary.GetClientDictionaryString(2215, num3, moneyName);
+				message = StrDictionary.GetClientDictionaryString(2215, expCount, moneyName);
 			}
 			else if (num4 > 0 && moneyTempID <= 0)
 			{
-				text = StrDictionary.GetClientDictionaryString(2216, num3, moneyName, num4, moneyName);
+				message = StrDictionary.GetClientDictionaryString(2216, expCount, moneyName, num4, moneyName);
 			}
 			else if (num4 <= 0 && moneyTempID > 0)
 			{
-				text = StrDictionary.GetClientDictionaryString(2224, num3, moneyName, moneyTempID, moneyName);
+				message = StrDictionary.GetClientDictionaryString(2224, expCount, moneyName, moneyTempID, moneyName);
 			}
 			else
 			{
-				text = StrDictionary.GetClientDictionaryString(2225, num3, moneyName, moneyTempID, moneyName, num4, moneyName);
+				message = StrDictionary.GetClientDictionaryString(2225, expCount, moneyName, moneyTempID, moneyName, num4, moneyName);
 			}
 			break;
 		}
@@ -435,20 +435,20 @@ public class ChatManager
 			{
 				return;
 			}
-			long num5 = Convert.ToInt64(nParam2);
-			text = StrDictionary.GetClientDictionaryString(2215, num5, moneyName2);
+			long moneyCount = Convert.ToInt64(nParam2);
+			message = StrDictionary.GetClientDictionaryString(2215, moneyCount, moneyName2);
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_LvChange:
 		{
 			int lvl = (int)nParam1;
-			text = StrDictionary.GetClientDictionaryString(2217, Utils.GetLvlString(lvl, bAddSpace: true));
+			message = StrDictionary.GetClientDictionaryString(2217, Utils.GetLvlString(lvl, bAddSpace: true));
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_AchieveWares:
 		{
 			string content3 = (string)nParam1;
-			text = StrDictionary.GetClientDictionaryString(2218, content3);
+			message = StrDictionary.GetClientDictionaryString(2218, content3);
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_XunBao:
@@ -458,11 +458,11 @@ public class ChatManager
 			string droppedItem = (string)nParam1;
 			long num7 = (long)nParam2;
 			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMissionDataId_ExoticsUseTimes);
-			int num8 = 0;
+			int price = 0;
 			string content4 = "";
 			if (missionDataById <= 3)
 			{
-				text = StrDictionary.GetClientDictionaryString(2230, timeStr, droppedItem);
+				message = StrDictionary.GetClientDictionaryString(2230, timeStr, droppedItem);
 			}
 			else
 			{
@@ -473,13 +473,13 @@ public class ChatManager
 					{
 						if (missionDataById - 3 == dataById.GetPriceRangeList(i))
 						{
-							num8 = dataById.GetPriceList(i);
+							price = dataById.GetPriceList(i);
 							content4 = Utils.GetMoneyName((MONEYTYPE)dataById.GetPriceTypeList(i));
 							break;
 						}
 						if (missionDataById - 3 > dataById.GetPriceRangeList(i) && (i + 1 >= dataById.PriceRangeListLength || missionDataById - 3 < dataById.GetPriceRangeList(i + 1)))
 						{
-							num8 = dataById.GetPriceList(i);
+							price = dataById.GetPriceList(i);
 							content4 = Utils.GetMoneyName((MONEYTYPE)dataById.GetPriceTypeList(i));
 							break;
 						}
@@ -495,53 +495,53 @@ public class ChatManager
 				content4 = StrDictionary.GetClientDictionaryString(1672005);
 				break;
 			}
-			text = StrDictionary.GetClientDictionaryString(2229, timeStr, droppedItem, num8.ToString(), content4);
-			if (num8 == 0)
+			message = StrDictionary.GetClientDictionaryString(2229, timeStr, droppedItem, price.ToString(), content4);
+			if (price == 0)
 			{
-				text = StrDictionary.GetClientDictionaryString(2230, timeStr, droppedItem);
+				message = StrDictionary.GetClientDictionaryString(2230, timeStr, droppedItem);
 			}
 			if (num7 != -1)
 			{
-				UrlData item = ChatTool.CreateUrlData(droppedItem, text.IndexOf(droppedItem), EChatUrlType.EChatUrlType_Other, num7.ToString());
-				list.Add(item);
+				UrlData urlData = ChatTool.CreateUrlData(droppedItem, message.IndexOf(droppedItem), EChatUrlType.EChatUrlType_Other, num7.ToString());
+				urlList.Add(urlData);
 			}
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_ArenaInfo:
 		{
 			string arg3 = (string)nParam1;
-			text = StrDictionary.GetClientDictionaryString(12101, arg3);
+			message = StrDictionary.GetClientDictionaryString(12101, arg3);
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_ArenaRankChange:
 		{
-			int arg2 = (int)nParam1;
-			text = StrDictionary.GetClientDictionaryString(12102, arg2);
+			int arenaRank = (int)nParam1;
+			message = StrDictionary.GetClientDictionaryString(12102, arenaRank);
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_NoShopInfo:
 		{
 			int nIdx = (int)nParam1;
-			text = StrDictionary.GetClientDictionaryString(nIdx);
+			message = StrDictionary.GetClientDictionaryString(nIdx);
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_AddAttr:
 		{
-			int num6 = int.Parse(nParam1.ToString());
-			text = StrDictionary.GetClientDictionaryString(num6);
+			int strDicId = int.Parse(nParam1.ToString());
+			message = StrDictionary.GetClientDictionaryString(strDicId);
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_NewRank:
 		{
-			int arg4 = (int)nParam1;
-			text = StrDictionary.GetClientDictionaryString(11916, arg4);
+			int newRank = (int)nParam1;
+			message = StrDictionary.GetClientDictionaryString(11916, newRank);
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_SummonerLvChange:
 		{
 			string content = nParam1.ToString();
-			int num = (int)nParam2;
-			text = StrDictionary.GetClientDictionaryString(2245, num, content);
+			int summonerLevel = (int)nParam2;
+			message = StrDictionary.GetClientDictionaryString(2245, summonerLevel, content);
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_ItemGift:
@@ -549,7 +549,7 @@ public class ChatManager
 			int arg = (int)nParam1;
 			long num10 = (long)nParam2;
 			int arg5 = (int)nParam3;
-			text = StrDictionary.GetClientDictionaryString(1669505, arg, num10, arg5);
+			message = StrDictionary.GetClientDictionaryString(1669505, arg, num10, arg5);
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_CityHaveTroop:
@@ -567,7 +567,7 @@ public class ChatManager
 			}
 			if (nChatkeyID > 0)
 			{
-				text = StrDictionary.GetClientDictionaryString(nChatkeyID, nTempID);
+				message = StrDictionary.GetClientDictionaryString(nChatkeyID, nTempID);
 			}
 			break;
 		}
@@ -576,12 +576,12 @@ public class ChatManager
 			break;
 		}
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
-		chatInfo.Init(text, isUrl: true, (list.Count == 0) ? null : list);
+		chatInfo.Init(message, isUrl: true, (urlList.Count == 0) ? null : urlList);
 		AddChatInfoToCache(chatInfo);
 		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
 		chatInfo2.Init(chatInfo, false);
 		m_MainChatBuffer.AddChatInfo(chatInfo2);
-		MyListPool<UrlData>.Recycle(list);
+		MyListPool<UrlData>.Recycle(urlList);
 	}
 	
 	private string SetSystemSprite(string strSpriteName)
@@ -604,19 +604,19 @@ public class ChatManager
 
 	public void AddSystemShoutMessageByString(string DicInfo, ESystemMessageType type, string[] strParam = null, List<UrlData> strUrl = null)
 	{
-		string text = null;
-		text = DicInfo;
-		ChatTool.SetUrlStartPosition(text, strUrl);
+		string message = null;
+		message = DicInfo;
+		ChatTool.SetUrlStartPosition(message, strUrl);
 		if (IsSystemNotice(type))
 		{
-			AddSystemNoticeCache(text);
+			AddSystemNoticeCache(message);
 		}
 		else
 		{
-			AddSystemShoutCache(text);
+			AddSystemShoutCache(message);
 		}
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
-		chatInfo.Init(text, false, strUrl);
+		chatInfo.Init(message, false, strUrl);
 		AddChatInfoToCache(chatInfo);
 		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
 		chatInfo2.Init(chatInfo, false);
@@ -625,11 +625,11 @@ public class ChatManager
 	
 	public void AddSystemShoutMessage(string strDic, ESystemMessageType type, string[] strParam = null, List<UrlData> strUrl = null)
 	{
-		string text = null;
+		string message = null;
 		string content = null;
 		if (strParam == null)
 		{
-			text = StrDictionary.GetClientDictionaryString(int.Parse(strDic));
+			message = StrDictionary.GetClientDictionaryString(int.Parse(strDic));
 		}
 		else
 		{
@@ -641,15 +641,15 @@ public class ChatManager
 				{
 					try
 					{
-						text = string.Format(content, strParam);
+						message = string.Format(content, strParam);
 						if (EnvUtils.IsDEVELOPMENT_BUILD() || EnvUtils.IsUnity_Editor())
 						{
-							LogModule.DebugLog("AddSystemShoutMessage:" + text);
+							LogModule.DebugLog("AddSystemShoutMessage:" + message);
 						}
 					}
 					catch (Exception)
 					{
-						text = content;
+						message = content;
 						LogModule.ErrorLog("content == " + content + "    strParam Length =" + strParam.Length);
 					}
 				}
@@ -659,18 +659,18 @@ public class ChatManager
 		ChatTool.SetUrlShowStrIDToString(strUrl);
 		if (!ChatTool.SetUrlStartPosition(content, strUrl, strParam))
 		{
-			ChatTool.SetUrlStartPosition(text, strUrl);
+			ChatTool.SetUrlStartPosition(message, strUrl);
 		}
 		if (IsSystemNotice(type))
 		{
-			AddSystemNoticeCache(text);
+			AddSystemNoticeCache(message);
 		}
 		else
 		{
-			AddSystemShoutCache(text);
+			AddSystemShoutCache(message);
 		}
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
-		chatInfo.Init(text, false, strUrl);
+		chatInfo.Init(message, false, strUrl);
 		AddChatInfoToCache(chatInfo);
 		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
 		chatInfo2.Init(chatInfo, false);
@@ -877,38 +877,38 @@ public class ChatManager
 
 	public void UpdateAutoPlaySoundData()
 	{
-		for (int num = m_AutoPlaySoundList.Count - 1; num >= 0; num--)
+		for (int i = m_AutoPlaySoundList.Count - 1; i >= 0; i--)
 		{
-			if (m_AutoPlaySoundList[num] != m_PlayingSoundGuid)
+			if (m_AutoPlaySoundList[i] != m_PlayingSoundGuid)
 			{
-				switch (m_ChatSoundContain.GetChatSoundDataChannal(m_AutoPlaySoundList[num]))
+				switch (m_ChatSoundContain.GetChatSoundDataChannal(m_AutoPlaySoundList[i]))
 				{
 				case EChannalType.EChannalType_World:
 					if (!PlayerPreferenceData.ChatAPSoundWorld)
 					{
-						m_AutoPlaySoundList.RemoveAt(num);
+						m_AutoPlaySoundList.RemoveAt(i);
 					}
 					break;
 				case EChannalType.EChannalType_Guild:
 					if (!PlayerPreferenceData.ChatAPSoundGuild)
 					{
-						m_AutoPlaySoundList.RemoveAt(num);
+						m_AutoPlaySoundList.RemoveAt(i);
 					}
 					break;
 				case EChannalType.EChannalType_NationCountry:
 					if (!PlayerPreferenceData.ChatAPSoundCurrent)
 					{
-						m_AutoPlaySoundList.RemoveAt(num);
+						m_AutoPlaySoundList.RemoveAt(i);
 					}
 					break;
 				case EChannalType.EChannalType_Team:
 					if (!PlayerPreferenceData.ChatAPSoundTeam)
 					{
-						m_AutoPlaySoundList.RemoveAt(num);
+						m_AutoPlaySoundList.RemoveAt(i);
 					}
 					break;
 				default:
-					m_AutoPlaySoundList.RemoveAt(num);
+					m_AutoPlaySoundList.RemoveAt(i);
 					break;
 				}
 			}
@@ -1078,11 +1078,11 @@ public class ChatManager
 	{
 		if (m_KingMessage.ContainsKey(lKingGuid))
 		{
-			List<SMDKingMsgUnit> list = m_KingMessage[lKingGuid];
-			list.Add(vMessage);
-			if (list.Count > 20)
+			List<SMDKingMsgUnit> msgList = m_KingMessage[lKingGuid];
+			msgList.Add(vMessage);
+			if (msgList.Count > 20)
 			{
-				list.RemoveAt(0);
+				msgList.RemoveAt(0);
 			}
 		}
 	}
@@ -1106,18 +1106,18 @@ public class ChatManager
 			return;
 		case EChatSendResult.EChatSendResult_TimeLimit:
 		{
-			int num = (int)m_ChatLimitTime.GetLeftTime(Time.time, nChannal);
-			if (num < 0)
+			int leftTime = (int)m_ChatLimitTime.GetLeftTime(Time.time, nChannal);
+			if (leftTime < 0)
 			{
 				return;
 			}
 			if (nChannal == EChannalType.EChannalType_World && GameManager.gameManager.PlayerDataPool.VipLvl < dataById.VIPLevel)
 			{
-				MessageTipManager.ShowTips(2232, num + 1);
+				MessageTipManager.ShowTips(2232, leftTime + 1);
 			}
 			else
 			{
-				MessageTipManager.ShowTips(2205, num + 1);
+				MessageTipManager.ShowTips(2205, leftTime + 1);
 			}
 			return;
 		}
@@ -1132,8 +1132,8 @@ public class ChatManager
 		case EChatSendResult.EChatSendResult_ItemLimit:
 			return;
 		}
-		int num2 = Mathf.Max((int)((GameManager.gameManager.PlayerDataPool.SilenceTime - ServerTimeHelper.CurServerTime) / 60000.0), 1);
-		MessageTipManager.ShowTips(2228, num2);
+		int silenceMinutes = Mathf.Max((int)((GameManager.gameManager.PlayerDataPool.SilenceTime - ServerTimeHelper.CurServerTime) / 60000.0), 1);
+		MessageTipManager.ShowTips(2228, silenceMinutes);
 	}
 
 	public void CleanUpChatTimer(float nNowTime, int nOldVipLevel, int nNowVipLevel)
