@@ -114,13 +114,13 @@ public class MiniMapPanel : ComponentBase
 	{
 		m_Xian = StrDictionary.GetClientDictionaryString(1667115);
 		m_monsterPointList = new List<MonsterPoint>();
-		int num = GameManager.gameManager.PlayerDataPool.MiniMapData.SceneId;
-		if (num == -1)
+		int sceneId = GameManager.gameManager.PlayerDataPool.MiniMapData.SceneId;
+		if (sceneId == -1)
 		{
-			num = GameManager.gameManager.RunningScene;
+			sceneId = GameManager.gameManager.RunningScene;
 		}
 		SetAttributes();
-		InitSceneData(num);
+		InitSceneData(sceneId);
 		InitUIData();
 		m_myUpdateId = CreateAndAddTimer(1f, 1f, -1, false, myUpdate);
 		OnEnable();
@@ -241,20 +241,20 @@ public class MiniMapPanel : ComponentBase
 		m_heroArrowTr.localPosition = WorldPositConvertToPanelLocalPosit(MainPlayer.Position.x, MainPlayer.Position.z);
 		float x = m_miniMapBgTexture.transform.localPosition.x;
 		float y = m_miniMapBgTexture.transform.localPosition.y;
-		float num = 0.25f;
-		if (m_heroArrowTr.localPosition.x > m_mapBgLogicSprite.width * num)
+		float edgeRatio = 0.25f;
+		if (m_heroArrowTr.localPosition.x > m_mapBgLogicSprite.width * edgeRatio)
 		{
 			x = (float)(-DIFF_X_OF_ZOOM_PANEL);
 		}
-		if (m_heroArrowTr.localPosition.x < (0f - m_mapBgLogicSprite.width) * num)
+		if (m_heroArrowTr.localPosition.x < (0f - m_mapBgLogicSprite.width) * edgeRatio)
 		{
 			x = DIFF_X_OF_ZOOM_PANEL;
 		}
-		if (m_heroArrowTr.localPosition.y > m_mapBgLogicSprite.height * num)
+		if (m_heroArrowTr.localPosition.y > m_mapBgLogicSprite.height * edgeRatio)
 		{
 			y = (float)(-DIFF_Y_OF_ZOOM_PANEL);
 		}
-		if (m_heroArrowTr.localPosition.y < (0f - m_mapBgLogicSprite.height) * num)
+		if (m_heroArrowTr.localPosition.y < (0f - m_mapBgLogicSprite.height) * edgeRatio)
 		{
 			y = DIFF_Y_OF_ZOOM_PANEL;
 		}
@@ -306,10 +306,10 @@ public class MiniMapPanel : ComponentBase
 		m_isCanClick = true;
 		m_isInitSceneBtn = false;
 		m_miniMapData = GameManager.gameManager.PlayerDataPool.MiniMapData;
-		int num = 0;
+		int panelIndex = 0;
 		m_arrPanels = new GameObject[2];
-		m_arrPanels[num++] = m_plnZone;
-		m_arrPanels[num++] = m_plnWorld;
+		m_arrPanels[panelIndex++] = m_plnZone;
+		m_arrPanels[panelIndex++] = m_plnWorld;
 		m_nSceneId = nSceneId;
 		m_currentSceneClassData = FB_SceneClassProvider.Instance.GetDataById(m_nSceneId);
 		PATH_POINT_SPACE = m_currentSceneClassData.SceneMapLogicWidth / 256f * 5f;
@@ -419,13 +419,13 @@ public class MiniMapPanel : ComponentBase
 
 	private void DrawNpcPoints()
 	{
-		int num = m_pathPointContainer.GetComponent<UIWidget>().depth + 1;
+		int pointDepth = m_pathPointContainer.GetComponent<UIWidget>().depth + 1;
 		for (int i = 0; i < m_lstMinimapData.Count; i++)
 		{
 			if (m_lstMinimapData[i].Type == 0)
 			{
 				GameObject gameObject = NGUITools.GetChild(m_npcPointContainer, itemRoot03, m_prfbNpcPoint);
-				gameObject.GetComponent<UIWidget>().depth = num;
+				gameObject.GetComponent<UIWidget>().depth = pointDepth;
 				gameObject.transform.localPosition = WorldPositConvertToPanelLocalPosit(m_lstMinimapData[i].PosX, m_lstMinimapData[i].PosZ);
 			}
 		}
@@ -460,7 +460,7 @@ public class MiniMapPanel : ComponentBase
 
 	private void DrawMonsterPoints()
 	{
-		int num = m_pathPointContainer.GetComponent<UIWidget>().depth + 1;
+		int pointDepth = m_pathPointContainer.GetComponent<UIWidget>().depth + 1;
 		m_monsterPointList.Clear();
 		for (int i = 0; i < m_lstMinimapData.Count; i++)
 		{
@@ -470,12 +470,12 @@ public class MiniMapPanel : ComponentBase
 			}
 			GameObject gameObject = NGUITools.GetChild(m_monsterPointContainer.gameObject, itemRoot04, m_prfbChiefMonsterPoint);
 			gameObject.name = m_lstMinimapData[i].Id.ToString();
-			gameObject.GetComponent<UIWidget>().depth = num;
+			gameObject.GetComponent<UIWidget>().depth = pointDepth;
 			MonsterPoint monsterPoint = CheckAndAddComp<MonsterPoint>(gameObject);
 			monsterPoint.m_data = m_lstMinimapData[i];
 			m_monsterPointList.Add(monsterPoint);
 			UIManager.SetLabelColor(monsterPoint.m_nameLabel, MiniMapData.arrColor[m_lstMinimapData[i].Quality - 1]);
-			monsterPoint.m_redPointSprite.depth = num + 6;
+			monsterPoint.m_redPointSprite.depth = pointDepth + 6;
 			monsterPoint.m_redPointSprite.gameObject.SetActive(false);
 			if (m_lstMinimapData[i].ShowType == 0)
 			{
@@ -485,7 +485,7 @@ public class MiniMapPanel : ComponentBase
 			{
 				gameObject.GetComponent<UISprite>().enabled = false;
 				monsterPoint.m_nameLabel.gameObject.SetActive(true);
-				monsterPoint.m_nameLabel.depth = num;
+				monsterPoint.m_nameLabel.depth = pointDepth;
 				monsterPoint.m_nameLabel.text = m_lstMinimapData[i].Name;
 			}
 			else if (m_lstMinimapData[i].ShowType == 4 && GameManager.gameManager.PlayerDataPool.CurSceneClassId == 982)
@@ -510,14 +510,14 @@ public class MiniMapPanel : ComponentBase
 				gameObject.GetComponent<UISprite>().spriteName = spriteName;
 				gameObject.GetComponent<UISprite>().MakePixelPerfect();
 				monsterPoint.m_nameLabel.gameObject.SetActive(false);
-				gameObject.GetComponent<UIWidget>().depth = num + 4;
+				gameObject.GetComponent<UIWidget>().depth = pointDepth + 4;
 			}
 			else
 			{
 				gameObject.GetComponent<UISprite>().enabled = false;
 				monsterPoint.m_nameLabel.gameObject.SetActive(false);
 				monsterPoint.m_effect.SetActive(false);
-				bool flag = false;
+				bool isTuTengActive = false;
 				for (int j = 0; j < BossData.m_TuTengList.Count; j++)
 				{
 					if (!(MyUtility.GetDistance2D(new Vector3(m_lstMinimapData[i].PosX, 0f, m_lstMinimapData[i].PosZ), new Vector3(BossData.m_TuTengList[j].Posx, 0f, BossData.m_TuTengList[j].Posz)) <= 1f))
@@ -528,10 +528,10 @@ public class MiniMapPanel : ComponentBase
 					{
 						break;
 					}
-					flag = true;
+					isTuTengActive = true;
 					break;
 				}
-				if (flag)
+				if (isTuTengActive)
 				{
 					if (monsterPoint.effectName != EFFECT_NAME_TUTENG)
 					{
@@ -596,12 +596,12 @@ public class MiniMapPanel : ComponentBase
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
 		Vector2 touchPoint = GetTouchPoint(m_miniMapBgTexture);
-		float num = m_sceneLogicWidth * touchPoint.x / m_miniMapBgTexture.width;
-		float num2 = m_sceneLogicHeight * touchPoint.y / m_miniMapBgTexture.height;
-		num -= m_deltaX;
-		num = Mathf.Clamp(num, 0f - m_deltaX, m_sceneLogicWidth - m_deltaX);
-		num2 = Mathf.Clamp(num2, 0f, m_sceneLogicHeight);
-		PlayerMoveTo(num, 0f, num2, MiniMapData.eZoneTargetType.ZIT_NONE, -1);
+		float targetX = m_sceneLogicWidth * touchPoint.x / m_miniMapBgTexture.width;
+		float targetZ = m_sceneLogicHeight * touchPoint.y / m_miniMapBgTexture.height;
+		targetX -= m_deltaX;
+		targetX = Mathf.Clamp(targetX, 0f - m_deltaX, m_sceneLogicWidth - m_deltaX);
+		targetZ = Mathf.Clamp(targetZ, 0f, m_sceneLogicHeight);
+		PlayerMoveTo(targetX, 0f, targetZ, MiniMapData.eZoneTargetType.ZIT_NONE, -1);
 	}
 
 	private Vector2 GetTouchPoint(UIWidget vWidget)
@@ -726,23 +726,23 @@ public class MiniMapPanel : ComponentBase
 			for (int i = 0; i < list.Count; i++)
 			{
 				vector = list[i];
-				float num;
-				float num2;
+				float deltaX;
+				float deltaZ;
 				bool isLast;
 				if (i != list.Count - 1)
 				{
 					isLast = false;
 					zero = list[i + 1];
-					num = zero.x - vector.x;
-					num2 = zero.z - vector.z;
+					deltaX = zero.x - vector.x;
+					deltaZ = zero.z - vector.z;
 				}
 				else
 				{
 					isLast = true;
-					num = vector.x - to.x;
-					num2 = vector.z - to.z;
+					deltaX = vector.x - to.x;
+					deltaZ = vector.z - to.z;
 				}
-				float angle = (Mathf.Atan2(num2, num) * 57.29578f + 360f) % 360f;
+				float angle = (Mathf.Atan2(deltaZ, deltaX) * 57.29578f + 360f) % 360f;
 				MakePathPoint(vector, angle, isLast);
 				if (i != list.Count - 1)
 				{
@@ -753,9 +753,9 @@ public class MiniMapPanel : ComponentBase
 			return;
 		}
 		zero = list[0];
-		float num3 = zero.x - MainPlayer.ObjTransform.position.x;
-		float num4 = zero.z - MainPlayer.ObjTransform.position.z;
-		float angle2 = (Mathf.Atan2(num4, num3) * 57.29578f + 360f) % 360f;
+		float playerDeltaX = zero.x - MainPlayer.ObjTransform.position.x;
+		float playerDeltaZ = zero.z - MainPlayer.ObjTransform.position.z;
+		float angle2 = (Mathf.Atan2(playerDeltaZ, playerDeltaX) * 57.29578f + 360f) % 360f;
 		MakePathPoint(zero, angle2, true);
 		PatchPoints(ObjManager.Instance.MainPlayer.ObjTransform.position, zero, true);
 	}
@@ -764,21 +764,21 @@ public class MiniMapPanel : ComponentBase
 	{
 		Vector3 vector = Vector3.zero;
 		float distance = MyUtility.GetDistance2D(new Vector3(currentPoint.x, 0f, currentPoint.z), new Vector3(nextPoint.x, 0f, nextPoint.z));
-		float num = distance % PATH_POINT_SPACE;
-		int num2 = 0;
-		if (num >= PATH_POINT_SPACE * 0.5f)
+		float remainder = distance % PATH_POINT_SPACE;
+		int extraPoint = 0;
+		if (remainder >= PATH_POINT_SPACE * 0.5f)
 		{
-			num2 = 1;
+			extraPoint = 1;
 		}
-		int num3 = (int)(distance / PATH_POINT_SPACE) + num2;
+		int pointCount = (int)(distance / PATH_POINT_SPACE) + extraPoint;
 		vector = (nextPoint - currentPoint).normalized;
 		Vector3 vector2 = Vector3.zero;
 		Vector3 from = currentPoint;
-		float num4 = nextPoint.x - currentPoint.x;
-		float angle = (Mathf.Atan2(nextPoint.z - currentPoint.z, num4) * 57.29578f + 360f) % 360f;
-		for (int i = 0; i < num3; i++)
+		float deltaX = nextPoint.x - currentPoint.x;
+		float angle = (Mathf.Atan2(nextPoint.z - currentPoint.z, deltaX) * 57.29578f + 360f) % 360f;
+		for (int i = 0; i < pointCount; i++)
 		{
-			if (i == num3 - 1)
+			if (i == pointCount - 1)
 			{
 				vector2 = from + vector * (MyUtility.GetDistance2D(from, nextPoint) * 0.5f);
 				if (MyUtility.GetDistance2D(vector2, nextPoint) < MIN_DIST_BETWEEN_TOW_POINT)
@@ -874,41 +874,41 @@ public class MiniMapPanel : ComponentBase
 		{
 			m_monsterTipsPanel.SetActive(true);
 		}
-		int num = 3;
+		int infoLineCount = 3;
 		if (dataById.SceneType == 0 || dataById.SceneType == 2)
 		{
-			string text = "";
+			string levelText = "";
 			bool nEnough = false;
 			if (dataById.SceneType == 2)
 			{
-				text = string.Format(StrDictionary.GetClientDictionaryString(60000033), dataById.RecMinLv - 10000);
+				levelText = string.Format(StrDictionary.GetClientDictionaryString(60000033), dataById.RecMinLv - 10000);
 				nEnough = m_playerData.YuanShenData.YuanShenLevel >= dataById.RecMinLv - 10000;
 			}
 			else
 			{
-				text = dataById.RecMinLv.ToString();
+				levelText = dataById.RecMinLv.ToString();
 				nEnough = m_playerData.MainPlayerBaseAttr.Level >= dataById.RecMinLv;
 			}
-			m_recommendLevelValueLabel.text = text;
+			m_recommendLevelValueLabel.text = levelText;
 			SetLabelColorByEnough(m_recommendLevelNameLabel, nEnough);
 			SetLabelColorByEnough(m_recommendLevelValueLabel, nEnough);
 			m_recommendDefenceValueLabel.text = dataById.RecMinDef.ToString();
 			nEnough = m_playerData.AttrData.PMDefence >= dataById.RecMinDef;
 			SetLabelColorByEnough(m_recommendDefenceNameLabel, nEnough);
 			SetLabelColorByEnough(m_recommendDefenceValueLabel, nEnough);
-			num = 3;
-			bool flag = false;
+			infoLineCount = 3;
+			bool purpleDropMissing = false;
 			if (dataById.GetViewDroplevelList(0) == -1 || dataById.GetViewDropNumList(0) == -1)
 			{
-				num--;
+				infoLineCount--;
 			}
 			if (dataById.GetViewDroplevelList(1) == -1 || dataById.GetViewDropNumList(1) == -1)
 			{
-				num--;
-				flag = true;
+				infoLineCount--;
+				purpleDropMissing = true;
 			}
 			NGUITools.HideChildren(m_monsterInfoGrid, itemRoot05, 0);
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < infoLineCount; i++)
 			{
 				GameObject gameObject = NGUITools.GetChild(m_monsterInfoGrid.gameObject, itemRoot05, m_prfbInfoLine);
 				gameObject.name = i.ToString();
@@ -916,16 +916,16 @@ public class MiniMapPanel : ComponentBase
 			}
 			if (dataById.YuanShenExp != -1)
 			{
-				GameObject gameObject2 = NGUITools.GetChild(m_monsterInfoGrid.gameObject, itemRoot05, m_prfbInfoLine);
-				gameObject2.name = num.ToString();
-				gameObject2.SetActive(true);
-				SetMonsterTipsLine(EInfoLineType.HuaShenExp, num, StrDictionary.GetClientDictionaryString(650013), GetExpString(dataById.YuanShenExp));
+				GameObject huaShenExpLine = NGUITools.GetChild(m_monsterInfoGrid.gameObject, itemRoot05, m_prfbInfoLine);
+				huaShenExpLine.name = infoLineCount.ToString();
+				huaShenExpLine.SetActive(true);
+				SetMonsterTipsLine(EInfoLineType.HuaShenExp, infoLineCount, StrDictionary.GetClientDictionaryString(650013), GetExpString(dataById.YuanShenExp));
 			}
 			m_monsterInfoGrid.Reposition();
-			SetMonsterTipsLine(EInfoLineType.Exp, num - 1, StrDictionary.GetClientDictionaryString(1667030), GetExpString(dataById.StandardExp));
-			if (num > 1 && num < 3)
+			SetMonsterTipsLine(EInfoLineType.Exp, infoLineCount - 1, StrDictionary.GetClientDictionaryString(1667030), GetExpString(dataById.StandardExp));
+			if (infoLineCount > 1 && infoLineCount < 3)
 			{
-				if (flag)
+				if (purpleDropMissing)
 				{
 					SetMonsterTipsLine(EInfoLineType.BlueEquip, 0, GetDropEquipName(dataById.GetViewDroplevelList(0)), GetEquipUnitString(dataById.GetViewDropNumList(0)), dataById.GetViewDroplevelList(0));
 				}
@@ -934,7 +934,7 @@ public class MiniMapPanel : ComponentBase
 					SetMonsterTipsLine(EInfoLineType.PurPleEquip, 0, GetDropEquipName(dataById.GetViewDroplevelList(1)), GetEquipUnitString(dataById.GetViewDropNumList(1)));
 				}
 			}
-			else if (num == 3)
+			else if (infoLineCount == 3)
 			{
 				SetMonsterTipsLine(EInfoLineType.BlueEquip, 0, GetDropEquipName(dataById.GetViewDroplevelList(0)), GetEquipUnitString(dataById.GetViewDropNumList(0)), dataById.GetViewDroplevelList(0));
 				SetMonsterTipsLine(EInfoLineType.PurPleEquip, 1, GetDropEquipName(dataById.GetViewDroplevelList(1)), GetEquipUnitString(dataById.GetViewDropNumList(1)));
@@ -952,10 +952,10 @@ public class MiniMapPanel : ComponentBase
 			nEnough2 = IsJieYuanPropertyEnough(dataById.GetRecAttrIdList(1), dataById.GetRecAttrValueList(1));
 			SetLabelColorByEnough(m_recommendDefenceNameLabel, nEnough2);
 			SetLabelColorByEnough(m_recommendDefenceValueLabel, nEnough2);
-			num = 0;
+			infoLineCount = 0;
 		}
-		int num2 = m_monsterInfoGrid.transform.childCount;
-		switch (num2)
+		int lineCount = m_monsterInfoGrid.transform.childCount;
+		switch (lineCount)
 		{
 		case 4:
 			m_monsterTipsMainBg.height = 258;
@@ -979,26 +979,26 @@ public class MiniMapPanel : ComponentBase
 			break;
 		}
 		Vector3 vector = UIRoot.list[0].transform.InverseTransformPoint(m_currentMonsterPoint.transform.position);
-		float num3 = m_monsterTipsMainBg.width * 0.5f;
-		float num4 = 0f;
+		float offsetX = m_monsterTipsMainBg.width * 0.5f;
+		float offsetY = 0f;
 		if (vector.x < -150f)
 		{
-			num3 *= -1f;
-			num3 += -50f;
+			offsetX *= -1f;
+			offsetX += -50f;
 		}
 		else
 		{
-			num3 -= 20f;
+			offsetX -= 20f;
 		}
 		if (vector.y < -50f)
 		{
-			num4 = (float)(-m_monsterTipsMainBg.height) * 0.5f + 40f;
+			offsetY = (float)(-m_monsterTipsMainBg.height) * 0.5f + 40f;
 		}
 		else
 		{
-			num4 = (float)m_monsterTipsMainBg.height * 0.5f;
+			offsetY = (float)m_monsterTipsMainBg.height * 0.5f;
 		}
-		m_monsterTipsMainBg.transform.localPosition = new Vector3(vector.x - num3, vector.y - num4);
+		m_monsterTipsMainBg.transform.localPosition = new Vector3(vector.x - offsetX, vector.y - offsetY);
 	}
 
 	private PlayerData PlayerData
@@ -1072,9 +1072,9 @@ public class MiniMapPanel : ComponentBase
 	private string GetDropEquipName(int nStrId)
 	{
 		StringBuilder stringBuilder = new StringBuilder();
-		int num = 29000;
-		stringBuilder.Append("#{").Append(num + nStrId).Append("}");
-		string clientDictionaryString = StrDictionary.GetClientDictionaryString(num + nStrId);
+		int strBaseId = 29000;
+		stringBuilder.Append("#{").Append(strBaseId + nStrId).Append("}");
+		string clientDictionaryString = StrDictionary.GetClientDictionaryString(strBaseId + nStrId);
 		stringBuilder.Remove(0, stringBuilder.Length);
 		stringBuilder.Append(clientDictionaryString).Append("：");
 		return stringBuilder.ToString();
@@ -1095,15 +1095,15 @@ public class MiniMapPanel : ComponentBase
 		{
 			return;
 		}
-		string text = "";
+		string colorStr = "";
 		if (nEnough)
 		{
-			text = "5FFFB9ff";
-			label.color = UIManager.Instance().getColorByString(text);
+			colorStr = "5FFFB9ff";
+			label.color = UIManager.Instance().getColorByString(colorStr);
 			return;
 		}
-		text = StrDictionary.GetClientDictionaryString(3717);
-		label.color = UIManager.Instance().getColorByString(text);
+		colorStr = StrDictionary.GetClientDictionaryString(3717);
+		label.color = UIManager.Instance().getColorByString(colorStr);
 	}
 
 	private void CloseMonsterTipsPanel()
@@ -1259,7 +1259,7 @@ public class MiniMapPanel : ComponentBase
 	private void InitSceneBtns(bool isInit)
 	{
 		List<FB_SceneClass> listData = FB_SceneClassProvider.Instance.ListData;
-		bool flag = true;
+		bool isFirstLayerScene = true;
 		for (int i = 0; i < listData.Count; i++)
 		{
 			FB_SceneClass fB_SceneClass = listData[i];
@@ -1306,9 +1306,9 @@ public class MiniMapPanel : ComponentBase
 			}
 			if (fB_SceneClass.YuanShenLevelLimit > 0)
 			{
-				if (flag)
+				if (isFirstLayerScene)
 				{
-					flag = false;
+					isFirstLayerScene = false;
 					InitChooseLayerPanel(fB_SceneClass.SceneID, transform);
 					UIEventListener.Get(sceneEnterBtn.gameObject).onClick = OnClickShowChooseBtn;
 				}
@@ -1324,9 +1324,9 @@ public class MiniMapPanel : ComponentBase
 	{
 		MaxPostion = 45 * (CengCount - 3);
 		m_ChooseLayerPanel.SetActive(true);
-		int num = Mathf.Min(45 * vRecommend, MaxPostion);
-		m_ChooseScrollView.panel.transform.localPosition = new Vector3(m_ChooseScrollView.panel.transform.localPosition.x, -94 + num, 0f);
-		m_ChooseScrollView.panel.clipOffset = new Vector2(0f, 0 - num);
+		int scrollOffset = Mathf.Min(45 * vRecommend, MaxPostion);
+		m_ChooseScrollView.panel.transform.localPosition = new Vector3(m_ChooseScrollView.panel.transform.localPosition.x, -94 + scrollOffset, 0f);
+		m_ChooseScrollView.panel.clipOffset = new Vector2(0f, 0 - scrollOffset);
 	}
 
 	private void InitChooseLayerPanel(int SceneID, Transform postition)
@@ -1344,7 +1344,7 @@ public class MiniMapPanel : ComponentBase
 		m_ChooseLayerPanel.transform.localPosition = new Vector3(postition.localPosition.x - 120f, postition.localPosition.y + 100f, postition.localPosition.z);
 		int yuanShenLevel = GameManager.gameManager.PlayerDataPool.YuanShenData.YuanShenLevel;
 		long combatValue = GameManager.gameManager.PlayerDataPool.AttrData.CombatValue;
-		int num = 0;
+		int itemCount = 0;
 		for (int j = 0; j < CengCount; j++)
 		{
 			GameObject child = NGUITools.GetChild(m_ChooseGrid.transform, itemRoot06, m_LayerItem);
@@ -1364,7 +1364,7 @@ public class MiniMapPanel : ComponentBase
 			child.name = (SceneID + j).ToString();
 			child.transform.Find("Label").GetComponent<UILabel>().text = dataById.Name;
 			UIEventListener.Get(child).onClick = OnClickChangeYuanShenMap;
-			num++;
+			itemCount++;
 		}
 		if (vYuanshenLV > vPowerCeng)
 		{
@@ -1381,8 +1381,8 @@ public class MiniMapPanel : ComponentBase
 	{
 		StartCoroutineManager.inst.StopCoroutine(RestoreClickState());
 		AddAndProcessCoroutine(RestoreClickState());
-		int num = int.Parse(go.name);
-		FB_SceneClass dataById = FB_SceneClassProvider.Instance.GetDataById(num);
+		int sceneId = int.Parse(go.name);
+		FB_SceneClass dataById = FB_SceneClassProvider.Instance.GetDataById(sceneId);
 		if (GameManager.gameManager.PlayerDataPool.MiniMapData.CheckChangeSceneCondition(dataById, true, -1))
 		{
 			ChangeScene(dataById);
@@ -1473,18 +1473,18 @@ public class MiniMapPanel : ComponentBase
 		NGUITools.HideChildren(m_npcPointContainer, itemRoot03, 0);
 		NGUITools.HideChildren(m_monsterPointContainer, itemRoot04, 0);
 		List<FB_MiniMap> targetListByType = GetTargetListByType(type);
-		int num = targetListByType.Count - m_gridZoneTargets.transform.childCount;
-		bool flag = num != 0;
-		if (num > 0)
+		int countDiff = targetListByType.Count - m_gridZoneTargets.transform.childCount;
+		bool countChanged = countDiff != 0;
+		if (countDiff > 0)
 		{
 			GameObject gameObject = m_gridZoneTargets.gameObject;
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < countDiff; i++)
 			{
 				GameObject child = NGUITools.GetChild(gameObject, itemRoot02, m_prfbTargetItemObj);
 				UIEventListener.Get(child).onClick = TargetItemOnClick;
 			}
 		}
-		else if (num < 0)
+		else if (countDiff < 0)
 		{
 			NGUITools.HideChildren(m_gridZoneTargets, itemRoot02, targetListByType.Count);
 		}
@@ -1497,7 +1497,7 @@ public class MiniMapPanel : ComponentBase
 			DrawMonsterPoints();
 			break;
 		}
-		GameObject gameObject2 = null;
+		GameObject targetItemObj = null;
 		TargetItemData targetItemData = null;
 		int perfectGuaJiOffLineId = MiniMapData.GetPerfectGuaJiOffLineId();
 		m_autoSelectItem = null;
@@ -1506,9 +1506,9 @@ public class MiniMapPanel : ComponentBase
 		for (int j = 0; j < targetListByType.Count; j++)
 		{
 			FB_MiniMap fB_MiniMap = targetListByType[j];
-			gameObject2 = transform.GetChild(j).gameObject;
-			gameObject2.transform.localPosition = new Vector3(0f, (float)(-j) * m_gridZoneTargets.cellHeight, 0f);
-			targetItemData = CheckAndAddComp<TargetItemData>(gameObject2);
+			targetItemObj = transform.GetChild(j).gameObject;
+			targetItemObj.transform.localPosition = new Vector3(0f, (float)(-j) * m_gridZoneTargets.cellHeight, 0f);
+			targetItemData = CheckAndAddComp<TargetItemData>(targetItemObj);
 			targetItemData.m_miniMapData = fB_MiniMap;
 			targetItemData.Selected = false;
 			targetItemData.Index = j;
@@ -1535,11 +1535,11 @@ public class MiniMapPanel : ComponentBase
 			}
 			if (perfectGuaJiOffLineId != -1 && m_autoSelectItem == null && fB_MiniMap.OfflineRewardID == perfectGuaJiOffLineId)
 			{
-				go = gameObject2;
+				go = targetItemObj;
 				m_autoSelectItem = targetItemData.gameObject.GetComponent<ScrollviewItemFit>();
 			}
 		}
-		if (flag)
+		if (countChanged)
 		{
 			m_scrollView.ResetPosition();
 		}
@@ -1608,35 +1608,35 @@ public class MiniMapPanel : ComponentBase
 			return;
 		}
 		UIRoot uIRoot = NGUITools.FindInParents<UIRoot>(UICamera.mainCamera.gameObject);
-		float num = 0f;
-		float num2 = 0f;
+		float uiSize = 0f;
+		float screenSize = 0f;
 		if (uIRoot.fitWidth && uIRoot.fitHeight)
 		{
 			if ((float)uIRoot.manualWidth / uIRoot.manualHeight > 1.5f)
 			{
-				num = uIRoot.manualWidth;
-				num2 = (float)Screen.width;
+				uiSize = uIRoot.manualWidth;
+				screenSize = (float)Screen.width;
 			}
 			else
 			{
-				num = uIRoot.manualHeight;
-				num2 = (float)Screen.height;
+				uiSize = uIRoot.manualHeight;
+				screenSize = (float)Screen.height;
 			}
 		}
 		else if (uIRoot.fitWidth)
 		{
-			num = uIRoot.manualWidth;
-			num2 = (float)Screen.width;
+			uiSize = uIRoot.manualWidth;
+			screenSize = (float)Screen.width;
 		}
 		else if (uIRoot.fitHeight)
 		{
-			num = uIRoot.manualHeight;
-			num2 = (float)Screen.height;
+			uiSize = uIRoot.manualHeight;
+			screenSize = (float)Screen.height;
 		}
-		m_fMapBgScreenPhysicWidth = m_mapBgLogicSprite.width * num2 / num;
-		m_fMapBgScreenPhysicHeight = m_mapBgLogicSprite.height * num2 / num;
-		m_fMapBgTxtureScreenPhysicWidth = m_miniMapBgTexture.width * num2 / num;
-		m_fMapBgTxtureScreenPhysicHeight = m_miniMapBgTexture.height * num2 / num;
+		m_fMapBgScreenPhysicWidth = m_mapBgLogicSprite.width * screenSize / uiSize;
+		m_fMapBgScreenPhysicHeight = m_mapBgLogicSprite.height * screenSize / uiSize;
+		m_fMapBgTxtureScreenPhysicWidth = m_miniMapBgTexture.width * screenSize / uiSize;
+		m_fMapBgTxtureScreenPhysicHeight = m_miniMapBgTexture.height * screenSize / uiSize;
 	}
 
 	private void SetPanelTitle(string title)
@@ -1671,8 +1671,8 @@ public class MiniMapPanel : ComponentBase
 
 	public void SwitchZoneTab()
 	{
-		string text = RightTabAttributePage.curActivePage.gameObject.name;
-		if (GetTabType(text) == TabType.InvalidTab)
+		string tabName = RightTabAttributePage.curActivePage.gameObject.name;
+		if (GetTabType(tabName) == TabType.InvalidTab)
 		{
 			LogModule.ErrorLog("MiniMapPanel : SwitchZoneTab () is error TabType .");
 		}
@@ -1684,8 +1684,8 @@ public class MiniMapPanel : ComponentBase
 
 	public void SwitchWorldTab()
 	{
-		string text = RightTabAttributePage.curActivePage.gameObject.name;
-		if (GetTabType(text) == TabType.InvalidTab)
+		string tabName = RightTabAttributePage.curActivePage.gameObject.name;
+		if (GetTabType(tabName) == TabType.InvalidTab)
 		{
 			LogModule.ErrorLog("MiniMapPanel : SwitchWorldTab () is error TabType .");
 		}
