@@ -76,7 +76,7 @@ public class ZhanJiaHistroyPanel : ComponentBase
 	{
 		NGUITools.HideChildren(this.m_SeasonGrid, this.itemRoot01, 0);
 		int currSeasonId = this.ZhanJiaData.CurrSeasonId;
-		bool flag = false;
+		bool curSeasonFound = false;
 		List<FB_ShenWangZhanJiaBase> listData = FB_ShenWangZhanJiaBaseProvider.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
@@ -89,11 +89,11 @@ public class ZhanJiaHistroyPanel : ComponentBase
 			zhanJiaSeasonItem.Init(listData[i].Id);
 			if (curIndex == listData[i].Id)
 			{
-				flag = true;
+				curSeasonFound = true;
 			}
 		}
 		this.m_SeasonGrid.Reposition();
-		if (flag)
+		if (curSeasonFound)
 		{
 			this.SetLeftTag(curIndex);
 			return;
@@ -104,8 +104,8 @@ public class ZhanJiaHistroyPanel : ComponentBase
 	{
 		for (int i = 0; i < this.EquipedList.Length; i++)
 		{
-			int num = i + 2;
-			SMDShenWangEquip equipedZhanJiaByComponent = this.ZhanJiaData.GetEquipedZhanJiaByComponent(this.m_selectedSeasonId, num);
+			int componentId = i + 2;
+			SMDShenWangEquip equipedZhanJiaByComponent = this.ZhanJiaData.GetEquipedZhanJiaByComponent(this.m_selectedSeasonId, componentId);
 			if (this.m_selectedSeasonId == this.ZhanJiaData.CurrSeasonId)
 			{
 				equipedZhanJiaByComponent = null;
@@ -114,11 +114,11 @@ public class ZhanJiaHistroyPanel : ComponentBase
 			}
 			else
 			{
-				this.EquipedList[i].SetItem(equipedZhanJiaByComponent, num, new ZhanJiaItemCtrl.OnItemNullBtnClickWithComponent(this.OnNullBtnClick), this.m_selectedSeasonId);
+				this.EquipedList[i].SetItem(equipedZhanJiaByComponent, componentId, new ZhanJiaItemCtrl.OnItemNullBtnClickWithComponent(this.OnNullBtnClick), this.m_selectedSeasonId);
 			}
 			this.EquipedList[i].IsShowBtn(true);
 			this.EquipedList[i].IsEquiped(true);
-			this.ResetUnit(this.EquipedList[i], equipedZhanJiaByComponent, num);
+			this.ResetUnit(this.EquipedList[i], equipedZhanJiaByComponent, componentId);
 		}
 		SMDShenWangEquip equipedZhanJiaByComponent2 = this.ZhanJiaData.GetEquipedZhanJiaByComponent(this.m_selectedSeasonId, 1);
 		if (this.m_selectedSeasonId == this.ZhanJiaData.CurrSeasonId)
@@ -147,11 +147,11 @@ public class ZhanJiaHistroyPanel : ComponentBase
 		if (dataById != null)
 		{
 			Transform transform = ctrl.transform;
-			Transform transform2 = transform.Find("QualityIcon");
-			transform2.GetComponent<UISprite>().spriteName = "quality_" + dataById.Quality;
-			transform2 = transform.Find("EffectRoot");
+			Transform childTransform = transform.Find("QualityIcon");
+			childTransform.GetComponent<UISprite>().spriteName = "quality_" + dataById.Quality;
+			childTransform = transform.Find("EffectRoot");
 			string qualityString = this.GetQualityString(dataById.Quality, 1);
-			EffectManager.Instance.CreateEffect(qualityString, transform2.gameObject, 0, "Quality3_" + dataById.Component, -1, null, false);
+			EffectManager.Instance.CreateEffect(qualityString, childTransform.gameObject, 0, "Quality3_" + dataById.Component, -1, null, false);
 		}
 	}
 	private string GetQualityString(int quality, int layer)
@@ -197,8 +197,8 @@ public class ZhanJiaHistroyPanel : ComponentBase
 	}
 	private void UpdateAttrRoot()
 	{
-		List<int> list = new List<int>();
-		List<long> list2 = new List<long>();
+		List<int> attrIdList = new List<int>();
+		List<long> attrValueList = new List<long>();
 		if (this.m_selectedSeasonId == this.ZhanJiaData.CurrSeasonId)
 		{
 			this.m_attrRoot.SetActive(false);
@@ -218,7 +218,7 @@ public class ZhanJiaHistroyPanel : ComponentBase
 		{
 			return;
 		}
-		float num = (float)dataById.AttrRatio / 10000f;
+		float attrRatio = (float)dataById.AttrRatio / 10000f;
 		for (int i = 0; i < sMDShenWangEquip.Count; i++)
 		{
 			SMDShenWangEquip sMDShenWangEquip2 = sMDShenWangEquip[i];
@@ -235,22 +235,22 @@ public class ZhanJiaHistroyPanel : ComponentBase
 						}
 						if (dataById2.GetAttrIdList(j) != 319 && dataById2.GetAttrIdList(j) != 320)
 						{
-							int num2 = (int)((float)dataById2.GetAttrValueList(j) * num);
-							if (list.Contains(dataById2.GetAttrIdList(j)))
+							int equipAttrValue = (int)((float)dataById2.GetAttrValueList(j) * attrRatio);
+							if (attrIdList.Contains(dataById2.GetAttrIdList(j)))
 							{
-								for (int k = 0; k < list.Count; k++)
+								for (int k = 0; k < attrIdList.Count; k++)
 								{
-									if (list[k] == dataById2.GetAttrIdList(j))
+									if (attrIdList[k] == dataById2.GetAttrIdList(j))
 									{
-										list2[k] += (long)num2;
+										attrValueList[k] += (long)equipAttrValue;
 										break;
 									}
 								}
 							}
 							else
 							{
-								list.Add(dataById2.GetAttrIdList(j));
-								list2.Add((long)num2);
+								attrIdList.Add(dataById2.GetAttrIdList(j));
+								attrValueList.Add((long)equipAttrValue);
 							}
 						}
 					}
@@ -264,26 +264,26 @@ public class ZhanJiaHistroyPanel : ComponentBase
 						{
 							break;
 						}
-						if (list.Contains(dataById3.GetAttrIdList(l)))
+						if (attrIdList.Contains(dataById3.GetAttrIdList(l)))
 						{
-							for (int m = 0; m < list.Count; m++)
+							for (int m = 0; m < attrIdList.Count; m++)
 							{
-								if (list[m] == dataById3.GetAttrIdList(l))
+								if (attrIdList[m] == dataById3.GetAttrIdList(l))
 								{
-									list2[m] += dataById3.GetAttrValueList(l);
+									attrValueList[m] += dataById3.GetAttrValueList(l);
 									break;
 								}
 							}
 						}
 						else
 						{
-							list.Add(dataById3.GetAttrIdList(l));
-							list2.Add((long)dataById3.GetAttrValueList(l));
+							attrIdList.Add(dataById3.GetAttrIdList(l));
+							attrValueList.Add((long)dataById3.GetAttrValueList(l));
 						}
 					}
 				}
-				int num3 = sMDShenWangEquip2.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 1, sMDShenWangEquip2.Component);
-				FB_ShenWangZhanJiaMakeLevelUp dataById4 = FB_ShenWangZhanJiaMakeLevelUpProvider.Instance.GetDataById(num3);
+				int levelUpId = sMDShenWangEquip2.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 1, sMDShenWangEquip2.Component);
+				FB_ShenWangZhanJiaMakeLevelUp dataById4 = FB_ShenWangZhanJiaMakeLevelUpProvider.Instance.GetDataById(levelUpId);
 				if (dataById4 != null)
 				{
 					for (int n = 0; n < dataById4.AttrIdListLength; n++)
@@ -294,91 +294,91 @@ public class ZhanJiaHistroyPanel : ComponentBase
 						}
 						if (dataById4.GetAttrIdList(n) != 319 && dataById4.GetAttrIdList(n) != 320)
 						{
-							int num4 = (int)((float)dataById4.GetAttrValueList(n) * num);
-							if (list.Contains(dataById4.GetAttrIdList(n)))
+							int levelAttrValue = (int)((float)dataById4.GetAttrValueList(n) * attrRatio);
+							if (attrIdList.Contains(dataById4.GetAttrIdList(n)))
 							{
-								for (int num5 = 0; num5 < list.Count; num5++)
+								for (int listIndex = 0; listIndex < attrIdList.Count; listIndex++)
 								{
-									if (list[num5] == dataById4.GetAttrIdList(n))
+									if (attrIdList[listIndex] == dataById4.GetAttrIdList(n))
 									{
-										list2[num5] += (long)num4;
+										attrValueList[listIndex] += (long)levelAttrValue;
 										break;
 									}
 								}
 							}
 							else
 							{
-								list.Add(dataById4.GetAttrIdList(n));
-								list2.Add((long)num4);
+								attrIdList.Add(dataById4.GetAttrIdList(n));
+								attrValueList.Add((long)levelAttrValue);
 							}
 						}
 					}
 				}
-				int num6 = this.m_selectedSeasonId * 100000 + sMDShenWangEquip2.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 2, sMDShenWangEquip2.Component);
-				FB_ShenWangZhanJiaPracticeLevelUp dataById5 = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(num6);
+				int practiceLevelUpId = this.m_selectedSeasonId * 100000 + sMDShenWangEquip2.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 2, sMDShenWangEquip2.Component);
+				FB_ShenWangZhanJiaPracticeLevelUp dataById5 = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(practiceLevelUpId);
 				if (dataById5 != null)
 				{
-					for (int num7 = 0; num7 < dataById5.AttrIdListLength; num7++)
+					for (int attrIndex = 0; attrIndex < dataById5.AttrIdListLength; attrIndex++)
 					{
-						if (dataById5.GetAttrIdList(num7) < 0)
+						if (dataById5.GetAttrIdList(attrIndex) < 0)
 						{
 							break;
 						}
-						if (list.Contains(dataById5.GetAttrIdList(num7)))
+						if (attrIdList.Contains(dataById5.GetAttrIdList(attrIndex)))
 						{
-							for (int num8 = 0; num8 < list.Count; num8++)
+							for (int listIndex = 0; listIndex < attrIdList.Count; listIndex++)
 							{
-								if (list[num8] == dataById5.GetAttrIdList(num7))
+								if (attrIdList[listIndex] == dataById5.GetAttrIdList(attrIndex))
 								{
-									list2[num8] += dataById5.GetAttrValueList(num7);
+									attrValueList[listIndex] += dataById5.GetAttrValueList(attrIndex);
 									break;
 								}
 							}
 						}
 						else
 						{
-							list.Add(dataById5.GetAttrIdList(num7));
-							list2.Add((long)dataById5.GetAttrValueList(num7));
+							attrIdList.Add(dataById5.GetAttrIdList(attrIndex));
+							attrValueList.Add((long)dataById5.GetAttrValueList(attrIndex));
 						}
 					}
-					for (int num9 = 0; num9 < dataById5.LegendAttrIdListLength; num9++)
+					for (int legendIndex = 0; legendIndex < dataById5.LegendAttrIdListLength; legendIndex++)
 					{
-						if (dataById5.GetLegendAttrIdList(num9) < 0)
+						if (dataById5.GetLegendAttrIdList(legendIndex) < 0)
 						{
 							break;
 						}
-						if (list.Contains(dataById5.GetLegendAttrIdList(num9)))
+						if (attrIdList.Contains(dataById5.GetLegendAttrIdList(legendIndex)))
 						{
-							for (int num10 = 0; num10 < list.Count; num10++)
+							for (int listIndex = 0; listIndex < attrIdList.Count; listIndex++)
 							{
-								if (list[num10] == dataById5.GetLegendAttrIdList(num9))
+								if (attrIdList[listIndex] == dataById5.GetLegendAttrIdList(legendIndex))
 								{
-									list2[num10] += dataById5.GetLegendAttrValueList(num9);
+									attrValueList[listIndex] += dataById5.GetLegendAttrValueList(legendIndex);
 									break;
 								}
 							}
 						}
 						else
 						{
-							list.Add(dataById5.GetLegendAttrIdList(num9));
-							list2.Add((long)dataById5.GetLegendAttrValueList(num9));
+							attrIdList.Add(dataById5.GetLegendAttrIdList(legendIndex));
+							attrValueList.Add((long)dataById5.GetLegendAttrValueList(legendIndex));
 						}
 					}
 				}
 			}
 		}
-		for (int num11 = 0; num11 < this.attrList.Count; num11++)
+		for (int lineIndex = 0; lineIndex < this.attrList.Count; lineIndex++)
 		{
-			if (num11 < list.Count)
+			if (lineIndex < attrIdList.Count)
 			{
-				this.attrList[num11].Find("Attr").GetComponent<UILabel>().text = UIManager.GetAttrNameById(list[num11]);
-				UITool.AdjustLabelXSpace(this.attrList[num11].Find("Attr").GetComponent<UILabel>(), "：");
-				this.attrList[num11].Find("Cur").GetComponent<UILabel>().text = UIManager.GetAttrValueTxt(list2[num11], (EPropertyType)list[num11], 0);
-				this.attrList[num11].gameObject.SetActive(true);
+				this.attrList[lineIndex].Find("Attr").GetComponent<UILabel>().text = UIManager.GetAttrNameById(attrIdList[lineIndex]);
+				UITool.AdjustLabelXSpace(this.attrList[lineIndex].Find("Attr").GetComponent<UILabel>(), "：");
+				this.attrList[lineIndex].Find("Cur").GetComponent<UILabel>().text = UIManager.GetAttrValueTxt(attrValueList[lineIndex], (EPropertyType)attrIdList[lineIndex], 0);
+				this.attrList[lineIndex].gameObject.SetActive(true);
 			}
 			else
 			{
-				this.attrList[num11].gameObject.SetActive(false);
+				this.attrList[lineIndex].gameObject.SetActive(false);
 			}
 		}
 		this.m_attrRoot.SetActive(true);
@@ -499,15 +499,15 @@ public class ZhanJiaHistroyPanel : ComponentBase
 		this.BagList.Sort(new Comparison<SMDShenWangEquip>(this.SortBagItem));
 		for (int k = 0; k < this.BagItemList.transform.childCount; k++)
 		{
-			SMDShenWangEquip item = null;
+			SMDShenWangEquip bagItem = null;
 			if (k < this.BagList.Count)
 			{
-				item = this.BagList[k];
+				bagItem = this.BagList[k];
 			}
 			ZhanJiaItemCtrl zhanJiaItemCtrl = base.CheckAndAddComp<ZhanJiaItemCtrl>(this.BagItemList.transform.GetChild(k).gameObject, true, null);
 			if (zhanJiaItemCtrl != null)
 			{
-				zhanJiaItemCtrl.SetItemWithSeason(item, this.m_selectedSeasonId);
+				zhanJiaItemCtrl.SetItemWithSeason(bagItem, this.m_selectedSeasonId);
 				zhanJiaItemCtrl.IsShowBtn(true);
 				zhanJiaItemCtrl.IsEquiped(false);
 				zhanJiaItemCtrl.SetEquipDoubleClick();
