@@ -73,18 +73,18 @@ public class KeepsakeExchangeItem : ComponentBase
 
 	public void OnEcharge()
 	{
-		int num = default(int);
-		int num2 = default(int);
-		int num3;
+		int haveCount = default(int);
+		int leftBuyCount = default(int);
+		int needCount;
 		if (vInfo.ConsumMoney < 0)
 		{
-			num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId);
-			num2 = vInfo.CanBuyNum - GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(612 + vInfo.ItemIndex - 1));
-			if (num2 < 0)
+			haveCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId);
+			leftBuyCount = vInfo.CanBuyNum - GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(612 + vInfo.ItemIndex - 1));
+			if (leftBuyCount < 0)
 			{
-				num2 = 0;
+				leftBuyCount = 0;
 			}
-			if (num2 <= 0 || vInfo.ConsumNum > num)
+			if (leftBuyCount <= 0 || vInfo.ConsumNum > haveCount)
 			{
 				CanBtn.SetActive(value: false);
 				NoBtn.SetActive(value: true);
@@ -94,34 +94,34 @@ public class KeepsakeExchangeItem : ComponentBase
 				CanBtn.SetActive(value: true);
 				NoBtn.SetActive(value: false);
 			}
-			if (vInfo.ConsumNum > num)
+			if (vInfo.ConsumNum > haveCount)
 			{
 				UILabel cost = m_Cost;
-				string text = "[FF5D6B]";
-				string text2 = num.ToString();
-				string text3 = "/";
-				num3 = vInfo.ConsumNum;
-				cost.text = text + text2 + text3 + num3.ToString();
+				string colorTag = "[FF5D6B]";
+				string haveText = haveCount.ToString();
+				string separator = "/";
+				needCount = vInfo.ConsumNum;
+				cost.text = colorTag + haveText + separator + needCount.ToString();
 			}
 			else
 			{
 				UILabel cost2 = m_Cost;
-				string text4 = "[FBFFFF]";
-				string text5 = num.ToString();
-				string text6 = "/";
-				num3 = vInfo.ConsumNum;
-				cost2.text = text4 + text5 + text6 + num3.ToString();
+				string colorTag = "[FBFFFF]";
+				string haveText = haveCount.ToString();
+				string separator = "/";
+				needCount = vInfo.ConsumNum;
+				cost2.text = colorTag + haveText + separator + needCount.ToString();
 			}
 		}
 		else
 		{
 			long moneyByType = GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(vInfo.ConsumMoney);
-			num2 = vInfo.CanBuyNum - GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(612 + vInfo.ItemIndex - 1));
-			if (num2 < 0)
+			leftBuyCount = vInfo.CanBuyNum - GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(612 + vInfo.ItemIndex - 1));
+			if (leftBuyCount < 0)
 			{
-				num2 = 0;
+				leftBuyCount = 0;
 			}
-			if (num2 <= 0 || (long)vInfo.ConsumNum > moneyByType)
+			if (leftBuyCount <= 0 || (long)vInfo.ConsumNum > moneyByType)
 			{
 				CanBtn.SetActive(value: false);
 				NoBtn.SetActive(value: true);
@@ -134,20 +134,20 @@ public class KeepsakeExchangeItem : ComponentBase
 			if ((long)vInfo.ConsumNum > moneyByType)
 			{
 				UILabel cost3 = m_Cost;
-				string text7 = "[FF5D6B]";
-				string text8 = moneyByType.ToString();
-				string text9 = "/";
-				num3 = vInfo.ConsumNum;
-				cost3.text = text7 + text8 + text9 + num3.ToString();
+				string colorTag = "[FF5D6B]";
+				string haveText = moneyByType.ToString();
+				string separator = "/";
+				needCount = vInfo.ConsumNum;
+				cost3.text = colorTag + haveText + separator + needCount.ToString();
 			}
 			else
 			{
 				UILabel cost4 = m_Cost;
-				string text10 = "[FBFFFF]";
-				string text11 = moneyByType.ToString();
-				string text12 = "/";
-				num3 = vInfo.ConsumNum;
-				cost4.text = text10 + text11 + text12 + num3.ToString();
+				string colorTag = "[FBFFFF]";
+				string haveText = moneyByType.ToString();
+				string separator = "/";
+				needCount = vInfo.ConsumNum;
+				cost4.text = colorTag + haveText + separator + needCount.ToString();
 			}
 		}
 	}
