@@ -80,23 +80,23 @@ public class FindRewardPanel : ComponentBase
 	private void UpdateFindReward()
 	{
 		nStage = 1;
-		bool flag = false;
+		bool hasFindData = false;
 		for (int i = 751; i <= 780; i++)
 		{
 			if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)i) != 0)
 			{
-				flag = true;
+				hasFindData = true;
 			}
 		}
 		for (int j = 161; j <= 190; j++)
 		{
 			if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)j) != 0)
 			{
-				flag = true;
+				hasFindData = true;
 			}
 		}
-		bool flag2 = GameManager.gameManager.PlayerDataPool.FindExpBallData.CheckFindExpBall(false, false);
-		if (!flag && !flag2)
+		bool canFindExpBall = GameManager.gameManager.PlayerDataPool.FindExpBallData.CheckFindExpBall(false, false);
+		if (!hasFindData && !canFindExpBall)
 		{
 			m_NoActivitySprite.SetActive(value: true);
 			m_ActivitySprite.SetActive(value: false);
@@ -121,11 +121,11 @@ public class FindRewardPanel : ComponentBase
 			{
 				int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
 				int num = missionDataById / 100;
-				int num2 = missionDataById % 100;
+				int findTimes = missionDataById % 100;
 				int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.VipMDId);
 				int num3 = missionDataById2 / 100;
-				int num4 = missionDataById2 % 100;
-				if (num + num3 != 0 && num2 + num4 != 0 && GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(21) < dataById.HighCost && GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(1) < dataById.HighCost && GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(2) >= dataById.LowCost)
+				int vipFindTimes = missionDataById2 % 100;
+				if (num + num3 != 0 && findTimes + vipFindTimes != 0 && GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(21) < dataById.HighCost && GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(1) < dataById.HighCost && GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(2) >= dataById.LowCost)
 				{
 					return true;
 				}
@@ -136,7 +136,7 @@ public class FindRewardPanel : ComponentBase
 
 	private List<FB_FindRewardClass> GetFindList()
 	{
-		List<FB_FindRewardClass> list = new List<FB_FindRewardClass>();
+		List<FB_FindRewardClass> resultList = new List<FB_FindRewardClass>();
 		List<FB_FindRewardClass> listData = FB_FindRewardClassProvider.Instance.ListData;
 		int changeJobLevel = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.ChangeJobLevel;
 		List<int> stageTypeStarNum = GameManager.gameManager.PlayerDataPool.m_combatPetData.m_StageTypeStarNum;
@@ -159,14 +159,14 @@ public class FindRewardPanel : ComponentBase
 					FB_ActivityBase dataById2 = FB_ActivityBaseProvider.Instance.GetDataById(dataById.GetActicityBaseIDList(0));
 					if (dataById2 != null && GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)750) % 10000 >= dataById2.JoinLimit)
 					{
-						list.Add(fB_FindRewardClass);
+						resultList.Add(fB_FindRewardClass);
 					}
 				}
 				else if (fB_FindRewardClass.MinLvl != -1)
 				{
 					if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)750) % 10000 >= fB_FindRewardClass.MinLvl && GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)750) % 10000 <= fB_FindRewardClass.MaxLvl)
 					{
-						list.Add(fB_FindRewardClass);
+						resultList.Add(fB_FindRewardClass);
 					}
 				}
 				else
@@ -175,11 +175,11 @@ public class FindRewardPanel : ComponentBase
 					{
 						continue;
 					}
-					list.Add(fB_FindRewardClass);
+					resultList.Add(fB_FindRewardClass);
 				}
 			}
 		}
-		return list;
+		return resultList;
 	}
 
 	private int GetTianDaoShengYuanMax()
@@ -190,14 +190,14 @@ public class FindRewardPanel : ComponentBase
 		{
 			FB_TianDaoShengYuan fB_TianDaoShengYuan = listData[i];
 			bool missionFlagById = GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)fB_TianDaoShengYuan.MFIDA);
-			int num = fB_TianDaoShengYuan.ID - 1;
-			if (missionFlagById && result < num)
+			int tianDaoLevel = fB_TianDaoShengYuan.ID - 1;
+			if (missionFlagById && result < tianDaoLevel)
 			{
-				result = num;
+				result = tianDaoLevel;
 			}
-			if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)fB_TianDaoShengYuan.MFIDS) && result < num)
+			if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)fB_TianDaoShengYuan.MFIDS) && result < tianDaoLevel)
 			{
-				result = num;
+				result = tianDaoLevel;
 			}
 		}
 		return result;
@@ -207,7 +207,7 @@ public class FindRewardPanel : ComponentBase
 	{
 		List<FB_FindRewardClass> findList = GetFindList();
 		NGUITools.HideChildren(m_FindGrid, itemRoot01, 0);
-		bool flag = false;
+		bool hasFindItem = false;
 		for (int i = 0; i < findList.Count; i++)
 		{
 			FB_FindRewardBase dataById = FB_FindRewardBaseProvider.Instance.GetDataById(findList[i].BaseID);
@@ -217,18 +217,18 @@ public class FindRewardPanel : ComponentBase
 			}
 			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
 			int num = missionDataById / 100;
-			int num2 = missionDataById % 100;
+			int findTimes = missionDataById % 100;
 			int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.VipMDId);
 			int num3 = missionDataById2 / 100;
-			int num4 = missionDataById2 % 100;
-			if (num + num3 != 0 && num2 + num4 != 0)
+			int vipFindTimes = missionDataById2 % 100;
+			if (num + num3 != 0 && findTimes + vipFindTimes != 0)
 			{
 				GameObject child = NGUITools.GetChild(m_FindGrid.gameObject, itemRoot01, m_FindRewardTag);
-				this.CheckAndAddComp<FindReward>(child).Init(findList[i], num2, nStage, num4);
+				this.CheckAndAddComp<FindReward>(child).Init(findList[i], findTimes, nStage, vipFindTimes);
 				child.name = i.ToString();
 				if (nStage == 2)
 				{
-					if (num2 == 0 && num4 != 0)
+					if (findTimes == 0 && vipFindTimes != 0)
 					{
 						child.SetActive(value: false);
 					}
@@ -237,11 +237,11 @@ public class FindRewardPanel : ComponentBase
 				{
 					child.SetActive(value: true);
 				}
-				flag = true;
+				hasFindItem = true;
 			}
 		}
 		m_FindGrid.Reposition();
-		if (!flag)
+		if (!hasFindItem)
 		{
 			m_Sp_AllBtnBg.color = Color.black;
 			m_Btn_AllBtn.enabled = false;
@@ -279,15 +279,15 @@ public class FindRewardPanel : ComponentBase
 
 	private void UpdateFindRewardPanel()
 	{
-		bool flag = false;
+		bool hasFindData = false;
 		for (int i = 751; i <= 780; i++)
 		{
 			if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)i) != 0)
 			{
-				flag = true;
+				hasFindData = true;
 			}
 		}
-		if (!flag)
+		if (!hasFindData)
 		{
 			m_NoActivitySprite.SetActive(value: true);
 			m_ActivitySprite.SetActive(value: false);
@@ -332,7 +332,7 @@ public class FindRewardPanel : ComponentBase
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
 		FindExpBallData findExpBallData = GameManager.gameManager.PlayerDataPool.FindExpBallData;
-		bool flag = findExpBallData.CheckFindExpBall(false, false);
+		bool canFindExpBall = findExpBallData.CheckFindExpBall(false, false);
 		if (findExpBallData.bFirstLogin)
 		{
 			findExpBallData.bFirstLogin = false;
@@ -343,7 +343,7 @@ public class FindRewardPanel : ComponentBase
 		{
 			m_FindBtnRedPoint.SetActive(false);
 		}
-		if (!flag)
+		if (!canFindExpBall)
 		{
 			MessageTipManager.ShowTips(2011);
 			return;
@@ -364,7 +364,7 @@ public class FindRewardPanel : ComponentBase
 	{
 		List<FB_FindRewardClass> findList = GetFindList();
 		List<FindRewardUnit> vUnitLlist = new List<FindRewardUnit>();
-		int num = 0;
+		int totalCost = 0;
 
 		for (int i = 0; i < findList.Count; i++)
 		{
@@ -375,22 +375,22 @@ public class FindRewardPanel : ComponentBase
 			}
 			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
 			int num2 = missionDataById / 100;
-			int num3 = missionDataById % 100;
+			int findTimes = missionDataById % 100;
 			int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.VipMDId);
 			int num4 = missionDataById2 / 100;
-			int num5 = missionDataById2 % 100;
-			if (num2 + num4 != 0 && num3 + num5 != 0)
+			int vipFindTimes = missionDataById2 % 100;
+			if (num2 + num4 != 0 && findTimes + vipFindTimes != 0)
 			{
-				int num6 = num3 + num5;
+				int findCount = findTimes + vipFindTimes;
 				FindRewardUnit findRewardUnit = new FindRewardUnit();
 				findRewardUnit.TabId = findList[i].ID;
-				findRewardUnit.FindCount = num6;
+				findRewardUnit.FindCount = findCount;
 				vUnitLlist.Add(findRewardUnit);
 				if (nStage != 1)
 				{
-					num += dataById.LowCost * num6;
+					totalCost += dataById.LowCost * findCount;
 				}
-				else if (num3 == 0 && num5 != 0)
+				else if (findTimes == 0 && vipFindTimes != 0)
 				{
 					FB_ActivityBase dataById2 = FB_ActivityBaseProvider.Instance.GetDataById(dataById.GetActicityBaseIDList(0));
 					if (dataById2 != null)
@@ -401,14 +401,14 @@ public class FindRewardPanel : ComponentBase
 							FB_MopUpBase dataById4 = FB_MopUpBaseProvider.Instance.GetDataById(dataById3.BuyCostID);
 							if (dataById4 != null)
 							{
-								num += (dataById.HighCost + dataById4.GetCountMaxList(0)) * num6;
+								totalCost += (dataById.HighCost + dataById4.GetCountMaxList(0)) * findCount;
 							}
 						}
 					}
 				}
 				else
 				{
-					num += dataById.HighCost * num6;
+					totalCost += dataById.HighCost * findCount;
 				}
 			}
 
@@ -417,7 +417,7 @@ public class FindRewardPanel : ComponentBase
 		int tipId;
 		if (nStage == 1)
 		{
-			if (money.GetMoneyByType(21) + money.GetMoneyByType(1) < num)
+			if (money.GetMoneyByType(21) + money.GetMoneyByType(1) < totalCost)
 			{
 				MessageTipManager.ShowTips(36021);
 				return;
@@ -426,7 +426,7 @@ public class FindRewardPanel : ComponentBase
 		}
 		else
 		{
-			if (money.GetMoneyByType(2) < num)
+			if (money.GetMoneyByType(2) < totalCost)
 			{
 				MessageTipManager.ShowTips(36022);
 				return;
@@ -440,7 +440,7 @@ public class FindRewardPanel : ComponentBase
 			cG_FindRewardList.FindList.AddRange(vUnitLlist);
 			NetworkSystem.Instance.SendMessage(cG_FindRewardList);
 		};
-		MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(tipId, num), null, clickParam, null, null, null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1990001), StrDictionary.GetClientDictionaryString(1990002));
+		MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(tipId, totalCost), null, clickParam, null, null, null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1990001), StrDictionary.GetClientDictionaryString(1990002));
 	}
 
 }
