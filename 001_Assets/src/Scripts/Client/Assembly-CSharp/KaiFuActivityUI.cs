@@ -125,9 +125,9 @@ public class KaiFuActivityUI : ComponentBase
 			stringBuilder.Append(timeSpan.Seconds);
 			stringBuilder.Append(Utils.Second);
 		}
-		string text = stringBuilder.ToString();
+		string timeText = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		this.m_TimeLabel.text = text;
+		this.m_TimeLabel.text = timeText;
 		this.m_lastSecond = timeSpan.Seconds;
 	}
 
@@ -208,20 +208,20 @@ public class KaiFuActivityUI : ComponentBase
 		int firstClickTypeTab = this.GetFirstClickTypeTab();
 		this.SetIndex(firstClickTypeTab);
 		this.UpdateLeftTabState();
-		int num = -1;
+		int tabRow = -1;
 		if (this.nIndex == 11)
 		{
-			num = 0;
+			tabRow = 0;
 		}
 		else
 		{
-			num = this.nIndex + 1;
+			tabRow = this.nIndex + 1;
 		}
-		if ((num + 1) * 64 > 552)
+		if ((tabRow + 1) * 64 > 552)
 		{
-			int num2 = (num + 1) * 64 - 552;
-			this.m_LeftTabScrollView.transform.localPosition = new Vector3(-532f, (float)num2, 0f);
-			this.m_LeftTabScrollView.panel.clipOffset = new Vector2(0f, (float)(-num2));
+			int scrollY = (tabRow + 1) * 64 - 552;
+			this.m_LeftTabScrollView.transform.localPosition = new Vector3(-532f, (float)scrollY, 0f);
+			this.m_LeftTabScrollView.panel.clipOffset = new Vector2(0f, (float)(-scrollY));
 		}
 		Transform transform = this.m_LeftTabGrid.transform.Find(this.nIndex.ToString());
 		if (transform != null)
@@ -263,10 +263,10 @@ public class KaiFuActivityUI : ComponentBase
 
 	private void InitLeftTabList()
 	{
-		int num = 0;
+		int tabCount = 0;
 		for (int i = 0; i < 12; i++)
 		{
-			GameObject orCreateGo = UITool.GetOrCreateGo(num, this.m_LeftTabGrid.transform, this.m_LeftTabPref);
+			GameObject orCreateGo = UITool.GetOrCreateGo(tabCount, this.m_LeftTabGrid.transform, this.m_LeftTabPref);
 			orCreateGo.name = i.ToString();
 			base.CheckAndAddComp<KaiFuActivityTypeTab>(orCreateGo, true, null).Init(i);
 			Transform transform = orCreateGo.transform.Find("Bg");
@@ -285,7 +285,7 @@ public class KaiFuActivityUI : ComponentBase
 					UIEventListener.Get(transform.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnLeftTabClick);
 				}
 			}
-			num++;
+			tabCount++;
 		}
 		this.m_LeftTabGrid.Reposition();
 	}
@@ -306,63 +306,63 @@ public class KaiFuActivityUI : ComponentBase
 
 	private int GetTagStage(FB_KaiFuPaiHangType vTab, bool IsUpdateIndex = true)
 	{
-		int num = this.KaiFuActivityData.GetCommonTagStage(vTab.ID / 100);
-		if (num == -1 || num == 0 || num == 1)
+		int tagStage = this.KaiFuActivityData.GetCommonTagStage(vTab.ID / 100);
+		if (tagStage == -1 || tagStage == 0 || tagStage == 1)
 		{
-			this.nTagStage = num;
-			return num;
+			this.nTagStage = tagStage;
+			return tagStage;
 		}
 		if (this.MyRank == -1)
 		{
 			return 4;
 		}
-		long num2 = (long)this.vCurRank[this.MyRank].IntParam1;
+		long rankValue = (long)this.vCurRank[this.MyRank].IntParam1;
 		if (vTab.ID / 100 == 5 || vTab.ID / 100 == 4 || vTab.ID / 100 == 10)
 		{
-			num2 = this.vCurRank[this.MyRank].LongParam1;
+			rankValue = this.vCurRank[this.MyRank].LongParam1;
 		}
-		bool flag = true;
-		bool flag2 = vTab.PaiHangIndex == -1 || (vTab.PaiHangIndex != -1 && this.MyRank < vTab.PaiHangIndex);
-		int num5;
+		bool isFirstMatch = true;
+		bool isRankInRange = vTab.PaiHangIndex == -1 || (vTab.PaiHangIndex != -1 && this.MyRank < vTab.PaiHangIndex);
+		int goalValue;
 		if (vTab.ID % 10 == 6)
 		{
 			int goalList = vTab.GetGoalList(1);
-			num5 = goalList;
+			goalValue = goalList;
 		}
 		else
 		{
 			int goalList = vTab.GetGoalList(0);
-			num5 = goalList;
+			goalValue = goalList;
 		}
-		if (flag2 && num2 >= (long)num5 && flag)
+		if (isRankInRange && rankValue >= (long)goalValue && isFirstMatch)
 		{
 			if (IsUpdateIndex)
 			{
 				this.CanOpenIndexId = vTab.ID;
 			}
-			flag = false;
-			num = 2;
+			isFirstMatch = false;
+			tagStage = 2;
 		}
 		else
 		{
-			num = 4;
+			tagStage = 4;
 		}
 		if (this.nTagStage == (int)KaiFuActivityUI.EKaiFuPaiHang_Stage.EType_CanOpen)
 		{
-			if (num == 2)
+			if (tagStage == 2)
 			{
-				num = 3;
+				tagStage = 3;
 			}
-			if (BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.RankRwdState), vTab.ID / 100) && num != 4)
+			if (BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.RankRwdState), vTab.ID / 100) && tagStage != 4)
 			{
-				num = 5;
+				tagStage = 5;
 			}
 		}
-		else if (num != 4)
+		else if (tagStage != 4)
 		{
-			this.nTagStage = num;
+			this.nTagStage = tagStage;
 		}
-		return num;
+		return tagStage;
 	}
 
 	private int OnSortCompare(Transform a, Transform b)
@@ -412,49 +412,49 @@ public class KaiFuActivityUI : ComponentBase
 
 	private int GetFirstClickTypeTab()
 	{
-		int num = this.nIndex;
-		int num2 = -1;
-		if (num < 0)
+		int tabIndex = this.nIndex;
+		int firstTabId = -1;
+		if (tabIndex < 0)
 		{
 			for (int i = 0; i < this.m_LeftTabGrid.transform.childCount; i++)
 			{
 				Transform child = this.m_LeftTabGrid.transform.GetChild(i);
 				if (!(child == null))
 				{
-					int num3 = int.Parse(child.name);
+					int tabId = int.Parse(child.name);
 					if (i == 0)
 					{
-						num2 = num3;
+						firstTabId = tabId;
 					}
-					if (this.KaiFuActivityData.CheckTabRedPoint(num3))
+					if (this.KaiFuActivityData.CheckTabRedPoint(tabId))
 					{
-						num = num3;
+						tabIndex = tabId;
 						break;
 					}
 				}
 			}
 		}
-		if (num < 0 && this.IsInitBossFirstKill())
+		if (tabIndex < 0 && this.IsInitBossFirstKill())
 		{
-			num = 0;
+			tabIndex = 0;
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateBossFirstKill, null);
 		}
-		if (num < 0)
+		if (tabIndex < 0)
 		{
 			if (GameManager.gameManager.PlayerDataPool.CurKaiFuPaiHangIndex > 0)
 			{
-				num = GameManager.gameManager.PlayerDataPool.CurKaiFuPaiHangIndex;
+				tabIndex = GameManager.gameManager.PlayerDataPool.CurKaiFuPaiHangIndex;
 			}
 			else
 			{
-				GameManager.gameManager.PlayerDataPool.CurKaiFuPaiHangIndex = num;
+				GameManager.gameManager.PlayerDataPool.CurKaiFuPaiHangIndex = tabIndex;
 			}
 		}
-		if (num < 0)
+		if (tabIndex < 0)
 		{
-			num = num2;
+			tabIndex = firstTabId;
 		}
-		return num;
+		return tabIndex;
 	}
 
 	private void ShowRankPanelModel()
@@ -468,9 +468,9 @@ public class KaiFuActivityUI : ComponentBase
 		this.m_HeadParent.SetActive(this.m_CurPaiHangConfig.ShowModelType == 3);
 		if (this.m_CurPaiHangConfig.ShowModelType == 1)
 		{
-			int num = (int)(GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 - 1);
-			int showJobIDList = this.m_CurPaiHangConfig.GetShowJobIDList(num);
-			if (num == 3 || num == 4)
+			int jobIndex = (int)(GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 - 1);
+			int showJobIDList = this.m_CurPaiHangConfig.GetShowJobIDList(jobIndex);
+			if (jobIndex == 3 || jobIndex == 4)
 			{
 				if (GameManager.gameManager.PlayerDataPool.AttrData.Sex == 2)
 				{
@@ -532,10 +532,10 @@ public class KaiFuActivityUI : ComponentBase
 			}
 			}
 			this.m_HeadPlayerName.text = Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.RoleName.ToString();
-			int num = 350;
-			if (GameManager.gameManager.PlayerDataPool.AttrData.Level > num)
+			int peakLevelBase = 350;
+			if (GameManager.gameManager.PlayerDataPool.AttrData.Level > peakLevelBase)
 			{
-				this.m_HeadLevelLabel.text = string.Concat(GameManager.gameManager.PlayerDataPool.AttrData.Level - num);
+				this.m_HeadLevelLabel.text = string.Concat(GameManager.gameManager.PlayerDataPool.AttrData.Level - peakLevelBase);
 				this.m_HeadLevelBg.spriteName = "DianFengLvl_00";
 			}
 			else
@@ -601,19 +601,19 @@ public class KaiFuActivityUI : ComponentBase
 			FB_KaiFuPaiHangType dataById = FB_KaiFuPaiHangTypeProvider.Instance.GetDataById(this.m_CurPaiHangConfig.GetTypeList(i));
 			if (dataById != null)
 			{
-				int num = this.GetTagStage(dataById, true);
+				int tagStage = this.GetTagStage(dataById, true);
 				if (Stage == -1)
 				{
-					num = -1;
+					tagStage = -1;
 				}
-				if (num == 2)
+				if (tagStage == 2)
 				{
 					if (BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.RankRwdState), dataById.ID / 100))
 					{
-						num = 5;
+						tagStage = 5;
 					}
 					GameObject child = NGUITools.GetChild(this.m_AwardGrid.gameObject, this.itemRoot04, this.m_AwardTag);
-					base.CheckAndAddComp<KaiFuActivityAwardInfo>(child, true, null).Init(dataById, num);
+					base.CheckAndAddComp<KaiFuActivityAwardInfo>(child, true, null).Init(dataById, tagStage);
 					break;
 				}
 			}
@@ -623,19 +623,19 @@ public class KaiFuActivityUI : ComponentBase
 			FB_KaiFuPaiHangType dataById2 = FB_KaiFuPaiHangTypeProvider.Instance.GetDataById(this.m_CurPaiHangConfig.GetTypeList(j));
 			if (dataById2 != null)
 			{
-				int num2 = this.GetTagStage(dataById2, false);
+				int tagStage = this.GetTagStage(dataById2, false);
 				if (this.CanOpenIndexId < dataById2.ID)
 				{
-					num2 = 3;
+					tagStage = 3;
 				}
 				if (Stage == -1)
 				{
-					num2 = -1;
+					tagStage = -1;
 				}
 				if (dataById2.ID != this.CanOpenIndexId)
 				{
 					GameObject child2 = NGUITools.GetChild(this.m_AwardGrid.gameObject, this.itemRoot04, this.m_AwardTag);
-					base.CheckAndAddComp<KaiFuActivityAwardInfo>(child2, true, null).Init(dataById2, num2);
+					base.CheckAndAddComp<KaiFuActivityAwardInfo>(child2, true, null).Init(dataById2, tagStage);
 				}
 			}
 		}
@@ -649,19 +649,19 @@ public class KaiFuActivityUI : ComponentBase
 		{
 			return;
 		}
-		int num = 0;
+		int consumeCount = 0;
 		for (int i = 0; i < this.m_CurPaiHangConfig.RMBIdListLength; i++)
 		{
 			int rmbidList = this.m_CurPaiHangConfig.GetRMBIdList(i);
 			FB_RMB dataById = FB_RMBProvider.Instance.GetDataById(rmbidList);
 			if (dataById != null)
 			{
-				GameObject orCreateGo = UITool.GetOrCreateGo(num, this.m_ConsumeGrid.transform, this.m_ConsumeTag);
+				GameObject orCreateGo = UITool.GetOrCreateGo(consumeCount, this.m_ConsumeGrid.transform, this.m_ConsumeTag);
 				base.CheckAndAddComp<KaiFuPaiHangConsumeInfo>(orCreateGo, true, null).Init(dataById, (int)this.KaiFuActivityData.GetCommonTagStage(this.m_CurPaiHangConfig.ID));
-				num++;
+				consumeCount++;
 			}
 		}
-		UITool.SetChildActiveFalse(num, this.m_ConsumeGrid.transform);
+		UITool.SetChildActiveFalse(consumeCount, this.m_ConsumeGrid.transform);
 		this.m_ConsumeGrid.Reposition();
 		this.m_ConsumeScrollView.ResetPosition();
 	}
@@ -695,7 +695,7 @@ public class KaiFuActivityUI : ComponentBase
 		{
 			return;
 		}
-		int num = 0;
+		int shopItemCount = 0;
 		for (int i = 0; i < this.m_CurPaiHangConfig.ShopItemIDListLength; i++)
 		{
 			int shopItemIDList = this.m_CurPaiHangConfig.GetShopItemIDList(i);
@@ -705,14 +705,14 @@ public class KaiFuActivityUI : ComponentBase
 				ShopGoodsInfo shopGoodsInfoById = this.GetShopGoodsInfoById(shopItemIDList);
 				if (shopGoodsInfoById != null)
 				{
-					GameObject orCreateGo = UITool.GetOrCreateGo(num, this.m_ShopGrid.transform, this.m_ShopItem);
+					GameObject orCreateGo = UITool.GetOrCreateGo(shopItemCount, this.m_ShopGrid.transform, this.m_ShopItem);
 					orCreateGo.name = shopItemIDList.ToString();
 					base.CheckAndAddComp<KaiFuPaiHangShopItem>(orCreateGo, true, null).Init(dataById, shopGoodsInfoById);
-					num++;
+					shopItemCount++;
 				}
 			}
 		}
-		UITool.SetChildActiveFalse(num, this.m_ShopGrid.transform);
+		UITool.SetChildActiveFalse(shopItemCount, this.m_ShopGrid.transform);
 		this.m_ShopGrid.Reposition();
 		this.m_ShopScrollView.ResetPosition();
 	}
@@ -803,14 +803,14 @@ public class KaiFuActivityUI : ComponentBase
 	private void SetRightTabIndex(int index)
 	{
 		this.m_RightTabIndex = index;
-		bool flag = this.m_RightTabIndex == 0;
-		this.m_RightAwardBtn.transform.Find("ActiveBg").gameObject.SetActive(flag);
-		this.m_RightAwardBtn.transform.Find("Bg").gameObject.SetActive(!flag);
-		this.m_RightConsumeBtn.transform.Find("ActiveBg").gameObject.SetActive(!flag);
-		this.m_RightConsumeBtn.transform.Find("Bg").gameObject.SetActive(flag);
-		this.m_AwardPanel.SetActive(flag);
-		this.m_ConsumePanel.SetActive(!flag);
-		if (flag)
+		bool isAwardTab = this.m_RightTabIndex == 0;
+		this.m_RightAwardBtn.transform.Find("ActiveBg").gameObject.SetActive(isAwardTab);
+		this.m_RightAwardBtn.transform.Find("Bg").gameObject.SetActive(!isAwardTab);
+		this.m_RightConsumeBtn.transform.Find("ActiveBg").gameObject.SetActive(!isAwardTab);
+		this.m_RightConsumeBtn.transform.Find("Bg").gameObject.SetActive(isAwardTab);
+		this.m_AwardPanel.SetActive(isAwardTab);
+		this.m_ConsumePanel.SetActive(!isAwardTab);
+		if (isAwardTab)
 		{
 			this.InitRightAwardList(0);
 		}
@@ -837,23 +837,23 @@ public class KaiFuActivityUI : ComponentBase
 	private void UpdateMyRankInfo()
 	{
 		this.MyRank = this.GetMyRank();
-		string text = "";
+		string rankText = "";
 		if (this.MyRank == -1)
 		{
-			text = StrDictionary.GetClientDictionaryString(1669184, new object[0]);
+			rankText = StrDictionary.GetClientDictionaryString(1669184, new object[0]);
 		}
 		else if (this.MyRank >= 50)
 		{
-			text = StrDictionary.GetClientDictionaryString(1669185, new object[0]);
+			rankText = StrDictionary.GetClientDictionaryString(1669185, new object[0]);
 		}
 		else
 		{
-			text = StrDictionary.GetClientDictionaryString(1669186, new object[]
+			rankText = StrDictionary.GetClientDictionaryString(1669186, new object[]
 			{
 				this.MyRank + 1
 			});
 		}
-		this.m_MyRank.text = text;
+		this.m_MyRank.text = rankText;
 		int num = this.nIndex;
 		switch (num)
 		{
@@ -926,10 +926,10 @@ public class KaiFuActivityUI : ComponentBase
 				if (dataById != null)
 				{
 					num = dataById.Step;
-					string str = num.ToString();
+					string stepText = num.ToString();
 					string clientDictionaryString = StrDictionary.GetClientDictionaryString(1662355, new object[0]);
 					num = dataById.Level;
-					this.MyRankStr = str + clientDictionaryString + num.ToString() + Utils.Ji;
+					this.MyRankStr = stepText + clientDictionaryString + num.ToString() + Utils.Ji;
 				}
 			}
 			break;
@@ -1021,7 +1021,7 @@ public class KaiFuActivityUI : ComponentBase
 	private bool IsInitBossFirstKill()
 	{
 		this.m_bossFirstKillTag = this.m_LeftTabGrid.transform.Find("0").gameObject;
-		bool flag = false;
+		bool showBossFirstKill = false;
 		if (!BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 522))
 		{
 			this.m_bossFirstKillTag.SetActive(false);
@@ -1034,7 +1034,7 @@ public class KaiFuActivityUI : ComponentBase
 		}
 		if (dataById.MFId >= 400 && dataById.MFId <= 799 && dataById.IsShowNewIcon)
 		{
-			flag = GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)dataById.MFId);
+			showBossFirstKill = GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)dataById.MFId);
 		}
 		this.m_bossFirstKillTag.SetActive(true);
 		List<FB_WorldBoss> listData = FB_WorldBossProvider.Instance.ListData;
@@ -1046,13 +1046,13 @@ public class KaiFuActivityUI : ComponentBase
 				{
 					if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)listData[i].WorldBossKillMFid) && GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)listData[i].GetRewardMdId) <= 0)
 					{
-						flag = true;
+						showBossFirstKill = true;
 						break;
 					}
 				}
 			}
 		}
-		return flag;
+		return showBossFirstKill;
 	}
 
 	private void OnClickZheKouShopBtn()
@@ -1134,13 +1134,13 @@ public class KaiFuActivityUI : ComponentBase
 	private void OnLeftTabClick(GameObject go)
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
-		int num = -1;
+		int tabIndex = -1;
 		GameObject go2 = go.transform.parent.gameObject;
-		if (!int.TryParse(go2.name, out num))
+		if (!int.TryParse(go2.name, out tabIndex))
 		{
 			return;
 		}
-		if (this.KaiFuActivityData.IsLock(num))
+		if (this.KaiFuActivityData.IsLock(tabIndex))
 		{
 			UIManager.ShowUI(UIInfo.TipMessageBox, delegate(bool bSync, object[] vParam)
 			{
@@ -1148,7 +1148,7 @@ public class KaiFuActivityUI : ComponentBase
 			}, new object[0]);
 			return;
 		}
-		FB_KaiFuPaiHang dataById = FB_KaiFuPaiHangProvider.Instance.GetDataById(num);
+		FB_KaiFuPaiHang dataById = FB_KaiFuPaiHangProvider.Instance.GetDataById(tabIndex);
 		if (dataById != null)
 		{
 			CG_GetKaiFuPaiHang_Ask cg_GetKaiFuPaiHang_Ask = new CG_GetKaiFuPaiHang_Ask();
@@ -1156,16 +1156,16 @@ public class KaiFuActivityUI : ComponentBase
 			NetworkSystem.Instance.SendMessage(cg_GetKaiFuPaiHang_Ask);
 		}
 		List<SMDKaiFuPaiHangRankData> kaiFuPaiHangRank = GameManager.gameManager.PlayerDataPool.GetKaiFuPaiHangRank();
-		if (num <= kaiFuPaiHangRank.Count)
+		if (tabIndex <= kaiFuPaiHangRank.Count)
 		{
-			this.m_CurPaiHangConfig = FB_KaiFuPaiHangProvider.Instance.GetDataById(num);
-			this.SetIndex(num);
+			this.m_CurPaiHangConfig = FB_KaiFuPaiHangProvider.Instance.GetDataById(tabIndex);
+			this.SetIndex(tabIndex);
 			this.UpdateLeftTabState();
 			this.SelectRightPanel();
 			CEventManager.Instance.FireEvent<bool>(EEventType.Event_SetGetPathItemTuiJianState, !this.CheckCurZheKouShopIsSellOut(), null);
 			return;
 		}
-		Debug.LogError(string.Format("KaiFuActivityUI index:{0}, lstCount:{1}", num, kaiFuPaiHangRank.Count));
+		Debug.LogError(string.Format("KaiFuActivityUI index:{0}, lstCount:{1}", tabIndex, kaiFuPaiHangRank.Count));
 	}
 
 	private void OnRightAwardBtnClick()
