@@ -205,17 +205,17 @@ public class LingGangSkillUI : ComponentBase
 	private void InitPanel()
 	{
 		InitCenterPanel();
-		int num = GameManager.gameManager.PlayerDataPool.LingGangData.LastLearnSkillId;
-		if (num <= 0)
+		int lastSkillId = GameManager.gameManager.PlayerDataPool.LingGangData.LastLearnSkillId;
+		if (lastSkillId <= 0)
 		{
-			num = 1;
+			lastSkillId = 1;
 		}
 		if (m_skillsRootArry != null)
 		{
 			List<FB_LingGangSkillBase> listData = FB_LingGangSkillBaseProvider.Instance.ListData;
 			for (int i = 0; i < listData.Count; i++)
 			{
-				if (listData[i].ID == num)
+				if (listData[i].ID == lastSkillId)
 				{
 					OnSkillBtnClick(m_skillsRootArry[listData[i].Position - 1].Find("RealSkill").gameObject);
 					break;
@@ -227,13 +227,13 @@ public class LingGangSkillUI : ComponentBase
 
 	private Transform[] SetSkillList(Transform panel)
 	{
-		Transform[] array = new Transform[panel.childCount];
+		Transform[] skillRoots = new Transform[panel.childCount];
 		for (int i = 0; i < panel.childCount; i++)
 		{
 			Transform child = panel.GetChild(i);
-			array[i] = child;
+			skillRoots[i] = child;
 		}
-		return array;
+		return skillRoots;
 	}
 
 	private void OnLingGangLevelUp(int nId)
@@ -244,20 +244,20 @@ public class LingGangSkillUI : ComponentBase
 		FB_LingGangSkillBase dataById = FB_LingGangSkillBaseProvider.Instance.GetDataById(nId);
 		if (dataById != null)
 		{
-			int num = dataById.Position - 1;
-			if (num >= 0 && num < m_skillsRootArry.Length)
+			int posIndex = dataById.Position - 1;
+			if (posIndex >= 0 && posIndex < m_skillsRootArry.Length)
 			{
-				Transform transform = m_skillsRootArry[num];
-				Transform transform2 = null;
+				Transform transform = m_skillsRootArry[posIndex];
+				Transform realSkill = null;
 				if ((bool)transform.Find("RealSkill"))
 				{
-					transform2 = transform.Find("RealSkill");
-					if ((bool)transform2)
+					realSkill = transform.Find("RealSkill");
+					if ((bool)realSkill)
 					{
-						Transform transform3 = transform2.Find("EffectRoot");
-						if ((bool)transform3)
+						Transform effectRoot = realSkill.Find("EffectRoot");
+						if ((bool)effectRoot)
 						{
-							EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_jinengshengji_01", transform3.gameObject, 0, "levelUpEffect", 1300);
+							EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_jinengshengji_01", effectRoot.gameObject, 0, "levelUpEffect", 1300);
 						}
 					}
 				}
@@ -319,16 +319,16 @@ public class LingGangSkillUI : ComponentBase
 			return;
 		}
 		Transform transform = null;
-		Transform transform2 = null;
+		Transform selectIcon = null;
 		for (int i = 0; i < m_skillsRootArry.Length; i++)
 		{
 			transform = m_skillsRootArry[i].Find("RealSkill");
 			if (transform != null)
 			{
-				transform2 = transform.Find("SelectIcon");
-				if (transform2 != null)
+				selectIcon = transform.Find("SelectIcon");
+				if (selectIcon != null)
 				{
-					transform2.gameObject.SetActive(value: false);
+					selectIcon.gameObject.SetActive(value: false);
 				}
 			}
 		}
@@ -351,20 +351,20 @@ public class LingGangSkillUI : ComponentBase
 			{
 				continue;
 			}
-			int num = fB_LingGangSkillBase.Position - 1;
-			if (num < 0 || num >= m_skillsRootArry.Length)
+			int posIndex = fB_LingGangSkillBase.Position - 1;
+			if (posIndex < 0 || posIndex >= m_skillsRootArry.Length)
 			{
 				continue;
 			}
-			Transform transform2 = m_skillEffectsRootArry[num];
-			for (int j = 0; j < transform2.childCount; j++)
+			Transform effectsRoot = m_skillEffectsRootArry[posIndex];
+			for (int j = 0; j < effectsRoot.childCount; j++)
 			{
-				if (transform2.GetChild(j).name.Equals("ExpBarBg"))
+				if (effectsRoot.GetChild(j).name.Equals("ExpBarBg"))
 				{
-					Transform transform3 = transform2.GetChild(j).Find("EffectRoot");
-					if (transform3.childCount <= 0)
+					Transform effectRoot = effectsRoot.GetChild(j).Find("EffectRoot");
+					if (effectRoot.childCount <= 0)
 					{
-						UnityEngine.Object.Instantiate(m_skillPathEffectPrefab, transform3);
+						UnityEngine.Object.Instantiate(m_skillPathEffectPrefab, effectRoot);
 					}
 					if (fB_LingGangSkillBase.ID == 21)
 					{
@@ -375,50 +375,50 @@ public class LingGangSkillUI : ComponentBase
 								SMDLingGangSkillData skillDataById = LingGangData.GetSkillDataById(fB_LingGangSkillBase.GetUnLockIdList(j));
 								if (skillDataById == null)
 								{
-									transform3.gameObject.SetActive(value: false);
+									effectRoot.gameObject.SetActive(value: false);
 								}
 								else if (skillDataById.Level > 0)
 								{
-									transform3.gameObject.SetActive(value: true);
+									effectRoot.gameObject.SetActive(value: true);
 								}
 								else
 								{
-									transform3.gameObject.SetActive(value: false);
+									effectRoot.gameObject.SetActive(value: false);
 								}
 							}
 							else
 							{
-								transform3.gameObject.SetActive(value: false);
+								effectRoot.gameObject.SetActive(value: false);
 							}
 						}
 						else
 						{
-							transform3.gameObject.SetActive(value: false);
+							effectRoot.gameObject.SetActive(value: false);
 						}
 					}
 					else
 					{
-						transform3.gameObject.SetActive(LingGangData.CanShowEffect(fB_LingGangSkillBase.ID));
+						effectRoot.gameObject.SetActive(LingGangData.CanShowEffect(fB_LingGangSkillBase.ID));
 					}
 				}
 			}
-			Transform transform4 = m_skillsRootArry[num];
-			GameObject gameObject = transform4.Find("RealSkill") ? transform4.Find("RealSkill").gameObject : null;
+			Transform skillRoot = m_skillsRootArry[posIndex];
+			GameObject gameObject = skillRoot.Find("RealSkill") ? skillRoot.Find("RealSkill").gameObject : null;
 			if (gameObject == null)
 			{
 				switch (fB_LingGangSkillBase.BorderType)
 				{
 				case 1:
-					gameObject = NGUITools.AddChild(transform4.gameObject, m_firstSkillPrefab, instantiate: false);
+					gameObject = NGUITools.AddChild(skillRoot.gameObject, m_firstSkillPrefab, instantiate: false);
 					break;
 				case 2:
-					gameObject = NGUITools.AddChild(transform4.gameObject, m_normalSkillPrefab, instantiate: false);
+					gameObject = NGUITools.AddChild(skillRoot.gameObject, m_normalSkillPrefab, instantiate: false);
 					break;
 				case 3:
-					gameObject = NGUITools.AddChild(transform4.gameObject, m_higherSkillPrefab, instantiate: false);
+					gameObject = NGUITools.AddChild(skillRoot.gameObject, m_higherSkillPrefab, instantiate: false);
 					break;
 				case 4:
-					gameObject = NGUITools.AddChild(transform4.gameObject, m_finalSkillPrefab, instantiate: false);
+					gameObject = NGUITools.AddChild(skillRoot.gameObject, m_finalSkillPrefab, instantiate: false);
 					break;
 				default:
 					gameObject = null;
@@ -434,18 +434,18 @@ public class LingGangSkillUI : ComponentBase
 			{
 				break;
 			}
-			Transform transform5 = gameObject.transform;
-			transform5.gameObject.SetActive(value: true);
+			Transform skillTr = gameObject.transform;
+			skillTr.gameObject.SetActive(value: true);
 			sMDLingGangSkillData = LingGangData.GetSkillDataById(fB_LingGangSkillBase.ID);
-			bool flag = sMDLingGangSkillData == null;
-			transform = transform5.Find("SkillIcon");
+			bool notLearned = sMDLingGangSkillData == null;
+			transform = skillTr.Find("SkillIcon");
 			if (transform != null)
 			{
 				GrayUISprite component = transform.GetComponent<GrayUISprite>();
 				if (component != null)
 				{
 					UIManager.SetSprite(component, fB_LingGangSkillBase.Icon);
-					if (flag)
+					if (notLearned)
 					{
 						component.SetGray();
 					}
@@ -455,13 +455,13 @@ public class LingGangSkillUI : ComponentBase
 					}
 				}
 			}
-			transform = transform5.Find("level");
+			transform = skillTr.Find("level");
 			if (transform != null)
 			{
-				int num2 = (flag ? 0 : sMDLingGangSkillData.Level);
-				UIManager.SetLabel(transform.GetComponent<UILabel>(), num2 + "/" + fB_LingGangSkillBase.MaxLevel);
+				int skillLevel = (notLearned ? 0 : sMDLingGangSkillData.Level);
+				UIManager.SetLabel(transform.GetComponent<UILabel>(), skillLevel + "/" + fB_LingGangSkillBase.MaxLevel);
 			}
-			transform = transform5.Find("AddSprite");
+			transform = skillTr.Find("AddSprite");
 			if (transform != null)
 			{
 				transform.gameObject.SetActive(LingGangData.CanLevelUp(fB_LingGangSkillBase.ID, false));
@@ -477,9 +477,9 @@ public class LingGangSkillUI : ComponentBase
 			return;
 		}
 		SMDLingGangSkillData skillDataById = LingGangData.GetSkillDataById(CurId);
-		bool num = skillDataById == null;
+		bool notLearned = skillDataById == null;
 		UIManager.SetSprite(m_SkillIcon, dataById.Icon);
-		if (num)
+		if (notLearned)
 		{
 			m_SkillIcon.SetGray();
 		}
@@ -488,24 +488,24 @@ public class LingGangSkillUI : ComponentBase
 			m_SkillIcon.ClearGray();
 		}
 		UIManager.SetLabel(m_skillNameLabel, dataById.Name);
-		UIManager.SetLabel(m_skillLevelLabel, ChatTool.SetTextColor(num ? "[FF5D6B]" : "[5FFFB9]", ((!num) ? skillDataById.Level : 0) + "/" + dataById.MaxLevel));
-		int num2 = 0;
-		int num3 = 0;
+		UIManager.SetLabel(m_skillLevelLabel, ChatTool.SetTextColor(notLearned ? "[FF5D6B]" : "[5FFFB9]", ((!notLearned) ? skillDataById.Level : 0) + "/" + dataById.MaxLevel));
+		int unlockLevelSum = 0;
+		int unlockSkillCount = 0;
 		UIManager.SetLabel(m_dorveraZhiTitle, StrDictionary.GetClientDictionaryString(4591));
 		for (int i = 0; i < dataById.UnLockIdListLength; i++)
 		{
 			if (dataById.GetUnLockIdList(i) > 0)
 			{
-				num3++;
+				unlockSkillCount++;
 			}
 		}
-		bool flag = false;
+		bool hasUnlockSkill = false;
 		StringBuilder stringBuilder = new StringBuilder();
 		for (int j = 0; j < dataById.UnLockIdListLength; j++)
 		{
-			if (!flag && dataById.GetUnLockIdList(j) > 0)
+			if (!hasUnlockSkill && dataById.GetUnLockIdList(j) > 0)
 			{
-				flag = true;
+				hasUnlockSkill = true;
 			}
 			FB_LingGangSkillBase dataById2 = FB_LingGangSkillBaseProvider.Instance.GetDataById(dataById.GetUnLockIdList(j));
 			if (dataById2 == null)
@@ -513,8 +513,8 @@ public class LingGangSkillUI : ComponentBase
 				continue;
 			}
 			SMDLingGangSkillData skillDataById2 = LingGangData.GetSkillDataById(dataById2.ID);
-			num2 += ((skillDataById2 != null) ? skillDataById2.Level : 0);
-			switch (num3)
+			unlockLevelSum += ((skillDataById2 != null) ? skillDataById2.Level : 0);
+			switch (unlockSkillCount)
 			{
 			case 1:
 				stringBuilder.Append(dataById2.Name);
@@ -544,82 +544,82 @@ public class LingGangSkillUI : ComponentBase
 				break;
 			}
 		}
-		if (flag)
+		if (hasUnlockSkill)
 		{
 			m_dorveraZhiTitle.gameObject.SetActive(value: true);
 			m_dorveraZhiSkillDesc.gameObject.SetActive(value: true);
-			string text = ((num3 > 1) ? StrDictionary.GetClientDictionaryString(4592) : "") + " " + num2 + "/" + dataById.UnLockValue;
-			stringBuilder.Append(text);
-			UIManager.SetLabel(m_dorveraZhiSkillDesc, ChatTool.SetTextColor((num2 >= dataById.UnLockValue) ? "[5FFFB9]" : "[FF5D6B]", stringBuilder.ToString()));
+			string unlockText = ((unlockSkillCount > 1) ? StrDictionary.GetClientDictionaryString(4592) : "") + " " + unlockLevelSum + "/" + dataById.UnLockValue;
+			stringBuilder.Append(unlockText);
+			UIManager.SetLabel(m_dorveraZhiSkillDesc, ChatTool.SetTextColor((unlockLevelSum >= dataById.UnLockValue) ? "[5FFFB9]" : "[FF5D6B]", stringBuilder.ToString()));
 		}
 		else
 		{
 			m_dorveraZhiTitle.gameObject.SetActive(value: false);
 			m_dorveraZhiSkillDesc.gameObject.SetActive(value: false);
 		}
-		bool flag2 = !num && skillDataById.Level >= dataById.MaxLevel;
-		m_maxLevelPanel.SetActive(num);
-		m_curLevelPanel.SetActive(!num);
-		List<float> list = new List<float>();
+		bool isMaxLevel = !notLearned && skillDataById.Level >= dataById.MaxLevel;
+		m_maxLevelPanel.SetActive(notLearned);
+		m_curLevelPanel.SetActive(!notLearned);
+		List<float> descParams = new List<float>();
 		for (int k = 0; k < dataById.DescParamListLength; k++)
 		{
 			if (dataById.GetDescParamList(k) > 0f)
 			{
-				list.Add(dataById.GetDescParamList(k));
+				descParams.Add(dataById.GetDescParamList(k));
 			}
 		}
-		if (num)
+		if (notLearned)
 		{
-			string descString = GetDescString(dataById.MaxLevel, dataById.StrDescId, list);
+			string descString = GetDescString(dataById.MaxLevel, dataById.StrDescId, descParams);
 			UIManager.SetLabel(m_maxLevelPanelDesc, descString);
 			m_skillMaxDescScrollView.ResetPosition();
 		}
 		else
 		{
-			string descString2 = GetDescString(skillDataById.Level, dataById.StrDescId, list);
+			string descString2 = GetDescString(skillDataById.Level, dataById.StrDescId, descParams);
 			UIManager.SetLabel(m_curLevelPanelDesc, descString2);
 			m_skillCurDescScrollView.ResetPosition();
 		}
-		m_nextLevelPanelDesc.gameObject.SetActive(!flag2);
-		m_maxLevel.SetActive(flag2);
-		if (!flag2)
+		m_nextLevelPanelDesc.gameObject.SetActive(!isMaxLevel);
+		m_maxLevel.SetActive(isMaxLevel);
+		if (!isMaxLevel)
 		{
-			int num4 = ((skillDataById != null) ? skillDataById.Level : 0) + 1;
-			string descString3 = GetDescString(num4, dataById.StrDescId, list);
+			int nextLevel = ((skillDataById != null) ? skillDataById.Level : 0) + 1;
+			string descString3 = GetDescString(nextLevel, dataById.StrDescId, descParams);
 			UIManager.SetLabel(m_nextLevelPanelDesc, descString3);
 			m_skillNextDescScrollView.ResetPosition();
 		}
 		m_redPointGo.SetActive(LingGangData.CanLevelUp(CurId, false));
-		if (m_levelUpBtn.isEnabled == flag2)
+		if (m_levelUpBtn.isEnabled == isMaxLevel)
 		{
-			m_levelUpBtn.isEnabled = !flag2;
+			m_levelUpBtn.isEnabled = !isMaxLevel;
 		}
-		UIManager.SetLabel(m_levelUpBtnLabel, flag2 ? StrDictionary.GetClientDictionaryString(1672058) : StrDictionary.GetClientDictionaryString(1672059));
+		UIManager.SetLabel(m_levelUpBtnLabel, isMaxLevel ? StrDictionary.GetClientDictionaryString(1672058) : StrDictionary.GetClientDictionaryString(1672059));
 		InitPoint();
 	}
 
 	private string GetDescString(int nLevel, int nStrId, List<float> list)
 	{
-		string[] array = null;
+		string[] paramStrs = null;
 		if (list != null && list.Count > 0)
 		{
-			array = new string[list.Count];
+			paramStrs = new string[list.Count];
 			for (int i = 0; i < list.Count; i++)
 			{
-				array[i] = (list[i] * (float)nLevel).ToString();
+				paramStrs[i] = (list[i] * (float)nLevel).ToString();
 			}
 		}
-		if (array == null)
+		if (paramStrs == null)
 		{
 			return StrDictionary.GetClientDictionaryString(nStrId);
 		}
-		return StrDictionary.GetClientDictionaryString(nStrId, array);
+		return StrDictionary.GetClientDictionaryString(nStrId, paramStrs);
 	}
 
 	private void InitPoint()
 	{
-		string text = ChatTool.SetTextColor((LingGangData.UnusePoint > 0) ? "[5FFFB9]" : "[FF5D6B]", LingGangData.UnusePoint.ToString());
-		UIManager.SetLabel(m_skillPointLabel, text);
+		string pointText = ChatTool.SetTextColor((LingGangData.UnusePoint > 0) ? "[5FFFB9]" : "[FF5D6B]", LingGangData.UnusePoint.ToString());
+		UIManager.SetLabel(m_skillPointLabel, pointText);
 	}
 
 	private void OnClickLevelUp()
@@ -676,15 +676,15 @@ public class LingGangSkillUI : ComponentBase
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
 		UIManager.AddCacheUIInfo(32);
-		int num = 103057012;
-		if (FB_CommonItemProvider.Instance.GetDataById(num) != null)
+		int resetItemId = 103057012;
+		if (FB_CommonItemProvider.Instance.GetDataById(resetItemId) != null)
 		{
 			if (LingGangData.SkillData.Count <= 0)
 			{
 				MessageTipManager.ShowTips(4595);
 				return;
 			}
-			int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(num);
+			int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(resetItemId);
 			UIAnimationUtil.AddPopUIAnimation(2, m_resetPanel);
 			CItem cItem = m_resetItemCtrl.Item;
 			if (cItem == null)
@@ -692,7 +692,7 @@ public class LingGangSkillUI : ComponentBase
 				cItem = new CItem();
 			}
 			cItem.CleanUp();
-			cItem.ItemId = num;
+			cItem.ItemId = resetItemId;
 			cItem.ItemCount = itemCountByDataId;
 			m_resetItemCtrl.SetNeedCount(1);
 			m_resetItemCtrl.ChangeItem(cItem, m_BitNum);
