@@ -73,18 +73,18 @@ public class EquipDecomposePanel : ComponentBase
 	{
 		NGUITools.HideChildren(this.m_grid, this.itemRoot01, 0);
 		this.m_bIsHightDecompose = bIsHight;
-		int[] array = new int[]
+		int[] normalItems = new int[]
 		{
 			(int)((this.m_equipItem.GetEquipAttrTab.JieLvl > 8) ? 103000501UL : 103000503UL),
 			3,
 			2
 		};
-		int[] array2 = new int[] { 0, 3, 3, 2 };
-		array2[0] = ((this.m_equipItem.GetEquipAttrTab.JieLvl > 8) ? 103000501 : 103000503);
-		int[] array3 = array2;
+		int[] highItems = new int[] { 0, 3, 3, 2 };
+		highItems[0] = ((this.m_equipItem.GetEquipAttrTab.JieLvl > 8) ? 103000501 : 103000503);
+		int[] decomposeItems = highItems;
 		if (bIsHight)
 		{
-			int[] array4 = array3;
+			int[] highDecomposeItems = decomposeItems;
 			this.m_rightBtnTxt.transform.localPosition = new Vector3(0f, 9f);
 			this.m_moneyContainer.transform.localPosition = new Vector3(-17f, -12f);
 			this.m_moneyContainer.SetActive(true);
@@ -101,26 +101,26 @@ public class EquipDecomposePanel : ComponentBase
 					UIManager.SetLabelColor(this.m_moneyLabel, "[" + StrDictionary.GetClientDictionaryString(3712, new object[0]) + "]");
 				}
 			}
-			array3 = array4;
+			decomposeItems = highDecomposeItems;
 		}
 		else
 		{
 			this.m_rightBtnTxt.transform.localPosition = new Vector3(0f, 0f);
 			this.m_moneyContainer.SetActive(false);
-			array3 = array;
+			decomposeItems = normalItems;
 		}
-		int[] array5 = array3;
-		int[] array6 = new int[]
+		int[] shownItems = decomposeItems;
+		int[] materialCounts = new int[]
 		{
 			5,
 			8,
 			10
 		};
-		for (int i = 0; i < array5.Length; i++)
+		for (int i = 0; i < shownItems.Length; i++)
 		{
 			GameObject child = NGUITools.GetChild(this.m_grid.gameObject, this.itemRoot01, this.m_prfbItem);
 			child.SetActive(true);
-			child.name = array5[i].ToString();
+			child.name = shownItems[i].ToString();
 			if (i == 0)
 			{
 				UIItemCtrl uiitemCtrl = this.CheckAndAddComp<UIItemCtrl>(child.transform.Find("SquareItemBig").gameObject, true, null);
@@ -128,13 +128,13 @@ public class EquipDecomposePanel : ComponentBase
 				child.transform.Find("Item").gameObject.SetActive(false);
 				uiitemCtrl.gameObject.SetActive(true);
 				CItem citem = new CItem();
-				citem.ItemId = array5[i];
+				citem.ItemId = shownItems[i];
 				FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(this.m_equipItem.ItemId);
 				if (dataById2 != null)
 				{
 					if (this.m_equipItem.GetEquipAttrTab.JieLvl >= 6 && this.m_equipItem.GetEquipAttrTab.JieLvl <= 8)
 					{
-						citem.ItemCount = array6[this.m_equipItem.GetEquipAttrTab.JieLvl - 6];
+						citem.ItemCount = materialCounts[this.m_equipItem.GetEquipAttrTab.JieLvl - 6];
 					}
 					else
 					{
@@ -152,16 +152,16 @@ public class EquipDecomposePanel : ComponentBase
 				UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.FakeItemOnClick);
 				UIEventListener.Get(child.transform.Find("Item").gameObject).onClick = new UIEventListener.VoidDelegate(this.PlaySounds);
 				gameObject.SetActive(true);
-				GameObject gameObject2 = gameObject.transform.Find("Star").gameObject;
-				for (int j = 0; j < gameObject2.transform.childCount; j++)
+				GameObject starRoot = gameObject.transform.Find("Star").gameObject;
+				for (int j = 0; j < starRoot.transform.childCount; j++)
 				{
-					if (j < array5[i])
+					if (j < shownItems[i])
 					{
-						gameObject2.transform.GetChild(j).gameObject.SetActive(true);
+						starRoot.transform.GetChild(j).gameObject.SetActive(true);
 					}
 					else
 					{
-						gameObject2.transform.GetChild(j).gameObject.SetActive(false);
+						starRoot.transform.GetChild(j).gameObject.SetActive(false);
 					}
 				}
 			}
@@ -218,16 +218,16 @@ public class EquipDecomposePanel : ComponentBase
 	private void FakeItemOnClick(GameObject vGo)
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
-		int num = int.Parse(vGo.transform.parent.gameObject.name);
+		int starCount = int.Parse(vGo.transform.parent.gameObject.name);
 		Vector3 a = UIRoot.list[0].transform.InverseTransformPoint(vGo.transform.position);
 		this.m_tipsContainer.SetActive(true);
 		this.m_tipsContainer.transform.localPosition = a + new Vector3(35f, 160f);
 		this.m_itemNameLabel.text = StrDictionary.GetClientDictionaryString(1553, new object[0]);
-		int num2 = Singleton<ObjManager>.Instance.MainPlayer.MenPai / 10 - 1;
+		int menPaiIndex = Singleton<ObjManager>.Instance.MainPlayer.MenPai / 10 - 1;
 		this.m_itemDescLabel.text = StrDictionary.GetClientDictionaryString(1552, new object[]
 		{
-			StrDictionary.GetClientDictionaryString(1667106 + num2, new object[0]),
-			num,
+			StrDictionary.GetClientDictionaryString(1667106 + menPaiIndex, new object[0]),
+			starCount,
 			this.m_equipItem.GetEquipAttrTab.JieLvl
 		});
 	}
@@ -252,7 +252,7 @@ public class EquipDecomposePanel : ComponentBase
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
 		base.gameObject.SetActive(false);
-		int num = 0;
+		int needBagSlots = 0;
 		if (this.m_bIsHightDecompose)
 		{
 			FB_ClientConfig dataById = FB_ClientConfigProvider.Instance.GetDataById(22);
@@ -265,13 +265,13 @@ public class EquipDecomposePanel : ComponentBase
 				MessageTipManager.ShowTips(1549, new object[0]);
 				return;
 			}
-			num = 3;
+			needBagSlots = 3;
 		}
 		else
 		{
-			num = 2;
+			needBagSlots = 2;
 		}
-		if (GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize() < num)
+		if (GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize() < needBagSlots)
 		{
 			MessageTipManager.ShowTips(11624, new object[0]);
 			return;
@@ -313,28 +313,28 @@ public class EquipDecomposePanel : ComponentBase
 		{
 			return;
 		}
-		int[] array = new int[]
+		int[] requireIds = new int[]
 		{
 			(int)dataById.GetRequireIDList(1),
 			(int)dataById.GetRequireIDList(0)
 		};
-		int[] array2 = new int[]
+		int[] requireNums = new int[]
 		{
 			dataById.GetRequireNumList(1),
 			dataById.GetRequireNumList(0)
 		};
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < requireIds.Length; i++)
 		{
 			GameObject child = NGUITools.GetChild(this.m_grid.gameObject, this.itemRoot01, this.m_prfbItem);
 			child.SetActive(true);
-			child.name = array[i].ToString();
+			child.name = requireIds[i].ToString();
 			UIItemCtrl uiitemCtrl = this.CheckAndAddComp<UIItemCtrl>(child.transform.Find("SquareItemBig").gameObject, true, null);
 			child.transform.Find("FakeItem").gameObject.SetActive(false);
 			child.transform.Find("Item").gameObject.SetActive(false);
 			uiitemCtrl.gameObject.SetActive(true);
 			CItem citem = new CItem();
-			citem.ItemId = array[i];
-			citem.ItemCount = array2[i];
+			citem.ItemId = requireIds[i];
+			citem.ItemCount = requireNums[i];
 			uiitemCtrl.ChangeItem(citem, Utils.GetBitNumOfItemShowTypeList(2107));
 			uiitemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
 		}
@@ -345,8 +345,8 @@ public class EquipDecomposePanel : ComponentBase
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
 		base.gameObject.SetActive(false);
-		int num = 1;
-		if (GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize() < num)
+		int needBagSlots = 1;
+		if (GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize() < needBagSlots)
 		{
 			MessageTipManager.ShowTips(11624, new object[0]);
 			return;
@@ -369,8 +369,8 @@ public class EquipDecomposePanel : ComponentBase
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
 		base.gameObject.SetActive(false);
-		int num = 1;
-		if (GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize() < num)
+		int needBagSlots = 1;
+		if (GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize() < needBagSlots)
 		{
 			MessageTipManager.ShowTips(11624, new object[0]);
 			return;
@@ -399,25 +399,25 @@ public class EquipDecomposePanel : ComponentBase
 	{
 		NGUITools.HideChildren(this.m_grid, this.itemRoot01, 0);
 		FB_ClientConfig dataById = FB_ClientConfigProvider.Instance.GetDataById(40002);
-		int num = -1;
+		int shenZhuangItemId = -1;
 		if (dataById != null)
 		{
-			num = dataById.Param;
+			shenZhuangItemId = dataById.Param;
 		}
-		int[] array = new int[]
+		int[] shownItems = new int[]
 		{
-			num,
+			shenZhuangItemId,
 			5,
 			5,
 			5
 		};
 		this.m_rightBtnTxt.transform.localPosition = new Vector3(0f, 0f);
 		this.m_moneyContainer.SetActive(false);
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < shownItems.Length; i++)
 		{
 			GameObject child = NGUITools.GetChild(this.m_grid.gameObject, this.itemRoot01, this.m_prfbItem);
 			child.SetActive(true);
-			child.name = array[i].ToString();
+			child.name = shownItems[i].ToString();
 			if (i == 0)
 			{
 				UIItemCtrl uiitemCtrl = this.CheckAndAddComp<UIItemCtrl>(child.transform.Find("SquareItemBig").gameObject, true, null);
@@ -425,7 +425,7 @@ public class EquipDecomposePanel : ComponentBase
 				child.transform.Find("Item").gameObject.SetActive(false);
 				uiitemCtrl.gameObject.SetActive(true);
 				CItem citem = new CItem();
-				citem.ItemId = array[i];
+				citem.ItemId = shownItems[i];
 				if (FB_CommonItemProvider.Instance.GetDataById(this.m_equipItem.ItemId) != null)
 				{
 					FB_ParamCollectionPublic dataById2 = FB_ParamCollectionPublicProvider.Instance.GetDataById(2);
@@ -445,16 +445,16 @@ public class EquipDecomposePanel : ComponentBase
 				UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.FakeItemOnClick);
 				UIEventListener.Get(child.transform.Find("Item").gameObject).onClick = new UIEventListener.VoidDelegate(this.PlaySounds);
 				gameObject.SetActive(true);
-				GameObject gameObject2 = gameObject.transform.Find("Star").gameObject;
-				for (int j = 0; j < gameObject2.transform.childCount; j++)
+				GameObject starRoot = gameObject.transform.Find("Star").gameObject;
+				for (int j = 0; j < starRoot.transform.childCount; j++)
 				{
-					if (j < array[i])
+					if (j < shownItems[i])
 					{
-						gameObject2.transform.GetChild(j).gameObject.SetActive(true);
+						starRoot.transform.GetChild(j).gameObject.SetActive(true);
 					}
 					else
 					{
-						gameObject2.transform.GetChild(j).gameObject.SetActive(false);
+						starRoot.transform.GetChild(j).gameObject.SetActive(false);
 					}
 				}
 			}
