@@ -222,7 +222,7 @@ public class InlayPanel : ComponentBase
 		NGUITools.HideChildren(m_leftGrid.gameObject, itemRoot01);
 		m_leftList.Clear();
 		m_leftSelectItem = null;
-		int num = 0;
+		int leftIndex = 0;
 		for (int i = 0; i < m_equipList.Count; i++)
 		{
 			CItem cItem = m_equipList[i];
@@ -238,7 +238,7 @@ public class InlayPanel : ComponentBase
 				string itemNameColor = Utils.GetItemNameColor(cItem.GetQuality());
 				leftItem.m_nameLabel.color = Utils.GetColorByString(itemNameColor);
 				leftItem.ShowHint(false);
-				leftItem.Index = num++;
+				leftItem.Index = leftIndex++;
 				leftItem.m_equipInfo = cItem;
 				UIEventListener.Get(child).onClick = LeftTableItemOnClick;
 				SetHorizTableItem(leftItem, -1);
@@ -277,14 +277,14 @@ public class InlayPanel : ComponentBase
 		}
 	}
 
-	private void FirstTimeLeftClick(bool isFirstTime, Dorvera_item_1 item1, ref int hintIndex)
+	private void FirstTimeLeftClick(bool isFirstTime, Dorvera_item_1 leftItem, ref int hintIndex)
 	{
 		if (isFirstTime)
 		{
 			if (hintIndex == 0)
 			{
 				isPlayLeftTagSound = false;
-				LeftTableItemOnClick(item1.gameObject);
+				LeftTableItemOnClick(leftItem.gameObject);
 			}
 			hintIndex++;
 		}
@@ -316,21 +316,21 @@ public class InlayPanel : ComponentBase
 		int hintIndex = 0;
 		for (int i = 0; i < m_equipList.Count; i++)
 		{
-			int num = m_inlayData.AdjustEquipPoint(m_equipList[i]);
-			if (num == 10)
+			int equipPoint = m_inlayData.AdjustEquipPoint(m_equipList[i]);
+			if (equipPoint == 10)
 			{
 				continue;
 			}
-			FB_DiamondSet dataById = FB_DiamondSetProvider.Instance.GetDataById(num);
-			for (int j = 0; j < m_inlayData.m_Data[num].SlotArray.Count; j++)
+			FB_DiamondSet dataById = FB_DiamondSetProvider.Instance.GetDataById(equipPoint);
+			for (int j = 0; j < m_inlayData.m_Data[equipPoint].SlotArray.Count; j++)
 			{
-				if (!InlayData.IsSlotUnLock(m_equipList[i], num, j))
+				if (!InlayData.IsSlotUnLock(m_equipList[i], equipPoint, j))
 				{
 					continue;
 				}
-				Dorvera_item_1 leftTableItemByEquipPoint = GetLeftTableItemByEquipPoint(num);
-				int num2 = m_inlayData.m_Data[num].SlotArray[j];
-				if (num2 == 0)
+				Dorvera_item_1 leftTableItemByEquipPoint = GetLeftTableItemByEquipPoint(equipPoint);
+				int slotDiamondId = m_inlayData.m_Data[equipPoint].SlotArray[j];
+				if (slotDiamondId == 0)
 				{
 					if (m_inlayData.IsBagHasThisTypeDiamond(dataById.GetSlotTypeList(j)) && leftTableItemByEquipPoint != null)
 					{
@@ -343,7 +343,7 @@ public class InlayPanel : ComponentBase
 					continue;
 				}
 				int slotIndex = -1;
-				if (m_inlayData.IsHasMoreHighLvlToReplace(num2, out slotIndex))
+				if (m_inlayData.IsHasMoreHighLvlToReplace(slotDiamondId, out slotIndex))
 				{
 					if (upgradeItem == null)
 					{
@@ -367,29 +367,29 @@ public class InlayPanel : ComponentBase
 		if (isFirstTime && hintIndex == 0 && m_leftList.Count > 0)
 		{
 			isPlayLeftTagSound = false;
-			Dorvera_item_1 obj = m_leftList[0];
-			LeftTableItemOnClick(obj.gameObject);
+			Dorvera_item_1 firstLeftItem = m_leftList[0];
+			LeftTableItemOnClick(firstLeftItem.gameObject);
 		}
 		for (int k = 0; k < m_equipList.Count; k++)
 		{
-			int num3 = m_inlayData.AdjustEquipPoint(m_equipList[k]);
-			if (num3 == 10)
+			int equipPoint = m_inlayData.AdjustEquipPoint(m_equipList[k]);
+			if (equipPoint == 10)
 			{
 				continue;
 			}
-			FB_DiamondSet dataById2 = FB_DiamondSetProvider.Instance.GetDataById(num3);
+			FB_DiamondSet dataById2 = FB_DiamondSetProvider.Instance.GetDataById(equipPoint);
 			if (dataById2 == null)
 			{
 				continue;
 			}
-			for (int l = 0; l < m_inlayData.m_Data[num3].SlotArray.Count; l++)
+			for (int l = 0; l < m_inlayData.m_Data[equipPoint].SlotArray.Count; l++)
 			{
-				if (!InlayData.IsSlotUnLock(m_equipList[k], num3, l))
+				if (!InlayData.IsSlotUnLock(m_equipList[k], equipPoint, l))
 				{
 					continue;
 				}
-				int num4 = m_inlayData.m_Data[num3].SlotArray[l];
-				if (num4 == 0)
+				int slotDiamondId = m_inlayData.m_Data[equipPoint].SlotArray[l];
+				if (slotDiamondId == 0)
 				{
 					if (m_inlayData.IsBagHasThisTypeDiamond(dataById2.GetSlotTypeList(l)))
 					{
@@ -402,7 +402,7 @@ public class InlayPanel : ComponentBase
 					continue;
 				}
 				int slotIndex2 = -1;
-				if (m_inlayData.IsHasMoreHighLvlToReplace(num4, out slotIndex2))
+				if (m_inlayData.IsHasMoreHighLvlToReplace(slotDiamondId, out slotIndex2))
 				{
 					SlotItemInfo slotItemInfo2 = GetSlotItemInfo(m_equipList[k], l);
 					if (slotItemInfo2 != null)
@@ -413,7 +413,7 @@ public class InlayPanel : ComponentBase
 				else
 				{
 					SlotItemInfo slotItemInfo3 = GetSlotItemInfo(m_equipList[k], l);
-					if (m_inlayData.GetLevelUpDiamondDataByCurrId(num4) == null && slotItemInfo3 != null)
+					if (m_inlayData.GetLevelUpDiamondDataByCurrId(slotDiamondId) == null && slotItemInfo3 != null)
 					{
 						slotItemInfo3.ShowHint(false);
 					}
@@ -477,13 +477,13 @@ public class InlayPanel : ComponentBase
 				CheckShowLeftTableItemHint(isFirstTime: false);
 			}
 		}
-		float num = selectItem.Index * m_leftGrid.cellHeight + m_leftScrollView.GetComponent<UIPanel>().clipOffset.y;
-		if (num > 554f - m_leftGrid.cellHeight)
+		float scrollY = selectItem.Index * m_leftGrid.cellHeight + m_leftScrollView.GetComponent<UIPanel>().clipOffset.y;
+		if (scrollY > 554f - m_leftGrid.cellHeight)
 		{
 			m_leftScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0f, 554f - m_leftGrid.cellHeight - selectItem.Index * m_leftGrid.cellHeight);
 			m_leftScrollView.transform.localPosition = new Vector3(0f, selectItem.Index * m_leftGrid.cellHeight + m_leftGrid.cellHeight - 564f, 0f);
 		}
-		else if (num < 0f)
+		else if (scrollY < 0f)
 		{
 			m_leftScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0f, -selectItem.Index * m_leftGrid.cellHeight);
 			m_leftScrollView.transform.localPosition = new Vector3(0f, selectItem.Index * m_leftGrid.cellHeight - 10f, 0f);
@@ -500,14 +500,14 @@ public class InlayPanel : ComponentBase
 		SlotCheckResult result = SlotCheckResult.NoCanInlay;
 		if (equip != null)
 		{
-			int num = m_inlayData.AdjustEquipPoint(equip.m_itemCtrl.Item);
-			List<int> slotArray = m_inlayData.m_Data[num].SlotArray;
-			FB_DiamondSet dataById = FB_DiamondSetProvider.Instance.GetDataById(num);
+			int equipPoint = m_inlayData.AdjustEquipPoint(equip.m_itemCtrl.Item);
+			List<int> slotArray = m_inlayData.m_Data[equipPoint].SlotArray;
+			FB_DiamondSet dataById = FB_DiamondSetProvider.Instance.GetDataById(equipPoint);
 			eDiamondSetType = (eDiamondSetType)dataById.GetSlotTypeList(0);
 			for (int i = 0; i < slotArray.Count; i++)
 			{
 				FB_DiamondBase dataById2 = FB_DiamondBaseProvider.Instance.GetDataById(slotArray[i]);
-				if (!InlayData.IsSlotUnLock(equip.m_itemCtrl.Item, num, i))
+				if (!InlayData.IsSlotUnLock(equip.m_itemCtrl.Item, equipPoint, i))
 				{
 					continue;
 				}
@@ -531,14 +531,14 @@ public class InlayPanel : ComponentBase
 		}
 		else
 		{
-			bool flag = false;
+			bool typeChecked = false;
 			for (int j = 0; j < m_slotContainer.transform.childCount && !(m_slotContainer.transform.GetChild(j).GetChild(0).gameObject.name != j.ToString()); j++)
 			{
 				GameObject gameObject = m_slotContainer.transform.GetChild(j).GetChild(0).gameObject;
 				SlotItemInfo slotItemInfo = CheckAndAddComp<SlotItemInfo>(gameObject);
-				if (!flag)
+				if (!typeChecked)
 				{
-					flag = true;
+					typeChecked = true;
 					eDiamondSetType = slotItemInfo.DiamondSetType;
 					if (!m_inlayData.IsBagHasThisTypeDiamond((int)slotItemInfo.DiamondSetType))
 					{
@@ -710,13 +710,13 @@ public class InlayPanel : ComponentBase
 		}
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
 		int equipRingIdx = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipRingIdx(diamondTableItem.m_equipInfo);
-		int num = diamondTableItem.m_equipInfo.GetEquipAttrTab.Component + equipRingIdx;
-		if (num <= -1 || num >= 16)
+		int equipPoint = diamondTableItem.m_equipInfo.GetEquipAttrTab.Component + equipRingIdx;
+		if (equipPoint <= -1 || equipPoint >= 16)
 		{
 			MessageTipManager.ShowTips(1614);
 			return;
 		}
-		if (num == 10)
+		if (equipPoint == 10)
 		{
 			MessageTipManager.ShowTips(1613);
 			return;
@@ -726,24 +726,24 @@ public class InlayPanel : ComponentBase
 			MessageTipManager.ShowTips(1618);
 			return;
 		}
-		bool flag = slotIndex >= 0 && m_slotItemInfoList[slotIndex].TableItemType == SlotItemInfo.eTableItemType.CAN_INLAY;
+		bool isSent = slotIndex >= 0 && m_slotItemInfoList[slotIndex].TableItemType == SlotItemInfo.eTableItemType.CAN_INLAY;
 		if (slotIndex < 0)
 		{
 			for (int i = 0; i < m_slotItemInfoList.Count; i++)
 			{
 				if (m_slotItemInfoList[i].TableItemType == SlotItemInfo.eTableItemType.CAN_INLAY)
 				{
-					flag = true;
+					isSent = true;
 					slotIndex = m_slotItemInfoList[i].SlotIndex;
 					break;
 				}
 			}
 		}
-		if (flag)
+		if (isSent)
 		{
 			NetworkSystem.Instance.SendMessage(new CG_DiamondInlay_Ask
 			{
-				equipPoint = num,
+				equipPoint = equipPoint,
 				slotIndex = slotIndex,
 				diamondId = diamondTableItem.DiamondId,
 				isReplace = false,
@@ -769,10 +769,10 @@ public class InlayPanel : ComponentBase
 					FB_DiamondBase dataById2 = FB_DiamondBaseProvider.Instance.GetDataById(diamondTableItem.m_itemCtrl.Item.ItemId);
 					if (dataById2 != null && dataById.DiamondLevel < dataById2.DiamondLevel)
 					{
-						flag = true;
+						isSent = true;
 						NetworkSystem.Instance.SendMessage(new CG_DiamondInlay_Ask
 						{
-							equipPoint = num,
+							equipPoint = equipPoint,
 							slotIndex = m_slotItemInfoList[j].SlotIndex,
 							diamondId = diamondTableItem.DiamondId,
 							isReplace = true,
@@ -783,7 +783,7 @@ public class InlayPanel : ComponentBase
 				}
 			}
 		}
-		if (!flag)
+		if (!isSent)
 		{
 			MessageTipManager.ShowTips(2040129);
 		}
@@ -796,21 +796,21 @@ public class InlayPanel : ComponentBase
 
 	private void SetRightPanelInfo(CItem vEquip)
 	{
-		int num = m_inlayData.AdjustEquipPoint(vEquip);
-		List<int> slotArray = m_inlayData.m_Data[num].SlotArray;
+		int equipPoint = m_inlayData.AdjustEquipPoint(vEquip);
+		List<int> slotArray = m_inlayData.m_Data[equipPoint].SlotArray;
 		for (int i = 0; i < slotArray.Count; i++)
 		{
 			SlotItemInfo slotItemInfo = m_slotItemInfoList[i];
-			FB_DiamondSet dataById = FB_DiamondSetProvider.Instance.GetDataById(num);
+			FB_DiamondSet dataById = FB_DiamondSetProvider.Instance.GetDataById(equipPoint);
 			slotItemInfo.DiamondSetType = (eDiamondSetType)dataById.GetSlotTypeList(i);
 			slotItemInfo.m_equipInfo = vEquip;
 			slotItemInfo.SlotIndex = i;
-			if (InlayData.IsSlotUnLock(vEquip, num, i))
+			if (InlayData.IsSlotUnLock(vEquip, equipPoint, i))
 			{
 				if (slotArray[i] != 0)
 				{
 					slotItemInfo.TableItemType = SlotItemInfo.eTableItemType.DIAMOND_INLAYED;
-					slotItemInfo.SetDiamondInfo(slotArray[i], m_inlayData.m_Data[num].CuiLianArray[i]);
+					slotItemInfo.SetDiamondInfo(slotArray[i], m_inlayData.m_Data[equipPoint].CuiLianArray[i]);
 				}
 				else
 				{
@@ -894,79 +894,79 @@ public class InlayPanel : ComponentBase
 
 	private int GetCurrentDiamondCount()
 	{
-		int num = 0;
+		int diamondCount = 0;
 		for (int i = 0; i < m_horizDiamonds.Count; i++)
 		{
 			if (m_horizDiamonds[i] != 0)
 			{
-				num++;
+				diamondCount++;
 			}
 		}
-		return num;
+		return diamondCount;
 	}
 
 	private List<int> GetSortedIndexList(CItem vEquip, List<int> lstSlotArray)
 	{
-		List<int> list = new List<int>();
+		List<int> indexList = new List<int>();
 		int equipPoint = m_inlayData.AdjustEquipPoint(vEquip);
 		for (int i = 0; i < lstSlotArray.Count; i++)
 		{
 			if (lstSlotArray[i] != 0 && InlayData.IsSlotUnLock(vEquip, equipPoint, i))
 			{
-				list.Add(i);
+				indexList.Add(i);
 			}
 		}
 		for (int j = 0; j < lstSlotArray.Count; j++)
 		{
 			if (lstSlotArray[j] == 0 && InlayData.IsSlotUnLock(vEquip, equipPoint, j))
 			{
-				list.Add(j);
+				indexList.Add(j);
 			}
 		}
 		for (int k = 0; k < lstSlotArray.Count; k++)
 		{
-			if (list.IndexOf(k) == -1)
+			if (indexList.IndexOf(k) == -1)
 			{
-				list.Add(k);
+				indexList.Add(k);
 			}
 		}
-		return list;
+		return indexList;
 	}
 
-	private void SetHorizTableItem(Dorvera_item_1 item1, int slotIndex, bool isInit = true)
+	private void SetHorizTableItem(Dorvera_item_1 leftItem, int slotIndex, bool isInit = true)
 	{
 		HorzSlotItem horzSlotItem = null;
-		int equipPoint = m_inlayData.AdjustEquipPoint(item1.m_equipInfo);
+		int equipPoint = m_inlayData.AdjustEquipPoint(leftItem.m_equipInfo);
 		List<int> slotArray = m_inlayData.m_Data[equipPoint].SlotArray;
-		List<int> sortedIndexList = GetSortedIndexList(item1.m_equipInfo, slotArray);
+		List<int> sortedIndexList = GetSortedIndexList(leftItem.m_equipInfo, slotArray);
 		for (int i = 0; i < sortedIndexList.Count; i++)
 		{
-			int num = sortedIndexList[i];
+			int sortedSlot = sortedIndexList[i];
 			if (isInit)
 			{
-				GameObject go = NGUITools.AddChild(item1.m_grid.gameObject, m_prfbLeftSubTableItem, destroyImmediateByTime: false);
+				GameObject go = NGUITools.AddChild(leftItem.m_grid.gameObject, m_prfbLeftSubTableItem, destroyImmediateByTime: false);
 				horzSlotItem = CheckAndAddComp<HorzSlotItem>(go);
 			}
 			else
 			{
-				horzSlotItem = CheckAndAddComp<HorzSlotItem>(item1.m_grid.transform.GetChild(i).gameObject);
+				horzSlotItem = CheckAndAddComp<HorzSlotItem>(leftItem.m_grid.transform.GetChild(i).gameObject);
 			}
-			m_horizDiamonds[i] = slotArray[num];
-			if (InlayData.IsSlotUnLock(item1.m_equipInfo, equipPoint, num))
+			m_horizDiamonds[i] = slotArray[sortedSlot];
+			if (InlayData.IsSlotUnLock(leftItem.m_equipInfo, equipPoint, sortedSlot))
 			{
-				if (slotArray[num] == 0)
+				if (slotArray[sortedSlot] == 0)
 				{
 					horzSlotItem.TableItemType = HorzSlotItem.eTableItemType.CAN_INLAY;
 					horzSlotItem.DiamondId = 0;
 					continue;
 				}
 				horzSlotItem.TableItemType = HorzSlotItem.eTableItemType.DIAMOND_INLAYED;
-				FB_CommonItem dataById = FB_CommonItemProvider.Instance.GetDataById(slotArray[num]);
-				CItem item = new CItem
+				FB_CommonItem dataById = FB_CommonItemProvider.Instance.GetDataById(slotArray[sortedSlot]);
+				CItem diamondItem = new CItem
 				{
 					ItemId = dataById.Id
 				};
-				horzSlotItem.m_itemCtrl.ChangeItem(item);
+				horzSlotItem.m_itemCtrl.ChangeItem(diamondItem);
 				horzSlotItem.m_itemCtrl.SetShowGetWay(false);
 				horzSlotItem.DiamondId = dataById.Id;
 			}
@@ -994,27 +994,27 @@ public class InlayPanel : ComponentBase
 			if (m_inlayData.AdjustEquipPoint(m_leftList[i].m_equipInfo) == nEquipPoint)
 			{
 				SetHorizTableItem(m_leftList[i], nSlotIndex, isInit: false);
-				SlotItemInfo item = m_slotItemInfoList[nSlotIndex];
-				if (item.m_equipInfo != m_leftList[i].m_equipInfo)
+				SlotItemInfo slotItem = m_slotItemInfoList[nSlotIndex];
+				if (slotItem.m_equipInfo != m_leftList[i].m_equipInfo)
 				{
 					continue;
 				}
-				bool flag = false;
+				bool foundDiamond = false;
 				for (int j = 0; j < rightDiamondList.transform.childCount; j++)
 				{
 					DiamondTableItem diamondTableItem = CheckAndAddComp<DiamondTableItem>(rightDiamondList.GetChild(j).gameObject);
 					if (diamondTableItem.DiamondId == diamondId)
 					{
 						m_flyingItem = m_leftSelectItem;
-						flyingCoroutine.Enqueue(StartCoroutineManager.inst.ProcessFun(InlaySuccessAnim(nEquipPoint, nSlotIndex, diamondTableItem, item)));
-						flag = true;
+						flyingCoroutine.Enqueue(StartCoroutineManager.inst.ProcessFun(InlaySuccessAnim(nEquipPoint, nSlotIndex, diamondTableItem, slotItem)));
+						foundDiamond = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!foundDiamond)
 				{
 					m_flyingItem = m_leftSelectItem;
-					flyingCoroutine.Enqueue(StartCoroutineManager.inst.ProcessFun(InlaySuccessAnim(nEquipPoint, nSlotIndex, null, item)));
+					flyingCoroutine.Enqueue(StartCoroutineManager.inst.ProcessFun(InlaySuccessAnim(nEquipPoint, nSlotIndex, null, slotItem)));
 				}
 			}
 		}
@@ -1039,8 +1039,8 @@ public class InlayPanel : ComponentBase
 			TweenPosition tweenPosition = ufo.AddComponent<TweenPosition>();
 			tweenPosition.from = to.transform.InverseTransformPoint(from.m_itemCtrl.transform.position);
 			tweenPosition.to = Vector3.zero;
-			float num = Mathf.Sqrt(tweenPosition.from.x * tweenPosition.from.x + tweenPosition.from.y * tweenPosition.from.y);
-			tweenPosition.duration = num / 1100f;
+			float distance = Mathf.Sqrt(tweenPosition.from.x * tweenPosition.from.x + tweenPosition.from.y * tweenPosition.from.y);
+			tweenPosition.duration = distance / 1100f;
 			yield return new WaitForSeconds(tweenPosition.duration);
 		}
 		else
@@ -1065,12 +1065,12 @@ public class InlayPanel : ComponentBase
 			yield return new WaitForSeconds(0.5f);
 			if (m_OneKeyLeftIndex == -1)
 			{
-				List<SlotCheckResult> list = new List<SlotCheckResult>();
+				List<SlotCheckResult> checkResults = new List<SlotCheckResult>();
 				SlotCheckResult slotCheckResult = SelectChangableSlot(m_leftList[curIndex]);
 				if (slotCheckResult != 0)
 				{
-					list.Add(SelectChangableSlot(m_leftList[index]));
-					while (list[index] != 0)
+					checkResults.Add(SelectChangableSlot(m_leftList[index]));
+					while (checkResults[index] != 0)
 					{
 						index++;
 						if (index >= m_leftList.Count)
@@ -1078,7 +1078,7 @@ public class InlayPanel : ComponentBase
 							if (slotCheckResult != SlotCheckResult.OnlyUpgrade)
 							{
 								index = 0;
-								while (list[index] != SlotCheckResult.OnlyUpgrade)
+								while (checkResults[index] != SlotCheckResult.OnlyUpgrade)
 								{
 									index++;
 									if (index >= m_leftList.Count)
@@ -1094,7 +1094,7 @@ public class InlayPanel : ComponentBase
 							}
 							break;
 						}
-						list.Add(SelectChangableSlot(m_leftList[index]));
+						checkResults.Add(SelectChangableSlot(m_leftList[index]));
 					}
 				}
 				else
@@ -1166,19 +1166,19 @@ public class InlayPanel : ComponentBase
 		if (!m_isAwake && m_leftSelectIndex >= 0 && m_leftSelectIndex < m_leftList.Count)
 		{
 			int index = 0;
-			List<SlotCheckResult> list = new List<SlotCheckResult>();
+			List<SlotCheckResult> checkResults = new List<SlotCheckResult>();
 			SlotCheckResult slotCheckResult = SelectChangableSlot(m_leftList[m_leftSelectIndex]);
 			if (slotCheckResult != 0)
 			{
-				list.Add(SelectChangableSlot(m_leftList[index]));
-				while (list[index] != 0)
+				checkResults.Add(SelectChangableSlot(m_leftList[index]));
+				while (checkResults[index] != 0)
 				{
 					if (++index >= m_leftList.Count)
 					{
 						if (slotCheckResult != SlotCheckResult.OnlyUpgrade)
 						{
 							index = 0;
-							while (list[index] != SlotCheckResult.OnlyUpgrade)
+							while (checkResults[index] != SlotCheckResult.OnlyUpgrade)
 							{
 								if (++index >= m_leftList.Count)
 								{
@@ -1193,7 +1193,7 @@ public class InlayPanel : ComponentBase
 						}
 						break;
 					}
-					list.Add(SelectChangableSlot(m_leftList[index]));
+					checkResults.Add(SelectChangableSlot(m_leftList[index]));
 				}
 			}
 			else
@@ -1238,14 +1238,14 @@ public class InlayPanel : ComponentBase
 
 	private void UpdateBtnOneKeyState()
 	{
-		bool flag = false;
+		bool canInlay = false;
 		for (int i = 0; i < m_leftList.Count; i++)
 		{
-			int num = m_inlayData.AdjustEquipPoint(m_leftList[i].m_equipInfo);
-			List<int> slotArray = m_inlayData.m_Data[num].SlotArray;
+			int equipPoint = m_inlayData.AdjustEquipPoint(m_leftList[i].m_equipInfo);
+			List<int> slotArray = m_inlayData.m_Data[equipPoint].SlotArray;
 			for (int j = 0; j < slotArray.Count; j++)
 			{
-				if (InlayData.IsSlotUnLock(m_leftList[i].m_equipInfo, num, j) && slotArray[j] == 0)
+				if (InlayData.IsSlotUnLock(m_leftList[i].m_equipInfo, equipPoint, j) && slotArray[j] == 0)
 				{
 					List<CItem> itemList = GameManager.gameManager.PlayerDataPool.BackPack.ItemList;
 					for (int k = 0; k < itemList.Count; k++)
@@ -1257,22 +1257,22 @@ public class InlayPanel : ComponentBase
 						FB_DiamondBase dataById = FB_DiamondBaseProvider.Instance.GetDataById(itemList[k].ItemId);
 						if (dataById != null && dataById.SetType == (int)m_slotItemInfoList[0].DiamondSetType)
 						{
-							flag = true;
+							canInlay = true;
 							break;
 						}
 					}
-					if (!flag)
+					if (!canInlay)
 					{
 						continue;
 					}
 				}
-				if (flag)
+				if (canInlay)
 				{
 					break;
 				}
 			}
 		}
-		m_BtnOneKey.gameObject.SetActive(flag);
+		m_BtnOneKey.gameObject.SetActive(canInlay);
 	}
 
 	private void OnClickOnKeyInlay(GameObject go)
@@ -1302,7 +1302,7 @@ public class InlayPanel : ComponentBase
 			FB_DiamondSet dataById = FB_DiamondSetProvider.Instance.GetDataById(key);
 			List<int> slotArray = m_inlayData.m_Data[key].SlotArray;
 			List<CItem> itemList = GameManager.gameManager.PlayerDataPool.BackPack.ItemList;
-			bool flag = false;
+			bool hasDiamond = false;
 			for (int i = 0; i < itemList.Count; i++)
 			{
 				if (!itemList[i].IsDiamond())
@@ -1312,12 +1312,12 @@ public class InlayPanel : ComponentBase
 				FB_DiamondBase dataById2 = FB_DiamondBaseProvider.Instance.GetDataById(itemList[i].ItemId);
 				if (dataById2 != null && dataById2.SetType == dataById.GetSlotTypeList(m_OneKeySlotIndex))
 				{
-					flag = true;
+					hasDiamond = true;
 					break;
 				}
 			}
-			bool flag2 = false;
-			if (InlayData.IsSlotUnLock(m_leftList[m_OneKeyLeftIndex].m_equipInfo, key, m_OneKeySlotIndex) && slotArray[m_OneKeySlotIndex] == 0 && flag)
+			bool isSent = false;
+			if (InlayData.IsSlotUnLock(m_leftList[m_OneKeyLeftIndex].m_equipInfo, key, m_OneKeySlotIndex) && slotArray[m_OneKeySlotIndex] == 0 && hasDiamond)
 			{
 				if (m_OneKeyLeftIndex != m_leftSelectItem.Index)
 				{
@@ -1334,7 +1334,7 @@ public class InlayPanel : ComponentBase
 					diamondGuid = diamondTableItem.item_diamond.ItemGuid
 				});
 				m_BtnLabel.text = StrDictionary.GetClientDictionaryString(70100001);
-				flag2 = true;
+				isSent = true;
 			}
 			if (m_OneKeySlotIndex < slotArray.Count - 1)
 			{
@@ -1350,7 +1350,7 @@ public class InlayPanel : ComponentBase
 					break;
 				}
 			}
-			if (flag2)
+			if (isSent)
 			{
 				break;
 			}
