@@ -115,13 +115,13 @@ public class EnterModelPanelLogic : ComponentBase
 		this.m_TimeLimit.text = this.m_Data.TimeDesc;
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)this.m_CopySceneData.MDId);
 		int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)this.m_CopySceneData.BuyAttendTimesMDID);
-		int num = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.Day);
+		int refreshDay = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.Day);
 		int addJoninCount = this.GetAddJoninCount();
-		if (missionDataById / 100 != num)
+		if (missionDataById / 100 != refreshDay)
 		{
 			System.Text.StringBuilder stringBuilder = MyStrBuilder.Get();
 			stringBuilder.Append("0/");
-			if (missionDataById2 / 100 != num)
+			if (missionDataById2 / 100 != refreshDay)
 			{
 				int value = vData.Rounds + addJoninCount;
 				stringBuilder.Append(value);
@@ -135,34 +135,34 @@ public class EnterModelPanelLogic : ComponentBase
 			MyStrBuilder.Recycle(stringBuilder);
 			this.m_CountLimit.text = content;
 		}
-		else if (missionDataById2 / 100 != num)
+		else if (missionDataById2 / 100 != refreshDay)
 		{
-			int num2 = vData.Rounds + addJoninCount - missionDataById % 100;
-			int num3 = vData.Rounds + addJoninCount;
-			if (num2 < 0)
+			int leftCount = vData.Rounds + addJoninCount - missionDataById % 100;
+			int totalCount = vData.Rounds + addJoninCount;
+			if (leftCount < 0)
 			{
-				num2 = 0;
+				leftCount = 0;
 			}
 			System.Text.StringBuilder stringBuilder2 = MyStrBuilder.Get();
-			stringBuilder2.Append(num3 - num2);
+			stringBuilder2.Append(totalCount - leftCount);
 			stringBuilder2.Append("/");
-			stringBuilder2.Append(num3);
+			stringBuilder2.Append(totalCount);
 			string content2 = stringBuilder2.ToString();
 			MyStrBuilder.Recycle(stringBuilder2);
 			this.m_CountLimit.text = content2;
 		}
 		else
 		{
-			int num4 = vData.Rounds + addJoninCount + missionDataById2 % 100 - missionDataById % 100;
-			int num5 = vData.Rounds + missionDataById2 % 100 + addJoninCount;
-			if (num4 < 0)
+			int leftCount = vData.Rounds + addJoninCount + missionDataById2 % 100 - missionDataById % 100;
+			int totalCount = vData.Rounds + missionDataById2 % 100 + addJoninCount;
+			if (leftCount < 0)
 			{
-				num4 = 0;
+				leftCount = 0;
 			}
 			System.Text.StringBuilder stringBuilder3 = MyStrBuilder.Get();
-			stringBuilder3.Append(num5 - num4);
+			stringBuilder3.Append(totalCount - leftCount);
 			stringBuilder3.Append("/");
-			stringBuilder3.Append(num5);
+			stringBuilder3.Append(totalCount);
 			string content3 = stringBuilder3.ToString();
 			MyStrBuilder.Recycle(stringBuilder3);
 			this.m_CountLimit.text = content3;
@@ -302,9 +302,9 @@ public class EnterModelPanelLogic : ComponentBase
 			return 0;
 		}
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)this.m_CopySceneData.UseItemAddCountID);
-		int num = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.Day);
+		int refreshDay = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.Day);
 		int result = 0;
-		if (missionDataById / 100 != num)
+		if (missionDataById / 100 != refreshDay)
 		{
 			result = 0;
 		}
