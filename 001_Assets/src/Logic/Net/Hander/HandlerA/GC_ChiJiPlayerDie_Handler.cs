@@ -9,9 +9,9 @@ namespace Shark
 			{
 				return;
 			}
-			int num = 0;
+			int myKillNum = 0;
 			int num2 = 0;
-			int num3 = 0;
+			int aliveCount = 0;
 			for (int i = 0; i < GameManager.gameManager.PlayerDataPool.ChiJiPlayerList.Count; i++)
 			{
 				if (GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].PlayerGuid == gc_ChiJiPlayerDie.DiePlayerGuild)
@@ -24,33 +24,33 @@ namespace Shark
 				}
 				if (GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].PlayerGuid == Singleton<ObjManager>.Instance.MainPlayer.GUID)
 				{
-					num = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].KillNum;
+					myKillNum = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].KillNum;
 				}
 				if (!GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].IsDie)
 				{
-					num3++;
+					aliveCount++;
 				}
 			}
-			int num4 = 0;
+			int flagBits = 0;
 			if (num2 == 0)
 			{
-				num4 = BitOperator.SetBitFlag(num4, 1, true);
+				flagBits = BitOperator.SetBitFlag(flagBits, 1, true);
 			}
 			if (Singleton<ObjManager>.Instance.MainPlayer.GUID == gc_ChiJiPlayerDie.FirstKillGuid)
 			{
-				num4 = BitOperator.SetBitFlag(num4, 4, true);
+				flagBits = BitOperator.SetBitFlag(flagBits, 4, true);
 			}
-			if (num >= 15)
+			if (myKillNum >= 15)
 			{
-				num4 = BitOperator.SetBitFlag(num4, 2, true);
+				flagBits = BitOperator.SetBitFlag(flagBits, 2, true);
 			}
-			if (num == 0 && ServerTimeHelper.CurServerTime - gc_ChiJiPlayerDie.StartTime >= 240000L)
+			if (myKillNum == 0 && ServerTimeHelper.CurServerTime - gc_ChiJiPlayerDie.StartTime >= 240000L)
 			{
-				num4 = BitOperator.SetBitFlag(num4, 3, true);
+				flagBits = BitOperator.SetBitFlag(flagBits, 3, true);
 			}
-			if (num3 == 1)
+			if (aliveCount == 1)
 			{
-				num4 = BitOperator.SetBitFlag(num4, 0, true);
+				flagBits = BitOperator.SetBitFlag(flagBits, 0, true);
 			}
 			CEventManager.Instance.FireEvent(EEventType.Event_InitKuaFuChiJi, null);
 		}
