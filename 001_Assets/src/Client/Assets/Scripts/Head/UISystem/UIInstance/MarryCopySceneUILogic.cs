@@ -212,29 +212,29 @@ public class MarryCopySceneUILogic : ComponentBase
 		int mdvalue = this.GetMDValue(this.vCopySceneData.MDId);
 		int mdvalue2 = this.GetMDValue(this.vCopySceneData.BuyAttendTimesMDID);
 		int mdvalue3 = this.GetMDValue(2023);
-		int num = TimeCheckHelp.CheckRefreshTime(mdvalue / 100, ERefreshType.Refresh_Today);
+		int refreshDay = TimeCheckHelp.CheckRefreshTime(mdvalue / 100, ERefreshType.Refresh_Today);
 		int addJoinCount = this.GetAddJoinCount();
-		string text;
-		string text2;
-		if (mdvalue / 100 != num)
+		string curNumText;
+		string buyNumText;
+		if (mdvalue / 100 != refreshDay)
 		{
-			text = "[5fffb9]" + 1;
-			text2 = "[5fffb9]" + 1;
+			curNumText = "[5fffb9]" + 1;
+			buyNumText = "[5fffb9]" + 1;
 		}
 		else
 		{
-			int num2 = this.vCopySceneData.AttendTimes + mdvalue2 % 100 + addJoinCount - mdvalue % 100;
-			text = ((num2 != 0) ? ("[5fffb9]" + num2) : ("[FF5D6B]" + num2));
-			num2 = 1 - mdvalue3 % 100;
-			text2 = ((num2 != 0) ? ("[5fffb9]" + num2) : ("[FF5D6B]" + num2));
+			int leftCount = this.vCopySceneData.AttendTimes + mdvalue2 % 100 + addJoinCount - mdvalue % 100;
+			curNumText = ((leftCount != 0) ? ("[5fffb9]" + leftCount) : ("[FF5D6B]" + leftCount));
+			leftCount = 1 - mdvalue3 % 100;
+			buyNumText = ((leftCount != 0) ? ("[5fffb9]" + leftCount) : ("[FF5D6B]" + leftCount));
 		}
 		this.m_CurNumLabel.text = StrDictionary.GetClientDictionaryString(2030411, new object[]
 		{
-			text
+			curNumText
 		});
 		this.m_BuyNumLabal.text = StrDictionary.GetClientDictionaryString(2030413, new object[]
 		{
-			text2
+			buyNumText
 		});
 	}
 
@@ -245,17 +245,17 @@ public class MarryCopySceneUILogic : ComponentBase
 			return 0;
 		}
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)this.vCopySceneData.UseItemAddCountID);
-		int num = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.Refresh_Today);
-		int num2 = 0;
-		if (missionDataById / 100 != num)
+		int refreshDay = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.Refresh_Today);
+		int addCount = 0;
+		if (missionDataById / 100 != refreshDay)
 		{
-			num2 = 0;
+			addCount = 0;
 		}
 		else
 		{
-			num2 = missionDataById % 100;
+			addCount = missionDataById % 100;
 		}
-		return num2;
+		return addCount;
 	}
 
 	private int GetMDValue(int nMDId)
