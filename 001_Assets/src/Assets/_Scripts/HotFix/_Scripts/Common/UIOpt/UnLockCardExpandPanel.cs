@@ -241,18 +241,18 @@ public class UnLockCardExpandPanel : ComponentBase
 			StringBuilder stringBuilder = MyStrBuilder.Get();
 			stringBuilder.Append("[058523]");
 			stringBuilder.Append(unLockBookLevel + 1);
-			string str = stringBuilder.ToString();
+			string nextLevelText = stringBuilder.ToString();
 			MyStrBuilder.Recycle(stringBuilder);
-			UIManager.SetLabel(m_NextLevelLabel, str);
+			UIManager.SetLabel(m_NextLevelLabel, nextLevelText);
 			long moneyByType = GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(dataById2.CostMoneyType);
 			StringBuilder stringBuilder2 = MyStrBuilder.Get();
 			stringBuilder2.Append((moneyByType >= dataById2.CostMoneyNum) ? "[058523]" : "[FF3C22]");
 			stringBuilder2.Append(moneyByType);
 			stringBuilder2.Append("[-][2F3032]/");
 			stringBuilder2.Append(dataById2.CostMoneyNum);
-			string str2 = stringBuilder2.ToString();
+			string moneyText = stringBuilder2.ToString();
 			MyStrBuilder.Recycle(stringBuilder2);
-			UIManager.SetLabel(m_NeedLabel1, str2);
+			UIManager.SetLabel(m_NeedLabel1, moneyText);
 			switch (dataById2.CostMoneyType)
 			{
 			case 52:
@@ -275,9 +275,9 @@ public class UnLockCardExpandPanel : ComponentBase
 				StringBuilder stringBuilder3 = MyStrBuilder.Get();
 				stringBuilder3.Append("[058523]+");
 				stringBuilder3.Append(dataById2.GetAttrValueList(l) - dataById.GetAttrValueList(l));
-				string str3 = stringBuilder3.ToString();
+				string attrText = stringBuilder3.ToString();
 				MyStrBuilder.Recycle(stringBuilder3);
-				UIManager.SetLabel(m_NextAttr[l], str3);
+				UIManager.SetLabel(m_NextAttr[l], attrText);
 			}
 			if (dataById2.CostCardScore == -1)
 			{
@@ -299,9 +299,9 @@ public class UnLockCardExpandPanel : ComponentBase
 				stringBuilder4.Append(moneyByType2);
 				stringBuilder4.Append("[-][2F3032]/");
 				stringBuilder4.Append(dataById2.CostCardScore);
-				string str4 = stringBuilder4.ToString();
+				string scoreText = stringBuilder4.ToString();
 				MyStrBuilder.Recycle(stringBuilder4);
-				UIManager.SetLabel(m_NeedLabel2, str4);
+				UIManager.SetLabel(m_NeedLabel2, scoreText);
 				m_NeedBtnBg1.SetActive(true);
 				m_SelectIcon1.GetComponent<UISprite>().enabled = true;
 				m_NeedBtn2.SetActive(true);
@@ -516,19 +516,19 @@ public class UnLockCardExpandPanel : ComponentBase
 		{
 			if (UnityEngine.Input.GetMouseButtonDown(0))
 			{
-				bool flag = true;
+				bool clickedOutside = true;
 				Vector3 mousePosition = UnityEngine.Input.mousePosition;
-				RaycastHit[] array = UnityEngine.Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(mousePosition));
-				RaycastHit[] array2 = array;
-				foreach (RaycastHit raycastHit in array2)
+				RaycastHit[] hits = UnityEngine.Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(mousePosition));
+				RaycastHit[] hitList = hits;
+				foreach (RaycastHit raycastHit in hitList)
 				{
 					if (raycastHit.collider.gameObject == m_BG || raycastHit.collider.gameObject == m_Container)
 					{
-						flag = false;
+						clickedOutside = false;
 						break;
 					}
 				}
-				if (flag)
+				if (clickedOutside)
 				{
 					OnCloseBtnClick();
 				}
@@ -537,31 +537,31 @@ public class UnLockCardExpandPanel : ComponentBase
 		}
 		if (UnityEngine.Input.touchCount > 0)
 		{
-			bool flag2 = true;
+			bool touchedOutside = true;
 			for (int j = 0; j < UnityEngine.Input.touchCount; j++)
 			{
 				Touch touch = UnityEngine.Input.GetTouch(j);
 				if (touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Stationary)
 				{
-					flag2 = false;
+					touchedOutside = false;
 					break;
 				}
-				RaycastHit[] array3 = UnityEngine.Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(touch.position));
-				RaycastHit[] array4 = array3;
-				foreach (RaycastHit raycastHit2 in array4)
+				RaycastHit[] touchHits = UnityEngine.Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(touch.position));
+				RaycastHit[] touchHitList = touchHits;
+				foreach (RaycastHit raycastHit2 in touchHitList)
 				{
 					if (raycastHit2.collider.gameObject == m_BG || raycastHit2.collider.gameObject == m_Container)
 					{
-						flag2 = false;
+						touchedOutside = false;
 						break;
 					}
 				}
-				if (!flag2)
+				if (!touchedOutside)
 				{
 					break;
 				}
 			}
-			if (flag2)
+			if (touchedOutside)
 			{
 				OnCloseBtnClick();
 			}
