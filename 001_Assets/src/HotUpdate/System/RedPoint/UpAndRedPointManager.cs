@@ -26,9 +26,9 @@ public partial class UpAndRedPointManager
 
                     int count = 0;
                     int missonData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(EMissionDataId.LiuDaBuWei_0 + equipPart));
-                    for (int num1 = 0; num1 < 4; ++num1)
+                    for (int bitIndex = 0; bitIndex < 4; ++bitIndex)
                     {
-                        if (BitOperator.GetBitFlag(missonData, num1))
+                        if (BitOperator.GetBitFlag(missonData, bitIndex))
                         {
                             count++;
                             continue;
@@ -38,29 +38,29 @@ public partial class UpAndRedPointManager
                     FB_FunctionBase functionbase = FB_FunctionBaseProvider.Instance.GetDataById(equipPart + (int)EFunctionOpenType.SpecilOpenType_LiudabuweiDao);
                     if (functionbase != null)
                     {
-                        bool flag = functionbase.UnlockParam <= GameManager.gameManager.PlayerDataPool.m_AttrData.m_nLevel;
+                        bool levelReached = functionbase.UnlockParam <= GameManager.gameManager.PlayerDataPool.m_AttrData.m_nLevel;
                         bool b1 = BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.UnLockLiuDaBuWeiFlag), equipPart);
                         if (curEquipRecast != null)
                         {
                            
-                            if (GameManager.gameManager.PlayerDataPool.m_oBackPack.GetItemCountByDataId(curEquipRecast.MustItemId) >= curEquipRecast.MustItemNum || GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.LiuDaBuWeiTimesMd) % 100 > 0 ||   (!b1 & (flag)))
+                            if (GameManager.gameManager.PlayerDataPool.m_oBackPack.GetItemCountByDataId(curEquipRecast.MustItemId) >= curEquipRecast.MustItemNum || GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.LiuDaBuWeiTimesMd) % 100 > 0 ||   (!b1 & (levelReached)))
                             {
                                 return true;
                             }
                             else
                             {
-                                int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.LiuDaBuWeiTimesMd);
-                                int num2 = TimeCheckHelp.CheckRefreshTime(num / 100, ERefreshType.RefreshTimeType_Day);
-                                int num3;
-                                if (num / 100 != num2)
+                                int timesData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.LiuDaBuWeiTimesMd);
+                                int refreshDay = TimeCheckHelp.CheckRefreshTime(timesData / 100, ERefreshType.RefreshTimeType_Day);
+                                int leftTimes;
+                                if (timesData / 100 != refreshDay)
                                 {
-                                    num3 = 3;
+                                    leftTimes = 3;
                                 }
                                 else
                                 {
-                                    num3 = num % 100;
+                                    leftTimes = timesData % 100;
                                 }
-                                if (num3 > 0)
+                                if (leftTimes > 0)
                                 {
                                     return true;
                                 }
@@ -497,10 +497,10 @@ public partial class UpAndRedPointManager
         // 活动开启时间内可免费抽一次
         if(IsMLDOpenTime() && GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.Md_7_CD) > 0)
             return true;
-        List<FB_MondayLuckDrawMissions> list = FB_MondayLuckDrawMissionsProvider.Instance.ListData;
+        List<FB_MondayLuckDrawMissions> missionList = FB_MondayLuckDrawMissionsProvider.Instance.ListData;
         for(int i=0; i<3;i++)
         {
-            FB_MondayLuckDrawMissions mission = list[i];
+            FB_MondayLuckDrawMissions mission = missionList[i];
             if (mission != null && GetStage(mission) == 1)
                 return true;
         }
