@@ -246,15 +246,15 @@ public class ShopChengPanel : ComponentBase
 			return;
 		}
 		this.ExItemId = itemId / 10;
-		int num = 0;
-		num = this.GetShopTypeId(itemId);
-		if (num != -1)
+		int shopTypeId = 0;
+		shopTypeId = this.GetShopTypeId(itemId);
+		if (shopTypeId != -1)
 		{
-			if (num >= 1 && num <= 4)
+			if (shopTypeId >= 1 && shopTypeId <= 4)
 			{
-				this.OnClickBtn(num - 1);
+				this.OnClickBtn(shopTypeId - 1);
 			}
-			else if (num == 11)
+			else if (shopTypeId == 11)
 			{
 				this.OnClickVipBuyBtn();
 			}
@@ -267,15 +267,15 @@ public class ShopChengPanel : ComponentBase
 		FB_CommonItem dataById = FB_CommonItemProvider.Instance.GetDataById(itemId / 10);
 		if (dataById != null)
 		{
-			int num = 0;
+			int getPathId = 0;
 			FB_GetPathInfo dataById2 = FB_GetPathInfoProvider.Instance.GetDataById(dataById.GetPathID);
 			if (dataById2 == null)
 			{
 				LogModule.ErrorLog("get pathInfo error", new object[0]);
 				return -1;
 			}
-			num = dataById2.GetGetPathInfoIDList(itemId % 10);
-			FB_GetPathBase dataById3 = FB_GetPathBaseProvider.Instance.GetDataById(num);
+			getPathId = dataById2.GetGetPathInfoIDList(itemId % 10);
+			FB_GetPathBase dataById3 = FB_GetPathBaseProvider.Instance.GetDataById(getPathId);
 			if (dataById3 == null)
 			{
 				LogModule.ErrorLog("get pathBase error", new object[0]);
@@ -439,11 +439,11 @@ public class ShopChengPanel : ComponentBase
 	private void SetShopItemSoldOutSymble(GameObject pref, int mLimitCount, int nShopItemId)
 	{
 		GameObject gameObject = pref.transform.Find("SoldOut").gameObject;
-		GameObject gameObject2 = pref.transform.Find("WeekLimitBuy").gameObject;
-		GameObject gameObject3 = pref.transform.Find("DayLimitBuy").gameObject;
+		GameObject weekLimitObj = pref.transform.Find("WeekLimitBuy").gameObject;
+		GameObject dayLimitObj = pref.transform.Find("DayLimitBuy").gameObject;
 		gameObject.SetActive(false);
-		gameObject2.SetActive(false);
-		gameObject3.SetActive(false);
+		weekLimitObj.SetActive(false);
+		dayLimitObj.SetActive(false);
 		FB_ShopItem dataById = FB_ShopItemProvider.Instance.GetDataById(nShopItemId);
 		if (dataById == null)
 		{
@@ -459,11 +459,11 @@ public class ShopChengPanel : ComponentBase
 			{
 				if (dataById.RefType == 1)
 				{
-					gameObject3.SetActive(true);
+					dayLimitObj.SetActive(true);
 				}
 				else
 				{
-					gameObject2.SetActive(true);
+					weekLimitObj.SetActive(true);
 				}
 			}
 		}
@@ -513,12 +513,12 @@ public class ShopChengPanel : ComponentBase
 			}
 			else
 			{
-				GameObject gameObject2 = pref.transform.Find("LabelMoney").gameObject;
-				gameObject2.SetActive(true);
-				gameObject2.GetComponent<UILabel>().text = (shopGoodsInfo.Price * shopGoodsInfo.Discount / 10).ToString();
-				GameObject gameObject3 = pref.transform.Find("MoneySprite").gameObject;
-				gameObject3.SetActive(true);
-				gameObject3.GetComponent<UISprite>().spriteName = this.GetMoneyIconName(shopGoodsInfo.MoneyType);
+				GameObject moneyLabelObj = pref.transform.Find("LabelMoney").gameObject;
+				moneyLabelObj.SetActive(true);
+				moneyLabelObj.GetComponent<UILabel>().text = (shopGoodsInfo.Price * shopGoodsInfo.Discount / 10).ToString();
+				GameObject moneySpriteObj = pref.transform.Find("MoneySprite").gameObject;
+				moneySpriteObj.SetActive(true);
+				moneySpriteObj.GetComponent<UISprite>().spriteName = this.GetMoneyIconName(shopGoodsInfo.MoneyType);
 				pref.transform.Find("VipVisible").gameObject.SetActive(false);
 			}
 			UIEventListener.Get(pref).onClick = new UIEventListener.VoidDelegate(this.OnClickShopItem);
@@ -546,8 +546,8 @@ public class ShopChengPanel : ComponentBase
 		}
 		if (this.m_GridChengTr.childCount > 0)
 		{
-			GameObject gameObject2 = this.m_GridChengTr.GetChild(0).gameObject;
-			this.ExeOnClickShopItem(gameObject2);
+			GameObject firstItem = this.m_GridChengTr.GetChild(0).gameObject;
+			this.ExeOnClickShopItem(firstItem);
 			this.HaveClickedBuyItem = true;
 		}
 	}
@@ -558,10 +558,10 @@ public class ShopChengPanel : ComponentBase
 		UIScrollView component2 = this.m_GridChengTr.parent.GetComponent<UIScrollView>();
 		UIGrid component3 = this.m_GridChengTr.GetComponent<UIGrid>();
 		nIndex++;
-		float num = (float)(nIndex / 2 + nIndex % 2) * component3.cellHeight;
-		if (num > component.height)
+		float contentHeight = (float)(nIndex / 2 + nIndex % 2) * component3.cellHeight;
+		if (contentHeight > component.height)
 		{
-			float d = num - component.height;
+			float d = contentHeight - component.height;
 			SpringPanel.Begin(component2.gameObject, new Vector3(0f, d, 0f), 1000f);
 		}
 	}
@@ -787,34 +787,34 @@ public class ShopChengPanel : ComponentBase
 			stringBuilder.Append(this.LimitCountNum);
 			stringBuilder.Append("/[B8D7FF]");
 			stringBuilder.Append(dataById.LimitValue);
-			string text = stringBuilder.ToString();
+			string limitText = stringBuilder.ToString();
 			MyStrBuilder.Recycle(stringBuilder);
-			this.leftBuyCount.text = text;
+			this.leftBuyCount.text = limitText;
 		}
 		else
 		{
 			this.limitCount.gameObject.SetActive(false);
 		}
-		string text2 = dataById.ItemDesc;
-		if (text2 == "-1")
+		string descText = dataById.ItemDesc;
+		if (descText == "-1")
 		{
-			text2 = dataById2.Tips;
+			descText = dataById2.Tips;
 		}
 		if (dataById2.ExistTime != -1)
 		{
-			int num = dataById2.ExistTime / 24 / 3600;
+			int existDays = dataById2.ExistTime / 24 / 3600;
 			StringBuilder stringBuilder2 = MyStrBuilder.Get();
-			stringBuilder2.Append(text2);
+			stringBuilder2.Append(descText);
 			stringBuilder2.Append("\n");
 			stringBuilder2.Append(StrDictionary.GetClientDictionaryString(2003106, new object[]
 			{
-				num
+				existDays
 			}));
-			string text3 = stringBuilder2.ToString();
+			string fullDesc = stringBuilder2.ToString();
 			MyStrBuilder.Recycle(stringBuilder2);
-			text2 = text3;
+			descText = fullDesc;
 		}
-		this.m_Item.transform.Find("Describe/LabelDescribe/LabelDescribe").GetComponent<UILabel>().text = this.GetPopItemSummaryContent(text2);
+		this.m_Item.transform.Find("Describe/LabelDescribe/LabelDescribe").GetComponent<UILabel>().text = this.GetPopItemSummaryContent(descText);
 		this.m_Item.transform.Find("Describe/LabelDescribe").GetComponent<UIScrollView>().ResetPosition();
 	}
 
@@ -860,9 +860,9 @@ public class ShopChengPanel : ComponentBase
 			stringBuilder.Append("[FBFFFF]");
 		}
 		stringBuilder.Append(this.OnePayGold * this.PayItemNum);
-		string text = stringBuilder.ToString();
+		string needMoneyText = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		this.m_Money.transform.Find("NeedGold/GoldNumTxt").GetComponent<UILabel>().text = text;
+		this.m_Money.transform.Find("NeedGold/GoldNumTxt").GetComponent<UILabel>().text = needMoneyText;
 	}
 
 	private void SetNeedMoneyIcon()
@@ -954,19 +954,19 @@ public class ShopChengPanel : ComponentBase
 		{
 			return;
 		}
-		string str = clickedKeyNum.ToString();
-		string text = this.mbuyNumInput + str;
-		if (int.Parse(text) == 0)
+		string keyText = clickedKeyNum.ToString();
+		string inputText = this.mbuyNumInput + keyText;
+		if (int.Parse(inputText) == 0)
 		{
-			text = "1";
+			inputText = "1";
 		}
-		int num = int.Parse(text);
+		int buyNum = int.Parse(inputText);
 		FB_ShopItem dataById = FB_ShopItemProvider.Instance.GetDataById(this.mBuyItemId);
 		if (this.LimitCountNum == -1 || this.LimitCountNum > 900000)
 		{
-			if (num <= dataById.BuyLimitOnce)
+			if (buyNum <= dataById.BuyLimitOnce)
 			{
-				this.PayItemNum = num;
+				this.PayItemNum = buyNum;
 			}
 			else
 			{
@@ -975,9 +975,9 @@ public class ShopChengPanel : ComponentBase
 		}
 		else if (this.LimitCountNum >= 0)
 		{
-			if (num <= this.LimitCountNum)
+			if (buyNum <= this.LimitCountNum)
 			{
-				this.PayItemNum = num;
+				this.PayItemNum = buyNum;
 			}
 			else
 			{
@@ -994,20 +994,20 @@ public class ShopChengPanel : ComponentBase
 		{
 			return;
 		}
-		string text = this.m_BuyInputNum.transform.Find("LabelNum").GetComponent<UILabel>().text;
-		text = (int.Parse(text) / 10).ToString();
-		if (int.Parse(text) == 0)
+		string inputText = this.m_BuyInputNum.transform.Find("LabelNum").GetComponent<UILabel>().text;
+		inputText = (int.Parse(inputText) / 10).ToString();
+		if (int.Parse(inputText) == 0)
 		{
-			text = "1";
+			inputText = "1";
 			this.mbuyNumInput = null;
 		}
-		int num = int.Parse(text);
+		int buyNum = int.Parse(inputText);
 		FB_ShopItem dataById = FB_ShopItemProvider.Instance.GetDataById(this.mBuyItemId);
 		if (this.LimitCountNum == -1)
 		{
-			if (num <= dataById.BuyLimitOnce)
+			if (buyNum <= dataById.BuyLimitOnce)
 			{
-				this.PayItemNum = num;
+				this.PayItemNum = buyNum;
 				this.SetNeedMoneyLabel();
 			}
 			else
@@ -1018,9 +1018,9 @@ public class ShopChengPanel : ComponentBase
 		}
 		if (this.LimitCountNum >= 0)
 		{
-			if (num <= this.LimitCountNum)
+			if (buyNum <= this.LimitCountNum)
 			{
-				this.PayItemNum = num;
+				this.PayItemNum = buyNum;
 				this.SetNeedMoneyLabel();
 			}
 			else
