@@ -101,19 +101,19 @@ public class QiYuanBaoGeUILogic : ComponentBase
 		NetworkSystem.Instance.SendMessage(vMsg);
 
 		// read GetData
-		int num = 0;
+		int modelId = 0;
 		FB_SYHQiYuanBaoGe fB_SYHQiYuanBaoGe = null;
 		foreach (KeyValuePair<int, FB_SYHQiYuanBaoGe> fb in FB_SYHQiYuanBaoGeProvider.Instance.GetData())
 		{
 			fB_SYHQiYuanBaoGe = fb.Value;
-			num = fB_SYHQiYuanBaoGe.Model;
+			modelId = fB_SYHQiYuanBaoGe.Model;
 			if (fB_SYHQiYuanBaoGe.Param == GameManager.gameManager.ServerCfg.QiYuanBaoGeFreshType)
 			{
 				break;
 			}
 		}
 		FakeObj = new Games.FakeObject.FakeObject();
-		FakeObj.initFakeObject(num, GameManager.gameManager.ActiveScene.FakeObjTrans, Games.GlobeDefine.GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, Games.GlobeDefine.EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1);
+		FakeObj.initFakeObject(modelId, GameManager.gameManager.ActiveScene.FakeObjTrans, Games.GlobeDefine.GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, Games.GlobeDefine.EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1);
 		FakeObj.PlayLeisureAnim(true);
 		DateTime dateTime = new DateTime(GameManager.gameManager.PlayerDataPool.QiYuanBaoGeFreeEndTime * 10000);
 		DateTime d = new DateTime(ServerTimeHelper.CurServerTime * 10000);
@@ -136,27 +136,27 @@ public class QiYuanBaoGeUILogic : ComponentBase
 		}
 		CEventManager.Instance.RegisterEvent<GC_OpenQiYuanBaoGe_Ret>(EEventType.Event_QiYuanBaoGe_AwardRecord, OnEvent_QiYuanBaoGe_AwardRecord);
 
-		int num2 = 0;
+		int rewardIndex = 0;
 		for (int i = 0; i < fB_SYHQiYuanBaoGe.ShowItemIdListLength; i++)
 		{
 			if (fB_SYHQiYuanBaoGe.GetShowItemIdList(i) >= 0)
 			{
-				GameObject obj = m_rewardShowGrid.transform.GetChild(num2).gameObject;
-				if (!obj.activeSelf)
+				GameObject rewardObj = m_rewardShowGrid.transform.GetChild(rewardIndex).gameObject;
+				if (!rewardObj.activeSelf)
 				{
-					obj.SetActive(true);
+					rewardObj.SetActive(true);
 				}
-				UIItemCtrl uIItemCtrl = this.CheckAndAddComp<UIItemCtrl>(obj);
+				UIItemCtrl uIItemCtrl = this.CheckAndAddComp<UIItemCtrl>(rewardObj);
 				CItem cItem2 = new CItem();
 				cItem2.ItemId = fB_SYHQiYuanBaoGe.GetShowItemIdList(i);
 				cItem2.ItemCount = fB_SYHQiYuanBaoGe.GetShowItemNumList(i);
 				uIItemCtrl.ChangeItem(cItem2, Utils.GetBitNumOfItemShowTypeList(17003));
 				uIItemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
 				uIItemCtrl.SetItemQuality();
-				num2++;
+				rewardIndex++;
 			}
 		}
-		for (int i = num2; i < m_rewardShowGrid.transform.childCount; i++)
+		for (int i = rewardIndex; i < m_rewardShowGrid.transform.childCount; i++)
 		{
 			m_rewardShowGrid.transform.GetChild(i).gameObject.SetActive(false);
 		}
@@ -171,10 +171,10 @@ public class QiYuanBaoGeUILogic : ComponentBase
 	{
 		if (m_LeftTime > 0.0)
 		{
-			int num = (int)m_LeftTime / 3600;
-			int num2 = ((int)m_LeftTime - num * 3600) / 60;
-			int num3 = (int)m_LeftTime % 60;
-			m_FreeTime.text = StrDictionary.GetClientDictionaryString(30076011, string.Format("{0:D2}:{1:D2}:{2:D2}", num, num2, num3));
+			int hours = (int)m_LeftTime / 3600;
+			int minutes = ((int)m_LeftTime - hours * 3600) / 60;
+			int seconds = (int)m_LeftTime % 60;
+			m_FreeTime.text = StrDictionary.GetClientDictionaryString(30076011, string.Format("{0:D2}:{1:D2}:{2:D2}", hours, minutes, seconds));
 			m_FreeTime.gameObject.SetActive(value: true);
 			m_FreeQiYuan.SetActive(value: false);
 			m_LeftTime -= (double)Time.deltaTime;
