@@ -153,13 +153,13 @@ public class CsShop : ComponentBase
     public void SelectItem(int ItemId)
     {
         int JieLvl = ItemId % 100;
-        GameObject obj = null; shopInfo info;
+        GameObject shopItemObj = null; shopInfo info;
 
         int count = 0;
         for (int i = 0; i < m_CopySceneShopGridTr.childCount; i++)
         {
-            obj = m_CopySceneShopGridTr.GetChild(i).gameObject;
-            info = CheckAndAddComp<shopInfo>(obj);
+            shopItemObj = m_CopySceneShopGridTr.GetChild(i).gameObject;
+            info = CheckAndAddComp<shopInfo>(shopItemObj);
             if (info != null)
             {
                 if (info.ShopInfo.JieLvl == JieLvl)
@@ -262,15 +262,15 @@ public class CsShop : ComponentBase
         for(int i = 0; i < ListData.Count;i++)
         {
             FB_CopySceneShop data = ListData[i];
-            FB_CommonItem item = FB_CommonItemProvider.Instance.GetDataById(data.AwardItemId);
-            if (item == null)
+            FB_CommonItem awardItem = FB_CommonItemProvider.Instance.GetDataById(data.AwardItemId);
+            if (awardItem == null)
                 continue;
 
             //筛选符合相同阶和门派的物品
-            if ((data.JieLvl == nEquipJie || nEquipJie <= 0) && GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 == item.MenPaiRequire / 10)
+            if ((data.JieLvl == nEquipJie || nEquipJie <= 0) && GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 == awardItem.MenPaiRequire / 10)
             {
-                GameObject obj = NGUITools.GetChild(m_CopySceneShopGrid.gameObject, itemRoot01, m_CopySceneShopObj);
-                shopInfo info = CheckAndAddComp<shopInfo>(obj);
+                GameObject shopItemObj = NGUITools.GetChild(m_CopySceneShopGrid.gameObject, itemRoot01, m_CopySceneShopObj);
+                shopInfo info = CheckAndAddComp<shopInfo>(shopItemObj);
                 info.InitItem(data);
             }
         }
@@ -337,19 +337,19 @@ public class CsShop : ComponentBase
         //显示那几阶
         for (int i = Jie.Length - 1; i >= 0; i--)
         {
-            GameObject obj = NGUITools.GetChild(m_EquipJieGrid.gameObject, itemRoot02, m_SelectTag);
-            CopysceneShopTag copysceneShopTag = CheckAndAddComp<CopysceneShopTag>(obj);
+            GameObject jieTagObj = NGUITools.GetChild(m_EquipJieGrid.gameObject, itemRoot02, m_SelectTag);
+            CopysceneShopTag copysceneShopTag = CheckAndAddComp<CopysceneShopTag>(jieTagObj);
             copysceneShopTag.Init(StrDictionary.GetClientDictionaryString(Jie[i]), (JieNum[i] + 202) - 1);
         }
 
         //其他
-        GameObject obj1 = NGUITools.GetChild(m_EquipJieGrid.gameObject, itemRoot02, m_SelectTag);
-        CopysceneShopTag copysceneShopTag1 = CheckAndAddComp<CopysceneShopTag>(obj1);
+        GameObject otherTagObj = NGUITools.GetChild(m_EquipJieGrid.gameObject, itemRoot02, m_SelectTag);
+        CopysceneShopTag copysceneShopTag1 = CheckAndAddComp<CopysceneShopTag>(otherTagObj);
         copysceneShopTag1.Init(StrDictionary.GetClientDictionaryString(1671029), 201);
 
         //全部
-        GameObject obj2 = NGUITools.GetChild(m_EquipJieGrid.gameObject, itemRoot02, m_SelectTag);
-        CopysceneShopTag copysceneShopTag2 = CheckAndAddComp<CopysceneShopTag>(obj2);
+        GameObject allTagObj = NGUITools.GetChild(m_EquipJieGrid.gameObject, itemRoot02, m_SelectTag);
+        CopysceneShopTag copysceneShopTag2 = CheckAndAddComp<CopysceneShopTag>(allTagObj);
         copysceneShopTag2.Init(StrDictionary.GetClientDictionaryString(1671030), 200);
 
 
@@ -388,11 +388,11 @@ public class CsShop : ComponentBase
         {
             bool ShowBefore = true;
             FB_CopySceneShop data = ListData[i];
-            FB_CommonItem item = FB_CommonItemProvider.Instance.GetDataById(data.AwardItemId);
-            if (item == null)
+            FB_CommonItem awardItem = FB_CommonItemProvider.Instance.GetDataById(data.AwardItemId);
+            if (awardItem == null)
                 continue;
 
-            if (MenPai / 10 != item.MenPaiRequire / 10)
+            if (MenPai / 10 != awardItem.MenPaiRequire / 10)
                 continue;
 
             if (data.JieLvl > MaxJie)
@@ -408,8 +408,8 @@ public class CsShop : ComponentBase
             }
 
 
-            GameObject obj = NGUITools.GetChild(m_CopySceneShopGrid.gameObject, itemRoot01, m_CopySceneShopObj);
-            shopInfo info = CheckAndAddComp<shopInfo>(obj);
+            GameObject shopItemObj = NGUITools.GetChild(m_CopySceneShopGrid.gameObject, itemRoot01, m_CopySceneShopObj);
+            shopInfo info = CheckAndAddComp<shopInfo>(shopItemObj);
             info.InitItem(data);
         }
         MaxIndex = (m_CopySceneShopGridTr.childCount - 4) * (int)m_CopySceneShopGrid.cellHeight;
@@ -510,14 +510,14 @@ public class CsShop : ComponentBase
         for (int i = 0; i < ListData.Count; i++)
         {
             FB_CopySceneShop data = ListData[i];
-            FB_CommonItem item = FB_CommonItemProvider.Instance.GetDataById((int)data.AwardItemId);
-            if (item == null)
+            FB_CommonItem awardItem = FB_CommonItemProvider.Instance.GetDataById((int)data.AwardItemId);
+            if (awardItem == null)
                 continue;
 
             //筛选符合相同阶和门派的物品
             int MyLevel = GameManager.gameManager.PlayerDataPool.AttrData.Level;
             int MyChangeId = GameManager.gameManager.PlayerDataPool.ChangeJobId;
-            if (item.MenPaiRequire > 0 && MyChangeId >= item.MenPaiRequire && MyChangeId / 10 == item.MenPaiRequire / 10 && MyLevel >= data.LevelLimit && data.JieLvl > MaxJie)
+            if (awardItem.MenPaiRequire > 0 && MyChangeId >= awardItem.MenPaiRequire && MyChangeId / 10 == awardItem.MenPaiRequire / 10 && MyLevel >= data.LevelLimit && data.JieLvl > MaxJie)
             {
                 MaxJie = data.JieLvl;
             }
@@ -529,15 +529,15 @@ public class CsShop : ComponentBase
     /// </summary>
     public bool IsRecommendEquip(int MaxJie,FB_CopySceneShop vData)
     {
-        FB_CommonItem item = FB_CommonItemProvider.Instance.GetDataById(vData.AwardItemId);
-        if (item == null)
+        FB_CommonItem awardItem = FB_CommonItemProvider.Instance.GetDataById(vData.AwardItemId);
+        if (awardItem == null)
             return false;
 
         int MyLevel = GameManager.gameManager.PlayerDataPool.AttrData.Level;
         int MyChangeId = GameManager.gameManager.PlayerDataPool.ChangeJobId;
 
         //筛选符合相同阶和门派的物品
-        if (item.MenPaiRequire <= 0 || MyChangeId < item.MenPaiRequire || MyChangeId / 10 != item.MenPaiRequire / 10 )
+        if (awardItem.MenPaiRequire <= 0 || MyChangeId < awardItem.MenPaiRequire || MyChangeId / 10 != awardItem.MenPaiRequire / 10 )
         {
             return false;
         }
@@ -585,8 +585,8 @@ public class CsShop : ComponentBase
                 //筛选符合相同阶和门派的物品
                 if (IsRecommendEquip(MaxJie, data))
                 {
-                    GameObject obj = NGUITools.GetChild(m_CopySceneShopGrid.gameObject, itemRoot01, m_CopySceneShopObj);
-                    shopInfo info = CheckAndAddComp<shopInfo>(obj);
+                    GameObject shopItemObj = NGUITools.GetChild(m_CopySceneShopGrid.gameObject, itemRoot01, m_CopySceneShopObj);
+                    shopInfo info = CheckAndAddComp<shopInfo>(shopItemObj);
                     info.InitItem(data);
                 }
             }
