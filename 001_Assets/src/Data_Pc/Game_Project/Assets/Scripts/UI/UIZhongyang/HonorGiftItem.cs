@@ -41,7 +41,7 @@ public class HonorGiftItem : ComponentBase
         List<CItem> honorItemAward = GetHonorItemAward();
         List<CItem> honorMoneyAward = GetHonorMoneyAward();
         int i = 0;
-        int num = 0;
+        int awardCount = 0;
         if (honorItemAward.Count > 0)
         {
             for (int j = 0; j < honorItemAward.Count; j++)
@@ -50,7 +50,7 @@ public class HonorGiftItem : ComponentBase
                 uIItemCtrl.ChangeItem(honorItemAward[j], m_bitNum);
                 uIItemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
                 i++;
-                num++;
+                awardCount++;
             }
         }
         if (honorMoneyAward.Count > 0)
@@ -61,18 +61,18 @@ public class HonorGiftItem : ComponentBase
                 uIItemCtrl2.ChangeItem(honorMoneyAward[k], m_bitNum);
                 uIItemCtrl2.SetBtnOnClickNoneBtnAndNoneGetPath();
                 uIItemCtrl2.SetCountLabel(Utils.GetBigValueString(honorMoneyAward[k].ItemCount));
-                num++;
+                awardCount++;
             }
         }
-        for (int num2 = m_ItemGrid.transform.childCount - 1; num2 >= 0; num2--)
+        for (int childIndex = m_ItemGrid.transform.childCount - 1; childIndex >= 0; childIndex--)
         {
-            if (num2 > num - 1)
+            if (childIndex > awardCount - 1)
             {
-                m_ItemGrid.transform.GetChild(num2).gameObject.SetActive(false);
+                m_ItemGrid.transform.GetChild(childIndex).gameObject.SetActive(false);
             }
             else
             {
-                m_ItemGrid.transform.GetChild(num2).gameObject.SetActive(true);
+                m_ItemGrid.transform.GetChild(childIndex).gameObject.SetActive(true);
             }
         }
         m_ItemGrid.Reposition();
@@ -104,7 +104,7 @@ public class HonorGiftItem : ComponentBase
 
     private List<CItem> GetHonorItemAward()
     {
-        List<CItem> list = new List<CItem>();
+        List<CItem> awardList = new List<CItem>();
         for (int i = 0; i < m_Data.IdItemListLength; i++)
         {
             int iD = m_Data.GetIdItemList(i);
@@ -114,30 +114,30 @@ public class HonorGiftItem : ComponentBase
                 CItem cItem = new CItem();
                 cItem.ItemId = iD;
                 cItem.ItemCount = countItemList;
-                list.Add(cItem);
+                awardList.Add(cItem);
             }
         }
-        return list;
+        return awardList;
     }
 
     private List<CItem> GetHonorMoneyAward()
     {
-        List<CItem> list = new List<CItem>();
+        List<CItem> awardList = new List<CItem>();
         if (m_Data.BangYuan > 0)
         {
             CItem cItem = new CItem();
             cItem.ItemId = 107000303;
             cItem.ItemCount = m_Data.BangYuan;
-            list.Add(cItem);
+            awardList.Add(cItem);
         }
         if (m_Data.BangYin > 0)
         {
             CItem cItem2 = new CItem();
             cItem2.ItemId = 107000313;
             cItem2.ItemCount = m_Data.BangYin;
-            list.Add(cItem2);
+            awardList.Add(cItem2);
         }
-        return list;
+        return awardList;
     }
 
     public void GetBtnOnClick(GameObject go)
