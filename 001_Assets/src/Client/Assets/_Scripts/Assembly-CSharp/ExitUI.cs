@@ -11,12 +11,12 @@ public class ExitUI : ComponentBase
 		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickContinueGameBtn));
 		attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(OnClickContinueGameBtn));
 		int id = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDID_LastSoloTime);
-		int num = id / 1000;
-		int num2 = TimeCheckHelp.CheckRefreshTime(num, ERefreshType.PER_DAY);
-		int num3 = 0;
-		num3 = ((num2 != num && num != 0) ? 0 : (id % 1000));
+		int soloDay = id / 1000;
+		int refreshDay = TimeCheckHelp.CheckRefreshTime(soloDay, ERefreshType.PER_DAY);
+		int soloCount = 0;
+		soloCount = ((refreshDay != soloDay && soloDay != 0) ? 0 : (id % 1000));
 		m_Content = attrList.m_lstLabel[0];
-		m_Content.text = StrDictionary.GetClientDictionaryString(13074, num3);
+		m_Content.text = StrDictionary.GetClientDictionaryString(13074, soloCount);
 	}
 
 	public void OnClickExitGameBtn()
