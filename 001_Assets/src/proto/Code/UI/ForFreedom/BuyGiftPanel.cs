@@ -79,7 +79,7 @@ public class BuyGiftPanel : ComponentBase
 		}
 		m_commonTitle.SetTitle(dataById.Name);
 		FB_BagTreasure dataById2 = FB_BagTreasureProvider.Instance.GetDataById(nItemId);
-		int num = 0;
+		int itemIndex = 0;
 		vCurTab = dataById2;
 		if (dataById2 == null)
 		{
@@ -92,13 +92,13 @@ public class BuyGiftPanel : ComponentBase
 		{
 			return;
 		}
-		int num2 = 0;
+		int itemCount = 0;
 		Transform transform = m_ItemRoot.transform;
 		for (int i = 0; i < dataById2.ItemListLength; i++)
 		{
 			if (dataById2.GetItemList(i) > 0)
 			{
-				num2++;
+				itemCount++;
 				EItemClass itemClass = ItemTool.GetItemClass(dataById2.GetItemList(i));
 				GameObject gameObject = null;
 				switch (itemClass)
@@ -116,42 +116,42 @@ public class BuyGiftPanel : ComponentBase
 					gameObject = transform.GetChild(0).gameObject;
 					break;
 				}
-				GameObject gameObject2 = NGUITools.AddChild(m_Grid.gameObject, gameObject, isActiveChild: false);
-				GameObject gameObject3 = NGUITools.AddChild(m_Grid_2.gameObject, gameObject, isActiveChild: false);
-				gameObject2.SetActive(value: true);
-				gameObject3.SetActive(value: true);
+				GameObject gridItem = NGUITools.AddChild(m_Grid.gameObject, gameObject, isActiveChild: false);
+				GameObject grid2Item = NGUITools.AddChild(m_Grid_2.gameObject, gameObject, isActiveChild: false);
+				gridItem.SetActive(value: true);
+				grid2Item.SetActive(value: true);
 				switch (itemClass)
 				{
 				case EItemClass.ShenShouEquip:
 				{
-					this.CheckAndAddComp<ShenShouItemCtrl>(gameObject2).SetItem(dataById2.GetItemList(i));
-					this.CheckAndAddComp<ShenShouItemCtrl>(gameObject3).SetItem(dataById2.GetItemList(i));
+					this.CheckAndAddComp<ShenShouItemCtrl>(gridItem).SetItem(dataById2.GetItemList(i));
+					this.CheckAndAddComp<ShenShouItemCtrl>(grid2Item).SetItem(dataById2.GetItemList(i));
 					break;
 				}
 				case EItemClass.SingleOptVessel:
 				{
-					BenYuanItemCtrl benYuanItemCtrl2 = this.CheckAndAddComp<BenYuanItemCtrl>(gameObject2);
+					BenYuanItemCtrl benYuanItemCtrl2 = this.CheckAndAddComp<BenYuanItemCtrl>(gridItem);
 					benYuanItemCtrl2.ChangeItem(dataById2.GetItemList(i));
 					benYuanItemCtrl2.SetButtonOnBtnOnClic();
-					BenYuanItemCtrl benYuanItemCtrl3 = this.CheckAndAddComp<BenYuanItemCtrl>(gameObject3);
+					BenYuanItemCtrl benYuanItemCtrl3 = this.CheckAndAddComp<BenYuanItemCtrl>(grid2Item);
 					benYuanItemCtrl3.ChangeItem(dataById2.GetItemList(i));
 					benYuanItemCtrl3.SetButtonOnBtnOnClic();
 					break;
 				}
 				case EItemClass.JieYuanItem:
 				{
-					this.CheckAndAddComp<JieYuanItemCtrl>(gameObject2).ChangeItem(dataById2.GetItemList(i));
-					this.CheckAndAddComp<JieYuanItemCtrl>(gameObject3).ChangeItem(dataById2.GetItemList(i));
+					this.CheckAndAddComp<JieYuanItemCtrl>(gridItem).ChangeItem(dataById2.GetItemList(i));
+					this.CheckAndAddComp<JieYuanItemCtrl>(grid2Item).ChangeItem(dataById2.GetItemList(i));
 					break;
 				}
 				default:
 				{
 					CItem cItem = new CItem();
 					cItem.ItemId = dataById2.GetItemList(i);
-					UIItemCtrl uIItemCtrl = this.CheckAndAddComp<UIItemCtrl>(gameObject2);
+					UIItemCtrl uIItemCtrl = this.CheckAndAddComp<UIItemCtrl>(gridItem);
 					uIItemCtrl.ChangeItem(cItem, m_BitNum);
 					uIItemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
-					UIItemCtrl uIItemCtrl2 = this.CheckAndAddComp<UIItemCtrl>(gameObject3);
+					UIItemCtrl uIItemCtrl2 = this.CheckAndAddComp<UIItemCtrl>(grid2Item);
 					uIItemCtrl2.ChangeItem(cItem, m_BitNum);
 					uIItemCtrl2.SetBtnOnClickNoneBtnAndNoneGetPath();
 					break;
@@ -159,13 +159,13 @@ public class BuyGiftPanel : ComponentBase
 				}
 				if (dataById2.GetItemNumList(i) > 1)
 				{
-					NGUITools.GetAndAddComponent<UILabel>(gameObject2.transform.Find("ItemCountTxt/label")).text = dataById2.GetItemNumList(i).ToString();
-					NGUITools.GetAndAddComponent<UILabel>(gameObject3.transform.Find("ItemCountTxt/label")).text = dataById2.GetItemNumList(i).ToString();
+					NGUITools.GetAndAddComponent<UILabel>(gridItem.transform.Find("ItemCountTxt/label")).text = dataById2.GetItemNumList(i).ToString();
+					NGUITools.GetAndAddComponent<UILabel>(grid2Item.transform.Find("ItemCountTxt/label")).text = dataById2.GetItemNumList(i).ToString();
 				}
 				else
 				{
-					gameObject2.transform.Find("ItemCountTxt/label").gameObject.SetActive(value: false);
-					gameObject3.transform.Find("ItemCountTxt/label").gameObject.SetActive(value: false);
+					gridItem.transform.Find("ItemCountTxt/label").gameObject.SetActive(value: false);
+					grid2Item.transform.Find("ItemCountTxt/label").gameObject.SetActive(value: false);
 				}
 				FB_CommonItem dataById3 = FB_CommonItemProvider.Instance.GetDataById(dataById2.GetItemList(i));
 				FB_ShenShouEquipBase dataById4 = FB_ShenShouEquipBaseProvider.Instance.GetDataById(dataById2.GetItemList(i));
@@ -179,11 +179,11 @@ public class BuyGiftPanel : ComponentBase
 					_ = dataById3.Name;
 					_ = dataById3.Quality;
 				}
-				gameObject2.name = num.ToString();
-				gameObject3.name = num.ToString();
-				num++;
+				gridItem.name = itemIndex.ToString();
+				grid2Item.name = itemIndex.ToString();
+				itemIndex++;
 			}
-			if (num2 > 3)
+			if (itemCount > 3)
 			{
 				m_Grid_2.gameObject.SetActive(value: true);
 				m_Grid.gameObject.SetActive(value: false);
