@@ -59,8 +59,8 @@ public class VipSetItem : ComponentBase
 		int tunSongIndex = m_ActivityData.TunSongIndex;
 		if (tunSongIndex != -1)
 		{
-			bool flag = GameManager.gameManager.GameSettingManager.IsPush(tunSongIndex);
-			m_DuiHao.SetActive(flag);
+			bool isPush = GameManager.gameManager.GameSettingManager.IsPush(tunSongIndex);
+			m_DuiHao.SetActive(isPush);
 		}
 		else
 		{
@@ -88,14 +88,14 @@ public class VipSetItem : ComponentBase
 			{
 				if (listInt[i] != -1)
 				{
-					int num = listInt[i] / 10000;
+					int weekDay = listInt[i] / 10000;
 					if (i == 0)
 					{
-						stringBuilder.Append(m_WeekDay[num]);
+						stringBuilder.Append(m_WeekDay[weekDay]);
 						continue;
 					}
 					stringBuilder.Append("、");
-					stringBuilder.Append(m_WeekDay[num]);
+					stringBuilder.Append(m_WeekDay[weekDay]);
 				}
 			}
 			string result = stringBuilder.ToString();
@@ -110,19 +110,19 @@ public class VipSetItem : ComponentBase
 	private string GetActivityTime()
 	{
 		List<int> listInt = FBTools.GetListInt(m_ActivityData.GetOpenTimeList, m_ActivityData.OpenTimeListLength);
-		int num = listInt[0] % 10000 / 100;
-		int num2 = listInt[0] % 100;
+		int hour = listInt[0] % 10000 / 100;
+		int minute = listInt[0] % 100;
 		StringBuilder stringBuilder = MyStrBuilder.Get();
-		if (num < 10)
+		if (hour < 10)
 		{
 			stringBuilder.Append("0");
 		}
-		stringBuilder.Append(num);
-		if (num2 < 10)
+		stringBuilder.Append(hour);
+		if (minute < 10)
 		{
 			stringBuilder.Append("0");
 		}
-		stringBuilder.Append(num2);
+		stringBuilder.Append(minute);
 		string result = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
 		return result;
@@ -137,8 +137,8 @@ public class VipSetItem : ComponentBase
 			return;
 		}
 		int tunSongIndex = m_ActivityData.TunSongIndex;
-		bool flag = GameManager.gameManager.GameSettingManager.IsPush(tunSongIndex);
-		m_DuiHao.SetActive(!flag);
-		GameManager.gameManager.GameSettingManager.SetCommonPushSet(tunSongIndex, !flag);
+		bool isPush = GameManager.gameManager.GameSettingManager.IsPush(tunSongIndex);
+		m_DuiHao.SetActive(!isPush);
+		GameManager.gameManager.GameSettingManager.SetCommonPushSet(tunSongIndex, !isPush);
 	}
 }
