@@ -57,22 +57,22 @@ public class NumBoardUI : ComponentBase
         }
         this.OnEnable();
     }
-    private void OnNumberBtnClick(int num)
+    private void OnNumberBtnClick(int digit)
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
-        int num2 = 0;
-        int.TryParse(this.m_Label.text, out num2);
-        if (this.Num != num2)
+        int labelNum = 0;
+        int.TryParse(this.m_Label.text, out labelNum);
+        if (this.Num != labelNum)
         {
             this.m_Flag = false;
         }
         if (!this.m_Flag)
         {
             this.m_Flag = true;
-            this.Num = num;
+            this.Num = digit;
             return;
         }
-        this.Num = this.Num * 10 + num;
+        this.Num = this.Num * 10 + digit;
     }
     public void OnOneBtnClick()
     {
