@@ -410,25 +410,25 @@ public class TeamManager
 		this.m_lstNewApplicant.Clear();
 	}
 
-	public void CleanUpNotMatchApplicant(List<long> list)
+	public void CleanUpNotMatchApplicant(List<long> guidList)
 	{
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < guidList.Count; i++)
 		{
-			bool flag = false;
+			bool isRemoved = false;
 			for (int j = 0; j < this.m_lstApplicant.Count; j++)
 			{
-				if (this.m_lstApplicant[j].UserGuid == list[i])
+				if (this.m_lstApplicant[j].UserGuid == guidList[i])
 				{
 					this.m_lstApplicant.RemoveAt(j);
-					flag = true;
+					isRemoved = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!isRemoved)
 			{
 				for (int k = 0; k < this.m_lstNewApplicant.Count; k++)
 				{
-					if (this.m_lstNewApplicant[k].UserGuid == list[i])
+					if (this.m_lstNewApplicant[k].UserGuid == guidList[i])
 					{
 						this.m_lstNewApplicant.RemoveAt(k);
 						break;
@@ -712,32 +712,32 @@ public class TeamManager
 
 	public int GetTeamMemberSameSceneCount()
 	{
-		int num = 0;
+		int sameSceneCount = 0;
 		for (int i = 0; i < 3; i++)
 		{
 			TeamMemberUnit memberByIndex = this.GetMemberByIndex(i);
 			if (memberByIndex != null && memberByIndex.CharGuid >= 0L && !memberByIndex.IsRobot && memberByIndex.CharGuid != Singleton<ObjManager>.Instance.MainPlayer.GUID && this.IsTeamMemberInSameScene(i))
 			{
-				num++;
+				sameSceneCount++;
 			}
 		}
-		return num;
+		return sameSceneCount;
 	}
 
 	public void ShowInviteBoard(GC_TeamInvite vMsg)
 	{
-		string text = null;
+		string inviteText = null;
 		if (vMsg.SenderGuidSpecified)
 		{
-			string text2 = "";
+			string senderName = "";
 			TeamMemberUnit memberByGuid = this.GetMemberByGuid(vMsg.SenderGuid);
 			if (memberByGuid != null)
 			{
-				text2 = memberByGuid.Name;
+				senderName = memberByGuid.Name;
 			}
-			text = StrDictionary.GetClientDictionaryString(1010, new object[]
+			inviteText = StrDictionary.GetClientDictionaryString(1010, new object[]
 			{
-				text2,
+				senderName,
 				vMsg.UserName
 			});
 		}
@@ -746,13 +746,13 @@ public class TeamManager
 			FB_CopySceneLimit dataById = FB_CopySceneLimitProvider.Instance.GetDataById(Convert.ToInt32(vMsg.UserName));
 			if (dataById != null)
 			{
-				text = StrDictionary.GetClientDictionaryString(41011, new object[]
+				inviteText = StrDictionary.GetClientDictionaryString(41011, new object[]
 				{
 					dataById.Name
 				});
 			}
 		}
-		MessageBoxLogic.OpenOKCancelBox(text, null, new MessageBoxLogic.OnOKClickParam(this.ReturnAcceptInvite), new MessageBoxLogic.OnCancelClickParam(this.ReturnRefuseInvite), vMsg, vMsg, NGUIText.Alignment.Center, 30, -1, StrDictionary.GetClientDictionaryString(1672012, new object[0]), StrDictionary.GetClientDictionaryString(1672013, new object[0]), null, null, null, -1);
+		MessageBoxLogic.OpenOKCancelBox(inviteText, null, new MessageBoxLogic.OnOKClickParam(this.ReturnAcceptInvite), new MessageBoxLogic.OnCancelClickParam(this.ReturnRefuseInvite), vMsg, vMsg, NGUIText.Alignment.Center, 30, -1, StrDictionary.GetClientDictionaryString(1672012, new object[0]), StrDictionary.GetClientDictionaryString(1672013, new object[0]), null, null, null, -1);
 		BitOperator.SetBitFlag(this.m_Type, 1, true);
 	}
 
