@@ -107,9 +107,9 @@ public class GCRetRequestCopySceneHandler
 		if (gcInfo.UserViolateStory.Count > 0)
 		{
 			stringBuilder.AppendLine(StrDictionary.GetClientDictionaryString(2003134, new object[0]));
-			for (int num = 0; num < gcInfo.UserViolateStory.Count; num++)
+			for (int storyIndex = 0; storyIndex < gcInfo.UserViolateStory.Count; storyIndex++)
 			{
-				TeamMemberUnit memberByGuid7 = GameManager.gameManager.TeamManager.GetMemberByGuid(gcInfo.UserViolateStory[num]);
+				TeamMemberUnit memberByGuid7 = GameManager.gameManager.TeamManager.GetMemberByGuid(gcInfo.UserViolateStory[storyIndex]);
 				if (memberByGuid7 != null)
 				{
 					stringBuilder.Append(memberByGuid7.Name);
@@ -120,9 +120,9 @@ public class GCRetRequestCopySceneHandler
 		if (gcInfo.UserViolateFly.Count > 0)
 		{
 			stringBuilder.AppendLine(StrDictionary.GetClientDictionaryString(2003135, new object[0]));
-			for (int num2 = 0; num2 < gcInfo.UserViolateFly.Count; num2++)
+			for (int flyIndex = 0; flyIndex < gcInfo.UserViolateFly.Count; flyIndex++)
 			{
-				TeamMemberUnit memberByGuid8 = GameManager.gameManager.TeamManager.GetMemberByGuid(gcInfo.UserViolateFly[num2]);
+				TeamMemberUnit memberByGuid8 = GameManager.gameManager.TeamManager.GetMemberByGuid(gcInfo.UserViolateFly[flyIndex]);
 				if (memberByGuid8 != null)
 				{
 					stringBuilder.Append(memberByGuid8.Name);
