@@ -39,9 +39,9 @@ public class SystemShoutChatWindow : ComponentBase
 
     private float GetEmotionPositionX(string text, string system)
     {
-        int num = text.IndexOf(system);
-        string text2 = text.Substring(0, num);
-        return NGUIText.CalculatePrintedSize(text2).x;
+        int systemIndex = text.IndexOf(system);
+        string prefixText = text.Substring(0, systemIndex);
+        return NGUIText.CalculatePrintedSize(prefixText).x;
     }
 
     private void Clear()
