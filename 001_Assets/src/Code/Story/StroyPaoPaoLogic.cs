@@ -44,12 +44,12 @@ public class StroyPaoPaoLogic : ComponentBase
     {
         for (int i = this.m_ShowList.Count - 1; i >= 0; i--)
         {
-            StroryChatBubble item = this.m_ShowList[i];
-            if (item.LifeTime < Time.time)
+            StroryChatBubble bubble = this.m_ShowList[i];
+            if (bubble.LifeTime < Time.time)
             {
                 this.m_ShowList.RemoveAt(i);
-                item.CleanUp();
-                this.m_CacheList.Add(item);
+                bubble.CleanUp();
+                this.m_CacheList.Add(bubble);
             }
         }
     }
@@ -90,8 +90,8 @@ public class StroyPaoPaoLogic : ComponentBase
         }
         if (behavior == null)
         {
-            GameObject obj2 = Object.Instantiate(this.m_PaoPaoPrefab, this.m_PaoPaoRoot.transform) as GameObject;
-            behavior = base.CheckAndAddComp<StroryChatBubble>(obj2, true, null);
+            GameObject paoPaoObj = Object.Instantiate(this.m_PaoPaoPrefab, this.m_PaoPaoRoot.transform) as GameObject;
+            behavior = base.CheckAndAddComp<StroryChatBubble>(paoPaoObj, true, null);
         }
         return behavior;
     }
@@ -100,12 +100,12 @@ public class StroyPaoPaoLogic : ComponentBase
     {
         for (int i = this.m_ShowList.Count - 1; i >= 0; i--)
         {
-            StroryChatBubble item = this.m_ShowList[i];
-            if (item.ServerId == serverId)
+            StroryChatBubble bubble = this.m_ShowList[i];
+            if (bubble.ServerId == serverId)
             {
                 this.m_ShowList.RemoveAt(i);
-                item.CleanUp();
-                this.m_CacheList.Add(item);
+                bubble.CleanUp();
+                this.m_CacheList.Add(bubble);
             }
         }
     }
