@@ -71,9 +71,9 @@ public class FireWorksLogic : ComponentBase
                     stringBuilder.Append(timeSpan.Minutes);
                     stringBuilder.Append(Utils.Minute);
                 }
-                string text = stringBuilder.ToString();
+                string timeText = stringBuilder.ToString();
                 MyStrBuilder.Recycle(stringBuilder);
-                this.m_TimeLable.text = text;
+                this.m_TimeLable.text = timeText;
                 return;
             }
         }
@@ -114,18 +114,18 @@ public class FireWorksLogic : ComponentBase
         int activityFireWorksAwardIndex = serverCfg.ActivityFireWorksAwardIndex;
         var awardList = this.GetAwardList();
         FB_SYHXianYuShengHuiAward fb_SYHXianYuShengHuiAward = null;
-        int num = 0;
-        while (num < awardList.Count)
+        int awardIndex = 0;
+        while (awardIndex < awardList.Count)
         {
-            if (awardList[num].ParmSec == activityFireWorksAwardIndex && awardList[num].XianYuId == 2)
+            if (awardList[awardIndex].ParmSec == activityFireWorksAwardIndex && awardList[awardIndex].XianYuId == 2)
             {
-                if (activityFireWorksWorldLvl < awardList[num].LevelLimit)
+                if (activityFireWorksWorldLvl < awardList[awardIndex].LevelLimit)
                 {
                     break;
                 }
-                fb_SYHXianYuShengHuiAward = awardList[num];
+                fb_SYHXianYuShengHuiAward = awardList[awardIndex];
             }
-            num++;
+            awardIndex++;
         }
         if (fb_SYHXianYuShengHuiAward == null)
         {
@@ -166,8 +166,8 @@ public class FireWorksLogic : ComponentBase
         }
         this.m_RewardGrid.Reposition();
         int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_GIFTBAG_QUEST_FIRE);
-        int num2 = (missionDataById / 125 + 1) * 125 - missionDataById;
-        this.m_LeftCountLabel.text = string.Format("{0}次後必得盛會秘寶", num2);
+        int leftCount = (missionDataById / 125 + 1) * 125 - missionDataById;
+        this.m_LeftCountLabel.text = string.Format("{0}次後必得盛會秘寶", leftCount);
     }
 
     public void SetBtnState()
@@ -189,14 +189,14 @@ public class FireWorksLogic : ComponentBase
 
     private System.Collections.Generic.List<FB_SYHXianYuShengHuiAward> GetAwardList()
     {
-        System.Collections.Generic.List<FB_SYHXianYuShengHuiAward> list = new System.Collections.Generic.List<FB_SYHXianYuShengHuiAward>();
+        System.Collections.Generic.List<FB_SYHXianYuShengHuiAward> awardList = new System.Collections.Generic.List<FB_SYHXianYuShengHuiAward>();
         System.Collections.Generic.List<FB_SYHXianYuShengHuiAward> listData = FB_SYHXianYuShengHuiAwardProvider.Instance.ListData;
         for (int i = 0; i < listData.Count; i++)
         {
-            FB_SYHXianYuShengHuiAward item = listData[i];
-            list.Add(item);
+            FB_SYHXianYuShengHuiAward award = listData[i];
+            awardList.Add(award);
         }
-        return list;
+        return awardList;
     }
 
     private UIGrid m_RewardGrid;
