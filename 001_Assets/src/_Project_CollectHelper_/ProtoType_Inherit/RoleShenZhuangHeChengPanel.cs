@@ -162,32 +162,32 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 
 	private void InitEquipPointScrollView()
 	{
-		string[] array = m_curMainTableItem.m_equipCompoundType.EquipPoint.Split(new char[]
+		string[] equipPoints = m_curMainTableItem.m_equipCompoundType.EquipPoint.Split(new char[]
 		{
 			','
 		});
-		int num = array.Length - m_equipPointGrid.transform.childCount;
+		int countDiff = equipPoints.Length - m_equipPointGrid.transform.childCount;
 		GameObject gameObject = null;
 		EquipPointTableItem equipPointTableItem = null;
-		if (num > 0)
+		if (countDiff > 0)
 		{
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < countDiff; i++)
 			{
 				gameObject = NGUITools.GetChild(m_equipPointGrid.gameObject, itemRoot01, m_prfbEquipPointTableItem);
 				equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(gameObject, true);
 				UIEventListener.Get(equipPointTableItem.gameObject).onClick = EquipPointTableItemOnClick;
 			}
 		}
-		else if (num < 0)
+		else if (countDiff < 0)
 		{
-			NGUITools.HideChildren(m_equipPointGrid, itemRoot01, array.Length);
+			NGUITools.HideChildren(m_equipPointGrid, itemRoot01, equipPoints.Length);
 		}
-		for (int j = 0; j < array.Length; j++)
+		for (int j = 0; j < equipPoints.Length; j++)
 		{
 			gameObject = m_equipPointGrid.GetChild(j).gameObject;
 			gameObject.SetActive(true);
 			equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(gameObject, true);
-			equipPointTableItem.EquipPoint = int.Parse(array[j]);
+			equipPointTableItem.EquipPoint = int.Parse(equipPoints[j]);
 			UIEventListener.Get(equipPointTableItem.gameObject).onClick = EquipPointTableItemOnClick;
 			equipPointTableItem.Selected = false;
 			CItem cItem = new CItem();
@@ -221,27 +221,27 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		{
 			return false;
 		}
-		bool flag = false;
-		List<CItem> list = GameManager.gameManager.PlayerDataPool.EquipPack.GetList();
-		for (int i = 0; i < list.Count; i++)
+		bool hasBetterEquip = false;
+		List<CItem> equipList = GameManager.gameManager.PlayerDataPool.EquipPack.GetList();
+		for (int i = 0; i < equipList.Count; i++)
 		{
-			if (list[i].m_vEquipInfo != null && list[i].m_vItemInfo != null)
+			if (equipList[i].m_vEquipInfo != null && equipList[i].m_vItemInfo != null)
 			{
-				if (list[i].m_vEquipInfo.Component == nowEquipData.Component && list[i].m_vEquipInfo.RMBAttribute == -1 && list[i].m_vItemInfo.Quality > 3 && list[i].StartCount >= 2)
+				if (equipList[i].m_vEquipInfo.Component == nowEquipData.Component && equipList[i].m_vEquipInfo.RMBAttribute == -1 && equipList[i].m_vItemInfo.Quality > 3 && equipList[i].StartCount >= 2)
 				{
-					if (list[i].m_vEquipInfo.JieLvl > nowEquipData.JieLvl)
+					if (equipList[i].m_vEquipInfo.JieLvl > nowEquipData.JieLvl)
 					{
-						flag = true;
+						hasBetterEquip = true;
 					}
-					else if (nowEquipData.JieLvl == list[i].m_vEquipInfo.JieLvl)
+					else if (nowEquipData.JieLvl == equipList[i].m_vEquipInfo.JieLvl)
 					{
-						if (list[i].GetQuality() > commonData.Quality)
+						if (equipList[i].GetQuality() > commonData.Quality)
 						{
-							flag = true;
+							hasBetterEquip = true;
 						}
-						else if (list[i].GetQuality() == commonData.Quality && list[i].StartCount >= nowEquipData.StarCount)
+						else if (equipList[i].GetQuality() == commonData.Quality && equipList[i].StartCount >= nowEquipData.StarCount)
 						{
-							flag = true;
+							hasBetterEquip = true;
 						}
 					}
 				}
@@ -253,27 +253,27 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			if (int.Parse(itemList[j].GetCommonItemTab.Id.ToString().Substring(2, 1)) * 10 == Singleton<ObjManager>.GetInstance().MainPlayer.MenPai)
 			{
 				FB_EquipAttr dataById = FB_EquipAttrProvider.Instance.GetDataById(itemList[j].ItemId);
-				if (dataById != null && !flag && dataById.Component == nowEquipData.Component && dataById.RMBAttribute == -1 && itemList[j].GetCommonItemTab.Quality > 3 && itemList[j].StartCount >= 2)
+				if (dataById != null && !hasBetterEquip && dataById.Component == nowEquipData.Component && dataById.RMBAttribute == -1 && itemList[j].GetCommonItemTab.Quality > 3 && itemList[j].StartCount >= 2)
 				{
 					if (itemList[j].m_vEquipInfo.JieLvl > nowEquipData.JieLvl)
 					{
-						flag = true;
+						hasBetterEquip = true;
 					}
 					else if (itemList[j].m_vEquipInfo.JieLvl == nowEquipData.JieLvl)
 					{
 						if (itemList[j].GetQuality() > commonData.Quality)
 						{
-							flag = true;
+							hasBetterEquip = true;
 						}
 						else if (itemList[j].GetQuality() == commonData.Quality && itemList[j].StartCount >= nowEquipData.StarCount)
 						{
-							flag = true;
+							hasBetterEquip = true;
 						}
 					}
 				}
 			}
 		}
-		return !flag;
+		return !hasBetterEquip;
 	}
 
 	private void CheckOtherNeedTuiJian()
@@ -286,38 +286,38 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		{
 			return;
 		}
-		List<CItem> list = GameManager.gameManager.PlayerDataPool.EquipPack.GetList();
-		List<int> list2 = new List<int>();
-		for (int i = 0; i < list.Count; i++)
+		List<CItem> equipList = GameManager.gameManager.PlayerDataPool.EquipPack.GetList();
+		List<int> equippedComponents = new List<int>();
+		for (int i = 0; i < equipList.Count; i++)
 		{
-			FB_EquipAttr dataById = FB_EquipAttrProvider.Instance.GetDataById(list[i].ItemId);
+			FB_EquipAttr dataById = FB_EquipAttrProvider.Instance.GetDataById(equipList[i].ItemId);
 			if (dataById != null)
 			{
-				list2.Add(dataById.Component);
+				equippedComponents.Add(dataById.Component);
 			}
 		}
 		List<CItem> itemList = GameManager.gameManager.PlayerDataPool.BackPack.ItemList;
-		List<int> list3 = new List<int>();
+		List<int> bagComponents = new List<int>();
 		for (int j = 0; j < itemList.Count; j++)
 		{
 			FB_EquipAttr dataById = FB_EquipAttrProvider.Instance.GetDataById(itemList[j].ItemId);
 			if (dataById != null)
 			{
-				list3.Add(dataById.Component);
+				bagComponents.Add(dataById.Component);
 			}
 		}
-		List<int> list4 = new List<int>();
+		List<int> missingComponents = new List<int>();
 		for (int k = 0; k < allComponentType.Count; k++)
 		{
-			if (!list2.Contains(allComponentType[k]) && !list3.Contains(allComponentType[k]))
+			if (!equippedComponents.Contains(allComponentType[k]) && !bagComponents.Contains(allComponentType[k]))
 			{
-				list4.Add(allComponentType[k]);
+				missingComponents.Add(allComponentType[k]);
 			}
 		}
 		for (int l = 0; l < m_equipPointGrid.transform.childCount; l++)
 		{
 			EquipPointTableItem equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(m_equipPointGrid.transform.GetChild(l).gameObject, true);
-			if (equipPointTableItem != null && list4.Contains(equipPointTableItem.m_EquipAttr.Component))
+			if (equipPointTableItem != null && missingComponents.Contains(equipPointTableItem.m_EquipAttr.Component))
 			{
 				equipPointTableItem.SetTuiJianActive(true);
 			}
@@ -444,10 +444,10 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		NGUITools.HideChildren(m_subGrid, itemRoot03, 0);
 		SpringPanel.Begin(m_newScrollView.gameObject, m_orgScrollViewPos, 1000f);
 		GameObject gameObject = null;
-		GameObject gameObject2 = null;
+		GameObject jumpTabObj = null;
 		ShenZhuangEquipTypeItem shenZhuangEquipTypeItem = null;
-		int num = (EquipJumpParam > 0) ? (EquipJumpParam / 10000) : -1;
-		int num2 = (EquipJumpParam > 0) ? (EquipJumpParam % 1000 / 100 + 5) : -1;
+		int jumpMenPai = (EquipJumpParam > 0) ? (EquipJumpParam / 10000) : -1;
+		int jumpStarNum = (EquipJumpParam > 0) ? (EquipJumpParam % 1000 / 100 + 5) : -1;
 		if (m_itemCompoundTypeList != null)
 		{
 			if (PlayerPreferenceData.IsShowMenPai)
@@ -477,13 +477,13 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 					shenZhuangEquipTypeItem.m_equipCompoundType = fb_EquipCompoundTypeShenZhuang;
 					shenZhuangEquipTypeItem.SetName(fb_EquipCompoundTypeShenZhuang.Name);
 					UIEventListener.Get(gameObject).onClick = MainTabSound;
-					if (gameObject2 == null)
+					if (jumpTabObj == null)
 					{
-						gameObject2 = gameObject;
+						jumpTabObj = gameObject;
 					}
-					if (fb_EquipCompoundTypeShenZhuang.MenPai == num && fb_EquipCompoundTypeShenZhuang.StarNum == num2)
+					if (fb_EquipCompoundTypeShenZhuang.MenPai == jumpMenPai && fb_EquipCompoundTypeShenZhuang.StarNum == jumpStarNum)
 					{
-						gameObject2 = gameObject;
+						jumpTabObj = gameObject;
 					}
 				}
 			}
@@ -532,18 +532,18 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 					shenZhuangEquipTypeItem.m_itemCompoundType = fb_ItemCompoundType;
 					shenZhuangEquipTypeItem.SetName(fb_ItemCompoundType.Name);
 					UIEventListener.Get(gameObject).onClick = MainTabSound;
-					if (gameObject2 == null)
+					if (jumpTabObj == null)
 					{
-						gameObject2 = gameObject;
+						jumpTabObj = gameObject;
 					}
 				}
 			}
 		}
 		m_mainGrid.Reposition();
-		if (shenZhuangEquipTypeItem != null && shenZhuangEquipTypeItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangRing || num > 0)
+		if (shenZhuangEquipTypeItem != null && shenZhuangEquipTypeItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangRing || jumpMenPai > 0)
 		{
 			m_StopClickEffectFlag = true;
-			MainTableItemOnClick(gameObject2);
+			MainTableItemOnClick(jumpTabObj);
 			m_StopClickEffectFlag = false;
 			return;
 		}
@@ -701,10 +701,10 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			}
 			if (m_curSubTableItem != null)
 			{
-				float num = m_curSubTableItem.transform.localPosition.y + m_subGrid.transform.localPosition.y;
-				if (num < -220f)
+				float itemPosY = m_curSubTableItem.transform.localPosition.y + m_subGrid.transform.localPosition.y;
+				if (itemPosY < -220f)
 				{
-					Vector3 to = m_orgScrollViewPos + new Vector3(0f, -220f - num);
+					Vector3 to = m_orgScrollViewPos + new Vector3(0f, -220f - itemPosY);
 					SpringPanel.Begin(m_newScrollView.gameObject, to, 7f);
 				}
 			}
@@ -723,7 +723,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 
 	private List<int> GetUnNormalItemList(FB_ItemCompoundType vItemCompoundType, bool bIsAll)
 	{
-		List<int> list = new List<int>();
+		List<int> itemIdList = new List<int>();
 		for (int i = 0; i < vItemCompoundType.CompoundIDListLength; i++)
 		{
 			int compoundIDList = vItemCompoundType.GetCompoundIDList(i);
@@ -733,16 +733,16 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			{
 				if (dataById != null)
 				{
-					list.Add(compoundIDList);
+					itemIdList.Add(compoundIDList);
 				}
 				else if (dataById2 != null)
 				{
-					list.Add(compoundIDList);
+					itemIdList.Add(compoundIDList);
 				}
 			}
 			else if (dataById != null && this.GetPlayerLevel() >= dataById.LevelVisible)
 			{
-				list.Add(compoundIDList);
+				itemIdList.Add(compoundIDList);
 			}
 			else if (dataById2 != null)
 			{
@@ -751,30 +751,30 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 					dataById = FB_ItemCompoundBaseProvider.Instance.GetDataById(dataById2.GetCompoundIDList(j));
 					if (dataById != null && this.GetPlayerLevel() >= dataById.LevelVisible)
 					{
-						list.Add(compoundIDList);
+						itemIdList.Add(compoundIDList);
 						break;
 					}
 				}
 			}
 		}
-		return list;
+		return itemIdList;
 	}
 
 	private List<int> GetMenuItemIdList(FB_EquipCompoundTypeShenZhuang m_equipCompoundType)
 	{
-		List<int> list = new List<int>();
+		List<int> itemIdList = new List<int>();
 		if (m_equipCompoundType == null)
 		{
-			return list;
+			return itemIdList;
 		}
-		this.SplitItemId(this.GetPlayerLevel(), 1, list, m_equipCompoundType.EquipGrade);
-		return list;
+		this.SplitItemId(this.GetPlayerLevel(), 1, itemIdList, m_equipCompoundType.EquipGrade);
+		return itemIdList;
 	}
 
 	private void SplitItemId(int nLevel, int nMinJie, List<int> lstRet, int maxlevel)
 	{
-		int num = nLevel / 50 + 1;
-		for (int i = 0; i < num; i++)
+		int jieCount = nLevel / 50 + 1;
+		for (int i = 0; i < jieCount; i++)
 		{
 			lstRet.Add(nMinJie);
 			if (nMinJie >= maxlevel)
@@ -807,19 +807,19 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			return;
 		}
 		GameObject gameObject = null;
-		GameObject gameObject2 = null;
+		GameObject jumpItemObj = null;
 		NGUITools.HideChildren(m_subGrid, itemRoot03, 0);
 		if (vMainEquipTypeItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip)
 		{
-			int num = (EquipJumpParam > 0) ? (EquipJumpParam % 100) : -1;
+			int jumpItemId = (EquipJumpParam > 0) ? (EquipJumpParam % 100) : -1;
 			bool bIsNormalGold = vMainEquipTypeItem.m_equipCompoundType.Quality == 6;
 			int i;
 			for (i = 0; i < lstItemId.Count; i++)
 			{
 				gameObject = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
-				if (num == lstItemId[i])
+				if (jumpItemId == lstItemId[i])
 				{
-					gameObject2 = gameObject;
+					jumpItemObj = gameObject;
 				}
 				InitNormalSubGridItem(gameObject, lstItemId, i, false, bIsNormalGold);
 			}
@@ -841,7 +841,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 					gameObject = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
 					if (ItemJumpParam == dataById2.ID)
 					{
-						gameObject2 = gameObject;
+						jumpItemObj = gameObject;
 					}
 					InitUnNormalSubGridItem(gameObject, j, false, dataById2, dataById, vMainEquipTypeItem.m_equipType);
 				}
@@ -862,10 +862,10 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		{
 			for (int k = 0; k < lstItemId.Count; k++)
 			{
-				int num2 = lstItemId[k];
-				if (num2 >= 0)
+				int stepUpId = lstItemId[k];
+				if (stepUpId >= 0)
 				{
-					FB_ItemStepUpBase dataById3 = FB_ItemStepUpBaseProvider.Instance.GetDataById(num2);
+					FB_ItemStepUpBase dataById3 = FB_ItemStepUpBaseProvider.Instance.GetDataById(stepUpId);
 					if (dataById3 != null)
 					{
 						gameObject = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
@@ -883,9 +883,9 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				GameObject go = null;
 				if (m_curMainTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip)
 				{
-					if (gameObject2 != null)
+					if (jumpItemObj != null)
 					{
-						go = gameObject2;
+						go = jumpItemObj;
 					}
 					else if (lstItemId[lstItemId.Count - 1] < m_curMainTableItem.m_equipCompoundType.EquipGrade)
 					{
@@ -900,9 +900,9 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				}
 				else
 				{
-					if (gameObject2 != null)
+					if (jumpItemObj != null)
 					{
-						go = gameObject2;
+						go = jumpItemObj;
 						this.ItemJumpParam = -1;
 					}
 					else
@@ -1090,58 +1090,58 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 
 	private int GetPutInEquipCount()
 	{
-		int num = 0;
+		int putInCount = 0;
 		if (m_equipItemInfo_1.m_CItem != null)
 		{
-			num++;
+			putInCount++;
 		}
 		if (m_equipItemInfo_2.m_CItem != null)
 		{
-			num++;
+			putInCount++;
 		}
 		if (m_equipItemInfo_3.m_CItem != null)
 		{
-			num++;
+			putInCount++;
 		}
 		if (m_equipItemInfo_4.m_CItem != null)
 		{
-			num++;
+			putInCount++;
 		}
 		if (m_equipItemInfo_5.m_CItem != null)
 		{
-			num++;
+			putInCount++;
 		}
-		return num;
+		return putInCount;
 	}
 
 	private bool IsHavePutInBindEquip()
 	{
-		int num = 0;
+		int bindCount = 0;
 		if (m_equipItemInfo_1.m_CItem != null && m_equipItemInfo_1.m_CItem.BindFlag)
 		{
-			num++;
+			bindCount++;
 		}
 		if (m_equipItemInfo_2.m_CItem != null && m_equipItemInfo_2.m_CItem.BindFlag)
 		{
-			num++;
+			bindCount++;
 		}
 		if (m_equipItemInfo_3.m_CItem != null && m_equipItemInfo_3.m_CItem.BindFlag)
 		{
-			num++;
+			bindCount++;
 		}
 		if (m_equipItemInfo_4.m_CItem != null && m_equipItemInfo_4.m_CItem.BindFlag)
 		{
-			num++;
+			bindCount++;
 		}
 		if (m_equipItemInfo_5.m_CItem != null && m_equipItemInfo_5.m_CItem.BindFlag)
 		{
-			num++;
+			bindCount++;
 		}
 		if (m_leftItemCtrl_1 != null && m_leftItemCtrl_1.Item != null && m_leftItemCtrl_1.Item.BindFlag)
 		{
-			num++;
+			bindCount++;
 		}
-		return num > 0;
+		return bindCount > 0;
 	}
 
 	public void UpdateRate()
@@ -1235,12 +1235,12 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		{
 			return 0L;
 		}
-		int num = FB_EquipAttrProvider.Instance.GetDataById(vCommonItem.Id).JieLvl - 1;
-		if (num < 0 || num >= dataById.ParamListLength)
+		int jieIndex = FB_EquipAttrProvider.Instance.GetDataById(vCommonItem.Id).JieLvl - 1;
+		if (jieIndex < 0 || jieIndex >= dataById.ParamListLength)
 		{
 			return 0L;
 		}
-		return dataById.GetParamList(num);
+		return dataById.GetParamList(jieIndex);
 	}
 
 	private void UpdateMaterial()
@@ -1267,8 +1267,8 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		}
 		CItem cItem = null;
 		cItem = new CItem();
-		int num = 0;
-		int num2 = 0;
+		int haveCount = 0;
+		int needCount = 0;
 		if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip)
 		{
 			int param = -1;
@@ -1278,21 +1278,21 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				param = dataById.Param;
 			}
 			cItem.ItemId = param;
-			num2 = (int)GetMatialNeedCount(m_targetCommonItem);
+			needCount = (int)GetMatialNeedCount(m_targetCommonItem);
 		}
 		else
 		{
 			cItem.ItemId = m_curSubTableItem.m_itemCompoundBase.GetRequireIDList(0);
-			num2 = m_curSubTableItem.m_itemCompoundBase.GetRequireNumList(0);
+			needCount = m_curSubTableItem.m_itemCompoundBase.GetRequireNumList(0);
 		}
-		num = m_backPack.GetItemCountByDataId(cItem.ItemId);
-		bool bIsMaterialShortage = num < num2;
-		cItem.BindFlag = !CheckUseUnBindMaterial(cItem.ItemId, num2);
-		m_leftItemCtrl_1.SetNeedCount(num2, true, false);
+		haveCount = m_backPack.GetItemCountByDataId(cItem.ItemId);
+		bool bIsMaterialShortage = haveCount < needCount;
+		cItem.BindFlag = !CheckUseUnBindMaterial(cItem.ItemId, needCount);
+		m_leftItemCtrl_1.SetNeedCount(needCount, true, false);
 		m_leftItemCtrl_1.ChangeItem(cItem, equipLeftItemBitNum);
 		m_leftItemCtrl_1.SetBtnOnClickNoneBtn();
 		m_leftItemCtrl_1.SetShowGetWay(true);
-		UIManager.SetItemNumLabelByTowColor(m_leftItemCtrl_1.m_ItemCount, num, num2);
+		UIManager.SetItemNumLabelByTowColor(m_leftItemCtrl_1.m_ItemCount, haveCount, needCount);
 		m_bIsMaterialShortage = bIsMaterialShortage;
 	}
 
@@ -1416,16 +1416,16 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		}
 		if (shenZhuangEquipSubTableItem.IsAboutToUnLock)
 		{
-			int num;
+			int unlockLevel;
 			if (shenZhuangEquipSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip)
 			{
-				num = GetUnLockLevel(shenZhuangEquipSubTableItem.PinJie, shenZhuangEquipSubTableItem.m_isNormalGold);
+				unlockLevel = GetUnLockLevel(shenZhuangEquipSubTableItem.PinJie, shenZhuangEquipSubTableItem.m_isNormalGold);
 			}
 			else
 			{
-				num = shenZhuangEquipSubTableItem.m_itemCompoundBase.LevelVisible;
+				unlockLevel = shenZhuangEquipSubTableItem.m_itemCompoundBase.LevelVisible;
 			}
-			string tipsParam = GetTipsParam(num, true);
+			string tipsParam = GetTipsParam(unlockLevel, true);
 			MessageTipManager.ShowTips(7587, new object[]
 			{
 				tipsParam
@@ -1459,7 +1459,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 
 	private void InitEquipStepUpScrollView(ShenZhuangEquipSubTableItem vSubItem)
 	{
-		List<int> list = new List<int>();
+		List<int> compoundIdList = new List<int>();
 		for (int i = 0; i < vSubItem.ItemStepUpBase.CompoundIDListLength; i++)
 		{
 			int compoundIDList = vSubItem.ItemStepUpBase.GetCompoundIDList(i);
@@ -1479,31 +1479,31 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 								continue;
 							}
 						}
-						list.Add(compoundIDList);
+						compoundIdList.Add(compoundIDList);
 					}
 				}
 			}
 		}
-		int num = list.Count - m_equipPointGrid.transform.childCount;
+		int countDiff = compoundIdList.Count - m_equipPointGrid.transform.childCount;
 		GameObject gameObject = null;
 		EquipPointTableItem equipPointTableItem = null;
-		if (num > 0)
+		if (countDiff > 0)
 		{
-			for (int j = 0; j < num; j++)
+			for (int j = 0; j < countDiff; j++)
 			{
 				gameObject = NGUITools.GetChild(m_equipPointGrid.gameObject, itemRoot01, m_prfbEquipPointTableItem);
 				equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(gameObject, true);
 				UIEventListener.Get(equipPointTableItem.gameObject).onClick = ItemStepUpTableItemOnClick;
 			}
 		}
-		else if (num < 0)
+		else if (countDiff < 0)
 		{
-			NGUITools.HideChildren(m_equipPointGrid, itemRoot01, list.Count);
+			NGUITools.HideChildren(m_equipPointGrid, itemRoot01, compoundIdList.Count);
 		}
-		for (int k = 0; k < list.Count; k++)
+		for (int k = 0; k < compoundIdList.Count; k++)
 		{
-			int num2 = list[k];
-			FB_ItemCompoundBase dataById3 = FB_ItemCompoundBaseProvider.Instance.GetDataById(num2);
+			int compoundBaseId = compoundIdList[k];
+			FB_ItemCompoundBase dataById3 = FB_ItemCompoundBaseProvider.Instance.GetDataById(compoundBaseId);
 			if (dataById3 != null)
 			{
 				int compoundID = dataById3.CompoundID;
@@ -1514,7 +1514,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 					equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(gameObject, true);
 					UIEventListener.Get(equipPointTableItem.gameObject).onClick = ItemStepUpTableItemOnClick;
 					equipPointTableItem.Selected = false;
-					equipPointTableItem.ItemCompoundBaseId = num2;
+					equipPointTableItem.ItemCompoundBaseId = compoundBaseId;
 					CItem cItem = new CItem();
 					cItem.ItemId = compoundID;
 					equipPointTableItem.m_commonItem = FB_CommonItemProvider.Instance.GetDataById(cItem.ItemId);
@@ -1574,12 +1574,12 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			MessageTipManager.ShowTips(1539, new object[0]);
 			return;
 		}
-		int num = 0;
-		bool flag = true;
-		bool flag2 = false;
+		int needEquipCount = 0;
+		bool needBindCheck = true;
+		bool hasBindEquip = false;
 		if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip)
 		{
-			num = 3;
+			needEquipCount = 3;
 		}
 		else
 		{
@@ -1587,25 +1587,25 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			{
 				return;
 			}
-			flag = false;
+			needBindCheck = false;
 			if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.HongMengWeapond)
 			{
-				num = 3;
+				needEquipCount = 3;
 			}
 			else if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.HongMengStepUp)
 			{
-				num = 1;
+				needEquipCount = 1;
 			}
 			else if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangStepUp)
 			{
-				num = 2;
+				needEquipCount = 2;
 			}
 			else
 			{
-				num = 1;
+				needEquipCount = 1;
 			}
 		}
-		if (GetPutInEquipCount() < num)
+		if (GetPutInEquipCount() < needEquipCount)
 		{
 			MessageTipManager.ShowTips(1539, new object[0]);
 			return;
@@ -1617,46 +1617,46 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		}
 		if (GameManager.gameManager.PlayerDataPool.IsAreadyShowedBindMessageOnEquipCompound)
 		{
-			flag = false;
+			needBindCheck = false;
 		}
-		if (flag)
+		if (needBindCheck)
 		{
 			if (m_equipItemInfo_1.m_CItem != null)
 			{
 				if (m_equipItemInfo_1.m_CItem.BindFlag)
 				{
-					flag2 = true;
+					hasBindEquip = true;
 				}
 			}
-			if (!flag2 && m_equipItemInfo_2.m_CItem != null)
+			if (!hasBindEquip && m_equipItemInfo_2.m_CItem != null)
 			{
 				if (m_equipItemInfo_2.m_CItem.BindFlag)
 				{
-					flag2 = true;
+					hasBindEquip = true;
 				}
 			}
-			if (!flag2 && m_equipItemInfo_3.m_CItem != null)
+			if (!hasBindEquip && m_equipItemInfo_3.m_CItem != null)
 			{
 				if (m_equipItemInfo_3.m_CItem.BindFlag)
 				{
-					flag2 = true;
+					hasBindEquip = true;
 				}
 			}
-			if (!flag2 && m_equipItemInfo_4.m_CItem != null)
+			if (!hasBindEquip && m_equipItemInfo_4.m_CItem != null)
 			{
 				if (m_equipItemInfo_4.m_CItem.BindFlag)
 				{
-					flag2 = true;
+					hasBindEquip = true;
 				}
 			}
-			if (!flag2 && m_equipItemInfo_5.m_CItem != null)
+			if (!hasBindEquip && m_equipItemInfo_5.m_CItem != null)
 			{
 				if (m_equipItemInfo_5.m_CItem.BindFlag)
 				{
-					flag2 = true;
+					hasBindEquip = true;
 				}
 			}
-			if (flag2)
+			if (hasBindEquip)
 			{
 				MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(1546, new object[0]), string.Empty, new MessageBoxLogic.OnOKClick(Continue), null, NGUIText.Alignment.Center, -1, -1, null, null, null);
 				return;
@@ -1839,28 +1839,28 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 
 	public void OneKeyBtnOnClick()
 	{
-		int num;
+		int slotCount;
 		if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip)
 		{
-			num = 5;
+			slotCount = 5;
 		}
 		else if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangRing || m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.HongMengStepUp)
 		{
-			num = 1;
+			slotCount = 1;
 		}
 		else if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangStepUp)
 		{
-			num = 3;
+			slotCount = 3;
 		}
 		else if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.HongMengWeapond)
 		{
-			num = 3;
+			slotCount = 3;
 		}
 		else
 		{
-			num = 0;
+			slotCount = 0;
 		}
-		if (GetPutInEquipCount() >= num)
+		if (GetPutInEquipCount() >= slotCount)
 		{
 			MessageTipManager.ShowTips(1697, new object[0]);
 			return;
@@ -1871,43 +1871,43 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			MessageTipManager.ShowTips(1545, new object[0]);
 			return;
 		}
-		int num2 = 0;
+		int listIndex = 0;
 		if (m_bIsGoldEquip || m_curSubTableItem.m_equipType != ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip)
 		{
 			if (m_equipItemInfo_1.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 			{
-				m_equipItemInfo_1.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+				m_equipItemInfo_1.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[listIndex++]);
 			}
-			if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_2.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+			if (listIndex < shenZhuangEquipList.Count && m_equipItemInfo_2.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 			{
-				m_equipItemInfo_2.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+				m_equipItemInfo_2.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[listIndex++]);
 			}
-			if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_3.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+			if (listIndex < shenZhuangEquipList.Count && m_equipItemInfo_3.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 			{
-				m_equipItemInfo_3.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+				m_equipItemInfo_3.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[listIndex++]);
 			}
 		}
 		else
 		{
 			if (m_equipItemInfo_1.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 			{
-				m_equipItemInfo_1.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+				m_equipItemInfo_1.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[listIndex++]);
 			}
-			if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_2.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+			if (listIndex < shenZhuangEquipList.Count && m_equipItemInfo_2.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 			{
-				m_equipItemInfo_2.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+				m_equipItemInfo_2.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[listIndex++]);
 			}
-			if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_3.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+			if (listIndex < shenZhuangEquipList.Count && m_equipItemInfo_3.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 			{
-				m_equipItemInfo_3.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+				m_equipItemInfo_3.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[listIndex++]);
 			}
-			if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_4.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+			if (listIndex < shenZhuangEquipList.Count && m_equipItemInfo_4.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 			{
-				m_equipItemInfo_4.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+				m_equipItemInfo_4.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[listIndex++]);
 			}
-			if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_5.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+			if (listIndex < shenZhuangEquipList.Count && m_equipItemInfo_5.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 			{
-				m_equipItemInfo_5.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+				m_equipItemInfo_5.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[listIndex++]);
 			}
 		}
 		UpdateRate();
