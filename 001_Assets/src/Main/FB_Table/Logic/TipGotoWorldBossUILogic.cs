@@ -83,23 +83,23 @@ internal class TipGotoWorldBossUILogic : ComponentBase
             return;
         }
 
-        int num = dataById.Class / 100;
+        int bossType = dataById.Class / 100;
         FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(dataById.CostItemID);
         if (dataById2 != null)
         {
-            if (num == 3)
+            if (bossType == 3)
             {
                 UIManager.SetLabel(CSDesc, StrDictionary.GetClientDictionaryString(11171));
             }
-            else if (num == 4 || num == 100)
+            else if (bossType == 4 || bossType == 100)
             {
                 UIManager.SetLabel(CSDesc, StrDictionary.GetClientDictionaryString(46002));
             }
-            else if (num == 7)
+            else if (bossType == 7)
             {
                 UIManager.SetLabel(CSDesc, StrDictionary.GetClientDictionaryString(46205));
             }
-            else if (num == 9)
+            else if (bossType == 9)
             {
                 UIManager.SetLabel(CSDesc, StrDictionary.GetClientDictionaryString(46316));
             }
@@ -111,85 +111,85 @@ internal class TipGotoWorldBossUILogic : ComponentBase
             }
 
             int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.CostItemID);
-            int num2 = dataById.CostNum;
-            if (num == 4 || num == 100)
+            int needCount = dataById.CostNum;
+            if (bossType == 4 || bossType == 100)
             {
-                int num3 = -1;
-                if (num == 4)
+                int unlockId = -1;
+                if (bossType == 4)
                 {
                     int count = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_81);
-                    num3 = 2000 + count;
+                    unlockId = 2000 + count;
                 }
-                else if (num == 100)
+                else if (bossType == 100)
                 {
                     int count2 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1760);
-                    num3 = 2100 + count2;
+                    unlockId = 2100 + count2;
                 }
 
-                FB_PackageUnlock dataById3 = FB_PackageUnlockProvider.Instance.GetDataById(num3);
+                FB_PackageUnlock dataById3 = FB_PackageUnlockProvider.Instance.GetDataById(unlockId);
                 if (dataById3 != null)
                 {
-                    num2 = dataById3.ItemNum;
+                    needCount = dataById3.ItemNum;
                 }
             }
-            else if (num == 7)
+            else if (bossType == 7)
             {
                 int count3 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1067);
                 FB_PackageUnlock dataById4 = FB_PackageUnlockProvider.Instance.GetDataById(4000 + count3);
                 if (dataById4 != null)
                 {
-                    num2 = dataById4.ItemNum;
+                    needCount = dataById4.ItemNum;
                 }
             }
-            else if (num == 9)
+            else if (bossType == 9)
             {
                 int count4 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1094);
                 FB_PackageUnlock dataById5 = FB_PackageUnlockProvider.Instance.GetDataById(5000 + count4);
                 if (dataById5 != null)
                 {
-                    num2 = dataById5.ItemNum;
+                    needCount = dataById5.ItemNum;
                 }
             }
-            else if (num == 11)
+            else if (bossType == 11)
             {
                 int count5 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1273);
                 FB_PackageUnlock dataById6 = FB_PackageUnlockProvider.Instance.GetDataById(7000 + count5);
                 if (dataById6 != null)
                 {
-                    num2 = dataById6.ItemNum;
+                    needCount = dataById6.ItemNum;
                 }
             }
 
-            if (itemCountByDataId < num2)
+            if (itemCountByDataId < needCount)
             {
                 GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
-                int num4 = num2 - itemCountByDataId;
+                int lackCount = needCount - itemCountByDataId;
                 CSNeedMoneyDesc.gameObject.SetActive(true);
-                if (num == 4 || num == 100)
+                if (bossType == 4 || bossType == 100)
                 {
                     UIManager.SetLabel(CSNeedMoneyDesc,
-                        StrDictionary.GetClientDictionaryString(46004, dataById.MoneyCost * num4));
+                        StrDictionary.GetClientDictionaryString(46004, dataById.MoneyCost * lackCount));
                 }
-                else if (num == 7)
+                else if (bossType == 7)
                 {
                     UIManager.SetLabel(CSNeedMoneyDesc,
-                        StrDictionary.GetClientDictionaryString(46206, dataById.MoneyCost * num4));
+                        StrDictionary.GetClientDictionaryString(46206, dataById.MoneyCost * lackCount));
                 }
-                else if (num == 9)
+                else if (bossType == 9)
                 {
                     UIManager.SetLabel(CSNeedMoneyDesc,
-                        StrDictionary.GetClientDictionaryString(46317, dataById.MoneyCost * num4));
+                        StrDictionary.GetClientDictionaryString(46317, dataById.MoneyCost * lackCount));
                 }
-                else if (num == 3)
+                else if (bossType == 3)
                 {
                     UIManager.SetLabel(CSNeedMoneyDesc,
-                        StrDictionary.GetClientDictionaryString(2020203, dataById.MoneyCost * num4,
-                            dataById.MoneyCost * num4));
+                        StrDictionary.GetClientDictionaryString(2020203, dataById.MoneyCost * lackCount,
+                            dataById.MoneyCost * lackCount));
                 }
                 else
                 {
                     UIManager.SetLabel(CSNeedMoneyDesc,
-                        StrDictionary.GetClientDictionaryString(11164, dataById.MoneyCost * num4));
+                        StrDictionary.GetClientDictionaryString(11164, dataById.MoneyCost * lackCount));
                 }
             }
             else
@@ -199,12 +199,12 @@ internal class TipGotoWorldBossUILogic : ComponentBase
 
             cItem.ItemId = dataById.CostItemID;
             cItem.ItemCount = itemCountByDataId;
-            CSItemCtrl.SetNeedCount(num2, true, false);
+            CSItemCtrl.SetNeedCount(needCount, true, false);
             CSItemCtrl.ChangeItem(cItem, Utils.GetBitNumOfItemShowTypeList(3402));
             CSItemCtrl.SetBtnOnClickNoneBtn();
-            string text = itemCountByDataId < num2 ? "[FF5D6B]" + num2 : "[FBFFFF]" + num2;
+            string needCountText = itemCountByDataId < needCount ? "[FF5D6B]" + needCount : "[FBFFFF]" + needCount;
             UIManager.SetLabel(CSNeedItemDesc,
-                StrDictionary.GetClientDictionaryString(46003, dataById2.Name, text));
+                StrDictionary.GetClientDictionaryString(46003, dataById2.Name, needCountText));
         }
 
         ShowPiaoMiaoOption();
@@ -261,8 +261,8 @@ internal class TipGotoWorldBossUILogic : ComponentBase
             return;
         }
 
-        int num = dataById.Class / 100;
-        if (num == 7)
+        int bossType = dataById.Class / 100;
+        if (bossType == 7)
         {
             m_OptionLabel.SetActive(true);
             ShowOptionCheckUpdate();
@@ -298,58 +298,58 @@ internal class TipGotoWorldBossUILogic : ComponentBase
             }
         }
 
-        int num = dataById.Class / 100;
+        int bossType = dataById.Class / 100;
         int itemCountByDataId =
             GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.CostItemID);
-        int num2 = dataById.CostNum;
-        if (num == 4)
+        int needCount = dataById.CostNum;
+        if (bossType == 4)
         {
             int count = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_81);
             FB_PackageUnlock dataById3 = FB_PackageUnlockProvider.Instance.GetDataById(2000 + count);
             if (dataById3 != null)
             {
-                num2 = dataById3.ItemNum;
+                needCount = dataById3.ItemNum;
             }
         }
-        else if (num == 100)
+        else if (bossType == 100)
         {
             int count5 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1760);
             FB_PackageUnlock dataById8 = FB_PackageUnlockProvider.Instance.GetDataById(2100 + count5);
             if (dataById8 != null)
             {
-                num2 = dataById8.ItemNum;
+                needCount = dataById8.ItemNum;
             }
         }
-        else if (num == 7)
+        else if (bossType == 7)
         {
             int count2 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1067);
             FB_PackageUnlock dataById4 = FB_PackageUnlockProvider.Instance.GetDataById(4000 + count2);
             if (dataById4 != null)
             {
-                num2 = dataById4.ItemNum;
+                needCount = dataById4.ItemNum;
             }
         }
-        else if (num == 9)
+        else if (bossType == 9)
         {
             int count3 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1094);
             FB_PackageUnlock dataById5 = FB_PackageUnlockProvider.Instance.GetDataById(5000 + count3);
             if (dataById5 != null)
             {
-                num2 = dataById5.ItemNum;
+                needCount = dataById5.ItemNum;
             }
         }
-        else if (num == 11)
+        else if (bossType == 11)
         {
             int count4 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1273);
             FB_PackageUnlock dataById6 = FB_PackageUnlockProvider.Instance.GetDataById(7000 + count4);
             if (dataById6 != null)
             {
-                num2 = dataById6.ItemNum;
+                needCount = dataById6.ItemNum;
             }
         }
 
         int vipLvl = GameManager.gameManager.PlayerDataPool.VipLvl;
-        if (itemCountByDataId < num2)
+        if (itemCountByDataId < needCount)
         {
             if (dataById.Class / 100 == 3 && vipLvl < dataById.VIPLimit)
             {
@@ -361,7 +361,7 @@ internal class TipGotoWorldBossUILogic : ComponentBase
             }
 
             PlayerData.MONEY money = GameManager.gameManager.PlayerDataPool.Money;
-            int itemCount = num2 - itemCountByDataId;
+            int itemCount = needCount - itemCountByDataId;
             if (money.GetMoneyByType((int)MONEYTYPE.MONEYTYPE_NON_BIND_GOLD) +
                 money.GetMoneyByType((int)MONEYTYPE.MONEYTYPE_BINDING_GOLD) <
                 dataById.MoneyCost * itemCount)
@@ -384,12 +384,12 @@ internal class TipGotoWorldBossUILogic : ComponentBase
             return;
         }
 
-        if (num == 7 && !WorldBossData.IsPiaoMiaoCount)
+        if (bossType == 7 && !WorldBossData.IsPiaoMiaoCount)
         {
-            int num3 = 0;
-            int num4 = dataById.Tired != 5 ? 5 : dataById.Tired;
-            int worldBossTireCount = WorldBossData.GetWorldBossTireCount(num4, out num3);
-            if (worldBossTireCount >= num3)
+            int maxTireCount = 0;
+            int tireId = dataById.Tired != 5 ? 5 : dataById.Tired;
+            int worldBossTireCount = WorldBossData.GetWorldBossTireCount(tireId, out maxTireCount);
+            if (worldBossTireCount >= maxTireCount)
             {
                 MessageTipManager.ShowTips(GameConst.StrID_46213);
                 return;
@@ -419,33 +419,33 @@ internal class TipGotoWorldBossUILogic : ComponentBase
             return;
         }
 
-        int num = 0;
-        int num2 = 0;
+        int unlockBaseId = 0;
+        int resetCount = 0;
         int itemCountByDataId =
             GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.CostItemID);
-        int num3 = 0;
+        int needCount = 0;
         if (dataById.Class / 100 == 11)
         {
-            num = 7000;
-            num2 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1273);
+            unlockBaseId = 7000;
+            resetCount = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1273);
         }
         else if (dataById.Class / 100 == 9)
         {
-            num = 5000;
-            num2 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1094);
+            unlockBaseId = 5000;
+            resetCount = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1094);
         }
 
-        LogModule.DebugLog(string.Concat(num, "=======", num2));
-        FB_PackageUnlock dataById2 = FB_PackageUnlockProvider.Instance.GetDataById(num + num2);
+        LogModule.DebugLog(string.Concat(unlockBaseId, "=======", resetCount));
+        FB_PackageUnlock dataById2 = FB_PackageUnlockProvider.Instance.GetDataById(unlockBaseId + resetCount);
         if (dataById2 != null)
         {
-            num3 = dataById2.ItemNum;
+            needCount = dataById2.ItemNum;
         }
 
-        if (itemCountByDataId < num3)
+        if (itemCountByDataId < needCount)
         {
             PlayerData.MONEY money = GameManager.gameManager.PlayerDataPool.Money;
-            int itemCount = num3 - itemCountByDataId;
+            int itemCount = needCount - itemCountByDataId;
             if (money.GetMoneyByType((int)MONEYTYPE.MONEYTYPE_NON_BIND_GOLD) +
                 money.GetMoneyByType((int)MONEYTYPE.MONEYTYPE_BINDING_GOLD) <
                 dataById.MoneyCost * itemCount)
