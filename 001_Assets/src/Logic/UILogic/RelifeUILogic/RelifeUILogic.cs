@@ -47,10 +47,10 @@ public class RelifeUILogic : ComponentBase
                         stringBuilder.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_CopySceneRelive));
                         stringBuilder.Append("/");
                         stringBuilder.Append(dataById2.ReliveTimes);
-                        string text = stringBuilder.ToString();
+                        string reliveTimesText = stringBuilder.ToString();
                         MyStrBuilder.Recycle(stringBuilder);
-                        m_NoviceCopySceneLabel.text = text;
-                        m_CommonCopySceneLabel.text = text;
+                        m_NoviceCopySceneLabel.text = reliveTimesText;
+                        m_CommonCopySceneLabel.text = reliveTimesText;
                         if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_CopySceneRelive) >= dataById2.ReliveTimes)
                         {
                             m_CopySceneLimit = true;
@@ -109,20 +109,20 @@ public class RelifeUILogic : ComponentBase
                     m_AutoRelive.SetActive(false);
                     m_TiredDeath.SetActive(false);
                     m_CheckBoxAutoRelive.SetActive(true);
-                    int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_NirvanaRelive);
+                    int nirvanaCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_NirvanaRelive);
                     int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_MissionRefreshTime);
                     int dataTime = TimeCheckHelp.CheckRefreshTime(missionDataById);
                     if (missionDataById != dataTime)
                     {
-                        num = 0;
+                        nirvanaCount = 0;
                     }
-                    if (num < 3)
+                    if (nirvanaCount < 3)
                     {
                         m_NirvanaCountLabel.text = string.Concat(new object[]
                         {
                             StrDictionary.GetClientDictionaryString(1662004, new object[0]),
                             color,
-                            m_TotalNirvanaCount - num,
+                            m_TotalNirvanaCount - nirvanaCount,
                             "/",
                             m_TotalNirvanaCount
                         });
@@ -135,12 +135,12 @@ public class RelifeUILogic : ComponentBase
                         {
                             for (int i = 0; i < dataById3.PriceRangeListLength; i++)
                             {
-                                if (num - 2 == dataById3.GetPriceRangeList(i))
+                                if (nirvanaCount - 2 == dataById3.GetPriceRangeList(i))
                                 {
                                     cost = dataById3.GetPriceList(i);
                                     break;
                                 }
-                                if (num - 2 > dataById3.GetPriceRangeList(i) && (i + 1 >= dataById3.PriceRangeListLength || num - 2 < dataById3.GetPriceRangeList(i + 1)))
+                                if (nirvanaCount - 2 > dataById3.GetPriceRangeList(i) && (i + 1 >= dataById3.PriceRangeListLength || nirvanaCount - 2 < dataById3.GetPriceRangeList(i + 1)))
                                 {
                                     cost = dataById3.GetPriceList(i);
                                     break;
@@ -166,9 +166,9 @@ public class RelifeUILogic : ComponentBase
                             stringBuilder2.Append("(");
                             stringBuilder2.Append((int)timeSpan.TotalSeconds);
                             stringBuilder2.Append(")");
-                            string text2 = stringBuilder2.ToString();
+                            string nirvanaWaitText = stringBuilder2.ToString();
                             MyStrBuilder.Recycle(stringBuilder2);
-                            m_NirvanaBtnLabel.text = text2;
+                            m_NirvanaBtnLabel.text = nirvanaWaitText;
                         }
                     }
                 }
@@ -205,20 +205,20 @@ public class RelifeUILogic : ComponentBase
                 GameManager.gameManager.PlayerDataPool.KillerName
             });
             m_CommonCopySceneLabel.text = StrDictionary.GetClientDictionaryString(2040559, new object[0]);
-            int num2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_NirvanaRelive);
+            int usedNirvanaCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_NirvanaRelive);
             int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_MissionRefreshTime);
             int dataTime2 = TimeCheckHelp.CheckRefreshTime(missionDataById2);
             if (missionDataById2 != dataTime2)
             {
-                num2 = 0;
+                usedNirvanaCount = 0;
             }
-            if (num2 < 3)
+            if (usedNirvanaCount < 3)
             {
                 m_NirvanaCountLabel.text = string.Concat(new object[]
                 {
                     StrDictionary.GetClientDictionaryString(1662004, new object[0]),
                     color,
-                    m_TotalNirvanaCount - num2,
+                    m_TotalNirvanaCount - usedNirvanaCount,
                     "/",
                     m_TotalNirvanaCount
                 });
@@ -235,7 +235,7 @@ public class RelifeUILogic : ComponentBase
                 {
                     for (int j = 0; j < dataById4.PriceRangeListLength; j++)
                     {
-                        if (num2 - 2 >= dataById4.GetPriceRangeList(j) && (j + 1 >= dataById4.PriceRangeListLength || num2 - 2 < dataById4.GetPriceRangeList(j + 1)))
+                        if (usedNirvanaCount - 2 >= dataById4.GetPriceRangeList(j) && (j + 1 >= dataById4.PriceRangeListLength || usedNirvanaCount - 2 < dataById4.GetPriceRangeList(j + 1)))
                         {
                             cost = dataById4.GetPriceList(j);
                             break;
@@ -261,9 +261,9 @@ public class RelifeUILogic : ComponentBase
                     stringBuilder3.Append("(");
                     stringBuilder3.Append((int)timeSpan2.TotalSeconds);
                     stringBuilder3.Append(")");
-                    string text3 = stringBuilder3.ToString();
+                    string nirvanaBtnText = stringBuilder3.ToString();
                     MyStrBuilder.Recycle(stringBuilder3);
-                    m_NirvanaBtnLabel.text = text3;
+                    m_NirvanaBtnLabel.text = nirvanaBtnText;
                 }
             }
         }
@@ -455,8 +455,8 @@ public class RelifeUILogic : ComponentBase
         }
         if (m_AutoRelive.activeSelf)
         {
-            int num = 7 - (int)timeSpan.TotalSeconds;
-            m_AutoReliveLabel.text = ((num > 0) ? num.ToString() : "0");
+            int autoReliveSeconds = 7 - (int)timeSpan.TotalSeconds;
+            m_AutoReliveLabel.text = ((autoReliveSeconds > 0) ? autoReliveSeconds.ToString() : "0");
         }
         if (m_Withdraw.activeSelf || m_BossHome.activeSelf || m_GuildBattle.activeSelf)
         {
@@ -464,56 +464,56 @@ public class RelifeUILogic : ComponentBase
             {
                 if (timeSpan.TotalSeconds < (double)m_TotalTime)
                 {
-                    int num2 = (m_TotalTime - (int)timeSpan.TotalSeconds) / 60;
-                    int num3 = (m_TotalTime - (int)timeSpan.TotalSeconds) % 60;
-                    if (m_lastSecond != num3)
+                    int minutes = (m_TotalTime - (int)timeSpan.TotalSeconds) / 60;
+                    int seconds = (m_TotalTime - (int)timeSpan.TotalSeconds) % 60;
+                    if (m_lastSecond != seconds)
                     {
-                        if (num3 >= 10)
+                        if (seconds >= 10)
                         {
                             StringBuilder stringBuilder = MyStrBuilder.Get();
                             stringBuilder.Append(color);
-                            stringBuilder.Append(num2);
+                            stringBuilder.Append(minutes);
                             stringBuilder.Append(":");
-                            stringBuilder.Append(num3);
+                            stringBuilder.Append(seconds);
                             stringBuilder.Append("[-]");
                             stringBuilder.Append(StrDictionary.GetClientDictionaryString(1662008, new object[0]));
-                            string text = stringBuilder.ToString();
+                            string timeText = stringBuilder.ToString();
                             MyStrBuilder.Recycle(stringBuilder);
-                            m_WithdrawTimeLabel.text = text;
-                            m_BossHomeTimeLabel.text = text;
-                            m_GuildBattleTimeLabel.text = text;
+                            m_WithdrawTimeLabel.text = timeText;
+                            m_BossHomeTimeLabel.text = timeText;
+                            m_GuildBattleTimeLabel.text = timeText;
                         }
                         else
                         {
                             StringBuilder stringBuilder2 = MyStrBuilder.Get();
                             stringBuilder2.Append(color);
-                            stringBuilder2.Append(num2);
+                            stringBuilder2.Append(minutes);
                             stringBuilder2.Append(":0");
-                            stringBuilder2.Append(num3);
+                            stringBuilder2.Append(seconds);
                             stringBuilder2.Append("[-]");
                             stringBuilder2.Append(StrDictionary.GetClientDictionaryString(1662008, new object[0]));
-                            string text2 = stringBuilder2.ToString();
+                            string paddedTimeText = stringBuilder2.ToString();
                             MyStrBuilder.Recycle(stringBuilder2);
-                            m_WithdrawTimeLabel.text = text2;
-                            m_BossHomeTimeLabel.text = text2;
+                            m_WithdrawTimeLabel.text = paddedTimeText;
+                            m_BossHomeTimeLabel.text = paddedTimeText;
                             StringBuilder stringBuilder3 = MyStrBuilder.Get();
                             stringBuilder3.Append(color);
-                            stringBuilder3.Append(num2);
+                            stringBuilder3.Append(minutes);
                             stringBuilder3.Append(":");
-                            stringBuilder3.Append(num3);
+                            stringBuilder3.Append(seconds);
                             stringBuilder3.Append("[-]");
                             stringBuilder3.Append(StrDictionary.GetClientDictionaryString(1662008, new object[0]));
-                            string text3 = stringBuilder3.ToString();
+                            string guildBattleTimeText = stringBuilder3.ToString();
                             MyStrBuilder.Recycle(stringBuilder3);
-                            m_GuildBattleTimeLabel.text = text3;
+                            m_GuildBattleTimeLabel.text = guildBattleTimeText;
                         }
-                        m_lastSecond = num3;
+                        m_lastSecond = seconds;
                     }
                 }
                 if (m_NirvanaBtnLabel.text != StrDictionary.GetClientDictionaryString(1662007, new object[0]))
                 {
-                    int num4 = 10 - (int)timeSpan.TotalSeconds;
-                    if (num4 <= 0)
+                    int nirvanaWaitSeconds = 10 - (int)timeSpan.TotalSeconds;
+                    if (nirvanaWaitSeconds <= 0)
                     {
                         m_NirvanaBtnLabel.text = StrDictionary.GetClientDictionaryString(1662007, new object[0]);
                     }
@@ -522,11 +522,11 @@ public class RelifeUILogic : ComponentBase
                         StringBuilder stringBuilder4 = MyStrBuilder.Get();
                         stringBuilder4.Append(StrDictionary.GetClientDictionaryString(1662007, new object[0]));
                         stringBuilder4.Append("(");
-                        stringBuilder4.Append(num4);
+                        stringBuilder4.Append(nirvanaWaitSeconds);
                         stringBuilder4.Append(")");
-                        string text4 = stringBuilder4.ToString();
+                        string nirvanaBtnText = stringBuilder4.ToString();
                         MyStrBuilder.Recycle(stringBuilder4);
-                        m_NirvanaBtnLabel.text = text4;
+                        m_NirvanaBtnLabel.text = nirvanaBtnText;
                     }
                 }
             }
