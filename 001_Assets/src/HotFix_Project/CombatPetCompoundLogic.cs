@@ -259,10 +259,10 @@ public class CombatPetCompoundLogic : ComponentBase
 	private void OnClickUnit(GameObject vGo)
 	{
 		this.m_WarPetGrid.Reposition();
-		Transform transform = vGo.transform.Find("SubRoot");
-		Transform transform2 = vGo.transform.Find("Arrow");
-		GameObject gameObject = transform.gameObject;
-		GameObject gameObject2 = transform2.gameObject;
+		Transform subRootTrans = vGo.transform.Find("SubRoot");
+		Transform arrowTrans = vGo.transform.Find("Arrow");
+		GameObject subRootObj = subRootTrans.gameObject;
+		GameObject arrowObj = arrowTrans.gameObject;
 		if (this.m_SelectUnit != vGo)
 		{
 			if (this.m_SelectUnit != null)
@@ -270,26 +270,26 @@ public class CombatPetCompoundLogic : ComponentBase
 				this.SetRightBtnFalse(this.m_SelectUnit.transform);
 				this.m_SelectUnit.transform.Find("SubRoot").gameObject.SetActive(false);
 			}
-			gameObject.SetActive(true);
-			gameObject2.SetActive(true);
-			gameObject2.transform.localEulerAngles = new Vector3(0f, 0f, 180f);
+			subRootObj.SetActive(true);
+			arrowObj.SetActive(true);
+			arrowObj.transform.localEulerAngles = new Vector3(0f, 0f, 180f);
 			this.ResetOtherItemPos(vGo);
 			this.m_SelectUnit = vGo;
 			this.SetRightBtnTrue(this.m_SelectUnit.transform);
-			this.OnSkillSubTabClick(gameObject.transform.GetChild(0).gameObject);
+			this.OnSkillSubTabClick(subRootObj.transform.GetChild(0).gameObject);
 		}
 		else
 		{
 			vGo.transform.Find("SubRoot").gameObject.SetActive(false);
-			if (gameObject2.transform.localEulerAngles.z >= 180f)
+			if (arrowObj.transform.localEulerAngles.z >= 180f)
 			{
-				gameObject.SetActive(false);
-				gameObject2.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+				subRootObj.SetActive(false);
+				arrowObj.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
 				return;
 			}
-			gameObject.SetActive(true);
+			subRootObj.SetActive(true);
 			this.ResetOtherItemPos(vGo);
-			gameObject2.transform.localEulerAngles = new Vector3(0f, 0f, 180f);
+			arrowObj.transform.localEulerAngles = new Vector3(0f, 0f, 180f);
 			return;
 		}
 		int quality = -1;
@@ -315,17 +315,17 @@ public class CombatPetCompoundLogic : ComponentBase
 
 	private void ResetOtherItemPos(GameObject vGo)
 	{
-		int num = -1;
-		int.TryParse(vGo.name, out num);
+		int selectedQuality = -1;
+		int.TryParse(vGo.name, out selectedQuality);
 		for (int i = 0; i < this.m_WarPetGridTr.childCount; i++)
 		{
-			GameObject gameObject = this.m_WarPetGridTr.GetChild(i).gameObject;
-			if (gameObject != vGo)
+			GameObject unitObj = this.m_WarPetGridTr.GetChild(i).gameObject;
+			if (unitObj != vGo)
 			{
-				gameObject.transform.Find("Arrow").gameObject.SetActive(false);
-				if (i + 2 > num)
+				unitObj.transform.Find("Arrow").gameObject.SetActive(false);
+				if (i + 2 > selectedQuality)
 				{
-					gameObject.transform.localPosition = new Vector3(0f, gameObject.transform.localPosition.y - 140f, 0f);
+					unitObj.transform.localPosition = new Vector3(0f, unitObj.transform.localPosition.y - 140f, 0f);
 				}
 			}
 		}
@@ -352,9 +352,9 @@ public class CombatPetCompoundLogic : ComponentBase
 	private void PutInBtnOnClick()
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
-		List<CItem> list = new List<CItem>();
-		List<bool> list2 = new List<bool>();
-		Dictionary<int, int> dictionary = new Dictionary<int, int>();
+		List<CItem> matchItems = new List<CItem>();
+		List<bool> pickedFlags = new List<bool>();
+		Dictionary<int, int> itemCounts = new Dictionary<int, int>();
 		List<CItem> itemList = GameManager.gameManager.PlayerDataPool.BackPack.ItemList;
 		int count = itemList.Count;
 		CItem cItem = null;
@@ -364,80 +364,80 @@ public class CombatPetCompoundLogic : ComponentBase
 			cItem = itemList[i];
 			if (cItem.GetClass() == clazz && cItem.GetQuality() == this.m_quality && cItem.m_vItemInfo != null)
 			{
-				list.Add(cItem);
+				matchItems.Add(cItem);
 			}
 		}
-		for (int j = 0; j < list.Count; j++)
+		for (int j = 0; j < matchItems.Count; j++)
 		{
-			cItem = list[j];
+			cItem = matchItems[j];
 			int itemId = cItem.ItemId;
 			int itemCount = cItem.ItemCount;
-			int num = 0;
-			if (dictionary.ContainsKey(itemId))
+			int oldCount = 0;
+			if (itemCounts.ContainsKey(itemId))
 			{
-				if (dictionary.TryGetValue(itemId, out num))
+				if (itemCounts.TryGetValue(itemId, out oldCount))
 				{
-					dictionary[itemId] = num + itemCount;
+					itemCounts[itemId] = oldCount + itemCount;
 				}
 			}
 			else
 			{
-				list2.Add(false);
-				dictionary.Add(itemId, itemCount);
+				pickedFlags.Add(false);
+				itemCounts.Add(itemId, itemCount);
 			}
 		}
-		bool flag = true;
+		bool allSlotsFilled = true;
 		if (this.m_RightItemCtrl_1.GetState() == WarPetEquipInfo.EState.Item)
 		{
 			int value = 0;
-			if (dictionary.TryGetValue(this.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId, out value))
+			if (itemCounts.TryGetValue(this.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId, out value))
 			{
-				dictionary[this.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId] = value - 1;
+				itemCounts[this.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId] = value - 1;
 			}
 		}
 		else
 		{
-			flag = false;
+			allSlotsFilled = false;
 		}
 		if (this.m_RightItemCtrl_2.GetState() == WarPetEquipInfo.EState.Item)
 		{
 			int value2 = 0;
-			if (dictionary.TryGetValue(this.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId, out value2))
+			if (itemCounts.TryGetValue(this.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId, out value2))
 			{
-				dictionary[this.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId] = value2 - 1;
+				itemCounts[this.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId] = value2 - 1;
 			}
 		}
 		else if (!PlayerPreferenceData.WarPetIsOpenPiLiangRongLian)
 		{
-			flag = false;
+			allSlotsFilled = false;
 		}
 		if (this.m_RightItemCtrl_3.GetState() == WarPetEquipInfo.EState.Item)
 		{
 			int value3 = 0;
-			if (dictionary.TryGetValue(this.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId, out value3))
+			if (itemCounts.TryGetValue(this.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId, out value3))
 			{
-				dictionary[this.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId] = value3 - 1;
+				itemCounts[this.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId] = value3 - 1;
 			}
 		}
 		else if (!PlayerPreferenceData.WarPetIsOpenPiLiangRongLian)
 		{
-			flag = false;
+			allSlotsFilled = false;
 		}
-		bool flag2 = false;
-		foreach (int key in dictionary.Keys)
+		bool hasLeftItem = false;
+		foreach (int key in itemCounts.Keys)
 		{
-			int num2 = 0;
-			if (dictionary.TryGetValue(key, out num2) && num2 != 0)
+			int leftCount = 0;
+			if (itemCounts.TryGetValue(key, out leftCount) && leftCount != 0)
 			{
-				flag2 = true;
+				hasLeftItem = true;
 				break;
 			}
 		}
-		if (flag)
+		if (allSlotsFilled)
 		{
 			MessageTipManager.ShowTips(30008234, new object[0]);
 		}
-		else if (!flag2)
+		else if (!hasLeftItem)
 		{
 			MessageTipManager.ShowTips(30008128, new object[0]);
 		}
@@ -445,57 +445,57 @@ public class CombatPetCompoundLogic : ComponentBase
 		{
 			if (this.m_RightItemCtrl_1.GetState() == WarPetEquipInfo.EState.Empty)
 			{
-				int num3 = -1;
-				int num4 = -1;
-				bool flag3 = false;
-				foreach (int key2 in dictionary.Keys)
+				int firstItemId = -1;
+				int keyIndex = -1;
+				bool isPlaced = false;
+				foreach (int key2 in itemCounts.Keys)
 				{
-					num4++;
-					int num5 = 0;
-					if (dictionary.TryGetValue(key2, out num5))
+					keyIndex++;
+					int leftCount = 0;
+					if (itemCounts.TryGetValue(key2, out leftCount))
 					{
 						CItem cItem2 = new CItem();
 						cItem2.ItemId = key2;
 						if (PlayerPreferenceData.WarPetIsOpenPiLiangRongLian)
 						{
-							if (num3 == -1)
+							if (firstItemId == -1)
 							{
-								num3 = key2;
+								firstItemId = key2;
 							}
-							if (!list2[num4] && num5 >= 3)
+							if (!pickedFlags[keyIndex] && leftCount >= 3)
 							{
-								dictionary[key2] = 0;
-								this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, cItem2, num5);
-								flag3 = true;
+								itemCounts[key2] = 0;
+								this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, cItem2, leftCount);
+								isPlaced = true;
 								break;
 							}
 						}
 						else
 						{
-							dictionary[key2] = num5 - 1;
+							itemCounts[key2] = leftCount - 1;
 							this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, cItem2, 1);
 							break;
 						}
 					}
 				}
-				if (num3 != -1 && !flag3)
+				if (firstItemId != -1 && !isPlaced)
 				{
 					CItem cItem3 = new CItem();
-					cItem3.ItemId = num3;
-					this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, cItem3, dictionary[num3]);
-					dictionary[num3] = 0;
+					cItem3.ItemId = firstItemId;
+					this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, cItem3, itemCounts[firstItemId]);
+					itemCounts[firstItemId] = 0;
 				}
 			}
 			if (this.m_RightItemCtrl_2.GetState() == WarPetEquipInfo.EState.Empty)
 			{
-				foreach (int key3 in dictionary.Keys)
+				foreach (int key3 in itemCounts.Keys)
 				{
-					int num6 = 0;
-					if (dictionary.TryGetValue(key3, out num6) && num6 > 0)
+					int leftCount = 0;
+					if (itemCounts.TryGetValue(key3, out leftCount) && leftCount > 0)
 					{
 						CItem cItem4 = new CItem();
 						cItem4.ItemId = key3;
-						dictionary[key3] = num6 - 1;
+						itemCounts[key3] = leftCount - 1;
 						this.m_RightItemCtrl_2.SetSate(WarPetEquipInfo.EState.Item, cItem4, 1);
 						break;
 					}
@@ -503,14 +503,14 @@ public class CombatPetCompoundLogic : ComponentBase
 			}
 			if (this.m_RightItemCtrl_3.GetState() == WarPetEquipInfo.EState.Empty)
 			{
-				foreach (KeyValuePair<int, int> keyValuePair in dictionary)
+				foreach (KeyValuePair<int, int> keyValuePair in itemCounts)
 				{
-					int num7 = 0;
-					if (dictionary.TryGetValue(keyValuePair.Key, out num7) && num7 > 0)
+					int leftCount = 0;
+					if (itemCounts.TryGetValue(keyValuePair.Key, out leftCount) && leftCount > 0)
 					{
 						CItem cItem5 = new CItem();
 						cItem5.ItemId = keyValuePair.Key;
-						dictionary[keyValuePair.Key] = num7 - 1;
+						itemCounts[keyValuePair.Key] = leftCount - 1;
 						this.m_RightItemCtrl_3.SetSate(WarPetEquipInfo.EState.Item, cItem5, 1);
 						break;
 					}
@@ -563,26 +563,26 @@ public class CombatPetCompoundLogic : ComponentBase
 
 	private void PlayEffect()
 	{
-		Dictionary<int, int> dictionary = new Dictionary<int, int>();
-		int num = 0;
+		Dictionary<int, int> itemCounts = new Dictionary<int, int>();
+		int oldCount = 0;
 		List<int> rongLianItemID = GameManager.gameManager.PlayerDataPool.WarPetData.RongLianItemID;
 		for (int i = 0; i < rongLianItemID.Count; i++)
 		{
-			if (dictionary.ContainsKey(rongLianItemID[i]))
+			if (itemCounts.ContainsKey(rongLianItemID[i]))
 			{
-				if (dictionary.TryGetValue(rongLianItemID[i], out num))
+				if (itemCounts.TryGetValue(rongLianItemID[i], out oldCount))
 				{
-					dictionary[rongLianItemID[i]] = num + 1;
+					itemCounts[rongLianItemID[i]] = oldCount + 1;
 				}
 			}
 			else
 			{
-				dictionary.Add(rongLianItemID[i], 1);
+				itemCounts.Add(rongLianItemID[i], 1);
 			}
 		}
-		foreach (int num2 in dictionary.Keys)
+		foreach (int itemId in itemCounts.Keys)
 		{
-			MessageTipManager.ShowItemTips(num2, dictionary[num2]);
+			MessageTipManager.ShowItemTips(itemId, itemCounts[itemId]);
 		}
 		GameManager.gameManager.PlayerDataPool.WarPetData.ClearRongLianData();
 	}
