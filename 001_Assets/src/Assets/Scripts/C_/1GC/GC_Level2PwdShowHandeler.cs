@@ -25,46 +25,46 @@ public class GC_Level2PwdShowHandeler
                 switch (eType)
                 {
                     case ELevel2PwdUnLockType.UI_GuildWarehouseDonate:
-                        GameObject vobj1 = UIManager.GetUIByUIInfo(226);
-                        if (vobj1 != null)
+                        GameObject warehouseUI = UIManager.GetUIByUIInfo(226);
+                        if (warehouseUI != null)
                         {
-                            ComponentFactory.Inst.GetComponent<GuildWarehousePanel>(vobj1, null).OnDonation();
+                            ComponentFactory.Inst.GetComponent<GuildWarehousePanel>(warehouseUI, null).OnDonation();
                         }
                         break;
 
                     case ELevel2PwdUnLockType.UI_AutionPutAway:
-                        GameObject obj = UIManager.GetUIByUIInfo(107);
+                        GameObject saleAuctionUI = UIManager.GetUIByUIInfo(107);
 
-                        if (obj != null)
+                        if (saleAuctionUI != null)
                         {
-                            ComponentFactory.Inst.GetComponent<NewAuctionUIControl>(obj, null).m_curSelectSaleUIItemCtrl.AuctionItemBtnOnClick();
+                            ComponentFactory.Inst.GetComponent<NewAuctionUIControl>(saleAuctionUI, null).m_curSelectSaleUIItemCtrl.AuctionItemBtnOnClick();
                         }
                         break;
 
                     case ELevel2PwdUnLockType.UI_AutionBuyByPassword:
-                        GameObject obj1 = UIManager.GetUIByUIInfo(107);
+                        GameObject buyAuctionUI = UIManager.GetUIByUIInfo(107);
 
-                        if (obj1 != null)
+                        if (buyAuctionUI != null)
                         {
-                            ComponentFactory.Inst.GetComponent<NewAuctionUIControl>(obj1, null).m_curSelectBuyItem.BuyBtnOnClick();
+                            ComponentFactory.Inst.GetComponent<NewAuctionUIControl>(buyAuctionUI, null).m_curSelectBuyItem.BuyBtnOnClick();
                         }
                         break;
 
                     case ELevel2PwdUnLockType.UI_EquipSplit:
-                        GameObject obj2 = UIManager.GetUIByUIInfo(77);
+                        GameObject splitBagUI = UIManager.GetUIByUIInfo(77);
 
-                        if (obj2 != null)
+                        if (splitBagUI != null)
                         {
-                            CEventManager.Instance.FireEvent<Games.Item.CItem>(EEventType.Event_ShowEquipDecomposeMsgBox, ComponentFactory.Inst.GetComponent<UIBagCtrl>(obj2, null).m_curSelectCitemForLevel2PwdUnLock);
+                            CEventManager.Instance.FireEvent<Games.Item.CItem>(EEventType.Event_ShowEquipDecomposeMsgBox, ComponentFactory.Inst.GetComponent<UIBagCtrl>(splitBagUI, null).m_curSelectCitemForLevel2PwdUnLock);
                         }
                         break;
 
                     case ELevel2PwdUnLockType.UI_Auction:
-                        GameObject obj3 = UIManager.GetUIByUIInfo(77);
+                        GameObject auctionBagUI = UIManager.GetUIByUIInfo(77);
 
-                        if (obj3 != null)
+                        if (auctionBagUI != null)
                         {
-                            var citem = ComponentFactory.Inst.GetComponent<UIBagCtrl>(obj3, null).m_curSelectCitemForLevel2PwdUnLock;
+                            var citem = ComponentFactory.Inst.GetComponent<UIBagCtrl>(auctionBagUI, null).m_curSelectCitemForLevel2PwdUnLock;
                             UIManager.ShowUI(107, (bool bSynnc, object[] vParam) =>
                             {
                                 CEventManager.Instance.FireEvent<object, EAuctionItemType>(EEventType.Event_JumpWantSaleUIStep0, citem, EAuctionItemType.ItemType_物品类型);
@@ -73,10 +73,10 @@ public class GC_Level2PwdShowHandeler
                         break;
 
                     case ELevel2PwdUnLockType.UI_Abandon:
-                        GameObject obj4 = UIManager.GetUIByUIInfo(77);
-                        if (obj4 != null)
+                        GameObject abandonBagUI = UIManager.GetUIByUIInfo(77);
+                        if (abandonBagUI != null)
                         {
-                            var citem = ComponentFactory.Inst.GetComponent<UIBagCtrl>(obj4, null).m_curSelectCitemForLevel2PwdUnLock;
+                            var citem = ComponentFactory.Inst.GetComponent<UIBagCtrl>(abandonBagUI, null).m_curSelectCitemForLevel2PwdUnLock;
                             string color = ColorManager.ItemQualityColor[citem.GetQuality()];
                             string strName = color + citem.GetCommonItemTab.Name;
                             GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
@@ -89,10 +89,10 @@ public class GC_Level2PwdShowHandeler
                         break;
 
                     case ELevel2PwdUnLockType.UI_Sell:
-                        GameObject obj5 = UIManager.GetUIByUIInfo(77);
-                        if (obj5 != null)
+                        GameObject sellBagUI = UIManager.GetUIByUIInfo(77);
+                        if (sellBagUI != null)
                         {
-                            var citem = ComponentFactory.Inst.GetComponent<UIBagCtrl>(obj5, null).m_curSelectCitemForLevel2PwdUnLock;
+                            var citem = ComponentFactory.Inst.GetComponent<UIBagCtrl>(sellBagUI, null).m_curSelectCitemForLevel2PwdUnLock;
 
                             Games.LogicObj.Obj_MainPlayer vMainPlayer = ObjManager.Instance.MainPlayer;
                             if (vMainPlayer == null)
@@ -136,11 +136,11 @@ public class GC_Level2PwdShowHandeler
 
                     case ELevel2PwdUnLockType.UI_MergeTouZi:
                         {
-                            GameObject obj6 = UIManager.GetUIByUIInfo(407);
+                            GameObject mergeActivityUI = UIManager.GetUIByUIInfo(407);
 
-                            if (obj6 != null)
+                            if (mergeActivityUI != null)
                             {
-                                var moduleInfo = ComponentFactory.Inst.GetComponent<MergeActivityPanel>(obj6, null);
+                                var moduleInfo = ComponentFactory.Inst.GetComponent<MergeActivityPanel>(mergeActivityUI, null);
 
                                 var index = moduleInfo.m_MergeTouZiPanel.SelectIndex;
 
@@ -190,11 +190,11 @@ public class GC_Level2PwdShowHandeler
 
                     case ELevel2PwdUnLockType.UI_YuanBaoInvest:
                         {
-                            GameObject obj7 = UIManager.GetUIByUIInfo(309);
+                            GameObject investVipUI = UIManager.GetUIByUIInfo(309);
 
-                            if (obj7 != null)
+                            if (investVipUI != null)
                             {
-                                var moduleInfo = ComponentFactory.Inst.GetComponent<VIPMainPanel>(obj7, null);
+                                var moduleInfo = ComponentFactory.Inst.GetComponent<VIPMainPanel>(investVipUI, null);
 
                                 var index = moduleInfo.m_YuanBaoInvestPanel.SelectIndex;
 
@@ -216,11 +216,11 @@ public class GC_Level2PwdShowHandeler
 
                     case ELevel2PwdUnLockType.UI_YuanBaoAddInvest:
                         {
-                            GameObject obj8 = UIManager.GetUIByUIInfo(309);
+                            GameObject addInvestVipUI = UIManager.GetUIByUIInfo(309);
 
-                            if (obj8 != null)
+                            if (addInvestVipUI != null)
                             {
-                                var moduleInfo = ComponentFactory.Inst.GetComponent<VIPMainPanel>(obj8, null);
+                                var moduleInfo = ComponentFactory.Inst.GetComponent<VIPMainPanel>(addInvestVipUI, null);
 
                                 var InvestIndex = moduleInfo.m_YuanBaoInvestPanel.SelectIndex;
 
@@ -433,11 +433,11 @@ public class GC_Level2PwdShowHandeler
                         break;
                     case ELevel2PwdUnLockType.UI_StepUpChaiJie:
                         {
-                            GameObject obj9 = UIManager.GetUIByUIInfo(77);
+                            GameObject chaiJieBagUI = UIManager.GetUIByUIInfo(77);
 
-                            if (obj9 != null)
+                            if (chaiJieBagUI != null)
                             {
-                                var citem = ComponentFactory.Inst.GetComponent<UIBagCtrl>(obj9, null).m_curSelectCitemForLevel2PwdUnLock;
+                                var citem = ComponentFactory.Inst.GetComponent<UIBagCtrl>(chaiJieBagUI, null).m_curSelectCitemForLevel2PwdUnLock;
                                 CEventManager.Instance.FireEvent<CItem>(EEventType.Event_ShowStepUpChaiJieMsgBox, citem);
                             }
                             break;
