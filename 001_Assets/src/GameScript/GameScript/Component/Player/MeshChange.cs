@@ -34,19 +34,19 @@ public class MeshChange : ComponentBase
 
 	public void ChangeFaceMesh()
 	{
-		SkinnedMeshRenderer component = base.gameObject.GetComponent<SkinnedMeshRenderer>();
-		if(null != component)
+		SkinnedMeshRenderer faceRenderer = base.gameObject.GetComponent<SkinnedMeshRenderer>();
+		if(null != faceRenderer)
         {
 			Mesh mesh = GameManager.gameManager.PlayerDataPool.KneadFaceData.Mesh;
-			if (mesh != null && component.sharedMesh.vertices.Length == mesh.vertices.Length && component.sharedMesh.normals.Length == mesh.normals.Length && component.sharedMesh.boneWeights.Length == mesh.boneWeights.Length)
+			if (mesh != null && faceRenderer.sharedMesh.vertices.Length == mesh.vertices.Length && faceRenderer.sharedMesh.normals.Length == mesh.normals.Length && faceRenderer.sharedMesh.boneWeights.Length == mesh.boneWeights.Length)
 			{
-				mesh.bindposes = component.sharedMesh.bindposes;
-				mesh.bounds = component.sharedMesh.bounds;
-				mesh.colors = component.sharedMesh.colors;
-				mesh.tangents = component.sharedMesh.tangents;
-				mesh.triangles = component.sharedMesh.triangles;
-				mesh.uv = component.sharedMesh.uv;
-				component.sharedMesh = mesh;
+				mesh.bindposes = faceRenderer.sharedMesh.bindposes;
+				mesh.bounds = faceRenderer.sharedMesh.bounds;
+				mesh.colors = faceRenderer.sharedMesh.colors;
+				mesh.tangents = faceRenderer.sharedMesh.tangents;
+				mesh.triangles = faceRenderer.sharedMesh.triangles;
+				mesh.uv = faceRenderer.sharedMesh.uv;
+				faceRenderer.sharedMesh = mesh;
 			}
 		}
 		
@@ -59,9 +59,9 @@ public class MeshChange : ComponentBase
             {
 				LogModule.ErrorLog("m_prop == null");
 			}
-			component.GetPropertyBlock(this.m_prop);
+			faceRenderer.GetPropertyBlock(this.m_prop);
 			this.m_prop.SetColor(ShaderProp.Discoloration, color);
-			component.SetPropertyBlock(this.m_prop);
+			faceRenderer.SetPropertyBlock(this.m_prop);
 		}
 
 		FB_KneadFaceOfEyeBrow dataById2 = FB_KneadFaceOfEyeBrowProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.EyeBrowId);
@@ -69,11 +69,11 @@ public class MeshChange : ComponentBase
 		{
 			if (GameManager.gameManager.ABManager.IsABMod)
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, component, dataById2.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, dataById2.Id, null));
 			}
 			else
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, component, dataById2.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, dataById2.Id, null));
 			}
 		}
 		FB_KneadFaceOfTatto dataById3 = FB_KneadFaceOfTattoProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.TattoId);
@@ -81,11 +81,11 @@ public class MeshChange : ComponentBase
 		{
 			if (GameManager.gameManager.ABManager.IsABMod)
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, component, dataById3.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, dataById3.Id, null));
 			}
 			else
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, component, dataById3.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, dataById3.Id, null));
 			}
 		}
 		FB_KneadFaceOfLip dataById4 = FB_KneadFaceOfLipProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.LipId);
@@ -93,11 +93,11 @@ public class MeshChange : ComponentBase
 		{
 			if (GameManager.gameManager.ABManager.IsABMod)
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, component, dataById4.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, dataById4.Id, null));
 			}
 			else
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, component, dataById4.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, dataById4.Id, null));
 			}
 		}
 		FB_KneadFaceOfEye dataById5 = FB_KneadFaceOfEyeProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.EyeId);
@@ -105,76 +105,76 @@ public class MeshChange : ComponentBase
 		{
 			if (GameManager.gameManager.ABManager.IsABMod)
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, component, dataById5.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, dataById5.Id, null));
 				return;
 			}
-			GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, component, dataById5.Id, null));
+			GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, dataById5.Id, null));
 		}
 	}
 
 	private void ChangeOtherPlayerFaceMesh(bool inScene = false)
 	{
-		SkinnedMeshRenderer component = base.gameObject.GetComponent<SkinnedMeshRenderer>();
-		if (component != null && this.m_OtherPlayerKneadFaceData != null)
+		SkinnedMeshRenderer faceRenderer = base.gameObject.GetComponent<SkinnedMeshRenderer>();
+		if (faceRenderer != null && this.m_OtherPlayerKneadFaceData != null)
 		{
-			if (!inScene && component.sharedMesh.vertices.Length == this.m_OtherPlayerKneadFaceData.MeshVertices.Count && component.sharedMesh.normals.Length == this.m_OtherPlayerKneadFaceData.MeshNormals.Count && component.sharedMesh.boneWeights.Length == this.m_OtherPlayerKneadFaceData.MeshBoneWeights.Count)
+			if (!inScene && faceRenderer.sharedMesh.vertices.Length == this.m_OtherPlayerKneadFaceData.MeshVertices.Count && faceRenderer.sharedMesh.normals.Length == this.m_OtherPlayerKneadFaceData.MeshNormals.Count && faceRenderer.sharedMesh.boneWeights.Length == this.m_OtherPlayerKneadFaceData.MeshBoneWeights.Count)
 			{
-				Vector3[] array = new Vector3[this.m_OtherPlayerKneadFaceData.MeshVertices.Count];
-				for (int i = 0; i < array.Length; i++)
+				Vector3[] meshVertices = new Vector3[this.m_OtherPlayerKneadFaceData.MeshVertices.Count];
+				for (int i = 0; i < meshVertices.Length; i++)
 				{
-					array[i].x = this.m_OtherPlayerKneadFaceData.MeshVertices[i].x;
-					array[i].y = this.m_OtherPlayerKneadFaceData.MeshVertices[i].y;
-					array[i].z = this.m_OtherPlayerKneadFaceData.MeshVertices[i].z;
+					meshVertices[i].x = this.m_OtherPlayerKneadFaceData.MeshVertices[i].x;
+					meshVertices[i].y = this.m_OtherPlayerKneadFaceData.MeshVertices[i].y;
+					meshVertices[i].z = this.m_OtherPlayerKneadFaceData.MeshVertices[i].z;
 				}
-				Vector3[] array2 = new Vector3[this.m_OtherPlayerKneadFaceData.MeshNormals.Count];
-				for (int j = 0; j < array2.Length; j++)
+				Vector3[] meshNormals = new Vector3[this.m_OtherPlayerKneadFaceData.MeshNormals.Count];
+				for (int j = 0; j < meshNormals.Length; j++)
 				{
-					array2[j].x = this.m_OtherPlayerKneadFaceData.MeshNormals[j].x;
-					array2[j].y = this.m_OtherPlayerKneadFaceData.MeshNormals[j].y;
-					array2[j].z = this.m_OtherPlayerKneadFaceData.MeshNormals[j].z;
+					meshNormals[j].x = this.m_OtherPlayerKneadFaceData.MeshNormals[j].x;
+					meshNormals[j].y = this.m_OtherPlayerKneadFaceData.MeshNormals[j].y;
+					meshNormals[j].z = this.m_OtherPlayerKneadFaceData.MeshNormals[j].z;
 				}
-				BoneWeight[] array3 = new BoneWeight[this.m_OtherPlayerKneadFaceData.MeshBoneWeights.Count];
-				for (int k = 0; k < array3.Length; k++)
+				BoneWeight[] meshBoneWeights = new BoneWeight[this.m_OtherPlayerKneadFaceData.MeshBoneWeights.Count];
+				for (int k = 0; k < meshBoneWeights.Length; k++)
 				{
-					array3[k].weight0 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].Weight0;
-					array3[k].weight1 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].Weight1;
-					array3[k].weight2 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].Weight2;
-					array3[k].weight3 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].Weight3;
-					array3[k].boneIndex0 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].BoneIndex0;
-					array3[k].boneIndex1 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].BoneIndex1;
-					array3[k].boneIndex2 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].BoneIndex2;
-					array3[k].boneIndex3 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].BoneIndex3;
+					meshBoneWeights[k].weight0 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].Weight0;
+					meshBoneWeights[k].weight1 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].Weight1;
+					meshBoneWeights[k].weight2 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].Weight2;
+					meshBoneWeights[k].weight3 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].Weight3;
+					meshBoneWeights[k].boneIndex0 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].BoneIndex0;
+					meshBoneWeights[k].boneIndex1 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].BoneIndex1;
+					meshBoneWeights[k].boneIndex2 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].BoneIndex2;
+					meshBoneWeights[k].boneIndex3 = this.m_OtherPlayerKneadFaceData.MeshBoneWeights[k].BoneIndex3;
 				}
 				Mesh mesh = new Mesh();
-				mesh.vertices = array;
-				mesh.normals = array2;
-				mesh.boneWeights = array3;
-				mesh.bindposes = component.sharedMesh.bindposes;
-				mesh.bounds = component.sharedMesh.bounds;
-				mesh.colors = component.sharedMesh.colors;
-				mesh.tangents = component.sharedMesh.tangents;
-				mesh.triangles = component.sharedMesh.triangles;
-				mesh.uv = component.sharedMesh.uv;
-				component.sharedMesh = mesh;
+				mesh.vertices = meshVertices;
+				mesh.normals = meshNormals;
+				mesh.boneWeights = meshBoneWeights;
+				mesh.bindposes = faceRenderer.sharedMesh.bindposes;
+				mesh.bounds = faceRenderer.sharedMesh.bounds;
+				mesh.colors = faceRenderer.sharedMesh.colors;
+				mesh.tangents = faceRenderer.sharedMesh.tangents;
+				mesh.triangles = faceRenderer.sharedMesh.triangles;
+				mesh.uv = faceRenderer.sharedMesh.uv;
+				faceRenderer.sharedMesh = mesh;
 			}
 			FB_KneadFaceOClothing dataById = FB_KneadFaceOClothingProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.PupilColor);
 			if (dataById != null && dataById.PupilColor > 0)
 			{
 				Color color = this.ConvetIntToColor(dataById.PupilColor);
-				component.GetPropertyBlock(this.m_prop);
+				faceRenderer.GetPropertyBlock(this.m_prop);
 				this.m_prop.SetColor(ShaderProp.Discoloration, color);
-				component.SetPropertyBlock(this.m_prop);
+				faceRenderer.SetPropertyBlock(this.m_prop);
 			}
 			FB_KneadFaceOfEyeBrow dataById2 = FB_KneadFaceOfEyeBrowProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.EyeBrowId);
 			if (dataById2 != null)
 			{
 				if (GameManager.gameManager.ABManager.IsABMod)
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, component, dataById2.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, dataById2.Id, null));
 				}
 				else
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, component, dataById2.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, dataById2.Id, null));
 				}
 			}
 			FB_KneadFaceOfTatto dataById3 = FB_KneadFaceOfTattoProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.TattoId);
@@ -182,11 +182,11 @@ public class MeshChange : ComponentBase
 			{
 				if (GameManager.gameManager.ABManager.IsABMod)
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, component, dataById3.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, dataById3.Id, null));
 				}
 				else
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, component, dataById3.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, dataById3.Id, null));
 				}
 			}
 			FB_KneadFaceOfLip dataById4 = FB_KneadFaceOfLipProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.LipId);
@@ -194,11 +194,11 @@ public class MeshChange : ComponentBase
 			{
 				if (GameManager.gameManager.ABManager.IsABMod)
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, component, dataById4.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, dataById4.Id, null));
 				}
 				else
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, component, dataById4.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, dataById4.Id, null));
 				}
 			}
 			FB_KneadFaceOfEye dataById5 = FB_KneadFaceOfEyeProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.EyeId);
@@ -206,10 +206,10 @@ public class MeshChange : ComponentBase
 			{
 				if (GameManager.gameManager.ABManager.IsABMod)
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, component, dataById5.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, dataById5.Id, null));
 					return;
 				}
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, component, dataById5.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, dataById5.Id, null));
 			}
 		}
 	}
@@ -298,9 +298,9 @@ public class MeshChange : ComponentBase
 
 	public Color ConvetIntToColor(int nColor)
 	{
-		int num = 255 & nColor;
-		int num2 = (65280 & nColor) >> 8;
-		int num3 = (16711680 & nColor) >> 16;
-		return new Color((float)num3 / 255f, (float)num2 / 255f, (float)num / 255f);
+		int blue = 255 & nColor;
+		int green = (65280 & nColor) >> 8;
+		int red = (16711680 & nColor) >> 16;
+		return new Color((float)red / 255f, (float)green / 255f, (float)blue / 255f);
 	}
 }
