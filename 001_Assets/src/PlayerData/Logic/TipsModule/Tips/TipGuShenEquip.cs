@@ -262,12 +262,12 @@ public class TipGuShenEquip : ComponentBase
 
 	public static string GetQualityBg(int nQuality)
 	{
-		string result = Singleton<TipsManager>.Instance.GetQualityBg(nQuality);
+		string qualityBg = Singleton<TipsManager>.Instance.GetQualityBg(nQuality);
 		if (nQuality <= 2)
 		{
-			result = "tips_quality_2";
+			qualityBg = "tips_quality_2";
 		}
-		return result;
+		return qualityBg;
 	}
 
 	private void InitEquiped()
@@ -347,8 +347,8 @@ public class TipGuShenEquip : ComponentBase
 			}
 			else if (m_EquipItem.AttrAndValue != null && m_EquipItem.AttrAndValue.Count > 0)
 			{
-				GameObject gameObject2 = NGUITools.AddChild(m_MiracleAttrRoot, m_MiracleOrXiLianAttrTip);
-				CheckAndAddComp<LegendOrXiLianTips>(gameObject2).InitMiracleAttr(m_EquipItem);
+				GameObject miracleTipObj = NGUITools.AddChild(m_MiracleAttrRoot, m_MiracleOrXiLianAttrTip);
+				CheckAndAddComp<LegendOrXiLianTips>(miracleTipObj).InitMiracleAttr(m_EquipItem);
 			}
 		}
 	}
@@ -385,32 +385,32 @@ public class TipGuShenEquip : ComponentBase
 	private void UpdateSize_Compare()
 	{
 		int height = 172;
-		int num = 0;
+		int offsetY = 0;
 		if (m_BaseAttrRoot.transform.childCount != 0)
 		{
 			BaseDataTips baseDataTips = CheckAndAddComp<BaseDataTips>(m_BaseAttrRoot.transform.GetChild(0).gameObject);
-			num += baseDataTips.BaseDataPanelHeight;
+			offsetY += baseDataTips.BaseDataPanelHeight;
 		}
 		if (m_EquipPassiveRoot.transform.childCount != 0)
 		{
-			num += 20;
-			m_EquipPassiveRoot.transform.localPosition = new Vector3(0f, -num, 0f);
+			offsetY += 20;
+			m_EquipPassiveRoot.transform.localPosition = new Vector3(0f, -offsetY, 0f);
 			EquipPassiveTip equipPassiveTip = CheckAndAddComp<EquipPassiveTip>(m_EquipPassiveRoot.transform.GetChild(0).gameObject);
-			num += equipPassiveTip.EquipPassiveHeight;
+			offsetY += equipPassiveTip.EquipPassiveHeight;
 		}
 		if (m_MiracleAttrRoot.transform.childCount != 0)
 		{
-			num += 20;
-			m_MiracleAttrRoot.transform.localPosition = new Vector3(0f, -num, 0f);
+			offsetY += 20;
+			m_MiracleAttrRoot.transform.localPosition = new Vector3(0f, -offsetY, 0f);
 			LegendOrXiLianTips legendOrXiLianTips = CheckAndAddComp<LegendOrXiLianTips>(m_MiracleAttrRoot.transform.GetChild(0).gameObject);
-			num += legendOrXiLianTips.LegendAttrHeight;
+			offsetY += legendOrXiLianTips.LegendAttrHeight;
 		}
 		if (m_FenJieAttrRoot.transform.childCount != 0)
 		{
-			num += 12;
-			m_FenJieAttrRoot.transform.localPosition = new Vector3(0f, -num, 0f);
+			offsetY += 12;
+			m_FenJieAttrRoot.transform.localPosition = new Vector3(0f, -offsetY, 0f);
 			JieYuanFenJieTip jieYuanFenJieTip = CheckAndAddComp<JieYuanFenJieTip>(m_FenJieAttrRoot.transform.GetChild(0).gameObject);
-			num += jieYuanFenJieTip.BaseAttrHeight;
+			offsetY += jieYuanFenJieTip.BaseAttrHeight;
 		}
 		Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(m_EquipScrollView.transform);
 		height += (int)bounds.size.y;
@@ -423,8 +423,8 @@ public class TipGuShenEquip : ComponentBase
 		}
 		else
 		{
-			int num2 = 200 - (int)bounds.size.y;
-			m_CenterBox.center = new Vector3(0f, (float)(num2 / 2), 0f);
+			int spareHeight = 200 - (int)bounds.size.y;
+			m_CenterBox.center = new Vector3(0f, (float)(spareHeight / 2), 0f);
 			m_CenterBox.size = bounds.size;
 			m_EquipScrollView.disableDragIfFits = true;
 		}
@@ -444,32 +444,32 @@ public class TipGuShenEquip : ComponentBase
 	private void UpdateSize(Vector3 pos, bool bIsRight)
 	{
 		int height = 172;
-		int num = 0;
+		int offsetY = 0;
 		if (m_BaseAttrRoot.transform.childCount != 0)
 		{
 			BaseDataTips baseDataTips = CheckAndAddComp<BaseDataTips>(m_BaseAttrRoot.transform.GetChild(0).gameObject);
-			num += baseDataTips.BaseDataPanelHeight;
+			offsetY += baseDataTips.BaseDataPanelHeight;
 		}
 		if (m_EquipPassiveRoot.transform.childCount != 0)
 		{
-			num += 20;
-			m_EquipPassiveRoot.transform.localPosition = new Vector3(0f, -num, 0f);
+			offsetY += 20;
+			m_EquipPassiveRoot.transform.localPosition = new Vector3(0f, -offsetY, 0f);
 			EquipPassiveTip equipPassiveTip = CheckAndAddComp<EquipPassiveTip>(m_EquipPassiveRoot.transform.GetChild(0).gameObject);
-			num += equipPassiveTip.EquipPassiveHeight;
+			offsetY += equipPassiveTip.EquipPassiveHeight;
 		}
 		if (m_MiracleAttrRoot.transform.childCount != 0)
 		{
-			num += 20;
-			m_MiracleAttrRoot.transform.localPosition = new Vector3(0f, -num, 0f);
+			offsetY += 20;
+			m_MiracleAttrRoot.transform.localPosition = new Vector3(0f, -offsetY, 0f);
 			LegendOrXiLianTips legendOrXiLianTips = CheckAndAddComp<LegendOrXiLianTips>(m_MiracleAttrRoot.transform.GetChild(0).gameObject);
-			num += legendOrXiLianTips.LegendAttrHeight;
+			offsetY += legendOrXiLianTips.LegendAttrHeight;
 		}
 		if (m_FenJieAttrRoot.transform.childCount != 0)
 		{
-			num += 12;
-			m_FenJieAttrRoot.transform.localPosition = new Vector3(0f, -num, 0f);
+			offsetY += 12;
+			m_FenJieAttrRoot.transform.localPosition = new Vector3(0f, -offsetY, 0f);
 			JieYuanFenJieTip jieYuanFenJieTip = CheckAndAddComp<JieYuanFenJieTip>(m_FenJieAttrRoot.transform.GetChild(0).gameObject);
-			num += jieYuanFenJieTip.BaseAttrHeight;
+			offsetY += jieYuanFenJieTip.BaseAttrHeight;
 		}
 		Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(m_EquipScrollView.transform);
 		height += (int)bounds.size.y;
@@ -482,8 +482,8 @@ public class TipGuShenEquip : ComponentBase
 		}
 		else
 		{
-			int num2 = 200 - (int)bounds.size.y;
-			m_CenterBox.center = new Vector3(0f, (float)(num2 / 2), 0f);
+			int spareHeight = 200 - (int)bounds.size.y;
+			m_CenterBox.center = new Vector3(0f, (float)(spareHeight / 2), 0f);
 			m_CenterBox.size = bounds.size;
 			m_EquipScrollView.disableDragIfFits = true;
 		}
@@ -498,25 +498,25 @@ public class TipGuShenEquip : ComponentBase
 			height = 558;
 		}
 		m_BgIcon.GetComponent<UISprite>().height = height;
-		float num3 = m_BgIcon.GetComponent<UISprite>().width;
-		float num4 = height;
+		float bgWidth = m_BgIcon.GetComponent<UISprite>().width;
+		float bgHeight = height;
 		if (bIsRight)
 		{
-			pos.x += num3 / 2f;
+			pos.x += bgWidth / 2f;
 		}
 		else
 		{
-			pos.x -= num3 / 2f;
+			pos.x -= bgWidth / 2f;
 		}
 		UIRoot uIRoot = UIRoot.list[0];
 		if (uIRoot == null)
 		{
 			LogModule.ErrorLog("UIRoot is null !");
 		}
-		float num5 = uIRoot.manualHeight / 2;
-		if (pos.y + num5 < num4)
+		float halfScreenHeight = uIRoot.manualHeight / 2;
+		if (pos.y + halfScreenHeight < bgHeight)
 		{
-			pos.y = num4 - num5;
+			pos.y = bgHeight - halfScreenHeight;
 		}
 		gameObject.transform.localPosition = pos;
 	}
@@ -539,19 +539,19 @@ public class TipGuShenEquip : ComponentBase
 		{
 			if (Input.GetMouseButtonDown(0))
 			{
-				bool flag = true;
+				bool shouldClose = true;
 				Vector3 mousePosition = Input.mousePosition;
-				RaycastHit[] array = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(mousePosition));
-				for (int i = 0; i < array.Length; i++)
+				RaycastHit[] hits = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(mousePosition));
+				for (int i = 0; i < hits.Length; i++)
 				{
-					RaycastHit raycastHit = array[i];
+					RaycastHit raycastHit = hits[i];
 					if (raycastHit.collider.gameObject == m_BgIcon)
 					{
-						flag = false;
+						shouldClose = false;
 						break;
 					}
 				}
-				if (flag)
+				if (shouldClose)
 				{
 					ClosePopEquipUI();
 				}
@@ -559,30 +559,30 @@ public class TipGuShenEquip : ComponentBase
 		}
 		else if (Input.touchCount > 0)
 		{
-			bool flag2 = true;
+			bool shouldClose = true;
 			for (int j = 0; j < Input.touchCount; j++)
 			{
 				Touch touch = Input.GetTouch(j);
 				if (touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Stationary)
 				{
-					flag2 = false;
+					shouldClose = false;
 					break;
 				}
-				RaycastHit[] array2 = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(touch.position));
-				foreach (RaycastHit raycastHit2 in array2)
+				RaycastHit[] touchHits = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(touch.position));
+				foreach (RaycastHit touchHit in touchHits)
 				{
-					if (raycastHit2.collider.gameObject == m_BgIcon)
+					if (touchHit.collider.gameObject == m_BgIcon)
 					{
-						flag2 = false;
+						shouldClose = false;
 						break;
 					}
 				}
-				if (flag2)
+				if (shouldClose)
 				{
 					break;
 				}
 			}
-			if (flag2)
+			if (shouldClose)
 			{
 				ClosePopEquipUI();
 			}
