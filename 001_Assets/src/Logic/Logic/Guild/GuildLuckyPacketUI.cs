@@ -141,177 +141,177 @@ public class GuildLuckyPacketUI: ComponentBase
 
 	public override void Awake()
 	{
-		AttributeList component = transform.GetComponent<AttributeList>();
-		this.m_Notice = component.m_lstGameObj[0];
-		this.m_LuckyPacket = component.m_lstGameObj[1];
-		this.m_LuckyPacketScrollView = component.m_lstGameObj[2];
-		this.m_SendBtn = component.m_lstGameObj[3];
-		this.m_NoneBtn = component.m_lstGameObj[4];
-		this.m_SendLuckyPacket1 = component.m_lstGameObj[5];
-		this.m_VipMoneyLabel = component.m_lstGameObj[6].GetComponent<UILabel>();
-		this.m_VipLimitLabel = component.m_lstGameObj[7].GetComponent<UILabel>();
-		this.m_VipCountLabel = component.m_lstGameObj[8].GetComponent<UILabel>();
-		this.m_VipContentLabel = component.m_lstGameObj[9].GetComponent<UILabel>();
-		this.m_VipContentInput = component.m_lstGameObj[10].GetComponent<UIInput>();
-		this.m_VipShowLabel = component.m_lstGameObj[11].GetComponent<UILabel>();
-		this.m_SendLuckyPacket2 = component.m_lstGameObj[12];
-		this.m_SystemMoneyLabel = component.m_lstGameObj[13].GetComponent<UILabel>();
-		this.m_SystemCountLabel = component.m_lstGameObj[14].GetComponent<UILabel>();
-		this.m_SystemShowLabel = component.m_lstGameObj[15].GetComponent<UILabel>();
-		this.m_AddBtn2 = component.m_lstGameObj[16];
-		this.m_SubBtn2 = component.m_lstGameObj[17];
-		this.m_GuildLuckyPacketGrid = component.m_lstGameObj[18].GetComponent<UIGrid>();
-		this.m_PrefGuildLuckyPacketUnit = component.m_lstGameObj[19];
-		this.m_GuildLuckyPacketNoticeGrid = component.m_lstGameObj[20].GetComponent<UIGrid>();
-		this.m_PrefGuildLuckyPacketNoticeUnit = component.m_lstGameObj[21];
-		this.m_CheckLuckyPacket = component.m_lstGameObj[22];
-		this.m_CheckHeadIcon = component.m_lstGameObj[23].GetComponent<UISprite>();
-		this.m_CheckNameLabel = component.m_lstGameObj[24].GetComponent<UILabel>();
-		this.m_CheckShowLabel = component.m_lstGameObj[25].GetComponent<UILabel>();
-		this.m_CheckShowSprite = component.m_lstGameObj[26].GetComponent<UISprite>();
-		this.m_CheckDetailLabel = component.m_lstGameObj[27].GetComponent<UILabel>();
-		this.m_GuildLuckyPacketDetailGrid = component.m_lstGameObj[28].GetComponent<UIGrid>();
-		this.m_PrefGuildLuckyPacketDetailUnit = component.m_lstGameObj[29];
-		this.m_OpenLuckyPacket = component.m_lstGameObj[30];
-		this.m_OpenNameLabel = component.m_lstGameObj[31].GetComponent<UILabel>();
-		this.m_OpenHeadIcon = component.m_lstGameObj[32].GetComponent<UISprite>();
-		this.m_OpenDescLabel = component.m_lstGameObj[33].GetComponent<UILabel>();
-		this.m_OpenContentLabel = component.m_lstGameObj[34].GetComponent<UILabel>();
-		this.m_OpenEffectPos = component.m_lstGameObj[35];
-		this.m_Calculator = component.m_lstGameObj[36];
-		this.m_SendBtn1 = component.m_lstGameObj[38];
-		this.m_SendBtn2 = component.m_lstGameObj[39];
-		this.m_GlobalTabBtn = component.m_lstGameObj[40];
-		this.m_GuildTabBtn = component.m_lstGameObj[41];
-		this.m_VipOP = component.m_lstGameObj[42];
-		this.m_title = CheckAndAddComp<UICommonTitle>(component.m_lstGameObj[37]);
+		AttributeList attrList = transform.GetComponent<AttributeList>();
+		this.m_Notice = attrList.m_lstGameObj[0];
+		this.m_LuckyPacket = attrList.m_lstGameObj[1];
+		this.m_LuckyPacketScrollView = attrList.m_lstGameObj[2];
+		this.m_SendBtn = attrList.m_lstGameObj[3];
+		this.m_NoneBtn = attrList.m_lstGameObj[4];
+		this.m_SendLuckyPacket1 = attrList.m_lstGameObj[5];
+		this.m_VipMoneyLabel = attrList.m_lstGameObj[6].GetComponent<UILabel>();
+		this.m_VipLimitLabel = attrList.m_lstGameObj[7].GetComponent<UILabel>();
+		this.m_VipCountLabel = attrList.m_lstGameObj[8].GetComponent<UILabel>();
+		this.m_VipContentLabel = attrList.m_lstGameObj[9].GetComponent<UILabel>();
+		this.m_VipContentInput = attrList.m_lstGameObj[10].GetComponent<UIInput>();
+		this.m_VipShowLabel = attrList.m_lstGameObj[11].GetComponent<UILabel>();
+		this.m_SendLuckyPacket2 = attrList.m_lstGameObj[12];
+		this.m_SystemMoneyLabel = attrList.m_lstGameObj[13].GetComponent<UILabel>();
+		this.m_SystemCountLabel = attrList.m_lstGameObj[14].GetComponent<UILabel>();
+		this.m_SystemShowLabel = attrList.m_lstGameObj[15].GetComponent<UILabel>();
+		this.m_AddBtn2 = attrList.m_lstGameObj[16];
+		this.m_SubBtn2 = attrList.m_lstGameObj[17];
+		this.m_GuildLuckyPacketGrid = attrList.m_lstGameObj[18].GetComponent<UIGrid>();
+		this.m_PrefGuildLuckyPacketUnit = attrList.m_lstGameObj[19];
+		this.m_GuildLuckyPacketNoticeGrid = attrList.m_lstGameObj[20].GetComponent<UIGrid>();
+		this.m_PrefGuildLuckyPacketNoticeUnit = attrList.m_lstGameObj[21];
+		this.m_CheckLuckyPacket = attrList.m_lstGameObj[22];
+		this.m_CheckHeadIcon = attrList.m_lstGameObj[23].GetComponent<UISprite>();
+		this.m_CheckNameLabel = attrList.m_lstGameObj[24].GetComponent<UILabel>();
+		this.m_CheckShowLabel = attrList.m_lstGameObj[25].GetComponent<UILabel>();
+		this.m_CheckShowSprite = attrList.m_lstGameObj[26].GetComponent<UISprite>();
+		this.m_CheckDetailLabel = attrList.m_lstGameObj[27].GetComponent<UILabel>();
+		this.m_GuildLuckyPacketDetailGrid = attrList.m_lstGameObj[28].GetComponent<UIGrid>();
+		this.m_PrefGuildLuckyPacketDetailUnit = attrList.m_lstGameObj[29];
+		this.m_OpenLuckyPacket = attrList.m_lstGameObj[30];
+		this.m_OpenNameLabel = attrList.m_lstGameObj[31].GetComponent<UILabel>();
+		this.m_OpenHeadIcon = attrList.m_lstGameObj[32].GetComponent<UISprite>();
+		this.m_OpenDescLabel = attrList.m_lstGameObj[33].GetComponent<UILabel>();
+		this.m_OpenContentLabel = attrList.m_lstGameObj[34].GetComponent<UILabel>();
+		this.m_OpenEffectPos = attrList.m_lstGameObj[35];
+		this.m_Calculator = attrList.m_lstGameObj[36];
+		this.m_SendBtn1 = attrList.m_lstGameObj[38];
+		this.m_SendBtn2 = attrList.m_lstGameObj[39];
+		this.m_GlobalTabBtn = attrList.m_lstGameObj[40];
+		this.m_GuildTabBtn = attrList.m_lstGameObj[41];
+		this.m_VipOP = attrList.m_lstGameObj[42];
+		this.m_title = CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[37]);
 		this.m_title.Init(308, true, false, MONEYTYPE.MONEY_YUANBAO, MONEYTYPE.MONEY_MOJING, MONEYTYPE.MONEY_BANZUANSHI, MONEYTYPE.MONEY_TYPE_INVALID);
-		component.m_lstUIButton[0].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickHelpBtn();
 		}));
-		component.m_lstUIButton[1].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickSendBtn();
 		}));
-		component.m_lstUIButton[2].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickNoneBtn();
 		}));
-		component.m_lstUIButton[3].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[3].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickMaskBtn1();
 		}));
-		component.m_lstUIButton[4].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[4].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickSendLuckyPacketBtn1();
 		}));
-		component.m_lstUIButton[5].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[5].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickAddMoneyBtn1();
 		}));
-		component.m_lstUIButton[6].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[6].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickSubMoneyBtn1();
 		}));
-		component.m_lstUIButton[7].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[7].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickAddCountBtn1();
 		}));
-		component.m_lstUIButton[8].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[8].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickSubCountBtn1();
 		}));
-		component.m_lstUIButton[9].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[9].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickMaskBtn1();
 		}));
-		component.m_lstUIButton[10].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[10].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickSendLuckyPacketBtn2();
 		}));
-		component.m_lstUIButton[11].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[11].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickAddCountBtn2();
 		}));
-		component.m_lstUIButton[12].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[12].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickSubCountBtn2();
 		}));
-		component.m_lstUIButton[13].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[13].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickMaskCheck();
 		}));
-		component.m_lstUIButton[14].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[14].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickMaskOpen();
 		}));
-		component.m_lstUIButton[15].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[15].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickOpenBtn();
 		}));
-		component.m_lstUIButton[16].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[16].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickCalcBtnType1();
 		}));
-		component.m_lstUIButton[17].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[17].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickCalcBtnType2();
 		}));
-		component.m_lstUIButton[18].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[18].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickCalcOkBtn();
 		}));
-		component.m_lstUIButton[19].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[19].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickCalcMaskBtn();
 		}));
-		component.m_lstUIButton[20].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[20].onClick.Add(new EventDelegate(delegate
 		{
 			OnClickCalcClearBtn();
 		}));
-		component.m_lstUIButton[21].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[21].onClick.Add(new EventDelegate(delegate
 		{
-			OnClickCalcNumBtn(component.m_lstUIButton[21].gameObject);
+			OnClickCalcNumBtn(attrList.m_lstUIButton[21].gameObject);
 		}));
-		component.m_lstUIButton[22].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[22].onClick.Add(new EventDelegate(delegate
 		{
-			OnClickCalcNumBtn(component.m_lstUIButton[22].gameObject);
+			OnClickCalcNumBtn(attrList.m_lstUIButton[22].gameObject);
 		}));
-		component.m_lstUIButton[23].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[23].onClick.Add(new EventDelegate(delegate
 		{
-			OnClickCalcNumBtn(component.m_lstUIButton[23].gameObject);
+			OnClickCalcNumBtn(attrList.m_lstUIButton[23].gameObject);
 		}));
-		component.m_lstUIButton[24].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[24].onClick.Add(new EventDelegate(delegate
 		{
-			OnClickCalcNumBtn(component.m_lstUIButton[24].gameObject);
+			OnClickCalcNumBtn(attrList.m_lstUIButton[24].gameObject);
 		}));
-		component.m_lstUIButton[25].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[25].onClick.Add(new EventDelegate(delegate
 		{
-			OnClickCalcNumBtn(component.m_lstUIButton[25].gameObject);
+			OnClickCalcNumBtn(attrList.m_lstUIButton[25].gameObject);
 		}));
-		component.m_lstUIButton[26].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[26].onClick.Add(new EventDelegate(delegate
 		{
-			OnClickCalcNumBtn(component.m_lstUIButton[26].gameObject);
+			OnClickCalcNumBtn(attrList.m_lstUIButton[26].gameObject);
 		}));
-		component.m_lstUIButton[27].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[27].onClick.Add(new EventDelegate(delegate
 		{
-			OnClickCalcNumBtn(component.m_lstUIButton[27].gameObject);
+			OnClickCalcNumBtn(attrList.m_lstUIButton[27].gameObject);
 		}));
-		component.m_lstUIButton[28].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[28].onClick.Add(new EventDelegate(delegate
 		{
-			OnClickCalcNumBtn(component.m_lstUIButton[28].gameObject);
+			OnClickCalcNumBtn(attrList.m_lstUIButton[28].gameObject);
 		}));
-		component.m_lstUIButton[29].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[29].onClick.Add(new EventDelegate(delegate
 		{
-			OnClickCalcNumBtn(component.m_lstUIButton[29].gameObject);
+			OnClickCalcNumBtn(attrList.m_lstUIButton[29].gameObject);
 		}));
-		component.m_lstUIButton[30].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[30].onClick.Add(new EventDelegate(delegate
 		{
-			OnClickCalcNumBtn(component.m_lstUIButton[30].gameObject);
+			OnClickCalcNumBtn(attrList.m_lstUIButton[30].gameObject);
 		}));
-		UIEventListener.Get(component.m_lstUIButton[31].gameObject).onClick = OnGlobalTabClick;
-		UIEventListener.Get(component.m_lstUIButton[32].gameObject).onClick = OnGuildTabClick;
+		UIEventListener.Get(attrList.m_lstUIButton[31].gameObject).onClick = OnGlobalTabClick;
+		UIEventListener.Get(attrList.m_lstUIButton[32].gameObject).onClick = OnGuildTabClick;
 		if (itemRoot01 == null)
 		{
 			itemRoot01 = UIManager.CreateEmptyNode(base.gameObject);
@@ -428,14 +428,14 @@ public class GuildLuckyPacketUI: ComponentBase
 	public void OnClickHelpBtn()
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
-		string text = "";
+		string progressTip = "";
 		FB_GuildRedPacket dataById = FB_GuildRedPacketProvider.Instance.GetDataById(201);
 		if (dataById != null)
 		{
 			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDID_RedPacket_LivenessPoints);
 			if (missionDataById == 0)
 			{
-				text = StrDictionary.GetClientDictionaryString(130006) + "\n" + StrDictionary.GetClientDictionaryString(1663099);
+				progressTip = StrDictionary.GetClientDictionaryString(130006) + "\n" + StrDictionary.GetClientDictionaryString(1663099);
 			}
 			else
 			{
@@ -443,13 +443,13 @@ public class GuildLuckyPacketUI: ComponentBase
 				{
 					if (missionDataById < dataById.GetAccomplishList(i))
 					{
-						text = StrDictionary.GetClientDictionaryString(130006) + "\n[00C200]" + (dataById.GetAccomplishList(i) - missionDataById).ToString() + "[-]" + StrDictionary.GetClientDictionaryString(1663100);
+						progressTip = StrDictionary.GetClientDictionaryString(130006) + "\n[00C200]" + (dataById.GetAccomplishList(i) - missionDataById).ToString() + "[-]" + StrDictionary.GetClientDictionaryString(1663100);
 						break;
 					}
 				}
 			}
 		}
-		HelpTipsUI.OpenWaitBox(StrDictionary.GetClientDictionaryString(130005) + "\n" + text, StrDictionary.GetClientDictionaryString(1663101), NGUIText.Alignment.Left, 0);
+		HelpTipsUI.OpenWaitBox(StrDictionary.GetClientDictionaryString(130005) + "\n" + progressTip, StrDictionary.GetClientDictionaryString(1663101), NGUIText.Alignment.Left, 0);
 	}
 
 	public void OnClickHelpCloseBtn()
@@ -682,35 +682,35 @@ public class GuildLuckyPacketUI: ComponentBase
 		m_CheckLuckyPacket.SetActive(false);
 		m_Notice.SetActive(true);
 		m_VipOP.SetActive(m_curType == LuckyPacketType.GuildPacket);
-		List<SMDGuildLuckyPacket> list;
+		List<SMDGuildLuckyPacket> packetList;
 		if (m_curType == LuckyPacketType.GuildPacket)
 		{
-			list = GameManager.gameManager.PlayerDataPool.GuildLuckyPacketList;
+			packetList = GameManager.gameManager.PlayerDataPool.GuildLuckyPacketList;
 		}
 		else
 		{
 			SortGlobalLuckyPacket();
-			list = GameManager.gameManager.PlayerDataPool.GlobalLuckyPacketList;
+			packetList = GameManager.gameManager.PlayerDataPool.GlobalLuckyPacketList;
 		}
-		if (list == null)
+		if (packetList == null)
 		{
 			return;
 		}
 		NGUITools.HideChildren(m_GuildLuckyPacketGrid, itemRoot01, 0);
 		m_GuildLuckyPacketGrid.gameObject.SetActive(true);
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < packetList.Count; i++)
 		{
 			GameObject child = NGUITools.GetChild(m_GuildLuckyPacketGrid.gameObject, itemRoot01, m_PrefGuildLuckyPacketUnit);
-			CheckAndAddComp<GuildLuckyPacketUnit>(child).SetGuildLuckyPacketUnit(list[i], (int)m_curType);
+			CheckAndAddComp<GuildLuckyPacketUnit>(child).SetGuildLuckyPacketUnit(packetList[i], (int)m_curType);
 		}
 		m_GuildLuckyPacketGrid.transform.GetComponent<UIGrid>().Reposition();
 		NGUITools.HideChildren(m_GuildLuckyPacketNoticeGrid, itemRoot02, 0);
 		m_GuildLuckyPacketNoticeGrid.gameObject.SetActive(true);
-		List<SMDGuildLuckyPacket> list2 = list.OrderBy((SMDGuildLuckyPacket o) => o.Time).ToList();
-		for (int num = list2.Count - 1; num > -1; num--)
+		List<SMDGuildLuckyPacket> sortedList = packetList.OrderBy((SMDGuildLuckyPacket o) => o.Time).ToList();
+		for (int index = sortedList.Count - 1; index > -1; index--)
 		{
 			GameObject child2 = NGUITools.GetChild(m_GuildLuckyPacketNoticeGrid.gameObject, itemRoot02, m_PrefGuildLuckyPacketNoticeUnit);
-			CheckAndAddComp<GuildLuckyPacketNoticeUnit>(child2).SetGuildLuckyPacketNoticeUnit(list2[num]);
+			CheckAndAddComp<GuildLuckyPacketNoticeUnit>(child2).SetGuildLuckyPacketNoticeUnit(sortedList[index]);
 		}
 		m_GuildLuckyPacketNoticeGrid.transform.GetComponent<UIGrid>().Reposition();
 	}
@@ -801,36 +801,36 @@ public class GuildLuckyPacketUI: ComponentBase
 	{
 		m_Notice.SetActive(true);
 		m_VipOP.SetActive(m_curType == LuckyPacketType.GuildPacket);
-		List<SMDGuildLuckyPacket> list;
+		List<SMDGuildLuckyPacket> packetList;
 		if (m_curType == LuckyPacketType.GuildPacket)
 		{
-			list = GameManager.gameManager.PlayerDataPool.GuildLuckyPacketList;
+			packetList = GameManager.gameManager.PlayerDataPool.GuildLuckyPacketList;
 		}
 		else
 		{
 			SortGlobalLuckyPacket();
-			list = GameManager.gameManager.PlayerDataPool.GlobalLuckyPacketList;
+			packetList = GameManager.gameManager.PlayerDataPool.GlobalLuckyPacketList;
 		}
-		if (list == null)
+		if (packetList == null)
 		{
 			return;
 		}
 		NGUITools.HideChildren(m_GuildLuckyPacketGrid, itemRoot01, 0);
 		m_GuildLuckyPacketGrid.gameObject.SetActive(true);
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < packetList.Count; i++)
 		{
 			GameObject child = NGUITools.GetChild(m_GuildLuckyPacketGrid.gameObject, itemRoot01, m_PrefGuildLuckyPacketUnit);
-			CheckAndAddComp<GuildLuckyPacketUnit>(child).SetGuildLuckyPacketUnit(list[i], (int)m_curType);
+			CheckAndAddComp<GuildLuckyPacketUnit>(child).SetGuildLuckyPacketUnit(packetList[i], (int)m_curType);
 		}
 		m_GuildLuckyPacketGrid.transform.GetComponent<UIGrid>().Reposition();
 		m_GuildLuckyPacketGrid.transform.parent.GetComponent<UIScrollView>().ResetPosition();
 		NGUITools.HideChildren(m_GuildLuckyPacketNoticeGrid, itemRoot02, 0);
 		m_GuildLuckyPacketNoticeGrid.gameObject.SetActive(true);
-		List<SMDGuildLuckyPacket> list2 = list.OrderBy((SMDGuildLuckyPacket o) => o.Time).ToList();
-		for (int num = list2.Count - 1; num > -1; num--)
+		List<SMDGuildLuckyPacket> sortedList = packetList.OrderBy((SMDGuildLuckyPacket o) => o.Time).ToList();
+		for (int index = sortedList.Count - 1; index > -1; index--)
 		{
 			GameObject child2 = NGUITools.GetChild(m_GuildLuckyPacketNoticeGrid.gameObject, itemRoot02, m_PrefGuildLuckyPacketNoticeUnit);
-			CheckAndAddComp<GuildLuckyPacketNoticeUnit>(child2).SetGuildLuckyPacketNoticeUnit(list2[num]);
+			CheckAndAddComp<GuildLuckyPacketNoticeUnit>(child2).SetGuildLuckyPacketNoticeUnit(sortedList[index]);
 		}
 		m_GuildLuckyPacketNoticeGrid.transform.GetComponent<UIGrid>().Reposition();
 		m_GuildLuckyPacketNoticeGrid.transform.parent.GetComponent<UIScrollView>().ResetPosition();
@@ -936,47 +936,47 @@ public class GuildLuckyPacketUI: ComponentBase
 
 	public void OnClickCalcNumBtn(GameObject go)
 	{
-		string text = go.transform.Find("Label").GetComponent<UILabel>().text;
+		string digitText = go.transform.Find("Label").GetComponent<UILabel>().text;
 		if (m_CurCalculatorType == 1)
 		{
-			string s = mVipMoneyInput + text;
-			if (int.Parse(s) == 0)
+			string moneyInput = mVipMoneyInput + digitText;
+			if (int.Parse(moneyInput) == 0)
 			{
 				return;
 			}
-			int num = int.Parse(s);
-			int num2 = m_LuckyPacketLimit - GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDID_RedPacket_Month_Total);
-			if (num > num2)
+			int money = int.Parse(moneyInput);
+			int moneyLeft = m_LuckyPacketLimit - GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDID_RedPacket_Month_Total);
+			if (money > moneyLeft)
 			{
-				num = num2;
-				if (num < 2)
+				money = moneyLeft;
+				if (money < 2)
 				{
-					num = 2;
+					money = 2;
 				}
 				MessageTipManager.ShowTips(1663105);
 			}
-			mVipMoneyInput = num.ToString();
-			m_VipMoneyLabel.text = num.ToString();
-			m_VipShowLabel.text = num.ToString();
+			mVipMoneyInput = money.ToString();
+			m_VipMoneyLabel.text = money.ToString();
+			m_VipShowLabel.text = money.ToString();
 		}
 		else if (m_CurCalculatorType == 2)
 		{
-			string s2 = mVipCountInput + text;
-			if (int.Parse(s2) == 0)
+			string countInput = mVipCountInput + digitText;
+			if (int.Parse(countInput) == 0)
 			{
 				return;
 			}
-			int num3 = int.Parse(s2);
+			int packetCount = int.Parse(countInput);
 			List<SMDGuildMember> guildMemList = GameManager.gameManager.GuildManager.GetGuildMemList();
 			int count = guildMemList.Count;
 			MyListPool<SMDGuildMember>.Recycle(guildMemList);
-			if (num3 > count)
+			if (packetCount > count)
 			{
-				num3 = count;
+				packetCount = count;
 				MessageTipManager.ShowTips(1663166);
 			}
-			mVipCountInput = num3.ToString();
-			m_VipCountLabel.text = num3.ToString();
+			mVipCountInput = packetCount.ToString();
+			m_VipCountLabel.text = packetCount.ToString();
 		}
 	}
 
@@ -1058,20 +1058,20 @@ public class GuildLuckyPacketUI: ComponentBase
 			{
 				return;
 			}
-			string text = m_VipMoneyLabel.text;
-			text = (int.Parse(text) / 10).ToString();
-			if (int.Parse(text) == 0)
+			string moneyText = m_VipMoneyLabel.text;
+			moneyText = (int.Parse(moneyText) / 10).ToString();
+			if (int.Parse(moneyText) == 0)
 			{
-				text = "2";
+				moneyText = "2";
 				mVipMoneyInput = null;
 			}
-			int num = int.Parse(text);
-			text = num.ToString();
-			m_VipMoneyLabel.text = text;
-			m_VipShowLabel.text = text;
+			int money = int.Parse(moneyText);
+			moneyText = money.ToString();
+			m_VipMoneyLabel.text = moneyText;
+			m_VipShowLabel.text = moneyText;
 			if (mVipMoneyInput != null)
 			{
-				mVipMoneyInput = text;
+				mVipMoneyInput = moneyText;
 			}
 		}
 		else
@@ -1084,18 +1084,18 @@ public class GuildLuckyPacketUI: ComponentBase
 			{
 				return;
 			}
-			string text2 = m_VipCountLabel.text;
-			text2 = (int.Parse(text2) / 10).ToString();
-			if (int.Parse(text2) == 0)
+			string countText = m_VipCountLabel.text;
+			countText = (int.Parse(countText) / 10).ToString();
+			if (int.Parse(countText) == 0)
 			{
-				text2 = "1";
+				countText = "1";
 				mVipCountInput = null;
 			}
-			text2 = int.Parse(text2).ToString();
-			m_VipCountLabel.text = text2;
+			countText = int.Parse(countText).ToString();
+			m_VipCountLabel.text = countText;
 			if (mVipCountInput != null)
 			{
-				mVipCountInput = text2;
+				mVipCountInput = countText;
 			}
 		}
 	}
