@@ -76,9 +76,9 @@ internal class JuHunComposeUILogic : ComponentBase
         var cacheUIInfo = UIManager.GetCacheUIInfo();
         if (cacheUIInfo % 10 == 3)
         {
-            int num = cacheUIInfo / 10;
-            FB_ItemCompoundBase dataById = FB_ItemCompoundBaseProvider.Instance.GetDataById(num);
-            if (dataById != null && dataById.Type / 100 == 4) CurId = num;
+            int compoundId = cacheUIInfo / 10;
+            FB_ItemCompoundBase dataById = FB_ItemCompoundBaseProvider.Instance.GetDataById(compoundId);
+            if (dataById != null && dataById.Type / 100 == 4) CurId = compoundId;
         }
 
         if (CurId >= 0) InitLeftPanel();
@@ -123,9 +123,9 @@ internal class JuHunComposeUILogic : ComponentBase
         }
         else
         {
-            bool flag = go.transform.Find("ChildList").gameObject.activeSelf;
-            SetComposeParentActive(go, !flag);
-            if (!flag)
+            bool isExpanded = go.transform.Find("ChildList").gameObject.activeSelf;
+            SetComposeParentActive(go, !isExpanded);
+            if (!isExpanded)
             {
                 OnJuHunComposeItemBtnClick(go.transform.Find("ChildList").GetChild(0).gameObject);
             }
@@ -137,26 +137,26 @@ internal class JuHunComposeUILogic : ComponentBase
 
     private void MoveToTarget(GameObject go)
     {
-        var num = 0;
+        var targetIndex = 0;
         List<Transform> childList = JuHunComposeList.GetChildList();
         for (var i = 0; i < childList.Count; i++)
         {
             if (childList[i] == go.transform)
             {
-                num = i;
+                targetIndex = i;
                 break;
             }
         }
 
-        if (num < 3)
+        if (targetIndex < 3)
         {
             SpringPanel.Begin(ScrollView.gameObject, m_orgScrollViewPos, 7f);
         }
         else
         {
-            var num2 = num - 2;
+            var scrollRows = targetIndex - 2;
             SpringPanel.Begin(ScrollView.gameObject,
-                m_orgScrollViewPos + new Vector3(0f, num2 * 74), 7f);
+                m_orgScrollViewPos + new Vector3(0f, scrollRows * 74), 7f);
         }
     }
 
@@ -179,13 +179,13 @@ internal class JuHunComposeUILogic : ComponentBase
             UIManager.SetLabelColor(LastClickButton.transform.GetComponentInChildren<UILabel>(), "[B8D7FFFF]");
         }
 
-        var component = go.GetComponent<UIButton>();
-        if (component != null)
+        var itemButton = go.GetComponent<UIButton>();
+        if (itemButton != null)
         {
-            component.enabled = false;
-            component.GetComponent<UISprite>().spriteName = "1_public_BtnH_3";
-            UIManager.SetLabelColor(component.transform.GetComponentInChildren<UILabel>(), "[2D303CFF]");
-            LastClickButton = component;
+            itemButton.enabled = false;
+            itemButton.GetComponent<UISprite>().spriteName = "1_public_BtnH_3";
+            UIManager.SetLabelColor(itemButton.transform.GetComponentInChildren<UILabel>(), "[2D303CFF]");
+            LastClickButton = itemButton;
         }
 
         CurId = curJuHunId;
@@ -317,7 +317,7 @@ internal class JuHunComposeUILogic : ComponentBase
         }
 
         transform = trans.Find("ChildList");
-        var num = 0;
+        var shownCount = 0;
         for (var i = 0; i < data.CompoundIDListLength; i++)
         {
             if (data.GetCompoundIDList(i) >= 0)
@@ -336,11 +336,11 @@ internal class JuHunComposeUILogic : ComponentBase
 
                 ResetJuHunComposeItem(gameObject, dataById);
                 gameObject.SetActive(true);
-                num++;
+                shownCount++;
             }
         }
 
-        for (var j = num;
+        for (var j = shownCount;
              j < transform.childCount;
              j++)
         {
@@ -349,11 +349,11 @@ internal class JuHunComposeUILogic : ComponentBase
         }
 
         transform.gameObject.SetActive(false);
-        var component = trans.GetComponent<UIButton>();
-        if (component != null)
+        var parentButton = trans.GetComponent<UIButton>();
+        if (parentButton != null)
         {
-            component.onClick.Clear();
-            UIEventListener.Get(component.gameObject).onClick = OnJuHunComposeParentBtnClick;
+            parentButton.onClick.Clear();
+            UIEventListener.Get(parentButton.gameObject).onClick = OnJuHunComposeParentBtnClick;
         }
     }
 
@@ -386,23 +386,23 @@ internal class JuHunComposeUILogic : ComponentBase
         UIEventListener.Get(go).onClick = OnJuHunComposeItemBtnClick;
     }
 
-    private void SetComposeParentActive(GameObject obj, bool bActive)
+    private void SetComposeParentActive(GameObject parentGo, bool bActive)
     {
-        Transform transform = obj.transform.Find("ChildList");
+        Transform transform = parentGo.transform.Find("ChildList");
         if (transform != null)
         {
             transform.gameObject.SetActive(bActive);
             if (bActive)
             {
-                var component = transform.GetComponent<UIGrid>();
-                if (component != null)
+                var childGrid = transform.GetComponent<UIGrid>();
+                if (childGrid != null)
                 {
-                    component.Reposition();
+                    childGrid.Reposition();
                 }
             }
         }
 
-        transform = obj.transform.Find("Arrow");
+        transform = parentGo.transform.Find("Arrow");
         if (transform != null)
         {
             transform.localEulerAngles = bActive ? new Vector3(0f, 0f, 180f) : new Vector3(0f, 0f, 0f);
@@ -435,8 +435,8 @@ internal class JuHunComposeUILogic : ComponentBase
             for (var j = 0; j < child.childCount; j++)
             {
                 Transform childItemTrans = child.GetChild(j);
-                int num;
-                if (int.TryParse(childItemTrans.name, out num) && num == nItemId)
+                int childItemId;
+                if (int.TryParse(childItemTrans.name, out childItemId) && childItemId == nItemId)
                 {
                     OnJuHunComposeParentBtnClick(childTrans.gameObject);
                     OnJuHunComposeItemBtnClick(childItemTrans.gameObject);
@@ -463,10 +463,10 @@ internal class JuHunComposeUILogic : ComponentBase
                     for (int j = 0; j < transform.childCount; j++)
                     {
                         Transform child2 = transform.GetChild(j);
-                        int num = -1;
-                        if (int.TryParse(child2.name, out num))
+                        int childItemId = -1;
+                        if (int.TryParse(child2.name, out childItemId))
                         {
-                            if (num == CurId)
+                            if (childItemId == CurId)
                             {
                                 OnJuHunComposeParentBtnClick(child.gameObject);
                                 OnJuHunComposeItemBtnClick(child2.gameObject);
@@ -503,7 +503,7 @@ internal class JuHunComposeUILogic : ComponentBase
         GoldItemCtrl.ChangeItem(item, m_BitNum1);
         GoldItemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
         GoldItemCtrl.SetNeedCount(dataById.CostValue, true, true);
-        var num = 0;
+        var composeExp = 0;
         EffectParent2.SetActive(false);
         EffectParent3.SetActive(false);
         for (int i = 0; i < ComposeItemCtrl.Length; i++)
@@ -554,7 +554,7 @@ internal class JuHunComposeUILogic : ComponentBase
                     "Lv." + (highestLevelJuHunUnit != null ? highestLevelJuHunUnit.Level : 1));
                 if (highestLevelJuHunUnit != null)
                 {
-                    num += JuHunData.GetJuHunComposeExp(highestLevelJuHunUnit.Id,
+                    composeExp += JuHunData.GetJuHunComposeExp(highestLevelJuHunUnit.Id,
                         highestLevelJuHunUnit.Level);
                 }
             }
@@ -572,11 +572,11 @@ internal class JuHunComposeUILogic : ComponentBase
                 EffectParent3.SetActive(true);
             }
 
-            UILabel component =
+            UILabel nameLabel =
                 ComposeItemCtrl[i].transform.parent.Find("Name")
                     .GetComponent<UILabel>();
-            UIManager.SetLabel(component, item.GetName());
-            UIManager.SetLabelColorByQuality(component, item.GetQuality());
+            UIManager.SetLabel(nameLabel, item.GetName());
+            UIManager.SetLabelColorByQuality(nameLabel, item.GetQuality());
         }
 
         item = new CItem();
@@ -584,7 +584,7 @@ internal class JuHunComposeUILogic : ComponentBase
         TargetItemCtrl.ChangeItem(item, m_BitNum3);
         TargetItemCtrl.SetWuHunBtnNoneGetPath();
         var juHunLevelByExp = JuHunData.GetJuHunLevelByExp(dataById.CompoundID,
-            num);
+            composeExp);
         FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(dataById.CompoundID);
         if (dataById2 != null)
         {
@@ -595,11 +595,11 @@ internal class JuHunComposeUILogic : ComponentBase
 
         targetItemName.text = Utils.GetFellowNameColor(dataById2.Quality) + dataById2.Name;
         juhunTips.Init(item, out var limitLevel);
-        var num2 = 0;
+        var composeBtnType = 0;
         FB_JuHunAttr dataById3 = FB_JuHunAttrProvider.Instance.GetDataById(dataById.CompoundID);
         if (dataById3 != null)
         {
-            var num3 = 0;
+            var attrCount = 0;
             for (var k = 0; k < dataById3.AttrIDListLength; k++)
             {
                 if (k >= JuHunAttr.Length)
@@ -614,38 +614,38 @@ internal class JuHunComposeUILogic : ComponentBase
                 else
                 {
                     JuHunAttr[k].gameObject.SetActive(true);
-                    string text = ChatTool.SetTextColor("[B8D7FFFF]",
+                    string attrText = ChatTool.SetTextColor("[B8D7FFFF]",
                         StrDictionary.GetClientDictionaryString(dataById3.GetAttrIDList(k)));
-                    text += "：" + ChatTool.SetTextColor("[5FFFB9FF]", UIManager.GetAttrValueStringIncOrDel(
+                    attrText += "：" + ChatTool.SetTextColor("[5FFFB9FF]", UIManager.GetAttrValueStringIncOrDel(
                         (int)(dataById3.GetAttrValueList(k) + dataById3.GetAttrValueIncList(k) *
                             (juHunLevelByExp - 1) + dataById3.GetAttrValueIncRangeList(k) *
                             juHunLevelByExp * (juHunLevelByExp - 1) / 2f),
                         (EPropertyType)dataById3.GetAttrIDList(k)));
-                    UIManager.SetLabel(JuHunAttr[k], text);
-                    num3++;
+                    UIManager.SetLabel(JuHunAttr[k], attrText);
+                    attrCount++;
                 }
             }
 
-            AttrBg1.SetActive(num3 < 3);
-            AttrBg2.SetActive(num3 >= 3);
+            AttrBg1.SetActive(attrCount < 3);
+            AttrBg2.SetActive(attrCount >= 3);
             if (dataById3.Type == 5 || dataById3.Type == 2)
             {
-                num2 = 1;
+                composeBtnType = 1;
             }
             else if (dataById3.Type == 6 || dataById3.Type == 7)
             {
-                num2 = 2;
+                composeBtnType = 2;
             }
         }
 
         UIManager.SetLabel(RateLabel,
             StrDictionary.GetClientDictionaryString(2003109, dataById.Rate / 100));
         UIManager.SetLabel(NeedLevel, dataById.LevelVisible + Utils.Ji);
-        ComposeBtn.SetActive(num2 == 0);
-        ProComposeBtn.SetActive(num2 == 1);
-        ShengLingComposeBtn.SetActive(num2 == 2);
-        Desc.transform.gameObject.SetActive(num2 == 2);
-        if (num2 == 2)
+        ComposeBtn.SetActive(composeBtnType == 0);
+        ProComposeBtn.SetActive(composeBtnType == 1);
+        ShengLingComposeBtn.SetActive(composeBtnType == 2);
+        Desc.transform.gameObject.SetActive(composeBtnType == 2);
+        if (composeBtnType == 2)
         {
             UIManager.SetLabel(Desc,
                 StrDictionary.GetClientDictionaryString(85015));
