@@ -97,25 +97,25 @@ public class TipSaoDangByJh : ComponentBase
 
     public void UpdateMoneyNum()
     {
-        int num = HuangJingBossNum;
+        int paidBossCount = HuangJingBossNum;
         int money_BindYuanBao = GameManager.gameManager.PlayerDataPool.Money.GetMoney_BindYuanBao();
         int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_JuHunCopySceneGold);
         m_BossNum.text = HuangJingBossNum.ToString();
-        int num2 = missionDataById / 400;
-        if (num <= num2)
+        int scoreBossCount = missionDataById / 400;
+        if (paidBossCount <= scoreBossCount)
         {
-            m_ScoreNum.text = (num * 400).ToString();
-            num = 0;
+            m_ScoreNum.text = (paidBossCount * 400).ToString();
+            paidBossCount = 0;
         }
         else
         {
-            m_ScoreNum.text = (num2 * 400).ToString();
-            num -= num2;
+            m_ScoreNum.text = (scoreBossCount * 400).ToString();
+            paidBossCount -= scoreBossCount;
         }
 
-        m_CostNum.text = (num * 40).ToString();
+        m_CostNum.text = (paidBossCount * 40).ToString();
         int money_YuanBao = GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao();
-        if (money_BindYuanBao + money_YuanBao < num * 40)
+        if (money_BindYuanBao + money_YuanBao < paidBossCount * 40)
         {
             m_bMoney = false;
         }
@@ -190,17 +190,17 @@ public class TipSaoDangByJh : ComponentBase
 
         m_CopySceneData = vCopySceneData;
         int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_Data.MopUpMDID);
-        int num = TimeCheckHelp.CheckRefreshTime(missionDataById, ERefreshType.ERT_Day);
-        int num2 = 0;
-        num2 = ((missionDataById / 100 != num) ? dataById.GetCountMaxList(0) : dataById.GetCountMaxList(missionDataById % 100));
+        int today = TimeCheckHelp.CheckRefreshTime(missionDataById, ERefreshType.ERT_Day);
+        int needItemCount = 0;
+        needItemCount = ((missionDataById / 100 != today) ? dataById.GetCountMaxList(0) : dataById.GetCountMaxList(missionDataById % 100));
         int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.ItemID);
-        if (itemCountByDataId < num2)
+        if (itemCountByDataId < needItemCount)
         {
             m_bCanMopUp = false;
         }
 
         CItem item = new CItem { ItemId = dataById.ItemID, ItemCount = itemCountByDataId };
-        m_CostItem.SetNeedCount(num2, true);
+        m_CostItem.SetNeedCount(needItemCount, true);
         m_CostItem.ChangeItem(item, m_BitNum);
         m_CostItem.SetBtnOnClickNoneBtn();
     }
@@ -217,11 +217,11 @@ public class TipSaoDangByJh : ComponentBase
         {
             FB_MopUpBase dataById = FB_MopUpBaseProvider.Instance.GetDataById(m_Data.MopUpID);
             int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_Data.MopUpMDID);
-            int num = TimeCheckHelp.CheckRefreshTime(missionDataById, ERefreshType.ERT_Day);
-            int num2 = 0;
-            num2 = ((missionDataById / 100 != num) ? dataById.GetCountMaxList(0) : dataById.GetCountMaxList(missionDataById % 100));
+            int today = TimeCheckHelp.CheckRefreshTime(missionDataById, ERefreshType.ERT_Day);
+            int needItemCount = 0;
+            needItemCount = ((missionDataById / 100 != today) ? dataById.GetCountMaxList(0) : dataById.GetCountMaxList(missionDataById % 100));
             int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.ItemID);
-            if (itemCountByDataId < num2)
+            if (itemCountByDataId < needItemCount)
             {
                 m_bCanMopUp = false;
             }
@@ -234,7 +234,7 @@ public class TipSaoDangByJh : ComponentBase
             {
                 m_CostItem.Item.ItemCount = itemCountByDataId;
                 m_CostItem.ChangeItem(m_CostItem.Item, m_BitNum);
-                m_CostItem.SetNeedCount(num2, bShowAddSprite: true, atOnce: true);
+                m_CostItem.SetNeedCount(needItemCount, bShowAddSprite: true, atOnce: true);
             }
         }
     }
