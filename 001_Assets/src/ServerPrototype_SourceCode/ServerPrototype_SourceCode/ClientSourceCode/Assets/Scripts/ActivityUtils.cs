@@ -30,7 +30,7 @@ public class ActivityUtils
 
 	public static bool CanInsertActivity(FB_ActivityBase vData)
 	{
-		bool flag = false;
+		bool canInsert = false;
 		switch (vData.OpenType)
 		{
 		case -1:
@@ -38,7 +38,7 @@ public class ActivityUtils
 		case 0:
 			if (!IsOpenOtherWorld())
 			{
-				flag = true;
+				canInsert = true;
 			}
 			break;
 		case 1:
@@ -48,13 +48,13 @@ public class ActivityUtils
 				&& GameManager.gameManager.PlayerDataPool.AttrData.Level >= vData.MinLvlLimit 
 				&& GameManager.gameManager.PlayerDataPool.AttrData.Level <= vData.MaxLvlLimit)
 			{
-				flag = true;
+				canInsert = true;
 			}
 			break;
 		default:
-			return flag;
+			return canInsert;
 		}
-		return flag;
+		return canInsert;
 	}
 
 	public static void GetCanJoinList(System.Collections.Generic.List<FB_ActivityBase> vDataList, 
@@ -89,7 +89,7 @@ public class ActivityUtils
 
 	public static bool CanJoinActivity(FB_ActivityBase vData, bool checkRed = false)
 	{
-		bool flag = false;
+		bool canJoin = false;
 		if (!ActivityLimit(vData, false))
 		{
 			return false;
@@ -101,51 +101,51 @@ public class ActivityUtils
 		int nJoinCount = 0;
 		if (TomorrowActivity(vData, out nJoinCount))
 		{
-			flag = true;
+			canJoin = true;
 		}
 		else if (vData.TotalPoint != 0 && (nJoinCount * vData.ActivityPoint) < vData.TotalPoint)
 		{
-			flag = true;
+			canJoin = true;
 		}
 		else if (nJoinCount < vData.Rounds)
 		{
-			flag = true;
+			canJoin = true;
 		}
 		else if (vData.TotalPoint == 0 && vData.Rounds == 0 || vData.Rounds == 0)
 		{
-			flag = true;
+			canJoin = true;
 		}
 		else if (vData.InitLogic == 7 && !checkRed)
 		{
-			flag = true;
+			canJoin = true;
 		}
-		return flag;
+		return canJoin;
 	}
 
 	public static bool TomorrowActivity(FB_ActivityBase vData, out int nJoinCount)
 	{
-		bool flag = false;
+		bool isNewPeriod = false;
 		nJoinCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.AddActivityId) % 1000;
-		int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.AddActivityId) / 1000;
+		int lastJoinTime = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.AddActivityId) / 1000;
 		if (vData.RefreshType == 2)
 		{
-			int num3 = TimeCheckHelp.CheckRefreshTime(num, ERefreshType.Week);
-			if ((num != 0) && (num != num3))
+			int weekRefreshTime = TimeCheckHelp.CheckRefreshTime(lastJoinTime, ERefreshType.Week);
+			if ((lastJoinTime != 0) && (lastJoinTime != weekRefreshTime))
 			{
-				flag = true;
+				isNewPeriod = true;
 				nJoinCount = -1;
 			}
 		}
 		else
 		{
-			int num2 = TimeCheckHelp.CheckRefreshTime(num, ERefreshType.Day);
-			if ((num != 0) && (num != num2))
+			int dayRefreshTime = TimeCheckHelp.CheckRefreshTime(lastJoinTime, ERefreshType.Day);
+			if ((lastJoinTime != 0) && (lastJoinTime != dayRefreshTime))
 			{
-				flag = true;
+				isNewPeriod = true;
 				nJoinCount = -1;
 			}
 		}
-		return flag;
+		return isNewPeriod;
 	}
 
 	public static bool IsFuLiDaTingActivityDone()
@@ -154,33 +154,33 @@ public class ActivityUtils
 		{
 			return false;
 		}
-		bool flag = false;
-		int num = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
-		int num2 = 0;
-		int num3 = 0;
-		var list = GameManager.gameManager.PlayerDataPool.FuLiDaTing.FuLiDataList;
-		for (int i = 0; i < list.Count; i++)
+		bool hasOldRecord = false;
+		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+		int totalPoints = 0;
+		int gotPoints = 0;
+		var fuLiList = GameManager.gameManager.PlayerDataPool.FuLiDaTing.FuLiDataList;
+		for (int i = 0; i < fuLiList.Count; i++)
 		{
-			FB_ActivityBase dataById = FB_ActivityBaseProvider.Instance.GetDataById(list[i].ActivityId);
+			FB_ActivityBase dataById = FB_ActivityBaseProvider.Instance.GetDataById(fuLiList[i].ActivityId);
 			if (dataById != null)
 			{
-				num2 += dataById.TotalPoint;
-				if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.AddActivityId) / 1000 != num)
+				totalPoints += dataById.TotalPoint;
+				if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.AddActivityId) / 1000 != today)
 				{
-					flag = true;
+					hasOldRecord = true;
 				}
-				int num4 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.AddActivityId) % 100;
-				if (!flag)
+				int joinCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.AddActivityId) % 100;
+				if (!hasOldRecord)
 				{
-					num3 += (num4 * dataById.ActivityPoint);
+					gotPoints += (joinCount * dataById.ActivityPoint);
 				}
 			}
-			else if(!GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)(list[i].MFId)))
+			else if(!GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)(fuLiList[i].MFId)))
 			{
 				return false;
 			}
 		}
-		return num3 >= num2;
+		return gotPoints >= totalPoints;
 	}
 
 	public static bool IsLadderActivityTime()
@@ -491,7 +491,7 @@ public class ActivityUtils
 
 	public static bool CanJoinAfterSomeDayOpen(int nActivityId)
 	{
-		bool flag = false;
+		bool canJoin = false;
 		FB_ActivityBase dataById = FB_ActivityBaseProvider.Instance.GetDataById(nActivityId);
 		if (dataById != null)
 		{
@@ -503,44 +503,44 @@ public class ActivityUtils
 				long ticks = dt.Ticks;
 				if (new_time > ticks)
 				{
-					flag = true;
+					canJoin = true;
 				}
 			}
 			else
 			{
-				flag = true;
+				canJoin = true;
 			}
 		}
-		return flag;
+		return canJoin;
 	}
 
 	public static System.Collections.Generic.List<FB_SYHCangBaoHuiAward> GetCutLayerGift()
 	{
-		System.Collections.Generic.List<FB_SYHCangBaoHuiAward> list = new System.Collections.Generic.List<FB_SYHCangBaoHuiAward>();
+		System.Collections.Generic.List<FB_SYHCangBaoHuiAward> giftList = new System.Collections.Generic.List<FB_SYHCangBaoHuiAward>();
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.Miss_CMAssignLayerId);
 		int treasurePlaceNumOfIndex = GameManager.gameManager.ServerCfg.TreasurePlaceNumOfIndex;
 		int treasurePlaceWorldLvl = GameManager.gameManager.ServerCfg.TreasurePlaceWorldLvl;
-		var list2 = FB_SYHCangBaoHuiAwardProvider.Instance.ListData;
-		for (int i = 0; i < list2.Count; i++)
+		var allAwards = FB_SYHCangBaoHuiAwardProvider.Instance.ListData;
+		for (int i = 0; i < allAwards.Count; i++)
 		{
-			FB_SYHCangBaoHuiAward item = list2[i];
+			FB_SYHCangBaoHuiAward item = allAwards[i];
 			if (item.LayerId == missionDataById && item.AwardIndex == treasurePlaceNumOfIndex && item.MinLevel <= treasurePlaceWorldLvl && item.MaxLevel >= treasurePlaceWorldLvl)
 			{
-				list.Add(item);
+				giftList.Add(item);
 			}
 		}
-		list.Sort((FB_SYHCangBaoHuiAward left, FB_SYHCangBaoHuiAward right) =>
+		giftList.Sort((FB_SYHCangBaoHuiAward left, FB_SYHCangBaoHuiAward right) =>
 		{
 			return left.TargetPoint - right.TargetPoint;
 		});
-		return list;
+		return giftList;
 	}
 
 	public static bool IsJoinRewareDone()
 	{
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.Miss_JiYiJoinRewardStamp);
-		int num = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
-		if (missionDataById / 1000 != num)
+		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+		if (missionDataById / 1000 != today)
 		{
 			return false;
 		}
@@ -554,8 +554,8 @@ public class ActivityUtils
 	public static int GetMemoryChallengeFindCount()
 	{
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.Miss_JiYiRewardLeiJi);
-		int num = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
-		if (missionDataById / 1000 != num)
+		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+		if (missionDataById / 1000 != today)
 		{
 			return 0;
 		}
@@ -565,7 +565,7 @@ public class ActivityUtils
 	public static int GetRountFingerCout(int nRound)
 	{
 		int missionDataById = -1;
-		int num = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
 		switch (nRound)
 		{
 		case 1:
@@ -578,7 +578,7 @@ public class ActivityUtils
 			missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.Miss_Jiyi3Finger);
 			break;
 		}
-		if (missionDataById / 1000 != num)
+		if (missionDataById / 1000 != today)
 		{
 			return 0;
 		}
@@ -597,27 +597,27 @@ public class ActivityUtils
 
 	public static int GetDoneRounCout()
 	{
-		int num = 0;
+		int doneRounds = 0;
 		if ((0 != GetRountFingerCout(1)) && ((GetRountFingerCout(1) <= GetRoundFingerLimit(1)) && GameManager.gameManager.MissionManager.Missions.GetMissionFlagById(EMissionFlagId.MF_JiYiRoundFinger1)))
 		{
-			num++;
+			doneRounds++;
 		}
 		if ((0 != GetRountFingerCout(2)) && ((GetRountFingerCout(2) <= GetRoundFingerLimit(2)) && GameManager.gameManager.MissionManager.Missions.GetMissionFlagById(EMissionFlagId.MF_JiYiRoundFinger2)))
 		{
-			num++;
+			doneRounds++;
 		}
 		if ((0 != GetRountFingerCout(3)) && ((GetRountFingerCout(3) <= GetRoundFingerLimit(3)) && GameManager.gameManager.MissionManager.Missions.GetMissionFlagById(EMissionFlagId.MF_JiYiRoundFinger3)))
 		{
-			num++;
+			doneRounds++;
 		}
-		return num;
+		return doneRounds;
 	}
 
 	public static bool IsRoundRewardDone()
 	{
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.Miss_JiYiCountStamp);
-		int num = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
-		if (missionDataById / 1000 != num)
+		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+		if (missionDataById / 1000 != today)
 		{
 			return false;
 		}
@@ -631,8 +631,8 @@ public class ActivityUtils
 	public static int GetMemoryChallengeRound()
 	{
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.Miss_JiYiLastRound);
-		int num = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
-		if (missionDataById / 100 != num)
+		int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Day);
+		if (missionDataById / 100 != today)
 		{
 			return 0;
 		}
@@ -641,65 +641,65 @@ public class ActivityUtils
 
 	public static bool IsBagEnough()
 	{
-		bool flag = GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize() >= 2;
-		if (!flag)
+		bool isEnough = GameManager.gameManager.PlayerDataPool.BackPack.GetCanContainerSize() >= 2;
+		if (!isEnough)
 		{
 			MessageTipManager.ShowTips(1662032);
 		}
-		return flag;
+		return isEnough;
 	}
 
 	public static bool ActivityLimit(FB_ActivityBase vData, bool bShowTips = false)
 	{
-		bool flag = true;
+		bool meetsLimit = true;
 		int nTipsId = -1;
 		string s1 = string.Empty;
 		Games.GlobeDefine.EActivityJoinType joinLimitType = (Games.GlobeDefine.EActivityJoinType)(vData.JoinLimitType);
 		switch (joinLimitType)
 		{
 			case Games.GlobeDefine.EActivityJoinType.Type_Level:
-				flag = (GameManager.gameManager.PlayerDataPool.AttrData.Level >= vData.JoinLimit);
-				if (!flag)
+				meetsLimit = (GameManager.gameManager.PlayerDataPool.AttrData.Level >= vData.JoinLimit);
+				if (!meetsLimit)
 				{
 					nTipsId = 1671023;
 					s1 = vData.JoinLimit.ToString();
 				}
 				break;
 			case Games.GlobeDefine.EActivityJoinType.Type_Realm:
-				flag = (GameManager.gameManager.PlayerDataPool.RealmData.AdvancedData.ID >= vData.JoinLimit);
+				meetsLimit = (GameManager.gameManager.PlayerDataPool.RealmData.AdvancedData.ID >= vData.JoinLimit);
 				FB_AdvancedBase dataById = FB_AdvancedBaseProvider.Instance.GetDataById(vData.JoinLimit);
-				if (!flag)
+				if (!meetsLimit)
 				{
 					nTipsId = 1671025;
 					s1 = dataById.Name;
 				}
 				break;
 			case Games.GlobeDefine.EActivityJoinType.Type_ChangeJob:
-				flag = (GameManager.gameManager.PlayerDataPool.ChangeJobId % 10 >= vData.JoinLimit);
-				if (!flag)
+				meetsLimit = (GameManager.gameManager.PlayerDataPool.ChangeJobId % 10 >= vData.JoinLimit);
+				if (!meetsLimit)
 				{
 					nTipsId = 1671024;
 					s1 = vData.JoinLimit.ToString();
 				}
 				break;
 			case Games.GlobeDefine.EActivityJoinType.Type_CompleteMission:
-				flag = GameManager.gameManager.MissionManager.IsMissionHaveDone(vData.JoinLimit);
-				if (!flag)
+				meetsLimit = GameManager.gameManager.MissionManager.IsMissionHaveDone(vData.JoinLimit);
+				if (!meetsLimit)
 				{
 					nTipsId = 8521;
 				}
 				break;
 		}
-		if (bShowTips && !flag)
+		if (bShowTips && !meetsLimit)
 		{
 			MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(nTipsId, s1));
 		}
-		return flag;
+		return meetsLimit;
 	}
 
 	public static double GetResidueTime(int type)
 	{
-		double num = -1.0;
+		double residueSeconds = -1.0;
 		ServerConfig serverCfg = GameManager.gameManager.ServerCfg;
 		System.DateTime time = new System.DateTime(ServerTimeHelper.CurServerTime * 10000L);
 		for (int i = 0; i < serverCfg.DirectPurchaseActivities.Count; i++)
@@ -711,21 +711,21 @@ public class ActivityUtils
 			}
 			if (dataById.Type == type)
 			{
-				System.DateTime left = new System.DateTime(serverCfg.DirectPurchaseActivities[i].StartTime);
-				System.DateTime right = new System.DateTime(serverCfg.DirectPurchaseActivities[i].EndTime);
-				if (!(time >= left) || !(time < right))
+				System.DateTime startTime = new System.DateTime(serverCfg.DirectPurchaseActivities[i].StartTime);
+				System.DateTime endTime = new System.DateTime(serverCfg.DirectPurchaseActivities[i].EndTime);
+				if (!(time >= startTime) || !(time < endTime))
 				{
 					continue;
 				}
 				int serverLevel = GameManager.gameManager.PlayerDataPool.ServerLevel;
 				if (serverLevel >= dataById.GetWorldLvList(0) && serverLevel <= dataById.GetWorldLvList(1))
 				{
-					num = (right - time).TotalSeconds;
+					residueSeconds = (endTime - time).TotalSeconds;
 					break;
 				}
 			}
 		}
-		return num;
+		return residueSeconds;
 	}
 
 	public static bool IsXianshiActOopen(int nActId, int type)
@@ -738,7 +738,7 @@ public class ActivityUtils
 		{
 			return false;
 		}
-		bool result = false;
+		bool isOpen = false;
 		ServerConfig serverCfg = GameManager.gameManager.ServerCfg;
 		System.DateTime time = new System.DateTime(ServerTimeHelper.CurServerTime * 10000L);
 		FB_IapGift2 dataById = null;
@@ -752,18 +752,18 @@ public class ActivityUtils
 			}
 			if (dataById.Type == type)
 			{
-				System.DateTime left = new System.DateTime(serverCfg2.DirectPurchaseActivities[i].StartTime);
-				System.DateTime right = new System.DateTime(serverCfg2.DirectPurchaseActivities[i].EndTime);
-				if (!(time < left) && !(time >= right))
+				System.DateTime startTime = new System.DateTime(serverCfg2.DirectPurchaseActivities[i].StartTime);
+				System.DateTime endTime = new System.DateTime(serverCfg2.DirectPurchaseActivities[i].EndTime);
+				if (!(time < startTime) && !(time >= endTime))
 				{
 					int serverLevel = GameManager.gameManager.PlayerDataPool.ServerLevel;
 					if (serverLevel >= dataById.GetWorldLvList(0) && serverLevel <= dataById.GetWorldLvList(1))
 					{
-						result = true;
+						isOpen = true;
 					}
 				}
 			}
 		}
-		return result;
+		return isOpen;
 	}
 }
