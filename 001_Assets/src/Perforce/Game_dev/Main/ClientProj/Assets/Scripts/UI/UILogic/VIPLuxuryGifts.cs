@@ -147,10 +147,10 @@ public class VIPLuxuryGifts : ComponentBase
 		Obj_MainPlayer mainPlayer = ObjManager.Instance.MainPlayer;
 		foreach (System.Collections.Generic.KeyValuePair<int, FB_VipHaoLi> item in FB_VipHaoLiProvider.Instance.GetData())
 		{
-			int num = item.Key / 10000;
-			int num2 = (item.Key - num * 10000) / 10;
-			int num3 = item.Key % 10;
-			if (num == page && mainPlayer.MenPai == num2 && mainPlayer.Sex == num3)
+			int keyPage = item.Key / 10000;
+			int keyMenPai = (item.Key - keyPage * 10000) / 10;
+			int keySex = item.Key % 10;
+			if (keyPage == page && mainPlayer.MenPai == keyMenPai && mainPlayer.Sex == keySex)
 			{
 				return item.Value;
 			}
@@ -160,20 +160,20 @@ public class VIPLuxuryGifts : ComponentBase
 
 	private int GetTaskItemCount(FB_VipHaoLi vData)
 	{
-		int num = 0;
+		int taskCount = 0;
 		for (int i = 0; i < vData.TaskListLength; i++)
 		{
 			if (vData.GetTaskList(i) != "Nil")
 			{
-				num++;
+				taskCount++;
 			}
 		}
-		return num;
+		return taskCount;
 	}
 
 	private void ShowPage(int page)
 	{
-		bool flag = page != m_StageIndex;
+		bool isPageChanged = page != m_StageIndex;
 		m_StageIndex = page;
 		for (int i = 1; i < 8; i++)
 		{
@@ -204,22 +204,22 @@ public class VIPLuxuryGifts : ComponentBase
 		}
 		SMDVipHaoliData vipHaoliData = GameManager.gameManager.PlayerDataPool.VipHaoliData;
 		int taskItemCount = GetTaskItemCount(m_TabVipHaoLiData);
-		int num = 0;
+		int doneTaskCount = 0;
 		for (int k = 0; k < taskItemCount && k < vipHaoliData.Data[page - 1].TaskList.Count; k++)
 		{
 			if (vipHaoliData.Data[page - 1].TaskList[k].Status == 2)
 			{
-				num++;
+				doneTaskCount++;
 			}
 		}
-		m_RightBg2.SetActive(page > 1 && num < taskItemCount && page == vipHaoliData.CurrentStage);
+		m_RightBg2.SetActive(page > 1 && doneTaskCount < taskItemCount && page == vipHaoliData.CurrentStage);
 		m_RightBg1.SetActive(!m_RightBg2.activeSelf);
 		m_LeftArrow.SetActive(page > 1);
 		m_RightArrow.SetActive(page < 7 && page <= vipHaoliData.CurrentStage);
 		m_CurPageTag.transform.SetParent(m_PageGroup.transform.GetChild(page - 1), false);
 		if (m_RightBg2.activeSelf)
 		{
-			bool flag2 = false;
+			bool hasHiddenTask = false;
 			for (int l = 0; l < m_TabVipHaoLiData.TaskListLength; l++)
 			{
 				if (m_TabVipHaoLiData.GetTaskList(l) != "Nil")
@@ -229,10 +229,10 @@ public class VIPLuxuryGifts : ComponentBase
 					continue;
 				}
 				m_TaskItems[l].gameObject.SetActive(false);
-				flag2 = true;
+				hasHiddenTask = true;
 			}
-			m_TaskScrollView.enabled = !flag2;
-			if (flag)
+			m_TaskScrollView.enabled = !hasHiddenTask;
+			if (isPageChanged)
 			{
 				m_TaskGrid.Reposition();
 				m_TaskScrollView.ResetPosition();
@@ -284,10 +284,10 @@ public class VIPLuxuryGifts : ComponentBase
 				m_BtnLabel.text = StrDictionary.GetClientDictionaryString(60000014);
 			}
 		}
-		bool flag3 = m_TabVipHaoLiData.GetResPathList(0) != -1;
-		UIChecker.SetActive(FakeTexture.gameObject, flag3);
-		UIChecker.SetActive(IconTexture.gameObject, !flag3);
-		if (flag3)
+		bool hasFakeModel = m_TabVipHaoLiData.GetResPathList(0) != -1;
+		UIChecker.SetActive(FakeTexture.gameObject, hasFakeModel);
+		UIChecker.SetActive(IconTexture.gameObject, !hasFakeModel);
+		if (hasFakeModel)
 		{
 			FakeTexture.mainTexture = GameManager.gameManager.ActiveScene.FakeObjCam.targetTexture;
 			if (FakeObj == null)
@@ -296,7 +296,7 @@ public class VIPLuxuryGifts : ComponentBase
 				FakeObj.initFakeObject(m_TabVipHaoLiData.GetResPathList(0), GameManager.gameManager.ActiveScene.FakeObjTrans);
 				FakeObj.PlayLeisureAnim(true);
 			}
-			else if (flag)
+			else if (isPageChanged)
 			{
 				FakeObj.Destroy();
 				FakeTexture.mainTexture = GameManager.gameManager.ActiveScene.FakeObjCam.targetTexture;
