@@ -81,52 +81,52 @@ public class OpenKaiFuActivityTip : ComponentBase
         }
         FB_KaiFuPaiHang data = FB_KaiFuPaiHangProvider.Instance.GetDataById(index);
         FB_KaiFuPaiHangType pData = FB_KaiFuPaiHangTypeProvider.Instance.GetDataById(data.GetTypeList(0));
-        int num = (GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10) - 1;
-        int num2 = pData.GetRewardByJobList(num);
+        int jobIndex = (GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10) - 1;
+        int titleItemId = pData.GetRewardByJobList(jobIndex);
         //称号奖励
-        if (num2 > 0)
+        if (titleItemId > 0)
         {
-            GameObject obj;
+            GameObject titleObj;
             if (m_grid.transform.childCount > 0)
             {
-                obj = m_grid.transform.GetChild(0).gameObject;
+                titleObj = m_grid.transform.GetChild(0).gameObject;
             }
             else
             {
-                obj = NGUITools.AddChild(m_grid.gameObject, m_itemPrefab, false);
+                titleObj = NGUITools.AddChild(m_grid.gameObject, m_itemPrefab, false);
             }
             CItem item = new CItem();
             item.BindFlag = pData.IsBind;
-            item.ItemId = num2;
+            item.ItemId = titleItemId;
             item.ItemCount = 1;
-            UIItemCtrl ctrl1 = CheckAndAddComp<UIItemCtrl> (obj);
+            UIItemCtrl ctrl1 = CheckAndAddComp<UIItemCtrl> (titleObj);
             ctrl1.ChangeItem(item, m_BitNum);
             ctrl1.SetBtnOnClickNoneBtnAndNoneGetPath();
-            ctrl1.SetItemNameAndQualityColor(pData.GetRewardByJobNameList(num));
+            ctrl1.SetItemNameAndQualityColor(pData.GetRewardByJobNameList(jobIndex));
         }
         //道具奖励
         for (int j = 0; j < pData.RewardListLength; j++)
         {
             if (pData.GetRewardList(j) >= 0)
             {
-                GameObject obj2;
+                GameObject rewardObj;
                 if (m_grid.transform.childCount > (j + 1))
                 {
-                    obj2 = m_grid.transform.GetChild(j + 1).gameObject;
+                    rewardObj = m_grid.transform.GetChild(j + 1).gameObject;
                 }
                 else
                 {
-                    obj2 = NGUITools.AddChild(m_grid.gameObject, m_itemPrefab, false);
+                    rewardObj = NGUITools.AddChild(m_grid.gameObject, m_itemPrefab, false);
                 }
 
-                obj2.SetActive(true);
+                rewardObj.SetActive(true);
 
-                CItem item2 = new CItem();
-                item2.BindFlag = pData.IsBind;
-                item2.ItemId = pData.GetRewardList(j);
-                item2.ItemCount = pData.GetRewardNumList(j);
-                UIItemCtrl ctrl2 = CheckAndAddComp<UIItemCtrl>(obj2);
-                ctrl2.ChangeItem(item2, m_BitNum);
+                CItem rewardItem = new CItem();
+                rewardItem.BindFlag = pData.IsBind;
+                rewardItem.ItemId = pData.GetRewardList(j);
+                rewardItem.ItemCount = pData.GetRewardNumList(j);
+                UIItemCtrl ctrl2 = CheckAndAddComp<UIItemCtrl>(rewardObj);
+                ctrl2.ChangeItem(rewardItem, m_BitNum);
                 ctrl2.SetBtnOnClickNoneBtnAndNoneGetPath();
                 if (!string.IsNullOrEmpty(pData.GetRewardNameList(j)))
                 {
