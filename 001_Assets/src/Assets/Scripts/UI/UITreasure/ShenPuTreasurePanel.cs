@@ -254,19 +254,19 @@ public class ShenPuTreasurePanel : ComponentBase
 			return;
 		}
 		float highTime = curHunJiangXunBaoTabByPage.HighTime;
-		float num = (float)this.m_TreasureValueInt / highTime;
-		if (float.IsNaN(num))
+		float progress = (float)this.m_TreasureValueInt / highTime;
+		if (float.IsNaN(progress))
 		{
-			num = 0f;
+			progress = 0f;
 		}
-		this.slider.value = num;
+		this.slider.value = progress;
 		StringBuilder stringBuilder = MyStrBuilder.Get();
 		stringBuilder.Append(this.m_TreasureValueInt);
 		stringBuilder.Append("/");
 		stringBuilder.Append(highTime);
-		string text = stringBuilder.ToString();
+		string progressText = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		this.sliderProgress.text = text;
+		this.sliderProgress.text = progressText;
 		this.sliderEffect.SetActive(this.m_TreasureValueInt != 0);
 		UpdateCountShow();
 		InitMoneyShow();
@@ -293,22 +293,22 @@ public class ShenPuTreasurePanel : ComponentBase
 		{
 			return;
 		}
-		int num = 1;
+		int oneDrawCost = 1;
 		if (itemCountByDataId < 1)
 		{
-			num = dataById.PayGold;
+			oneDrawCost = dataById.PayGold;
 		}
 		this.oneBtnSpMoney.SetActive(itemCountByDataId < 1);
 		this.oneBtnSpTicket.SetActive(itemCountByDataId >= 1);
-		int num2 = 8;
+		int tenDrawCost = 8;
 		if (itemCountByDataId < 8)
 		{
-			num2 = 8 * dataById.PayGold;
+			tenDrawCost = 8 * dataById.PayGold;
 		}
 		this.tenBtnSpMoney.SetActive(itemCountByDataId < 8);
 		this.tenBtnSpTicket.SetActive(itemCountByDataId >= 8);
-		m_money1.text = num.ToString();
-		m_money2.text = num2.ToString();
+		m_money1.text = oneDrawCost.ToString();
+		m_money2.text = tenDrawCost.ToString();
 	}
 
 	public void UpdateCountShow()
@@ -448,14 +448,14 @@ public class ShenPuTreasurePanel : ComponentBase
 				continue;
 			}
 			yield return new WaitForSeconds(0.1f);
-			int num2 = nEndSeat;
-			if (num2 < 4)
+			int endSeat = nEndSeat;
+			if (endSeat < 4)
 			{
-				num2 += 14;
+				endSeat += 14;
 			}
-			if (num2 - nNowSeat <= 4)
+			if (endSeat - nNowSeat <= 4)
 			{
-				yield return new WaitForSeconds(0.1f + (float)(4 - (num2 - nNowSeat)) * 0.05f);
+				yield return new WaitForSeconds(0.1f + (float)(4 - (endSeat - nNowSeat)) * 0.05f);
 			}
 			if (nEndItemId == ThisItemIdList[nNowSeat])
 			{
@@ -478,17 +478,17 @@ public class ShenPuTreasurePanel : ComponentBase
 	private FB_HunJiangXunBao GetCurHunJiangXunBaoTabByPage(int nPageId)
 	{
 		List<FB_HunJiangXunBao> listData = FB_HunJiangXunBaoProvider.Instance.ListData;
-		FB_HunJiangXunBao result = null;
+		FB_HunJiangXunBao pageTab = null;
 		for (int i = 0; i < listData.Count; i++)
 		{
 			FB_HunJiangXunBao fB_HunJiangXunBao = listData[i];
 			if (fB_HunJiangXunBao != null && fB_HunJiangXunBao.PageId == nPageId)
 			{
-				result = fB_HunJiangXunBao;
+				pageTab = fB_HunJiangXunBao;
 				break;
 			}
 		}
-		return result;
+		return pageTab;
 	}
 
     public void OnClickOne(GameObject vObj)
@@ -504,14 +504,14 @@ public class ShenPuTreasurePanel : ComponentBase
         {
             return;
         }
-        bool flag = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.ItemID) < 1;
+        bool noTicket = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.ItemID) < 1;
         if (this.PageId == Shark.EHunJiangXunBaoPage.EHunPanXunBaoPage_Global)
         {
             if (this.HunJiangdata.FreeCount > 0)
             {
                 this.OnClickOk(1);
             }
-            else if (flag)
+            else if (noTicket)
             {
                 string clientDictionaryString = StrDictionary.GetClientDictionaryString(5464, dataById.PayGold, 1);
                 MessageBoxLogic.OpenOKCancelBox(clientDictionaryString, null, OnClickOk, null, 1, null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1990001), StrDictionary.GetClientDictionaryString(1990002), null, null, null, -1);
@@ -521,7 +521,7 @@ public class ShenPuTreasurePanel : ComponentBase
                 this.OnClickOk(1);
             }
         }
-        else if (flag)
+        else if (noTicket)
         {
             string clientDictionaryString2 = StrDictionary.GetClientDictionaryString(5465, dataById.PayGold, 1);
             MessageBoxLogic.OpenOKCancelBox(clientDictionaryString2, null, OnClickOk, null, 1, null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1990001), StrDictionary.GetClientDictionaryString(1990002), null, null, null, -1);
@@ -560,10 +560,10 @@ public class ShenPuTreasurePanel : ComponentBase
 
     public void OnClickOk(object param)
     {
-        Shark.CG_HunJiangXunBao_Ask obj = new Shark.CG_HunJiangXunBao_Ask();
-        obj.PageId = (int)PageId;
-        obj.Type = (int)param;
-        Shark.NetworkSystem.Instance.SendMessage(obj);
+        Shark.CG_HunJiangXunBao_Ask askMsg = new Shark.CG_HunJiangXunBao_Ask();
+        askMsg.PageId = (int)PageId;
+        askMsg.Type = (int)param;
+        Shark.NetworkSystem.Instance.SendMessage(askMsg);
         GameManager.gameManager.PlayerDataPool.TreasureWarehouseData.IsSort = false;
     }
 
@@ -592,14 +592,14 @@ public class ShenPuTreasurePanel : ComponentBase
 	private void UpdateShowPanel(bool bSuccess, object[] param)
 	{
 		UpdateCountShow();
-		List<Games.Item.CItem> list = MyListPool<Games.Item.CItem>.Get();
+		List<Games.Item.CItem> showItems = MyListPool<Games.Item.CItem>.Get();
 		Games.Item.CItem cItem = new Games.Item.CItem();
 		cItem.ItemId = ThisItemIdList[nEndSeatIndex];
 		cItem.ItemCount = ThisItemNumList[nEndSeatIndex];
-		list.Add(cItem);
-		List<int> list2 = MyListPool<int>.Get();
-		list2.Add((nEndSeatIndex == 0) ? 1 : 0);
-		CEventManager.Instance.FireEvent(EEventType.Event_InitTreasureShowPanel, list, list2, nAddTreasureMoney, nAddRuneMoney, m_TreasureValueInt, -1);
+		showItems.Add(cItem);
+		List<int> bigPrizeFlags = MyListPool<int>.Get();
+		bigPrizeFlags.Add((nEndSeatIndex == 0) ? 1 : 0);
+		CEventManager.Instance.FireEvent(EEventType.Event_InitTreasureShowPanel, showItems, bigPrizeFlags, nAddTreasureMoney, nAddRuneMoney, m_TreasureValueInt, -1);
 	}
 
 	public void PlayEffect()
@@ -620,31 +620,31 @@ public class ShenPuTreasurePanel : ComponentBase
 
 	public void ShowTreasureShowPanel(List<Games.Item.CItem> Item, int nNum_1, int nNum_2, int treasureValue)
 	{
-		List<int> list = MyListPool<int>.Get();
+		List<int> bigPrizeFlags = MyListPool<int>.Get();
 		for (int i = 0; i < Item.Count; i++)
 		{
-			bool flag = false;
+			bool isFound = false;
 			for (int j = 0; j < ThisItemIdList.Count; j++)
 			{
 				if (ThisItemIdList[j] == Item[i].ItemId)
 				{
-					flag = true;
-					list.Add((j == 0) ? 1 : 0);
+					isFound = true;
+					bigPrizeFlags.Add((j == 0) ? 1 : 0);
 					break;
 				}
 			}
-			if (!flag)
+			if (!isFound)
 			{
-				list.Add(0);
+				bigPrizeFlags.Add(0);
 			}
 		}
 		if (UIManager.GetUIByUIInfo(251) != null)
 		{
-			CEventManager.Instance.FireEvent(EEventType.Event_InitTreasureShowPanel, Item, list, nNum_1, nNum_2, treasureValue, -1);
+			CEventManager.Instance.FireEvent(EEventType.Event_InitTreasureShowPanel, Item, bigPrizeFlags, nNum_1, nNum_2, treasureValue, -1);
 		}
 		else
 		{
-			UIManager.ShowUI(251, UpdateShowPanel_T, Item, list, nNum_1, nNum_2, treasureValue, -1);
+			UIManager.ShowUI(251, UpdateShowPanel_T, Item, bigPrizeFlags, nNum_1, nNum_2, treasureValue, -1);
 		}
 	}
 
