@@ -95,7 +95,7 @@ public class GCBroadCastAttrHandler
 		else if (gC_BroadCastAttr.IsDieSpecified)
 		{
 			bool bFly = false;
-			float num = 0f;
+			float flyRange = 0f;
 			int attackflySkillEx = 0;
 			if (obj_Character.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_NPC)
 			{
@@ -110,7 +110,7 @@ public class GCBroadCastAttrHandler
 						if (bFly)
 						{
 							attackflySkillEx = dataById.AttackFlyTime;
-							num = (float)dataById.AttackFlyRange / 1000f;
+							flyRange = (float)dataById.AttackFlyRange / 1000f;
 							obj_Character.FaceTo(obj_Character3.ObjTransform.position);
 						}
 					}
@@ -127,7 +127,7 @@ public class GCBroadCastAttrHandler
 					Singleton<ObjManager>.Instance.MainPlayer.m_AutoCombatRelive = true;
 				}
 			}
-			obj_Character.OnDie(bFly, true, num, attackflySkillEx);
+			obj_Character.OnDie(bFly, true, flyRange, attackflySkillEx);
 		}
 		else if (gC_BroadCastAttr.MenpaiSpecified)
 		{
@@ -158,8 +158,8 @@ public class GCBroadCastAttrHandler
 		}
 		else
 		{
-			bool flag = false;
-			bool flag2 = false;
+			bool weaponChanged = false;
+			bool hairChanged = false;
 			if (gC_BroadCastAttr.ModleIdSpecified)
 			{
 				if (gC_BroadCastAttr.AvatarColorChange && obj_OtherPlayer != null)
@@ -179,23 +179,23 @@ public class GCBroadCastAttrHandler
 						obj_OtherPlayer.MountObj = null;
 					}
 					obj_OtherPlayer.ChangeModel((!gC_BroadCastAttr.WeaponIdSpecified) ? -1 : gC_BroadCastAttr.WeaponId, -1);
-					flag = true;
-					flag2 = true;
+					weaponChanged = true;
+					hairChanged = true;
 				}
-				if (!flag && gC_BroadCastAttr.WeaponIdSpecified && gC_BroadCastAttr.WeaponId >= 0)
+				if (!weaponChanged && gC_BroadCastAttr.WeaponIdSpecified && gC_BroadCastAttr.WeaponId >= 0)
 				{
 					if (obj_OtherPlayer != null && obj_OtherPlayer.CurWeaponModelID != gC_BroadCastAttr.WeaponId)
 					{
 						obj_OtherPlayer.CurWeaponModelID = gC_BroadCastAttr.WeaponId;
 						obj_OtherPlayer.ChangePlayerWeaponModel();
-						flag = true;
+						weaponChanged = true;
 					}
 					if (obj_Character.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_MAIN_PLAYER)
 					{
 						Singleton<ObjManager>.Instance.MainPlayer.UpdatePlayerTeamInfo(true);
 					}
 				}
-				if (!flag2 && gC_BroadCastAttr.HairIdSpecified && obj_OtherPlayer != null && obj_OtherPlayer.ShowHairId != gC_BroadCastAttr.HairId)
+				if (!hairChanged && gC_BroadCastAttr.HairIdSpecified && obj_OtherPlayer != null && obj_OtherPlayer.ShowHairId != gC_BroadCastAttr.HairId)
 				{
 					obj_OtherPlayer.ShowHairId = gC_BroadCastAttr.HairId;
 					if (obj_OtherPlayer.MountObj != null)
@@ -204,9 +204,9 @@ public class GCBroadCastAttrHandler
 						obj_OtherPlayer.MountObj = null;
 					}
 					obj_OtherPlayer.ChangeModel((!gC_BroadCastAttr.WeaponIdSpecified) ? -1 : gC_BroadCastAttr.WeaponId, -1);
-					flag2 = true;
+					hairChanged = true;
 				}
-				if (!flag && gC_BroadCastAttr.AvatarColorChange && !flag2 && obj_OtherPlayer != null)
+				if (!weaponChanged && gC_BroadCastAttr.AvatarColorChange && !hairChanged && obj_OtherPlayer != null)
 				{
 					FittingTool.ChangePlayerColor(obj_OtherPlayer, obj_OtherPlayer.ModelID, obj_OtherPlayer.AvatarColorInfos);
 					FittingTool.ChangePlayerWeaponColor(obj_OtherPlayer, obj_OtherPlayer.ShowWeaponModelId, obj_OtherPlayer.AvatarColorInfos);
@@ -315,19 +315,19 @@ public class GCBroadCastAttrHandler
 						int titleQua = 1;
 						FB_TitleBase titleBase = null;
 						int guildPosi = -1;
-						string text = string.Empty;
+						string guildName = string.Empty;
 						if (obj_OtherPlayer.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_MAIN_PLAYER)
 						{
 							if (GameManager.gameManager.PlayerDataPool != null)
 							{
 								guildPosi = GameManager.gameManager.PlayerDataPool.GuildPosition;
-								text = GameManager.gameManager.PlayerDataPool.GuildName;
+								guildName = GameManager.gameManager.PlayerDataPool.GuildName;
 							}
 						}
 						else
 						{
 							guildPosi = obj_OtherPlayer.GuildPosition;
-							text = obj_OtherPlayer.GuildName;
+							guildName = obj_OtherPlayer.GuildName;
 						}
 						if (gC_BroadCastAttr.TitleId != 0)
 						{
@@ -338,9 +338,9 @@ public class GCBroadCastAttrHandler
 								{
 									titleQua = titleBase.Quality;
 								}
-								if (!string.IsNullOrEmpty(text))
+								if (!string.IsNullOrEmpty(guildName))
 								{
-									titleName = GameManager.gameManager.PlayerDataPool.HonorData.MakeGuildTitleName(text, guildPosi);
+									titleName = GameManager.gameManager.PlayerDataPool.HonorData.MakeGuildTitleName(guildName, guildPosi);
 								}
 							}
 							else if (gC_BroadCastAttr.TitleId == -100)
@@ -389,7 +389,7 @@ public class GCBroadCastAttrHandler
 						}
 						obj_OtherPlayer.m_playerHeadInfo.UpdateTitle(titleBase, titleName, titleQua);
 						bool cross = false;
-						cross = obj_OtherPlayer.m_playerHeadInfo.UpdateGuildName(text, guildPosi, obj_OtherPlayer.BaseAttr.ServerName, obj_OtherPlayer.BaseAttr.IsInOtherWorld);
+						cross = obj_OtherPlayer.m_playerHeadInfo.UpdateGuildName(guildName, guildPosi, obj_OtherPlayer.BaseAttr.ServerName, obj_OtherPlayer.BaseAttr.IsInOtherWorld);
 						string content = "";
 						if (obj_OtherPlayer.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_MAIN_PLAYER)
 						{
