@@ -125,17 +125,17 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 	private void InitFliter()
 	{
 		FB_ClientConfig dataById = FB_ClientConfigProvider.Instance.GetDataById(40001);
-		string[] array = dataById.StringParam.Split('#');
-		for (int i = 0; i < array.Length; i++)
+		string[] fliterEntries = dataById.StringParam.Split('#');
+		for (int i = 0; i < fliterEntries.Length; i++)
 		{
-			string[] array2 = array[i].Split('_');
-			int num = 0;
-			if (array2.Length != 0)
+			string[] entryParts = fliterEntries[i].Split('_');
+			int jieLv = 0;
+			if (entryParts.Length != 0)
 			{
-				num = int.Parse(array2[0]);
-				if (!m_FliterLvnameStrs.ContainsKey(num) && array2.Length > 1)
+				jieLv = int.Parse(entryParts[0]);
+				if (!m_FliterLvnameStrs.ContainsKey(jieLv) && entryParts.Length > 1)
 				{
-					m_FliterLvnameStrs.Add(num, int.Parse(array2[1]));
+					m_FliterLvnameStrs.Add(jieLv, int.Parse(entryParts[1]));
 				}
 			}
 		}
@@ -158,13 +158,13 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 		{
 			return;
 		}
-		List<int> list = new List<int>(m_FliterLvnameStrs.Keys);
-		list.Sort();
-		for (int num = list.Count - 1; num >= 0; num--)
+		List<int> jieLvList = new List<int>(m_FliterLvnameStrs.Keys);
+		jieLvList.Sort();
+		for (int index = jieLvList.Count - 1; index >= 0; index--)
 		{
 			GameObject gameObject = NGUITools.AddChild(m_Grid_FliterList.gameObject, m_Item_FliterItem);
-			string clientDictionaryString = StrDictionary.GetClientDictionaryString(m_FliterLvnameStrs[list[num]]);
-			gameObject.name = list[num].ToString();
+			string clientDictionaryString = StrDictionary.GetClientDictionaryString(m_FliterLvnameStrs[jieLvList[index]]);
+			gameObject.name = jieLvList[index].ToString();
 			gameObject.transform.GetChild(0).GetComponent<UILabel>().text = clientDictionaryString;
 			UIEventListener.Get(gameObject).onClick = OnFliterItemClick;
 			UIChecker.SetActive(gameObject, true);
@@ -175,12 +175,12 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 
 	private void OnFliterItemClick(GameObject go)
 	{
-		int result = 0;
-		if (!int.TryParse(go.name, out result))
+		int jieLv = 0;
+		if (!int.TryParse(go.name, out jieLv))
 		{
 			return;
 		}
-		CurSelectJieLv = result;
+		CurSelectJieLv = jieLv;
 		UpdateView();
 		UpdateSelectMoney();
 		Btn_FliterClose_OnClick();
@@ -198,15 +198,15 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 	private void GetShowEquipList()
 	{
 		m_ShowEquipList.Clear();
-		List<CItem> list = new List<CItem>();
-		list.AddRange(GetBagListNoOrder());
-		list.Sort(CompareBagUnit);
-		m_ShowEquipList = list;
+		List<CItem> equipList = new List<CItem>();
+		equipList.AddRange(GetBagListNoOrder());
+		equipList.Sort(CompareBagUnit);
+		m_ShowEquipList = equipList;
 	}
 
 	private List<CItem> GetBagListNoOrder()
 	{
-		List<CItem> list = new List<CItem>();
+		List<CItem> equipList = new List<CItem>();
 		List<CItem> itemList = m_BackPack.ItemList;
 		int count = itemList.Count;
 		for (int i = 0; i < count; i++)
@@ -214,10 +214,10 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 			FB_EquipAttr dataById = FB_EquipAttrProvider.Instance.GetDataById(itemList[i].ItemId);
 			if (dataById != null && !dataById.IsShenZhuang && itemList[i].IsShenZhuangStrengthenEquip() && (CurSelectJieLv == 0 || CurSelectJieLv >= dataById.JieLvl))
 			{
-				list.Add(itemList[i]);
+				equipList.Add(itemList[i]);
 			}
 		}
-		return list;
+		return equipList;
 	}
 
 	private int CompareBagUnit(CItem x, CItem y)
@@ -248,7 +248,7 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 		List<CItem> showEquipList = m_ShowEquipList;
 		NGUITools.HideChildren(m_Grid_EquipList, itemRoot01, 0);
 		int count = showEquipList.Count;
-		int num = 0;
+		int shownCount = 0;
 		for (int i = 0; i < 60; i++)
 		{
 			GameObject child = NGUITools.GetChild(m_Panel_ItemList, itemRoot01, m_SquareItemBig);
@@ -266,11 +266,11 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 			{
 				uIItemCtrl.ChangeItem(null);
 			}
-			num++;
+			shownCount++;
 		}
-		if (num < m_Grid_EquipList.transform.childCount)
+		if (shownCount < m_Grid_EquipList.transform.childCount)
 		{
-			for (int j = num; j < m_Grid_EquipList.transform.childCount; j++)
+			for (int j = shownCount; j < m_Grid_EquipList.transform.childCount; j++)
 			{
 				UIChecker.SetActive(m_Grid_EquipList.transform.GetChild(j).gameObject, false);
 			}
@@ -329,25 +329,25 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 			}
 			uIItemCtrl.SetSelect(true);
 		}
-		bool flag = m_DecomposeGuidList.Count >= m_ShowEquipList.Count;
-		UIChecker.SetActive(m_Obj_AllTrue, flag);
+		bool isAllSelected = m_DecomposeGuidList.Count >= m_ShowEquipList.Count;
+		UIChecker.SetActive(m_Obj_AllTrue, isAllSelected);
 		UpdateSelectMoney();
 	}
 
 	private void UpdateSelectMoney()
 	{
-		int num = 0;
+		int fenJieTotal = 0;
 		for (int i = 0; i < m_DecomposeList.Count; i++)
 		{
 			CItem cItem = m_DecomposeList[i];
 			FB_EquipAttr dataById = FB_EquipAttrProvider.Instance.GetDataById(cItem.ItemId);
 			if (dataById != null)
 			{
-				num += dataById.FenJieCount;
+				fenJieTotal += dataById.FenJieCount;
 			}
 		}
-		m_Lb_AddExp.text = GetMoneyBigCount(num);
-		m_Btn_Decompose.isEnabled = num > 0;
+		m_Lb_AddExp.text = GetMoneyBigCount(fenJieTotal);
+		m_Btn_Decompose.isEnabled = fenJieTotal > 0;
 	}
 
 	public static string GetMoneyBigCount(long nMoney)
@@ -460,26 +460,26 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 
 	private void InitAttributes()
 	{
-		AttributeList component = base.transform.GetComponent<AttributeList>();
-		m_Panel_ItemScroll = component.m_lstGameObj[0];
-		m_Panel_ItemList = component.m_lstGameObj[1];
-		m_Panel_Fliter = component.m_lstGameObj[2];
-		m_Item_FliterItem = component.m_lstGameObj[3];
-		m_Panel_FliterScroll = component.m_lstGameObj[4];
-		m_Panel_FliterList = component.m_lstGameObj[5];
-		m_Obj_FliterArrowClosed = component.m_lstGameObj[6];
-		m_Obj_FliterArrowOpened = component.m_lstGameObj[7];
-		m_Obj_AllTrue = component.m_lstGameObj[8];
-		m_Obj_UICommonTitle7 = component.m_lstGameObj[9];
-		m_Obj_EffectPoint = component.m_lstGameObj[10];
-		m_SquareItemBig = component.m_lstGameObj[11];
-		m_Lb_Fliter = component.m_lstLabel[0];
-		m_Lb_AddExp = component.m_lstLabel[1];
-		m_Btn_FliterClose = component.m_lstUIButton[0];
-		m_Btn_Fliter = component.m_lstUIButton[1];
-		m_Btn_All = component.m_lstUIButton[2];
-		m_Btn_Decompose = component.m_lstUIButton[3];
-		m_Btn_Close = component.m_lstUIButton[4];
+		AttributeList attrList = base.transform.GetComponent<AttributeList>();
+		m_Panel_ItemScroll = attrList.m_lstGameObj[0];
+		m_Panel_ItemList = attrList.m_lstGameObj[1];
+		m_Panel_Fliter = attrList.m_lstGameObj[2];
+		m_Item_FliterItem = attrList.m_lstGameObj[3];
+		m_Panel_FliterScroll = attrList.m_lstGameObj[4];
+		m_Panel_FliterList = attrList.m_lstGameObj[5];
+		m_Obj_FliterArrowClosed = attrList.m_lstGameObj[6];
+		m_Obj_FliterArrowOpened = attrList.m_lstGameObj[7];
+		m_Obj_AllTrue = attrList.m_lstGameObj[8];
+		m_Obj_UICommonTitle7 = attrList.m_lstGameObj[9];
+		m_Obj_EffectPoint = attrList.m_lstGameObj[10];
+		m_SquareItemBig = attrList.m_lstGameObj[11];
+		m_Lb_Fliter = attrList.m_lstLabel[0];
+		m_Lb_AddExp = attrList.m_lstLabel[1];
+		m_Btn_FliterClose = attrList.m_lstUIButton[0];
+		m_Btn_Fliter = attrList.m_lstUIButton[1];
+		m_Btn_All = attrList.m_lstUIButton[2];
+		m_Btn_Decompose = attrList.m_lstUIButton[3];
+		m_Btn_Close = attrList.m_lstUIButton[4];
 	}
 
 	private void BindEvents()
