@@ -193,44 +193,44 @@ public class MergeYuanBaoTouZi : ComponentBase
 		}
 		NGUITools.HideChildren(m_GiftGrid, itemRoot01, 0);
 		List<FB_MergeTouZi> listData = FB_MergeTouZiProvider.Instance.ListData;
-		List<FB_MergeTouZi> list = new List<FB_MergeTouZi>();
+		List<FB_MergeTouZi> pageTouZiList = new List<FB_MergeTouZi>();
 		for (int i = 0; i < listData.Count; i++)
 		{
 			if (listData[i].ID / 100 == OpenIndex)
 			{
-				list.Add(listData[i]);
+				pageTouZiList.Add(listData[i]);
 			}
 		}
-		for (int j = 0; j < list.Count; j++)
+		for (int j = 0; j < pageTouZiList.Count; j++)
 		{
-			FB_MergeTouZi fB_MergeTouZi = list[j];
+			FB_MergeTouZi fB_MergeTouZi = pageTouZiList[j];
 			if (fB_MergeTouZi != null && GetStage(fB_MergeTouZi) == 2)
 			{
-				GameObject obj = NGUITools.GetChild(m_GiftGrid.gameObject, itemRoot01, m_GiftTypeObj);
-				MergeTouZiItem mergeTouZiItem = CheckAndAddComp<MergeTouZiItem>(obj);
+				GameObject giftObj = NGUITools.GetChild(m_GiftGrid.gameObject, itemRoot01, m_GiftTypeObj);
+				MergeTouZiItem mergeTouZiItem = CheckAndAddComp<MergeTouZiItem>(giftObj);
 				mergeTouZiItem.Init(fB_MergeTouZi);
 			}
 		}
-		for (int k = 0; k < list.Count; k++)
+		for (int k = 0; k < pageTouZiList.Count; k++)
 		{
-			FB_MergeTouZi fB_MergeTouZi2 = list[k];
+			FB_MergeTouZi fB_MergeTouZi2 = pageTouZiList[k];
 			if (fB_MergeTouZi2 != null && GetStage(fB_MergeTouZi2) == 3)
 			{
-				GameObject obj2 = NGUITools.GetChild(m_GiftGrid.gameObject, itemRoot01, m_GiftTypeObj);
-				MergeTouZiItem mergeTouZiItem2 = CheckAndAddComp<MergeTouZiItem>(obj2);
+				GameObject giftObj = NGUITools.GetChild(m_GiftGrid.gameObject, itemRoot01, m_GiftTypeObj);
+				MergeTouZiItem mergeTouZiItem2 = CheckAndAddComp<MergeTouZiItem>(giftObj);
 				mergeTouZiItem2.Init(fB_MergeTouZi2);
 			}
 		}
-		for (int l = 0; l < list.Count; l++)
+		for (int l = 0; l < pageTouZiList.Count; l++)
 		{
-			FB_MergeTouZi fB_MergeTouZi3 = list[l];
+			FB_MergeTouZi fB_MergeTouZi3 = pageTouZiList[l];
 			if (fB_MergeTouZi3 != null)
 			{
 				int stage = GetStage(fB_MergeTouZi3);
 				if (stage != 3 && stage != 2)
 				{
-					GameObject obj3 = NGUITools.GetChild(m_GiftGrid.gameObject, itemRoot01, m_GiftTypeObj);
-					MergeTouZiItem mergeTouZiItem3 = CheckAndAddComp<MergeTouZiItem>(obj3);
+					GameObject giftObj = NGUITools.GetChild(m_GiftGrid.gameObject, itemRoot01, m_GiftTypeObj);
+					MergeTouZiItem mergeTouZiItem3 = CheckAndAddComp<MergeTouZiItem>(giftObj);
 					mergeTouZiItem3.Init(fB_MergeTouZi3);
 				}
 			}
@@ -286,8 +286,8 @@ public class MergeYuanBaoTouZi : ComponentBase
 		List<FB_MergeTouZiType> listData = FB_MergeTouZiTypeProvider.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
-			GameObject obj = NGUITools.GetChild(m_SelectGrid.gameObject, itemRoot02, m_SelectTypeObj);
-			MergeYuanBaoSelectTag mergeYuanBaoSelectTag = CheckAndAddComp<MergeYuanBaoSelectTag>(obj);
+			GameObject tagObj = NGUITools.GetChild(m_SelectGrid.gameObject, itemRoot02, m_SelectTypeObj);
+			MergeYuanBaoSelectTag mergeYuanBaoSelectTag = CheckAndAddComp<MergeYuanBaoSelectTag>(tagObj);
 			mergeYuanBaoSelectTag.InitItem(listData[i], listData[i].ID);
 			m_SelectGrid.Reposition();
 		}
