@@ -202,10 +202,10 @@ public class BaiWanJiJieLogic2 : ComponentBase
         int nIndex = 0;
         for (int i = 0; i < m_Tab.ItemIdListLength; ++i)
         {
-            GameObject obj0 = m_RightGrid.transform.GetChild(i).gameObject;
-            if (!obj0.activeSelf)
-                obj0.SetActive(true);
-            BaiWanRightItem2 vBaiWanRightItem = CheckAndAddComp<BaiWanRightItem2>(obj0);
+            GameObject rightItemObj = m_RightGrid.transform.GetChild(i).gameObject;
+            if (!rightItemObj.activeSelf)
+                rightItemObj.SetActive(true);
+            BaiWanRightItem2 vBaiWanRightItem = CheckAndAddComp<BaiWanRightItem2>(rightItemObj);
             vBaiWanRightItem.InitItem(m_Tab, i);
             nIndex++;
         }
