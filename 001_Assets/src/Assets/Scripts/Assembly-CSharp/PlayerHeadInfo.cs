@@ -151,43 +151,43 @@ public class PlayerHeadInfo : NPCHeadInfo
 		{
 			return false;
 		}
-		bool flag = false;
+		bool isShown = false;
 		if (string.IsNullOrEmpty(strGuildName))
 		{
 			if (isInOtherWorld)
 			{
 				m_GuildNameLabel.text = "[" + strServerName + "] ";
-				flag = true;
+				isShown = true;
 			}
 		}
 		else
 		{
-			string text = StrDictionary.GetClientDictionaryString(1672066);
+			string positionName = StrDictionary.GetClientDictionaryString(1672066);
 			FB_GuildPermission dataById = FB_GuildPermissionProvider.Instance.GetDataById(position);
 			if (dataById != null)
 			{
-				text = dataById.Name;
+				positionName = dataById.Name;
 			}
 			FB_SceneClass dataById2 = FB_SceneClassProvider.Instance.GetDataById(GameManager.gameManager.RunningScene);
 			if (dataById2 != null)
 			{
 				if (dataById2.Type == 7 || dataById2.SceneID == 600 || isInOtherWorld)
 				{
-					m_GuildNameLabel.text = "[" + strServerName + "] " + strGuildName + "•" + text;
+					m_GuildNameLabel.text = "[" + strServerName + "] " + strGuildName + "•" + positionName;
 				}
 				else
 				{
-					m_GuildNameLabel.text = strGuildName + "•" + text;
+					m_GuildNameLabel.text = strGuildName + "•" + positionName;
 				}
 			}
-			flag = true;
+			isShown = true;
 		}
-		if (m_GuildNameLabel.gameObject.activeSelf != flag)
+		if (m_GuildNameLabel.gameObject.activeSelf != isShown)
 		{
-			m_GuildNameLabel.gameObject.SetActive(flag);
+			m_GuildNameLabel.gameObject.SetActive(isShown);
 		}
 		UpdateTopPostion();
-		return flag;
+		return isShown;
 	}
 
 	public void UpdateBetterLvl(bool bIsShow)
@@ -210,10 +210,10 @@ public class PlayerHeadInfo : NPCHeadInfo
 			{
 				m_SprVip.gameObject.SetActive(value: true);
 			}
-			float num = m_LabelName.GetComponent<UIWidget>().localSize.x / 2f;
-			num += m_SprVip.GetComponent<UIWidget>().localSize.x / 2f;
+			float vipOffsetX = m_LabelName.GetComponent<UIWidget>().localSize.x / 2f;
+			vipOffsetX += m_SprVip.GetComponent<UIWidget>().localSize.x / 2f;
 			float y = m_SprVip.transform.localPosition.y;
-			m_SprVip.transform.localPosition = new Vector3(0f - num, y, 0f);
+			m_SprVip.transform.localPosition = new Vector3(0f - vipOffsetX, y, 0f);
 		}
 		else if (m_SprVip.gameObject.activeSelf)
 		{
@@ -242,7 +242,7 @@ public class PlayerHeadInfo : NPCHeadInfo
 	{
 		if (!(m_jingJieSprite == null))
 		{
-			float num = 0f;
+			float jingJieWidth = 0f;
 			if (!string.IsNullOrEmpty(strName))
 			{
 				if (!m_jingJieSprite.gameObject.activeSelf)
@@ -250,7 +250,7 @@ public class PlayerHeadInfo : NPCHeadInfo
 					m_jingJieSprite.gameObject.SetActive(value: true);
 				}
 				m_jingJieSprite.spriteName = UITool.GetJingJieSprite((int)RealmLevel);
-				num = m_jingJieSprite.width;
+				jingJieWidth = m_jingJieSprite.width;
 			}
 			else if (m_jingJieSprite.gameObject.activeSelf)
 			{
@@ -258,13 +258,13 @@ public class PlayerHeadInfo : NPCHeadInfo
 			}
 			if (m_LabelName != null)
 			{
-				float num2 = m_LabelName.GetComponent<UIWidget>().localSize.x;
-				m_LabelName.transform.localPosition = new Vector3((float)(num / 2f) - 30f, 0f, 0f);
+				float nameWidth = m_LabelName.GetComponent<UIWidget>().localSize.x;
+				m_LabelName.transform.localPosition = new Vector3((float)(jingJieWidth / 2f) - 30f, 0f, 0f);
 				if (m_jingJieSprite.gameObject.activeSelf)
 				{
-					m_jingJieSprite.transform.localPosition = new Vector3((float)(-num2) / 2f - 5f, 5f, 0f);
-					m_QingXuanZhenYing_Red.transform.localPosition = new Vector3((float)(-num2) / 2f - 125f, 5f, 0f);
-					m_QingXuanZhenYing_Blue.transform.localPosition = new Vector3((float)(-num2) / 2f - 125f, 5f, 0f);
+					m_jingJieSprite.transform.localPosition = new Vector3((float)(-nameWidth) / 2f - 5f, 5f, 0f);
+					m_QingXuanZhenYing_Red.transform.localPosition = new Vector3((float)(-nameWidth) / 2f - 125f, 5f, 0f);
+					m_QingXuanZhenYing_Blue.transform.localPosition = new Vector3((float)(-nameWidth) / 2f - 125f, 5f, 0f);
 				}
 			}
 		}
@@ -481,14 +481,14 @@ public class PlayerHeadInfo : NPCHeadInfo
 			long maxHP = GameManager.gameManager.PlayerDataPool.AttrData.MaxHP;
 			if (maxHP != 0L)
 			{
-				float num = (float)curHp / (float)maxHP;
-				if (num > 0f && num < 0.01f)
+				float hpRate = (float)curHp / (float)maxHP;
+				if (hpRate > 0f && hpRate < 0.01f)
 				{
-					num = 0.01f;
+					hpRate = 0.01f;
 				}
-				if (num > 0f)
+				if (hpRate > 0f)
 				{
-					m_RedHp.fillAmount = num;
+					m_RedHp.fillAmount = hpRate;
 				}
 				else
 				{
@@ -503,10 +503,10 @@ public class PlayerHeadInfo : NPCHeadInfo
 		if (GameManager.gameManager.RunningScene == 1350 && !(m_chickenLittleBlood == null) && m_chickenLittleBlood.activeSelf && otherPlayer != null && !((UnityEngine.Object)otherPlayer.gameObject == (UnityEngine.Object)null) && otherPlayer.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_OTHER_PLAYER && otherPlayer.ServerID == nObjId)
 		{
 			PlayerData playerData = GameManager.gameManager.PlayerDataPool;
-			List<int> list = new List<int>(playerData.ChickenLittleObjIdList);
-			for (int i = 0; i < list.Count; i++)
+			List<int> objIdList = new List<int>(playerData.ChickenLittleObjIdList);
+			for (int i = 0; i < objIdList.Count; i++)
 			{
-				if (list[i] == nObjId)
+				if (objIdList[i] == nObjId)
 				{
 					switch (playerData.ChickenLittlePlayerIdentityList[i])
 					{
@@ -568,12 +568,12 @@ public class PlayerHeadInfo : NPCHeadInfo
 		{
 			return;
 		}
-		float num = m_LabelName.GetComponent<UIWidget>().localSize.x;
+		float totalWidth = m_LabelName.GetComponent<UIWidget>().localSize.x;
 		if (m_jingJieSprite.gameObject.activeSelf)
 		{
-			num += m_jingJieSprite.width;
+			totalWidth += m_jingJieSprite.width;
 		}
-		num += m_DaWanKaIcon.width;
-		m_DaWanKaIcon.transform.localPosition = new Vector3(-num / 2f - 10f, 5f, 0f);
+		totalWidth += m_DaWanKaIcon.width;
+		m_DaWanKaIcon.transform.localPosition = new Vector3(-totalWidth / 2f - 10f, 5f, 0f);
 	}
 }
