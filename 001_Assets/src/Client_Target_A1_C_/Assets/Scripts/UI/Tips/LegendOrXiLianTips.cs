@@ -68,16 +68,16 @@ public class LegendOrXiLianTips : ComponentBase
             m_RandomTitle = attriList.m_lstLabel[1];
             for (int i = 0; i < m_GridTr.childCount; i++)
             {
-                UILabel component = m_GridTr.GetChild(i).Find("value").GetComponent<UILabel>();
-                if (component != null)
+                UILabel childLabel = m_GridTr.GetChild(i).Find("value").GetComponent<UILabel>();
+                if (childLabel != null)
                 {
-                    m_AttrList.Add(component);
+                    m_AttrList.Add(childLabel);
                 }
 
-                component = m_GridTr.GetChild(i).Find("range").GetComponent<UILabel>();
-                if (component != null)
+                childLabel = m_GridTr.GetChild(i).Find("range").GetComponent<UILabel>();
+                if (childLabel != null)
                 {
-                    m_RangeList.Add(component);
+                    m_RangeList.Add(childLabel);
                 }
             }
         }
@@ -138,13 +138,13 @@ public class LegendOrXiLianTips : ComponentBase
             var attrSeasonId = seasonData != null ? seasonData.SeasonId : seasonId;
             for (int j = 0; j < m_GridTr.childCount; j++)
             {
-                int num = -1;
-                int num2 = -1;
+                int attrId = -1;
+                int attrValue = -1;
                 if (j < dataById2.AttrIdListLength)
                 {
-                    num = dataById2.GetAttrIdList(j);
-                    num2 = dataById2.GetAttrValueList(j);
-                    SetZhanJiaAttr(m_GridTr.GetChild(j).gameObject, num, num2, vEquipItem.Component, qhLevel, attrSeasonId, dataById.Quality);
+                    attrId = dataById2.GetAttrIdList(j);
+                    attrValue = dataById2.GetAttrValueList(j);
+                    SetZhanJiaAttr(m_GridTr.GetChild(j).gameObject, attrId, attrValue, vEquipItem.Component, qhLevel, attrSeasonId, dataById.Quality);
                 }
                 else
                 {
@@ -214,13 +214,13 @@ public class LegendOrXiLianTips : ComponentBase
 
             for (int j = 0; j < m_GridTr.childCount; j++)
             {
-                int num = -1;
-                int num2 = -1;
+                int attrId = -1;
+                int attrValue = -1;
                 if (j < dataById2.AttrIdListLength)
                 {
-                    num = dataById2.GetAttrIdList(j);
-                    num2 = dataById2.GetAttrValueList(j);
-                    SetZhanJiaAttr(m_GridTr.GetChild(j).gameObject, num, num2, vEquipItem.Component, qhLevel, currSeasonId, dataById.Quality);
+                    attrId = dataById2.GetAttrIdList(j);
+                    attrValue = dataById2.GetAttrValueList(j);
+                    SetZhanJiaAttr(m_GridTr.GetChild(j).gameObject, attrId, attrValue, vEquipItem.Component, qhLevel, currSeasonId, dataById.Quality);
                 }
                 else
                 {
@@ -822,7 +822,7 @@ public class LegendOrXiLianTips : ComponentBase
         vBaseObj.SetActive(value: true);
         LegendAttrHeight += 25;
         var attributeLabel = vBaseObj.transform.Find("value").GetComponent<UILabel>();
-        UILabel component = vBaseObj.transform.Find("range").GetComponent<UILabel>();
+        UILabel rangeLabel = vBaseObj.transform.Find("range").GetComponent<UILabel>();
         attributeLabel.color = Utils.GetColorByString(null, bColorName: true, quality);
         var attributeSb = MyStrBuilder.Get();
         attributeSb.Append(StrDictionary.GetClientDictionaryString(nId));
@@ -836,7 +836,7 @@ public class LegendOrXiLianTips : ComponentBase
         var rangeVisible = false;
         if (nQHLvl <= 0)
         {
-            component.text = string.Empty;
+            rangeLabel.text = string.Empty;
         }
         else
         {
@@ -859,19 +859,19 @@ public class LegendOrXiLianTips : ComponentBase
                         setRangeSb.Append(")");
                         attr = setRangeSb.ToString();
                         MyStrBuilder.Recycle(setRangeSb);
-                        UIManager.SetLabel(component, attr);
+                        UIManager.SetLabel(rangeLabel, attr);
                         rangeVisible = true;
                     }
                 }
 
                 if (!rangeVisible)
                 {
-                    component.text = string.Empty;
+                    rangeLabel.text = string.Empty;
                 }
             }
             else
             {
-                component.text = string.Empty;
+                rangeLabel.text = string.Empty;
             }
         }
     }
@@ -896,25 +896,25 @@ public class LegendOrXiLianTips : ComponentBase
             XiLianAttrHeight += 28;
         }
 
-        var result = MyStrBuilder.Get();
+        var attrBuilder = MyStrBuilder.Get();
         vRange.text = "";
         if (bIsRandom)
         {
-            result.Append(StrDictionary.GetClientDictionaryString(1662209));
+            attrBuilder.Append(StrDictionary.GetClientDictionaryString(1662209));
         }
 
-        result.Append(StrDictionary.GetClientDictionaryString(nAttrId));
+        attrBuilder.Append(StrDictionary.GetClientDictionaryString(nAttrId));
         if (!bIsRandom)
         {
             if (nAttrId == 55)
             {
-                result.Append("-");
-                result.Append(UIManager.GetAttrValueTxtByAttrAndValue(nAttrValue));
+                attrBuilder.Append("-");
+                attrBuilder.Append(UIManager.GetAttrValueTxtByAttrAndValue(nAttrValue));
             }
             else
             {
-                result.Append("+");
-                result.Append(UIManager.GetAttrValueTxtByAttrAndValue(nAttrValue));
+                attrBuilder.Append("+");
+                attrBuilder.Append(UIManager.GetAttrValueTxtByAttrAndValue(nAttrValue));
             }
         }
 
@@ -933,13 +933,13 @@ public class LegendOrXiLianTips : ComponentBase
                     {
                         if (nAttrId == 55)
                         {
-                            result.Append("-");
-                            result.Append(UIManager.GetAttrValueTxtByAttrAndValue(nAttrValue));
+                            attrBuilder.Append("-");
+                            attrBuilder.Append(UIManager.GetAttrValueTxtByAttrAndValue(nAttrValue));
                         }
                         else
                         {
-                            result.Append("+");
-                            result.Append(UIManager.GetAttrValueTxtByAttrAndValue(nAttrValue));
+                            attrBuilder.Append("+");
+                            attrBuilder.Append(UIManager.GetAttrValueTxtByAttrAndValue(nAttrValue));
                         }
                     }
 
@@ -948,8 +948,8 @@ public class LegendOrXiLianTips : ComponentBase
             }
         }
 
-        var attr = result.ToString();
-        MyStrBuilder.Recycle(result);
+        var attr = attrBuilder.ToString();
+        MyStrBuilder.Recycle(attrBuilder);
         vLabel.text = attr;
     }
 
@@ -973,26 +973,26 @@ public class LegendOrXiLianTips : ComponentBase
             XiLianAttrHeight += 28;
         }
 
-        string text2 = "";
+        string attrText = "";
         vRange.text = "";
         if (bIsRandom)
         {
-            text2 += StrDictionary.GetClientDictionaryString(1662209);
+            attrText += StrDictionary.GetClientDictionaryString(1662209);
         }
 
-        text2 += StrDictionary.GetClientDictionaryString(nAttrId);
+        attrText += StrDictionary.GetClientDictionaryString(nAttrId);
         if (!bIsRandom)
         {
             if (nAttrId == 55)
             {
-                text2 = text2 + "-" + UIManager.GetAttrValueTxt(nAttrValue, (EPropertyType) nAttrId);
+                attrText = attrText + "-" + UIManager.GetAttrValueTxt(nAttrValue, (EPropertyType) nAttrId);
             }
             else
             {
-                text2 = text2 + "+" + UIManager.GetAttrValueTxt(nAttrValue, (EPropertyType) nAttrId);
+                attrText = attrText + "+" + UIManager.GetAttrValueTxt(nAttrValue, (EPropertyType) nAttrId);
             }
         }
-        vLabel.text = text2;
+        vLabel.text = attrText;
     }
 
     private void SetLabelColor(UILabel vLabel, int nQuality)
@@ -1143,23 +1143,23 @@ public class LegendOrXiLianTips : ComponentBase
             XiLianAttrHeight += 25;
         }
 
-        string text = "";
+        string attrText = "";
         if (bIsRandom)
         {
-            text += StrDictionary.GetClientDictionaryString(1662209);
+            attrText += StrDictionary.GetClientDictionaryString(1662209);
         }
 
-        text += StrDictionary.GetClientDictionaryString(nAttrId);
+        attrText += StrDictionary.GetClientDictionaryString(nAttrId);
         if (nAttrId == 55)
         {
-            text = text + "-" + UIManager.GetThousandAttrValueTxtByAttrAndValue(nAttrValue);
+            attrText = attrText + "-" + UIManager.GetThousandAttrValueTxtByAttrAndValue(nAttrValue);
         }
         else
         {
-            text = text + "+" + UIManager.GetThousandAttrValueTxtByAttrAndValue(nAttrValue);
+            attrText = attrText + "+" + UIManager.GetThousandAttrValueTxtByAttrAndValue(nAttrValue);
         }
 
-        vLabel.text = text;
+        vLabel.text = attrText;
     }
 
     private void SetAttrXingZhang(UILabel vLabel, int index, int nAttrId, int nAttrValue, bool bIsMiracle, bool bIsRandom = false)
@@ -1182,22 +1182,22 @@ public class LegendOrXiLianTips : ComponentBase
             XiLianAttrHeight += 25;
         }
 
-        string text = "";
+        string attrText = "";
         if (bIsRandom)
         {
-            text += StrDictionary.GetClientDictionaryString(1662209);
+            attrText += StrDictionary.GetClientDictionaryString(1662209);
         }
 
-        text += StrDictionary.GetClientDictionaryString(nAttrId);
+        attrText += StrDictionary.GetClientDictionaryString(nAttrId);
         if (nAttrId == 55)
         {
-            text = text + "-" + UIManager.GetAttrValueTxt(nAttrValue, (EPropertyType) nAttrId);
+            attrText = attrText + "-" + UIManager.GetAttrValueTxt(nAttrValue, (EPropertyType) nAttrId);
         }
         else
         {
-            text = text + "+" + UIManager.GetAttrValueTxt(nAttrValue, (EPropertyType) nAttrId);
+            attrText = attrText + "+" + UIManager.GetAttrValueTxt(nAttrValue, (EPropertyType) nAttrId);
         }
 
-        vLabel.text = text;
+        vLabel.text = attrText;
     }
 }
