@@ -85,24 +85,24 @@ public class JieYuanLevelUpUnit : ComponentBase
 			this.m_QualityStr = ColorManager.ItemQualityColor[dataById.Quality];
 			UIManager.SetLabelColor(this.m_NameLabel, this.m_QualityStr);
 		}
-		int component = dataById.Component;
-		if (component < 1 || component >= 11)
+		int equipPart = dataById.Component;
+		if (equipPart < 1 || equipPart >= 11)
 		{
 			return;
 		}
-		int num = component - 1;
-		if (num < 0 || num >= this.JieYuanData.StrengthenLevel.Count)
+		int partIndex = equipPart - 1;
+		if (partIndex < 0 || partIndex >= this.JieYuanData.StrengthenLevel.Count)
 		{
 			return;
 		}
-		int num2 = this.JieYuanData.StrengthenLevel[num];
-		if (FB_JieYuanLevelUpProvider.Instance.GetDataById(component * 1000 + num2) == null)
+		int strengthenLevel = this.JieYuanData.StrengthenLevel[partIndex];
+		if (FB_JieYuanLevelUpProvider.Instance.GetDataById(equipPart * 1000 + strengthenLevel) == null)
 		{
 			return;
 		}
 		if (this.JieYuanData.CanJieYuanLevelUpNext(vUnit.Id))
 		{
-			this.m_LevelLabel.text = num2.ToString();
+			this.m_LevelLabel.text = strengthenLevel.ToString();
 			this.m_LevelLabel.color = this.m_Color2;
 		}
 		else
