@@ -203,17 +203,17 @@ public class StoryManager : Singleton<StoryManager>
         {
             listener.enabled = false;
         }
-        USSetLabel component = obj.GetComponent<USSetLabel>();
-        if (component != null)
+        USSetLabel labelSetter = obj.GetComponent<USSetLabel>();
+        if (labelSetter != null)
         {
             PlayerData playerDataPool = GameManager.gameManager.PlayerDataPool;
-            component.SetLabel("0" + playerDataPool.ProcessingChangeJobLevel, (playerDataPool.ProcessingChangeJobLevel + playerDataPool.AttrData.MenPai).ToString());
+            labelSetter.SetLabel("0" + playerDataPool.ProcessingChangeJobLevel, (playerDataPool.ProcessingChangeJobLevel + playerDataPool.AttrData.MenPai).ToString());
             if (this.StoryId == 600)
             {
                 FB_ShenWangZhanJiaBase data = FB_ShenWangZhanJiaBaseProvider.Instance.GetDataById(playerDataPool.ZhanJiaData.CurrSeasonId);
                 if (data != null)
                 {
-                    component.SetLabel(data.Tag);
+                    labelSetter.SetLabel(data.Tag);
                 }
             }
         }
@@ -226,10 +226,10 @@ public class StoryManager : Singleton<StoryManager>
 
         Shader.EnableKeyword("NPCDIALOG_ON");
         Shader.DisableKeyword("FAKEOBJ_ON");
-        GameObject obj2 = GameManager.gameManager.ActiveScene.MainCamera != null ? GameManager.gameManager.ActiveScene.MainCamera.gameObject : null;
-        if (obj2 != null)
+        GameObject mainCameraObj = GameManager.gameManager.ActiveScene.MainCamera != null ? GameManager.gameManager.ActiveScene.MainCamera.gameObject : null;
+        if (mainCameraObj != null)
         {
-            this.m_MainCamera = obj2.GetComponent<Camera>();
+            this.m_MainCamera = mainCameraObj.GetComponent<Camera>();
         }
         if (this.m_MainCamera)
         {
@@ -354,10 +354,10 @@ public class StoryManager : Singleton<StoryManager>
     {
         if (vCamera)
         {
-            AudioListener component = vCamera.GetComponent<AudioListener>();
-            if (component)
+            AudioListener audioListener = vCamera.GetComponent<AudioListener>();
+            if (audioListener)
             {
-                component.enabled = false;
+                audioListener.enabled = false;
             }
         }
     }
