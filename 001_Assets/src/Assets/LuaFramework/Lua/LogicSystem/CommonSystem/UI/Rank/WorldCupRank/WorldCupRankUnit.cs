@@ -42,7 +42,7 @@ public class WorldCupRankUnit : ComponentBase
 		{
 			this.m_Ctrls[i].gameObject.SetActive(false);
 		}
-		int num = rank + 1;
+		int rankNo = rank + 1;
 		if (content.WorldCupPoint == -1)
 		{
 			this.m_PointLabel.text = StrDictionary.GetClientDictionaryString(1663047, new object[0]);
@@ -53,10 +53,10 @@ public class WorldCupRankUnit : ComponentBase
 		}
 		this.m_RankLabel.text = StrDictionary.GetClientDictionaryString(1663046, new object[]
 		{
-			num
+			rankNo
 		});
 		this.m_RoleNameLabel.text = content.CharName;
-		if (num == 1)
+		if (rankNo == 1)
 		{
 			this.m_RankLabel.fontSize = 30;
 			this.m_RoleNameLabel.color = Color.green;
@@ -77,13 +77,13 @@ public class WorldCupRankUnit : ComponentBase
 					break;
 				}
 				this.m_Ctrls[j].gameObject.SetActive(true);
-				int num2 = rewardItemList[j];
-				if (num2 < 0)
+				int rewardItemId = rewardItemList[j];
+				if (rewardItemId < 0)
 				{
 					return;
 				}
 				CItem citem = new CItem();
-				citem.ItemId = num2;
+				citem.ItemId = rewardItemId;
 				citem.ItemShowGetPath = false;
 				citem.ItemCount = rewardItemCount[j];
 				this.m_Ctrls[j].ChangeItem(citem);
