@@ -16,23 +16,23 @@ namespace Shark
 			GameManager.gameManager.UpAndRedPointManager.CheckGuShenRedPoint();
 			CEventManager.Instance.FireEvent(EEventType.Event_GuShenRefreshEquipAndBag, null);
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateGuShenTabRedPoint, null);
-			Dictionary<int, int> dictionary = new Dictionary<int, int>();
+			Dictionary<int, int> itemCounts = new Dictionary<int, int>();
 			for (int i = 0; i < gc_AddOldGodItem.ItemList.Count; i++)
 			{
 				int id = gc_AddOldGodItem.ItemList[i].Id;
-				if (!dictionary.ContainsKey(id))
+				if (!itemCounts.ContainsKey(id))
 				{
-					dictionary.Add(id, 1);
+					itemCounts.Add(id, 1);
 				}
 				else
 				{
-					Dictionary<int, int> dictionary2 = dictionary;
-					int num = id;
-					int num2 = dictionary2[num];
-					dictionary2[num] = num2 + 1;
+					Dictionary<int, int> countMap = itemCounts;
+					int countKey = id;
+					int oldCount = countMap[countKey];
+					countMap[countKey] = oldCount + 1;
 				}
 			}
-			foreach (KeyValuePair<int, int> keyValuePair in dictionary)
+			foreach (KeyValuePair<int, int> keyValuePair in itemCounts)
 			{
 				MessageTipManager.ShowItemTips(keyValuePair.Key, keyValuePair.Value);
 				GameManager.gameManager.ChatManager.AddPersonMessage(ESystemMessageType.EItemInfo, keyValuePair.Key, keyValuePair.Value, null);
