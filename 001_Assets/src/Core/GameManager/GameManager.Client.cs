@@ -92,9 +92,9 @@ public partial class GameManager
 		MessageTipManager.ShowTips(11207);
 	}
 
-	public void CreatePillarLogicHelper(GameObject obj0, GameObject obj1, GameObject obj2, GameObject obj3, GameObject obj4, GameObject obj5)
+	public void CreatePillarLogicHelper(GameObject pillar0, GameObject pillar1, GameObject pillar2, GameObject pillar3, GameObject pillar4, GameObject pillar5)
 	{
-		PillarLogicHelper = new PillarLogicHelper(new List<GameObject> { obj0, obj1, obj2, obj3, obj4, obj5 });
+		PillarLogicHelper = new PillarLogicHelper(new List<GameObject> { pillar0, pillar1, pillar2, pillar3, pillar4, pillar5 });
 	}
 
 	public void RemovePillarLogicHelper()
