@@ -90,11 +90,11 @@ public class TipInvite : ComponentBase
 				break;
 			}
 			NGUITools.HideChildren(m_InviteGrid, itemRoot01, 0);
-			for (int num3 = teamDataList.Count - 1; num3 >= 0; num3--)
+			for (int index = teamDataList.Count - 1; index >= 0; index--)
 			{
 				GameObject child = NGUITools.GetChild(m_InviteGrid, itemRoot01, m_InviteItemObj);
 				InviteItem teamItem = CheckAndAddComp<InviteItem>(child, true, null);
-				teamItem.InitItem_Team(cacheEventUnitData.EventType, teamDataList[num3]);
+				teamItem.InitItem_Team(cacheEventUnitData.EventType, teamDataList[index]);
 			}
 			break;
 		}
@@ -153,15 +153,15 @@ public class TipInvite : ComponentBase
 
 	private int CheckVisibleChildren()
 	{
-		int num = 0;
+		int visibleCount = 0;
 		List<Transform> childList = m_InviteGrid.GetChildList();
 		for (int i = 0; i < childList.Count; i++)
 		{
 			if (childList[i].gameObject.activeSelf)
 			{
-				num++;
+				visibleCount++;
 			}
 		}
-		return num;
+		return visibleCount;
 	}
 }
