@@ -2243,8 +2243,8 @@ public class ChatWindow : ComponentBase
 
     public bool CanSendShoutMessage()
     {
-        EChatSendResult result = ChatManager.CanSendChatMessageType(EChannalType.CTShout);
-        if (result == EChatSendResult.ECSE_Item)
+        EChatSendResult sendResult = ChatManager.CanSendChatMessageType(EChannalType.CTShout);
+        if (sendResult == EChatSendResult.ECSE_Item)
         {
             if (buyShoutItemTipMark == false)
             {
@@ -2263,7 +2263,7 @@ public class ChatWindow : ComponentBase
                 return false;
             }
         }
-        else if (result != EChatSendResult.ECSE_Send)
+        else if (sendResult != EChatSendResult.ECSE_Send)
         {
             return false;
         }
@@ -2321,7 +2321,7 @@ public class ChatWindow : ComponentBase
         OnCloseChatUIBtnOnClick();
     }
 
-    void OnSendChatMsg(string arg1, object[] arg2)
+    void OnSendChatMsg(string keyState, object[] eventParams)
     {
         if (!isUIOpen)
         {
