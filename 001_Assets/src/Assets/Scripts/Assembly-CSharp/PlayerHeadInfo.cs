@@ -168,10 +168,10 @@ public class PlayerHeadInfo : NPCHeadInfo
 			{
 				positionName = dataById.Name;
 			}
-			FB_SceneClass dataById2 = FB_SceneClassProvider.Instance.GetDataById(GameManager.gameManager.RunningScene);
-			if (dataById2 != null)
+			FB_SceneClass curScene = FB_SceneClassProvider.Instance.GetDataById(GameManager.gameManager.RunningScene);
+			if (curScene != null)
 			{
-				if (dataById2.Type == 7 || dataById2.SceneID == 600 || isInOtherWorld)
+				if (curScene.Type == 7 || curScene.SceneID == 600 || isInOtherWorld)
 				{
 					m_GuildNameLabel.text = "[" + strServerName + "] " + strGuildName + "•" + positionName;
 				}
