@@ -218,8 +218,8 @@ public class ShenPuTreasurePanel : ComponentBase
 			cItem.ItemId = ItemId[i];
 			cItem.StartCount = starCount;
 			cItem.ItemCount = ItemNum[i];
-			FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(ItemId[i]);
-			if (dataById2 == null)
+			FB_CommonItem commonItem = FB_CommonItemProvider.Instance.GetDataById(ItemId[i]);
+			if (commonItem == null)
 			{
 				return;
 			}
@@ -238,8 +238,8 @@ public class ShenPuTreasurePanel : ComponentBase
 			{
 				EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_xunbao_04", gameObject, 0, "BG_FirstEffect", -1);
 			}
-			string fellowNameColor = Utils.GetFellowNameColor(dataById2.Quality);
-			this.m_ItemList.transform.Find(i + "/Name").GetComponent<UILabel>().text = fellowNameColor + dataById2.Name;
+			string fellowNameColor = Utils.GetFellowNameColor(commonItem.Quality);
+			this.m_ItemList.transform.Find(i + "/Name").GetComponent<UILabel>().text = fellowNameColor + commonItem.Name;
 			this.m_ItemList.transform.Find(i + "/Select").gameObject.SetActive(value: false);
 		}
 		PlayEffect();
@@ -513,8 +513,8 @@ public class ShenPuTreasurePanel : ComponentBase
             }
             else if (noTicket)
             {
-                string clientDictionaryString = StrDictionary.GetClientDictionaryString(5464, dataById.PayGold, 1);
-                MessageBoxLogic.OpenOKCancelBox(clientDictionaryString, null, OnClickOk, null, 1, null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1990001), StrDictionary.GetClientDictionaryString(1990002), null, null, null, -1);
+                string costTip = StrDictionary.GetClientDictionaryString(5464, dataById.PayGold, 1);
+                MessageBoxLogic.OpenOKCancelBox(costTip, null, OnClickOk, null, 1, null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1990001), StrDictionary.GetClientDictionaryString(1990002), null, null, null, -1);
             }
             else
             {
@@ -523,8 +523,8 @@ public class ShenPuTreasurePanel : ComponentBase
         }
         else if (noTicket)
         {
-            string clientDictionaryString2 = StrDictionary.GetClientDictionaryString(5465, dataById.PayGold, 1);
-            MessageBoxLogic.OpenOKCancelBox(clientDictionaryString2, null, OnClickOk, null, 1, null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1990001), StrDictionary.GetClientDictionaryString(1990002), null, null, null, -1);
+            string costTip = StrDictionary.GetClientDictionaryString(5465, dataById.PayGold, 1);
+            MessageBoxLogic.OpenOKCancelBox(costTip, null, OnClickOk, null, 1, null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1990001), StrDictionary.GetClientDictionaryString(1990002), null, null, null, -1);
             GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
         }
         else
@@ -548,8 +548,8 @@ public class ShenPuTreasurePanel : ComponentBase
         int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.ItemID);
         if (itemCountByDataId < 8)
         {
-            string clientDictionaryString = ((PageId == Shark.EHunJiangXunBaoPage.EHunPanXunBaoPage_Global) ? StrDictionary.GetClientDictionaryString(5464, (8 - itemCountByDataId) * dataById.PayGold, 8 - itemCountByDataId) : StrDictionary.GetClientDictionaryString(5465, (8 - itemCountByDataId) * dataById.PayGold, 8 - itemCountByDataId));
-            MessageBoxLogic.OpenOKCancelBox(clientDictionaryString, null, OnClickOk, null, 2, null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1990001), StrDictionary.GetClientDictionaryString(1990002), null, null, null, -1);
+            string costTip = ((PageId == Shark.EHunJiangXunBaoPage.EHunPanXunBaoPage_Global) ? StrDictionary.GetClientDictionaryString(5464, (8 - itemCountByDataId) * dataById.PayGold, 8 - itemCountByDataId) : StrDictionary.GetClientDictionaryString(5465, (8 - itemCountByDataId) * dataById.PayGold, 8 - itemCountByDataId));
+            MessageBoxLogic.OpenOKCancelBox(costTip, null, OnClickOk, null, 2, null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1990001), StrDictionary.GetClientDictionaryString(1990002), null, null, null, -1);
             GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
         }
         else
@@ -577,9 +577,9 @@ public class ShenPuTreasurePanel : ComponentBase
 
 	private void OnHelpClick(GameObject vObj)
 	{
-		string clientDictionaryString = StrDictionary.GetClientDictionaryString(13080);
-		string clientDictionaryString2 = StrDictionary.GetClientDictionaryString(13079);
-		HelpTipsUI.OpenWaitBox(clientDictionaryString2.Replace("\\n", "\n"), clientDictionaryString);
+		string helpTitle = StrDictionary.GetClientDictionaryString(13080);
+		string helpContent = StrDictionary.GetClientDictionaryString(13079);
+		HelpTipsUI.OpenWaitBox(helpContent.Replace("\\n", "\n"), helpTitle);
 	}
 
 	public IEnumerator ShowTreasureShowUI()
