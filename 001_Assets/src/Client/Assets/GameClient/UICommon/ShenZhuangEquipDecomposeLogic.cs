@@ -222,23 +222,23 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 
 	private int CompareBagUnit(CItem x, CItem y)
 	{
-		FB_EquipAttr dataById = FB_EquipAttrProvider.Instance.GetDataById(x.ItemId);
-		if (dataById == null)
+		FB_EquipAttr xEquipAttr = FB_EquipAttrProvider.Instance.GetDataById(x.ItemId);
+		if (xEquipAttr == null)
 		{
 			return 1;
 		}
-		FB_EquipAttr dataById2 = FB_EquipAttrProvider.Instance.GetDataById(y.ItemId);
-		if (dataById2 == null)
+		FB_EquipAttr yEquipAttr = FB_EquipAttrProvider.Instance.GetDataById(y.ItemId);
+		if (yEquipAttr == null)
 		{
 			return -1;
 		}
-		if (dataById.JieLvl != dataById2.JieLvl)
+		if (xEquipAttr.JieLvl != yEquipAttr.JieLvl)
 		{
-			return dataById.JieLvl - dataById2.JieLvl;
+			return xEquipAttr.JieLvl - yEquipAttr.JieLvl;
 		}
-		if (dataById.Component != dataById2.Component)
+		if (xEquipAttr.Component != yEquipAttr.Component)
 		{
-			return dataById2.Component - dataById.Component;
+			return yEquipAttr.Component - xEquipAttr.Component;
 		}
 		return 0;
 	}
