@@ -108,8 +108,8 @@ public class TipInvite : ComponentBase
 			NGUITools.HideChildren(m_InviteGrid, itemRoot01, 0);
 			for (int i = 0; i < guildDataList.Count; i++)
 			{
-				GameObject child2 = NGUITools.GetChild(m_InviteGrid, itemRoot01, m_InviteItemObj);
-				InviteItem guildItem = CheckAndAddComp<InviteItem>(child2, true, null);
+				GameObject guildInviteObj = NGUITools.GetChild(m_InviteGrid, itemRoot01, m_InviteItemObj);
+				InviteItem guildItem = CheckAndAddComp<InviteItem>(guildInviteObj, true, null);
 				guildItem.InitItem_Guild(cacheEventUnitData.EventType, guildDataList[i]);
 			}
 			break;
