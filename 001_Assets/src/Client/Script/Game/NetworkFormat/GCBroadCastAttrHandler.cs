@@ -442,10 +442,10 @@ public class GCBroadCastAttrHandler
 				{
 					if (obj_Character.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_MAIN_PLAYER || obj_Character.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_OTHER_PLAYER)
 					{
-						FB_PoseBase dataById2;
-						if (obj_OtherPlayer != null && (dataById2 = FB_PoseBaseProvider.Instance.GetDataById(gC_BroadCastAttr.PoseId)) != null)
+						FB_PoseBase poseData;
+						if (obj_OtherPlayer != null && (poseData = FB_PoseBaseProvider.Instance.GetDataById(gC_BroadCastAttr.PoseId)) != null)
 						{
-							obj_OtherPlayer.PlayPose(dataById2);
+							obj_OtherPlayer.PlayPose(poseData);
 						}
 					}
 				}
@@ -525,24 +525,24 @@ public class GCBroadCastAttrHandler
 					{
 						int bianShenId = obj_OtherPlayer.BianShenId;
 						obj_OtherPlayer.BianShenId = gC_BroadCastAttr.BianShenId;
-						FB_CharModel dataById3 = FB_CharModelProvider.Instance.GetDataById(obj_OtherPlayer.ShowModelID);
-						if (dataById3 != null)
+						FB_CharModel bianShenModel = FB_CharModelProvider.Instance.GetDataById(obj_OtherPlayer.ShowModelID);
+						if (bianShenModel != null)
 						{
 							if (GameManager.gameManager.RunningScene == 1350)
 							{
-								FB_CharModel dataById4 = FB_CharModelProvider.Instance.GetDataById(obj_OtherPlayer.ShowDefaultModelId);
-								if (dataById4 != null)
+								FB_CharModel defaultModel = FB_CharModelProvider.Instance.GetDataById(obj_OtherPlayer.ShowDefaultModelId);
+								if (defaultModel != null)
 								{
-									ObjManager.ReloadModel(obj_OtherPlayer.gameObject, dataById4.ResPath, bianShenId, obj_OtherPlayer, dataById3.Id, LoadModelOkForBianShen, null);
+									ObjManager.ReloadModel(obj_OtherPlayer.gameObject, defaultModel.ResPath, bianShenId, obj_OtherPlayer, bianShenModel.Id, LoadModelOkForBianShen, null);
 								}
 								else
 								{
-									ObjManager.ReloadModel(obj_OtherPlayer.gameObject, dataById3.ResPath, bianShenId, obj_OtherPlayer, dataById3.Id, LoadModelOkForBianShen, null);
+									ObjManager.ReloadModel(obj_OtherPlayer.gameObject, bianShenModel.ResPath, bianShenId, obj_OtherPlayer, bianShenModel.Id, LoadModelOkForBianShen, null);
 								}
 							}
 							else
 							{
-								ObjManager.ReloadModel(obj_OtherPlayer.gameObject, dataById3.ResPath, bianShenId, obj_OtherPlayer, dataById3.Id, LoadModelOkForBianShen, null);
+								ObjManager.ReloadModel(obj_OtherPlayer.gameObject, bianShenModel.ResPath, bianShenId, obj_OtherPlayer, bianShenModel.Id, LoadModelOkForBianShen, null);
 							}
 						}
 					}
@@ -578,18 +578,18 @@ public class GCBroadCastAttrHandler
 						obj_OtherPlayer.TeamShipId = gC_BroadCastAttr.BoardTeamShipId;
 						if (gC_BroadCastAttr.BoardTeamShipId > 0)
 						{
-							FB_TeamShip dataById5 = FB_TeamShipProvider.Instance.GetDataById(gC_BroadCastAttr.BoardTeamShipId);
-							if (dataById5 != null)
+							FB_TeamShip newShip = FB_TeamShipProvider.Instance.GetDataById(gC_BroadCastAttr.BoardTeamShipId);
+							if (newShip != null)
 							{
-								obj_OtherPlayer.PlayEffect(dataById5.StartEffectId, null, null, null);
+								obj_OtherPlayer.PlayEffect(newShip.StartEffectId, null, null, null);
 							}
 						}
 						else if (teamShipId > 0)
 						{
-							FB_TeamShip dataById6 = FB_TeamShipProvider.Instance.GetDataById(teamShipId);
-							if (dataById6 != null)
+							FB_TeamShip oldShip = FB_TeamShipProvider.Instance.GetDataById(teamShipId);
+							if (oldShip != null)
 							{
-								obj_OtherPlayer.PlayEffect(dataById6.EndEffectId, null, null, null);
+								obj_OtherPlayer.PlayEffect(oldShip.EndEffectId, null, null, null);
 							}
 						}
 					}
