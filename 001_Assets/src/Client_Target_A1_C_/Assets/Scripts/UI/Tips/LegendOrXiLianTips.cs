@@ -103,8 +103,8 @@ public class LegendOrXiLianTips : ComponentBase
             return;
         }
 
-        FB_ShenWangZhanJiaLegendAttr dataById2 =FB_ShenWangZhanJiaLegendAttrProvider.Instance.GetDataById(seasonId * 100000 + vEquipItem.TabId);
-        if (dataById2 == null)
+        FB_ShenWangZhanJiaLegendAttr legendAttr =FB_ShenWangZhanJiaLegendAttrProvider.Instance.GetDataById(seasonId * 100000 + vEquipItem.TabId);
+        if (legendAttr == null)
         {
             if (EnvUtils.IsDEVELOPMENT_BUILD() || EnvUtils.IsUnity_Editor())
             {
@@ -140,10 +140,10 @@ public class LegendOrXiLianTips : ComponentBase
             {
                 int attrId = -1;
                 int attrValue = -1;
-                if (j < dataById2.AttrIdListLength)
+                if (j < legendAttr.AttrIdListLength)
                 {
-                    attrId = dataById2.GetAttrIdList(j);
-                    attrValue = dataById2.GetAttrValueList(j);
+                    attrId = legendAttr.GetAttrIdList(j);
+                    attrValue = legendAttr.GetAttrValueList(j);
                     SetZhanJiaAttr(m_GridTr.GetChild(j).gameObject, attrId, attrValue, vEquipItem.Component, qhLevel, attrSeasonId, dataById.Quality);
                 }
                 else
@@ -179,8 +179,8 @@ public class LegendOrXiLianTips : ComponentBase
             return;
         }
 
-        FB_ShenWangZhanJiaLegendAttr dataById2 =FB_ShenWangZhanJiaLegendAttrProvider.Instance.GetDataById(seasonId * 100000 + vEquipItem.TabId);
-        if (dataById2 == null)
+        FB_ShenWangZhanJiaLegendAttr legendAttr =FB_ShenWangZhanJiaLegendAttrProvider.Instance.GetDataById(seasonId * 100000 + vEquipItem.TabId);
+        if (legendAttr == null)
         {
             if (EnvUtils.IsDEVELOPMENT_BUILD() || EnvUtils.IsUnity_Editor())
             {
@@ -216,10 +216,10 @@ public class LegendOrXiLianTips : ComponentBase
             {
                 int attrId = -1;
                 int attrValue = -1;
-                if (j < dataById2.AttrIdListLength)
+                if (j < legendAttr.AttrIdListLength)
                 {
-                    attrId = dataById2.GetAttrIdList(j);
-                    attrValue = dataById2.GetAttrValueList(j);
+                    attrId = legendAttr.GetAttrIdList(j);
+                    attrValue = legendAttr.GetAttrValueList(j);
                     SetZhanJiaAttr(m_GridTr.GetChild(j).gameObject, attrId, attrValue, vEquipItem.Component, qhLevel, currSeasonId, dataById.Quality);
                 }
                 else
@@ -382,17 +382,17 @@ public class LegendOrXiLianTips : ComponentBase
         if (vEquipItem.StarLevel > 0)
         {
             isDefault = false;
-            FB_WarPetEquipStarLevelUp dataById2 = FB_WarPetEquipStarLevelUpProvider.Instance.GetDataById(vEquipItem.Component * 1000 + vEquipItem.StarLevel);
-            if (dataById2 == null)
+            FB_WarPetEquipStarLevelUp starLevelUp = FB_WarPetEquipStarLevelUpProvider.Instance.GetDataById(vEquipItem.Component * 1000 + vEquipItem.StarLevel);
+            if (starLevelUp == null)
             {
                 return;
             }
 
             for (int i = 0; i < m_AttrList.Count; i++)
             {
-                if (i < dataById2.AttrIdListLength)
+                if (i < starLevelUp.AttrIdListLength)
                 {
-                    SetWarPetEquipAttr(m_AttrList[i], m_RangeList[i], dataById2.GetAttrIdList(i), dataById2.GetAttrValList(i));
+                    SetWarPetEquipAttr(m_AttrList[i], m_RangeList[i], starLevelUp.GetAttrIdList(i), starLevelUp.GetAttrValList(i));
                     if (vEquipItem.StarLevel <= 3)
                     {
                         m_AttrList[i].color = Utils.GetColorByString("399ff6");
@@ -413,7 +413,7 @@ public class LegendOrXiLianTips : ComponentBase
                         m_AttrList[i].color = Utils.GetColorByString("c042dc");
                     }
 
-                    BaseCombatPower += MyUtility.CalcCombatPowerByAdd(dataById2.GetAttrValList(i), dataById2.GetAttrIdList(i));
+                    BaseCombatPower += MyUtility.CalcCombatPowerByAdd(starLevelUp.GetAttrValList(i), starLevelUp.GetAttrIdList(i));
                 }
                 else
                 {
