@@ -64,51 +64,51 @@ public class MeshChange : ComponentBase
 			faceRenderer.SetPropertyBlock(this.m_prop);
 		}
 
-		FB_KneadFaceOfEyeBrow dataById2 = FB_KneadFaceOfEyeBrowProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.EyeBrowId);
-		if (dataById2 != null)
+		FB_KneadFaceOfEyeBrow eyeBrowData = FB_KneadFaceOfEyeBrowProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.EyeBrowId);
+		if (eyeBrowData != null)
 		{
 			if (GameManager.gameManager.ABManager.IsABMod)
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, dataById2.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(eyeBrowData.EyeBrowResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, eyeBrowData.Id, null));
 			}
 			else
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, dataById2.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(eyeBrowData.EyeBrowResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, eyeBrowData.Id, null));
 			}
 		}
-		FB_KneadFaceOfTatto dataById3 = FB_KneadFaceOfTattoProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.TattoId);
-		if (dataById3 != null)
+		FB_KneadFaceOfTatto tattooData = FB_KneadFaceOfTattoProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.TattoId);
+		if (tattooData != null)
 		{
 			if (GameManager.gameManager.ABManager.IsABMod)
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, dataById3.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(tattooData.TattoResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, tattooData.Id, null));
 			}
 			else
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, dataById3.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(tattooData.TattoResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, tattooData.Id, null));
 			}
 		}
-		FB_KneadFaceOfLip dataById4 = FB_KneadFaceOfLipProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.LipId);
-		if (dataById4 != null)
+		FB_KneadFaceOfLip lipData = FB_KneadFaceOfLipProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.LipId);
+		if (lipData != null)
 		{
 			if (GameManager.gameManager.ABManager.IsABMod)
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, dataById4.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(lipData.LipResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, lipData.Id, null));
 			}
 			else
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, dataById4.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(lipData.LipResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, lipData.Id, null));
 			}
 		}
-		FB_KneadFaceOfEye dataById5 = FB_KneadFaceOfEyeProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.EyeId);
-		if (dataById5 != null)
+		FB_KneadFaceOfEye eyeData = FB_KneadFaceOfEyeProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.KneadFaceData.EyeId);
+		if (eyeData != null)
 		{
 			if (GameManager.gameManager.ABManager.IsABMod)
 			{
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, dataById5.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(eyeData.EyeResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, eyeData.Id, null));
 				return;
 			}
-			GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, dataById5.Id, null));
+			GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(eyeData.EyeResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, eyeData.Id, null));
 		}
 	}
 
@@ -165,51 +165,51 @@ public class MeshChange : ComponentBase
 				this.m_prop.SetColor(ShaderProp.Discoloration, color);
 				faceRenderer.SetPropertyBlock(this.m_prop);
 			}
-			FB_KneadFaceOfEyeBrow dataById2 = FB_KneadFaceOfEyeBrowProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.EyeBrowId);
-			if (dataById2 != null)
+			FB_KneadFaceOfEyeBrow eyeBrowData = FB_KneadFaceOfEyeBrowProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.EyeBrowId);
+			if (eyeBrowData != null)
 			{
 				if (GameManager.gameManager.ABManager.IsABMod)
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, dataById2.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(eyeBrowData.EyeBrowResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, eyeBrowData.Id, null));
 				}
 				else
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById2.EyeBrowResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, dataById2.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(eyeBrowData.EyeBrowResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeBrowImplement), base.gameObject, faceRenderer, eyeBrowData.Id, null));
 				}
 			}
-			FB_KneadFaceOfTatto dataById3 = FB_KneadFaceOfTattoProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.TattoId);
-			if (dataById3 != null)
+			FB_KneadFaceOfTatto tattooData = FB_KneadFaceOfTattoProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.TattoId);
+			if (tattooData != null)
 			{
 				if (GameManager.gameManager.ABManager.IsABMod)
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, dataById3.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(tattooData.TattoResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, tattooData.Id, null));
 				}
 				else
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById3.TattoResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, dataById3.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(tattooData.TattoResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeTattoImplement), base.gameObject, faceRenderer, tattooData.Id, null));
 				}
 			}
-			FB_KneadFaceOfLip dataById4 = FB_KneadFaceOfLipProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.LipId);
-			if (dataById4 != null)
+			FB_KneadFaceOfLip lipData = FB_KneadFaceOfLipProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.LipId);
+			if (lipData != null)
 			{
 				if (GameManager.gameManager.ABManager.IsABMod)
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, dataById4.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(lipData.LipResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, lipData.Id, null));
 				}
 				else
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById4.LipResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, dataById4.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(lipData.LipResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeLipImplement), base.gameObject, faceRenderer, lipData.Id, null));
 				}
 			}
-			FB_KneadFaceOfEye dataById5 = FB_KneadFaceOfEyeProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.EyeId);
-			if (dataById5 != null)
+			FB_KneadFaceOfEye eyeData = FB_KneadFaceOfEyeProvider.Instance.GetDataById(this.m_OtherPlayerKneadFaceData.EyeId);
+			if (eyeData != null)
 			{
 				if (GameManager.gameManager.ABManager.IsABMod)
 				{
-					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, dataById5.Id, null));
+					GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(eyeData.EyeResPath + ".png", new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, eyeData.Id, null));
 					return;
 				}
-				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(dataById5.EyeResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, dataById5.Id, null));
+				GameManager.gameManager.ABManager.AddLoadTask(new TextureNotUITextureLoadTask(eyeData.EyeResPath, new TextureNotUITextureLoadTask.OnTextureLoadDelegate(this.ChangeEyeImplement), base.gameObject, faceRenderer, eyeData.Id, null));
 			}
 		}
 	}
