@@ -389,10 +389,10 @@ public class CombatPetCompoundLogic : ComponentBase
 		bool allSlotsFilled = true;
 		if (this.m_RightItemCtrl_1.GetState() == WarPetEquipInfo.EState.Item)
 		{
-			int value = 0;
-			if (itemCounts.TryGetValue(this.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId, out value))
+			int ownCount = 0;
+			if (itemCounts.TryGetValue(this.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId, out ownCount))
 			{
-				itemCounts[this.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId] = value - 1;
+				itemCounts[this.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId] = ownCount - 1;
 			}
 		}
 		else
@@ -401,10 +401,10 @@ public class CombatPetCompoundLogic : ComponentBase
 		}
 		if (this.m_RightItemCtrl_2.GetState() == WarPetEquipInfo.EState.Item)
 		{
-			int value2 = 0;
-			if (itemCounts.TryGetValue(this.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId, out value2))
+			int ownCount = 0;
+			if (itemCounts.TryGetValue(this.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId, out ownCount))
 			{
-				itemCounts[this.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId] = value2 - 1;
+				itemCounts[this.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId] = ownCount - 1;
 			}
 		}
 		else if (!PlayerPreferenceData.WarPetIsOpenPiLiangRongLian)
@@ -413,10 +413,10 @@ public class CombatPetCompoundLogic : ComponentBase
 		}
 		if (this.m_RightItemCtrl_3.GetState() == WarPetEquipInfo.EState.Item)
 		{
-			int value3 = 0;
-			if (itemCounts.TryGetValue(this.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId, out value3))
+			int ownCount = 0;
+			if (itemCounts.TryGetValue(this.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId, out ownCount))
 			{
-				itemCounts[this.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId] = value3 - 1;
+				itemCounts[this.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId] = ownCount - 1;
 			}
 		}
 		else if (!PlayerPreferenceData.WarPetIsOpenPiLiangRongLian)
@@ -448,55 +448,55 @@ public class CombatPetCompoundLogic : ComponentBase
 				int firstItemId = -1;
 				int keyIndex = -1;
 				bool isPlaced = false;
-				foreach (int key2 in itemCounts.Keys)
+				foreach (int keyItemId in itemCounts.Keys)
 				{
 					keyIndex++;
 					int leftCount = 0;
-					if (itemCounts.TryGetValue(key2, out leftCount))
+					if (itemCounts.TryGetValue(keyItemId, out leftCount))
 					{
-						CItem cItem2 = new CItem();
-						cItem2.ItemId = key2;
+						CItem slotItem = new CItem();
+						slotItem.ItemId = keyItemId;
 						if (PlayerPreferenceData.WarPetIsOpenPiLiangRongLian)
 						{
 							if (firstItemId == -1)
 							{
-								firstItemId = key2;
+								firstItemId = keyItemId;
 							}
 							if (!pickedFlags[keyIndex] && leftCount >= 3)
 							{
-								itemCounts[key2] = 0;
-								this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, cItem2, leftCount);
+								itemCounts[keyItemId] = 0;
+								this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, slotItem, leftCount);
 								isPlaced = true;
 								break;
 							}
 						}
 						else
 						{
-							itemCounts[key2] = leftCount - 1;
-							this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, cItem2, 1);
+							itemCounts[keyItemId] = leftCount - 1;
+							this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, slotItem, 1);
 							break;
 						}
 					}
 				}
 				if (firstItemId != -1 && !isPlaced)
 				{
-					CItem cItem3 = new CItem();
-					cItem3.ItemId = firstItemId;
-					this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, cItem3, itemCounts[firstItemId]);
+					CItem slotItem = new CItem();
+					slotItem.ItemId = firstItemId;
+					this.m_RightItemCtrl_1.SetSate(WarPetEquipInfo.EState.Item, slotItem, itemCounts[firstItemId]);
 					itemCounts[firstItemId] = 0;
 				}
 			}
 			if (this.m_RightItemCtrl_2.GetState() == WarPetEquipInfo.EState.Empty)
 			{
-				foreach (int key3 in itemCounts.Keys)
+				foreach (int keyItemId in itemCounts.Keys)
 				{
 					int leftCount = 0;
-					if (itemCounts.TryGetValue(key3, out leftCount) && leftCount > 0)
+					if (itemCounts.TryGetValue(keyItemId, out leftCount) && leftCount > 0)
 					{
-						CItem cItem4 = new CItem();
-						cItem4.ItemId = key3;
-						itemCounts[key3] = leftCount - 1;
-						this.m_RightItemCtrl_2.SetSate(WarPetEquipInfo.EState.Item, cItem4, 1);
+						CItem slotItem = new CItem();
+						slotItem.ItemId = keyItemId;
+						itemCounts[keyItemId] = leftCount - 1;
+						this.m_RightItemCtrl_2.SetSate(WarPetEquipInfo.EState.Item, slotItem, 1);
 						break;
 					}
 				}
@@ -508,10 +508,10 @@ public class CombatPetCompoundLogic : ComponentBase
 					int leftCount = 0;
 					if (itemCounts.TryGetValue(keyValuePair.Key, out leftCount) && leftCount > 0)
 					{
-						CItem cItem5 = new CItem();
-						cItem5.ItemId = keyValuePair.Key;
+						CItem slotItem = new CItem();
+						slotItem.ItemId = keyValuePair.Key;
 						itemCounts[keyValuePair.Key] = leftCount - 1;
-						this.m_RightItemCtrl_3.SetSate(WarPetEquipInfo.EState.Item, cItem5, 1);
+						this.m_RightItemCtrl_3.SetSate(WarPetEquipInfo.EState.Item, slotItem, 1);
 						break;
 					}
 				}
