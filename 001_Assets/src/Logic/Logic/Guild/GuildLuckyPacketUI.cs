@@ -709,8 +709,8 @@ public class GuildLuckyPacketUI: ComponentBase
 		List<SMDGuildLuckyPacket> sortedList = packetList.OrderBy((SMDGuildLuckyPacket o) => o.Time).ToList();
 		for (int index = sortedList.Count - 1; index > -1; index--)
 		{
-			GameObject child2 = NGUITools.GetChild(m_GuildLuckyPacketNoticeGrid.gameObject, itemRoot02, m_PrefGuildLuckyPacketNoticeUnit);
-			CheckAndAddComp<GuildLuckyPacketNoticeUnit>(child2).SetGuildLuckyPacketNoticeUnit(sortedList[index]);
+			GameObject noticeObj = NGUITools.GetChild(m_GuildLuckyPacketNoticeGrid.gameObject, itemRoot02, m_PrefGuildLuckyPacketNoticeUnit);
+			CheckAndAddComp<GuildLuckyPacketNoticeUnit>(noticeObj).SetGuildLuckyPacketNoticeUnit(sortedList[index]);
 		}
 		m_GuildLuckyPacketNoticeGrid.transform.GetComponent<UIGrid>().Reposition();
 	}
@@ -829,8 +829,8 @@ public class GuildLuckyPacketUI: ComponentBase
 		List<SMDGuildLuckyPacket> sortedList = packetList.OrderBy((SMDGuildLuckyPacket o) => o.Time).ToList();
 		for (int index = sortedList.Count - 1; index > -1; index--)
 		{
-			GameObject child2 = NGUITools.GetChild(m_GuildLuckyPacketNoticeGrid.gameObject, itemRoot02, m_PrefGuildLuckyPacketNoticeUnit);
-			CheckAndAddComp<GuildLuckyPacketNoticeUnit>(child2).SetGuildLuckyPacketNoticeUnit(sortedList[index]);
+			GameObject noticeObj = NGUITools.GetChild(m_GuildLuckyPacketNoticeGrid.gameObject, itemRoot02, m_PrefGuildLuckyPacketNoticeUnit);
+			CheckAndAddComp<GuildLuckyPacketNoticeUnit>(noticeObj).SetGuildLuckyPacketNoticeUnit(sortedList[index]);
 		}
 		m_GuildLuckyPacketNoticeGrid.transform.GetComponent<UIGrid>().Reposition();
 		m_GuildLuckyPacketNoticeGrid.transform.parent.GetComponent<UIScrollView>().ResetPosition();
