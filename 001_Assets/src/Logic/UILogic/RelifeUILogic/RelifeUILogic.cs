@@ -24,17 +24,17 @@ public class RelifeUILogic : ComponentBase
             m_TotalTime = dataById.AutoReliveTime;
             if (dataById.Type == 2)
             {
-                FB_CopySceneLimit dataById2 = FB_CopySceneLimitProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.CopySceneId);
-                if (dataById2 != null)
+                FB_CopySceneLimit copySceneLimitData = FB_CopySceneLimitProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.CopySceneId);
+                if (copySceneLimitData != null)
                 {
                     m_NoviceCopySceneLabel.gameObject.SetActive(true);
                     m_CommonCopySceneLabel.gameObject.SetActive(true);
-                    if (dataById2.ReliveTimes == 0)
+                    if (copySceneLimitData.ReliveTimes == 0)
                     {
                         m_NoviceCopySceneLabel.text = StrDictionary.GetClientDictionaryString(1662000, new object[0]);
                         m_CommonCopySceneLabel.text = StrDictionary.GetClientDictionaryString(1662000, new object[0]);
                     }
-                    else if (dataById2.ReliveTimes < 0)
+                    else if (copySceneLimitData.ReliveTimes < 0)
                     {
                         m_NoviceCopySceneLabel.text = "";
                         m_CommonCopySceneLabel.text = "";
@@ -46,12 +46,12 @@ public class RelifeUILogic : ComponentBase
                         stringBuilder.Append(" : ");
                         stringBuilder.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_CopySceneRelive));
                         stringBuilder.Append("/");
-                        stringBuilder.Append(dataById2.ReliveTimes);
+                        stringBuilder.Append(copySceneLimitData.ReliveTimes);
                         string reliveTimesText = stringBuilder.ToString();
                         MyStrBuilder.Recycle(stringBuilder);
                         m_NoviceCopySceneLabel.text = reliveTimesText;
                         m_CommonCopySceneLabel.text = reliveTimesText;
-                        if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_CopySceneRelive) >= dataById2.ReliveTimes)
+                        if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_CopySceneRelive) >= copySceneLimitData.ReliveTimes)
                         {
                             m_CopySceneLimit = true;
                         }
@@ -130,19 +130,19 @@ public class RelifeUILogic : ComponentBase
                     }
                     else
                     {
-                        FB_RevivePrice dataById3 = FB_RevivePriceProvider.Instance.GetDataById(2);
-                        if (dataById3 != null)
+                        FB_RevivePrice revivePrice = FB_RevivePriceProvider.Instance.GetDataById(2);
+                        if (revivePrice != null)
                         {
-                            for (int i = 0; i < dataById3.PriceRangeListLength; i++)
+                            for (int i = 0; i < revivePrice.PriceRangeListLength; i++)
                             {
-                                if (nirvanaCount - 2 == dataById3.GetPriceRangeList(i))
+                                if (nirvanaCount - 2 == revivePrice.GetPriceRangeList(i))
                                 {
-                                    cost = dataById3.GetPriceList(i);
+                                    cost = revivePrice.GetPriceList(i);
                                     break;
                                 }
-                                if (nirvanaCount - 2 > dataById3.GetPriceRangeList(i) && (i + 1 >= dataById3.PriceRangeListLength || nirvanaCount - 2 < dataById3.GetPriceRangeList(i + 1)))
+                                if (nirvanaCount - 2 > revivePrice.GetPriceRangeList(i) && (i + 1 >= revivePrice.PriceRangeListLength || nirvanaCount - 2 < revivePrice.GetPriceRangeList(i + 1)))
                                 {
-                                    cost = dataById3.GetPriceList(i);
+                                    cost = revivePrice.GetPriceList(i);
                                     break;
                                 }
                             }
@@ -161,13 +161,13 @@ public class RelifeUILogic : ComponentBase
                         TimeSpan timeSpan = new DateTime(GameManager.gameManager.PlayerDataPool.LastDeathTime).AddSeconds(10.0) - new DateTime(ServerTimeHelper.CurServerTime * 10000L);
                         if (timeSpan.TotalSeconds > 0.0)
                         {
-                            StringBuilder stringBuilder2 = MyStrBuilder.Get();
-                            stringBuilder2.Append(StrDictionary.GetClientDictionaryString(1662007, new object[0]));
-                            stringBuilder2.Append("(");
-                            stringBuilder2.Append((int)timeSpan.TotalSeconds);
-                            stringBuilder2.Append(")");
-                            string nirvanaWaitText = stringBuilder2.ToString();
-                            MyStrBuilder.Recycle(stringBuilder2);
+                            StringBuilder nirvanaWaitBuilder = MyStrBuilder.Get();
+                            nirvanaWaitBuilder.Append(StrDictionary.GetClientDictionaryString(1662007, new object[0]));
+                            nirvanaWaitBuilder.Append("(");
+                            nirvanaWaitBuilder.Append((int)timeSpan.TotalSeconds);
+                            nirvanaWaitBuilder.Append(")");
+                            string nirvanaWaitText = nirvanaWaitBuilder.ToString();
+                            MyStrBuilder.Recycle(nirvanaWaitBuilder);
                             m_NirvanaBtnLabel.text = nirvanaWaitText;
                         }
                     }
@@ -226,18 +226,18 @@ public class RelifeUILogic : ComponentBase
             }
             else
             {
-                FB_RevivePrice dataById4 = FB_RevivePriceProvider.Instance.GetDataById(2);
-                if (dataById4 == null)
+                FB_RevivePrice revivePrice = FB_RevivePriceProvider.Instance.GetDataById(2);
+                if (revivePrice == null)
                 {
                     LogModule.ErrorLog("該界面出錯, 沒有配置復活價格, 請檢查表 RevivePrice !", new object[0]);
                 }
                 else
                 {
-                    for (int j = 0; j < dataById4.PriceRangeListLength; j++)
+                    for (int j = 0; j < revivePrice.PriceRangeListLength; j++)
                     {
-                        if (usedNirvanaCount - 2 >= dataById4.GetPriceRangeList(j) && (j + 1 >= dataById4.PriceRangeListLength || usedNirvanaCount - 2 < dataById4.GetPriceRangeList(j + 1)))
+                        if (usedNirvanaCount - 2 >= revivePrice.GetPriceRangeList(j) && (j + 1 >= revivePrice.PriceRangeListLength || usedNirvanaCount - 2 < revivePrice.GetPriceRangeList(j + 1)))
                         {
-                            cost = dataById4.GetPriceList(j);
+                            cost = revivePrice.GetPriceList(j);
                             break;
                         }
                     }
@@ -256,13 +256,13 @@ public class RelifeUILogic : ComponentBase
                 TimeSpan timeSpan2 = new DateTime(GameManager.gameManager.PlayerDataPool.LastDeathTime).AddSeconds(10.0) - new DateTime(ServerTimeHelper.CurServerTime * 10000L);
                 if (timeSpan2.TotalSeconds > 0.0)
                 {
-                    StringBuilder stringBuilder3 = MyStrBuilder.Get();
-                    stringBuilder3.Append(StrDictionary.GetClientDictionaryString(1662007, new object[0]));
-                    stringBuilder3.Append("(");
-                    stringBuilder3.Append((int)timeSpan2.TotalSeconds);
-                    stringBuilder3.Append(")");
-                    string nirvanaBtnText = stringBuilder3.ToString();
-                    MyStrBuilder.Recycle(stringBuilder3);
+                    StringBuilder nirvanaBtnBuilder = MyStrBuilder.Get();
+                    nirvanaBtnBuilder.Append(StrDictionary.GetClientDictionaryString(1662007, new object[0]));
+                    nirvanaBtnBuilder.Append("(");
+                    nirvanaBtnBuilder.Append((int)timeSpan2.TotalSeconds);
+                    nirvanaBtnBuilder.Append(")");
+                    string nirvanaBtnText = nirvanaBtnBuilder.ToString();
+                    MyStrBuilder.Recycle(nirvanaBtnBuilder);
                     m_NirvanaBtnLabel.text = nirvanaBtnText;
                 }
             }
@@ -485,26 +485,26 @@ public class RelifeUILogic : ComponentBase
                         }
                         else
                         {
-                            StringBuilder stringBuilder2 = MyStrBuilder.Get();
-                            stringBuilder2.Append(color);
-                            stringBuilder2.Append(minutes);
-                            stringBuilder2.Append(":0");
-                            stringBuilder2.Append(seconds);
-                            stringBuilder2.Append("[-]");
-                            stringBuilder2.Append(StrDictionary.GetClientDictionaryString(1662008, new object[0]));
-                            string paddedTimeText = stringBuilder2.ToString();
-                            MyStrBuilder.Recycle(stringBuilder2);
+                            StringBuilder paddedTimeBuilder = MyStrBuilder.Get();
+                            paddedTimeBuilder.Append(color);
+                            paddedTimeBuilder.Append(minutes);
+                            paddedTimeBuilder.Append(":0");
+                            paddedTimeBuilder.Append(seconds);
+                            paddedTimeBuilder.Append("[-]");
+                            paddedTimeBuilder.Append(StrDictionary.GetClientDictionaryString(1662008, new object[0]));
+                            string paddedTimeText = paddedTimeBuilder.ToString();
+                            MyStrBuilder.Recycle(paddedTimeBuilder);
                             m_WithdrawTimeLabel.text = paddedTimeText;
                             m_BossHomeTimeLabel.text = paddedTimeText;
-                            StringBuilder stringBuilder3 = MyStrBuilder.Get();
-                            stringBuilder3.Append(color);
-                            stringBuilder3.Append(minutes);
-                            stringBuilder3.Append(":");
-                            stringBuilder3.Append(seconds);
-                            stringBuilder3.Append("[-]");
-                            stringBuilder3.Append(StrDictionary.GetClientDictionaryString(1662008, new object[0]));
-                            string guildBattleTimeText = stringBuilder3.ToString();
-                            MyStrBuilder.Recycle(stringBuilder3);
+                            StringBuilder guildBattleTimeBuilder = MyStrBuilder.Get();
+                            guildBattleTimeBuilder.Append(color);
+                            guildBattleTimeBuilder.Append(minutes);
+                            guildBattleTimeBuilder.Append(":");
+                            guildBattleTimeBuilder.Append(seconds);
+                            guildBattleTimeBuilder.Append("[-]");
+                            guildBattleTimeBuilder.Append(StrDictionary.GetClientDictionaryString(1662008, new object[0]));
+                            string guildBattleTimeText = guildBattleTimeBuilder.ToString();
+                            MyStrBuilder.Recycle(guildBattleTimeBuilder);
                             m_GuildBattleTimeLabel.text = guildBattleTimeText;
                         }
                         m_lastSecond = seconds;
@@ -519,13 +519,13 @@ public class RelifeUILogic : ComponentBase
                     }
                     else
                     {
-                        StringBuilder stringBuilder4 = MyStrBuilder.Get();
-                        stringBuilder4.Append(StrDictionary.GetClientDictionaryString(1662007, new object[0]));
-                        stringBuilder4.Append("(");
-                        stringBuilder4.Append(nirvanaWaitSeconds);
-                        stringBuilder4.Append(")");
-                        string nirvanaBtnText = stringBuilder4.ToString();
-                        MyStrBuilder.Recycle(stringBuilder4);
+                        StringBuilder nirvanaBtnBuilder = MyStrBuilder.Get();
+                        nirvanaBtnBuilder.Append(StrDictionary.GetClientDictionaryString(1662007, new object[0]));
+                        nirvanaBtnBuilder.Append("(");
+                        nirvanaBtnBuilder.Append(nirvanaWaitSeconds);
+                        nirvanaBtnBuilder.Append(")");
+                        string nirvanaBtnText = nirvanaBtnBuilder.ToString();
+                        MyStrBuilder.Recycle(nirvanaBtnBuilder);
                         m_NirvanaBtnLabel.text = nirvanaBtnText;
                     }
                 }
