@@ -84,8 +84,8 @@ internal class TipGotoWorldBossUILogic : ComponentBase
         }
 
         int bossType = dataById.Class / 100;
-        FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(dataById.CostItemID);
-        if (dataById2 != null)
+        FB_CommonItem costItem = FB_CommonItemProvider.Instance.GetDataById(dataById.CostItemID);
+        if (costItem != null)
         {
             if (bossType == 3)
             {
@@ -126,37 +126,37 @@ internal class TipGotoWorldBossUILogic : ComponentBase
                     unlockId = 2100 + count2;
                 }
 
-                FB_PackageUnlock dataById3 = FB_PackageUnlockProvider.Instance.GetDataById(unlockId);
-                if (dataById3 != null)
+                FB_PackageUnlock unlockData = FB_PackageUnlockProvider.Instance.GetDataById(unlockId);
+                if (unlockData != null)
                 {
-                    needCount = dataById3.ItemNum;
+                    needCount = unlockData.ItemNum;
                 }
             }
             else if (bossType == 7)
             {
                 int count3 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1067);
-                FB_PackageUnlock dataById4 = FB_PackageUnlockProvider.Instance.GetDataById(4000 + count3);
-                if (dataById4 != null)
+                FB_PackageUnlock unlockData = FB_PackageUnlockProvider.Instance.GetDataById(4000 + count3);
+                if (unlockData != null)
                 {
-                    needCount = dataById4.ItemNum;
+                    needCount = unlockData.ItemNum;
                 }
             }
             else if (bossType == 9)
             {
                 int count4 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1094);
-                FB_PackageUnlock dataById5 = FB_PackageUnlockProvider.Instance.GetDataById(5000 + count4);
-                if (dataById5 != null)
+                FB_PackageUnlock unlockData = FB_PackageUnlockProvider.Instance.GetDataById(5000 + count4);
+                if (unlockData != null)
                 {
-                    needCount = dataById5.ItemNum;
+                    needCount = unlockData.ItemNum;
                 }
             }
             else if (bossType == 11)
             {
                 int count5 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1273);
-                FB_PackageUnlock dataById6 = FB_PackageUnlockProvider.Instance.GetDataById(7000 + count5);
-                if (dataById6 != null)
+                FB_PackageUnlock unlockData = FB_PackageUnlockProvider.Instance.GetDataById(7000 + count5);
+                if (unlockData != null)
                 {
-                    needCount = dataById6.ItemNum;
+                    needCount = unlockData.ItemNum;
                 }
             }
 
@@ -204,7 +204,7 @@ internal class TipGotoWorldBossUILogic : ComponentBase
             CSItemCtrl.SetBtnOnClickNoneBtn();
             string needCountText = itemCountByDataId < needCount ? "[FF5D6B]" + needCount : "[FBFFFF]" + needCount;
             UIManager.SetLabel(CSNeedItemDesc,
-                StrDictionary.GetClientDictionaryString(46003, dataById2.Name, needCountText));
+                StrDictionary.GetClientDictionaryString(46003, costItem.Name, needCountText));
         }
 
         ShowPiaoMiaoOption();
@@ -287,13 +287,13 @@ internal class TipGotoWorldBossUILogic : ComponentBase
             return;
         }
 
-        FB_SceneClass dataById2 = FB_SceneClassProvider.Instance.GetDataById(dataById.SceneID);
-        if (dataById2 != null)
+        FB_SceneClass bossScene = FB_SceneClassProvider.Instance.GetDataById(dataById.SceneID);
+        if (bossScene != null)
         {
             int level = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level;
-            if (dataById2.LevelLimit > level)
+            if (bossScene.LevelLimit > level)
             {
-                MessageTipManager.ShowTips(GameConst.StrID_11002, Utils.GetLvlString(dataById2.LevelLimit, true));
+                MessageTipManager.ShowTips(GameConst.StrID_11002, Utils.GetLvlString(bossScene.LevelLimit, true));
                 return;
             }
         }
@@ -305,46 +305,46 @@ internal class TipGotoWorldBossUILogic : ComponentBase
         if (bossType == 4)
         {
             int count = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_81);
-            FB_PackageUnlock dataById3 = FB_PackageUnlockProvider.Instance.GetDataById(2000 + count);
-            if (dataById3 != null)
+            FB_PackageUnlock unlockData = FB_PackageUnlockProvider.Instance.GetDataById(2000 + count);
+            if (unlockData != null)
             {
-                needCount = dataById3.ItemNum;
+                needCount = unlockData.ItemNum;
             }
         }
         else if (bossType == 100)
         {
             int count5 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1760);
-            FB_PackageUnlock dataById8 = FB_PackageUnlockProvider.Instance.GetDataById(2100 + count5);
-            if (dataById8 != null)
+            FB_PackageUnlock unlockData = FB_PackageUnlockProvider.Instance.GetDataById(2100 + count5);
+            if (unlockData != null)
             {
-                needCount = dataById8.ItemNum;
+                needCount = unlockData.ItemNum;
             }
         }
         else if (bossType == 7)
         {
             int count2 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1067);
-            FB_PackageUnlock dataById4 = FB_PackageUnlockProvider.Instance.GetDataById(4000 + count2);
-            if (dataById4 != null)
+            FB_PackageUnlock unlockData = FB_PackageUnlockProvider.Instance.GetDataById(4000 + count2);
+            if (unlockData != null)
             {
-                needCount = dataById4.ItemNum;
+                needCount = unlockData.ItemNum;
             }
         }
         else if (bossType == 9)
         {
             int count3 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1094);
-            FB_PackageUnlock dataById5 = FB_PackageUnlockProvider.Instance.GetDataById(5000 + count3);
-            if (dataById5 != null)
+            FB_PackageUnlock unlockData = FB_PackageUnlockProvider.Instance.GetDataById(5000 + count3);
+            if (unlockData != null)
             {
-                needCount = dataById5.ItemNum;
+                needCount = unlockData.ItemNum;
             }
         }
         else if (bossType == 11)
         {
             int count4 = GameManager.gameManager.PlayerDataPool.WorldBossData.GetCount(EMissionDataId.EXTERNAL_STATE_1273);
-            FB_PackageUnlock dataById6 = FB_PackageUnlockProvider.Instance.GetDataById(7000 + count4);
-            if (dataById6 != null)
+            FB_PackageUnlock unlockData = FB_PackageUnlockProvider.Instance.GetDataById(7000 + count4);
+            if (unlockData != null)
             {
-                needCount = dataById6.ItemNum;
+                needCount = unlockData.ItemNum;
             }
         }
 
@@ -372,12 +372,12 @@ internal class TipGotoWorldBossUILogic : ComponentBase
             }
         }
 
-        FB_SceneClass dataById7 =
+        FB_SceneClass curScene =
             FB_SceneClassProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.CurSceneClassId);
-        if (dataById7 != null && dataById7.ExitTextID > 0 && WorldBossData.IsNeedNotick(dataById7.SceneID, vipLvl))
+        if (curScene != null && curScene.ExitTextID > 0 && WorldBossData.IsNeedNotick(curScene.SceneID, vipLvl))
         {
             MessageBoxLogic.OpenOKCancelBox(
-                StrDictionary.GetClientDictionaryString(dataById7.ExitTextID),
+                StrDictionary.GetClientDictionaryString(curScene.ExitTextID),
                 null, WorldBossData.ExitSceneGotoBoss, null, vData, null, NGUIText.Alignment.Left, -1, -1,
                 StrDictionary.GetClientDictionaryString(GameConst.StrID_1672020),
                 StrDictionary.GetClientDictionaryString(1990002), null);
@@ -436,10 +436,10 @@ internal class TipGotoWorldBossUILogic : ComponentBase
         }
 
         LogModule.DebugLog(string.Concat(unlockBaseId, "=======", resetCount));
-        FB_PackageUnlock dataById2 = FB_PackageUnlockProvider.Instance.GetDataById(unlockBaseId + resetCount);
-        if (dataById2 != null)
+        FB_PackageUnlock unlockData = FB_PackageUnlockProvider.Instance.GetDataById(unlockBaseId + resetCount);
+        if (unlockData != null)
         {
-            needCount = dataById2.ItemNum;
+            needCount = unlockData.ItemNum;
         }
 
         if (itemCountByDataId < needCount)
