@@ -370,8 +370,8 @@ internal class JuHunComposeUILogic : ComponentBase
             return;
         }
 
-        FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(dataById.ID);
-        if (dataById2 == null)
+        FB_CommonItem commonItem = FB_CommonItemProvider.Instance.GetDataById(dataById.ID);
+        if (commonItem == null)
         {
             return;
         }
@@ -380,7 +380,7 @@ internal class JuHunComposeUILogic : ComponentBase
         Transform transform = go.transform.Find("Name");
         if (transform != null)
         {
-            UIManager.SetLabel(transform.GetComponent<UILabel>(), dataById2.Name);
+            UIManager.SetLabel(transform.GetComponent<UILabel>(), commonItem.Name);
         }
 
         UIEventListener.Get(go).onClick = OnJuHunComposeItemBtnClick;
@@ -417,10 +417,10 @@ internal class JuHunComposeUILogic : ComponentBase
             var currentItemId = inlayData.CurrentItemId;
             inlayData.CurrentItemId = -1;
             FB_ItemCompoundBase dataById = FB_ItemCompoundBaseProvider.Instance.GetDataById(currentItemId);
-            FB_ItemCompoundType dataById2 =
+            FB_ItemCompoundType compoundType =
                 FB_ItemCompoundTypeProvider.Instance.GetDataById(dataById.Type);
             CEventManager.Instance.FireEvent<int, int>(EEventType.Event_SelectSecondCompoundType, 4,
-                dataById2.SecondPage, null);
+                compoundType.SecondPage, null);
             AddAndProcessCoroutine(DelayToSelect(currentItemId));
         }
     }
@@ -462,14 +462,14 @@ internal class JuHunComposeUILogic : ComponentBase
                 {
                     for (int j = 0; j < transform.childCount; j++)
                     {
-                        Transform child2 = transform.GetChild(j);
+                        Transform childTrans = transform.GetChild(j);
                         int childItemId = -1;
-                        if (int.TryParse(child2.name, out childItemId))
+                        if (int.TryParse(childTrans.name, out childItemId))
                         {
                             if (childItemId == CurId)
                             {
                                 OnJuHunComposeParentBtnClick(child.gameObject);
-                                OnJuHunComposeItemBtnClick(child2.gameObject);
+                                OnJuHunComposeItemBtnClick(childTrans.gameObject);
                                 return;
                             }
                         }
@@ -585,29 +585,29 @@ internal class JuHunComposeUILogic : ComponentBase
         TargetItemCtrl.SetWuHunBtnNoneGetPath();
         var juHunLevelByExp = JuHunData.GetJuHunLevelByExp(dataById.CompoundID,
             composeExp);
-        FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(dataById.CompoundID);
-        if (dataById2 != null)
+        FB_CommonItem targetItem = FB_CommonItemProvider.Instance.GetDataById(dataById.CompoundID);
+        if (targetItem != null)
         {
-            UIManager.SetLabel(TargetName, dataById2.Name);
+            UIManager.SetLabel(TargetName, targetItem.Name);
             UIManager.SetLabel(TargetLevel, "Lv." + juHunLevelByExp);
-            UIManager.SetLabelColorByQuality(TargetName, dataById2.Quality);
+            UIManager.SetLabelColorByQuality(TargetName, targetItem.Quality);
         }
 
-        targetItemName.text = Utils.GetFellowNameColor(dataById2.Quality) + dataById2.Name;
+        targetItemName.text = Utils.GetFellowNameColor(targetItem.Quality) + targetItem.Name;
         juhunTips.Init(item, out var limitLevel);
         var composeBtnType = 0;
-        FB_JuHunAttr dataById3 = FB_JuHunAttrProvider.Instance.GetDataById(dataById.CompoundID);
-        if (dataById3 != null)
+        FB_JuHunAttr juHunAttrTab = FB_JuHunAttrProvider.Instance.GetDataById(dataById.CompoundID);
+        if (juHunAttrTab != null)
         {
             var attrCount = 0;
-            for (var k = 0; k < dataById3.AttrIDListLength; k++)
+            for (var k = 0; k < juHunAttrTab.AttrIDListLength; k++)
             {
                 if (k >= JuHunAttr.Length)
                 {
                     break;
                 }
 
-                if (dataById3.GetAttrIDList(k) < 0)
+                if (juHunAttrTab.GetAttrIDList(k) < 0)
                 {
                     JuHunAttr[k].gameObject.SetActive(false);
                 }
@@ -615,12 +615,12 @@ internal class JuHunComposeUILogic : ComponentBase
                 {
                     JuHunAttr[k].gameObject.SetActive(true);
                     string attrText = ChatTool.SetTextColor("[B8D7FFFF]",
-                        StrDictionary.GetClientDictionaryString(dataById3.GetAttrIDList(k)));
+                        StrDictionary.GetClientDictionaryString(juHunAttrTab.GetAttrIDList(k)));
                     attrText += "：" + ChatTool.SetTextColor("[5FFFB9FF]", UIManager.GetAttrValueStringIncOrDel(
-                        (int)(dataById3.GetAttrValueList(k) + dataById3.GetAttrValueIncList(k) *
-                            (juHunLevelByExp - 1) + dataById3.GetAttrValueIncRangeList(k) *
+                        (int)(juHunAttrTab.GetAttrValueList(k) + juHunAttrTab.GetAttrValueIncList(k) *
+                            (juHunLevelByExp - 1) + juHunAttrTab.GetAttrValueIncRangeList(k) *
                             juHunLevelByExp * (juHunLevelByExp - 1) / 2f),
-                        (EPropertyType)dataById3.GetAttrIDList(k)));
+                        (EPropertyType)juHunAttrTab.GetAttrIDList(k)));
                     UIManager.SetLabel(JuHunAttr[k], attrText);
                     attrCount++;
                 }
@@ -628,11 +628,11 @@ internal class JuHunComposeUILogic : ComponentBase
 
             AttrBg1.SetActive(attrCount < 3);
             AttrBg2.SetActive(attrCount >= 3);
-            if (dataById3.Type == 5 || dataById3.Type == 2)
+            if (juHunAttrTab.Type == 5 || juHunAttrTab.Type == 2)
             {
                 composeBtnType = 1;
             }
-            else if (dataById3.Type == 6 || dataById3.Type == 7)
+            else if (juHunAttrTab.Type == 6 || juHunAttrTab.Type == 7)
             {
                 composeBtnType = 2;
             }
