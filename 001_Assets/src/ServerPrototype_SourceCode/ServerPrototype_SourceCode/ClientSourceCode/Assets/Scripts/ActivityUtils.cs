@@ -653,7 +653,7 @@ public class ActivityUtils
 	{
 		bool meetsLimit = true;
 		int nTipsId = -1;
-		string s1 = string.Empty;
+		string tipsParam = string.Empty;
 		Games.GlobeDefine.EActivityJoinType joinLimitType = (Games.GlobeDefine.EActivityJoinType)(vData.JoinLimitType);
 		switch (joinLimitType)
 		{
@@ -662,7 +662,7 @@ public class ActivityUtils
 				if (!meetsLimit)
 				{
 					nTipsId = 1671023;
-					s1 = vData.JoinLimit.ToString();
+					tipsParam = vData.JoinLimit.ToString();
 				}
 				break;
 			case Games.GlobeDefine.EActivityJoinType.Type_Realm:
@@ -671,7 +671,7 @@ public class ActivityUtils
 				if (!meetsLimit)
 				{
 					nTipsId = 1671025;
-					s1 = dataById.Name;
+					tipsParam = dataById.Name;
 				}
 				break;
 			case Games.GlobeDefine.EActivityJoinType.Type_ChangeJob:
@@ -679,7 +679,7 @@ public class ActivityUtils
 				if (!meetsLimit)
 				{
 					nTipsId = 1671024;
-					s1 = vData.JoinLimit.ToString();
+					tipsParam = vData.JoinLimit.ToString();
 				}
 				break;
 			case Games.GlobeDefine.EActivityJoinType.Type_CompleteMission:
@@ -692,14 +692,14 @@ public class ActivityUtils
 		}
 		if (bShowTips && !meetsLimit)
 		{
-			MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(nTipsId, s1));
+			MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(nTipsId, tipsParam));
 		}
 		return meetsLimit;
 	}
 
 	public static double GetResidueTime(int type)
 	{
-		double residueSeconds = -1.0;
+		double num = -1.0;
 		ServerConfig serverCfg = GameManager.gameManager.ServerCfg;
 		System.DateTime time = new System.DateTime(ServerTimeHelper.CurServerTime * 10000L);
 		for (int i = 0; i < serverCfg.DirectPurchaseActivities.Count; i++)
@@ -711,21 +711,21 @@ public class ActivityUtils
 			}
 			if (dataById.Type == type)
 			{
-				System.DateTime startTime = new System.DateTime(serverCfg.DirectPurchaseActivities[i].StartTime);
-				System.DateTime endTime = new System.DateTime(serverCfg.DirectPurchaseActivities[i].EndTime);
-				if (!(time >= startTime) || !(time < endTime))
+				System.DateTime left = new System.DateTime(serverCfg.DirectPurchaseActivities[i].StartTime);
+				System.DateTime right = new System.DateTime(serverCfg.DirectPurchaseActivities[i].EndTime);
+				if (!(time >= left) || !(time < right))
 				{
 					continue;
 				}
 				int serverLevel = GameManager.gameManager.PlayerDataPool.ServerLevel;
 				if (serverLevel >= dataById.GetWorldLvList(0) && serverLevel <= dataById.GetWorldLvList(1))
 				{
-					residueSeconds = (endTime - time).TotalSeconds;
+					num = (right - time).TotalSeconds;
 					break;
 				}
 			}
 		}
-		return residueSeconds;
+		return num;
 	}
 
 	public static bool IsXianshiActOopen(int nActId, int type)
@@ -738,7 +738,7 @@ public class ActivityUtils
 		{
 			return false;
 		}
-		bool isOpen = false;
+		bool result = false;
 		ServerConfig serverCfg = GameManager.gameManager.ServerCfg;
 		System.DateTime time = new System.DateTime(ServerTimeHelper.CurServerTime * 10000L);
 		FB_IapGift2 dataById = null;
@@ -752,18 +752,18 @@ public class ActivityUtils
 			}
 			if (dataById.Type == type)
 			{
-				System.DateTime startTime = new System.DateTime(serverCfg2.DirectPurchaseActivities[i].StartTime);
-				System.DateTime endTime = new System.DateTime(serverCfg2.DirectPurchaseActivities[i].EndTime);
-				if (!(time < startTime) && !(time >= endTime))
+				System.DateTime left = new System.DateTime(serverCfg2.DirectPurchaseActivities[i].StartTime);
+				System.DateTime right = new System.DateTime(serverCfg2.DirectPurchaseActivities[i].EndTime);
+				if (!(time < left) && !(time >= right))
 				{
 					int serverLevel = GameManager.gameManager.PlayerDataPool.ServerLevel;
 					if (serverLevel >= dataById.GetWorldLvList(0) && serverLevel <= dataById.GetWorldLvList(1))
 					{
-						isOpen = true;
+						result = true;
 					}
 				}
 			}
 		}
-		return isOpen;
+		return result;
 	}
 }
