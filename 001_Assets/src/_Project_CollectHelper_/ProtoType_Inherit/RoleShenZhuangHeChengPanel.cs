@@ -407,20 +407,20 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		}
 		if (m_inlayData.CurrentItemId != -1 && m_inlayData.CurrentItemId != currentItemId)
 		{
-			int currentItemId2 = m_inlayData.CurrentItemId;
+			int inlayItemId = m_inlayData.CurrentItemId;
 			m_inlayData.CurrentItemId = -1;
-			ItemJumpParam = currentItemId2;
-			FB_ItemCompoundBase dataById2 = FB_ItemCompoundBaseProvider.Instance.GetDataById(currentItemId2);
-			if (dataById2 == null)
+			ItemJumpParam = inlayItemId;
+			FB_ItemCompoundBase compoundBase = FB_ItemCompoundBaseProvider.Instance.GetDataById(inlayItemId);
+			if (compoundBase == null)
 			{
 				return;
 			}
-			FB_ItemCompoundType dataById3 = FB_ItemCompoundTypeProvider.Instance.GetDataById(dataById2.Type);
-			if (dataById3 == null)
+			FB_ItemCompoundType compoundType = FB_ItemCompoundTypeProvider.Instance.GetDataById(compoundBase.Type);
+			if (compoundType == null)
 			{
 				return;
 			}
-			CEventManager.Instance.FireEvent<int, int>(EEventType.Event_SelectSecondCompoundType, 9, dataById3.SecondPage, null);
+			CEventManager.Instance.FireEvent<int, int>(EEventType.Event_SelectSecondCompoundType, 9, compoundType.SecondPage, null);
 		}
 	}
 
@@ -728,14 +728,14 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		{
 			int compoundIDList = vItemCompoundType.GetCompoundIDList(i);
 			FB_ItemCompoundBase dataById = FB_ItemCompoundBaseProvider.Instance.GetDataById(compoundIDList);
-			FB_ItemStepUpBase dataById2 = FB_ItemStepUpBaseProvider.Instance.GetDataById(compoundIDList);
+			FB_ItemStepUpBase stepUpBase = FB_ItemStepUpBaseProvider.Instance.GetDataById(compoundIDList);
 			if (bIsAll)
 			{
 				if (dataById != null)
 				{
 					itemIdList.Add(compoundIDList);
 				}
-				else if (dataById2 != null)
+				else if (stepUpBase != null)
 				{
 					itemIdList.Add(compoundIDList);
 				}
@@ -744,11 +744,11 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			{
 				itemIdList.Add(compoundIDList);
 			}
-			else if (dataById2 != null)
+			else if (stepUpBase != null)
 			{
-				for (int j = 0; j < dataById2.CompoundIDListLength; j++)
+				for (int j = 0; j < stepUpBase.CompoundIDListLength; j++)
 				{
-					dataById = FB_ItemCompoundBaseProvider.Instance.GetDataById(dataById2.GetCompoundIDList(j));
+					dataById = FB_ItemCompoundBaseProvider.Instance.GetDataById(stepUpBase.GetCompoundIDList(j));
 					if (dataById != null && this.GetPlayerLevel() >= dataById.LevelVisible)
 					{
 						itemIdList.Add(compoundIDList);
@@ -835,26 +835,26 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			for (j = 0; j < lstItemId.Count; j++)
 			{
 				FB_CommonItem dataById = FB_CommonItemProvider.Instance.GetDataById(lstItemId[j]);
-				FB_ItemCompoundBase dataById2 = FB_ItemCompoundBaseProvider.Instance.GetDataById(lstItemId[j]);
-				if (dataById != null && dataById2 != null)
+				FB_ItemCompoundBase compoundBase = FB_ItemCompoundBaseProvider.Instance.GetDataById(lstItemId[j]);
+				if (dataById != null && compoundBase != null)
 				{
 					gameObject = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
-					if (ItemJumpParam == dataById2.ID)
+					if (ItemJumpParam == compoundBase.ID)
 					{
 						jumpItemObj = gameObject;
 					}
-					InitUnNormalSubGridItem(gameObject, j, false, dataById2, dataById, vMainEquipTypeItem.m_equipType);
+					InitUnNormalSubGridItem(gameObject, j, false, compoundBase, dataById, vMainEquipTypeItem.m_equipType);
 				}
 			}
 			List<int> unNormalItemList = GetUnNormalItemList(vMainEquipTypeItem.m_itemCompoundType, false);
 			if (j < unNormalItemList.Count)
 			{
 				FB_CommonItem dataById = FB_CommonItemProvider.Instance.GetDataById(unNormalItemList[j]);
-				FB_ItemCompoundBase dataById2 = FB_ItemCompoundBaseProvider.Instance.GetDataById(unNormalItemList[j]);
-				if (dataById != null && dataById2 != null)
+				FB_ItemCompoundBase compoundBase = FB_ItemCompoundBaseProvider.Instance.GetDataById(unNormalItemList[j]);
+				if (dataById != null && compoundBase != null)
 				{
 					gameObject = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
-					InitUnNormalSubGridItem(gameObject, j, true, dataById2, dataById, vMainEquipTypeItem.m_equipType);
+					InitUnNormalSubGridItem(gameObject, j, true, compoundBase, dataById, vMainEquipTypeItem.m_equipType);
 				}
 			}
 		}
@@ -865,11 +865,11 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				int stepUpId = lstItemId[k];
 				if (stepUpId >= 0)
 				{
-					FB_ItemStepUpBase dataById3 = FB_ItemStepUpBaseProvider.Instance.GetDataById(stepUpId);
-					if (dataById3 != null)
+					FB_ItemStepUpBase stepUpBase = FB_ItemStepUpBaseProvider.Instance.GetDataById(stepUpId);
+					if (stepUpBase != null)
 					{
 						gameObject = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
-						this.InitStepUpSubGridItem(gameObject, dataById3, vMainEquipTypeItem.m_equipType);
+						this.InitStepUpSubGridItem(gameObject, stepUpBase, vMainEquipTypeItem.m_equipType);
 					}
 				}
 			}
@@ -1344,8 +1344,8 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		m_tgtItemCtrl.SetShowGetWay(false);
 		m_tgtItemCtrl.m_Combat.gameObject.SetActive(false);
 		targetItemName.text = Utils.GetFellowNameColor(vCommonItem.Quality) + vCommonItem.Name;
-		FB_TipsEquipList dataById2 = FB_TipsEquipListProvider.Instance.GetDataById(vCommonItem.TipEquipDataList);
-		List<int> listInt = FBTools.GetListInt(new FBTools.DelegateGetListValue(dataById2.GetUseParamList), dataById2.UseParamListLength);
+		FB_TipsEquipList tipsEquipList = FB_TipsEquipListProvider.Instance.GetDataById(vCommonItem.TipEquipDataList);
+		List<int> listInt = FBTools.GetListInt(new FBTools.DelegateGetListValue(tipsEquipList.GetUseParamList), tipsEquipList.UseParamListLength);
 		listInt = Utils.RejectDefaultOnList(listInt);
 		string getTipsData = GetTipsData();
 		UIManager.SetLabel(m_BottomTips, getTipsData);
@@ -1468,13 +1468,13 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				FB_ItemCompoundBase dataById = FB_ItemCompoundBaseProvider.Instance.GetDataById(compoundIDList);
 				if (dataById != null)
 				{
-					FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(dataById.CompoundID);
-					if (dataById2 != null && FB_EquipAttrProvider.Instance.GetDataById(dataById.CompoundID) != null)
+					FB_CommonItem compoundItem = FB_CommonItemProvider.Instance.GetDataById(dataById.CompoundID);
+					if (compoundItem != null && FB_EquipAttrProvider.Instance.GetDataById(dataById.CompoundID) != null)
 					{
 						if (PlayerPreferenceData.IsShowMenPai)
 						{
 							int menPai = Singleton<ObjManager>.GetInstance().MainPlayer.MenPai;
-							if (dataById2.MenPaiRequire / 10 != menPai / 10)
+							if (compoundItem.MenPaiRequire / 10 != menPai / 10)
 							{
 								continue;
 							}
@@ -1503,10 +1503,10 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		for (int k = 0; k < compoundIdList.Count; k++)
 		{
 			int compoundBaseId = compoundIdList[k];
-			FB_ItemCompoundBase dataById3 = FB_ItemCompoundBaseProvider.Instance.GetDataById(compoundBaseId);
-			if (dataById3 != null)
+			FB_ItemCompoundBase compoundBase = FB_ItemCompoundBaseProvider.Instance.GetDataById(compoundBaseId);
+			if (compoundBase != null)
 			{
-				int compoundID = dataById3.CompoundID;
+				int compoundID = compoundBase.CompoundID;
 				if (compoundID >= 0)
 				{
 					gameObject = m_equipPointGrid.GetChild(k).gameObject;
@@ -1518,12 +1518,12 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 					CItem cItem = new CItem();
 					cItem.ItemId = compoundID;
 					equipPointTableItem.m_commonItem = FB_CommonItemProvider.Instance.GetDataById(cItem.ItemId);
-					FB_EquipAttr dataById5 = FB_EquipAttrProvider.Instance.GetDataById(cItem.ItemId);
-					if (dataById5 != null)
+					FB_EquipAttr equipAttr = FB_EquipAttrProvider.Instance.GetDataById(cItem.ItemId);
+					if (equipAttr != null)
 					{
-						cItem.StartCount = dataById5.StarCount;
-						equipPointTableItem.m_EquipAttr = dataById5;
-						equipPointTableItem.SetTuiJianActive(CheckNeedShowTuiJian(dataById5, equipPointTableItem.m_commonItem));
+						cItem.StartCount = equipAttr.StarCount;
+						equipPointTableItem.m_EquipAttr = equipAttr;
+						equipPointTableItem.SetTuiJianActive(CheckNeedShowTuiJian(equipAttr, equipPointTableItem.m_commonItem));
 					}
 					equipPointTableItem.m_itemCtrl.ChangeItem(cItem, equipPointTableItem.m_equipItemCtrlBitNum);
 					equipPointTableItem.m_itemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
