@@ -83,16 +83,16 @@ public class JuBaoFuDaiLogic : ComponentBase
     }
     void InitRightReward()
     {
-        var list = FB_SYHJuBaoFuDaiRewardProvider.Instance.ListData;
+        var rewardList = FB_SYHJuBaoFuDaiRewardProvider.Instance.ListData;
         if (itemRoot01 == null)
         {
             itemRoot01 = UIManager.CreateEmptyNode(this.gameObject);
         }
         NGUITools.HideChildren(m_RewardGrid, itemRoot01, 0);
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < rewardList.Count; i++)
         {
-            var obj = NGUITools.GetChild(m_RewardGrid.gameObject, itemRoot01, m_RewardItem);
-            CheckAndAddComp<JuBanFuDaiRewardItem>(obj).InitItem(list[i]);
+            var rewardObj = NGUITools.GetChild(m_RewardGrid.gameObject, itemRoot01, m_RewardItem);
+            CheckAndAddComp<JuBanFuDaiRewardItem>(rewardObj).InitItem(rewardList[i]);
         }
         m_RewardGrid.Reposition();
         m_RewardScroll.ResetPosition();
@@ -102,13 +102,13 @@ public class JuBaoFuDaiLogic : ComponentBase
         SetEmpty();
         if (mJuBaoData.FuDaiItemList().Count < LEFTITEMCOUNT)
             return;
-        var list = mJuBaoData.FuDaiItemList();
-        for (int i = 0; i < list.Count; i++)
+        var itemIdList = mJuBaoData.FuDaiItemList();
+        for (int i = 0; i < itemIdList.Count; i++)
         {
-            var obj = m_LeftItemList.transform.GetChild(i)?.gameObject;
-            var itemObj = CheckAndAddComp<UIItemCtrl>(obj.transform.Find("SquareItemSmall")?.gameObject);
+            var leftItemObj = m_LeftItemList.transform.GetChild(i)?.gameObject;
+            var itemObj = CheckAndAddComp<UIItemCtrl>(leftItemObj.transform.Find("SquareItemSmall")?.gameObject);
 
-            var con = FB_SYHJuBaoFuDaiItemProvider.Instance.GetDataById(list[i]);
+            var con = FB_SYHJuBaoFuDaiItemProvider.Instance.GetDataById(itemIdList[i]);
             if (!ReferenceEquals(con, null))
             {
                 var item = new Games.Item.CItem();
@@ -121,7 +121,7 @@ public class JuBaoFuDaiLogic : ComponentBase
     }
     void SetEmpty()
     {
-        var list = mJuBaoData.FuDaiItemList();
+        var itemIdList = mJuBaoData.FuDaiItemList();
         for (int i = 0; i < m_LeftItemList.transform.childCount; i++)
         {
             var Empty = m_LeftItemList.transform.GetChild(i)?.transform.Find("Empty")?.gameObject;
@@ -157,26 +157,26 @@ public class JuBaoFuDaiLogic : ComponentBase
     }
     void InitRecordPanel()
     {
-        var list = mJuBaoData.FuDaiRecordsList;
-        m_NoRecordTips.gameObject.SetActive(list.Count <= 0);
-        if (list.Count <= 0)
+        var recordList = mJuBaoData.FuDaiRecordsList;
+        m_NoRecordTips.gameObject.SetActive(recordList.Count <= 0);
+        if (recordList.Count <= 0)
             return;
         if (itemRoot02 == null)
         {
             itemRoot02 = UIManager.CreateEmptyNode(this.gameObject);
         }
         NGUITools.HideChildren(m_RecordGrid, itemRoot02, 0);
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < recordList.Count; i++)
         {
-            var obj = NGUITools.GetChild(m_RecordGrid.gameObject, itemRoot02, m_RecordItem);
-            if (!obj.activeSelf)
-                obj.gameObject.SetActive(true);
-            if (obj)
+            var recordObj = NGUITools.GetChild(m_RecordGrid.gameObject, itemRoot02, m_RecordItem);
+            if (!recordObj.activeSelf)
+                recordObj.gameObject.SetActive(true);
+            if (recordObj)
             {
-                UILabel m_LabelCom = obj.GetComponent<UILabel>();
+                UILabel m_LabelCom = recordObj.GetComponent<UILabel>();
                 if (m_LabelCom != null)
                 {
-                    m_LabelCom.text = StrDictionary.GetClientDictionaryString(40000312, list[i].UserName, GetItemName(list[i].ItemId));
+                    m_LabelCom.text = StrDictionary.GetClientDictionaryString(40000312, recordList[i].UserName, GetItemName(recordList[i].ItemId));
                 }
             }
         }
