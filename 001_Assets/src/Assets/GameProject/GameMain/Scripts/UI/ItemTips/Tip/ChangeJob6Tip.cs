@@ -156,11 +156,11 @@ public class ChangeJob6Tip : ComponentBase
 
         isShowEffect = itemCount >= vCurTab.ItemCount;
 
-        var transform = vItemCtrl.transform.Find("ItemCountTxt/label");
-        if (transform != null)
+        var countLabelTr = vItemCtrl.transform.Find("ItemCountTxt/label");
+        if (countLabelTr != null)
         {
-            transform.gameObject.SetActive(true);
-            transform.GetComponent<UILabel>().text = itemCountTxt;
+            countLabelTr.gameObject.SetActive(true);
+            countLabelTr.GetComponent<UILabel>().text = itemCountTxt;
         }
     }
 
