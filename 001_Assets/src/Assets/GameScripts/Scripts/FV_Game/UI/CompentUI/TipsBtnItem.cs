@@ -217,14 +217,14 @@ public partial class TipsBtnItem : ComponentBase
             case 299:
                 {
 
-                    bool flag = false;
+                    bool canOpen = false;
 
                     switch (m_CommonData.GetUseParamList(0))
                     {
                         case 171:
                             if (GameManager.gameManager.PlayerDataPool.FunctionOpen.GetBitFlag(48))
                             {
-                                flag = true;
+                                canOpen = true;
                             }
                             else
                             {
@@ -233,12 +233,12 @@ public partial class TipsBtnItem : ComponentBase
                             }
                             break;
                         case 46:
-                            flag = true;
+                            canOpen = true;
                             break;
                         case 48:
                             if (GameManager.gameManager.PlayerDataPool.FunctionOpen.GetBitFlag(10))
                             {
-                                flag = true;
+                                canOpen = true;
                             }
                             else
                             {
@@ -249,7 +249,7 @@ public partial class TipsBtnItem : ComponentBase
                         case 92:
                             if (GameManager.gameManager.PlayerDataPool.FunctionOpen.GetBitFlag((int)EFunctionOpenID.Pet))
                             {
-                                flag = true;
+                                canOpen = true;
                             }
                             else
                             {
@@ -260,7 +260,7 @@ public partial class TipsBtnItem : ComponentBase
                         case 151:
                             if (GameManager.gameManager.PlayerDataPool.FunctionOpen.GetBitFlag(35))
                             {
-                                flag = true;
+                                canOpen = true;
                             }
                             else
                             {
@@ -269,13 +269,13 @@ public partial class TipsBtnItem : ComponentBase
                             }
                             break;
                         case 158:
-                            flag = true;
+                            canOpen = true;
                             break;
                         case 142:
                             SetItemUsedBtn(JumpActivityUIBtnOnClick);
                             break;
                     }
-                    if (flag)
+                    if (canOpen)
                     {
                         SetItemUsedBtn(OpenUIBtnOnClick);
                     }
