@@ -30,7 +30,7 @@ namespace Shark
 					GameManager.gameManager.FuncEventManager.AddCacheEventQueue(FuncEventManager.FuncEventType.EnterWuYanJue);
 				}
 				List<Games.ImpactModle.ClientImpactInfo> clientImpactInfo = GameManager.gameManager.PlayerDataPool.ClientImpactInfo;
-				bool flag = false;
+				bool found = false;
 				for (int i = 0; i < clientImpactInfo.Count; i++)
 				{
 					if (clientImpactInfo[i].ImpactId == gC_Buff_Add.ImpactId)
@@ -40,11 +40,11 @@ namespace Shark
 						clientImpactInfo[i].Duration = gC_Buff_Add.Duration;
 						clientImpactInfo[i].OverLayCount = gC_Buff_Add.OverLayCount;
 						clientImpactInfo[i].Attrs = gC_Buff_Add.Attrs;
-						flag = true;
+						found = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!found)
 				{
 					clientImpactInfo.Add(new Games.ImpactModle.ClientImpactInfo(gC_Buff_Add.ImpactId, gC_Buff_Add.LogicId, gC_Buff_Add.StartTime, gC_Buff_Add.Duration, gC_Buff_Add.OverLayCount, gC_Buff_Add.Attrs));
 				}
