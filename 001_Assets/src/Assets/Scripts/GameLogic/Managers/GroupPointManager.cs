@@ -538,9 +538,9 @@ namespace Shark
             var targetGameObj = ObjManager.Instance.FindObjInScene(serverId);
             if (targetGameObj != null)
             {
-                var obj = targetGameObj as Obj_GroupPoint;
-                if (obj != null)
-                    PickUpGroupPoint(obj.gameObject);
+                var groupPoint = targetGameObj as Obj_GroupPoint;
+                if (groupPoint != null)
+                    PickUpGroupPoint(groupPoint.gameObject);
             }
         }
 
