@@ -62,10 +62,10 @@ public class WarPetEquipListPanel : ComponentBase
     public void Init(CombatPetCompoundLogic vParent, WarPetEquipInfo vEquipItemInfo, int quality, bool isSkillTab)
     {
         m_ItemInfo = vEquipItemInfo;
-        List<CItem> list = GetWarPetList(vParent, quality, isSkillTab);
+        List<CItem> warPetList = GetWarPetList(vParent, quality, isSkillTab);
         GameObject go;
         int n = 0;
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < warPetList.Count; i++)
         {
             go = NGUITools.AddChild(m_grid.gameObject, m_prfbTableItem, false);
             n++;
@@ -75,22 +75,22 @@ public class WarPetEquipListPanel : ComponentBase
             {
                 script.Selected = false;
                 UIEventListener.Get(go).onClick = WarPetItemOnClick;
-                script.Init(list[i]);
+                script.Init(warPetList[i]);
             }
         }
         m_grid.Reposition();
         m_scrollView.ResetPosition();
-        if (list.Count == 0)
+        if (warPetList.Count == 0)
         {
             MessageTipManager.ShowTips(30008128);
             UIManager.CloseUI((int)EUIType.WarPetEquipListUI);
         }
-        list.Clear();
+        warPetList.Clear();
     }
 
     public static List<CItem> GetWarPetList(CombatPetCompoundLogic vCompoundPanel, int quality, bool isSkillTab)
     {
-        List<CItem> list = new List<CItem>();
+        List<CItem> warPetList = new List<CItem>();
         Dictionary<int, int> itemCountDic = new Dictionary<int, int>();
 
         List<CItem> ItemList = GameManager.gameManager.PlayerDataPool.BackPack.ItemList;
@@ -124,9 +124,9 @@ public class WarPetEquipListPanel : ComponentBase
             }
         }
 
-        int num;
+        int itemCount;
         if (vCompoundPanel.m_RightItemCtrl_1.GetState() == WarPetEquipInfo.EState.Item &&
-            itemCountDic.TryGetValue(vCompoundPanel.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId, out num))
+            itemCountDic.TryGetValue(vCompoundPanel.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId, out itemCount))
         {
             if (PlayerPreferenceData.WarPetIsOpenPiLiangRongLian)
             {
@@ -134,12 +134,12 @@ public class WarPetEquipListPanel : ComponentBase
             }
             else
             {
-                itemCountDic[vCompoundPanel.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId] = num - 1;
+                itemCountDic[vCompoundPanel.m_RightItemCtrl_1.m_itemCtrl.Item.ItemId] = itemCount - 1;
             }
         }
 
         if (vCompoundPanel.m_RightItemCtrl_2.GetState() == WarPetEquipInfo.EState.Item &&
-            itemCountDic.TryGetValue(vCompoundPanel.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId, out num))
+            itemCountDic.TryGetValue(vCompoundPanel.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId, out itemCount))
         {
             if (PlayerPreferenceData.WarPetIsOpenPiLiangRongLian)
             {
@@ -147,12 +147,12 @@ public class WarPetEquipListPanel : ComponentBase
             }
             else
             {
-                itemCountDic[vCompoundPanel.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId] = num - 1;
+                itemCountDic[vCompoundPanel.m_RightItemCtrl_2.m_itemCtrl.Item.ItemId] = itemCount - 1;
             }
         }
 
         if (vCompoundPanel.m_RightItemCtrl_3.GetState() == WarPetEquipInfo.EState.Item &&
-            itemCountDic.TryGetValue(vCompoundPanel.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId, out num))
+            itemCountDic.TryGetValue(vCompoundPanel.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId, out itemCount))
         {
             if (PlayerPreferenceData.WarPetIsOpenPiLiangRongLian)
             {
@@ -160,7 +160,7 @@ public class WarPetEquipListPanel : ComponentBase
             }
             else
             {
-                itemCountDic[vCompoundPanel.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId] = num - 1;
+                itemCountDic[vCompoundPanel.m_RightItemCtrl_3.m_itemCtrl.Item.ItemId] = itemCount - 1;
             }
         }
 
@@ -171,11 +171,11 @@ public class WarPetEquipListPanel : ComponentBase
             c.ItemCount = item.Value;
             if (c.ItemCount > 0)
             {
-                list.Add(c);
+                warPetList.Add(c);
             }
         }
 
-        return list;
+        return warPetList;
     }
 
     private void RongLianPutIn()
