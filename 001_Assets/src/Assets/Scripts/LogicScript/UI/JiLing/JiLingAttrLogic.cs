@@ -54,19 +54,19 @@ public class JiLingAttrLogic : ComponentBase
         NGUITools.HideChildren(m_EffectGrid, itemRoot01, 0);
         for (int i = 0; i < count1.Count; i++)
         {
-             GameObject obj = NGUITools.GetChild(m_EffectGrid.gameObject, itemRoot01, m_StoneEffectItemObj);
-            SetGroupAttr(obj,count1[i]);
+             GameObject effectItem = NGUITools.GetChild(m_EffectGrid.gameObject, itemRoot01, m_StoneEffectItemObj);
+            SetGroupAttr(effectItem,count1[i]);
         }
         for (int i = 0; i < count2.Count; i++)
         {
-            GameObject obj = NGUITools.GetChild(m_EffectGrid.gameObject, itemRoot01, m_StoneEffectItemObj);
-            SetGroupAttr2(obj, count2[i]);
+            GameObject effectItem = NGUITools.GetChild(m_EffectGrid.gameObject, itemRoot01, m_StoneEffectItemObj);
+            SetGroupAttr2(effectItem, count2[i]);
         }
 
         for (int i = 0; i < count3.Count; i++)
         { 
-            GameObject obj = NGUITools.GetChild(m_EffectGrid.gameObject, itemRoot01, m_StoneEffectItemObj);
-            SetGroupAttr3(obj, count3[i]);
+            GameObject effectItem = NGUITools.GetChild(m_EffectGrid.gameObject, itemRoot01, m_StoneEffectItemObj);
+            SetGroupAttr3(effectItem, count3[i]);
         }
 
         if(m_EffectGrid.transform.childCount>0)
@@ -163,7 +163,7 @@ public class JiLingAttrLogic : ComponentBase
         string strNum = "";
         List<string> strAttr = new List<string>();
         List<string> strAttrValue = new List<string>();
-        int num = -1;
+        int attrCount = -1;
         var dataAttr01 = FB_JiLingQiLingGongMingAddAttrProvider.Instance.ListData;
         for (int id = 0; id < dataAttr01.Count; id++)
         {
@@ -177,17 +177,17 @@ public class JiLingAttrLogic : ComponentBase
                     strAttr.Add(StrDictionary.GetClientDictionaryString(dataAttr01[id].GetAttrIDList(j)));
                     strAttrValue.Add(SetPersentStr(dataAttr01[id].GetAttrValueList(j), dataAttr01[id].GetAttrIDList(j)));
                 }
-                num = dataAttr01[id].AttrIDListLength;
+                attrCount = dataAttr01[id].AttrIDListLength;
             }
         }
         root.transform.Find("Title").GetComponent<UILabel>().text = strTitle;
         root.transform.Find("Num").GetComponent<UILabel>().text = strNum;
-        if (num > 2)
+        if (attrCount > 2)
         {
             root.transform.Find("Children/Attr_2").gameObject.SetActive(true);
         }
         var children = root.transform.Find("Children").GetComponentsInChildren<UILabel>();
-        for (int j = 0; j < num; j++)
+        for (int j = 0; j < attrCount; j++)
         {
             children[j].text = strAttr[j] + "   " + strAttrValue[j];
         }
@@ -196,17 +196,17 @@ public class JiLingAttrLogic : ComponentBase
     //字符串处理
     string SetPersentStr(int i, int j)
     {
-        string num = "";
+        string valueText = "";
          
         if (j>=206&&j<=208)
         {
-            num = i/10000f*100 + "%";
+            valueText = i/10000f*100 + "%";
         }
         else
         {
-            num = i.ToString();
+            valueText = i.ToString();
         }
-        return num; 
+        return valueText; 
     }
     void HideLine(Transform root)
     {
