@@ -89,76 +89,76 @@ public class NewJuHuaEffect : ComponentBase
     {
         for (int i = 0; i < m_Arrow0Tr.childCount; i++)
         {
-            GameObject obj = m_Arrow0Tr.GetChild(i).gameObject;
+            GameObject arrowObj = m_Arrow0Tr.GetChild(i).gameObject;
             if (i == nIndex)
             {
-                if (!obj.activeSelf)
+                if (!arrowObj.activeSelf)
                 {
-                    obj.SetActive(true);
+                    arrowObj.SetActive(true);
                 }
             }
             else
             {
-                if (obj.activeSelf)
+                if (arrowObj.activeSelf)
                 {
-                    obj.SetActive(false);
+                    arrowObj.SetActive(false);
                 }
             }
         }
 
         for (int i = 0; i < m_Arrow1Tr.childCount; i++)
         {
-            GameObject obj = m_Arrow1Tr.GetChild(i).gameObject;
+            GameObject arrowObj = m_Arrow1Tr.GetChild(i).gameObject;
             if (i == nIndex)
             {
-                if (!obj.activeSelf)
+                if (!arrowObj.activeSelf)
                 {
-                    obj.SetActive(true);
+                    arrowObj.SetActive(true);
                 }
             }
             else
             {
-                if (obj.activeSelf)
+                if (arrowObj.activeSelf)
                 {
-                    obj.SetActive(false);
+                    arrowObj.SetActive(false);
                 }
             }
         }
 
         for (int i = 0; i < m_Arrow2Tr.childCount; i++)
         {
-            GameObject obj = m_Arrow2Tr.GetChild(i).gameObject;
+            GameObject arrowObj = m_Arrow2Tr.GetChild(i).gameObject;
             if (i == nIndex)
             {
-                if (!obj.activeSelf)
+                if (!arrowObj.activeSelf)
                 {
-                    obj.SetActive(true);
+                    arrowObj.SetActive(true);
                 }
             }
             else
             {
-                if (obj.activeSelf)
+                if (arrowObj.activeSelf)
                 {
-                    obj.SetActive(false);
+                    arrowObj.SetActive(false);
                 }
             }
         }
 
         for (int i = 0; i < m_Arrow3Tr.childCount; i++)
         {
-            GameObject obj = m_Arrow3Tr.GetChild(i).gameObject;
+            GameObject arrowObj = m_Arrow3Tr.GetChild(i).gameObject;
             if (i == nIndex)
             {
-                if (!obj.activeSelf)
+                if (!arrowObj.activeSelf)
                 {
-                    obj.SetActive(true);
+                    arrowObj.SetActive(true);
                 }
             }
             else
             {
-                if (obj.activeSelf)
+                if (arrowObj.activeSelf)
                 {
-                    obj.SetActive(false);
+                    arrowObj.SetActive(false);
                 }
             }
         }
@@ -168,57 +168,57 @@ public class NewJuHuaEffect : ComponentBase
     {
         for (int i = 0; i < m_Arrow0Tr.childCount; i++)
         {
-            GameObject obj = m_Arrow0Tr.GetChild(i).gameObject;
+            GameObject arrowObj = m_Arrow0Tr.GetChild(i).gameObject;
             if (0 == i)
             {
-                obj.SetActive(true);
+                arrowObj.SetActive(true);
                 continue;
             }
-            if (obj.activeSelf)
+            if (arrowObj.activeSelf)
             {
-                obj.SetActive(false);
+                arrowObj.SetActive(false);
             }
         }
 
         for (int i = 0; i < m_Arrow1Tr.childCount; i++)
         {
-            GameObject obj = m_Arrow1Tr.GetChild(i).gameObject;
+            GameObject arrowObj = m_Arrow1Tr.GetChild(i).gameObject;
             if (0 == i)
             {
-                obj.SetActive(true);
+                arrowObj.SetActive(true);
                 continue;
             }
-            if (obj.activeSelf)
+            if (arrowObj.activeSelf)
             {
-                obj.SetActive(false);
+                arrowObj.SetActive(false);
             }
         }
 
         for (int i = 0; i < m_Arrow2Tr.childCount; i++)
         {
-            GameObject obj = m_Arrow2Tr.GetChild(i).gameObject;
+            GameObject arrowObj = m_Arrow2Tr.GetChild(i).gameObject;
             if (0 == i)
             {
-                obj.SetActive(true);
+                arrowObj.SetActive(true);
                 continue;
             }
-            if (obj.activeSelf)
+            if (arrowObj.activeSelf)
             {
-                obj.SetActive(false);
+                arrowObj.SetActive(false);
             }
         }
 
         for (int i = 0; i < m_Arrow3Tr.childCount; i++)
         {
-            GameObject obj = m_Arrow3Tr.GetChild(i).gameObject;
+            GameObject arrowObj = m_Arrow3Tr.GetChild(i).gameObject;
             if (0 == i)
             {
-                obj.SetActive(true);
+                arrowObj.SetActive(true);
                 continue;
             }
-            if (obj.activeSelf)
+            if (arrowObj.activeSelf)
             {
-                obj.SetActive(false);
+                arrowObj.SetActive(false);
             }
         }
     }
