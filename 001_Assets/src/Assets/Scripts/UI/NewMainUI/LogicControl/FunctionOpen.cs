@@ -29,26 +29,26 @@ public partial class FunctionOpen : ComponentBase
 			byte[] functionOpen = GameManager.gameManager.PlayerDataPool.FunctionOpen;
 			for (int i = 0; i < m_HideObjList.Count; i++)
 			{
-				GameObject gameObject = m_HideObjList[i];
-                if (!(gameObject == null))
+				GameObject hideObj = m_HideObjList[i];
+                if (!(hideObj == null))
                 {
-                    int num = Convert.ToInt32(gameObject.transform.Find("FunctionId").GetComponent<UILabel>().text);
-                    FB_FunctionBase datById = FB_FunctionBaseProvider.Instance.GetDataById(num);
+                    int functionId = Convert.ToInt32(hideObj.transform.Find("FunctionId").GetComponent<UILabel>().text);
+                    FB_FunctionBase datById = FB_FunctionBaseProvider.Instance.GetDataById(functionId);
                     if (datById == null)
                     {
-                        LogModule.ErrorLog("表 FunctionBase ID 為 " + num + "的數據不存在");
+                        LogModule.ErrorLog("表 FunctionBase ID 為 " + functionId + "的數據不存在");
                         return;
                     }
                     if (!BitOperator.GetBitFlag(functionOpen, datById.ID))
                     {
-                        if (gameObject.activeSelf)
+                        if (hideObj.activeSelf)
                         {
-                            gameObject.SetActive(false);
+                            hideObj.SetActive(false);
                         }
                     }
-                    else if (!gameObject.activeSelf)
+                    else if (!hideObj.activeSelf)
                     {
-                        gameObject.SetActive(true);
+                        hideObj.SetActive(true);
                     }
                 }
 			}
@@ -62,27 +62,27 @@ public partial class FunctionOpen : ComponentBase
 			byte[] functionOpen = GameManager.gameManager.PlayerDataPool.FunctionOpen;
 			for (int i = 0; i < m_LockObjList.Count; i++)
 			{
-				GameObject gameObject = m_LockObjList[i];
-				int num = Convert.ToInt32(gameObject.name.Split(new char[]
+				GameObject lockObj = m_LockObjList[i];
+				int functionId = Convert.ToInt32(lockObj.name.Split(new char[]
 				{
 					'_'
 				})[1]);
-				FB_FunctionBase datById = FB_FunctionBaseProvider.Instance.GetDataById(num);
+				FB_FunctionBase datById = FB_FunctionBaseProvider.Instance.GetDataById(functionId);
 				if (datById == null)
 				{
-					LogModule.ErrorLog("表 FunctionBase ID 為 " + num + "的數據不存在");
+					LogModule.ErrorLog("表 FunctionBase ID 為 " + functionId + "的數據不存在");
 					return;
 				}
 				if (!BitOperator.GetBitFlag(functionOpen, datById.ID))
 				{
-					if (!gameObject.activeSelf)
+					if (!lockObj.activeSelf)
 					{
-						gameObject.SetActive(true);
+						lockObj.SetActive(true);
 					}
 				}
-				else if (gameObject.activeSelf)
+				else if (lockObj.activeSelf)
 				{
-					gameObject.SetActive(false);
+					lockObj.SetActive(false);
 				}
 			}
 		}
@@ -90,14 +90,14 @@ public partial class FunctionOpen : ComponentBase
 
 	public void LockBtnOnClick(GameObject vObj)
 	{
-		int num = Convert.ToInt32(vObj.name.Split(new char[]
+		int functionId = Convert.ToInt32(vObj.name.Split(new char[]
 		{
 			'_'
 		})[1]);
-		FB_FunctionBase datById = FB_FunctionBaseProvider.Instance.GetDataById(num);
+		FB_FunctionBase datById = FB_FunctionBaseProvider.Instance.GetDataById(functionId);
 		if (datById == null)
 		{
-			LogModule.ErrorLog("表 FunctionBase ID 為 " + num + "的數據不存在");
+			LogModule.ErrorLog("表 FunctionBase ID 為 " + functionId + "的數據不存在");
 			return;
 		}
 		MessageTipManager.ShowTips(datById.LockedTipsID);
