@@ -72,32 +72,32 @@ public class GuildFormationUpgradeUI : ComponentBase
 	public override void Awake()
 	{
 		m_PrefFormationListMember = transform.Find("FormationList/ScrollList/GuildFormationUnit").gameObject;
-		AttributeList component = transform.GetComponent<AttributeList>();
-		m_DescIcon = component.m_lstGameObj[0].GetComponent<UISprite>();
-		m_DescTitleLabel = component.m_lstGameObj[1].GetComponent<UILabel>();
-		m_DescDetailLabel = component.m_lstGameObj[2].GetComponent<UILabel>();
-		m_currentLabel = component.m_lstGameObj[3].GetComponent<UILabel>();
-		m_currentValue = component.m_lstGameObj[4].GetComponent<UILabel>();
-		m_levelCurrentValue = component.m_lstGameObj[5].GetComponent<UILabel>();
-		m_levelAfterValue = component.m_lstGameObj[6].GetComponent<UILabel>();
-		m_upgradeLabel = component.m_lstGameObj[7].GetComponent<UILabel>();
-		m_upgradeCurrentValue = component.m_lstGameObj[8].GetComponent<UILabel>();
-		m_upgradeAfterValue = component.m_lstGameObj[9].GetComponent<UILabel>();
-		m_levelArrowSprite = component.m_lstGameObj[10].GetComponent<UISprite>();
-		m_upgradeArrowSprite = component.m_lstGameObj[11].GetComponent<UISprite>();
-		m_CoinOneSprite = component.m_lstGameObj[12].GetComponent<UISprite>();
-		m_CoinTwoSprite = component.m_lstGameObj[13].GetComponent<UISprite>();
-		m_CoinOneLabel = component.m_lstGameObj[14].GetComponent<UILabel>();
-		m_CoinTwoLabel = component.m_lstGameObj[15].GetComponent<UILabel>();
-		m_FormationGrid = component.m_lstGameObj[16].GetComponent<UIGrid>();
-		m_PrefFormationListMember = component.m_lstGameObj[17];
-		m_UpgradeBtnSprite = component.m_lstGameObj[18].GetComponent<UISprite>();
-		m_UpgradeBtnAlert = component.m_lstGameObj[20].GetComponent<UISprite>();
-		m_UpgradeBtnManjiSprite = component.m_lstGameObj[21].GetComponent<UISprite>();
-		m_title = CheckAndAddComp<UICommonTitle>(component.m_lstGameObj[22]);
+		AttributeList attrList = transform.GetComponent<AttributeList>();
+		m_DescIcon = attrList.m_lstGameObj[0].GetComponent<UISprite>();
+		m_DescTitleLabel = attrList.m_lstGameObj[1].GetComponent<UILabel>();
+		m_DescDetailLabel = attrList.m_lstGameObj[2].GetComponent<UILabel>();
+		m_currentLabel = attrList.m_lstGameObj[3].GetComponent<UILabel>();
+		m_currentValue = attrList.m_lstGameObj[4].GetComponent<UILabel>();
+		m_levelCurrentValue = attrList.m_lstGameObj[5].GetComponent<UILabel>();
+		m_levelAfterValue = attrList.m_lstGameObj[6].GetComponent<UILabel>();
+		m_upgradeLabel = attrList.m_lstGameObj[7].GetComponent<UILabel>();
+		m_upgradeCurrentValue = attrList.m_lstGameObj[8].GetComponent<UILabel>();
+		m_upgradeAfterValue = attrList.m_lstGameObj[9].GetComponent<UILabel>();
+		m_levelArrowSprite = attrList.m_lstGameObj[10].GetComponent<UISprite>();
+		m_upgradeArrowSprite = attrList.m_lstGameObj[11].GetComponent<UISprite>();
+		m_CoinOneSprite = attrList.m_lstGameObj[12].GetComponent<UISprite>();
+		m_CoinTwoSprite = attrList.m_lstGameObj[13].GetComponent<UISprite>();
+		m_CoinOneLabel = attrList.m_lstGameObj[14].GetComponent<UILabel>();
+		m_CoinTwoLabel = attrList.m_lstGameObj[15].GetComponent<UILabel>();
+		m_FormationGrid = attrList.m_lstGameObj[16].GetComponent<UIGrid>();
+		m_PrefFormationListMember = attrList.m_lstGameObj[17];
+		m_UpgradeBtnSprite = attrList.m_lstGameObj[18].GetComponent<UISprite>();
+		m_UpgradeBtnAlert = attrList.m_lstGameObj[20].GetComponent<UISprite>();
+		m_UpgradeBtnManjiSprite = attrList.m_lstGameObj[21].GetComponent<UISprite>();
+		m_title = CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[22]);
 		m_title.Init(169, true, false, MONEYTYPE.MONEY_COIN, MONEYTYPE.MONEY_GUILDCONTRIBUTION, MONEYTYPE.MONEY_GLODEN, MONEYTYPE.MONEY_NONE);
-		m_FormationView = component.m_lstGameObj[23].GetComponent<UIScrollView>();
-		component.m_lstUIButton[0].onClick.Add(new EventDelegate(UpgradeBtnOnClick));
+		m_FormationView = attrList.m_lstGameObj[23].GetComponent<UIScrollView>();
+		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(UpgradeBtnOnClick));
 		if (itemRoot01 == null)
 		{
 			itemRoot01 = UIManager.CreateEmptyNode(base.gameObject);
@@ -207,13 +207,13 @@ public class GuildFormationUpgradeUI : ComponentBase
 		m_CurIndex = index;
 		m_FormationList.Clear();
 		m_FormationList.AddRange(GameManager.gameManager.PlayerDataPool.GuildFormationList);
-		FB_GuildFormationTypeNew dataById = FB_GuildFormationTypeNewProvider.Instance.GetDataById(index * 1000);
-		FB_GuildFormationBase dataById2 = FB_GuildFormationBaseProvider.Instance.GetDataById(index * 1000 + m_FormationList[index]);
-		if (dataById == null)
+		FB_GuildFormationTypeNew typeData = FB_GuildFormationTypeNewProvider.Instance.GetDataById(index * 1000);
+		FB_GuildFormationBase formationData = FB_GuildFormationBaseProvider.Instance.GetDataById(index * 1000 + m_FormationList[index]);
+		if (typeData == null)
 		{
 			LogModule.DebugLog("表FB_GuildFormationTypeNew中的ID為" + index * 1000 + "的字段缺失");
 		}
-		else if (dataById2 == null)
+		else if (formationData == null)
 		{
 			LogModule.DebugLog("表FB_GuildFormationBase中的ID為" + (index * 1000 + m_FormationList[index]) + "的字段缺失");
 		}
@@ -221,9 +221,9 @@ public class GuildFormationUpgradeUI : ComponentBase
 		{
 			if (m_currentSelectItem != null)
 			{
-				if (Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.Level < dataById.LevelLimit)
+				if (Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.Level < typeData.LevelLimit)
 				{
-					m_currentSelectItem.m_LevelLabel.text = Utils.GetLvlString(dataById.LevelLimit) + StrDictionary.GetClientDictionaryString(1663085);
+					m_currentSelectItem.m_LevelLabel.text = Utils.GetLvlString(typeData.LevelLimit) + StrDictionary.GetClientDictionaryString(1663085);
 					m_currentSelectItem.m_LevelLabel.color = Utils.GetColorByString("FF5D6B");
 				}
 				else
@@ -232,9 +232,9 @@ public class GuildFormationUpgradeUI : ComponentBase
 					stringBuilder.Append(StrDictionary.GetClientDictionaryString(1663086));
 					stringBuilder.Append(" ");
 					stringBuilder.Append(m_FormationList[index]);
-					string text = stringBuilder.ToString();
+					string levelText = stringBuilder.ToString();
 					MyStrBuilder.Recycle(stringBuilder);
-					m_currentSelectItem.m_LevelLabel.text = text;
+					m_currentSelectItem.m_LevelLabel.text = levelText;
 					m_currentSelectItem.m_LevelLabel.color = Utils.GetColorByString("2D303C");
 				}
 			}
@@ -242,33 +242,33 @@ public class GuildFormationUpgradeUI : ComponentBase
 			{
 				m_FormationUnitList[i].m_Alert.SetActive(CheckGuildFormationAlertByIndex(m_FormationList[i + 1], i + 1));
 			}
-			m_DescIcon.spriteName = dataById.Icon;
-			m_DescTitleLabel.text = dataById.Name;
-			m_DescDetailLabel.text = StrDictionary.GetClientDictionaryString(dataById.FormationDesc);
+			m_DescIcon.spriteName = typeData.Icon;
+			m_DescTitleLabel.text = typeData.Name;
+			m_DescDetailLabel.text = StrDictionary.GetClientDictionaryString(typeData.FormationDesc);
 			m_levelCurrentValue.text = m_FormationList[index].ToString();
 			m_levelCurrentValue.color = Utils.GetColorByString("FBFFFF");
-			m_currentLabel.text = StrDictionary.GetClientDictionaryString(dataById2.CurrID);
-			m_upgradeLabel.text = StrDictionary.GetClientDictionaryString(dataById2.DictID);
-			m_currentValue.text = GetAttrByType((EPropertyType)dataById2.AttrType).ToString();
+			m_currentLabel.text = StrDictionary.GetClientDictionaryString(formationData.CurrID);
+			m_upgradeLabel.text = StrDictionary.GetClientDictionaryString(formationData.DictID);
+			m_currentValue.text = GetAttrByType((EPropertyType)formationData.AttrType).ToString();
 			if (numPercentMark)
 			{
-				m_upgradeCurrentValue.text = dataById2.PersonAttr / 100f + "%";
+				m_upgradeCurrentValue.text = formationData.PersonAttr / 100f + "%";
 			}
 			else
 			{
-				m_upgradeCurrentValue.text = dataById2.PersonAttr.ToString();
+				m_upgradeCurrentValue.text = formationData.PersonAttr.ToString();
 			}
-			FB_GuildFormationBase dataById3 = FB_GuildFormationBaseProvider.Instance.GetDataById(m_CurIndex * 1000 + m_FormationList[m_CurIndex] + 1);
-			if (dataById3 != null)
+			FB_GuildFormationBase nextFormationData = FB_GuildFormationBaseProvider.Instance.GetDataById(m_CurIndex * 1000 + m_FormationList[m_CurIndex] + 1);
+			if (nextFormationData != null)
 			{
 				m_levelAfterValue.text = (m_FormationList[index] + 1).ToString();
 				if (numPercentMark)
 				{
-					m_upgradeAfterValue.text = dataById3.PersonAttr / 100f + "%";
+					m_upgradeAfterValue.text = nextFormationData.PersonAttr / 100f + "%";
 				}
 				else
 				{
-					m_upgradeAfterValue.text = dataById3.PersonAttr.ToString();
+					m_upgradeAfterValue.text = nextFormationData.PersonAttr.ToString();
 				}
 				m_levelArrowSprite.gameObject.SetActive(true);
 				m_upgradeArrowSprite.gameObject.SetActive(true);
@@ -285,12 +285,12 @@ public class GuildFormationUpgradeUI : ComponentBase
 				m_UpgradeBtnSprite.gameObject.SetActive(false);
 				m_UpgradeBtnManjiSprite.gameObject.SetActive(true);
 			}
-			for (int j = 0; j < dataById2.CostTypeListLength; j++)
+			for (int j = 0; j < formationData.CostTypeListLength; j++)
 			{
-				if (dataById2.GetCostTypeList(j) != -1)
+				if (formationData.GetCostTypeList(j) != -1)
 				{
-					m_CoinOneSprite.spriteName = Utils.GetMoneyIcon((MONEYTYPE)dataById2.GetCostTypeList(j));
-					m_CoinOneLabel.text = SetCostCoinColor(dataById2.GetCostMoneyList(j));
+					m_CoinOneSprite.spriteName = Utils.GetMoneyIcon((MONEYTYPE)formationData.GetCostTypeList(j));
+					m_CoinOneLabel.text = SetCostCoinColor(formationData.GetCostMoneyList(j));
 					break;
 				}
 			}
@@ -459,19 +459,19 @@ public class GuildFormationUpgradeUI : ComponentBase
 			{
 				for (int i = 1; i < guildFormationList.Count; i++)
 				{
-					FB_GuildFormationBase dataById = FB_GuildFormationBaseProvider.Instance.GetDataById(i * 1000 + guildFormationList[i]);
-					if (dataById != null && FB_GuildFormationBaseProvider.Instance.GetDataById(i * 1000 + guildFormationList[i] + 1) != null)
+					FB_GuildFormationBase formationData = FB_GuildFormationBaseProvider.Instance.GetDataById(i * 1000 + guildFormationList[i]);
+					if (formationData != null && FB_GuildFormationBaseProvider.Instance.GetDataById(i * 1000 + guildFormationList[i] + 1) != null)
 					{
-						FB_GuildFormationTypeNew dataById2 = FB_GuildFormationTypeNewProvider.Instance.GetDataById(i * 1000);
-						if (dataById2 != null && level >= dataById2.LevelLimit)
+						FB_GuildFormationTypeNew typeData = FB_GuildFormationTypeNewProvider.Instance.GetDataById(i * 1000);
+						if (typeData != null && level >= typeData.LevelLimit)
 						{
-							for (int j = 0; j < dataById.CostTypeListLength; j++)
+							for (int j = 0; j < formationData.CostTypeListLength; j++)
 							{
-								if (GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(dataById.GetCostTypeList(j)) < dataById.GetCostMoneyList(j))
+								if (GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(formationData.GetCostTypeList(j)) < formationData.GetCostMoneyList(j))
 								{
 									break;
 								}
-								if (j == dataById.CostTypeListLength - 1)
+								if (j == formationData.CostTypeListLength - 1)
 								{
 									result = true;
 								}
@@ -486,19 +486,19 @@ public class GuildFormationUpgradeUI : ComponentBase
 
 	public static bool CheckGuildFormationAlertByIndex(int level, int index)
 	{
-		FB_GuildFormationTypeNew dataById = FB_GuildFormationTypeNewProvider.Instance.GetDataById(index * 1000);
-		if (dataById != null)
+		FB_GuildFormationTypeNew typeData = FB_GuildFormationTypeNewProvider.Instance.GetDataById(index * 1000);
+		if (typeData != null)
 		{
-			FB_GuildFormationBase dataById2 = FB_GuildFormationBaseProvider.Instance.GetDataById(index * 1000 + level);
-			if (dataById2 != null && FB_GuildFormationBaseProvider.Instance.GetDataById(index * 1000 + level + 1) != null && GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level >= dataById.LevelLimit)
+			FB_GuildFormationBase formationData = FB_GuildFormationBaseProvider.Instance.GetDataById(index * 1000 + level);
+			if (formationData != null && FB_GuildFormationBaseProvider.Instance.GetDataById(index * 1000 + level + 1) != null && GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level >= typeData.LevelLimit)
 			{
-				for (int i = 0; i < dataById2.CostTypeListLength; i++)
+				for (int i = 0; i < formationData.CostTypeListLength; i++)
 				{
-					if (GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(dataById2.GetCostTypeList(i)) < dataById2.GetCostMoneyList(i))
+					if (GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(formationData.GetCostTypeList(i)) < formationData.GetCostMoneyList(i))
 					{
 						break;
 					}
-					if (i == dataById2.CostTypeListLength - 1)
+					if (i == formationData.CostTypeListLength - 1)
 					{
 						return true;
 					}
