@@ -119,8 +119,8 @@ public class XingYuTuStarInfoPanel : ComponentBase
                 }
             }
 
-            UnityEngine.GameObject obj = NGUITools.AddChild(m_RankGrid.gameObject, m_RankItemObj);
-            obj.CheckAndAddComp<XingYuTuStarInfoRankItem>()
+            UnityEngine.GameObject rankItemObj = NGUITools.AddChild(m_RankGrid.gameObject, m_RankItemObj);
+            rankItemObj.CheckAndAddComp<XingYuTuStarInfoRankItem>()
                 .SetUI(i, rankList[i].RoleName, rankList[i].ShareScore);
         }
         //判断是否本次内可领取奖励（亮图：可领取；灭图：已领取）
@@ -168,10 +168,10 @@ public class XingYuTuStarInfoPanel : ComponentBase
             {
                 if (SpecialAttrList[i] != -1)
                 {
-                    UnityEngine.GameObject obj = NGUITools.AddChild(m_AttrGrid.gameObject, m_AttrItemObj);
-                    obj.SetActive(true);
-                    UILabel label_AttrName = obj.transform.Find("attrName").GetComponent<UILabel>();
-                    UILabel label_AttrValue = obj.transform.Find("attrValue").GetComponent<UILabel>();
+                    UnityEngine.GameObject attrItemObj = NGUITools.AddChild(m_AttrGrid.gameObject, m_AttrItemObj);
+                    attrItemObj.SetActive(true);
+                    UILabel label_AttrName = attrItemObj.transform.Find("attrName").GetComponent<UILabel>();
+                    UILabel label_AttrValue = attrItemObj.transform.Find("attrValue").GetComponent<UILabel>();
                     label_AttrName.text = UITool.GetFormatAttrName(SpecialAttrList[i]);
                     label_AttrValue.text = GetAttrValue((EPropertyType)SpecialAttrList[i], SpecialAttrNumList[i]);
                 }
