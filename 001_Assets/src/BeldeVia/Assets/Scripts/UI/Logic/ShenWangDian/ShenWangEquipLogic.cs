@@ -88,17 +88,17 @@ public class ShenWangEquipLogic : ComponentBase
             return equipItem;
         }
 
-        GameObject obj;
+        GameObject itemObj;
         if (index < m_Panel_EquipGrid.transform.childCount)
         {
-            obj = m_Panel_EquipGrid.transform.GetChild(index).gameObject;
+            itemObj = m_Panel_EquipGrid.transform.GetChild(index).gameObject;
         }
         else
         {
-            obj = NGUITools.AddChild(m_Panel_EquipGrid, m_Item_ShenWangEquipItem, false);
+            itemObj = NGUITools.AddChild(m_Panel_EquipGrid, m_Item_ShenWangEquipItem, false);
         }
-        UIChecker.SetActive(obj, true);
-        equipItem = this.CheckAndAddComp<ShenWangEquipItem>(obj, true, null);
+        UIChecker.SetActive(itemObj, true);
+        equipItem = this.CheckAndAddComp<ShenWangEquipItem>(itemObj, true, null);
         m_ShenWangEquipItemList.Add(equipItem);
         return equipItem;
     }
