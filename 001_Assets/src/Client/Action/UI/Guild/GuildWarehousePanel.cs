@@ -254,8 +254,8 @@ public class GuildWarehousePanel : ComponentBase
     {
         //第一个grid，品质数据
 
-        GameObject obj = NGUITools.AddChild(m_EquipQualityGrid.gameObject, m_SelectTag);
-        GuildWarehouseSelectTag tag = CheckAndAddComp<GuildWarehouseSelectTag>(obj);
+        GameObject tagObj = NGUITools.AddChild(m_EquipQualityGrid.gameObject, m_SelectTag);
+        GuildWarehouseSelectTag tag = CheckAndAddComp<GuildWarehouseSelectTag>(tagObj);
         tag.Init(StrDictionary.GetClientDictionaryString(1671030), 100);
 
 
