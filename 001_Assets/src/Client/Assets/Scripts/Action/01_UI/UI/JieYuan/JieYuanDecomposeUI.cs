@@ -36,7 +36,7 @@ public class JieYuanDecomposeUI : ComponentBase
         AttributeList attrObj = GetAttrList();
         List<GameObject> gameObjects = attrObj.m_lstGameObj;
         List<UILabel> lstLables = attrObj.m_lstLabel;
-        List<UIButton> list = attrObj.m_lstUIButton;
+        List<UIButton> buttons = attrObj.m_lstUIButton;
 
         m_TipLabel = lstLables[0];
         m_MoneyLabel = lstLables[1];
@@ -45,17 +45,17 @@ public class JieYuanDecomposeUI : ComponentBase
         m_Grid = gameObjects[1].GetComponent<UIGrid>();
         m_DecomposeMaskPanel = gameObjects[2];
         m_ItemPrefab = gameObjects[3];
-        m_DecomposeBtn = list[0];
+        m_DecomposeBtn = buttons[0];
 
         if (itemRoot01 == null)
         {
             itemRoot01 = UIManager.CreateEmptyNode(gameObject);
         }
 
-        list[0].onClick.Add(new EventDelegate(OnDecomposeBtnClick));
-        list[1].onClick.Add(new EventDelegate(OnCloseBtnClick));
-        list[2].onClick.Add(new EventDelegate(OnShowDecomposeMaskPanelBtnClick));
-        list[3].onClick.Add(new EventDelegate(OnCloseDecomposeMaskPanelBtnClick));
+        buttons[0].onClick.Add(new EventDelegate(OnDecomposeBtnClick));
+        buttons[1].onClick.Add(new EventDelegate(OnCloseBtnClick));
+        buttons[2].onClick.Add(new EventDelegate(OnShowDecomposeMaskPanelBtnClick));
+        buttons[3].onClick.Add(new EventDelegate(OnCloseDecomposeMaskPanelBtnClick));
 
         UIEventListener.Get(gameObjects[4]).onClick = OnDecomposeMaskBtnClick;
         UIEventListener.Get(gameObjects[5]).onClick = OnDecomposeMaskBtnClick;
