@@ -94,8 +94,8 @@ public class GroupPointHeadInfo : BaseHeadInfo
 
     private void SetTimeNameText(int nLeftTime)
     {
-        string text = StrDictionary.GetClientDictionaryString(46315, UITool.GetTimeFromSecondFillZero(nLeftTime));
-        UIManager.SetLabel(m_Timelabel, text);
+        string timeText = StrDictionary.GetClientDictionaryString(46315, UITool.GetTimeFromSecondFillZero(nLeftTime));
+        UIManager.SetLabel(m_Timelabel, timeText);
     }
 
     int nTime1 = -1;
