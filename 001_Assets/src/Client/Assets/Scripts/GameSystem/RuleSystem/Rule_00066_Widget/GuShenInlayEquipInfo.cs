@@ -93,9 +93,9 @@ public class GuShenInlayEquipInfo : ComponentBase
     {
         for (int i = 0; i < 6; i++)
         {
-            GameObject obj = UITool.GetOrCreateGo(i, m_DiamondGrid.transform, m_DiamondInfo);
-            obj.name = i.ToString();
-            UpdateDiamondUnitData(obj, null);
+            GameObject diamondObj = UITool.GetOrCreateGo(i, m_DiamondGrid.transform, m_DiamondInfo);
+            diamondObj.name = i.ToString();
+            UpdateDiamondUnitData(diamondObj, null);
         }
     }
 
@@ -153,10 +153,10 @@ public class GuShenInlayEquipInfo : ComponentBase
     /// <summary>
     /// 根据数据更新宝石界面信息
     /// </summary>
-    private void UpdateDiamondUnitData(GameObject obj, SMDOldGodDiamondUnit unit)
+    private void UpdateDiamondUnitData(GameObject diamondObj, SMDOldGodDiamondUnit unit)
     {
-        obj.SetActive(true);
-        Transform item = obj.transform.Find("Item");
+        diamondObj.SetActive(true);
+        Transform item = diamondObj.transform.Find("Item");
         if (item != null)
         {
             GuShenDiamondItemCtrl itemCtrl = CheckAndAddComp<GuShenDiamondItemCtrl>(item.gameObject);
@@ -164,7 +164,7 @@ public class GuShenInlayEquipInfo : ComponentBase
             itemCtrl.IsShowTypeSpr( false);
             itemCtrl.IsShowBind(false);
         }
-        item = obj.transform.Find("AddFace");
+        item = diamondObj.transform.Find("AddFace");
         if (item != null)
             item.gameObject.SetActive(unit == null);
     }
