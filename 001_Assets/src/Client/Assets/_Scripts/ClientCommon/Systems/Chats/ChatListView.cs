@@ -296,13 +296,13 @@ public class ChatListView : ComponentBase
                 UnUseGameObjectRoot = transform.parent.Find("ChatGameObjectRoot");
                 if (UnUseGameObjectRoot == null)
                 {
-                    GameObject obj = new GameObject("ChatGameObjectRoot");
-                    obj.transform.parent = transform.parent;
-                    obj.transform.localPosition = Vector3.zero;
-                    obj.transform.localRotation = Quaternion.identity;
-                    obj.transform.localScale = Vector3.one;
+                    GameObject rootObj = new GameObject("ChatGameObjectRoot");
+                    rootObj.transform.parent = transform.parent;
+                    rootObj.transform.localPosition = Vector3.zero;
+                    rootObj.transform.localRotation = Quaternion.identity;
+                    rootObj.transform.localScale = Vector3.one;
 
-                    UnUseGameObjectRoot = obj.transform;
+                    UnUseGameObjectRoot = rootObj.transform;
                 }
             }
             node.transform.parent = UnUseGameObjectRoot;
@@ -357,50 +357,50 @@ public class ChatListView : ComponentBase
     private ViewNode CreateMsgNode(ChatInfo chat)
     {
         ViewNode node = new ViewNode();
-        GameObject obj = null;
+        GameObject nodeObj = null;
         if (chat.IsDataTime)
         {
-            obj = genrateTimeNode(chat, node);
+            nodeObj = genrateTimeNode(chat, node);
         }
         else if (chat.Channal == EChannalType.EChannalTypeSystem || chat.Channal == EChannalType.EChannalTypePlot)
         {
-            obj = generateSystemNode(chat,node);
+            nodeObj = generateSystemNode(chat,node);
         }
         else if (chat.Channal == EChannalType.EChannalTypeFriendSys)
         {
-            obj = CreateFriendSysMsgNode(chat, node);
+            nodeObj = CreateFriendSysMsgNode(chat, node);
         }
         else
         {
             if (null != ChatUIWindow)
             {
-                obj = generateRollNode(chat, node);
+                nodeObj = generateRollNode(chat, node);
             }
             else
             {
                 if (chat.IsSoundChat)
                 {
-                    obj = generateSoundNode(chat, node);
+                    nodeObj = generateSoundNode(chat, node);
                 }
                 else
                 {
                     if (chat.Guid < 0 || string.IsNullOrEmpty(chat.Name))
                     {
-                        obj = generateChannalNode(chat, node);
+                        nodeObj = generateChannalNode(chat, node);
                     }
                     else
                     {
-                        obj = generateNormalNode(chat, node);
+                        nodeObj = generateNormalNode(chat, node);
                     }
                 }
                 
             }
         }
-        if(null == obj)
+        if(null == nodeObj)
         {
             return node;
         }
-        node.transform = obj.transform;
+        node.transform = nodeObj.transform;
 
         //==返回数据
         return node;
@@ -408,11 +408,11 @@ public class ChatListView : ComponentBase
    
     private GameObject generateRollNode(ChatInfo msg, ViewNode node)
     {
-        GameObject obj = null;
-        obj = Instantiate(MsgNodeRollPrefab) as GameObject;
-        if (null != obj)
+        GameObject nodeObj = null;
+        nodeObj = Instantiate(MsgNodeRollPrefab) as GameObject;
+        if (null != nodeObj)
         {
-            MyChatLabel tmpLabell = this.CheckAndAddComp<MyChatLabel>(obj);
+            MyChatLabel tmpLabell = this.CheckAndAddComp<MyChatLabel>(nodeObj);
             tmpLabell.SetChatInfo(msg, ChatUIWindow);
         }
         else
@@ -422,19 +422,19 @@ public class ChatListView : ComponentBase
         }
         node.Layout = ELayout.Left;
         node.NodeType = MsgNodeType.Roll;
-        return obj;
+        return nodeObj;
     }
     private GameObject generateSystemNode(ChatInfo msg, ViewNode node)
     {
-        GameObject obj = null;
+        GameObject nodeObj = null;
         if(MsgNodeSystem_SmallPrefab != null)
-            obj = Instantiate(MsgNodeSystem_SmallPrefab) as GameObject;
+            nodeObj = Instantiate(MsgNodeSystem_SmallPrefab) as GameObject;
         else
-            obj = Instantiate(MsgNodeSystemPrefab) as GameObject;
+            nodeObj = Instantiate(MsgNodeSystemPrefab) as GameObject;
 
-        if (null != obj)
+        if (null != nodeObj)
         {
-            SystemChatLabel tmpLabell = this.CheckAndAddComp<SystemChatLabel>(obj);
+            SystemChatLabel tmpLabell = this.CheckAndAddComp<SystemChatLabel>(nodeObj);
             tmpLabell.SetChatInfo(msg, ChatUIWindow);
         }
         else
@@ -445,7 +445,7 @@ public class ChatListView : ComponentBase
 
         node.Layout = ELayout.Left;
         node.NodeType = MsgNodeType.System;
-        return obj;
+        return nodeObj;
     }
     private GameObject CreateFriendSysMsgNode(ChatInfo vMsg, ViewNode vNode)
     {
@@ -474,58 +474,58 @@ public class ChatListView : ComponentBase
     }
     private GameObject genrateTimeNode(ChatInfo msg, ViewNode node)
     {
-        GameObject obj = null;
+        GameObject nodeObj = null;
         if (msg.IsDataTime)
         {
-            obj = Instantiate(MsgNodeTimePrefab) as GameObject;
+            nodeObj = Instantiate(MsgNodeTimePrefab) as GameObject;
         }
-        if (null != obj)
+        if (null != nodeObj)
         {
             long vTime = msg.SendTime;
-            obj.transform.Find("Time").GetComponent<UILabel>().text = GetDateTime(vTime);
+            nodeObj.transform.Find("Time").GetComponent<UILabel>().text = GetDateTime(vTime);
             
-            UIDragScrollView dragScr = obj.GetComponent<UIDragScrollView>();
+            UIDragScrollView dragScr = nodeObj.GetComponent<UIDragScrollView>();
             if (dragScr == null)
-                dragScr = obj.AddComponent<UIDragScrollView>();
+                dragScr = nodeObj.AddComponent<UIDragScrollView>();
             dragScr.scrollView = this.ScrollView;
         }
         node.Layout = ELayout.Center;
         node.NodeType = MsgNodeType.Time;
-        return obj;
+        return nodeObj;
     }
    
     private GameObject generateNormalNode(ChatInfo msg, ViewNode node)
     {
-        GameObject obj = null;
+        GameObject nodeObj = null;
         if (true == msg.IsMainPlayerSend)
         {
             if (null != MsgNodeRightPrefab && null == MsgNodeFriendRightPrefab)
             {
-                obj = Instantiate(MsgNodeRightPrefab) as GameObject;
+                nodeObj = Instantiate(MsgNodeRightPrefab) as GameObject;
             }
 
             if(null != MsgNodeFriendRightPrefab)
             {
-                obj = Instantiate(MsgNodeFriendRightPrefab) as GameObject;
+                nodeObj = Instantiate(MsgNodeFriendRightPrefab) as GameObject;
             }
         }
         else
         {
             if (null != MsgNodeLeftPrefab && null == MsgNodeFriendLeftPrefab)
             {
-                obj = Instantiate(MsgNodeLeftPrefab) as GameObject;
+                nodeObj = Instantiate(MsgNodeLeftPrefab) as GameObject;
             }
 
             
 
             if(null != MsgNodeFriendLeftPrefab)
             {
-                obj = Instantiate(MsgNodeFriendLeftPrefab) as GameObject;
+                nodeObj = Instantiate(MsgNodeFriendLeftPrefab) as GameObject;
             }
         }
-        if (null != obj)
+        if (null != nodeObj)
         {
-            MyChatLabel tmpChatLabel = this.CheckAndAddComp<MyChatLabel>(obj);
+            MyChatLabel tmpChatLabel = this.CheckAndAddComp<MyChatLabel>(nodeObj);
             tmpChatLabel.SetChatInfo(msg, ChatUIWindow);
 
             GameObject labelGameObj = tmpChatLabel.MyLabel.gameObject;
@@ -534,7 +534,7 @@ public class ChatListView : ComponentBase
                 tmpDrag = labelGameObj.AddComponent<UIDragScrollView>();
             tmpDrag.scrollView = this.ScrollView;
 
-            UIDragScrollView touchDrag = obj.GetComponent<UIDragScrollView>();
+            UIDragScrollView touchDrag = nodeObj.GetComponent<UIDragScrollView>();
             touchDrag.scrollView = this.ScrollView;
             
             if (msg.Channal == EChannalType.EChannalTypeFriendChat)
@@ -549,24 +549,24 @@ public class ChatListView : ComponentBase
         }
         node.Layout = msg.IsMainPlayerSend == true ? ELayout.Right : ELayout.Left;
         node.NodeType = msg.IsMainPlayerSend ? MsgNodeType.Right : MsgNodeType.Left;
-        return obj;
+        return nodeObj;
     }
     private GameObject generateSoundNode(ChatInfo msg, ViewNode node)
     {
-        GameObject obj = null;
+        GameObject nodeObj = null;
         if (true == msg.IsMainPlayerSend)
         {
-            obj = Instantiate(MsgNodeSoundRightPrefab) as GameObject;           
+            nodeObj = Instantiate(MsgNodeSoundRightPrefab) as GameObject;           
         }
         else
         {
-            obj = Instantiate(MsgNodeSoundLeftPrefab) as GameObject;            
+            nodeObj = Instantiate(MsgNodeSoundLeftPrefab) as GameObject;            
         }
-        if (null != obj)
+        if (null != nodeObj)
         {
-            SoundChatLabel tmpSoundChat = this.CheckAndAddComp<SoundChatLabel>(obj);
+            SoundChatLabel tmpSoundChat = this.CheckAndAddComp<SoundChatLabel>(nodeObj);
             tmpSoundChat.SetChatInfo(msg);
-            UIDragScrollView tmpDrag = obj.GetComponent<UIDragScrollView>();
+            UIDragScrollView tmpDrag = nodeObj.GetComponent<UIDragScrollView>();
             if (null != tmpDrag)
             {
                 tmpDrag.scrollView = this.ScrollView;
@@ -578,16 +578,16 @@ public class ChatListView : ComponentBase
         }
         node.Layout = msg.IsMainPlayerSend == true ? ELayout.Right : ELayout.Left;
         node.NodeType = msg.IsMainPlayerSend ? MsgNodeType.SoundRight : MsgNodeType.SoundLeft;
-        return obj;
+        return nodeObj;
     }
     private GameObject generateChannalNode(ChatInfo msg, ViewNode node)
     {
-        GameObject obj = null;        
-        obj = Instantiate(MsgNodeChannalPrefab) as GameObject;
+        GameObject nodeObj = null;        
+        nodeObj = Instantiate(MsgNodeChannalPrefab) as GameObject;
         
-        if (null != obj)
+        if (null != nodeObj)
         {
-            MyChatLabel tmpLabell = this.CheckAndAddComp<MyChatLabel>(obj);
+            MyChatLabel tmpLabell = this.CheckAndAddComp<MyChatLabel>(nodeObj);
             tmpLabell.SetChatInfo(msg, ChatUIWindow);
         }
         else
@@ -598,7 +598,7 @@ public class ChatListView : ComponentBase
         
         node.Layout = ELayout.Left;
         node.NodeType = MsgNodeType.Channal;
-        return obj;
+        return nodeObj;
     }
     
     private void ResetLabelContents(GameObject gobj, ChatInfo chat)
