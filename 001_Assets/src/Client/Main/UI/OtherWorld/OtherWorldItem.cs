@@ -173,10 +173,10 @@ public class OtherWorldItem : ComponentBase
         // 打开提示界面
         UIManager.ShowUI(UIInfo.TipWorldServer, (bool bSucc, object[] vParam) =>
         {
-            GameObject obj = UIManager.GetUIByUIInfo(UIInfo.TipWorldServer);
-            if (obj != null)
+            GameObject tipObj = UIManager.GetUIByUIInfo(UIInfo.TipWorldServer);
+            if (tipObj != null)
             {
-                TipWorldServer comp = CheckAndAddComp<TipWorldServer>(obj);
+                TipWorldServer comp = CheckAndAddComp<TipWorldServer>(tipObj);
                 if (comp != null)
                 {
                     comp.InitPanel(vPos, bIsRight, m_Data);
