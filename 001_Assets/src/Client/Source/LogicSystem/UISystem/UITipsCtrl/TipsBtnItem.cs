@@ -651,7 +651,7 @@ public partial class TipsBtnItem : ComponentBase
             return false;
         if (teZhiLevel < itemData.MaxLevel)
         {
-            int num = GameManager.gameManager.PlayerDataPool.XingHunData.TeZhiPoint;
+            int teZhiPoint = GameManager.gameManager.PlayerDataPool.XingHunData.TeZhiPoint;
             int cost = teZhiData.MoneyCost;
             return false;
         }
