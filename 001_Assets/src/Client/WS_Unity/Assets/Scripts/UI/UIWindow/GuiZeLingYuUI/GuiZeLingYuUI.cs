@@ -245,21 +245,21 @@ public class GuiZeLingYuUI : ComponentBase
         {
             FB_MaiDianSuit data = vList[i];
 
-            GameObject obj = null;
+            GameObject suitUnit = null;
             if (n < m_SuitGrid.transform.childCount)
             {
-                obj = m_SuitGrid.transform.GetChild(n).gameObject;
+                suitUnit = m_SuitGrid.transform.GetChild(n).gameObject;
             }
-            if (obj == null)
+            if (suitUnit == null)
             {
-                obj = Instantiate(m_SuitUnit, m_SuitGrid.transform);
+                suitUnit = Instantiate(m_SuitUnit, m_SuitGrid.transform);
             }
-            obj.SetActive(true);
-            obj.name = data.ID.ToString();
+            suitUnit.SetActive(true);
+            suitUnit.name = data.ID.ToString();
 
-            SetSuitUnitInfo(obj.transform, data);
+            SetSuitUnitInfo(suitUnit.transform, data);
 
-            UIEventListener.Get(obj).onClick = OnSuitUnitBtnClick;
+            UIEventListener.Get(suitUnit).onClick = OnSuitUnitBtnClick;
             n++;
         }
         for (int i = n; i < m_SuitGrid.transform.childCount; ++i)
@@ -392,21 +392,21 @@ public class GuiZeLingYuUI : ComponentBase
         {
             FB_MaiDianPart data = vList[i];
 
-            GameObject obj = null;
+            GameObject partUnit = null;
             if (n < m_PartGrid.transform.childCount)
             {
-                obj = m_PartGrid.transform.GetChild(n).gameObject;
+                partUnit = m_PartGrid.transform.GetChild(n).gameObject;
             }
-            if (obj == null)
+            if (partUnit == null)
             {
-                obj = Instantiate(m_PartUnit, m_PartGrid.transform);
+                partUnit = Instantiate(m_PartUnit, m_PartGrid.transform);
             }
-            obj.SetActive(true);
-            obj.name = data.IsLevelHundred ? (data.ID / 1000 * 1000 + 1).ToString() : (data.ID / 10 * 10 + 1).ToString();
+            partUnit.SetActive(true);
+            partUnit.name = data.IsLevelHundred ? (data.ID / 1000 * 1000 + 1).ToString() : (data.ID / 10 * 10 + 1).ToString();
 
-            SetPartUnitInfo(obj.transform, data);
+            SetPartUnitInfo(partUnit.transform, data);
 
-            UIEventListener.Get(obj).onClick = OnPartUnitBtnClick;
+            UIEventListener.Get(partUnit).onClick = OnPartUnitBtnClick;
             n++;
         }
         for (int i = n; i < m_PartGrid.transform.childCount; ++i)
@@ -628,19 +628,19 @@ public class GuiZeLingYuUI : ComponentBase
                 attrValue = nextData.GetAttributeValueList(i);
             }
 
-            GameObject obj = null;
+            GameObject attrUnit = null;
             if (m < m_AttrGrid.transform.childCount)
             {
-                obj = m_AttrGrid.transform.GetChild(m).gameObject;
+                attrUnit = m_AttrGrid.transform.GetChild(m).gameObject;
             }
-            if (obj == null)
+            if (attrUnit == null)
             {
-                obj = Instantiate(m_AttrUnit, m_AttrGrid.transform);
+                attrUnit = Instantiate(m_AttrUnit, m_AttrGrid.transform);
             }
-            obj.SetActive(true);
-            obj.name = attrName.ToString();
+            attrUnit.SetActive(true);
+            attrUnit.name = attrName.ToString();
 
-            Transform trans = obj.transform;
+            Transform trans = attrUnit.transform;
             Transform transChild = trans.Find("Name");
             if (transChild != null)
             {
@@ -888,19 +888,19 @@ public class GuiZeLingYuUI : ComponentBase
 
     private void SetAllSuitRedPoint()
     {
-        GameObject obj = null;
+        GameObject suitUnit = null;
         for (int i = 0; i < m_SuitGrid.transform.childCount; ++i)
         {
-            obj = m_SuitGrid.transform.GetChild(i).gameObject;
+            suitUnit = m_SuitGrid.transform.GetChild(i).gameObject;
 
             int suitId = -1;
-            if (!int.TryParse(obj.name, out suitId))
+            if (!int.TryParse(suitUnit.name, out suitId))
             {
                 return;
             }
             if (suitId >= 0)
             {
-                Transform trans = obj.transform.Find("RedPoint");
+                Transform trans = suitUnit.transform.Find("RedPoint");
                 if (trans != null)
                 {
                     SetSuitRedPoint(suitId, trans);
@@ -916,19 +916,19 @@ public class GuiZeLingYuUI : ComponentBase
 
     private void SetAllPartRedPoint()
     {
-        GameObject obj = null;
+        GameObject partUnit = null;
         for (int i = 0; i < m_PartGrid.transform.childCount; ++i)
         {
-            obj = m_PartGrid.transform.GetChild(i).gameObject;
+            partUnit = m_PartGrid.transform.GetChild(i).gameObject;
 
             int partId = -1;
-            if (!int.TryParse(obj.name, out partId))
+            if (!int.TryParse(partUnit.name, out partId))
             {
                 return;
             }
             if (partId >= 0)
             {
-                Transform trans = obj.transform.Find("RedPoint");
+                Transform trans = partUnit.transform.Find("RedPoint");
                 if (trans != null)
                 {
                     SetPartRedPoint(m_CurSuitId, partId, trans);
@@ -1032,8 +1032,8 @@ public class GuiZeLingYuUI : ComponentBase
         int suitId = -1;
         for (int i = 0; i < m_SuitGrid.transform.childCount; i++)
         {
-            GameObject obj = m_SuitGrid.transform.GetChild(i).gameObject;
-            if (int.TryParse(obj.name, out suitId))
+            GameObject suitUnit = m_SuitGrid.transform.GetChild(i).gameObject;
+            if (int.TryParse(suitUnit.name, out suitId))
             {
                 if (suitId <= 0)
                 {
@@ -1041,7 +1041,7 @@ public class GuiZeLingYuUI : ComponentBase
                 }
                 else if (suitId == vSuitId)
                 {
-                    OnSuitUnitBtnClick(obj);
+                    OnSuitUnitBtnClick(suitUnit);
                     return;
                 }
             }
@@ -1112,8 +1112,8 @@ public class GuiZeLingYuUI : ComponentBase
         int partId = -1;
         for (int i = 0; i < m_PartGrid.transform.childCount; i++)
         {
-            GameObject obj = m_PartGrid.transform.GetChild(i).gameObject;
-            if (int.TryParse(obj.name, out partId))
+            GameObject partUnit = m_PartGrid.transform.GetChild(i).gameObject;
+            if (int.TryParse(partUnit.name, out partId))
             {
                 if (partId <= 0)
                 {
@@ -1121,7 +1121,7 @@ public class GuiZeLingYuUI : ComponentBase
                 }
                 else if (partId == vPartId)
                 {
-                    OnPartUnitBtnClick(obj);
+                    OnPartUnitBtnClick(partUnit);
                     return;
                 }
             }
