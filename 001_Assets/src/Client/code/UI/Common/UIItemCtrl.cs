@@ -1263,12 +1263,12 @@ public class UIItemCtrl : ComponentBase
 								{
 									UIChecker.SetActive(m_countBG, false);
 
-									string text = GetBigValueString(m_Count, Item.ItemId);
+									string countText = GetBigValueString(m_Count, Item.ItemId);
 
 									UIChecker.SetActive(m_ItemCount?.gameObject, true);
 									System.Text.StringBuilder sb = MyStrBuilder.Get();
 									sb.Append("[FBFFFF]");
-									sb.Append(text);
+									sb.Append(countText);
 									sb.Append("[-]");
 									string val = sb.ToString();
 									MyStrBuilder.Recycle(sb);
