@@ -16,8 +16,8 @@ public class ShopKeyBoardUI : ComponentBase
 		AttributeList attrList = GetAttrList();
 		for (int i = 0; i <= 9 && i < attrList.m_lstUIButton.Count; i++)
 		{
-			int num = i;
-			attrList.m_lstUIButton[i].onClick.Add(new EventDelegate(() => OnNumberBtnClick(num)));
+			int digit = i;
+			attrList.m_lstUIButton[i].onClick.Add(new EventDelegate(() => OnNumberBtnClick(digit)));
 		}
 		if (attrList.m_lstUIButton.Count > 10)
 		{
@@ -33,10 +33,10 @@ public class ShopKeyBoardUI : ComponentBase
 		}
 	}
 
-	private void OnNumberBtnClick(int num)
+	private void OnNumberBtnClick(int digit)
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
-		CEventManager.Instance.FireEvent<int, EKeyBoardType>(EEventType.Event_GetKeyBoardNum, num, keyBoardType);
+		CEventManager.Instance.FireEvent<int, EKeyBoardType>(EEventType.Event_GetKeyBoardNum, digit, keyBoardType);
 	}
 
 	private void OnBackBtnClick()
