@@ -219,16 +219,16 @@ public class XingYuRacingManager
     {
         if (successIDList == null || successIDList.Count == 0)
             return 0;
-        int num = 0;
+        int successCount = 0;
         for (int i = 0; i < successIDList.Count; i++)
         {
             FB_StarCraftMap sMDStarCraftStar = FB_StarCraftMapProvider.Instance.GetDataById(successIDList[i]);
             if (sMDStarCraftStar != null && sMDStarCraftStar.Type == (int)type)
             {
-                num++;
+                successCount++;
             }
         }
-        return num;
+        return successCount;
     }
     /// <summary>
     /// 检测星图是否已通关
