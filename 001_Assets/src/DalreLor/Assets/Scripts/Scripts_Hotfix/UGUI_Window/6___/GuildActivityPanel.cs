@@ -129,20 +129,20 @@ public class GuildActivityPanel : ComponentBase
 					index += 1;
 				}
 			}
-			int num = 0;
+			int offsetX = 0;
 			for (int i = index; i < itemRoot.childCount; i++)
 			{
 				Destroy(itemRoot.GetChild(i).gameObject);
-				num += (int)rewardGrid.cellWidth / 2;
+				offsetX += (int)rewardGrid.cellWidth / 2;
 			}
 			rewardGrid.Reposition();
-			if (num != 0)
+			if (offsetX != 0)
 			{
 				for (int i = 0; i < index; i++)
 				{
 					var temptemptemp1 = itemRoot.GetChild(i).localPosition;
 					itemRoot.GetChild(i).localPosition = new Vector3(
-						temptemptemp1.x + num, temptemptemp1.y, temptemptemp1.z);
+						temptemptemp1.x + offsetX, temptemptemp1.y, temptemptemp1.z);
 				}
 			}
             if (clickGuildActiveBase.TargetType == (int)Shark.GuildActiveTargetType.GATT_NPCMove)
