@@ -37,46 +37,46 @@ public class BenYuanItemCtrl : ComponentBase
 
 	private void InitInspector()
 	{
-		UnityEngine.Transform transform = base.transform.Find("SelectIcon");
-		if (transform != null)
+		UnityEngine.Transform childTr = base.transform.Find("SelectIcon");
+		if (childTr != null)
 		{
-			this.m_Icon = transform.GetComponent<UISprite>();
+			this.m_Icon = childTr.GetComponent<UISprite>();
 		}
-		transform = base.transform.Find("QuaiityIcon");
-		if (transform != null)
+		childTr = base.transform.Find("QuaiityIcon");
+		if (childTr != null)
 		{
-			this.m_Quality = transform.GetComponent<UISprite>();
+			this.m_Quality = childTr.GetComponent<UISprite>();
 		}
-		transform = base.transform.Find("BenYuanLvl");
-		if (transform != null)
+		childTr = base.transform.Find("BenYuanLvl");
+		if (childTr != null)
 		{
-			this.m_LevelLabel = transform.GetComponent<UILabel>();
+			this.m_LevelLabel = childTr.GetComponent<UILabel>();
 		}
-		transform = base.transform.Find("BenYuanJie");
-		if (transform != null)
+		childTr = base.transform.Find("BenYuanJie");
+		if (childTr != null)
 		{
-			this.m_JieLabel = transform.GetComponent<UILabel>();
+			this.m_JieLabel = childTr.GetComponent<UILabel>();
 		}
-		transform = base.transform.Find("Star");
-		if (transform != null)
+		childTr = base.transform.Find("Star");
+		if (childTr != null)
 		{
-			this.m_StarRoot = transform.gameObject;
+			this.m_StarRoot = childTr.gameObject;
 			this.m_StarRootTr = this.m_StarRoot.transform;
 		}
-		transform = base.transform.Find("Combat");
-		if (transform != null)
+		childTr = base.transform.Find("Combat");
+		if (childTr != null)
 		{
-			this.m_Combat = transform.gameObject;
+			this.m_Combat = childTr.gameObject;
 		}
-		transform = base.transform.Find("Bind");
-		if (transform != null)
+		childTr = base.transform.Find("Bind");
+		if (childTr != null)
 		{
-			this.m_Bind = transform.gameObject;
+			this.m_Bind = childTr.gameObject;
 		}
-		transform = base.transform.Find("QualityEffect");
-		if (transform != null)
+		childTr = base.transform.Find("QualityEffect");
+		if (childTr != null)
 		{
-			this.m_QualityEffect = base.CheckAndAddComp<QualityEffect>(transform.gameObject, true, null);
+			this.m_QualityEffect = base.CheckAndAddComp<QualityEffect>(childTr.gameObject, true, null);
 		}
 		this.m_Button = base.gameObject.GetComponent<UIButton>();
 	}
@@ -211,9 +211,9 @@ public class BenYuanItemCtrl : ComponentBase
 						StringBuilder stringBuilder = MyStrBuilder.Get();
 						stringBuilder.Append("+");
 						stringBuilder.Append(this.m_Item.Level);
-						string text = stringBuilder.ToString();
+						string levelText = stringBuilder.ToString();
 						MyStrBuilder.Recycle(stringBuilder);
-						this.m_LevelLabel.text = text;
+						this.m_LevelLabel.text = levelText;
 					}
 				}
 				else
@@ -263,10 +263,10 @@ public class BenYuanItemCtrl : ComponentBase
 			return;
 		}
 		this.m_QualityEffect.ClearEffect();
-		UnityEngine.Transform transform = base.transform.Find("QualityEffect");
-		if (transform != null)
+		UnityEngine.Transform effectTr = base.transform.Find("QualityEffect");
+		if (effectTr != null)
 		{
-			QualityEffect qualityEffect = base.CheckAndAddComp<QualityEffect>(transform.gameObject, true, null);
+			QualityEffect qualityEffect = base.CheckAndAddComp<QualityEffect>(effectTr.gameObject, true, null);
 			if (qualityEffect != null)
 			{
 				qualityEffect.ClearEffect();
@@ -294,18 +294,18 @@ public class BenYuanItemCtrl : ComponentBase
 		{
 			return;
 		}
-		int num = 0;
+		int starCount = 0;
 		if (this.m_BenYuanData != null)
 		{
-			num = this.m_BenYuanData.StarCount;
+			starCount = this.m_BenYuanData.StarCount;
 		}
 		if (this.m_Item != null)
 		{
-			num = this.m_Item.StarCount;
+			starCount = this.m_Item.StarCount;
 		}
 		for (int i = 0; i < this.m_StarRootTr.childCount; i++)
 		{
-			this.m_StarRootTr.GetChild(i).gameObject.SetActive(num > i);
+			this.m_StarRootTr.GetChild(i).gameObject.SetActive(starCount > i);
 		}
 	}
 
@@ -355,16 +355,16 @@ public class BenYuanItemCtrl : ComponentBase
 		}
 		GameManager.gameManager.PlayerDataPool.BenYuanItemCtrl = this;
 		GameManager.gameManager.PlayerDataPool.TipBenYuanItem = this.m_Item;
-		Vector3 vector = UIRoot.list[0].transform.InverseTransformPoint(base.transform.position);
-		if (vector.x > 0f)
+		Vector3 tipPos = UIRoot.list[0].transform.InverseTransformPoint(base.transform.position);
+		if (tipPos.x > 0f)
 		{
-			vector.x -= this.m_Quality.width / 2f;
+			tipPos.x -= this.m_Quality.width / 2f;
 		}
 		else
 		{
-			vector.x += this.m_Quality.width / 2f;
+			tipPos.x += this.m_Quality.width / 2f;
 		}
-		vector.y += this.m_Quality.height / 2f;
+		tipPos.y += this.m_Quality.height / 2f;
 	}
 
 	public void AuctionBtnOnClick()
@@ -396,16 +396,16 @@ public class BenYuanItemCtrl : ComponentBase
 		GameManager.gameManager.PlayerDataPool.TipBenYuanItem = this.m_Item;
 		if (this.m_BenYuanData.Component == 0)
 		{
-			Vector3 vector = UIRoot.list[0].transform.InverseTransformPoint(base.transform.position);
-			if (vector.x > 0f)
+			Vector3 tipPos = UIRoot.list[0].transform.InverseTransformPoint(base.transform.position);
+			if (tipPos.x > 0f)
 			{
-				vector.x -= this.m_Quality.width / 2f;
+				tipPos.x -= this.m_Quality.width / 2f;
 			}
 			else
 			{
-				vector.x += this.m_Quality.width / 2f;
+				tipPos.x += this.m_Quality.width / 2f;
 			}
-			vector.y += this.m_Quality.height / 2f;
+			tipPos.y += this.m_Quality.height / 2f;
 			return;
 		}
 		GameManager.gameManager.PlayerDataPool.IsAuctionTip = true;
@@ -428,16 +428,16 @@ public class BenYuanItemCtrl : ComponentBase
 		}
 		else
 		{
-			Vector3 vector2 = UIRoot.list[0].transform.InverseTransformPoint(base.transform.position);
-			if (vector2.x > 0f)
+			Vector3 tipPos = UIRoot.list[0].transform.InverseTransformPoint(base.transform.position);
+			if (tipPos.x > 0f)
 			{
-				vector2.x -= this.m_Quality.width / 2f;
+				tipPos.x -= this.m_Quality.width / 2f;
 			}
 			else
 			{
-				vector2.x += this.m_Quality.width / 2f;
+				tipPos.x += this.m_Quality.width / 2f;
 			}
-			vector2.y += this.m_Quality.height / 2f;
+			tipPos.y += this.m_Quality.height / 2f;
 		}
 	}
 
@@ -456,16 +456,16 @@ public class BenYuanItemCtrl : ComponentBase
 		GameManager.gameManager.PlayerDataPool.TipBenYuanItem = this.m_Item;
 		if (this.m_BenYuanData.Component == 0)
 		{
-			Vector3 vector = UIRoot.list[0].transform.InverseTransformPoint(base.transform.position);
-			if (vector.x > 0f)
+			Vector3 tipPos = UIRoot.list[0].transform.InverseTransformPoint(base.transform.position);
+			if (tipPos.x > 0f)
 			{
-				vector.x -= this.m_Quality.width / 2f;
+				tipPos.x -= this.m_Quality.width / 2f;
 			}
 			else
 			{
-				vector.x += this.m_Quality.width / 2f;
+				tipPos.x += this.m_Quality.width / 2f;
 			}
-			vector.y += this.m_Quality.height / 2f;
+			tipPos.y += this.m_Quality.height / 2f;
 			return;
 		}
 		SMDBenYuanItemUnit vSameEquip;
@@ -487,24 +487,24 @@ public class BenYuanItemCtrl : ComponentBase
 		}
 		else
 		{
-			Vector3 vector2 = UIRoot.list[0].transform.InverseTransformPoint(base.transform.position);
-			if (vector2.x > 0f)
+			Vector3 tipPos = UIRoot.list[0].transform.InverseTransformPoint(base.transform.position);
+			if (tipPos.x > 0f)
 			{
-				vector2.x -= this.m_Quality.width / 2f;
+				tipPos.x -= this.m_Quality.width / 2f;
 			}
 			else
 			{
-				vector2.x += this.m_Quality.width / 2f;
+				tipPos.x += this.m_Quality.width / 2f;
 			}
-			vector2.y += this.m_Quality.height / 2f;
+			tipPos.y += this.m_Quality.height / 2f;
 			// the item's tip (368, TipBenYuanEquip) at the cell, on the side away from it
-			bool bIsRight = vector2.x <= 0f;
+			bool bIsRight = tipPos.x <= 0f;
 			UIManager.ShowUI(368, delegate(bool bSync, object[] vParam)
 			{
 				UnityEngine.GameObject tip = UIManager.GetUIByUIInfo(368);
 				if (tip != null)
 				{
-					this.CheckAndAddComp<TipBenYuanEquip>(tip, true, null).Init(vector2, bIsRight, true);
+					this.CheckAndAddComp<TipBenYuanEquip>(tip, true, null).Init(tipPos, bIsRight, true);
 				}
 			}, new object[0]);
 		}
