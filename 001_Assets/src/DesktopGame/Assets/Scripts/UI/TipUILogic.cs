@@ -16,15 +16,15 @@ public class TipUILogic : ComponentBase
     private GameObject m_Root;
     private void InitInspector()
     {
-        AttributeList list = transform.GetComponent<AttributeList>();
-        List<GameObject> objList = list.m_lstGameObj;
+        AttributeList attrList = transform.GetComponent<AttributeList>();
+        List<GameObject> objList = attrList.m_lstGameObj;
         m_UpGrid = objList[0].GetComponent<UIGrid>();
         m_UpItemObj = objList[1];
         m_BackgroundIcon = objList[2].GetComponent<UISprite>();
         m_FirstRecharge = objList[3];
         m_Root = objList[4];
 
-        list.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.CloseBtnOnClick)));
+        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.CloseBtnOnClick)));
         if (itemRoot01 == null)
         {
             itemRoot01 = UIManager.CreateEmptyNode(gameObject);
@@ -89,386 +89,386 @@ public class TipUILogic : ComponentBase
 
     void UpdateUpList()
     {
-        List<int> list = MyListPool<int>.Get();
+        List<int> upIdList = MyListPool<int>.Get();
         switch (GameManager.gameManager.UpAndRedPointManager.SelectType)
         {
             case UpAndRedPointManager.ESelectType.RedPoint:
                 List<int> itemList = GameManager.gameManager.UpAndRedPointManager.UpAndRedPointList;
-                list.AddRange(itemList);
+                upIdList.AddRange(itemList);
                 break;
             case UpAndRedPointManager.ESelectType.LevelMission:
                 List<int> levelMission = GameManager.gameManager.UpAndRedPointManager.GetLevelMissionList();
-                list.AddRange(levelMission);
+                upIdList.AddRange(levelMission);
                 break;
             case UpAndRedPointManager.ESelectType.ItemMission:
                 List<int> itemMission = GameManager.gameManager.UpAndRedPointManager.GetItemMissionList();
-                list.AddRange(itemMission);
+                upIdList.AddRange(itemMission);
                 break;
         }
-        if (list != null && list.Count > 0)
+        if (upIdList != null && upIdList.Count > 0)
         {
             NGUITools.HideChildren(m_UpGrid, itemRoot01);
             int showNum = 0;
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < upIdList.Count; i++)
             {
-                switch (list[i])
+                switch (upIdList[i])
                 {
                     case UpAndRedPointManager.UpAndRedPointType.Realm:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662310);
-                            UIEventListener.Get(obj).onClick = RealmBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662310);
+                            UIEventListener.Get(upItem).onClick = RealmBtnOnClick;
                             showNum++;
                             break;
                         }
 
                     case UpAndRedPointManager.UpAndRedPointType.Tunshi:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662311);
-                            UIEventListener.Get(obj).onClick = EquipTunShiBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662311);
+                            UIEventListener.Get(upItem).onClick = EquipTunShiBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Qianghua:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662312);
-                            UIEventListener.Get(obj).onClick = EquipQHBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662312);
+                            UIEventListener.Get(upItem).onClick = EquipQHBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Diamond:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662313);
-                            UIEventListener.Get(obj).onClick = DiamondBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662313);
+                            UIEventListener.Get(upItem).onClick = DiamondBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.ChangeEquip:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662314);
-                            UIEventListener.Get(obj).onClick = ChangEquipBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662314);
+                            UIEventListener.Get(upItem).onClick = ChangEquipBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Shentong:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662315);
-                            UIEventListener.Get(obj).onClick = ShenTongBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662315);
+                            UIEventListener.Get(upItem).onClick = ShenTongBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Xunyang:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662316);
-                            UIEventListener.Get(obj).onClick = XunYangBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662316);
+                            UIEventListener.Get(upItem).onClick = XunYangBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Shenbing:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662317);
-                            UIEventListener.Get(obj).onClick = ShenBingBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662317);
+                            UIEventListener.Get(upItem).onClick = ShenBingBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.LevelGift:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662318);
-                            UIEventListener.Get(obj).onClick = LevelGiftBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662318);
+                            UIEventListener.Get(upItem).onClick = LevelGiftBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Equipment:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662319);
-                            UIEventListener.Get(obj).onClick = EquipExchangeBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662319);
+                            UIEventListener.Get(upItem).onClick = EquipExchangeBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Shenwen:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662320);
-                            UIEventListener.Get(obj).onClick = ShenWenBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662320);
+                            UIEventListener.Get(upItem).onClick = ShenWenBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Shouhun:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662321);
-                            UIEventListener.Get(obj).onClick = ShouHunBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662321);
+                            UIEventListener.Get(upItem).onClick = ShouHunBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Zhanzhen:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662322);
-                            UIEventListener.Get(obj).onClick = ZhanZhenBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662322);
+                            UIEventListener.Get(upItem).onClick = ZhanZhenBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Analyze:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662323);
-                            UIEventListener.Get(obj).onClick = AnalyzeBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662323);
+                            UIEventListener.Get(upItem).onClick = AnalyzeBtnOnClick;
                             showNum++;
                             break;
                         }
 
                     case UpAndRedPointManager.UpAndRedPointType.Richang:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662324);
-                            UIEventListener.Get(obj).onClick = RichangOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662324);
+                            UIEventListener.Get(upItem).onClick = RichangOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.ExpCopy:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662325);
-                            UIEventListener.Get(obj).onClick = ExpCopyOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662325);
+                            UIEventListener.Get(upItem).onClick = ExpCopyOnClick;
                             showNum++;
                             break;
                         }
 
                     case UpAndRedPointManager.UpAndRedPointType.Guaji:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662326);
-                            UIEventListener.Get(obj).onClick = GuajiOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662326);
+                            UIEventListener.Get(upItem).onClick = GuajiOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Qiyuan:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662327);
-                            UIEventListener.Get(obj).onClick = QiYuanOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662327);
+                            UIEventListener.Get(upItem).onClick = QiYuanOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Xilian:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662328);
-                            UIEventListener.Get(obj).onClick = XiLianOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662328);
+                            UIEventListener.Get(upItem).onClick = XiLianOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Auction:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662329);
-                            UIEventListener.Get(obj).onClick = AuctionOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662329);
+                            UIEventListener.Get(upItem).onClick = AuctionOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.GuildWarehouse:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662330);
-                            UIEventListener.Get(obj).onClick = GuildWarehouseOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662330);
+                            UIEventListener.Get(upItem).onClick = GuildWarehouseOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.MissionSkip:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662331);
-                            UIEventListener.Get(obj).onClick = MissionSkipOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662331);
+                            UIEventListener.Get(upItem).onClick = MissionSkipOnClick;
                             showNum++;
                             break;
                         }
 
                     case UpAndRedPointManager.UpAndRedPointType.Tianfu:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662332);
-                            UIEventListener.Get(obj).onClick = OnTianFuBtnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662332);
+                            UIEventListener.Get(upItem).onClick = OnTianFuBtnClick;
                             showNum++;
                             break;
                         }
 
                     case UpAndRedPointManager.UpAndRedPointType.ShenqiQianghua:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662333);
-                            UIEventListener.Get(obj).onClick = ShenQiQiangHuaBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662333);
+                            UIEventListener.Get(upItem).onClick = ShenQiQiangHuaBtnOnClick;
                             showNum++;
                             break;
                         }
 
                     case UpAndRedPointManager.UpAndRedPointType.WingLevelUp:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662334);
-                            UIEventListener.Get(obj).onClick = WingLevelUpBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662334);
+                            UIEventListener.Get(upItem).onClick = WingLevelUpBtnOnClick;
                             showNum++;
                             break;
                         }
 
                     case UpAndRedPointManager.UpAndRedPointType.Zhanshouzhuzhan:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662335);
-                            UIEventListener.Get(obj).onClick = ZhanShouZhuZhanBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662335);
+                            UIEventListener.Get(upItem).onClick = ZhanShouZhuZhanBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Zhanshouqianghua:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662336);
-                            UIEventListener.Get(obj).onClick = ZhanShouQiangHuaBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662336);
+                            UIEventListener.Get(upItem).onClick = ZhanShouQiangHuaBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.EquipGhost:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662337);
-                            UIEventListener.Get(obj).onClick = EquipGhostBtnOnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662337);
+                            UIEventListener.Get(upItem).onClick = EquipGhostBtnOnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.LingBaoLevelUp:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662338);
-                            UIEventListener.Get(obj).onClick = OnLingBaoLevelUpBtnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662338);
+                            UIEventListener.Get(upItem).onClick = OnLingBaoLevelUpBtnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.LingBaoQiLing:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662339);
-                            UIEventListener.Get(obj).onClick = OnLingBaoQiLingBtnClick;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662339);
+                            UIEventListener.Get(upItem).onClick = OnLingBaoQiLingBtnClick;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.BenYuanEquip:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662340);
-                            UIEventListener.Get(obj).onClick = OnBenYuanEquip;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662340);
+                            UIEventListener.Get(upItem).onClick = OnBenYuanEquip;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.BenYuanLevelUp:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662341);
-                            UIEventListener.Get(obj).onClick = OnBenYuanLevelUp;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662341);
+                            UIEventListener.Get(upItem).onClick = OnBenYuanLevelUp;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.BenYuanStepUp:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662342);
-                            UIEventListener.Get(obj).onClick = OnBenYuanStepUp;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662342);
+                            UIEventListener.Get(upItem).onClick = OnBenYuanStepUp;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.JieYuanEquip:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662343);
-                            UIEventListener.Get(obj).onClick = OnJieYuanEquip;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662343);
+                            UIEventListener.Get(upItem).onClick = OnJieYuanEquip;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.JieYuanLevelUp:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662344);
-                            UIEventListener.Get(obj).onClick = OnJieYuanLevelUp;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662344);
+                            UIEventListener.Get(upItem).onClick = OnJieYuanLevelUp;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.JieYuanSoul:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(2030607);
-                            UIEventListener.Get(obj).onClick = OnJieYuanSoul;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(2030607);
+                            UIEventListener.Get(upItem).onClick = OnJieYuanSoul;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.ShenPuShenPo:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(2001009);
-                            UIEventListener.Get(obj).onClick = OnShenPuShenPo;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(2001009);
+                            UIEventListener.Get(upItem).onClick = OnShenPuShenPo;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.ShenPuJihua:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109011);
-                            UIEventListener.Get(obj).onClick = OnShenPuJinHua;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109011);
+                            UIEventListener.Get(upItem).onClick = OnShenPuJinHua;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.JuHunEquiped:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109000);
-                            UIEventListener.Get(obj).onClick = OnJuHunEquiped;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109000);
+                            UIEventListener.Get(upItem).onClick = OnJuHunEquiped;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Card_Show:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109001);
-                            UIEventListener.Get(obj).onClick = OnCardActive;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109001);
+                            UIEventListener.Get(upItem).onClick = OnCardActive;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Card_Fetter:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109002);
-                            UIEventListener.Get(obj).onClick = OnCardFetter;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109002);
+                            UIEventListener.Get(upItem).onClick = OnCardFetter;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.LingGang_Level:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109003);
-                            UIEventListener.Get(obj).onClick = OnLingGangLevel;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109003);
+                            UIEventListener.Get(upItem).onClick = OnLingGangLevel;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.LingGang_Step:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109004);
-                            UIEventListener.Get(obj).onClick = OnLingGangStep;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109004);
+                            UIEventListener.Get(upItem).onClick = OnLingGangStep;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.LingGang_Skill:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109005);
-                            UIEventListener.Get(obj).onClick = OnLingGangSkill;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109005);
+                            UIEventListener.Get(upItem).onClick = OnLingGangSkill;
                             showNum++;
                             break;
                         }
@@ -476,33 +476,33 @@ public class TipUILogic : ComponentBase
                     #region Destiny
                     case UpAndRedPointManager.UpAndRedPointType.Destiny_Total:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109009);
-                            UIEventListener.Get(obj).onClick = OnBtnDestinyTotal;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109009);
+                            UIEventListener.Get(upItem).onClick = OnBtnDestinyTotal;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Destiny_LvUp:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109006);
-                            UIEventListener.Get(obj).onClick = OnBtnDestinyLvUp;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109006);
+                            UIEventListener.Get(upItem).onClick = OnBtnDestinyLvUp;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Destiny_CuiLian:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109007);
-                            UIEventListener.Get(obj).onClick = OnBtnDestinyCuiLian;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109007);
+                            UIEventListener.Get(upItem).onClick = OnBtnDestinyCuiLian;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Destiny_CuiYuan:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109008);
-                            UIEventListener.Get(obj).onClick = OnBtnDestinyCuiYuan;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109008);
+                            UIEventListener.Get(upItem).onClick = OnBtnDestinyCuiYuan;
                             showNum++;
                             break;
                         }
@@ -511,50 +511,50 @@ public class TipUILogic : ComponentBase
                     #region Galaxy destiny
                     case UpAndRedPointManager.UpAndRedPointType.Destiny_GalaxyTotal:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109015);
-                            UIEventListener.Get(obj).onClick = OnBtnDestinyGalaxyTotal;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109015);
+                            UIEventListener.Get(upItem).onClick = OnBtnDestinyGalaxyTotal;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Destiny_GalaxyLvUp:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109012);
-                            UIEventListener.Get(obj).onClick = OnBtnDestinyGalaxyLvUp;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109012);
+                            UIEventListener.Get(upItem).onClick = OnBtnDestinyGalaxyLvUp;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Destiny_GalaxyCuiLian:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109013);
-                            UIEventListener.Get(obj).onClick = OnBtnDestinyGalaxyCuiLian;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109013);
+                            UIEventListener.Get(upItem).onClick = OnBtnDestinyGalaxyCuiLian;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Destiny_GalaxyCuiYuan:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109014);
-                            UIEventListener.Get(obj).onClick = OnBtnDestinyGalaxyCuiYuan;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109014);
+                            UIEventListener.Get(upItem).onClick = OnBtnDestinyGalaxyCuiYuan;
                             showNum++;
                             break;
                         }
                     #endregion
                     case UpAndRedPointManager.UpAndRedPointType.Destiny_BloodUp:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109010);
-                            UIEventListener.Get(obj).onClick = OnBtnDestinyBloodUp;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109010);
+                            UIEventListener.Get(upItem).onClick = OnBtnDestinyBloodUp;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.Destiny_MapDust:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109016);
-                            UIEventListener.Get(obj).onClick = OnBtnDestinyBloodUp;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(109016);
+                            UIEventListener.Get(upItem).onClick = OnBtnDestinyBloodUp;
                             showNum++;
                             break;
                         }
@@ -562,74 +562,74 @@ public class TipUILogic : ComponentBase
                     #region War pet
                     case UpAndRedPointManager.UpAndRedPointType.WarPet_UnLock:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30008105);
-                            UIEventListener.Get(obj).onClick = OnBtnWarPetLevelUp;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30008105);
+                            UIEventListener.Get(upItem).onClick = OnBtnWarPetLevelUp;
                             showNum++;
 
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.WarPet_LvUp:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30008108);
-                            UIEventListener.Get(obj).onClick = OnBtnWarPetSkilllLevelUp;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30008108);
+                            UIEventListener.Get(upItem).onClick = OnBtnWarPetSkilllLevelUp;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.WarPet_TacticIng:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30008213);
-                            UIEventListener.Get(obj).onClick = OnBtnWarPetTactical;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30008213);
+                            UIEventListener.Get(upItem).onClick = OnBtnWarPetTactical;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.WarPet_Tactical:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30008214);
-                            UIEventListener.Get(obj).onClick = OnBtnWarPetTacticalLevelUp;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30008214);
+                            UIEventListener.Get(upItem).onClick = OnBtnWarPetTacticalLevelUp;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.WarPet_TacticUnLock:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30008215);
-                            UIEventListener.Get(obj).onClick = OnBtnWarPetTacticalUnLock;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30008215);
+                            UIEventListener.Get(upItem).onClick = OnBtnWarPetTacticalUnLock;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.WarPet_EquipUnLock:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30010013);
-                            UIEventListener.Get(obj).onClick = OnBtnWarPetEquip;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30010013);
+                            UIEventListener.Get(upItem).onClick = OnBtnWarPetEquip;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.WarPet_EquipQH:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30010044);
-                            UIEventListener.Get(obj).onClick = OnBtnWarPetEquipStrengthen;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30010044);
+                            UIEventListener.Get(upItem).onClick = OnBtnWarPetEquipStrengthen;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.WarPet_EquipSJQH:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30010045);
-                            UIEventListener.Get(obj).onClick = OnBtnWarPetEquipStarUpgrade;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30010045);
+                            UIEventListener.Get(upItem).onClick = OnBtnWarPetEquipStarUpgrade;
                             showNum++;
                             break;
                         }
                     case UpAndRedPointManager.UpAndRedPointType.WarPet_Exchange:
                         {
-                            GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                            obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30030028);
-                            UIEventListener.Get(obj).onClick = OnBtnSoulPower;
+                            GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                            upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30030028);
+                            UIEventListener.Get(upItem).onClick = OnBtnSoulPower;
                             showNum++;
                             break;
                         }
@@ -642,9 +642,9 @@ public class TipUILogic : ComponentBase
             {
                 if (GameManager.gameManager.PlayerDataPool.IsGuildWarehouse)
                 {
-                    GameObject obj = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
-                    obj.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662330);
-                    UIEventListener.Get(obj).onClick = OnGuildWarehouse;
+                    GameObject upItem = NGUITools.GetChild(m_UpGrid.gameObject, itemRoot01, m_UpItemObj);
+                    upItem.transform.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662330);
+                    UIEventListener.Get(upItem).onClick = OnGuildWarehouse;
                     showNum++;
                 }
             }
@@ -697,7 +697,7 @@ public class TipUILogic : ComponentBase
             CEventManager.Instance.FireEvent(EEventType.Event_UpdateTopRightMenu);
         }
 
-        MyListPool<int>.Recycle(list);
+        MyListPool<int>.Recycle(upIdList);
     }
 
     void OnLingGangSkill(GameObject go)
