@@ -264,13 +264,13 @@ public class CombatPetEquipDecomposeUILogic : ComponentBase {
             strBuilder.Append("+");
             strBuilder.Append(moneyCount);
         }
-        var text = strBuilder.ToString();
+        var plusText = strBuilder.ToString();
         MyStrBuilder.Recycle(strBuilder);
 
         strBuilder = MyStrBuilder.Get();
 
         strBuilder.Append(GameManager.gameManager.PlayerDataPool.WarPetData.EquipStrengthenScore);
-        strBuilder.Append(ChatTool.SetTextColor("[5FFFB9]", text));
+        strBuilder.Append(ChatTool.SetTextColor("[5FFFB9]", plusText));
         var realText = strBuilder.ToString();
         MyStrBuilder.Recycle(strBuilder);
 
