@@ -155,12 +155,12 @@ internal class CopySceneBossAwardDropPanel : ComponentBase
             return;
         }
         FB_RoleBaseAttr cata = FB_RoleBaseAttrProvider.Instance.GetDataById(vObj.BaseAttr.RoleBaseID);
-        double num = nCurHp / (nMaxhp / (double)cata.ShowNameBoard);
-        if (num > 0 && isBitboss)
+        double hpBarCount = nCurHp / (nMaxhp / (double)cata.ShowNameBoard);
+        if (hpBarCount > 0 && isBitboss)
         {
             return;
         }
-        if (num > 0)
+        if (hpBarCount > 0)
         {
             isBitboss = true;
         }
@@ -171,7 +171,7 @@ internal class CopySceneBossAwardDropPanel : ComponentBase
             return;
         }
 
-        string IsDieSTR = num > 0 ?
+        string IsDieSTR = hpBarCount > 0 ?
              "[FF5D6B]" + 0 + "[-]" :
              "[5FFFB9]" + 1 + "[-]";
         UIManager.SetLabel(m_LabelTarget, StrDictionary.GetClientDictionaryString(dicIdx, vObj.BaseAttr.RoleName, IsDieSTR));
@@ -221,8 +221,8 @@ internal class CopySceneBossAwardDropPanel : ComponentBase
 
     private void InitComItem(int nItemId)
     {
-        GameObject obj = NGUITools.AddChild(m_Grid.gameObject, m_SquareItemBig, false);
-        UIItemCtrl btct = this.CheckAndAddComp<UIItemCtrl>(obj);
+        GameObject itemObj = NGUITools.AddChild(m_Grid.gameObject, m_SquareItemBig, false);
+        UIItemCtrl btct = this.CheckAndAddComp<UIItemCtrl>(itemObj);
         CItem item = new CItem();
         item.ItemId = nItemId;
         btct.ChangeItem(item, Utils.GetBitNumOfItemShowTypeList(3301));
@@ -238,9 +238,9 @@ internal class CopySceneBossAwardDropPanel : ComponentBase
             return;
         }
 
-        GameObject obj = NGUITools.AddChild(m_Grid.gameObject, m_ShenShouItem, false);
-        ShenShouItemCtrl btct = this.CheckAndAddComp<ShenShouItemCtrl>(obj);
-        UIButton uiButt = obj.GetComponent<UIButton>();
+        GameObject itemObj = NGUITools.AddChild(m_Grid.gameObject, m_ShenShouItem, false);
+        ShenShouItemCtrl btct = this.CheckAndAddComp<ShenShouItemCtrl>(itemObj);
+        UIButton uiButt = itemObj.GetComponent<UIButton>();
         btct.SetItem(nItemId);
         btct.SetBtnOnCkickNone();
         uiButt.onClick.Clear();
