@@ -93,8 +93,8 @@ class SevenStarAttrDes : ComponentBase
         if (fB_PassiveSkillBase == null)
             return;
 
-        int num = valBase + (ssLv - 1) * valAdd;
-        m_LabAttrName.text = StrDictionary.GetClientDictionaryString(fB_PassiveSkillBase.SkillDescId, num);
+        int attrValue = valBase + (ssLv - 1) * valAdd;
+        m_LabAttrName.text = StrDictionary.GetClientDictionaryString(fB_PassiveSkillBase.SkillDescId, attrValue);
 
         if (m_LabAttrValue != null && m_LabAttrValue.gameObject != null)
             m_LabAttrValue.enabled = false;
