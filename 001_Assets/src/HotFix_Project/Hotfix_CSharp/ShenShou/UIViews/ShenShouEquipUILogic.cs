@@ -98,17 +98,17 @@ public class ShenShouEquipUILogic : ComponentBase
     // 初始化点击事件
     private void InitClick()
     {
-        List<UIButton> list = m_attlist.m_lstUIButton;
-        UIEventListener.Get(list[1].gameObject).onClick = OnHelpBtnClick;
-        UIEventListener.Get(list[2].gameObject).onClick = OnMaskBtnClick;
+        List<UIButton> buttons = m_attlist.m_lstUIButton;
+        UIEventListener.Get(buttons[1].gameObject).onClick = OnHelpBtnClick;
+        UIEventListener.Get(buttons[2].gameObject).onClick = OnMaskBtnClick;
         for (int i = 0; i < 5; ++i)
             UIEventListener.Get(MaskList.GetChild(i).gameObject).onClick = OnSelectMaskBtnClick;
-        UIEventListener.Get(list[3].gameObject).onClick = OnCloseMaskPanelBtnClick;
-        UIEventListener.Get(list[4].gameObject).onClick = OnSelectAllBtnClick;
-        UIEventListener.Get(list[5].gameObject).onClick = OnStrengthenBtnClick;
-        DoubleStrengthenBtn = list[6];
+        UIEventListener.Get(buttons[3].gameObject).onClick = OnCloseMaskPanelBtnClick;
+        UIEventListener.Get(buttons[4].gameObject).onClick = OnSelectAllBtnClick;
+        UIEventListener.Get(buttons[5].gameObject).onClick = OnStrengthenBtnClick;
+        DoubleStrengthenBtn = buttons[6];
         UIEventListener.Get(DoubleStrengthenBtn.gameObject).onClick = OnStrengthenBtnClick;
-        UIEventListener.Get(list[7].gameObject).onClick = OnDoubleBtnClick;
+        UIEventListener.Get(buttons[7].gameObject).onClick = OnDoubleBtnClick;
     }
 
     // 组建绑定
@@ -116,42 +116,42 @@ public class ShenShouEquipUILogic : ComponentBase
     {
         // 神兽装备界面组件绑定
         m_attlist = GetAttrList();
-        List<GameObject> list = m_attlist.m_lstGameObj;
-        EquipUnit = list[0];
-        EquipList = list[1].GetComponent<UIGrid>();
-        ScrollView = list[2].GetComponent<UIScrollView>();
-        NoneEquipDesc = list[3].GetComponent<UILabel>();
-        ItemCtrl = CheckAndAddComp<ShenShouItemCtrl>(list[4]);
-        CurLevel = list[5].GetComponent<UILabel>();
-        NextLevel = list[6].GetComponent<UILabel>();
-        ExpBar = list[7].GetComponent<UIProgressBar>();
-        AddExpBar = list[8].GetComponent<UIProgressBar>();
-        ExpLabel = list[9].GetComponent<UILabel>();
-        Attr = list[10].GetComponent<UILabel>();
-        MaxLevel = list[11];
+        List<GameObject> objs = m_attlist.m_lstGameObj;
+        EquipUnit = objs[0];
+        EquipList = objs[1].GetComponent<UIGrid>();
+        ScrollView = objs[2].GetComponent<UIScrollView>();
+        NoneEquipDesc = objs[3].GetComponent<UILabel>();
+        ItemCtrl = CheckAndAddComp<ShenShouItemCtrl>(objs[4]);
+        CurLevel = objs[5].GetComponent<UILabel>();
+        NextLevel = objs[6].GetComponent<UILabel>();
+        ExpBar = objs[7].GetComponent<UIProgressBar>();
+        AddExpBar = objs[8].GetComponent<UIProgressBar>();
+        ExpLabel = objs[9].GetComponent<UILabel>();
+        Attr = objs[10].GetComponent<UILabel>();
+        MaxLevel = objs[11];
 
         // 神兽装备背包界面组件绑定
-        ItemUnit = list[12];
+        ItemUnit = objs[12];
         CheckAndAddComp<ShenShouItemCtrl>(ItemUnit).SetBtnOnCkickNone();
         UIEventListener.Get(ItemUnit).onClick = OnBagItemBtnClick;
-        ItemList = CheckAndAddComp<WrapScrollViewContent>(list[13]);
-        MaskPanel = list[14];
-        MaskList = list[15].transform;
-        MaskScrollView = list[16].GetComponent<UIScrollView>();
-        MaskLabel = list[17].GetComponent<UILabel>();
-        SelectAll = list[18];
-        StrengthenBtn = list[19].GetComponent<UIButton>();
-        DoubleStrengthenBtnRoot = list[20];
-        DoubleSp = list[21];
-        DoubleLabel = list[22].GetComponent<UILabel>();
-        DecomposeEffectPrefab = list[23];
-        DecomposeEffectParent = list[24].transform;
+        ItemList = CheckAndAddComp<WrapScrollViewContent>(objs[13]);
+        MaskPanel = objs[14];
+        MaskList = objs[15].transform;
+        MaskScrollView = objs[16].GetComponent<UIScrollView>();
+        MaskLabel = objs[17].GetComponent<UILabel>();
+        SelectAll = objs[18];
+        StrengthenBtn = objs[19].GetComponent<UIButton>();
+        DoubleStrengthenBtnRoot = objs[20];
+        DoubleSp = objs[21];
+        DoubleLabel = objs[22].GetComponent<UILabel>();
+        DecomposeEffectPrefab = objs[23];
+        DecomposeEffectParent = objs[24].transform;
 
         // 过滤选项的下拉框箭头
-        m_selectArrow = list[25];
-        m_selectArrowOpened = list[26];
+        m_selectArrow = objs[25];
+        m_selectArrowOpened = objs[26];
         // 升级素材消耗选项的下拉框箭头
-        m_levelArrow = list[27];
+        m_levelArrow = objs[27];
     }
 
     // 界面打开
@@ -640,13 +640,13 @@ public class ShenShouEquipUILogic : ComponentBase
                 sb.Append(equipBase.Name);
                 sb.Append("+");
                 sb.Append(vItem.Level);
-                string text = sb.ToString();
+                string nameText = sb.ToString();
                 MyStrBuilder.Recycle(sb);
-                UIManager.SetLabel(desc, text);
+                UIManager.SetLabel(desc, nameText);
                 UIManager.SetLabelColorByQuality(desc, equipBase.Quality);
                 if(tfSelectName != null)
                 {
-                    UIManager.SetLabel(tfSelectName.GetComponent<UILabel>(), text);
+                    UIManager.SetLabel(tfSelectName.GetComponent<UILabel>(), nameText);
                 }
             }
         }
@@ -708,16 +708,16 @@ public class ShenShouEquipUILogic : ComponentBase
             StringBuilder sb = MyStrBuilder.Get();
             sb.Append("+");
             sb.Append(CurItem.Level);
-            string text = sb.ToString();
+            string levelText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            UIManager.SetLabel(CurLevel, text);
+            UIManager.SetLabel(CurLevel, levelText);
 
             sb = MyStrBuilder.Get();
             sb.Append("+");
             sb.Append(nextLevel);
-            text = sb.ToString();
+            levelText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            UIManager.SetLabel(NextLevel, text);
+            UIManager.SetLabel(NextLevel, levelText);
         }
 
         ExpBar.Set(bIsMaxLevel ? 1f : (float)CurItem.Exp / (float)curLevelUpData.Exp);
@@ -734,9 +734,9 @@ public class ShenShouEquipUILogic : ComponentBase
             sb.Append("/");
             sb.Append("[B8D7FF]");
             sb.Append(curLevelUpData.Exp);
-            string text = sb.ToString();
+            string expText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            UIManager.SetLabel(ExpLabel, text);
+            UIManager.SetLabel(ExpLabel, expText);
         }
         else
         {
