@@ -55,12 +55,12 @@ public class JuHunCopyScene : EnterModelPanelLogic
     {
         int curcounts = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_CopySceneData.MDId);
         int buycounts = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_CopySceneData.BuyAttendTimesMDID);
-        int flag = TimeCheckHelp.CheckRefreshTime(curcounts / 100, ERefreshType.Day);
-        if (curcounts / 100 != flag)
+        int curDay = TimeCheckHelp.CheckRefreshTime(curcounts / 100, ERefreshType.Day);
+        if (curcounts / 100 != curDay)
         {
             StringBuilder res = MyStrBuilder.Get();
             res.Append("0/");
-            if (buycounts / 100 != flag)
+            if (buycounts / 100 != curDay)
             {
                 res.Append(m_Data.Rounds);
             }
@@ -74,7 +74,7 @@ public class JuHunCopyScene : EnterModelPanelLogic
         }
         else
         {
-            if (buycounts / 100 != flag)
+            if (buycounts / 100 != curDay)
             {
                 StringBuilder res = MyStrBuilder.Get();
                 res.Append(curcounts % 100);
@@ -133,11 +133,11 @@ public class JuHunCopyScene : EnterModelPanelLogic
         }
         int counts = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_CopySceneData.MDId);
         int buycounts = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_CopySceneData.BuyAttendTimesMDID);
-        int flag = TimeCheckHelp.CheckRefreshTime(counts / 100, ERefreshType.Day);
+        int curDay = TimeCheckHelp.CheckRefreshTime(counts / 100, ERefreshType.Day);
 
-        if (counts / 100 == flag)
+        if (counts / 100 == curDay)
         {
-            if (buycounts / 100 != flag)
+            if (buycounts / 100 != curDay)
             {
                 if (m_Data.Rounds - (counts % 100) == 0)
                 {
@@ -180,14 +180,14 @@ public class JuHunCopyScene : EnterModelPanelLogic
         bool bIs = false;
         int counts = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_CopySceneData.MDId);
         int buycounts = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_CopySceneData.BuyAttendTimesMDID);
-        int flag = TimeCheckHelp.CheckRefreshTime(counts / 100, ERefreshType.Day);
-        if (counts / 100 != flag)
+        int curDay = TimeCheckHelp.CheckRefreshTime(counts / 100, ERefreshType.Day);
+        if (counts / 100 != curDay)
         {
             bIs = true;
         }
         else
         {
-            if (buycounts / 100 != flag)
+            if (buycounts / 100 != curDay)
             {
                 if (m_Data.Rounds - (counts % 100) != 0)
                 {
