@@ -202,7 +202,7 @@ internal class TipJulingEnter:ComponentBase
     {
         EJuLingCsType baseType = (EJuLingCsType)(jlBase.ID / 100000);
         CItem item = null;
-        GameObject obj = null;
+        GameObject awItemObj = null;
         for (int i = 0; i < 2; i++)
         {
             if(i == 0)
@@ -210,8 +210,8 @@ internal class TipJulingEnter:ComponentBase
                 long nExp = GetAwExp();
                 if (nExp != 0)
                 {
-                    obj = NGUITools.AddChild(m_AwGrid.gameObject, m_AwItem, false);
-                    var comp = this.CheckAndAddComp<UIItemCtrl>(obj);
+                    awItemObj = NGUITools.AddChild(m_AwGrid.gameObject, m_AwItem, false);
+                    var comp = this.CheckAndAddComp<UIItemCtrl>(awItemObj);
                     item = new CItem();
                     item.ItemId = ExpIcon;
                     comp.ChangeItem(item, m_BitNum);
@@ -221,8 +221,8 @@ internal class TipJulingEnter:ComponentBase
             }
             else if(i == 1)
             {
-                obj = NGUITools.AddChild(m_AwGrid.gameObject, m_AwItem, false);
-                var comp = this.CheckAndAddComp<UIItemCtrl>(obj);
+                awItemObj = NGUITools.AddChild(m_AwGrid.gameObject, m_AwItem, false);
+                var comp = this.CheckAndAddComp<UIItemCtrl>(awItemObj);
                 item = new CItem();
                 if (baseType == EJuLingCsType.Att)
                 {
