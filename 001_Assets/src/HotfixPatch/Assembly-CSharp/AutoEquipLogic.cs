@@ -357,10 +357,10 @@ public class AutoEquipLogic : ComponentBase
 		{
 			return;
 		}
-		int num = (int)Mathf.Max(1f, this.m_EquipStartTime - Time.time + 1f);
-		if (this.nTime1 != num)
+		int leftSeconds = (int)Mathf.Max(1f, this.m_EquipStartTime - Time.time + 1f);
+		if (this.nTime1 != leftSeconds)
 		{
-			this.nTime1 = num;
+			this.nTime1 = leftSeconds;
 			if (this.CurState == AutoEquipLogic.State.ZhanJia)
 			{
 				if (this.m_ZhanJiaCtrl.Item == null)
@@ -440,8 +440,8 @@ public class AutoEquipLogic : ComponentBase
 		}
 		else
 		{
-			CItem item2 = this.m_ItemCtrl.Item;
-			if (item2 != null)
+			CItem equipItem = this.m_ItemCtrl.Item;
+			if (equipItem != null)
 			{
 				if (this.CurState == AutoEquipLogic.State.Special && this.AutoEquip.GetNowSpecial() == 102400001)
 				{
@@ -455,8 +455,8 @@ public class AutoEquipLogic : ComponentBase
 				}
 				else
 				{
-					UIManager.SetLabel(this.m_ItemName, item2.GetName());
-					UIManager.SetLabelColor(this.m_ItemName, ColorManager.ItemQualityColor[item2.GetQuality()]);
+					UIManager.SetLabel(this.m_ItemName, equipItem.GetName());
+					UIManager.SetLabelColor(this.m_ItemName, ColorManager.ItemQualityColor[equipItem.GetQuality()]);
 				}
 			}
 		}
@@ -777,47 +777,47 @@ public class AutoEquipLogic : ComponentBase
 
 	private void ChangeState(bool forceChange = false)
 	{
-		bool flag = forceChange;
+		bool needChange = forceChange;
 		switch (this.CurState)
 		{
 		case AutoEquipLogic.State.ZhanJia:
 			if (!this.AutoEquip.IsAnyZhanJia())
 			{
-				flag = true;
+				needChange = true;
 			}
 			break;
 		case AutoEquipLogic.State.LookZhanJia:
 			if (!this.AutoEquip.IsAnyLookZhanJia())
 			{
-				flag = true;
+				needChange = true;
 			}
 			break;
 		case AutoEquipLogic.State.Equip:
 			if (!this.AutoEquip.IsAnyEquip())
 			{
-				flag = true;
+				needChange = true;
 			}
 			break;
 		case AutoEquipLogic.State.LookEquip:
 			if (!this.AutoEquip.IsAnyLookEquip())
 			{
-				flag = true;
+				needChange = true;
 			}
 			break;
 		case AutoEquipLogic.State.Item:
 			if (!this.AutoEquip.IsAnyItem())
 			{
-				flag = true;
+				needChange = true;
 			}
 			break;
 		case AutoEquipLogic.State.Special:
 			if (!this.AutoEquip.IsAnySpecial())
 			{
-				flag = true;
+				needChange = true;
 			}
 			break;
 		}
-		if (flag)
+		if (needChange)
 		{
 			this.ResetState();
 		}
@@ -873,20 +873,20 @@ public class AutoEquipLogic : ComponentBase
 		{
 			return false;
 		}
-		FB_ShenWangZhanJiaEquip dataById = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(item.TabId);
-		if (dataById == null)
+		FB_ShenWangZhanJiaEquip itemData = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(item.TabId);
+		if (itemData == null)
 		{
 			return false;
 		}
-		if (dataById.Quality > 2)
+		if (itemData.Quality > 2)
 		{
 			return false;
 		}
-		FB_ShenWangZhanJiaEquip dataById2 = null;
+		FB_ShenWangZhanJiaEquip ownedData = null;
 		for (int i = 0; i < smdshenWangEquip.Count; i++)
 		{
-			dataById2 = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(smdshenWangEquip[i].TabId);
-			if (dataById2 != null && dataById2.Quality >= dataById.Quality)
+			ownedData = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(smdshenWangEquip[i].TabId);
+			if (ownedData != null && ownedData.Quality >= itemData.Quality)
 			{
 				return false;
 			}
@@ -930,36 +930,36 @@ public class AutoEquipLogic : ComponentBase
 
 	private void PlayEffect()
 	{
-		GameObject gameObject = null;
+		GameObject effectObj = null;
 		if (this.EffectParent == null)
 		{
-			Transform transform = UIRoot.list[0].transform.Find("AutoEquipEffectRoot");
-			if (transform != null)
+			Transform rootTr = UIRoot.list[0].transform.Find("AutoEquipEffectRoot");
+			if (rootTr != null)
 			{
-				gameObject = transform.gameObject;
+				effectObj = rootTr.gameObject;
 			}
-			if (gameObject == null)
+			if (effectObj == null)
 			{
-				gameObject = new GameObject("AutoEquipEffectRoot");
+				effectObj = new GameObject("AutoEquipEffectRoot");
 			}
-			this.EffectParent = gameObject.transform;
+			this.EffectParent = effectObj.transform;
 			this.EffectParent.parent = UIRoot.list[0].transform;
 			this.EffectParent.localPosition = new Vector3(280f, -160f, 0f);
 			this.EffectParent.localRotation = Quaternion.identity;
 			this.EffectParent.localScale = Vector3.one;
 		}
-		gameObject = null;
+		effectObj = null;
 		if (this.UnUseEffectList.Count > 0)
 		{
-			gameObject = this.UnUseEffectList.Pop();
+			effectObj = this.UnUseEffectList.Pop();
 		}
-		if (gameObject == null)
+		if (effectObj == null)
 		{
-			gameObject = UnityEngine.Object.Instantiate<GameObject>(this.EffectPrefab, this.EffectParent);
+			effectObj = UnityEngine.Object.Instantiate<GameObject>(this.EffectPrefab, this.EffectParent);
 		}
-		this.m_EffectDic_Keys.Add(gameObject);
+		this.m_EffectDic_Keys.Add(effectObj);
 		this.m_EffectDic_Vals.Add(Time.time);
-		gameObject.SetActive(true);
+		effectObj.SetActive(true);
 	}
 
 	private void UpdateEffect()
