@@ -64,9 +64,9 @@ public class ChickenLittleDailyMissionItem : ComponentBase
 			stringBuilder.Append("/");
 			stringBuilder.Append(dataById.LimitTimes);
 		}
-		string text = stringBuilder.ToString();
+		string progressText = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		m_progressCount.text = text;
+		m_progressCount.text = progressText;
 		m_slider.value = (float)missionProgress / (float)dataById.LimitTimes;
 		CItem item = new CItem();
 		item.ItemId = dataById.ItemId;
