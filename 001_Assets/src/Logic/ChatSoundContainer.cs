@@ -160,25 +160,25 @@ internal class ChatSoundContainer
 				{
 					return;
 				}
-				byte[] array = null;
-				string text = null;
+				byte[] soundData = null;
+				string sentenceText = null;
 				if (dictionary.Contains("pcmContentStr"))
 				{
-					array = Convert.FromBase64String((string)jsonData["pcmContentStr"]);
+					soundData = Convert.FromBase64String((string)jsonData["pcmContentStr"]);
 				}
-				if (array == null)
+				if (soundData == null)
 				{
 					return;
 				}
 				if (dictionary.Contains("sentenceTxt"))
 				{
-					text = (string)jsonData["sentenceTxt"];
+					sentenceText = (string)jsonData["sentenceTxt"];
 				}
-				CEventManager.Instance.FireEvent(EEventType.Event_AnswerGuildDinnerQuestion, text);
+				CEventManager.Instance.FireEvent(EEventType.Event_AnswerGuildDinnerQuestion, sentenceText);
 				CG_ChatSoundMsg_Ask cG_ChatSoundMsg_Ask = new CG_ChatSoundMsg_Ask();
 				cG_ChatSoundMsg_Ask.Channal = (int)soundSendChannal;
-				cG_ChatSoundMsg_Ask.Message = text;
-				cG_ChatSoundMsg_Ask.Sound = array;
+				cG_ChatSoundMsg_Ask.Message = sentenceText;
+				cG_ChatSoundMsg_Ask.Sound = soundData;
 				cG_ChatSoundMsg_Ask.SoundDataLength = speechDuration;
 				cG_ChatSoundMsg_Ask.TargetId = soundSendTarget;
 				NetworkSystem.Instance.SendMessage(cG_ChatSoundMsg_Ask);
