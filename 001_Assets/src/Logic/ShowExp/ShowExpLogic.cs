@@ -194,13 +194,13 @@ public class ShowExpLogic : ComponentBase
     /// </summary>
     private void ShowExpPanel()
     {
-        int num = GameManager.gameManager.PlayerDataPool.YuanShenData.YuanShenLevel;
-        if (num == 0 && nExp == 0)
+        int yuanShenLevel = GameManager.gameManager.PlayerDataPool.YuanShenData.YuanShenLevel;
+        if (yuanShenLevel == 0 && nExp == 0)
         {
             CloseShowExpPanel();
             return;
         }
-        else if (num > 0 && (PlayerPreferenceData.IsShowYuanShenExp && nYuanShenExp == 0
+        else if (yuanShenLevel > 0 && (PlayerPreferenceData.IsShowYuanShenExp && nYuanShenExp == 0
             || !PlayerPreferenceData.IsShowYuanShenExp && nExp == 0))
         {
             CloseShowExpPanel();
