@@ -98,15 +98,15 @@ public class CardsExpandPanel:ComponentBase {
 		m_qualityDic = new Dictionary<GameObject, int>();
 		if (m_LeftBtns != null && m_LeftBtns.childCount > 0) {
 			for (int i = 0; i < m_LeftBtns.childCount; i++) {
-				GameObject obj =m_LeftBtns.GetChild(i).gameObject;
-				UIEventListener.Get(obj).onClick = LeftBtnOnClick;
-				m_qualityDic.Add(obj, i);
+				GameObject leftBtnObj =m_LeftBtns.GetChild(i).gameObject;
+				UIEventListener.Get(leftBtnObj).onClick = LeftBtnOnClick;
+				m_qualityDic.Add(leftBtnObj, i);
 
 				Shark.FB_XianYuZhiYiChapterBase chapterBase = Shark.FB_XianYuZhiYiChapterBaseProvider.Instance.GetDataById(i + 1);
 				if (chapterBase != null) {
-					obj.transform.Find("Label").GetComponent<UILabel>().text = chapterBase.Name;
+					leftBtnObj.transform.Find("Label").GetComponent<UILabel>().text = chapterBase.Name;
 				}
-				obj.name = chapterBase.ID.ToString();
+				leftBtnObj.name = chapterBase.ID.ToString();
 			}
 		}
 
@@ -141,9 +141,9 @@ public class CardsExpandPanel:ComponentBase {
 				}
 				if (needOpenPanel) {
 					for (int i = 0; i < m_BookGridTr.childCount; i++) {
-						GameObject obj = m_BookGridTr.GetChild(i).gameObject;
-						if (obj.name == fB_ItemButtonLogic.GetUseParamList(1).ToString()) {
-							if (CardExpandData.GetUnLockBookLevel(int.Parse(obj.name)) == 0) {
+						GameObject bookObj = m_BookGridTr.GetChild(i).gameObject;
+						if (bookObj.name == fB_ItemButtonLogic.GetUseParamList(1).ToString()) {
+							if (CardExpandData.GetUnLockBookLevel(int.Parse(bookObj.name)) == 0) {
 								BookBtnOnClick(m_BookGridTr.GetChild(i).gameObject);
 							} else {
 								this.DecomposeBtnClick();
