@@ -291,27 +291,27 @@ internal class SevenGiftPanel : ComponentBase
         var tagTransform = m_TagList.transform;
         for (int i = 0; i < 14; ++i)
         {
-            Transform transform = tagTransform.GetChild(i);
+            Transform tagTr = tagTransform.GetChild(i);
             if (BitOperator.GetBitFlag(missionData, i))
             {
-                transform.transform.Find("Opened").gameObject.SetActive(true);
-                transform.transform.Find("UnActive/AlreadyReceivedBg").gameObject.SetActive(true);
-                transform.transform.Find("Active/RedPoint").gameObject.SetActive(false);
-                transform.transform.Find("UnActive/RedPoint").gameObject.SetActive(false);
+                tagTr.transform.Find("Opened").gameObject.SetActive(true);
+                tagTr.transform.Find("UnActive/AlreadyReceivedBg").gameObject.SetActive(true);
+                tagTr.transform.Find("Active/RedPoint").gameObject.SetActive(false);
+                tagTr.transform.Find("UnActive/RedPoint").gameObject.SetActive(false);
             }
             else
             {
-                transform.transform.Find("Opened").gameObject.SetActive(false);
-                transform.transform.Find("UnActive/AlreadyReceivedBg").gameObject.SetActive(false);
+                tagTr.transform.Find("Opened").gameObject.SetActive(false);
+                tagTr.transform.Find("UnActive/AlreadyReceivedBg").gameObject.SetActive(false);
                 if (i < GetMaxDays())
                 {
-                    transform.transform.Find("Active/RedPoint").gameObject.SetActive(true);
-                    transform.transform.Find("UnActive/RedPoint").gameObject.SetActive(true);
+                    tagTr.transform.Find("Active/RedPoint").gameObject.SetActive(true);
+                    tagTr.transform.Find("UnActive/RedPoint").gameObject.SetActive(true);
                 }
                 else
                 {
-                    transform.transform.Find("Active/RedPoint").gameObject.SetActive(false);
-                    transform.transform.Find("UnActive/RedPoint").gameObject.SetActive(false);
+                    tagTr.transform.Find("Active/RedPoint").gameObject.SetActive(false);
+                    tagTr.transform.Find("UnActive/RedPoint").gameObject.SetActive(false);
                 }
             }
         }
