@@ -112,15 +112,15 @@ internal class ArtifactCopySceneStateUILogic : ComponentBase
 
 	public void OnSkillBtnClick(GameObject go)
 	{
-		int num = -1;
-		if (!int.TryParse(go.name, out num))
+		int skillId = -1;
+		if (!int.TryParse(go.name, out skillId))
 		{
 			return;
 		}
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
 		Vector3 position = go.transform.position;
 		Vector3 pos = UIRoot.list[0].transform.InverseTransformPoint(position);
-		Singleton<TipsManager>.Instance.ShowCommonSkillTips(SkillTipType.PassiveSkill, pos, num, -1, 1, false, string.Empty);
+		Singleton<TipsManager>.Instance.ShowCommonSkillTips(SkillTipType.PassiveSkill, pos, skillId, -1, 1, false, string.Empty);
 	}
 
 	private void UpdateCopySceneStage(bool isInit)
@@ -134,17 +134,17 @@ internal class ArtifactCopySceneStateUILogic : ComponentBase
 		{
 			return;
 		}
-		FB_ArtifactBase dataById = FB_ArtifactBaseProvider.Instance.GetDataById(this.m_Id);
-		if (dataById == null)
+		FB_ArtifactBase artifactData = FB_ArtifactBaseProvider.Instance.GetDataById(this.m_Id);
+		if (artifactData == null)
 		{
 			return;
 		}
-		UIManager.SetLabel(this.Title, dataById.GetpathName);
+		UIManager.SetLabel(this.Title, artifactData.GetpathName);
 		this.ResetSkill(this.m_Id);
-		FB_SceneGroupPoint dataById2 = FB_SceneGroupPointProvider.Instance.GetDataById(dataById.SceneGroupPointId);
-		if (dataById2 != null)
+		FB_SceneGroupPoint groupPointData = FB_SceneGroupPointProvider.Instance.GetDataById(artifactData.SceneGroupPointId);
+		if (groupPointData != null)
 		{
-			GameManager.gameManager.GroupPointsManager.InitGroupPoint(dataById2.GroupPointID, dataById2.Id, 0f, 0f, -1, false);
+			GameManager.gameManager.GroupPointsManager.InitGroupPoint(groupPointData.GroupPointID, groupPointData.Id, 0f, 0f, -1, false);
 		}
 		this.FakeTexture.mainTexture = GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
 		if (this.FakeObj.FakeObjectById != null)
@@ -153,7 +153,7 @@ internal class ArtifactCopySceneStateUILogic : ComponentBase
 		}
 		else
 		{
-			this.FakeObj.initFakeObject(dataById.FakeobjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1);
+			this.FakeObj.initFakeObject(artifactData.FakeobjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1);
 			GameManager.gameManager.ActiveScene.FakeObjCam.fieldOfView = 60f;
 		}
 		this.FakeTexture.gameObject.SetActive(true);
@@ -162,19 +162,19 @@ internal class ArtifactCopySceneStateUILogic : ComponentBase
 
 	private void ResetSkill(int nId)
 	{
-		FB_ArtifactBase dataById = FB_ArtifactBaseProvider.Instance.GetDataById(nId);
-		if (dataById == null)
+		FB_ArtifactBase artifactData = FB_ArtifactBaseProvider.Instance.GetDataById(nId);
+		if (artifactData == null)
 		{
 			return;
 		}
-		FB_PassiveSkillBase dataById2 = FB_PassiveSkillBaseProvider.Instance.GetDataById(dataById.GetPassiveSkillList(0));
-		if (dataById2 == null)
+		FB_PassiveSkillBase skillData = FB_PassiveSkillBaseProvider.Instance.GetDataById(artifactData.GetPassiveSkillList(0));
+		if (skillData == null)
 		{
 			return;
 		}
-		UIManager.SetLabel(this.SkillName, dataById2.Name);
-		UIManager.SetSkillIcon(this.SkillIcon, dataById2.Icon, 0);
-		this.SkillIcon.name = dataById2.ID.ToString();
+		UIManager.SetLabel(this.SkillName, skillData.Name);
+		UIManager.SetSkillIcon(this.SkillIcon, skillData.Icon, 0);
+		this.SkillIcon.name = skillData.ID.ToString();
 	}
 
 	private void SetParent(Transform child, Transform parent)
