@@ -40,13 +40,13 @@ public class CombatPetStageLogic : ComponentBase
 		{
 			return;
 		}
-		int num = GameManager.gameManager.PlayerDataPool.CopySceneStage;
-		if (num > 2)
+		int stage = GameManager.gameManager.PlayerDataPool.CopySceneStage;
+		if (stage > 2)
 		{
-			num = 2;
+			stage = 2;
 		}
-		this.m_Stage.text = fb_CombatPetScene.GetSceneDescList(num);
-		this.m_DicInfo.text = fb_CombatPetScene.GetSceneInfoList(num);
+		this.m_Stage.text = fb_CombatPetScene.GetSceneDescList(stage);
+		this.m_DicInfo.text = fb_CombatPetScene.GetSceneInfoList(stage);
 		this.m_CsInfo.text = fb_CombatPetScene.StageName;
 	}
 
