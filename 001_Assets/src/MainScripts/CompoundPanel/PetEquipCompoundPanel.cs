@@ -260,16 +260,16 @@ public class PetEquipCompoundPanel : ComponentBase
         NGUITools.HideChildren(m_mainGrid, itemRoot01, (int)ERepositionType.InitState);
         NGUITools.HideChildren(m_subGrid, itemRoot02, (int)ERepositionType.InitState);
         SpringPanel.Begin(m_newScrollView.gameObject, m_orgScrollViewPos, 1000);
-        GameObject obj = null;
+        GameObject mainItemObj = null;
         GameObject mainTableItem01 = null;
 
         for (int i = 0; i < m_itemCompoundTypeList.Count; i++)
         {
             FB_ItemCompoundType data = m_itemCompoundTypeList[i];
-            obj = NGUITools.GetChild(m_mainGrid.gameObject, itemRoot01, m_prfbMainTableItem);
-            obj.SetActive(true);
-            obj.name = i.ToString();
-            PetEquipTypeItem mainItem = CheckAndAddComp<PetEquipTypeItem>(obj);
+            mainItemObj = NGUITools.GetChild(m_mainGrid.gameObject, itemRoot01, m_prfbMainTableItem);
+            mainItemObj.SetActive(true);
+            mainItemObj.name = i.ToString();
+            PetEquipTypeItem mainItem = CheckAndAddComp<PetEquipTypeItem>(mainItemObj);
             mainItem.Index = i;
             mainItem.Selected = false;
             mainItem.SetBgState(false);
@@ -280,10 +280,10 @@ public class PetEquipCompoundPanel : ComponentBase
             }
             mainItem.m_itemCompoundType = data;
             mainItem.SetName(data.Name);
-            UIEventListener.Get(obj).onClick = MainTabSound;
+            UIEventListener.Get(mainItemObj).onClick = MainTabSound;
             if (mainTableItem01 == null)
             {
-                mainTableItem01 = obj;
+                mainTableItem01 = mainItemObj;
             }
         }
         //grid自动排序
@@ -395,8 +395,8 @@ public class PetEquipCompoundPanel : ComponentBase
         NGUITools.HideChildren(m_subGrid, itemRoot02, (int)ERepositionType.InitState);
         for (int i = 0; i < lstItemId.Count; i++)
         {
-            GameObject obj = NGUITools.GetChild(m_subGrid.gameObject, itemRoot02, m_prfbSubTableItem);
-            InitSubGridItem(obj, lstItemId, i, false);
+            GameObject subItemObj = NGUITools.GetChild(m_subGrid.gameObject, itemRoot02, m_prfbSubTableItem);
+            InitSubGridItem(subItemObj, lstItemId, i, false);
         }
         m_subGrid.Reposition();
         //默认模拟点击第一个
