@@ -82,8 +82,8 @@ public class JuBanPenRewardItem : ComponentBase
         NGUITools.HideChildren(m_Grid, itemRoot01, 0);
         for (int i = 0; i < tab.ItemIDListLength; i++)
         {
-            GameObject obj = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_Item);
-            UIItemCtrl itemCtrl = CheckAndAddComp<UIItemCtrl>(obj);
+            GameObject itemObj = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_Item);
+            UIItemCtrl itemCtrl = CheckAndAddComp<UIItemCtrl>(itemObj);
             CItem item = new CItem();
             item.ItemId = tab.GetItemIDList(i);
             item.ItemCount = tab.GetItemRateList(i);
