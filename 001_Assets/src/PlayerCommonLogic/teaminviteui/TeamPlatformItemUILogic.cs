@@ -92,17 +92,17 @@ public class TeamPlatformItemUILogic : ComponentBase
             Arrow.gameObject.SetActive(plat != null && plat.ContainChild);
         }
 
-        string text = null;
+        string titleText = null;
         if (plat != null)
         {
-            text = plat.Name;
+            titleText = plat.Name;
         }
         else
         {
-            text = DefaultName;
+            titleText = DefaultName;
         }
 
-        UIManager.SetLabel(Title, text);
+        UIManager.SetLabel(Title, titleText);
     }
 
     public void Init(int nId, MainClick mainClick, ChildClick childClick, string strDefault)
