@@ -121,13 +121,13 @@ public class KaiFuPaiHangRankTip : ComponentBase
         UIManager.SetLabel(m_TitleTxt1, name);
 
         m_noRankDataShowGo.SetActive(vCurRank.Count <= 0);
-        bool flag = false;
+        bool lastIsSelf = false;
         if (vCurRank.Count > 0 && vCurRank[vCurRank.Count - 1].Guid == Singleton<ObjManager>.Instance.MainPlayer.GUID)
         {
-            flag = true;
+            lastIsSelf = true;
         }
         // 排行榜不显示最后一条，最后一条为玩家自己
-        var endIndex = flag ? vCurRank.Count - 1 : vCurRank.Count;
+        var endIndex = lastIsSelf ? vCurRank.Count - 1 : vCurRank.Count;
 
         int index = 0;
         for (int i = 0; i < endIndex; i++)
