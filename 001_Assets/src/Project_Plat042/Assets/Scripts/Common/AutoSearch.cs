@@ -282,19 +282,19 @@ public class AutoSearch
 			{
 				for (int i = 0; i < this.m_LstCareMonsters.Count; i++)
 				{
-					int num = this.m_LstCareMonsters[i];
-					if (num == -1)
+					int roleBaseId = this.m_LstCareMonsters[i];
+					if (roleBaseId == -1)
 					{
 						break;
 					}
 					Obj_Character obj_Character = null;
-					if (num == 0)
+					if (roleBaseId == 0)
 					{
 						obj_Character = ObjManager.Instance.FindMonsterInScene(true);
 					}
 					else
 					{
-						obj_Character = ObjManager.Instance.FindObjCharacterInSceneByRoleBaseId(num, true);
+						obj_Character = ObjManager.Instance.FindObjCharacterInSceneByRoleBaseId(roleBaseId, true);
 					}
 					if (obj_Character != null)
 					{
@@ -600,7 +600,7 @@ public class AutoSearch
 	public bool BuildPathInline(AutoSearchPoint endPoint, bool isUseMount, bool isUseFlyPath, float stopRange = 0f, AutoSearch.PathSearchDelegate pathSearchDelegate = null, object[] delParam = null)
 	{
 		Obj_MainPlayer mainPlayer = ObjManager.GetInstance().MainPlayer;
-		bool flag = true;
+		bool isPathOk = true;
 		this.m_bIsUseMount = false;
 		this.m_fDelay = -1f;
 		if (endPoint.LstMonsterIds.Count > 0)
@@ -612,13 +612,13 @@ public class AutoSearch
 		{
 			if (mainPlayer.IsFlying)
 			{
-				flag = this.m_Path.GenerateFlyDetailPath(mainPlayer.ObjTransform.position, endPoint);
+				isPathOk = this.m_Path.GenerateFlyDetailPath(mainPlayer.ObjTransform.position, endPoint);
 			}
 			else
 			{
-				flag = this.ChoiceMoveMode(isUseFlyPath, isUseMount, endPoint);
+				isPathOk = this.ChoiceMoveMode(isUseFlyPath, isUseMount, endPoint);
 			}
-			if (flag)
+			if (isPathOk)
 			{
 				GfxLogicBrige.Instance.IsAutocombat = true;
 				this.IsAutoSearching = true;
@@ -626,9 +626,9 @@ public class AutoSearch
 		}
 		else
 		{
-			flag = false;
+			isPathOk = false;
 		}
-		if (flag)
+		if (isPathOk)
 		{
 			this.m_PathSearchDelegate = pathSearchDelegate;
 			this.m_delParam = delParam;
@@ -810,7 +810,7 @@ public class AutoSearch
 		NavMeshPath navMeshPath = new NavMeshPath();
 		NavMeshAgent navAgent = ObjManager.Instance.MainPlayer.NavAgent;
 		navAgent.obstacleAvoidanceType = ObstacleAvoidanceType.NoObstacleAvoidance;
-		float num = 0f;
+		float distance = 0f;
 		float result;
 		if (navAgent)
 		{
@@ -826,10 +826,10 @@ public class AutoSearch
 				{
 					for (int i = 0; i < navMeshPath.corners.Length - 1; i++)
 					{
-						num += MyUtility.GetDistance2D(navMeshPath.corners[i], navMeshPath.corners[i + 1]);
+						distance += MyUtility.GetDistance2D(navMeshPath.corners[i], navMeshPath.corners[i + 1]);
 					}
 					navAgent.enabled = enabled;
-					return num;
+					return distance;
 				}
 			}
 			navAgent.enabled = enabled;
@@ -1010,14 +1010,14 @@ public class AutoSearch
 			this.m_PositionCache = instance.ObjTransform.position;
 			if (instance.IsCanOperate_Move())
 			{
-				Vector3 vector = new Vector3((float)this.m_Path.AutoSearchPosCache[0].PosX, 0f, (float)this.m_Path.AutoSearchPosCache[0].PosZ);
-				vector = ActiveScene.GetTerrainPosition(vector);
+				Vector3 targetPos = new Vector3((float)this.m_Path.AutoSearchPosCache[0].PosX, 0f, (float)this.m_Path.AutoSearchPosCache[0].PosZ);
+				targetPos = ActiveScene.GetTerrainPosition(targetPos);
 				float stopRange = 0f;
 				if (this.m_Path.AutoSearchPosCache.Count == 1)
 				{
 					stopRange = this.m_fStopRange;
 				}
-				if (instance.RequestMoveTo(vector, stopRange, true, false, null))
+				if (instance.RequestMoveTo(targetPos, stopRange, true, false, null))
 				{
 					this.Path.GenerateMiniMapLandCache(this.m_Path.AutoSearchPosCache[0]);
 				}
