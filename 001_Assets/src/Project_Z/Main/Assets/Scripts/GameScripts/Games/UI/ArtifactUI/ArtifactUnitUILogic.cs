@@ -785,21 +785,21 @@ public class ArtifactUnitUILogic : ComponentBase
             return;
         }
         int index = -1;
-        List<int> list = Singleton<ArtifactManager>.Instance.GetArtifactListByClass(dataBase.Class);
-        for (int i = 0; i < list.Count; i++)
+        List<int> classArtifactIds = Singleton<ArtifactManager>.Instance.GetArtifactListByClass(dataBase.Class);
+        for (int i = 0; i < classArtifactIds.Count; i++)
         {
-            if (dataBase.Id == list[i])
+            if (dataBase.Id == classArtifactIds[i])
             {
                 index = i;
                 break;
             }
         }
 
-        if (index + 1 >= list.Count)
+        if (index + 1 >= classArtifactIds.Count)
         {
             RightBtn.SetActive(false);
         }
-        bool IsRight = index + 1 >= list.Count;
+        bool IsRight = index + 1 >= classArtifactIds.Count;
         bool IsLeft = index <= 0;
         RightBtn.SetActive(!IsRight);
         LeftBtn.SetActive(!IsLeft);
@@ -1160,7 +1160,7 @@ public class ArtifactUnitUILogic : ComponentBase
         }
         int serverLevel = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level;
         string color = ColorManager.ItemQualityColor[(int)EColor.White];
-        string text = null;
+        string getStateText = null;
 
         if (ArtifactData.IsArtifactActivated(nId))
         {
@@ -1180,13 +1180,13 @@ public class ArtifactUnitUILogic : ComponentBase
             if ((lastData != null) && (lastData.Class == dataBase.Class) && (ArtifactData.IsArtifactActivated(lastData.Id) == false))
             {
                 //需要激活上一个神器
-                text = StrDictionary.GetClientDictionaryString(11906, lastData.Name);
+                getStateText = StrDictionary.GetClientDictionaryString(11906, lastData.Name);
             }
             else if (dataBase.Class == (int)ArtifactTypeDefine.ShenQi)
             {
                 if (CanGotoCopyScene(CurId) && dataBase.LevelLimit <= serverLevel)
                 {
-                    text = StrDictionary.GetClientDictionaryString(11905);
+                    getStateText = StrDictionary.GetClientDictionaryString(11905);
                     color = ColorManager.ItemQualityColor[(int)EColor.Green];
                 }
                 else if (lastData == null)
@@ -1197,7 +1197,7 @@ public class ArtifactUnitUILogic : ComponentBase
                         FB_MissionLimit missLimit = FB_MissionLimitProvider.Instance.GetDataById(missData.LimitID);
                         if (missLimit != null)
                         {
-                            text = StrDictionary.GetClientDictionaryString(11910, missLimit.LowLevel);
+                            getStateText = StrDictionary.GetClientDictionaryString(11910, missLimit.LowLevel);
                         }
                     }
                 }
@@ -1208,13 +1208,13 @@ public class ArtifactUnitUILogic : ComponentBase
                         FB_MissionDictionary missDic = FB_MissionDictionaryProvider.Instance.GetDataById(lastData.MissionID);
                         if (missDic != null)
                         {
-                            text = StrDictionary.GetClientDictionaryString(11913, missDic.MissionName);
+                            getStateText = StrDictionary.GetClientDictionaryString(11913, missDic.MissionName);
                         }
                     }
                 }
                 else
                 {
-                    text = StrDictionary.GetClientDictionaryString(11907, Utils.GetLvlString(dataBase.LevelLimit));
+                    getStateText = StrDictionary.GetClientDictionaryString(11907, Utils.GetLvlString(dataBase.LevelLimit));
                 }
             }
             else if (dataBase.Class == 3)
@@ -1224,11 +1224,11 @@ public class ArtifactUnitUILogic : ComponentBase
                 {
                     if (dataBaseShenbingLevel.UnlockParam > serverLevel)
                     {
-                        text = StrDictionary.GetClientDictionaryString(11909, dataBaseShenbingLevel.UnlockParam);
+                        getStateText = StrDictionary.GetClientDictionaryString(11909, dataBaseShenbingLevel.UnlockParam);
                     }
                     else
                     {
-                        text = StrDictionary.GetClientDictionaryString(11908);
+                        getStateText = StrDictionary.GetClientDictionaryString(11908);
                     }
                 }
             }
@@ -1236,7 +1236,7 @@ public class ArtifactUnitUILogic : ComponentBase
             StringBuilder sb = MyStrBuilder.Get();
 
             sb.Append("(");
-            sb.Append(text);
+            sb.Append(getStateText);
             sb.Append(")");
             string state = sb.ToString();
             MyStrBuilder.Recycle(sb);
@@ -1261,7 +1261,7 @@ public class ArtifactUnitUILogic : ComponentBase
         }
         int serverLevel = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level;
         string color = ColorManager.ItemQualityColor[(int)EColor.White];
-        string text = null;
+        string getStateText = null;
 
         if (ArtifactData.IsArtifactActivated(nId))
         {
@@ -1285,13 +1285,13 @@ public class ArtifactUnitUILogic : ComponentBase
             if (lastData != null && lastData.Class == dataBase.Class && ArtifactData.IsArtifactActivated(lastData.Id) == false)
             {
                 //需要激活上一个神器
-                text = StrDictionary.GetClientDictionaryString(11906, lastData.Name);
+                getStateText = StrDictionary.GetClientDictionaryString(11906, lastData.Name);
             }
             else if (dataBase.Class == (int)ArtifactTypeDefine.ShenQi)
             {
                 if (CanGotoCopyScene(CurId) && dataBase.LevelLimit <= serverLevel)
                 {
-                    text = StrDictionary.GetClientDictionaryString(11905);
+                    getStateText = StrDictionary.GetClientDictionaryString(11905);
                     color = ColorManager.ItemQualityColor[(int)EColor.Green];
                 }
                 else if (lastData == null)
@@ -1302,7 +1302,7 @@ public class ArtifactUnitUILogic : ComponentBase
                         FB_MissionLimit missLimit = FB_MissionLimitProvider.Instance.GetDataById(missData.LimitID);
                         if (missLimit != null)
                         {
-                            text = StrDictionary.GetClientDictionaryString(11910, missLimit.LowLevel);
+                            getStateText = StrDictionary.GetClientDictionaryString(11910, missLimit.LowLevel);
                         }
                     }
                 }
@@ -1313,13 +1313,13 @@ public class ArtifactUnitUILogic : ComponentBase
                         FB_MissionDictionary missDic = FB_MissionDictionaryProvider.Instance.GetDataById(lastData.MissionID);
                         if (missDic != null)
                         {
-                            text = StrDictionary.GetClientDictionaryString(11913, missDic.MissionName);
+                            getStateText = StrDictionary.GetClientDictionaryString(11913, missDic.MissionName);
                         }
                     }
                 }
                 else
                 {
-                    text = StrDictionary.GetClientDictionaryString(11907, Utils.GetLvlString(dataBase.LevelLimit));
+                    getStateText = StrDictionary.GetClientDictionaryString(11907, Utils.GetLvlString(dataBase.LevelLimit));
                 }
             }
             else if (dataBase.Class == 3)
@@ -1329,17 +1329,17 @@ public class ArtifactUnitUILogic : ComponentBase
                 {
                     if (dataBaseShenbingLevel.UnlockParam > serverLevel)
                     {
-                        text = StrDictionary.GetClientDictionaryString(11909, dataBaseShenbingLevel.UnlockParam);
+                        getStateText = StrDictionary.GetClientDictionaryString(11909, dataBaseShenbingLevel.UnlockParam);
                     }
                     else
                     {
-                        text = StrDictionary.GetClientDictionaryString(11908);
+                        getStateText = StrDictionary.GetClientDictionaryString(11908);
                     }
                 }
             }
 
             string state = null;
-            if (text == null)
+            if (getStateText == null)
             {
                 state = string.Empty;
             }
@@ -1348,7 +1348,7 @@ public class ArtifactUnitUILogic : ComponentBase
                 StringBuilder sb = MyStrBuilder.Get();
 
                 sb.Append("(");
-                sb.Append(text);
+                sb.Append(getStateText);
                 sb.Append(")");
                 state = sb.ToString();
                 MyStrBuilder.Recycle(sb);
@@ -1367,13 +1367,13 @@ public class ArtifactUnitUILogic : ComponentBase
 
     private Shark.FB_ArtifactBase GetLastArtifact(int nId)
     {
-        List<int> list = Singleton<ArtifactManager>.Instance.GetSameTypeArtifactListById(nId);
+        List<int> sameTypeIds = Singleton<ArtifactManager>.Instance.GetSameTypeArtifactListById(nId);
         Shark.FB_ArtifactBase dataBase = null;
-        if (list != null)
+        if (sameTypeIds != null)
         {
-            for (int i = 0; i < list.Count; ++i)
+            for (int i = 0; i < sameTypeIds.Count; ++i)
             {
-                if (nId == list[i])
+                if (nId == sameTypeIds[i])
                 {
                     if (i == 0)
                     {
@@ -1381,7 +1381,7 @@ public class ArtifactUnitUILogic : ComponentBase
                     }
                     else
                     {
-                        dataBase = FB_ArtifactBaseProvider.Instance.GetDataById(list[i - 1]);
+                        dataBase = FB_ArtifactBaseProvider.Instance.GetDataById(sameTypeIds[i - 1]);
                     }
 
                     break;
