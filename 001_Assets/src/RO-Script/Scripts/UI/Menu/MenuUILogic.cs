@@ -133,9 +133,9 @@ public class MenuUILogic : ComponentBase
 
     }
 
-    private void TransformObjAddClick(Transform obj, EventDelegate clickEvent)
+    private void TransformObjAddClick(Transform btnTr, EventDelegate clickEvent)
     {
-        UIButton btn = obj.GetComponent<UIButton>();
+        UIButton btn = btnTr.GetComponent<UIButton>();
         if (btn != null)
         {
             btn.onClick.Add(clickEvent);
@@ -469,8 +469,8 @@ public class MenuUILogic : ComponentBase
             byte[] functionOpenFlag = GameManager.gameManager.PlayerDataPool.FunctionOpen;
             for (int i = 0; i < m_LockObjList.Count; i++)
             {
-                GameObject obj = m_LockObjList[i];
-                int functionBaseId = Convert.ToInt32(obj.name.Split('_')[1]);
+                GameObject lockObj = m_LockObjList[i];
+                int functionBaseId = Convert.ToInt32(lockObj.name.Split('_')[1]);
                 FB_FunctionBase funcConfig = FB_FunctionBaseProvider.Instance.GetDataById(functionBaseId);
                 if (funcConfig == null)
                 {
@@ -479,23 +479,23 @@ public class MenuUILogic : ComponentBase
                 }
                 if (BitOperator.GetBitFlag(functionOpenFlag, funcConfig.ID))
                 {
-                    if (obj.activeSelf)
+                    if (lockObj.activeSelf)
                     {
-                        obj.SetActive(false);
+                        lockObj.SetActive(false);
                     }
                     if (functionBaseId == 35)
                     {
-                        Transform onButton = obj.transform.parent.GetChild(0);
+                        Transform onButton = lockObj.transform.parent.GetChild(0);
                         onButton.gameObject.SetActive(true);
                     }
                 }
                 else
                 {
-                    if (!obj.activeSelf)
+                    if (!lockObj.activeSelf)
                     {
-                        obj.SetActive(true);
+                        lockObj.SetActive(true);
                     }
-                    Transform offButton = obj.transform.parent.GetChild(0);
+                    Transform offButton = lockObj.transform.parent.GetChild(0);
                     offButton.gameObject.SetActive(false);
                 }
 
