@@ -390,8 +390,8 @@ namespace Games.FakeObject
                 }
 
                 // 卸载坐骑
-                var transform = MountObj.transform.Find("Model");
-                if (null == transform || null == transform.gameObject)
+                var modelTr = MountObj.transform.Find("Model");
+                if (null == modelTr || null == modelTr.gameObject)
                 {
                     DestroyMount(MountObj);
                     MountObj = null;
@@ -402,8 +402,8 @@ namespace Games.FakeObject
                 {
                     FakeObjModel.transform.localPosition = new Vector3(FakeObjectById.XOffSet, FakeObjectById.YOffSet,
                         FakeObjectById.ZOffset);
-                    transform.parent = FakeObjModel.transform;
-                    transform.name = m_FakeObjectById.Id.ToString();
+                    modelTr.parent = FakeObjModel.transform;
+                    modelTr.name = m_FakeObjectById.Id.ToString();
 
                     UnBindChildren();
 
@@ -413,16 +413,16 @@ namespace Games.FakeObject
                         cmpNode.parent = null;
                         GameManager.gameManager.ABManager.Recycle(cmpNode.gameObject);
                     }
-                    transform.name = "Model";
-                    transform.localPosition = Vector3.zero;
-                    transform.localRotation = Quaternion.identity;
-                    transform.localScale = Vector3.one;
+                    modelTr.name = "Model";
+                    modelTr.localPosition = Vector3.zero;
+                    modelTr.localRotation = Quaternion.identity;
+                    modelTr.localScale = Vector3.one;
 
-                    if (!transform.gameObject.activeSelf)
+                    if (!modelTr.gameObject.activeSelf)
                     {
-                        transform.gameObject.SetActive(true);
+                        modelTr.gameObject.SetActive(true);
                     }
-                    ModelNode = transform.gameObject;
+                    ModelNode = modelTr.gameObject;
 
                     DestroyMount(MountObj);
                     MountObj = null;
