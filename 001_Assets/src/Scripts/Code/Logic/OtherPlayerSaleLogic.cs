@@ -52,8 +52,8 @@ public class OtherPlayerSalePanelLogic : ComponentBase
                 {
                     SMDAuctionItem dataInfo = priceItems[i];
                     this.m_ItemGuidTr.GetChild(i).gameObject.SetActive(true);
-                    GameObject gameObject = this.m_ItemGuidTr.GetChild(i).gameObject;
-                    this.CheckAndAddComp<OtherSaleItem>(gameObject, true, null).SetOtherSaleItemInfo(dataInfo);
+                    GameObject itemObj = this.m_ItemGuidTr.GetChild(i).gameObject;
+                    this.CheckAndAddComp<OtherSaleItem>(itemObj, true, null).SetOtherSaleItemInfo(dataInfo);
                 }
                 else
                 {
@@ -82,8 +82,8 @@ public class OtherPlayerSalePanelLogic : ComponentBase
                     if (sMDAuctionItem.State == 1)
                     {
                         this.m_ItemGuidTr.GetChild(i).gameObject.SetActive(true);
-                        GameObject gameObject = this.m_ItemGuidTr.GetChild(i).gameObject;
-                        this.CheckAndAddComp<OtherSaleItem>(gameObject, true, null).SetOtherSaleItemInfo(sMDAuctionItem);
+                        GameObject itemObj = this.m_ItemGuidTr.GetChild(i).gameObject;
+                        this.CheckAndAddComp<OtherSaleItem>(itemObj, true, null).SetOtherSaleItemInfo(sMDAuctionItem);
                     }
                     else
                     {
@@ -120,8 +120,8 @@ public class OtherPlayerSalePanelLogic : ComponentBase
                     if (sMDAuctionItem.State == 2)
                     {
                         this.m_ItemGuidTr.GetChild(i).gameObject.SetActive(true);
-                        GameObject gameObject = this.m_ItemGuidTr.GetChild(i).gameObject;
-                        this.CheckAndAddComp<OtherSaleItem>(gameObject, true, null).SetOtherSaleItemInfo(sMDAuctionItem);
+                        GameObject itemObj = this.m_ItemGuidTr.GetChild(i).gameObject;
+                        this.CheckAndAddComp<OtherSaleItem>(itemObj, true, null).SetOtherSaleItemInfo(sMDAuctionItem);
                     }
                     else
                     {
