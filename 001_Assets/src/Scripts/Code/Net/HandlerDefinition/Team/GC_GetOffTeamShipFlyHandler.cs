@@ -15,8 +15,8 @@ internal class GC_GetOffTeamShipFlyHandler
 		{
 			return;
 		}
-		bool flag = gC_GetOffTeamShipFly.Flying;
-		if (flag)
+		bool isFlying = gC_GetOffTeamShipFly.Flying;
+		if (isFlying)
 		{
 			obj_OtherPlayer.InitWingModel();
 			obj_OtherPlayer.GoToFlyIdle(new Vector3(gC_GetOffTeamShipFly.PosX, gC_GetOffTeamShipFly.PosY, gC_GetOffTeamShipFly.PosZ), Vector3.zero, Vector3.zero, 0f, -1, false);
