@@ -209,20 +209,20 @@ public class CardExpandDecomposeUI : ComponentBase
 		{
 			UIItemCtrl uIItemCtrl = m_SelectList[i];
 			FB_CommonItem dataById = FB_CommonItemProvider.Instance.GetDataById(uIItemCtrl.Item.ItemId);
-			long num = dataById.UseParam * m_SelectList[i].Item.ItemCount;
+			long money = dataById.UseParam * m_SelectList[i].Item.ItemCount;
 			switch (dataById.UseParamSec)
 			{
 			case 52:
-				m_Money1 += num;
+				m_Money1 += money;
 				break;
 			case 53:
-				m_Money2 += num;
+				m_Money2 += money;
 				break;
 			case 54:
-				m_Money3 += num;
+				m_Money3 += money;
 				break;
 			case 55:
-				m_Money4 += num;
+				m_Money4 += money;
 				break;
 			}
 		}
@@ -291,9 +291,9 @@ public class CardExpandDecomposeUI : ComponentBase
 		}
 		else if (CardExpandData.ContionsUnLockDataMoeny(m_SelectList))
 		{
-			string text = StrDictionary.GetClientDictionaryString(1190011);
+			string title = StrDictionary.GetClientDictionaryString(1190011);
 			string content = StrDictionary.GetClientDictionaryString(1662401);
-			MessageBoxLogic.OpenOKCancelBox(text, content, ClickOk);
+			MessageBoxLogic.OpenOKCancelBox(title, content, ClickOk);
 		}
 		else
 		{
@@ -308,14 +308,14 @@ public class CardExpandDecomposeUI : ComponentBase
 
 	private void SendMsg()
 	{
-		List<long> list = new List<long>();
+		List<long> guidList = new List<long>();
 		for (int i = 0; i < m_SelectList.Count; i++)
 		{
 			GameManager.gameManager.PlayerDataPool.CombatPowerDelayTime = 0.5f;
-			list.Add(m_SelectList[i].Item.ItemGuid);
+			guidList.Add(m_SelectList[i].Item.ItemGuid);
 		}
 		CG_DecomposeXianYuZhiYi cG_DecomposeXianYuZhiYi = new CG_DecomposeXianYuZhiYi();
-		cG_DecomposeXianYuZhiYi.DecomposeList.AddRange(list);
+		cG_DecomposeXianYuZhiYi.DecomposeList.AddRange(guidList);
 		NetworkSystem.Instance.SendMessage(cG_DecomposeXianYuZhiYi);
 	}
 
@@ -331,12 +331,12 @@ public class CardExpandDecomposeUI : ComponentBase
 			GameManager.gameManager.SoundManager.PlaySoundEffect(23051);
 		}
 		EffectManager.Instance.CreateEffect("WSUIEffect/WS_ui_shenwen_06", m_EffectPoint, 0, "WS_ui_shenwen_06", 1000);
-		TweenAlpha component = base.gameObject.GetComponent<TweenAlpha>();
-		if (component != null)
+		TweenAlpha tweenAlpha = base.gameObject.GetComponent<TweenAlpha>();
+		if (tweenAlpha != null)
 		{
-			component.duration = 1f;
-			component.SetOnFinished(OnCloseBtnClick);
-			component.PlayReverse();
+			tweenAlpha.duration = 1f;
+			tweenAlpha.SetOnFinished(OnCloseBtnClick);
+			tweenAlpha.PlayReverse();
 		}
 	}
 
