@@ -20,15 +20,15 @@ public class MergeSignIn : ComponentBase
     int nTime1 = -1;
     void InitAttr()
     {
-        AttributeList list = gameObject.GetComponent<AttributeList>();
-        m_RewardList = list.m_lstGameObj[0].GetComponent<UIScrollView>();
-        m_RewardGrid = list.m_lstGameObj[1].GetComponent<UIGrid>();
-        m_RewardObj = list.m_lstGameObj[2];
+        AttributeList attrList = gameObject.GetComponent<AttributeList>();
+        m_RewardList = attrList.m_lstGameObj[0].GetComponent<UIScrollView>();
+        m_RewardGrid = attrList.m_lstGameObj[1].GetComponent<UIGrid>();
+        m_RewardObj = attrList.m_lstGameObj[2];
 
-        m_DayInfo = list.m_lstLabel[0];
-        m_Dic = list.m_lstLabel[1];
-        m_TimeLable = list.m_lstLabel[2];
-        m_Icon = list.m_lstSprite[0];
+        m_DayInfo = attrList.m_lstLabel[0];
+        m_Dic = attrList.m_lstLabel[1];
+        m_TimeLable = attrList.m_lstLabel[2];
+        m_Icon = attrList.m_lstSprite[0];
 
     }
     public override void Awake()
@@ -134,8 +134,8 @@ public class MergeSignIn : ComponentBase
             if (award != null)
             {
 
-                GameObject obj = NGUITools.GetChild(m_RewardGrid.gameObject, itemRoot01, m_RewardObj) as GameObject;
-                MergeSignInItem MergeSignInItem = this.CheckAndAddComp<MergeSignInItem>(obj);
+                GameObject itemObj = NGUITools.GetChild(m_RewardGrid.gameObject, itemRoot01, m_RewardObj) as GameObject;
+                MergeSignInItem MergeSignInItem = this.CheckAndAddComp<MergeSignInItem>(itemObj);
                 MergeSignInItem.InitReward(award, indexList[i] % 10);
             }
         }
