@@ -28,16 +28,16 @@ public class ActivityAllPeopleMisItem : ComponentBase
     private void InitInspector()
     {
         this.m_BitNum = Utils.GetBitNumOfItemShowTypeList(10600);
-        AttributeList component = base.transform.GetComponent<AttributeList>();
-        List<GameObject> lstGameObj = component.m_lstGameObj;
+        AttributeList attrList = base.transform.GetComponent<AttributeList>();
+        List<GameObject> lstGameObj = attrList.m_lstGameObj;
         this.m_GotoBtn = lstGameObj[0];
         this.m_ShowItem = base.CheckAndAddComp<UIItemCtrl>(lstGameObj[1], true, null);
         this.m_YiLingQuBtn = lstGameObj[2];
-        List<UILabel> lstLabel = component.m_lstLabel;
+        List<UILabel> lstLabel = attrList.m_lstLabel;
         this.m_Dic = lstLabel[0];
         this.m_Cost = lstLabel[1];
         this.m_ActivityName = lstLabel[2];
-        component.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnClickGotoBtn)));
+        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnClickGotoBtn)));
     }
 
     public override void Awake()
@@ -51,24 +51,24 @@ public class ActivityAllPeopleMisItem : ComponentBase
     {
         this.vInfo = Info;
         this.m_ActivityName.text = Info.ActivityName;
-        int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)Info.MDId);
+        int doneCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)Info.MDId);
         this.m_Dic.text = StrDictionary.GetClientDictionaryString_WithNameSex(Info.DicId, new object[]
         {
-            num,
+            doneCount,
             Info.CountLimit
         });
-        if (num >= Info.CountLimit)
+        if (doneCount >= Info.CountLimit)
         {
-            num = Info.CountLimit;
+            doneCount = Info.CountLimit;
         }
         StringBuilder stringBuilder = MyStrBuilder.Get();
-        stringBuilder.Append(num);
+        stringBuilder.Append(doneCount);
         stringBuilder.Append("/");
         stringBuilder.Append(Info.CountLimit);
-        string text = stringBuilder.ToString();
+        string countText = stringBuilder.ToString();
         MyStrBuilder.Recycle(stringBuilder);
-        this.m_Cost.text = text;
-        if (num < Info.CountLimit)
+        this.m_Cost.text = countText;
+        if (doneCount < Info.CountLimit)
         {
             this.m_GotoBtn.SetActive(true);
             this.m_YiLingQuBtn.SetActive(false);
