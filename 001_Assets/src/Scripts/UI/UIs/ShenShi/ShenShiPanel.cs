@@ -831,15 +831,15 @@ public class ShenShiPanel : ComponentBase
         InitPoint();
     }
 
-    private string GetDescString(int nLevel, int nStrId, List<float> list)
+    private string GetDescString(int nLevel, int nStrId, List<float> descParamList)
     {
         string[] param = null;
-        if (null != list && list.Count > 0)
+        if (null != descParamList && descParamList.Count > 0)
         {
-            param = new string[list.Count];
-            for (int i = 0; i < list.Count; i++)
+            param = new string[descParamList.Count];
+            for (int i = 0; i < descParamList.Count; i++)
             {
-                param[i] = (list[i] * nLevel).ToString();
+                param[i] = (descParamList[i] * nLevel).ToString();
             }
         }
         if (null == param)
@@ -1033,13 +1033,13 @@ public class ShenShiPanel : ComponentBase
     /// <summary>
     /// 移动滚动条到目标技能
     /// </summary>
-    private void OnMoveScrollViewToTarget(GameObject obj)
+    private void OnMoveScrollViewToTarget(GameObject skillItem)
     {
-        if (obj == null)
+        if (skillItem == null)
         {
              return;
         }
-        Transform tran = obj.transform.parent;
+        Transform tran = skillItem.transform.parent;
         if (tran == null)
         {
             return;
@@ -1049,17 +1049,17 @@ public class ShenShiPanel : ComponentBase
         {
             return;
         }
-        int num = 0;
+        int rowIndex = 0;
         int pos = 0;
-        if(int.TryParse(tran.name.Replace("SkillItemRoot",""),out num))
+        if(int.TryParse(tran.name.Replace("SkillItemRoot",""),out rowIndex))
         {
-            if (num > nTemp)
+            if (rowIndex > nTemp)
             {
                 pos = 92 * nTemp + 15;
             }
             else
             {
-                pos = 92 * num;
+                pos = 92 * rowIndex;
             }
             m_skillsShowScrollView.transform.localPosition = new Vector3(0, (float)pos, 0);
             m_skillsShowScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0, -pos);
