@@ -68,46 +68,46 @@ public class RankUILogic : ComponentBase
 
     public override void Awake()
     {
-        var list = GetAttrList();
-        m_TypeScrollView = list.m_lstGameObj[0].GetComponent<UIScrollView>();
-        m_MainGrid = list.m_lstGameObj[1].GetComponent<UIGrid>();
-        m_SubGrid = list.m_lstGameObj[2].GetComponent<UIGrid>();
-        m_RankTypeObj = list.m_lstGameObj[3];
-        m_RankTypeSubObj = list.m_lstGameObj[4];
-        m_SoulNameLabel = list.m_lstGameObj[5].GetComponent<UILabel>();
-        m_SoulNameParticalObj = list.m_lstGameObj[6];
-        m_PetLevel = list.m_lstGameObj[7].GetComponent<UILabel>();
-        m_PetName = list.m_lstGameObj[8].GetComponent<UILabel>();
-        m_PetNameParticalObj = list.m_lstGameObj[9];
-        m_RankScrollView = list.m_lstGameObj[10].GetComponent<UIScrollView>();
-        m_RankWarpContent = list.m_lstGameObj[11].GetComponent<UICustomWrapContent>();
-        m_OhterLabel = list.m_lstGameObj[12].GetComponent<UILabel>();
-        m_OtherLabel2 = list.m_lstGameObj[13].GetComponent<UILabel>();
-        m_OtherLabel3 = list.m_lstGameObj[14].GetComponent<UILabel>();
-        m_MyRank = list.m_lstGameObj[15].GetComponent<UILabel>();
-        m_MyRankIcon = list.m_lstGameObj[17].GetComponent<UISprite>();
-        m_MyName = list.m_lstGameObj[18].GetComponent<UILabel>();
-        m_MenPai = list.m_lstGameObj[19].GetComponent<UILabel>();
-        m_MenPeiIcon = list.m_lstGameObj[20].GetComponent<UISprite>();
-        m_Other = list.m_lstGameObj[21].GetComponent<UILabel>();
-        m_MyTitle = list.m_lstGameObj[22].GetComponent<UISprite>();
-        m_MyVipLvl = list.m_lstGameObj[23].GetComponent<UILabel>();
-        renderTex = list.m_lstGameObj[24].GetComponent<UITexture>();
-        combatShowPrefab = list.m_lstGameObj[25];
-        CheckAndAddComp<UICommonTitle>(list.m_lstGameObj[26]).Init(134, true, false, MONEYTYPE.MONEY_GOLD, MONEYTYPE.MONEY_BGOLD, MONEYTYPE.MONEY_ZUANSHI, (MONEYTYPE)(-1));
-        m_SoulInfo = list.m_lstGameObj[27];
+        var attrList = GetAttrList();
+        m_TypeScrollView = attrList.m_lstGameObj[0].GetComponent<UIScrollView>();
+        m_MainGrid = attrList.m_lstGameObj[1].GetComponent<UIGrid>();
+        m_SubGrid = attrList.m_lstGameObj[2].GetComponent<UIGrid>();
+        m_RankTypeObj = attrList.m_lstGameObj[3];
+        m_RankTypeSubObj = attrList.m_lstGameObj[4];
+        m_SoulNameLabel = attrList.m_lstGameObj[5].GetComponent<UILabel>();
+        m_SoulNameParticalObj = attrList.m_lstGameObj[6];
+        m_PetLevel = attrList.m_lstGameObj[7].GetComponent<UILabel>();
+        m_PetName = attrList.m_lstGameObj[8].GetComponent<UILabel>();
+        m_PetNameParticalObj = attrList.m_lstGameObj[9];
+        m_RankScrollView = attrList.m_lstGameObj[10].GetComponent<UIScrollView>();
+        m_RankWarpContent = attrList.m_lstGameObj[11].GetComponent<UICustomWrapContent>();
+        m_OhterLabel = attrList.m_lstGameObj[12].GetComponent<UILabel>();
+        m_OtherLabel2 = attrList.m_lstGameObj[13].GetComponent<UILabel>();
+        m_OtherLabel3 = attrList.m_lstGameObj[14].GetComponent<UILabel>();
+        m_MyRank = attrList.m_lstGameObj[15].GetComponent<UILabel>();
+        m_MyRankIcon = attrList.m_lstGameObj[17].GetComponent<UISprite>();
+        m_MyName = attrList.m_lstGameObj[18].GetComponent<UILabel>();
+        m_MenPai = attrList.m_lstGameObj[19].GetComponent<UILabel>();
+        m_MenPeiIcon = attrList.m_lstGameObj[20].GetComponent<UISprite>();
+        m_Other = attrList.m_lstGameObj[21].GetComponent<UILabel>();
+        m_MyTitle = attrList.m_lstGameObj[22].GetComponent<UISprite>();
+        m_MyVipLvl = attrList.m_lstGameObj[23].GetComponent<UILabel>();
+        renderTex = attrList.m_lstGameObj[24].GetComponent<UITexture>();
+        combatShowPrefab = attrList.m_lstGameObj[25];
+        CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[26]).Init(134, true, false, MONEYTYPE.MONEY_GOLD, MONEYTYPE.MONEY_BGOLD, MONEYTYPE.MONEY_ZUANSHI, (MONEYTYPE)(-1));
+        m_SoulInfo = attrList.m_lstGameObj[27];
         m_SoulNameParticalParent = m_SoulInfo.transform.Find("partical").gameObject;
-        m_PetInfo = list.m_lstGameObj[28];
+        m_PetInfo = attrList.m_lstGameObj[28];
         m_PetNameParticalParent = m_PetInfo.transform.Find("partical").gameObject;
-        m_DianFengLvl = list.m_lstGameObj[29];
-        m_SearchNotice = list.m_lstGameObj[30];
-        combatShowRoot = list.m_lstGameObj[31];
-        m_MyDesLabel = list.m_lstGameObj[32].GetComponent<UILabel>();
-        m_MaiDianModelParent1 = list.m_lstGameObj[33];
-        m_MaiDianModelParent2 = list.m_lstGameObj[34];
-        m_DaWanKaIcon = list.m_lstGameObj[35].GetComponent<UISprite>();
+        m_DianFengLvl = attrList.m_lstGameObj[29];
+        m_SearchNotice = attrList.m_lstGameObj[30];
+        combatShowRoot = attrList.m_lstGameObj[31];
+        m_MyDesLabel = attrList.m_lstGameObj[32].GetComponent<UILabel>();
+        m_MaiDianModelParent1 = attrList.m_lstGameObj[33];
+        m_MaiDianModelParent2 = attrList.m_lstGameObj[34];
+        m_DaWanKaIcon = attrList.m_lstGameObj[35].GetComponent<UISprite>();
 
-        list.m_lstUIButton[0].onClick.Add(new EventDelegate(CloseUIBtnOnClick));
+        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(CloseUIBtnOnClick));
 
         if (itemRoot01 == null)
         {
@@ -824,15 +824,15 @@ GameDefine_Globe.EFakeObjType.OfflinePlayer, -1, info.wing, info.occupation, 0, 
     private void UpdateRankTypeList()
     {
         NGUITools.HideChildren(m_MainGrid, itemRoot01);
-        var list = GetRankTypeList();
-        if (list != null && list.Count > 0)
+        var rankTypes = GetRankTypeList();
+        if (rankTypes != null && rankTypes.Count > 0)
         {
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < rankTypes.Count; i++)
             {
-                var obj = NGUITools.GetChild(m_MainGrid.gameObject, itemRoot01, m_RankTypeObj);
-                var rankTypeItem = CheckAndAddComp<RankTypeItem>(obj);
-                rankTypeItem.IninItem(list[i], i);
-                UIEventListener.Get(obj).onClick = RankTypeItemBtnOnClick;
+                var typeItemObj = NGUITools.GetChild(m_MainGrid.gameObject, itemRoot01, m_RankTypeObj);
+                var rankTypeItem = CheckAndAddComp<RankTypeItem>(typeItemObj);
+                rankTypeItem.IninItem(rankTypes[i], i);
+                UIEventListener.Get(typeItemObj).onClick = RankTypeItemBtnOnClick;
             }
         }
         m_MainGrid.Reposition();
@@ -990,14 +990,14 @@ GameDefine_Globe.EFakeObjType.OfflinePlayer, -1, info.wing, info.occupation, 0, 
                     if (rankBaseData != null)
                     {
                         subSize++;
-                        var obj = NGUITools.GetChild(m_SubGrid.gameObject, itemRoot02, m_RankTypeSubObj);
-                        var rankTypeSubItem = CheckAndAddComp<RankTypeSubItem>(obj);
+                        var subItemObj = NGUITools.GetChild(m_SubGrid.gameObject, itemRoot02, m_RankTypeSubObj);
+                        var rankTypeSubItem = CheckAndAddComp<RankTypeSubItem>(subItemObj);
                         rankTypeSubItem.InitItem(rankBaseData);
                         if (i == 0)
                         {
                             rankTypeSubItem.SetSelectTrue();
                         }
-                        UIEventListener.Get(obj).onClick = RankTypeSubBtnOnClick;
+                        UIEventListener.Get(subItemObj).onClick = RankTypeSubBtnOnClick;
                     }
                 }
             }
