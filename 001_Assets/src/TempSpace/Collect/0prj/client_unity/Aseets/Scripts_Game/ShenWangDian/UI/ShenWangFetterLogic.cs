@@ -213,8 +213,8 @@ public class ShenWangFetterLogic : ComponentBase
                 }
                 else
                 {
-                    GameObject obj = CommonItemManager.Instacne.GetCommonItemByCommonItemType(CommonItemType.Square_Big);
-                    uiItemCtrl = Singleton<GameObjPool>.Instance.AddChild<UIItemCtrl>("SquareItemBig", m_Panel_UnlockConsumeGrid, true, obj);
+                    GameObject itemPrefab = CommonItemManager.Instacne.GetCommonItemByCommonItemType(CommonItemType.Square_Big);
+                    uiItemCtrl = Singleton<GameObjPool>.Instance.AddChild<UIItemCtrl>("SquareItemBig", m_Panel_UnlockConsumeGrid, true, itemPrefab);
                 }
 
                 uiItemCtrl.transform.localScale = Vector3.one * 0.8f;
