@@ -72,8 +72,8 @@ public class WorldCupKeyboard : ComponentBase
 
     public void GetKeyboardNum(GameObject go)
     {
-        string num = go.transform.Find("Label").GetComponent<UILabel>().text;
-        OnClickItemNum = int.Parse(num);
+        string numText = go.transform.Find("Label").GetComponent<UILabel>().text;
+        OnClickItemNum = int.Parse(numText);
 
         GetBuyKeyBoardNum(OnClickItemNum);
     }
