@@ -29,10 +29,10 @@ public class WingPropertyLine : ComponentBase
     {
         InitAttr();
 
-        int num = -1;
-        if (int.TryParse(sCurValue, out num))
+        int curValue = -1;
+        if (int.TryParse(sCurValue, out curValue))
         {
-            if (num == -1)
+            if (curValue == -1)
             {
                 gameObject.SetActive(false);
                 return;
