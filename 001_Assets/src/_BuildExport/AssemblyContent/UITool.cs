@@ -601,16 +601,16 @@ internal class UITool
         FB_SceneClass scene = FB_SceneClassProvider.Instance.GetDataById(nSceneClassId);
         if (scene != null)
         {
-            bool flag = true;
+            bool showLine = true;
             if (2 == scene.Type)
             {
-                flag = false;
+                showLine = false;
             }
             else if (scene.SceneID == 100 && !bShowLine)
-                flag = false;
+                showLine = false;
 
             string str = scene.Name;
-            if (flag)
+            if (showLine)
             {
                 str += StrDictionary.GetClientDictionaryString(1672081, nSceneInstId+1);
             }
