@@ -230,8 +230,8 @@ public class OperationLevelTag : ComponentBase
         List <int> giftIds= FBTools.GetListInt(vData.GetGiftIDList,vData.GiftIDListLength);
         List <int> giftNums = FBTools.GetListInt(vData.GetGiftNumList, vData.GiftNumListLength);
 
-        int num = vData.GetGiftJobIDList(GameManager.gameManager.PlayerDataPool.AttrData.MenPai/10 - 1);
-        if (num != -1)
+        int jobGiftId = vData.GetGiftJobIDList(GameManager.gameManager.PlayerDataPool.AttrData.MenPai/10 - 1);
+        if (jobGiftId != -1)
         {
             GameObject itemObj = NGUITools.GetChild(m_CommonGrid.gameObject, itemRoot01, m_CommonGiftObj);
             itemObj.SetActive(true);
