@@ -228,9 +228,9 @@ public class LadderSmallResUILogic : ComponentBase
         sb.Append("[5FFFB9]");
         sb.Append(m_TimtLimit);
         sb.Append(StrDictionary.GetClientDictionaryString(1662286));
-        string text = sb.ToString();
+        string timeText = sb.ToString();
         MyStrBuilder.Recycle(sb);
-        m_CountTime.text = text;
+        m_CountTime.text = timeText;
 
         if (m_TimtLimit == 0)
         {
