@@ -301,9 +301,9 @@ public class CombatPetLevelUpLogic : ComponentBase
                     builder.Append("[-]/[DCE3EC]");
                     builder.Append(levelUpData.PetExp);
                 }
-                string text = builder.ToString();
+                string goldText = builder.ToString();
                 MyStrBuilder.Recycle(builder);
-                UIManager.SetLabel(m_LevelUpNeedGold, text);
+                UIManager.SetLabel(m_LevelUpNeedGold, goldText);
             }
         }
     }
@@ -990,9 +990,9 @@ public class CombatPetLevelUpLogic : ComponentBase
                     builder.Append("[-]/[DCE3EC]");
                     builder.Append(nextData.PetExp);
                 }
-                string text = builder.ToString();
+                string goldText = builder.ToString();
                 MyStrBuilder.Recycle(builder);
-                UIManager.SetLabel(this.m_LevelUpNeedGold, text);
+                UIManager.SetLabel(this.m_LevelUpNeedGold, goldText);
                 return;
             }
             m_WarPetNextAttrObjList[0].SetActive(false);
