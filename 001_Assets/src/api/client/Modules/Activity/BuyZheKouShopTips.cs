@@ -235,19 +235,19 @@ public class BuyZheKouShopTips : ComponentBase
     void MaxItemBtnOnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(21042);
-        int num = 0;
-        num = GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao() / m_ZheKouShopInfo.Price;
-        if (num >= MAX_NUM)
+        int maxCount = 0;
+        maxCount = GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao() / m_ZheKouShopInfo.Price;
+        if (maxCount >= MAX_NUM)
         {
             m_Num = MAX_NUM;
         }
-        else if (num <= 0)
+        else if (maxCount <= 0)
         {
             m_Num = 1;
         }
         else
         {
-            m_Num = num;
+            m_Num = maxCount;
         }
         
         UpdateNum();
