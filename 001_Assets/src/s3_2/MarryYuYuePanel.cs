@@ -27,17 +27,17 @@ public class MarryYuYuePanel : ComponentBase
 	{
 		m_YiCuoGuo = StrDictionary.GetClientDictionaryString(2030390);
 		m_BitNum = Utils.GetBitNumOfItemShowTypeList(7303);
-		AttributeList component = base.transform.GetComponent<AttributeList>();
-		m_ScrollView = component.m_lstGameObj[0].GetComponent<UIScrollView>();
-		m_Grid = component.m_lstGameObj[1].GetComponent<UIGrid>();
-		m_Tag = component.m_lstGameObj[2];
-		m_TimeLabel = component.m_lstGameObj[3].GetComponent<UILabel>();
-		m_ItemList = component.m_lstGameObj[4];
-		m_Name_1 = component.m_lstGameObj[5].GetComponent<UILabel>();
-		m_Name_2 = component.m_lstGameObj[6].GetComponent<UILabel>();
-		component.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickClose));
-		component.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickHelp));
-		component.m_lstUIButton[2].onClick.Add(new EventDelegate(OnClickBtn));
+		AttributeList attrList = base.transform.GetComponent<AttributeList>();
+		m_ScrollView = attrList.m_lstGameObj[0].GetComponent<UIScrollView>();
+		m_Grid = attrList.m_lstGameObj[1].GetComponent<UIGrid>();
+		m_Tag = attrList.m_lstGameObj[2];
+		m_TimeLabel = attrList.m_lstGameObj[3].GetComponent<UILabel>();
+		m_ItemList = attrList.m_lstGameObj[4];
+		m_Name_1 = attrList.m_lstGameObj[5].GetComponent<UILabel>();
+		m_Name_2 = attrList.m_lstGameObj[6].GetComponent<UILabel>();
+		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickClose));
+		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickHelp));
+		attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(OnClickBtn));
 		OnEnable();
 		Start();
 	}
@@ -161,12 +161,12 @@ public class MarryYuYuePanel : ComponentBase
 		}
 		if (m_MissTimeNum > m_ShowNum)
 		{
-			int num = 0;
+			int scrollY = 0;
 			if (m_MissTimeNum < 12)
 			{
-				num = (m_MissTimeNum - m_ShowNum) * 57 - 1;
-				m_ScrollView.transform.localPosition = new Vector3(m_ScrollView.transform.localPosition.x, num, m_ScrollView.transform.localPosition.z);
-				m_ScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0f, -num);
+				scrollY = (m_MissTimeNum - m_ShowNum) * 57 - 1;
+				m_ScrollView.transform.localPosition = new Vector3(m_ScrollView.transform.localPosition.x, scrollY, m_ScrollView.transform.localPosition.z);
+				m_ScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0f, -scrollY);
 			}
 			else
 			{
@@ -185,13 +185,13 @@ public class MarryYuYuePanel : ComponentBase
 			FB_MarrySceneInfo fB_MarrySceneInfo = listData[i];
 			if (fB_MarrySceneInfo != null)
 			{
-				GameObject gameObject = NGUITools.AddChild(m_Grid.gameObject, m_Tag, false);
-				gameObject.name = (fB_MarrySceneInfo.ID - 1).ToString();
-				if (gameObject.activeSelf)
+				GameObject tagObj = NGUITools.AddChild(m_Grid.gameObject, m_Tag, false);
+				tagObj.name = (fB_MarrySceneInfo.ID - 1).ToString();
+				if (tagObj.activeSelf)
 				{
-					gameObject.SetActive(false);
+					tagObj.SetActive(false);
 				}
-				gameObject.GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickTag, gameObject));
+				tagObj.GetComponent<UIButton>().onClick.Add(new EventDelegate(OnClickTag, tagObj));
 				StringBuilder stringBuilder = MyStrBuilder.Get();
 				stringBuilder.Append((fB_MarrySceneInfo.StartTime / 10000).ToString("00"));
 				stringBuilder.Append(":");
@@ -202,7 +202,7 @@ public class MarryYuYuePanel : ComponentBase
 				stringBuilder.Append((fB_MarrySceneInfo.EndTime / 100 % 100).ToString("00"));
 				string key = stringBuilder.ToString();
 				MyStrBuilder.Recycle(stringBuilder);
-				gameObject.transform.Find("1").GetComponent<UILabel>().text = key;
+				tagObj.transform.Find("1").GetComponent<UILabel>().text = key;
 			}
 		}
 	}
@@ -215,19 +215,19 @@ public class MarryYuYuePanel : ComponentBase
 		}
 		nTagId = int.Parse(Go.name);
 		Go.transform.Find("Active").gameObject.SetActive(true);
-		UILabel component = Go.transform.Find("Active").Find("2").GetComponent<UILabel>();
+		UILabel stateLabel = Go.transform.Find("Active").Find("2").GetComponent<UILabel>();
 		Go.transform.Find("Active").Find("1").GetComponent<UILabel>().text = Go.transform.Find("1").GetComponent<UILabel>().text;
 		Go.transform.Find("Active").Find("1").GetComponent<UILabel>().color = Utils.GetColorByString("2D303C");
-		string text = Go.transform.Find("2").GetComponent<UILabel>().text;
-		if (text == m_YiCuoGuo)
+		string stateText = Go.transform.Find("2").GetComponent<UILabel>().text;
+		if (stateText == m_YiCuoGuo)
 		{
-			component.color = Utils.GetColorByString("FF5D6B");
+			stateLabel.color = Utils.GetColorByString("FF5D6B");
 		}
 		else
 		{
-			component.color = Utils.GetColorByString("2D303C");
+			stateLabel.color = Utils.GetColorByString("2D303C");
 		}
-		component.text = text;
+		stateLabel.text = stateText;
 	}
 
 	public void OnClickBtn()
