@@ -66,20 +66,20 @@ public class ShoutChatWindow : ComponentBase
         SetUrlData(chatinfo.UrlData);//拿到UrlData
 
         //玩家姓名
-        StringBuilder str = MyStrBuilder.Get();
-        str.Append("[");
-        str.Append(chatinfo.Name);
-        str.Append("]");
-        string content1 = str.ToString();
-        MyStrBuilder.Recycle(str);
+        StringBuilder nameBuilder = MyStrBuilder.Get();
+        nameBuilder.Append("[");
+        nameBuilder.Append(chatinfo.Name);
+        nameBuilder.Append("]");
+        string content1 = nameBuilder.ToString();
+        MyStrBuilder.Recycle(nameBuilder);
 
         //聊天信息
-        StringBuilder str2 = MyStrBuilder.Get();
-        str2.Append(ChatTool.SetTextColor(ChatTool.GetChannalColor(EChannalType.Channal_World, 0), content1));
-        str2.Append(" [2D303CFF]");
-        str2.Append(chatinfo.Contents);
-        string content2 = str2.ToString();
-        MyStrBuilder.Recycle(str2);
+        StringBuilder contentBuilder = MyStrBuilder.Get();
+        contentBuilder.Append(ChatTool.SetTextColor(ChatTool.GetChannalColor(EChannalType.Channal_World, 0), content1));
+        contentBuilder.Append(" [2D303CFF]");
+        contentBuilder.Append(chatinfo.Contents);
+        string content2 = contentBuilder.ToString();
+        MyStrBuilder.Recycle(contentBuilder);
 
         content2 = SetEmotionSpace(content2);
 
@@ -94,19 +94,19 @@ public class ShoutChatWindow : ComponentBase
     {
         int startindex = 0;
         int lastindex = 0;
-        string text = "";
+        string emotionText = "";
         string lastText = fulltext;
         string inputText = fulltext;
         int childcount = 0;
-        while (ChatTool.IsContainEmotion(inputText, lastText, out startindex, out lastindex, out text))
+        while (ChatTool.IsContainEmotion(inputText, lastText, out startindex, out lastindex, out emotionText))
         {
             //重置Bitmap文字的宽度
             ChatTool.SetUpNGUIText(m_Label);
-            float position = GetEmotionPositionX(inputText, text);
-            startindex = inputText.IndexOf(text);
-            lastindex = startindex + inputText.Substring(inputText.IndexOf(text)).IndexOf("]");
+            float position = GetEmotionPositionX(inputText, emotionText);
+            startindex = inputText.IndexOf(emotionText);
+            lastindex = startindex + inputText.Substring(inputText.IndexOf(emotionText)).IndexOf("]");
 
-            string emotionId = text.Substring(2).Replace("]", "");
+            string emotionId = emotionText.Substring(2).Replace("]", "");
             int id = -1;
             if (!int.TryParse(emotionId, out id))
             {
@@ -187,12 +187,12 @@ public class ShoutChatWindow : ComponentBase
     /// <param name="text">总句</param>
     /// <param name="system">目标子字符串</param>
     /// </summary>
-    private float GetEmotionPositionX(string text, string system)
+    private float GetEmotionPositionX(string inputText, string system)
     {
         NGUIText.rectWidth = 1000000;
         NGUIText.regionWidth = 1000000;
-        int startindex = text.IndexOf(system);
-        return NGUIText.CalculatePrintedSize(text.Substring(0, startindex)).x;
+        int startindex = inputText.IndexOf(system);
+        return NGUIText.CalculatePrintedSize(inputText.Substring(0, startindex)).x;
     }
 
     /// <summary>
@@ -306,11 +306,11 @@ public class ShoutChatWindow : ComponentBase
     /// <summary>
     /// 处理文字中的短网址
     /// </summary>
-    private string UpdateShortUrlItem(string text, ChatInfo chat)
+    private string UpdateShortUrlItem(string content, ChatInfo chat)
     {
         if (chat.UrlData == null)
         {
-            return text;
+            return content;
         }
 
         int startIndex = 0;
@@ -318,19 +318,19 @@ public class ShoutChatWindow : ComponentBase
         {
             string url = chat.UrlData[i].ShowStr;
 
-            int index = text.IndexOf(url, startIndex);
+            int index = content.IndexOf(url, startIndex);
             if (index < 0 || index < startIndex)
             {
                 continue;
             }
 
-            text = text.Remove(index, url.Length);
+            content = content.Remove(index, url.Length);
             url = ChatTool.SetURLColor(chat.UrlData[i], url);
-            text = text.Insert(index, url);
+            content = content.Insert(index, url);
 
             startIndex = index + url.Length;
         }
-        return text;
+        return content;
     }
 
     private void SetUrlData(List<UrlData> url)
