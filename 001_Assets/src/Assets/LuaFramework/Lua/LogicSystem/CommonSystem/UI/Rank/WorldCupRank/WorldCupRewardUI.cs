@@ -47,8 +47,8 @@ public class WorldCupRewardUI : ComponentBase
 				GCWorldCupRankReward gCWorldCupRankReward = worldCupItemUseList[i];
 				if (gCWorldCupRankReward != null)
 				{
-					GameObject gameObject = NGUITools.AddChild(this.m_Grid.gameObject, this.m_RewardPref, false);
-					WorldCupRewardUnit worldCupRewardUnit = this.CheckAndAddComp<WorldCupRewardUnit>(gameObject, true, null);
+					GameObject rewardObj = NGUITools.AddChild(this.m_Grid.gameObject, this.m_RewardPref, false);
+					WorldCupRewardUnit worldCupRewardUnit = this.CheckAndAddComp<WorldCupRewardUnit>(rewardObj, true, null);
 					if (worldCupRewardUnit != null)
 					{
 						worldCupRewardUnit.SetRewardUnit(i, gCWorldCupRankReward);
