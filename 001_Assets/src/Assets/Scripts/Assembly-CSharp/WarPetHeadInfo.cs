@@ -39,8 +39,8 @@ public class WarPetHeadInfo : BaseHeadInfo
     {
         InitAttr();
         UIManager.SetLabel(m_LabelName, strName);
-        int num = 30008107;
-        UIManager.SetLabel(m_OnwerName, StrDictionary.GetClientDictionaryString(num, new object[1] { strOwner }));
+        int ownerTextId = 30008107;
+        UIManager.SetLabel(m_OnwerName, StrDictionary.GetClientDictionaryString(ownerTextId, new object[1] { strOwner }));
     }
 
     protected override void SetHeadInfoState(bool bShow)
