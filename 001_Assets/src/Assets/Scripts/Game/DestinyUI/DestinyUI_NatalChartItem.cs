@@ -52,9 +52,9 @@ public class DestinyUI_NatalChartItem
         StringBuilder sb = MyStrBuilder.Get();
         sb.Append("NatalIconNormal_");
         sb.Append(itemId);
-        var str = sb.ToString();
+        var iconName = sb.ToString();
         MyStrBuilder.Recycle(sb);
-        sprite.spriteName = str;
+        sprite.spriteName = iconName;
         normalName.text = destinyBase.Name;
         selectName.text = destinyBase.Name;
         UpdateItem();
@@ -131,9 +131,9 @@ public class DestinyUI_NatalChartItem
             StringBuilder sb = MyStrBuilder.Get();
             sb.Append("NatalIconNormal_");
             sb.Append(selectItem.itemId);
-            string str = sb.ToString();
+            string iconName = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            selectItem.sprite.spriteName = str;
+            selectItem.sprite.spriteName = iconName;
             selectItem.normalName.gameObject.SetActive(true);
             selectItem.selectName.gameObject.SetActive(false);
             selectItem = null;
@@ -146,9 +146,9 @@ public class DestinyUI_NatalChartItem
         StringBuilder sb1 = MyStrBuilder.Get();
         sb1.Append("NatalIconSelect_");
         sb1.Append(itemId);
-        var str1 = sb1.ToString();
+        var selectIconName = sb1.ToString();
         MyStrBuilder.Recycle(sb1);
-        sprite.spriteName = str1;
+        sprite.spriteName = selectIconName;
         normalName.gameObject.SetActive(false);
         selectName.gameObject.SetActive(true);
 
@@ -194,9 +194,9 @@ public class DestinyUI_NatalChartItem
             StringBuilder sb = MyStrBuilder.Get();
             sb.Append("NatalIconNormal_");
             sb.Append(selectItem.itemId);
-            string str = sb.ToString();
+            string iconName = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            selectItem.sprite.spriteName = str;
+            selectItem.sprite.spriteName = iconName;
             selectItem.normalName.gameObject.SetActive(true);
             selectItem.selectName.gameObject.SetActive(false);
             selectEffect.SetActive(false);
