@@ -128,12 +128,12 @@ public class FindExpBallPanel : ComponentBase
 		{
 			return;
 		}
-		int num = m_Data.MissionCount;
-		if (num <= 0)
+		int missionCount = m_Data.MissionCount;
+		if (missionCount <= 0)
 		{
 			return;
 		}
-		int costMoney = num * 20;
+		int costMoney = missionCount * 20;
 		long haveMoney = GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(1);
 		if (costMoney > haveMoney)
 		{
