@@ -86,9 +86,9 @@ public class ItemMissionLogic : ComponentBase
             CItem item = vitemCountablelist[i];
             if (item != null)
             {
-                GameObject obj = itemContainerTr.GetChild(i).gameObject;
-                obj.SetActive(true);
-                UIItemCtrl itemCtrl = this.CheckAndAddComp<UIItemCtrl>(obj, true, null);
+                GameObject itemObj = itemContainerTr.GetChild(i).gameObject;
+                itemObj.SetActive(true);
+                UIItemCtrl itemCtrl = this.CheckAndAddComp<UIItemCtrl>(itemObj, true, null);
                 itemCtrl.ChangeItem(item, m_BitNum);
                 if (GameManager.gameManager.PlayerDataPool.ItemCtrl == null)
                 {
@@ -128,9 +128,9 @@ public class ItemMissionLogic : ComponentBase
             CItem item = itemequiplist[i];
             if (item != null && FB_CommonItemProvider.Instance.GetDataById(item.ItemId) != null)
             {
-                GameObject obj = itemContainerTr.GetChild(i).gameObject;
-                obj.SetActive(true);
-                UIItemCtrl itemCtrl = this.CheckAndAddComp<UIItemCtrl>(obj, true, null);
+                GameObject itemObj = itemContainerTr.GetChild(i).gameObject;
+                itemObj.SetActive(true);
+                UIItemCtrl itemCtrl = this.CheckAndAddComp<UIItemCtrl>(itemObj, true, null);
                 itemCtrl.ChangeItem(item,m_BitNum);
                 itemCtrl.SetOnlySetSelectTrueOnClick();                
                 if (GameManager.gameManager.PlayerDataPool.ItemCtrl == null)
@@ -146,7 +146,7 @@ public class ItemMissionLogic : ComponentBase
         while (container.transform.childCount < count)
         {
 
-            GameObject obj = NGUITools.GetChild(container, itemRoot01, child);
+            GameObject itemObj = NGUITools.GetChild(container, itemRoot01, child);
 
             StringBuilder sb = MyStrBuilder.Get();
             sb.Append(name);
@@ -154,8 +154,8 @@ public class ItemMissionLogic : ComponentBase
             sb.Append(container.transform.childCount - 1);
             string strName = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            obj.gameObject.name = strName;
-            UIEventListener.Get(obj).onClick = clickDelegate;
+            itemObj.gameObject.name = strName;
+            UIEventListener.Get(itemObj).onClick = clickDelegate;
         }
         NGUITools.HideChildren(container, itemRoot01, count);
         container.GetComponent<UIGrid>().Reposition();
