@@ -73,8 +73,8 @@ public class ZhanGongReward : ComponentBase
         {
             if (allData[i].Point > 0)
             {
-                GameObject obj = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_RightItem);
-                obj.CheckAndAddComp<RightItem>().InitRightItem(allData[i]);
+                GameObject rightItemObj = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_RightItem);
+                rightItemObj.CheckAndAddComp<RightItem>().InitRightItem(allData[i]);
             }
         }
         m_Grid.Reposition();
