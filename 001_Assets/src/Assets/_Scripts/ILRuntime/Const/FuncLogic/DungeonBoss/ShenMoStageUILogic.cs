@@ -173,16 +173,16 @@ public class ShenMoStageUILogic : ComponentBase
             int tired = 0;
             int currCount = BossData.GetWorldBossTireCount(data.Tired, out tired);
             int remainder = tired - currCount;
-            string text = "";
+            string tireText = "";
             if (currCount < tired)
             {
-                text = StrDictionary.GetClientDictionaryString(2002503, remainder, tired);
+                tireText = StrDictionary.GetClientDictionaryString(2002503, remainder, tired);
             }
             else
             {
-                text = StrDictionary.GetClientDictionaryString(2002504, remainder, tired);
+                tireText = StrDictionary.GetClientDictionaryString(2002504, remainder, tired);
             }
-            UIManager.SetLabel(m_challengNum, text);
+            UIManager.SetLabel(m_challengNum, tireText);
         }
     }
 
