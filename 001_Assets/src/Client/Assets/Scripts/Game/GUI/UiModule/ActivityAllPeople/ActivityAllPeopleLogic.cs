@@ -120,35 +120,35 @@ public class ActivityAllPeopleLogic : ComponentBase
 
     public bool GetTreasureRecord1(int Index)
     {
-        int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDID_XianYureward);
-        return (num & (1 << Index)) == 0;
+        int rewardFlags = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDID_XianYureward);
+        return (rewardFlags & (1 << Index)) == 0;
     }
 
     public static bool GetTreasureRecord(int Index)
     {
-        int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDID_XianYureward);
-        return (num & (1 << Index)) == 0;
+        int rewardFlags = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDID_XianYureward);
+        return (rewardFlags & (1 << Index)) == 0;
     }    
     public void RefreshTargetList()
     {
         NGUITools.HideChildren(m_TargetGrid, itemRoot02);  
-        List<FB_SYHXianYuMission> list = GetTargetList();  
-        for (int i = 0; i < list.Count; i++)
+        List<FB_SYHXianYuMission> targetList = GetTargetList();  
+        for (int i = 0; i < targetList.Count; i++)
         {
-            if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)list[i].MDId) < list[i].CountLimit)
+            if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)targetList[i].MDId) < targetList[i].CountLimit)
             {
                 GameObject cell = NGUITools.GetChild(m_TargetGrid.gameObject, itemRoot02, m_TargetObj);
                 ActivityAllPeopleMisItem item = CheckAndAddComp<ActivityAllPeopleMisItem>(cell);
-                item.InitItem(list[i]);
+                item.InitItem(targetList[i]);
             }
         }
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < targetList.Count; i++)
         {
-            if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)list[i].MDId) >= list[i].CountLimit)
+            if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)targetList[i].MDId) >= targetList[i].CountLimit)
             {
                 GameObject cell = NGUITools.GetChild(m_TargetGrid.gameObject, itemRoot02, m_TargetObj);
                 ActivityAllPeopleMisItem item = CheckAndAddComp<ActivityAllPeopleMisItem>(cell);
-                item.InitItem(list[i]);
+                item.InitItem(targetList[i]);
             }
         }
         m_TargetGrid.Reposition();
@@ -157,25 +157,25 @@ public class ActivityAllPeopleLogic : ComponentBase
 
     private List<FB_SYHXianYuMission> GetTargetList()
     {
-        List<FB_SYHXianYuMission> list = new List<FB_SYHXianYuMission>();
+        List<FB_SYHXianYuMission> targetList = new List<FB_SYHXianYuMission>();
         List<FB_SYHXianYuMission> Lst = FB_SYHXianYuMissionProvider.Instance.ListData;
         for (int i = 0; i < Lst.Count; i++)
         {
             FB_SYHXianYuMission temp = Lst[i];
-            list.Add(temp);
+            targetList.Add(temp);
         }
-        return list;
+        return targetList;
     }
     
     public static List<FB_SYHXianYuQmlh> GetRewardList()
     {
-        List<FB_SYHXianYuQmlh> list = new List<FB_SYHXianYuQmlh>();
+        List<FB_SYHXianYuQmlh> rewardList = new List<FB_SYHXianYuQmlh>();
         List<FB_SYHXianYuQmlh> Lst = FB_SYHXianYuQmlhProvider.Instance.ListData;
         for (int i = 0; i < Lst.Count; i++)
         {
             FB_SYHXianYuQmlh temp = Lst[i];
-            list.Add(temp);
+            rewardList.Add(temp);
         }
-        return list;
+        return rewardList;
     }
 }
