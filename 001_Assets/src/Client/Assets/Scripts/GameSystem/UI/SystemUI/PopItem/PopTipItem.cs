@@ -306,8 +306,8 @@ public class PopTipItem : ComponentBase
                     {
                         return;
                     }
-                    GameObject obj = NGUITools.GetChild(_PathGrid.gameObject, itemRoot01, _GetPathItemObj);
-                    GetPathItem getPathItem = CheckAndAddComp<GetPathItem>(obj);
+                    GameObject pathItemObj = NGUITools.GetChild(_PathGrid.gameObject, itemRoot01, _GetPathItemObj);
+                    GetPathItem getPathItem = CheckAndAddComp<GetPathItem>(pathItemObj);
                     getPathItem.InitItem(baseTab, m_SelectItem.ItemId, i);
                 }
                 _PathGrid.Reposition();
