@@ -63,10 +63,10 @@ public class SuitItem : ComponentBase
     {
         m_data = vData;
         m_name.text = vData.Name;
-        int num = GetUnLockNum();
-        m_unLockNum.text = $"（{num}/{vData.Quantity}）";
+        int unlockNum = GetUnLockNum();
+        m_unLockNum.text = $"（{unlockNum}/{vData.Quantity}）";
 
-        bool bUnlock = num > 0;
+        bool bUnlock = unlockNum > 0;
 
         m_unLock.SetActive(bUnlock);
         m_lock.SetActive(!bUnlock);
