@@ -139,8 +139,8 @@ public class ActivityZaDanUILogic : ComponentBase
 
     private void InitInspector()
     {
-        AttributeList list = GetAttrList();
-        List<GameObject> lSGameObjs = list.m_lstGameObj;
+        AttributeList attrList = GetAttrList();
+        List<GameObject> lSGameObjs = attrList.m_lstGameObj;
         m_ItemScrollView = lSGameObjs[0].GetComponent<UIScrollView>();
         m_ItemGrid = lSGameObjs[1].GetComponent<UIGrid>();
         m_ItemInfo = lSGameObjs[2];
@@ -155,14 +155,14 @@ public class ActivityZaDanUILogic : ComponentBase
         m_UpdateBtnRedPoint = lSGameObjs[11];
         m_ZadanBtnRedPoint = lSGameObjs[12];
 
-        List<UILabel> lSLabels = list.m_lstLabel;
+        List<UILabel> lSLabels = attrList.m_lstLabel;
         m_TimeLable = lSLabels[0];
         m_RemainCount = lSLabels[1];
         m_UpdateLabel = lSLabels[2];
         m_CostMoneyLabel = lSLabels[3];
         m_DesLabel = lSLabels[4];
 
-        List<UIButton> lstUIButton = list.m_lstUIButton;
+        List<UIButton> lstUIButton = attrList.m_lstUIButton;
         lstUIButton[0].onClick.Add(new EventDelegate(OnCloseBtnClick));
         lstUIButton[1].onClick.Add(new EventDelegate(OnHelpClick));
         lstUIButton[2].onClick.Add(new EventDelegate(OnUpdateBtnClick));
@@ -288,17 +288,17 @@ public class ActivityZaDanUILogic : ComponentBase
         int worldLevel = GameManager.gameManager.ServerCfg.ActivityEggWorldLevel;
         var iter = FB_SYHZaDanPingGuoNumRewardProvider.Instance.GetData();
         int grid_index = 0;
-        var num = iter.GetEnumerator();
-        while (num.MoveNext())
+        var rewardEnumerator = iter.GetEnumerator();
+        while (rewardEnumerator.MoveNext())
         {
-            if (num.Current.Value.Type == (int)EActivityReward.ActivityEggReward)
+            if (rewardEnumerator.Current.Value.Type == (int)EActivityReward.ActivityEggReward)
             {
-                if (num.Current.Value.Group == GameManager.gameManager.ServerCfg.ActivityEggParam)
+                if (rewardEnumerator.Current.Value.Group == GameManager.gameManager.ServerCfg.ActivityEggParam)
                 {
-                    if (worldLevel >= num.Current.Value.WorldLvMin && worldLevel <= num.Current.Value.WorldLvMax)
+                    if (worldLevel >= rewardEnumerator.Current.Value.WorldLvMin && worldLevel <= rewardEnumerator.Current.Value.WorldLvMax)
                     {
                         GameObject cell = UITool.GetOrCreateGo(grid_index, m_AwardGrid.transform, m_AwardInfo);
-                        cell.CheckAndAddComp<ActivityZaDanAward>().OnInitData(num.Current.Value, (int)EActivityReward.ActivityEggReward);
+                        cell.CheckAndAddComp<ActivityZaDanAward>().OnInitData(rewardEnumerator.Current.Value, (int)EActivityReward.ActivityEggReward);
                         grid_index++;
                     }
                 }
@@ -390,21 +390,21 @@ public class ActivityZaDanUILogic : ComponentBase
                     else if (unit.Type == (int)EZaDanReocrdType.JackPot)
                     {
 
-                        StringBuilder str = new StringBuilder();
+                        StringBuilder itemNames = new StringBuilder();
                         for (int j = 0; j < unit.ItemList.Count; j++)
                         {
                             FB_CommonItem item = FB_CommonItemProvider.Instance.GetDataById(unit.ItemList[j]);
                             if (item != null)
                             {
-                                str.Append("[");
-                                str.Append(Utils.GetItemNameColor(item.Quality));
-                                str.Append("]");
-                                str.Append(item.Name);
+                                itemNames.Append("[");
+                                itemNames.Append(Utils.GetItemNameColor(item.Quality));
+                                itemNames.Append("]");
+                                itemNames.Append(item.Name);
                                 if (j < unit.ItemList.Count - 1)
-                                    str.Append(", ");
+                                    itemNames.Append(", ");
                             }
                         }
-                        UIManager.SetLabel(cell.GetComponent<UILabel>(), StrDictionary.GetClientDictionaryString(40001010, unit.UserName, unit.DrawTimes, str));
+                        UIManager.SetLabel(cell.GetComponent<UILabel>(), StrDictionary.GetClientDictionaryString(40001010, unit.UserName, unit.DrawTimes, itemNames));
                     }
                     grid_index++;
                 }
