@@ -66,7 +66,7 @@ public class NoticeUILogic : ComponentBase
     {
         NGUITools.HideChildren(m_NoticeGrid, itemRoot01);
 
-        int num = 0;
+        int noticeIndex = 0;
 
         if (vTopList.Count > 0)
         {
@@ -74,8 +74,8 @@ public class NoticeUILogic : ComponentBase
             {
                 GameObject item = NGUITools.GetChild(m_NoticeGrid.gameObject, itemRoot01, m_DropNocticItemObj);
                 DropNoticeItem noticeItem = CheckAndAddComp<DropNoticeItem>(item);
-                noticeItem.InitNotice(vTopList[i], true, num);
-                num++;
+                noticeItem.InitNotice(vTopList[i], true, noticeIndex);
+                noticeIndex++;
             }
         }
 
@@ -85,8 +85,8 @@ public class NoticeUILogic : ComponentBase
             {
                 GameObject item = NGUITools.GetChild(m_NoticeGrid.gameObject, itemRoot01, m_DropNocticItemObj);
                 DropNoticeItem noticeItem = CheckAndAddComp<DropNoticeItem>(item);
-                noticeItem.InitNotice(vCommonList[i], false, num);
-                num++;
+                noticeItem.InitNotice(vCommonList[i], false, noticeIndex);
+                noticeIndex++;
             }
         }
 
