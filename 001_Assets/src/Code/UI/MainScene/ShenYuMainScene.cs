@@ -79,10 +79,10 @@ public class ShenYuMainScene : ComponentBase
         m_Capture = listLab[0];
         m_challengNum = listLab[1];
 
-        GameObject obj = GameObject.Instantiate(m_EffectPrefab, m_EffectRoot) as GameObject;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localRotation = Quaternion.identity;
-        obj.transform.localScale = Vector3.one;
+        GameObject effectObj = GameObject.Instantiate(m_EffectPrefab, m_EffectRoot) as GameObject;
+        effectObj.transform.localPosition = Vector3.zero;
+        effectObj.transform.localRotation = Quaternion.identity;
+        effectObj.transform.localScale = Vector3.one;
         m_EffectRoot.gameObject.SetActive(false);
 
         m_FlagLimpid = new GameObject[10];
@@ -210,33 +210,33 @@ public class ShenYuMainScene : ComponentBase
         int nCount = 0;
         m_lstShowList.Clear();
         m_lstTime.Clear();
-        var list = FB_WorldBossProvider.Instance.ListData;
-        for (int i = 0; i < list.Count; i++)
+        var bossList = FB_WorldBossProvider.Instance.ListData;
+        for (int i = 0; i < bossList.Count; i++)
         {
-            if (list[i].SceneID == sceneId
-                && list[i].Class/100 == 13
-                && list[i].RefreshLevel == level
-                && FB_RoleBaseAttrProvider.Instance.GetDataById(list[i].Param) != null)
+            if (bossList[i].SceneID == sceneId
+                && bossList[i].Class/100 == 13
+                && bossList[i].RefreshLevel == level
+                && FB_RoleBaseAttrProvider.Instance.GetDataById(bossList[i].Param) != null)
             {
-                m_lstShowList.Add(list[i]);
+                m_lstShowList.Add(bossList[i]);
             }
         }
         for (int i = 0; i < m_lstShowList.Count; ++i)
         {
             FB_WorldBoss vWorldBoss = m_lstShowList[i];
-            GameObject obj = null;
+            GameObject bossUnitObj = null;
             if (nCount < m_ListTr.childCount)
             {
-                obj = m_ListTr.GetChild(nCount).gameObject;
+                bossUnitObj = m_ListTr.GetChild(nCount).gameObject;
             }
-            if (null == obj)
+            if (null == bossUnitObj)
             {
-                obj = GameObject.Instantiate(m_BossUnit, m_ListTr) as GameObject;
+                bossUnitObj = GameObject.Instantiate(m_BossUnit, m_ListTr) as GameObject;
             }
             ++nCount;
-            obj.name = vWorldBoss.Id.ToString();
-            obj.SetActive(true);
-            ResetBossUnit(obj.transform, vWorldBoss);
+            bossUnitObj.name = vWorldBoss.Id.ToString();
+            bossUnitObj.SetActive(true);
+            ResetBossUnit(bossUnitObj.transform, vWorldBoss);
         }
         for (int i = nCount; i < m_ListTr.childCount; ++i)
         {
@@ -409,17 +409,17 @@ public class ShenYuMainScene : ComponentBase
         {
             return;
         }
-        var list = m_ShenYuData.FlagData;
-        for (int i = 0; i < list.Count; i++)
+        var flagDataList = m_ShenYuData.FlagData;
+        for (int i = 0; i < flagDataList.Count; i++)
         {
             if (m_FlagList.GetChild(i).gameObject != null)
             {
-                bool IsLimpid = list[i].CaptureTime + 300000L >
+                bool IsLimpid = flagDataList[i].CaptureTime + 300000L >
                                       ServerTimeHelper.CurServerTime;
                 if (IsLimpid)
                 {
                     m_FlagLimpid[i].SetActive(true);
-                    float timer = (list[i].CaptureTime + 300000L - ServerTimeHelper.CurServerTime) / 300000f;
+                    float timer = (flagDataList[i].CaptureTime + 300000L - ServerTimeHelper.CurServerTime) / 300000f;
                     m_FlagLimpid[i].GetComponent<UISprite>().fillAmount = timer;
                 }
                 else if (!IsLimpid)
