@@ -22,23 +22,23 @@ public partial class StrDictionary
 		return data.StrDictionary;
 	}
 
-	private static string Format(string text, object[] args)
+	private static string Format(string format, object[] args)
 	{
 		if (args == null || args.Length == 0)
 		{
-			return text;
+			return format;
 		}
-		return string.Format(text, args);
+		return string.Format(format, args);
 	}
 
 	public static string GetClientDictionaryString(int id, params object[] args)
 	{
-		string text = GetText(id);
-		if (text == null)
+		string dicText = GetText(id);
+		if (dicText == null)
 		{
 			return "#{" + id + "}";
 		}
-		return Format(text, args);
+		return Format(dicText, args);
 	}
 
 	// the text of the row whose Key is that name
@@ -72,8 +72,8 @@ public partial class StrDictionary
 			return GetClientDictionaryString(nId, args);
 		}
 		match = m_KeyRef.Match(id);
-		string text = match.Success && match.Index == 0 && match.Length == id.Length ? GetTextByKey(match.Groups[1].Value) : null;
-		return Format(text ?? id, args);
+		string keyText = match.Success && match.Index == 0 && match.Length == id.Length ? GetTextByKey(match.Groups[1].Value) : null;
+		return Format(keyText ?? id, args);
 	}
 
 	// each "#{id}" in a server text becomes the text of that id
