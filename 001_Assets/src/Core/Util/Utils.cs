@@ -66,16 +66,16 @@ public partial class Utils
 	// bAddSpace: the level stands with a space on each side, to sit inside a sentence (ChatManager system text)
 	public static string GetLvlString(int nLevel, bool bIsNeedPrefix = false, bool bAddSpace = false)
 	{
-		string text;
+		string levelText;
 		if (nLevel > DianFengLevel)
 		{
-			text = bIsNeedPrefix ? DianFeng + (nLevel - DianFengLevel) : (nLevel - DianFengLevel).ToString();
+			levelText = bIsNeedPrefix ? DianFeng + (nLevel - DianFengLevel) : (nLevel - DianFengLevel).ToString();
 		}
 		else
 		{
-			text = nLevel.ToString();
+			levelText = nLevel.ToString();
 		}
-		return bAddSpace ? " " + text + " " : text;
+		return bAddSpace ? " " + levelText + " " : levelText;
 	}
 
 	public static string GetExpString(long nExp)
