@@ -23,9 +23,9 @@ public class PosePage : ComponentBase
     {
         for(int i = 0; i < nCount; i++)
         {
-            var obj = NGUITools.AddChild(m_ItemConatiner, m_Item, false);
-            obj.SetActive(true);
-            PoseItem item = this.CheckAndAddComp<PoseItem>(obj, true, null);
+            var itemObj = NGUITools.AddChild(m_ItemConatiner, m_Item, false);
+            itemObj.SetActive(true);
+            PoseItem item = this.CheckAndAddComp<PoseItem>(itemObj, true, null);
             vItems.Add(item);
         }
         m_PoseUILogic = vPoseUILogic;
