@@ -114,11 +114,11 @@ public class TaiGuJiTanEnterPanelLogic : EnterModelPanelLogic
         {
             for (int i = 0; i < LevelDataList.Count; i++)
             {
-                GameObject obj = NGUITools.GetChild(m_LimitGift.gameObject, itemRoot03, m_MopUpLimitItemObj);
-                MopLinitItem comp = ComponentFactory.Inst.GetComponent<MopLinitItem>(obj);
+                GameObject limitItemObj = NGUITools.GetChild(m_LimitGift.gameObject, itemRoot03, m_MopUpLimitItemObj);
+                MopLinitItem comp = ComponentFactory.Inst.GetComponent<MopLinitItem>(limitItemObj);
                 if (comp == null)
                 {
-                    comp = this.CheckAndAddComp<MopLinitItem>(obj);
+                    comp = this.CheckAndAddComp<MopLinitItem>(limitItemObj);
                 }
                 comp.Init(i, LevelDataList[i]);
             }
@@ -177,8 +177,8 @@ public class TaiGuJiTanEnterPanelLogic : EnterModelPanelLogic
             {
                 if (lstItemId[i] != -1)
                 {
-                    GameObject obj = NGUITools.GetChild(m_CopySceneGrid.gameObject, itemRoot02, m_CopySceneGiftItemObj);
-                    UIItemCtrl comp = this.CheckAndAddComp<UIItemCtrl>(obj);
+                    GameObject giftItemObj = NGUITools.GetChild(m_CopySceneGrid.gameObject, itemRoot02, m_CopySceneGiftItemObj);
+                    UIItemCtrl comp = this.CheckAndAddComp<UIItemCtrl>(giftItemObj);
                     CItem citem = new CItem();
                     citem.ItemId = lstItemId[i];
                     comp.ChangeItem(citem, m_BitNum);
