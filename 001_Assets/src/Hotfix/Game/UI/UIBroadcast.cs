@@ -147,8 +147,8 @@ public class UIBroadcast : ComponentBase
 		{
 			return true;
 		}
-		float num = 150f * Time.deltaTime;
-		noticeLabel.transform.localPosition = new Vector3(localPosition.x - num, localPosition.y, localPosition.z);
+		float moveDistance = 150f * Time.deltaTime;
+		noticeLabel.transform.localPosition = new Vector3(localPosition.x - moveDistance, localPosition.y, localPosition.z);
 		return false;
 	}
 
