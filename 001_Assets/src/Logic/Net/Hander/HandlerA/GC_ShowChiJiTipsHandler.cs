@@ -9,17 +9,17 @@ namespace Shark
 			{
 				return;
 			}
-			int num = -1;
+			int intParam = -1;
 			if (gc_ShowChiJiTips.intParamSpecified)
 			{
-				num = gc_ShowChiJiTips.intParam;
+				intParam = gc_ShowChiJiTips.intParam;
 			}
-			string text = "";
+			string strParam = "";
 			if (gc_ShowChiJiTips.StrParamSpecified)
 			{
-				text = gc_ShowChiJiTips.StrParam;
+				strParam = gc_ShowChiJiTips.StrParam;
 			}
-			CEventManager.Instance.FireEvent<string, string, int>(EEventType.Event_ChijiTips, gc_ShowChiJiTips.StrId, text, num, null);
+			CEventManager.Instance.FireEvent<string, string, int>(EEventType.Event_ChijiTips, gc_ShowChiJiTips.StrId, strParam, intParam, null);
 		}
 	}
 }
