@@ -47,8 +47,8 @@ public class FestivalSignInItemCopy : ComponentBase
     public void SetLingQu()
     {
         int index = this.Index;
-        int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_SYHXianYuShengHui_Bonus_Progress2);
-        if (index > num)
+        int bonusProgress = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMDI_SYHXianYuShengHui_Bonus_Progress2);
+        if (index > bonusProgress)
         {
             m_LingQuBtn.SetActive(false);
             m_NoLingQu.SetActive(true);
@@ -113,8 +113,8 @@ public class FestivalSignInItemCopy : ComponentBase
 		{
 			if (vScheduleRewadInfo.GetItemIDList(i) > 0)
 			{
-				GameObject obj              = NGUITools.AddChild(m_RewardGrid.gameObject, m_RewardObj);
-				UIItemCtrl vUIItemCtrl      = CheckAndAddComp<UIItemCtrl>(obj, true, null);
+				GameObject rewardItemObj              = NGUITools.AddChild(m_RewardGrid.gameObject, m_RewardObj);
+				UIItemCtrl vUIItemCtrl      = CheckAndAddComp<UIItemCtrl>(rewardItemObj, true, null);
 				CItem vItem                 = new CItem();
 				vItem.ItemShowGetPath		= false;
 				vItem.ItemId                = vScheduleRewadInfo.GetItemIDList(i);
