@@ -26,26 +26,26 @@ public class CoinCopySceneStageUILogic : ComponentBase
 	private void UpdateCoinSceneStage()
 	{
 		int id = GameManager.gameManager.PlayerDataPool.CopySceneId * 100 + GameManager.gameManager.PlayerDataPool.CopySceneStage;
-		FB_CopySceneStageDic dataById = FB_CopySceneStageDicProvider.Instance.GetDataById(id);
-		FB_CopySceneLimit dataById2 = FB_CopySceneLimitProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.CopySceneId);
-		if (dataById == null)
+		FB_CopySceneStageDic stageDic = FB_CopySceneStageDicProvider.Instance.GetDataById(id);
+		FB_CopySceneLimit copySceneLimit = FB_CopySceneLimitProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.CopySceneId);
+		if (stageDic == null)
 		{
 			return;
 		}
-		if (dataById2 == null)
+		if (copySceneLimit == null)
 		{
 			return;
 		}
-		int num = 0;
+		int stageParam = 0;
 		if (GameManager.gameManager.PlayerDataPool.CopySceneParam.Count > 0)
 		{
-			num = GameManager.gameManager.PlayerDataPool.CopySceneParam[0];
+			stageParam = GameManager.gameManager.PlayerDataPool.CopySceneParam[0];
 		}
-		this.m_state.text = StrDictionary.GetClientDictionaryString(dataById.StageDic, new object[]
+		this.m_state.text = StrDictionary.GetClientDictionaryString(stageDic.StageDic, new object[]
 		{
-			num
+			stageParam
 		});
-		if (dataById.StageDic == 30006014 && num == 15)
+		if (stageDic.StageDic == 30006014 && stageParam == 15)
 		{
 			this.TurnView();
 		}
