@@ -192,8 +192,8 @@ public class ShenWangLegendLogic : ComponentBase
             UIChecker.SetActive(itemCtrl.gameObject, true);
             Games.Item.CItem item = new Games.Item.CItem();
             item.ItemId = dataId;
-            long num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataId);
-            item.ItemCount = (int)num;
+            long haveCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataId);
+            item.ItemCount = (int)haveCount;
             itemCtrl.SetNeedCount(heroSkillDataConfig.GetCostItemCountList(i));
             itemCtrl.ChangeItem(item, m_BitNum);          
             itemCtrl.SetBtnOnClickNoneBtn();
