@@ -328,8 +328,8 @@ public class JuBaoPenUILogic : ComponentBase
         NGUITools.HideChildren(m_PersonalRecordGrid, itemRoot02, 0);
 
         //写入
-        List<SMDDrawPrizeRecord> list = m_Ret.Data.Records;
-        if (list == null || (list != null && list.Count == 0))
+        List<SMDDrawPrizeRecord> recordList = m_Ret.Data.Records;
+        if (recordList == null || (recordList != null && recordList.Count == 0))
         {
             //没有记录
             m_NoRecord.SetActive(true);
@@ -337,11 +337,11 @@ public class JuBaoPenUILogic : ComponentBase
         else
         {
             m_NoRecord.SetActive(false);
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < recordList.Count; i++)
             {
-                GameObject obj =  NGUITools.GetChild(m_PersonalRecordGrid, itemRoot02,m_PersonalRecordItem);
-                obj.transform.Find("Label").gameObject.GetComponent<UILabel>().text =new DateTime(list[i].Time).ToString();
-                obj.transform.Find("Label (1)").gameObject.GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(194204, Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.RoleName, list[i].Cost, list[i].Prize*0.01f, list[i].Cost * list[i].Prize / 100);
+                GameObject recordObj =  NGUITools.GetChild(m_PersonalRecordGrid, itemRoot02,m_PersonalRecordItem);
+                recordObj.transform.Find("Label").gameObject.GetComponent<UILabel>().text =new DateTime(recordList[i].Time).ToString();
+                recordObj.transform.Find("Label (1)").gameObject.GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(194204, Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.RoleName, recordList[i].Cost, recordList[i].Prize*0.01f, recordList[i].Cost * recordList[i].Prize / 100);
             }
 
             m_PersonalRecordGrid.Reposition();
@@ -351,13 +351,13 @@ public class JuBaoPenUILogic : ComponentBase
 
     private void UpdateRecordList(GC_JuBaoPenGrandPrize_Ret ret)
     {
-        List<SMDJuBaoPenPrizeRecord> list = ret.Records;
+        List<SMDJuBaoPenPrizeRecord> recordList = ret.Records;
 
         //整理
         NGUITools.HideChildren(m_RecordGrid, itemRoot01, 0);
 
         //写入
-        if (list == null || (list != null && list.Count == 0))
+        if (recordList == null || (recordList != null && recordList.Count == 0))
         {
             //没有记录
             m_NoRecord.SetActive(true);
@@ -365,10 +365,10 @@ public class JuBaoPenUILogic : ComponentBase
         else
         {
             m_NoRecord.SetActive(false);
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < recordList.Count; i++)
             {
                GameObject p =  NGUITools.GetChild(m_RecordGrid, itemRoot01, m_RecordItem);
-               p.GetComponent<UILabel>().text =StrDictionary.GetClientDictionaryString(194204,list[i].Name,list[i].Cost,list[i].Prize*0.01f,list[i].Cost*list[i].Prize/100);
+               p.GetComponent<UILabel>().text =StrDictionary.GetClientDictionaryString(194204,recordList[i].Name,recordList[i].Cost,recordList[i].Prize*0.01f,recordList[i].Cost*recordList[i].Prize/100);
             }
             m_RecordGrid.Reposition();
             m_RecordScrollView.ResetPosition();
