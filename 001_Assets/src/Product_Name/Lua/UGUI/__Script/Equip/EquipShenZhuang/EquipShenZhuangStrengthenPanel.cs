@@ -156,19 +156,19 @@ public class EquipShenZhuangStrengthenPanel : ComponentBase
 
     bool SetNoUnitPanel()
     {
-        bool flag = m_OrderList.Count <= 0;
-        UIChecker.SetActive(m_Obj_NoEquip, flag);
-        UIChecker.SetActive(m_Obj_Tip, flag);
-        UIChecker.SetActive(m_Panel_EquipScrollView, !flag);
-        UIChecker.SetActive(m_Panel_Attr, !flag);
-        UIChecker.SetActive(m_Panel_Btns, !flag);
-        UIChecker.SetActive(m_Panel_Cost, !flag);
+        bool noUnit = m_OrderList.Count <= 0;
+        UIChecker.SetActive(m_Obj_NoEquip, noUnit);
+        UIChecker.SetActive(m_Obj_Tip, noUnit);
+        UIChecker.SetActive(m_Panel_EquipScrollView, !noUnit);
+        UIChecker.SetActive(m_Panel_Attr, !noUnit);
+        UIChecker.SetActive(m_Panel_Btns, !noUnit);
+        UIChecker.SetActive(m_Panel_Cost, !noUnit);
 
-        if (flag == true)
+        if (noUnit == true)
         {
             m_SelectEquipCtrl.ChangeItem(null);
         }
-        return flag;
+        return noUnit;
     }
 
     void FillStrengthenListInfo()
@@ -298,11 +298,11 @@ public class EquipShenZhuangStrengthenPanel : ComponentBase
         UIChecker.SetActive(m_Obj_EquipMax, false);
         UIChecker.SetActive(m_Panel_AttrRoot, true);
 
-        List<string> list = new List<string>();
+        List<string> attrValues = new List<string>();
         int index = 0;
         string levelStr = StrDictionary.GetClientDictionaryString(5433);
-        list = GetAttrValueList(levelStr, lv.ToString(), levelStr, (lv + 1).ToString());
-        SetAttrDetail(index, list);
+        attrValues = GetAttrValueList(levelStr, lv.ToString(), levelStr, (lv + 1).ToString());
+        SetAttrDetail(index, attrValues);
         UIChecker.SetActive(m_Panel_AttrGrid.transform.GetChild(index).gameObject, true);
         index++;
 
@@ -318,8 +318,8 @@ public class EquipShenZhuangStrengthenPanel : ComponentBase
             string valueStr2 = UIManager.GetAttrValueTxt(nextData.GetAttrValueList(i) - data.GetAttrValueList(i), (EPropertyType)attrID);
 
             string valueTxt = string.Format("[FBFFFF]{0}[-]  [5FFFB9]+{1}[-]", valueStr, valueStr2);
-            list = GetAttrValueList(attrStr, valueStr, attrStr, valueTxt);
-            SetAttrDetail(index, list);
+            attrValues = GetAttrValueList(attrStr, valueStr, attrStr, valueTxt);
+            SetAttrDetail(index, attrValues);
             UIChecker.SetActive(m_Panel_AttrGrid.transform.GetChild(index).gameObject, true);
             index++;
         }
@@ -335,8 +335,8 @@ public class EquipShenZhuangStrengthenPanel : ComponentBase
 
     List<string> GetAttrValueList(string name1, string value1, string name2, string value2)
     {
-        List<string> list = new List<string>() { name1 + ":", value1, name2 + ":", value2 };
-        return list;
+        List<string> valueList = new List<string>() { name1 + ":", value1, name2 + ":", value2 };
+        return valueList;
     }
 
     void SetAttrDetail(int index, List<string> infos)
