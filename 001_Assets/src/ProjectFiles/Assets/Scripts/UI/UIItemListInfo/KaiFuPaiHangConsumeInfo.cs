@@ -96,9 +96,9 @@ public class KaiFuPaiHangConsumeInfo : ComponentBase
         {
             int id = m_RMB.GetItemIdList(i);
 
-            int num = m_RMB.GetItemCountList(i);
+            int itemCount = m_RMB.GetItemCountList(i);
 
-            if (id >= 0 && num > 0)
+            if (id >= 0 && itemCount > 0)
             {
                 var t = UITool.GetOrCreateGo(index, m_Grid.transform, m_Item);
                 Games.Item.CItem item = new Games.Item.CItem();
@@ -107,9 +107,9 @@ public class KaiFuPaiHangConsumeInfo : ComponentBase
                 ctrl.ChangeItem(item, m_BitNum);
                 ctrl.SetBtnOnClickNoneBtn();
 
-                if (num > 1)
+                if (itemCount > 1)
                 {
-                    ctrl.m_ItemCount.text = num.ToString();
+                    ctrl.m_ItemCount.text = itemCount.ToString();
                     ctrl.m_ItemCount.gameObject.SetActive(true);
                 }
                 ++index;
