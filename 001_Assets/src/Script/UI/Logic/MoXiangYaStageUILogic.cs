@@ -164,9 +164,9 @@ public class MoXiangYaStageUILogic : ComponentBase
 	private void InitScenePoint()
 	{
 		Count = GameManager.gameManager.PlayerDataPool.ScenePoint;
-		int num = Mathf.Max(0, 100 - GameManager.gameManager.PlayerDataPool.ScenePoint);
-		float schedule = (num / 100f);
-		UIManager.SetLabel(ValueLabel, num.ToString() + "/100");
+		int remainPoint = Mathf.Max(0, 100 - GameManager.gameManager.PlayerDataPool.ScenePoint);
+		float schedule = (remainPoint / 100f);
+		UIManager.SetLabel(ValueLabel, remainPoint.ToString() + "/100");
 		Bar.Set(schedule, true);
 	}
 
@@ -175,10 +175,10 @@ public class MoXiangYaStageUILogic : ComponentBase
     /// </summary>
     private void InitBossList()
     {
-        var list = FB_WorldBossProvider.Instance.ListData
+        var bossList = FB_WorldBossProvider.Instance.ListData
             .Where(x => x.SceneID == GameManager.gameManager.PlayerDataPool.CurSceneClassId);
         int count = 0;
-        foreach (var item in list)
+        foreach (var item in bossList)
         {
             if (item.Type == 0)
             {
