@@ -92,8 +92,8 @@ public class ActivityPrayShopTip : ComponentBase
         {
             if (m_CurShopConfig.GetChangeItemList(i) >= 0 )
             {
-                GameObject obj = UITool.GetOrCreateGo(showIndex, m_Grid.transform, m_ShopInfo);
-                CheckAndAddComp<ActivityPrayShopInfo>(obj, true).OnInitData(i, m_CurShopConfig);
+                GameObject shopInfoObj = UITool.GetOrCreateGo(showIndex, m_Grid.transform, m_ShopInfo);
+                CheckAndAddComp<ActivityPrayShopInfo>(shopInfoObj, true).OnInitData(i, m_CurShopConfig);
                 showIndex = showIndex + 1;
             }
         }
