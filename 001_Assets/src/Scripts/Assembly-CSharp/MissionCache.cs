@@ -74,17 +74,17 @@ namespace Shark
                 m_MissionTypeList.Sort();
 
                 //缓存任务类型map，将同类任务缓存到一个列表中便于任务判断
-                List<int> list;
+                List<int> typeMissionList;
                 if (m_TypeDict.ContainsKey(baseData.MissionType))
                 {
-                    list = m_TypeDict[baseData.MissionType];
-                    list.Add(missionId);
+                    typeMissionList = m_TypeDict[baseData.MissionType];
+                    typeMissionList.Add(missionId);
                 }
                 else
                 {
-                    list = MyListPool<int>.Get();
-                    list.Add(missionId);
-                    m_TypeDict.Add(baseData.MissionType, list);
+                    typeMissionList = MyListPool<int>.Get();
+                    typeMissionList.Add(missionId);
+                    m_TypeDict.Add(baseData.MissionType, typeMissionList);
                 }   
             }
         }
@@ -154,20 +154,20 @@ namespace Shark
         /// <returns></returns>
         public List<int> GetMissionCanAcceptSum(int count)
         {
-            var list = new List<int>();
+            var missionList = new List<int>();
             var oldCount = 0;
             for (int i = 0; i < m_MissionTypeList.Count; ++i)
             {
                 var type = m_MissionTypeList[i];
-                list.AddRange(GetMissionCanAccept(type, count - oldCount));
+                missionList.AddRange(GetMissionCanAccept(type, count - oldCount));
 
-                oldCount = list.Count;
+                oldCount = missionList.Count;
                 if (oldCount >= count)
                 {
                     break;
                 }           
             }
-            return list;
+            return missionList;
         }
 
         /// <summary>
@@ -178,13 +178,13 @@ namespace Shark
         /// <returns></returns>
         public List<int> GetMissionCanAcceptEvery(int count)
         {
-            var list = new List<int>();
+            var missionList = new List<int>();
             for (int i = 0; i < m_MissionTypeList.Count; ++i)
             {
                 var type = m_MissionTypeList[i];
-                list.AddRange(GetMissionCanAccept(type, count));
+                missionList.AddRange(GetMissionCanAccept(type, count));
             }
-            return list;
+            return missionList;
         }
 
         //检查任务过滤条件
@@ -221,20 +221,20 @@ namespace Shark
                 var crtMissionManager = GameManager.gameManager.MissionManager;
                 var level = ObjManager.GetInstance().m_MainPlayer.BaseAttr.Level;
                 var sceneType = ObjManager.GetInstance().m_MainPlayer.GetCurrentSceneType();
-                var list = m_TypeDict[missionType];
+                var typeMissionList = m_TypeDict[missionType];
 
-                for (int i = 0; i < list.Count; ++i)
+                for (int i = 0; i < typeMissionList.Count; ++i)
                 {
-                    var id = list[i];
+                    var id = typeMissionList[i];
 
                     if (missionType != (int)EMISSION_TYPE.E_MISSION_MAIN && level < m_IdDict[id].level)
                     {
                         continue;
                     }
 
-                    var flag = MissionManager.IsMissionNeedFilter(id, sceneType);
+                    var needFilter = MissionManager.IsMissionNeedFilter(id, sceneType);
                     //过滤不允许的战系
-                    if (flag)
+                    if (needFilter)
                     {
                         continue;
                     }
