@@ -47,16 +47,16 @@ public class TreasureRewardLogic : ComponentBase
 
 	private void InitAttr()
 	{
-		AttributeList component = GetAttrList();
-		m_RewardGrid = component.m_lstGameObj[0].GetComponent<UIGrid>();
-		m_Dic = component.m_lstGameObj[1].GetComponent<UILabel>();
-		m_LingQuBtn = component.m_lstGameObj[2];
-		m_YiLingQu = component.m_lstGameObj[3];
-		m_NoLingQu = component.m_lstGameObj[4];
-		m_LingQuEff = component.m_lstGameObj[5];
-		m_LingQuLabel = component.m_lstLabel[0];
-		m_NoLingQuLabel = component.m_lstLabel[1];
-		component.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickEchange));
+		AttributeList attrList = GetAttrList();
+		m_RewardGrid = attrList.m_lstGameObj[0].GetComponent<UIGrid>();
+		m_Dic = attrList.m_lstGameObj[1].GetComponent<UILabel>();
+		m_LingQuBtn = attrList.m_lstGameObj[2];
+		m_YiLingQu = attrList.m_lstGameObj[3];
+		m_NoLingQu = attrList.m_lstGameObj[4];
+		m_LingQuEff = attrList.m_lstGameObj[5];
+		m_LingQuLabel = attrList.m_lstLabel[0];
+		m_NoLingQuLabel = attrList.m_lstLabel[1];
+		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickEchange));
 	}
 
 	public int GetTreasureRecord(int Index)
@@ -80,17 +80,17 @@ public class TreasureRewardLogic : ComponentBase
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)134); //当前积分
 		int treasureRecord = GetTreasureRecord(vInfo.FlagId);  //领取计数
 
-		string text = string.Empty;
+		string lingQuText = string.Empty;
 		if (missionFlagById)
 		{
-			text = ((treasureRecord == 1) ? m_Str1 : m_Str2);
+			lingQuText = ((treasureRecord == 1) ? m_Str1 : m_Str2);
 		}
 		else
 		{
-			text = m_Str3;
+			lingQuText = m_Str3;
 		}
-		m_LingQuLabel.text = text;
-		m_NoLingQuLabel.text = text;
+		m_LingQuLabel.text = lingQuText;
+		m_NoLingQuLabel.text = lingQuText;
 		if (treasureRecord == 0 || treasureRecord == 1)
 		{
 			if (!missionFlagById && treasureRecord == 1)
