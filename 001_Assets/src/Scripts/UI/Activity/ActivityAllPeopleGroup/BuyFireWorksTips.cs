@@ -24,21 +24,21 @@ public class BuyFireWorksTips : ComponentBase
 
     private void InitInspector()
     {
-        AttributeList component = base.transform.GetComponent<AttributeList>();
-        var lstGameObj = component.m_lstGameObj;
+        AttributeList attrList = base.transform.GetComponent<AttributeList>();
+        var lstGameObj = attrList.m_lstGameObj;
         this.m_ShowItem = base.CheckAndAddComp<UIItemCtrl>(lstGameObj[0], true, null);
         this.m_KeyBoard = base.CheckAndAddComp<KeyBoardUI>(lstGameObj[1], true, null);
-        var lstLabel = component.m_lstLabel;
+        var lstLabel = attrList.m_lstLabel;
         this.m_BuyNum = lstLabel[0];
         this.m_CostNum = lstLabel[1];
         this.m_Info = lstLabel[2];
         this.m_LevelLimit = lstLabel[3];
         this.m_ComName = lstLabel[4];
-        component.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.CancelBtnOnClick)));
-        component.m_lstUIButton[1].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnItemCountBtnClick)));
-        component.m_lstUIButton[2].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.SubNum)));
-        component.m_lstUIButton[3].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.AddNum)));
-        component.m_lstUIButton[4].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.ConfirmBtnOnClick)));
+        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.CancelBtnOnClick)));
+        attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnItemCountBtnClick)));
+        attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.SubNum)));
+        attrList.m_lstUIButton[3].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.AddNum)));
+        attrList.m_lstUIButton[4].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.ConfirmBtnOnClick)));
     }
 
     public override void OnEnable()
@@ -119,9 +119,9 @@ public class BuyFireWorksTips : ComponentBase
             StringBuilder bd = MyStrBuilder.Get();
             bd.Append("[FF5D6BFF]");
             bd.Append(dataById.Param * this.m_Num);
-            string text = bd.ToString();
+            string costText = bd.ToString();
             MyStrBuilder.Recycle(bd);
-            this.m_CostNum.text = text;
+            this.m_CostNum.text = costText;
         }
     }
 
