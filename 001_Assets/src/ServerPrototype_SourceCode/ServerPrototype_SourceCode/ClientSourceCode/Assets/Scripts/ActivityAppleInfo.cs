@@ -53,12 +53,12 @@ public class ActivityAppleInfo : ComponentBase
 		}
 		UIManager.SetSprite(this.m_Icon, "ActivityApple_Icon0" + sMDAppleUnitByIndex.Quality.ToString(), null);
 		UIManager.SetLabel(this.m_Name, this.ActivityZaDanData.GetAppleNameByQuality(sMDAppleUnitByIndex.Quality));
-		bool flag = sMDAppleUnitByIndex.State != 0;
-		this.m_Icon.gameObject.SetActive(!flag);
-		this.m_ItemParent.gameObject.SetActive(flag);
-		base.gameObject.GetComponent<BoxCollider>().enabled = !flag;
-		this.m_effectRoot.SetActive(sMDAppleUnitByIndex.Quality == 3 && !flag);
-		if (flag && sMDAppleUnitByIndex.ItemId > 0)
+		bool isOpened = sMDAppleUnitByIndex.State != 0;
+		this.m_Icon.gameObject.SetActive(!isOpened);
+		this.m_ItemParent.gameObject.SetActive(isOpened);
+		base.gameObject.GetComponent<BoxCollider>().enabled = !isOpened;
+		this.m_effectRoot.SetActive(sMDAppleUnitByIndex.Quality == 3 && !isOpened);
+		if (isOpened && sMDAppleUnitByIndex.ItemId > 0)
 		{
 			CItem citem = new CItem();
 			citem.ItemId = sMDAppleUnitByIndex.ItemId;
