@@ -87,25 +87,25 @@ public class VipSetLogic : ComponentBase
 
 	private void InitActivityList()
 	{
-		List<FB_ActivityBase> list = new List<FB_ActivityBase>();
+		List<FB_ActivityBase> pushActivityList = new List<FB_ActivityBase>();
 		List<FB_ActivityBase> listData = FB_ActivityBaseProvider.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
 			FB_ActivityBase fB_ActivityBase = listData[i];
 			if (fB_ActivityBase.TunSongIndex != -1)
 			{
-				list.Add(fB_ActivityBase);
+				pushActivityList.Add(fB_ActivityBase);
 			}
 		}
-		list.Sort((FB_ActivityBase x, FB_ActivityBase y) => Compare(x, y));
-		if (list.Count > 0)
+		pushActivityList.Sort((FB_ActivityBase x, FB_ActivityBase y) => Compare(x, y));
+		if (pushActivityList.Count > 0)
 		{
-			m_ActivityBgIcon.height = 82 + list.Count * 47 + 4;
+			m_ActivityBgIcon.height = 82 + pushActivityList.Count * 47 + 4;
 			NGUITools.HideChildren(m_ActivityGrid, itemRoot01, 0);
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < pushActivityList.Count; j++)
 			{
 				GameObject go = NGUITools.GetChild(m_ActivityGrid.gameObject, itemRoot01, m_VipSetItemObj);
-				this.CheckAndAddComp<VipSetItem>(go).InitActivity(j, list[j]);
+				this.CheckAndAddComp<VipSetItem>(go).InitActivity(j, pushActivityList[j]);
 			}
 		}
 		m_ActivityGrid.Reposition();
@@ -150,36 +150,36 @@ public class VipSetLogic : ComponentBase
 			MessageTipManager.ShowTips(1662266);
 			return;
 		}
-		bool flag = false;
+		bool isOn = false;
 		if (vObj == m_MianDaRaoBtn)
 		{
-			flag = GameManager.gameManager.GameSettingManager.IsNoPush();
-			UpdateSwitchItem(m_MianDaRaoBtn, !flag);
-			GameManager.gameManager.GameSettingManager.SetNoPush(!flag, 0, 800);
+			isOn = GameManager.gameManager.GameSettingManager.IsNoPush();
+			UpdateSwitchItem(m_MianDaRaoBtn, !isOn);
+			GameManager.gameManager.GameSettingManager.SetNoPush(!isOn, 0, 800);
 		}
 		else if (vObj == m_BossBtn)
 		{
-			flag = GameManager.gameManager.GameSettingManager.IsPush(9);
-			UpdateSwitchItem(m_BossBtn, !flag);
-			GameManager.gameManager.GameSettingManager.SetCommonPushSet(9, !flag);
+			isOn = GameManager.gameManager.GameSettingManager.IsPush(9);
+			UpdateSwitchItem(m_BossBtn, !isOn);
+			GameManager.gameManager.GameSettingManager.SetCommonPushSet(9, !isOn);
 		}
 		else if (vObj == m_FriendBtn)
 		{
-			flag = GameManager.gameManager.GameSettingManager.IsPush(4);
-			UpdateSwitchItem(m_FriendBtn, !flag);
-			GameManager.gameManager.GameSettingManager.SetCommonPushSet(4, !flag);
+			isOn = GameManager.gameManager.GameSettingManager.IsPush(4);
+			UpdateSwitchItem(m_FriendBtn, !isOn);
+			GameManager.gameManager.GameSettingManager.SetCommonPushSet(4, !isOn);
 		}
 		else if (vObj == m_GuaJiStartBtn)
 		{
-			flag = GameManager.gameManager.GameSettingManager.IsPush(10);
-			UpdateSwitchItem(m_GuaJiStartBtn, !flag);
-			GameManager.gameManager.GameSettingManager.SetCommonPushSet(10, !flag);
+			isOn = GameManager.gameManager.GameSettingManager.IsPush(10);
+			UpdateSwitchItem(m_GuaJiStartBtn, !isOn);
+			GameManager.gameManager.GameSettingManager.SetCommonPushSet(10, !isOn);
 		}
 		else if (vObj == m_GuaJiNotEnoughBtn)
 		{
-			flag = GameManager.gameManager.GameSettingManager.IsPush(17);
-			UpdateSwitchItem(m_GuaJiNotEnoughBtn, !flag);
-			GameManager.gameManager.GameSettingManager.SetCommonPushSet(17, !flag);
+			isOn = GameManager.gameManager.GameSettingManager.IsPush(17);
+			UpdateSwitchItem(m_GuaJiNotEnoughBtn, !isOn);
+			GameManager.gameManager.GameSettingManager.SetCommonPushSet(17, !isOn);
 		}
 	}
 }
