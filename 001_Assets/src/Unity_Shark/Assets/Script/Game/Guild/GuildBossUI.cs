@@ -329,16 +329,16 @@ public class GuildBossUI : ComponentBase
     }
     public static bool CheckGuildDonationAlert()
     {
-        bool flag = false;
+        bool showAlert = false;
         int iTemID = 105600001;
         CItem item = new CItem();
         item.ItemId = iTemID;
         item.ItemCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(iTemID);
         if (item.ItemCount >= 80)
         {
-            flag = true;
+            showAlert = true;
         }
-        return flag;
+        return showAlert;
     }
     private string GetWeekChinese(int week)
     {
