@@ -249,9 +249,9 @@ public class DrawSelectItemLogic : ComponentBase
         var sprite = m_ConfirmBtn.GetComponent<UISprite>();
         var reward = m_SelectItemList.Count;
 
-        var flag = reward >= 6;
-        btn.isEnabled = flag;
-        sprite.spriteName = flag ? "1_public_Tab_1" : "1_public_Tab_2";
+        var canConfirm = reward >= 6;
+        btn.isEnabled = canConfirm;
+        sprite.spriteName = canConfirm ? "1_public_Tab_1" : "1_public_Tab_2";
     }
 
     private void OnClickClose(GameObject Go)
