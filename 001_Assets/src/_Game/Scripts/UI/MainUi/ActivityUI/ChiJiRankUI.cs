@@ -42,59 +42,59 @@ public class ChiJiRankUI : ComponentBase
             }
             if (!GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].IsDie)
             {
-                var obj = NGUITools.GetChild(m_RankGrid.gameObject, itemRoot01, m_RankPanel.transform.Find("PlayerObj").gameObject);
-                obj.SetActive(true);
+                var playerObj = NGUITools.GetChild(m_RankGrid.gameObject, itemRoot01, m_RankPanel.transform.Find("PlayerObj").gameObject);
+                playerObj.SetActive(true);
                 if (i < 3)
                 {
-                    obj.transform.Find("Rank/sprite").gameObject.SetActive(true);
-                    obj.transform.Find("Rank/label").gameObject.SetActive(false);
+                    playerObj.transform.Find("Rank/sprite").gameObject.SetActive(true);
+                    playerObj.transform.Find("Rank/label").gameObject.SetActive(false);
                     if (i == 0)
                     {
-                        obj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_01";
-                        obj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg4";
+                        playerObj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_01";
+                        playerObj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg4";
                     }
                     else if (i == 1)
                     {
-                        obj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_02";
-                        obj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg5";
+                        playerObj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_02";
+                        playerObj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg5";
                     }
                     else
                     {
-                        obj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_03";
-                        obj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg6";
+                        playerObj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_03";
+                        playerObj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg6";
                     }
                 }
                 else
                 {
-                    obj.transform.Find("Rank/sprite").gameObject.SetActive(false);
-                    obj.transform.Find("Rank/label").gameObject.SetActive(true);
+                    playerObj.transform.Find("Rank/sprite").gameObject.SetActive(false);
+                    playerObj.transform.Find("Rank/label").gameObject.SetActive(true);
                     if (i % 2 == 0)
                     {
-                        obj.transform.Find("Rank/label").GetComponent<UILabel>().text = (i + 1).ToString();
-                        obj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg1";
+                        playerObj.transform.Find("Rank/label").GetComponent<UILabel>().text = (i + 1).ToString();
+                        playerObj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg1";
                     }
                     else
                     {
-                        obj.transform.Find("Rank/label").GetComponent<UILabel>().text = (i + 1).ToString();
-                        obj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg2";
+                        playerObj.transform.Find("Rank/label").GetComponent<UILabel>().text = (i + 1).ToString();
+                        playerObj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg2";
                     }
                 }
                 string worldid = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].WorldName.ToString();
-                obj.transform.Find("Name").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].PlayerName;
-                obj.transform.Find("CombatPower").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].CombatPower.ToString();
-                obj.transform.Find("KillNum").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].KillNum.ToString();
-                obj.transform.Find("WorldName").GetComponent<UILabel>().text = worldid;
+                playerObj.transform.Find("Name").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].PlayerName;
+                playerObj.transform.Find("CombatPower").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].CombatPower.ToString();
+                playerObj.transform.Find("KillNum").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].KillNum.ToString();
+                playerObj.transform.Find("WorldName").GetComponent<UILabel>().text = worldid;
                 if (GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].IsDie)
                 {
-                    obj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663201);
+                    playerObj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663201);
                 }
                 else if (GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].IsRuMo)
                 {
-                    obj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663199);
+                    playerObj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663199);
                 }
                 else
                 {
-                    obj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663200);
+                    playerObj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663200);
                 }
             }
            
@@ -108,59 +108,59 @@ public class ChiJiRankUI : ComponentBase
             }
             if (GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].IsDie)
             {
-                var obj = NGUITools.GetChild(m_RankGrid.gameObject, itemRoot01, m_RankPanel.transform.Find("PlayerObj").gameObject);
-                obj.SetActive(true);
+                var playerObj = NGUITools.GetChild(m_RankGrid.gameObject, itemRoot01, m_RankPanel.transform.Find("PlayerObj").gameObject);
+                playerObj.SetActive(true);
                 if (i < 3)
                 {
-                    obj.transform.Find("Rank/sprite").gameObject.SetActive(true);
-                    obj.transform.Find("Rank/label").gameObject.SetActive(false);
+                    playerObj.transform.Find("Rank/sprite").gameObject.SetActive(true);
+                    playerObj.transform.Find("Rank/label").gameObject.SetActive(false);
                     if (i == 0)
                     {
-                        obj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_01";
-                        obj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg4";
+                        playerObj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_01";
+                        playerObj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg4";
                     }
                     else if (i == 1)
                     {
-                        obj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_02";
-                        obj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg5";
+                        playerObj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_02";
+                        playerObj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg5";
                     }
                     else
                     {
-                        obj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_03";
-                        obj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg6";
+                        playerObj.transform.Find("Rank/sprite").GetComponent<UISprite>().spriteName = "paiming_03";
+                        playerObj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg6";
                     }
                 }
                 else
                 {
-                    obj.transform.Find("Rank/sprite").gameObject.SetActive(false);
-                    obj.transform.Find("Rank/label").gameObject.SetActive(true);
+                    playerObj.transform.Find("Rank/sprite").gameObject.SetActive(false);
+                    playerObj.transform.Find("Rank/label").gameObject.SetActive(true);
                     if (i % 2 == 0)
                     {
-                        obj.transform.Find("Rank/label").GetComponent<UILabel>().text = (i + 1).ToString();
-                        obj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg1";
+                        playerObj.transform.Find("Rank/label").GetComponent<UILabel>().text = (i + 1).ToString();
+                        playerObj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg1";
                     }
                     else
                     {
-                        obj.transform.Find("Rank/label").GetComponent<UILabel>().text = (i + 1).ToString();
-                        obj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg2";
+                        playerObj.transform.Find("Rank/label").GetComponent<UILabel>().text = (i + 1).ToString();
+                        playerObj.transform.Find("Bg").GetComponent<UISprite>().spriteName = "bg2";
                     }
                 }
                 string worldid = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].WorldName.ToString();
-                obj.transform.Find("Name").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].PlayerName;
-                obj.transform.Find("CombatPower").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].CombatPower.ToString();
-                obj.transform.Find("KillNum").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].KillNum.ToString();
-                obj.transform.Find("WorldName").GetComponent<UILabel>().text = worldid;
+                playerObj.transform.Find("Name").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].PlayerName;
+                playerObj.transform.Find("CombatPower").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].CombatPower.ToString();
+                playerObj.transform.Find("KillNum").GetComponent<UILabel>().text = GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].KillNum.ToString();
+                playerObj.transform.Find("WorldName").GetComponent<UILabel>().text = worldid;
                 if (GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].IsDie)
                 {
-                    obj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663201);
+                    playerObj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663201);
                 }
                 else if (GameManager.gameManager.PlayerDataPool.ChiJiPlayerList[i].IsRuMo)
                 {
-                    obj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663199);
+                    playerObj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663199);
                 }
                 else
                 {
-                    obj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663200);
+                    playerObj.transform.Find("Stage").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1663200);
                 }
             }
         }
