@@ -69,13 +69,13 @@ public class QQDaTingGiftPanel : ComponentBase
             GameObject type = nType == QQDaTingUI.TabType.Level ? m_LevelGiftTag : m_GiftTag;
             NGUITools.HideChildren(this.m_Grid, m_Type == QQDaTingUI.TabType.Level ? levelItemRoot : itemRoot);
 
-            List<FB_QQDaTingReward> list = GetGiftList(nType);
-            for (int i = 0; i < list.Count; ++i)
+            List<FB_QQDaTingReward> giftList = GetGiftList(nType);
+            for (int i = 0; i < giftList.Count; ++i)
             {
                 GameObject itemObj = NGUITools.GetChild(m_Grid.gameObject, nType == QQDaTingUI.TabType.Level ? levelItemRoot : itemRoot, type);
                 itemObj.SetActive(true);
                 QQDaTingGiftTag QQDaTingGiftTag = this.CheckAndAddComp<QQDaTingGiftTag>(itemObj,true);
-                QQDaTingGiftTag.Init(list[i],i,m_ScrollView);
+                QQDaTingGiftTag.Init(giftList[i],i,m_ScrollView);
             }
 
             m_Grid.Reposition();
@@ -83,12 +83,12 @@ public class QQDaTingGiftPanel : ComponentBase
         }
         else
         {
-            List<FB_QQDaTingReward> list = GetGiftList(nType);
+            List<FB_QQDaTingReward> giftList = GetGiftList(nType);
             for (int i = 0; i < m_Grid.transform.childCount; ++i)
             {
                 GameObject itemObj = m_Grid.transform.GetChild(i).gameObject;
                 QQDaTingGiftTag QQDaTingGiftTag = this.CheckAndAddComp<QQDaTingGiftTag>(itemObj,true);
-                QQDaTingGiftTag.Init(list[i],i,m_ScrollView);
+                QQDaTingGiftTag.Init(giftList[i],i,m_ScrollView);
             }
         }
         this.m_Type = nType;
@@ -219,8 +219,8 @@ internal class QQDaTingGiftTag : ComponentBase
     void UpdateCommonGiftList(FB_QQDaTingReward vData)
     {
         NGUITools.HideChildren(this.m_CommonGrid, itemRoot01);
-        int num = vData.RewardIDListLength;
-        for (int i = 0; i < num; ++i)
+        int rewardIdCount = vData.RewardIDListLength;
+        for (int i = 0; i < rewardIdCount; ++i)
         {
             int rewardId = vData.GetRewardIDList(i);
             int rewardCount = vData.GetRewardCountList(i);
