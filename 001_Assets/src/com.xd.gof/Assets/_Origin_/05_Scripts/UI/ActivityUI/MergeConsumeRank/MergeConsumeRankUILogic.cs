@@ -91,8 +91,8 @@ public class MergeConsumeRankUILogic : ComponentBase
     private void InitInspector()
     {
         m_FakeObj = new FakeObject();
-        var list = GetAttrList();
-        var go = list.m_lstGameObj;
+        var attrList = GetAttrList();
+        var go = attrList.m_lstGameObj;
         m_RightScrollView = go[0].GetComponent<UIScrollView>();
         m_RightGrid = go[1].GetComponent<UIGrid>();
         m_RightItemInfo = go[2];
@@ -103,18 +103,18 @@ public class MergeConsumeRankUILogic : ComponentBase
 
         RightTabBtns = go[7];
         m_ConsumeTabRedPoint = go[8];
-        var lab = list.m_lstLabel;
+        var lab = attrList.m_lstLabel;
         m_ConsumeValueLabel = lab[1];
         m_TimeLabel = lab[2];
         m_TabBtnLabel1 = lab[3];
         m_TabBtnLabel2 = lab[4];
         m_ShopBtnLabel = lab[5];
-        var sprList = list.m_lstSprite;
+        var sprList = attrList.m_lstSprite;
         m_Title = sprList[0];
-        var texList = list.m_lstTexture;
+        var texList = attrList.m_lstTexture;
         m_FakeTexture = texList[0];
         m_FakeTexture.mainTexture = GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
-        var btnList = list.m_lstUIButton;
+        var btnList = attrList.m_lstUIButton;
         btnList[0].onClick.Add(new EventDelegate(OnCloseBtnClick));
         btnList[1].onClick.Add(new EventDelegate(OnShopBtnClick));
         btnList[2].onClick.Add(new EventDelegate(OnRankBtnClick));
@@ -329,13 +329,13 @@ public class MergeConsumeRankUILogic : ComponentBase
 
     private void UpdateTabRedPoint()
     {
-        var flag = MergeConsumeRankData.CheckMergeRankRedPoint(MergeConsumeRankData.CurOpenBaseID);
-        m_ConsumeTabRedPoint.SetActive(flag);
+        var showRedPoint = MergeConsumeRankData.CheckMergeRankRedPoint(MergeConsumeRankData.CurOpenBaseID);
+        m_ConsumeTabRedPoint.SetActive(showRedPoint);
     }
     private void UpdateDailyRedPoint()
     {
-        var flag = MergeConsumeRankData.CanGetDailyAward(m_DailyConfigId);
-        m_DailyBtnRedPoint.SetActive(flag);
+        var canGetAward = MergeConsumeRankData.CanGetDailyAward(m_DailyConfigId);
+        m_DailyBtnRedPoint.SetActive(canGetAward);
     }
     //-------------------------------------------------------------------
     //------------------------BUTTON CLICK EVENT-------------------------
