@@ -30,8 +30,8 @@ public class TeZhiUILogiccs : ComponentBase
 
     public override void Awake()
     {
-        AttributeList list = transform.GetComponent<AttributeList>();
-        var gameObjs = list.m_lstGameObj;
+        AttributeList attrList = transform.GetComponent<AttributeList>();
+        var gameObjs = attrList.m_lstGameObj;
         m_TeZhiRoot = gameObjs[0];
         m_AttrRoot = gameObjs[1];
         m_AttrRootTr = m_AttrRoot.transform;
@@ -41,13 +41,13 @@ public class TeZhiUILogiccs : ComponentBase
         m_NoEquip = gameObjs[5];
         m_ScrollView = gameObjs[6].GetComponent<UIScrollView>();
         
-        m_XingHunName = list.m_lstSprite[0];
-        m_FakeTexture = list.m_lstTexture[0];
-        m_CostLab = list.m_lstLabel[0];
+        m_XingHunName = attrList.m_lstSprite[0];
+        m_FakeTexture = attrList.m_lstTexture[0];
+        m_CostLab = attrList.m_lstLabel[0];
         
-        list.m_lstUIButton[0].onClick.Add(new EventDelegate(HelpBtnOnClick));
-        list.m_lstUIButton[1].onClick.Add(new EventDelegate(BagBtnOnClick));
-        list.m_lstUIButton[2].onClick.Add(new EventDelegate(FenJieBtnOnClick));
+        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(HelpBtnOnClick));
+        attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(BagBtnOnClick));
+        attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(FenJieBtnOnClick));
         
         OnEnable();
     }
@@ -230,7 +230,7 @@ public class TeZhiUILogiccs : ComponentBase
 
     public void HelpBtnOnClick()
     {
-        string text = StrDictionary.GetClientDictionaryString(1662489);
-        HelpTipsUI.OpenWaitBox(StrDictionary.GetClientDictionaryString(1662490),text,NGUIText.Alignment.Left,0);
+        string helpText = StrDictionary.GetClientDictionaryString(1662489);
+        HelpTipsUI.OpenWaitBox(StrDictionary.GetClientDictionaryString(1662490),helpText,NGUIText.Alignment.Left,0);
     }
 }
