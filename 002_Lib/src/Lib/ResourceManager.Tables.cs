@@ -23,10 +23,10 @@ public partial class ResourceManager
 			FBTable table = (FBTable)instance.GetValue(null);
 			table.Clear();
 			string name = "Tables/" + table.RowType.Name + ".txt";
-			string text = TableReader.ReadText(name);
-			if (text != null)
+			string tableText = TableReader.ReadText(name);
+			if (tableText != null)
 			{
-				TableReader.Fill(table, text, name);
+				TableReader.Fill(table, tableText, name);
 			}
 		}
 		GameManager.IsFinishReadTables = true;
