@@ -298,21 +298,21 @@ public class LongHunUILogic : ComponentBase
         for (int i = 0; i < vList.Count; i++)
         {
             var item = vList[i];
-            GameObject obj = null;
+            GameObject suitObj = null;
             if (index < m_SuitGrid.transform.childCount)
             {
-                obj = m_SuitGrid.transform.GetChild(index).gameObject;
+                suitObj = m_SuitGrid.transform.GetChild(index).gameObject;
             }
-            if (obj == null)
+            if (suitObj == null)
             {
-                obj = GameObject.Instantiate(m_SuitUnit, m_SuitGrid.transform);
+                suitObj = GameObject.Instantiate(m_SuitUnit, m_SuitGrid.transform);
             }
-            obj.SetActive(true);
-            obj.name = item.ID.ToString();
+            suitObj.SetActive(true);
+            suitObj.name = item.ID.ToString();
 
-            SetSuitUnitInfo(obj.transform, item);
+            SetSuitUnitInfo(suitObj.transform, item);
 
-            UIEventListener.Get(obj).onClick = OnSuitUnitBtnClick;
+            UIEventListener.Get(suitObj).onClick = OnSuitUnitBtnClick;
 
             index++;
         }
@@ -459,21 +459,21 @@ public class LongHunUILogic : ComponentBase
         for (int i = 0; i < vList.Count; i++)
         {
             var item = vList[i];
-            GameObject obj = null;
+            GameObject partObj = null;
             if (index < m_PartGrid.transform.childCount)
             {
-                obj = m_PartGrid.transform.GetChild(index).gameObject;
+                partObj = m_PartGrid.transform.GetChild(index).gameObject;
             }
-            if (obj == null)
+            if (partObj == null)
             {
-                obj = GameObject.Instantiate(m_PartUnit, m_PartGrid.transform);
+                partObj = GameObject.Instantiate(m_PartUnit, m_PartGrid.transform);
             }
-            obj.SetActive(true);
-            obj.name = item.IsLevelHundred ? (item.ID / 1000 * 1000 + 1).ToString() : (item.ID / 10 * 10 + 1).ToString();
+            partObj.SetActive(true);
+            partObj.name = item.IsLevelHundred ? (item.ID / 1000 * 1000 + 1).ToString() : (item.ID / 10 * 10 + 1).ToString();
 
-            SetPartUnitInfo(obj.transform, item);
+            SetPartUnitInfo(partObj.transform, item);
 
-            UIEventListener.Get(obj).onClick = OnPartUnitBtnClick;
+            UIEventListener.Get(partObj).onClick = OnPartUnitBtnClick;
 
             index++;
         }
@@ -704,18 +704,18 @@ public class LongHunUILogic : ComponentBase
                 attrCurValue = nextData.GetAttributeValueList(i);
             }
 
-            GameObject obj = null;
+            GameObject attrObj = null;
             if (attrInfoNum < m_AttrGrid.transform.childCount)
             {
-                obj = m_AttrGrid.transform.GetChild(attrInfoNum).gameObject;
+                attrObj = m_AttrGrid.transform.GetChild(attrInfoNum).gameObject;
             }
-            if (obj == null)
+            if (attrObj == null)
             {
-                obj = GameObject.Instantiate(m_AttrUnit, m_AttrGrid.transform);
+                attrObj = GameObject.Instantiate(m_AttrUnit, m_AttrGrid.transform);
             }
-            obj.SetActive(true);
-            obj.name = attrId.ToString();
-            var objTrans = obj.transform;
+            attrObj.SetActive(true);
+            attrObj.name = attrId.ToString();
+            var objTrans = attrObj.transform;
 
             var trans = objTrans.Find("Name");
             if (trans != null)
@@ -953,15 +953,15 @@ public class LongHunUILogic : ComponentBase
     /// </summary>
     private void SetAllSuitRedPoint()
     {
-        GameObject obj = null;
+        GameObject suitObj = null;
         for (int i = 0; i < m_SuitGrid.transform.childCount; i++)
         {
-            obj = m_SuitGrid.transform.GetChild(i).gameObject;
+            suitObj = m_SuitGrid.transform.GetChild(i).gameObject;
             int vSuitId = -1;
-            if (!int.TryParse(obj.name, out vSuitId)) return;
+            if (!int.TryParse(suitObj.name, out vSuitId)) return;
             if (vSuitId >= 0)
             {
-                var trans = obj.transform.Find("RedPoint");
+                var trans = suitObj.transform.Find("RedPoint");
                 if (trans != null)
                 {
                     SetSuitRedPoint(vSuitId, trans);
@@ -985,15 +985,15 @@ public class LongHunUILogic : ComponentBase
     /// </summary>
     private void SetAllPartRedPoint()
     {
-        GameObject obj = null; ;
+        GameObject partObj = null; ;
         for (int i = 0; i < m_PartGrid.transform.childCount; i++)
         {
-            obj = m_PartGrid.transform.GetChild(i).gameObject;
+            partObj = m_PartGrid.transform.GetChild(i).gameObject;
             int vPartId = -1;
-            if (!int.TryParse(obj.name, out vPartId)) return;
+            if (!int.TryParse(partObj.name, out vPartId)) return;
             if (vPartId >= 0)
             {
-                var trans = obj.transform.Find("RedPoint");
+                var trans = partObj.transform.Find("RedPoint");
                 if (trans != null)
                 {
                     SetPartRedPoint(m_CurSuitId, vPartId, trans);
@@ -1119,17 +1119,17 @@ public class LongHunUILogic : ComponentBase
     /// <param name="vSuitId"></param>
     private void SetSelectIdUnit(int vSuitId)
     {
-        GameObject obj = null;
+        GameObject suitObj = null;
         int id = -1;
         for (int i = 0; i < m_SuitGrid.transform.childCount; i++)
         {
-            obj = m_SuitGrid.transform.GetChild(i).gameObject;
-            if (int.TryParse(obj.name, out id))
+            suitObj = m_SuitGrid.transform.GetChild(i).gameObject;
+            if (int.TryParse(suitObj.name, out id))
             {
                 if (id <= 0) break;
                 if (id == vSuitId)
                 {
-                    OnSuitUnitBtnClick(obj);
+                    OnSuitUnitBtnClick(suitObj);
                     return;
                 }
             }
@@ -1198,17 +1198,17 @@ public class LongHunUILogic : ComponentBase
     /// <param name="vPartId"></param>
     private void SetSelectPartUnit(int vPartId)
     {
-        GameObject obj = null;
+        GameObject partObj = null;
         int id = -1;
         for (int i = 0; i < m_PartGrid.transform.childCount; i++)
         {
-            obj = m_PartGrid.transform.GetChild(i).gameObject;
-            if (int.TryParse(obj.name, out id))
+            partObj = m_PartGrid.transform.GetChild(i).gameObject;
+            if (int.TryParse(partObj.name, out id))
             {
                 if (id <= 0) break;
                 if (id == vPartId)
                 {
-                    OnPartUnitBtnClick(obj);
+                    OnPartUnitBtnClick(partObj);
                     break;
                 }
             }
