@@ -180,13 +180,13 @@ public class MainChatUILogic : ComponentBase
     {
         if (ChatUIWindow == null)
         {
-            GameObject obj = NewMianUIControlLogic.Instance.GetObjByAnchor(EMainUIAchorType.Type_Left, 197);
-            ChatUIWindow = ComponentFactory.Inst.GetComponent<ChatWindow>(obj.transform.GetChild(0).gameObject);
+            GameObject chatAnchorObj = NewMianUIControlLogic.Instance.GetObjByAnchor(EMainUIAchorType.Type_Left, 197);
+            ChatUIWindow = ComponentFactory.Inst.GetComponent<ChatWindow>(chatAnchorObj.transform.GetChild(0).gameObject);
         }
         if (Pose == null)
         {
-            GameObject obj = NewMianUIControlLogic.Instance.GetObjByAnchor(EMainUIAchorType.Type_Center, 195);
-            Pose = obj;
+            GameObject poseAnchorObj = NewMianUIControlLogic.Instance.GetObjByAnchor(EMainUIAchorType.Type_Center, 195);
+            Pose = poseAnchorObj;
         }
         LoadConfig();
 
@@ -967,23 +967,23 @@ public class MainChatUILogic : ComponentBase
 
     public void ShowGuildLuckyPacketBtn(bool show)
     {
-        GameObject obj = null;
+        GameObject luckyPacketBtn = null;
         if (m_btnsParent.Find("GuildLuckyPacketBtn") != null)
         {
-            obj = m_btnsParent.Find("GuildLuckyPacketBtn").gameObject;
+            luckyPacketBtn = m_btnsParent.Find("GuildLuckyPacketBtn").gameObject;
         }
         if (show)
         {
-            if (obj == null)
+            if (luckyPacketBtn == null)
             {
-                obj = NGUITools.AddChild(m_btnsParent.gameObject, GuildLuckyPacket);
+                luckyPacketBtn = NGUITools.AddChild(m_btnsParent.gameObject, GuildLuckyPacket);
             }
-            obj.transform.localPosition = GuildLuckyPacketInitPos;
-            m_GuildTweenPosition = obj.GetComponent<TweenPosition>();
-            obj.GetComponent<TweenPosition>().onFinished.Add(new EventDelegate(OnTweenEnd));
-            m_GuildLuckyPacketEffect = obj.transform.Find("BG_ui_guwu_01/kongzhi/GuildLuckyPacketBtn/AlertSprite/Effect").gameObject;
-            mLstBtn[(int)Btn_Index.GUILDLUCKYPACKET] = obj.transform.Find("BG_ui_guwu_01/kongzhi/GuildLuckyPacketBtn/AlertSprite").gameObject.GetComponent<UIButton>();
-            m_GuildLuckyPacketBtnObj = obj.transform.Find("BG_ui_guwu_01");
+            luckyPacketBtn.transform.localPosition = GuildLuckyPacketInitPos;
+            m_GuildTweenPosition = luckyPacketBtn.GetComponent<TweenPosition>();
+            luckyPacketBtn.GetComponent<TweenPosition>().onFinished.Add(new EventDelegate(OnTweenEnd));
+            m_GuildLuckyPacketEffect = luckyPacketBtn.transform.Find("BG_ui_guwu_01/kongzhi/GuildLuckyPacketBtn/AlertSprite/Effect").gameObject;
+            mLstBtn[(int)Btn_Index.GUILDLUCKYPACKET] = luckyPacketBtn.transform.Find("BG_ui_guwu_01/kongzhi/GuildLuckyPacketBtn/AlertSprite").gameObject.GetComponent<UIButton>();
+            m_GuildLuckyPacketBtnObj = luckyPacketBtn.transform.Find("BG_ui_guwu_01");
             SetGuildLuckyPacketBtnPos();
             BtnAddClick((int)Btn_Index.GUILDLUCKYPACKET, OnGuildLuckyPacketBtnClick);
             if (!guildLuckyPacketMark)
@@ -995,9 +995,9 @@ public class MainChatUILogic : ComponentBase
         }
         else
         {
-            if (obj != null)
+            if (luckyPacketBtn != null)
             {
-                NGUITools.Destroy(obj);
+                NGUITools.Destroy(luckyPacketBtn);
                 guildLuckyPacketMark = false;
             }
         }
@@ -1480,31 +1480,31 @@ public class MainChatUILogic : ComponentBase
     {
         UILabel closeLabel = m_SurveyBtnObj.transform.Find("Close/SurveyLabel").GetComponent<UILabel>();
         UILabel openLabel = m_SurveyBtnObj.transform.Find("Open/SurveyLabel").GetComponent<UILabel>();
-        string str = StrDictionary.GetClientDictionaryString(2040661);
-        closeLabel.text = str;
-        openLabel.text = str;
+        string surveyText = StrDictionary.GetClientDictionaryString(2040661);
+        closeLabel.text = surveyText;
+        openLabel.text = surveyText;
     }
 	void ShowAcRedBagBtnList(bool isHide)
 	{
-		GameObject obj = null;
+		GameObject redBagListObj = null;
 		Transform mTrans = m_btnsParent.Find(m_AcRedBagBtnList.name);
 		if (mTrans != null)
 		{
-			obj = mTrans.gameObject;
+			redBagListObj = mTrans.gameObject;
 		}
         if (!GameManager.gameManager.PlayerDataPool.AcRedBagData.IsNoOpenRedBag())
         {
-            NGUITools.Destroy(obj);
+            NGUITools.Destroy(redBagListObj);
             m_AcRedBagBtnListcript = null;
             return;
         }
 		if (m_AcRedBagBtnListcript == null)
 		{
-			if (obj == null)
+			if (redBagListObj == null)
 			{
-				obj = NGUITools.AddChild(m_btnsParent.gameObject, m_AcRedBagBtnList);
+				redBagListObj = NGUITools.AddChild(m_btnsParent.gameObject, m_AcRedBagBtnList);
 			}
-			m_AcRedBagBtnListcript = CheckAndAddComp<AcRedBagBtnList>(obj);
+			m_AcRedBagBtnListcript = CheckAndAddComp<AcRedBagBtnList>(redBagListObj);
 		}
 		m_AcRedBagBtnListcript.Init(isHide);
         SetAcRedBagBtnPos();
