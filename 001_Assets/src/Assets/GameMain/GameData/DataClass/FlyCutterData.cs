@@ -555,8 +555,8 @@ public class FlyCutterUI : ComponentBase
                 int i = index % danmuTrs.childCount;
                 Transform child = danmuTrs.GetChild(i);
                 child.gameObject.SetActive(true);
-                UILabel text = child.GetComponent<UILabel>();
-                text.text = StrDictionary.GetClientDictionaryString(danmuQueue.Dequeue());
+                UILabel danmuLabel = child.GetComponent<UILabel>();
+                danmuLabel.text = StrDictionary.GetClientDictionaryString(danmuQueue.Dequeue());
                 TweenPosition tp = child.GetComponent<TweenPosition>();
 
                 int randomY = lastRandomY;
@@ -567,7 +567,7 @@ public class FlyCutterUI : ComponentBase
                 lastRandomY = randomY;
 
                 tp.from = new Vector3(455, randomY);
-                tp.to = new Vector3(-455 - text.width, randomY);
+                tp.to = new Vector3(-455 - danmuLabel.width, randomY);
                 tp.ResetToBeginning();
                 tp.PlayForward();
                 lastTime = curTime;
