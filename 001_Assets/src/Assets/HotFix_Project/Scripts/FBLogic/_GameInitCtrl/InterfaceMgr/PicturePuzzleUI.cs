@@ -243,8 +243,8 @@ public class PicturePuzzleUI : ComponentBase
             else
             {
                 PicturePuzzleItem item = new PicturePuzzleItem();
-                GameObject obj = NGUITools.AddChild(pictureList, pictureItem);
-                item.Init(pos_x, pos_y, curX, curY, picture, CheckAll, obj);
+                GameObject itemObj = NGUITools.AddChild(pictureList, pictureItem);
+                item.Init(pos_x, pos_y, curX, curY, picture, CheckAll, itemObj);
                 picturePuzzleItems.Add(item);
             }
         }
