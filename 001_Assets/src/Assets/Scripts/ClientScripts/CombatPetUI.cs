@@ -149,64 +149,64 @@ public class CombatPetUI : PopUIControl
         {
             case ((Int32)(CombatPetUITabType.LevelUp)):
                 {
-                    var component = CheckAndAddComp<CombatPetLevelUpLogic>(go, false);
-                    component.FakeObj = Fakeobj;
-                    component.ProcessInit(null);
-                    AddCompentList(component);
+                    var levelUpLogic = CheckAndAddComp<CombatPetLevelUpLogic>(go, false);
+                    levelUpLogic.FakeObj = Fakeobj;
+                    levelUpLogic.ProcessInit(null);
+                    AddCompentList(levelUpLogic);
                     break;
                 }
 
             case ((Int32)(CombatPetUITabType.Equip)):
                 {
-                    var component = CheckAndAddComp<CombatPetEquipLogic>(go, false);
-                    component.FakeObj = Fakeobj;
-                    component.ProcessInit(null);
-                    AddCompentList(component);
+                    var equipLogic = CheckAndAddComp<CombatPetEquipLogic>(go, false);
+                    equipLogic.FakeObj = Fakeobj;
+                    equipLogic.ProcessInit(null);
+                    AddCompentList(equipLogic);
                     break;
                 }
 
             case ((Int32)(CombatPetUITabType.Skill)):
                 {
-                    var component = CheckAndAddComp<CombatPetSkillLogic>(go, false);
-                    component.FakeObj = Fakeobj;
-                    component.ProcessInit(null);
-                    AddCompentList(component);
+                    var skillLogic = CheckAndAddComp<CombatPetSkillLogic>(go, false);
+                    skillLogic.FakeObj = Fakeobj;
+                    skillLogic.ProcessInit(null);
+                    AddCompentList(skillLogic);
                     break;
                 }
             case ((Int32)(CombatPetUITabType.Evolve)):
                 {
-                    var component = CheckAndAddComp<CombatPetEvolveLogic>(go, false);
-                    component.ProcessInit(null);
-                    AddCompentList(component);
+                    var evolveLogic = CheckAndAddComp<CombatPetEvolveLogic>(go, false);
+                    evolveLogic.ProcessInit(null);
+                    AddCompentList(evolveLogic);
                     break;
                 }
             case ((Int32)(CombatPetUITabType.Swallow)):
                 {
-                    var component = CheckAndAddComp<CombatPetSwallowLogic>(go, false);
-                    component.ProcessInit(null);
-                    AddCompentList(component);
+                    var swallowLogic = CheckAndAddComp<CombatPetSwallowLogic>(go, false);
+                    swallowLogic.ProcessInit(null);
+                    AddCompentList(swallowLogic);
                     break;
                 }
             case ((Int32)(CombatPetUITabType.Tactical)):
                 {
-                    var component = CheckAndAddComp<CombatPetTacticalLogic>(go, false);
-                    component.ProcessInit(null);
-                    AddCompentList(component);
+                    var tacticalLogic = CheckAndAddComp<CombatPetTacticalLogic>(go, false);
+                    tacticalLogic.ProcessInit(null);
+                    AddCompentList(tacticalLogic);
                     break;
                 }
             case ((Int32)CombatPetUITabType.HeadBook):
                 {
-                    var component = CheckAndAddComp<CombatPetHeadBookLogic>(go, false);
-                    component.FakeObj = Fakeobj;
-                    component.ProcessInit(null);
-                    AddCompentList(component);
+                    var headBookLogic = CheckAndAddComp<CombatPetHeadBookLogic>(go, false);
+                    headBookLogic.FakeObj = Fakeobj;
+                    headBookLogic.ProcessInit(null);
+                    AddCompentList(headBookLogic);
                     break;
                 }
             case ((Int32)(CombatPetUITabType.Compound)):
                 {
-                    var component = CheckAndAddComp<CombatPetCompoundLogic>(go, false);
-                    component.ProcessInit(null);
-                    AddCompentList(component);
+                    var compoundLogic = CheckAndAddComp<CombatPetCompoundLogic>(go, false);
+                    compoundLogic.ProcessInit(null);
+                    AddCompentList(compoundLogic);
                     break;
                 }            
 
