@@ -337,8 +337,8 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
         {
             if (i > m_gridTr.childCount - 1)
             {
-                var obj = GameObject.Instantiate(m_equipPrefab, m_gridTr);
-                SetShowEquip(obj, m_showEquipList[i]);
+                var equipObj = GameObject.Instantiate(m_equipPrefab, m_gridTr);
+                SetShowEquip(equipObj, m_showEquipList[i]);
             }
             else
             {
@@ -496,8 +496,8 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
         {
             if (i > m_gridTr.childCount - 1)
             {
-                var obj = GameObject.Instantiate(m_equipPrefab, m_gridTr);
-                SetShowEquip(obj, m_showEquipList[i]);
+                var equipObj = GameObject.Instantiate(m_equipPrefab, m_gridTr);
+                SetShowEquip(equipObj, m_showEquipList[i]);
             }
             else
             {
@@ -622,7 +622,7 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
                 }
                 else
                 {
-                    bool flag = false;
+                    bool canStarUp = false;
                     int bagHadCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vStarData.GetCostItemIdList(0));
                     FB_WarPetEquip dataById = FB_WarPetEquipProvider.Instance.GetDataById(equipData.TabId);
                     if (vStarData.GetCostItemIdList(1) < 0)
@@ -630,7 +630,7 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
                         if (bagHadCount >= vStarData.GetCostItemNumList(0)&&
                             equipData.StarLevel < dataById.MaxStar)
                         {
-                            flag = true;
+                            canStarUp = true;
                         }
                     }
                     else
@@ -640,10 +640,10 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
                          && bagHadCount1 >= vStarData.GetCostItemNumList(1)
                          && equipData.StarLevel < dataById.MaxStar)
                         {
-                            flag = true;
+                            canStarUp = true;
                         }
                     }
-                    child.gameObject.SetActive(flag);
+                    child.gameObject.SetActive(canStarUp);
                 }
             }
         }
@@ -709,11 +709,11 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
 
         bool canLevelUp = false;
         bool hasNextLevelData = false;
-        FB_WarPetEquipLevelUp dataById = FB_WarPetEquipLevelUpProvider.Instance.GetDataById((int)m_curSelectEquipData.Component * 1000 + m_curSelectEquipData.StrengthenLevel + 1);
-        if (dataById != null)//没有满级
+        FB_WarPetEquipLevelUp nextLevelData = FB_WarPetEquipLevelUpProvider.Instance.GetDataById((int)m_curSelectEquipData.Component * 1000 + m_curSelectEquipData.StrengthenLevel + 1);
+        if (nextLevelData != null)//没有满级
         {
             hasNextLevelData = true;
-            canLevelUp = WarPetData.EquipStrengthenScore >= dataById.CostExp;
+            canLevelUp = WarPetData.EquipStrengthenScore >= nextLevelData.CostExp;
 
             m_strengthenCurAttrPanel.transform.localPosition = Vector3.zero;
             m_strengthenNextAttrPanel.SetActive(true);
@@ -722,34 +722,34 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
             m_strengthenCostMoney.transform.parent.gameObject.SetActive(true);
 
             StringBuilder sb = MyStrBuilder.Get();
-            sb.Append(WarPetData.EquipStrengthenScore < dataById.CostExp ? "[FF5D6B]" : "[FFEAC5]");
+            sb.Append(WarPetData.EquipStrengthenScore < nextLevelData.CostExp ? "[FF5D6B]" : "[FFEAC5]");
             sb.Append(Utils.GetBigValueString(WarPetData.EquipStrengthenScore));
             sb.Append("[FFEAC5]/");
-            sb.Append(dataById.CostExp);
-            string text = sb.ToString();
+            sb.Append(nextLevelData.CostExp);
+            string labelText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            m_strengthenCostMoney.text = text;
+            m_strengthenCostMoney.text = labelText;
             m_strengthenBtnRoot.SetActive(true);
           
             sb = MyStrBuilder.Get();
             sb.Append("+");
             sb.Append(m_curSelectEquipData.StrengthenLevel);
-            text = sb.ToString();
+            labelText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            m_strengthenCurLevel.text = text;
+            m_strengthenCurLevel.text = labelText;
 
             sb = MyStrBuilder.Get();
             sb.Append("+");
             sb.Append(m_curSelectEquipData.StrengthenLevel + 1);
-            text = sb.ToString();
+            labelText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            m_strengthenNextLevel.text = text;
+            m_strengthenNextLevel.text = labelText;
 
             if (isSetExpBar)
             {
                 nOldExp = m_curSelectEquipData.SkilledExp;
                 nNewExp = m_curSelectEquipData.SkilledExp;
-                m_strengthenProgressBar.Set(m_curSelectEquipData.SkilledExp / (float)dataById.LevelUpExp, true);
+                m_strengthenProgressBar.Set(m_curSelectEquipData.SkilledExp / (float)nextLevelData.LevelUpExp, true);
                 m_jinDuTiaoEffect.SetActive(m_strengthenProgressBar.value > 0);
 
             }
@@ -757,17 +757,17 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
             sb = MyStrBuilder.Get();
             sb.Append(m_curSelectEquipData.SkilledExp);
             sb.Append("/");
-            sb.Append(dataById.LevelUpExp);
-            text = sb.ToString();
+            sb.Append(nextLevelData.LevelUpExp);
+            labelText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            m_progressBarShowNum.text = text;
+            m_progressBarShowNum.text = labelText;
 
             for (int i = 0; i < m_strengthenNextAttrDescList.Length; ++i)
             {
-                if (i < dataById.AttrIdListLength)
+                if (i < nextLevelData.AttrIdListLength)
                 {
-                    int attrId = dataById.GetAttrIdList(i);
-                    int value = dataById.GetAttrValList(i);
+                    int attrId = nextLevelData.GetAttrIdList(i);
+                    int value = nextLevelData.GetAttrValList(i);
                     if (attrId < 0 || value < 0)
                     {
                         m_strengthenNextAttrDescList[i].gameObject.SetActive(false);
@@ -802,15 +802,15 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
 
         if (m_curSelectEquipData.StrengthenLevel > 0)
         {
-            FB_WarPetEquipLevelUp dataById2 = FB_WarPetEquipLevelUpProvider.Instance.GetDataById((int)m_curSelectEquipData.Component * 1000 + m_curSelectEquipData.StrengthenLevel);
-            if (dataById2 != null)
+            FB_WarPetEquipLevelUp curLevelData = FB_WarPetEquipLevelUpProvider.Instance.GetDataById((int)m_curSelectEquipData.Component * 1000 + m_curSelectEquipData.StrengthenLevel);
+            if (curLevelData != null)
             {
                 for (int i = 0; i < m_strengthenCurAttrDescList.Length; ++i)
                 {
-                    if (i < dataById2.AttrIdListLength)
+                    if (i < curLevelData.AttrIdListLength)
                     {
-                        int attrId = dataById2.GetAttrIdList(i);
-                        int value = dataById2.GetAttrValList(i);
+                        int attrId = curLevelData.GetAttrIdList(i);
+                        int value = curLevelData.GetAttrValList(i);
                         if (attrId < 0 || value < 0)
                         {
                             m_strengthenCurAttrDescList[i].gameObject.SetActive(false);
@@ -829,9 +829,9 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
         {
             for (int i = 0; i < m_strengthenCurAttrDescList.Length; ++i)
             {
-                if (i < dataById.AttrIdListLength)
+                if (i < nextLevelData.AttrIdListLength)
                 {
-                    int attrId = dataById.GetAttrIdList(i);
+                    int attrId = nextLevelData.GetAttrIdList(i);
                     int value = 0;
                     if (attrId < 0 || value < 0)
                     {
@@ -877,8 +877,8 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
         m_StarUpgradeRighttEquipItem.SetItem(bagEquip, -1, -1, null);
         m_StarUpgradeRighttEquipItem.IsShowBtn(false);
         m_StarUpgradeRighttEquipItem.IsEquiped(m_equipedList.Contains(m_curSelectEquipData));
-        var dataById = FB_WarPetEquipStarLevelUpProvider.Instance.GetDataById((int)(m_curSelectEquipData.Component * 1000 + m_curSelectEquipData.StarLevel + 1));
-        if (dataById != null)
+        var nextStarData = FB_WarPetEquipStarLevelUpProvider.Instance.GetDataById((int)(m_curSelectEquipData.Component * 1000 + m_curSelectEquipData.StarLevel + 1));
+        if (nextStarData != null)
         {
             m_StarUpgradeMaxLevel.SetActive(false);
             m_StarUpgradeLeftEquipItemRoot.transform.localPosition = new Vector3(-168, 0, 0);
@@ -888,32 +888,32 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
 
             bool canUpgrade = true;
             CItem costItem1 = new CItem();
-            costItem1.ItemId = dataById.GetCostItemIdList(0);
-            int bagHadCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.GetCostItemIdList(0));
+            costItem1.ItemId = nextStarData.GetCostItemIdList(0);
+            int bagHadCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(nextStarData.GetCostItemIdList(0));
             costItem1.ItemCount = bagHadCount;
             m_StarUpgradeLeftCostItem.ChangeItem(costItem1, bitNum);
             m_StarUpgradeLeftCostItem.SetBtnOnClickNoneBtn();
-            if (bagHadCount < dataById.GetCostItemNumList(0))
+            if (bagHadCount < nextStarData.GetCostItemNumList(0))
             {
                 canUpgrade = false;
-                m_starUpgradeLeftCostItemNum.text = $@"[ff5d6bff]{bagHadCount}[-][5fffb9ff]/{dataById.GetCostItemNumList(0)}[-]";
+                m_starUpgradeLeftCostItemNum.text = $@"[ff5d6bff]{bagHadCount}[-][5fffb9ff]/{nextStarData.GetCostItemNumList(0)}[-]";
             }
             else
             {
-                m_starUpgradeLeftCostItemNum.text = $@"[5fffb9ff]{bagHadCount}[-][5fffb9ff]/{dataById.GetCostItemNumList(0)}[-]";
+                m_starUpgradeLeftCostItemNum.text = $@"[5fffb9ff]{bagHadCount}[-][5fffb9ff]/{nextStarData.GetCostItemNumList(0)}[-]";
             }
 
             CItem costItem2 = new CItem();
-            costItem2.ItemId = dataById.GetCostItemIdList(1);
-            int bagHadCount1 = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.GetCostItemIdList(1));
+            costItem2.ItemId = nextStarData.GetCostItemIdList(1);
+            int bagHadCount1 = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(nextStarData.GetCostItemIdList(1));
             costItem2.ItemCount = bagHadCount1;
-            if (dataById.GetCostItemIdList(1) < 0)
+            if (nextStarData.GetCostItemIdList(1) < 0)
             {
                 costItem2 = null;
             }
             m_StarUpgradeRightCostItem.ChangeItem(costItem2, bitNum);
             m_StarUpgradeRightCostItem.SetBtnOnClickNoneBtn();
-            if (dataById.GetCostItemIdList(1) < 0)
+            if (nextStarData.GetCostItemIdList(1) < 0)
             {
                 m_StarUpgradeRightCostItem.SetLock(true);
                 m_starUpgradeRightCostItemNum.gameObject.SetActive(false);
@@ -927,14 +927,14 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
 
             if (m_starUpgradeRightCostItemNum.gameObject.activeSelf)
             {
-                if (bagHadCount1 < dataById.GetCostItemNumList(1))
+                if (bagHadCount1 < nextStarData.GetCostItemNumList(1))
                 {
                     canUpgrade = false;
-                    m_starUpgradeRightCostItemNum.text = $@"[ff5d6bff]{bagHadCount1}[-][5fffb9ff]/{dataById.GetCostItemNumList(1)}[-]";
+                    m_starUpgradeRightCostItemNum.text = $@"[ff5d6bff]{bagHadCount1}[-][5fffb9ff]/{nextStarData.GetCostItemNumList(1)}[-]";
                 }
                 else
                 {
-                    m_starUpgradeRightCostItemNum.text = $@"[5fffb9ff]{bagHadCount1}[-][5fffb9ff]/{dataById.GetCostItemNumList(1)}[-]";
+                    m_starUpgradeRightCostItemNum.text = $@"[5fffb9ff]{bagHadCount1}[-][5fffb9ff]/{nextStarData.GetCostItemNumList(1)}[-]";
                 }
             }
 
@@ -942,15 +942,15 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
         }
         else
         {
-            var dataById2 = FB_WarPetEquipStarLevelUpProvider.Instance.GetDataById((int)m_curSelectEquipData.Component * 1000 + m_curSelectEquipData.StarLevel);
-            if (dataById2 != null)
+            var curStarData = FB_WarPetEquipStarLevelUpProvider.Instance.GetDataById((int)m_curSelectEquipData.Component * 1000 + m_curSelectEquipData.StarLevel);
+            if (curStarData != null)
             {
                 for (int i = 0; i < m_starUpgradeMaxAttrDescList.Length; ++i)
                 {
-                    if (i < dataById2.AttrIdListLength)
+                    if (i < curStarData.AttrIdListLength)
                     {
-                        int attrId = dataById2.GetAttrIdList(i);
-                        int value = dataById2.GetAttrValList(i);
+                        int attrId = curStarData.GetAttrIdList(i);
+                        int value = curStarData.GetAttrValList(i);
                         if (attrId < 0 || value < 0)
                         {
                             m_starUpgradeMaxAttrDescList[i].gameObject.SetActive(false);
@@ -1308,29 +1308,29 @@ public class CombatPetEquipStrengthenPanelLogic : ComponentBase
         {
             return false;
         }
-        var dataById = FB_WarPetEquipProvider.Instance.GetDataById(m_curSelectEquipData.TabId);
-        if (dataById == null)
+        var equipConfig = FB_WarPetEquipProvider.Instance.GetDataById(m_curSelectEquipData.TabId);
+        if (equipConfig == null)
         {
             return false;
         }
 
         if (m_curSelectEquipData.StrengthenLevel > 0)
         {
-            var dataById2 = FB_WarPetEquipLevelUpProvider.Instance.GetDataById((int)dataById.Component * 1000 + m_curSelectEquipData.StrengthenLevel);
-            if (dataById2 == null)
+            var curLevelData = FB_WarPetEquipLevelUpProvider.Instance.GetDataById((int)equipConfig.Component * 1000 + m_curSelectEquipData.StrengthenLevel);
+            if (curLevelData == null)
             {
                 return false;
             }
         }
 
-        var dataById3 = FB_WarPetEquipLevelUpProvider.Instance.GetDataById((int)dataById.Component * 1000 + m_curSelectEquipData.StrengthenLevel + 1);
-        if (dataById3 == null)
+        var nextLevelData = FB_WarPetEquipLevelUpProvider.Instance.GetDataById((int)equipConfig.Component * 1000 + m_curSelectEquipData.StrengthenLevel + 1);
+        if (nextLevelData == null)
         {
             return false;
         }
 
         int strengthenScore = WarPetData.EquipStrengthenScore;
-        int costScore = dataById3.CostExp;
+        int costScore = nextLevelData.CostExp;
         if (strengthenScore < costScore)
         {
             return false;
