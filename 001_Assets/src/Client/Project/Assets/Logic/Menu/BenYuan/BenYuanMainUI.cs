@@ -168,9 +168,9 @@ public class BenYuanMainUI : ComponentBase
         UIEventListener.Get(m_PartButton).onClick = OnSelectBtnClick;
         //阶
         int count = 3 + 21;
-        for (int num = 3; num < count; num++)
+        for (int buttonIndex = 3; buttonIndex < count; buttonIndex++)
         {
-            UIEventListener.Get(buttonList[num].gameObject).onClick = OnStepBtnClick;
+            UIEventListener.Get(buttonList[buttonIndex].gameObject).onClick = OnStepBtnClick;
         }
 
         //类型
@@ -180,16 +180,16 @@ public class BenYuanMainUI : ComponentBase
 
         //部件
         int count2 = 27 + 8;
-        for (int num = 27; num < count2; num++)
+        for (int buttonIndex = 27; buttonIndex < count2; buttonIndex++)
         {
-            UIEventListener.Get(buttonList[num].gameObject).onClick = OnPartBtnClick;
+            UIEventListener.Get(buttonList[buttonIndex].gameObject).onClick = OnPartBtnClick;
         }
         
         //7个部件位置
         int count3 = 35 + 7;
-        for (int num = 35; num < count3; num++)
+        for (int buttonIndex = 35; buttonIndex < count3; buttonIndex++)
         {
-            UIEventListener.Get(buttonList[num].gameObject).onClick = OnEquipPartBtnClick;
+            UIEventListener.Get(buttonList[buttonIndex].gameObject).onClick = OnEquipPartBtnClick;
         }
 
         //选择面板遮罩
@@ -458,14 +458,14 @@ public class BenYuanMainUI : ComponentBase
     /// </summary>
     private void GetBagListBySelect()
     {
-        List<SMDBenYuanItemUnit> list = new List<SMDBenYuanItemUnit>();
-        list.AddRange(BenYuanData.BagList);
-        list.Sort(BenYuanData.CompareTo);
+        List<SMDBenYuanItemUnit> bagList = new List<SMDBenYuanItemUnit>();
+        bagList.AddRange(BenYuanData.BagList);
+        bagList.Sort(BenYuanData.CompareTo);
 
         List<SMDBenYuanItemUnit> selectList = new List<SMDBenYuanItemUnit>();
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < bagList.Count; i++)
         {
-            SMDBenYuanItemUnit unit = list[i];
+            SMDBenYuanItemUnit unit = bagList[i];
             FB_BenYuanItemBase baseData = FB_BenYuanItemBaseProvider.Instance.GetDataById(unit.Id);
             if (baseData == null)
             {
@@ -474,14 +474,14 @@ public class BenYuanMainUI : ComponentBase
 
             if (m_SelectIndex[0] == -1 && m_SelectIndex[1] == -1 && m_SelectIndex[2] == -1)
             {
-                selectList.Add(list[i]);
+                selectList.Add(bagList[i]);
             }
             else if (m_SelectIndex[1] == -1 && m_SelectIndex[2] == -1)
             {
                 if (baseData.Component != (int)EBenYuanComponent.BYComponent_None && baseData.Step > 0 &&
                     baseData.Step <= m_SelectIndex[0])
                 {
-                    selectList.Add(list[i]);
+                    selectList.Add(bagList[i]);
                 }
             }
             else if (m_SelectIndex[0] == -1 && m_SelectIndex[2] == -1)
@@ -492,14 +492,14 @@ public class BenYuanMainUI : ComponentBase
                     {
                         if (baseData.Quality == 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                     else if (m_SelectIndex[1] == 2)
                     {
                         if (baseData.Quality > 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                 }
@@ -509,7 +509,7 @@ public class BenYuanMainUI : ComponentBase
                 if (baseData.Component != (int)EBenYuanComponent.BYComponent_None && m_SelectIndex[2] > 0 &&
                     baseData.Component == m_SelectIndex[2])
                 {
-                    selectList.Add(list[i]);
+                    selectList.Add(bagList[i]);
                 }
             }
             else if (m_SelectIndex[2] == -1)
@@ -520,14 +520,14 @@ public class BenYuanMainUI : ComponentBase
                     {
                         if (baseData.Step > 0 && baseData.Step <= m_SelectIndex[0] && baseData.Quality == 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                     else if (m_SelectIndex[1] == 2)
                     {
                         if (baseData.Step > 0 && baseData.Step <= m_SelectIndex[0] && baseData.Quality > 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                 }
@@ -537,7 +537,7 @@ public class BenYuanMainUI : ComponentBase
                 if (baseData.Component != (int)EBenYuanComponent.BYComponent_None && m_SelectIndex[2] > 0 &&
                     baseData.Step > 0 && baseData.Step <= m_SelectIndex[0] && baseData.Component == m_SelectIndex[2])
                 {
-                    selectList.Add(list[i]);
+                    selectList.Add(bagList[i]);
                 }
             }
             else if (m_SelectIndex[0] == -1)
@@ -548,14 +548,14 @@ public class BenYuanMainUI : ComponentBase
                     {
                         if (m_SelectIndex[2] > 0 && baseData.Component == m_SelectIndex[2] && baseData.Quality == 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                     else if (m_SelectIndex[1] == 2)
                     {
                         if (m_SelectIndex[2] > 0 && baseData.Component == m_SelectIndex[2] && baseData.Quality > 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                 }
@@ -569,7 +569,7 @@ public class BenYuanMainUI : ComponentBase
                         if (baseData.Step > 0 && baseData.Step <= m_SelectIndex[0] && baseData.Quality == 2 &&
                             m_SelectIndex[2] > 0 && baseData.Component == m_SelectIndex[2])
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                     else if (m_SelectIndex[1] == 2)
@@ -577,7 +577,7 @@ public class BenYuanMainUI : ComponentBase
                         if (baseData.Step > 0 && baseData.Step <= m_SelectIndex[0] && baseData.Quality > 2 &&
                             m_SelectIndex[2] > 0 && baseData.Component == m_SelectIndex[2])
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                 }
@@ -612,14 +612,14 @@ public class BenYuanMainUI : ComponentBase
     
     private void GetBagListBySelect1()
     {
-        List<SMDBenYuanItemUnit> list = new List<SMDBenYuanItemUnit>();
-        list.AddRange(BenYuanData.BagList);
-        list.Sort(CompareTo);
+        List<SMDBenYuanItemUnit> bagList = new List<SMDBenYuanItemUnit>();
+        bagList.AddRange(BenYuanData.BagList);
+        bagList.Sort(CompareTo);
 
         List<SMDBenYuanItemUnit> selectList = new List<SMDBenYuanItemUnit>();
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < bagList.Count; i++)
         {
-            SMDBenYuanItemUnit unit = list[i];
+            SMDBenYuanItemUnit unit = bagList[i];
             FB_BenYuanItemBase baseData = FB_BenYuanItemBaseProvider.Instance.GetDataById(unit.Id);
             if (baseData == null)
             {
@@ -628,14 +628,14 @@ public class BenYuanMainUI : ComponentBase
 
             if (m_SelectIndex[0] == -1 && m_SelectIndex[1] == -1 && m_SelectIndex[2] == -1)
             {
-                selectList.Add(list[i]);
+                selectList.Add(bagList[i]);
             }
             else if (m_SelectIndex[1] == -1 && m_SelectIndex[2] == -1)
             {
                 if (baseData.Component != (int)EBenYuanComponent.BYComponent_None && baseData.Step > 0 &&
                     baseData.Step <= m_SelectIndex[0])
                 {
-                    selectList.Add(list[i]);
+                    selectList.Add(bagList[i]);
                 }
             }
             else if (m_SelectIndex[0] == -1 && m_SelectIndex[2] == -1)
@@ -646,14 +646,14 @@ public class BenYuanMainUI : ComponentBase
                     {
                         if (baseData.Quality == 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                     else if (m_SelectIndex[1] == 2)
                     {
                         if (baseData.Quality > 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                 }
@@ -663,7 +663,7 @@ public class BenYuanMainUI : ComponentBase
                 if (baseData.Component != (int)EBenYuanComponent.BYComponent_None && m_SelectIndex[2] > 0 &&
                     baseData.Component == m_SelectIndex[2])
                 {
-                    selectList.Add(list[i]);
+                    selectList.Add(bagList[i]);
                 }
             }
             else if (m_SelectIndex[2] == -1)
@@ -674,14 +674,14 @@ public class BenYuanMainUI : ComponentBase
                     {
                         if (baseData.Step > 0 && baseData.Step <= m_SelectIndex[0] && baseData.Quality == 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                     else if (m_SelectIndex[1] == 2)
                     {
                         if (baseData.Step > 0 && baseData.Step <= m_SelectIndex[0] && baseData.Quality > 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                 }
@@ -691,7 +691,7 @@ public class BenYuanMainUI : ComponentBase
                 if (baseData.Component != (int)EBenYuanComponent.BYComponent_None && m_SelectIndex[2] > 0 &&
                     baseData.Step > 0 && baseData.Step <= m_SelectIndex[0] && baseData.Component == m_SelectIndex[2])
                 {
-                    selectList.Add(list[i]);
+                    selectList.Add(bagList[i]);
                 }
             }
             else if (m_SelectIndex[0] == -1)
@@ -702,14 +702,14 @@ public class BenYuanMainUI : ComponentBase
                     {
                         if (m_SelectIndex[2] > 0 && baseData.Component == m_SelectIndex[2] && baseData.Quality == 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                     else if (m_SelectIndex[1] == 2)
                     {
                         if (m_SelectIndex[2] > 0 && baseData.Component == m_SelectIndex[2] && baseData.Quality > 2)
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                 }
@@ -723,7 +723,7 @@ public class BenYuanMainUI : ComponentBase
                         if (baseData.Step > 0 && baseData.Step <= m_SelectIndex[0] && baseData.Quality == 2 &&
                             m_SelectIndex[2] > 0 && baseData.Component == m_SelectIndex[2])
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                     else if (m_SelectIndex[1] == 2)
@@ -731,7 +731,7 @@ public class BenYuanMainUI : ComponentBase
                         if (baseData.Step > 0 && baseData.Step <= m_SelectIndex[0] && baseData.Quality > 2 &&
                             m_SelectIndex[2] > 0 && baseData.Component == m_SelectIndex[2])
                         {
-                            selectList.Add(list[i]);
+                            selectList.Add(bagList[i]);
                         }
                     }
                 }
@@ -789,8 +789,8 @@ public class BenYuanMainUI : ComponentBase
         if (nIndex < m_BagList.Count)
         {
             vObj.SetActive(true);
-            List<SMDBenYuanItemUnit> list = m_BagList[nIndex];
-            if (list == null)
+            List<SMDBenYuanItemUnit> rowItems = m_BagList[nIndex];
+            if (rowItems == null)
             {
                 return;
             }
@@ -799,9 +799,9 @@ public class BenYuanMainUI : ComponentBase
             {
                 GameObject child = WrapContentAsGrid.GetChild(i).gameObject;
                 child.SetActive(true);
-                if (i < list.Count)
+                if (i < rowItems.Count)
                 {
-                    SMDBenYuanItemUnit unit = list[i];
+                    SMDBenYuanItemUnit unit = rowItems[i];
                     if (unit != null)
                     {
                         child.gameObject.name = unit.Id.ToString();
@@ -983,8 +983,8 @@ public class BenYuanMainUI : ComponentBase
     /// </summary>
     public void OnSellBtnClick()
     {
-        var list = BenYuanData.GetSellItemList();
-        if (list.Count <= 0)
+        var sellList = BenYuanData.GetSellItemList();
+        if (sellList.Count <= 0)
         {
             MessageTipManager.ShowTips(11658);
             return;
