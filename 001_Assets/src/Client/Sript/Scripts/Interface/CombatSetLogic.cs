@@ -245,10 +245,10 @@ public class CombatSetLogic : ComponentBase
 
     private void InitHpUsed()
     {
-        int num = PlayerPreferenceData.AutoCombatHpUseDrug;
+        int hpPercent = PlayerPreferenceData.AutoCombatHpUseDrug;
         m_bInitSlider = true;
-        m_HpPercent.text = num + "%";
-        m_HpSlider.value = (float)num / 100f;
+        m_HpPercent.text = hpPercent + "%";
+        m_HpSlider.value = (float)hpPercent / 100f;
     }
 
     public void SetHpCurPercent()
@@ -261,19 +261,19 @@ public class CombatSetLogic : ComponentBase
             {
                 m_bInitSlider = false;
             }
-            int num = Mathf.RoundToInt(m_HpSlider.value * 100f);
-            if (num < 1)               
+            int hpPercent = Mathf.RoundToInt(m_HpSlider.value * 100f);
+            if (hpPercent < 1)               
             {
-                num = 1;
+                hpPercent = 1;
             }
             
-            if (num > 99)
+            if (hpPercent > 99)
             {
-                num = 99;
+                hpPercent = 99;
             }
 
-            m_HpPercent.text = num + "%";
-            GameManager.gameManager.GameSettingManager.SetHupUsedPercent(num);
+            m_HpPercent.text = hpPercent + "%";
+            GameManager.gameManager.GameSettingManager.SetHupUsedPercent(hpPercent);
         }
     }
 
