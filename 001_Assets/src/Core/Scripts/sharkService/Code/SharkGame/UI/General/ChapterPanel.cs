@@ -967,10 +967,10 @@ public class ChapterPanel : ComponentBase
         if (UIManager.GetCacheUIInfo() > 1000)
         {
             int i = (UIManager.GetCacheUIInfo() % 1000) - 1;
-            GameObject gameObject = m_chapterGridTr.GetChild(i).gameObject;
-            if (gameObject != null)
+            GameObject chapterObj = m_chapterGridTr.GetChild(i).gameObject;
+            if (chapterObj != null)
             {
-                TableItemOnClick(gameObject);
+                TableItemOnClick(chapterObj);
             }
         }
         sb = null;
