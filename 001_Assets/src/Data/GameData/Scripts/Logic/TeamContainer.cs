@@ -27,15 +27,15 @@ internal class TeamContainer
     {
         get
         {
-            int num = 0;
+            int memberCount = 0;
             for (int i = 0; i < this.m_Members.Length; i++)
             {
                 if (this.m_Members[i].CharGuid > 0L)
                 {
-                    num++;
+                    memberCount++;
                 }
             }
-            return num;
+            return memberCount;
         }
     }
 
@@ -46,7 +46,7 @@ internal class TeamContainer
 
     public void OnJoinTeam(int nTeamId, long nLeaderGuid, List<TeamMemberInfo> lstMember)
     {
-        bool flag = this.m_nTeamId != nTeamId;
+        bool isNewTeam = this.m_nTeamId != nTeamId;
         this.m_nTeamId = nTeamId;
         this.m_GuidTeamLeader = nLeaderGuid;
         for (int i = 0; i < this.m_Members.Length; i++)
@@ -58,7 +58,7 @@ internal class TeamContainer
             }
             this.m_Members[i].InitInfo(lstMember[i]);
         }
-        if (flag)
+        if (isNewTeam)
         {
             CEventManager.Instance.FireEvent(EEventType.Event_UpdateTeamUI);
             CEventManager.Instance.FireEvent(EEventType.Event_JointTeam);
@@ -124,7 +124,7 @@ internal class TeamContainer
 
     public void CleanUp()
     {
-        bool flag = this.m_nTeamId != -1;
+        bool wasInTeam = this.m_nTeamId != -1;
         for (int i = 0; i < this.m_Members.Length; i++)
         {
             if (this.m_Members[i] == null)
@@ -134,7 +134,7 @@ internal class TeamContainer
             this.m_Members[i].CleanUp();
         }
         this.m_nTeamId = -1;
-        if (flag)
+        if (wasInTeam)
         {
             CEventManager.Instance.FireEvent(EEventType.Event_UpdateTeamUI);
             CEventManager.Instance.FireEvent(EEventType.Event_JointTeam);
@@ -191,15 +191,15 @@ internal class TeamContainer
 
     public int GetMemberCount()
     {
-        int num = 0;
+        int memberCount = 0;
         for (int i = 0; i < this.m_Members.Length; i++)
         {
             if ((this.m_Members[i].CharGuid != -1L) && (!this.m_Members[i].IsRobot))
             {
-                num++;
+                memberCount++;
             }
         }
-        return num;
+        return memberCount;
     }
 
     public bool CheckTeamIsContainRobot(int id)
@@ -216,15 +216,15 @@ internal class TeamContainer
 
     public int GetMemberCountIncludeRobot()
     {
-        int num = 0;
+        int memberCount = 0;
         for (int i = 0; i < this.m_Members.Length; i++)
         {
             if (this.m_Members[i].CharGuid != -1L)
             {
-                num++;
+                memberCount++;
             }
         }
-        return num;
+        return memberCount;
     }
 
     public void CleanAcceptGoToCopyScene()
