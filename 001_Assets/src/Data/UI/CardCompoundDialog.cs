@@ -90,15 +90,15 @@ public class CardCompoundDialog : ComponentBase
 		attrList.m_lstGameObj[16].GetComponent<UIButton>().onClick.Add(new EventDelegate(new EventDelegate.Callback(this.ConfirmCompoundBtnOnClick)));
 		RepeatPressEventTrigger repeatPressEventTrigger = base.CheckAndAddComp<RepeatPressEventTrigger>(this.m_minusBtn, true, null);
 		repeatPressEventTrigger.onPress.AddListener(new UnityEngine.Events.UnityAction(this.CompoundMinusBtnOnPress));
-		UIEventTrigger component = this.m_minusBtn.GetComponent<UIEventTrigger>();
-		component.onPress.Add(new EventDelegate(new EventDelegate.Callback(repeatPressEventTrigger.OnPointerDown)));
-		component.onRelease.Add(new EventDelegate(new EventDelegate.Callback(repeatPressEventTrigger.OnPointerUp)));
+		UIEventTrigger minusTrigger = this.m_minusBtn.GetComponent<UIEventTrigger>();
+		minusTrigger.onPress.Add(new EventDelegate(new EventDelegate.Callback(repeatPressEventTrigger.OnPointerDown)));
+		minusTrigger.onRelease.Add(new EventDelegate(new EventDelegate.Callback(repeatPressEventTrigger.OnPointerUp)));
 		this.m_minusBtn.GetComponent<UIButton>().onClick.Add(new EventDelegate(new EventDelegate.Callback(this.MinusBtnOnClick)));
 		repeatPressEventTrigger = base.CheckAndAddComp<RepeatPressEventTrigger>(this.m_plusBtn, true, null);
 		repeatPressEventTrigger.onPress.AddListener(new UnityEngine.Events.UnityAction(this.CompoundPlusBtnOnPress));
-		UIEventTrigger component2 = this.m_plusBtn.GetComponent<UIEventTrigger>();
-		component2.onPress.Add(new EventDelegate(new EventDelegate.Callback(repeatPressEventTrigger.OnPointerDown)));
-		component2.onRelease.Add(new EventDelegate(new EventDelegate.Callback(repeatPressEventTrigger.OnPointerUp)));
+		UIEventTrigger plusTrigger = this.m_plusBtn.GetComponent<UIEventTrigger>();
+		plusTrigger.onPress.Add(new EventDelegate(new EventDelegate.Callback(repeatPressEventTrigger.OnPointerDown)));
+		plusTrigger.onRelease.Add(new EventDelegate(new EventDelegate.Callback(repeatPressEventTrigger.OnPointerUp)));
 		this.m_plusBtn.GetComponent<UIButton>().onClick.Add(new EventDelegate(new EventDelegate.Callback(this.PlusBtnOnClick)));
 	}
 
@@ -279,14 +279,14 @@ public class CardCompoundDialog : ComponentBase
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
 		if (this.m_keyBoard == null)
 		{
-			GameObject gameObject = NGUITools.AddChild(this.m_keyBoardConter, this.m_keyBoardPrfb, false);
-			this.m_keyBoard = base.CheckAndAddComp<ShopKeyBoardUI>(gameObject, true, null);
+			GameObject keyBoardObj = NGUITools.AddChild(this.m_keyBoardConter, this.m_keyBoardPrfb, false);
+			this.m_keyBoard = base.CheckAndAddComp<ShopKeyBoardUI>(keyBoardObj, true, null);
 			this.m_keyBoard.keyBoardType = EKeyBoardType.Type_ChangeToMoney;
-			gameObject.transform.localPosition = new Vector3(100f, 230f, 0f);
-			Transform transform = gameObject.transform.Find("SpriteBg");
-			if (transform != null)
+			keyBoardObj.transform.localPosition = new Vector3(100f, 230f, 0f);
+			Transform spriteBgTr = keyBoardObj.transform.Find("SpriteBg");
+			if (spriteBgTr != null)
 			{
-				this.m_keyBoardBoxCollider = transform.GetComponent<BoxCollider>();
+				this.m_keyBoardBoxCollider = spriteBgTr.GetComponent<BoxCollider>();
 				if (this.m_keyBoardBoxCollider != null)
 				{
 					this.m_keyBoardBoxCollider.center = new Vector3(386f, -84f, 0f);
@@ -330,15 +330,15 @@ public class CardCompoundDialog : ComponentBase
 		{
 			return;
 		}
-		int num = int.Parse(this.m_numLable.text) / 10;
-		if (num == 0)
+		int inputCount = int.Parse(this.m_numLable.text) / 10;
+		if (inputCount == 0)
 		{
 			this.CurrentValue = 1;
 			this.m_numInput = null;
 		}
 		else
 		{
-			this.CurrentValue = num;
+			this.CurrentValue = inputCount;
 		}
 		if (this.m_numInput != null)
 		{
@@ -359,9 +359,9 @@ public class CardCompoundDialog : ComponentBase
 			stringBuilder.Append("[FF5D6B]");
 			stringBuilder.Append(nCount);
 		}
-		string text = stringBuilder.ToString();
+		string consumeText = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		this.m_scoreConsumeLabel.text = text;
+		this.m_scoreConsumeLabel.text = consumeText;
 	}
 
 	public void Init(CardsExpandPanel cardGamePanel, int nCardId)
@@ -375,9 +375,9 @@ public class CardCompoundDialog : ComponentBase
 		StringBuilder stringBuilder = MyStrBuilder.Get();
 		stringBuilder.Append("X");
 		stringBuilder.Append(cardCount);
-		string text = stringBuilder.ToString();
+		string cardNumText = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		this.m_cardNumLabel.text = text;
+		this.m_cardNumLabel.text = cardNumText;
 		this.ScoreOwned = GameManager.gameManager.PlayerDataPool.Money.GetMoney_CardScore();
 		this.MaxValue = this.ScoreOwned / this.m_cardBase.CompoundId;
 		if (this.MaxValue + cardCount > 9999)
@@ -391,11 +391,11 @@ public class CardCompoundDialog : ComponentBase
 		}
 		this.m_cardFrame.spriteName = CardGameData.m_cardItemQualityResName[cardQuanlity];
 		this.m_parentPanel = cardGamePanel;
-		FB_ChapterCardBase dataById = FB_ChapterCardBaseProvider.Instance.GetDataById(nCardId);
-		FB_CharModel dataById2 = FB_CharModelProvider.Instance.GetDataById(dataById.UIModelID);
-		if (dataById2 != null)
+		FB_ChapterCardBase chapterCard = FB_ChapterCardBaseProvider.Instance.GetDataById(nCardId);
+		FB_CharModel charModel = FB_CharModelProvider.Instance.GetDataById(chapterCard.UIModelID);
+		if (charModel != null)
 		{
-			this.m_cardModel.ShowUIModel(dataById2.ResPath, dataById.UIModelID, -1, true);
+			this.m_cardModel.ShowUIModel(charModel.ResPath, chapterCard.UIModelID, -1, true);
 		}
 		this.CurrentValue = 1;
 		this.SetScoreConsumeCount(this.ScoreConsume);
