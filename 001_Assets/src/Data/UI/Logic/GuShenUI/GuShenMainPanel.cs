@@ -629,13 +629,13 @@ public class GuShenMainPanel : ComponentBase
         m_UnLockItem.SetShowGetWay(true);
         m_UnLockItem.SetBtnOnClickNoneBtn();
 
-        bool flag = itemCount >= oldGodData.UnLockItemCount;
-        string str = flag ? itemCount.ToString() : ChatTool.SetTextColor(ColorManager.ItemQualityColor[5], itemCount.ToString());
+        bool hasEnough = itemCount >= oldGodData.UnLockItemCount;
+        string countText = hasEnough ? itemCount.ToString() : ChatTool.SetTextColor(ColorManager.ItemQualityColor[5], itemCount.ToString());
         //显示数字
-        m_UnLockItem.SetCountLabel(str + "/" + oldGodData.UnLockItemCount);
+        m_UnLockItem.SetCountLabel(countText + "/" + oldGodData.UnLockItemCount);
 
         //红点
-        m_UnLockRedPoint.SetActive(flag);
+        m_UnLockRedPoint.SetActive(hasEnough);
     }
 
     private void SetGuShenUnLockDes()
@@ -1158,8 +1158,8 @@ public class GuShenMainPanel : ComponentBase
     /// </summary>
     private void ReZhuZhanRedPoint()
     {
-        bool flag = GuShenData.CheckZhuZhanRedPointById(CurGuShenId);
-        m_ZhuZhanRedPoint.SetActive(flag);
+        bool showRedPoint = GuShenData.CheckZhuZhanRedPointById(CurGuShenId);
+        m_ZhuZhanRedPoint.SetActive(showRedPoint);
     }
 
     /// <summary>
