@@ -2311,22 +2311,22 @@ public class DestinyUI_Galaxy : ComponentBase
     //命盘界面展示用
     private string GetCombatString(long combatNum)
     {
-        string str = null;
+        string combatText = null;
         if (combatNum >= 100000000)
         {
-            str = string.Format("{0:N3}", combatNum / 100000 / 1000f);
-            str = StrDictionary.GetClientDictionaryString(2003284, str);// "亿";
+            combatText = string.Format("{0:N3}", combatNum / 100000 / 1000f);
+            combatText = StrDictionary.GetClientDictionaryString(2003284, combatText);// "亿";
         }
         else if (combatNum >= 100000)
         {
-            str = string.Format("{0:N2}", (int)(combatNum / 100) / 100f);
-            str = StrDictionary.GetClientDictionaryString(2003285, str);// "万";
+            combatText = string.Format("{0:N2}", (int)(combatNum / 100) / 100f);
+            combatText = StrDictionary.GetClientDictionaryString(2003285, combatText);// "万";
         }
         else
         {
-            str = string.Format("{0}", combatNum);
+            combatText = string.Format("{0}", combatNum);
         }
-        return str;
+        return combatText;
     }
     #endregion
 
@@ -2537,32 +2537,32 @@ public class DestinyUI_Galaxy : ComponentBase
 
         //左上进度条
         int mingHunType = tempLevel / (int)AttrRuleType.AttrLevelLimit;
-        float num = (tempLevel - mingHunType * 25) / (float)(int)AttrRuleType.AttrLevelLimit;
+        float mingHunProgress = (tempLevel - mingHunType * 25) / (float)(int)AttrRuleType.AttrLevelLimit;
         switch (mingHunType)
         {
             case 0:
-                m_MHProgress01.fillAmount = num;
+                m_MHProgress01.fillAmount = mingHunProgress;
                 m_MHProgress02.fillAmount = 0;
                 m_MHProgress03.fillAmount = 0;
                 m_MHProgress04.fillAmount = 0;
                 break;
             case 1:
                 m_MHProgress01.fillAmount = 1f;
-                m_MHProgress02.fillAmount = num;
+                m_MHProgress02.fillAmount = mingHunProgress;
                 m_MHProgress03.fillAmount = 0;
                 m_MHProgress04.fillAmount = 0;
                 break;
             case 2:
                 m_MHProgress01.fillAmount = 1f;
                 m_MHProgress02.fillAmount = 1f;
-                m_MHProgress03.fillAmount = num;
+                m_MHProgress03.fillAmount = mingHunProgress;
                 m_MHProgress04.fillAmount = 0;
                 break;
             case 3:
                 m_MHProgress01.fillAmount = 1f;
                 m_MHProgress02.fillAmount = 1f;
                 m_MHProgress03.fillAmount = 1f;
-                m_MHProgress04.fillAmount = num;
+                m_MHProgress04.fillAmount = mingHunProgress;
                 break;
             case 4:
                 m_MHProgress01.fillAmount = 1f;
@@ -2689,14 +2689,14 @@ public class DestinyUI_Galaxy : ComponentBase
                 Transform child = go.transform;
                 if (go.activeSelf && destinyTemperBase.GetAttrIdList(i) != -1)
                 {
-                    float num = curDataList[i];
-                    float per = num / MaxValue;
+                    float curValue = curDataList[i];
+                    float per = curValue / MaxValue;
 
-                    string str1 = UITool.FormatAttrStr(StrDictionary.GetClientDictionaryString(destinyTemperBase.GetAttrIdList(i)), "：");
-                    UIManager.SetLabel(child.Find("NameLabel").GetComponent<UILabel>(), FormatResult(per, str1));                
+                    string attrNameText = UITool.FormatAttrStr(StrDictionary.GetClientDictionaryString(destinyTemperBase.GetAttrIdList(i)), "：");
+                    UIManager.SetLabel(child.Find("NameLabel").GetComponent<UILabel>(), FormatResult(per, attrNameText));                
 
-                    string str2 = UIManager.GetAttrValueTxt((long)(per * destinyTemperBase.GetAttrValueList(i)), (EPropertyType)destinyTemperBase.GetAttrIdList(i));
-                    UIManager.SetLabel(child.Find("CurValue").GetComponent<UILabel>(), FormatResult(per, str2));
+                    string attrValueText = UIManager.GetAttrValueTxt((long)(per * destinyTemperBase.GetAttrValueList(i)), (EPropertyType)destinyTemperBase.GetAttrIdList(i));
+                    UIManager.SetLabel(child.Find("CurValue").GetComponent<UILabel>(), FormatResult(per, attrValueText));
 
 
                     StringBuilder strA = MyStrBuilder.Get();
@@ -2714,7 +2714,7 @@ public class DestinyUI_Galaxy : ComponentBase
                     if (!isFirst)
                     {
                         UISprite up = child.Find("StateIcon").GetComponent<UISprite>();
-                        if (num < destinyTemperBase.MaxPercent && CurSelectId == LastSekectId)
+                        if (curValue < destinyTemperBase.MaxPercent && CurSelectId == LastSekectId)
                         {
                             if (!up.gameObject.activeSelf)
                             {
@@ -2774,11 +2774,11 @@ public class DestinyUI_Galaxy : ComponentBase
                 Transform child = go.transform;
                 if (go.activeSelf)
                 {
-                    string str1 = UITool.FormatAttrStr(StrDictionary.GetClientDictionaryString(destinyTemperBase.GetAttrIdList(i)), "：");
-                    UIManager.SetLabel(child.Find("NameLabel").GetComponent<UILabel>(), FormatResult(0f, str1));
+                    string attrNameText = UITool.FormatAttrStr(StrDictionary.GetClientDictionaryString(destinyTemperBase.GetAttrIdList(i)), "：");
+                    UIManager.SetLabel(child.Find("NameLabel").GetComponent<UILabel>(), FormatResult(0f, attrNameText));
 
-                    string str2 = UIManager.GetAttrValueTxt(0, (EPropertyType)destinyTemperBase.GetAttrIdList(i));
-                    UIManager.SetLabel(child.Find("CurValue").GetComponent<UILabel>(), FormatResult(0f, str2));
+                    string attrValueText = UIManager.GetAttrValueTxt(0, (EPropertyType)destinyTemperBase.GetAttrIdList(i));
+                    UIManager.SetLabel(child.Find("CurValue").GetComponent<UILabel>(), FormatResult(0f, attrValueText));
 
                     UIManager.SetLabel(child.Find("NextValue").GetComponent<UILabel>(), FormatResult(0f, "(0.00%)"));
                     child.Find("StateIcon").gameObject.SetActive(false);
@@ -3058,53 +3058,53 @@ public class DestinyUI_Galaxy : ComponentBase
         }
     }
 
-    private string FormatResult(float value, string str)
+    private string FormatResult(float value, string content)
     {
         StringBuilder strBulider = MyStrBuilder.Get();
         if (value == 0)
         {
             strBulider.Append("[FBFFFF]");
-            strBulider.Append(str);
+            strBulider.Append(content);
             strBulider.Append("[-]");
         }
         if (value > 0 && value < 0.25f)
         {
             strBulider.Append("[5FFFB9]");
-            strBulider.Append(str);
+            strBulider.Append(content);
         }
         else if (value >= 0.25f && value < 0.5f)
         {
             strBulider.Append("[53C7FF]");
-            strBulider.Append(str);
+            strBulider.Append(content);
             strBulider.Append("[-]");
         }
         else if (value >= 0.5f && value < 0.7f)
         {
             strBulider.Append("[FC70FF]");
-            strBulider.Append(str);
+            strBulider.Append(content);
             strBulider.Append("[-]");
         }
         else if (value >= 0.7f && value < 0.85f)
         {
             strBulider.Append("[FAB76A]");
-            strBulider.Append(str);
+            strBulider.Append(content);
             strBulider.Append("[-]");
         }
         else if (value >= 0.85f && value < 1f)
         {
             strBulider.Append("[FF5D6B]");
-            strBulider.Append(str);
+            strBulider.Append(content);
             strBulider.Append("[-]");
         }
         else if (value >= 1)
         {
             strBulider.Append("[ECD77B]");
-            strBulider.Append(str);
+            strBulider.Append(content);
             strBulider.Append("[-]");
         }
-        str = strBulider.ToString();
+        content = strBulider.ToString();
         MyStrBuilder.Recycle(strBulider);
-        return str;
+        return content;
     }
     #endregion
 
