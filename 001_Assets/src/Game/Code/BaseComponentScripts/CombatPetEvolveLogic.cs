@@ -218,35 +218,35 @@ public class CombatPetEvolveLogic : ComponentBase
         int count = 0, nCount = 0;
         for (int i = 0; i < SortList.Count; ++i)
         {
-            GameObject obj = null;
+            GameObject unitObj = null;
             if (count < m_WarPetUnitListTr.childCount)
             {
-                obj = m_WarPetUnitListTr.GetChild(count).gameObject;
-                obj.SetActive(true);
+                unitObj = m_WarPetUnitListTr.GetChild(count).gameObject;
+                unitObj.SetActive(true);
             }
             else
             {
-                obj = GameObject.Instantiate(m_WarPetUnitPrefab, m_WarPetUnitListTr) as GameObject;
+                unitObj = GameObject.Instantiate(m_WarPetUnitPrefab, m_WarPetUnitListTr) as GameObject;
             }
             if (isInit)
             {
-                UIButton btn = obj.GetComponent<UIButton>();
+                UIButton btn = unitObj.GetComponent<UIButton>();
                 btn.onClick.Clear();
-                btn.onClick.Add(new EventDelegate(OnWarPetBtnClick, obj));
+                btn.onClick.Add(new EventDelegate(OnWarPetBtnClick, unitObj));
             }
 
             if(i < SortList.Count)
             {
-                obj.name = SortList[i].Guid.ToString();
-                if (ResetUnit(obj.transform, SortList[i].Guid))
+                unitObj.name = SortList[i].Guid.ToString();
+                if (ResetUnit(unitObj.transform, SortList[i].Guid))
                 {
                     nCount++;
                 }
             }
             else
             {
-                obj.name = "LockUnit";
-                ResetLockUnit(obj.transform);
+                unitObj.name = "LockUnit";
+                ResetLockUnit(unitObj.transform);
             }
             count++;
         }
