@@ -1745,15 +1745,15 @@ public class CopySceneRankUILogic : ComponentBase
     {
     }
 
-    private void InitFlagHp(List<int> list)
+    private void InitFlagHp(List<int> flagHpList)
     {
         for (int i = 0; i < 3; i++)
         {
-            if (i >= list.Count)
+            if (i >= flagHpList.Count)
             {
                 break;
             }
-            int hp = Mathf.Max(0, list[i]);
+            int hp = Mathf.Max(0, flagHpList[i]);
             if (hp < this.FlagHp[i] && hp > 0)
             {
                 this.FlagEndTime[i] = Time.time + 1.5f;
@@ -2216,20 +2216,20 @@ public class CopySceneRankUILogic : ComponentBase
         int count = 0;
         for (int i = 0; i < this.m_RankList.Count; i++)
         {
-            GameObject gameObject = null;
+            GameObject recordObj = null;
             if (i < this.RecordListTr.childCount)
             {
-                gameObject = this.RecordListTr.GetChild(i).gameObject;
-                if (!gameObject.activeSelf)
+                recordObj = this.RecordListTr.GetChild(i).gameObject;
+                if (!recordObj.activeSelf)
                 {
-                    gameObject.SetActive(true);
+                    recordObj.SetActive(true);
                 }
-                itemTransform = gameObject.transform;
+                itemTransform = recordObj.transform;
             }
-            if (gameObject == null)
+            if (recordObj == null)
             {
-                gameObject = global::UnityEngine.Object.Instantiate<GameObject>(this.RecordItem);
-                itemTransform = gameObject.transform;
+                recordObj = global::UnityEngine.Object.Instantiate<GameObject>(this.RecordItem);
+                itemTransform = recordObj.transform;
                 itemTransform.parent = this.RecordList.transform;
                 itemTransform.localPosition = Vector3.zero;
                 itemTransform.localRotation = Quaternion.identity;
@@ -2338,24 +2338,24 @@ public class CopySceneRankUILogic : ComponentBase
         int count = 0;
         for (int i = 0; i < this.m_RankList.Count; i++)
         {
-            GameObject gameObject = null;
+            GameObject damageObj = null;
             if (i < this.DamageListTr.childCount)
             {
-                gameObject = this.DamageListTr.GetChild(i).gameObject;
-                if (!gameObject.activeSelf)
+                damageObj = this.DamageListTr.GetChild(i).gameObject;
+                if (!damageObj.activeSelf)
                 {
-                    gameObject.SetActive(true);
+                    damageObj.SetActive(true);
                 }
             }
-            if (gameObject == null)
+            if (damageObj == null)
             {
-                gameObject = global::UnityEngine.Object.Instantiate<GameObject>(this.RankUser);
-                gameObject.transform.parent = this.DamageListTr;
-                gameObject.transform.localPosition = Vector3.zero;
-                gameObject.transform.localRotation = Quaternion.identity;
-                gameObject.transform.localScale = Vector3.one;
+                damageObj = global::UnityEngine.Object.Instantiate<GameObject>(this.RankUser);
+                damageObj.transform.parent = this.DamageListTr;
+                damageObj.transform.localPosition = Vector3.zero;
+                damageObj.transform.localRotation = Quaternion.identity;
+                damageObj.transform.localScale = Vector3.one;
             }
-            Transform itemTransform = gameObject.transform;
+            Transform itemTransform = damageObj.transform;
             child = itemTransform.Find("Name");
             if (child != null)
             {
@@ -2800,10 +2800,10 @@ public class CopySceneRankUILogic : ComponentBase
         }
         if (!mState)
         {
-            Transform transform = mAnim.transform.Find("kongzhi");
-            if (transform != null)
+            Transform kongzhiTr = mAnim.transform.Find("kongzhi");
+            if (kongzhiTr != null)
             {
-                transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+                kongzhiTr.rotation = new Quaternion(0f, 0f, 0f, 0f);
             }
         }
     }
