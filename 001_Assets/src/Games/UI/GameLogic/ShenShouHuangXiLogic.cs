@@ -402,9 +402,9 @@ public class ShenShouHuangXiLogic : ComponentBase
         }
     }
 
-    private void UpdateRightLockPrefabData(GameObject obj, LockAttrData attrData)
+    private void UpdateRightLockPrefabData(GameObject lockObj, LockAttrData attrData)
     {
-        if (obj == null)
+        if (lockObj == null)
         {
             return;
         }
@@ -417,12 +417,12 @@ public class ShenShouHuangXiLogic : ComponentBase
         string attrColor = isUnLock ? "[5FFFB9]" : "[707070]";
         string attrName = attrNameColor + UITool.GetFormatAttrName(id) + "+" + UIManager.GetAttrValueTxt(value, (EPropertyType)id);
 
-        UIManager.SetLabel(obj.transform.Find("AttrName").GetComponent<UILabel>(), attrName);
+        UIManager.SetLabel(lockObj.transform.Find("AttrName").GetComponent<UILabel>(), attrName);
 
         string strNeedCount = isUnLock ? StrDictionary.GetClientDictionaryString(30070010) :
             GetJiHuoAttrDes(needCount);
 
-        UIManager.SetLabel(obj.transform.Find("UnLock").GetComponent<UILabel>(), attrColor + strNeedCount);
+        UIManager.SetLabel(lockObj.transform.Find("UnLock").GetComponent<UILabel>(), attrColor + strNeedCount);
     }
 
     private string GetJiHuoAttrDes(int unlockCount)
@@ -546,9 +546,9 @@ public class ShenShouHuangXiLogic : ComponentBase
         builder.Append(strown);
         builder.Append("/");
         builder.Append(need);
-        string text = builder.ToString();
+        string countText = builder.ToString();
         MyStrBuilder.Recycle(builder);
-        m_ItemCtrl.SetCountLabel(text);
+        m_ItemCtrl.SetCountLabel(countText);
     }
 
     private void UpdatePowerByLevel()
@@ -647,11 +647,11 @@ public class ShenShouHuangXiLogic : ComponentBase
                 int count = m_LockGrid.transform.childCount;
                 for (int index = 0; index < count; index++)
                 {
-                    Transform obj = m_LockGrid.transform.GetChild(index);
+                    Transform lockTr = m_LockGrid.transform.GetChild(index);
                     int lvUpId = 0;
-                    if (int.TryParse(obj.name, out lvUpId) && lvUpId <= m_ShouHuangXiParam + unlock)
+                    if (int.TryParse(lockTr.name, out lvUpId) && lvUpId <= m_ShouHuangXiParam + unlock)
                     {
-                        GameObject effePoint = obj.Find("Effect").gameObject;
+                        GameObject effePoint = lockTr.Find("Effect").gameObject;
                         if (!effePoint.activeSelf)
                         {
                             effePoint.SetActive(true);
