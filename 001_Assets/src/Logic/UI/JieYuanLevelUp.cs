@@ -546,9 +546,9 @@ public class JieYuanLevelUpUI : ComponentBase
             return;
         }
         GameManager.gameManager.SoundManager.PlaySoundEffect(22023);
-        bool flag = m_OldLevel < m_NowLevel;
+        bool isLevelingUp = m_OldLevel < m_NowLevel;
         m_OldExp += Mathf.Max(1, Convert.ToInt32(m_Speed * Time.deltaTime));
-        if (flag && m_OldExp >= m_OldNeedExp)
+        if (isLevelingUp && m_OldExp >= m_OldNeedExp)
         {
             m_OldExp = 0;
             m_OldLevel++;
@@ -557,7 +557,7 @@ public class JieYuanLevelUpUI : ComponentBase
             ShowLevelUpEffect();
             if (m_OldLevel >= m_NowLevel)
             {
-                flag = false;
+                isLevelingUp = false;
             }
         }
         float curExpProgress = (float)m_OldExp / (float)m_OldNeedExp;
@@ -568,14 +568,14 @@ public class JieYuanLevelUpUI : ComponentBase
         sb.Append(m_OldExp);
         sb.Append("/");
         sb.Append(m_NeedExp);
-        string text = sb.ToString();
+        string expText = sb.ToString();
         MyStrBuilder.Recycle(sb);
-        UIManager.SetLabel(m_Exp, text);
+        UIManager.SetLabel(m_Exp, expText);
 
         m_JieYuanExpEffect.transform.localPosition = new Vector3((float) m_JieYuanCurExp.minWidth + (float) (m_JieYuanCurExp.width - m_JieYuanCurExp.minWidth) * curExpProgress, 0f, 0f);
         m_JieYuanExpEffect.SetActive(curExpProgress > float.Epsilon);
 
-        if (!flag && m_OldExp >= m_NowExp)
+        if (!isLevelingUp && m_OldExp >= m_NowExp)
         {
             UpdateJieYuanData(CurId);
             if (bIsAuto)
