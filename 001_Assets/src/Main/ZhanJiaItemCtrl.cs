@@ -684,9 +684,9 @@ public class ZhanJiaItemCtrl : ComponentBase
                     System.Text.StringBuilder titleSb = MyStrBuilder.Get();
                     titleSb.Append("x");
                     titleSb.Append(lvl);
-                    string text = titleSb.ToString();
+                    string lvlText = titleSb.ToString();
                     MyStrBuilder.Recycle(titleSb);
-                    UIManager.SetLabel(PracticeLvl, text);
+                    UIManager.SetLabel(PracticeLvl, lvlText);
                     PracticeLvl.gameObject.SetActive(true);
                 }
             }
