@@ -115,9 +115,9 @@ internal class ChatTool
                 strBuilder.Append ("|");
             }
         }
-        string str = strBuilder.ToString();
+        string urlDataText = strBuilder.ToString();
         MyStrBuilder.Recycle(strBuilder);
-        return str;
+        return urlDataText;
     }
     public static void RecleUrlDataList(List<UrlData> list)
     {
@@ -125,15 +125,15 @@ internal class ChatTool
     }
     public static List<UrlData> GetUrlDataFromString(string url)
     {
-         List<UrlData> list = MyListPool<UrlData>.Get();
+         List<UrlData> urlList = MyListPool<UrlData>.Get();
 
         if (string.IsNullOrEmpty(url))
         {
-            return list;
+            return urlList;
         }
         if (url.Contains("Pos:") || url.Contains("FullStr:"))
         {
-            return list;
+            return urlList;
         }
         string[] vUrlArr = url.Split('|');
         for (int j = 0; j < vUrlArr.Length; j++)
@@ -149,28 +149,28 @@ internal class ChatTool
                 {
                     vUrlData.Params.Add(vParam2[k]);
                 }
-                list.Add(vUrlData);
+                urlList.Add(vUrlData);
             }
         }
-        return list;
+        return urlList;
     }
     public static void AddTeamInfoChat(int strId, params object[] param)
     {
         string contentStr = null;
         string[] param2 = new string[param.Length != 0 ? (param.Length / 2 + 1) : 0];
-        List<UrlData> list;
-        int num;
-        for (num = 0; num < param.Length; num += 2)
+        List<UrlData> urlList;
+        int paramIndex;
+        for (paramIndex = 0; paramIndex < param.Length; paramIndex += 2)
         {
-            if (num >= param.Length || param2.Length == 0)
+            if (paramIndex >= param.Length || param2.Length == 0)
             {
                 break;
             }
 
-			param2 [num / 2] = param [num].ToString ();
+			param2 [paramIndex / 2] = param [paramIndex].ToString ();
         }
 		contentStr = StrDictionary.GetClientDictionaryString (strId, param2);
-        list = MyListPool<UrlData>.Get();
+        urlList = MyListPool<UrlData>.Get();
         if (param.Length > 1)
         {
             for (int j = 0; j < param.Length; j += 2)
@@ -181,25 +181,25 @@ internal class ChatTool
                 }
 				if (!string.IsNullOrEmpty (contentStr)) 
 				{
-					string str = param [j] as string;
-					int startPos = contentStr.IndexOf (str);
+					string playerName = param [j] as string;
+					int startPos = contentStr.IndexOf (playerName);
 					if (startPos >= 0) {
-						list.Add (CreateUrlData (str, startPos, EChatUrlType.Player, ((long)param [j + 1]).ToString ()));
+						urlList.Add (CreateUrlData (playerName, startPos, EChatUrlType.Player, ((long)param [j + 1]).ToString ()));
 					}
 				}
             }
         }
-        GameManager.gameManager.ChatManager.AddLocalChat(EChannalType.CHANNAL_TYPE_NOTE, contentStr, null, list);
-        MyListPool<UrlData>.Recycle(list);
+        GameManager.gameManager.ChatManager.AddLocalChat(EChannalType.CHANNAL_TYPE_NOTE, contentStr, null, urlList);
+        MyListPool<UrlData>.Recycle(urlList);
     }
     public static void AddTeamInfoChatContainLevel(int strId, params object[] param)
     {
         string contentStr = null;
         string[] param2 = new string[param.Length != 0 ? (param.Length - Mathf.FloorToInt((float)(param.Length / 3))):0];
 		int count = 0;
-        List<UrlData> list;
-        int num;
-        for (num = 0; num < param.Length; num ++)
+        List<UrlData> urlList;
+        int paramIndex;
+        for (paramIndex = 0; paramIndex < param.Length; paramIndex ++)
         {
 			if (count % 3 == 2) 
 				count++;
@@ -208,12 +208,12 @@ internal class ChatTool
 			{
 				break;
 			}
-			param2 [num] = param [count].ToString();
+			param2 [paramIndex] = param [count].ToString();
 			count++;
         }
 
         contentStr = StrDictionary.GetClientDictionaryString (strId, param2);
-        list = MyListPool<UrlData>.Get();
+        urlList = MyListPool<UrlData>.Get();
         if (param.Length > 1)
         {
             for (int j = 0; j < param.Length; j += 3)
@@ -224,16 +224,16 @@ internal class ChatTool
                 }
                 if (!string.IsNullOrEmpty (contentStr)) 
                 {
-                    string str = param [j] as string;
-                    int startPos = contentStr.IndexOf (str);
+                    string playerName = param [j] as string;
+                    int startPos = contentStr.IndexOf (playerName);
                     if (startPos >= 0) {
-                        list.Add (CreateUrlData (str, startPos, EChatUrlType.Player, ((long)param [j + 2]).ToString ()));
+                        urlList.Add (CreateUrlData (playerName, startPos, EChatUrlType.Player, ((long)param [j + 2]).ToString ()));
                     }
                 }
             }
         }
-        GameManager.gameManager.ChatManager.AddLocalChat(EChannalType.CHANNAL_TYPE_NOTE, contentStr, null, list);
-        MyListPool<UrlData>.Recycle(list);
+        GameManager.gameManager.ChatManager.AddLocalChat(EChannalType.CHANNAL_TYPE_NOTE, contentStr, null, urlList);
+        MyListPool<UrlData>.Recycle(urlList);
     }
     public static void ResetUrlDataStartPosition(List<UrlData> list, int startIdx, int pos, int length)
     {
@@ -286,9 +286,9 @@ internal class ChatTool
 		strBuilder.Append ("][u]");
 		strBuilder.Append (vUrlData.ShowStr);
 		strBuilder.Append ("[/u][/url]");
-        string str = strBuilder.ToString();
+        string fullUrl = strBuilder.ToString();
         MyStrBuilder.Recycle(strBuilder);
-        return str;
+        return fullUrl;
     }
     public static string GetUrlString(UrlData vUrlData)
     {
@@ -299,9 +299,9 @@ internal class ChatTool
 			strBuilder.Append ("_");
 			strBuilder.Append (vUrlData.Params [q]);
         }
-		string str = strBuilder.ToString();
+		string urlString = strBuilder.ToString();
         MyStrBuilder.Recycle(strBuilder);
-        return str;
+        return urlString;
     }
     public static bool IsContainEmotion(string text, string anatext, out int startIdx, out int endIdx, out string symbol)
     {
@@ -377,31 +377,31 @@ internal class ChatTool
             return bRet;
         }
         SetUpNGUIText(nLabel);
-        string text = nLabel.text;
-        if (text.Contains(strUrl))
+        string labelText = nLabel.text;
+        if (labelText.Contains(strUrl))
         {
             bRet = true;
             if (bRight)
             {
-                text = text.Substring(0, text.IndexOf(strUrl) + strUrl.Length);
+                labelText = labelText.Substring(0, labelText.IndexOf(strUrl) + strUrl.Length);
             }
             else
             {
-                text = text.Substring(0, text.IndexOf(strUrl));
+                labelText = labelText.Substring(0, labelText.IndexOf(strUrl));
             }
-            text = NGUIText.StripSymbols(text);
+            labelText = NGUIText.StripSymbols(labelText);
             int index = 0;
             Vector2 size = Vector2.zero;
             float fLineheight = nLabel.height;
-            if (!string.IsNullOrEmpty(text))
+            if (!string.IsNullOrEmpty(labelText))
             {
-                fLineheight = NGUIText.CalculatePrintedSize(text.Substring(0, 1)).y;
+                fLineheight = NGUIText.CalculatePrintedSize(labelText.Substring(0, 1)).y;
             }
             float nYAdd = 0;
             float nLineIndex = 1.0f;
-            for (int i =0;i<= text.Length;i++)
+            for (int i =0;i<= labelText.Length;i++)
             {
-                size = NGUIText.CalculatePrintedSize(text.Substring(index,i - index));
+                size = NGUIText.CalculatePrintedSize(labelText.Substring(index,i - index));
                 if (size.y > fLineheight)
                 {
                     nYAdd = (size.y - fLineheight);
@@ -409,9 +409,9 @@ internal class ChatTool
                     index = i- 1;
                 }
                 nPos.x = size.x;
-                if (i == text.Length)
+                if (i == labelText.Length)
                 {
-                    nPos.x = (int)NGUIText.CalculatePrintedSize(text.Substring(index, i - index)).x + 1;
+                    nPos.x = (int)NGUIText.CalculatePrintedSize(labelText.Substring(index, i - index)).x + 1;
                 }
             }
             nPos.y = -(nYAdd * (nLineIndex - 1) + fLineheight) + fLineheight + 3;
@@ -1388,9 +1388,9 @@ internal class ChatTool
 		strBuilder.Append (color);
 		strBuilder.Append (content);
 		strBuilder.Append ("[-]");
-        string str = strBuilder.ToString();
+        string coloredText = strBuilder.ToString();
         MyStrBuilder.Recycle(strBuilder);
-        return str;
+        return coloredText;
 	}
 	public static string GetStringByColor(Color color)
 	{
@@ -1398,9 +1398,9 @@ internal class ChatTool
 		strBuilder.Append ("[");
 		strBuilder.Append (UIManager.Instance ().GetColorString (color));
 		strBuilder.Append ("]");
-        string str = strBuilder.ToString();
+        string colorText = strBuilder.ToString();
         MyStrBuilder.Recycle(strBuilder);
-        return str;
+        return colorText;
 	}
 	public static string GetChannalColor(EChannalType type, int style = 0)
 	{
