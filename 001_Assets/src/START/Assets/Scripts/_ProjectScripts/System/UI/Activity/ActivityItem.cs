@@ -300,14 +300,14 @@ public class ActivityItem : ComponentBase
                     {
                         SetBtnVisible(BtnType.ZhuZhan);
                         m_ZhuZhanLabel.gameObject.SetActive(true);
-                        var text = MyStrBuilder.Get();
+                        var rewardBuilder = MyStrBuilder.Get();
                         const string colStr = "[00c200]";
-                        text.Append(colStr);
-                        text.Append(m_CopySceneData.ExtraPassReward);
-                        text.Append(StrDictionary.GetClientDictionaryString(1662023));
-                        string str = text.ToString();
-                        MyStrBuilder.Recycle(text);
-                        m_ZhuZhanLabel.text = str;
+                        rewardBuilder.Append(colStr);
+                        rewardBuilder.Append(m_CopySceneData.ExtraPassReward);
+                        rewardBuilder.Append(StrDictionary.GetClientDictionaryString(1662023));
+                        string rewardText = rewardBuilder.ToString();
+                        MyStrBuilder.Recycle(rewardBuilder);
+                        m_ZhuZhanLabel.text = rewardText;
                     }
                     else
                     {
@@ -390,43 +390,43 @@ public class ActivityItem : ComponentBase
         {
             if (MissionResetFlag)
             {
-                var text = MyStrBuilder.Get();
-                text.Append("0/");
+                var countBuilder = MyStrBuilder.Get();
+                countBuilder.Append("0/");
 
                 if (buyTiems / 100 != refreshTime)
                 {
-                    text.Append(m_Data.Rounds + addCount);
+                    countBuilder.Append(m_Data.Rounds + addCount);
                 }
                 else
                 {
-                    text.Append(m_Data.Rounds + buyTiems % 100 + addCount);
+                    countBuilder.Append(m_Data.Rounds + buyTiems % 100 + addCount);
                 }
 
-                var countText = text.ToString();
-                MyStrBuilder.Recycle(text);
+                var countText = countBuilder.ToString();
+                MyStrBuilder.Recycle(countBuilder);
                 m_ActivityCount.text = countText;
             }
             else
             {
                 if (buyTiems / 100 != refreshTime)
                 {
-                    var text = MyStrBuilder.Get();
-                    text.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.JoinCountId) % 100);
-                    text.Append("/");
-                    text.Append(m_Data.Rounds + addCount);
-                    var countText = text.ToString();
-                    MyStrBuilder.Recycle(text);
+                    var countBuilder = MyStrBuilder.Get();
+                    countBuilder.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.JoinCountId) % 100);
+                    countBuilder.Append("/");
+                    countBuilder.Append(m_Data.Rounds + addCount);
+                    var countText = countBuilder.ToString();
+                    MyStrBuilder.Recycle(countBuilder);
 
                     m_ActivityCount.text = countText;
                 }
                 else
                 {
-                    var text = MyStrBuilder.Get();
-                    text.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.JoinCountId) % 100);
-                    text.Append("/");
-                    text.Append(m_Data.Rounds + buyTiems % 100 + addCount);
-                    var countText = text.ToString();
-                    MyStrBuilder.Recycle(text);
+                    var countBuilder = MyStrBuilder.Get();
+                    countBuilder.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.JoinCountId) % 100);
+                    countBuilder.Append("/");
+                    countBuilder.Append(m_Data.Rounds + buyTiems % 100 + addCount);
+                    var countText = countBuilder.ToString();
+                    MyStrBuilder.Recycle(countBuilder);
 
                     m_ActivityCount.text = countText;
                 }
@@ -531,14 +531,14 @@ public class ActivityItem : ComponentBase
                             {
                                 SetBtnVisible(BtnType.ZhuZhan);
                                 m_ZhuZhanLabel.gameObject.SetActive(true);
-                                var text = MyStrBuilder.Get();
+                                var rewardBuilder = MyStrBuilder.Get();
                                 const string colStr = "[00c200]";
-                                text.Append(colStr);
-                                text.Append(m_CopySceneData.ExtraPassReward);
-                                text.Append(StrDictionary.GetClientDictionaryString(1662023));
-                                string str = text.ToString();
-                                MyStrBuilder.Recycle(text);
-                                m_ZhuZhanLabel.text = str;
+                                rewardBuilder.Append(colStr);
+                                rewardBuilder.Append(m_CopySceneData.ExtraPassReward);
+                                rewardBuilder.Append(StrDictionary.GetClientDictionaryString(1662023));
+                                string rewardText = rewardBuilder.ToString();
+                                MyStrBuilder.Recycle(rewardBuilder);
+                                m_ZhuZhanLabel.text = rewardText;
                             }
                             else
                             {
@@ -704,22 +704,22 @@ public class ActivityItem : ComponentBase
         int minute = m_CDTime / 60;
         int second = m_CDTime % 60;
 
-        var text = MyStrBuilder.Get();
+        var timeBuilder = MyStrBuilder.Get();
 
         if (minute < 10)
         {
-            text.Append("0");
+            timeBuilder.Append("0");
         }
-        text.Append(minute);
-        text.Append(":");
+        timeBuilder.Append(minute);
+        timeBuilder.Append(":");
         if (second < 10)
         {
-            text.Append("0");
+            timeBuilder.Append("0");
         }
-        text.Append(second);
+        timeBuilder.Append(second);
 
-        var countText = text.ToString();
-        MyStrBuilder.Recycle(text);
+        var countText = timeBuilder.ToString();
+        MyStrBuilder.Recycle(timeBuilder);
 
         m_CDLabel.text = countText;
         if (m_CDTime == 0 && m_CDObj.gameObject != null)
@@ -756,11 +756,11 @@ public class ActivityItem : ComponentBase
         {
             if (MissionResetFlag)
             {
-                var text = MyStrBuilder.Get();
-                text.Append("0/");
-                text.Append(m_Data.Rounds);
-                var countText = text.ToString();
-                MyStrBuilder.Recycle(text);
+                var countBuilder = MyStrBuilder.Get();
+                countBuilder.Append("0/");
+                countBuilder.Append(m_Data.Rounds);
+                var countText = countBuilder.ToString();
+                MyStrBuilder.Recycle(countBuilder);
 
                 m_ActivityCount.text = countText;
             }
@@ -772,12 +772,12 @@ public class ActivityItem : ComponentBase
                     jionCount = m_Data.Rounds;
                 }
 
-                var text = MyStrBuilder.Get();
-                text.Append(jionCount);
-                text.Append("/");
-                text.Append(m_Data.Rounds);
-                var countText = text.ToString();
-                MyStrBuilder.Recycle(text);
+                var countBuilder = MyStrBuilder.Get();
+                countBuilder.Append(jionCount);
+                countBuilder.Append("/");
+                countBuilder.Append(m_Data.Rounds);
+                var countText = countBuilder.ToString();
+                MyStrBuilder.Recycle(countBuilder);
 
                 m_ActivityCount.text = countText;
             }
@@ -953,12 +953,12 @@ public class ActivityItem : ComponentBase
             }
         }
 
-        var num = MyStrBuilder.Get();
-        num.Append(tempCount);
-        num.Append("/");
-        num.Append(tempTotalPoint);
-        string byNum = num.ToString();
-        MyStrBuilder.Recycle(num);
+        var pointBuilder = MyStrBuilder.Get();
+        pointBuilder.Append(tempCount);
+        pointBuilder.Append("/");
+        pointBuilder.Append(tempTotalPoint);
+        string byNum = pointBuilder.ToString();
+        MyStrBuilder.Recycle(pointBuilder);
 
         m_ActivityNum.text = byNum;
         FB_CommonItem commonItemBase = FB_CommonItemProvider.Instance.GetDataById(vData.Icon);
@@ -1176,22 +1176,22 @@ public class ActivityItem : ComponentBase
             {
                 if (MissionResetFlag_Week)
                 {
-                    var text = MyStrBuilder.Get();
-                    text.Append("0/");
-                    text.Append(m_Data.Rounds);
-                    var countText = text.ToString();
-                    MyStrBuilder.Recycle(text);
+                    var countBuilder = MyStrBuilder.Get();
+                    countBuilder.Append("0/");
+                    countBuilder.Append(m_Data.Rounds);
+                    var countText = countBuilder.ToString();
+                    MyStrBuilder.Recycle(countBuilder);
 
                     m_ActivityCount.text = countText;
                 }
                 else
                 {
-                    var text = MyStrBuilder.Get();
-                    text.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.JoinCountId) % 100);
-                    text.Append("/");
-                    text.Append(m_Data.Rounds);
-                    var countText = text.ToString();
-                    MyStrBuilder.Recycle(text);
+                    var countBuilder = MyStrBuilder.Get();
+                    countBuilder.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.JoinCountId) % 100);
+                    countBuilder.Append("/");
+                    countBuilder.Append(m_Data.Rounds);
+                    var countText = countBuilder.ToString();
+                    MyStrBuilder.Recycle(countBuilder);
 
                     m_ActivityCount.text = countText;
                 }
@@ -1200,22 +1200,22 @@ public class ActivityItem : ComponentBase
             {
                 if (MissionResetFlag)
                 {
-                    var text = MyStrBuilder.Get();
-                    text.Append("0/");
-                    text.Append(m_Data.Rounds);
-                    var countText = text.ToString();
-                    MyStrBuilder.Recycle(text);
+                    var countBuilder = MyStrBuilder.Get();
+                    countBuilder.Append("0/");
+                    countBuilder.Append(m_Data.Rounds);
+                    var countText = countBuilder.ToString();
+                    MyStrBuilder.Recycle(countBuilder);
 
                     m_ActivityCount.text = countText;
                 }
                 else
                 {
-                    var text = MyStrBuilder.Get();
-                    text.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.JoinCountId) % 100);
-                    text.Append("/");
-                    text.Append(m_Data.Rounds);
-                    var countText = text.ToString();
-                    MyStrBuilder.Recycle(text);
+                    var countBuilder = MyStrBuilder.Get();
+                    countBuilder.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.JoinCountId) % 100);
+                    countBuilder.Append("/");
+                    countBuilder.Append(m_Data.Rounds);
+                    var countText = countBuilder.ToString();
+                    MyStrBuilder.Recycle(countBuilder);
 
                     m_ActivityCount.text = countText;
                 }
@@ -1368,22 +1368,22 @@ public class ActivityItem : ComponentBase
 
                         if (MissionResetFlag)
                         {
-                            var text = MyStrBuilder.Get();
-                            text.Append("0/");
+                            var countBuilder = MyStrBuilder.Get();
+                            countBuilder.Append("0/");
 
                             if (missionDataById2 / 100 != refreshTime)
                             {
                                 rounds = m_Data.Rounds + addCount;
-                                text.Append(rounds);
+                                countBuilder.Append(rounds);
                             }
                             else
                             {
                                 rounds = m_Data.Rounds + missionDataById2 % 100 + addCount;
-                                text.Append(rounds);
+                                countBuilder.Append(rounds);
                             }
 
-                            var countText = text.ToString();
-                            MyStrBuilder.Recycle(text);
+                            var countText = countBuilder.ToString();
+                            MyStrBuilder.Recycle(countBuilder);
                             m_ActivityCount.text = countText;
                         }
                         else
@@ -1393,12 +1393,12 @@ public class ActivityItem : ComponentBase
                                 rounds = m_Data.Rounds + addCount;
                                 paddingCount1 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.JoinCountId) % 100;
 
-                                var text = MyStrBuilder.Get();
-                                text.Append(paddingCount1);
-                                text.Append("/");
-                                text.Append(rounds);
-                                var countText = text.ToString();
-                                MyStrBuilder.Recycle(text);
+                                var countBuilder = MyStrBuilder.Get();
+                                countBuilder.Append(paddingCount1);
+                                countBuilder.Append("/");
+                                countBuilder.Append(rounds);
+                                var countText = countBuilder.ToString();
+                                MyStrBuilder.Recycle(countBuilder);
 
                                 m_ActivityCount.text = countText;
                             }
@@ -1407,12 +1407,12 @@ public class ActivityItem : ComponentBase
                                 rounds = m_Data.Rounds + missionDataById2 % 100 + addCount;
                                 paddingCount1 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vData.JoinCountId) % 100;
 
-                                var text = MyStrBuilder.Get();
-                                text.Append(paddingCount1);
-                                text.Append("/");
-                                text.Append(rounds);
-                                var countText = text.ToString();
-                                MyStrBuilder.Recycle(text);
+                                var countBuilder = MyStrBuilder.Get();
+                                countBuilder.Append(paddingCount1);
+                                countBuilder.Append("/");
+                                countBuilder.Append(rounds);
+                                var countText = countBuilder.ToString();
+                                MyStrBuilder.Recycle(countBuilder);
 
                                 m_ActivityCount.text = countText;
                             }
@@ -1449,8 +1449,8 @@ public class ActivityItem : ComponentBase
 
                     if (m_Data.ActivityType == (int)ActivityCompetitionType.ActivityCompetitionType_SINGLE && m_Data.ID == 49)
                     {
-                        bool flag = GameManager.gameManager.UpAndRedPointManager.CheckLadderRedPoint();
-                        m_RedPoint.SetActive(flag);
+                        bool showRedPoint = GameManager.gameManager.UpAndRedPointManager.CheckLadderRedPoint();
+                        m_RedPoint.SetActive(showRedPoint);
                     }
                 }
                 break;
@@ -1470,17 +1470,17 @@ public class ActivityItem : ComponentBase
 
                     if (vData.OpenTimeType == (int)ActivtiyOpenTimeType.ActivtiyOpenTimeType_HH_MM)
                     {
-                        var text = MyStrBuilder.Get();
-                        text.Append(h);
-                        text.Append(":");
+                        var timeBuilder = MyStrBuilder.Get();
+                        timeBuilder.Append(h);
+                        timeBuilder.Append(":");
                         if (m < 10)
                         {
-                            text.Append("0");
+                            timeBuilder.Append("0");
                         }
-                        text.Append(m);
-                        text.Append(StrDictionary.GetClientDictionaryString(1662022));
-                        string timeStr = text.ToString();
-                        MyStrBuilder.Recycle(text);
+                        timeBuilder.Append(m);
+                        timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662022));
+                        string timeStr = timeBuilder.ToString();
+                        MyStrBuilder.Recycle(timeBuilder);
 
                         btnLabel.text = timeStr;
                         SortTime = h * 100 + m;
@@ -1494,17 +1494,17 @@ public class ActivityItem : ComponentBase
                             if (vData.GetOpenTimeList(i) / 10000 == dayOfWeek)
                             {
                                 isTimeOut = true;
-                                var text = MyStrBuilder.Get();
-                                text.Append(h);
-                                text.Append(":");
+                                var timeBuilder = MyStrBuilder.Get();
+                                timeBuilder.Append(h);
+                                timeBuilder.Append(":");
                                 if (m < 10)
                                 {
-                                    text.Append("0");
+                                    timeBuilder.Append("0");
                                 }
-                                text.Append(m);
-                                text.Append(StrDictionary.GetClientDictionaryString(1662022));
-                                string timeStr = text.ToString();
-                                MyStrBuilder.Recycle(text);
+                                timeBuilder.Append(m);
+                                timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662022));
+                                string timeStr = timeBuilder.ToString();
+                                MyStrBuilder.Recycle(timeBuilder);
 
                                 btnLabel.text = timeStr;
                                 SortTime = h * 100 + m;
@@ -1535,23 +1535,23 @@ public class ActivityItem : ComponentBase
 
                             if (showWeekDay == -1)
                             {
-                                var text = MyStrBuilder.Get();
-                                text.Append(StrDictionary.GetClientDictionaryString(1662027));
-                                text.Append(m_WeekDay[showWeekDayOfNum[0]]);
-                                text.Append(StrDictionary.GetClientDictionaryString(1662022));
-                                string timeStr = text.ToString();
-                                MyStrBuilder.Recycle(text);
+                                var timeBuilder = MyStrBuilder.Get();
+                                timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662027));
+                                timeBuilder.Append(m_WeekDay[showWeekDayOfNum[0]]);
+                                timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662022));
+                                string timeStr = timeBuilder.ToString();
+                                MyStrBuilder.Recycle(timeBuilder);
 
                                 btnLabel.text = timeStr;
                             }
                             else
                             {
-                                var text = MyStrBuilder.Get();
-                                text.Append(StrDictionary.GetClientDictionaryString(1662027));
-                                text.Append(m_WeekDay[showWeekDayOfNum[showWeekDay]]);
-                                text.Append(StrDictionary.GetClientDictionaryString(1662022));
-                                string timeStr = text.ToString();
-                                MyStrBuilder.Recycle(text);
+                                var timeBuilder = MyStrBuilder.Get();
+                                timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662027));
+                                timeBuilder.Append(m_WeekDay[showWeekDayOfNum[showWeekDay]]);
+                                timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662022));
+                                string timeStr = timeBuilder.ToString();
+                                MyStrBuilder.Recycle(timeBuilder);
 
                                 btnLabel.text = timeStr;
                             }
@@ -1563,30 +1563,30 @@ public class ActivityItem : ComponentBase
                         int time = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.eRT_ByDay);
                         if (curTime == time % 10000)
                         {
-                            var text = MyStrBuilder.Get();
-                            text.Append(h);
-                            text.Append(":");
+                            var timeBuilder = MyStrBuilder.Get();
+                            timeBuilder.Append(h);
+                            timeBuilder.Append(":");
                             if (m < 10)
                             {
-                                text.Append("0");
+                                timeBuilder.Append("0");
                             }
-                            text.Append(m);
-                            text.Append(StrDictionary.GetClientDictionaryString(1662022));
-                            string timeStr = text.ToString();
-                            MyStrBuilder.Recycle(text);
+                            timeBuilder.Append(m);
+                            timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662022));
+                            string timeStr = timeBuilder.ToString();
+                            MyStrBuilder.Recycle(timeBuilder);
 
                             btnLabel.text = timeStr;
                             SortTime = h * 100 + m;
                         }
                         else
                         {
-                            var text = MyStrBuilder.Get();
-                            text.Append(curTime / 100);
-                            text.Append(StrDictionary.GetClientDictionaryString(60000053));
-                            text.Append(curTime % 100);
-                            text.Append(StrDictionary.GetClientDictionaryString(1662028));
-                            string timeStr = text.ToString();
-                            MyStrBuilder.Recycle(text);
+                            var timeBuilder = MyStrBuilder.Get();
+                            timeBuilder.Append(curTime / 100);
+                            timeBuilder.Append(StrDictionary.GetClientDictionaryString(60000053));
+                            timeBuilder.Append(curTime % 100);
+                            timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662028));
+                            string timeStr = timeBuilder.ToString();
+                            MyStrBuilder.Recycle(timeBuilder);
 
                             btnLabel.text = timeStr;
                         }
@@ -1602,17 +1602,17 @@ public class ActivityItem : ComponentBase
                             string showWeekDay = "";
                             if (serverOpenNow == dayOfWeek)
                             {
-                                var text = MyStrBuilder.Get();
-                                text.Append(h);
-                                text.Append(":");
+                                var timeBuilder = MyStrBuilder.Get();
+                                timeBuilder.Append(h);
+                                timeBuilder.Append(":");
                                 if (m < 10)
                                 {
-                                    text.Append("0");
+                                    timeBuilder.Append("0");
                                 }
-                                text.Append(m);
-                                text.Append(StrDictionary.GetClientDictionaryString(1662022));
-                                string timeStr = text.ToString();
-                                MyStrBuilder.Recycle(text);
+                                timeBuilder.Append(m);
+                                timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662022));
+                                string timeStr = timeBuilder.ToString();
+                                MyStrBuilder.Recycle(timeBuilder);
 
                                 showWeekDay = timeStr;
                                 SortTime = h * 100 + m;
@@ -1667,23 +1667,23 @@ public class ActivityItem : ComponentBase
 
                                     if (showWeekDayOfIndex == -1)
                                     {
-                                        var text = MyStrBuilder.Get();
-                                        text.Append(StrDictionary.GetClientDictionaryString(1662027));
-                                        text.Append(m_WeekDay[showWeekDayOfNum[0]]);
-                                        text.Append(StrDictionary.GetClientDictionaryString(1662022));
-                                        string timeStr = text.ToString();
-                                        MyStrBuilder.Recycle(text);
+                                        var timeBuilder = MyStrBuilder.Get();
+                                        timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662027));
+                                        timeBuilder.Append(m_WeekDay[showWeekDayOfNum[0]]);
+                                        timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662022));
+                                        string timeStr = timeBuilder.ToString();
+                                        MyStrBuilder.Recycle(timeBuilder);
 
                                         showWeekDay = timeStr;
                                     }
                                     else
                                     {
-                                        var text = MyStrBuilder.Get();
-                                        text.Append(StrDictionary.GetClientDictionaryString(1662027));
-                                        text.Append(m_WeekDay[showWeekDayOfNum[showWeekDayOfIndex]]);
-                                        text.Append(StrDictionary.GetClientDictionaryString(1662022));
-                                        string timeStr = text.ToString();
-                                        MyStrBuilder.Recycle(text);
+                                        var timeBuilder = MyStrBuilder.Get();
+                                        timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662027));
+                                        timeBuilder.Append(m_WeekDay[showWeekDayOfNum[showWeekDayOfIndex]]);
+                                        timeBuilder.Append(StrDictionary.GetClientDictionaryString(1662022));
+                                        string timeStr = timeBuilder.ToString();
+                                        MyStrBuilder.Recycle(timeBuilder);
 
                                         showWeekDay = timeStr;
                                     }
