@@ -69,10 +69,10 @@ public class GetPathItem : ComponentBase
         {
             if (transform)
             {
-                Transform obj = transform.Find("TuiJianRoot");
-                if (obj && m_dataId == 601 && obj.gameObject.activeSelf != isActivity)
+                Transform tuiJianRoot = transform.Find("TuiJianRoot");
+                if (tuiJianRoot && m_dataId == 601 && tuiJianRoot.gameObject.activeSelf != isActivity)
                 {
-                    obj.gameObject.SetActive(isActivity);
+                    tuiJianRoot.gameObject.SetActive(isActivity);
                 }
             }
         }
@@ -102,21 +102,21 @@ public class GetPathItem : ComponentBase
 
             if (transform)
             {
-                Transform obj = transform.Find("TuiJianRoot");
-                if (obj)
+                Transform tuiJianRoot = transform.Find("TuiJianRoot");
+                if (tuiJianRoot)
                 {
                     if (vData.Id == 601 || vData.Id == 700)
                     {
-                        if (!obj.gameObject.activeSelf)
+                        if (!tuiJianRoot.gameObject.activeSelf)
                         {
-                            obj.gameObject.SetActive(true);
+                            tuiJianRoot.gameObject.SetActive(true);
                         }
                     }
                     else
                     {
-                        if (obj.gameObject.activeSelf)
+                        if (tuiJianRoot.gameObject.activeSelf)
                         {
-                            obj.gameObject.SetActive(false);
+                            tuiJianRoot.gameObject.SetActive(false);
                         }
                     }
                 }
@@ -935,10 +935,10 @@ public class GetPathItem : ComponentBase
     private void OnSelectNPC(object[] vParams)
     {
         int RoleBaseID = (int)vParams[0];
-        Obj_Character obj = Singleton<ObjManager>.Instance.FindObjCharacterInSceneByRoleBaseId(RoleBaseID);
-        if (obj != null)
+        Obj_Character npcObj = Singleton<ObjManager>.Instance.FindObjCharacterInSceneByRoleBaseId(RoleBaseID);
+        if (npcObj != null)
         {
-            Singleton<ObjManager>.Instance.MainPlayer.OnSelectTarget(obj);
+            Singleton<ObjManager>.Instance.MainPlayer.OnSelectTarget(npcObj);
         }
     }
 }
