@@ -498,7 +498,7 @@ public class AchievementPanel : ComponentBase
 
         m_noNearAchvedLabel.gameObject.SetActive(false);
 
-        List<SMDAchievementUnitData> list = m_honorData.GetAchvedListButNotDrawFirst();
+        List<SMDAchievementUnitData> achvedList = m_honorData.GetAchvedListButNotDrawFirst();
         m_lastSelectedItem = null;
 
         m_recentAchvList = new List<SMDAchievementUnitData>();
@@ -507,7 +507,7 @@ public class AchievementPanel : ComponentBase
         GameObject go;
         SMDAchievementUnitData smd;
         FB_AchievementBase fb;
-        int count = list.Count;
+        int count = achvedList.Count;
         if (count > MAX_SHOW_ITEM_COUNT) count = MAX_SHOW_ITEM_COUNT;
 
         //刪除多餘的物件
@@ -530,7 +530,7 @@ public class AchievementPanel : ComponentBase
         for (int i = 0; i < m_recentGrid.transform.childCount; i++)
         {
             go = m_recentGrid.transform.GetChild(i).gameObject;
-            if (i >= list.Count)
+            if (i >= achvedList.Count)
             {
                 go.SetActive(false);
                 continue;
@@ -538,7 +538,7 @@ public class AchievementPanel : ComponentBase
             else
             {
                 go.SetActive(true);
-                smd = list[i];
+                smd = achvedList[i];
                 m_recentAchvList.Add(smd);
                 panl = ComponentFactory.Inst.CheckAndCreateComponent<AchvDetailTableItem>(go);
                 fb = FB_AchievementBaseProvider.Instance.GetDataById(smd.Id);
@@ -550,7 +550,7 @@ public class AchievementPanel : ComponentBase
             }
         }
 
-        if (list.Count > 0)
+        if (achvedList.Count > 0)
         {
             m_recentGrid.Reposition();
             m_recentScrollView.ResetPosition();
@@ -563,8 +563,8 @@ public class AchievementPanel : ComponentBase
 
         for (int i = 0; i < m_recentGridTr.childCount; i++)
         {
-            if (i >= list.Count) break;
-            smd = list[i];
+            if (i >= achvedList.Count) break;
+            smd = achvedList[i];
             m_recentAchvList.Add(smd);
             go = m_recentGridTr.GetChild(i).gameObject; // AchvDetailTableItemHasAni
             panl = ComponentFactory.Inst.CheckAndCreateComponent<AchvDetailTableItem>(go);
@@ -584,7 +584,7 @@ public class AchievementPanel : ComponentBase
     {
         Singleton<GameObjPool>.Instance.PutAllChild<AchvDetailTableItem>("AchvDetailTableItem", m_recentGridTr);
 
-        List<SMDAchievementUnitData> list = m_honorData.GetUnAchievedList();
+        List<SMDAchievementUnitData> unAchievedList = m_honorData.GetUnAchievedList();
         m_lastSelectedItem = null;
         GameObject go;
         List<AchData> holdingList = new List<AchData>();
@@ -595,9 +595,9 @@ public class AchievementPanel : ComponentBase
         FB_AchievementBase fb;
         int prevClass = 0;
         int count = 0;
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < unAchievedList.Count; i++)
         {
-            smd = list[i];
+            smd = unAchievedList[i];
             int cl = smd.Id / 1000;
             if (cl != prevClass)
             {
@@ -646,7 +646,7 @@ public class AchievementPanel : ComponentBase
             }
         }
 
-        if (list.Count > 0)
+        if (unAchievedList.Count > 0)
         {
             m_recentGrid.Reposition();
             m_recentScrollView.ResetPosition();
@@ -958,15 +958,15 @@ public class AchievementPanel : ComponentBase
         return unsortList;
     }
 
-    private bool IsAchvExist(List<SMDAchievementUnitData> list,int achvId)
+    private bool IsAchvExist(List<SMDAchievementUnitData> achvList,int achvId)
     {
-        if (list == null)
+        if (achvList == null)
         {
             return false;
         }
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < achvList.Count; i++)
         {
-            if (list[i].Id == achvId)
+            if (achvList[i].Id == achvId)
             {
                 return true;
             }
@@ -985,7 +985,7 @@ public class AchievementPanel : ComponentBase
         {
             return 0;
         }
-        int num = 0;
+        int pointSum = 0;
 
         for (int i = 0; i < asc.AchievementIDListLength; i++)
         {
@@ -999,9 +999,9 @@ public class AchievementPanel : ComponentBase
             {
                 break;
             }
-            num += ab.AchievementPoint;
+            pointSum += ab.AchievementPoint;
         }
-        return num;
+        return pointSum;
     }
 
     #endregion Main Class Items
@@ -1180,26 +1180,26 @@ public class AchievementPanel : ComponentBase
 
         FB_AchievementBase fb;
         SMDAchievementUnitData smd;
-        List<SMDAchievementUnitData> list;
+        List<SMDAchievementUnitData> shownList;
 
         if (poolListIndex == ePopListIndex.All)
         {
-            list = m_subAchvList;
+            shownList = m_subAchvList;
         }
         else
         {
-            list = m_doubleList[(int)poolListIndex];
+            shownList = m_doubleList[(int)poolListIndex];
         }
         ResetSelectedSubGridPosit();
 
         GameObject itemBox=null;
 
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < shownList.Count; i++)
         {
             itemBox = Singleton<GameObjPool>.Instance.AddChild<AchvDetailTableItem>("AchvDetailTableItem", m_rightGridTr, true, m_prfbAchvDetailTableItem).gameObject;
 
             itemBox.transform.localPosition = new Vector3((0), -1 * (m_rightGridTr.childCount - 1) * m_rightGrid.cellHeight);
-            smd = list[i];
+            smd = shownList[i];
             if (i < asc.AchievementIDListLength && asc.GetAchievementIDList(i) == -1)
             {
                 go = m_rightGridTr.GetChild(i).gameObject;//AchvDetailTableItemHasAni
@@ -1219,7 +1219,7 @@ public class AchievementPanel : ComponentBase
             }
         }
         
-        if (list.Count == 0) // List 中無任何項目時的 Tips 因為種類過多 所以策劃要求三類 分別提示
+        if (shownList.Count == 0) // List 中無任何項目時的 Tips 因為種類過多 所以策劃要求三類 分別提示
         {
             string content = "";
             if (filter == STRING_UNACHIEVED)
@@ -1523,10 +1523,10 @@ public class AchievementPanel : ComponentBase
             FillNearAchedScrollView();
 
         // 從後端取得資料
-        List<SMDAchievementUnitData> list = m_honorData.GetAchvedList();
+        List<SMDAchievementUnitData> achvedList = m_honorData.GetAchvedList();
 
         // 總類已經達成的成績
-        CalcSpecifyProgress(list);
+        CalcSpecifyProgress(achvedList);
         UpdateTotalProgress(m_myTotalProgress);
         for (int i = 0; i < MAX_ACHV_SUB_KIND; i++)
         {
