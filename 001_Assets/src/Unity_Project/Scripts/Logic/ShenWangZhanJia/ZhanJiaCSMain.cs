@@ -145,11 +145,11 @@ public class ZhanJiaCSMain : ComponentBase
 
         for (int i = 0;i < dataList.Count;i++)
         {
-            GameObject obj = NGUITools.AddChild(m_ChapterGrid.gameObject, m_ChapterItem, false);
-            obj.name = dataList[i].Id.ToString();
-            obj.SetActive(true);
-            obj.GetComponent<UIButton>().onClick.Add(new EventDelegate(ChapterItemOnClick, obj));
-            obj.transform.Find("Label").GetComponent<UILabel>().text = dataList[i].ChapterStr;
+            GameObject chapterObj = NGUITools.AddChild(m_ChapterGrid.gameObject, m_ChapterItem, false);
+            chapterObj.name = dataList[i].Id.ToString();
+            chapterObj.SetActive(true);
+            chapterObj.GetComponent<UIButton>().onClick.Add(new EventDelegate(ChapterItemOnClick, chapterObj));
+            chapterObj.transform.Find("Label").GetComponent<UILabel>().text = dataList[i].ChapterStr;
         }
         m_ChapterGrid.Reposition();
         m_ChapterPanel.SetActive(false);
@@ -197,24 +197,24 @@ public class ZhanJiaCSMain : ComponentBase
                 continue;
             }
 
-            GameObject obj = null;
+            GameObject rewardObj = null;
 
             if (i < m_RewardGrid.transform.childCount)
             {
-                obj = m_RewardGrid.transform.GetChild(i).gameObject;
+                rewardObj = m_RewardGrid.transform.GetChild(i).gameObject;
             }
             else
             {
-                obj = NGUITools.AddChild(m_RewardGrid.gameObject, m_CommonItem, false);
+                rewardObj = NGUITools.AddChild(m_RewardGrid.gameObject, m_CommonItem, false);
             }
 
-            obj.SetActive(true);
+            rewardObj.SetActive(true);
 
             SMDShenWangEquip item = new SMDShenWangEquip();
             item.TabId = chapter.GetItemListList(i);
             item.Component = data.Component;
 
-            ZhanJiaItemCtrl ctrl = CheckAndAddComp<ZhanJiaItemCtrl>(obj, true, null);
+            ZhanJiaItemCtrl ctrl = CheckAndAddComp<ZhanJiaItemCtrl>(rewardObj, true, null);
             ctrl.IsShowBtn(false);
             ctrl.IsEquiped(false);
             ctrl.IsShowCombat(false);
