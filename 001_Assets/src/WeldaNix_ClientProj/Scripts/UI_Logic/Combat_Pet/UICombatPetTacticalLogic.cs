@@ -801,10 +801,10 @@ public class CombatPetTacticalLogic : ComponentBase
             }
 
             item.ItemId = 109200004;
-            int num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(109200004);
+            int haveCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(109200004);
             item.ItemCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(109200004);
             string strCount = "";
-            if (num == 0)
+            if (haveCount == 0)
             {
                 itemCtrl.m_AddSprite.SetActive(true);
                 strCount = "[ff5d6b]";
@@ -815,12 +815,12 @@ public class CombatPetTacticalLogic : ComponentBase
                 strCount = "[FBFFFF]";
             }
 
-            strCount += num;
+            strCount += haveCount;
 
             itemCtrl.ChangeItem(item, m_ItemBitNum);
             itemCtrl.SetBtnOnClickNoneBtn();
             itemCtrl.SetCountLabel(strCount);
-            itemCtrl.m_AddSprite.SetActive(num == 0 ? true : false);
+            itemCtrl.m_AddSprite.SetActive(haveCount == 0 ? true : false);
 
             UIManager.SetLabel(m_TitleLabel, StrDictionary.GetClientDictionaryString(30008164));
 
