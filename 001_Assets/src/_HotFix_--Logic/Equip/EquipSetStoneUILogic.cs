@@ -514,14 +514,14 @@ public class EquipSetStoneUILogic : ComponentBase
     private void UpdateOnEquipList()
     {
         NGUITools.HideChildren(m_EquipGrid, itemRoot01, 0);
-        List<CItem> list = GetOnEquipList();
-        if (list != null && list.Count != 0)
+        List<CItem> equipList = GetOnEquipList();
+        if (equipList != null && equipList.Count != 0)
         {
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < equipList.Count; i++)
             {
                 GameObject go = NGUITools.GetChild(m_EquipGrid.gameObject, itemRoot01, m_EquipItemObj);
                 EquipSetStoneItem subItem = CheckAndAddComp<EquipSetStoneItem>(go);
-                subItem.InitEquipSetStone(list[i], i);
+                subItem.InitEquipSetStone(equipList[i], i);
             }
         }
         m_EquipGrid.Reposition();
@@ -530,14 +530,14 @@ public class EquipSetStoneUILogic : ComponentBase
 
     private void UpadeEquipSlotStoneList(long lGuid)
     {
-        var list = GetOnEquipList();
-        if (list.Count ==  m_EquipGrid.transform.childCount)
+        var equipList = GetOnEquipList();
+        if (equipList.Count ==  m_EquipGrid.transform.childCount)
         {
             for (int i = 0; i < m_EquipGrid.transform.childCount; i++)
             {
                 GameObject go = m_EquipGrid.transform.GetChild(i).gameObject;
                 EquipSetStoneItem subItem = CheckAndAddComp<EquipSetStoneItem>(go);
-                subItem.InitEquipSetStone(list[i], i);
+                subItem.InitEquipSetStone(equipList[i], i);
                 subItem.SetSelectFalse();
                 if (subItem.EquipItem.ItemGuid == lGuid)
                 {
@@ -549,7 +549,7 @@ public class EquipSetStoneUILogic : ComponentBase
 
     private List<CItem> GetOnEquipList()
     {
-        List<CItem> list = new List<CItem>();
+        List<CItem> onEquipList = new List<CItem>();
         
         List<CItem> equipList = GameManager.gameManager.PlayerDataPool.EquipPack.GetList();
         if (equipList != null && equipList.Count != 0)
@@ -560,17 +560,17 @@ public class EquipSetStoneUILogic : ComponentBase
                     
                 if (subItem.GetEquipAttrTab.Component != 10)
                 {
-                    list.Add(subItem);
+                    onEquipList.Add(subItem);
                 }
             }
 
-            if (list != null && list.Count != 0)
+            if (onEquipList != null && onEquipList.Count != 0)
             {
-                list.Sort((CItem x, CItem y) => { return Compare(x, y); });
+                onEquipList.Sort((CItem x, CItem y) => { return Compare(x, y); });
             }
         }
 
-        return list;
+        return onEquipList;
     }
 
 
@@ -721,7 +721,7 @@ public class EquipSetStoneUILogic : ComponentBase
             }
         }
 
-        bool flag = GameManager.gameManager.EquipSetStoneManager.CheckCanSetStone(-1);
+        bool canSetStone = GameManager.gameManager.EquipSetStoneManager.CheckCanSetStone(-1);
         
         // 主材料
         if (stoneSetNext != null)
@@ -774,8 +774,8 @@ public class EquipSetStoneUILogic : ComponentBase
             m_SpecialLock.SetActive(true);
         }
 
-        m_ActiveBtn.GetComponent<UIButton>().isEnabled = flag;
-        m_LevelUpBtn.GetComponent<UIButton>().isEnabled = flag;
+        m_ActiveBtn.GetComponent<UIButton>().isEnabled = canSetStone;
+        m_LevelUpBtn.GetComponent<UIButton>().isEnabled = canSetStone;
         
         if (equipStone.Level == 0)
         {
@@ -806,7 +806,7 @@ public class EquipSetStoneUILogic : ComponentBase
         
         m_LonelyStoneNext.gameObject.SetActive(false);
 
-        bool flag = GameManager.gameManager.EquipSetStoneManager.CheckCanSetStone(-1);
+        bool canSetStone = GameManager.gameManager.EquipSetStoneManager.CheckCanSetStone(-1);
         int nComponent = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(GameManager.gameManager.EquipSetStoneManager.CacheSelectEquip.ItemGuid);
         int nType = GameManager.gameManager.EquipSetStoneManager.CacheSelectHoleIndex;
         EquipSetStone equipStone = GameManager.gameManager.EquipSetStoneManager.GetEquipSetStone();
@@ -817,7 +817,7 @@ public class EquipSetStoneUILogic : ComponentBase
 
 
         string color = GameManager.gameManager.EquipSetStoneManager.GetQualityColor(vHoleData.Level + 1);
-        if(!flag || vHoleData.Level == 0)
+        if(!canSetStone || vHoleData.Level == 0)
         {
             color = "[818181ff]";
             m_NextTitle.SetActive(false);
@@ -848,13 +848,13 @@ public class EquipSetStoneUILogic : ComponentBase
 
             if (stoneSetNext.AttrIDListLength > 1 && stoneSetNext.GetAttrIDList(1) >=0)
             {
-                SetSelectedStoneLonlyAttr(flag, 
+                SetSelectedStoneLonlyAttr(canSetStone, 
                     stoneSetNext.GetAttrIDList(0), stoneSetNext.GetAttrValueList(0), -1,
                     stoneSetNext.GetAttrIDList(1), stoneSetNext.GetAttrValueList(1));
             }
             else
             {
-                SetSelectedStoneLonlyAttr(flag,
+                SetSelectedStoneLonlyAttr(canSetStone,
                     stoneSetNext.GetAttrIDList(0), stoneSetNext.GetAttrValueList(0), -1,
                     -1,stoneSetNext.AttrAdd);
             }
@@ -865,13 +865,13 @@ public class EquipSetStoneUILogic : ComponentBase
 
             if (stoneSet.AttrIDListLength > 1 && stoneSet.GetAttrIDList(1) >=0)
             {
-                SetSelectedStoneLonlyAttr(flag, 
+                SetSelectedStoneLonlyAttr(canSetStone, 
                     stoneSet.GetAttrIDList(0), stoneSet.GetAttrValueList(0), -1,
                     stoneSet.GetAttrIDList(1), stoneSet.GetAttrValueList(1));
             }
             else
             {
-                SetSelectedStoneLonlyAttr(flag,
+                SetSelectedStoneLonlyAttr(canSetStone,
                     stoneSet.GetAttrIDList(0), stoneSet.GetAttrValueList(0), -1,
                     -1,stoneSet.AttrAdd);
             }
@@ -883,13 +883,13 @@ public class EquipSetStoneUILogic : ComponentBase
 
             if (stoneSet.AttrIDListLength > 1 && stoneSet.GetAttrIDList(1) >=0 && stoneSetNext.AttrIDListLength > 1 && stoneSetNext.GetAttrIDList(1) >=0)
             {
-                SetSelectedStoneLonlyAttr(flag, 
+                SetSelectedStoneLonlyAttr(canSetStone, 
                     stoneSet.GetAttrIDList(0), stoneSet.GetAttrValueList(0), stoneSetNext.GetAttrValueList(0),
                     stoneSet.GetAttrIDList(1), stoneSet.GetAttrValueList(1), stoneSetNext.GetAttrValueList(1));
             }
             else
             {
-                SetSelectedStoneLonlyAttr(flag,
+                SetSelectedStoneLonlyAttr(canSetStone,
                     stoneSet.GetAttrIDList(0), stoneSet.GetAttrValueList(0), stoneSetNext.GetAttrValueList(0),
                     -1,stoneSet.AttrAdd, stoneSetNext.AttrAdd);
             }
@@ -990,7 +990,7 @@ public class EquipSetStoneUILogic : ComponentBase
             (tabData, lev, nextTabData) = GameManager.gameManager.EquipSetStoneManager.GetSuitedTab(vHoleData.EquipComponent, vHoleData.HoleIndex);
         }
 
-        bool flag = GameManager.gameManager.EquipSetStoneManager.CheckCanSetStone(-1);
+        bool canSetStone = GameManager.gameManager.EquipSetStoneManager.CheckCanSetStone(-1);
         if (tabData != null || nextTabData != null)
         {
             m_NoEffectPanel.SetActive(false);
@@ -1008,7 +1008,7 @@ public class EquipSetStoneUILogic : ComponentBase
                 {
                     m_LonelySuitPanel.SetActive(true);
                     m_LonolySuitStoneTitle.text = StrDictionary.GetClientDictionaryString(2070009);
-                    UpdateActiveSuitEffect(nextTabData, true, !flag);
+                    UpdateActiveSuitEffect(nextTabData, true, !canSetStone);
                 }
                 else
                 {
@@ -1017,7 +1017,7 @@ public class EquipSetStoneUILogic : ComponentBase
                 }
             }
 
-            UpdateCurSuitEffect(vHoleData, flag);
+            UpdateCurSuitEffect(vHoleData, canSetStone);
         }
         else
         {
@@ -1159,18 +1159,18 @@ public class EquipSetStoneUILogic : ComponentBase
     bool GetEquipStoneList()
     {
         var dict = GameManager.gameManager.EquipSetStoneManager.GetStoneDict();
-        List<CItem> list = GetOnEquipList();
+        List<CItem> equipList = GetOnEquipList();
         foreach (KeyValuePair<int, List<EquipSetStone>> pair in dict)
         {
             if (pair.Value != null && pair.Value.Count >= 1)
             {
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < equipList.Count; i++)
                 {
-                    if (list[i] != null && list[i].IsEquipMent() && list[i].GetEquipAttrTab.Component == pair.Value[0].EquipComponent)
+                    if (equipList[i] != null && equipList[i].IsEquipMent() && equipList[i].GetEquipAttrTab.Component == pair.Value[0].EquipComponent)
                     {
                         for (int j = 0; j < pair.Value.Count; j++)
                         {
-                            if (EquipSetStoneManager.CheckCanSetStone(list[i], pair.Value[j].HoleIndex))
+                            if (EquipSetStoneManager.CheckCanSetStone(equipList[i], pair.Value[j].HoleIndex))
                             {
                                 return true;
                             }
