@@ -374,60 +374,60 @@ public class DiamondCompoundPanel : PopUIControl
     private void InitSecondTab()
     {
         int minPage = 15000;
-        int num = 0;
+        int tabIndex = 0;
 
         if (compoundData.ContainsKey(curSelectFirstType))
         {
             foreach (KeyValuePair<int, List<FB_ItemCompoundType>> kv in compoundData[curSelectFirstType])
             {
-                if (compoundSecondTabs.Count > num)
+                if (compoundSecondTabs.Count > tabIndex)
                 {
-                    compoundSecondTabs[num].UpdateData(kv.Key);
-                    compoundSecondTabs[num].SetActive(true);
+                    compoundSecondTabs[tabIndex].UpdateData(kv.Key);
+                    compoundSecondTabs[tabIndex].SetActive(true);
                 }
                 else
                 {
-                    GameObject obj = Instantiate(secondTabObjInstance);
-                    obj.transform.SetParent(SecondTabParent.transform);
-                    obj.name = kv.Key.ToString();
-                    obj.transform.localPosition = Vector3.zero;
-                    obj.transform.localScale = Vector3.one;
-                    obj.SetActive(true);
-                    CompoundSecondTab tab = new CompoundSecondTab(kv.Key, obj);
+                    GameObject tabObj = Instantiate(secondTabObjInstance);
+                    tabObj.transform.SetParent(SecondTabParent.transform);
+                    tabObj.name = kv.Key.ToString();
+                    tabObj.transform.localPosition = Vector3.zero;
+                    tabObj.transform.localScale = Vector3.one;
+                    tabObj.SetActive(true);
+                    CompoundSecondTab tab = new CompoundSecondTab(kv.Key, tabObj);
                     compoundSecondTabs.Add(tab);
                 }
                 if (minPage > kv.Key)
                 {
                     minPage = kv.Key;
                 }
-                num++;
+                tabIndex++;
             }
         }
         if (equipCompoundData.ContainsKey(curSelectFirstType))
         {
             foreach (KeyValuePair<int, List<FB_EquipCompoundType>> kv in equipCompoundData[curSelectFirstType])
             {
-                if (compoundSecondTabs.Count > num)
+                if (compoundSecondTabs.Count > tabIndex)
                 {
-                    compoundSecondTabs[num].UpdateData(kv.Key);
-                    compoundSecondTabs[num].SetActive(true);
+                    compoundSecondTabs[tabIndex].UpdateData(kv.Key);
+                    compoundSecondTabs[tabIndex].SetActive(true);
                 }
                 else
                 {
-                    GameObject obj = Instantiate(secondTabObjInstance);
-                    obj.transform.SetParent(SecondTabParent.transform);
-                    obj.name = kv.Key.ToString();
-                    obj.transform.localPosition = Vector3.zero;
-                    obj.transform.localScale = Vector3.one;
-                    obj.SetActive(true);
-                    CompoundSecondTab tab = new CompoundSecondTab(kv.Key, obj);
+                    GameObject tabObj = Instantiate(secondTabObjInstance);
+                    tabObj.transform.SetParent(SecondTabParent.transform);
+                    tabObj.name = kv.Key.ToString();
+                    tabObj.transform.localPosition = Vector3.zero;
+                    tabObj.transform.localScale = Vector3.one;
+                    tabObj.SetActive(true);
+                    CompoundSecondTab tab = new CompoundSecondTab(kv.Key, tabObj);
                     compoundSecondTabs.Add(tab);
                 }
                 if (minPage > kv.Key)
                 {
                     minPage = kv.Key;
                 }
-                num++;
+                tabIndex++;
             }
         }
 
@@ -435,31 +435,31 @@ public class DiamondCompoundPanel : PopUIControl
         {
             foreach (KeyValuePair<int, List<FB_PeiShiCompoundType>> kv in ornamentCompoundData[curSelectFirstType])
             {
-                if (compoundSecondTabs.Count > num)
+                if (compoundSecondTabs.Count > tabIndex)
                 {
-                    compoundSecondTabs[num].UpdateData(kv.Key);
-                    compoundSecondTabs[num].SetActive(true);
+                    compoundSecondTabs[tabIndex].UpdateData(kv.Key);
+                    compoundSecondTabs[tabIndex].SetActive(true);
                 }
                 else
                 {
-                    GameObject obj = Instantiate(secondTabObjInstance);
-                    obj.transform.SetParent(SecondTabParent.transform);
-                    obj.name = kv.Key.ToString();
-                    obj.transform.localPosition = Vector3.zero;
-                    obj.transform.localScale = Vector3.one;
-                    obj.SetActive(true);
-                    CompoundSecondTab tab = new CompoundSecondTab(kv.Key, obj);
+                    GameObject tabObj = Instantiate(secondTabObjInstance);
+                    tabObj.transform.SetParent(SecondTabParent.transform);
+                    tabObj.name = kv.Key.ToString();
+                    tabObj.transform.localPosition = Vector3.zero;
+                    tabObj.transform.localScale = Vector3.one;
+                    tabObj.SetActive(true);
+                    CompoundSecondTab tab = new CompoundSecondTab(kv.Key, tabObj);
                     compoundSecondTabs.Add(tab);
                 }
                 if (minPage > kv.Key)
                 {
                     minPage = kv.Key;
                 }
-                num++;
+                tabIndex++;
             }
         }
 
-        for (int i = num; i < compoundSecondTabs.Count; i++)
+        for (int i = tabIndex; i < compoundSecondTabs.Count; i++)
         {
             compoundSecondTabs[i].SetActive(false);
         }
