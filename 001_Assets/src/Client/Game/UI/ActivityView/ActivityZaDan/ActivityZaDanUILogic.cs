@@ -456,9 +456,9 @@ public class ActivityZaDanUILogic : ComponentBase
 
             if (!ActivityZaDanData.IsOptionEgg)
             {
-                string str = StrDictionary.GetClientDictionaryString(40001001, m_ZaDanCostMoney);
-                string str1 = StrDictionary.GetClientDictionaryString(11415);
-                MessageBoxLogic.OpenOptionOkCancelBox(str, null, OnOptionOkClick, null, str1);
+                string costTip = StrDictionary.GetClientDictionaryString(40001001, m_ZaDanCostMoney);
+                string noRemindText = StrDictionary.GetClientDictionaryString(11415);
+                MessageBoxLogic.OpenOptionOkCancelBox(costTip, null, OnOptionOkClick, null, noRemindText);
             }
             else
             {
