@@ -752,8 +752,8 @@ public class DestinyUI_Galaxy : ComponentBase
     public static bool IsMeetCondition(int id, out int mType)
     {
         #region 解锁IF条件
-        FB_DestinyBase id1 = FB_DestinyBaseProvider.Instance.GetDataById(id - 1);
-        if (id1 == null)
+        FB_DestinyBase prevDestinyBase = FB_DestinyBaseProvider.Instance.GetDataById(id - 1);
+        if (prevDestinyBase == null)
         {
             FB_DestinyBase destinyBase1 = FB_DestinyBaseProvider.Instance.GetDataById(id);
             if (destinyBase1 != null && GameManager.gameManager.MissionManager.IsHaveMission(destinyBase1.MissionID) && GameManager.gameManager.PlayerDataPool.AttrData.Level >= destinyBase1.LevelLimit)
@@ -925,8 +925,8 @@ public class DestinyUI_Galaxy : ComponentBase
 
         #region 投入历练Roots显示逻辑
         //解锁IF条件
-        FB_DestinyBase id1 = FB_DestinyBaseProvider.Instance.GetDataById(CurSelectId - 1);
-        if (id1 == null)
+        FB_DestinyBase prevDestinyBase = FB_DestinyBaseProvider.Instance.GetDataById(CurSelectId - 1);
+        if (prevDestinyBase == null)
         {
             FB_DestinyBase destinyBase1 = FB_DestinyBaseProvider.Instance.GetDataById(CurSelectId);
             if (destinyBase1 != null && GameManager.gameManager.MissionManager.IsHaveMission(destinyBase1.MissionID) && GameManager.gameManager.PlayerDataPool.AttrData.Level >= destinyBase1.LevelLimit)
@@ -2119,13 +2119,13 @@ public class DestinyUI_Galaxy : ComponentBase
                     int missionID = destinyBase.MissionID;
                     for (int k = 0; k < 2; k++)
                     {
-                        FB_MissionLimit destinyBase1 = FB_MissionLimitProvider.Instance.GetDataById(missionID);
-                        if (destinyBase1 != null && destinyBase1.PreMission != -1)
+                        FB_MissionLimit curMissionLimit = FB_MissionLimitProvider.Instance.GetDataById(missionID);
+                        if (curMissionLimit != null && curMissionLimit.PreMission != -1)
                         {
-                            FB_MissionBase preMission = FB_MissionBaseProvider.Instance.GetDataById(destinyBase1.PreMission);
+                            FB_MissionBase preMission = FB_MissionBaseProvider.Instance.GetDataById(curMissionLimit.PreMission);
                             if (preMission != null)
                             {
-                                missionID = destinyBase1.PreMission;
+                                missionID = curMissionLimit.PreMission;
                                 //预解锁任务为从线任务，则需要下一个任务
                                 if (preMission.LogicType == (int)MissionLogicType.MissionLogic_Slave)
                                 {
@@ -3018,18 +3018,18 @@ public class DestinyUI_Galaxy : ComponentBase
         List<FB_DestinyTemperBase> destinyTemperBases = FB_DestinyTemperBaseProvider.Instance.ListData;
         for (int i = 0; i < destinyTemperBases.Count; i++)
         {
-            FB_DestinyTemperBase destinyBase1 = FB_DestinyTemperBaseProvider.Instance.GetDataById(destinyTemperBases[i].Id);
+            FB_DestinyTemperBase temperBase = FB_DestinyTemperBaseProvider.Instance.GetDataById(destinyTemperBases[i].Id);
             curDataList = GameManager.gameManager.TheDestinyManager.GetTemperData(destinyTemperBases[i].Id);
             if (curDataList != null)
             {
                 for (int k = 0; k < curDataList.Count; k++)
                 {
-                    if (destinyBase1.GetAttrIdList(k) != -1)
+                    if (temperBase.GetAttrIdList(k) != -1)
                     {
-                        FB_AttrPowerBase destinyBase2 = FB_AttrPowerBaseProvider.Instance.GetDataById(destinyBase1.GetAttrIdList(k));
-                        if (destinyBase2 != null)
+                        FB_AttrPowerBase attrPower = FB_AttrPowerBaseProvider.Instance.GetDataById(temperBase.GetAttrIdList(k));
+                        if (attrPower != null)
                         {
-                            BaseAttrCombat += destinyBase1.GetAttrValueList(k) * destinyBase2.Ratio * (curDataList[k] / MaxValue);
+                            BaseAttrCombat += temperBase.GetAttrValueList(k) * attrPower.Ratio * (curDataList[k] / MaxValue);
                         }
                     }
                 }
