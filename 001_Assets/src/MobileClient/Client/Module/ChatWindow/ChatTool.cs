@@ -60,7 +60,7 @@ internal class ChatTool
     }
 	public static string GetUrlShowName(string showStr, EChatUrlType type)
 	{
-		string str = showStr;
+		string showName = showStr;
 		switch (type)
 		{
 			
@@ -80,16 +80,16 @@ internal class ChatTool
             {
                 StringBuilder strBuilder = MyStrBuilder.Get();
 				strBuilder.Append ("[");
-				strBuilder.Append (str);
+				strBuilder.Append (showName);
 				strBuilder.Append ("]");
-                str = strBuilder.ToString();
+                showName = strBuilder.ToString();
                 MyStrBuilder.Recycle(strBuilder);
                 break;
             }
 			}
 			break;
 		}
-		return str;
+		return showName;
 	}
     public static string SetUrlDataToString(List<UrlData> vList)
     {
@@ -314,26 +314,26 @@ internal class ChatTool
         startIdx = index;
         endIdx = index;
 
-        string str1 = anatext;
-        string str2 = anatext;
+        string emotionText = anatext;
+        string restText = anatext;
 
         while (true)
         {
-            if (!str1.Contains("[:"))
+            if (!emotionText.Contains("[:"))
                 return false;
-            int index1 = str1.IndexOf("[:");
+            int index1 = emotionText.IndexOf("[:");
             int index2 = 0;
-            str2 = anatext;
+            restText = anatext;
             endIdx = index;
             while (true)
             {
-                if (!str2.Contains("]"))
+                if (!restText.Contains("]"))
                     return false;
-                index2 = str2.IndexOf("]");
+                index2 = restText.IndexOf("]");
                 if (endIdx + index2 > startIdx + index1 + 2)
                     break;
                 endIdx = endIdx + (index2 + 1);
-                str2 = str2.Remove(0, index2 + 1);
+                restText = restText.Remove(0, index2 + 1);
             }
             int emojiIndex = -1;
             if (!int.TryParse(text.Substring(index1 + startIdx + 2, endIdx + index2 - index1 - startIdx - 2), out emojiIndex))
@@ -351,7 +351,7 @@ internal class ChatTool
                 symbol = text.Substring(startIdx, endIdx - startIdx + 1);
                 return bRet;
             }
-            str1 = str1.Remove(0, index1 + 1);
+            emotionText = emotionText.Remove(0, index1 + 1);
             startIdx = startIdx + (index1 + 1);
         }
         return false;
@@ -522,20 +522,20 @@ internal class ChatTool
         }
         return bResult;
     }
-    private static Dictionary<string, int> GetIndexDic(string str, string starStr, string endStr, string[] strParam)
+    private static Dictionary<string, int> GetIndexDic(string format, string starStr, string endStr, string[] strParam)
     {
         int currentIndex = 0;
         int starIndex = 0;
         int endIndex = 0;
         int paramIndex = 0;
         Dictionary<string, int> vResult = new Dictionary<string, int>();
-        while (str.IndexOf(starStr, currentIndex) != -1 && str.IndexOf(endStr, currentIndex) != -1)
+        while (format.IndexOf(starStr, currentIndex) != -1 && format.IndexOf(endStr, currentIndex) != -1)
         {
-            starIndex = str.IndexOf(starStr, currentIndex);
-            endIndex = str.IndexOf(endStr, currentIndex);
+            starIndex = format.IndexOf(starStr, currentIndex);
+            endIndex = format.IndexOf(endStr, currentIndex);
             currentIndex = endIndex + starStr.Length;
             int tempIndex;
-            if (int.TryParse(str.Substring(starIndex + 1, endIndex - starIndex - 1), out tempIndex) && paramIndex < strParam.Length)
+            if (int.TryParse(format.Substring(starIndex + 1, endIndex - starIndex - 1), out tempIndex) && paramIndex < strParam.Length)
             {
                 int index = 0;
                 if (paramIndex >= 1)
@@ -1559,14 +1559,14 @@ internal class ChatTool
 				symbolCharIndex.Add(i);
 			}
 		}
-		string str = source;
+		string cleanText = source;
 		// 从后向前把所有的特殊符号都去掉
 		for (int i = symbolCharIndex.Count - 1; i >= 0; i--)
 		{
-			str = str.Remove(symbolCharIndex[i], 1);
+			cleanText = cleanText.Remove(symbolCharIndex[i], 1);
 		}
         MyListPool<int>.Recycle(symbolCharIndex);
-		return str;
+		return cleanText;
 	}
 	public static void Init()
 	{
