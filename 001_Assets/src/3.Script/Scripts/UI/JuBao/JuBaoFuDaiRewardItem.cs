@@ -55,8 +55,8 @@ public class JuBanFuDaiRewardItem : ComponentBase
         NGUITools.HideChildren(m_Grid, itemRoot01, 0);
         for (int i = 0; i < tab.ItemIDListLength; i++)
         {
-            var obj = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_Item);
-            var itemObj = CheckAndAddComp<UIItemCtrl>(obj);
+            var childObj = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_Item);
+            var itemObj = CheckAndAddComp<UIItemCtrl>(childObj);
             var item = new Games.Item.CItem();
             item.ItemId = tab.GetItemIDList(i);
             item.ItemCount = tab.GetItemRateList(i);
