@@ -123,16 +123,16 @@ public class JuBaoPenLogic : ComponentBase
 
     void InitRightRewardItem()
     {
-        var list = FB_SYHJuBaoPenRewardProvider.Instance.ListData;
+        var rewardList = FB_SYHJuBaoPenRewardProvider.Instance.ListData;
         if (itemRoot01 == null)
         {
             itemRoot01 = UIManager.CreateEmptyNode(this.gameObject);
         }
         NGUITools.HideChildren(m_RewardGrid, itemRoot01, 0);
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < rewardList.Count; i++)
         {
-            var obj = NGUITools.GetChild(m_RewardGrid.gameObject, itemRoot01, m_RewardItem);
-            CheckAndAddComp<JuBanPenRewardItem>(obj).InitItem(list[i]);
+            var rewardObj = NGUITools.GetChild(m_RewardGrid.gameObject, itemRoot01, m_RewardItem);
+            CheckAndAddComp<JuBanPenRewardItem>(rewardObj).InitItem(rewardList[i]);
         }
         m_RewardGrid.Reposition();
     }
