@@ -122,8 +122,8 @@ public class LevelGiftPanel : ComponentBase
             }
         }
 
-        float num = childCount - OnCanOpenIndex;
-        if (num * m_Grid.cellHeight >= panel.height && OnCanOpenIndex != -1)
+        float rowsBelowOpen = childCount - OnCanOpenIndex;
+        if (rowsBelowOpen * m_Grid.cellHeight >= panel.height && OnCanOpenIndex != -1)
         {
             m_ScrollView.transform.localPosition = new Vector3(0f, OnCanOpenIndex * m_Grid.cellHeight);
             panel.clipOffset = new Vector2(0f, -OnCanOpenIndex * m_Grid.cellHeight);
