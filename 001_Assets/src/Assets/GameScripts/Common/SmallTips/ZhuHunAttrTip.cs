@@ -34,7 +34,7 @@ public class ZhuHunAttrTip : ComponentBase
 			gameObject.SetActive(false);
 			return;
 		}
-		int component = vEquip.GetEquipAttrTab.Component;
+		int equipPart = vEquip.GetEquipAttrTab.Component;
 		int lowLevel;
 		int highLevel;
 		if (nOtherEquip != null)
@@ -46,17 +46,17 @@ public class ZhuHunAttrTip : ComponentBase
 		{
 			List<int> shenBing = GameManager.gameManager.PlayerDataPool.EquipShenBingLevel;
 			List<int> baoShi = GameManager.gameManager.PlayerDataPool.EquipBaoShiLevel;
-			lowLevel = shenBing != null && shenBing.Count > component ? shenBing[component] : 0;
-			highLevel = baoShi != null && baoShi.Count > component ? baoShi[component] : 0;
+			lowLevel = shenBing != null && shenBing.Count > equipPart ? shenBing[equipPart] : 0;
+			highLevel = baoShi != null && baoShi.Count > equipPart ? baoShi[equipPart] : 0;
 		}
 
 		List<KeyValuePair<int, int>> attrs = new List<KeyValuePair<int, int>>();
-		FB_EquipPartZhuHun low = lowLevel > 0 ? FB_EquipPartZhuHunProvider.Instance.GetDataById(component * 1000 + lowLevel) : null;
+		FB_EquipPartZhuHun low = lowLevel > 0 ? FB_EquipPartZhuHunProvider.Instance.GetDataById(equipPart * 1000 + lowLevel) : null;
 		if (low != null && low.AttrId >= 0)
 		{
 			attrs.Add(new KeyValuePair<int, int>(low.AttrId, low.AttrValue));
 		}
-		FB_EquipPartZhuHunBaoShi high = highLevel > 0 ? FB_EquipPartZhuHunBaoShiProvider.Instance.GetDataById(component * 1000 + highLevel) : null;
+		FB_EquipPartZhuHunBaoShi high = highLevel > 0 ? FB_EquipPartZhuHunBaoShiProvider.Instance.GetDataById(equipPart * 1000 + highLevel) : null;
 		if (high != null)
 		{
 			for (int i = 0; i < high.AttrIdListLength && i < high.AttrValueListLength; i++)
@@ -81,8 +81,8 @@ public class ZhuHunAttrTip : ComponentBase
 			if (i < attrs.Count)
 			{
 				child.gameObject.SetActive(true);
-				string text = UIManager.GetAttrNameById(attrs[i].Key) + " +" + UIManager.GetAttrValueTxt(attrs[i].Value, (EPropertyType)attrs[i].Key);
-				UIManager.SetLabel(child.GetComponent<UILabel>(), text);
+				string attrText = UIManager.GetAttrNameById(attrs[i].Key) + " +" + UIManager.GetAttrValueTxt(attrs[i].Value, (EPropertyType)attrs[i].Key);
+				UIManager.SetLabel(child.GetComponent<UILabel>(), attrText);
 				Height += LineHeight;
 			}
 			else
