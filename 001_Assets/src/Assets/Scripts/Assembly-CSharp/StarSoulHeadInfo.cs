@@ -40,8 +40,8 @@ public class StarSoulHeadInfo : BaseHeadInfo
     {
         InitAttr();
         UIManager.SetLabel(m_LabelName, strName);
-        int num = isXingHun ? 4322 : 11815;
-        UIManager.SetLabel(m_OnwerName, StrDictionary.GetClientDictionaryString(num, new object[1] { strOwner }));
+        int ownerFormatId = isXingHun ? 4322 : 11815;
+        UIManager.SetLabel(m_OnwerName, StrDictionary.GetClientDictionaryString(ownerFormatId, new object[1] { strOwner }));
     }
 
     protected override void SetHeadInfoState(bool bShow)
