@@ -81,10 +81,10 @@ public class TopRightMenuUILogic : ComponentBase
         m_IsOpen = true;
         
         
-        var list = transform.GetComponent<AttributeList>().m_lstGameObj;
-        m_MenuRoot = list[0];
-        m_MenuGameItem = list[1];
-        m_DropPanel = list[2];
+        var attrObjList = transform.GetComponent<AttributeList>().m_lstGameObj;
+        m_MenuRoot = attrObjList[0];
+        m_MenuGameItem = attrObjList[1];
+        m_DropPanel = attrObjList[2];
         m_BG=m_DropPanel.transform.Find("DropList/CloseBg")?.gameObject;
         m_BG.GetComponent<UIButton>()?.onClick.Add(new EventDelegate(OnCloseBtnClick));
         m_DropPanel.gameObject.SetActive(false);
@@ -1135,11 +1135,11 @@ public class TopRightMenuUILogic : ComponentBase
                     (int)Shark.EMissionDataId.EMID_LoginTime) % 100;
                 int now = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((Shark.EMissionDataId)
                     (int)Shark.EMissionDataId.EMID_Operation_Get_Award);
-                int flag = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((Shark.EMissionDataId)
+                int gotAwardBits = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((Shark.EMissionDataId)
                     (int)Shark.EMissionDataId.EMID_Operation_Get_Award);
                 for (int j = 0; j < 14; j++)
                 {
-                    if ((!BitOperator.GetBitFlag(flag, j)) && (j< GetSevenMaxDays() && j<14))
+                    if ((!BitOperator.GetBitFlag(gotAwardBits, j)) && (j< GetSevenMaxDays() && j<14))
                         return true;
                 }
 
