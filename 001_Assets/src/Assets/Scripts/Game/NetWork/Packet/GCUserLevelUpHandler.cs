@@ -93,20 +93,20 @@ public class GCUserLevelUpHandler
 				if (!GameManager.gameManager.PlayerDataPool.IsTowerRedPoint)
 				{
 					List<FB_CopySceneTower> listData2 = FB_CopySceneTowerProvider.Instance.ListData;
-					List<int> list = MyListPool<int>.Get();
+					List<int> towerLevelList = MyListPool<int>.Get();
 					for (int k = 0; k < listData2.Count; k++)
 					{
-						if (!list.Contains(listData2[k].LevelLimit))
+						if (!towerLevelList.Contains(listData2[k].LevelLimit))
 						{
-							list.Add(listData2[k].LevelLimit);
+							towerLevelList.Add(listData2[k].LevelLimit);
 						}
 					}
-					if (list != null && list.Contains(gc_UserLevelUp.Level))
+					if (towerLevelList != null && towerLevelList.Contains(gc_UserLevelUp.Level))
 					{
 						GameManager.gameManager.PlayerDataPool.IsTowerRedPoint = true;
 						CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint_RightNow);
 					}
-					MyListPool<int>.Recycle(list);
+					MyListPool<int>.Recycle(towerLevelList);
 				}
 				GameManager.gameManager.PlayerDataPool.XianShiMiaoShaData.ShowXianShiMiaoShaUI();
 			}
@@ -131,16 +131,16 @@ public class GCUserLevelUpHandler
 			GameManager.gameManager.UpAndRedPointManager.CheckUpAndRedPointData();
 			obj_MainPlayer.UpdateBetterLevel();
 			List<ClientImpactInfo> clientImpactInfo = GameManager.gameManager.PlayerDataPool.ClientImpactInfo;
-			bool flag = false;
+			bool hasSealImpact = false;
 			for (int l = 0; l < clientImpactInfo.Count; l++)
 			{
 				if (clientImpactInfo[l].ImpactId == 11101)
 				{
-					flag = true;
+					hasSealImpact = true;
 					break;
 				}
 			}
-			if (!flag && GameManager.gameManager.PlayerDataPool.Seal && GameManager.gameManager.PlayerDataPool.AttrData.Level >= 110)
+			if (!hasSealImpact && GameManager.gameManager.PlayerDataPool.Seal && GameManager.gameManager.PlayerDataPool.AttrData.Level >= 110)
 			{
 				ClientImpactInfo item = new ClientImpactInfo(11101, -1, ServerTimeHelper.CurServerTime, GameManager.gameManager.ServerCfg.SealEndlong - ServerTimeHelper.CurServerTime, -1, null);
 				clientImpactInfo.Add(item);
