@@ -44,18 +44,18 @@ public class LuckyRollActivityTip : ComponentBase
 
     private void OnInitData()
     {
-        int num = 0;
+        int shownCount = 0;
         GameObject go;
         foreach (FB_LuckyRollDailyMissions value in FB_LuckyRollDailyMissionsProvider.Instance.GetData().Values)
         {
             if (value != null)
             {
-                go = UITool.GetOrCreateGo(num, m_Grid.transform, m_Info);
+                go = UITool.GetOrCreateGo(shownCount, m_Grid.transform, m_Info);
                 CheckAndAddComp<LuckyRollActivityInfo>(go, true, null).OnInitData(value);
-                num++;
+                shownCount++;
             }
         }
-        UITool.SetChildActiveFalse(num, m_Grid.transform);
+        UITool.SetChildActiveFalse(shownCount, m_Grid.transform);
         m_ScrollView.ResetPosition();
         m_Grid.Reposition();
     }
