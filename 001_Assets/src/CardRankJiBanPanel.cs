@@ -299,22 +299,22 @@ public class CardRankJiBanPanel : ComponentBase
 		m_UIWrapContent.maxIndex = 0;
 		for (int itemIndex = 0; itemIndex < 3; itemIndex++)
 		{
-			GameObject gameObject;
+			GameObject jiBanItemObj;
 			if (itemIndex < m_UIWrapContentTr.childCount)
 			{
-				gameObject = m_UIWrapContentTr.GetChild(itemIndex).gameObject;
+				jiBanItemObj = m_UIWrapContentTr.GetChild(itemIndex).gameObject;
 			}
 			else
 			{
-				gameObject = NGUITools.AddChild(m_UIWrapContent.gameObject, m_CardRankJiBanItemPrefab, false);
+				jiBanItemObj = NGUITools.AddChild(m_UIWrapContent.gameObject, m_CardRankJiBanItemPrefab, false);
 			}
-			if (gameObject.transform.Find("BgContainer").GetComponent<UIDragScrollView>() == null)
+			if (jiBanItemObj.transform.Find("BgContainer").GetComponent<UIDragScrollView>() == null)
 			{
-				gameObject.transform.Find("BgContainer").gameObject.AddComponent<UIDragScrollView>().scrollView = m_UIScrollView;
+				jiBanItemObj.transform.Find("BgContainer").gameObject.AddComponent<UIDragScrollView>().scrollView = m_UIScrollView;
 			}
-			this.CheckAndAddComp<CardRankJiBanItem>(gameObject, true, null).Init(ShowJiBanList[itemIndex].ID);
-			gameObject.name = ShowJiBanList[itemIndex].ID.ToString();
-			gameObject.SetActive(true);
+			this.CheckAndAddComp<CardRankJiBanItem>(jiBanItemObj, true, null).Init(ShowJiBanList[itemIndex].ID);
+			jiBanItemObj.name = ShowJiBanList[itemIndex].ID.ToString();
+			jiBanItemObj.SetActive(true);
 		}
 		int unlockedCount = 0;
 		for (int i = 0; i < ShowJiBanList.Count; i++)
@@ -387,20 +387,20 @@ public class CardRankJiBanPanel : ComponentBase
 		NotGetRewardList.AddRange(GetRewardList);
 		for (int k = 0; k < NotGetRewardList.Count; k++)
 		{
-			GameObject gameObject;
+			GameObject rewardItemObj;
 			if (k < m_Grid2.GetChildList().Count)
 			{
-				gameObject = m_Grid2Tr.GetChild(k).gameObject;
+				rewardItemObj = m_Grid2Tr.GetChild(k).gameObject;
 			}
 			else
 			{
-				gameObject = NGUITools.AddChild(m_Grid2.gameObject, m_CardRankJiBanRewardItem, false);
+				rewardItemObj = NGUITools.AddChild(m_Grid2.gameObject, m_CardRankJiBanRewardItem, false);
 			}
-			if (gameObject.transform.Find("BgContainer").gameObject.GetComponent<UIDragScrollView>() == null)
+			if (rewardItemObj.transform.Find("BgContainer").gameObject.GetComponent<UIDragScrollView>() == null)
 			{
-				gameObject.transform.Find("BgContainer").gameObject.AddComponent<UIDragScrollView>().scrollView = m_UIScrollView2;
+				rewardItemObj.transform.Find("BgContainer").gameObject.AddComponent<UIDragScrollView>().scrollView = m_UIScrollView2;
 			}
-			CardRankJiBanRewardItem cardRankJiBanRewardItem = this.CheckAndAddComp<CardRankJiBanRewardItem>(gameObject, true, null);
+			CardRankJiBanRewardItem cardRankJiBanRewardItem = this.CheckAndAddComp<CardRankJiBanRewardItem>(rewardItemObj, true, null);
 			cardRankJiBanRewardItem.InitUIItemCtrl(NotGetRewardList[k]);
 			cardRankJiBanRewardItem.SetConditionLabel(activatedCount, NotGetRewardList[k].ActivateLimitNum);
 			cardRankJiBanRewardItem.SetGetRewardState(k < NotHaveCount);
