@@ -66,10 +66,10 @@ public class ChangeJobReward3 : ChangeJobReward
 
                         if (i < nextTransform.childCount)
                         {
-                            GameObject obj = nextTransform.GetChild(i).gameObject;
-                            if (obj)
+                            GameObject attrItemObj = nextTransform.GetChild(i).gameObject;
+                            if (attrItemObj)
                             {
-                                ChangeJobAttrItem item = this.CheckAndAddComp<ChangeJobAttrItem>(obj, true, null);
+                                ChangeJobAttrItem item = this.CheckAndAddComp<ChangeJobAttrItem>(attrItemObj, true, null);
                                 if (item != null)
                                 {
                                     item.Init(attrId, Convert.ToString(attrvalueNormal), Convert.ToString(attrvalue));
@@ -94,10 +94,10 @@ public class ChangeJobReward3 : ChangeJobReward
 
                     if (i < finalTransform.childCount)
                     {
-                        GameObject obj = finalTransform.GetChild(i).gameObject;
-                        if (obj)
+                        GameObject attrItemObj = finalTransform.GetChild(i).gameObject;
+                        if (attrItemObj)
                         {
-                            ChangeJobAttrItem item = this.CheckAndAddComp<ChangeJobAttrItem>(obj, true, null);
+                            ChangeJobAttrItem item = this.CheckAndAddComp<ChangeJobAttrItem>(attrItemObj, true, null);
                             if (item != null)
                             {
                                 item.Init(attrId, Convert.ToString(attrvalue));
