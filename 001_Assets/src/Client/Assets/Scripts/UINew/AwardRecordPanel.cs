@@ -65,13 +65,13 @@ public class AwardRecordPanel : ComponentBase
         for (int i = 0; i < data.Count; i++)
         {
             GameObject child = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, ItemPrefab);
-            string text = "";
+            string rewardText = "";
             for (int j = 0; j < data[i].ItemIdList.Count; j++)
             {
                 FB_CommonItem dataById = FB_CommonItemProvider.Instance.GetDataById(data[i].ItemIdList[j]);
-                text = text + dataById.Name + "*" + data[i].ItemCountList[j] + " ";
+                rewardText = rewardText + dataById.Name + "*" + data[i].ItemCountList[j] + " ";
             }
-            child.GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30076007, data[i].PlayerName, text);
+            child.GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(30076007, data[i].PlayerName, rewardText);
         }
         m_Grid.Reposition();
         m_ScrollView.ResetPosition();
