@@ -119,9 +119,9 @@ public class TipPkState : ComponentBase
 
 	private void SetDayLimit()
 	{
-		int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_QingXinDan.LimitMDId) / 100;
-		int refreshDay = TimeCheckHelp.CheckRefreshTime(num, ERefreshType.PER_DAY);
-		if (refreshDay != num)
+		int limitDay = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_QingXinDan.LimitMDId) / 100;
+		int refreshDay = TimeCheckHelp.CheckRefreshTime(limitDay, ERefreshType.PER_DAY);
+		if (refreshDay != limitDay)
 		{
 			m_Limit.text = string.Empty + 10;
 		}
@@ -157,7 +157,7 @@ public class TipPkState : ComponentBase
 		m_QXItemIcon.ChangeItem(cItem, m_BitNum1);
 		m_QXItemIcon.SetButtonClick(new EventDelegate(QXGoShop));
 		SetDayLimit();
-		int num = 0;
+		int tianDorveraCount = 0;
 		if (IsHaveTianDorveraBuff())
 		{
 			List<Games.ImpactModle.ClientImpactInfo> clientImpactInfo = GameManager.gameManager.PlayerDataPool.ClientImpactInfo;
@@ -169,7 +169,7 @@ public class TipPkState : ComponentBase
 					if (clientImpactInfo2.ImpactId == 9998)
 					{
 						m_TianDorveraValue.text = string.Empty + clientImpactInfo2.OverLayCount;
-						num = clientImpactInfo2.OverLayCount;
+						tianDorveraCount = clientImpactInfo2.OverLayCount;
 					}
 				}
 			}
@@ -178,7 +178,7 @@ public class TipPkState : ComponentBase
 		{
 			m_TianDorveraValue.text = "0";
 		}
-		if (GameManager.gameManager.PlayerDataPool.PkValue == 0 && num == 0)
+		if (GameManager.gameManager.PlayerDataPool.PkValue == 0 && tianDorveraCount == 0)
 		{
 			CEventManager.Instance.FireEvent(EEventType.Event_FindEventUnit, 2);
 		}
@@ -192,17 +192,17 @@ public class TipPkState : ComponentBase
 
 	private int GetItemCount(int nItemId)
 	{
-		int num = 0;
-		List<Games.Item.CItem> list = GameManager.gameManager.PlayerDataPool.BackPack.GetList();
-		for (int i = 0; i < list.Count; i++)
+		int totalCount = 0;
+		List<Games.Item.CItem> bagItemList = GameManager.gameManager.PlayerDataPool.BackPack.GetList();
+		for (int i = 0; i < bagItemList.Count; i++)
 		{
-			Games.Item.CItem cItem = list[i];
+			Games.Item.CItem cItem = bagItemList[i];
 			if (cItem.ItemId == nItemId)
 			{
-				num += cItem.ItemCount;
+				totalCount += cItem.ItemCount;
 			}
 		}
-		return num;
+		return totalCount;
 	}
 
 	public void QXBtnOnClick()
