@@ -157,9 +157,9 @@ public class RollMissionLogic : ComponentBase
                 {
                     return;
                 }
-                GameObject obj = NGUITools.AddChild(m_RewardGrid.gameObject, m_RewardObj);
+                GameObject rewardItemObj = NGUITools.AddChild(m_RewardGrid.gameObject, m_RewardObj);
                 nIndex++;
-                CheckAndAddComp<RollMissionItem>(obj).InitReward(temp,temptData.ID);
+                CheckAndAddComp<RollMissionItem>(rewardItemObj).InitReward(temp,temptData.ID);
             }
         }
         foreach (FB_LuckyRollMission temp in FB_LuckyRollMissionProvider.Instance.GetData().Values)
@@ -171,9 +171,9 @@ public class RollMissionLogic : ComponentBase
                 {
                     return;
                 }
-                GameObject obj = NGUITools.AddChild(m_RewardGrid.gameObject, m_RewardObj);
+                GameObject rewardItemObj = NGUITools.AddChild(m_RewardGrid.gameObject, m_RewardObj);
                 nIndex++;
-                CheckAndAddComp<RollMissionItem>(obj).InitReward(data, temp.ID);
+                CheckAndAddComp<RollMissionItem>(rewardItemObj).InitReward(data, temp.ID);
             }
         }
 
