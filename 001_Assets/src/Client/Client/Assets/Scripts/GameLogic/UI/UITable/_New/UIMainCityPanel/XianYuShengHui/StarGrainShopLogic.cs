@@ -60,9 +60,9 @@ public class StarGrainShopLogic : ComponentBase
         List<FestivalShopItemInfo> shopItemInfos = GameManager.gameManager.PlayerDataPool.XingWenShopInfo;
         for (int i = 0; i < shopItemInfos.Count; i++)
         {
-            GameObject obj = NGUITools.AddChild(m_ShopGrid.gameObject, m_ShopItem);
+            GameObject shopItemObj = NGUITools.AddChild(m_ShopGrid.gameObject, m_ShopItem);
             nIndex++;
-            CheckAndAddComp<LuckyRollShopItem>(obj).InitItem(shopItemInfos[i]);
+            CheckAndAddComp<LuckyRollShopItem>(shopItemObj).InitItem(shopItemInfos[i]);
         }
 
         Transform trans = m_ShopGrid.transform;
