@@ -19,12 +19,12 @@ public class CardDetailInfoPanel : ComponentBase
 	private void SetAttributes()
 	{
 		AttributeList attrList = this.GetAttrList();
-		UnityEngine.GameObject gameObject = attrList.m_lstGameObj[0];
+		UnityEngine.GameObject closeBtnObj = attrList.m_lstGameObj[0];
 		attrList.m_lstGameObj[1].GetComponent<UIButton>().onClick.Add(new EventDelegate(new EventDelegate.Callback(this.CompoundBtnOnClick)));
 		attrList.m_lstGameObj[2].GetComponent<UIButton>().onClick.Add(new EventDelegate(new EventDelegate.Callback(this.BreakBtnOnClick)));
 		attrList.m_lstGameObj[3].GetComponent<UIButton>().onClick.Add(new EventDelegate(new EventDelegate.Callback(this.ShowCardTipsPanel)));
-		gameObject.GetComponent<UIButton>().onClick.Add(new EventDelegate(new EventDelegate.Callback(this.CloseBtnOnClick)));
-		gameObject.GetComponent<UIEventTrigger>().onDragOver.Add(new EventDelegate(new EventDelegate.Callback(this.CloseBtnOnClick)));
+		closeBtnObj.GetComponent<UIButton>().onClick.Add(new EventDelegate(new EventDelegate.Callback(this.CloseBtnOnClick)));
+		closeBtnObj.GetComponent<UIEventTrigger>().onDragOver.Add(new EventDelegate(new EventDelegate.Callback(this.CloseBtnOnClick)));
 	}
 
 	private void Init(int cardId)
