@@ -155,18 +155,18 @@ public class MoBaiPanelLogic : ComponentBase
 
     private void UpdateCDTime_Flower()
     {
-        int num = GameManager.gameManager.PlayerDataPool.CoolDownData.GetCdTimeLeft(40000) / 1000;
-        if (num > 0)
+        int cdSeconds = GameManager.gameManager.PlayerDataPool.CoolDownData.GetCdTimeLeft(40000) / 1000;
+        if (cdSeconds > 0)
         {
-            if (nTime2 != num)
+            if (nTime2 != cdSeconds)
             {
-                nTime2 = num;
+                nTime2 = cdSeconds;
                 if (!m_FlowerIcon.IsGray)
                 {
                     m_FlowerIcon.SetGray();
                     m_IsFlowerCD = true;
                 }
-                m_FlowerCD.text = (num + 1).ToString();
+                m_FlowerCD.text = (cdSeconds + 1).ToString();
             }
         }
         else
@@ -282,18 +282,18 @@ public class MoBaiPanelLogic : ComponentBase
 
     private void UpdateCDTime_Bomb()
     {
-        int num = GameManager.gameManager.PlayerDataPool.CoolDownData.GetCdTimeLeft(40001) / 1000;
-        if (num > 0)
+        int cdSeconds = GameManager.gameManager.PlayerDataPool.CoolDownData.GetCdTimeLeft(40001) / 1000;
+        if (cdSeconds > 0)
         {
-            if (nTime1 != num)
+            if (nTime1 != cdSeconds)
             {
-                nTime1 = num;
+                nTime1 = cdSeconds;
                 if (!m_BombIcon.IsGray)
                 {
                     m_BombIcon.SetGray();
                     m_IsBombCD = true;
                 }
-                m_BombCD.text = (num + 1).ToString();
+                m_BombCD.text = (cdSeconds + 1).ToString();
             }
         }
         else
