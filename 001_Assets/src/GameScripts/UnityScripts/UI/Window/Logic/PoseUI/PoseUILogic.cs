@@ -80,16 +80,16 @@ public class PoseUILogic : ComponentBase
 
         for (int i = 0; i < nPageCount; i++)
         {
-            var obj = NGUITools.AddChild(m_PointContainer, m_PagePoint, false);
-            obj.SetActive(true);
-            m_PointList.Add(obj.GetComponent<UIToggle>());
+            var pointObj = NGUITools.AddChild(m_PointContainer, m_PagePoint, false);
+            pointObj.SetActive(true);
+            m_PointList.Add(pointObj.GetComponent<UIToggle>());
         }
 
         for(int i = 0; i < nPageCount; i++)
         {
-            var obj = NGUITools.AddChild(m_Container, m_Page, false);
-            obj.SetActive(true);
-            PosePage page = this.CheckAndAddComp<PosePage>(obj, true, null);
+            var pageObj = NGUITools.AddChild(m_Container, m_Page, false);
+            pageObj.SetActive(true);
+            PosePage page = this.CheckAndAddComp<PosePage>(pageObj, true, null);
             if (i == nPageCount - 1)
             {
                 page.Init(this, nLastPageCount);
