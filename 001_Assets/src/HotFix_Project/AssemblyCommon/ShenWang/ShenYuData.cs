@@ -303,17 +303,17 @@ public class ShenYuData
 
     public bool RacingStarInfoRewardRedPoint()
     {
-        var flag = false;
+        var hasRewardToGet = false;
         var starCraftStarStatusList = GameManager.gameManager.XingYuRacingManager.StarCraftUserReward.StarStatus;
         for (int i = 0; i < starCraftStarStatusList.Count; i++)
         {
             if (starCraftStarStatusList[i].StarIDRewardStatus == (int)SMDStarCraftStarStatus.RewardStatus.RewardStatusCanGet)
             {
-                flag = true;
+                hasRewardToGet = true;
                 break;
             }
         }
-        return flag;
+        return hasRewardToGet;
     }
 
     //检测俸禄段位
