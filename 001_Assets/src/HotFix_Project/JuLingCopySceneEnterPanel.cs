@@ -264,8 +264,8 @@ public class JuLingCopySceneEnterPanel: ComponentBase
         }
         int counts = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((Shark.EMissionDataId)copySceneLimit.MDId);
         int Counts = 0;
-        int flag = TimeCheckHelp.CheckRefreshTime(counts / 100, Shark.ERefreshType.Day);
-        if (counts / 100 == flag)
+        int refreshedTime = TimeCheckHelp.CheckRefreshTime(counts / 100, Shark.ERefreshType.Day);
+        if (counts / 100 == refreshedTime)
         {
             Counts = counts % 100;
         }
