@@ -110,10 +110,10 @@ public class TipExchangeItem : ComponentBase
 
     void GetPopItemUserLimit(FB_CommonItem select_item, UILabel vLabel)
     {
-        string text = StrDictionary.GetClientDictionaryString(2003113);
+        string limitText = StrDictionary.GetClientDictionaryString(2003113);
         if (select_item.MinLevelRequire > 1)
         {
-            text = Utils.GetLvlString(select_item.MinLevelRequire, true) + Utils.Ji;
+            limitText = Utils.GetLvlString(select_item.MinLevelRequire, true) + Utils.Ji;
             if (GameManager.gameManager.PlayerDataPool.AttrData.Level >= select_item.MinLevelRequire)
             {
                 vLabel.color = Color.white;
@@ -128,7 +128,7 @@ public class TipExchangeItem : ComponentBase
             FB_AdvancedBase dataById = FB_AdvancedBaseProvider.Instance.GetDataById(select_item.MinAdvRequire);
             if (dataById != null)
             {
-                text = dataById.Name;
+                limitText = dataById.Name;
             }
             if (GameManager.gameManager.PlayerDataPool.RealmData.AdvancedData.ID >= select_item.MinAdvRequire)
             {
@@ -139,7 +139,7 @@ public class TipExchangeItem : ComponentBase
                 vLabel.color = Color.red;
             }
         }
-        vLabel.text = text;
+        vLabel.text = limitText;
     }
 
     string GetPopItemSummaryContent(FB_CommonItem select_item)
