@@ -787,11 +787,11 @@ public class FriendManager
             vNetData.Type = (int)ESendItemType.ESIT_SENDITEM;
             vNetData.RecGuid = lGuid;
             //可以一起送了
-            var num = vGiftDict.GetEnumerator();
-            while (num.MoveNext())
+            var giftEnumerator = vGiftDict.GetEnumerator();
+            while (giftEnumerator.MoveNext())
             {
-                int nItemId = num.Current.Key;
-                int nCount = num.Current.Value;
+                int nItemId = giftEnumerator.Current.Key;
+                int nCount = giftEnumerator.Current.Value;
                 vNetData.ItemIdList.Add(nItemId);
                 vNetData.ItemCountList.Add(nCount);
             }
@@ -811,11 +811,11 @@ public class FriendManager
             vNetData.Type = (int)ESendItemType.ESIT_SENDGIFT;
             vNetData.RecGuid = lGuid;
             //可以一起送了
-            var num = vGiftDict.GetEnumerator();
-            while (num.MoveNext())
+            var giftEnumerator = vGiftDict.GetEnumerator();
+            while (giftEnumerator.MoveNext())
             {
-                int nItemId = num.Current.Key;
-                int nCount = num.Current.Value;
+                int nItemId = giftEnumerator.Current.Key;
+                int nCount = giftEnumerator.Current.Value;
                 vNetData.ItemIdList.Add(nItemId);
                 vNetData.ItemCountList.Add(nCount);
             }
