@@ -152,10 +152,10 @@ public class ActivityAppleUILogic : ComponentBase
             Transform trans = goList[1].transform.GetChild(i);
             if (trans == null)
                 continue;
-            GameObject obj = UITool.GetOrCreateGo(0, trans, m_AppleInfo);
-            obj.name = i.ToString();
-            m_AppleList[i] = this.CheckAndAddComp<ActivityAppleInfo>(obj, true, null);
-            UIEventListener.Get(obj).onClick = OnAppleClick;
+            GameObject appleObj = UITool.GetOrCreateGo(0, trans, m_AppleInfo);
+            appleObj.name = i.ToString();
+            m_AppleList[i] = this.CheckAndAddComp<ActivityAppleInfo>(appleObj, true, null);
+            UIEventListener.Get(appleObj).onClick = OnAppleClick;
         }
         m_RecordScrollView  = goList[5].GetComponent<UIScrollView>();
         m_RecordTable       = goList[6].GetComponent<UITable>();
@@ -346,14 +346,14 @@ public class ActivityAppleUILogic : ComponentBase
             SMDZaDanRecordUnit item = recordData.RecordList[i];
             if (item != null)
             {
-                GameObject obj = UITool.GetOrCreateGo(index1, m_RecordTable.transform, m_RecordInfo);
+                GameObject recordObj = UITool.GetOrCreateGo(index1, m_RecordTable.transform, m_RecordInfo);
                 if (item.Type == 1)
                 {
                     FB_CommonItem config2 = FB_CommonItemProvider.Instance.GetDataById(item.ItemId);
                     if (config2 == null)
                         continue;
                     string itemName = "[" + Utils.GetItemNameColor(config2.Quality) + "]" + config2.Name;
-                    UIManager.SetLabel(obj.GetComponent<UILabel>(), StrDictionary.GetClientDictionaryString(40002209, item.UserName, itemName));
+                    UIManager.SetLabel(recordObj.GetComponent<UILabel>(), StrDictionary.GetClientDictionaryString(40002209, item.UserName, itemName));
                 }
                 else if (item.Type == 2)
                 {
@@ -373,7 +373,7 @@ public class ActivityAppleUILogic : ComponentBase
                             }
                         }
                     }
-                    UIManager.SetLabel(obj.GetComponent<UILabel>(), StrDictionary.GetClientDictionaryString(40002210, item.UserName, item.DrawTimes, builder));
+                    UIManager.SetLabel(recordObj.GetComponent<UILabel>(), StrDictionary.GetClientDictionaryString(40002210, item.UserName, item.DrawTimes, builder));
                 }
                 index1++;
             }
