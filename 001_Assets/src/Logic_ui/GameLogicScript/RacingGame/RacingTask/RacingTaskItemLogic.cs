@@ -121,8 +121,8 @@ public class RacingTaskItemLogic : ComponentBase
         }
         item.CleanUp();
         item.ItemId = 160400001;
-        float num = _XingYuTicket.GetStageRewardList(pieceDataId + 1) * menPiaoRate / 100f;
-        item.ItemCount = (int)num;
+        float rewardCount = _XingYuTicket.GetStageRewardList(pieceDataId + 1) * menPiaoRate / 100f;
+        item.ItemCount = (int)rewardCount;
         m_AwardItemCtrl.ChangeItem(item, m_BitNum);
         m_AwardItemCtrl.SetBtnOnClickNoneBtn();
     }
