@@ -113,8 +113,8 @@ public class TargetItemData : ComponentBase
 
 	public static void AutoSelectMonsterOnEnd(params object[] objects)
 	{
-		int num = (int)objects[0];
-		if (FB_SceneNpcProvider.Instance.GetDataById(num) != null)
+		int sceneNpcId = (int)objects[0];
+		if (FB_SceneNpcProvider.Instance.GetDataById(sceneNpcId) != null)
 		{
 			Singleton<ObjManager>.GetInstance().MainPlayer.EnterAutoCombat();
 		}
