@@ -43,16 +43,16 @@ public class BrawlCopySceneStageUILogic : ComponentBase
 		{
 			DateTime d = new DateTime(this.m_LeaveTime);
 			DateTime d2 = new DateTime(ServerTimeHelper.CurServerTime * 10000L);
-			int num = (int)(d - d2).TotalSeconds;
-			if (this.nTime1 != num)
+			int leftSeconds = (int)(d - d2).TotalSeconds;
+			if (this.nTime1 != leftSeconds)
 			{
-				this.nTime1 = num;
-				if (num < 0)
+				this.nTime1 = leftSeconds;
+				if (leftSeconds < 0)
 				{
 					this.m_CountDown.SetActive(false);
 					return;
 				}
-				this.m_CountDownNumLabel.text = num.ToString();
+				this.m_CountDownNumLabel.text = leftSeconds.ToString();
 			}
 		}
 	}
@@ -69,8 +69,8 @@ public class BrawlCopySceneStageUILogic : ComponentBase
 		this.BrawlCSPlayerKill.text = string.Format(this.m_Str2, brawlCSData.PlayerKillScore);
 		this.BrawlCSMonsterKill.text = string.Format(this.m_Str3, brawlCSData.MonsterKillScore);
 		this.BrawlCSStage.text = string.Format(this.m_Str4, brawlCSData.CurStage, brawlCSData.TotalStage);
-		int num = Mathf.Min(brawlCSData.CurScore, brawlCSData.TotalScore);
-		this.BrawlCSScore.text = string.Format(this.m_Str5, num, brawlCSData.TotalScore);
+		int shownScore = Mathf.Min(brawlCSData.CurScore, brawlCSData.TotalScore);
+		this.BrawlCSScore.text = string.Format(this.m_Str5, shownScore, brawlCSData.TotalScore);
 		this.BrawlCSExp.text = string.Format(this.m_Str6, Utils.GetExpString(brawlCSData.Exp));
 	}
 
