@@ -167,17 +167,17 @@ internal class AcTreasUIHuntAwItem : ComponentBase
         {
             if (tabAwInfo.GetItemIDList(i) >= 0)
             {
-                GameObject obj;
+                GameObject itemObj;
                 UIItemCtrl itemCs;
                 if (m_GridTr.childCount > m_GetAwCount)
                 {
-                    obj = m_GridTr.GetChild(m_GetAwCount).gameObject;
-                    itemCs = CheckAndAddComp<UIItemCtrl>(obj);
+                    itemObj = m_GridTr.GetChild(m_GetAwCount).gameObject;
+                    itemCs = CheckAndAddComp<UIItemCtrl>(itemObj);
                 }
                 else
                 {
-                    obj = NGUITools.AddChild(m_Grid.gameObject, m_SquareItemSmall);
-                    itemCs = CheckAndAddComp<UIItemCtrl>(obj);
+                    itemObj = NGUITools.AddChild(m_Grid.gameObject, m_SquareItemSmall);
+                    itemCs = CheckAndAddComp<UIItemCtrl>(itemObj);
                 }
 
                 Games.Item.CItem cItem = new Games.Item.CItem();
@@ -187,9 +187,9 @@ internal class AcTreasUIHuntAwItem : ComponentBase
                 itemCs.ChangeItem(cItem, m_BitNum);
                 itemCs.SetBtnOnClickNoneBtnAndNoneGetPath();
 
-                if (!obj.activeSelf)
+                if (!itemObj.activeSelf)
                 {
-                    obj.SetActive(true);
+                    itemObj.SetActive(true);
                 }
 
                 m_GetAwCount += 1;
@@ -200,10 +200,10 @@ internal class AcTreasUIHuntAwItem : ComponentBase
         {
             for (int i = m_GetAwCount; i < m_GridTr.childCount; i++)
             {
-                var obj = m_GridTr.GetChild(i);
-                if (obj != null && obj.gameObject.activeSelf)
+                var childTrans = m_GridTr.GetChild(i);
+                if (childTrans != null && childTrans.gameObject.activeSelf)
                 {
-                    obj.gameObject.SetActive(false);
+                    childTrans.gameObject.SetActive(false);
                 }
             }
         }
