@@ -10,8 +10,8 @@ public class GC_LookNoticeEquip_Ret_Handler
 		if (gC_LookNoticeEquip_Ret != null)
 		{
 			ShowItem showItem = new ShowItem(gC_LookNoticeEquip_Ret.Equip);
-			bool flag = GameManager.gameManager.PlayerDataPool.ChatUrlPosition.x > 0f;
-			Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !flag, null, bNeedBtn: false, bWarehouse: false, null, bIsOther: false, showItem);
+			bool isUrlOnRight = GameManager.gameManager.PlayerDataPool.ChatUrlPosition.x > 0f;
+			Singleton<TipsManager>.Instance.ShowCommonEquipTips(GameManager.gameManager.PlayerDataPool.ChatUrlPosition, !isUrlOnRight, null, bNeedBtn: false, bWarehouse: false, null, bIsOther: false, showItem);
 		}
 	}
 }
