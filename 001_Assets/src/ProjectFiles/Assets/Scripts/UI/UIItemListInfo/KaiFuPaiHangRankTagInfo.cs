@@ -94,36 +94,36 @@ public class KaiFuPaiHangRankTagInfo : ComponentBase
         UIManager.SetLabel(m_IdLabel, m_Rank.ToString());
         UIManager.SetLabel(m_NameLabel, m_RankUnit.StrParam1);//m_IdLabel和m_NameLabel必填
 
-        string text = "";
+        string levelText = "";
         switch (vIndex)
         {
             // 战力排行榜
             case (int)EFightCategoryType.Fight:
                 {
-                    text = Utils.GetLvlString(m_RankUnit.IntParam1, true);
-                    text += Utils.Ji;
+                    levelText = Utils.GetLvlString(m_RankUnit.IntParam1, true);
+                    levelText += Utils.Ji;
                 }
                 break;
 			case (int)EFightCategoryType.EquipRecycle:
 				{
-					text = m_RankUnit.IntParam1.ToString();
+					levelText = m_RankUnit.IntParam1.ToString();
 					break;
 				}
             // 等级排行
             case (int)EFightCategoryType.Level:
                 {
-                    text = m_RankUnit.IntParam1.ToString();
+                    levelText = m_RankUnit.IntParam1.ToString();
                     break;
                 }
             // 金币排行
             case (int)EFightCategoryType.Gold:
                 {
-                    text = m_RankUnit.LongParam1.ToString();
+                    levelText = m_RankUnit.LongParam1.ToString();
                     break;
                 }
             case (int)EFightCategoryType.MetailGold:
                 {
-                    text = m_RankUnit.LongParam1.ToString();
+                    levelText = m_RankUnit.LongParam1.ToString();
                     break;
 				}
 			// 宠物
@@ -132,7 +132,7 @@ public class KaiFuPaiHangRankTagInfo : ComponentBase
 					FB_PetBase pet = FB_PetBaseProvider.Instance.GetDataById(m_RankUnit.IntParam1);
 					if (pet != null)
 					{
-						text = pet.Step.ToString() + StrDictionary.GetClientDictionaryString(1662355) + pet.Level.ToString() + Utils.Ji;
+						levelText = pet.Step.ToString() + StrDictionary.GetClientDictionaryString(1662355) + pet.Level.ToString() + Utils.Ji;
 					}
 					break;
 				}
@@ -145,11 +145,11 @@ public class KaiFuPaiHangRankTagInfo : ComponentBase
                     {
                         if (wing.FloorLevel == 1)
                         {
-                            text = wing.Name + "一星";
+                            levelText = wing.Name + "一星";
                         }
                         else
                         {
-                            text = wing.Name;
+                            levelText = wing.Name;
                         }
 
                     }
@@ -158,22 +158,22 @@ public class KaiFuPaiHangRankTagInfo : ComponentBase
             // 技能
             case (int)EFightCategoryType.Skill:
                 {
-                    text = m_RankUnit.IntParam1.ToString();
+                    levelText = m_RankUnit.IntParam1.ToString();
                     break;
                 }
             // 铭文
             case (int)EFightCategoryType.Enchase:
                 {
-                    text = m_RankUnit.IntParam1.ToString();
+                    levelText = m_RankUnit.IntParam1.ToString();
                     break;
                 }
             case (int)EFightCategoryType.Stone:
                 {
-                    text = m_RankUnit.LongParam1.ToString();
+                    levelText = m_RankUnit.LongParam1.ToString();
                     break;
                 }
         }
-        UIManager.SetLabel(m_LevelLabel, text);
+        UIManager.SetLabel(m_LevelLabel, levelText);
     }
 
     void ShowRankBG()
