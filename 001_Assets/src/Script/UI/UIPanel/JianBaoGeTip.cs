@@ -138,11 +138,11 @@ public class JianBaoGeTip:ComponentBase
             return;
         }
 
-        GameObject obj = NGUITools.AddChild(m_Grid.gameObject, m_Item, false);
-        CheckAndAddComp<TreasureShowItem>(obj).Init(vItemList[nIndex], vStrNum[nIndex]);
+        GameObject itemObj = NGUITools.AddChild(m_Grid.gameObject, m_Item, false);
+        CheckAndAddComp<TreasureShowItem>(itemObj).Init(vItemList[nIndex], vStrNum[nIndex]);
         m_Grid.Reposition();
         nIndex++;
-        GameObject EffectPoint = obj.transform.Find("EffectPoint").gameObject;
+        GameObject EffectPoint = itemObj.transform.Find("EffectPoint").gameObject;
 
         if (EffectPoint.transform.childCount == 0)
         {
