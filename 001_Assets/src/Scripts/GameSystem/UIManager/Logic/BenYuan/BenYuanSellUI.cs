@@ -22,10 +22,10 @@ public class BenYuanSellUI : ComponentBase
 
     private void InitInspector()
     {
-        AttributeList component = base.transform.GetComponent<AttributeList>();
-        List<GameObject> lstGameObj = component.m_lstGameObj;
-        List<UIButton> lstUIButton = component.m_lstUIButton;
-        List<UILabel> lstLabel = component.m_lstLabel;
+        AttributeList attrList = base.transform.GetComponent<AttributeList>();
+        List<GameObject> lstGameObj = attrList.m_lstGameObj;
+        List<UIButton> lstUIButton = attrList.m_lstUIButton;
+        List<UILabel> lstLabel = attrList.m_lstLabel;
         this.m_ScrollView = lstGameObj[0].GetComponent<UIScrollView>();
         this.m_Grid = lstGameObj[1].GetComponent<UIGrid>();
         this.m_SellItemObj = lstGameObj[2];
@@ -92,7 +92,7 @@ public class BenYuanSellUI : ComponentBase
 
     private void UpdateSellPrice()
     {
-        int num = 0;
+        int totalPrice = 0;
         for (int i = 0; i < this.m_CacheList.Count; i++)
         {
             SMDBenYuanItemUnit sMDBenYuanItemUnit = this.m_CacheList[i];
@@ -104,12 +104,12 @@ public class BenYuanSellUI : ComponentBase
                     int sellPrice = dataById.SellPrice;
                     if (sellPrice > 0)
                     {
-                        num += sellPrice;
+                        totalPrice += sellPrice;
                     }
                 }
             }
         }
-        this.m_Price = num;
+        this.m_Price = totalPrice;
         this.m_PriceLabel.text = this.m_Price.ToString();
     }
 
@@ -160,7 +160,7 @@ public class BenYuanSellUI : ComponentBase
 
     private void ConfirmSell(object pram)
     {
-        List<long> list = new List<long>();
+        List<long> sellGuidList = new List<long>();
         for (int i = 0; i < this.m_CacheList.Count; i++)
         {
             SMDBenYuanItemUnit sMDBenYuanItemUnit = this.m_CacheList[i];
@@ -169,12 +169,12 @@ public class BenYuanSellUI : ComponentBase
                 long guid = sMDBenYuanItemUnit.Guid;
                 if (guid >= 0L)
                 {
-                    list.Add(guid);
+                    sellGuidList.Add(guid);
                 }
             }
         }
         CG_BenYuanSell_Ask cG_BenYuanSell_Ask = new CG_BenYuanSell_Ask();
-        cG_BenYuanSell_Ask.SellList.AddRange(list);
+        cG_BenYuanSell_Ask.SellList.AddRange(sellGuidList);
         NetworkSystem.Instance.SendMessage(cG_BenYuanSell_Ask);
         UIManager.CloseUI(448, true, false, null, new object[0]);
     }
