@@ -34,13 +34,13 @@ public class BagSetUpTableInfo : ComponentBase
     /// </summary>
     private void InitSpector()
     {
-        AttributeList list = GetAttrList();
-        List<GameObject> tempList = list.m_lstGameObj;
+        AttributeList attrList = GetAttrList();
+        List<GameObject> tempList = attrList.m_lstGameObj;
         m_Grid = tempList[0].GetComponent<UIGrid>();
         m_GridTr = m_Grid.transform;
         m_Info = tempList[1];
 
-        m_Title = list.m_lstLabel[0];
+        m_Title = attrList.m_lstLabel[0];
     }
 
     //=========================================================
@@ -105,15 +105,15 @@ public class BagSetUpTableInfo : ComponentBase
         UIManager.SetLabel(m_Title, vList[0].TypeName);
     }
 
-    private void UpdateSelectState(GameObject obj)
+    private void UpdateSelectState(GameObject itemObj)
     {
-        int num = -1;
-        if (int.TryParse(obj.name, out num))
+        int selectId = -1;
+        if (int.TryParse(itemObj.name, out selectId))
         {
-            Transform selectTr = obj.transform.Find("ItemBtn/Select");
+            Transform selectTr = itemObj.transform.Find("ItemBtn/Select");
             if (selectTr != null)
             {
-                bool b = IsHaveSelected(num);
+                bool b = IsHaveSelected(selectId);
                 selectTr.gameObject.SetActive(b);
             }
         }
@@ -148,11 +148,11 @@ public class BagSetUpTableInfo : ComponentBase
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
 
-        int num = -1;
-        if (int.TryParse(go.transform.parent.name, out num))
+        int selectId = -1;
+        if (int.TryParse(go.transform.parent.name, out selectId))
         {
-            bool isSelected = IsHaveSelected(num);
-            CEventManager.Instance.FireEvent<int, bool>(EEventType.Event_UpdateBagSetUpTempList, num, !isSelected);
+            bool isSelected = IsHaveSelected(selectId);
+            CEventManager.Instance.FireEvent<int, bool>(EEventType.Event_UpdateBagSetUpTempList, selectId, !isSelected);
             Transform trans = go.transform.Find("Select");
             if (trans != null)
             {
