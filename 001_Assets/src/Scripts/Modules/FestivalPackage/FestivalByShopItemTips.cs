@@ -180,25 +180,25 @@ public class FestivalByShopItemTips : ComponentBase
     public void UpdateNum()
     {
         m_BuyNum.text = m_Num.ToString();
-        string text;
-        long num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId);
-        if (num >= vInfo.ConsumNum * m_Num)
+        string costText;
+        long ownedCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId);
+        if (ownedCount >= vInfo.ConsumNum * m_Num)
         {
             var sb = MyStrBuilder.Get();
             sb.Append("[FBFFFFFF]");
             sb.Append(vInfo.ConsumNum * m_Num);
-            text = sb.ToString();
+            costText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            m_CostNum.text = text;
+            m_CostNum.text = costText;
         }
         else
         {
             var sb = MyStrBuilder.Get();
             sb.Append("[FF5D6BFF]");
             sb.Append(vInfo.ConsumNum * m_Num);
-            text = sb.ToString();
+            costText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            m_CostNum.text = text;
+            m_CostNum.text = costText;
         }
     }
     public void SubNum()
