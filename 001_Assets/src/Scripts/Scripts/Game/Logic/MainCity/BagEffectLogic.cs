@@ -14,8 +14,8 @@ public class BagEffectLogic : ComponentBase
         int count = EffectObj.childCount;
         for (int i = 0; i < count; i++)
         {
-            GameObject obj = EffectObj.GetChild(i).gameObject;
-            BagEffect Item = CheckAndAddComp<BagEffect>(obj);
+            GameObject itemObj = EffectObj.GetChild(i).gameObject;
+            BagEffect Item = CheckAndAddComp<BagEffect>(itemObj);
             ItemFlyList.Add(Item);
         }
 
