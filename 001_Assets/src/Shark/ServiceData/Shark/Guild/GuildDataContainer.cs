@@ -328,16 +328,16 @@ namespace Shark
 
         public int GetGuildSharedRedNum()
         {
-            int num = 0;
+            int sharedRedNum = 0;
             Int64 playerId = Singleton<ObjManager>.Instance.MainPlayer.GUID;
             for (int i = 0; m_CurGuild.GuildMemberDataList != null && i < m_CurGuild.GuildMemberDataList.Count; i++)
             {
                 if (m_CurGuild.GuildMemberDataList[i].CharGuid == playerId)
                 {
-                    num = m_CurGuild.GuildMemberDataList[i].CharDividend;
+                    sharedRedNum = m_CurGuild.GuildMemberDataList[i].CharDividend;
                 }
             }
-            return num;
+            return sharedRedNum;
         }
 
         public void SetGuildSharedRedNum(int num)
@@ -365,7 +365,7 @@ namespace Shark
 
         public int GetGuildGroupOnlineMemberCount(int groupId)
         {
-            int num = 0;
+            int onlineCount = 0;
             if (m_CurGuild != null && groupId != -1 && m_CurGuild.GuildGroupDataList[groupId] != null)
             {
                 for (int j = 0; j < m_CurGuild.GuildGroupDataList[groupId].GroupMembers.Count; j++)
@@ -375,13 +375,13 @@ namespace Shark
                     {
                         if (m_CurGuild.GuildMemberDataList[i].CharGuid == guid && m_CurGuild.GuildMemberDataList[i].IsOnline)
                         {
-                            num++;
+                            onlineCount++;
                             break;
                         }
                     }
                 }
             }
-            return num;
+            return onlineCount;
         }
 
         public void SortGuildMemberByType(GuildSortCompare.GuildSortType type)
