@@ -325,8 +325,8 @@ public partial class TipsBtnItem : ComponentBase
         UIManager.CloseUI(UIInfo.StorageMainUI, bMultiCheck: true);
         UIManager.ShowUI(UIInfo.FlowerMainUI, (bSync, vParam) =>
         {
-            GameObject obj = UIManager.GetUIByUIInfo(UIInfo.FlowerMainUI);
-            FlowerMainUI flower = CheckAndAddComp<FlowerMainUI>(obj);
+            GameObject flowerUIObj = UIManager.GetUIByUIInfo(UIInfo.FlowerMainUI);
+            FlowerMainUI flower = CheckAndAddComp<FlowerMainUI>(flowerUIObj);
             flower.OnFlowerUI(null, 0, m_SelectItem.ItemId);
         });
     }
