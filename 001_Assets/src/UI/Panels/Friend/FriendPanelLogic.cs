@@ -80,9 +80,9 @@ public class FriendPanelLogic : ComponentBase
 		List<FriendUnit> friends = GameManager.gameManager.FriendManager.GetSortFriendList(Shark.EFriendGroup.t1);
 		for (int i = 0; i < friends.Count; i++)
 		{
-			GameObject obj = NGUITools.AddChild(m_FriendGrid.gameObject, m_FriendItemObj);
-			obj.name = friends[i].Guid.ToString();
-			CheckAndAddComp<FriendItem>(obj).SetFriendItem(friends[i]);
+			GameObject friendObj = NGUITools.AddChild(m_FriendGrid.gameObject, m_FriendItemObj);
+			friendObj.name = friends[i].Guid.ToString();
+			CheckAndAddComp<FriendItem>(friendObj).SetFriendItem(friends[i]);
 		}
 		MyListPool<FriendUnit>.Recycle(friends);
 		m_FriendGrid.Reposition();
