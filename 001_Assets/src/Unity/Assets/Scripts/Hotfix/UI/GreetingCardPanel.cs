@@ -233,11 +233,11 @@ using Shark.Config;
 
         void InitGuildNameView(SMDGuildMember item, int index)
         {
-            GameObject obj = NGUITools.GetChild(m_Grid.gameObject,itemRoot01,m_Target);
-            obj.name = index.ToString();
-            obj.SetActive(true);
-            obj.GetComponent<UILabel>().text = item.CharName;
-            UIEventListener.Get(obj).onClick = OnClickGuildMemberTag;
+            GameObject memberTagObj = NGUITools.GetChild(m_Grid.gameObject,itemRoot01,m_Target);
+            memberTagObj.name = index.ToString();
+            memberTagObj.SetActive(true);
+            memberTagObj.GetComponent<UILabel>().text = item.CharName;
+            UIEventListener.Get(memberTagObj).onClick = OnClickGuildMemberTag;
         }
 
         void InitSendCardPanel()
