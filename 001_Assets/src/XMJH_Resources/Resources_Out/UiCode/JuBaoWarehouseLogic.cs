@@ -78,9 +78,9 @@ public class JuBaoWarehouseLogic : ComponentBase
         FB_EquipAttr dataById = FB_EquipAttrProvider.Instance.GetDataById(item.ItemId);
         if (dataById == null)
         {
-            List<WarehouseBtnType> list = new List<WarehouseBtnType>();
-            list.Add(WarehouseBtnType.ID_FuDaiWarehouse_GetOut);
-            Singleton<TipsManager>.Instance.ShowCommonItemTips(item, false, point, true, false, true, list);
+            List<WarehouseBtnType> btnTypeList = new List<WarehouseBtnType>();
+            btnTypeList.Add(WarehouseBtnType.ID_FuDaiWarehouse_GetOut);
+            Singleton<TipsManager>.Instance.ShowCommonItemTips(item, false, point, true, false, true, btnTypeList);
         }
         else
         {
@@ -100,24 +100,24 @@ public class JuBaoWarehouseLogic : ComponentBase
 
     private void CreateItemObj(int nCount)
     {
-        List<SMDLotteryPrizeItem> list = mJuBaoData.WarehouseItemList();
+        List<SMDLotteryPrizeItem> prizeList = mJuBaoData.WarehouseItemList();
         for (int i = 0; i < nCount; i++)
         {
-            GameObject gameObject = Object.Instantiate(m_Item);
-            gameObject.name = i.ToString();
-            if (!gameObject.activeSelf)
+            GameObject itemObj = Object.Instantiate(m_Item);
+            itemObj.name = i.ToString();
+            if (!itemObj.activeSelf)
             {
-                gameObject.gameObject.SetActive(value: true);
+                itemObj.gameObject.SetActive(value: true);
             }
 
-            gameObject.transform.parent = WrapSVContent.transform;
-            gameObject.transform.localPosition = Vector3.zero;
-            gameObject.transform.localRotation = Quaternion.identity;
-            gameObject.transform.localScale = Vector3.one;
-            JuBaoWarehouseItem juBaoWarehouseItem = CheckAndAddComp<JuBaoWarehouseItem>(gameObject);
-            if (i < list.Count)
+            itemObj.transform.parent = WrapSVContent.transform;
+            itemObj.transform.localPosition = Vector3.zero;
+            itemObj.transform.localRotation = Quaternion.identity;
+            itemObj.transform.localScale = Vector3.one;
+            JuBaoWarehouseItem juBaoWarehouseItem = CheckAndAddComp<JuBaoWarehouseItem>(itemObj);
+            if (i < prizeList.Count)
             {
-                juBaoWarehouseItem.Init(list[i], i, onItemOnClick);
+                juBaoWarehouseItem.Init(prizeList[i], i, onItemOnClick);
             }
             else
             {
