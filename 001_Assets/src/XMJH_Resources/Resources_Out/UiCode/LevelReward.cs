@@ -50,8 +50,8 @@ internal class LevelRewardUI : ComponentBase
 
         for (int i = 0; i < m_Grid.transform.childCount; i++)
         {
-            GameObject gameObject = m_Grid.GetChild(i).gameObject;
-            UIItemCtrl uIItemCtrl = CheckAndAddComp<UIItemCtrl>(gameObject);
+            GameObject itemObj = m_Grid.GetChild(i).gameObject;
+            UIItemCtrl uIItemCtrl = CheckAndAddComp<UIItemCtrl>(itemObj);
             Games.Item.CItem item = new Games.Item.CItem { ItemId = dataById.GetRewardList(i), ItemCount = dataById.GetRewardNumList(i) };
             uIItemCtrl.ChangeItem(item, m_BitNum);
             uIItemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
