@@ -34,25 +34,25 @@ public class MarryLoveGift : ComponentBase
         FB_MarryShowItem dataById = FB_MarryShowItemProvider.Instance.GetDataById(5);
         if (dataById != null)
         {
-            int num = 0;
-            Transform transform = m_Gird.transform;
+            int shownCount = 0;
+            Transform gridTrans = m_Gird.transform;
             for (int i = 0; i < dataById.GetItemIDList(i); i++)
             {
                 if (dataById.GetItemIDList(i) != -1)
                 {
-                    GameObject gameObject = transform.GetChild(num).gameObject;
-                    gameObject.SetActive(value: true);
-                    UIItemCtrl uIItemCtrl = CheckAndAddComp<UIItemCtrl>(gameObject);
+                    GameObject itemObj = gridTrans.GetChild(shownCount).gameObject;
+                    itemObj.SetActive(value: true);
+                    UIItemCtrl uIItemCtrl = CheckAndAddComp<UIItemCtrl>(itemObj);
                     CItem item = new CItem { ItemId = dataById.GetItemIDList(i), ItemCount = dataById.GetItemCountList(i) };
                     uIItemCtrl.ChangeItem(item, m_BitNum);
                     uIItemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
-                    num++;
+                    shownCount++;
                 }
             }
 
-            for (int j = num; j < transform.childCount; j++)
+            for (int j = shownCount; j < gridTrans.childCount; j++)
             {
-                transform.GetChild(j).gameObject.SetActive(value: false);
+                gridTrans.GetChild(j).gameObject.SetActive(value: false);
             }
 
             m_Gird.Reposition();
