@@ -432,13 +432,13 @@ public partial class UpAndRedPointManager
             return;
         }
 
-        int num = 5;
+        int maxShowCount = 5;
         int count = 0;
-        num = (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.Combat_Hard) / num + 1) * num;
+        maxShowCount = (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.Combat_Hard) / maxShowCount + 1) * maxShowCount;
         bool showMianfeilingqu = false;
         foreach (FB_StrengthenSubClass value in FB_StrengthenSubClassProvider.Instance.ListData)
         {
-            if (count >= num)
+            if (count >= maxShowCount)
                 break;
             if (value != null)
             {
@@ -505,7 +505,7 @@ public partial class UpAndRedPointManager
             return false;
         }
 
-        var flag = false;
+        var canBreakThrough = false;
         var menpai = GameManager.gameManager.PlayerDataPool.AttrData.MenPai;
         var cache = MyListPool<int>.Get();
         var practiceDatas = GameManager.gameManager.PlayerDataPool.RealmData.RealmPracticeData;
@@ -517,13 +517,13 @@ public partial class UpAndRedPointManager
                 var config = FB_RealmPracticeLevelUpProvider.Instance.GetDataById(practiceDatas[i].RealmPracticeId * 10000 + menpai * 100 + practiceDatas[i].RealmPracticeLevel);
                 if (config != null && GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(config.CostItemId) >= config.CostItemCount && config.BreakThrough != 2)
                 {
-                    flag = true;
+                    canBreakThrough = true;
                     break;
                 }
             }
         }
 
-        if (!flag)
+        if (!canBreakThrough)
         {
             for (var i = 1; i <= 5; i++)
             {
@@ -532,7 +532,7 @@ public partial class UpAndRedPointManager
                     var config = FB_RealmPracticeLevelUpProvider.Instance.GetDataById(i * 10000 + menpai * 100);
                     if (config != null && GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(config.CostItemId) >= config.CostItemCount && config.BreakThrough != 2)
                     {
-                        flag = true;
+                        canBreakThrough = true;
                         break;
                     }
                 }
@@ -541,7 +541,7 @@ public partial class UpAndRedPointManager
 
         cache.Clear();
         MyListPool<int>.Recycle(cache);
-        return flag;
+        return canBreakThrough;
     }
 
     private void ShowRoleRedPoint(bool isShowAchv, bool isCheckTitle)
