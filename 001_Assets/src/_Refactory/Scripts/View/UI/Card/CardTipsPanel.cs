@@ -180,8 +180,8 @@ public class CardTipsPanel : ComponentBase
                     {
                         return;
                     }
-                    GameObject obj = NGUITools.GetChild(this._PathGrid.gameObject, itemRoot02, this._GetPathItemObj);
-                    GetPathItem getPathItem = CheckAndAddComp<GetPathItem>(obj);
+                    GameObject pathItemObj = NGUITools.GetChild(this._PathGrid.gameObject, itemRoot02, this._GetPathItemObj);
+                    GetPathItem getPathItem = CheckAndAddComp<GetPathItem>(pathItemObj);
                     getPathItem.InitItem(getPathBaseItem, -1, i);
                 }
                 this._PathGrid.Reposition();
