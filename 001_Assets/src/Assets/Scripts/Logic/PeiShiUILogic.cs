@@ -96,8 +96,8 @@ public class PeiShiUILogic : ComponentBase
         uiBtns[6].onClick.Add(new EventDelegate(OnHeadFrameClick));
         uiBtns[7].onClick.Add(new EventDelegate(OnBubbleClick));
 
-        GameObject obj = transform.Find("UICommonTitle9").gameObject;
-        var compTitle = CheckAndAddComp<UICommonTitle>(obj);
+        GameObject titleObj = transform.Find("UICommonTitle9").gameObject;
+        var compTitle = CheckAndAddComp<UICommonTitle>(titleObj);
         compTitle.Init(427, true, false, Shark.MONEYTYPE.MONEYTYPE_SILVER, Shark.MONEYTYPE.MONEYTYPE_CHIVALROUS);
     }
 
