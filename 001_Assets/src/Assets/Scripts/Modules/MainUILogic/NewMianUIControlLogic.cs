@@ -15,11 +15,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\MainUIControl\\Top\\Target_Player", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_TopRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_TopRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.CheckAndAddComp<TargetInfoBoardLogic_Other>(instGo, true, null);
                 NewMianUIControlLogic.Instance.m_TopDict.Add(203, instGo);
@@ -35,11 +35,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\MainUIControl\\Top\\Target_Boss", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_TopRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_TopRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 NewMianUIControlLogic.Instance.CheckAndAddComp<TargerInfoBossLogic>(instGo, true, null);
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.m_TopDict.Add(219, instGo);
@@ -55,11 +55,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\OfflineCompetition\\Target_OfflineCompetition", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_TopRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_TopRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 NewMianUIControlLogic.Instance.CheckAndAddComp<OfflineCompetitionTargetUILogic>(instGo, true, null);
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.m_TopDict.Add(851, instGo);
@@ -75,11 +75,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\LadderRank\\Target_Ladder", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_TopRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_TopRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.CheckAndAddComp<LadderTargetUILogic>(instGo, true, null);
                 NewMianUIControlLogic.Instance.m_TopDict.Add(356, instGo);
@@ -96,11 +96,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\MainUIControl\\TopLeft\\PlayerInfoBoard", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_TopLeftRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_TopLeftRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 instGo.SetActive(NewMianUIControlLogic.Instance.defaultVisible);
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.CheckAndAddComp<PlayerInfoBoardLogic>(instGo, true, null);
@@ -116,11 +116,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\MainUIControl\\TopRight\\MiniMapRoot", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_TopRightRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_TopRightRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 instGo.SetActive(NewMianUIControlLogic.Instance.defaultVisible);
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.CheckAndAddComp<MiniMapControlLogic>(instGo, true, null);
@@ -136,11 +136,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\MainUIControl\\Center\\CollectItemIcon", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 instGo.SetActive(NewMianUIControlLogic.Instance.defaultVisible);
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.CheckAndAddComp<GroupPointCollectLogic>(instGo, true, null);
@@ -156,11 +156,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\MainUIControl\\Center\\EventQueue", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 instGo.SetActive(NewMianUIControlLogic.Instance.defaultVisible);
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.CheckAndAddComp<EventQueueUILogic>(instGo, true, null);
@@ -176,11 +176,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\MainUIControl\\Center\\ProgressBar", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 instGo.SetActive(NewMianUIControlLogic.Instance.defaultVisible);
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.CheckAndAddComp<ProgressBarLogic>(instGo, true, null);
@@ -196,11 +196,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\MainUIControl\\Bottom\\MissionBottomDesc", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 instGo.SetActive(NewMianUIControlLogic.Instance.defaultVisible);
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.CheckAndAddComp<MissionBottomDesc>(instGo, true, null);
@@ -216,11 +216,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\MainUIControl\\Center\\StoryPaoPao", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 instGo.SetActive(NewMianUIControlLogic.Instance.defaultVisible);
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.CheckAndAddComp<StroyPaoPaoLogic>(instGo, true, null);
@@ -236,11 +236,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\PassiveSkillPanel\\PassiveSkillPanelRoot", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 instGo.SetActive(NewMianUIControlLogic.Instance.defaultVisible);
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.CheckAndAddComp<PassiveSkillPanelLogic>(instGo, true, null);
@@ -256,11 +256,11 @@ public partial class NewMianUIControlLogic : ComponentBase
             }
             UIManager.LoadUIPrefab("UI\\MainUIControl\\Center\\KuaFuActivityUI", delegate (GameObject instGo, object parms1, object parms2, object parms3)
             {
-                Transform transform = instGo.transform;
-                transform.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
-                transform.localPosition = Vector3.zero;
-                transform.localRotation = Quaternion.identity;
-                transform.localScale = Vector3.one;
+                Transform instTrans = instGo.transform;
+                instTrans.parent = NewMianUIControlLogic.Instance.m_CenterRoot.transform;
+                instTrans.localPosition = Vector3.zero;
+                instTrans.localRotation = Quaternion.identity;
+                instTrans.localScale = Vector3.one;
                 NewMianUIControlLogic.Instance.CheckAndAddComp<KuaFuActivityUILogic>(instGo, true, null);
                 NewMianUIControlLogic.Instance.ResetObjName(instGo);
                 NewMianUIControlLogic.Instance.m_CenterDict.Add(453, instGo);
