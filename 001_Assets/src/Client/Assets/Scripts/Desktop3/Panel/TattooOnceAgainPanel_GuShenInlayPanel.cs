@@ -380,10 +380,10 @@ public class GuShenInlayPanel : TattoSubPanelBase
             }
         }
         
-        Transform gameObject = m_LeftGrid.transform.Find(component.ToString());
-        if (gameObject != null)
+        Transform equipItemTrans = m_LeftGrid.transform.Find(component.ToString());
+        if (equipItemTrans != null)
         {
-            OnEquipItemClick(gameObject.gameObject);
+            OnEquipItemClick(equipItemTrans.gameObject);
         }
         else
         {
