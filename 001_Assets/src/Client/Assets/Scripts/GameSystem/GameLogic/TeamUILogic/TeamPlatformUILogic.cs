@@ -87,29 +87,29 @@ public class TeamPlatformUILogic : ComponentBase
 
     private void InitAttr()
     {
-        AttributeList component = this.gameObject.GetComponent<AttributeList>();
-        PlatformItemPrefab = component.m_lstGameObj[0];
-        TeamItemPrefab = component.m_lstGameObj[1];
-        PlatformItemScrollView = component.m_lstGameObj[2].GetComponent<UIScrollView>();
-        PlatformInfoList = component.m_lstGameObj[3].GetComponent<UITable>();
-        TeamInfoScrollView = component.m_lstGameObj[4].GetComponent<UIScrollView>();
-        TeamInfoList = component.m_lstGameObj[5].GetComponent<UIGrid>();
-        NoTeam = component.m_lstGameObj[6];
-        AutoMatchBtn = component.m_lstGameObj[7];
-        CancleAutoMatchBtn = component.m_lstGameObj[8];
-        DianFengLevelPrefab = component.m_lstGameObj[9];
-        ListObj = component.m_lstGameObj[10];
+        AttributeList attrList = this.gameObject.GetComponent<AttributeList>();
+        PlatformItemPrefab = attrList.m_lstGameObj[0];
+        TeamItemPrefab = attrList.m_lstGameObj[1];
+        PlatformItemScrollView = attrList.m_lstGameObj[2].GetComponent<UIScrollView>();
+        PlatformInfoList = attrList.m_lstGameObj[3].GetComponent<UITable>();
+        TeamInfoScrollView = attrList.m_lstGameObj[4].GetComponent<UIScrollView>();
+        TeamInfoList = attrList.m_lstGameObj[5].GetComponent<UIGrid>();
+        NoTeam = attrList.m_lstGameObj[6];
+        AutoMatchBtn = attrList.m_lstGameObj[7];
+        CancleAutoMatchBtn = attrList.m_lstGameObj[8];
+        DianFengLevelPrefab = attrList.m_lstGameObj[9];
+        ListObj = attrList.m_lstGameObj[10];
 
-        TargetLabel = component.m_lstLabel[0];
-        NoTeamLabel = component.m_lstLabel[1];
-        RefreshBtnLabel = component.m_lstLabel[2];
-        AutoMatchTeamCount = component.m_lstLabel[3];
+        TargetLabel = attrList.m_lstLabel[0];
+        NoTeamLabel = attrList.m_lstLabel[1];
+        RefreshBtnLabel = attrList.m_lstLabel[2];
+        AutoMatchTeamCount = attrList.m_lstLabel[3];
 
         //添加按钮委托
-        component.m_lstUIButton[0].onClick.Add(new EventDelegate(OnAutoMatchBtnClick));
-        component.m_lstUIButton[1].onClick.Add(new EventDelegate(OnCancleAutoMatchBtnClick));
-        component.m_lstUIButton[2].onClick.Add(new EventDelegate(OnCreateTeamBtnClick));
-        RefreshBtn = component.m_lstUIButton[3];
+        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnAutoMatchBtnClick));
+        attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnCancleAutoMatchBtnClick));
+        attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(OnCreateTeamBtnClick));
+        RefreshBtn = attrList.m_lstUIButton[3];
         RefreshBtn.onClick.Add(new EventDelegate(OnRefreshBtnClick));
     }
 
@@ -346,16 +346,16 @@ public class TeamPlatformUILogic : ComponentBase
         {
             return;
         }
-        GameObject obj = null;
+        GameObject platformItemObj = null;
         FB_TeamPlatform platform = FB_TeamPlatformProvider.Instance.GetDataById(nTargetId);
         if (platform == null || platform.ClassID == 0)//无父目录
         {
-            obj = GameObject.Instantiate(PlatformItemPrefab) as GameObject;
-            if (obj == null)
+            platformItemObj = GameObject.Instantiate(PlatformItemPrefab) as GameObject;
+            if (platformItemObj == null)
             {
                 return;
             }
-            TeamPlatformItemUILogic comp = this.CheckAndAddComp<TeamPlatformItemUILogic>(obj, true);
+            TeamPlatformItemUILogic comp = this.CheckAndAddComp<TeamPlatformItemUILogic>(platformItemObj, true);
             if (comp == null)
             {
                 return;
@@ -364,8 +364,8 @@ public class TeamPlatformUILogic : ComponentBase
             {
                 PlatformItemDic.Add(nTargetId, comp);
             }
-            obj.name = nTargetId.ToString();
-            Transform tran = obj.transform;
+            platformItemObj.name = nTargetId.ToString();
+            Transform tran = platformItemObj.transform;
             tran.parent = PlatformInfoList.transform;
             tran.localPosition = Vector3.zero;
             tran.localRotation = Quaternion.identity;
@@ -393,23 +393,23 @@ public class TeamPlatformUILogic : ComponentBase
         for (int i = 0; i < lstTeamInfo.Count; i++)
         {
             TeamInfo tInfo = lstTeamInfo[i];
-            GameObject obj = null;
+            GameObject teamItemObj = null;
             if (TeamInfoList.transform.childCount > nCount)
             {
-                obj = TeamInfoList.transform.GetChild(nCount).gameObject;
-                obj.SetActive(true);
+                teamItemObj = TeamInfoList.transform.GetChild(nCount).gameObject;
+                teamItemObj.SetActive(true);
             }
-            if (obj == null)
+            if (teamItemObj == null)
             {
-                obj = GameObject.Instantiate(TeamItemPrefab, TeamInfoList.transform) as GameObject;
+                teamItemObj = GameObject.Instantiate(TeamItemPrefab, TeamInfoList.transform) as GameObject;
             }
             if (tInfo.MemPaiList.Count <= 0)
             {
                 LogModule.ErrorLog($"TeamInfo MemPaiList Count is 0!");
                 continue;
             }
-            obj.name = tInfo.TeamId.ToString();
-            child = obj.transform;
+            teamItemObj.name = tInfo.TeamId.ToString();
+            child = teamItemObj.transform;
             //队长头像
             childChild = child.Find("HeadIcon");
             if (childChild != null)
@@ -595,17 +595,17 @@ public class TeamPlatformUILogic : ComponentBase
     /// <summary>
     /// 队伍排序 成员多的在前，等级高的在前
     /// </summary>
-    private void SortTeamInfo(List<TeamInfo> list)
+    private void SortTeamInfo(List<TeamInfo> teamList)
     {
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < teamList.Count; i++)
         {
-            for (int j = i + 1; j < list.Count; j++)
+            for (int j = i + 1; j < teamList.Count; j++)
             {
-                if (list[i].MemPaiList.Count < list[j].MemPaiList.Count || list[i].LevelList[0] < list[j].LevelList[0])
+                if (teamList[i].MemPaiList.Count < teamList[j].MemPaiList.Count || teamList[i].LevelList[0] < teamList[j].LevelList[0])
                 {
-                    TeamInfo temp = list[i];
-                    list[i] = list[j];
-                    list[j] = temp;
+                    TeamInfo temp = teamList[i];
+                    teamList[i] = teamList[j];
+                    teamList[j] = temp;
                 }
             }
         }
