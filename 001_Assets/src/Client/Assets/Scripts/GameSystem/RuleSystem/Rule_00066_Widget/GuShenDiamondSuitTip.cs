@@ -86,10 +86,10 @@ public class GuShenDiamondSuitTip : ComponentBase
         while (miter.MoveNext())
         {
             var key = miter.Current.Key;
-            GameObject obj = UITool.GetOrCreateGo(count, m_MainGrid.transform, m_MainTabInfo);
-            GuShenDiamondSuitMainInfo info = CheckAndAddComp<GuShenDiamondSuitMainInfo>(obj);
+            GameObject mainTabObj = UITool.GetOrCreateGo(count, m_MainGrid.transform, m_MainTabInfo);
+            GuShenDiamondSuitMainInfo info = CheckAndAddComp<GuShenDiamondSuitMainInfo>(mainTabObj);
             info.OnInitData(key, count);
-            UIEventListener.Get(obj).onClick = MainTableItemOnClick;
+            UIEventListener.Get(mainTabObj).onClick = MainTableItemOnClick;
             count++;
         }
         UITool.SetChildActiveFalse(count, m_MainGrid.transform);
@@ -99,14 +99,14 @@ public class GuShenDiamondSuitTip : ComponentBase
 
     private void FillSubGrid(List<int> lstSuit,bool bIsMainBtnOnClick)
     {
-        GameObject obj;
+        GameObject subTabObj;
         int count = 0;
         for (int i = 0; i < lstSuit.Count; i++)
         {
-            obj = UITool.GetOrCreateGo(i, m_SubGrid.transform, m_SubTabIinfo);
-            GuShenDiamondSuitSubInfo info = CheckAndAddComp<GuShenDiamondSuitSubInfo>(obj);
+            subTabObj = UITool.GetOrCreateGo(i, m_SubGrid.transform, m_SubTabIinfo);
+            GuShenDiamondSuitSubInfo info = CheckAndAddComp<GuShenDiamondSuitSubInfo>(subTabObj);
             info.OnInitData(lstSuit[i]);
-            UIEventListener.Get(obj).onClick = SubTableItemOnClick;
+            UIEventListener.Get(subTabObj).onClick = SubTableItemOnClick;
             count++;
         }
         UITool.SetChildActiveFalse(lstSuit.Count, m_SubGrid.transform);
@@ -147,15 +147,15 @@ public class GuShenDiamondSuitTip : ComponentBase
         {
             return;
         }
-        GameObject obj;
+        GameObject attrObj;
         int count = 0;
 
         for (int i = 0; i < suitBase.SuitIDListLength; i++)
         {
             if (suitBase.GetSuitIDList(i) > 0)
             {
-                obj = UITool.GetOrCreateGo(count, m_AttrTable.transform, m_AttrInfo);
-                GuShenDiamondSuitAttr info = CheckAndAddComp<GuShenDiamondSuitAttr>(obj);
+                attrObj = UITool.GetOrCreateGo(count, m_AttrTable.transform, m_AttrInfo);
+                GuShenDiamondSuitAttr info = CheckAndAddComp<GuShenDiamondSuitAttr>(attrObj);
                 info.OnInitData(suitBase.GetSuitIDList(i), i);
                 count++;
             }
