@@ -152,19 +152,19 @@ public class SoulPowerCompoundPanel : ComponentBase
         for (int i = 0; i < m_itemCompoundTypeList.Count; i++)
         {
             FB_ItemCompoundType typeData = m_itemCompoundTypeList[i];
-            GameObject obj = null;
+            GameObject compoundTypeObj = null;
             if (i < m_CompoundList.transform.childCount)
             {
-                obj = m_CompoundList.transform.GetChild(i).gameObject;
+                compoundTypeObj = m_CompoundList.transform.GetChild(i).gameObject;
             }
             else
             {
-                obj = GameObject.Instantiate<GameObject>(m_CompoundItemPrefab, m_CompoundList.transform);
+                compoundTypeObj = GameObject.Instantiate<GameObject>(m_CompoundItemPrefab, m_CompoundList.transform);
             }
 
-            obj.SetActive(true);
-            ResetComposeParent(obj.transform, typeData);
-            obj.name = typeData.ID.ToString();
+            compoundTypeObj.SetActive(true);
+            ResetComposeParent(compoundTypeObj.transform, typeData);
+            compoundTypeObj.name = typeData.ID.ToString();
         }
 
         List<FB_ItemCompoundBase> configList = FB_ItemCompoundBaseProvider.Instance.ListData;
@@ -216,32 +216,32 @@ public class SoulPowerCompoundPanel : ComponentBase
         }
     }
 
-    private void ResetComposeItem(Transform list, FB_ItemCompoundBase data, bool bNew)
+    private void ResetComposeItem(Transform itemListTrans, FB_ItemCompoundBase data, bool bNew)
     {
         if (data == null)
         {
             return;
         }
 
-        GameObject obj = null;
+        GameObject composeItemObj = null;
         if (bNew)
         {
-            obj = list.GetChild(0).gameObject;
+            composeItemObj = itemListTrans.GetChild(0).gameObject;
         }
         else
         {
-            obj = GameObject.Instantiate<GameObject>(list.GetChild(0).gameObject, list);
+            composeItemObj = GameObject.Instantiate<GameObject>(itemListTrans.GetChild(0).gameObject, itemListTrans);
         }
 
-        obj.name = data.ID.ToString();
+        composeItemObj.name = data.ID.ToString();
 
-        Transform transType = obj.transform.Find("Name");
+        Transform transType = composeItemObj.transform.Find("Name");
         if (transType != null)
         {
             UIManager.SetLabel(transType.GetComponent<UILabel>(), data.Name);
         }
 
-        UIButton button = obj.GetComponent<UIButton>();
+        UIButton button = composeItemObj.GetComponent<UIButton>();
         if (button != null)
         {
             button.onClick.Clear();
