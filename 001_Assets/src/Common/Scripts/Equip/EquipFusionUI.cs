@@ -409,9 +409,9 @@ class EquipFusionSuitTag : ComponentBase
 
     public void UpdateRedPoint()
     {
-        var flag = GameManager.gameManager.EquipFusionManager.IsHaveCanActiveEquipBySuit(m_Index);
+        var canActive = GameManager.gameManager.EquipFusionManager.IsHaveCanActiveEquipBySuit(m_Index);
 
-        m_RedPoint.SetActive(flag);
+        m_RedPoint.SetActive(canActive);
     }
 
     #endregion
