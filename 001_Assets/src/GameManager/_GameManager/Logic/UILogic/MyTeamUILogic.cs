@@ -490,23 +490,23 @@ public class MyTeamUILogic : ComponentBase
         levelText = Utils.GetLvlString(TeamManager.MinLimit);
         maxLevelText = Utils.GetLvlString(TeamManager.MaxLimit);
 
-        string text = string.Empty;
+        string shoutText = string.Empty;
         if (TeamManager.AutoMatchTargetId == 5)
         {
             if (vMainPlayer.Sex == 1)
             {
-                text = StrDictionary.GetClientDictionaryString(1093, platFormInfo.Name, TeamManager.MemberCount, levelText, maxLevelText);
+                shoutText = StrDictionary.GetClientDictionaryString(1093, platFormInfo.Name, TeamManager.MemberCount, levelText, maxLevelText);
             }
             else
             {
-                text = StrDictionary.GetClientDictionaryString(1092, platFormInfo.Name, TeamManager.MemberCount, levelText, maxLevelText);
+                shoutText = StrDictionary.GetClientDictionaryString(1092, platFormInfo.Name, TeamManager.MemberCount, levelText, maxLevelText);
             }
         }
         else
         {
-            text = StrDictionary.GetClientDictionaryString(1032, platFormInfo.Name, TeamManager.MemberCount, levelText, maxLevelText);
+            shoutText = StrDictionary.GetClientDictionaryString(1032, platFormInfo.Name, TeamManager.MemberCount, levelText, maxLevelText);
         }
-        UrlData urlInfo = ChatTool.CreateUrlData(StrDictionary.GetClientDictionaryString(1672065), text.Length, EChatUrlType.eChatUrlTypeTeamAuto, new string[]
+        UrlData urlInfo = ChatTool.CreateUrlData(StrDictionary.GetClientDictionaryString(1672065), shoutText.Length, EChatUrlType.eChatUrlTypeTeamAuto, new string[]
         {
             TeamManager.AutoMatchTargetId.ToString(),
             TeamManager.TeamId.ToString(), 
@@ -514,7 +514,7 @@ public class MyTeamUILogic : ComponentBase
             TeamManager.MaxLimit.ToString()
         });
         CG_QuickShoutFormTeam netMsg = new CG_QuickShoutFormTeam();
-        netMsg.Message = text + urlInfo.ShowStr;
+        netMsg.Message = shoutText + urlInfo.ShowStr;
         netMsg.UrlData.Add(urlInfo);
         NetworkSystem.Instance.SendMessage(netMsg);
         MessageTipManager.ShowTips(1083);
@@ -1408,10 +1408,10 @@ public class MyTeamUILogic : ComponentBase
         builder.Append("EXP +");
         builder.Append(percent);
         builder.Append("%");
-        string text = builder.ToString();
+        string expRateText = builder.ToString();
         MyStrBuilder.Recycle(builder);
 
-        UIManager.SetLabel(AddExpRate, text);
+        UIManager.SetLabel(AddExpRate, expRateText);
     }
 
     /// <summary>
@@ -1881,13 +1881,13 @@ public class MyTeamUILogic : ComponentBase
             }
         }
 
-        GameObject obj = NGUITools.AddChild(MinKeyWordRoot, KeyWordPrefab);
-        MinKeyBoard = CheckAndAddComp<TeamTargetKeyBoardUI>(obj);
+        GameObject keyBoardObj = NGUITools.AddChild(MinKeyWordRoot, KeyWordPrefab);
+        MinKeyBoard = CheckAndAddComp<TeamTargetKeyBoardUI>(keyBoardObj);
         MinKeyBoard.Init(MinLevelLabel, TeamTargetKeyBoardUI.NumType.LevelNum);
-        obj.SetActive(false);
-        obj = NGUITools.AddChild(MaxKeyWordRoot, KeyWordPrefab);
-        obj.SetActive(false);
-        MaxKeyBoard = CheckAndAddComp<TeamTargetKeyBoardUI>(obj);
+        keyBoardObj.SetActive(false);
+        keyBoardObj = NGUITools.AddChild(MaxKeyWordRoot, KeyWordPrefab);
+        keyBoardObj.SetActive(false);
+        MaxKeyBoard = CheckAndAddComp<TeamTargetKeyBoardUI>(keyBoardObj);
         MaxKeyBoard.Init(MaxLevelLabel, TeamTargetKeyBoardUI.NumType.LevelNum);
         MinKeyBoard.SetDel(OnCloseMinKeyBoard);
         MaxKeyBoard.SetDel(OnCloseMaxKeyBoard);
