@@ -169,9 +169,9 @@ public class FuLiPanel : PopUIControl
     {
         UILabel unActiveLabel = m_SurveyTag.transform.Find("UnActive/Label").GetComponent<UILabel>();
         UILabel activeLabel = m_SurveyTag.transform.Find("Active/Label").GetComponent<UILabel>();
-        var text = StrDictionary.GetClientDictionaryString(2040660);
-        unActiveLabel.text = text;
-        activeLabel.text = text;
+        var surveyTagText = StrDictionary.GetClientDictionaryString(2040660);
+        unActiveLabel.text = surveyTagText;
+        activeLabel.text = surveyTagText;
     }
 
     protected override void RegisterEvent()
