@@ -188,9 +188,9 @@ public class JLTianMingDecomposeLogic : ComponentBase
             FB_JiLingDecompose data = FB_JiLingDecomposeProvider.Instance.GetDataById(ctrl.Item.ItemId);
             if (data != null)
             {
-                int num = data.MoneyNum;
+                int moneyPerItem = data.MoneyNum;
                 int count = ctrl.Item.ItemCount;
-                tempNum += num * count;
+                tempNum += moneyPerItem * count;
             }
         }
        
@@ -199,10 +199,10 @@ public class JLTianMingDecomposeLogic : ComponentBase
 
     private void GetUnLockItemId()
     {
-        List<FB_JiLingDecompose> list = FB_JiLingDecomposeProvider.Instance.ListData;
-        for (int i = 0; i < list.Count; i++)
+        List<FB_JiLingDecompose> decomposeList = FB_JiLingDecomposeProvider.Instance.ListData;
+        for (int i = 0; i < decomposeList.Count; i++)
         {
-            int type = list[i].DecomposeType;
+            int type = decomposeList[i].DecomposeType;
         }
     }
 
@@ -221,33 +221,33 @@ public class JLTianMingDecomposeLogic : ComponentBase
     private List<CItem> GetDecomposeItemList()
     {
         List<CItem> arr = GameManager.gameManager.PlayerDataPool.BackPack.GetList();
-        List<CItem> list = new List<CItem>();
-        List<CItem> list2 = new List<CItem>();
+        List<CItem> lockedItemList = new List<CItem>();
+        List<CItem> unlockedItemList = new List<CItem>();
         for (int i = 0; i < arr.Count; i++)
         {
             CItem item = arr[i];
             if (item.GetCommonItemTab.UseLogicId == 43)
             {
-                list.Add(item);
+                lockedItemList.Add(item);
             }
         }
-        for (int i = list.Count - 1; i >= 0; i--)
+        for (int i = lockedItemList.Count - 1; i >= 0; i--)
         {
-            CItem item = list[i];
+            CItem item = lockedItemList[i];
             for (int j = 0; j < m_UnLockItemId.Count; j++)
             {
                 if (item.ItemId == m_UnLockItemId[j])
                 {
-                    list2.Add(item);
-                    list.Remove(item);
+                    unlockedItemList.Add(item);
+                    lockedItemList.Remove(item);
                 }
             }
         }
-        list.Sort(mJiLingData.CompareTo);
-        list2.Sort(mJiLingData.CompareTo);
+        lockedItemList.Sort(mJiLingData.CompareTo);
+        unlockedItemList.Sort(mJiLingData.CompareTo);
         List<CItem> rtnList = new List<CItem>();
-        rtnList.AddRange(list);
-        rtnList.AddRange(list2);
+        rtnList.AddRange(lockedItemList);
+        rtnList.AddRange(unlockedItemList);
         return rtnList;
     }
 
@@ -295,15 +295,15 @@ public class JLTianMingDecomposeLogic : ComponentBase
 
     private void SendMsg()
     {
-        List<long> list = new List<long>();
+        List<long> decomposeGuidList = new List<long>();
         for (int i = 0; i < m_SelectList.Count; i++)
         {
             GameManager.gameManager.PlayerDataPool.CombatPowerDelayTime = 0.5f;
-            list.Add(m_SelectList[i].Item.ItemGuid);
+            decomposeGuidList.Add(m_SelectList[i].Item.ItemGuid);
         }
         CG_JiLingDecompose packet = new CG_JiLingDecompose();
         packet.type = 2;
-        packet.DecomposeList.AddRange(list);
+        packet.DecomposeList.AddRange(decomposeGuidList);
         NetworkSystem.Instance.SendMessage(packet);
     }
 
