@@ -851,8 +851,8 @@ public class MyChatLabel : ComponentBase
     {
         Init();
 
-        string text = str;
-        UIManager.SetLabel(mLabel, text);
+        string labelText = str;
+        UIManager.SetLabel(mLabel, labelText);
 
         this.AutoChangeSize();
     }
