@@ -349,8 +349,8 @@ public class ShenQiShenWangPanel :ComponentBase
     bool IsOpenOnLine()
     {
 
-        var num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.eMDI_IsGetOnLineAward);
-        if (num == 1023)
+        var gotAwardBits = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.eMDI_IsGetOnLineAward);
+        if (gotAwardBits == 1023)
         {
             return false;
         }
