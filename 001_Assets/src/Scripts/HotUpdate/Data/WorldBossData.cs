@@ -928,10 +928,10 @@ public class WorldBossData
 
     public List<WorldBossDamageUnit> GetDamageList(int nId)
     {
-        List<WorldBossDamageUnit> list;
-        if (m_DicDamage.TryGetValue(nId, out list))
+        List<WorldBossDamageUnit> damageList;
+        if (m_DicDamage.TryGetValue(nId, out damageList))
         {
-            return list;
+            return damageList;
         }
         return null;
     }
@@ -1009,39 +1009,39 @@ public class WorldBossData
         {
             return false;
         }
-        bool flag = false;
+        bool showRedPoint = false;
 
         //优先绿装领取提示
         if (GameManager.gameManager.UpAndRedPointManager.CheckEquipExchange())
         {
-            flag = true;
-            return flag;
+            showRedPoint = true;
+            return showRedPoint;
         }
 
-        List<FB_WorldBoss> list = FB_WorldBossProvider.Instance.ListData;
-        for (int i = 0; i < list.Count; i++)
+        List<FB_WorldBoss> worldBossList = FB_WorldBossProvider.Instance.ListData;
+        for (int i = 0; i < worldBossList.Count; i++)
         {
-            if( list[i].Class / 100 == (int)WorldBossClass.FreeBoss
-                && GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level >= list[i].LevelLimit)
+            if( worldBossList[i].Class / 100 == (int)WorldBossClass.FreeBoss
+                && GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level >= worldBossList[i].LevelLimit)
             {
-                EMissionFlagId id = (EMissionFlagId)list[i].WorldBossKillMFid;
+                EMissionFlagId id = (EMissionFlagId)worldBossList[i].WorldBossKillMFid;
                 if (!GameManager.gameManager.MissionManager.Missions.GetMissionFlagById(id))
                 {
-                    flag = true;
+                    showRedPoint = true;
                     break;
                 }
-                if (list[i].Tired > 0)
+                if (worldBossList[i].Tired > 0)
                 {
                     int nTotalCount = 0;
-                    int nLeftCount = GetWorldBossTireCount(list[i].Tired, out nTotalCount);
+                    int nLeftCount = GetWorldBossTireCount(worldBossList[i].Tired, out nTotalCount);
                     int nLeftBossCount = GetFreeBossCanJoinCount((EMissionDataId)2117);
                     if (nLeftCount < nTotalCount && nLeftBossCount > 0)
                     {
                         int nSelfTotal = 0; 
-                        int nSelfLeeftCount = GetFreeBossSelfTireCount(list[i], out nSelfTotal);
+                        int nSelfLeeftCount = GetFreeBossSelfTireCount(worldBossList[i], out nSelfTotal);
                         if (nSelfLeeftCount < nSelfTotal)
                         {
-                            flag = true;
+                            showRedPoint = true;
                             break;
                         }
                     }
@@ -1049,7 +1049,7 @@ public class WorldBossData
                 
             }
         }
-        return flag;
+        return showRedPoint;
     }
 
     public bool CanShowRedPoint()
@@ -1058,19 +1058,19 @@ public class WorldBossData
         {
             return false;
         }
-        bool flag = false;
-        List<FB_WorldBoss> list = FB_WorldBossProvider.Instance.ListData;
-        for (int i = 0; i < list.Count; i++)
+        bool showRedPoint = false;
+        List<FB_WorldBoss> worldBossList = FB_WorldBossProvider.Instance.ListData;
+        for (int i = 0; i < worldBossList.Count; i++)
         {
-            if (list[i].Class / 100 == (int)WorldBossClass.TeQuanBoss)
+            if (worldBossList[i].Class / 100 == (int)WorldBossClass.TeQuanBoss)
             {
                 //1.引导提示
-                if (list[i].CostItemID >= 0)
+                if (worldBossList[i].CostItemID >= 0)
                 {
-                    if (list[i].Tired > 0)
+                    if (worldBossList[i].Tired > 0)
                     {
                         int totalCount = 0;
-                        int leftCount = GetWorldBossTireCount(list[i].Tired, out totalCount);
+                        int leftCount = GetWorldBossTireCount(worldBossList[i].Tired, out totalCount);
                         if (leftCount >= totalCount)
                         {
                             break;
@@ -1078,19 +1078,19 @@ public class WorldBossData
                     }
                     if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)1850) > 0)
                     {
-                        flag = true;
+                        showRedPoint = true;
                         break;
                     }
                     //2.包裹有道具
-                    if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId((int)list[i].CostItemID) >= list[i].CostNum)
+                    if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId((int)worldBossList[i].CostItemID) >= worldBossList[i].CostNum)
                     {
-                        flag = true;
+                        showRedPoint = true;
                         break;
                     }
                 }
             }
         }
-        return flag;
+        return showRedPoint;
     }
 
     public int GetTuTengState()
