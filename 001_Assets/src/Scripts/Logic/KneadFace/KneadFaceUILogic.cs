@@ -546,9 +546,9 @@ public class KneadFaceUILogic : ComponentBase
         // 获取预设数据
         if (type == KneadFaceDataType.Prefab || type == KneadFaceDataType.Hair)
         {
-            int num = GameManager.gameManager.PlayerDataPool.KneadFaceData.GetCount(type, 0);
-            int index = UnityEngine.Random.Range(0, num);
-            if (index == num)
+            int dataCount = GameManager.gameManager.PlayerDataPool.KneadFaceData.GetCount(type, 0);
+            int index = UnityEngine.Random.Range(0, dataCount);
+            if (index == dataCount)
             {
                 index = index - 1;
             }
@@ -560,7 +560,7 @@ public class KneadFaceUILogic : ComponentBase
             }
             for (int i = 0; i < scrollViewTransform.childCount; i++)
             {
-                if (i < num)
+                if (i < dataCount)
                 {
                     KneadFaceSelectItemCtr kneadFaceCtr = CheckAndAddComp<KneadFaceSelectItemCtr>(scrollViewTransform.GetChild(i).gameObject);
                     kneadFaceCtr.Init((KneadFaceDataType)((int)type + i + 1), GameManager.gameManager.PlayerDataPool.KneadFaceData.MenPai);
@@ -595,16 +595,16 @@ public class KneadFaceUILogic : ComponentBase
             for (int i = 0; i < tabContentObj.transform.childCount; i++)
             {
                 KneadFaceDataType tmpType = (KneadFaceDataType)((int)type + ((i + 1) * 50));
-                int num = GameManager.gameManager.PlayerDataPool.KneadFaceData.GetCount(type, i);
+                int dataCount = GameManager.gameManager.PlayerDataPool.KneadFaceData.GetCount(type, i);
                 Transform scrollViewTransform = tabContentObj.transform.GetChild(i);
-                int index = UnityEngine.Random.Range(0, num);
-                if (index == num)
+                int index = UnityEngine.Random.Range(0, dataCount);
+                if (index == dataCount)
                 {
                     index = index - 1;
                 }
                 for (int j = 0; j < scrollViewTransform.childCount; j++)
                 {
-                    if (j < num)
+                    if (j < dataCount)
                     {
                         KneadFaceSelectItemCtr kneadFaceCtr = CheckAndAddComp<KneadFaceSelectItemCtr>(scrollViewTransform.transform.GetChild(j).gameObject);
                         kneadFaceCtr.Init((KneadFaceDataType)((int)tmpType + j + 1), GameManager.gameManager.PlayerDataPool.KneadFaceData.MenPai);
@@ -841,9 +841,9 @@ public class KneadFaceUILogic : ComponentBase
             return PreSymbol;
         }
         int MaxNum = roleName.PreSymbolNum;
-        int num = UnityEngine.Random.Range(0, MaxNum);
+        int randomId = UnityEngine.Random.Range(0, MaxNum);
 
-        roleName = FB_RoleNameProvider.Instance.GetDataById(num);
+        roleName = FB_RoleNameProvider.Instance.GetDataById(randomId);
         if (null != roleName)
         {
             PreSymbol = roleName.PreSymbol;
@@ -861,9 +861,9 @@ public class KneadFaceUILogic : ComponentBase
             return MaleName;
         }
         int MaxNum = roleName.MaleNameNum;
-        int num = UnityEngine.Random.Range(0, MaxNum);
+        int randomId = UnityEngine.Random.Range(0, MaxNum);
 
-        roleName = FB_RoleNameProvider.Instance.GetDataById(num);
+        roleName = FB_RoleNameProvider.Instance.GetDataById(randomId);
         if (null != roleName)
         {
             MaleName = roleName.MaleName;
@@ -882,9 +882,9 @@ public class KneadFaceUILogic : ComponentBase
             return FamaleName;
         }
         int MaxNum = roleName.FemaleNameNum;
-        int num = UnityEngine.Random.Range(0, MaxNum);
+        int randomId = UnityEngine.Random.Range(0, MaxNum);
 
-        roleName = FB_RoleNameProvider.Instance.GetDataById(num);
+        roleName = FB_RoleNameProvider.Instance.GetDataById(randomId);
         if (null != roleName)
         {
             FamaleName = roleName.FemaleName;
@@ -901,9 +901,9 @@ public class KneadFaceUILogic : ComponentBase
             return MidSymbol;
         }
         int MaxNum = roleName.MidSymbolNum;
-        int num = UnityEngine.Random.Range(0, MaxNum);
+        int randomId = UnityEngine.Random.Range(0, MaxNum);
 
-        roleName = FB_RoleNameProvider.Instance.GetDataById(num);
+        roleName = FB_RoleNameProvider.Instance.GetDataById(randomId);
         if (null != roleName)
         {
             MidSymbol = roleName.MidSymbol;
@@ -920,9 +920,9 @@ public class KneadFaceUILogic : ComponentBase
             return PostSymbol;
         }
         int MaxNum = roleName.PostSymbolNum;
-        int num = UnityEngine.Random.Range(0, MaxNum);
+        int randomId = UnityEngine.Random.Range(0, MaxNum);
 
-        roleName = FB_RoleNameProvider.Instance.GetDataById(num);
+        roleName = FB_RoleNameProvider.Instance.GetDataById(randomId);
         if (null != roleName)
         {
             PostSymbol = roleName.PostSymbol;
@@ -987,9 +987,9 @@ public class KneadFaceUILogic : ComponentBase
             return Surname;
         }
         int MaxNum = roleName.SurnnameNum;
-        int num = UnityEngine.Random.Range(0, MaxNum);
+        int randomId = UnityEngine.Random.Range(0, MaxNum);
 
-        roleName = FB_RoleNameProvider.Instance.GetDataById(num);
+        roleName = FB_RoleNameProvider.Instance.GetDataById(randomId);
         if (null != roleName)
         {
             Surname = roleName.Surnname;
@@ -1181,10 +1181,10 @@ public class KneadFaceUILogic : ComponentBase
     {
         SMDKneadFaceFinalData finalData = null;
 
-        MeshControlHelper component = ComponentFactory.Inst.GetComponentInChildren<MeshControlHelper>(m_SelectRoleUILogic.Model);
-        if (component != null)
+        MeshControlHelper meshHelper = ComponentFactory.Inst.GetComponentInChildren<MeshControlHelper>(m_SelectRoleUILogic.Model);
+        if (meshHelper != null)
         {
-            finalData = component.GetKneadFaceData();
+            finalData = meshHelper.GetKneadFaceData();
         }
         if (finalData == null)
         {
