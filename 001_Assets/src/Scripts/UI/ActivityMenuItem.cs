@@ -1998,8 +1998,8 @@ public class ActivityMenuItem : ComponentBase
                             case UI_Index.UI_LevelSealCopySceneEnter:
                                 UIManager.ShowUI(UI_Index.UI_LevelSealCopySceneEnter, delegate (bool bSync, object[] vParam)
                                  {
-                                     GameObject obj = UIManager.GetUIByUIInfo(UI_Index.UI_LevelSealCopySceneEnter);
-                                     LevelSealCopySceneEnterPanelLogic logic = CheckAndAddComp<LevelSealCopySceneEnterPanelLogic>(obj);
+                                     GameObject sealEnterUIObj = UIManager.GetUIByUIInfo(UI_Index.UI_LevelSealCopySceneEnter);
+                                     LevelSealCopySceneEnterPanelLogic logic = CheckAndAddComp<LevelSealCopySceneEnterPanelLogic>(sealEnterUIObj);
                                      logic.InitEnterPanel(m_Data, false);
                                  });
                                 break;
@@ -2280,7 +2280,7 @@ public class ActivityMenuItem : ComponentBase
                 serverCfg.TotalRechargeActivityBaseId, serverCfg.TotalConsumeActivityBaseId,
                 serverCfg.ActivityTreasureHuntId, serverCfg.AcRedBagId,
                 serverCfg.StarWishId, serverCfg.GreetingCardId, serverCfg.AcWGQiBaoBaseId,
-            }, (int num) => { return num == m_Data.ID; }) != 0)
+            }, (int activityBaseId) => { return activityBaseId == m_Data.ID; }) != 0)
         {
             SetRedPoint(GetRedPointByActivityBaseId(m_Data.ID));
 
