@@ -219,21 +219,21 @@ public class ChatEmotionPanel : ComponentBase
 
     private GameObject GetEmotionUnit(int index)
     {
-        GameObject obj = null;
+        GameObject emotionUnitObj = null;
         if (index >= 0 && index < EmotionListTr.childCount)
         {
-            obj = EmotionListTr.GetChild(index).gameObject;
+            emotionUnitObj = EmotionListTr.GetChild(index).gameObject;
         }
-        if (obj == null)
+        if (emotionUnitObj == null)
         {
-            obj = GameObject.Instantiate(EmotionListUnit);
-            UITool.SetParent(obj.transform, EmotionListTr);
+            emotionUnitObj = GameObject.Instantiate(EmotionListUnit);
+            UITool.SetParent(emotionUnitObj.transform, EmotionListTr);
         }
 
-        UIButton btn = obj.transform.Find("InActive").gameObject.GetComponent<UIButton>();
+        UIButton btn = emotionUnitObj.transform.Find("InActive").gameObject.GetComponent<UIButton>();
         btn.onClick.Clear();
-        btn.onClick.Add(new EventDelegate(OnEnotionFloorSound, obj));
-        return obj;
+        btn.onClick.Add(new EventDelegate(OnEnotionFloorSound, emotionUnitObj));
+        return emotionUnitObj;
     }
 
     private void InitEmotion()
@@ -306,31 +306,31 @@ public class ChatEmotionPanel : ComponentBase
             if (nClass != emotionList[i].Class)
                 continue;
 
-            GameObject obj = null;
+            GameObject emotionObj = null;
             if (index < EmotionGridTr.childCount)
             {
-                obj = EmotionGridTr.GetChild(index).gameObject;
+                emotionObj = EmotionGridTr.GetChild(index).gameObject;
             }
-            if (obj == null)
+            if (emotionObj == null)
             {
-                obj = GameObject.Instantiate(EmotionPrefab);
-                UITool.SetParent(obj.transform, EmotionGridTr);
+                emotionObj = GameObject.Instantiate(EmotionPrefab);
+                UITool.SetParent(emotionObj.transform, EmotionGridTr);
             }
 
-            if (!obj.activeSelf)
+            if (!emotionObj.activeSelf)
             {
-                obj.SetActive(true);
+                emotionObj.SetActive(true);
             }
 
-            obj.name = emotionList[i].Id.ToString();
+            emotionObj.name = emotionList[i].Id.ToString();
 
-            UISpriteAnimation ani = obj.GetComponent<UISpriteAnimation>();
-            UISprite spr = obj.GetComponent<UISprite>();
-            UIButton btn = obj.GetComponent<UIButton>();
+            UISpriteAnimation ani = emotionObj.GetComponent<UISpriteAnimation>();
+            UISprite spr = emotionObj.GetComponent<UISprite>();
+            UIButton btn = emotionObj.GetComponent<UIButton>();
 
             if (btn == null)
             {
-                btn = obj.AddComponent<UIButton>();
+                btn = emotionObj.AddComponent<UIButton>();
             }
 
             if (emotionList[i].Frames > 0)
@@ -338,7 +338,7 @@ public class ChatEmotionPanel : ComponentBase
                 //播放九帧动画的表情
                 if (ani == null)
                 {
-                    ani = obj.AddComponent<UISpriteAnimation>();
+                    ani = emotionObj.AddComponent<UISpriteAnimation>();
                 }
 
                 ani.enabled = true;
@@ -359,10 +359,10 @@ public class ChatEmotionPanel : ComponentBase
             }
 
             //使表情可被拖动
-            UIDragScrollView drag = obj.GetComponent<UIDragScrollView>();
+            UIDragScrollView drag = emotionObj.GetComponent<UIDragScrollView>();
             if (drag == null)
             {
-                drag = obj.AddComponent<UIDragScrollView>();
+                drag = emotionObj.AddComponent<UIDragScrollView>();
             }
             drag.scrollView = ScrollView;
 
@@ -389,30 +389,30 @@ public class ChatEmotionPanel : ComponentBase
             if (emotionList[i].Class != nClass)
                 continue;
 
-            GameObject obj = null;
+            GameObject bigEmotionObj = null;
             if (index < BigEmotionGridTr.childCount)
             {
-                obj = BigEmotionGridTr.GetChild(index).gameObject;
+                bigEmotionObj = BigEmotionGridTr.GetChild(index).gameObject;
             }
-            if (obj == null)
+            if (bigEmotionObj == null)
             {
-                obj = GameObject.Instantiate(BigEmotionPrefab);
-                UITool.SetParent(obj.transform, BigEmotionGridTr);
+                bigEmotionObj = GameObject.Instantiate(BigEmotionPrefab);
+                UITool.SetParent(bigEmotionObj.transform, BigEmotionGridTr);
             }
 
-            if (!obj.activeSelf)
+            if (!bigEmotionObj.activeSelf)
             {
-                obj.SetActive(true);
+                bigEmotionObj.SetActive(true);
             }
-            obj.name = emotionList[i].ID.ToString();
+            bigEmotionObj.name = emotionList[i].ID.ToString();
 
-            UISprite spr = obj.GetComponent<UISprite>();
+            UISprite spr = bigEmotionObj.GetComponent<UISprite>();
             if (spr != null)
             {
                 spr.spriteName = emotionList[i].SpriteName;
             }
 
-            Transform btnTrans = obj.transform.Find("Button");
+            Transform btnTrans = bigEmotionObj.transform.Find("Button");
             if (btnTrans == null)
             {
                 return;
@@ -452,33 +452,33 @@ public class ChatEmotionPanel : ComponentBase
         List<FB_ChatWordExpression> emotionList = FB_ChatWordExpressionProvider.Instance.ListData;
         for (int i = 0; i < emotionList.Count; i++)
         {
-            GameObject obj = null;
+            GameObject wordEmotionObj = null;
             if (index < WordEmotionGridTr.childCount)
             {
-                obj = WordEmotionGridTr.GetChild(index).gameObject;
+                wordEmotionObj = WordEmotionGridTr.GetChild(index).gameObject;
             }
-            if (obj == null)
+            if (wordEmotionObj == null)
             {
-                obj = GameObject.Instantiate(WordEmotionPrefab, WordEmotionGridTr);
+                wordEmotionObj = GameObject.Instantiate(WordEmotionPrefab, WordEmotionGridTr);
             }
 
-            if (!obj.activeSelf)
+            if (!wordEmotionObj.activeSelf)
             {
-                obj.SetActive(true);
+                wordEmotionObj.SetActive(true);
             }
 
-            obj.name = emotionList[i].Id.ToString();
+            wordEmotionObj.name = emotionList[i].Id.ToString();
 
-            Transform contain = obj.transform.Find("Contain");
+            Transform contain = wordEmotionObj.transform.Find("Contain");
             if (contain != null)
             {
                 UIManager.SetLabel(contain.GetComponent<UILabel>(), emotionList[i].Name);
             }
 
-            UIButton btn = obj.GetComponent<UIButton>();
+            UIButton btn = wordEmotionObj.GetComponent<UIButton>();
             if (btn == null)
             {
-                btn = obj.AddComponent<UIButton>();
+                btn = wordEmotionObj.AddComponent<UIButton>();
             }
 
             UIEventListener.Get(btn.gameObject).onClick = OnWordEmotionBtnClick;
@@ -505,32 +505,32 @@ public class ChatEmotionPanel : ComponentBase
             if (chatInfo == null)
                 continue;
 
-            GameObject obj = null;
+            GameObject historyObj = null;
             if (index < WriteHistoryGridTr.childCount)
             {
-                obj = WriteHistoryGridTr.GetChild(index).gameObject;
+                historyObj = WriteHistoryGridTr.GetChild(index).gameObject;
             }
 
-            if (obj == null)
+            if (historyObj == null)
             {
-                obj = GameObject.Instantiate(WordEmotionPrefab, WriteHistoryGridTr);
+                historyObj = GameObject.Instantiate(WordEmotionPrefab, WriteHistoryGridTr);
             }
 
-            if (!obj.activeSelf)
+            if (!historyObj.activeSelf)
             {
-                obj.SetActive(true);
+                historyObj.SetActive(true);
             }
 
-            obj.name = i.ToString();
+            historyObj.name = i.ToString();
             index++;
 
-            Transform contain = obj.transform.Find("Contain");
+            Transform contain = historyObj.transform.Find("Contain");
             if (contain != null)
             {
                 UIManager.SetLabel(contain.GetComponent<UILabel>(), chatInfo.Contents);
             }
 
-            UIButton btn = obj.GetComponent<UIButton>();
+            UIButton btn = historyObj.GetComponent<UIButton>();
 
             if (btn != null)
             {
@@ -588,33 +588,33 @@ public class ChatEmotionPanel : ComponentBase
         Transform itemGridTr = ItemGrid.transform;
         for (int i = 0; i < minCount; i++)
         {
-            GameObject obj = null;
+            GameObject itemObj = null;
             if (i < itemGridTr.childCount)
             {
-                obj = itemGridTr.GetChild(i).gameObject;
+                itemObj = itemGridTr.GetChild(i).gameObject;
             }
-            if (obj == null)
+            if (itemObj == null)
             {
-                obj = GameObject.Instantiate(ItemPrefab);
-                obj.transform.parent = WrapSVContent.transform;
-                obj.transform.localPosition = UnityEngine.Vector3.zero;
-                obj.transform.localRotation = UnityEngine.Quaternion.identity;
-                obj.transform.localScale = UnityEngine.Vector3.one;
+                itemObj = GameObject.Instantiate(ItemPrefab);
+                itemObj.transform.parent = WrapSVContent.transform;
+                itemObj.transform.localPosition = UnityEngine.Vector3.zero;
+                itemObj.transform.localRotation = UnityEngine.Quaternion.identity;
+                itemObj.transform.localScale = UnityEngine.Vector3.one;
             }
 
-            if (!obj.activeSelf)
+            if (!itemObj.activeSelf)
             {
-                obj.SetActive(true);
+                itemObj.SetActive(true);
             }
-            obj.name = list[i].ItemGuid.ToString();
-            UIItemCtrl itemCtrl = CheckAndAddComp<UIItemCtrl>(obj);
+            itemObj.name = list[i].ItemGuid.ToString();
+            UIItemCtrl itemCtrl = CheckAndAddComp<UIItemCtrl>(itemObj);
 			if (itemCtrl != null)
 			{
 				itemCtrl.ChangeItem(list[i], m_BtiNum);
 				itemCtrl.SetEquiped(i < equipedCount);
 			}
 
-            UIButton btn = obj.GetComponent<UIButton>();
+            UIButton btn = itemObj.GetComponent<UIButton>();
             if (btn != null)
             {
                 btn.onClick.Clear();
@@ -703,35 +703,35 @@ public class ChatEmotionPanel : ComponentBase
             FB_MissionDictionary data = FB_MissionDictionaryProvider.Instance.GetDataById(missionList[i].MissionId);
             if (data != null && !data.MissionName.Contains(StrDictionary.GetClientDictionaryString(1663083)) && missionList[i].State != EMission_State.EMission_FINISH)
             {
-                GameObject obj = null;
+                GameObject missionObj = null;
                 if (index < missionGridTr.childCount)
                 {
-                    obj = missionGridTr.GetChild(index).gameObject;
+                    missionObj = missionGridTr.GetChild(index).gameObject;
                 }
 
-                if (obj == null)
+                if (missionObj == null)
                 {
-                    obj = GameObject.Instantiate(WordEmotionPrefab, MissionGrid.transform);
+                    missionObj = GameObject.Instantiate(WordEmotionPrefab, MissionGrid.transform);
                 }
 
-                if (!obj.activeSelf)
+                if (!missionObj.activeSelf)
                 {
-                    obj.SetActive(true);
+                    missionObj.SetActive(true);
                 }
 
-                obj.name = missionList[i].MissionId.ToString();
+                missionObj.name = missionList[i].MissionId.ToString();
                 index++;
 
-                Transform contain = obj.transform.Find("Contain");
+                Transform contain = missionObj.transform.Find("Contain");
                 if (contain != null && data != null)
                 {
                     UIManager.SetLabel(contain.GetComponent<UILabel>(), data.MissionName);
                 }
 
-                UIButton btn = obj.GetComponent<UIButton>();
+                UIButton btn = missionObj.GetComponent<UIButton>();
                 if (btn == null)
                 {
-                    btn = obj.AddComponent<UIButton>();
+                    btn = missionObj.AddComponent<UIButton>();
                 }
 
                 btn.onClick.Clear();
