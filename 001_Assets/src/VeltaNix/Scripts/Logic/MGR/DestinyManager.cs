@@ -301,20 +301,20 @@ public class DestinyManager
                 spiritObjRoot = resObj.transform.Find("Root/tianminghecheng1").gameObject;
 
 
-                List<FB_DestinyObjParams> list = FB_DestinyObjParamsProvider.Instance.ListData;
-                for (int i = 0; i < list.Count; i++)
+                List<FB_DestinyObjParams> objParamsList = FB_DestinyObjParamsProvider.Instance.ListData;
+                for (int i = 0; i < objParamsList.Count; i++)
                 {
 
-                    if (list[i].Id / 100 == 100)
+                    if (objParamsList[i].Id / 100 == 100)
                     {
-                        Transform mTarget = resObj.transform.Find(list[i].Path);
+                        Transform mTarget = resObj.transform.Find(objParamsList[i].Path);
                         if (mTarget != null)
                         {
                             DestinyGameObjectItem mItem =
                                 ComponentFactory.Inst.CheckAndCreateComponent<DestinyGameObjectItem>(
                                     mTarget.gameObject);
-                            mItem.InitData(list[i]);
-                            objIdDic.Add(list[i].Id, mItem);
+                            mItem.InitData(objParamsList[i]);
+                            objIdDic.Add(objParamsList[i].Id, mItem);
                         }
                     }
 
@@ -338,25 +338,25 @@ public class DestinyManager
             delegate(string modelName, GameObject resObj, object param1, object param2, object param3)
             {
                 resObj.name = "tianmingluopan1";
-                List<FB_DestinyObjParams> list = FB_DestinyObjParamsProvider.Instance.ListData;
-                for (int i = 0; i < list.Count; i++)
+                List<FB_DestinyObjParams> objParamsList = FB_DestinyObjParamsProvider.Instance.ListData;
+                for (int i = 0; i < objParamsList.Count; i++)
                 {
-                    int tempId = list[i].Id / 100;
+                    int tempId = objParamsList[i].Id / 100;
                     if (tempId == 1 || tempId == 10)
                     {
-                        Transform mTarget = resObj.transform.Find(list[i].Path);
+                        Transform mTarget = resObj.transform.Find(objParamsList[i].Path);
                         if (mTarget != null)
                         {
                             DestinyGameObjectItem mItem =
                                 ComponentFactory.Inst.CheckAndCreateComponent<DestinyGameObjectItem>(
                                     mTarget.gameObject);
-                            Transform modelTF = resObj.transform.Find(list[i].ModelPath);
-                            Transform parTF = resObj.transform.Find(list[i].ModelPath + "_effect");
-                            mItem.InitData(list[i], modelTF, parTF);
-                            objIdDic.Add(list[i].Id, mItem);
-                            if (!string.IsNullOrEmpty(list[i].ModelPath) && !objStrDic.ContainsKey(modelTF.name))
+                            Transform modelTF = resObj.transform.Find(objParamsList[i].ModelPath);
+                            Transform parTF = resObj.transform.Find(objParamsList[i].ModelPath + "_effect");
+                            mItem.InitData(objParamsList[i], modelTF, parTF);
+                            objIdDic.Add(objParamsList[i].Id, mItem);
+                            if (!string.IsNullOrEmpty(objParamsList[i].ModelPath) && !objStrDic.ContainsKey(modelTF.name))
                             {
-                                objStrDic.Add(modelTF.name, list[i].Id);
+                                objStrDic.Add(modelTF.name, objParamsList[i].Id);
                             }
                         }
                     }
@@ -384,25 +384,25 @@ public class DestinyManager
             delegate(string modelName, GameObject resObj, object param1, object param2, object param3)
             {
                 resObj.name = "tianming_xingzhen";
-                List<FB_DestinyObjParams> list = FB_DestinyObjParamsProvider.Instance.ListData;
-                for (int i = 0; i < list.Count; i++)
+                List<FB_DestinyObjParams> objParamsList = FB_DestinyObjParamsProvider.Instance.ListData;
+                for (int i = 0; i < objParamsList.Count; i++)
                 {
-                    int tempId = list[i].Id / 100;
+                    int tempId = objParamsList[i].Id / 100;
                     if (tempId == 2 || tempId / 1000 == 2)
                     {
-                        Transform mTarget = resObj.transform.Find(list[i].Path);
+                        Transform mTarget = resObj.transform.Find(objParamsList[i].Path);
                         if (mTarget != null)
                         {
                             DestinyGameObjectItem mItem =
                                 ComponentFactory.Inst.CheckAndCreateComponent<DestinyGameObjectItem>(
                                     mTarget.gameObject);
-                            Transform modelTF = resObj.transform.Find(list[i].ModelPath);
-                            Transform parTF = resObj.transform.Find(list[i].ModelPath + "_effect");
-                            mItem.InitData(list[i], modelTF, parTF);
-                            objIdDic.Add(list[i].Id, mItem);
-                            if (!string.IsNullOrEmpty(list[i].ModelPath))
+                            Transform modelTF = resObj.transform.Find(objParamsList[i].ModelPath);
+                            Transform parTF = resObj.transform.Find(objParamsList[i].ModelPath + "_effect");
+                            mItem.InitData(objParamsList[i], modelTF, parTF);
+                            objIdDic.Add(objParamsList[i].Id, mItem);
+                            if (!string.IsNullOrEmpty(objParamsList[i].ModelPath))
                             {
-                                objStrDic.Add(modelTF.name, list[i].Id);
+                                objStrDic.Add(modelTF.name, objParamsList[i].Id);
                             }
                         }
                     }
@@ -442,25 +442,25 @@ public class DestinyManager
                 resObj.name = "tianmingtaizi1";
                 playerObjRoot = resObj.transform.Find("Player").gameObject;
                 playerObjEffect = resObj.transform.Find("Player/EffectPoint").gameObject;
-                List<FB_DestinyObjParams> list = FB_DestinyObjParamsProvider.Instance.ListData;
-                for (int i = 0; i < list.Count; i++)
+                List<FB_DestinyObjParams> objParamsList = FB_DestinyObjParamsProvider.Instance.ListData;
+                for (int i = 0; i < objParamsList.Count; i++)
                 {
 
-                    if (list[i].Id / 100 == 0)
+                    if (objParamsList[i].Id / 100 == 0)
                     {
-                        Transform mTarget = resObj.transform.Find(list[i].Path);
+                        Transform mTarget = resObj.transform.Find(objParamsList[i].Path);
                         if (mTarget != null)
                         {
                             DestinyGameObjectItem mItem =
                                 ComponentFactory.Inst.CheckAndCreateComponent<DestinyGameObjectItem>(
                                     mTarget.gameObject);
-                            Transform modelTF = resObj.transform.Find(list[i].ModelPath);
-                            Transform parTF = resObj.transform.Find(list[i].ModelPath + "_effect");
-                            mItem.InitData(list[i], modelTF, parTF);
-                            objIdDic.Add(list[i].Id, mItem);
-                            if (!string.IsNullOrEmpty(list[i].ModelPath))
+                            Transform modelTF = resObj.transform.Find(objParamsList[i].ModelPath);
+                            Transform parTF = resObj.transform.Find(objParamsList[i].ModelPath + "_effect");
+                            mItem.InitData(objParamsList[i], modelTF, parTF);
+                            objIdDic.Add(objParamsList[i].Id, mItem);
+                            if (!string.IsNullOrEmpty(objParamsList[i].ModelPath))
                             {
-                                objStrDic.Add(modelTF.name, list[i].Id);
+                                objStrDic.Add(modelTF.name, objParamsList[i].Id);
                             }
                            
                         }
@@ -496,25 +496,25 @@ public class DestinyManager
             delegate(string modelName, GameObject resObj, object param1, object param2, object param3)
             {
                 resObj.name = "Tianminghecheng1";
-                List<FB_DestinyObjParams> list = FB_DestinyObjParamsProvider.Instance.ListData;
-                for (int i = 0; i < list.Count; i++)
+                List<FB_DestinyObjParams> objParamsList = FB_DestinyObjParamsProvider.Instance.ListData;
+                for (int i = 0; i < objParamsList.Count; i++)
                 {
-                    int tempId = list[i].Id / 100;
+                    int tempId = objParamsList[i].Id / 100;
                     if (tempId == 3 || tempId == 30)
                     {
-                        Transform mTarget = resObj.transform.Find(list[i].Path);
+                        Transform mTarget = resObj.transform.Find(objParamsList[i].Path);
                         if (mTarget != null)
                         {
                             DestinyGameObjectItem mItem =
                                 ComponentFactory.Inst.CheckAndCreateComponent<DestinyGameObjectItem>(
                                     mTarget.gameObject);
-                            Transform modelTF = resObj.transform.Find(list[i].ModelPath);
-                            Transform parTF = resObj.transform.Find(list[i].ModelPath + "_effect");
-                            mItem.InitData(list[i], modelTF, parTF);
-                            objIdDic.Add(list[i].Id, mItem);
-                            if (!string.IsNullOrEmpty(list[i].ModelPath) && !objStrDic.ContainsKey(modelTF.name))
+                            Transform modelTF = resObj.transform.Find(objParamsList[i].ModelPath);
+                            Transform parTF = resObj.transform.Find(objParamsList[i].ModelPath + "_effect");
+                            mItem.InitData(objParamsList[i], modelTF, parTF);
+                            objIdDic.Add(objParamsList[i].Id, mItem);
+                            if (!string.IsNullOrEmpty(objParamsList[i].ModelPath) && !objStrDic.ContainsKey(modelTF.name))
                             {
-                                objStrDic.Add(modelTF.name, list[i].Id);
+                                objStrDic.Add(modelTF.name, objParamsList[i].Id);
                             }
                         }
                     }
@@ -1180,12 +1180,12 @@ public class DestinyManager
         {
             if (Physics.Raycast(DestinyCamera.Instance.m_Camera.ScreenPointToRay(posPressed), out hit, 200, -2049))
             {
-                GameObject obj = hit.collider.gameObject;
-                if (obj != null && obj.CompareTag("CollectItem"))
+                GameObject hitObj = hit.collider.gameObject;
+                if (hitObj != null && hitObj.CompareTag("CollectItem"))
                 {
-                    if (objStrDic.ContainsKey(obj.name))
+                    if (objStrDic.ContainsKey(hitObj.name))
                     {
-                        CEventManager.Instance.FireEvent(EEventType.Event_DestinyClickObj, objStrDic[obj.name]);
+                        CEventManager.Instance.FireEvent(EEventType.Event_DestinyClickObj, objStrDic[hitObj.name]);
                     }
                 }
             }
@@ -1622,15 +1622,15 @@ public class DestinyManager
             delegate (string modelName, GameObject resObj, object param1, object param2, object param3)
             {
                 resObj.name = "tianmingluopan1";
-                List<FB_DestinyObjParams> list = FB_DestinyObjParamsProvider.Instance.ListData;
-                for (int i = 0; i < list.Count; i++)
+                List<FB_DestinyObjParams> objParamsList = FB_DestinyObjParamsProvider.Instance.ListData;
+                for (int i = 0; i < objParamsList.Count; i++)
                 {
-                    int tempId = list[i].Id / 100;
+                    int tempId = objParamsList[i].Id / 100;
                     if (tempId == 1)
                     {
-                        FB_DestinyObjParams unLockFB = FB_DestinyObjParamsProvider.Instance.GetDataById(list[i].Id*10);
+                        FB_DestinyObjParams unLockFB = FB_DestinyObjParamsProvider.Instance.GetDataById(objParamsList[i].Id*10);
                         MeshRenderer mLockRenderer = CreateMesh(resObj,unLockFB);
-                        MeshRenderer mMeshRenderer = CreateMesh(resObj,list[i]);
+                        MeshRenderer mMeshRenderer = CreateMesh(resObj,objParamsList[i]);
                         mLockRenderer.sharedMaterial = mMeshRenderer.material;
                         SetGray(mLockRenderer, 0);
                              
@@ -1645,13 +1645,13 @@ public class DestinyManager
 
                     if (tempId == 1)
                     {
-                        Transform modelTF = resObj.transform.Find(list[i].ModelPath);
+                        Transform modelTF = resObj.transform.Find(objParamsList[i].ModelPath);
                         if (modelTF != null && modelTF.gameObject.activeSelf)
                         {
                             modelTF.gameObject.SetActive(false);
                         }
 
-                        modelTF = resObj.transform.Find(list[i].ModelPath + "_effect");
+                        modelTF = resObj.transform.Find(objParamsList[i].ModelPath + "_effect");
                         if (modelTF != null && modelTF.gameObject.activeSelf)
                         {
                             modelTF.gameObject.SetActive(false);
