@@ -195,32 +195,32 @@ public class SwitchMissionTeamUILogic : ComponentBase
         ShowBtn = transform.Find("ShowButton").gameObject;
         HideBtn = transform.Find("HideButton").gameObject;
 
-        var list = ltList.m_lstGameObj;
-        MissionBtn = list[0].transform;
-        TeamBtn = list[1].transform;
-        WorldBossBtn = list[2].transform;
-        DamageBtn = list[3].transform;
-        PrisonBtn = list[4].transform;
-        CopySceneBtn = list[5].transform;
-        GuildDuoMaoMaoBtn = list[6].transform;
-        WorldBossPanel = CheckAndAddComp<WorldBossShortCut>(list[7]);
-        PrisonPanel = CheckAndAddComp<PrisonSceneStageLogic>(list[8]);
-        DamagePanel = CheckAndAddComp<DamageShortCut>(list[9]);
-        ChangePanelLabel = list[10].GetComponent<UILabel>();
-        m_panel = list[11];
-        TweenPosition[] arrTween = list[11].GetComponents<TweenPosition>();
+        var attrObjList = ltList.m_lstGameObj;
+        MissionBtn = attrObjList[0].transform;
+        TeamBtn = attrObjList[1].transform;
+        WorldBossBtn = attrObjList[2].transform;
+        DamageBtn = attrObjList[3].transform;
+        PrisonBtn = attrObjList[4].transform;
+        CopySceneBtn = attrObjList[5].transform;
+        GuildDuoMaoMaoBtn = attrObjList[6].transform;
+        WorldBossPanel = CheckAndAddComp<WorldBossShortCut>(attrObjList[7]);
+        PrisonPanel = CheckAndAddComp<PrisonSceneStageLogic>(attrObjList[8]);
+        DamagePanel = CheckAndAddComp<DamageShortCut>(attrObjList[9]);
+        ChangePanelLabel = attrObjList[10].GetComponent<UILabel>();
+        m_panel = attrObjList[11];
+        TweenPosition[] arrTween = attrObjList[11].GetComponents<TweenPosition>();
         ShowTween = arrTween[0];
         HideTween = arrTween[1];
         ShowTween.SetOnFinished(OnTweenFinish);
         HideTween.SetOnFinished(OnTweenFinish);
 
-        GuildDinnerLogic = CheckAndAddComp<GuildDinnerStageUILogic>(list[12]);
-        GuildDinnerBtn = list[13].transform;
+        GuildDinnerLogic = CheckAndAddComp<GuildDinnerStageUILogic>(attrObjList[12]);
+        GuildDinnerBtn = attrObjList[13].transform;
 
-        m_MainPanelTween = list[14].GetComponent<TweenPosition>();
+        m_MainPanelTween = attrObjList[14].GetComponent<TweenPosition>();
 
-        QingXuanBtn = list[15].transform;
-        QingXuanShortCut = CheckAndAddComp<QingXuanShortCut>(list[16]);
+        QingXuanBtn = attrObjList[15].transform;
+        QingXuanShortCut = CheckAndAddComp<QingXuanShortCut>(attrObjList[16]);
 
         mLstBtn = ltList.m_lstUIButton;
         mLstBtn[0].ClickTime = 0.05f;
@@ -854,12 +854,12 @@ public class SwitchMissionTeamUILogic : ComponentBase
             UpodateChangeBtn();
         }
 
-        bool flag = GameManager.gameManager.PlayerDataPool.CurSceneClassId == 100;
-        if (flag)
+        bool canOpenGasRefining = GameManager.gameManager.PlayerDataPool.CurSceneClassId == 100;
+        if (canOpenGasRefining)
         {
-            flag = ActivityUtils.IsActivityTime(31);
+            canOpenGasRefining = ActivityUtils.IsActivityTime(31);
         }
-        if (flag)
+        if (canOpenGasRefining)
         {
             OpenGuildGasRefiningPanel();
         }
