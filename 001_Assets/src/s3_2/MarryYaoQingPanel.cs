@@ -26,22 +26,22 @@ public class MarryYaoQingPanel : ComponentBase
 
 	public override void Awake()
 	{
-		AttributeList component = base.transform.GetComponent<AttributeList>();
-		m_ScrollView_1 = component.m_lstGameObj[0].GetComponent<UIScrollView>();
-		m_Grid_1 = component.m_lstGameObj[1].GetComponent<UIGrid>();
-		m_ScrollView_2 = component.m_lstGameObj[2].GetComponent<UIScrollView>();
-		m_Grid_2 = component.m_lstGameObj[3].GetComponent<UIGrid>();
-		m_Tag = component.m_lstGameObj[4];
-		m_Time = component.m_lstGameObj[5].GetComponent<UILabel>();
-		m_Label = component.m_lstGameObj[6].GetComponent<UILabel>();
-		m_Active_Btn_1 = component.m_lstGameObj[7];
-		m_Active_Btn_2 = component.m_lstGameObj[8];
-		m_Label1 = component.m_lstGameObj[9];
-		m_Label2 = component.m_lstGameObj[10];
-		component.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickClose));
-		component.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickAddBtn));
-		component.m_lstUIButton[3].onClick.Add(new EventDelegate(OnClickFriend));
-		component.m_lstUIButton[4].onClick.Add(new EventDelegate(OnClickGuid));
+		AttributeList attrList = base.transform.GetComponent<AttributeList>();
+		m_ScrollView_1 = attrList.m_lstGameObj[0].GetComponent<UIScrollView>();
+		m_Grid_1 = attrList.m_lstGameObj[1].GetComponent<UIGrid>();
+		m_ScrollView_2 = attrList.m_lstGameObj[2].GetComponent<UIScrollView>();
+		m_Grid_2 = attrList.m_lstGameObj[3].GetComponent<UIGrid>();
+		m_Tag = attrList.m_lstGameObj[4];
+		m_Time = attrList.m_lstGameObj[5].GetComponent<UILabel>();
+		m_Label = attrList.m_lstGameObj[6].GetComponent<UILabel>();
+		m_Active_Btn_1 = attrList.m_lstGameObj[7];
+		m_Active_Btn_2 = attrList.m_lstGameObj[8];
+		m_Label1 = attrList.m_lstGameObj[9];
+		m_Label2 = attrList.m_lstGameObj[10];
+		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickClose));
+		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickAddBtn));
+		attrList.m_lstUIButton[3].onClick.Add(new EventDelegate(OnClickFriend));
+		attrList.m_lstUIButton[4].onClick.Add(new EventDelegate(OnClickGuid));
 		OnEnable();
 	}
 
@@ -126,33 +126,33 @@ public class MarryYaoQingPanel : ComponentBase
 	private void UpdateBinKeList()
 	{
 		int count = GameManager.gameManager.PlayerDataPool.MarryBinKeList.Count;
-		Transform transform = m_Grid_2.transform;
+		Transform gridTrans = m_Grid_2.transform;
 		for (int i = 0; i < count; i++)
 		{
-			GameObject gameObject = null;
-			if (i < transform.childCount)
+			GameObject tagObj = null;
+			if (i < gridTrans.childCount)
 			{
-				gameObject = transform.GetChild(i).gameObject;
+				tagObj = gridTrans.GetChild(i).gameObject;
 			}
 			else
 			{
-				gameObject = NGUITools.AddChild(m_Grid_2.gameObject, m_Tag, false);
+				tagObj = NGUITools.AddChild(m_Grid_2.gameObject, m_Tag, false);
 			}
-			gameObject.name = GameManager.gameManager.PlayerDataPool.MarryBinKeList[i].Guid.ToString();
-			if (!gameObject.activeSelf)
+			tagObj.name = GameManager.gameManager.PlayerDataPool.MarryBinKeList[i].Guid.ToString();
+			if (!tagObj.activeSelf)
 			{
-				gameObject.SetActive(true);
+				tagObj.SetActive(true);
 			}
-			gameObject.transform.Find("Name").GetComponent<UILabel>().text = "[F4EDC6FF]" + GameManager.gameManager.PlayerDataPool.MarryBinKeList[i].Name;
-			gameObject.transform.Find("Btn").gameObject.SetActive(false);
-			gameObject.GetComponentInChildren<UIButton>().onClick.Clear();
-			gameObject.GetComponentInChildren<UIButton>().onClick.Add(new EventDelegate(OnClickYaoQing, gameObject));
+			tagObj.transform.Find("Name").GetComponent<UILabel>().text = "[F4EDC6FF]" + GameManager.gameManager.PlayerDataPool.MarryBinKeList[i].Name;
+			tagObj.transform.Find("Btn").gameObject.SetActive(false);
+			tagObj.GetComponentInChildren<UIButton>().onClick.Clear();
+			tagObj.GetComponentInChildren<UIButton>().onClick.Add(new EventDelegate(OnClickYaoQing, tagObj));
 		}
-		if (transform.childCount > count)
+		if (gridTrans.childCount > count)
 		{
-			for (int j = count; j < transform.childCount; j++)
+			for (int j = count; j < gridTrans.childCount; j++)
 			{
-				transform.GetChild(j).gameObject.SetActive(false);
+				gridTrans.GetChild(j).gameObject.SetActive(false);
 			}
 		}
 		m_Grid_2.Reposition();
@@ -175,14 +175,14 @@ public class MarryYaoQingPanel : ComponentBase
 		stringBuilder.Append(GameManager.gameManager.PlayerDataPool.MarryBinKeList.Count.ToString());
 		stringBuilder.Append("/");
 		stringBuilder.Append(GameManager.gameManager.PlayerDataPool.HunLiPeopleMaxNum.ToString());
-		string text = stringBuilder.ToString();
+		string countText = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		m_Time.text = text;
+		m_Time.text = countText;
 	}
 
 	private void UpdateFriendPanel()
 	{
-		Transform transform = m_Grid_1.transform;
+		Transform gridTrans = m_Grid_1.transform;
 		if (!m_Active_Btn_1.activeSelf)
 		{
 			m_Active_Btn_1.SetActive(true);
@@ -192,16 +192,16 @@ public class MarryYaoQingPanel : ComponentBase
 			m_Active_Btn_2.SetActive(false);
 		}
 		IDictionaryEnumerator enumerator = vFriendList.GetEnumerator();
-		int num = 0;
+		int shownCount = 0;
 		while (enumerator.MoveNext())
 		{
-			bool flag = true;
+			bool canInvite = true;
 			FriendUnit friendUnit = enumerator.Value as FriendUnit;
 			for (int i = 0; i < GameManager.gameManager.PlayerDataPool.MarryBinKeList.Count; i++)
 			{
 				if (friendUnit.Guid == GameManager.gameManager.PlayerDataPool.MarryBinKeList[i].Guid)
 				{
-					flag = false;
+					canInvite = false;
 					break;
 				}
 			}
@@ -209,44 +209,44 @@ public class MarryYaoQingPanel : ComponentBase
 			{
 				continue;
 			}
-			if (friendUnit.Level >= 110 && friendUnit.Group != 5 && flag)
+			if (friendUnit.Level >= 110 && friendUnit.Group != 5 && canInvite)
 			{
-				GameObject gameObject = null;
-				if (num < transform.childCount)
+				GameObject tagObj = null;
+				if (shownCount < gridTrans.childCount)
 				{
-					gameObject = transform.GetChild(num).gameObject;
+					tagObj = gridTrans.GetChild(shownCount).gameObject;
 				}
 				else
 				{
-					gameObject = NGUITools.AddChild(m_Grid_1.gameObject, m_Tag, false);
+					tagObj = NGUITools.AddChild(m_Grid_1.gameObject, m_Tag, false);
 				}
-				num++;
-				gameObject.name = friendUnit.Guid.ToString();
-				if (!gameObject.activeSelf)
+				shownCount++;
+				tagObj.name = friendUnit.Guid.ToString();
+				if (!tagObj.activeSelf)
 				{
-					gameObject.SetActive(true);
+					tagObj.SetActive(true);
 				}
-				string text = "[ABABABFF]";
+				string colorText = "[ABABABFF]";
 				if (friendUnit.IsOnline)
 				{
-					text = "[F4EDC6FF]";
+					colorText = "[F4EDC6FF]";
 				}
-				gameObject.transform.Find("Name").GetComponent<UILabel>().text = text + friendUnit.Name;
-				gameObject.transform.Find("Btn").gameObject.SetActive(true);
-				gameObject.GetComponentInChildren<UIButton>().onClick.Clear();
-				gameObject.GetComponentInChildren<UIButton>().onClick.Add(new EventDelegate(OnClickYaoQing, gameObject));
+				tagObj.transform.Find("Name").GetComponent<UILabel>().text = colorText + friendUnit.Name;
+				tagObj.transform.Find("Btn").gameObject.SetActive(true);
+				tagObj.GetComponentInChildren<UIButton>().onClick.Clear();
+				tagObj.GetComponentInChildren<UIButton>().onClick.Add(new EventDelegate(OnClickYaoQing, tagObj));
 			}
 		}
-		if (transform.childCount > num)
+		if (gridTrans.childCount > shownCount)
 		{
-			for (int j = num; j < transform.childCount; j++)
+			for (int j = shownCount; j < gridTrans.childCount; j++)
 			{
-				transform.GetChild(j).gameObject.SetActive(false);
+				gridTrans.GetChild(j).gameObject.SetActive(false);
 			}
 		}
 		m_Grid_1.Reposition();
 		m_ScrollView_1.ResetPosition();
-		if (num > 0)
+		if (shownCount > 0)
 		{
 			if (m_Label1.activeSelf)
 			{
@@ -269,9 +269,9 @@ public class MarryYaoQingPanel : ComponentBase
 		{
 			m_Active_Btn_2.SetActive(true);
 		}
-		Transform transform = m_Grid_1.transform;
+		Transform gridTrans = m_Grid_1.transform;
 		IDictionaryEnumerator enumerator = vGuildList.GetEnumerator();
-		int num = 0;
+		int shownCount = 0;
 		while (enumerator.MoveNext())
 		{
 			SMDGuildMember sMDGuildMember = enumerator.Value as SMDGuildMember;
@@ -279,64 +279,64 @@ public class MarryYaoQingPanel : ComponentBase
 			{
 				continue;
 			}
-			bool flag = true;
+			bool canInvite = true;
 			for (int i = 0; i < GameManager.gameManager.PlayerDataPool.MarryBinKeList.Count; i++)
 			{
 				if (sMDGuildMember.CharGuid == GameManager.gameManager.PlayerDataPool.MarryBinKeList[i].Guid)
 				{
-					flag = false;
+					canInvite = false;
 				}
 			}
 			if (sMDGuildMember.CharGuid == Singleton<ObjManager>.Instance.MainPlayer.GUID)
 			{
-				flag = false;
+				canInvite = false;
 			}
 			if (sMDGuildMember.CharGuid == GameManager.gameManager.PlayerDataPool.PartnerGuid)
 			{
-				flag = false;
+				canInvite = false;
 			}
 			if (sMDGuildMember.CharLevel < 110)
 			{
-				flag = false;
+				canInvite = false;
 			}
-			if (flag)
+			if (canInvite)
 			{
-				GameObject gameObject = null;
-				if (num < transform.childCount)
+				GameObject tagObj = null;
+				if (shownCount < gridTrans.childCount)
 				{
-					gameObject = transform.GetChild(num).gameObject;
+					tagObj = gridTrans.GetChild(shownCount).gameObject;
 				}
 				else
 				{
-					gameObject = NGUITools.AddChild(m_Grid_1.gameObject, m_Tag, false);
+					tagObj = NGUITools.AddChild(m_Grid_1.gameObject, m_Tag, false);
 				}
-				num++;
-				gameObject.name = sMDGuildMember.CharGuid.ToString();
-				if (!gameObject.activeSelf)
+				shownCount++;
+				tagObj.name = sMDGuildMember.CharGuid.ToString();
+				if (!tagObj.activeSelf)
 				{
-					gameObject.SetActive(true);
+					tagObj.SetActive(true);
 				}
-				string text = "[ABABABFF]";
+				string colorText = "[ABABABFF]";
 				if (sMDGuildMember.IsOnline)
 				{
-					text = "[F4EDC6FF]";
+					colorText = "[F4EDC6FF]";
 				}
-				gameObject.transform.Find("Name").GetComponent<UILabel>().text = text + sMDGuildMember.CharName;
-				gameObject.transform.Find("Btn").gameObject.SetActive(true);
-				gameObject.GetComponentInChildren<UIButton>().onClick.Clear();
-				gameObject.GetComponentInChildren<UIButton>().onClick.Add(new EventDelegate(OnClickYaoQing, gameObject));
+				tagObj.transform.Find("Name").GetComponent<UILabel>().text = colorText + sMDGuildMember.CharName;
+				tagObj.transform.Find("Btn").gameObject.SetActive(true);
+				tagObj.GetComponentInChildren<UIButton>().onClick.Clear();
+				tagObj.GetComponentInChildren<UIButton>().onClick.Add(new EventDelegate(OnClickYaoQing, tagObj));
 			}
 		}
-		if (transform.childCount > num)
+		if (gridTrans.childCount > shownCount)
 		{
-			for (int j = num; j < transform.childCount; j++)
+			for (int j = shownCount; j < gridTrans.childCount; j++)
 			{
-				transform.GetChild(j).gameObject.SetActive(false);
+				gridTrans.GetChild(j).gameObject.SetActive(false);
 			}
 		}
 		m_Grid_1.Reposition();
 		m_ScrollView_1.ResetPosition();
-		if (num > 0)
+		if (shownCount > 0)
 		{
 			if (m_Label1.activeSelf)
 			{
