@@ -170,50 +170,50 @@ public class ChatEmotionForFriend : ComponentBase
 
     public void ResetFloorBtn(Transform trans, FB_EmotionClass data)
     {
-        Transform transform = trans.Find("Icon");
-        if (transform != null)
+        Transform childTrans = trans.Find("Icon");
+        if (childTrans != null)
         {
-            UIManager.SetSprite(transform.GetComponent<UISprite>(), data.SpriteName, null);
+            UIManager.SetSprite(childTrans.GetComponent<UISprite>(), data.SpriteName, null);
         }
         if (data.Class == 2)
         {
-            bool flag = this.EmotionData.IsEmotionClassActive(data.ID);
-            transform = trans.Find("Lock");
-            if (transform != null)
+            bool isClassActive = this.EmotionData.IsEmotionClassActive(data.ID);
+            childTrans = trans.Find("Lock");
+            if (childTrans != null)
             {
-                transform.gameObject.SetActive(!flag);
+                childTrans.gameObject.SetActive(!isClassActive);
             }
         }
     }
 
     private GameObject GetEmotionUnit(int index)
     {
-        GameObject gameObject = null;
+        GameObject emotionUnitObj = null;
         if (index >= 0 && index < this.EmotionListTr.childCount)
         {
-            gameObject = this.EmotionListTr.GetChild(index).gameObject;
+            emotionUnitObj = this.EmotionListTr.GetChild(index).gameObject;
         }
-        if (gameObject == null)
+        if (emotionUnitObj == null)
         {
-            gameObject = UnityEngine.Object.Instantiate<GameObject>(this.EmotionListUnit);
-            UITool.SetParent(gameObject.transform, this.EmotionListTr);
+            emotionUnitObj = UnityEngine.Object.Instantiate<GameObject>(this.EmotionListUnit);
+            UITool.SetParent(emotionUnitObj.transform, this.EmotionListTr);
         }
-        UIButton component = gameObject.transform.Find("InActive").gameObject.GetComponent<UIButton>();
-        component.onClick.Clear();
-        EventDelegate item = new EventDelegate(new EventDelegate.CallbackWithGO(this.OnEmotionFloorBtnClick), gameObject);
-        component.onClick.Add(item);
-        return gameObject;
+        UIButton inActiveBtn = emotionUnitObj.transform.Find("InActive").gameObject.GetComponent<UIButton>();
+        inActiveBtn.onClick.Clear();
+        EventDelegate item = new EventDelegate(new EventDelegate.CallbackWithGO(this.OnEmotionFloorBtnClick), emotionUnitObj);
+        inActiveBtn.onClick.Add(item);
+        return emotionUnitObj;
     }
 
     private void InitEmotion()
     {
         this.InitEmotionList();
-        Transform transform = this.EmotionListTr.Find(this.m_EmotionFloorId.ToString());
-        if (transform == null)
+        Transform floorTrans = this.EmotionListTr.Find(this.m_EmotionFloorId.ToString());
+        if (floorTrans == null)
         {
-            transform = this.EmotionListTr.GetChild(0);
+            floorTrans = this.EmotionListTr.GetChild(0);
         }
-        this.OnEmotionFloorBtnClick(transform.gameObject);
+        this.OnEmotionFloorBtnClick(floorTrans.gameObject);
         this.EmotionList.Reposition();
         this.EmotionListSV.ResetPosition();
     }
@@ -224,8 +224,8 @@ public class ChatEmotionForFriend : ComponentBase
         FB_EmotionClass dataById = FB_EmotionClassProvider.Instance.GetDataById(nEmotinoClassId);
         if (dataById != null && dataById.Class == 2)
         {
-            bool flag = this.EmotionData.IsEmotionClassActive(nEmotinoClassId);
-            if (!flag)
+            bool isClassActive = this.EmotionData.IsEmotionClassActive(nEmotinoClassId);
+            if (!isClassActive)
             {
                 bLock = true;
             }
@@ -249,41 +249,41 @@ public class ChatEmotionForFriend : ComponentBase
 
     private void InitSmallEmotion(int nClass)
     {
-        int num = 0;
+        int shownCount = 0;
         List<FB_ChatExpression> listData = FB_ChatExpressionProvider.Instance.ListData;
         for (int i = 0; i < listData.Count; i++)
         {
             if (nClass == listData[i].Class)
             {
-                GameObject gameObject = null;
-                if (num < this.EmotionGridTr.childCount)
+                GameObject emotionObj = null;
+                if (shownCount < this.EmotionGridTr.childCount)
                 {
-                    gameObject = this.EmotionGridTr.GetChild(num).gameObject;
+                    emotionObj = this.EmotionGridTr.GetChild(shownCount).gameObject;
                 }
-                if (gameObject == null)
+                if (emotionObj == null)
                 {
-                    gameObject = UnityEngine.Object.Instantiate<GameObject>(this.EmotionPrefab);
-                    UITool.SetParent(gameObject.transform, this.EmotionGrid.transform);
+                    emotionObj = UnityEngine.Object.Instantiate<GameObject>(this.EmotionPrefab);
+                    UITool.SetParent(emotionObj.transform, this.EmotionGrid.transform);
                 }
-                gameObject.SetActive(true);
-                gameObject.name = listData[i].Id.ToString();
-                UISpriteAnimation uispriteAnimation = gameObject.GetComponent<UISpriteAnimation>();
-                UISprite component = gameObject.GetComponent<UISprite>();
-                UIButton uibutton = gameObject.GetComponent<UIButton>();
+                emotionObj.SetActive(true);
+                emotionObj.name = listData[i].Id.ToString();
+                UISpriteAnimation uispriteAnimation = emotionObj.GetComponent<UISpriteAnimation>();
+                UISprite emotionSprite = emotionObj.GetComponent<UISprite>();
+                UIButton uibutton = emotionObj.GetComponent<UIButton>();
                 if (uibutton == null)
                 {
-                    uibutton = gameObject.AddComponent<UIButton>();
+                    uibutton = emotionObj.AddComponent<UIButton>();
                 }
                 if (listData[i].Frames > 0)
                 {
                     if (uispriteAnimation == null)
                     {
-                        uispriteAnimation = gameObject.AddComponent<UISpriteAnimation>();
+                        uispriteAnimation = emotionObj.AddComponent<UISpriteAnimation>();
                     }
                     uispriteAnimation.enabled = true;
                     uispriteAnimation.framesPerSecond = listData[i].Frames;
                     uispriteAnimation.namePrefix = listData[i].Icon;
-                    component.spriteName = listData[i].Icon + "01";
+                    emotionSprite.spriteName = listData[i].Icon + "01";
                     uibutton.normalSprite = listData[i].Icon + "01";
                 }
                 else
@@ -292,20 +292,20 @@ public class ChatEmotionForFriend : ComponentBase
                     {
                         uispriteAnimation.enabled = false;
                     }
-                    component.spriteName = listData[i].Icon;
+                    emotionSprite.spriteName = listData[i].Icon;
                     uibutton.normalSprite = listData[i].Icon;
                 }
-                UIDragScrollView uidragScrollView = gameObject.GetComponent<UIDragScrollView>();
+                UIDragScrollView uidragScrollView = emotionObj.GetComponent<UIDragScrollView>();
                 if (uidragScrollView == null)
                 {
-                    uidragScrollView = gameObject.AddComponent<UIDragScrollView>();
+                    uidragScrollView = emotionObj.AddComponent<UIDragScrollView>();
                 }
                 uidragScrollView.scrollView = this.ScrollView;
-                UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnEmotionBtnClick);
-                num++;
+                UIEventListener.Get(emotionObj).onClick = new UIEventListener.VoidDelegate(this.OnEmotionBtnClick);
+                shownCount++;
             }
         }
-        for (int j = num; j < this.EmotionGridTr.childCount; j++)
+        for (int j = shownCount; j < this.EmotionGridTr.childCount; j++)
         {
             this.EmotionGridTr.GetChild(j).gameObject.SetActive(false);
         }
@@ -313,49 +313,49 @@ public class ChatEmotionForFriend : ComponentBase
 
     private void InitBigEmotion(int nClass)
     {
-        int num = 0;
+        int shownCount = 0;
         List<FB_EmotionBase> listData = FB_EmotionBaseProvider.Instance.ListData;
         for (int i = 0; i < listData.Count; i++)
         {
             if (listData[i].Class == nClass)
             {
-                GameObject gameObject = null;
-                if (num < this.BigEmotionGridTr.childCount)
+                GameObject bigEmotionObj = null;
+                if (shownCount < this.BigEmotionGridTr.childCount)
                 {
-                    gameObject = this.BigEmotionGridTr.GetChild(num).gameObject;
+                    bigEmotionObj = this.BigEmotionGridTr.GetChild(shownCount).gameObject;
                 }
-                if (gameObject == null)
+                if (bigEmotionObj == null)
                 {
-                    gameObject = UnityEngine.Object.Instantiate<GameObject>(this.BigEmotionPrefab);
-                    UITool.SetParent(gameObject.transform, this.BigEmotionGridTr);
+                    bigEmotionObj = UnityEngine.Object.Instantiate<GameObject>(this.BigEmotionPrefab);
+                    UITool.SetParent(bigEmotionObj.transform, this.BigEmotionGridTr);
                 }
-                gameObject.SetActive(true);
-                gameObject.name = listData[i].ID.ToString();
-                UISprite component = gameObject.GetComponent<UISprite>();
-                if (component != null)
+                bigEmotionObj.SetActive(true);
+                bigEmotionObj.name = listData[i].ID.ToString();
+                UISprite emotionSprite = bigEmotionObj.GetComponent<UISprite>();
+                if (emotionSprite != null)
                 {
-                    component.spriteName = listData[i].SpriteName;
+                    emotionSprite.spriteName = listData[i].SpriteName;
                 }
-                Transform transform = gameObject.transform.Find("Button");
-                if (transform == null)
+                Transform buttonTrans = bigEmotionObj.transform.Find("Button");
+                if (buttonTrans == null)
                 {
                     return;
                 }
-                UIDragScrollView uidragScrollView = transform.GetComponent<UIDragScrollView>();
+                UIDragScrollView uidragScrollView = buttonTrans.GetComponent<UIDragScrollView>();
                 if (uidragScrollView == null)
                 {
-                    uidragScrollView = transform.gameObject.AddComponent<UIDragScrollView>();
+                    uidragScrollView = buttonTrans.gameObject.AddComponent<UIDragScrollView>();
                 }
                 uidragScrollView.scrollView = this.ScrollView;
-                if (transform.GetComponent<UIButton>() == null)
+                if (buttonTrans.GetComponent<UIButton>() == null)
                 {
-                    transform.gameObject.AddComponent<UIButton>();
+                    buttonTrans.gameObject.AddComponent<UIButton>();
                 }
-                UIEventListener.Get(transform.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnBigEmotionBtnClick);
-                num++;
+                UIEventListener.Get(buttonTrans.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnBigEmotionBtnClick);
+                shownCount++;
             }
         }
-        for (int j = num; j < this.BigEmotionGridTr.childCount; j++)
+        for (int j = shownCount; j < this.BigEmotionGridTr.childCount; j++)
         {
             this.BigEmotionGridTr.GetChild(j).gameObject.SetActive(false);
         }
@@ -367,53 +367,53 @@ public class ChatEmotionForFriend : ComponentBase
         List<FB_ChatWordExpression> listData = FB_ChatWordExpressionProvider.Instance.ListData;
         for (int i = 0; i < listData.Count; i++)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.WordEmotionPrefab, this.WordEmotionGridTr);
-            gameObject.name = listData[i].Id.ToString();
-            Transform transform = gameObject.transform.Find("Contain");
-            if (transform != null)
+            GameObject wordEmotionObj = UnityEngine.Object.Instantiate<GameObject>(this.WordEmotionPrefab, this.WordEmotionGridTr);
+            wordEmotionObj.name = listData[i].Id.ToString();
+            Transform containTrans = wordEmotionObj.transform.Find("Contain");
+            if (containTrans != null)
             {
-                UIManager.SetLabel(transform.GetComponent<UILabel>(), listData[i].Name);
+                UIManager.SetLabel(containTrans.GetComponent<UILabel>(), listData[i].Name);
             }
-            if (gameObject.GetComponent<UIButton>() == null)
+            if (wordEmotionObj.GetComponent<UIButton>() == null)
             {
-                gameObject.AddComponent<UIButton>();
+                wordEmotionObj.AddComponent<UIButton>();
             }
-            UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnWordEmotionBtnClick);
+            UIEventListener.Get(wordEmotionObj).onClick = new UIEventListener.VoidDelegate(this.OnWordEmotionBtnClick);
         }
     }
 
     private void InitWriteHistory()
     {
-        int num = 0;
+        int shownCount = 0;
         for (int i = this.ChatManager.GetSendHistoryMsgCount() - 1; i >= 0; i--)
         {
             ChatInfo sendHistoryCharInfo = this.ChatManager.GetSendHistoryCharInfo(i);
             if (sendHistoryCharInfo != null)
             {
-                GameObject gameObject = null;
-                if (num < this.WriteHistoryGridTr.childCount)
+                GameObject historyObj = null;
+                if (shownCount < this.WriteHistoryGridTr.childCount)
                 {
-                    gameObject = this.WriteHistoryGridTr.GetChild(num).gameObject;
+                    historyObj = this.WriteHistoryGridTr.GetChild(shownCount).gameObject;
                 }
-                if (gameObject == null)
+                if (historyObj == null)
                 {
-                    gameObject = UnityEngine.Object.Instantiate<GameObject>(this.WordEmotionPrefab, this.WriteHistoryGridTr);
+                    historyObj = UnityEngine.Object.Instantiate<GameObject>(this.WordEmotionPrefab, this.WriteHistoryGridTr);
                 }
-                gameObject.SetActive(true);
-                gameObject.name = i.ToString();
-                num++;
-                Transform transform = gameObject.transform.Find("Contain");
-                if (transform != null)
+                historyObj.SetActive(true);
+                historyObj.name = i.ToString();
+                shownCount++;
+                Transform containTrans = historyObj.transform.Find("Contain");
+                if (containTrans != null)
                 {
-                    UIManager.SetLabel(transform.GetComponent<UILabel>(), sendHistoryCharInfo.Contents);
+                    UIManager.SetLabel(containTrans.GetComponent<UILabel>(), sendHistoryCharInfo.Contents);
                 }
-                if (gameObject.GetComponent<UIButton>() != null)
+                if (historyObj.GetComponent<UIButton>() != null)
                 {
-                    UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnWriteHistoryBtnClick);
+                    UIEventListener.Get(historyObj).onClick = new UIEventListener.VoidDelegate(this.OnWriteHistoryBtnClick);
                 }
             }
         }
-        for (int j = num; j < this.WriteHistoryGridTr.childCount; j++)
+        for (int j = shownCount; j < this.WriteHistoryGridTr.childCount; j++)
         {
             this.WriteHistoryGridTr.GetChild(j).gameObject.SetActive(false);
         }
@@ -422,44 +422,44 @@ public class ChatEmotionForFriend : ComponentBase
 
     private void InitItem()
     {
-        List<CItem> list = new List<CItem>();
-        list.AddRange(GameManager.gameManager.PlayerDataPool.EquipPack.GetList());
-        int count = list.Count;
-        List<CItem> list2 = new List<CItem>();
-        list2.AddRange(GameManager.gameManager.PlayerDataPool.BackPack.GetList());
-        ItemTool.ItemSort(list2);
-        list.AddRange(list2);
+        List<CItem> itemList = new List<CItem>();
+        itemList.AddRange(GameManager.gameManager.PlayerDataPool.EquipPack.GetList());
+        int count = itemList.Count;
+        List<CItem> bagItemList = new List<CItem>();
+        bagItemList.AddRange(GameManager.gameManager.PlayerDataPool.BackPack.GetList());
+        ItemTool.ItemSort(bagItemList);
+        itemList.AddRange(bagItemList);
         Transform parent = this.ItemGridTr;
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < itemList.Count; i++)
         {
-            GameObject gameObject = null;
+            GameObject itemObj = null;
             if (i < parent.childCount)
             {
-                gameObject = parent.GetChild(i).gameObject;
+                itemObj = parent.GetChild(i).gameObject;
             }
-            if (gameObject == null)
+            if (itemObj == null)
             {
-                gameObject = UnityEngine.Object.Instantiate<GameObject>(this.ItemPrefab);
-                gameObject.transform.parent = parent;
-                gameObject.transform.localPosition = Vector3.zero;
-                gameObject.transform.localRotation = Quaternion.identity;
-                gameObject.transform.localScale = Vector3.one;
+                itemObj = UnityEngine.Object.Instantiate<GameObject>(this.ItemPrefab);
+                itemObj.transform.parent = parent;
+                itemObj.transform.localPosition = Vector3.zero;
+                itemObj.transform.localRotation = Quaternion.identity;
+                itemObj.transform.localScale = Vector3.one;
             }
-            gameObject.SetActive(true);
-            gameObject.name = list[i].ItemGuid.ToString();
-            UIItemCtrl uiitemCtrl = this.CheckAndAddComp<UIItemCtrl>(gameObject, true, null);
+            itemObj.SetActive(true);
+            itemObj.name = itemList[i].ItemGuid.ToString();
+            UIItemCtrl uiitemCtrl = this.CheckAndAddComp<UIItemCtrl>(itemObj, true, null);
             if (uiitemCtrl != null)
             {
                 uiitemCtrl.m_TmpTime = null;
-                uiitemCtrl.ChangeItem(list[i], this.m_BtiNum);
+                uiitemCtrl.ChangeItem(itemList[i], this.m_BtiNum);
                 uiitemCtrl.SetEquiped(i < count);
             }
-            if (gameObject.GetComponent<UIButton>() != null)
+            if (itemObj.GetComponent<UIButton>() != null)
             {
-                UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnItemBtnClick);
+                UIEventListener.Get(itemObj).onClick = new UIEventListener.VoidDelegate(this.OnItemBtnClick);
             }
         }
-        for (int j = list.Count; j < parent.childCount; j++)
+        for (int j = itemList.Count; j < parent.childCount; j++)
         {
             parent.GetChild(j).gameObject.SetActive(false);
         }
@@ -469,40 +469,40 @@ public class ChatEmotionForFriend : ComponentBase
     {
         List<MissionUnit> missionList = this.GetMissionList();
         Transform missionGridTr = this.MissionGridTr;
-        int num = 0;
+        int shownCount = 0;
         for (int i = 0; i < missionList.Count; i++)
         {
             if (missionList[i].State != EMission_State.EMS_COMPLETE)
             {
-                GameObject gameObject = null;
-                if (num < missionGridTr.childCount)
+                GameObject missionObj = null;
+                if (shownCount < missionGridTr.childCount)
                 {
-                    gameObject = missionGridTr.GetChild(num).gameObject;
+                    missionObj = missionGridTr.GetChild(shownCount).gameObject;
                 }
-                if (gameObject == null)
+                if (missionObj == null)
                 {
-                    gameObject = UnityEngine.Object.Instantiate<GameObject>(this.WordEmotionPrefab, this.MissionGridTr);
+                    missionObj = UnityEngine.Object.Instantiate<GameObject>(this.WordEmotionPrefab, this.MissionGridTr);
                 }
-                gameObject.SetActive(true);
-                gameObject.name = missionList[i].MissionId.ToString();
-                num++;
-                Transform transform = gameObject.transform.Find("Contain");
-                if (transform != null)
+                missionObj.SetActive(true);
+                missionObj.name = missionList[i].MissionId.ToString();
+                shownCount++;
+                Transform containTrans = missionObj.transform.Find("Contain");
+                if (containTrans != null)
                 {
                     FB_MissionDictionary dataById = FB_MissionDictionaryProvider.Instance.GetDataById(missionList[i].MissionId);
                     if (dataById != null)
                     {
-                        UIManager.SetLabel(transform.GetComponent<UILabel>(), dataById.MissionName);
+                        UIManager.SetLabel(containTrans.GetComponent<UILabel>(), dataById.MissionName);
                     }
                 }
-                if (gameObject.GetComponent<UIButton>() == null)
+                if (missionObj.GetComponent<UIButton>() == null)
                 {
-                    gameObject.AddComponent<UIButton>();
+                    missionObj.AddComponent<UIButton>();
                 }
-                UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnMissionBtnClick);
+                UIEventListener.Get(missionObj).onClick = new UIEventListener.VoidDelegate(this.OnMissionBtnClick);
             }
         }
-        for (int j = num; j < missionGridTr.childCount; j++)
+        for (int j = shownCount; j < missionGridTr.childCount; j++)
         {
             missionGridTr.GetChild(j).gameObject.SetActive(false);
         }
@@ -510,12 +510,12 @@ public class ChatEmotionForFriend : ComponentBase
 
     private List<MissionUnit> GetMissionList()
     {
-        List<MissionUnit> list = new List<MissionUnit>();
+        List<MissionUnit> missionUnitList = new List<MissionUnit>();
         foreach (MissionUnit item in GameManager.gameManager.MissionManager.Missions.MissionDict.Values)
         {
-            list.Add(item);
+            missionUnitList.Add(item);
         }
-        return list;
+        return missionUnitList;
     }
 
     public void OnSelectPanelChildBtnClick(GameObject go)
@@ -595,15 +595,15 @@ public class ChatEmotionForFriend : ComponentBase
 
     private void SetBtnActive(GameObject go, bool bActive)
     {
-        Transform transform = go.transform.Find("Active");
-        if (transform != null)
+        Transform stateTrans = go.transform.Find("Active");
+        if (stateTrans != null)
         {
-            transform.gameObject.SetActive(bActive);
+            stateTrans.gameObject.SetActive(bActive);
         }
-        transform = go.transform.Find("InActive");
-        if (transform != null)
+        stateTrans = go.transform.Find("InActive");
+        if (stateTrans != null)
         {
-            transform.gameObject.SetActive(!bActive);
+            stateTrans.gameObject.SetActive(!bActive);
         }
     }
 
@@ -817,10 +817,10 @@ public class ChatEmotionForFriend : ComponentBase
     public void OnItemBtnClick(GameObject go)
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
-        long num = -1L;
-        if (!long.TryParse(go.name, out num))
+        long itemGuid = -1L;
+        if (!long.TryParse(go.name, out itemGuid))
         {
-            num = -1L;
+            itemGuid = -1L;
         }
         CItem citem = null;
         UIItemCtrl uiitemCtrl = this.CheckAndAddComp<UIItemCtrl>(go, true, null);
@@ -844,7 +844,7 @@ public class ChatEmotionForFriend : ComponentBase
         }
         else
         {
-            id = num.ToString();
+            id = itemGuid.ToString();
             showType = 1;
         }
         if (this.mUrlDataList == null)
@@ -905,8 +905,8 @@ public class ChatEmotionForFriend : ComponentBase
         {
             return;
         }
-        UILabel component = go.transform.GetChild(0).GetComponent<UILabel>();
-        if (component == null)
+        UILabel missionLabel = go.transform.GetChild(0).GetComponent<UILabel>();
+        if (missionLabel == null)
         {
             return;
         }
@@ -914,12 +914,12 @@ public class ChatEmotionForFriend : ComponentBase
         stringBuilder.Append("【");
         stringBuilder.Append(this.GetMissionType(dataById.MissionType));
         stringBuilder.Append("】");
-        stringBuilder.Append(component.text);
-        string text = stringBuilder.ToString();
+        stringBuilder.Append(missionLabel.text);
+        string msgText = stringBuilder.ToString();
         MyStrBuilder.Recycle(stringBuilder);
         CG_ChatSendMsg cg_ChatSendMsg = new CG_ChatSendMsg();
         cg_ChatSendMsg.MsgType = 8;
-        cg_ChatSendMsg.Message = text;
+        cg_ChatSendMsg.Message = msgText;
         cg_ChatSendMsg.UrlData.Add(ChatTool.CreateUrlData(cg_ChatSendMsg.Message, 0, EChatUrlType.ECUT_Mission, new string[]
         {
             itemId.ToString()
