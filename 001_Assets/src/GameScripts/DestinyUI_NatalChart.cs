@@ -605,11 +605,11 @@ public class DestinyUI_NatalChart : ComponentBase
         bool isOpen = BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, func);
         if (isOpen)
         {
-            var list = GameManager.gameManager.TheDestinyManager.GetDestinyBaseList((int)DestinyBaseType.DBT_NatalChat);
-            for (int i = 0; i < list.Count; i++)
+            var natalChartList = GameManager.gameManager.TheDestinyManager.GetDestinyBaseList((int)DestinyBaseType.DBT_NatalChat);
+            for (int i = 0; i < natalChartList.Count; i++)
             {
-                if (IsMeetCondition(list[i].Id, out mType))
-                    return list[i].Id;
+                if (IsMeetCondition(natalChartList[i].Id, out mType))
+                    return natalChartList[i].Id;
             }
         }
         mType = -1;
@@ -670,19 +670,19 @@ public class DestinyUI_NatalChart : ComponentBase
 			FB_DestinyTemperBase data2 = FB_DestinyTemperBaseProvider.Instance.GetDataById(id);
 			if (data2 != null && GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(data2.CostItemId) >= data2.CostItemNum)
 			{
-				var list = GameManager.gameManager.TheDestinyManager.GetTemperData(id);
-				if(list != null)
+				var temperDataList = GameManager.gameManager.TheDestinyManager.GetTemperData(id);
+				if(temperDataList != null)
 				{
-					if(list.Count == 0)
+					if(temperDataList.Count == 0)
 					{				
 						mType = K_Lotus;
 						return true;
 					}
 					else
 					{
-						for(int i = 0; i < list.Count; i++)
+						for(int i = 0; i < temperDataList.Count; i++)
 						{
-							if(list[i] < data2.MaxPercent && data2.GetAttrIdList(i) != -1)
+							if(temperDataList[i] < data2.MaxPercent && data2.GetAttrIdList(i) != -1)
 							{
 								mType = K_Lotus;
 								return true;
@@ -2560,7 +2560,7 @@ public class DestinyUI_NatalChart : ComponentBase
         {
             EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_djshiyong_01",m_ChuiLianSquareItem, 0, "ItemEffect", 1000);
         }
-		List<int> list = GameManager.gameManager.TheDestinyManager.GetCultureLevel(CurSelectId);
+		List<int> cultureLevelList = GameManager.gameManager.TheDestinyManager.GetCultureLevel(CurSelectId);
 		int ChuiLianTotalCount = GameManager.gameManager.TheDestinyManager.GetTemperTotalCount(CurSelectId);
 		for (int i = 0; i < CuiLianAttr.Length; i++)
 		{
@@ -2568,7 +2568,7 @@ public class DestinyUI_NatalChart : ComponentBase
 			if (ChuiLianTotalCount >= LimitTemperCountList[i] || !max)
 			{
 				Shark.FB_DestinyCultureLevelUp data2 = FB_DestinyCultureLevelUpProvider.Instance.GetDataById(CurSelectId * 1000 + i + 1);
-				if (list.Count > 0 && list[i] == 1)
+				if (cultureLevelList.Count > 0 && cultureLevelList[i] == 1)
 				{
 					Shark.FB_PassiveSkillBase d = FB_PassiveSkillBaseProvider.Instance.GetDataById(data2.PassiveSkillId);
 					CuiLianAttr[i].SetAlreadyUnLock(d.Icon);
@@ -2709,7 +2709,7 @@ public class DestinyUI_NatalChart : ComponentBase
 	//更新战斗力
 	private void UpdateComabt()
 	{
-		float num = 0;
+		float combatPower = 0;
 
 		List<Shark.FB_DestinyTemperBase> bases = FB_DestinyTemperBaseProvider.Instance.ListData;
 		for (int i = 0; i < bases.Count; i++)
@@ -2725,7 +2725,7 @@ public class DestinyUI_NatalChart : ComponentBase
 						Shark.FB_AttrPowerBase data2 = FB_AttrPowerBaseProvider.Instance.GetDataById(data.GetAttrIdList(j));
 						if (data2 != null)
 						{
-							num += data.GetAttrValueList(j) * data2.Ratio * (curDataList[j] / MaxValue);
+							combatPower += data.GetAttrValueList(j) * data2.Ratio * (curDataList[j] / MaxValue);
 						}
 					}
 
@@ -2744,14 +2744,14 @@ public class DestinyUI_NatalChart : ComponentBase
 				Shark.FB_AttrPowerBase data2 = FB_AttrPowerBaseProvider.Instance.GetDataById(data3.GetAttrIdList(i));
 				if (data2 != null)
 				{
-					num += (long)(data3.GetAttrValueList(i) * data2.Ratio);
+					combatPower += (long)(data3.GetAttrValueList(i) * data2.Ratio);
 				}
 			}
 		}
 
 		if (CombatList != null)
 		{
-			CombatList.SetCombat((long)num, false, true);
+			CombatList.SetCombat((long)combatPower, false, true);
 		}
 
 	}
