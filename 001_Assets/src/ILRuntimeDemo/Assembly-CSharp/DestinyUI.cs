@@ -419,8 +419,8 @@ public class DestinyUI : PopUIControl
 	private void PlayEnterAni()
 	{
 		bool movOpenState = GameManager.gameManager.TheDestinyManager.GetMovOpenState();
-		bool flag = GameManager.gameManager.TheDestinyManager.IsUnlockingByType(1);
-		if (movOpenState && (!flag || DestinyUI.jumpId == 2))
+		bool isUnlocking = GameManager.gameManager.TheDestinyManager.IsUnlockingByType(1);
+		if (movOpenState && (!isUnlocking || DestinyUI.jumpId == 2))
 		{
 			this.tp1.PlayForward();
 			this.tp2.PlayForward();
@@ -433,8 +433,8 @@ public class DestinyUI : PopUIControl
 	private void PlayGalaxyEnterAni()
 	{
 		bool galaxyMovOpenState = GameManager.gameManager.TheDestinyManager.GetGalaxyMovOpenState();
-		bool flag = GameManager.gameManager.TheDestinyManager.IsUnlockingByType(2);
-		if (galaxyMovOpenState && !flag)
+		bool isUnlocking = GameManager.gameManager.TheDestinyManager.IsUnlockingByType(2);
+		if (galaxyMovOpenState && !isUnlocking)
 		{
 			this.tp1.PlayForward();
 			this.tp2.PlayForward();
@@ -447,8 +447,8 @@ public class DestinyUI : PopUIControl
 	private void PlayGalaxyStoryEnd()
 	{
 		bool galaxyMovOpenState = GameManager.gameManager.TheDestinyManager.GetGalaxyMovOpenState();
-		bool flag = GameManager.gameManager.TheDestinyManager.IsUnlockingByType(2);
-		if (galaxyMovOpenState && !flag)
+		bool isUnlocking = GameManager.gameManager.TheDestinyManager.IsUnlockingByType(2);
+		if (galaxyMovOpenState && !isUnlocking)
 		{
 			this.tp1.PlayForward();
 			this.tp2.PlayForward();
@@ -474,7 +474,7 @@ public class DestinyUI : PopUIControl
 				"  IsOpenGalaxy  ",
 				GameManager.gameManager.TheDestinyManager.IsOpenGalaxy(false).ToString(),
 				" isunlock   ",
-				flag.ToString()
+				isUnlocking.ToString()
 			}), new object[0]);
 		}
 	}
@@ -482,8 +482,8 @@ public class DestinyUI : PopUIControl
 	private void PlaySpiritEnterAni()
 	{
 		bool spiritMovOpenState = GameManager.gameManager.TheDestinyManager.GetSpiritMovOpenState();
-		bool flag = GameManager.gameManager.TheDestinyManager.IsUnlockingByType(3);
-		if (spiritMovOpenState && !flag)
+		bool isUnlocking = GameManager.gameManager.TheDestinyManager.IsUnlockingByType(3);
+		if (spiritMovOpenState && !isUnlocking)
 		{
 			this.tp1.PlayForward();
 			this.tp2.PlayForward();
@@ -496,8 +496,8 @@ public class DestinyUI : PopUIControl
 	private void PlaySpiritStoryEnd()
 	{
 		bool spiritMovOpenState = GameManager.gameManager.TheDestinyManager.GetSpiritMovOpenState();
-		bool flag = GameManager.gameManager.TheDestinyManager.IsUnlockingByType(3);
-		if (spiritMovOpenState && !flag)
+		bool isUnlocking = GameManager.gameManager.TheDestinyManager.IsUnlockingByType(3);
+		if (spiritMovOpenState && !isUnlocking)
 		{
 			this.tp1.PlayForward();
 			this.tp2.PlayForward();
