@@ -190,30 +190,30 @@ public class SkillBarLogic : ComponentBase
         m_CDEffect.Add(transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill3/CDEffect").gameObject);
         m_CDEffect.Add(transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill4/CDEffect").gameObject);
 
-        GameObject obj = transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill1/EffectRoot").gameObject;
-        m_SkillEffect.Add(obj);
-        m_SkillEffect002.Add(obj.transform.Find("WS_UI_hud_skill_002").GetComponentsInChildren<ParticleSystem>());
-        m_SkillEffect003.Add(obj.transform.Find("WS_UI_hud_skill_003").GetComponentsInChildren<ParticleSystem>());
+        GameObject effectRootObj = transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill1/EffectRoot").gameObject;
+        m_SkillEffect.Add(effectRootObj);
+        m_SkillEffect002.Add(effectRootObj.transform.Find("WS_UI_hud_skill_002").GetComponentsInChildren<ParticleSystem>());
+        m_SkillEffect003.Add(effectRootObj.transform.Find("WS_UI_hud_skill_003").GetComponentsInChildren<ParticleSystem>());
 
-        obj = transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill2/EffectRoot").gameObject;
-        m_SkillEffect.Add(obj);
-        m_SkillEffect002.Add(obj.transform.Find("WS_UI_hud_skill_002").GetComponentsInChildren<ParticleSystem>());
-        m_SkillEffect003.Add(obj.transform.Find("WS_UI_hud_skill_003").GetComponentsInChildren<ParticleSystem>());
+        effectRootObj = transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill2/EffectRoot").gameObject;
+        m_SkillEffect.Add(effectRootObj);
+        m_SkillEffect002.Add(effectRootObj.transform.Find("WS_UI_hud_skill_002").GetComponentsInChildren<ParticleSystem>());
+        m_SkillEffect003.Add(effectRootObj.transform.Find("WS_UI_hud_skill_003").GetComponentsInChildren<ParticleSystem>());
 
-        obj = transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill3/EffectRoot").gameObject;
-        m_SkillEffect.Add(obj);
-        m_SkillEffect002.Add(obj.transform.Find("WS_UI_hud_skill_002").GetComponentsInChildren<ParticleSystem>());
-        m_SkillEffect003.Add(obj.transform.Find("WS_UI_hud_skill_003").GetComponentsInChildren<ParticleSystem>());
+        effectRootObj = transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill3/EffectRoot").gameObject;
+        m_SkillEffect.Add(effectRootObj);
+        m_SkillEffect002.Add(effectRootObj.transform.Find("WS_UI_hud_skill_002").GetComponentsInChildren<ParticleSystem>());
+        m_SkillEffect003.Add(effectRootObj.transform.Find("WS_UI_hud_skill_003").GetComponentsInChildren<ParticleSystem>());
 
-        obj = transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill4/EffectRoot").gameObject;
-        m_SkillEffect.Add(obj);
-        m_SkillEffect002.Add(obj.transform.Find("WS_UI_hud_skill_002").GetComponentsInChildren<ParticleSystem>());
-        m_SkillEffect003.Add(obj.transform.Find("WS_UI_hud_skill_003").GetComponentsInChildren<ParticleSystem>());
+        effectRootObj = transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill4/EffectRoot").gameObject;
+        m_SkillEffect.Add(effectRootObj);
+        m_SkillEffect002.Add(effectRootObj.transform.Find("WS_UI_hud_skill_002").GetComponentsInChildren<ParticleSystem>());
+        m_SkillEffect003.Add(effectRootObj.transform.Find("WS_UI_hud_skill_003").GetComponentsInChildren<ParticleSystem>());
 
-        obj = transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill5/EffectRoot").gameObject;
-        m_SkillEffect.Add(obj);
-        m_SkillEffect002.Add(obj.transform.Find("WS_UI_hud_skill_002").GetComponentsInChildren<ParticleSystem>());
-        m_SkillEffect003.Add(obj.transform.Find("WS_UI_hud_skill_003").GetComponentsInChildren<ParticleSystem>());
+        effectRootObj = transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill5/EffectRoot").gameObject;
+        m_SkillEffect.Add(effectRootObj);
+        m_SkillEffect002.Add(effectRootObj.transform.Find("WS_UI_hud_skill_002").GetComponentsInChildren<ParticleSystem>());
+        m_SkillEffect003.Add(effectRootObj.transform.Find("WS_UI_hud_skill_003").GetComponentsInChildren<ParticleSystem>());
 
         m_AdEffect = transform.Find("SkillPanel/SkillPanel/layermask/Skill/Skill5/APEffect").gameObject;
 
@@ -344,11 +344,11 @@ public class SkillBarLogic : ComponentBase
         InitFunctionOpen(m_FlyBtn);
     }
 
-    private void InitFunctionOpen(GameObject obj)
+    private void InitFunctionOpen(GameObject btnObj)
     {
-        FunctionOpen function = CheckAndAddComp<FunctionOpen>(obj);
+        FunctionOpen function = CheckAndAddComp<FunctionOpen>(btnObj);
         function.m_HideObjList = new List<GameObject>();
-        function.m_HideObjList.Add(obj);
+        function.m_HideObjList.Add(btnObj);
         function.CheckFunctionOpen();
 
         OnRepositionSkillGrid(null, false);
