@@ -109,9 +109,9 @@ public class RollMissionLogic : ComponentBase
                     sb.Append(countdown.Minutes);
                     sb.Append(Utils.Minute);
                 }
-                string name = sb.ToString();
+                string timeText = sb.ToString();
                 MyStrBuilder.Recycle(sb);
-                m_TimeLable.text = name;
+                m_TimeLable.text = timeText;
             }
         }
         else
