@@ -138,9 +138,9 @@ public class StarGrainShopLogic : ComponentBase
                 sb.Append(timer.Minutes);
                 sb.Append(Utils.Minute);
             }
-            string name = sb.ToString();
+            string timeText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            m_TimeLable.text = name;
+            m_TimeLable.text = timeText;
         }
     }
 }
