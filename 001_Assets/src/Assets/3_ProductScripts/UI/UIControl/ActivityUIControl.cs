@@ -387,14 +387,14 @@ public class ActivityUIControl : PopUIControl
         for (int i = 0; i < fb.Count; i++)
         {
             int md = fb[i].ID - 1;
-            bool flag = GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)fb[i].MFIDA);
-            if (flag && max < md)
+            bool isFlagSet = GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)fb[i].MFIDA);
+            if (isFlagSet && max < md)
             {
                 max = md;
             }
 
-            flag = GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)fb[i].MFIDS);
-            if (flag && max < md)
+            isFlagSet = GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)fb[i].MFIDS);
+            if (isFlagSet && max < md)
             {
                 max = md;
             }
