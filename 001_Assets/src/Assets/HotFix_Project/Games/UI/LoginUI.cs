@@ -537,10 +537,10 @@ public partial class LoginUI : ComponentBase
         SetGameArgeement(false);
     }
 
-    void SetGameArgeement(bool flag)
+    void SetGameArgeement(bool isAgree)
     {
-        m_ClickSprite.SetActive(flag);
-        PlayerPreferenceData.IsAgreeGameAgreement = flag;
+        m_ClickSprite.SetActive(isAgree);
+        PlayerPreferenceData.IsAgreeGameAgreement = isAgree;
     }
 
     public void InitLeftTag()
