@@ -87,16 +87,16 @@ public class WorldCupRewardUnit : ComponentBase
 					break;
 				}
 				this.m_RewardList[i].gameObject.SetActive(true);
-				int num = rewardItemList[i];
-				if (num < 0)
+				int itemId = rewardItemList[i];
+				if (itemId < 0)
 				{
 					return;
 				}
 				CItem citem = new CItem();
-				citem.ItemId = num;
+				citem.ItemId = itemId;
 				citem.ItemCount = rewardItemCount[i];
 				citem.ItemShowGetPath = false;
-				if (num != 107320003)
+				if (itemId != 107320003)
 				{
 					citem.BindFlag = true;
 				}
