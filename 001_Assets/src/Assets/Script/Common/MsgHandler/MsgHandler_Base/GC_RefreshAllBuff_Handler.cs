@@ -14,11 +14,11 @@ namespace Shark
 				return;
 			}
 			List<ClientImpactInfo> clientImpactInfo = GameManager.gameManager.PlayerDataPool.ClientImpactInfo;
-			for (int num = clientImpactInfo.Count - 1; num >= 0; num--)
+			for (int index = clientImpactInfo.Count - 1; index >= 0; index--)
 			{
-				if (clientImpactInfo[num].ImpactId != 11101 && clientImpactInfo[num].ImpactId != 11100)
+				if (clientImpactInfo[index].ImpactId != 11101 && clientImpactInfo[index].ImpactId != 11100)
 				{
-					clientImpactInfo.RemoveAt(num);
+					clientImpactInfo.RemoveAt(index);
 				}
 			}
 			for (int i = 0; i < gC_RefreshAllBuff.BuffList.Count; i++)
