@@ -140,10 +140,10 @@ public class BloodMixPanel : ComponentBase
                 sb.Append(i + 1);
                 string testText = sb.ToString();
                 MyStrBuilder.Recycle(sb);
-                GameObject obj = btnTran.Find(testText).gameObject;
-                if (obj != null)
+                GameObject mixItemObj = btnTran.Find(testText).gameObject;
+                if (mixItemObj != null)
                 {
-                    m_MixItemList[i] = CheckAndAddComp<BloodMixItem>(obj);
+                    m_MixItemList[i] = CheckAndAddComp<BloodMixItem>(mixItemObj);
                 }
             }
         }
