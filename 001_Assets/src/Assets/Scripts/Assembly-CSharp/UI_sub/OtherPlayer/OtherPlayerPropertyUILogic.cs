@@ -255,8 +255,8 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 
     private void InitCombat()
     {
-        GameObject obj = NGUITools.AddChild(m_CombatParent, m_CombatPrefab);
-        CombatShow combat = CheckAndAddComp<CombatShow>(obj, true);
+        GameObject combatObj = NGUITools.AddChild(m_CombatParent, m_CombatPrefab);
+        CombatShow combat = CheckAndAddComp<CombatShow>(combatObj, true);
         combat.SetCombat(m_OtherPlayerData.CombatPower);
     }
 
@@ -340,16 +340,16 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 
         for (int i = 0; i < proIDLst.Count; i++)
         {
-            GameObject obj = null;
+            GameObject propertyItemObj = null;
             if (m_AdvanceAttrGrid.transform.childCount <= i)
             {
-                obj = NGUITools.AddChild(m_AdvanceAttrGrid.gameObject, m_PropertyItem);
+                propertyItemObj = NGUITools.AddChild(m_AdvanceAttrGrid.gameObject, m_PropertyItem);
             }
             else
             {
-                obj = m_AdvanceAttrGrid.GetChild(i).gameObject;
+                propertyItemObj = m_AdvanceAttrGrid.GetChild(i).gameObject;
             }
-            GetOtherPlayerValueTxt(proIDLst[i], obj, i % 2 == 1);
+            GetOtherPlayerValueTxt(proIDLst[i], propertyItemObj, i % 2 == 1);
         }
 
         xingMing.text = m_OtherPlayerData.Name;
@@ -449,7 +449,7 @@ public class OtherPlayerPropertyUILogic : ComponentBase
     }
 
     // 设置玩家的属性值
-    private string GetOtherPlayerValueTxt(EPropertyType ePropertyType, GameObject obj, bool bShowBg)
+    private string GetOtherPlayerValueTxt(EPropertyType ePropertyType, GameObject propertyItemObj, bool bShowBg)
     {
         string ret = string.Empty;
         switch (ePropertyType)
@@ -462,225 +462,225 @@ public class OtherPlayerPropertyUILogic : ComponentBase
                 if (profVoc != null && (int)ECharacterAttackType.PHY == profVoc.AttackType)
                 {
                     ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMAttack, EPropertyType.PMAttack);
-                    SetPropertyIntroInfo(EPropertyType.PMAttack, obj, true, ret, bShowBg);
+                    SetPropertyIntroInfo(EPropertyType.PMAttack, propertyItemObj, true, ret, bShowBg);
                 }
                 else
                 {
                     ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMAttack, EPropertyType.MAGAttack);
-                    SetPropertyIntroInfo(EPropertyType.MAGAttack, obj, true, ret, bShowBg);
+                    SetPropertyIntroInfo(EPropertyType.MAGAttack, propertyItemObj, true, ret, bShowBg);
                 }
                 break;
             case EPropertyType.Hit:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.Hit, EPropertyType.Hit);
-                SetPropertyIntroInfo(EPropertyType.Hit, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.Hit, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.Miss:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.Miss, EPropertyType.Miss);
-                SetPropertyIntroInfo(EPropertyType.Miss, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.Miss, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.Critical:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.Critical, EPropertyType.Critical);
-                SetPropertyIntroInfo(EPropertyType.Critical, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.Critical, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.Penetrate:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.Penetrate, EPropertyType.Penetrate);
-                SetPropertyIntroInfo(EPropertyType.Penetrate, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.Penetrate, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.Tenacity:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.Tenacity, EPropertyType.Tenacity);
-                SetPropertyIntroInfo(EPropertyType.Tenacity, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.Tenacity, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.CritDamInc:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.CritDamInc, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.CritDamInc, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.CritDamInc, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.NormalBattleHealing:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.NormalBattleHealing, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.NormalBattleHealing, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.NormalBattleHealing, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.CritDamDec:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.CritDamDec, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.CritDamDec, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.CritDamDec, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.MoveSpeed:
                 ret = UIManager.GetAttrValueTxt((long)(m_OtherPlayerData.MoveSpeed * 20), ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.MoveSpeed, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.MoveSpeed, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.GetDamageIncPercent:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.GetDamageIncPercent(), ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.GetDamageIncPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.GetDamageIncPercent, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.MAGAttack:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMAttack, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.MAGAttack, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.MAGAttack, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.PMDefence:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMDefence, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.PMDefence, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.PMDefence, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.PMDamageDecPercent:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.GetPMDamageDecPercent(), ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.PMDamageDecPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.PMDamageDecPercent, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.AttackSpeed:
                 ret = UIManager.GetAttrValueTxt((long)m_OtherPlayerData.AttackSpeed, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.AttackSpeed, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.AttackSpeed, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.ElemAttack:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.ElemAttack, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.ElemAttack, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.ElemAttack, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.ElemDefence:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.ElemDefence, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.ElemDefence, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.ElemDefence, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.HuiXinHitRate:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.HuiXinHitRate, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.HuiXinHitRate, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.HuiXinHitRate, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.HXDamageIncPercent:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.HXDamageIncPercent, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.HXDamageIncPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.HXDamageIncPercent, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.DamageDec:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.DamageDec, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.DamageDec, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.DamageDec, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.DamageInc:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.DamageInc, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.DamageInc, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.DamageInc, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.ShanBiLv:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShanBiLv, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.ShanBiLv, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.ShanBiLv, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.DamageIncPercent7:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.DamageIncPercent7, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.DamageIncPercent7, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.DamageIncPercent7, propertyItemObj, true, ret, bShowBg);
                 break;
 
             case EPropertyType.PMDamageDecPercent6:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMDamageDecPercent6, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.PMDamageDecPercent6, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.PMDamageDecPercent6, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.BlockPercent:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.BlockPercent, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.BlockPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.BlockPercent, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.BlockIncPerent:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.BlockIncPerent, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.BlockIncPerent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.BlockIncPerent, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.BlockDecPercent:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.BlockDecPercent, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.BlockDecPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.BlockDecPercent, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.PenetrationPercent:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.PenetrationPercent, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.PenetrationPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.PenetrationPercent, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.SkillDamageDelPercent:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.SkillDamageDelPercent, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.SkillDamageDelPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.SkillDamageDelPercent, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.DeCritical:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.DeCritical, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.DeCritical, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.DeCritical, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.AttackRecoverHp:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.AttackRecoverHp, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.AttackRecoverHp, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.AttackRecoverHp, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.SkillDamageIncPercent:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.SkillDamageIncPercent, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.SkillDamageIncPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.SkillDamageIncPercent, propertyItemObj, true, ret, bShowBg);
                 break;
 
             #region 消灭武当属性
 
             case EPropertyType.XuanMingAttack: // 玄冥穿透
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.XuanMingAttack, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.XuanMingAttack, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.XuanMingAttack, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.XuanMingDefence: // 玄冥防御
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.XuanMingDefence, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.XuanMingDefence, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.XuanMingDefence, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.ChunYangAttack: // 纯阳穿透
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.ChunYangAttack, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.ChunYangAttack, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.ChunYangAttack, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.ChunYangDefence: // 纯阳防御
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.ChunYangDefence, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.ChunYangDefence, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.ChunYangDefence, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.WuJiAttack: // 无极穿透
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.WuJiAttack, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.WuJiAttack, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.WuJiAttack, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.WuJiDefence: // 无极抗性
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.WuJiDefence, ePropertyType);
-                SetPropertyIntroInfo(EPropertyType.WuJiDefence, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.WuJiDefence, propertyItemObj, true, ret, bShowBg);
                 break;
             #endregion
 
             #region 半神
             case EPropertyType.ShenTongPVPDamageIncPercent: // § 神通属性 （玩家_pvp_伤害加成） 
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShenTongPVPDamageIncPercent, EPropertyType.ShenTongPVPDamageIncPercent);
-                SetPropertyIntroInfo(EPropertyType.ShenTongPVPDamageIncPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.ShenTongPVPDamageIncPercent, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.ShenTongPVEDamageIncPercent1: // § 神通属性 （玩家_pve_2倍怪_伤害加成） 
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShenTongPVEDamageIncPercent1, EPropertyType.ShenTongPVEDamageIncPercent1);
-                SetPropertyIntroInfo(EPropertyType.ShenTongPVEDamageIncPercent1, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.ShenTongPVEDamageIncPercent1, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.ShenTongPVEDamageIncPercent2: // § 神通属性 （玩家_pve_3倍怪_伤害加成） 
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShenTongPVEDamageIncPercent2, EPropertyType.ShenTongPVEDamageIncPercent2);
-                SetPropertyIntroInfo(EPropertyType.ShenTongPVEDamageIncPercent2, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.ShenTongPVEDamageIncPercent2, propertyItemObj, true, ret, bShowBg);
                 break;
             #endregion
             case EPropertyType.PVPDamageIncPercent: // 非神通的 pvp 伤害加成
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.PVPDamageIncPercent, EPropertyType.PVPDamageIncPercent);
-                SetPropertyIntroInfo(EPropertyType.PVPDamageIncPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.PVPDamageIncPercent, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.PVPDamageDecPercent: // 非神通的 pvp 伤害减免
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.PVPDamageDecPercent, EPropertyType.PVPDamageDecPercent);
-                SetPropertyIntroInfo(EPropertyType.PVPDamageDecPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.PVPDamageDecPercent, propertyItemObj, true, ret, bShowBg);
                 break;
 
             // 神魂系统
             case EPropertyType.RealmSuppressPercent:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.RealmSuppressPercent, EPropertyType.RealmSuppressPercent);
-                SetPropertyIntroInfo(EPropertyType.RealmSuppressPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.RealmSuppressPercent, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.RealmResistPercent:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.RealmResistPercent, EPropertyType.RealmResistPercent);
-                SetPropertyIntroInfo(EPropertyType.RealmResistPercent, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.RealmResistPercent, propertyItemObj, true, ret, bShowBg);
                 break;
 
             // 元素攻击 
             case EPropertyType.XingHuoAttack:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuoAttack, EPropertyType.XingHuoAttack);
-                SetPropertyIntroInfo(EPropertyType.XingHuoAttack, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.XingHuoAttack, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.XingHuoDefense:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuoDefense, EPropertyType.XingHuoDefense);
-                SetPropertyIntroInfo(EPropertyType.XingHuoDefense, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.XingHuoDefense, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.XingHuiAttack:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuiAttack, EPropertyType.XingHuiAttack);
-                SetPropertyIntroInfo(EPropertyType.XingHuiAttack, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.XingHuiAttack, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.XingHuiDefense:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuiDefense, EPropertyType.XingHuiDefense);
-                SetPropertyIntroInfo(EPropertyType.XingHuiDefense, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.XingHuiDefense, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.XingHunAttack:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHunAttack, EPropertyType.XingHunAttack);
-                SetPropertyIntroInfo(EPropertyType.XingHunAttack, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.XingHunAttack, propertyItemObj, true, ret, bShowBg);
                 break;
             case EPropertyType.XingHunDefense:
                 ret = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHunDefense, EPropertyType.XingHunDefense);
-                SetPropertyIntroInfo(EPropertyType.XingHunDefense, obj, true, ret, bShowBg);
+                SetPropertyIntroInfo(EPropertyType.XingHunDefense, propertyItemObj, true, ret, bShowBg);
                 break;
             default:
                 break;
@@ -688,22 +688,22 @@ public class OtherPlayerPropertyUILogic : ComponentBase
         return ret;
     }
 
-    private void SetPropertyIntroInfo(EPropertyType id, Transform obj, bool isOtherPlayer = true)
+    private void SetPropertyIntroInfo(EPropertyType id, Transform propertyItemTrans, bool isOtherPlayer = true)
     {
         FB_PropertyIntro data = FB_PropertyIntroProvider.Instance.GetDataById((int)id);
         if (data != null)
         {
-            PropertyIntroItem ctrl = CheckAndAddComp<PropertyIntroItem>(obj.gameObject, true);
+            PropertyIntroItem ctrl = CheckAndAddComp<PropertyIntroItem>(propertyItemTrans.gameObject, true);
             ctrl.Init(data, isOtherPlayer);
         }
     }
 
-    private void SetPropertyIntroInfo(EPropertyType id, GameObject obj, bool isOtherPlayer, string sValue, bool bShowBg)
+    private void SetPropertyIntroInfo(EPropertyType id, GameObject propertyItemObj, bool isOtherPlayer, string sValue, bool bShowBg)
     {
         FB_PropertyIntro data = FB_PropertyIntroProvider.Instance.GetDataById((int)id);
         if (data != null)
         {
-            PropertyIntroItem ctrl = CheckAndAddComp<PropertyIntroItem>(obj, true);
+            PropertyIntroItem ctrl = CheckAndAddComp<PropertyIntroItem>(propertyItemObj, true);
             ctrl.Init(data, isOtherPlayer, sValue, bShowBg);
         }
     }
