@@ -100,10 +100,10 @@ public class EquipFusionUILogic : ComponentBase
 
     private void InitInspector()
     {
-        var list = this.GetAttrList();
-        var goList = list.m_lstGameObj;
-        var labelList = list.m_lstLabel;
-        var btnList = list.m_lstUIButton;
+        var attrList = this.GetAttrList();
+        var goList = attrList.m_lstGameObj;
+        var labelList = attrList.m_lstLabel;
+        var btnList = attrList.m_lstUIButton;
 
         m_EquipGrid = goList[0].GetComponent<UIGrid>();
         m_EquipItemObj = goList[1];
@@ -487,10 +487,10 @@ public class EquipFusionUILogic : ComponentBase
         if (suitListCount > 3)
         {
             Vector3 pos = new Vector3(0, -374, 0);
-            var flag = suitListCount - nIndex;
-            if (flag >= 3)
+            var remainCount = suitListCount - nIndex;
+            if (remainCount >= 3)
             {
-                pos.x = 71 + 134 * (flag - 3);
+                pos.x = 71 + 134 * (remainCount - 3);
             }
             SpringPanel.Begin(m_SuitListScrollView.gameObject, pos, 10);
         }
