@@ -2795,11 +2795,11 @@ public class EquipTipsUILogic : ComponentBase
         {
             return;
         }
-        int component = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(vEquip.ItemGuid);
+        int equipSlot = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(vEquip.ItemGuid);
         int strengthenLevel = -1;
-        if (component >= 0)
+        if (equipSlot >= 0)
         {
-            strengthenLevel = GameManager.Instance.PlayerDataPool.ShenZhuangData.ShenZhuangLevel[component];
+            strengthenLevel = GameManager.Instance.PlayerDataPool.ShenZhuangData.ShenZhuangLevel[equipSlot];
         }
         if (strengthenLevel <= 0)
         {
