@@ -299,25 +299,25 @@ public class EquipSetStoneManager
         {
             int key = item.Key;
             List<EquipSetStone> dataList = item.Value;
-            List<EquipSetStone> list = MyListPool<EquipSetStone>.Get();
+            List<EquipSetStone> cloneList = MyListPool<EquipSetStone>.Get();
 
             for (int i = 0; i < dataList.Count; i++)
             {
                 EquipSetStone Clone = new EquipSetStone(dataList[i]);
-                list.Add(Clone);
+                cloneList.Add(Clone);
             }
 
-            selectStoneDict.Add(key, list);
+            selectStoneDict.Add(key, cloneList);
         }
 
-        int component = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(
+        int equipSlot = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(
             m_CacheSelectEquip.ItemGuid);
 
-        if (selectStoneDict.ContainsKey(component))
+        if (selectStoneDict.ContainsKey(equipSlot))
         {
             #region -------------- 找到镶嵌位置所属的片区，把这个数据置为下一级 --------------
 
-            int level = selectStoneDict[component][m_CacheSelectHoleIndex].Level;
+            int level = selectStoneDict[equipSlot][m_CacheSelectHoleIndex].Level;
             int MaxLevel = 15;
             if (level + 1 < MaxLevel)
             {
@@ -327,9 +327,9 @@ public class EquipSetStoneManager
             {
                 level = MaxLevel;
             }
-            selectStoneDict[component][m_CacheSelectHoleIndex].SetStoneData(
-                selectStoneDict[component][m_CacheSelectHoleIndex].Id, level,
-                component * 2 + m_CacheSelectHoleIndex);
+            selectStoneDict[equipSlot][m_CacheSelectHoleIndex].SetStoneData(
+                selectStoneDict[equipSlot][m_CacheSelectHoleIndex].Id, level,
+                equipSlot * 2 + m_CacheSelectHoleIndex);
 
             #endregion
 
@@ -748,15 +748,15 @@ public class EquipSetStoneManager
             return true;
         }
         int[] typeIndexes = { 1, 2, 3, 1, 2, 2, 2, 2, 3, 3, 0, 0 };
-        int component = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(
+        int equipSlot = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(
             equip.ItemGuid);
-        if (typeIndexes[component] == 3)
+        if (typeIndexes[equipSlot] == 3)
         {
             return true;
         }
 
         //防具和腰带，充值材料可激活
-        if (component == 3 || component == 0)
+        if (equipSlot == 3 || equipSlot == 0)
         {
             if (equip.GetEquipAttrTab.RMBAttribute > 0)
             {
