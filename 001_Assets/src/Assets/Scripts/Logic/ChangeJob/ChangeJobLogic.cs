@@ -891,11 +891,11 @@ public class ChangeJobLogic : ComponentBase
 
     private void InitChangeJobSmallPanel7()
     {
-        int flag = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MData_Index13);
+        int missionBits = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MData_Index13);
         ncost = 0;
         for (int i = 1; i <= 5; i++)
         {
-            bool isTrue = BitOperator.GetBitFlag(flag, i);
+            bool isTrue = BitOperator.GetBitFlag(missionBits, i);
             if (!isTrue)
             {
                 FB_WuXingYuanLi block = FB_WuXingYuanLiProvider.Instance.GetDataById(i);
@@ -1105,16 +1105,16 @@ public class ChangeJobLogic : ComponentBase
 
     private void SetMingGeSprActivePlayerEffect(int nIndex, bool bActive)
     {
-        GameObject obj = m_MingGeSprList.transform.GetChild(nIndex).gameObject;
-        if (obj.transform.GetChild(0).gameObject.activeSelf != bActive)
+        GameObject mingGeObj = m_MingGeSprList.transform.GetChild(nIndex).gameObject;
+        if (mingGeObj.transform.GetChild(0).gameObject.activeSelf != bActive)
         {
             // 特效
-            ChangeJob5MingGePlayerEffect(obj, bActive);
+            ChangeJob5MingGePlayerEffect(mingGeObj, bActive);
 
         }
         else
         {
-            obj.transform.GetChild(0).gameObject.SetActive(bActive);
+            mingGeObj.transform.GetChild(0).gameObject.SetActive(bActive);
         }
     }
 
@@ -1179,10 +1179,10 @@ public class ChangeJobLogic : ComponentBase
             return;
         }
 
-        GameObject obj = root.transform.Find((GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 + ChangeJob5FakeObjId - 1).ToString()).gameObject;
-        if (obj != null)
+        GameObject fakeObj = root.transform.Find((GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 + ChangeJob5FakeObjId - 1).ToString()).gameObject;
+        if (fakeObj != null)
         {
-            Transform tr = obj.transform.Find("Model");
+            Transform tr = fakeObj.transform.Find("Model");
             if (tr==null)
             {
                 return;
@@ -1196,13 +1196,13 @@ public class ChangeJobLogic : ComponentBase
                 renders[i].SetPropertyBlock(m_prop);
             }
 
-            if (obj.transform.Find("Model/Bone002") != null)
+            if (fakeObj.transform.Find("Model/Bone002") != null)
             {
-                obj.transform.Find("Model/Bone002").gameObject.SetActive(false);
+                fakeObj.transform.Find("Model/Bone002").gameObject.SetActive(false);
             }
-            if (obj.transform.Find("Model/Bone001") != null)
+            if (fakeObj.transform.Find("Model/Bone001") != null)
             {
-                obj.transform.Find("Model/Bone001").gameObject.SetActive(false);
+                fakeObj.transform.Find("Model/Bone001").gameObject.SetActive(false);
             }
         }
     }
@@ -1492,7 +1492,7 @@ public class ChangeJobLogic : ComponentBase
     private void UpdateYuanShen()
     {
         nChangeJob7ItemNum = 0;
-        int flag = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MData_Index13);
+        int missionBits = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MData_Index13);
 
         Dictionary<int, int> dic = new Dictionary<int, int>();
         FB_WuXingYuanLi block1 = FB_WuXingYuanLiProvider.Instance.GetDataById(1);
@@ -1506,7 +1506,7 @@ public class ChangeJobLogic : ComponentBase
         }
         for (int i = 1; i <= 5; i++)
         {
-            bool isTrue = BitOperator.GetBitFlag(flag,i);
+            bool isTrue = BitOperator.GetBitFlag(missionBits,i);
             if (isTrue)
             {
                 nChangeJob7ItemNum++;
@@ -1539,12 +1539,12 @@ public class ChangeJobLogic : ComponentBase
 
     private void InitYuanShenList(bool IsEffect)
     {
-        int flag = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MData_Index13);
+        int missionBits = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MData_Index13);
         for (int i = 1; i <= 5; i++)
         {
             Transform tr = m_ItemList_7Tr.GetChild(i - 1);
             NGUITools.DestroyChildren(tr.Find("CanActive/Effect"));
-            bool isTrue = BitOperator.GetBitFlag(flag, i);
+            bool isTrue = BitOperator.GetBitFlag(missionBits, i);
             if (isTrue)
             {
                 tr.Find("UnActive").gameObject.SetActive(false);
@@ -1568,7 +1568,7 @@ public class ChangeJobLogic : ComponentBase
                 }
             }
         }
-        m_7ZhuanActiveID = flag;
+        m_7ZhuanActiveID = missionBits;
     }
 
     private void InitEffect()
@@ -1667,7 +1667,7 @@ public class ChangeJobLogic : ComponentBase
 
     private void InitMingGeList(bool IsEffect)
     {
-        int flag = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MData_Index5);
+        int missionBits = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MData_Index5);
         bool nextshow = true;
         nMingGeNum = 0;
         m_bCanClick = false;
@@ -1689,7 +1689,7 @@ public class ChangeJobLogic : ComponentBase
                     EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_wuzhuan_01", tr.Find("UnActive").gameObject, 0, "WS_UI_wuzhuan_01");
 
                 }
-                if (BitOperator.GetBitFlag(flag, i))
+                if (BitOperator.GetBitFlag(missionBits, i))
                 {
                     if (!IsEffect)
                     {
@@ -1787,13 +1787,13 @@ public class ChangeJobLogic : ComponentBase
     private void InitHunGeList(bool IsEffect)
     {
         m_MingGeStateLst.Clear();
-        int flag = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MData_Index9);
+        int missionBits = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.MData_Index9);
         bool nextshow = true;
         nHunGeNum = 0;
         for (int i = 0; i < 12; i++)
         {
             Transform tr = m_HunGeListTr.GetChild(i);
-            bool bTrue =  BitOperator.GetBitFlag(flag, i);
+            bool bTrue =  BitOperator.GetBitFlag(missionBits, i);
             m_MingGeStateLst.Add(bTrue);
             if (bTrue)
             {
@@ -1842,12 +1842,12 @@ public class ChangeJobLogic : ComponentBase
     
     private void InitLine()
     {
-        int num;
+        int lineIndex;
         int nMaxActivie = -1;
         for (int i = 0; i < m_LineLst.Count; i++)
         {
-            int.TryParse(m_LineLst[i].name,out num);
-            if (!m_MingGeStateLst[num+1])
+            int.TryParse(m_LineLst[i].name,out lineIndex);
+            if (!m_MingGeStateLst[lineIndex+1])
             {
                 break;
             }
@@ -2525,33 +2525,33 @@ public class ChangeJobLogic : ComponentBase
     }
     #endregion
 
-    private void ChangeJob5MingGePlayerEffect(GameObject obj, bool bActive)
+    private void ChangeJob5MingGePlayerEffect(GameObject mingGeObj, bool bActive)
     {
-        StartCoroutineManager.inst.StartCoroutine(ChangeJob5MingGeTexPlayerEffectWait(obj, bActive));
+        StartCoroutineManager.inst.StartCoroutine(ChangeJob5MingGeTexPlayerEffectWait(mingGeObj, bActive));
     }
 
-    private IEnumerator ChangeJob5MingGePlayerEffectWait(GameObject obj)
+    private IEnumerator ChangeJob5MingGePlayerEffectWait(GameObject mingGeObj)
     {
         yield return new WaitForSeconds((0.3f));
-        obj.SetActive(false);
+        mingGeObj.SetActive(false);
     }
 
-    private IEnumerator ChangeJob5MingGeTexPlayerEffectWait(GameObject obj, bool bActive)
+    private IEnumerator ChangeJob5MingGeTexPlayerEffectWait(GameObject mingGeObj, bool bActive)
     {
-        if (obj != null)
+        if (mingGeObj != null)
         {
-            if (int.Parse(obj.name) == 9)
+            if (int.Parse(mingGeObj.name) == 9)
             {
                 m_ShowChangeJob5Fake2 = false;
             }
             yield return new WaitForSeconds(0.15f);
-            string effectName = "WSUIeffect/WS_UI_wuzhuan_02_0" + obj.name;
-            EffectManager.Instance.CreateEffect(effectName, obj, 0, effectName, 3000);
+            string effectName = "WSUIeffect/WS_UI_wuzhuan_02_0" + mingGeObj.name;
+            EffectManager.Instance.CreateEffect(effectName, mingGeObj, 0, effectName, 3000);
 
             yield return new WaitForSeconds(0.9f);
-            effectName = "WSUIeffect/WS_UI_wuzhuan_03_0" + obj.name;
-            EffectManager.Instance.CreateEffect(effectName, obj, 0, effectName);
-            obj.transform.GetChild(0).gameObject.SetActive(bActive);
+            effectName = "WSUIeffect/WS_UI_wuzhuan_03_0" + mingGeObj.name;
+            EffectManager.Instance.CreateEffect(effectName, mingGeObj, 0, effectName);
+            mingGeObj.transform.GetChild(0).gameObject.SetActive(bActive);
 
             
             if (!m_ShowChangeJob5Fake2)
@@ -2895,18 +2895,18 @@ public class ChangeJobLogic : ComponentBase
    {
         for (int i = 0; i < m_ChangeJob8LeftItem.Count; i++)
         {
-            GameObject obj = m_ChangeJob8LeftItem[i].gameObject;
-            Transform selecet = obj.transform.Find("Select");
+            GameObject leftItemObj = m_ChangeJob8LeftItem[i].gameObject;
+            Transform selecet = leftItemObj.transform.Find("Select");
             if (selecet != null)
             {
                 selecet.gameObject.SetActive(false);
             }
 
             // 初始化element
-            ChangeJob8LeftItemAllFalse(obj);
+            ChangeJob8LeftItemAllFalse(leftItemObj);
             // 初始化item 具体变化数据
-            InitChangeJob8LeftItem(int.Parse(obj.name), obj.transform);
-            UIEventListener.Get(obj).onClick = OnClickChangeJob8ItemBtn;
+            InitChangeJob8LeftItem(int.Parse(leftItemObj.name), leftItemObj.transform);
+            UIEventListener.Get(leftItemObj).onClick = OnClickChangeJob8ItemBtn;
         }
     }
 
