@@ -211,16 +211,16 @@ public class SurveyPanel : ComponentBase
 
         for (int i = 0; i < optionNum; i++)
         {
-            GameObject obj = NGUITools.GetChild(m_SelectGrid, m_ItemRoot0, m_SelectObj);
-            SurveySelectItem item = CheckAndAddComp<SurveySelectItem>(obj);
+            GameObject selectItemObj = NGUITools.GetChild(m_SelectGrid, m_ItemRoot0, m_SelectObj);
+            SurveySelectItem item = CheckAndAddComp<SurveySelectItem>(selectItemObj);
             item.Init(config.SelNum, inputLengthList[0], answerList[i]);
             m_SelectItemList.Add(item);
         }
 
         for (int i = 0; i < gapFillNum; i++)
         {
-            GameObject obj = NGUITools.GetChild(m_GapFillGrid, m_ItemRoot1, m_GapFillObj);
-            SurveyGapFillItem item = CheckAndAddComp<SurveyGapFillItem>(obj);
+            GameObject gapFillItemObj = NGUITools.GetChild(m_GapFillGrid, m_ItemRoot1, m_GapFillObj);
+            SurveyGapFillItem item = CheckAndAddComp<SurveyGapFillItem>(gapFillItemObj);
             item.Init(inputLengthList[1], answerList[optionNum + i]);
             m_GapFillItemList.Add(item);
         }
