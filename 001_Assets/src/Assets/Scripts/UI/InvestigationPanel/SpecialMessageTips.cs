@@ -79,9 +79,9 @@ public class SpecialMessageTips : ComponentBase
         var tr = transform.Find("List");
         for (int i = 0; i < tr.childCount; ++i)
         {
-            var obj = tr.GetChild(i);
+            var itemTrans = tr.GetChild(i);
 
-            var item = CheckAndAddComp<SpecialTipItem>(obj.gameObject);
+            var item = CheckAndAddComp<SpecialTipItem>(itemTrans.gameObject);
             item.m_Logic = this;
 
             m_AvailableQueue.Enqueue(item);
