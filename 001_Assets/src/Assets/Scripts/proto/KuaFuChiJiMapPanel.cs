@@ -834,9 +834,9 @@ public class KuaFuChiJiMapPanel : ComponentBase
         DrawPathPoint(m_miniMapData.m_currentPathVectorPoint);
     }
 
-    private void DrawPathPoint(List<Vector3> list)
+    private void DrawPathPoint(List<Vector3> pathPoints)
     {
-        if (list == null || list.Count == 0)
+        if (pathPoints == null || pathPoints.Count == 0)
             return;
 
         NGUITools.HideChildren(m_pathPointContainer, itemRoot01);
@@ -846,22 +846,22 @@ public class KuaFuChiJiMapPanel : ComponentBase
         Vector3 vNextLogicPos = Vector3.zero;
 
         m_pathPointIndex = 0;
-        if (list.Count > 1)
+        if (pathPoints.Count > 1)
         {
-            if (list.Count < m_miniMapData.m_intPathCount)
+            if (pathPoints.Count < m_miniMapData.m_intPathCount)
             {
-                PatchPoints(Singleton<ObjManager>.GetInstance().MainPlayer.ObjTransform.position, list[0], list.Count == 1);
+                PatchPoints(Singleton<ObjManager>.GetInstance().MainPlayer.ObjTransform.position, pathPoints[0], pathPoints.Count == 1);
             }
 
-            for (int i = 0; i < list.Count; ++i)
+            for (int i = 0; i < pathPoints.Count; ++i)
             {
                 bool bIsLastPoint = false;
-                vCurLogicPos = list[i];
+                vCurLogicPos = pathPoints[i];
                 float fDeltaX;
                 float fDeltaZ;
-                if (i != list.Count - 1)
+                if (i != pathPoints.Count - 1)
                 {
-                    vNextLogicPos = list[i + 1];
+                    vNextLogicPos = pathPoints[i + 1];
                     fDeltaX = vNextLogicPos.x - vCurLogicPos.x;
                     fDeltaZ = vNextLogicPos.z - vCurLogicPos.z;
                 }
@@ -876,16 +876,16 @@ public class KuaFuChiJiMapPanel : ComponentBase
 
                 MakePathPoint(vCurLogicPos, angle, bIsLastPoint);
 
-                if (i != list.Count - 1)
-                    PatchPoints(vCurLogicPos, vNextLogicPos, i + 1 == list.Count - 1);
+                if (i != pathPoints.Count - 1)
+                    PatchPoints(vCurLogicPos, vNextLogicPos, i + 1 == pathPoints.Count - 1);
 
                 vPreLogicPos = vCurLogicPos;
 
             }
         }
-        else if (list.Count == 1)
+        else if (pathPoints.Count == 1)
         {
-            vNextLogicPos = list[0];
+            vNextLogicPos = pathPoints[0];
 
             float deltaX = vNextLogicPos.x - MainPlayer.ObjTransform.position.x;
             float deltaZ = vNextLogicPos.z - MainPlayer.ObjTransform.position.z;
@@ -1263,13 +1263,13 @@ public class KuaFuChiJiMapPanel : ComponentBase
             return;
         }
 
-        GameObject obj;
+        GameObject pointObj;
         ArrayList waitingForRemove = new ArrayList();
         Transform pathContainerTr = this.m_pathPointContainer.transform;
         for (int i = 0; i < pathContainerTr.childCount; ++i)
         {
-            obj = pathContainerTr.GetChild(i).gameObject;
-            waitingForRemove.Add(obj);
+            pointObj = pathContainerTr.GetChild(i).gameObject;
+            waitingForRemove.Add(pointObj);
         }
 
         bool bDoAgain = true;
@@ -1278,11 +1278,11 @@ public class KuaFuChiJiMapPanel : ComponentBase
             bDoAgain = false;
             for (int i = 0; i < waitingForRemove.Count; ++i)
             {
-                obj = waitingForRemove[i] as GameObject;
-                if (Vector3.Distance(m_heroArrowTr.localPosition, obj.transform.localPosition) < EAT_POINT_RANGE)
+                pointObj = waitingForRemove[i] as GameObject;
+                if (Vector3.Distance(m_heroArrowTr.localPosition, pointObj.transform.localPosition) < EAT_POINT_RANGE)
                 {
-                    int nIndex = int.Parse(obj.name);
-                    NGUITools.HideChild(itemRoot01, obj);
+                    int nIndex = int.Parse(pointObj.name);
+                    NGUITools.HideChild(itemRoot01, pointObj);
                     waitingForRemove.RemoveAt(i);
 
                     if (RemovePassOverPoint(waitingForRemove, nIndex) == true)
