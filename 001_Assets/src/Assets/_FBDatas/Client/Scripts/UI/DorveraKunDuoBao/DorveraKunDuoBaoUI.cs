@@ -180,12 +180,12 @@ public class DorveraKunDuoBaoUI : ComponentBase
 
         //当前门派数据
         FB_DorveraKunDuoBaoBase data = null;
-        var list = FB_DorveraKunDuoBaoBaseProvider.Instance.ListData;
-        for (int i = 0; i < list.Count; i++)
+        var baseList = FB_DorveraKunDuoBaoBaseProvider.Instance.ListData;
+        for (int i = 0; i < baseList.Count; i++)
         {
-            if (list[i].MenPai == ObjManager.GetInstance().MainPlayer.MenPai)
+            if (baseList[i].MenPai == ObjManager.GetInstance().MainPlayer.MenPai)
             {
-                data = list[i];
+                data = baseList[i];
             }
         }
 
@@ -666,8 +666,8 @@ public class DorveraKunDuoBaoUI : ComponentBase
             var item = FB_CommonItemProvider.Instance.GetDataById(records[i].ItemId);
             if (item != null)
             {
-                var text = Utils.GetFellowNameColor(item.Quality) + records[i].ItemName;
-                label.text = StrDictionary.GetClientDictionaryString(30002009, records[i].Name, text);
+                var itemName = Utils.GetFellowNameColor(item.Quality) + records[i].ItemName;
+                label.text = StrDictionary.GetClientDictionaryString(30002009, records[i].Name, itemName);
             }
         }
 
