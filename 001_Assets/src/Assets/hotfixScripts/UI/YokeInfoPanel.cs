@@ -108,21 +108,21 @@ class YokeInfoPanel : ComponentBase
             {
                 return;
             }
-            GameObject obj = null;
+            GameObject yokeUnitObj = null;
             FB_HunJiangJiBanBase tempHunJiangJiBan = m_NewStarSoulYokeList[i];
             if (activeCnt < m_UnlockYokeGrid.transform.childCount)
             {
-                obj = m_UnlockYokeGrid.transform.GetChild(i).gameObject;
+                yokeUnitObj = m_UnlockYokeGrid.transform.GetChild(i).gameObject;
             }
-            if (obj == null)
+            if (yokeUnitObj == null)
             {
-                obj = GameObject.Instantiate(m_UnlockYokeUnit, m_UnlockYokeGrid.transform);
+                yokeUnitObj = GameObject.Instantiate(m_UnlockYokeUnit, m_UnlockYokeGrid.transform);
             }
             activeCnt++;
-            obj.name = tempHunJiangJiBan.ID.ToString();
-            obj.SetActive(true);
-            SetYokeInfoUnit(obj.transform, tempHunJiangJiBan);
-            unlockTemp = obj;
+            yokeUnitObj.name = tempHunJiangJiBan.ID.ToString();
+            yokeUnitObj.SetActive(true);
+            SetYokeInfoUnit(yokeUnitObj.transform, tempHunJiangJiBan);
+            unlockTemp = yokeUnitObj;
         }
 
         if (activeCnt > 0)
@@ -145,20 +145,20 @@ class YokeInfoPanel : ComponentBase
         activeCnt = 0;
         for (int i = m_UnlockYokeNum; i < m_NewStarSoulYokeList.Count; i++)
         {
-            GameObject obj = null;
+            GameObject yokeUnitObj = null;
             FB_HunJiangJiBanBase tempHunJiangJiBan = m_NewStarSoulYokeList[i];
             if (activeCnt < m_LockYokeGrid.transform.childCount)
             {
-                obj = m_LockYokeGrid.transform.GetChild(activeCnt).gameObject;
+                yokeUnitObj = m_LockYokeGrid.transform.GetChild(activeCnt).gameObject;
             }
-            if (obj == null)
+            if (yokeUnitObj == null)
             {
-                obj = GameObject.Instantiate(m_LockYokeUnit, m_LockYokeGrid.transform);
+                yokeUnitObj = GameObject.Instantiate(m_LockYokeUnit, m_LockYokeGrid.transform);
             }
             activeCnt++;
-            obj.name = tempHunJiangJiBan.ID.ToString();
-            obj.SetActive(true);
-            SetYokeInfoUnit(obj.transform, tempHunJiangJiBan);
+            yokeUnitObj.name = tempHunJiangJiBan.ID.ToString();
+            yokeUnitObj.SetActive(true);
+            SetYokeInfoUnit(yokeUnitObj.transform, tempHunJiangJiBan);
         }
         if (activeCnt > 0)
         {
@@ -333,7 +333,7 @@ class YokeInfoPanel : ComponentBase
         Transform skillTrans = trans.Find("Skill/grid");
         if (skillTrans != null)
         {
-            GameObject obj = null;
+            GameObject skillUnitObj = null;
             if (skillTrans.transform.childCount > 0)
             {
                 for (int i = 0; i < skillTrans.transform.childCount; i++)
@@ -346,9 +346,9 @@ class YokeInfoPanel : ComponentBase
             {
                 if (vData.GetSkillIDList(i) != -1)
                 {
-                    obj = GameObject.Instantiate(m_UnlockYokeSkillUnit, skillTrans.transform);
-                    obj.name = "" + vData.GetSkillIDList(i);
-                    obj.AddComponent<UIDragScrollView>().scrollView = m_YokeScrollView;
+                    skillUnitObj = GameObject.Instantiate(m_UnlockYokeSkillUnit, skillTrans.transform);
+                    skillUnitObj.name = "" + vData.GetSkillIDList(i);
+                    skillUnitObj.AddComponent<UIDragScrollView>().scrollView = m_YokeScrollView;
                     FB_HunJiangJiBanSkill tempSkillData = FB_HunJiangJiBanSkillProvider.Instance.GetDataById(vData.GetSkillIDList(i));
                     if (tempSkillData == null)
                     {
@@ -375,7 +375,7 @@ class YokeInfoPanel : ComponentBase
                         }
                     }
 
-                    JiBanSkill com = CheckAndAddComp<JiBanSkill>(obj);
+                    JiBanSkill com = CheckAndAddComp<JiBanSkill>(skillUnitObj);
                     skillList.Add(com);
                     com.InitSkill(passiveData.Icon , tempLevel <= 0 , vData.ID , passiveData.Name , tempLevel);
                 }
