@@ -200,17 +200,17 @@ public class ShenWangEquipItem : ComponentBase
             UIChecker.SetActive(m_HeroConditionList[index].gameObject, true);
             return m_HeroConditionList[index];
         }
-        GameObject obj;
+        GameObject heroItemObj;
         if (index < m_Panel_ItemList.transform.childCount)
         {
-            obj = m_Panel_ItemList.transform.GetChild(index).gameObject;
+            heroItemObj = m_Panel_ItemList.transform.GetChild(index).gameObject;
         }
         else
         {
-            obj = NGUITools.AddChild(m_Panel_ItemList, m_Item_HeroUnit, false);
+            heroItemObj = NGUITools.AddChild(m_Panel_ItemList, m_Item_HeroUnit, false);
         }
-        UIChecker.SetActive(obj, true);
-        conditionItem = this.CheckAndAddComp<ShenWangFetterItem>(obj, true, null);
+        UIChecker.SetActive(heroItemObj, true);
+        conditionItem = this.CheckAndAddComp<ShenWangFetterItem>(heroItemObj, true, null);
         conditionItem.SetParams(false, false);
         m_HeroConditionList.Add(conditionItem);
         return conditionItem;
