@@ -45,22 +45,22 @@ public class MoYuNoticePanel : ComponentBase
         int index = 0;
         for (int i = (vList.Count - 1); i >= 0; i--, index++)
         {
-            var obj = UITool.GetOrCreateGo(index, m_NoticeGrid.transform, m_NoticetemObj);
-            InitNoticetemInfo(obj, vList[i], index);
+            var noticeItemObj = UITool.GetOrCreateGo(index, m_NoticeGrid.transform, m_NoticetemObj);
+            InitNoticetemInfo(noticeItemObj, vList[i], index);
         }
         UITool.SetChildActiveFalse(index, m_NoticeGrid.transform);
         m_NoticeGrid.Reposition();
         m_NoticeScrollView.ResetPosition();
     }
 
-    void InitNoticetemInfo(GameObject obj,SMDStarCraftOccupy vData,int index)
+    void InitNoticetemInfo(GameObject noticeItemObj,SMDStarCraftOccupy vData,int index)
     {
-        var tran = obj.transform.Find("Bg");
+        var tran = noticeItemObj.transform.Find("Bg");
         if (tran != null)   
         {
             tran.gameObject.SetActive(index % 2 == 0);
         }
-        var noticeLabel = obj.transform.Find("Label");
+        var noticeLabel = noticeItemObj.transform.Find("Label");
         if (noticeLabel != null)
         {
             StringBuilder sb = MyStrBuilder.Get();
