@@ -99,7 +99,7 @@ public class ServerLevelUILogic : ComponentBase
         {
             if (Input.GetMouseButtonDown(0))
             {
-                bool flag = true;
+                bool canClose = true;
                 var tmpPos = Input.mousePosition;
                 var ray = UICamera.mainCamera.ScreenPointToRay(tmpPos);
                 var hitList = Physics.RaycastAll(ray);
@@ -109,11 +109,11 @@ public class ServerLevelUILogic : ComponentBase
                     if (curHit.collider.gameObject == PlusExp
                         || curHit.collider.gameObject == PanelBg)
                     {
-                        flag = false;
+                        canClose = false;
                         break;
                     }
                 }
-                if (flag)
+                if (canClose)
                 {
                     ClosePlusExpInfoPanel();
                 }
@@ -124,7 +124,7 @@ public class ServerLevelUILogic : ComponentBase
 
             if (Input.touchCount > 0)
             {
-                bool flag = true;
+                bool canClose = true;
                 for (int i = 0; i < Input.touchCount; i++)
                 {
                     var t = Input.GetTouch(i);
@@ -136,17 +136,17 @@ public class ServerLevelUILogic : ComponentBase
                         if (curHit.collider.gameObject == PlusExp
                         || curHit.collider.gameObject == PanelBg)
                         {
-                            flag = false;
+                            canClose = false;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!canClose)
                     {
                         break;
                     }
                 }
 
-                if (flag)
+                if (canClose)
                 {
                     ClosePlusExpInfoPanel();
                 }
