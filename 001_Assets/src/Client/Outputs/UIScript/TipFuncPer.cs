@@ -207,9 +207,9 @@ public class TipFuncPer : ComponentBase
         List<FB_FunctionPrepare> data = FB_FunctionPrepareProvider.Instance.ListData;
         for(int i = 0; i < data.Count; i++)
         {
-            var obj = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_Pref);
+            var itemObj = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_Pref);
 
-            var item = CheckAndAddComp<FuncPerItem>(obj);
+            var item = CheckAndAddComp<FuncPerItem>(itemObj);
             item.InitItem(data[i], m_CurFuncPerId);
         }
 
