@@ -855,13 +855,13 @@ public class JieYuanShopUI : ComponentBase
         {
             strKeyBoardNum = "1";
         }
-        int num = int.Parse(strKeyBoardNum);
+        int buyCount = int.Parse(strKeyBoardNum);
 
         FB_ShopItem fb_ShopItem = FB_ShopItemProvider.Instance.GetDataById(mBuyItemId);
 
-        if (num <= fb_ShopItem.BuyLimitOnce) //最多买商品自身配置的上限个
+        if (buyCount <= fb_ShopItem.BuyLimitOnce) //最多买商品自身配置的上限个
         {
-            PayItemNum = num;
+            PayItemNum = buyCount;
         }
         else
         {
@@ -890,13 +890,13 @@ public class JieYuanShopUI : ComponentBase
             mbuyNumInput = null;
         }
 
-        int num = int.Parse(strNum);
+        int buyCount = int.Parse(strNum);
 
         FB_ShopItem fb_ShopItem = FB_ShopItemProvider.Instance.GetDataById(mBuyItemId);
 
-        if (num <= fb_ShopItem.BuyLimitOnce) //最多买商品自身配置的上限个
+        if (buyCount <= fb_ShopItem.BuyLimitOnce) //最多买商品自身配置的上限个
         {
-            PayItemNum = num;
+            PayItemNum = buyCount;
         }
         else
         {
