@@ -133,13 +133,13 @@ public class StroryChatBubble : ComponentBase
                     return;
                 }
                 Vector3 position = (this.m_BindObjTrans.position + ((Vector3)(this.m_Position * this.m_BindObjTrans.transform.localScale.x)));
-                Vector3 vector2 = Camera.main.WorldToScreenPoint(position);
-                Vector3 vector3 = UICamera.mainCamera.ScreenToWorldPoint(vector2);
-                Vector3 vector4 = Camera.main.WorldToViewportPoint(position);
-                if ((Camera.main.orthographic || (vector4.z > 0f)) && ((((vector4.x > 0f) && (vector4.x < 1f)) && (vector4.y > 0f)) && (vector4.y < 1f)))
+                Vector3 screenPos = Camera.main.WorldToScreenPoint(position);
+                Vector3 worldPos = UICamera.mainCamera.ScreenToWorldPoint(screenPos);
+                Vector3 viewportPos = Camera.main.WorldToViewportPoint(position);
+                if ((Camera.main.orthographic || (viewportPos.z > 0f)) && ((((viewportPos.x > 0f) && (viewportPos.x < 1f)) && (viewportPos.y > 0f)) && (viewportPos.y < 1f)))
                 {
-                    vector3.z = 0f;
-                    this.m_BillBoardTransform.position = vector3;
+                    worldPos.z = 0f;
+                    this.m_BillBoardTransform.position = worldPos;
                     if (!this.transform.GetChild(0).gameObject.activeSelf)
                     {
                         this.transform.GetChild(0).gameObject.SetActive(true);
@@ -187,15 +187,15 @@ public class StroryChatBubble : ComponentBase
             return;
         }
         Vector3 position = (this.m_BindObjTrans.position + ((Vector3)(this.m_Position * this.m_BindObjTrans.transform.localScale.x)));
-        Vector3 vector2 = Camera.main.WorldToScreenPoint(position);
-        Vector3 vector3 = UICamera.mainCamera.ScreenToWorldPoint(vector2);
-        Vector3 vector4 = Camera.main.WorldToViewportPoint(position);
-        bool flag = (Camera.main.orthographic || (vector4.z > 0f)) && ((((vector4.x > 0f) && (vector4.x < 1f)) && (vector4.y > 0f)) && (vector4.y < 1f));
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(position);
+        Vector3 worldPos = UICamera.mainCamera.ScreenToWorldPoint(screenPos);
+        Vector3 viewportPos = Camera.main.WorldToViewportPoint(position);
+        bool isVisible = (Camera.main.orthographic || (viewportPos.z > 0f)) && ((((viewportPos.x > 0f) && (viewportPos.x < 1f)) && (viewportPos.y > 0f)) && (viewportPos.y < 1f));
         Transform child = base.gameObject.transform.GetChild(0);
-        if (flag)
+        if (isVisible)
         {
-            vector3.z = 0f;
-            base.transform.position = vector3;
+            worldPos.z = 0f;
+            base.transform.position = worldPos;
             if (!child.gameObject.activeSelf)
             {
                 child.gameObject.SetActive(true);
