@@ -297,14 +297,14 @@ public class GuShenEquipCompoundPanel : ComponentBase
         }
 
         int count = lstItem.Count;
-        GameObject obj = null;
+        GameObject pointItemObj = null;
         GuShenEquipPointTableItem comp = null;
         if (count > 0)
         {
             for (int i = 0; i < count; i++)
             {
-                obj = NGUITools.GetChild(m_equipPointGrid.gameObject, itemRoot01, m_prfbEquipPointTableItem);
-                comp = CheckAndAddComp<GuShenEquipPointTableItem>(obj);
+                pointItemObj = NGUITools.GetChild(m_equipPointGrid.gameObject, itemRoot01, m_prfbEquipPointTableItem);
+                comp = CheckAndAddComp<GuShenEquipPointTableItem>(pointItemObj);
                 comp.SetBtnOnClick();
                 UIEventListener.Get(comp.gameObject).onClick = EquipPointTableItemOnClick;
             }
@@ -312,9 +312,9 @@ public class GuShenEquipCompoundPanel : ComponentBase
 
         for (int i = 0; i < lstItem.Count; i++)
         {
-            obj = m_equipPointGrid.GetChild(i).gameObject;
-            obj.SetActive(true);
-            comp = CheckAndAddComp<GuShenEquipPointTableItem>(obj);
+            pointItemObj = m_equipPointGrid.GetChild(i).gameObject;
+            pointItemObj.SetActive(true);
+            comp = CheckAndAddComp<GuShenEquipPointTableItem>(pointItemObj);
             comp.Selected = false;
 
             if (m_curSubTableItem.m_gushenType == GuShenTypeItem.GuShenType.Equip)
@@ -330,7 +330,7 @@ public class GuShenEquipCompoundPanel : ComponentBase
                         comp.m_selectedNameLabel.text = OldGodItem.Name;
                         comp.m_guShenItem = OldGodItem;
                         comp.m_ComBase = CompoundItem;
-                        UIButton itemButton = obj.transform.GetComponent<UIButton>();
+                        UIButton itemButton = pointItemObj.transform.GetComponent<UIButton>();
                         if (itemButton != null)
                         {
                             itemButton.onClick.Clear();
@@ -433,17 +433,17 @@ public class GuShenEquipCompoundPanel : ComponentBase
         {
             int count = m_ItemCompoundTypeList.Count;
             FB_ItemCompoundType cur = null;
-            GameObject obj = null;
+            GameObject mainItemObj = null;
             GameObject firstValiableBtnObj = null;
             GuShenTypeItem comp = null;
 
             for (int i = 0; i < count; i++)
             {
                 cur = m_ItemCompoundTypeList[i];
-                obj = NGUITools.GetChild(m_mainGrid.gameObject, itemRoot02, m_prfbMainTableItem);
-                obj.SetActive(true);
-                obj.name = i.ToString();
-                comp = CheckAndAddComp<GuShenTypeItem>(obj);
+                mainItemObj = NGUITools.GetChild(m_mainGrid.gameObject, itemRoot02, m_prfbMainTableItem);
+                mainItemObj.SetActive(true);
+                mainItemObj.name = i.ToString();
+                comp = CheckAndAddComp<GuShenTypeItem>(mainItemObj);
                 comp.Index = i;
                 comp.Selected = false;
                 comp.SetBgState(false);
@@ -453,10 +453,10 @@ public class GuShenEquipCompoundPanel : ComponentBase
                 if (cur.Page == 25) { comp.m_gushenType = GuShenTypeItem.GuShenType.Equip; } else if (cur.Page == 26) { comp.m_gushenType = GuShenTypeItem.GuShenType.Diamond; }
                 comp.m_itemCompoundType = cur;
                 comp.SetName(cur.Name);
-                UIEventListener.Get(obj).onClick = MainTabSound;
+                UIEventListener.Get(mainItemObj).onClick = MainTabSound;
 
                 if (firstValiableBtnObj == null)
-                    firstValiableBtnObj = obj;
+                    firstValiableBtnObj = mainItemObj;
             }
         }
         m_mainGrid.Reposition();
@@ -611,21 +611,21 @@ public class GuShenEquipCompoundPanel : ComponentBase
         if (lstItemId == null || lstItemId.Count == 0)
             return;
         NGUITools.HideChildren(m_subGrid, itemRoot03, 0);
-        GameObject obj;
+        GameObject subItemObj;
         if (guShenTypeItem.m_gushenType == GuShenTypeItem.GuShenType.Equip)
         {
             for (int i = 0; i < lstItemId.Count; i++)
             {
-                obj = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
-                InitNormalSubGridItem(obj, lstItemId[i], i, false, GuShenTypeItem.GuShenType.Equip);
+                subItemObj = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
+                InitNormalSubGridItem(subItemObj, lstItemId[i], i, false, GuShenTypeItem.GuShenType.Equip);
             }
         }
         else if (guShenTypeItem.m_gushenType == GuShenTypeItem.GuShenType.Diamond)
         {
             for (int i = 0; i < lstItemId.Count; i++)
             {
-                obj = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
-                InitNormalSubGridItem(obj, lstItemId[i], i, false, GuShenTypeItem.GuShenType.Diamond);
+                subItemObj = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
+                InitNormalSubGridItem(subItemObj, lstItemId[i], i, false, GuShenTypeItem.GuShenType.Diamond);
             }
         }
         m_subGrid.Reposition();
@@ -748,18 +748,18 @@ public class GuShenEquipCompoundPanel : ComponentBase
     /// <returns></returns>
     int GetPutInEquipCount()
     {
-        int num = 0;
+        int putInCount = 0;
         if (m_equipItemInfo_1.m_CItem != null)
-            num += 1;
+            putInCount += 1;
         if (m_equipItemInfo_2.m_CItem != null)
-            num += 1;
+            putInCount += 1;
         if (m_equipItemInfo_3.m_CItem != null)
-            num += 1;
+            putInCount += 1;
         if (m_equipItemInfo_4.m_CItem != null)
-            num += 1;
+            putInCount += 1;
         if (m_equipItemInfo_5.m_CItem != null)
-            num += 1;
-        return num;
+            putInCount += 1;
+        return putInCount;
     }
 
     public bool IsThisEquipInSlot(Shark.SMDOldGodItemUnit vCItem)
@@ -784,10 +784,10 @@ public class GuShenEquipCompoundPanel : ComponentBase
         if (!m_bottomInfoContainer.activeSelf)
             m_bottomInfoContainer.SetActive(true);
         StringBuilder sb = new StringBuilder();
-        int num = GetPutInEquipCount();
+        int putInCount = GetPutInEquipCount();
         sb.Append(StrDictionary.GetClientDictionaryString(1667063));
         m_rate = 0;
-        if (num < 3)
+        if (putInCount < 3)
             m_rate = 0;
         else
             m_rate = FUN_OPEN_LEVEL;
@@ -828,17 +828,17 @@ public class GuShenEquipCompoundPanel : ComponentBase
             m_leftLock_1.gameObject.SetActive(false);
         }
 
-        int num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(m_targetComBase.GetRequireIDList(0));
+        int ownCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(m_targetComBase.GetRequireIDList(0));
         Games.Item.CItem temp = null;
         temp = new Games.Item.CItem();
         temp.ItemId = m_targetComBase.GetRequireIDList(0);
-        temp.ItemCount = num;
+        temp.ItemCount = ownCount;
         m_leftItemCtrl_1.SetNeedCount(m_targetComBase.GetRequireNumList(0));
         m_leftItemCtrl_1.ChangeItem(temp, equipLeftItemBitNum);
         m_leftItemCtrl_1.SetBtnOnClickNoneBtn();
         m_leftItemCtrl_1.SetShowGetWay(true);
         m_leftItemCtrl_1.SetMask(false);
-        bEnough = (num >= m_targetComBase.GetRequireNumList(0));
+        bEnough = (ownCount >= m_targetComBase.GetRequireNumList(0));
     }
     /// <summary>
     /// 显示右侧compoundPanel
@@ -1015,10 +1015,10 @@ public class GuShenEquipCompoundPanel : ComponentBase
                     {
                         if (i == 0)
                         {
-                            int num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vItemCompoundBase.GetRequireIDList(0));
+                            int ownCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vItemCompoundBase.GetRequireIDList(0));
                             Games.Item.CItem temp = new Games.Item.CItem();
                             temp.ItemId = vItemCompoundBase.GetRequireIDList(0);
-                            temp.ItemCount = num;
+                            temp.ItemCount = ownCount;
                             m_leftItemCtrl_1.ChangeItem(temp, equipLeftItemBitNum);
                             m_leftItemCtrl_1.SetNeedCount(vItemCompoundBase.GetRequireNumList(0));
                             m_leftItemCtrl_1.SetBtnOnClickNoneBtn();
@@ -1027,8 +1027,8 @@ public class GuShenEquipCompoundPanel : ComponentBase
                         }
                         else
                         {
-                            Transform transform = m_GuShenDiaArray[i]?.transform.Find("GuShenDiamondItem");
-                            GuShenDiamondItemCtrl temp = CheckAndAddComp<GuShenDiamondItemCtrl>(transform?.gameObject);
+                            Transform diamondItemTrans = m_GuShenDiaArray[i]?.transform.Find("GuShenDiamondItem");
+                            GuShenDiamondItemCtrl temp = CheckAndAddComp<GuShenDiamondItemCtrl>(diamondItemTrans?.gameObject);
                             temp.ChangeItem(vItemCompoundBase.GetRequireIDList(i), false);
                             temp.SetItemNum(vItemCompoundBase.GetRequireIDList(i), vItemCompoundBase.GetRequireNumList(i));
                         }
