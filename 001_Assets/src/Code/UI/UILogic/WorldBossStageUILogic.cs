@@ -39,10 +39,10 @@ public class WorldBossStageUILogic : ComponentBase
     {
         
         InitAttr();
-        GameObject obj = UnityEngine.Object.Instantiate(EffectPrefab, EffectRoot.transform) as GameObject;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localRotation = Quaternion.identity;
-        obj.transform.localScale = Vector3.one;
+        GameObject effectObj = UnityEngine.Object.Instantiate(EffectPrefab, EffectRoot.transform) as GameObject;
+        effectObj.transform.localPosition = Vector3.zero;
+        effectObj.transform.localRotation = Quaternion.identity;
+        effectObj.transform.localScale = Vector3.one;
         EffectRoot.gameObject.SetActive(false);
         CreateUpdateTimer(UpdateTimerType.OneThousand);
 
@@ -176,18 +176,18 @@ public class WorldBossStageUILogic : ComponentBase
             int maxCount;
             int current = BossData.GetWorldBossTireCount(bossInfo.Tired, out maxCount);
             int currentLeft = maxCount - current;
-            string text = "";
+            string tireText = "";
             if (current < maxCount)
             {
                 //剩余挑战次数
-                text = StrDictionary.GetClientDictionaryString(2002503, currentLeft, maxCount);
+                tireText = StrDictionary.GetClientDictionaryString(2002503, currentLeft, maxCount);
             }
             else
             {
                 //今日挑战次数已用完
-                text = StrDictionary.GetClientDictionaryString(2002504, currentLeft, maxCount);
+                tireText = StrDictionary.GetClientDictionaryString(2002504, currentLeft, maxCount);
             }
-            UIManager.SetLabel(m_challengNum, text);
+            UIManager.SetLabel(m_challengNum, tireText);
         }
         
     }
