@@ -1319,8 +1319,8 @@ public class TopRightActivityMenuUILogic : ComponentBase
         ServerConfig vServerConfig = GameManager.gameManager.ServerCfg;
         DateTime vCurTime = new DateTime(ServerTimeHelper.CurServerTime * 10000);
         var functionBase = FB_FunctionBaseProvider.Instance.GetDataById((int)EFunctionOpenID.EFOID_QiYuanBaoGe);
-        byte[] flag = GameManager.gameManager.PlayerDataPool.FunctionOpen;
-        var bFuncOpen = functionBase == null || BitOperator.GetBitFlag(flag, functionBase.UnlockParam);
+        byte[] funcOpenBits = GameManager.gameManager.PlayerDataPool.FunctionOpen;
+        var bFuncOpen = functionBase == null || BitOperator.GetBitFlag(funcOpenBits, functionBase.UnlockParam);
         if (vCurTime >= vServerConfig.QiYuanBaoGeStartTime && vCurTime < vServerConfig.QiYuanBaoGeEndTime && bFuncOpen)
         {
             if (!IsContains(nActivityId))
@@ -2567,29 +2567,29 @@ public class TopRightActivityMenuUILogic : ComponentBase
         else
         {
             m_DropOpendedID.Sort((x, y) => { return x - y; });
-            Transform transform = m_DropGrid.transform;
-            if (transform.childCount < count)
+            Transform dropGridTrans = m_DropGrid.transform;
+            if (dropGridTrans.childCount < count)
             {
-                int defcount = count - transform.childCount;
+                int defcount = count - dropGridTrans.childCount;
                 for (int i = 0; i < defcount; i++)
                 {
                     NGUITools.AddChild(m_DropGrid.gameObject, m_ItemRoot).SetActive(false);
                 }
             }
-            for (int i = 0; i < transform.childCount; i++)
+            for (int i = 0; i < dropGridTrans.childCount; i++)
             {
-                var obj = transform.GetChild(i).gameObject;
+                var dropBtnObj = dropGridTrans.GetChild(i).gameObject;
                 if (i < m_DropDataList.Count)
                 {
                     var info = m_DropDataList[i];
-                    var script = CheckAndAddComp<ActivityMenuItem>(obj, true, null);
+                    var script = CheckAndAddComp<ActivityMenuItem>(dropBtnObj, true, null);
                     script.InitItem(info, i);
-                    obj.name = info.Name;
+                    dropBtnObj.name = info.Name;
                     m_DropObjList.Add(script);
                 }
                 else
                 {
-                    obj.SetActive(false);
+                    dropBtnObj.SetActive(false);
                 }
             }
             m_DropGrid.Reposition();
