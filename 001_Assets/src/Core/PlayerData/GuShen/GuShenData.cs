@@ -232,13 +232,13 @@ public class GuShenData
 		SetListValue(god.StrengthenExp, msg.Component - 1, msg.Exp);
 	}
 
-	private static void SetListValue(List<int> list, int index, int value)
+	private static void SetListValue(List<int> values, int index, int value)
 	{
-		while (list.Count <= index)
+		while (values.Count <= index)
 		{
-			list.Add(0);
+			values.Add(0);
 		}
-		list[index] = value;
+		values[index] = value;
 	}
 
 	public SMDOldGodUnit GetOldGodUnitById(int godId)
@@ -366,12 +366,12 @@ public class GuShenData
 
 	public List<int> GetStrengthenLevelListById(int godId)
 	{
-		List<int> list = new List<int>();
-		for (int component = 1; component <= ComponentCount; component++)
+		List<int> levelList = new List<int>();
+		for (int equipSlot = 1; equipSlot <= ComponentCount; equipSlot++)
 		{
-			list.Add(GetStrengthenLevelByComponent(godId, component));
+			levelList.Add(GetStrengthenLevelByComponent(godId, equipSlot));
 		}
-		return list;
+		return levelList;
 	}
 
 	/// <summary>The FB_OldGodItemLevelUp row of the item's component at its current strengthen level: (god * 100 + component) * 1000 + level.</summary>
@@ -534,15 +534,15 @@ public class GuShenData
 	/// <summary>The bag items that can be decomposed: the ones not better than what their god wears.</summary>
 	public List<SMDOldGodItemUnit> GetDecomposeItemList()
 	{
-		List<SMDOldGodItemUnit> list = new List<SMDOldGodItemUnit>();
+		List<SMDOldGodItemUnit> decomposeList = new List<SMDOldGodItemUnit>();
 		for (int i = 0; i < BagItemList.Count; i++)
 		{
 			if (!CanShowCombatArrow(BagItemList[i]))
 			{
-				list.Add(BagItemList[i]);
+				decomposeList.Add(BagItemList[i]);
 			}
 		}
-		return list;
+		return decomposeList;
 	}
 
 	private static int Quality(SMDOldGodItemUnit unit)
@@ -596,15 +596,15 @@ public class GuShenData
 	#endregion
 
 	#region diamonds (ling jing) inlay
-	private static long InlayKey(int godId, int component)
+	private static long InlayKey(int godId, int equipSlot)
 	{
-		return (long)godId * 100 + component;
+		return (long)godId * 100 + equipSlot;
 	}
 
-	private SMDOldGodDiamondUnit[] GetSlots(int godId, int component)
+	private SMDOldGodDiamondUnit[] GetSlots(int godId, int equipSlot)
 	{
 		SMDOldGodDiamondUnit[] slots;
-		long key = InlayKey(godId, component);
+		long key = InlayKey(godId, equipSlot);
 		if (!m_InlayDict.TryGetValue(key, out slots))
 		{
 			slots = new SMDOldGodDiamondUnit[DiamondSlotCount];
@@ -624,7 +624,7 @@ public class GuShenData
 
 	public List<SMDOldGodIndexUnit> GetDiamonIndexListByComponent(int godId, int component)
 	{
-		List<SMDOldGodIndexUnit> list = new List<SMDOldGodIndexUnit>();
+		List<SMDOldGodIndexUnit> indexList = new List<SMDOldGodIndexUnit>();
 		SMDOldGodDiamondUnit[] slots = GetSlots(godId, component);
 		for (int i = 0; i < slots.Length; i++)
 		{
@@ -633,10 +633,10 @@ public class GuShenData
 				SMDOldGodIndexUnit unit = new SMDOldGodIndexUnit();
 				unit.Index = i;
 				unit.Diamond = slots[i];
-				list.Add(unit);
+				indexList.Add(unit);
 			}
 		}
-		return list;
+		return indexList;
 	}
 
 	/// <summary>A diamond of the bag went into a slot.</summary>
@@ -803,9 +803,9 @@ public class GuShenData
 
 	public bool CheckInlayRedPointById(int godId)
 	{
-		for (int component = 1; component <= ComponentCount; component++)
+		for (int equipSlot = 1; equipSlot <= ComponentCount; equipSlot++)
 		{
-			if (CheckInlayRedPointByComponent(godId, component))
+			if (CheckInlayRedPointByComponent(godId, equipSlot))
 			{
 				return true;
 			}
@@ -883,9 +883,9 @@ public class GuShenData
 			return config != null && config.UnLockItemCount > 0
 				&& GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(config.UnLockItemId) >= config.UnLockItemCount;
 		}
-		for (int component = 1; component <= ComponentCount; component++)
+		for (int equipSlot = 1; equipSlot <= ComponentCount; equipSlot++)
 		{
-			if (CheckEquipRedPointByComponent(godId, component))
+			if (CheckEquipRedPointByComponent(godId, equipSlot))
 			{
 				return true;
 			}
