@@ -13,8 +13,8 @@ public static class StringBuilderExtensions
 
 	public static string ToRecycleString(this StringBuilder sb)
 	{
-		string text = sb.ToString();
+		string result = sb.ToString();
 		MyStrBuilder.Recycle(sb);
-		return text;
+		return result;
 	}
 }
