@@ -279,15 +279,15 @@ public class ActivityPrayUILogic : ComponentBase
         for (int i = 0; i < vIDList.Count; i++)
         {
             int id = vIDList[i];
-            int num = vNumList[i];
-            if (id >= 0 && num > 0)
+            int itemCount = vNumList[i];
+            if (id >= 0 && itemCount > 0)
             {
                 GameObject go = UITool.GetOrCreateGo(nCount, vGrid.transform, m_ItemInfo);
                 go.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
                 UIItemCtrl ctrl = CheckAndAddComp<UIItemCtrl>(go);
                 CItem item = new CItem();
                 item.ItemId = id;
-                item.ItemCount = num;
+                item.ItemCount = itemCount;
                 ctrl.ChangeItem(item);
                 ctrl.SetBtnOnClickNoneBtnAndNoneGetPath();
                 nCount++;
