@@ -379,16 +379,16 @@ public class SelectGiftPanel : ComponentBase
                     m_SliderBar.value = 0;
                 }
             }
-            int num = Mathf.RoundToInt((m_SliderBar.value * (nMaxTimes - 1))) + 1;
-            if (num < 1)
+            int times = Mathf.RoundToInt((m_SliderBar.value * (nMaxTimes - 1))) + 1;
+            if (times < 1)
             {
-                num = 1;
+                times = 1;
             }
-            if (num > nMaxTimes)
+            if (times > nMaxTimes)
             {
-                num = nMaxTimes;
+                times = nMaxTimes;
             }
-            nNowTimes = num;
+            nNowTimes = times;
             m_LabSelectNum.text = nNowTimes.ToString();
         }
     }
