@@ -21,9 +21,9 @@ namespace Shark
             GameManager.gameManager.PlayerDataPool.PartnerHairId = nodes.PartnerHair;
 
             long tmp = nodes.lParam / 10;
-            long flag = nodes.lParam % 10;
+            long marryState = nodes.lParam % 10;
             bool bShowBtn = (tmp == ObjManager.Instance.MainPlayer.GUID ? true : false);
-            if (flag == 2 || flag == 3) // 婚礼开启
+            if (marryState == 2 || marryState == 3) // 婚礼开启
             {
                 UIManager.ShowUI((int)EUIID.UI_Marry_Messida, (bSync, vParam)=> 
                 {
