@@ -3574,30 +3574,30 @@ public class UIBagCtrl : PopUIControl
             return;
         }
 
-        bool flag = false;
+        bool hasStar = false;
         for (int i = 0; i < m_SprSevenStars.Length; i++)
         {
-            flag = GameManager.gameManager.SevenStarData.GetSevenDatabyId(i + 1) != null;
-            if (m_SevenStarBtnEffects[i].activeSelf != flag)
+            hasStar = GameManager.gameManager.SevenStarData.GetSevenDatabyId(i + 1) != null;
+            if (m_SevenStarBtnEffects[i].activeSelf != hasStar)
             {
-                m_SevenStarBtnEffects[i].SetActive(flag);
+                m_SevenStarBtnEffects[i].SetActive(hasStar);
             }
-            m_SprSevenStars[i].color = new Color((flag ? 1 : 0), 1.0f, 1.0f, 1.0f);
+            m_SprSevenStars[i].color = new Color((hasStar ? 1 : 0), 1.0f, 1.0f, 1.0f);
         }
 
         //第七条处理
-        flag = GameManager.gameManager.SevenStarData.GetSevenDatabyId(7) != null;
-        if (m_SevenStarBtnEffects[6].activeSelf != flag)
+        hasStar = GameManager.gameManager.SevenStarData.GetSevenDatabyId(7) != null;
+        if (m_SevenStarBtnEffects[6].activeSelf != hasStar)
         {
-            m_SevenStarBtnEffects[6].SetActive(flag);
+            m_SevenStarBtnEffects[6].SetActive(hasStar);
         }
     }
 
-    private void SetSevenStarBtnState(bool flag)
+    private void SetSevenStarBtnState(bool isShow)
     {
-        if (m_BtnSevenStar != null && m_BtnSevenStar.gameObject != null && m_BtnSevenStar.gameObject.activeSelf != flag)
+        if (m_BtnSevenStar != null && m_BtnSevenStar.gameObject != null && m_BtnSevenStar.gameObject.activeSelf != isShow)
         {
-            m_BtnSevenStar.gameObject.SetActive(flag);
+            m_BtnSevenStar.gameObject.SetActive(isShow);
         }
     }
 
