@@ -697,29 +697,29 @@ public class PlayerPreferenceData
 	{
 		get
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyActivityTuiSong;
+				prefKey = prefKey + LastGuid + keyActivityTuiSong;
 			}
 			else
 			{
-				text += keyActivityTuiSong;
+				prefKey += keyActivityTuiSong;
 			}
-			return long.Parse(PlayerPrefs.GetString(text, "0"));
+			return long.Parse(PlayerPrefs.GetString(prefKey, "0"));
 		}
 		set
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyActivityTuiSong;
+				prefKey = prefKey + LastGuid + keyActivityTuiSong;
 			}
 			else
 			{
-				text += keyActivityTuiSong;
+				prefKey += keyActivityTuiSong;
 			}
-			PlayerPrefs.SetString(text, value.ToString());
+			PlayerPrefs.SetString(prefKey, value.ToString());
 			PlayerPrefs.Save();
 		}
 	}
@@ -1185,29 +1185,29 @@ public class PlayerPreferenceData
 	{
 		get
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyIsSet3DView;
+				prefKey = prefKey + LastGuid + keyIsSet3DView;
 			}
 			else
 			{
-				text += keyIsSet3DView;
+				prefKey += keyIsSet3DView;
 			}
-			return PlayerPrefs.GetInt(text, 1) > 0;
+			return PlayerPrefs.GetInt(prefKey, 1) > 0;
 		}
 		set
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyIsSet3DView;
+				prefKey = prefKey + LastGuid + keyIsSet3DView;
 			}
 			else
 			{
-				text += keyIsSet3DView;
+				prefKey += keyIsSet3DView;
 			}
-			PlayerPrefs.SetInt(text, value ? 1 : 0);
+			PlayerPrefs.SetInt(prefKey, value ? 1 : 0);
 			PlayerPrefs.Save();
 		}
 	}
@@ -1216,29 +1216,29 @@ public class PlayerPreferenceData
 	{
 		get
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyAutoCombatRange;
+				prefKey = prefKey + LastGuid + keyAutoCombatRange;
 			}
 			else
 			{
-				text += keyAutoCombatRange;
+				prefKey += keyAutoCombatRange;
 			}
-			return PlayerPrefs.GetInt(text, 15);
+			return PlayerPrefs.GetInt(prefKey, 15);
 		}
 		set
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyAutoCombatRange;
+				prefKey = prefKey + LastGuid + keyAutoCombatRange;
 			}
 			else
 			{
-				text += keyAutoCombatRange;
+				prefKey += keyAutoCombatRange;
 			}
-			PlayerPrefs.SetInt(text, value);
+			PlayerPrefs.SetInt(prefKey, value);
 			PlayerPrefs.Save();
 		}
 	}
@@ -1260,29 +1260,29 @@ public class PlayerPreferenceData
 	{
 		get
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyAutoCombatHpUseDrug;
+				prefKey = prefKey + LastGuid + keyAutoCombatHpUseDrug;
 			}
 			else
 			{
-				text += keyAutoCombatHpUseDrug;
+				prefKey += keyAutoCombatHpUseDrug;
 			}
-			return PlayerPrefs.GetInt(text, 75);
+			return PlayerPrefs.GetInt(prefKey, 75);
 		}
 		set
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyAutoCombatHpUseDrug;
+				prefKey = prefKey + LastGuid + keyAutoCombatHpUseDrug;
 			}
 			else
 			{
-				text += keyAutoCombatHpUseDrug;
+				prefKey += keyAutoCombatHpUseDrug;
 			}
-			PlayerPrefs.SetInt(text, value);
+			PlayerPrefs.SetInt(prefKey, value);
 			PlayerPrefs.Save();
 		}
 	}
@@ -1291,29 +1291,29 @@ public class PlayerPreferenceData
 	{
 		get
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyCombatShakeCamera;
+				prefKey = prefKey + LastGuid + keyCombatShakeCamera;
 			}
 			else
 			{
-				text += keyCombatShakeCamera;
+				prefKey += keyCombatShakeCamera;
 			}
-			return PlayerPrefs.GetInt(text, 0);
+			return PlayerPrefs.GetInt(prefKey, 0);
 		}
 		set
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyCombatShakeCamera;
+				prefKey = prefKey + LastGuid + keyCombatShakeCamera;
 			}
 			else
 			{
-				text += keyCombatShakeCamera;
+				prefKey += keyCombatShakeCamera;
 			}
-			PlayerPrefs.SetInt(text, value);
+			PlayerPrefs.SetInt(prefKey, value);
 			PlayerPrefs.Save();
 		}
 	}
@@ -1322,29 +1322,29 @@ public class PlayerPreferenceData
 	{
 		get
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyBigSkillCamAnim;
+				prefKey = prefKey + LastGuid + keyBigSkillCamAnim;
 			}
 			else
 			{
-				text += keyBigSkillCamAnim;
+				prefKey += keyBigSkillCamAnim;
 			}
-			return PlayerPrefs.GetInt(text, 0);
+			return PlayerPrefs.GetInt(prefKey, 0);
 		}
 		set
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyBigSkillCamAnim;
+				prefKey = prefKey + LastGuid + keyBigSkillCamAnim;
 			}
 			else
 			{
-				text += keyBigSkillCamAnim;
+				prefKey += keyBigSkillCamAnim;
 			}
-			PlayerPrefs.SetInt(text, value);
+			PlayerPrefs.SetInt(prefKey, value);
 			PlayerPrefs.Save();
 		}
 	}
@@ -1353,29 +1353,29 @@ public class PlayerPreferenceData
 	{
 		get
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyAutoCombatSkillUseDrug;
+				prefKey = prefKey + LastGuid + keyAutoCombatSkillUseDrug;
 			}
 			else
 			{
-				text += keyAutoCombatSkillUseDrug;
+				prefKey += keyAutoCombatSkillUseDrug;
 			}
-			return PlayerPrefs.GetInt(text, 31);
+			return PlayerPrefs.GetInt(prefKey, 31);
 		}
 		set
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyAutoCombatSkillUseDrug;
+				prefKey = prefKey + LastGuid + keyAutoCombatSkillUseDrug;
 			}
 			else
 			{
-				text += keyAutoCombatSkillUseDrug;
+				prefKey += keyAutoCombatSkillUseDrug;
 			}
-			PlayerPrefs.SetInt(text, value);
+			PlayerPrefs.SetInt(prefKey, value);
 			PlayerPrefs.Save();
 		}
 	}
@@ -1554,29 +1554,29 @@ public class PlayerPreferenceData
 	{
 		get
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyFriendRecentList;
+				prefKey = prefKey + LastGuid + keyFriendRecentList;
 			}
 			else
 			{
-				text += keyFriendRecentList;
+				prefKey += keyFriendRecentList;
 			}
-			return PlayerPrefs.GetString(text, null);
+			return PlayerPrefs.GetString(prefKey, null);
 		}
 		set
 		{
-			string text = string.Empty;
+			string prefKey = string.Empty;
 			if (LastGuid > 0)
 			{
-				text = text + LastGuid + keyFriendRecentList;
+				prefKey = prefKey + LastGuid + keyFriendRecentList;
 			}
 			else
 			{
-				text += keyFriendRecentList;
+				prefKey += keyFriendRecentList;
 			}
-			PlayerPrefs.SetString(text, value);
+			PlayerPrefs.SetString(prefKey, value);
 			PlayerPrefs.Save();
 		}
 	}
