@@ -177,7 +177,7 @@ public class MeshControlHelper : ComponentBase
     {
         Gfx_ModifyDataGroup modifyGroup;
         Gfx_ModifyData modify;
-        GameObject gameObject;
+        GameObject boneObj;
         Transform trans;
         float value;
         float bgnVal;
@@ -188,10 +188,10 @@ public class MeshControlHelper : ComponentBase
             for (int j = 0; j < modifyGroup.modifys.Length; j++)
             {
                 modify = modifyGroup.modifys[j];
-                gameObject = modify.name;
-                if (null != gameObject)
+                boneObj = modify.name;
+                if (null != boneObj)
                 {
-                    trans = gameObject.transform;
+                    trans = boneObj.transform;
                     value = modifyGroup.value;
                     if (null != modify.curve)
                         value = modify.curve.Evaluate(value);
