@@ -317,15 +317,15 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
         {
             if (buyMissionCount / 100 != missionId)
             {
-                int num = m_Data.Rounds + addCount - missionCount % 100;
+                int leftCount = m_Data.Rounds + addCount - missionCount % 100;
 
-                if (num < 0)
+                if (leftCount < 0)
                 {
-                    num = 0;
+                    leftCount = 0;
                 }
 
                 StringBuilder lvl = MyStrBuilder.Get();
-                lvl.Append(num).Append("/").Append(m_Data.Rounds + addCount);
+                lvl.Append(leftCount).Append("/").Append(m_Data.Rounds + addCount);
 
                 string strlvl = lvl.ToString();
                 MyStrBuilder.Recycle(lvl);
@@ -334,15 +334,15 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
             }
             else
             {
-                int num = m_Data.Rounds + addCount + buyMissionCount % 100 - missionCount % 100;
+                int leftCount = m_Data.Rounds + addCount + buyMissionCount % 100 - missionCount % 100;
 
-                if (num < 0)
+                if (leftCount < 0)
                 {
-                    num = 0;
+                    leftCount = 0;
                 }
 
                 StringBuilder lvl = MyStrBuilder.Get();
-                lvl.Append(num).Append("/").Append(m_Data.Rounds + buyMissionCount % 100 + addCount);
+                lvl.Append(leftCount).Append("/").Append(m_Data.Rounds + buyMissionCount % 100 + addCount);
 
                 string strlvl = lvl.ToString();
                 MyStrBuilder.Recycle(lvl);
@@ -395,10 +395,10 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
         {
             if (vData.GetRewardIDList(i) != -1)
             {
-                GameObject obj = GetOrCreateGo(nCount, m_CopySceneGrid.transform, m_CopySceneGiftItemObj);
+                GameObject giftItemObj = GetOrCreateGo(nCount, m_CopySceneGrid.transform, m_CopySceneGiftItemObj);
 
                 nCount++;
-                UIItemCtrl xItemCtrl = this.CheckAndAddComp<UIItemCtrl>(obj);
+                UIItemCtrl xItemCtrl = this.CheckAndAddComp<UIItemCtrl>(giftItemObj);
                 CItem xItem = new CItem();
                 xItem.ItemId = vData.GetRewardIDList(i);
                 xItemCtrl.ChangeItem(xItem);
@@ -541,27 +541,27 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
         {
             if (LevelSealCS.GetShowItemList(i) != -1)//怪物
             {
-                GameObject obj;
+                GameObject giftItemObj;
 
                 if (i < 6)//第一行显示
                 {
-                    obj = GetOrCreateGo(nCount, m_Grid1.transform, m_CopySceneGiftItemObj);
+                    giftItemObj = GetOrCreateGo(nCount, m_Grid1.transform, m_CopySceneGiftItemObj);
                     nCount++;
                 }
                 else//第二行显示
                 {
-                    obj = GetOrCreateGo(nCount2, m_Grid2.transform, m_CopySceneGiftItemObj);
+                    giftItemObj = GetOrCreateGo(nCount2, m_Grid2.transform, m_CopySceneGiftItemObj);
                     nCount2++;
                 }
 
-                obj.SetActive(true);
+                giftItemObj.SetActive(true);
 
                 CItem xItem = new CItem();
                 xItem.ItemId = LevelSealCS.GetShowItemList(i);
 
-                UIItemCtrl xItemCtrl = this.CheckAndAddComp<UIItemCtrl>(obj);
+                UIItemCtrl xItemCtrl = this.CheckAndAddComp<UIItemCtrl>(giftItemObj);
 
-                obj.GetComponent<UIButton>().onClick.Add(new EventDelegate(xItemCtrl.BtnOnClickNoneBtn));
+                giftItemObj.GetComponent<UIButton>().onClick.Add(new EventDelegate(xItemCtrl.BtnOnClickNoneBtn));
                 xItemCtrl.m_TmpTime = null;
                 xItemCtrl.ChangeItem(xItem);
 
@@ -605,19 +605,19 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
 
     public GameObject GetOrCreateGo(int nIndex, Transform parent, GameObject prefab)
     {
-        GameObject obj = null;
+        GameObject childObj = null;
 
         if (nIndex < parent.childCount)
         {
-            obj = parent.GetChild(nIndex).gameObject;
+            childObj = parent.GetChild(nIndex).gameObject;
         }
         else
         {
-            obj = NGUITools.AddChild(parent.gameObject, prefab);
+            childObj = NGUITools.AddChild(parent.gameObject, prefab);
         }
-        obj.SetActive(true);
+        childObj.SetActive(true);
 
-        return obj;
+        return childObj;
     }
 
     public void SetChildActiveFalse(int nStartIndex, Transform parent)
@@ -719,25 +719,25 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
 
         var missiondata = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_CopySceneData.UseItemAddCountID);
         int missionTime = TimeCheckHelp.CheckRefreshTime(missiondata / 100, ERefreshType.ERefreshType_Day);
-        int num = 0;
+        int addCount = 0;
 
         if (missiondata / 100 != missionTime)
         {
             if (missiondata / 100 > missionTime)
             {
-                num = missiondata - missionTime * 100;
+                addCount = missiondata - missionTime * 100;
             }
             else
             {
-                num = 0;
+                addCount = 0;
             }
         }
         else
         {
-            num = missiondata % 100;
+            addCount = missiondata % 100;
         }
 
-        return num;
+        return addCount;
     }
     #endregion
 }
