@@ -34,19 +34,19 @@ public class FestivalSignInLogic : ComponentBase
 
 	private void InitInspector()
 	{
-        AttributeList list = transform.GetComponent<AttributeList>(); 
+        AttributeList attrList = transform.GetComponent<AttributeList>(); 
 
-		m_RewardList = list.m_lstGameObj[0].GetComponent<UIScrollView>();							//奖励列表类
-		m_RewardGrid = list.m_lstGameObj[1].GetComponent<UIGrid>();								    //奖励列表类
-		m_RewardObj = list.m_lstGameObj[2];															//组件预制
+		m_RewardList = attrList.m_lstGameObj[0].GetComponent<UIScrollView>();							//奖励列表类
+		m_RewardGrid = attrList.m_lstGameObj[1].GetComponent<UIGrid>();								    //奖励列表类
+		m_RewardObj = attrList.m_lstGameObj[2];															//组件预制
 
-        m_Icon = list.m_lstSprite[0];     //图片
-        m_DayInfo = list.m_lstLabel[0];     //文字
-        m_Dic = list.m_lstLabel[1];     //文字
-        m_TimeInfo = list.m_lstLabel[2];     //文字
-        m_TimeLable = list.m_lstLabel[3];     //文字
+        m_Icon = attrList.m_lstSprite[0];     //图片
+        m_DayInfo = attrList.m_lstLabel[0];     //文字
+        m_Dic = attrList.m_lstLabel[1];     //文字
+        m_TimeInfo = attrList.m_lstLabel[2];     //文字
+        m_TimeLable = attrList.m_lstLabel[3];     //文字
 
-        List<UIButton> mButtonList = list.m_lstUIButton;
+        List<UIButton> mButtonList = attrList.m_lstUIButton;
 
 
 		if(itemRoot01 == null )
@@ -174,8 +174,8 @@ public class FestivalSignInLogic : ComponentBase
             {
                 continue;
             }
-            var obj = NGUITools.GetChild(m_RewardGrid.gameObject, itemRoot01, m_RewardObj);
-            var itemModel = CheckAndAddComp<FestivalSignInItem>(obj, true, null);
+            var rewardObj = NGUITools.GetChild(m_RewardGrid.gameObject, itemRoot01, m_RewardObj);
+            var itemModel = CheckAndAddComp<FestivalSignInItem>(rewardObj, true, null);
             int index = i - nowIndex;
             itemModel.InitReward(cfg, index);
 
