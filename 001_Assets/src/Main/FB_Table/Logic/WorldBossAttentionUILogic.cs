@@ -72,37 +72,37 @@ internal class WorldBossAttentionUILogic : ComponentBase
         }
 
         int id = BossData.ShowAttentionList.Peek();
-        FB_WorldBoss dataById = FB_WorldBossProvider.Instance.GetDataById(id);
-        if (dataById == null)
+        FB_WorldBoss worldBossData = FB_WorldBossProvider.Instance.GetDataById(id);
+        if (worldBossData == null)
         {
             return;
         }
 
-        int param = dataById.Param;
-        FB_RoleBaseAttr dataById2 = FB_RoleBaseAttrProvider.Instance.GetDataById(param);
-        if (dataById2 == null)
+        int param = worldBossData.Param;
+        FB_RoleBaseAttr roleBaseAttr = FB_RoleBaseAttrProvider.Instance.GetDataById(param);
+        if (roleBaseAttr == null)
         {
             return;
         }
 
-        FB_CharModel dataById3 =
-            FB_CharModelProvider.Instance.GetDataById(dataById2.CharModelID);
-        if (dataById3 != null)
+        FB_CharModel charModel =
+            FB_CharModelProvider.Instance.GetDataById(roleBaseAttr.CharModelID);
+        if (charModel != null)
         {
-            if (!string.IsNullOrEmpty(dataById3.HeadPic) && !dataById3.HeadPic.Contains("Nil"))
+            if (!string.IsNullOrEmpty(charModel.HeadPic) && !charModel.HeadPic.Contains("Nil"))
             {
                 GameManager.gameManager.ABManager.AddLoadTask(
-                    new TexutrueLoadTask("Texture/BossIcon/" + dataById3.HeadPic, HeadIcon, null));
+                    new TexutrueLoadTask("Texture/BossIcon/" + charModel.HeadPic, HeadIcon, null));
             }
         }
 
         StringBuilder stringBuilder = MyStrBuilder.Get();
-        stringBuilder.Append(dataById2.Name);
+        stringBuilder.Append(roleBaseAttr.Name);
         stringBuilder.Append("Lv.");
-        stringBuilder.Append(dataById2.Level);
-        string text = stringBuilder.ToString();
+        stringBuilder.Append(roleBaseAttr.Level);
+        string nameText = stringBuilder.ToString();
         MyStrBuilder.Recycle(stringBuilder);
-        UIManager.SetLabel(NameLabel, text);
+        UIManager.SetLabel(NameLabel, nameText);
     }
 
     private UITexture HeadIcon;
