@@ -52,8 +52,8 @@ public class RandomShopItem : ComponentBase {
         
         m_ShowItem.ChangeItem(tempItem,m_BitNum);
         m_ShowItem.SetBtnOnClickNoneBtnAndNoneGetPath();
-        int num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(m_Info.m_ConsumItemId);
-        if (num >= m_Info.m_ConsumNum) {
+        int ownCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(m_Info.m_ConsumItemId);
+        if (ownCount >= m_Info.m_ConsumNum) {
             m_Cost.color = Utils.GetColorByString("fbffff");
         }
         else {
@@ -63,7 +63,7 @@ public class RandomShopItem : ComponentBase {
         m_BuyBtn.SetActive(false);
         m_NoBuyBtn.SetActive(false);
         m_YiDuiHuan.SetActive(false);
-        if (num >= m_Info.m_ConsumNum && JugleRemainNum(vData) && IsGouMai(vData)) {
+        if (ownCount >= m_Info.m_ConsumNum && JugleRemainNum(vData) && IsGouMai(vData)) {
             m_BuyBtn.SetActive(true);
         }
         else if(!JugleRemainNum(vData) || !IsGouMai(vData))
@@ -77,8 +77,8 @@ public class RandomShopItem : ComponentBase {
     }
 
     public void RefreshItemNum() {
-        int num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(m_Info.m_ConsumItemId);
-        if (num >= m_Info.m_ConsumNum) {
+        int ownCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(m_Info.m_ConsumItemId);
+        if (ownCount >= m_Info.m_ConsumNum) {
             m_Cost.color = Utils.GetColorByString("fbffff");
         }
         else {
@@ -89,7 +89,7 @@ public class RandomShopItem : ComponentBase {
         m_BuyBtn.SetActive(false);
         m_NoBuyBtn.SetActive(false);
         m_YiDuiHuan.SetActive(false);
-        if (num >= m_Info.m_ConsumNum && JugleRemainNum(m_Info) && IsGouMai(m_Info)) {
+        if (ownCount >= m_Info.m_ConsumNum && JugleRemainNum(m_Info) && IsGouMai(m_Info)) {
             m_BuyBtn.SetActive(true);
         }
         else if(!JugleRemainNum(m_Info) || !IsGouMai(m_Info))
