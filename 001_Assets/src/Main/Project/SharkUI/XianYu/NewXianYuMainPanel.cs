@@ -331,15 +331,15 @@ public class NewXianYuMainPanel : PopUIControl {
     }
 
     private void SetTabBtn(Transform trans, bool nActive) {
-        Transform obj = null;
-        obj = trans.Find("InactiveBtn");
-        if (obj != null) {
-            obj.gameObject.SetActive(!nActive);
+        Transform btnTrans = null;
+        btnTrans = trans.Find("InactiveBtn");
+        if (btnTrans != null) {
+            btnTrans.gameObject.SetActive(!nActive);
         }
 
-        obj = trans.Find("ActivityBtn");
-        if (obj != null) {
-            obj.gameObject.SetActive(nActive);
+        btnTrans = trans.Find("ActivityBtn");
+        if (btnTrans != null) {
+            btnTrans.gameObject.SetActive(nActive);
         }
     }
 
