@@ -157,19 +157,19 @@ public class JLQiLingDecomposeLogic:ComponentBase
             FB_JiLingDecompose data = FB_JiLingDecomposeProvider.Instance.GetDataById(m_SelectList[i].Item.ItemId);
             if (data != null)
             {
-                int num = data.MoneyNum;
+                int moneyNum = data.MoneyNum;
                 int count = m_SelectList[i].Item.ItemCount;
                 MONEYTYPE type = (MONEYTYPE)data.MoneyType;
                 switch (type)
                 {
                     case MONEYTYPE.JILING:
-                        tempNum1 += num * count;
+                        tempNum1 += moneyNum * count;
                         break;
                     case MONEYTYPE.ITEM:
-                        tempNum2 += num * count;
+                        tempNum2 += moneyNum * count;
                         break;
                     case MONEYTYPE.BJCOIN:
-                        tempNum3 += num * count;
+                        tempNum3 += moneyNum * count;
                         break;
                 }
             }
@@ -181,10 +181,10 @@ public class JLQiLingDecomposeLogic:ComponentBase
 
     private void GetUnLockItemId()
     {
-        List<FB_JiLingDecompose> list = FB_JiLingDecomposeProvider.Instance.ListData;
-        for (int i=0;i<list.Count;i++)
+        List<FB_JiLingDecompose> decomposeList = FB_JiLingDecomposeProvider.Instance.ListData;
+        for (int i=0;i<decomposeList.Count;i++)
         {
-            int type = list[i].DecomposeType;
+            int type = decomposeList[i].DecomposeType;
         }
     }
 
@@ -272,17 +272,17 @@ public class JLQiLingDecomposeLogic:ComponentBase
         {
             return;
         }
-        List<long> list = new List<long>();
+        List<long> guidList = new List<long>();
         for (int i = 0; i < m_SelectList.Count; i++)
         {
             GameManager.gameManager.PlayerDataPool.CombatPowerDelayTime = 0.5f;
-            list.Add(m_SelectList[i].Item.ItemGuid);
+            guidList.Add(m_SelectList[i].Item.ItemGuid);
             EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_shenpu_07_tunshi", m_SelectList[i].gameObject, 0, "WS_UI_shenpu_07_tunshi", 1000);
             GameManager.gameManager.SoundManager.PlaySoundEffect(SOUND_ID.SOUND_UI_JL_DECOMPOSE);
         }
         CG_JiLingDecompose packet = new CG_JiLingDecompose();
         packet.type = 1;
-        packet.DecomposeList.AddRange(list);
+        packet.DecomposeList.AddRange(guidList);
         NetworkSystem.Instance.SendMessage(packet);
     }
 
