@@ -10,55 +10,55 @@ public partial class NewMianUIControlLogic : ComponentBase
 
 	public void GetObjByAnchor(EMainUIAchorType eType, int nId, LoadCallBack OnCallBack)
 	{
-		GameObject obj = null;
+		GameObject anchorObj = null;
 
 		switch (eType)
 		{
 			case EMainUIAchorType.Type_Top:
 				{
-					m_TopDict.TryGetValue(nId, out obj);
+					m_TopDict.TryGetValue(nId, out anchorObj);
 				}
 				break;
 			case EMainUIAchorType.Type_TopRight:
 				{
-					m_TopRightDict.TryGetValue(nId, out obj);
+					m_TopRightDict.TryGetValue(nId, out anchorObj);
 				}
 				break;
 			case EMainUIAchorType.Type_TopLeft:
 				{
-					m_TopLeftDict.TryGetValue(nId, out obj);
+					m_TopLeftDict.TryGetValue(nId, out anchorObj);
 				}
 				break;
 			case EMainUIAchorType.Type_Bottom:
 				{
-					m_BottomDict.TryGetValue(nId, out obj);
+					m_BottomDict.TryGetValue(nId, out anchorObj);
 				}
 				break;
 			case EMainUIAchorType.TYpe_BottomRight:
 				{
-					m_BottomRightDict.TryGetValue(nId, out obj);
+					m_BottomRightDict.TryGetValue(nId, out anchorObj);
 				}
 				break;
 			case EMainUIAchorType.Type_BottomLeft:
 				{
-					m_BottomLeftDict.TryGetValue(nId, out obj);
+					m_BottomLeftDict.TryGetValue(nId, out anchorObj);
 				}
 				break;
 			case EMainUIAchorType.Type_Center:
 				{
-					m_CenterDict.TryGetValue(nId, out obj);
+					m_CenterDict.TryGetValue(nId, out anchorObj);
 				}
 				break;
 			case EMainUIAchorType.Type_Left:
 				{
-					m_LeftDict.TryGetValue(nId, out obj);
+					m_LeftDict.TryGetValue(nId, out anchorObj);
 				}
 				break;
 		}
 
-		if (null != obj)
+		if (null != anchorObj)
 		{
-			OnCallBack(obj);
+			OnCallBack(anchorObj);
 		}
 		else
 		{
