@@ -1835,51 +1835,51 @@ public class CombatPetSkillLogic : ComponentBase
     {
         SelectWarPetType type = (SelectWarPetType)index;
         
-        int num = -1;
+        int dictId = -1;
         switch (type)
         {
             case SelectWarPetType.ALL:
                 {
-                    num = 2001040;
+                    dictId = 2001040;
                 }
                 break;
             case SelectWarPetType.GOLDEN:
                 {
-                    num = 2001041;
+                    dictId = 2001041;
 
                 }
                 break;
             case SelectWarPetType.RED:
                 {
-                    num = 2001042;
+                    dictId = 2001042;
 
                 }
                 break;
             case SelectWarPetType.ORANGE:
                 {
-                    num = 2001043;
+                    dictId = 2001043;
                 }
                 break;
             case SelectWarPetType.PURPLE:
                 {
-                    num = 2001044;
+                    dictId = 2001044;
 
                 }
                 break;
             case SelectWarPetType.BLUE:
                 {
-                    num = 2001045;
+                    dictId = 2001045;
 
                 }
                 break;
             case SelectWarPetType.WHITE:
                 {
-                    num = 2001046;
+                    dictId = 2001046;
 
                 }
                 break;
         }
-        UIManager.SetLabel(m_popListLabel, StrDictionary.GetClientDictionaryString(num));
+        UIManager.SetLabel(m_popListLabel, StrDictionary.GetClientDictionaryString(dictId));
         SetHideAllState(index);
         WarPetUnitList.Reposition();
         ChoseBtn();
