@@ -309,8 +309,8 @@ public class ZhuTianBaoLunUILogic : ComponentBase
         NGUITools.HideChildren(m_recordPanelGrid.gameObject, itemRoot02, 0);
         for (int i = m_curPlayerNotices.Count - 1; i >= 0; i--)
         {
-            GameObject obj = NGUITools.GetChild(m_recordPanelGrid.gameObject, itemRoot02, m_TreasureRecord);
-            TreasureWarehouseRecord item = CheckAndAddComp<TreasureWarehouseRecord>(obj);
+            GameObject recordObj = NGUITools.GetChild(m_recordPanelGrid.gameObject, itemRoot02, m_TreasureRecord);
+            TreasureWarehouseRecord item = CheckAndAddComp<TreasureWarehouseRecord>(recordObj);
             string acquire = StrDictionary.GetClientDictionaryString(30040005);
             FB_CommonItem cfg = FB_CommonItemProvider.Instance.GetDataById(bindYuanBaoId);
 
@@ -347,9 +347,9 @@ public class ZhuTianBaoLunUILogic : ComponentBase
 
             item.Init(detail);
 
-            UIEventListener.Get(obj).onClick = RecordOnClick;
+            UIEventListener.Get(recordObj).onClick = RecordOnClick;
 
-            Transform cutLineTrans = obj.transform.Find("CutSprite");
+            Transform cutLineTrans = recordObj.transform.Find("CutSprite");
             if (cutLineTrans != null)
             {
                 cutLineTrans.gameObject.SetActive(i != 0);
