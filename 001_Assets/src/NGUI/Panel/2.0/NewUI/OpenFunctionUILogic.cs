@@ -72,27 +72,27 @@ public class OpenFunctionUILogic : ComponentBase
     private void InitAttr()
     {
 
-        AttributeList list = GetAttrList();
-        List<GameObject> lst1 = list.m_lstGameObj;
-        this.m_FuncIconCopy = list.m_lstSprite[0];
-        this.m_FuncNameCopy = list.m_lstLabel[0];
-        this.m_FuncDescCopy = list.m_lstLabel[1];
+        AttributeList attrList = GetAttrList();
+        List<GameObject> lst1 = attrList.m_lstGameObj;
+        this.m_FuncIconCopy = attrList.m_lstSprite[0];
+        this.m_FuncNameCopy = attrList.m_lstLabel[0];
+        this.m_FuncDescCopy = attrList.m_lstLabel[1];
 
         m_Effect5 = lst1[0];
         lst1[1].GetComponent<TweenAlpha>().onFinished.Add(new EventDelegate(CallBack_First));
 
 
-        m_MoveObj = list.m_lstGameObj[2];
+        m_MoveObj = attrList.m_lstGameObj[2];
         m_MoveObj.GetComponent<TweenPosition>().onFinished.Clear();
         m_MoveObj.GetComponent<TweenPosition>().onFinished.Add(new EventDelegate(CallBack_Second));
 
-        m_HideObj = list.m_lstGameObj[3];
-        m_EffectRoot = list.m_lstGameObj[4];
-        m_MoveEffectRoot = list.m_lstGameObj[5];
+        m_HideObj = attrList.m_lstGameObj[3];
+        m_EffectRoot = attrList.m_lstGameObj[4];
+        m_MoveEffectRoot = attrList.m_lstGameObj[5];
         m_HideObj.GetComponent<TweenAlpha>().SetOnFinished(PlayMove);
         this.m_Effect5.SetActive(false);
-        m_Mask = list.m_lstUIButton[0].gameObject;
-        list.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickPlayMove));
+        m_Mask = attrList.m_lstUIButton[0].gameObject;
+        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickPlayMove));
 
 
         this.m_TweenAlpha.Add(lst1[7].GetComponent<TweenAlpha>());
@@ -131,10 +131,10 @@ public class OpenFunctionUILogic : ComponentBase
         this.m_FuncIconCopy = null;
         this.m_FuncNameCopy = null;
         this.m_MoveEffectRoot = null;
-        AttributeList list = base.transform.GetComponent<AttributeList>();
-        list.m_lstGameObj[2].GetComponents<TweenPosition>()[0].onFinished.Clear();
-        list.m_lstGameObj[3].GetComponents<TweenAlpha>()[0].onFinished.Clear();
-        list.m_lstUIButton[0].onClick.Clear();
+        AttributeList attrList = base.transform.GetComponent<AttributeList>();
+        attrList.m_lstGameObj[2].GetComponents<TweenPosition>()[0].onFinished.Clear();
+        attrList.m_lstGameObj[3].GetComponents<TweenAlpha>()[0].onFinished.Clear();
+        attrList.m_lstUIButton[0].onClick.Clear();
     }
 
     private void OpenFuncInit(FB_FunctionBase vData)
@@ -197,10 +197,10 @@ public class OpenFunctionUILogic : ComponentBase
 
             if (vData.IsSunFunc)
             {
-                GameObject obj = t.gameObject;
-                if (obj != null)
+                GameObject targetObj = t.gameObject;
+                if (targetObj != null)
                 {
-                    Vector3 worldPos = obj.transform.TransformPoint(m_MoveObj.transform.localPosition);
+                    Vector3 worldPos = targetObj.transform.TransformPoint(m_MoveObj.transform.localPosition);
 
                     Vector3 localPos = m_MoveObj.transform.InverseTransformPoint(worldPos);
                     m_MoveObj.GetComponent<TweenPosition>().to = localPos;
@@ -244,10 +244,10 @@ public class OpenFunctionUILogic : ComponentBase
                             break;
                         }
                     }
-                    GameObject obj = t.transform.GetChild(child).gameObject;
-                    if (obj != null)
+                    GameObject targetObj = t.transform.GetChild(child).gameObject;
+                    if (targetObj != null)
                     {
-                        Vector3 worldPos = obj.transform.TransformPoint(m_MoveObj.transform.localPosition);
+                        Vector3 worldPos = targetObj.transform.TransformPoint(m_MoveObj.transform.localPosition);
 
                         Vector3 localPos = m_MoveObj.transform.InverseTransformPoint(worldPos);
                         m_MoveObj.GetComponent<TweenPosition>().to = localPos;
@@ -260,10 +260,10 @@ public class OpenFunctionUILogic : ComponentBase
                 }
                 else
                 {
-                    GameObject obj = t.gameObject;
-                    if (obj != null)
+                    GameObject targetObj = t.gameObject;
+                    if (targetObj != null)
                     {
-                        Vector3 worldPos = obj.transform.TransformPoint(m_MoveObj.transform.localPosition);
+                        Vector3 worldPos = targetObj.transform.TransformPoint(m_MoveObj.transform.localPosition);
 
                         Vector3 localPos = m_MoveObj.transform.InverseTransformPoint(worldPos);
                         m_MoveObj.GetComponent<TweenPosition>().to = localPos;
