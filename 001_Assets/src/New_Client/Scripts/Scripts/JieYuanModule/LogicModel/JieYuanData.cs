@@ -507,9 +507,9 @@ public class JieYuanData
                 }
                 else
                 {
-                    List<SMDJieYuanItemUnit> list = new List<SMDJieYuanItemUnit>();
-                    list.Add(unit);
-                    m_JieYuanSuitDict.Add(fb.SuitId, list);
+                    List<SMDJieYuanItemUnit> suitUnitList = new List<SMDJieYuanItemUnit>();
+                    suitUnitList.Add(unit);
+                    m_JieYuanSuitDict.Add(fb.SuitId, suitUnitList);
                 }
             }
         }
@@ -856,9 +856,9 @@ public class JieYuanData
         {
             return false;
         }
-        var component = baseData.Component;
-        int strengthenLevelIndex = component - 1;
-        var levelUpData = FB_JieYuanLevelUpProvider.Instance.GetDataById(component * 1000 + StrengthenLevel[strengthenLevelIndex]);
+        var equipSlot = baseData.Component;
+        int strengthenLevelIndex = equipSlot - 1;
+        var levelUpData = FB_JieYuanLevelUpProvider.Instance.GetDataById(equipSlot * 1000 + StrengthenLevel[strengthenLevelIndex]);
         if (levelUpData == null)
         {
             return false;
@@ -1201,11 +1201,11 @@ public class JieYuanData
         {
             return false;
         }
-        var component = baseData.Component;
-        int strengthenLevelIndex = component - 1;
+        var equipSlot = baseData.Component;
+        int strengthenLevelIndex = equipSlot - 1;
         var currentLevel = StrengthenLevel[strengthenLevelIndex];
 
-        var nextLevelData = FB_JieYuanLevelUpProvider.Instance.GetDataById(component * 1000 + currentLevel + 1);
+        var nextLevelData = FB_JieYuanLevelUpProvider.Instance.GetDataById(equipSlot * 1000 + currentLevel + 1);
         if (nextLevelData == null)
         {
             return false;
