@@ -54,30 +54,30 @@ public class GC_EQUIP_ITEM_RETHandler
 			int equipStarCount;
 			if (dataById != null && dataById.Component == 8)
 			{
-				List<CItem> list = playerDataPool.EquipPack.GetList();
+				List<CItem> equipList = playerDataPool.EquipPack.GetList();
 				CItem cItem = null;
-				int num = -1;
+				int insertIndex = -1;
 				if (gc_EQUIP_ITEM_RET.UnEquipGuid > 0)
 				{
 					cItem = playerDataPool.EquipPack.GetItemByGuid(gc_EQUIP_ITEM_RET.UnEquipGuid);
 				}
 				if (cItem != null && playerDataPool.EquipPack.GetEquipRingIdx(cItem) == 0)
 				{
-					for (int i = 0; i < list.Count; i++)
+					for (int i = 0; i < equipList.Count; i++)
 					{
-						if (list[i] == cItem)
+						if (equipList[i] == cItem)
 						{
-							num = i;
+							insertIndex = i;
 						}
 					}
 				}
-				if (num >= 0)
+				if (insertIndex >= 0)
 				{
-					list.Insert(num, itemByGuid);
+					equipList.Insert(insertIndex, itemByGuid);
 				}
 				else
 				{
-					list.Add(itemByGuid);
+					equipList.Add(itemByGuid);
 				}
 			}
 			else
