@@ -54,14 +54,14 @@ public class MarryCopySceneStageUILogic : ComponentBase
             return;
         }
 
-        int num = 0;
+        int stage = 0;
 
         if (GameManager.gameManager.PlayerDataPool.CopySceneParam.Count > 0)
         {
-            num = GameManager.gameManager.PlayerDataPool.CopySceneParam[0];
+            stage = GameManager.gameManager.PlayerDataPool.CopySceneParam[0];
         }
 
-        m_StageLabel.text = StrDictionary.GetClientDictionaryString(vConfig.StageDic, num);
+        m_StageLabel.text = StrDictionary.GetClientDictionaryString(vConfig.StageDic, stage);
     }
 
     private void InitItem_1()
