@@ -170,8 +170,8 @@ public class LingGangAccumlatePanel : ComponentBase
 		m_LabCost = attrList.m_lstLabel[2];
 		m_LabStepUpTitle = attrList.m_lstLabel[3];
 		m_LabAttrTitle = attrList.m_lstLabel[4];
-		GameObject obj = NGUITools.AddChild(lstGameObj[4], lstGameObj[5]);
-		m_CombatShow = CheckAndAddComp<CombatShow>(obj);
+		GameObject combatShowObj = NGUITools.AddChild(lstGameObj[4], lstGameObj[5]);
+		m_CombatShow = CheckAndAddComp<CombatShow>(combatShowObj);
 		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnBtnAccumlate));
 		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnBtnComprehend));
 		m_TogByGold.onChange.Add(new EventDelegate(OnTogByGold));
@@ -344,15 +344,15 @@ public class LingGangAccumlatePanel : ComponentBase
 
 	private void InitModel()
 	{
-		int num = 16050 + m_curSelectTagId - 1;
+		int fakeObjId = 16050 + m_curSelectTagId - 1;
 		if (m_FakeObj == null)
 		{
 			m_FakeObj = new FakeObject();
 			m_ModelRoot.mainTexture = GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
 		}
-		if (m_FakeObj.FakeObjectById == null || m_FakeObj.FakeObjectById.Id != num)
+		if (m_FakeObj.FakeObjectById == null || m_FakeObj.FakeObjectById.Id != fakeObjId)
 		{
-			m_FakeObj.initFakeObject(num, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1);
+			m_FakeObj.initFakeObject(fakeObjId, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1);
 		}
 		else
 		{
@@ -364,29 +364,29 @@ public class LingGangAccumlatePanel : ComponentBase
 
 	private void InitAccuState(bool isInit)
 	{
-		bool flag = LingGangData.IsLGXuLingMaxLv(m_curSelectTagId, m_curSelectTagId == 4);
+		bool isMaxLv = LingGangData.IsLGXuLingMaxLv(m_curSelectTagId, m_curSelectTagId == 4);
 		if (m_curSelectTagId == 4)
 		{
 			int lGXuLingCurId = LingGangData.GetLGXuLingCurId(m_curSelectTagId);
-			FB_LingGangLingWuLevelUp dataById = FB_LingGangLingWuLevelUpProvider.Instance.GetDataById(lGXuLingCurId);
-			if (dataById != null)
+			FB_LingGangLingWuLevelUp lingWuData = FB_LingGangLingWuLevelUpProvider.Instance.GetDataById(lGXuLingCurId);
+			if (lingWuData != null)
 			{
-				FB_LingGangLingWuLevelUp dataById2 = FB_LingGangLingWuLevelUpProvider.Instance.GetDataById(lGXuLingCurId + 1);
-				if (dataById2 != null)
+				FB_LingGangLingWuLevelUp nextLingWuData = FB_LingGangLingWuLevelUpProvider.Instance.GetDataById(lGXuLingCurId + 1);
+				if (nextLingWuData != null)
 				{
-					InitAttrList(isInit, FBTools.GetListInt(dataById.GetAttrIdList, dataById.AttrIdListLength), FBTools.GetListInt(dataById.GetAttrValueList, dataById.AttrValueListLength), FBTools.GetListInt(dataById2.GetAttrIdList, dataById2.AttrIdListLength), FBTools.GetListInt(dataById2.GetAttrValueList, dataById2.AttrValueListLength));
+					InitAttrList(isInit, FBTools.GetListInt(lingWuData.GetAttrIdList, lingWuData.AttrIdListLength), FBTools.GetListInt(lingWuData.GetAttrValueList, lingWuData.AttrValueListLength), FBTools.GetListInt(nextLingWuData.GetAttrIdList, nextLingWuData.AttrIdListLength), FBTools.GetListInt(nextLingWuData.GetAttrValueList, nextLingWuData.AttrValueListLength));
 				}
 				else
 				{
-					InitAttrList(isInit, FBTools.GetListInt(dataById.GetAttrIdList, dataById.AttrIdListLength), FBTools.GetListInt(dataById.GetAttrValueList, dataById.AttrValueListLength));
+					InitAttrList(isInit, FBTools.GetListInt(lingWuData.GetAttrIdList, lingWuData.AttrIdListLength), FBTools.GetListInt(lingWuData.GetAttrValueList, lingWuData.AttrValueListLength));
 				}
-				if (flag)
+				if (isMaxLv)
 				{
 					SetState(false, false, true);
 				}
 				else
 				{
-					InitByLose(dataById.CostPoint);
+					InitByLose(lingWuData.CostPoint);
 					SetState(true, false);
 				}
 				m_LabStepUpTitle.text = StrDictionary.GetClientDictionaryString(4616);
@@ -396,29 +396,29 @@ public class LingGangAccumlatePanel : ComponentBase
 		else
 		{
 			int lGXuLingCurId2 = LingGangData.GetLGXuLingCurId(m_curSelectTagId);
-			FB_LingGangXuLing dataById3 = FB_LingGangXuLingProvider.Instance.GetDataById(lGXuLingCurId2);
-			if (dataById3 == null)
+			FB_LingGangXuLing xuLingData = FB_LingGangXuLingProvider.Instance.GetDataById(lGXuLingCurId2);
+			if (xuLingData == null)
 			{
 				return;
 			}
-			FB_LingGangXuLing dataById4 = FB_LingGangXuLingProvider.Instance.GetDataById(lGXuLingCurId2 + 1);
-			if (dataById4 != null)
+			FB_LingGangXuLing nextXuLingData = FB_LingGangXuLingProvider.Instance.GetDataById(lGXuLingCurId2 + 1);
+			if (nextXuLingData != null)
 			{
-				InitAttrList(isInit, FBTools.GetListInt(dataById3.GetAttrIdList, dataById3.AttrIdListLength), FBTools.GetListInt(dataById3.GetAttrValueList, dataById3.AttrValueListLength), FBTools.GetListInt(dataById4.GetAttrIdList, dataById4.AttrIdListLength), FBTools.GetListInt(dataById4.GetAttrValueList, dataById4.AttrValueListLength));
+				InitAttrList(isInit, FBTools.GetListInt(xuLingData.GetAttrIdList, xuLingData.AttrIdListLength), FBTools.GetListInt(xuLingData.GetAttrValueList, xuLingData.AttrValueListLength), FBTools.GetListInt(nextXuLingData.GetAttrIdList, nextXuLingData.AttrIdListLength), FBTools.GetListInt(nextXuLingData.GetAttrValueList, nextXuLingData.AttrValueListLength));
 			}
 			else
 			{
-				InitAttrList(isInit, FBTools.GetListInt(dataById3.GetAttrIdList, dataById3.AttrIdListLength), FBTools.GetListInt(dataById3.GetAttrValueList, dataById3.AttrValueListLength));
+				InitAttrList(isInit, FBTools.GetListInt(xuLingData.GetAttrIdList, xuLingData.AttrIdListLength), FBTools.GetListInt(xuLingData.GetAttrValueList, xuLingData.AttrValueListLength));
 			}
-			m_LabByGold.text = StrDictionary.GetClientDictionaryString(4570, dataById3.SureSucceedMoney);
-			if (flag)
+			m_LabByGold.text = StrDictionary.GetClientDictionaryString(4570, xuLingData.SureSucceedMoney);
+			if (isMaxLv)
 			{
 				SetState(false, false, true);
 			}
 			else
 			{
 				SetState(false, true);
-				InitByItem(dataById3);
+				InitByItem(xuLingData);
 			}
 			m_LabStepUpTitle.text = StrDictionary.GetClientDictionaryString(4614);
 			m_LabAttrTitle.text = StrDictionary.GetClientDictionaryString(4613);
@@ -443,21 +443,21 @@ public class LingGangAccumlatePanel : ComponentBase
 
 	private void InitByLose(int cPoint)
 	{
-		bool flag = LingGangData.CanShowLGXuLingRedPoint(m_curSelectTagId);
-		if (m_RedComprehend.activeSelf != flag)
+		bool showRedPoint = LingGangData.CanShowLGXuLingRedPoint(m_curSelectTagId);
+		if (m_RedComprehend.activeSelf != showRedPoint)
 		{
-			m_RedComprehend.SetActive(flag);
+			m_RedComprehend.SetActive(showRedPoint);
 		}
-		string text = ((LingGangData.LGXuLingLoseCount < cPoint) ? "[ff5d6b]" : "[b8d7ff]");
-		m_LabCost.text = StrDictionary.GetClientDictionaryString(4617, string.Format("{0}{1}[-]", text, LingGangData.LGXuLingLoseCount), cPoint);
+		string colorTag = ((LingGangData.LGXuLingLoseCount < cPoint) ? "[ff5d6b]" : "[b8d7ff]");
+		m_LabCost.text = StrDictionary.GetClientDictionaryString(4617, string.Format("{0}{1}[-]", colorTag, LingGangData.LGXuLingLoseCount), cPoint);
 	}
 
 	private void InitByItem(FB_LingGangXuLing mData)
 	{
-		bool flag = LingGangData.CanShowLGXuLingRedPoint(m_curSelectTagId);
-		if (m_RedAccumlate.activeSelf != flag)
+		bool showRedPoint = LingGangData.CanShowLGXuLingRedPoint(m_curSelectTagId);
+		if (m_RedAccumlate.activeSelf != showRedPoint)
 		{
-			m_RedAccumlate.SetActive(flag);
+			m_RedAccumlate.SetActive(showRedPoint);
 		}
 		FB_LingGangStepBase dataById = FB_LingGangStepBaseProvider.Instance.GetDataById(LingGangData.LingGangStepLevel);
 		if (dataById != null && dataById.Step < mData.LimitStep)
@@ -475,15 +475,15 @@ public class LingGangAccumlatePanel : ComponentBase
 		{
 			m_AccByItem.SetActive(true);
 		}
-		int num = AddHalfCount(mData.ItemCount);
+		int needCount = AddHalfCount(mData.ItemCount);
 		Games.Item.CItem cItem = new Games.Item.CItem();
 		cItem.ItemId = mData.ItemId;
-		cItem.ItemCount = num;
+		cItem.ItemCount = needCount;
 		m_SquareItemBig.ChangeItem(cItem, m_BitNum);
 		int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(cItem.ItemId);
-		string text = ((itemCountByDataId < num) ? "[ff5d6b]" : "[FBFFFF]");
-		text = StrDictionary.GetClientDictionaryString(98309, string.Format("{0}{1}[-]", text, itemCountByDataId), num);
-		m_SquareItemBig.SetCountLabel(text);
+		string countText = ((itemCountByDataId < needCount) ? "[ff5d6b]" : "[FBFFFF]");
+		countText = StrDictionary.GetClientDictionaryString(98309, string.Format("{0}{1}[-]", countText, itemCountByDataId), needCount);
+		m_SquareItemBig.SetCountLabel(countText);
 		m_SquareItemBig.SetBtnOnClickNoneBtn();
 		if (m_ItemDelEffectParent.activeSelf)
 		{
@@ -506,10 +506,10 @@ public class LingGangAccumlatePanel : ComponentBase
 		GameObject go = NGUITools.GetChild(m_GridAttr.gameObject, itemRoot2, m_AttrItem);
 		WingPropertyLine wingPropertyLine = CheckAndAddComp<WingPropertyLine>(go);
 		string nowValue = string.Empty;
-		long num = 0L;
+		long combatValue = 0L;
 		int curLv = LingGangData.GetLGXuLingCurLv(m_curSelectTagId);
-		bool flag = LingGangData.IsLGXuLingMaxLv(m_curSelectTagId, m_curSelectTagId == 4);
-		wingPropertyLine.Init(UITool.GetFormatAttrName(1663117), curLv.ToString(), (flag ? "" : ("+" + 1)), isInit, false, LingGangData.LGXuLingDiffLv < 0);
+		bool isMaxLv = LingGangData.IsLGXuLingMaxLv(m_curSelectTagId, m_curSelectTagId == 4);
+		wingPropertyLine.Init(UITool.GetFormatAttrName(1663117), curLv.ToString(), (isMaxLv ? "" : ("+" + 1)), isInit, false, LingGangData.LGXuLingDiffLv < 0);
 		for (int i = 0; i < idList.Count; i++)
 		{
 			if (idList[i] == -1)
@@ -528,7 +528,7 @@ public class LingGangAccumlatePanel : ComponentBase
 			FB_AttrPowerBase dataById = FB_AttrPowerBaseProvider.Instance.GetDataById(idList[i]);
 			if (dataById != null)
 			{
-				num += (int)(valueList[i] * dataById.Ratio);
+				combatValue += (int)(valueList[i] * dataById.Ratio);
 			}
 		}
 		if (m_curSelectTagId != 4)
@@ -538,7 +538,7 @@ public class LingGangAccumlatePanel : ComponentBase
 			m_AttrAddSucc = wingPropertyLine;
 		}
 		RefreshTogByGold();
-		InitComabt(num);
+		InitComabt(combatValue);
 		m_GridAttr.Reposition();
 	}
 
@@ -569,8 +569,8 @@ public class LingGangAccumlatePanel : ComponentBase
 			return false;
 		}
 		int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.ItemId);
-		int num = AddHalfCount(dataById.ItemCount);
-		if (itemCountByDataId < num)
+		int needCount = AddHalfCount(dataById.ItemCount);
+		if (itemCountByDataId < needCount)
 		{
 			MessageTipManager.ShowTips(4571);
 			return false;
@@ -618,16 +618,16 @@ public class LingGangAccumlatePanel : ComponentBase
 		CG_LingGangXuLingLevelUp_Ask cG_LingGangXuLingLevelUp_Ask = new CG_LingGangXuLingLevelUp_Ask();
 		int lGXuLingCurId = LingGangData.GetLGXuLingCurId(m_curSelectTagId);
 		cG_LingGangXuLingLevelUp_Ask.Id = lGXuLingCurId;
-		int num = 0;
+		int option = 0;
 		if (m_TogByGold.value)
 		{
-			num++;
+			option++;
 		}
 		if (m_TogAddition.value)
 		{
-			num += 2;
+			option += 2;
 		}
-		cG_LingGangXuLingLevelUp_Ask.Option = num;
+		cG_LingGangXuLingLevelUp_Ask.Option = option;
 		cG_LingGangXuLingLevelUp_Ask.Type = m_curSelectTagId;
 		NetworkSystem.Instance.SendMessage(cG_LingGangXuLingLevelUp_Ask);
 	}
