@@ -185,8 +185,8 @@ public class LevelSeal : ComponentBase
             FB_ActivityBase vActivityBase = FB_ActivityBaseProvider.Instance.GetDataById(1014);
             UIManager.ShowUI(424, delegate(bool bSync, object[] vParam)
             {
-                GameObject obj = UIManager.GetUIByUIInfo(424);
-                LevelSealCopySceneEnterPanelLogic logic = CheckAndAddComp<LevelSealCopySceneEnterPanelLogic>(obj);
+                GameObject enterPanelObj = UIManager.GetUIByUIInfo(424);
+                LevelSealCopySceneEnterPanelLogic logic = CheckAndAddComp<LevelSealCopySceneEnterPanelLogic>(enterPanelObj);
                 logic.InitEnterPanel(vActivityBase, false, false);
             });
 
