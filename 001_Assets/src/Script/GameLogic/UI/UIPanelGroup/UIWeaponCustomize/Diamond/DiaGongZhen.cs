@@ -416,11 +416,11 @@ public class DiaGongZhen : ComponentBase
             bool hasSetType = false;
             for (int i = 0; i < m_slotContainerTr.childCount; ++i)
             {
-                GameObject obj = m_slotContainerTr.GetChild(i).GetChild(0).gameObject;
-                if (obj.name != i.ToString())
+                GameObject slotObj = m_slotContainerTr.GetChild(i).GetChild(0).gameObject;
+                if (slotObj.name != i.ToString())
                     break;
 
-                SlotItemInfo sItemInfo = CheckAndAddComp<SlotItemInfo>(obj, true);
+                SlotItemInfo sItemInfo = CheckAndAddComp<SlotItemInfo>(slotObj, true);
                 if (!hasSetType)
                 {
                     hasSetType = true;
