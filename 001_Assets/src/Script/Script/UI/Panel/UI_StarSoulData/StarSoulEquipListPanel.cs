@@ -53,11 +53,11 @@ public class StarSoulEquipListPanel : ComponentBase
         m_backPack = GameManager.gameManager.PlayerDataPool.BackPack;
         List<CItem> ItemList = GetHunJiangList(vParent, quality);
         GameObject item;
-        int num = 0;
+        int itemCount = 0;
         for (int i = 0; i < ItemList.Count; i++)
         {
             item = NGUITools.AddChild(m_grid.gameObject, m_prfbTableItem);
-            num++;
+            itemCount++;
             item.SetActive(true);
             EquipTableItem EquipItem = CheckAndAddComp<EquipTableItem>(item);
             if (EquipItem != null)
