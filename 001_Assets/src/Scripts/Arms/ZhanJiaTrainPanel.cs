@@ -187,26 +187,26 @@ public class ZhanJiaTrainPanel : ComponentBase
         else if (m_tabType == TabType.PracticeTab)
         {
             int nID = this.ZhanJiaData.CurrSeasonId * 100000 + m_SelectItem.Component * 1000 + UpdatePracticeOldLevel + 1;
-            FB_ShenWangZhanJiaPracticeLevelUp dataById = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(nID);
-            if (dataById == null)
+            FB_ShenWangZhanJiaPracticeLevelUp curLevelData = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(nID);
+            if (curLevelData == null)
             {
                 IsShowExpEffect = false;
                 return;
             }
-            if (dataById.CostType == 2)
+            if (curLevelData.CostType == 2)
             {
                 UpdatePracticeOldLevel = CurPracticeLevel;
-                FB_ShenWangZhanJiaPracticeLevelUp dataById2 = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(nID + 1);
-                if (dataById2 != null)
+                FB_ShenWangZhanJiaPracticeLevelUp nextLevelData = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(nID + 1);
+                if (nextLevelData != null)
                 {
-                    float exp = (float)UpdatePracticeOldExp / dataById2.Exp;
+                    float exp = (float)UpdatePracticeOldExp / nextLevelData.Exp;
                     exp = Mathf.Clamp01(exp);
                     m_practiceExpBar.Set(exp, true);
                 }
                 IsShowExpEffect = false;
                 return;
             }
-            long nAllExp = dataById.Exp;
+            long nAllExp = curLevelData.Exp;
             bool isLevelUp = UpdatePracticeOldLevel < CurPracticeLevel;
             UpdatePracticeOldExp = UpdatePracticeOldExp + (long)(PracticeSpeed * Time.deltaTime);
             if (UpdatePracticeOldExp >= CurPracticeExp && !isLevelUp)
@@ -222,12 +222,12 @@ public class ZhanJiaTrainPanel : ComponentBase
 
             if (UpdatePracticeOldExp >= nAllExp)
             {
-                if (isLevelUp && dataById.CostType == 2)
+                if (isLevelUp && curLevelData.CostType == 2)
                 {
                     UpdatePracticeOldExp = 0;
                     IsShowExpEffect = false;
                 }
-                else if (isLevelUp && dataById.CostType != 2)
+                else if (isLevelUp && curLevelData.CostType != 2)
                 {
                     UpdatePracticeOldExp = 0;
                 }
@@ -574,11 +574,11 @@ public class ZhanJiaTrainPanel : ComponentBase
 
     #region 强化
 
-    private void UpdateMakeCenterEquipItem(SMDLevelData levelData = null, int component = -1)
+    private void UpdateMakeCenterEquipItem(SMDLevelData levelData = null, int equipSlot = -1)
     {
         m_MakeEquipItemCtrl.SetItem(m_SelectItem);
         ResetUnit(m_MakeEquipItemCtrl, m_SelectItem);
-        UpdateMakeProgressBar(levelData, component);
+        UpdateMakeProgressBar(levelData, equipSlot);
         UpdateMakeAttr();
         UpdateExpCost();
         UpdateMakeBtnState();
@@ -702,7 +702,7 @@ public class ZhanJiaTrainPanel : ComponentBase
     /// </summary>
     /// <param name="targetLevelData"></param>
     /// <param name="component"></param>
-    private void UpdateMakeProgressBar(SMDLevelData targetLevelData, int component)
+    private void UpdateMakeProgressBar(SMDLevelData targetLevelData, int equipSlot)
     {
         float fExp = 0;
         int nLevel = 0;
@@ -730,7 +730,7 @@ public class ZhanJiaTrainPanel : ComponentBase
         {
             CurMakeExp = targetLevelData.MakeExp;
             CurMakeLevel = targetLevelData.MakeLevel;
-            if (m_SelectItem.Component == component)
+            if (m_SelectItem.Component == equipSlot)
             {
                 IsShowExpEffect = true;
             }
@@ -1047,9 +1047,9 @@ public class ZhanJiaTrainPanel : ComponentBase
         }
     }
 
-    private void UpdateInfo(bool isLevelUp, int type, SMDLevelData levelData, int component)
+    private void UpdateInfo(bool isLevelUp, int type, SMDLevelData levelData, int equipSlot)
     {
-        UpdateLeftTag(type, levelData, component);
+        UpdateLeftTag(type, levelData, equipSlot);
         UpdateTabRedPoint();
         if (m_tabType == TabType.MakeTab)
         {
@@ -1195,7 +1195,7 @@ public class ZhanJiaTrainPanel : ComponentBase
 
     #region 修炼
 
-    private void UpdatePracticeCenterEquipItem(SMDLevelData targetLevelData = null, int component = -1)
+    private void UpdatePracticeCenterEquipItem(SMDLevelData targetLevelData = null, int equipSlot = -1)
     {
         if (m_SelectItem == null)
         {
@@ -1215,15 +1215,15 @@ public class ZhanJiaTrainPanel : ComponentBase
 
 
         int curNid = this.ZhanJiaData.CurrSeasonId * 100000 + m_SelectItem.Component * 1000 + nLevel;
-        FB_ShenWangZhanJiaPracticeLevelUp dataById = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(curNid);
-        if (dataById == null && nLevel != 0)
+        FB_ShenWangZhanJiaPracticeLevelUp curLevelData = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(curNid);
+        if (curLevelData == null && nLevel != 0)
         {
             return;
         }
 
         int Nid = this.ZhanJiaData.CurrSeasonId * 100000 + m_SelectItem.Component * 1000 + nLevel + 1;
-        FB_ShenWangZhanJiaPracticeLevelUp dataById2 = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(Nid);
-        if (dataById2 == null)
+        FB_ShenWangZhanJiaPracticeLevelUp nextLevelData = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(Nid);
+        if (nextLevelData == null)
         {
             IsMaxLevel = true;
         }
@@ -1240,9 +1240,9 @@ public class ZhanJiaTrainPanel : ComponentBase
         {
             m_practiceMaxLevelFlag.SetActive(false);
 
-            if (dataById2.CostType == 1)
+            if (nextLevelData.CostType == 1)
             {
-                UpdatePracticeExpCost(dataById2.CostPractice, targetLevelData, component);
+                UpdatePracticeExpCost(nextLevelData.CostPractice, targetLevelData, equipSlot);
             }
             else
             {
@@ -1320,7 +1320,7 @@ public class ZhanJiaTrainPanel : ComponentBase
         m_TupoBtnRedPoint.SetActive(IsShowRedPoint);
     }
 
-    void UpdatePracticeExpCost(int cost, SMDLevelData targetLevelData, int component)
+    void UpdatePracticeExpCost(int cost, SMDLevelData targetLevelData, int equipSlot)
     {
         m_itemConsumeRoot.SetActive(false);
         //更新突破成本
@@ -1344,7 +1344,7 @@ public class ZhanJiaTrainPanel : ComponentBase
         MyStrBuilder.Recycle(temp);
         m_practiceExpCost.text = allText;
         //更新突破经验条
-        UpdatePracticeProgressBar(targetLevelData, component);
+        UpdatePracticeProgressBar(targetLevelData, equipSlot);
         m_coinConsumeRoot.SetActive(true);
     }
 
@@ -1382,7 +1382,7 @@ public class ZhanJiaTrainPanel : ComponentBase
         m_itemConsumeRoot.SetActive(true);
     }
 
-    private void UpdatePracticeProgressBar(SMDLevelData targetLevelData, int component)
+    private void UpdatePracticeProgressBar(SMDLevelData targetLevelData, int equipSlot)
     {
         int nLevel = 0;
         float fExp = 0;
@@ -1411,7 +1411,7 @@ public class ZhanJiaTrainPanel : ComponentBase
         {
             CurPracticeExp = targetLevelData.MakeExp;
             CurPracticeLevel = targetLevelData.MakeLevel;
-            if (m_SelectItem.Component == component)
+            if (m_SelectItem.Component == equipSlot)
             {
                 IsShowExpEffect = true;
             }
