@@ -117,23 +117,23 @@ public class CardExpanedItem : ComponentBase
 				UnityEngine.Object.Destroy(m_EffectRoot.transform.GetChild(0).gameObject);
 			}
 			FB_XianYuZhiYiBase dataById = FB_XianYuZhiYiBaseProvider.Instance.GetDataById(tabId);
-			string text = "";
+			string effectName = "";
 			switch (dataById.Quality)
 			{
 			case 3:
-				text = "WS_xianyu_shu01_zishen_01";
+				effectName = "WS_xianyu_shu01_zishen_01";
 				break;
 			case 4:
-				text = "WS_xianyu_shu02_zishen_01";
+				effectName = "WS_xianyu_shu02_zishen_01";
 				break;
 			case 5:
-				text = "WS_xianyu_shu03_zishen_01";
+				effectName = "WS_xianyu_shu03_zishen_01";
 				break;
 			case 6:
-				text = "WS_xianyu_shu04_zishen_01";
+				effectName = "WS_xianyu_shu04_zishen_01";
 				break;
 			}
-			EffectManager.Instance.CreateEffect("WSUIEffect/" + text, m_EffectRoot, 0, "Effect", -1);
+			EffectManager.Instance.CreateEffect("WSUIEffect/" + effectName, m_EffectRoot, 0, "Effect", -1);
 			m_ChainRoot.SetActive(value: false);
 			UIManager.SetLabel(m_LevelLabel, StrDictionary.GetClientDictionaryString(1190005) + CardExpandData.GetUnLockBookLevel(tabId));
 		}
@@ -163,11 +163,11 @@ public class CardExpanedItem : ComponentBase
 		}
 		else
 		{
-			FB_XianYuZhiYiBase dataById2 = FB_XianYuZhiYiBaseProvider.Instance.GetDataById(tabId);
+			FB_XianYuZhiYiBase zhiYiData = FB_XianYuZhiYiBaseProvider.Instance.GetDataById(tabId);
 			Vector3 vector = Vector3.one;
 			Vector3 vector2 = Vector3.one;
 			Vector3 localPosition = Vector3.one;
-			switch (dataById2.Quality)
+			switch (zhiYiData.Quality)
 			{
 			case 3:
 				vector2 = new Vector3(-4.2f, -124.3f, 0f);
@@ -235,13 +235,13 @@ public class CardExpanedItem : ComponentBase
 
 	private void UpdateBookModelColor()
 	{
-		int num = ((CardExpandData.GetUnLockBookLevel(Id) != 0) ? 0 : 1);
+		int grayValue = ((CardExpandData.GetUnLockBookLevel(Id) != 0) ? 0 : 1);
 		MaterialPropertyBlock materialPropertyBlock = new MaterialPropertyBlock();
 		SkinnedMeshRenderer[] componentsInChildren = m_cardModel.transform.GetComponentsInChildren<SkinnedMeshRenderer>(includeInactive: true);
 		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
 			componentsInChildren[i].GetPropertyBlock(materialPropertyBlock);
-			materialPropertyBlock.SetFloat(ShaderProp.GrayRange, num);
+			materialPropertyBlock.SetFloat(ShaderProp.GrayRange, grayValue);
 			componentsInChildren[i].SetPropertyBlock(materialPropertyBlock);
 		}
 	}
