@@ -78,8 +78,8 @@ public class BagSetUpUILogic : ComponentBase
     /// </summary>
     private void InitSpector()
     {
-        AttributeList list = GetAttrList();
-        List<GameObject> tempList = list.m_lstGameObj;
+        AttributeList attrList = GetAttrList();
+        List<GameObject> tempList = attrList.m_lstGameObj;
         m_title = CheckAndAddComp<UICommonTitle>(tempList[0]);
 
         m_LeftScrollView = tempList[1].GetComponent<UIScrollView>();
@@ -92,8 +92,8 @@ public class BagSetUpUILogic : ComponentBase
         m_RightTableTr = m_RightTable.transform;
         m_RightInfo = tempList[6];
 
-        list.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickDefaultBtn));
-        list.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickCloseBtn));
+        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickDefaultBtn));
+        attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickCloseBtn));
     }
 
     //=========================================================
@@ -196,10 +196,10 @@ public class BagSetUpUILogic : ComponentBase
             {
                 continue;
             }
-            int num = 0;
-            if (int.TryParse(trans.name, out num))
+            int classId = 0;
+            if (int.TryParse(trans.name, out classId))
             {
-                selectTr.gameObject.SetActive(num == m_CurClass);
+                selectTr.gameObject.SetActive(classId == m_CurClass);
             }
         }
     }
@@ -216,21 +216,21 @@ public class BagSetUpUILogic : ComponentBase
             return;
         }
         m_TypeDataDic.Clear();
-        List<FB_AutoBindBase> list = m_ClassDataDic[m_CurClass];
-        if (list == null)
+        List<FB_AutoBindBase> classDataList = m_ClassDataDic[m_CurClass];
+        if (classDataList == null)
         {
             return;
         }
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < classDataList.Count; i++)
         {
-            int key = list[i].Type;
+            int key = classDataList[i].Type;
             if (!m_TypeDataDic.ContainsKey(key))
             {
-                m_TypeDataDic.Add(key, new List<FB_AutoBindBase> { list[i] });
+                m_TypeDataDic.Add(key, new List<FB_AutoBindBase> { classDataList[i] });
             }
             else
             {
-                m_TypeDataDic[key].Add(list[i]);
+                m_TypeDataDic[key].Add(classDataList[i]);
             }
         }
 
@@ -288,15 +288,15 @@ public class BagSetUpUILogic : ComponentBase
 
     private void OnClickClassItem(GameObject go)
     {
-        int num = 0;
-        if (int.TryParse(go.name, out num))
+        int classId = 0;
+        if (int.TryParse(go.name, out classId))
         {
-            if (m_CurClass == num)
+            if (m_CurClass == classId)
             {
                 return;
             }
 
-            m_CurClass = num;
+            m_CurClass = classId;
             UpdateLeftClassInfoState();
             InitRightPanel();
         }
