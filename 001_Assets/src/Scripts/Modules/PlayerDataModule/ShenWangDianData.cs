@@ -33,18 +33,18 @@ public class ShenWangDianData
 
     private void SetShenWangDianHerosTableData()
     {
-        List<FB_HuanJingBase> list = FB_HuanJingBaseProvider.Instance.ListData;
-        for(int i=0; i< list.Count; i++)
+        List<FB_HuanJingBase> heroBaseList = FB_HuanJingBaseProvider.Instance.ListData;
+        for(int i=0; i< heroBaseList.Count; i++)
         {
-            if (m_ShenWangDianHerosDic.ContainsKey(list[i].Type))
+            if (m_ShenWangDianHerosDic.ContainsKey(heroBaseList[i].Type))
             {
-                m_ShenWangDianHerosDic[list[i].Type].Add(list[i]);
+                m_ShenWangDianHerosDic[heroBaseList[i].Type].Add(heroBaseList[i]);
             }
             else
             {
                 List<FB_HuanJingBase> effectsList = new List<FB_HuanJingBase>();
-                effectsList.Add(list[i]);
-                m_ShenWangDianHerosDic.Add(list[i].Type, effectsList);
+                effectsList.Add(heroBaseList[i]);
+                m_ShenWangDianHerosDic.Add(heroBaseList[i].Type, effectsList);
             }
         }
     }
@@ -60,11 +60,11 @@ public class ShenWangDianData
 
     private void SetShenWangDianHeroEquipTableData()
     {
-        List<FB_HuanJingBase> list = FB_HuanJingBaseProvider.Instance.ListData;
-        for(int i=0; i< list.Count; i++)
+        List<FB_HuanJingBase> heroBaseList = FB_HuanJingBaseProvider.Instance.ListData;
+        for(int i=0; i< heroBaseList.Count; i++)
         {
-            var heroId = list[i].Id;
-            string[] strs = list[i].HuanJingEquip.Split('|');
+            var heroId = heroBaseList[i].Id;
+            string[] strs = heroBaseList[i].HuanJingEquip.Split('|');
             foreach (var str in strs)
             {
                 int id = int.Parse(str);
@@ -101,10 +101,10 @@ public class ShenWangDianData
 
     private void SetEquipSlotTableData()
     {
-        var list = FB_HuanJingEquipSlotProvider.Instance.ListData;
-        for (int i=0; i<list.Count; ++i)
+        var slotDataList = FB_HuanJingEquipSlotProvider.Instance.ListData;
+        for (int i=0; i<slotDataList.Count; ++i)
         {
-            var data = list[i];
+            var data = slotDataList[i];
             if (m_ShenWangHeroEquipSlotDic.ContainsKey(data.HuanJingBaseId))
             {
                 m_ShenWangHeroEquipSlotDic[data.HuanJingBaseId].Add(data);
@@ -286,23 +286,23 @@ public class ShenWangDianData
 
     public long GetGroupCombatValue(int groupId)
     {
-        List<FB_HuanJingBase> list = GetHerosByType(groupId);
+        List<FB_HuanJingBase> heroList = GetHerosByType(groupId);
         var attrIdList = MyListPool<int>.Get();
         var attrValueList = MyListPool<int>.Get();
-        if (list != null)
+        if (heroList != null)
         {
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < heroList.Count; i++)
             {
-                int heroId = list[i].Id;
+                int heroId = heroList[i].Id;
                  GetOneHeroUpAttrList(heroId, ref attrIdList, ref attrValueList);
                  GetOneHeroEquipAttrList(heroId, ref attrIdList, ref attrValueList);
             }
         }
 
-        long num = GetCombat(attrIdList, attrValueList);
+        long combat = GetCombat(attrIdList, attrValueList);
         MyListPool<int>.Recycle(attrIdList);
         MyListPool<int>.Recycle(attrValueList);
-        return num;
+        return combat;
     }
 
     public long GetShenWangHeroCombatValue(int heroId)
@@ -317,13 +317,13 @@ public class ShenWangDianData
 
     private long GetCombat(List<int> vAttrIdList, List<int> vAttrValueList)
     {
-        float num = 0f;
+        float power = 0f;
         for (int i = 0; i < vAttrIdList.Count; i++)
         {
-            num += UIManager.GetNewAttrPower(vAttrValueList[i], vAttrIdList[i]);
+            power += UIManager.GetNewAttrPower(vAttrValueList[i], vAttrIdList[i]);
         }
 
-        return (long)num;
+        return (long)power;
     }
 
     public List<SMDDreamlandLockEquip> GetShenWangHeroActiveEquipList(int heroId)
@@ -342,15 +342,15 @@ public class ShenWangDianData
             return 0;
         }
 
-        int num = 0;
+        int equipedCount = 0;
         for (int i = 0; i < m_DreamlandBaseDic[heroId].LockEquip.Count; i++)
         {
             if (m_DreamlandBaseDic[heroId].LockEquip[i].IsEquip)
             {
-                num++;
+                equipedCount++;
             }
         }
-        return num;
+        return equipedCount;
     }
 
     public SMDDreamlandLockEquip GetShenWangEquipData(int heroId, int id)
@@ -359,13 +359,13 @@ public class ShenWangDianData
         {
             return null;
         }
-        List<SMDDreamlandLockEquip> list = m_DreamlandBaseDic[heroId].LockEquip;
+        List<SMDDreamlandLockEquip> lockEquipList = m_DreamlandBaseDic[heroId].LockEquip;
 
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < lockEquipList.Count; i++)
         {
-            if (list[i].TabId == id)
+            if (lockEquipList[i].TabId == id)
             {
-                return list[i];
+                return lockEquipList[i];
             }
         }
         return null;
@@ -377,11 +377,11 @@ public class ShenWangDianData
         {
             return false;
         }
-        List<SMDDreamlandLockEquip> list = m_DreamlandBaseDic[heroId].LockEquip;
+        List<SMDDreamlandLockEquip> lockEquipList = m_DreamlandBaseDic[heroId].LockEquip;
 
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < lockEquipList.Count; i++)
         {
-            if (list[i].TabId == id)
+            if (lockEquipList[i].TabId == id)
             {
                 return true;
             }
@@ -391,7 +391,7 @@ public class ShenWangDianData
 
     public int GetGroupHeroEquipAllStarCount(int heroId)
     {
-        int num = 0;
+        int starCount = 0;
         List<SMDDreamlandLockEquip> equipList = GetShenWangHeroActiveEquipList(heroId);
         if (equipList != null)
         {
@@ -403,13 +403,13 @@ public class ShenWangDianData
                     var cfg = FB_HuanJingEquipStarProvider.Instance.GetDataById(id * 100 + equipList[i].Level);
                     if (cfg != null)
                     {
-                        num += cfg.HuanJingEquipStar;
+                        starCount += cfg.HuanJingEquipStar;
                     }
                 }
             }
         }
 
-        return num;
+        return starCount;
     }
 
     public int ShenWangEquipListSortFunc(FB_HuanJingEquip vTabA, FB_HuanJingEquip vTabB)
@@ -429,18 +429,18 @@ public class ShenWangDianData
 
     public int GetShenWangEquipSortIndexValue(FB_HuanJingEquip vTab)
     {
-        int num = 0;
+        int sortValue = 0;
         for (int i = 0; i < vTab.HuanJingBaseIdListLength; i++)
         {
             int id = vTab.GetHuanJingBaseIdList(i);
             FB_HuanJingBase tab = FB_HuanJingBaseProvider.Instance.GetDataById(id);
             if (tab != null)
             {
-                num += tab.Modle;
+                sortValue += tab.Modle;
             }
         }
 
-        return num;
+        return sortValue;
     }
 
     public void GetOneHeroUpAttrList(int heroId, ref List<int> vAttrIdList, ref List<int> vAttrValueList)
@@ -498,10 +498,10 @@ public class ShenWangDianData
 
     public bool CheckShenWangDianHint()
     {
-        List<FB_HuanJingType> list = FB_HuanJingTypeProvider.Instance.ListData;
-        for (int i = 0; i < list.Count; i++)
+        List<FB_HuanJingType> typeList = FB_HuanJingTypeProvider.Instance.ListData;
+        for (int i = 0; i < typeList.Count; i++)
         {
-            if (CheckGroupHeroHint(list[i].Id))
+            if (CheckGroupHeroHint(typeList[i].Id))
             {
                 return true;
             }
@@ -515,12 +515,12 @@ public class ShenWangDianData
         {
             return true;
         }
-        List<FB_HuanJingBase> list = GetHerosByType(groupId);
-        if (list != null)
+        List<FB_HuanJingBase> heroList = GetHerosByType(groupId);
+        if (heroList != null)
         {
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < heroList.Count; i++)
             {
-                int heroId = list[i].Id;
+                int heroId = heroList[i].Id;
                 if (CheckOneHeroRedPoint(heroId))
                 {
                     return true;
@@ -610,12 +610,12 @@ public class ShenWangDianData
 
     public bool CheckShenWangHeroEquipHint(int heroId)
     {
-        List<FB_HuanJingEquip> list = GetEquipDataList(heroId);
-        if (list != null)
+        List<FB_HuanJingEquip> equipList = GetEquipDataList(heroId);
+        if (equipList != null)
         {
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < equipList.Count; i++)
             {
-                if (CheckOneEquipHint(list[i]) == 0)
+                if (CheckOneEquipHint(equipList[i]) == 0)
                 {
                     return true;
                 }
