@@ -47,7 +47,7 @@ public class MaiDianStarSoulBtnItem : ComponentBase
 
     public void CheckRedPoint()
     {
-        bool flag = false;
+        bool showRedPoint = false;
         //判断是否能够解锁
         if (m_suitData.Level == 0)
         {
@@ -71,7 +71,7 @@ public class MaiDianStarSoulBtnItem : ComponentBase
             }
             if (isCanUnLock)
             {
-                flag = true;
+                showRedPoint = true;
             }
         }
         for (int i = 0; i < m_suitData.Parts.Count; i++)
@@ -79,10 +79,10 @@ public class MaiDianStarSoulBtnItem : ComponentBase
             FB_MaiDianPart tab = FB_MaiDianPartProvider.Instance.GetDataById(m_suitData.Parts[i].Id + m_suitData.Parts[i].Level);
             if (tab != null && tab.PayItemID > 0 && GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(tab.PayItemID) >= tab.PayItem)
             {
-                flag = true;
+                showRedPoint = true;
                 break;
             }
         }
-        m_redPoint.gameObject.SetActive(flag);
+        m_redPoint.gameObject.SetActive(showRedPoint);
     }
 }
