@@ -567,10 +567,10 @@ public class WarPetEquipCompoundPanel : ComponentBase
 
         for (int i = 0; i < lstItemId.Count; i++)
         {
-            GameObject obj = NGUITools.GetChild(m_subGrid.gameObject, itemRoot02, m_prfbSubTableItem);
+            GameObject subItemObj = NGUITools.GetChild(m_subGrid.gameObject, itemRoot02, m_prfbSubTableItem);
 
             //初始化其状态
-            InitSubGridItem(obj, lstItemId, i, false);
+            InitSubGridItem(subItemObj, lstItemId, i, false);
         }
         m_subGrid.Reposition();
 
@@ -671,9 +671,9 @@ public class WarPetEquipCompoundPanel : ComponentBase
             //装备强化等级
             var vStrengthenLevel = m_equipItemInfo_1.m_CItem.StrengthenLevel;
             //装备组件Id
-            var component = m_equipItemInfo_1.m_CItem.Component;
+            var equipSlot = m_equipItemInfo_1.m_CItem.Component;
             //累加经验
-            for (int index = component * 1000 + 1; index <= component*1000 + vStrengthenLevel; index++)
+            for (int index = equipSlot * 1000 + 1; index <= equipSlot*1000 + vStrengthenLevel; index++)
             {
                 nTotalExp += FB_WarPetEquipLevelUpProvider.Instance.GetDataById(index).LevelUpExp; //累加强化所需经验
             }
@@ -685,9 +685,9 @@ public class WarPetEquipCompoundPanel : ComponentBase
             //装备强化等级
             var vStrengthenLevel = m_equipItemInfo_2.m_CItem.StrengthenLevel;
             //装备组件Id
-            var component = m_equipItemInfo_2.m_CItem.Component;
+            var equipSlot = m_equipItemInfo_2.m_CItem.Component;
             //累加经验
-            for (int index = component * 1000 + 1; index <= component * 1000 + vStrengthenLevel; index++)
+            for (int index = equipSlot * 1000 + 1; index <= equipSlot * 1000 + vStrengthenLevel; index++)
             {
                 nTotalExp += FB_WarPetEquipLevelUpProvider.Instance.GetDataById(index).LevelUpExp; //累加强化所需经验
             }
@@ -700,9 +700,9 @@ public class WarPetEquipCompoundPanel : ComponentBase
             //装备强化等级
             var vStrengthenLevel = m_equipItemInfo_3.m_CItem.StrengthenLevel;
             //装备组件Id
-            var component = m_equipItemInfo_3.m_CItem.Component;
+            var equipSlot = m_equipItemInfo_3.m_CItem.Component;
             //累加经验
-            for (int index = component * 1000 + 1; index <= component * 1000 + vStrengthenLevel; index++)
+            for (int index = equipSlot * 1000 + 1; index <= equipSlot * 1000 + vStrengthenLevel; index++)
             {
                 nTotalExp += FB_WarPetEquipLevelUpProvider.Instance.GetDataById(index).LevelUpExp; //累加强化所需经验
             }
