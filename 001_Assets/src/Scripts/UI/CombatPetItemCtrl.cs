@@ -669,8 +669,8 @@ public class CombatPetItemCtrl : ComponentBase
         // 选中处理
         if (GameManager.gameManager.PlayerDataPool.CombatPetEquipItemCtrl != null)
         {
-            GameObject obj = UIManager.GetUIByUIInfo(291);
-            if (obj == null)
+            GameObject uiObj = UIManager.GetUIByUIInfo(291);
+            if (uiObj == null)
             {
                 // 选中窗口已经关闭，则清理
                 GameManager.gameManager.PlayerDataPool.CombatPetEquipItemCtrl.SetSelect(false);
