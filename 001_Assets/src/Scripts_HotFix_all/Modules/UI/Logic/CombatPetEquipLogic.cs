@@ -1256,7 +1256,7 @@ public class CombatPetEquipLogic : ComponentBase
         }
     }
 
-    private void ResetBagEquipPanel(bool isEvent = false, int component = -1)
+    private void ResetBagEquipPanel(bool isEvent = false, int equipSlot = -1)
     {
         var combatPetData = WarPetData.GetWarPetUnitByGuid(CurId);
         if (combatPetData == null)
@@ -1284,11 +1284,11 @@ public class CombatPetEquipLogic : ComponentBase
         }
         if (!isEvent)
         {
-            AddAndProcessCoroutine(ShowEffect(component));
+            AddAndProcessCoroutine(ShowEffect(equipSlot));
         }
         else
         {
-            ShowBagEffect(component);
+            ShowBagEffect(equipSlot);
         }
     }
 
@@ -1298,11 +1298,11 @@ public class CombatPetEquipLogic : ComponentBase
         ShowBagEffect(equipId);
     }
 
-    private void ShowBagEffect(int component = -1)
+    private void ShowBagEffect(int equipSlot = -1)
     {
-        int index = component - 1;
+        int index = equipSlot - 1;
         bool IsExistEquip = false;
-        bool IsResetActiveEffect = component < 0;
+        bool IsResetActiveEffect = equipSlot < 0;
         for (int i = 0; i < BagEquipList.Length; ++i)
         {
             IsExistEquip = BagEquipList[i].Item != null;
