@@ -271,51 +271,51 @@ public class JiLingQiLingUILogic : ComponentBase
                 }
             }
             int level = (0 == mJiLingData.GetQLLevelUpLevel(mType)) ? 1 : mJiLingData.GetQLLevelUpLevel(mType);
-            FB_JiLingQiLingLevelUp data1 = FB_JiLingQiLingLevelUpProvider.Instance.GetDataById(mType * 10000 + level);
-            if (null == data1)
+            FB_JiLingQiLingLevelUp curLevelData = FB_JiLingQiLingLevelUpProvider.Instance.GetDataById(mType * 10000 + level);
+            if (null == curLevelData)
             {
                 LogModule.ErrorLog("!!!error!!!");
                 return;
             }
             UIManager.SetLabel(m_AttrLevel[(int)EquipOnlyBaseType.EquipOnlyBaseType_lv], level + "");
 
-            UIManager.SetLabel(m_AttrLevel[(int)EquipOnlyBaseType.EquipOnlyBaseType_attr1], data1.GetAttrValueList(0) + "");
-            UIManager.SetLabel(m_AttrLevel[(int)EquipOnlyBaseType.EquipOnlyBaseType_attr2], (data1.GetAttrValueList(1) / 10000.0f * 100.0f) + "%");
-            UIManager.SetLabel(m_BaseType1, StrDictionary.GetClientDictionaryString(data1.GetAttrIDList(0)) + ":");
-            UIManager.SetLabel(m_BaseType2, StrDictionary.GetClientDictionaryString(data1.GetAttrIDList(1)) + ":");
+            UIManager.SetLabel(m_AttrLevel[(int)EquipOnlyBaseType.EquipOnlyBaseType_attr1], curLevelData.GetAttrValueList(0) + "");
+            UIManager.SetLabel(m_AttrLevel[(int)EquipOnlyBaseType.EquipOnlyBaseType_attr2], (curLevelData.GetAttrValueList(1) / 10000.0f * 100.0f) + "%");
+            UIManager.SetLabel(m_BaseType1, StrDictionary.GetClientDictionaryString(curLevelData.GetAttrIDList(0)) + ":");
+            UIManager.SetLabel(m_BaseType2, StrDictionary.GetClientDictionaryString(curLevelData.GetAttrIDList(1)) + ":");
 
-            FB_JiLingQiLingLevelUp data2 = FB_JiLingQiLingLevelUpProvider.Instance.GetDataById(mType * 10000 + level + 1);
+            FB_JiLingQiLingLevelUp nextLevelData = FB_JiLingQiLingLevelUpProvider.Instance.GetDataById(mType * 10000 + level + 1);
 
-            if (null != data2)
+            if (null != nextLevelData)
             {
                 UIManager.SetLabel(m_AttrNextValue[(int)EquipOnlyBaseType.EquipOnlyBaseType_lv], level + 1 + "");
 
-                UIManager.SetLabel(m_AttrNextValue[(int)EquipOnlyBaseType.EquipOnlyBaseType_attr1], "+" + (data2.GetAttrValueList(0) - data1.GetAttrValueList(0)) + "");
+                UIManager.SetLabel(m_AttrNextValue[(int)EquipOnlyBaseType.EquipOnlyBaseType_attr1], "+" + (nextLevelData.GetAttrValueList(0) - curLevelData.GetAttrValueList(0)) + "");
 
-                UIManager.SetLabel(m_AttrNextValue[(int)EquipOnlyBaseType.EquipOnlyBaseType_attr2], "+" + ((data2.GetAttrValueList(1) / 10000.0f * 100.0f
-                     - data1.GetAttrValueList(1) / 10000.0f * 100.0f)) + "%");
+                UIManager.SetLabel(m_AttrNextValue[(int)EquipOnlyBaseType.EquipOnlyBaseType_attr2], "+" + ((nextLevelData.GetAttrValueList(1) / 10000.0f * 100.0f
+                     - curLevelData.GetAttrValueList(1) / 10000.0f * 100.0f)) + "%");
                 //下一级属性
-                UIManager.SetLabel(m_BaseType1, StrDictionary.GetClientDictionaryString(data2.GetAttrIDList(0)) + ":");
-                UIManager.SetLabel(m_BaseType2, StrDictionary.GetClientDictionaryString(data2.GetAttrIDList(1)) + ":");
+                UIManager.SetLabel(m_BaseType1, StrDictionary.GetClientDictionaryString(nextLevelData.GetAttrIDList(0)) + ":");
+                UIManager.SetLabel(m_BaseType2, StrDictionary.GetClientDictionaryString(nextLevelData.GetAttrIDList(1)) + ":");
 
-                int num = -1;
+                int moneyType = -1;
                 string icon = "";
                 switch (mType)
                 {
                     case 1:
-                        num = 58;
+                        moneyType = 58;
                         icon = "gold_001";
                         break;
                     case 2:
-                        num = 59;
+                        moneyType = 59;
                         icon = "gold_002";
                         break;
                     case 3:
-                        num = 60;
+                        moneyType = 60;
                         icon = "gold_003";
                         break;
                 }
-                mJiLingData.SetNeedCountColor(m_BaseNeedCount, (GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(num)), (int)data2.CostValue);
+                mJiLingData.SetNeedCountColor(m_BaseNeedCount, (GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(moneyType)), (int)nextLevelData.CostValue);
 
                 //更新本体升级至所需材料
                 m_Sprite.spriteName = icon;
@@ -328,7 +328,7 @@ public class JiLingQiLingUILogic : ComponentBase
                 }
             }
 
-            UpdateQiLingRed(data2);
+            UpdateQiLingRed(nextLevelData);
         }
         else 
         {
@@ -358,50 +358,50 @@ public class JiLingQiLingUILogic : ComponentBase
                 gongMingLevel = 1;
             }
 
-            FB_JiLingQiLingGongMing data1 = FB_JiLingQiLingGongMingProvider.Instance.GetDataById(mType * 10000 + gongMingLevel);
+            FB_JiLingQiLingGongMing curGongMingData = FB_JiLingQiLingGongMingProvider.Instance.GetDataById(mType * 10000 + gongMingLevel);
 
-            if (null == data1)
+            if (null == curGongMingData)
             {
                 LogModule.ErrorLog("!!!!!!!!!QiLingDataList[i].StrengthenLevel==0!!!!");
                 return;
             }
             UIManager.SetLabel(m_LengAttrLevel[(int)EquipOnlyGongMingType.EquipOnlyGongMingType_lv], (gongMingLevel + "").ToString());
 
-            UIManager.SetLabel(m_LengAttrLevel[(int)EquipOnlyGongMingType.EquipOnlyGongMingType_attr1], data1.GetAttrValueList(0) + "");
-            UIManager.SetLabel(m_LengAttrLevel[(int)EquipOnlyGongMingType.EquipOnlyGongMingType_attr2], (data1.GetAttrValueList(1) / 10000.0f * 100.0f) + "%");
+            UIManager.SetLabel(m_LengAttrLevel[(int)EquipOnlyGongMingType.EquipOnlyGongMingType_attr1], curGongMingData.GetAttrValueList(0) + "");
+            UIManager.SetLabel(m_LengAttrLevel[(int)EquipOnlyGongMingType.EquipOnlyGongMingType_attr2], (curGongMingData.GetAttrValueList(1) / 10000.0f * 100.0f) + "%");
             //展示属性
-            UIManager.SetLabel(m_LengAttr1, StrDictionary.GetClientDictionaryString(data1.GetAttrIDList(0)) + ":");
-            UIManager.SetLabel(m_LengAttr2, StrDictionary.GetClientDictionaryString(data1.GetAttrIDList(1)) + ":");
+            UIManager.SetLabel(m_LengAttr1, StrDictionary.GetClientDictionaryString(curGongMingData.GetAttrIDList(0)) + ":");
+            UIManager.SetLabel(m_LengAttr2, StrDictionary.GetClientDictionaryString(curGongMingData.GetAttrIDList(1)) + ":");
 
-            FB_JiLingQiLingGongMing data2 = FB_JiLingQiLingGongMingProvider.Instance.GetDataById(mType * 10000 + gongMingLevel + 1);
+            FB_JiLingQiLingGongMing nextGongMingData = FB_JiLingQiLingGongMingProvider.Instance.GetDataById(mType * 10000 + gongMingLevel + 1);
 
-            if (null != data2)
+            if (null != nextGongMingData)
             {
                 UIManager.SetLabel(m_LengAttrNextValue[(int)EquipOnlyGongMingType.EquipOnlyGongMingType_lv], (gongMingLevel + 1) + "");
 
                 UIManager.SetLabel(m_LengAttrNextValue[(int)EquipOnlyGongMingType.EquipOnlyGongMingType_attr1]
-                    , "+" + (data2.GetAttrValueList(0) - data1.GetAttrValueList(0)) + "");
+                    , "+" + (nextGongMingData.GetAttrValueList(0) - curGongMingData.GetAttrValueList(0)) + "");
                 UIManager.SetLabel(m_LengAttrNextValue[(int)EquipOnlyGongMingType.EquipOnlyGongMingType_attr2], "+" +
-                    ((data2.GetAttrValueList(1) / 10000.0f * 100.0f)
-                    - (data1.GetAttrValueList(1) / 10000.0f * 100.0f)) + "%");
+                    ((nextGongMingData.GetAttrValueList(1) / 10000.0f * 100.0f)
+                    - (curGongMingData.GetAttrValueList(1) / 10000.0f * 100.0f)) + "%");
                 //下一级属性
-                UIManager.SetLabel(m_LengAttr1, StrDictionary.GetClientDictionaryString(data2.GetAttrIDList(0)) + ":");
-                UIManager.SetLabel(m_LengAttr2, StrDictionary.GetClientDictionaryString(data2.GetAttrIDList(1)) + ":");
+                UIManager.SetLabel(m_LengAttr1, StrDictionary.GetClientDictionaryString(nextGongMingData.GetAttrIDList(0)) + ":");
+                UIManager.SetLabel(m_LengAttr2, StrDictionary.GetClientDictionaryString(nextGongMingData.GetAttrIDList(1)) + ":");
 
                 CItem item = new CItem();
-                item.ItemId = data2.ItemID;
+                item.ItemId = nextGongMingData.ItemID;
                 m_Item.ChangeItem(item, m_BitNum);
                 m_Item.SetBtnOnClickNoneBtnAndNoneGetPath();
 
                 //共鸣判断消灵的数量(改成共鸣背包了)
-                int myItemCount = mJiLingData.GetCountInFenShenBag(data2.ItemID);
+                int myItemCount = mJiLingData.GetCountInFenShenBag(nextGongMingData.ItemID);
                 
-                int countInBag = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(data1.RealityItemID);
+                int countInBag = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(curGongMingData.RealityItemID);
             
-                mJiLingData.SetNeedCountColor(m_GongMingNeedCount, (int)myItemCount, (int)data2.ItemCount);
-                mJiLingData.SetNeedCountColor(m_GongMingBagNeedCount, (int)countInBag, (int)data2.ItemCount);
+                mJiLingData.SetNeedCountColor(m_GongMingNeedCount, (int)myItemCount, (int)nextGongMingData.ItemCount);
+                mJiLingData.SetNeedCountColor(m_GongMingBagNeedCount, (int)countInBag, (int)nextGongMingData.ItemCount);
 
-                if (myItemCount >= (int)data2.ItemCount)
+                if (myItemCount >= (int)nextGongMingData.ItemCount)
                 {
                     bEnough = true;
                 }
@@ -410,8 +410,8 @@ public class JiLingQiLingUILogic : ComponentBase
             else 
             {    
                 //没有占位置的必要性
-                m_GongMingMaxSprite.SetActive(data2 == null);
-                m_ItemObj.SetActive(data2 != null);
+                m_GongMingMaxSprite.SetActive(nextGongMingData == null);
+                m_ItemObj.SetActive(nextGongMingData != null);
                 
                 for (int i = 0; i < m_LengAttrNextValue.Length; i++)
                 {
@@ -419,7 +419,7 @@ public class JiLingQiLingUILogic : ComponentBase
                 }
             }
 
-            UpdateGongMingRed(data2);
+            UpdateGongMingRed(nextGongMingData);
         }
     }
 
