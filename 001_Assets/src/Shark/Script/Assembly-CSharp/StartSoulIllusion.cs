@@ -182,16 +182,16 @@ public class StartSoulIllusion : ComponentBase
         FB_XingHunUnitBase StarSoulData = FB_XingHunUnitBaseProvider.Instance.GetDataById(NowSelectId);
         if (StarSoulData != null)
         {
-            int num = 0;
+            int power = 0;
             for(int i = 0;i < StarSoulData.AttrIdListLength; i++)
             {
                 FB_AttrPowerBase AttrPowerData = FB_AttrPowerBaseProvider.Instance.GetDataById(StarSoulData.GetAttrIdList(i));
                 if(AttrPowerData != null && StarSoulData.GetAttrValueList(i) > 0)
                 {
-                    num += (int)(AttrPowerData.Ratio * StarSoulData.GetAttrValueList(i)); 
+                    power += (int)(AttrPowerData.Ratio * StarSoulData.GetAttrValueList(i)); 
                 }
             }
-            m_AttrPowerByLevel.text = num.ToString();
+            m_AttrPowerByLevel.text = power.ToString();
         }
     }
 
