@@ -184,8 +184,8 @@ public class ShenWangEquipOptTips : ComponentBase
                 }
                 else
                 {
-                    GameObject obj = CommonItemManager.Instacne.GetCommonItemByCommonItemType(CommonItemType.Square_Big);
-                    uiItemCtrl = Singleton<GameObjPool>.Instance.AddChild<UIItemCtrl>("SquareItemBig", m_Panel_ItemList, true, obj);
+                    GameObject itemPrefab = CommonItemManager.Instacne.GetCommonItemByCommonItemType(CommonItemType.Square_Big);
+                    uiItemCtrl = Singleton<GameObjPool>.Instance.AddChild<UIItemCtrl>("SquareItemBig", m_Panel_ItemList, true, itemPrefab);
                 }
                 UIChecker.SetActive(uiItemCtrl.gameObject, true);
 
