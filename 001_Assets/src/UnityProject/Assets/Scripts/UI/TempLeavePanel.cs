@@ -94,8 +94,8 @@ public class TempLeavePanel : ComponentBase
 
 	public void InitAttrList()
 	{
-		AttributeList component = base.transform.GetComponent<AttributeList>();
-		List<GameObject> m_lstGameObj = component.m_lstGameObj;
+		AttributeList attrList = base.transform.GetComponent<AttributeList>();
+		List<GameObject> m_lstGameObj = attrList.m_lstGameObj;
 		m_CloseBtn = m_lstGameObj[0];
 		m_OKButton = m_lstGameObj[1];
 		m_CancelButton = m_lstGameObj[2];
@@ -104,10 +104,10 @@ public class TempLeavePanel : ComponentBase
 		m_labelText = m_lstGameObj[5].GetComponent<UILabel>();
 		m_OKLabel = m_lstGameObj[6].GetComponent<UILabel>();
 		m_OptionLabel = m_lstGameObj[7].GetComponent<UILabel>();
-		component.m_lstUIButton[0].onClick.Add(new EventDelegate(CloseUIBtnOnClick));
-		component.m_lstUIButton[1].onClick.Add(new EventDelegate(OnMessageBoxOptionClick));
-		component.m_lstUIButton[2].onClick.Add(new EventDelegate(CancelBtnOnClick));
-		component.m_lstUIButton[3].onClick.Add(new EventDelegate(OnGoToBtnClick));
+		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(CloseUIBtnOnClick));
+		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnMessageBoxOptionClick));
+		attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(CancelBtnOnClick));
+		attrList.m_lstUIButton[3].onClick.Add(new EventDelegate(OnGoToBtnClick));
 	}
 
 	private void InitOption()
@@ -123,11 +123,11 @@ public class TempLeavePanel : ComponentBase
 			LogModule.DebugLog("沒有配置跟玩家戰鬥力匹配的掛機怪");
 			return;
 		}
-		string text = GameManager.gameManager.PlayerDataPool.AttrData.PMDefence.ToString();
+		string defenceText = GameManager.gameManager.PlayerDataPool.AttrData.PMDefence.ToString();
 		string name = FB_SceneClassProvider.Instance.GetDataById(MiniMapData.GetPerfectGuaJiSceneId()).Name;
 		string name2 = MiniMapData.GetPerfectGuaJiMiniMapData().Name;
 		m_OptionLabel.text = StrDictionary.GetClientDictionaryString_WithNameSex(11415);
-		m_labelText.text = StrDictionary.GetClientDictionaryString(1660000, text, name, name2);
+		m_labelText.text = StrDictionary.GetClientDictionaryString(1660000, defenceText, name, name2);
 		m_OKButton.SetActive(value: true);
 		m_CancelButton.SetActive(value: true);
 	}
@@ -136,23 +136,23 @@ public class TempLeavePanel : ComponentBase
 	{
 		if (Layer != -1)
 		{
-			List<UIPanel> list = new List<UIPanel>();
+			List<UIPanel> panelList = new List<UIPanel>();
 			UIPanel uIPanel = base.gameObject.GetComponent<UIPanel>();
 			if (uIPanel != null)
 			{
-				list.Add(uIPanel);
+				panelList.Add(uIPanel);
 			}
-			Utils.GetComponentInChilds(base.transform, list);
+			Utils.GetComponentInChilds(base.transform, panelList);
 			UIPathData uIPathData = UIPathData.GetUIPathData(base.gameObject.name);
 			if (uIPathData == null)
 			{
 				return;
 			}
 			int nLayer = uIPathData.nLayer;
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < panelList.Count; i++)
 			{
-				UIPanel uIPanel2 = list[i];
-				uIPanel2.depth = Layer + uIPanel2.depth - nLayer;
+				UIPanel childPanel = panelList[i];
+				childPanel.depth = Layer + childPanel.depth - nLayer;
 			}
 		}
 	}
