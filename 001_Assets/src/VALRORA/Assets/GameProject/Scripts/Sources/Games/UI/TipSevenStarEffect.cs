@@ -38,9 +38,9 @@ public class TipSevenStarEffect : ComponentBase
         NGUITools.HideChildren(m_EffectGrid, itemRoot01);
         SMDSevenStartLevelUpData data = null;
         GameObject newRoot = null;
-        for (int num = 0; num < 7; num++)
+        for (int index = 0; index < 7; index++)
         {
-            data = GameManager.gameManager.SevenStarData.GetSevenDatabyId(num + 1);
+            data = GameManager.gameManager.SevenStarData.GetSevenDatabyId(index + 1);
             if (data != null)
             {
                 newRoot = NGUITools.GetChild(m_EffectGrid.gameObject, itemRoot01, m_StoneEffectItemObj);
