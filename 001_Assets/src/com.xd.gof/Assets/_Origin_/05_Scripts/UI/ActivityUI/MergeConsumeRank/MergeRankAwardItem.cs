@@ -46,14 +46,14 @@ class MergeRankAwardItem : ComponentBase
 
     private void InitInspector()
     {
-        var list = transform.GetComponent<AttributeList>();
-        var go = list.m_lstGameObj;
+        var attrList = transform.GetComponent<AttributeList>();
+        var go = attrList.m_lstGameObj;
         m_Grid = go[0].GetComponent<UIGrid>();
         m_Item = go[1];
         m_GetBtn = go[2];
         m_UnAchieve = go[3];
         m_Already = go[4];
-        m_DesLabel = list.m_lstLabel[0];
+        m_DesLabel = attrList.m_lstLabel[0];
 
 
         m_GetBtn.GetComponent<UIButton>().onClick.Add(new EventDelegate(OnGetBtnClick));
@@ -115,7 +115,7 @@ class MergeRankAwardItem : ComponentBase
         {
             return;
         }
-        string text = "";
+        string desText = "";
         //仅榜单显示描述
         if (m_Config.AcceptType == (int)MergeConsumeRankData.EMergeRankGetWay.Way_Rank)
         {
@@ -127,10 +127,10 @@ class MergeRankAwardItem : ComponentBase
             string rankText = m_Config.RankMin == m_Config.RankMax
                 ? m_Config.RankMin.ToString()
                 : $"{m_Config.RankMin}-{m_Config.RankMax}";
-            text = StrDictionary.GetClientDictionaryString(config.RewardItemDes, rankText);
+            desText = StrDictionary.GetClientDictionaryString(config.RewardItemDes, rankText);
         }
 
-        UIManager.SetLabel(m_DesLabel, text);
+        UIManager.SetLabel(m_DesLabel, desText);
     }
     public void UdpateShowButtons()
     {
