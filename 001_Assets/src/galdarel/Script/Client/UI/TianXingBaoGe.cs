@@ -311,10 +311,10 @@ public class TianXingBaoGe : ComponentBase
     {
         CItem item = new CItem();
         item.ItemId = nItemId;
-        GameObject obj = m_AvailableItemFly1List.Dequeue();
-        CheckAndAddComp<ItemFlyEffectLogic>(obj).InitFlyEffect(item, true);
+        GameObject flyObj = m_AvailableItemFly1List.Dequeue();
+        CheckAndAddComp<ItemFlyEffectLogic>(flyObj).InitFlyEffect(item, true);
 
-        m_enum = FlyClear_1(obj);
+        m_enum = FlyClear_1(flyObj);
         AddAndProcessCoroutine(m_enum);
     }
 
@@ -322,10 +322,10 @@ public class TianXingBaoGe : ComponentBase
     {
         CItem item = new CItem();
         item.ItemId = nItemId;
-        GameObject obj = m_AvailableItemFly2List.Dequeue();
-        CheckAndAddComp<ItemFlyEffectLogic>(obj).InitFlyEffect(item, true);
+        GameObject flyObj = m_AvailableItemFly2List.Dequeue();
+        CheckAndAddComp<ItemFlyEffectLogic>(flyObj).InitFlyEffect(item, true);
 
-        m_enum = FlyClear_2(obj);
+        m_enum = FlyClear_2(flyObj);
         AddAndProcessCoroutine(m_enum);
     }
 
@@ -365,8 +365,8 @@ public class TianXingBaoGe : ComponentBase
         int nLineCount = 0;
         for (int i = 0; i < vList.Count; ++i)
         {
-            GameObject obj = NGUITools.GetChild(m_RecordGrid.gameObject, itemRoot01, m_RecordLabel);
-            UILabel label = obj.GetComponent<UILabel>();
+            GameObject recordObj = NGUITools.GetChild(m_RecordGrid.gameObject, itemRoot01, m_RecordLabel);
+            UILabel label = recordObj.GetComponent<UILabel>();
             label.gameObject.SetActive(true);
 
             StringBuilder sb = MyStrBuilder.Get();
@@ -383,8 +383,8 @@ public class TianXingBaoGe : ComponentBase
 
             nLineCount += 28;
 
-            UIEventListener.Get(obj).Clear();
-            UIEventListener.Get(obj).onClick = OnLabelClick;
+            UIEventListener.Get(recordObj).Clear();
+            UIEventListener.Get(recordObj).onClick = OnLabelClick;
         }
         m_RecordGrid.Reposition();
         m_RecordScrollView.ResetPosition();
