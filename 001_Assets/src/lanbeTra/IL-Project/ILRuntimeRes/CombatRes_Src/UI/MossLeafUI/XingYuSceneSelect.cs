@@ -49,13 +49,13 @@ public class XingYuSceneSelect : ComponentBase
 
 	private void InitGridItem()
 	{
-		float num = 0.2f;
+		float baseDelay = 0.2f;
 		if (this.itemRoot01 == null)
 		{
 			this.itemRoot01 = UIManager.CreateEmptyNode(base.gameObject);
 		}
 		this.m_RewardList = new List<XingYuSceneSelectCard>();
-		List<GameObject> list = new List<GameObject>();
+		List<GameObject> cardObjList = new List<GameObject>();
 		this.m_Label_1.text = StrDictionary.GetClientDictionaryString(30006010, new object[0]);
 		FB_XingYuPingFen dataById = FB_XingYuPingFenProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.XingYuAskRewardID);
 		if (dataById != null)
@@ -63,13 +63,13 @@ public class XingYuSceneSelect : ComponentBase
 			for (int i = 0; i < dataById.RandomItemIdListLength; i++)
 			{
 				GameObject child = NGUITools.GetChild(this.m_Grid.gameObject, this.itemRoot01, this.m_RewardItem_1);
-				list.Add(child);
+				cardObjList.Add(child);
 			}
 			this.m_Grid.Reposition();
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < cardObjList.Count; j++)
 			{
-				XingYuSceneSelectCard xingYuSceneSelectCard = base.CheckAndAddComp<XingYuSceneSelectCard>(list[j], true, null);
-				xingYuSceneSelectCard.m_ScaleAlpha.delay = num + 0.2f * (float)j;
+				XingYuSceneSelectCard xingYuSceneSelectCard = base.CheckAndAddComp<XingYuSceneSelectCard>(cardObjList[j], true, null);
+				xingYuSceneSelectCard.m_ScaleAlpha.delay = baseDelay + 0.2f * (float)j;
 				xingYuSceneSelectCard.m_ScaleAlpha.enabled = true;
 				xingYuSceneSelectCard.m_ScaleAlpha.PlayForward();
 				xingYuSceneSelectCard.InitItem(this, j);
