@@ -98,130 +98,130 @@ public class PetShengLingUILogic : ComponentBase
     {
         m_ShengLingItemList = new List<ShengLingItem>(10);
         var inspector = transform.GetComponent<AttributeList>();
-        var list = inspector.m_lstGameObj;
-        m_ShengLingRoot = list[0];
-        m_QHBtn = list[1];
-        m_QHUnBtn = list[2];
-        m_JieBtn = list[3];
-        m_JieUnBtn = list[4];
+        var goList = inspector.m_lstGameObj;
+        m_ShengLingRoot = goList[0];
+        m_QHBtn = goList[1];
+        m_QHUnBtn = goList[2];
+        m_JieBtn = goList[3];
+        m_JieUnBtn = goList[4];
 
-        var tmpItemCombat = GameObject.Instantiate(list[82], list[81].transform) as GameObject;
+        var tmpItemCombat = GameObject.Instantiate(goList[82], goList[81].transform) as GameObject;
         m_CombatShow = CheckAndAddComp<CombatShow>(tmpItemCombat);
-        m_QiangHuaPanel = list[6];
+        m_QiangHuaPanel = goList[6];
         m_QHAttrNameList = new List<UILabel>();
-        m_QHAttrNameList.Add(list[7].GetComponent<UILabel>());
-        m_QHAttrNameList.Add(list[8].GetComponent<UILabel>());
-        m_QHAttrNameList.Add(list[9].GetComponent<UILabel>());
+        m_QHAttrNameList.Add(goList[7].GetComponent<UILabel>());
+        m_QHAttrNameList.Add(goList[8].GetComponent<UILabel>());
+        m_QHAttrNameList.Add(goList[9].GetComponent<UILabel>());
         m_QHAttrValueList = new List<UILabel>();
-        m_QHAttrValueList.Add(list[10].GetComponent<UILabel>());
-        m_QHAttrValueList.Add(list[11].GetComponent<UILabel>());
-        m_QHAttrValueList.Add(list[12].GetComponent<UILabel>());
+        m_QHAttrValueList.Add(goList[10].GetComponent<UILabel>());
+        m_QHAttrValueList.Add(goList[11].GetComponent<UILabel>());
+        m_QHAttrValueList.Add(goList[12].GetComponent<UILabel>());
         m_QHArrowList = new List<GameObject>();
-        m_QHArrowList.Add(list[13]);
-        m_QHArrowList.Add(list[14]);
-        m_QHArrowList.Add(list[15]);
+        m_QHArrowList.Add(goList[13]);
+        m_QHArrowList.Add(goList[14]);
+        m_QHArrowList.Add(goList[15]);
         m_QHNextValueList = new List<UILabel>();
-        m_QHNextValueList.Add(list[16].GetComponent<UILabel>());
-        m_QHNextValueList.Add(list[17].GetComponent<UILabel>());
-        m_QHNextValueList.Add(list[18].GetComponent<UILabel>());
+        m_QHNextValueList.Add(goList[16].GetComponent<UILabel>());
+        m_QHNextValueList.Add(goList[17].GetComponent<UILabel>());
+        m_QHNextValueList.Add(goList[18].GetComponent<UILabel>());
         m_QHEffectRoots = new List<GameObject>();
-        m_QHEffectRoots.Add(list[19]);
-        m_QHEffectRoots.Add(list[20]);
-        m_QHEffectRoots.Add(list[21]);
+        m_QHEffectRoots.Add(goList[19]);
+        m_QHEffectRoots.Add(goList[20]);
+        m_QHEffectRoots.Add(goList[21]);
 
-        m_TopRightQHRedPoint = list[22];
-        m_TopRightJieRedPoint = list[23];
+        m_TopRightQHRedPoint = goList[22];
+        m_TopRightJieRedPoint = goList[23];
 
-        m_JiHuoRoot = list[24];
-        m_JiHuoLimit = list[25].GetComponent<UILabel>();
-        m_JiHuhoBtn = list[26];
-        m_JiHuoUnBtn = list[27];
-        m_JiHuoRedPoint = list[28];
+        m_JiHuoRoot = goList[24];
+        m_JiHuoLimit = goList[25].GetComponent<UILabel>();
+        m_JiHuhoBtn = goList[26];
+        m_JiHuoUnBtn = goList[27];
+        m_JiHuoRedPoint = goList[28];
 
 
-        m_FullLevelObj = list[29];
+        m_FullLevelObj = goList[29];
 
-        m_QiangHuaRoot = list[30];
+        m_QiangHuaRoot = goList[30];
 
-        m_QHNeedItemCrtl = CheckAndAddComp<UIItemCtrl>(list[31]);
-        m_QHRedPoint = list[32];
+        m_QHNeedItemCrtl = CheckAndAddComp<UIItemCtrl>(goList[31]);
+        m_QHRedPoint = goList[32];
 
-        m_JiePanel = list[33];
+        m_JiePanel = goList[33];
         m_JieStarList = new List<GameObject>();
-        m_JieStarList.Add(list[34]);
-        m_JieStarList.Add(list[35]);
-        m_JieStarList.Add(list[36]);
-        m_JieStarList.Add(list[37]);
-        m_JieStarList.Add(list[38]);
+        m_JieStarList.Add(goList[34]);
+        m_JieStarList.Add(goList[35]);
+        m_JieStarList.Add(goList[36]);
+        m_JieStarList.Add(goList[37]);
+        m_JieStarList.Add(goList[38]);
         m_JieEmptyStarList = new List<GameObject>();
-        m_JieEmptyStarList.Add(list[90]);
-        m_JieEmptyStarList.Add(list[91]);
-        m_JieEmptyStarList.Add(list[92]);
-        m_JieEmptyStarList.Add(list[93]);
-        m_JieEmptyStarList.Add(list[94]);
+        m_JieEmptyStarList.Add(goList[90]);
+        m_JieEmptyStarList.Add(goList[91]);
+        m_JieEmptyStarList.Add(goList[92]);
+        m_JieEmptyStarList.Add(goList[93]);
+        m_JieEmptyStarList.Add(goList[94]);
 
         m_JieStarEffectRoots = new List<GameObject>();
-        m_JieStarEffectRoots.Add(list[39]);
-        m_JieStarEffectRoots.Add(list[40]);
-        m_JieStarEffectRoots.Add(list[41]);
-        m_JieStarEffectRoots.Add(list[42]);
-        m_JieStarEffectRoots.Add(list[43]);
-        m_JieRoot = list[44];
+        m_JieStarEffectRoots.Add(goList[39]);
+        m_JieStarEffectRoots.Add(goList[40]);
+        m_JieStarEffectRoots.Add(goList[41]);
+        m_JieStarEffectRoots.Add(goList[42]);
+        m_JieStarEffectRoots.Add(goList[43]);
+        m_JieRoot = goList[44];
         m_JieAttrNameList = new List<UILabel>();
-        m_JieAttrNameList.Add(list[45].GetComponent<UILabel>());
-        m_JieAttrNameList.Add(list[46].GetComponent<UILabel>());
-        m_JieAttrNameList.Add(list[47].GetComponent<UILabel>());
+        m_JieAttrNameList.Add(goList[45].GetComponent<UILabel>());
+        m_JieAttrNameList.Add(goList[46].GetComponent<UILabel>());
+        m_JieAttrNameList.Add(goList[47].GetComponent<UILabel>());
         m_JieAttrValueList = new List<UILabel>();
-        m_JieAttrValueList.Add(list[48].GetComponent<UILabel>());
-        m_JieAttrValueList.Add(list[49].GetComponent<UILabel>());
-        m_JieAttrValueList.Add(list[50].GetComponent<UILabel>());
+        m_JieAttrValueList.Add(goList[48].GetComponent<UILabel>());
+        m_JieAttrValueList.Add(goList[49].GetComponent<UILabel>());
+        m_JieAttrValueList.Add(goList[50].GetComponent<UILabel>());
         m_JieArrowList = new List<GameObject>();
-        m_JieArrowList.Add(list[51]);
-        m_JieArrowList.Add(list[52]);
-        m_JieArrowList.Add(list[53]);
+        m_JieArrowList.Add(goList[51]);
+        m_JieArrowList.Add(goList[52]);
+        m_JieArrowList.Add(goList[53]);
         m_JieNextValueList = new List<UILabel>();
-        m_JieNextValueList.Add(list[54].GetComponent<UILabel>());
-        m_JieNextValueList.Add(list[55].GetComponent<UILabel>());
-        m_JieNextValueList.Add(list[56].GetComponent<UILabel>());
+        m_JieNextValueList.Add(goList[54].GetComponent<UILabel>());
+        m_JieNextValueList.Add(goList[55].GetComponent<UILabel>());
+        m_JieNextValueList.Add(goList[56].GetComponent<UILabel>());
         m_JieEffectRoots = new List<GameObject>();
-        m_JieEffectRoots.Add(list[57]);
-        m_JieEffectRoots.Add(list[58]);
-        m_JieEffectRoots.Add(list[59]);
+        m_JieEffectRoots.Add(goList[57]);
+        m_JieEffectRoots.Add(goList[58]);
+        m_JieEffectRoots.Add(goList[59]);
 
-        m_JieNeedItemCtrl = CheckAndAddComp<UIItemCtrl>(list[60]);
-        m_StepUpBtn = list[61];
-        m_StepRedPoint = list[62];
-        m_StepUnBtn = list[63];
+        m_JieNeedItemCtrl = CheckAndAddComp<UIItemCtrl>(goList[60]);
+        m_StepUpBtn = goList[61];
+        m_StepRedPoint = goList[62];
+        m_StepUnBtn = goList[63];
 
-        m_TuPoBtn = list[64];
-        m_TuPoRedPoint = list[65];
-        m_SkillRoot = list[66];
+        m_TuPoBtn = goList[64];
+        m_TuPoRedPoint = goList[65];
+        m_SkillRoot = goList[66];
 
 
-        m_JiHuoTitle = list[67];
-        m_JHNeedItemCtrl = CheckAndAddComp<UIItemCtrl>(list[68]);
-        m_QHAttrNameList.Add(list[69].GetComponent<UILabel>());
-        m_QHAttrValueList.Add(list[70].GetComponent<UILabel>());
-        m_QHArrowList.Add(list[71]);
-        m_QHNextValueList.Add(list[72].GetComponent<UILabel>());
-        m_QHEffectRoots.Add(list[73]);
+        m_JiHuoTitle = goList[67];
+        m_JHNeedItemCtrl = CheckAndAddComp<UIItemCtrl>(goList[68]);
+        m_QHAttrNameList.Add(goList[69].GetComponent<UILabel>());
+        m_QHAttrValueList.Add(goList[70].GetComponent<UILabel>());
+        m_QHArrowList.Add(goList[71]);
+        m_QHNextValueList.Add(goList[72].GetComponent<UILabel>());
+        m_QHEffectRoots.Add(goList[73]);
 
-        m_TotalTitle = list[74].GetComponent<UILabel>();
-        m_TotalLevel = list[75].GetComponent<UILabel>();
-        m_QiangHuaTitle = list[76].GetComponent<UILabel>();
+        m_TotalTitle = goList[74].GetComponent<UILabel>();
+        m_TotalLevel = goList[75].GetComponent<UILabel>();
+        m_QiangHuaTitle = goList[76].GetComponent<UILabel>();
 
-        m_PoLingBtn = list[77];
-        m_PoLingRedPoint = list[78];
-        m_QiangHuaBtn = list[79];
+        m_PoLingBtn = goList[77];
+        m_PoLingRedPoint = goList[78];
+        m_QiangHuaBtn = goList[79];
 
-        m_RightTweenRoot = list[80];
+        m_RightTweenRoot = goList[80];
 
-        ItemDelEffectPrefab = list[83];
-        ItemDelEffectJiHuoParent = list[84].transform;
-        ItemDelEffectQiangHuaParent = list[85].transform;
-        ItemDelEffectShengJieParent = list[86].transform;
+        ItemDelEffectPrefab = goList[83];
+        ItemDelEffectJiHuoParent = goList[84].transform;
+        ItemDelEffectQiangHuaParent = goList[85].transform;
+        ItemDelEffectShengJieParent = goList[86].transform;
 
-        m_setUpTitleName = list[95].GetComponent<UILabel>();
+        m_setUpTitleName = goList[95].GetComponent<UILabel>();
 
         inspector.m_lstUIButton[0].onClick.Add(new EventDelegate(ShuoMingBtnOnClick));
         inspector.m_lstUIButton[1].onClick.Add(new EventDelegate(QiangHuaSound));
@@ -408,15 +408,15 @@ public class PetShengLingUILogic : ComponentBase
     private void UpdateCombatPower(ECombatPowerType eType)
     {
         float total = 0f;
-        List<FB_ShengLingBase> list = FB_ShengLingBaseProvider.Instance.ListData;
-        for (int i = 0; i < list.Count; i++)
+        List<FB_ShengLingBase> baseList = FB_ShengLingBaseProvider.Instance.ListData;
+        for (int i = 0; i < baseList.Count; i++)
         {
-            SMDShengLingUnit item = GameManager.gameManager.PlayerDataPool.PetData.GetShengLingItem(list[i].Id);
+            SMDShengLingUnit item = GameManager.gameManager.PlayerDataPool.PetData.GetShengLingItem(baseList[i].Id);
             if (item == null)
             {
                 continue;
             }
-            FB_ShengLingLevelUp qhData = FB_ShengLingLevelUpProvider.Instance.GetDataById(100000 + list[i].Id * 1000 + item.Level);
+            FB_ShengLingLevelUp qhData = FB_ShengLingLevelUpProvider.Instance.GetDataById(100000 + baseList[i].Id * 1000 + item.Level);
             if (qhData == null)
             {
                 continue;
@@ -428,7 +428,7 @@ public class PetShengLingUILogic : ComponentBase
                     total += qhData.GetAttrValueList(j) * FB_AttrPowerBaseProvider.Instance.GetDataById(qhData.GetAttrIdList(j)).Ratio;
                 }
             }
-            FB_ShengLingLevelUp jieData = FB_ShengLingLevelUpProvider.Instance.GetDataById(200000 + list[i].Id * 1000 + item.Step);
+            FB_ShengLingLevelUp jieData = FB_ShengLingLevelUpProvider.Instance.GetDataById(200000 + baseList[i].Id * 1000 + item.Step);
             if (jieData != null)
             {
                 for (int j = 0; j < jieData.AttrIdListLength; j++)
@@ -440,10 +440,10 @@ public class PetShengLingUILogic : ComponentBase
                 }
             }
         }
-        int num = (int)total;
+        int combat = (int)total;
         if (m_CombatShow != null)
         {
-            m_CombatShow.SetCombat(num, false);
+            m_CombatShow.SetCombat(combat, false);
         }
     }
 
