@@ -28,10 +28,10 @@ namespace Shark
 		{
 			instance.GetData().Clear();
 			instance.ListData.Clear();
-			string text = TableReader.ReadText(path);
-			if (text != null)
+			string content = TableReader.ReadText(path);
+			if (content != null)
 			{
-				instance.Load(text);
+				instance.Load(content);
 			}
 		}
 	}
