@@ -1904,8 +1904,8 @@ public class ChangeJobLogic : ComponentBase
         else
         {
             m_GoldLabel4.text = Red + StrDictionary.GetClientDictionaryString(98206);
-            string str = Red+(GameManager.gameManager.PlayerDataPool.AttrData.Level - 350)+"/130";
-            m_GoldNum4.text = str;
+            string levelText = Red+(GameManager.gameManager.PlayerDataPool.AttrData.Level - 350)+"/130";
+            m_GoldNum4.text = levelText;
             m_GoldLabel4.transform.parent.Find("Label3").GetComponent<UILabel>().text = "[ff5d6b]130";
             nextShow = false;
         }
@@ -2637,8 +2637,8 @@ public class ChangeJobLogic : ComponentBase
         else
         {
             m_GoldLabel5.text = Red + StrDictionary.GetClientDictionaryString(98308);
-            string str = Red + nChangeJob6ItemNum + "/10";
-            m_GoldNum5.text = str;
+            string itemNumText = Red + nChangeJob6ItemNum + "/10";
+            m_GoldNum5.text = itemNumText;
             nextShow = false;
         }
 
