@@ -1216,9 +1216,9 @@ public class KuaFuChiJiMapPanel : ComponentBase
         StringBuilder SB = new StringBuilder();
         int nMokuai = 29000;
         SB.Append("#{").Append(nMokuai + nStrId).Append("}");
-        string str = StrDictionary.GetClientDictionaryString(nMokuai + nStrId);
+        string equipName = StrDictionary.GetClientDictionaryString(nMokuai + nStrId);
         SB.Remove(0, SB.Length);
-        SB.Append(str).Append("：");
+        SB.Append(equipName).Append("：");
         return SB.ToString();
     }
 
