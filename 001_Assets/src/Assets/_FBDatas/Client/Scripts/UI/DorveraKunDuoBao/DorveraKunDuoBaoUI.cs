@@ -694,8 +694,8 @@ public class DorveraKunDuoBaoUI : ComponentBase
 
     void OnClickHelp()
     {
-        var str1 = StrDictionary.GetClientDictionaryString(30002012);
-        HelpTipsUI.OpenWaitBox(StrDictionary.GetClientDictionaryString(30002007), str1);
+        var helpText = StrDictionary.GetClientDictionaryString(30002012);
+        HelpTipsUI.OpenWaitBox(StrDictionary.GetClientDictionaryString(30002007), helpText);
 
     }
 
