@@ -207,17 +207,17 @@ class YokeInfoPanel : ComponentBase
         if (NameTrans != null)
         {
             mLabel = NameTrans.GetComponent<UILabel>();
-            string str = null;
+            string nameText = null;
             if (UnitData == null)
             {
-                str = StrDictionary.GetClientDictionaryString(2001093, new object[]
+                nameText = StrDictionary.GetClientDictionaryString(2001093, new object[]
                 {
                     ChatTool.SetTextColor(ColorManager.ItemQualityColor[vData.Quality], vData.Name),
                 });
             }
             else if (UnitData.IsAllIn)
             {
-                str = StrDictionary.GetClientDictionaryString(2001094, new object[]
+                nameText = StrDictionary.GetClientDictionaryString(2001094, new object[]
                 {
                     ChatTool.SetTextColor(ColorManager.ItemQualityColor[vData.Quality], vData.Name),
                     UnitData.Level,
@@ -225,13 +225,13 @@ class YokeInfoPanel : ComponentBase
             }
             else
             {
-                str = StrDictionary.GetClientDictionaryString(2001095, new object[]
+                nameText = StrDictionary.GetClientDictionaryString(2001095, new object[]
                 {
                     ChatTool.SetTextColor(ColorManager.ItemQualityColor[vData.Quality], vData.Name),
                     UnitData.Level,
                 });
             }
-            UIManager.SetLabel(mLabel, str);
+            UIManager.SetLabel(mLabel, nameText);
         }
 
         //需要的魂魄
