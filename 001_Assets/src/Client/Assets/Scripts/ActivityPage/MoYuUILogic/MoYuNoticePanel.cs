@@ -72,9 +72,9 @@ public class MoYuNoticePanel : ComponentBase
                 sb.Append("[00000000]間距[-]");
             }
             sb.Append(StrDictionary.GetClientDictionaryString(1662964, vData.RoleName, vData.ServerName, vData.BossName));
-            var str = sb.ToString();
+            var noticeText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            UIManager.SetLabel(noticeLabel.GetComponent<UILabel>(), str);
+            UIManager.SetLabel(noticeLabel.GetComponent<UILabel>(), noticeText);
         }
     }
 }
