@@ -167,8 +167,8 @@ public class JieYuanShopUI : ComponentBase
         }
 
         // string标题
-        string str = StrDictionary.GetClientDictionaryString(nStrId);
-        m_Tittle.text = str;
+        string title = StrDictionary.GetClientDictionaryString(nStrId);
+        m_Tittle.text = title;
 
         // 加载商品
         CG_RequestShopGoods request = new CG_RequestShopGoods();
@@ -727,10 +727,10 @@ public class JieYuanShopUI : ComponentBase
         sb.Append(LimitCountNum);
         sb.Append("/[B8D7FF]");
         sb.Append(shopItem.LimitValue);
-        string str = sb.ToString();
+        string leftCountText = sb.ToString();
         MyStrBuilder.Recycle(sb);
 
-        m_LeftBuyCount.text = str;
+        m_LeftBuyCount.text = leftCountText;
     }
 
     void SetMoneyLabel()
@@ -849,8 +849,8 @@ public class JieYuanShopUI : ComponentBase
     {
         if (keyBoardType != EKeyBoardType.Type_Shop)
             return;
-        string str = clickedKeyNum.ToString();
-        string strKeyBoardNum = mbuyNumInput + str;
+        string keyText = clickedKeyNum.ToString();
+        string strKeyBoardNum = mbuyNumInput + keyText;
         if (int.Parse(strKeyBoardNum) == 0)
         {
             strKeyBoardNum = "1";
