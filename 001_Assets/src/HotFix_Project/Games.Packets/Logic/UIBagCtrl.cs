@@ -1600,12 +1600,12 @@ public class UIBagCtrl : PopUIControl
     private string GetBackCapacityContent()
     {
         CItemContainer itemContain = GameManager.gameManager.PlayerDataPool.BackPack;
-        StringBuilder str = MyStrBuilder.Get();
-        str.Append(itemContain.GetItemCount());
-        str.Append("/");
-        str.Append(itemContain.ContainerSize);
-        string result = str.ToString();
-        MyStrBuilder.Recycle(str);
+        StringBuilder capacityBuilder = MyStrBuilder.Get();
+        capacityBuilder.Append(itemContain.GetItemCount());
+        capacityBuilder.Append("/");
+        capacityBuilder.Append(itemContain.ContainerSize);
+        string result = capacityBuilder.ToString();
+        MyStrBuilder.Recycle(capacityBuilder);
         return result;
     }
 
@@ -2356,12 +2356,12 @@ public class UIBagCtrl : PopUIControl
             }
         }
 
-        var str = sb.ToString();
+        var itemNames = sb.ToString();
         MyStrBuilder.Recycle(sb);
 
         if (existRareItem)
         {
-            MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(11640, str), null,
+            MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(11640, itemNames), null,
                 new MessageBoxLogic.OnOKClickParam(m_ObjMP.DecomposeOjbectItem),
                 null, items, null, NGUIText.Alignment.Left);
         }
