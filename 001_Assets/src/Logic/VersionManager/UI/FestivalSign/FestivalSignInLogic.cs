@@ -102,9 +102,9 @@ public class FestivalSignInLogic : ComponentBase
                     sb.Append(Utils.Minute);
                 }
                     
-				string str = sb.ToString();
+				string timeText = sb.ToString();
 				MyStrBuilder.Recycle(sb);
-                m_TimeLable.text = str;
+                m_TimeLable.text = timeText;
 			}
 		}
 		else
