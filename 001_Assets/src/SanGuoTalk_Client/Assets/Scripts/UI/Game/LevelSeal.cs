@@ -149,8 +149,8 @@ public class LevelSeal : ComponentBase
         m_SealTime = timeSpan.Days * 86400 + timeSpan.Hours * 3600 + timeSpan.Minutes * 60 + timeSpan.Seconds;
         while (m_SealTime > 0)
         {
-            string str = StrDictionary.GetClientDictionaryString(16539, Mathf.Floor(m_SealTime / 86400), Mathf.Floor((m_SealTime % 86400) / 3600), Mathf.Floor((m_SealTime % 3600) / 60), Mathf.Floor((m_SealTime % 60)));
-            label.text = str;
+            string timeText = StrDictionary.GetClientDictionaryString(16539, Mathf.Floor(m_SealTime / 86400), Mathf.Floor((m_SealTime % 86400) / 3600), Mathf.Floor((m_SealTime % 3600) / 60), Mathf.Floor((m_SealTime % 60)));
+            label.text = timeText;
 
             yield return new WaitForSeconds(1.0f);
             m_SealTime--;
