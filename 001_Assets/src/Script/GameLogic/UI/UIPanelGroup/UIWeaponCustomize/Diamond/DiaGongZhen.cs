@@ -273,24 +273,24 @@ public class DiaGongZhen : ComponentBase
             if (m_inlayData.AdjustEquipPoint(equipMgr) == 10) // 羽仙器不考虑
                 continue;
             GameObject child = NGUITools.GetChild(m_leftGrid.gameObject, itemRoot01, m_prfbLeftTableItem);
-            var item1 = CheckAndAddComp<Dorvera_item_1>(child, true);
-            m_leftList.Add(item1);
-            item1.m_itemCtrl.ChangeItem(equipMgr,leftBitNum);
-            item1.m_itemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
-            item1.m_itemCtrl.SetEquiped(true);
+            var leftItem = CheckAndAddComp<Dorvera_item_1>(child, true);
+            m_leftList.Add(leftItem);
+            leftItem.m_itemCtrl.ChangeItem(equipMgr,leftBitNum);
+            leftItem.m_itemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
+            leftItem.m_itemCtrl.SetEquiped(true);
 
-            item1.m_nameLabel.text = equipMgr.GetName();
+            leftItem.m_nameLabel.text = equipMgr.GetName();
             var strColor = Utils.GetItemNameColor(equipMgr.GetQuality());
-            item1.m_nameLabel.color = Utils.GetColorByString(strColor);
+            leftItem.m_nameLabel.color = Utils.GetColorByString(strColor);
 
-            item1.ShowHint(false);
+            leftItem.ShowHint(false);
 
-            item1.Index = index++;
+            leftItem.Index = index++;
 
-            item1.m_equipInfo = equipMgr;
+            leftItem.m_equipInfo = equipMgr;
             UIEventListener.Get(child).onClick = LeftTableItemOnClick;
 
-            SetHorizTableItem(item1, -1);
+            SetHorizTableItem(leftItem, -1);
         }
         m_leftGrid.RepositionNow = true;
     }
@@ -315,28 +315,28 @@ public class DiaGongZhen : ComponentBase
     // 选择左边的表
     private SlotCheckResult SelectLeftTable(GameObject go)
     {
-        Dorvera_item_1 item1;
+        Dorvera_item_1 leftItem;
         if (m_isFirstTime)
         {
             if (m_inlayData.SelectedEquipIndex != -1 && m_inlayData.SelectedEquipIndex < m_leftGrid.transform.childCount)
-                item1 = CheckAndAddComp<Dorvera_item_1>(m_leftGrid.transform.GetChild(m_inlayData.SelectedEquipIndex).gameObject, true);
+                leftItem = CheckAndAddComp<Dorvera_item_1>(m_leftGrid.transform.GetChild(m_inlayData.SelectedEquipIndex).gameObject, true);
             else
-                item1 = CheckAndAddComp<Dorvera_item_1>(go, true);
+                leftItem = CheckAndAddComp<Dorvera_item_1>(go, true);
             
         }
         else
         {
-            item1 = CheckAndAddComp<Dorvera_item_1>(go, true);
+            leftItem = CheckAndAddComp<Dorvera_item_1>(go, true);
         }
 
-        if (!item1.Selected)
+        if (!leftItem.Selected)
         {
             if (m_leftSelectItem != null)
                 m_leftSelectItem.Selected = false;
-            m_leftSelectItem = item1;
-            item1.Selected = true;
-            m_leftSelectIndex = item1.Index;
-            m_rightEquip.ChangeItem(item1.m_equipInfo,rightBitNum);
+            m_leftSelectItem = leftItem;
+            leftItem.Selected = true;
+            m_leftSelectIndex = leftItem.Index;
+            m_rightEquip.ChangeItem(leftItem.m_equipInfo,rightBitNum);
             m_rightEquip.SetNoneBtnOnClick();
             m_rightEquip.SetShowGetWay(false);
             m_rightEquip.SetEquiped(true);
@@ -344,16 +344,16 @@ public class DiaGongZhen : ComponentBase
                 m_isFirstTime = false;
         }
 
-        var calcValue = (float)item1.Index * m_leftGrid.cellHeight + m_leftScrollView.GetComponent<UIPanel>().clipOffset.y;
+        var calcValue = (float)leftItem.Index * m_leftGrid.cellHeight + m_leftScrollView.GetComponent<UIPanel>().clipOffset.y;
         if (calcValue > 554.0f - m_leftGrid.cellHeight)
         {
-            m_leftScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0.0f, 554.0f - m_leftGrid.cellHeight - (float)item1.Index * m_leftGrid.cellHeight);
-            m_leftScrollView.transform.localPosition = new Vector3(0, (float)item1.Index * m_leftGrid.cellHeight + m_leftGrid.cellHeight -564, 0);
+            m_leftScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0.0f, 554.0f - m_leftGrid.cellHeight - (float)leftItem.Index * m_leftGrid.cellHeight);
+            m_leftScrollView.transform.localPosition = new Vector3(0, (float)leftItem.Index * m_leftGrid.cellHeight + m_leftGrid.cellHeight -564, 0);
         }
         else if(calcValue < 0)
         {
-            m_leftScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0.0f, -(float)item1.Index * m_leftGrid.cellHeight );
-            m_leftScrollView.transform.localPosition = new Vector3(0, (float)item1.Index*m_leftGrid.cellHeight-10, 0);
+            m_leftScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0.0f, -(float)leftItem.Index * m_leftGrid.cellHeight );
+            m_leftScrollView.transform.localPosition = new Vector3(0, (float)leftItem.Index*m_leftGrid.cellHeight-10, 0);
         }
         
         SelectChangableSlot();
@@ -657,14 +657,14 @@ public class DiaGongZhen : ComponentBase
         return result;
     }
 
-    void SetHorizTableItem(Dorvera_item_1 item1, int slotIndex, bool isInit = true)
+    void SetHorizTableItem(Dorvera_item_1 leftItem, int slotIndex, bool isInit = true)
     {
         HorzSlotItem virSlot;
         
-        int iGeneral = m_inlayData.AdjustEquipPoint(item1.m_equipInfo); 
+        int iGeneral = m_inlayData.AdjustEquipPoint(leftItem.m_equipInfo); 
         List<int> lstSlotArray = m_inlayData.m_Data[iGeneral].SlotArray;
 
-        List<int> lstSortedIndex = GetSortedIndexList(item1.m_equipInfo, lstSlotArray);
+        List<int> lstSortedIndex = GetSortedIndexList(leftItem.m_equipInfo, lstSlotArray);
 
         for (int i = 0; i < lstSortedIndex.Count; ++i)
         {
@@ -672,13 +672,13 @@ public class DiaGongZhen : ComponentBase
             
             if (isInit)
             {
-                var hizSlotItem = NGUITools.AddChild(item1.m_grid.gameObject, m_prfbLeftSubTableItem);
+                var hizSlotItem = NGUITools.AddChild(leftItem.m_grid.gameObject, m_prfbLeftSubTableItem);
                 virSlot = CheckAndAddComp<HorzSlotItem>(hizSlotItem, true);
             }
             else
-                virSlot = CheckAndAddComp<HorzSlotItem>(item1.m_grid.transform.GetChild(i).gameObject, true);
+                virSlot = CheckAndAddComp<HorzSlotItem>(leftItem.m_grid.transform.GetChild(i).gameObject, true);
                 m_horizDiamonds[i] = lstSlotArray[iSlotIndex];
-                if (InlayData.IsSlotUnLock(item1.m_equipInfo, iGeneral, iSlotIndex) == true)
+                if (InlayData.IsSlotUnLock(leftItem.m_equipInfo, iGeneral, iSlotIndex) == true)
                 {
                     if (lstSlotArray[iSlotIndex] == 0)
                     {
@@ -726,12 +726,12 @@ public class DiaGongZhen : ComponentBase
                 // #1: 替换孔上的形态
                 SetHorizTableItem(m_leftList[i], nSlotIndex, false);
 
-                var item1 = m_leftList[i];
+                var leftItem = m_leftList[i];
 
                 var slotInfo = m_slotItemInfoList[nSlotIndex];
                 var equip = slotInfo.m_equipInfo;
 
-                var diamond = item1.m_equipInfo;
+                var diamond = leftItem.m_equipInfo;
             }
         }
     }
@@ -836,8 +836,8 @@ public class DiaGongZhen : ComponentBase
     {
         for (int i = 0; i < m_leftList.Count; ++i)
         {
-            var item1 = m_leftList[i];
-            SetHorizTableItem(item1, -1, false);
+            var leftItem = m_leftList[i];
+            SetHorizTableItem(leftItem, -1, false);
         }
     }
 
