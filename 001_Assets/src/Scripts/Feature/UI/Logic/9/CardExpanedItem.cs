@@ -165,34 +165,34 @@ public class CardExpanedItem : ComponentBase
 		{
 			FB_XianYuZhiYiBase zhiYiData = FB_XianYuZhiYiBaseProvider.Instance.GetDataById(tabId);
 			Vector3 vector = Vector3.one;
-			Vector3 vector2 = Vector3.one;
+			Vector3 chainAttrPos = Vector3.one;
 			Vector3 localPosition = Vector3.one;
 			switch (zhiYiData.Quality)
 			{
 			case 3:
-				vector2 = new Vector3(-4.2f, -124.3f, 0f);
+				chainAttrPos = new Vector3(-4.2f, -124.3f, 0f);
 				vector = new Vector3(165f, 190f, 150f);
 				localPosition = new Vector3(-3f, 25f, -350f);
 				break;
 			case 4:
-				vector2 = new Vector3(-5.31f, -130.1f, 0f);
+				chainAttrPos = new Vector3(-5.31f, -130.1f, 0f);
 				vector = new Vector3(170f, 195f, 150f);
 				localPosition = new Vector3(-3f, 25f, -350f);
 				break;
 			case 5:
-				vector2 = new Vector3(-5.2f, -127.2f, 0f);
+				chainAttrPos = new Vector3(-5.2f, -127.2f, 0f);
 				vector = new Vector3(160f, 190f, 150f);
 				localPosition = new Vector3(-5f, 25f, -350f);
 				break;
 			case 6:
-				vector2 = new Vector3(-15.8f, -130.7f, 0f);
+				chainAttrPos = new Vector3(-15.8f, -130.7f, 0f);
 				vector = new Vector3(180f, 195f, 150f);
 				localPosition = new Vector3(-10f, 25f, -350f);
 				break;
 			}
 			for (int j = 0; j < m_ChainAttr.Length; j++)
 			{
-				m_ChainAttr[j].transform.localPosition = vector2;
+				m_ChainAttr[j].transform.localPosition = chainAttrPos;
 				m_ChainAttr[j].transform.localScale = vector;
 			}
 			m_ChainCenter.transform.localPosition = localPosition;
