@@ -118,21 +118,21 @@ public class BagSetUpUILogic : ComponentBase
         }
         enumerator.Dispose();
 
-        Dictionary<int, List<FB_AutoBindBase>>.Enumerator enumerator2 = m_ClassDataDic.GetEnumerator();
+        Dictionary<int, List<FB_AutoBindBase>>.Enumerator classEnumerator = m_ClassDataDic.GetEnumerator();
         int index = 0;
-        while (enumerator2.MoveNext())
+        while (classEnumerator.MoveNext())
         {
-            if (enumerator2.Current.Value == null)
+            if (classEnumerator.Current.Value == null)
             {
                 continue;
             }
-            if (enumerator2.Current.Value.Count > 0)
+            if (classEnumerator.Current.Value.Count > 0)
             {
-                InitLeftClassInfo(enumerator2.Current.Value[0], index);
+                InitLeftClassInfo(classEnumerator.Current.Value[0], index);
                 index++;
             }
         }
-        enumerator2.Dispose();
+        classEnumerator.Dispose();
 
         m_LeftGrid.Reposition();
         m_LeftScrollView.ResetPosition();
