@@ -65,9 +65,9 @@ public class ShenWangDianData
         {
             var heroId = heroBaseList[i].Id;
             string[] strs = heroBaseList[i].HuanJingEquip.Split('|');
-            foreach (var str in strs)
+            foreach (var idText in strs)
             {
-                int id = int.Parse(str);
+                int id = int.Parse(idText);
                 FB_HuanJingEquip fb = FB_HuanJingEquipProvider.Instance.GetDataById(id);
                 if (fb != null)
                 {
