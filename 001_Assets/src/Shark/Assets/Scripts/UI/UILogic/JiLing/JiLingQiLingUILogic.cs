@@ -667,9 +667,9 @@ public class JiLingQiLingUILogic : ComponentBase
             {
                 if (true == mJiLingData.QLBenTiGongMingisEnough(m_LeftIndex))
                 {
-                    string str = StrDictionary.GetClientDictionaryString(30050204);
+                    string tipText = StrDictionary.GetClientDictionaryString(30050204);
                     string button = StrDictionary.GetClientDictionaryString(11415);
-                    MessageBoxLogic.OpenOptionOkCancelBox(str, null, SetIsLevelUpEnough, null, button, NGUIText.Alignment.Center,
+                    MessageBoxLogic.OpenOptionOkCancelBox(tipText, null, SetIsLevelUpEnough, null, button, NGUIText.Alignment.Center,
                        -1, -1, StrDictionary.GetClientDictionaryString(2010013), StrDictionary.GetClientDictionaryString(2010014));
                     GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
                 }
