@@ -346,18 +346,18 @@ public class StartSoulIllusion : ComponentBase
                 UITool.AdjustLabelXSpace(m_AttName[i], ":");
 
                 XingHunData data = GameManager.gameManager.PlayerDataPool.XingHunData;
-                System.Text.StringBuilder str = MyStrBuilder.Get();
+                System.Text.StringBuilder valueBuilder = MyStrBuilder.Get();
                 if (!data.IsActivityStarSoul(NowSelectId))
                 {
-                    str.Append("[a9a9a9]");
+                    valueBuilder.Append("[a9a9a9]");
                 }
                 else
                 {
-                    str.Append("[399FF6FF]");
+                    valueBuilder.Append("[399FF6FF]");
                 }
-                str.Append(UIManager.GetAttrValueTxt(StarSoulLevelData.GetAttrValueList(i), (EPropertyType)StarSoulLevelData.GetAttrIdList(i), 0));
-                string attrNowValue = str.ToString();
-                MyStrBuilder.Recycle(str);
+                valueBuilder.Append(UIManager.GetAttrValueTxt(StarSoulLevelData.GetAttrValueList(i), (EPropertyType)StarSoulLevelData.GetAttrIdList(i), 0));
+                string attrNowValue = valueBuilder.ToString();
+                MyStrBuilder.Recycle(valueBuilder);
                 m_CurAttItem[i].text = attrNowValue;
             }
         }
