@@ -237,9 +237,9 @@ public class TianXingBaoGe : ComponentBase
                 sb.Append(Utils.Minute);
             }
 
-            string str = sb.ToString();
+            string timeText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            m_TimeLabel.text = str;
+            m_TimeLabel.text = timeText;
 
             m_lastSecond = span.Seconds;
         }
@@ -394,10 +394,10 @@ public class TianXingBaoGe : ComponentBase
     private void OnLabelClick(GameObject go)
     {
         Vector3 lastWorldPos = UICamera.lastWorldPosition;
-        string str = go.GetComponent<UILabel>().GetUrlAtPosition(lastWorldPos);
+        string url = go.GetComponent<UILabel>().GetUrlAtPosition(lastWorldPos);
 
         int nItemId = -1;
-        Int32.TryParse(str, out nItemId);
+        Int32.TryParse(url, out nItemId);
 
         if (nItemId <= 0)
             return;
