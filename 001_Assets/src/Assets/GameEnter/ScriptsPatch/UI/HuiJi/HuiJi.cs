@@ -192,9 +192,9 @@ public class HuiJiLogic : ComponentBase
           UILabel valueLabel = attrDesTr.transform.Find("AttrValue").GetComponent<UILabel>();
           if ((UnityEngine.Object) valueLabel != (UnityEngine.Object) null)
           {
-            string str = string.Empty;
+            string valuePrefix = string.Empty;
             string strValue = index != 1 ? curLevelUp.GetAttrValueList(index).ToString() : ((float) curLevelUp.GetAttrValueList(index) / 10000f * 100f).ToString("f2") + "%";
-            valueLabel.text = str + strValue;
+            valueLabel.text = valuePrefix + strValue;
             valueLabel.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "5FFFB9" : "818181");
           }
         }
@@ -219,9 +219,9 @@ public class HuiJiLogic : ComponentBase
           UILabel valueLabel = attrDesTr.transform.Find("AttrValue").GetComponent<UILabel>();
           if ((UnityEngine.Object) valueLabel != (UnityEngine.Object) null)
           {
-            string str = string.Empty;
+            string valuePrefix = string.Empty;
             string strValue = index != 1 ? nextLevelUp.GetAttrValueList(index).ToString() : ((float) nextLevelUp.GetAttrValueList(index) / 10000f * 100f).ToString("f2") + "%";
-            valueLabel.text = str + strValue;
+            valueLabel.text = valuePrefix + strValue;
             valueLabel.color = Utils.GetColorByString(this.IsContainId(this.m_CurSelectId) ? "5FFFB9" : "818181");
           }
         }
@@ -283,12 +283,12 @@ public class HuiJiLogic : ComponentBase
 
   private string GetValue(int attrId, int value)
   {
-    string str;
+    string valueText;
     if (attrId >= 206 && attrId <= 208 || attrId == 11 || attrId == 95 || attrId == 4 || attrId == 8 || attrId == 47)
-      str = ((float) value / 10000f * 100f).ToString() + "%";
+      valueText = ((float) value / 10000f * 100f).ToString() + "%";
     else
-      str = value.ToString();
-    return str;
+      valueText = value.ToString();
+    return valueText;
   }
 
   private void SetSelectState()
