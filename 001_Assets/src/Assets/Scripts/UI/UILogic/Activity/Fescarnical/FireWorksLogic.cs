@@ -28,16 +28,16 @@ public class FireWorksLogic : ComponentBase
 
     private void InitInspector()
     {
-        AttributeList component = base.transform.GetComponent<AttributeList>();
-        var lstGameObj = component.m_lstGameObj;
+        AttributeList attrList = base.transform.GetComponent<AttributeList>();
+        var lstGameObj = attrList.m_lstGameObj;
         this.m_RewardGrid = lstGameObj[0].GetComponent<UIGrid>();
         this.m_RewardObj = lstGameObj[1];
         this.m_FireWorks = base.CheckAndAddComp<UIItemCtrl>(lstGameObj[2], true, null);
-        var lstSprite = component.m_lstSprite;
-        var lstLabel = component.m_lstLabel;
+        var lstSprite = attrList.m_lstSprite;
+        var lstLabel = attrList.m_lstLabel;
         this.m_TimeLable = lstLabel[0];
         this.m_LeftCountLabel = lstLabel[1];
-        component.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.BuyBtnOnClick)));
+        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.BuyBtnOnClick)));
     }
 
     public void CountDown()
@@ -131,12 +131,12 @@ public class FireWorksLogic : ComponentBase
         {
             return;
         }
-        FB_SYHBonusByStage dataById = FB_SYHBonusByStageProvider.Instance.GetDataById(fb_SYHXianYuShengHuiAward.AwardIdex);
-        if (dataById == null)
+        FB_SYHBonusByStage stageBonus = FB_SYHBonusByStageProvider.Instance.GetDataById(fb_SYHXianYuShengHuiAward.AwardIdex);
+        if (stageBonus == null)
         {
             return;
         }
-        this.FireWorkItemId = dataById.GetItemIDList(0);
+        this.FireWorkItemId = stageBonus.GetItemIDList(0);
         if (this.FireWorkItemId < 0)
         {
             return;
@@ -150,15 +150,15 @@ public class FireWorksLogic : ComponentBase
         {
             if (fb_SYHXianYuShengHuiAward.GetShowItemList(i) > 0)
             {
-                GameObject gameObject = NGUITools.AddChild(this.m_RewardGrid.gameObject, this.m_RewardObj, false);
-                UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(gameObject, true, null);
+                GameObject rewardGo = NGUITools.AddChild(this.m_RewardGrid.gameObject, this.m_RewardObj, false);
+                UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(rewardGo, true, null);
                 CItem citem2 = new CItem();
                 citem2.ItemShowGetPath = false;
                 citem2.ItemId = fb_SYHXianYuShengHuiAward.GetShowItemList(i);
-                FB_EquipAttr dataById2 = FB_EquipAttrProvider.Instance.GetDataById(fb_SYHXianYuShengHuiAward.GetShowItemList(i));
-                if (dataById2 != null && citem2.StartCount != -1)
+                FB_EquipAttr equipAttr = FB_EquipAttrProvider.Instance.GetDataById(fb_SYHXianYuShengHuiAward.GetShowItemList(i));
+                if (equipAttr != null && citem2.StartCount != -1)
                 {
-                    citem2.StartCount = dataById2.StarCount;
+                    citem2.StartCount = equipAttr.StarCount;
                 }
                 uiitemCtrl.ChangeItem(citem2);
                 uiitemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
