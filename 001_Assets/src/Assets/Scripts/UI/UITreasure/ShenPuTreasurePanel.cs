@@ -170,8 +170,8 @@ public class ShenPuTreasurePanel : ComponentBase
 		}
 		for (int i = 0; i < curHunJiangXunBaoTabByPage.ItemIDListLength; i++)
 		{
-			GameObject gameObject = this.m_ItemList.transform.Find(i + "/Select").gameObject;
-			gameObject.SetActive(value: false);
+			GameObject selectGo = this.m_ItemList.transform.Find(i + "/Select").gameObject;
+			selectGo.SetActive(value: false);
 		}
 	}
 
@@ -233,10 +233,10 @@ public class ShenPuTreasurePanel : ComponentBase
 				this.CheckAndAddComp<UIItemCtrl>(this.m_ItemList.transform.Find(i + "/SquareItemBig").gameObject).ChangeItem(cItem, this.m_BitNum);
 				this.CheckAndAddComp<UIItemCtrl>(this.m_ItemList.transform.Find(i + "/SquareItemBig").gameObject).SetBtnOnClickNoneBtnAndNoneGetPath();
 			}
-			GameObject gameObject = this.m_ItemList.transform.Find(i + "/Select").gameObject;
-			if (gameObject.transform.childCount == 0)
+			GameObject selectGo = this.m_ItemList.transform.Find(i + "/Select").gameObject;
+			if (selectGo.transform.childCount == 0)
 			{
-				EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_xunbao_04", gameObject, 0, "BG_FirstEffect", -1);
+				EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_xunbao_04", selectGo, 0, "BG_FirstEffect", -1);
 			}
 			string fellowNameColor = Utils.GetFellowNameColor(commonItem.Quality);
 			this.m_ItemList.transform.Find(i + "/Name").GetComponent<UILabel>().text = fellowNameColor + commonItem.Name;
