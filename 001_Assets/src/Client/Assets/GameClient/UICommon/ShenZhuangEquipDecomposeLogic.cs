@@ -162,12 +162,12 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 		jieLvList.Sort();
 		for (int index = jieLvList.Count - 1; index >= 0; index--)
 		{
-			GameObject gameObject = NGUITools.AddChild(m_Grid_FliterList.gameObject, m_Item_FliterItem);
+			GameObject filterItemGo = NGUITools.AddChild(m_Grid_FliterList.gameObject, m_Item_FliterItem);
 			string clientDictionaryString = StrDictionary.GetClientDictionaryString(m_FliterLvnameStrs[jieLvList[index]]);
-			gameObject.name = jieLvList[index].ToString();
-			gameObject.transform.GetChild(0).GetComponent<UILabel>().text = clientDictionaryString;
-			UIEventListener.Get(gameObject).onClick = OnFliterItemClick;
-			UIChecker.SetActive(gameObject, true);
+			filterItemGo.name = jieLvList[index].ToString();
+			filterItemGo.transform.GetChild(0).GetComponent<UILabel>().text = clientDictionaryString;
+			UIEventListener.Get(filterItemGo).onClick = OnFliterItemClick;
+			UIChecker.SetActive(filterItemGo, true);
 		}
 		m_Grid_FliterList.Reposition();
 		m_Scroll_FliterList.ResetPosition();
@@ -283,12 +283,12 @@ public class ShenZhuangEquipDecomposeLogic : ComponentBase
 	{
 		for (int i = 0; i < m_Grid_EquipList.transform.childCount; i++)
 		{
-			GameObject gameObject = m_Grid_EquipList.transform.GetChild(i).gameObject;
-			if (!gameObject.activeSelf)
+			GameObject equipItemGo = m_Grid_EquipList.transform.GetChild(i).gameObject;
+			if (!equipItemGo.activeSelf)
 			{
 				continue;
 			}
-			UIItemCtrl uIItemCtrl = this.CheckAndAddComp<UIItemCtrl>(gameObject);
+			UIItemCtrl uIItemCtrl = this.CheckAndAddComp<UIItemCtrl>(equipItemGo);
 			if (!(uIItemCtrl == null) && uIItemCtrl.Item != null && uIItemCtrl.Item.ItemGuid >= 0)
 			{
 				if (m_DecomposeGuidList.Contains(uIItemCtrl.Item.ItemGuid))
