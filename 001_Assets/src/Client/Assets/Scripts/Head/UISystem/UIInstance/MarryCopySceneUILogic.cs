@@ -189,11 +189,11 @@ public class MarryCopySceneUILogic : ComponentBase
 		{
 			return;
 		}
-		Transform transform = this.m_ItemRoot.transform;
-		for (int i = 0; i < transform.childCount; i++)
+		Transform itemRootTr = this.m_ItemRoot.transform;
+		for (int i = 0; i < itemRootTr.childCount; i++)
 		{
-			GameObject gameObject = transform.GetChild(i).gameObject;
-			UIItemCtrl uiitemCtrl = this.CheckAndAddComp<UIItemCtrl>(gameObject, true, null);
+			GameObject itemGo = itemRootTr.GetChild(i).gameObject;
+			UIItemCtrl uiitemCtrl = this.CheckAndAddComp<UIItemCtrl>(itemGo, true, null);
 			CItem cItem = new CItem();
 			cItem.ItemId = dataById.GetItemIDList(i);
 			cItem.ItemCount = dataById.GetItemCountList(i);
