@@ -120,11 +120,11 @@ public class TipInvite : ComponentBase
 
 	public void OnAutoRefuseBtnClick()
 	{
-		Transform transform = m_InviteGrid.transform;
-		int childCount = transform.childCount;
+		Transform inviteGridTr = m_InviteGrid.transform;
+		int childCount = inviteGridTr.childCount;
 		for (int i = 0; i < childCount; i++)
 		{
-			Transform child = transform.GetChild(i);
+			Transform child = inviteGridTr.GetChild(i);
 			InviteItem inviteItem = CheckAndAddComp<InviteItem>(child.gameObject, true, null);
 			if (inviteItem != null)
 			{
