@@ -117,22 +117,22 @@ public class InlayPanel : ComponentBase
 		m_isAwake = true;
 		leftBitNum = Utils.GetBitNumOfItemShowTypeList(1002);
 		rightBitNum = Utils.GetBitNumOfItemShowTypeList(1101);
-		AttributeList component = base.transform.GetComponent<AttributeList>();
-		m_leftScrollView = component.m_lstGameObj[0].GetComponent<UIScrollView>();
-		m_leftGrid = component.m_lstGameObj[1].GetComponent<UIGrid>();
-		m_prfbLeftSubTableItem = component.m_lstGameObj[2];
-		m_prfbLeftTableItem = component.m_lstGameObj[3];
-		m_leftTitle = component.m_lstGameObj[4];
-		m_rightContentContainer = component.m_lstGameObj[5];
-		m_rightEquip = CheckAndAddComp<UIItemCtrl>(component.m_lstGameObj[6]);
-		m_diamondLevelUpPanel = component.m_lstGameObj[7];
-		m_selectDiamondListPanel = component.m_lstGameObj[8];
-		m_slotContainer = component.m_lstGameObj[9];
-		m_effectPoint = component.m_lstGameObj[10];
-		m_tipsLabel = component.m_lstGameObj[11].GetComponent<UILabel>();
-		rightDiamondList = component.m_lstGameObj[13].GetComponent<UIGrid>();
-		rightDiamondListItem = component.m_lstGameObj[14];
-		noSlot = component.m_lstGameObj[15];
+		AttributeList attrList = base.transform.GetComponent<AttributeList>();
+		m_leftScrollView = attrList.m_lstGameObj[0].GetComponent<UIScrollView>();
+		m_leftGrid = attrList.m_lstGameObj[1].GetComponent<UIGrid>();
+		m_prfbLeftSubTableItem = attrList.m_lstGameObj[2];
+		m_prfbLeftTableItem = attrList.m_lstGameObj[3];
+		m_leftTitle = attrList.m_lstGameObj[4];
+		m_rightContentContainer = attrList.m_lstGameObj[5];
+		m_rightEquip = CheckAndAddComp<UIItemCtrl>(attrList.m_lstGameObj[6]);
+		m_diamondLevelUpPanel = attrList.m_lstGameObj[7];
+		m_selectDiamondListPanel = attrList.m_lstGameObj[8];
+		m_slotContainer = attrList.m_lstGameObj[9];
+		m_effectPoint = attrList.m_lstGameObj[10];
+		m_tipsLabel = attrList.m_lstGameObj[11].GetComponent<UILabel>();
+		rightDiamondList = attrList.m_lstGameObj[13].GetComponent<UIGrid>();
+		rightDiamondListItem = attrList.m_lstGameObj[14];
+		noSlot = attrList.m_lstGameObj[15];
 		if (itemRoot01 == null)
 		{
 			itemRoot01 = UIManager.CreateEmptyNode(base.gameObject);
@@ -141,15 +141,15 @@ public class InlayPanel : ComponentBase
 		{
 			itemRoot02 = UIManager.CreateEmptyNode(base.gameObject);
 		}
-		m_BtnOneKey = component.m_lstGameObj[16];
+		m_BtnOneKey = attrList.m_lstGameObj[16];
 		UIEventListener.Get(m_BtnOneKey).onClick = OnClickOnKeyInlay;
-		m_BtnLabel = component.m_lstLabel[0];
-		m_PrivilegeStateLabel = component.m_lstLabel[1];
-		component.m_lstUIButton[0].onClick.Add(new EventDelegate(delegate
+		m_BtnLabel = attrList.m_lstLabel[0];
+		m_PrivilegeStateLabel = attrList.m_lstLabel[1];
+		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(delegate
 		{
 			ShopHelper.OpenShopBuyItemById(109000001);
 		}));
-		component.m_lstUIButton[1].onClick.Add(new EventDelegate(delegate
+		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(delegate
 		{
 			UIManager.ShowUI(211, delegate
 			{
@@ -157,7 +157,7 @@ public class InlayPanel : ComponentBase
 				CEventManager.Instance.FireEvent(EEventType.Event_SetDiamondCompoundPanelActiveTab, 2);
 			});
 		}));
-		component.m_lstUIButton[2].onClick.Add(new EventDelegate(OnClickPrivilege));
+		attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(OnClickPrivilege));
 		for (int i = 0; i < m_slotContainer.transform.childCount; i++)
 		{
 			CheckAndAddComp<SlotItemInfo>(m_slotContainer.transform.GetChild(i).GetChild(0).gameObject);
@@ -321,7 +321,7 @@ public class InlayPanel : ComponentBase
 			{
 				continue;
 			}
-			FB_DiamondSet dataById = FB_DiamondSetProvider.Instance.GetDataById(equipPoint);
+			FB_DiamondSet diamondSet = FB_DiamondSetProvider.Instance.GetDataById(equipPoint);
 			for (int j = 0; j < m_inlayData.m_Data[equipPoint].SlotArray.Count; j++)
 			{
 				if (!InlayData.IsSlotUnLock(m_equipList[i], equipPoint, j))
@@ -332,7 +332,7 @@ public class InlayPanel : ComponentBase
 				int slotDiamondId = m_inlayData.m_Data[equipPoint].SlotArray[j];
 				if (slotDiamondId == 0)
 				{
-					if (m_inlayData.IsBagHasThisTypeDiamond(dataById.GetSlotTypeList(j)) && leftTableItemByEquipPoint != null)
+					if (m_inlayData.IsBagHasThisTypeDiamond(diamondSet.GetSlotTypeList(j)) && leftTableItemByEquipPoint != null)
 					{
 						leftTableItemByEquipPoint.ShowHint(true);
 						if (inlayItem == null)
@@ -377,8 +377,8 @@ public class InlayPanel : ComponentBase
 			{
 				continue;
 			}
-			FB_DiamondSet dataById2 = FB_DiamondSetProvider.Instance.GetDataById(equipPoint);
-			if (dataById2 == null)
+			FB_DiamondSet diamondSet = FB_DiamondSetProvider.Instance.GetDataById(equipPoint);
+			if (diamondSet == null)
 			{
 				continue;
 			}
@@ -391,7 +391,7 @@ public class InlayPanel : ComponentBase
 				int slotDiamondId = m_inlayData.m_Data[equipPoint].SlotArray[l];
 				if (slotDiamondId == 0)
 				{
-					if (m_inlayData.IsBagHasThisTypeDiamond(dataById2.GetSlotTypeList(l)))
+					if (m_inlayData.IsBagHasThisTypeDiamond(diamondSet.GetSlotTypeList(l)))
 					{
 						SlotItemInfo slotItemInfo = GetSlotItemInfo(m_equipList[k], l);
 						if (slotItemInfo != null)
@@ -502,18 +502,18 @@ public class InlayPanel : ComponentBase
 		{
 			int equipPoint = m_inlayData.AdjustEquipPoint(equip.m_itemCtrl.Item);
 			List<int> slotArray = m_inlayData.m_Data[equipPoint].SlotArray;
-			FB_DiamondSet dataById = FB_DiamondSetProvider.Instance.GetDataById(equipPoint);
-			eDiamondSetType = (eDiamondSetType)dataById.GetSlotTypeList(0);
+			FB_DiamondSet diamondSet = FB_DiamondSetProvider.Instance.GetDataById(equipPoint);
+			eDiamondSetType = (eDiamondSetType)diamondSet.GetSlotTypeList(0);
 			for (int i = 0; i < slotArray.Count; i++)
 			{
-				FB_DiamondBase dataById2 = FB_DiamondBaseProvider.Instance.GetDataById(slotArray[i]);
+				FB_DiamondBase diamondBase = FB_DiamondBaseProvider.Instance.GetDataById(slotArray[i]);
 				if (!InlayData.IsSlotUnLock(equip.m_itemCtrl.Item, equipPoint, i))
 				{
 					continue;
 				}
 				if (slotArray[i] == 0)
 				{
-					if (!m_inlayData.IsBagHasThisTypeDiamond(dataById.GetSlotTypeList(i)))
+					if (!m_inlayData.IsBagHasThisTypeDiamond(diamondSet.GetSlotTypeList(i)))
 					{
 						break;
 					}
@@ -521,7 +521,7 @@ public class InlayPanel : ComponentBase
 				}
 				else if (result != 0)
 				{
-					int diamondLevel = dataById2.DiamondLevel;
+					int diamondLevel = diamondBase.DiamondLevel;
 					if (diamondLevel < compareLevel)
 					{
 						compareLevel = diamondLevel;
@@ -534,8 +534,8 @@ public class InlayPanel : ComponentBase
 			bool typeChecked = false;
 			for (int j = 0; j < m_slotContainer.transform.childCount && !(m_slotContainer.transform.GetChild(j).GetChild(0).gameObject.name != j.ToString()); j++)
 			{
-				GameObject gameObject = m_slotContainer.transform.GetChild(j).GetChild(0).gameObject;
-				SlotItemInfo slotItemInfo = CheckAndAddComp<SlotItemInfo>(gameObject);
+				GameObject slotGo = m_slotContainer.transform.GetChild(j).GetChild(0).gameObject;
+				SlotItemInfo slotItemInfo = CheckAndAddComp<SlotItemInfo>(slotGo);
 				if (!typeChecked)
 				{
 					typeChecked = true;
@@ -568,8 +568,8 @@ public class InlayPanel : ComponentBase
 				{
 					continue;
 				}
-				FB_DiamondBase dataById3 = FB_DiamondBaseProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.BackPack.ItemList[k].ItemId);
-				if (dataById3 != null && dataById3.SetType == (int)eDiamondSetType && dataById3.DiamondLevel > compareLevel)
+				FB_DiamondBase bagDiamondBase = FB_DiamondBaseProvider.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.BackPack.ItemList[k].ItemId);
+				if (bagDiamondBase != null && bagDiamondBase.SetType == (int)eDiamondSetType && bagDiamondBase.DiamondLevel > compareLevel)
 				{
 					result = SlotCheckResult.OnlyUpgrade;
 					break;
@@ -763,11 +763,11 @@ public class InlayPanel : ComponentBase
 				{
 					continue;
 				}
-				FB_DiamondBase dataById = FB_DiamondBaseProvider.Instance.GetDataById(m_slotItemInfoList[j].m_itemCtrl.Item.ItemId);
-				if (dataById != null)
+				FB_DiamondBase slotDiamondBase = FB_DiamondBaseProvider.Instance.GetDataById(m_slotItemInfoList[j].m_itemCtrl.Item.ItemId);
+				if (slotDiamondBase != null)
 				{
-					FB_DiamondBase dataById2 = FB_DiamondBaseProvider.Instance.GetDataById(diamondTableItem.m_itemCtrl.Item.ItemId);
-					if (dataById2 != null && dataById.DiamondLevel < dataById2.DiamondLevel)
+					FB_DiamondBase tableDiamondBase = FB_DiamondBaseProvider.Instance.GetDataById(diamondTableItem.m_itemCtrl.Item.ItemId);
+					if (tableDiamondBase != null && slotDiamondBase.DiamondLevel < tableDiamondBase.DiamondLevel)
 					{
 						isSent = true;
 						NetworkSystem.Instance.SendMessage(new CG_DiamondInlay_Ask
@@ -1026,13 +1026,13 @@ public class InlayPanel : ComponentBase
 		if (from != null)
 		{
 			ufo = UnityEngine.Object.Instantiate(from.m_itemCtrl.gameObject, to.transform);
-			Transform transform = ufo.transform.Find("ItemCountTxt/label");
-			if (transform != null)
+			Transform countLabelTr = ufo.transform.Find("ItemCountTxt/label");
+			if (countLabelTr != null)
 			{
-				UILabel component = transform.GetComponent<UILabel>();
-				if (component != null)
+				UILabel countLabel = countLabelTr.GetComponent<UILabel>();
+				if (countLabel != null)
 				{
-					component.text = "";
+					countLabel.text = "";
 				}
 			}
 			RefreshDiamondList();
@@ -1299,7 +1299,7 @@ public class InlayPanel : ComponentBase
 		while (m_OneKeyLeftIndex >= 0 && m_OneKeyLeftIndexEnd >= 0 && m_OneKeySlotIndex >= 0)
 		{
 			int key = m_inlayData.AdjustEquipPoint(m_leftList[m_OneKeyLeftIndex].m_equipInfo);
-			FB_DiamondSet dataById = FB_DiamondSetProvider.Instance.GetDataById(key);
+			FB_DiamondSet diamondSet = FB_DiamondSetProvider.Instance.GetDataById(key);
 			List<int> slotArray = m_inlayData.m_Data[key].SlotArray;
 			List<CItem> itemList = GameManager.gameManager.PlayerDataPool.BackPack.ItemList;
 			bool hasDiamond = false;
@@ -1309,8 +1309,8 @@ public class InlayPanel : ComponentBase
 				{
 					continue;
 				}
-				FB_DiamondBase dataById2 = FB_DiamondBaseProvider.Instance.GetDataById(itemList[i].ItemId);
-				if (dataById2 != null && dataById2.SetType == dataById.GetSlotTypeList(m_OneKeySlotIndex))
+				FB_DiamondBase diamondBase = FB_DiamondBaseProvider.Instance.GetDataById(itemList[i].ItemId);
+				if (diamondBase != null && diamondBase.SetType == diamondSet.GetSlotTypeList(m_OneKeySlotIndex))
 				{
 					hasDiamond = true;
 					break;
