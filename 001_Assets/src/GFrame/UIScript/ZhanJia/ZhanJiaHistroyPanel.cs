@@ -146,10 +146,10 @@ public class ZhanJiaHistroyPanel : ComponentBase
 		FB_ShenWangZhanJiaEquip dataById = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(nItem.TabId);
 		if (dataById != null)
 		{
-			Transform transform = ctrl.transform;
-			Transform childTransform = transform.Find("QualityIcon");
+			Transform ctrlTr = ctrl.transform;
+			Transform childTransform = ctrlTr.Find("QualityIcon");
 			childTransform.GetComponent<UISprite>().spriteName = "quality_" + dataById.Quality;
-			childTransform = transform.Find("EffectRoot");
+			childTransform = ctrlTr.Find("EffectRoot");
 			string qualityString = this.GetQualityString(dataById.Quality, 1);
 			EffectManager.Instance.CreateEffect(qualityString, childTransform.gameObject, 0, "Quality3_" + dataById.Component, -1, null, false);
 		}
@@ -213,34 +213,34 @@ public class ZhanJiaHistroyPanel : ComponentBase
 			return;
 		}
 		this.m_noAttr.SetActive(false);
-		FB_ShenWangZhanJiaBase dataById = FB_ShenWangZhanJiaBaseProvider.Instance.GetDataById(this.m_selectedSeasonId);
-		if (dataById == null)
+		FB_ShenWangZhanJiaBase zhanJiaBase = FB_ShenWangZhanJiaBaseProvider.Instance.GetDataById(this.m_selectedSeasonId);
+		if (zhanJiaBase == null)
 		{
 			return;
 		}
-		float attrRatio = (float)dataById.AttrRatio / 10000f;
+		float attrRatio = (float)zhanJiaBase.AttrRatio / 10000f;
 		for (int i = 0; i < sMDShenWangEquip.Count; i++)
 		{
 			SMDShenWangEquip sMDShenWangEquip2 = sMDShenWangEquip[i];
 			if (sMDShenWangEquip2 != null)
 			{
-				FB_ShenWangZhanJiaEquip dataById2 = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(sMDShenWangEquip2.TabId);
-				if (dataById2 != null)
+				FB_ShenWangZhanJiaEquip equipTab = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(sMDShenWangEquip2.TabId);
+				if (equipTab != null)
 				{
-					for (int j = 0; j < dataById2.AttrIdListLength; j++)
+					for (int j = 0; j < equipTab.AttrIdListLength; j++)
 					{
-						if (dataById2.GetAttrIdList(j) < 0)
+						if (equipTab.GetAttrIdList(j) < 0)
 						{
 							break;
 						}
-						if (dataById2.GetAttrIdList(j) != 319 && dataById2.GetAttrIdList(j) != 320)
+						if (equipTab.GetAttrIdList(j) != 319 && equipTab.GetAttrIdList(j) != 320)
 						{
-							int equipAttrValue = (int)((float)dataById2.GetAttrValueList(j) * attrRatio);
-							if (attrIdList.Contains(dataById2.GetAttrIdList(j)))
+							int equipAttrValue = (int)((float)equipTab.GetAttrValueList(j) * attrRatio);
+							if (attrIdList.Contains(equipTab.GetAttrIdList(j)))
 							{
 								for (int k = 0; k < attrIdList.Count; k++)
 								{
-									if (attrIdList[k] == dataById2.GetAttrIdList(j))
+									if (attrIdList[k] == equipTab.GetAttrIdList(j))
 									{
 										attrValueList[k] += (long)equipAttrValue;
 										break;
@@ -249,57 +249,57 @@ public class ZhanJiaHistroyPanel : ComponentBase
 							}
 							else
 							{
-								attrIdList.Add(dataById2.GetAttrIdList(j));
+								attrIdList.Add(equipTab.GetAttrIdList(j));
 								attrValueList.Add((long)equipAttrValue);
 							}
 						}
 					}
 				}
-				FB_ShenWangZhanJiaLegendAttr dataById3 = FB_ShenWangZhanJiaLegendAttrProvider.Instance.GetDataById(this.m_selectedSeasonId * 100000 + sMDShenWangEquip2.TabId);
-				if (dataById3 != null)
+				FB_ShenWangZhanJiaLegendAttr legendAttr = FB_ShenWangZhanJiaLegendAttrProvider.Instance.GetDataById(this.m_selectedSeasonId * 100000 + sMDShenWangEquip2.TabId);
+				if (legendAttr != null)
 				{
-					for (int l = 0; l < dataById3.AttrIdListLength; l++)
+					for (int l = 0; l < legendAttr.AttrIdListLength; l++)
 					{
-						if (dataById3.GetAttrIdList(l) < 0)
+						if (legendAttr.GetAttrIdList(l) < 0)
 						{
 							break;
 						}
-						if (attrIdList.Contains(dataById3.GetAttrIdList(l)))
+						if (attrIdList.Contains(legendAttr.GetAttrIdList(l)))
 						{
 							for (int m = 0; m < attrIdList.Count; m++)
 							{
-								if (attrIdList[m] == dataById3.GetAttrIdList(l))
+								if (attrIdList[m] == legendAttr.GetAttrIdList(l))
 								{
-									attrValueList[m] += dataById3.GetAttrValueList(l);
+									attrValueList[m] += legendAttr.GetAttrValueList(l);
 									break;
 								}
 							}
 						}
 						else
 						{
-							attrIdList.Add(dataById3.GetAttrIdList(l));
-							attrValueList.Add((long)dataById3.GetAttrValueList(l));
+							attrIdList.Add(legendAttr.GetAttrIdList(l));
+							attrValueList.Add((long)legendAttr.GetAttrValueList(l));
 						}
 					}
 				}
 				int levelUpId = sMDShenWangEquip2.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 1, sMDShenWangEquip2.Component);
-				FB_ShenWangZhanJiaMakeLevelUp dataById4 = FB_ShenWangZhanJiaMakeLevelUpProvider.Instance.GetDataById(levelUpId);
-				if (dataById4 != null)
+				FB_ShenWangZhanJiaMakeLevelUp makeLevelUp = FB_ShenWangZhanJiaMakeLevelUpProvider.Instance.GetDataById(levelUpId);
+				if (makeLevelUp != null)
 				{
-					for (int n = 0; n < dataById4.AttrIdListLength; n++)
+					for (int n = 0; n < makeLevelUp.AttrIdListLength; n++)
 					{
-						if (dataById4.GetAttrIdList(n) < 0)
+						if (makeLevelUp.GetAttrIdList(n) < 0)
 						{
 							break;
 						}
-						if (dataById4.GetAttrIdList(n) != 319 && dataById4.GetAttrIdList(n) != 320)
+						if (makeLevelUp.GetAttrIdList(n) != 319 && makeLevelUp.GetAttrIdList(n) != 320)
 						{
-							int levelAttrValue = (int)((float)dataById4.GetAttrValueList(n) * attrRatio);
-							if (attrIdList.Contains(dataById4.GetAttrIdList(n)))
+							int levelAttrValue = (int)((float)makeLevelUp.GetAttrValueList(n) * attrRatio);
+							if (attrIdList.Contains(makeLevelUp.GetAttrIdList(n)))
 							{
 								for (int listIndex = 0; listIndex < attrIdList.Count; listIndex++)
 								{
-									if (attrIdList[listIndex] == dataById4.GetAttrIdList(n))
+									if (attrIdList[listIndex] == makeLevelUp.GetAttrIdList(n))
 									{
 										attrValueList[listIndex] += (long)levelAttrValue;
 										break;
@@ -308,60 +308,60 @@ public class ZhanJiaHistroyPanel : ComponentBase
 							}
 							else
 							{
-								attrIdList.Add(dataById4.GetAttrIdList(n));
+								attrIdList.Add(makeLevelUp.GetAttrIdList(n));
 								attrValueList.Add((long)levelAttrValue);
 							}
 						}
 					}
 				}
 				int practiceLevelUpId = this.m_selectedSeasonId * 100000 + sMDShenWangEquip2.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 2, sMDShenWangEquip2.Component);
-				FB_ShenWangZhanJiaPracticeLevelUp dataById5 = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(practiceLevelUpId);
-				if (dataById5 != null)
+				FB_ShenWangZhanJiaPracticeLevelUp practiceLevelUp = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(practiceLevelUpId);
+				if (practiceLevelUp != null)
 				{
-					for (int attrIndex = 0; attrIndex < dataById5.AttrIdListLength; attrIndex++)
+					for (int attrIndex = 0; attrIndex < practiceLevelUp.AttrIdListLength; attrIndex++)
 					{
-						if (dataById5.GetAttrIdList(attrIndex) < 0)
+						if (practiceLevelUp.GetAttrIdList(attrIndex) < 0)
 						{
 							break;
 						}
-						if (attrIdList.Contains(dataById5.GetAttrIdList(attrIndex)))
+						if (attrIdList.Contains(practiceLevelUp.GetAttrIdList(attrIndex)))
 						{
 							for (int listIndex = 0; listIndex < attrIdList.Count; listIndex++)
 							{
-								if (attrIdList[listIndex] == dataById5.GetAttrIdList(attrIndex))
+								if (attrIdList[listIndex] == practiceLevelUp.GetAttrIdList(attrIndex))
 								{
-									attrValueList[listIndex] += dataById5.GetAttrValueList(attrIndex);
+									attrValueList[listIndex] += practiceLevelUp.GetAttrValueList(attrIndex);
 									break;
 								}
 							}
 						}
 						else
 						{
-							attrIdList.Add(dataById5.GetAttrIdList(attrIndex));
-							attrValueList.Add((long)dataById5.GetAttrValueList(attrIndex));
+							attrIdList.Add(practiceLevelUp.GetAttrIdList(attrIndex));
+							attrValueList.Add((long)practiceLevelUp.GetAttrValueList(attrIndex));
 						}
 					}
-					for (int legendIndex = 0; legendIndex < dataById5.LegendAttrIdListLength; legendIndex++)
+					for (int legendIndex = 0; legendIndex < practiceLevelUp.LegendAttrIdListLength; legendIndex++)
 					{
-						if (dataById5.GetLegendAttrIdList(legendIndex) < 0)
+						if (practiceLevelUp.GetLegendAttrIdList(legendIndex) < 0)
 						{
 							break;
 						}
-						if (attrIdList.Contains(dataById5.GetLegendAttrIdList(legendIndex)))
+						if (attrIdList.Contains(practiceLevelUp.GetLegendAttrIdList(legendIndex)))
 						{
 							for (int listIndex = 0; listIndex < attrIdList.Count; listIndex++)
 							{
-								if (attrIdList[listIndex] == dataById5.GetLegendAttrIdList(legendIndex))
+								if (attrIdList[listIndex] == practiceLevelUp.GetLegendAttrIdList(legendIndex))
 								{
-									attrValueList[listIndex] += dataById5.GetLegendAttrValueList(legendIndex);
+									attrValueList[listIndex] += practiceLevelUp.GetLegendAttrValueList(legendIndex);
 									break;
 								}
 							}
 						}
 						else
 						{
-							attrIdList.Add(dataById5.GetLegendAttrIdList(legendIndex));
-							attrValueList.Add((long)dataById5.GetLegendAttrValueList(legendIndex));
+							attrIdList.Add(practiceLevelUp.GetLegendAttrIdList(legendIndex));
+							attrValueList.Add((long)practiceLevelUp.GetLegendAttrValueList(legendIndex));
 						}
 					}
 				}
@@ -518,13 +518,13 @@ public class ZhanJiaHistroyPanel : ComponentBase
 
 	public int SortBagItem(SMDShenWangEquip vItem1, SMDShenWangEquip vItem2)
 	{
-		FB_ShenWangZhanJiaEquip dataById = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(vItem1.TabId);
-		if (dataById == null)
+		FB_ShenWangZhanJiaEquip firstEquip = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(vItem1.TabId);
+		if (firstEquip == null)
 		{
 			return 1;
 		}
-		FB_ShenWangZhanJiaEquip dataById2 = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(vItem2.TabId);
-		if (dataById2 == null)
+		FB_ShenWangZhanJiaEquip secondEquip = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(vItem2.TabId);
+		if (secondEquip == null)
 		{
 			return -1;
 		}
@@ -548,28 +548,28 @@ public class ZhanJiaHistroyPanel : ComponentBase
 		}
 		else
 		{
-			if (dataById.Component != dataById2.Component)
+			if (firstEquip.Component != secondEquip.Component)
 			{
-				if (dataById.Component == 100)
+				if (firstEquip.Component == 100)
 				{
 					return -1;
 				}
-				if (dataById.Component == -1)
+				if (firstEquip.Component == -1)
 				{
 					return 1;
 				}
-				if (dataById2.Component == 100)
+				if (secondEquip.Component == 100)
 				{
 					return 1;
 				}
-				if (dataById2.Component == -1)
+				if (secondEquip.Component == -1)
 				{
 					return -1;
 				}
 			}
-			if (dataById.Quality != dataById2.Quality)
+			if (firstEquip.Quality != secondEquip.Quality)
 			{
-				if (dataById.Quality > dataById2.Quality)
+				if (firstEquip.Quality > secondEquip.Quality)
 				{
 					return -1;
 				}
@@ -577,9 +577,9 @@ public class ZhanJiaHistroyPanel : ComponentBase
 			}
 			else
 			{
-				if (dataById.Component != dataById2.Component)
+				if (firstEquip.Component != secondEquip.Component)
 				{
-					if (dataById.Component < dataById2.Component)
+					if (firstEquip.Component < secondEquip.Component)
 					{
 						return -1;
 					}
@@ -587,9 +587,9 @@ public class ZhanJiaHistroyPanel : ComponentBase
 				}
 				else
 				{
-					if (dataById.Stage != dataById2.Stage)
+					if (firstEquip.Stage != secondEquip.Stage)
 					{
-						if (dataById.Stage > dataById2.Stage)
+						if (firstEquip.Stage > secondEquip.Stage)
 						{
 							return -1;
 						}
