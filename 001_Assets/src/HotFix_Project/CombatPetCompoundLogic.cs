@@ -81,10 +81,10 @@ public class CombatPetCompoundLogic : ComponentBase
 		lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.PutInBtnOnClick)));
 		lstUIButton[1].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.RongLianOnClick)));
 		lstUIButton[2].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.PiLiangRongLianOnClick)));
-		Transform transform = this.m_AddIcons.transform;
-		this.m_RightItemCtrl_1.AddIcon = transform.GetChild(0).gameObject;
-		this.m_RightItemCtrl_2.AddIcon = transform.GetChild(1).gameObject;
-		this.m_RightItemCtrl_3.AddIcon = transform.GetChild(2).gameObject;
+		Transform addIconsTr = this.m_AddIcons.transform;
+		this.m_RightItemCtrl_1.AddIcon = addIconsTr.GetChild(0).gameObject;
+		this.m_RightItemCtrl_2.AddIcon = addIconsTr.GetChild(1).gameObject;
+		this.m_RightItemCtrl_3.AddIcon = addIconsTr.GetChild(2).gameObject;
 	}
 
 	private void ResetUnitList()
