@@ -412,10 +412,10 @@ public class GuildLuckyPacketUI: ComponentBase
 
 	private void SetTabActive(Transform t, bool bActive)
 	{
-		Transform transform = t.Find("ActivityBtn");
-		if (!(transform == null))
+		Transform activityBtnTr = t.Find("ActivityBtn");
+		if (!(activityBtnTr == null))
 		{
-			transform.gameObject.SetActive(bActive);
+			activityBtnTr.gameObject.SetActive(bActive);
 		}
 	}
 
