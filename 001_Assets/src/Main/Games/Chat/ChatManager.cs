@@ -400,31 +400,31 @@ public class ChatManager
 			int vCount = (int)nParam2;
 			ItemTool.GetItemNameAndQuality(itemId, out var nName2, out var rankLv);
 			string nStr = ChatTool.SetTextColor(ColorManager.ItemQualityColor[rankLv], nName2);
-			FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(itemId);
-			message = ((dataById2 == null || dataById2.ClassID != 17) ? StrDictionary.GetClientDictionaryString(2214, vCount, nStr) : StrDictionary.GetClientDictionaryString(2244, vCount, nStr));
+			FB_CommonItem commonItem = FB_CommonItemProvider.Instance.GetDataById(itemId);
+			message = ((commonItem == null || commonItem.ClassID != 17) ? StrDictionary.GetClientDictionaryString(2214, vCount, nStr) : StrDictionary.GetClientDictionaryString(2244, vCount, nStr));
 			break;
 		}
 		case ESystemMessageType.ESystemMessageType_ExpChange:
 		{
 			long expCount = (long)nParam1;
-			int num4 = (int)nParam2;
+			int moneyAmount = (int)nParam2;
 			long moneyTempID = (long)nParam3;
 			string moneyName = StrDictionary.GetClientDictionaryString(1672003);
-			if (num4 <= 0 && moneyTempID <= 0)
+			if (moneyAmount <= 0 && moneyTempID <= 0)
 			{
 				message = StrDictionary.GetClientDictionaryString(2215, expCount, moneyName);
 			}
-			else if (num4 > 0 && moneyTempID <= 0)
+			else if (moneyAmount > 0 && moneyTempID <= 0)
 			{
-				message = StrDictionary.GetClientDictionaryString(2216, expCount, moneyName, num4, moneyName);
+				message = StrDictionary.GetClientDictionaryString(2216, expCount, moneyName, moneyAmount, moneyName);
 			}
-			else if (num4 <= 0 && moneyTempID > 0)
+			else if (moneyAmount <= 0 && moneyTempID > 0)
 			{
 				message = StrDictionary.GetClientDictionaryString(2224, expCount, moneyName, moneyTempID, moneyName);
 			}
 			else
 			{
-				message = StrDictionary.GetClientDictionaryString(2225, expCount, moneyName, moneyTempID, moneyName, num4, moneyName);
+				message = StrDictionary.GetClientDictionaryString(2225, expCount, moneyName, moneyTempID, moneyName, moneyAmount, moneyName);
 			}
 			break;
 		}
@@ -466,21 +466,21 @@ public class ChatManager
 			}
 			else
 			{
-				FB_RevivePrice dataById = FB_RevivePriceProvider.Instance.GetDataById(2);
-				if (dataById != null)
+				FB_RevivePrice revivePrice = FB_RevivePriceProvider.Instance.GetDataById(2);
+				if (revivePrice != null)
 				{
-					for (int i = 0; i < dataById.PriceRangeListLength; i++)
+					for (int i = 0; i < revivePrice.PriceRangeListLength; i++)
 					{
-						if (missionDataById - 3 == dataById.GetPriceRangeList(i))
+						if (missionDataById - 3 == revivePrice.GetPriceRangeList(i))
 						{
-							price = dataById.GetPriceList(i);
-							content4 = Utils.GetMoneyName((MONEYTYPE)dataById.GetPriceTypeList(i));
+							price = revivePrice.GetPriceList(i);
+							content4 = Utils.GetMoneyName((MONEYTYPE)revivePrice.GetPriceTypeList(i));
 							break;
 						}
-						if (missionDataById - 3 > dataById.GetPriceRangeList(i) && (i + 1 >= dataById.PriceRangeListLength || missionDataById - 3 < dataById.GetPriceRangeList(i + 1)))
+						if (missionDataById - 3 > revivePrice.GetPriceRangeList(i) && (i + 1 >= revivePrice.PriceRangeListLength || missionDataById - 3 < revivePrice.GetPriceRangeList(i + 1)))
 						{
-							price = dataById.GetPriceList(i);
-							content4 = Utils.GetMoneyName((MONEYTYPE)dataById.GetPriceTypeList(i));
+							price = revivePrice.GetPriceList(i);
+							content4 = Utils.GetMoneyName((MONEYTYPE)revivePrice.GetPriceTypeList(i));
 							break;
 						}
 					}
