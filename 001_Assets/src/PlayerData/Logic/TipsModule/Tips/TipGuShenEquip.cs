@@ -312,8 +312,8 @@ public class TipGuShenEquip : ComponentBase
 		_ = m_Data.Component;
 		if (m_FenJieAttrTip != null && m_FenJieAttrRoot.transform.childCount == 0)
 		{
-			GameObject gameObject = NGUITools.AddChild(m_FenJieAttrRoot, m_FenJieAttrTip);
-			CheckAndAddComp<JieYuanFenJieTip>(gameObject).InitFenJie(m_EquipItem);
+			GameObject fenJieAttrGo = NGUITools.AddChild(m_FenJieAttrRoot, m_FenJieAttrTip);
+			CheckAndAddComp<JieYuanFenJieTip>(fenJieAttrGo).InitFenJie(m_EquipItem);
 		}
 	}
 
@@ -321,8 +321,8 @@ public class TipGuShenEquip : ComponentBase
 	{
 		if (m_BaseAttrTip != null && m_BaseAttrRoot.transform.childCount == 0)
 		{
-			GameObject gameObject = NGUITools.AddChild(m_BaseAttrRoot, m_BaseAttrTip);
-			CheckAndAddComp<BaseDataTips>(gameObject).InitGuShenBaseAttr(m_EquipItem.Id, m_EquipItem.Guid, true, m_IsEquip);
+			GameObject baseAttrGo = NGUITools.AddChild(m_BaseAttrRoot, m_BaseAttrTip);
+			CheckAndAddComp<BaseDataTips>(baseAttrGo).InitGuShenBaseAttr(m_EquipItem.Id, m_EquipItem.Guid, true, m_IsEquip);
 		}
 	}
 
@@ -331,8 +331,8 @@ public class TipGuShenEquip : ComponentBase
 		if (m_Data.PassiveSkillId > 0 && m_EquipPassiveTip != null && m_EquipPassiveRoot != null
 		    && m_EquipPassiveRoot.transform.childCount == 0)
 		{
-			GameObject gameObject = NGUITools.AddChild(m_EquipPassiveRoot, m_EquipPassiveTip);
-			CheckAndAddComp<EquipPassiveTip>(gameObject).SetGuShenDesc(m_EquipItem);
+			GameObject passiveTipGo = NGUITools.AddChild(m_EquipPassiveRoot, m_EquipPassiveTip);
+			CheckAndAddComp<EquipPassiveTip>(passiveTipGo).SetGuShenDesc(m_EquipItem);
 		}
 	}
 
@@ -342,8 +342,8 @@ public class TipGuShenEquip : ComponentBase
 		{
 			if (m_EquipItem.Guid <= 0)
 			{
-				GameObject gameObject = NGUITools.AddChild(m_MiracleAttrRoot, m_MiracleOrXiLianAttrTip);
-				CheckAndAddComp<LegendOrXiLianTips>(gameObject).InitRandomMiracleAttr(m_Data);
+				GameObject miracleAttrGo = NGUITools.AddChild(m_MiracleAttrRoot, m_MiracleOrXiLianAttrTip);
+				CheckAndAddComp<LegendOrXiLianTips>(miracleAttrGo).InitRandomMiracleAttr(m_Data);
 			}
 			else if (m_EquipItem.AttrAndValue != null && m_EquipItem.AttrAndValue.Count > 0)
 			{
