@@ -19,47 +19,47 @@ public class ShopChengPanel : ComponentBase
 		this.m_Fen = Utils.Minute2;
 		this.m_DayBuy = StrDictionary.GetClientDictionaryString(2020014, new object[0]);
 		this.m_WeedkBuy = StrDictionary.GetClientDictionaryString(2020006, new object[0]);
-		AttributeList component = base.GetAttrList();
+		AttributeList attrList = base.GetAttrList();
 		this.m_Atlas = new UIAtlas[]
 		{
-			component.m_lstGameObj[0].GetComponent<UIAtlas>(),
-			component.m_lstGameObj[1].GetComponent<UIAtlas>()
+			attrList.m_lstGameObj[0].GetComponent<UIAtlas>(),
+			attrList.m_lstGameObj[1].GetComponent<UIAtlas>()
 		};
-		this.m_ShopBuy = component.m_lstGameObj[2];
-		this.m_GemBtn = component.m_lstGameObj[3];
-		this.m_StrMatialBtn = component.m_lstGameObj[4];
-		this.m_LimitBuyBtn = component.m_lstGameObj[5];
-		this.m_ShangCheng = component.m_lstGameObj[6];
-		this.m_GridCheng = component.m_lstGameObj[7];
+		this.m_ShopBuy = attrList.m_lstGameObj[2];
+		this.m_GemBtn = attrList.m_lstGameObj[3];
+		this.m_StrMatialBtn = attrList.m_lstGameObj[4];
+		this.m_LimitBuyBtn = attrList.m_lstGameObj[5];
+		this.m_ShangCheng = attrList.m_lstGameObj[6];
+		this.m_GridCheng = attrList.m_lstGameObj[7];
 		this.m_GridChengTr = this.m_GridCheng.transform;
-		this.m_ShopItem = component.m_lstGameObj[8];
-		this.m_Item = component.m_lstGameObj[9];
-		this.m_PriceChange = component.m_lstGameObj[10];
-		this.m_Default = component.m_lstGameObj[11];
-		this.m_Money = component.m_lstGameObj[12];
-		this.m_BuyKeyBoard = component.m_lstGameObj[13];
-		this.m_BuyKeyBoardPref = component.m_lstGameObj[14];
-		this.m_BuyInputNum = component.m_lstGameObj[15];
-		this.limitCount = component.m_lstGameObj[16].GetComponent<UILabel>();
-		this.leftBuyCount = component.m_lstGameObj[17].GetComponent<UILabel>();
-		this.m_ShopItemDisplayRoot = component.m_lstGameObj[18].transform;
-		this.m_ItemList = component.m_lstGameObj[19];
-		this.m_ShopItemDisplayNameLab = component.m_lstGameObj[20].GetComponent<UILabel>();
-		this.m_ShopRefresh = component.m_lstGameObj[21];
-		this.m_CItemSquareSmall = component.m_lstGameObj[22];
-		this.CheckAndAddComp<RepeatPressEventTrigger>(component.m_lstGameObj[23], true, null).onPress.AddListener(new UnityAction(this.OnclickPlusButton));
-		this.CheckAndAddComp<RepeatPressEventTrigger>(component.m_lstGameObj[24], true, null).onPress.AddListener(new UnityAction(this.OnClickMinusButton));
-		this.m_LimitRedPoint = component.m_lstGameObj[25];
-		this.m_BuyBtnRedPoint = component.m_lstGameObj[26];
-		component.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.LimitBuybtnClick)));
-		component.m_lstUIButton[1].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.ShopGemBtnClick)));
-		component.m_lstUIButton[2].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.StrMatialBtnClick)));
-		component.m_lstUIButton[3].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.VipBuyBtnClick)));
-		component.m_lstUIButton[4].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnClickRefreshBtn)));
-		component.m_lstUIButton[5].onClick.Add(new EventDelegate(new EventDelegate.CallbackWithGO(this.BuyNumInputButton), component.m_lstUIButton[0].gameObject));
-		component.m_lstUIButton[6].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnclickPlusButton)));
-		component.m_lstUIButton[7].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnClickMinusButton)));
-		component.m_lstUIButton[8].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnClickBuyButton)));
+		this.m_ShopItem = attrList.m_lstGameObj[8];
+		this.m_Item = attrList.m_lstGameObj[9];
+		this.m_PriceChange = attrList.m_lstGameObj[10];
+		this.m_Default = attrList.m_lstGameObj[11];
+		this.m_Money = attrList.m_lstGameObj[12];
+		this.m_BuyKeyBoard = attrList.m_lstGameObj[13];
+		this.m_BuyKeyBoardPref = attrList.m_lstGameObj[14];
+		this.m_BuyInputNum = attrList.m_lstGameObj[15];
+		this.limitCount = attrList.m_lstGameObj[16].GetComponent<UILabel>();
+		this.leftBuyCount = attrList.m_lstGameObj[17].GetComponent<UILabel>();
+		this.m_ShopItemDisplayRoot = attrList.m_lstGameObj[18].transform;
+		this.m_ItemList = attrList.m_lstGameObj[19];
+		this.m_ShopItemDisplayNameLab = attrList.m_lstGameObj[20].GetComponent<UILabel>();
+		this.m_ShopRefresh = attrList.m_lstGameObj[21];
+		this.m_CItemSquareSmall = attrList.m_lstGameObj[22];
+		this.CheckAndAddComp<RepeatPressEventTrigger>(attrList.m_lstGameObj[23], true, null).onPress.AddListener(new UnityAction(this.OnclickPlusButton));
+		this.CheckAndAddComp<RepeatPressEventTrigger>(attrList.m_lstGameObj[24], true, null).onPress.AddListener(new UnityAction(this.OnClickMinusButton));
+		this.m_LimitRedPoint = attrList.m_lstGameObj[25];
+		this.m_BuyBtnRedPoint = attrList.m_lstGameObj[26];
+		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.LimitBuybtnClick)));
+		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.ShopGemBtnClick)));
+		attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.StrMatialBtnClick)));
+		attrList.m_lstUIButton[3].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.VipBuyBtnClick)));
+		attrList.m_lstUIButton[4].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnClickRefreshBtn)));
+		attrList.m_lstUIButton[5].onClick.Add(new EventDelegate(new EventDelegate.CallbackWithGO(this.BuyNumInputButton), attrList.m_lstUIButton[0].gameObject));
+		attrList.m_lstUIButton[6].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnclickPlusButton)));
+		attrList.m_lstUIButton[7].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnClickMinusButton)));
+		attrList.m_lstUIButton[8].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnClickBuyButton)));
 		this.m_ShopPrefDetailCItemBitNum = Utils.GetBitNumOfItemShowTypeList(2601);
 		this.m_ShopDisplayCItemBitNum = Utils.GetBitNumOfItemShowTypeList(2602);
 		this.m_ShopPrefDetailDiamondCItemBitNum = Utils.GetBitNumOfItemShowTypeList(2603);
@@ -68,9 +68,9 @@ public class ShopChengPanel : ComponentBase
 		{
 			this.itemRoot01 = UIManager.CreateEmptyNode(base.gameObject);
 		}
-		GameObject gameObject = NGUITools.AddChild(this.m_ShopItemDisplayRoot.gameObject, this.m_CItemSquareSmall, false);
-		gameObject.SetActive(true);
-		this.shopItemDisplay = this.CheckAndAddComp<UIItemCtrl>(gameObject, true, null);
+		GameObject displayItemGo = NGUITools.AddChild(this.m_ShopItemDisplayRoot.gameObject, this.m_CItemSquareSmall, false);
+		displayItemGo.SetActive(true);
+		this.shopItemDisplay = this.CheckAndAddComp<UIItemCtrl>(displayItemGo, true, null);
 		this.m_money = GameManager.gameManager.PlayerDataPool.Money;
 		this.InitPanel();
 		this.OnEnable();
@@ -264,28 +264,28 @@ public class ShopChengPanel : ComponentBase
 
 	private int GetShopTypeId(int itemId)
 	{
-		FB_CommonItem dataById = FB_CommonItemProvider.Instance.GetDataById(itemId / 10);
-		if (dataById != null)
+		FB_CommonItem commonItem = FB_CommonItemProvider.Instance.GetDataById(itemId / 10);
+		if (commonItem != null)
 		{
 			int getPathId = 0;
-			FB_GetPathInfo dataById2 = FB_GetPathInfoProvider.Instance.GetDataById(dataById.GetPathID);
-			if (dataById2 == null)
+			FB_GetPathInfo getPathInfo = FB_GetPathInfoProvider.Instance.GetDataById(commonItem.GetPathID);
+			if (getPathInfo == null)
 			{
 				LogModule.ErrorLog("get pathInfo error", new object[0]);
 				return -1;
 			}
-			getPathId = dataById2.GetGetPathInfoIDList(itemId % 10);
-			FB_GetPathBase dataById3 = FB_GetPathBaseProvider.Instance.GetDataById(getPathId);
-			if (dataById3 == null)
+			getPathId = getPathInfo.GetGetPathInfoIDList(itemId % 10);
+			FB_GetPathBase getPathBase = FB_GetPathBaseProvider.Instance.GetDataById(getPathId);
+			if (getPathBase == null)
 			{
 				LogModule.ErrorLog("get pathBase error", new object[0]);
 				return -1;
 			}
-			if (dataById3.GetParamList(5) != -1)
+			if (getPathBase.GetParamList(5) != -1)
 			{
-				this.ExItemId = dataById3.GetParamList(5);
+				this.ExItemId = getPathBase.GetParamList(5);
 			}
-			return dataById3.GetParamList(4);
+			return getPathBase.GetParamList(4);
 		}
 		return -1;
 	}
@@ -398,9 +398,9 @@ public class ShopChengPanel : ComponentBase
 				{
 					itemList[i].Discount = 10;
 				}
-				GameObject gameObject = this.AddShopItemPref(itemList[i]);
-				this.SetShopItemSoldOutSymble(gameObject, itemList[i].Count, itemList[i].GoodsId);
-				this.SetShopItemPrefDetails(gameObject, itemList[i]);
+				GameObject shopItemGo = this.AddShopItemPref(itemList[i]);
+				this.SetShopItemSoldOutSymble(shopItemGo, itemList[i].Count, itemList[i].GoodsId);
+				this.SetShopItemPrefDetails(shopItemGo, itemList[i]);
 			}
 		}
 		this.m_GridCheng.GetComponent<UIGrid>().Reposition();
@@ -438,10 +438,10 @@ public class ShopChengPanel : ComponentBase
 
 	private void SetShopItemSoldOutSymble(GameObject pref, int mLimitCount, int nShopItemId)
 	{
-		GameObject gameObject = pref.transform.Find("SoldOut").gameObject;
+		GameObject soldOutGo = pref.transform.Find("SoldOut").gameObject;
 		GameObject weekLimitObj = pref.transform.Find("WeekLimitBuy").gameObject;
 		GameObject dayLimitObj = pref.transform.Find("DayLimitBuy").gameObject;
-		gameObject.SetActive(false);
+		soldOutGo.SetActive(false);
 		weekLimitObj.SetActive(false);
 		dayLimitObj.SetActive(false);
 		FB_ShopItem dataById = FB_ShopItemProvider.Instance.GetDataById(nShopItemId);
@@ -453,7 +453,7 @@ public class ShopChengPanel : ComponentBase
 		{
 			if (mLimitCount <= 0)
 			{
-				gameObject.SetActive(true);
+				soldOutGo.SetActive(true);
 			}
 			else if (mLimitCount < 900000)
 			{
@@ -471,24 +471,24 @@ public class ShopChengPanel : ComponentBase
 
 	private void SetShopItemPrefDetails(GameObject pref, ShopGoodsInfo shopGoodsInfo)
 	{
-		FB_CommonItem dataById = FB_CommonItemProvider.Instance.GetDataById(shopGoodsInfo.ItemId);
-		if (dataById != null)
+		FB_CommonItem commonItem = FB_CommonItemProvider.Instance.GetDataById(shopGoodsInfo.ItemId);
+		if (commonItem != null)
 		{
-			GameObject gameObject = pref.transform.Find("SquareItemBig").gameObject;
-			gameObject.SetActive(true);
-			gameObject.transform.localPosition = new Vector3(-119f, 1f, 0f);
-			UIItemCtrl uiitemCtrl = this.CheckAndAddComp<UIItemCtrl>(gameObject, true, null);
+			GameObject itemIconGo = pref.transform.Find("SquareItemBig").gameObject;
+			itemIconGo.SetActive(true);
+			itemIconGo.transform.localPosition = new Vector3(-119f, 1f, 0f);
+			UIItemCtrl uiitemCtrl = this.CheckAndAddComp<UIItemCtrl>(itemIconGo, true, null);
 			int vType = shopGoodsInfo.GoodsId / 1000000;
-			FB_ShopType dataById2 = FB_ShopTypeProvider.Instance.GetDataById(vType);
+			FB_ShopType shopType = FB_ShopTypeProvider.Instance.GetDataById(vType);
 			Games.Item.CItem citem = new Games.Item.CItem();
 			citem.ItemId = shopGoodsInfo.ItemId;
-			if (dataById2 != null)
+			if (shopType != null)
 			{
-				citem.BindFlag = (dataById2.IsBinding || dataById.BindType == 1);
+				citem.BindFlag = (shopType.IsBinding || commonItem.BindType == 1);
 			}
-			if (dataById.ExistTime != -1)
+			if (commonItem.ExistTime != -1)
 			{
-				citem.ActiveTime = ServerTimeHelper.CurServerTime + (long)dataById.ExistTime * 1000L + 3600000L;
+				citem.ActiveTime = ServerTimeHelper.CurServerTime + (long)commonItem.ExistTime * 1000L + 3600000L;
 			}
 			if (citem.IsDiamond())
 			{
@@ -499,7 +499,7 @@ public class ShopChengPanel : ComponentBase
 				uiitemCtrl.ChangeItem(citem, this.m_ShopPrefDetailCItemBitNum);
 			}
 			uiitemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
-			pref.transform.Find("LabelName").GetComponent<UILabel>().text = dataById.Name;
+			pref.transform.Find("LabelName").GetComponent<UILabel>().text = commonItem.Name;
 			pref.transform.Find("LabelName").GetComponent<UILabel>().color = Utils.GetColorByString(null, true, citem.GetQuality());
 			if (GameManager.gameManager.PlayerDataPool.VipLvl < shopGoodsInfo.VipLvl)
 			{
@@ -532,10 +532,10 @@ public class ShopChengPanel : ComponentBase
 			int i = 0;
 			while (i < this.m_GridChengTr.childCount)
 			{
-				GameObject gameObject = this.m_GridChengTr.GetChild(i).gameObject;
-				if (int.Parse(gameObject.transform.Find("ItemId").GetComponent<UILabel>().text) == this.ExItemId)
+				GameObject shopItemGo = this.m_GridChengTr.GetChild(i).gameObject;
+				if (int.Parse(shopItemGo.transform.Find("ItemId").GetComponent<UILabel>().text) == this.ExItemId)
 				{
-					this.ExeOnClickShopItem(gameObject);
+					this.ExeOnClickShopItem(shopItemGo);
 					this.ExHaveStart = false;
 					this.MoveScrollView(i);
 					this.HaveClickedBuyItem = true;
@@ -554,15 +554,15 @@ public class ShopChengPanel : ComponentBase
 
 	private void MoveScrollView(int nIndex)
 	{
-		UIPanel component = this.m_GridChengTr.parent.GetComponent<UIPanel>();
-		UIScrollView component2 = this.m_GridChengTr.parent.GetComponent<UIScrollView>();
-		UIGrid component3 = this.m_GridChengTr.GetComponent<UIGrid>();
+		UIPanel scrollPanel = this.m_GridChengTr.parent.GetComponent<UIPanel>();
+		UIScrollView scrollView = this.m_GridChengTr.parent.GetComponent<UIScrollView>();
+		UIGrid grid = this.m_GridChengTr.GetComponent<UIGrid>();
 		nIndex++;
-		float contentHeight = (float)(nIndex / 2 + nIndex % 2) * component3.cellHeight;
-		if (contentHeight > component.height)
+		float contentHeight = (float)(nIndex / 2 + nIndex % 2) * grid.cellHeight;
+		if (contentHeight > scrollPanel.height)
 		{
-			float d = contentHeight - component.height;
-			SpringPanel.Begin(component2.gameObject, new Vector3(0f, d, 0f), 1000f);
+			float d = contentHeight - scrollPanel.height;
+			SpringPanel.Begin(scrollView.gameObject, new Vector3(0f, d, 0f), 1000f);
 		}
 	}
 
@@ -738,14 +738,14 @@ public class ShopChengPanel : ComponentBase
 
 	private void SetShopItemNameAndDesc(ShopGoodsInfo shopInfo)
 	{
-		FB_ShopItem dataById = FB_ShopItemProvider.Instance.GetDataById(this.mBuyItemId);
-		if (dataById == null)
+		FB_ShopItem shopItem = FB_ShopItemProvider.Instance.GetDataById(this.mBuyItemId);
+		if (shopItem == null)
 		{
 			LogModule.ErrorLog("Not Get ShopItemTabel", new object[0]);
 			return;
 		}
-		FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(dataById.ItemID);
-		if (dataById2 == null)
+		FB_CommonItem commonItem = FB_CommonItemProvider.Instance.GetDataById(shopItem.ItemID);
+		if (commonItem == null)
 		{
 			LogModule.ErrorLog("Not Get CommonItemTabel", new object[0]);
 			return;
@@ -753,13 +753,13 @@ public class ShopChengPanel : ComponentBase
 		this.m_ShopBuy.transform.Find("Default").transform.gameObject.SetActive(false);
 		this.m_Item.SetActive(true);
 		int vType = shopInfo.GoodsId / 1000000;
-		FB_ShopType dataById3 = FB_ShopTypeProvider.Instance.GetDataById(vType);
+		FB_ShopType shopType = FB_ShopTypeProvider.Instance.GetDataById(vType);
 		Games.Item.CItem citem = new Games.Item.CItem();
 		citem.ItemShowGetPath = true;
 		citem.ItemId = shopInfo.ItemId;
-		if (dataById3 != null)
+		if (shopType != null)
 		{
-			citem.BindFlag = (dataById3.IsBinding || dataById2.BindType == 1);
+			citem.BindFlag = (shopType.IsBinding || commonItem.BindType == 1);
 		}
 		if (citem.IsDiamond())
 		{
@@ -769,12 +769,12 @@ public class ShopChengPanel : ComponentBase
 		{
 			this.shopItemDisplay.ChangeItem(citem, this.m_ShopDisplayCItemBitNum);
 		}
-		this.m_ShopItemDisplayNameLab.text = dataById2.Name;
+		this.m_ShopItemDisplayNameLab.text = commonItem.Name;
 		this.m_ShopItemDisplayNameLab.color = Utils.GetColorByString(null, true, citem.GetQuality());
 		if (this.LimitCountNum > 0 && this.LimitCountNum <= 900000)
 		{
 			this.limitCount.gameObject.SetActive(true);
-			if (dataById.RefType == 1)
+			if (shopItem.RefType == 1)
 			{
 				this.limitCount.text = this.m_DayBuy;
 			}
@@ -782,36 +782,36 @@ public class ShopChengPanel : ComponentBase
 			{
 				this.limitCount.text = this.m_WeedkBuy;
 			}
-			StringBuilder stringBuilder = MyStrBuilder.Get();
-			stringBuilder.Append("[FBFFFF]");
-			stringBuilder.Append(this.LimitCountNum);
-			stringBuilder.Append("/[B8D7FF]");
-			stringBuilder.Append(dataById.LimitValue);
-			string limitText = stringBuilder.ToString();
-			MyStrBuilder.Recycle(stringBuilder);
+			StringBuilder limitBuilder = MyStrBuilder.Get();
+			limitBuilder.Append("[FBFFFF]");
+			limitBuilder.Append(this.LimitCountNum);
+			limitBuilder.Append("/[B8D7FF]");
+			limitBuilder.Append(shopItem.LimitValue);
+			string limitText = limitBuilder.ToString();
+			MyStrBuilder.Recycle(limitBuilder);
 			this.leftBuyCount.text = limitText;
 		}
 		else
 		{
 			this.limitCount.gameObject.SetActive(false);
 		}
-		string descText = dataById.ItemDesc;
+		string descText = shopItem.ItemDesc;
 		if (descText == "-1")
 		{
-			descText = dataById2.Tips;
+			descText = commonItem.Tips;
 		}
-		if (dataById2.ExistTime != -1)
+		if (commonItem.ExistTime != -1)
 		{
-			int existDays = dataById2.ExistTime / 24 / 3600;
-			StringBuilder stringBuilder2 = MyStrBuilder.Get();
-			stringBuilder2.Append(descText);
-			stringBuilder2.Append("\n");
-			stringBuilder2.Append(StrDictionary.GetClientDictionaryString(2003106, new object[]
+			int existDays = commonItem.ExistTime / 24 / 3600;
+			StringBuilder descBuilder = MyStrBuilder.Get();
+			descBuilder.Append(descText);
+			descBuilder.Append("\n");
+			descBuilder.Append(StrDictionary.GetClientDictionaryString(2003106, new object[]
 			{
 				existDays
 			}));
-			string fullDesc = stringBuilder2.ToString();
-			MyStrBuilder.Recycle(stringBuilder2);
+			string fullDesc = descBuilder.ToString();
+			MyStrBuilder.Recycle(descBuilder);
 			descText = fullDesc;
 		}
 		this.m_Item.transform.Find("Describe/LabelDescribe/LabelDescribe").GetComponent<UILabel>().text = this.GetPopItemSummaryContent(descText);
@@ -825,8 +825,8 @@ public class ShopChengPanel : ComponentBase
 
 	private void SetShopItemPriceChange(ShopGoodsInfo shopInfo)
 	{
-		Transform transform = this.m_Item.transform.Find("Describe");
-		UIPanel component = this.m_Item.transform.Find("Describe/LabelDescribe").GetComponent<UIPanel>();
+		Transform describeTr = this.m_Item.transform.Find("Describe");
+		UIPanel describePanel = this.m_Item.transform.Find("Describe/LabelDescribe").GetComponent<UIPanel>();
 		if (shopInfo.Discount != 10)
 		{
 			this.m_PriceChange.gameObject.SetActive(true);
@@ -834,16 +834,16 @@ public class ShopChengPanel : ComponentBase
 			this.m_PriceChange.transform.Find("GoldIcon").GetComponent<UISprite>().spriteName = this.GetMoneyIconName(shopInfo.MoneyType);
 			this.m_PriceChange.transform.Find("LastMoney/GoldNumTxt").GetComponent<UILabel>().text = shopInfo.Price.ToString();
 			this.m_PriceChange.transform.Find("NowMoney/GoldNumTxt").GetComponent<UILabel>().text = (shopInfo.Price * shopInfo.Discount / 10).ToString();
-			component.baseClipRegion = new Vector4(0f, 0f, 390f, 92f);
-			transform.localPosition = new Vector3(30f, -74f, 0f);
-			SpringPanel.Begin(component.gameObject, new Vector3(0f, 2f, 0f), 1000f);
+			describePanel.baseClipRegion = new Vector4(0f, 0f, 390f, 92f);
+			describeTr.localPosition = new Vector3(30f, -74f, 0f);
+			SpringPanel.Begin(describePanel.gameObject, new Vector3(0f, 2f, 0f), 1000f);
 		}
 		else
 		{
 			this.m_PriceChange.gameObject.SetActive(false);
-			component.baseClipRegion = new Vector4(0f, 0f, 390f, 160f);
-			transform.localPosition = new Vector3(30f, -108f, 0f);
-			SpringPanel.Begin(component.gameObject, new Vector3(0f, 36f, 0f), 1000f);
+			describePanel.baseClipRegion = new Vector4(0f, 0f, 390f, 160f);
+			describeTr.localPosition = new Vector3(30f, -108f, 0f);
+			SpringPanel.Begin(describePanel.gameObject, new Vector3(0f, 36f, 0f), 1000f);
 		}
 	}
 
@@ -1167,8 +1167,8 @@ public class ShopChengPanel : ComponentBase
 					break;
 				}
 			}
-			GameObject gameObject = this.m_GridChengTr.Find(id.ToString()).gameObject;
-			this.SetShopItemSoldOutSymble(gameObject, num, id);
+			GameObject shopItemGo = this.m_GridChengTr.Find(id.ToString()).gameObject;
+			this.SetShopItemSoldOutSymble(shopItemGo, num, id);
 			if (this.lastOpenClickItemId != id)
 			{
 				return;
