@@ -223,20 +223,20 @@ public class KaiFuActivityUI : ComponentBase
 			this.m_LeftTabScrollView.transform.localPosition = new Vector3(-532f, (float)scrollY, 0f);
 			this.m_LeftTabScrollView.panel.clipOffset = new Vector2(0f, (float)(-scrollY));
 		}
-		Transform transform = this.m_LeftTabGrid.transform.Find(this.nIndex.ToString());
-		if (transform != null)
+		Transform tabTr = this.m_LeftTabGrid.transform.Find(this.nIndex.ToString());
+		if (tabTr != null)
 		{
 			if (this.nIndex == 0)
 			{
-				this.OnClickBossFirstKillTag(transform.gameObject);
+				this.OnClickBossFirstKillTag(tabTr.gameObject);
 			}
 			else if (this.nIndex == 11)
 			{
-				this.RechargeGiftTabClick(transform.gameObject);
+				this.RechargeGiftTabClick(tabTr.gameObject);
 			}
 			else
 			{
-				this.OnLeftTabClick(transform.gameObject);
+				this.OnLeftTabClick(tabTr.gameObject);
 			}
 		}
 		this.UpdateTabRedPoint();
@@ -269,20 +269,20 @@ public class KaiFuActivityUI : ComponentBase
 			GameObject orCreateGo = UITool.GetOrCreateGo(tabCount, this.m_LeftTabGrid.transform, this.m_LeftTabPref);
 			orCreateGo.name = i.ToString();
 			base.CheckAndAddComp<KaiFuActivityTypeTab>(orCreateGo, true, null).Init(i);
-			Transform transform = orCreateGo.transform.Find("Bg");
-			if (transform != null)
+			Transform bgTr = orCreateGo.transform.Find("Bg");
+			if (bgTr != null)
 			{
 				if (i == 0)
 				{
-					UIEventListener.Get(transform.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickBossFirstKillTag);
+					UIEventListener.Get(bgTr.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickBossFirstKillTag);
 				}
 				else if (i == 11)
 				{
-					UIEventListener.Get(transform.gameObject).onClick = new UIEventListener.VoidDelegate(this.RechargeGiftTabClick);
+					UIEventListener.Get(bgTr.gameObject).onClick = new UIEventListener.VoidDelegate(this.RechargeGiftTabClick);
 				}
 				else
 				{
-					UIEventListener.Get(transform.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnLeftTabClick);
+					UIEventListener.Get(bgTr.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnLeftTabClick);
 				}
 			}
 			tabCount++;
@@ -482,20 +482,20 @@ public class KaiFuActivityUI : ComponentBase
 		}
 		if (this.m_CurPaiHangConfig.ShowModelType == 2)
 		{
-			FB_TitleBase dataById = FB_TitleBaseProvider.Instance.GetDataById(this.m_CurPaiHangConfig.ShowParam);
-			if (dataById == null)
+			FB_TitleBase titleBase = FB_TitleBaseProvider.Instance.GetDataById(this.m_CurPaiHangConfig.ShowParam);
+			if (titleBase == null)
 			{
 				return;
 			}
-			if (!string.IsNullOrEmpty(dataById.EffectName))
+			if (!string.IsNullOrEmpty(titleBase.EffectName))
 			{
-				UIManager.SetTitleAtlas(this.m_TitleFramesSpr, dataById.AtlasId);
-				this.m_TitleFramesSpr.GetComponent<UISpriteAnimation>().namePrefix = dataById.EffectName;
+				UIManager.SetTitleAtlas(this.m_TitleFramesSpr, titleBase.AtlasId);
+				this.m_TitleFramesSpr.GetComponent<UISpriteAnimation>().namePrefix = titleBase.EffectName;
 				this.m_TitleEffectObj.SetActive(true);
 				this.m_TitleImageSpr.gameObject.SetActive(false);
 				return;
 			}
-			this.m_TitleImageSpr.spriteName = dataById.Icon;
+			this.m_TitleImageSpr.spriteName = titleBase.Icon;
 			this.m_TitleImageSpr.MakePixelPerfect();
 			this.m_TitleImageSpr.gameObject.SetActive(true);
 			this.m_TitleEffectObj.SetActive(false);
@@ -507,18 +507,18 @@ public class KaiFuActivityUI : ComponentBase
 			{
 				return;
 			}
-			FB_PeiShiCompoundBase dataById2 = FB_PeiShiCompoundBaseProvider.Instance.GetDataById(this.m_CurPaiHangConfig.ShowParam);
-			if (dataById2 == null)
+			FB_PeiShiCompoundBase peiShiCompound = FB_PeiShiCompoundBaseProvider.Instance.GetDataById(this.m_CurPaiHangConfig.ShowParam);
+			if (peiShiCompound == null)
 			{
 				return;
 			}
-			switch (dataById2.Type / 100)
+			switch (peiShiCompound.Type / 100)
 			{
 			case 1:
 			{
 				this.m_HeadDesc1.text = StrDictionary.GetClientDictionaryString(8108, new object[0]);
 				this.m_HeadDesc2.text = StrDictionary.GetClientDictionaryString(8109, new object[0]);
-				PeiShiDatacs.SetPeiShi_Head(this.m_HeadPeiShi, dataById2.ID);
+				PeiShiDatacs.SetPeiShi_Head(this.m_HeadPeiShi, peiShiCompound.ID);
 				PeiShiDatacs.SetPeiShi_Chat(this.m_ChatPeiShi, GameManager.gameManager.PlayerDataPool.PeiShiData.CurChatPeiShiID, true);
 				break;
 			}
@@ -526,7 +526,7 @@ public class KaiFuActivityUI : ComponentBase
 			{
 				this.m_HeadDesc1.text = StrDictionary.GetClientDictionaryString(8123, new object[0]);
 				this.m_HeadDesc2.text = StrDictionary.GetClientDictionaryString(8124, new object[0]);
-				PeiShiDatacs.SetPeiShi_Chat(this.m_ChatPeiShi, dataById2.ID, true);
+				PeiShiDatacs.SetPeiShi_Chat(this.m_ChatPeiShi, peiShiCompound.ID, true);
 				PeiShiDatacs.SetPeiShi_Head(this.m_HeadPeiShi, GameManager.gameManager.PlayerDataPool.PeiShiData.CurHeadPeiShiID);
 				break;
 			}
@@ -598,33 +598,33 @@ public class KaiFuActivityUI : ComponentBase
 		this.nTagStage = -1;
 		for (int i = 0; i < this.m_CurPaiHangConfig.TypeListLength; i++)
 		{
-			FB_KaiFuPaiHangType dataById = FB_KaiFuPaiHangTypeProvider.Instance.GetDataById(this.m_CurPaiHangConfig.GetTypeList(i));
-			if (dataById != null)
+			FB_KaiFuPaiHangType awardType = FB_KaiFuPaiHangTypeProvider.Instance.GetDataById(this.m_CurPaiHangConfig.GetTypeList(i));
+			if (awardType != null)
 			{
-				int tagStage = this.GetTagStage(dataById, true);
+				int tagStage = this.GetTagStage(awardType, true);
 				if (Stage == -1)
 				{
 					tagStage = -1;
 				}
 				if (tagStage == 2)
 				{
-					if (BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.RankRwdState), dataById.ID / 100))
+					if (BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.RankRwdState), awardType.ID / 100))
 					{
 						tagStage = 5;
 					}
 					GameObject child = NGUITools.GetChild(this.m_AwardGrid.gameObject, this.itemRoot04, this.m_AwardTag);
-					base.CheckAndAddComp<KaiFuActivityAwardInfo>(child, true, null).Init(dataById, tagStage);
+					base.CheckAndAddComp<KaiFuActivityAwardInfo>(child, true, null).Init(awardType, tagStage);
 					break;
 				}
 			}
 		}
 		for (int j = 0; j < this.m_CurPaiHangConfig.TypeListLength; j++)
 		{
-			FB_KaiFuPaiHangType dataById2 = FB_KaiFuPaiHangTypeProvider.Instance.GetDataById(this.m_CurPaiHangConfig.GetTypeList(j));
-			if (dataById2 != null)
+			FB_KaiFuPaiHangType awardType = FB_KaiFuPaiHangTypeProvider.Instance.GetDataById(this.m_CurPaiHangConfig.GetTypeList(j));
+			if (awardType != null)
 			{
-				int tagStage = this.GetTagStage(dataById2, false);
-				if (this.CanOpenIndexId < dataById2.ID)
+				int tagStage = this.GetTagStage(awardType, false);
+				if (this.CanOpenIndexId < awardType.ID)
 				{
 					tagStage = 3;
 				}
@@ -632,10 +632,10 @@ public class KaiFuActivityUI : ComponentBase
 				{
 					tagStage = -1;
 				}
-				if (dataById2.ID != this.CanOpenIndexId)
+				if (awardType.ID != this.CanOpenIndexId)
 				{
 					GameObject child2 = NGUITools.GetChild(this.m_AwardGrid.gameObject, this.itemRoot04, this.m_AwardTag);
-					base.CheckAndAddComp<KaiFuActivityAwardInfo>(child2, true, null).Init(dataById2, tagStage);
+					base.CheckAndAddComp<KaiFuActivityAwardInfo>(child2, true, null).Init(awardType, tagStage);
 				}
 			}
 		}
@@ -922,13 +922,13 @@ public class KaiFuActivityUI : ComponentBase
 			}
 			else
 			{
-				FB_PetBase dataById = FB_PetBaseProvider.Instance.GetDataById(this.vCurRank[this.MyRank].IntParam1);
-				if (dataById != null)
+				FB_PetBase petBase = FB_PetBaseProvider.Instance.GetDataById(this.vCurRank[this.MyRank].IntParam1);
+				if (petBase != null)
 				{
-					num = dataById.Step;
+					num = petBase.Step;
 					string stepText = num.ToString();
 					string clientDictionaryString = StrDictionary.GetClientDictionaryString(1662355, new object[0]);
-					num = dataById.Level;
+					num = petBase.Level;
 					this.MyRankStr = stepText + clientDictionaryString + num.ToString() + Utils.Ji;
 				}
 			}
@@ -941,16 +941,16 @@ public class KaiFuActivityUI : ComponentBase
 			}
 			else
 			{
-				FB_WingBase dataById2 = FB_WingBaseProvider.Instance.GetDataById(this.vCurRank[this.MyRank].IntParam1);
-				if (dataById2 != null)
+				FB_WingBase wingBase = FB_WingBaseProvider.Instance.GetDataById(this.vCurRank[this.MyRank].IntParam1);
+				if (wingBase != null)
 				{
-					if (dataById2.FloorLevel == 1)
+					if (wingBase.FloorLevel == 1)
 					{
-						this.MyRankStr = dataById2.Name + "一星";
+						this.MyRankStr = wingBase.Name + "一星";
 					}
 					else
 					{
-						this.MyRankStr = dataById2.Name;
+						this.MyRankStr = wingBase.Name;
 					}
 				}
 			}
@@ -1100,12 +1100,12 @@ public class KaiFuActivityUI : ComponentBase
 
 	private void UpdateBossFirstKillRedPoint()
 	{
-		Transform transform = this.m_LeftTabGrid.transform.Find("0");
-		if (transform == null)
+		Transform tabTr = this.m_LeftTabGrid.transform.Find("0");
+		if (tabTr == null)
 		{
 			return;
 		}
-		KaiFuActivityTypeTab kaiFuActivityTypeTab = base.CheckAndAddComp<KaiFuActivityTypeTab>(transform.gameObject, true, null);
+		KaiFuActivityTypeTab kaiFuActivityTypeTab = base.CheckAndAddComp<KaiFuActivityTypeTab>(tabTr.gameObject, true, null);
 		kaiFuActivityTypeTab.UpdateShowRedPoint();
 	}
 
@@ -1122,12 +1122,12 @@ public class KaiFuActivityUI : ComponentBase
 
 	private void CloseRedPoint(int nCurIndex)
 	{
-		Transform transform = this.m_LeftTabGrid.transform.Find(nCurIndex.ToString());
-		if (transform == null)
+		Transform tabTr = this.m_LeftTabGrid.transform.Find(nCurIndex.ToString());
+		if (tabTr == null)
 		{
 			return;
 		}
-		KaiFuActivityTypeTab kaiFuActivityTypeTab = base.CheckAndAddComp<KaiFuActivityTypeTab>(transform.gameObject, true, null);
+		KaiFuActivityTypeTab kaiFuActivityTypeTab = base.CheckAndAddComp<KaiFuActivityTypeTab>(tabTr.gameObject, true, null);
 		kaiFuActivityTypeTab.CloseRedPoint();
 	}
 
