@@ -29,23 +29,23 @@ public class FindRewardPanel : ComponentBase
 
 	private void InitAttr()
 	{
-		AttributeList component = GetAttrList();
-		m_FindGrid = component.m_lstGameObj[0].GetComponent<UIGrid>();
-		m_FindScrollView = component.m_lstGameObj[1].GetComponent<UIScrollView>();
-		m_NoActivitySprite = component.m_lstGameObj[2];
-		m_ActivitySprite = component.m_lstGameObj[3];
-		m_FindRewardTag = component.m_lstGameObj[4];
-		m_HighObj = component.m_lstGameObj[5];
-		m_LowObj = component.m_lstGameObj[6];
-		m_LowLevelObj = component.m_lstGameObj[7];
-		m_HighLevelObj = component.m_lstGameObj[8];
-		m_FindExpPanelObj = component.m_lstGameObj[9];
-		m_FindBtnRedPoint = component.m_lstGameObj[10];
-		m_FindWayRoot = component.m_lstGameObj[11];
-		component.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickHighFind));
-		component.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickLowFind));
-		component.m_lstUIButton[2].onClick.Add(new EventDelegate(OnClickFindExpBtn));
-		m_Btn_AllBtn = component.m_lstUIButton[3];
+		AttributeList attrList = GetAttrList();
+		m_FindGrid = attrList.m_lstGameObj[0].GetComponent<UIGrid>();
+		m_FindScrollView = attrList.m_lstGameObj[1].GetComponent<UIScrollView>();
+		m_NoActivitySprite = attrList.m_lstGameObj[2];
+		m_ActivitySprite = attrList.m_lstGameObj[3];
+		m_FindRewardTag = attrList.m_lstGameObj[4];
+		m_HighObj = attrList.m_lstGameObj[5];
+		m_LowObj = attrList.m_lstGameObj[6];
+		m_LowLevelObj = attrList.m_lstGameObj[7];
+		m_HighLevelObj = attrList.m_lstGameObj[8];
+		m_FindExpPanelObj = attrList.m_lstGameObj[9];
+		m_FindBtnRedPoint = attrList.m_lstGameObj[10];
+		m_FindWayRoot = attrList.m_lstGameObj[11];
+		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickHighFind));
+		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickLowFind));
+		attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(OnClickFindExpBtn));
+		m_Btn_AllBtn = attrList.m_lstUIButton[3];
 		m_Btn_AllBtn.onClick.Add(new EventDelegate(OnClickAllFindBtn));
 		m_Sp_AllBtnBg = m_Btn_AllBtn.GetComponent<UISprite>();
 	}
@@ -155,9 +155,9 @@ public class FindRewardPanel : ComponentBase
 				}
 				if (fB_FindRewardClass.MinLvl == -1 && fB_FindRewardClass.CSLvl == -1)
 				{
-					FB_FindRewardBase dataById = FB_FindRewardBaseProvider.Instance.GetDataById(fB_FindRewardClass.BaseID);
-					FB_ActivityBase dataById2 = FB_ActivityBaseProvider.Instance.GetDataById(dataById.GetActicityBaseIDList(0));
-					if (dataById2 != null && GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)750) % 10000 >= dataById2.JoinLimit)
+					FB_FindRewardBase findRewardBase = FB_FindRewardBaseProvider.Instance.GetDataById(fB_FindRewardClass.BaseID);
+					FB_ActivityBase activityBase = FB_ActivityBaseProvider.Instance.GetDataById(findRewardBase.GetActicityBaseIDList(0));
+					if (activityBase != null && GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)750) % 10000 >= activityBase.JoinLimit)
 					{
 						resultList.Add(fB_FindRewardClass);
 					}
@@ -368,15 +368,15 @@ public class FindRewardPanel : ComponentBase
 
 		for (int i = 0; i < findList.Count; i++)
 		{
-			FB_FindRewardBase dataById = FB_FindRewardBaseProvider.Instance.GetDataById(findList[i].BaseID);
-			if (dataById == null)
+			FB_FindRewardBase findRewardBase = FB_FindRewardBaseProvider.Instance.GetDataById(findList[i].BaseID);
+			if (findRewardBase == null)
 			{
 				continue;
 			}
-			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
+			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)findRewardBase.MDId);
 			int num2 = missionDataById / 100;
 			int findTimes = missionDataById % 100;
-			int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.VipMDId);
+			int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)findRewardBase.VipMDId);
 			int num4 = missionDataById2 / 100;
 			int vipFindTimes = missionDataById2 % 100;
 			if (num2 + num4 != 0 && findTimes + vipFindTimes != 0)
@@ -388,27 +388,27 @@ public class FindRewardPanel : ComponentBase
 				vUnitLlist.Add(findRewardUnit);
 				if (nStage != 1)
 				{
-					totalCost += dataById.LowCost * findCount;
+					totalCost += findRewardBase.LowCost * findCount;
 				}
 				else if (findTimes == 0 && vipFindTimes != 0)
 				{
-					FB_ActivityBase dataById2 = FB_ActivityBaseProvider.Instance.GetDataById(dataById.GetActicityBaseIDList(0));
-					if (dataById2 != null)
+					FB_ActivityBase activityBase = FB_ActivityBaseProvider.Instance.GetDataById(findRewardBase.GetActicityBaseIDList(0));
+					if (activityBase != null)
 					{
-						FB_CopySceneLimit dataById3 = FB_CopySceneLimitProvider.Instance.GetDataById(dataById2.CopySceneID);
-						if (dataById3 != null)
+						FB_CopySceneLimit copySceneLimit = FB_CopySceneLimitProvider.Instance.GetDataById(activityBase.CopySceneID);
+						if (copySceneLimit != null)
 						{
-							FB_MopUpBase dataById4 = FB_MopUpBaseProvider.Instance.GetDataById(dataById3.BuyCostID);
-							if (dataById4 != null)
+							FB_MopUpBase mopUpBase = FB_MopUpBaseProvider.Instance.GetDataById(copySceneLimit.BuyCostID);
+							if (mopUpBase != null)
 							{
-								totalCost += (dataById.HighCost + dataById4.GetCountMaxList(0)) * findCount;
+								totalCost += (findRewardBase.HighCost + mopUpBase.GetCountMaxList(0)) * findCount;
 							}
 						}
 					}
 				}
 				else
 				{
-					totalCost += dataById.HighCost * findCount;
+					totalCost += findRewardBase.HighCost * findCount;
 				}
 			}
 
