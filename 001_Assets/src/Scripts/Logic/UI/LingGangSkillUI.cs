@@ -247,11 +247,11 @@ public class LingGangSkillUI : ComponentBase
 			int posIndex = dataById.Position - 1;
 			if (posIndex >= 0 && posIndex < m_skillsRootArry.Length)
 			{
-				Transform transform = m_skillsRootArry[posIndex];
+				Transform skillRootTr = m_skillsRootArry[posIndex];
 				Transform realSkill = null;
-				if ((bool)transform.Find("RealSkill"))
+				if ((bool)skillRootTr.Find("RealSkill"))
 				{
-					realSkill = transform.Find("RealSkill");
+					realSkill = skillRootTr.Find("RealSkill");
 					if ((bool)realSkill)
 					{
 						Transform effectRoot = realSkill.Find("EffectRoot");
@@ -298,10 +298,10 @@ public class LingGangSkillUI : ComponentBase
 				break;
 			}
 		}
-		Transform transform = go.transform.Find("SelectIcon");
-		if (transform != null)
+		Transform selectIconTr = go.transform.Find("SelectIcon");
+		if (selectIconTr != null)
 		{
-			transform.gameObject.SetActive(value: true);
+			selectIconTr.gameObject.SetActive(value: true);
 		}
 		InitRightPanel();
 	}
@@ -318,14 +318,14 @@ public class LingGangSkillUI : ComponentBase
 		{
 			return;
 		}
-		Transform transform = null;
+		Transform realSkillTr = null;
 		Transform selectIcon = null;
 		for (int i = 0; i < m_skillsRootArry.Length; i++)
 		{
-			transform = m_skillsRootArry[i].Find("RealSkill");
-			if (transform != null)
+			realSkillTr = m_skillsRootArry[i].Find("RealSkill");
+			if (realSkillTr != null)
 			{
-				selectIcon = transform.Find("SelectIcon");
+				selectIcon = realSkillTr.Find("SelectIcon");
 				if (selectIcon != null)
 				{
 					selectIcon.gameObject.SetActive(value: false);
@@ -340,7 +340,7 @@ public class LingGangSkillUI : ComponentBase
 		{
 			return;
 		}
-		Transform transform = null;
+		Transform skillPartTr = null;
 		int menPai = vMainPlayer.MenPai;
 		SMDLingGangSkillData sMDLingGangSkillData = null;
 		List<FB_LingGangSkillBase> listData = FB_LingGangSkillBaseProvider.Instance.ListData;
@@ -403,82 +403,82 @@ public class LingGangSkillUI : ComponentBase
 				}
 			}
 			Transform skillRoot = m_skillsRootArry[posIndex];
-			GameObject gameObject = skillRoot.Find("RealSkill") ? skillRoot.Find("RealSkill").gameObject : null;
-			if (gameObject == null)
+			GameObject realSkillGo = skillRoot.Find("RealSkill") ? skillRoot.Find("RealSkill").gameObject : null;
+			if (realSkillGo == null)
 			{
 				switch (fB_LingGangSkillBase.BorderType)
 				{
 				case 1:
-					gameObject = NGUITools.AddChild(skillRoot.gameObject, m_firstSkillPrefab, instantiate: false);
+					realSkillGo = NGUITools.AddChild(skillRoot.gameObject, m_firstSkillPrefab, instantiate: false);
 					break;
 				case 2:
-					gameObject = NGUITools.AddChild(skillRoot.gameObject, m_normalSkillPrefab, instantiate: false);
+					realSkillGo = NGUITools.AddChild(skillRoot.gameObject, m_normalSkillPrefab, instantiate: false);
 					break;
 				case 3:
-					gameObject = NGUITools.AddChild(skillRoot.gameObject, m_higherSkillPrefab, instantiate: false);
+					realSkillGo = NGUITools.AddChild(skillRoot.gameObject, m_higherSkillPrefab, instantiate: false);
 					break;
 				case 4:
-					gameObject = NGUITools.AddChild(skillRoot.gameObject, m_finalSkillPrefab, instantiate: false);
+					realSkillGo = NGUITools.AddChild(skillRoot.gameObject, m_finalSkillPrefab, instantiate: false);
 					break;
 				default:
-					gameObject = null;
+					realSkillGo = null;
 					break;
 				}
-				if (gameObject != null)
+				if (realSkillGo != null)
 				{
-					gameObject.name = "RealSkill";
-					UIEventListener.Get(gameObject).onClick = OnSkillBtnSound;
+					realSkillGo.name = "RealSkill";
+					UIEventListener.Get(realSkillGo).onClick = OnSkillBtnSound;
 				}
 			}
-			if (gameObject == null)
+			if (realSkillGo == null)
 			{
 				break;
 			}
-			Transform skillTr = gameObject.transform;
+			Transform skillTr = realSkillGo.transform;
 			skillTr.gameObject.SetActive(value: true);
 			sMDLingGangSkillData = LingGangData.GetSkillDataById(fB_LingGangSkillBase.ID);
 			bool notLearned = sMDLingGangSkillData == null;
-			transform = skillTr.Find("SkillIcon");
-			if (transform != null)
+			skillPartTr = skillTr.Find("SkillIcon");
+			if (skillPartTr != null)
 			{
-				GrayUISprite component = transform.GetComponent<GrayUISprite>();
-				if (component != null)
+				GrayUISprite iconSprite = skillPartTr.GetComponent<GrayUISprite>();
+				if (iconSprite != null)
 				{
-					UIManager.SetSprite(component, fB_LingGangSkillBase.Icon);
+					UIManager.SetSprite(iconSprite, fB_LingGangSkillBase.Icon);
 					if (notLearned)
 					{
-						component.SetGray();
+						iconSprite.SetGray();
 					}
 					else
 					{
-						component.ClearGray();
+						iconSprite.ClearGray();
 					}
 				}
 			}
-			transform = skillTr.Find("level");
-			if (transform != null)
+			skillPartTr = skillTr.Find("level");
+			if (skillPartTr != null)
 			{
 				int skillLevel = (notLearned ? 0 : sMDLingGangSkillData.Level);
-				UIManager.SetLabel(transform.GetComponent<UILabel>(), skillLevel + "/" + fB_LingGangSkillBase.MaxLevel);
+				UIManager.SetLabel(skillPartTr.GetComponent<UILabel>(), skillLevel + "/" + fB_LingGangSkillBase.MaxLevel);
 			}
-			transform = skillTr.Find("AddSprite");
-			if (transform != null)
+			skillPartTr = skillTr.Find("AddSprite");
+			if (skillPartTr != null)
 			{
-				transform.gameObject.SetActive(LingGangData.CanLevelUp(fB_LingGangSkillBase.ID, false));
+				skillPartTr.gameObject.SetActive(LingGangData.CanLevelUp(fB_LingGangSkillBase.ID, false));
 			}
 		}
 	}
 
 	private void InitRightPanel()
 	{
-		FB_LingGangSkillBase dataById = FB_LingGangSkillBaseProvider.Instance.GetDataById(CurId);
-		if (dataById == null)
+		FB_LingGangSkillBase skillBase = FB_LingGangSkillBaseProvider.Instance.GetDataById(CurId);
+		if (skillBase == null)
 		{
 			return;
 		}
 		SMDLingGangSkillData skillDataById = LingGangData.GetSkillDataById(CurId);
 		bool notLearned = skillDataById == null;
-		UIManager.SetSprite(m_SkillIcon, dataById.Icon);
+		UIManager.SetSprite(m_SkillIcon, skillBase.Icon);
 		if (notLearned)
 		{
 			m_SkillIcon.SetGray();
@@ -487,59 +487,59 @@ public class LingGangSkillUI : ComponentBase
 		{
 			m_SkillIcon.ClearGray();
 		}
-		UIManager.SetLabel(m_skillNameLabel, dataById.Name);
-		UIManager.SetLabel(m_skillLevelLabel, ChatTool.SetTextColor(notLearned ? "[FF5D6B]" : "[5FFFB9]", ((!notLearned) ? skillDataById.Level : 0) + "/" + dataById.MaxLevel));
+		UIManager.SetLabel(m_skillNameLabel, skillBase.Name);
+		UIManager.SetLabel(m_skillLevelLabel, ChatTool.SetTextColor(notLearned ? "[FF5D6B]" : "[5FFFB9]", ((!notLearned) ? skillDataById.Level : 0) + "/" + skillBase.MaxLevel));
 		int unlockLevelSum = 0;
 		int unlockSkillCount = 0;
 		UIManager.SetLabel(m_dorveraZhiTitle, StrDictionary.GetClientDictionaryString(4591));
-		for (int i = 0; i < dataById.UnLockIdListLength; i++)
+		for (int i = 0; i < skillBase.UnLockIdListLength; i++)
 		{
-			if (dataById.GetUnLockIdList(i) > 0)
+			if (skillBase.GetUnLockIdList(i) > 0)
 			{
 				unlockSkillCount++;
 			}
 		}
 		bool hasUnlockSkill = false;
 		StringBuilder stringBuilder = new StringBuilder();
-		for (int j = 0; j < dataById.UnLockIdListLength; j++)
+		for (int j = 0; j < skillBase.UnLockIdListLength; j++)
 		{
-			if (!hasUnlockSkill && dataById.GetUnLockIdList(j) > 0)
+			if (!hasUnlockSkill && skillBase.GetUnLockIdList(j) > 0)
 			{
 				hasUnlockSkill = true;
 			}
-			FB_LingGangSkillBase dataById2 = FB_LingGangSkillBaseProvider.Instance.GetDataById(dataById.GetUnLockIdList(j));
-			if (dataById2 == null)
+			FB_LingGangSkillBase unlockSkillBase = FB_LingGangSkillBaseProvider.Instance.GetDataById(skillBase.GetUnLockIdList(j));
+			if (unlockSkillBase == null)
 			{
 				continue;
 			}
-			SMDLingGangSkillData skillDataById2 = LingGangData.GetSkillDataById(dataById2.ID);
+			SMDLingGangSkillData skillDataById2 = LingGangData.GetSkillDataById(unlockSkillBase.ID);
 			unlockLevelSum += ((skillDataById2 != null) ? skillDataById2.Level : 0);
 			switch (unlockSkillCount)
 			{
 			case 1:
-				stringBuilder.Append(dataById2.Name);
+				stringBuilder.Append(unlockSkillBase.Name);
 				break;
 			case 2:
-				stringBuilder.AppendLine(dataById2.Name);
+				stringBuilder.AppendLine(unlockSkillBase.Name);
 				break;
 			case 3:
 				if (j == 0)
 				{
-					stringBuilder.Append(dataById2.Name + "、");
+					stringBuilder.Append(unlockSkillBase.Name + "、");
 				}
 				else
 				{
-					stringBuilder.AppendLine(dataById2.Name);
+					stringBuilder.AppendLine(unlockSkillBase.Name);
 				}
 				break;
 			case 4:
 				if (j == 0 || j == 2)
 				{
-					stringBuilder.Append(dataById2.Name + "、");
+					stringBuilder.Append(unlockSkillBase.Name + "、");
 				}
 				else
 				{
-					stringBuilder.AppendLine(dataById2.Name);
+					stringBuilder.AppendLine(unlockSkillBase.Name);
 				}
 				break;
 			}
@@ -548,35 +548,35 @@ public class LingGangSkillUI : ComponentBase
 		{
 			m_dorveraZhiTitle.gameObject.SetActive(value: true);
 			m_dorveraZhiSkillDesc.gameObject.SetActive(value: true);
-			string unlockText = ((unlockSkillCount > 1) ? StrDictionary.GetClientDictionaryString(4592) : "") + " " + unlockLevelSum + "/" + dataById.UnLockValue;
+			string unlockText = ((unlockSkillCount > 1) ? StrDictionary.GetClientDictionaryString(4592) : "") + " " + unlockLevelSum + "/" + skillBase.UnLockValue;
 			stringBuilder.Append(unlockText);
-			UIManager.SetLabel(m_dorveraZhiSkillDesc, ChatTool.SetTextColor((unlockLevelSum >= dataById.UnLockValue) ? "[5FFFB9]" : "[FF5D6B]", stringBuilder.ToString()));
+			UIManager.SetLabel(m_dorveraZhiSkillDesc, ChatTool.SetTextColor((unlockLevelSum >= skillBase.UnLockValue) ? "[5FFFB9]" : "[FF5D6B]", stringBuilder.ToString()));
 		}
 		else
 		{
 			m_dorveraZhiTitle.gameObject.SetActive(value: false);
 			m_dorveraZhiSkillDesc.gameObject.SetActive(value: false);
 		}
-		bool isMaxLevel = !notLearned && skillDataById.Level >= dataById.MaxLevel;
+		bool isMaxLevel = !notLearned && skillDataById.Level >= skillBase.MaxLevel;
 		m_maxLevelPanel.SetActive(notLearned);
 		m_curLevelPanel.SetActive(!notLearned);
 		List<float> descParams = new List<float>();
-		for (int k = 0; k < dataById.DescParamListLength; k++)
+		for (int k = 0; k < skillBase.DescParamListLength; k++)
 		{
-			if (dataById.GetDescParamList(k) > 0f)
+			if (skillBase.GetDescParamList(k) > 0f)
 			{
-				descParams.Add(dataById.GetDescParamList(k));
+				descParams.Add(skillBase.GetDescParamList(k));
 			}
 		}
 		if (notLearned)
 		{
-			string descString = GetDescString(dataById.MaxLevel, dataById.StrDescId, descParams);
+			string descString = GetDescString(skillBase.MaxLevel, skillBase.StrDescId, descParams);
 			UIManager.SetLabel(m_maxLevelPanelDesc, descString);
 			m_skillMaxDescScrollView.ResetPosition();
 		}
 		else
 		{
-			string descString2 = GetDescString(skillDataById.Level, dataById.StrDescId, descParams);
+			string descString2 = GetDescString(skillDataById.Level, skillBase.StrDescId, descParams);
 			UIManager.SetLabel(m_curLevelPanelDesc, descString2);
 			m_skillCurDescScrollView.ResetPosition();
 		}
@@ -585,7 +585,7 @@ public class LingGangSkillUI : ComponentBase
 		if (!isMaxLevel)
 		{
 			int nextLevel = ((skillDataById != null) ? skillDataById.Level : 0) + 1;
-			string descString3 = GetDescString(nextLevel, dataById.StrDescId, descParams);
+			string descString3 = GetDescString(nextLevel, skillBase.StrDescId, descParams);
 			UIManager.SetLabel(m_nextLevelPanelDesc, descString3);
 			m_skillNextDescScrollView.ResetPosition();
 		}
@@ -598,15 +598,15 @@ public class LingGangSkillUI : ComponentBase
 		InitPoint();
 	}
 
-	private string GetDescString(int nLevel, int nStrId, List<float> list)
+	private string GetDescString(int nLevel, int nStrId, List<float> descParams)
 	{
 		string[] paramStrs = null;
-		if (list != null && list.Count > 0)
+		if (descParams != null && descParams.Count > 0)
 		{
-			paramStrs = new string[list.Count];
-			for (int i = 0; i < list.Count; i++)
+			paramStrs = new string[descParams.Count];
+			for (int i = 0; i < descParams.Count; i++)
 			{
-				paramStrs[i] = (list[i] * (float)nLevel).ToString();
+				paramStrs[i] = (descParams[i] * (float)nLevel).ToString();
 			}
 		}
 		if (paramStrs == null)
