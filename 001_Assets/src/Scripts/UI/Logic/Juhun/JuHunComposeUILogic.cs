@@ -268,19 +268,19 @@ internal class JuHunComposeUILogic : ComponentBase
         for (var i = 0; i < m_itemCompoundTypeList.Count; i++)
         {
             FB_ItemCompoundType fb_ItemCompoundType = m_itemCompoundTypeList[i];
-            GameObject gameObject = null;
+            GameObject composeItemGo = null;
             if (i < JuHunComposeList.transform.childCount)
             {
-                gameObject = JuHunComposeList.transform.GetChild(i).gameObject;
+                composeItemGo = JuHunComposeList.transform.GetChild(i).gameObject;
             }
             else
             {
-                gameObject = UnityEngine.Object.Instantiate(JuHunComposeItemPrefab, JuHunComposeList.transform);
+                composeItemGo = UnityEngine.Object.Instantiate(JuHunComposeItemPrefab, JuHunComposeList.transform);
             }
 
-            ResetJuHunComposeParent(gameObject.transform, fb_ItemCompoundType);
-            gameObject.name = fb_ItemCompoundType.ID.ToString();
-            gameObject.SetActive(true);
+            ResetJuHunComposeParent(composeItemGo.transform, fb_ItemCompoundType);
+            composeItemGo.name = fb_ItemCompoundType.ID.ToString();
+            composeItemGo.SetActive(true);
         }
 
         for (int j = m_itemCompoundTypeList.Count;
@@ -310,13 +310,13 @@ internal class JuHunComposeUILogic : ComponentBase
             return;
         }
 
-        Transform transform = trans.Find("Name");
-        if (transform != null)
+        Transform childTr = trans.Find("Name");
+        if (childTr != null)
         {
-            UIManager.SetLabel(transform.GetComponent<UILabel>(), data.Name);
+            UIManager.SetLabel(childTr.GetComponent<UILabel>(), data.Name);
         }
 
-        transform = trans.Find("ChildList");
+        childTr = trans.Find("ChildList");
         var shownCount = 0;
         for (var i = 0; i < data.CompoundIDListLength; i++)
         {
@@ -324,31 +324,31 @@ internal class JuHunComposeUILogic : ComponentBase
             {
                 FB_ItemCompoundBase dataById =
                     FB_ItemCompoundBaseProvider.Instance.GetDataById(data.GetCompoundIDList(i));
-                GameObject gameObject = null;
-                if (i < transform.childCount)
+                GameObject subItemGo = null;
+                if (i < childTr.childCount)
                 {
-                    gameObject = transform.GetChild(i).gameObject;
+                    subItemGo = childTr.GetChild(i).gameObject;
                 }
                 else
                 {
-                    gameObject = NGUITools.AddChild(transform.gameObject, PrfbSubTableItem, false);
+                    subItemGo = NGUITools.AddChild(childTr.gameObject, PrfbSubTableItem, false);
                 }
 
-                ResetJuHunComposeItem(gameObject, dataById);
-                gameObject.SetActive(true);
+                ResetJuHunComposeItem(subItemGo, dataById);
+                subItemGo.SetActive(true);
                 shownCount++;
             }
         }
 
         for (var j = shownCount;
-             j < transform.childCount;
+             j < childTr.childCount;
              j++)
         {
-            transform.GetChild(j).gameObject.name = "0";
-            transform.GetChild(j).gameObject.SetActive(false);
+            childTr.GetChild(j).gameObject.name = "0";
+            childTr.GetChild(j).gameObject.SetActive(false);
         }
 
-        transform.gameObject.SetActive(false);
+        childTr.gameObject.SetActive(false);
         var parentButton = trans.GetComponent<UIButton>();
         if (parentButton != null)
         {
@@ -377,10 +377,10 @@ internal class JuHunComposeUILogic : ComponentBase
         }
 
         go.name = data.ID.ToString();
-        Transform transform = go.transform.Find("Name");
-        if (transform != null)
+        Transform nameTr = go.transform.Find("Name");
+        if (nameTr != null)
         {
-            UIManager.SetLabel(transform.GetComponent<UILabel>(), commonItem.Name);
+            UIManager.SetLabel(nameTr.GetComponent<UILabel>(), commonItem.Name);
         }
 
         UIEventListener.Get(go).onClick = OnJuHunComposeItemBtnClick;
@@ -388,13 +388,13 @@ internal class JuHunComposeUILogic : ComponentBase
 
     private void SetComposeParentActive(GameObject parentGo, bool bActive)
     {
-        Transform transform = parentGo.transform.Find("ChildList");
-        if (transform != null)
+        Transform childTr = parentGo.transform.Find("ChildList");
+        if (childTr != null)
         {
-            transform.gameObject.SetActive(bActive);
+            childTr.gameObject.SetActive(bActive);
             if (bActive)
             {
-                var childGrid = transform.GetComponent<UIGrid>();
+                var childGrid = childTr.GetComponent<UIGrid>();
                 if (childGrid != null)
                 {
                     childGrid.Reposition();
@@ -402,10 +402,10 @@ internal class JuHunComposeUILogic : ComponentBase
             }
         }
 
-        transform = parentGo.transform.Find("Arrow");
-        if (transform != null)
+        childTr = parentGo.transform.Find("Arrow");
+        if (childTr != null)
         {
-            transform.localEulerAngles = bActive ? new Vector3(0f, 0f, 180f) : new Vector3(0f, 0f, 0f);
+            childTr.localEulerAngles = bActive ? new Vector3(0f, 0f, 180f) : new Vector3(0f, 0f, 0f);
         }
     }
 
@@ -457,12 +457,12 @@ internal class JuHunComposeUILogic : ComponentBase
             Transform child = JuHunComposeList.transform.GetChild(i);
             if (child.gameObject.activeSelf)
             {
-                Transform transform = child.Find("ChildList");
-                if (transform != null)
+                Transform childListTr = child.Find("ChildList");
+                if (childListTr != null)
                 {
-                    for (int j = 0; j < transform.childCount; j++)
+                    for (int j = 0; j < childListTr.childCount; j++)
                     {
-                        Transform childTrans = transform.GetChild(j);
+                        Transform childTrans = childListTr.GetChild(j);
                         int childItemId = -1;
                         if (int.TryParse(childTrans.name, out childItemId))
                         {
