@@ -817,10 +817,10 @@ public class GetNewModelUILogic : ComponentBase
 		if (!hasNoStars)
 		{
 			this.m_WarPetStarRoot.SetActive(true);
-			Transform transform = this.m_WarPetStarRoot.transform;
+			Transform starRootTr = this.m_WarPetStarRoot.transform;
 			for (int i = 0; i < starCount; i++)
 			{
-				transform.GetChild(i).GetChild(0).gameObject.SetActive(true);
+				starRootTr.GetChild(i).GetChild(0).gameObject.SetActive(true);
 			}
 		}
 	}
