@@ -167,14 +167,14 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			','
 		});
 		int countDiff = equipPoints.Length - m_equipPointGrid.transform.childCount;
-		GameObject gameObject = null;
+		GameObject tableItemGo = null;
 		EquipPointTableItem equipPointTableItem = null;
 		if (countDiff > 0)
 		{
 			for (int i = 0; i < countDiff; i++)
 			{
-				gameObject = NGUITools.GetChild(m_equipPointGrid.gameObject, itemRoot01, m_prfbEquipPointTableItem);
-				equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(gameObject, true);
+				tableItemGo = NGUITools.GetChild(m_equipPointGrid.gameObject, itemRoot01, m_prfbEquipPointTableItem);
+				equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(tableItemGo, true);
 				UIEventListener.Get(equipPointTableItem.gameObject).onClick = EquipPointTableItemOnClick;
 			}
 		}
@@ -184,9 +184,9 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		}
 		for (int j = 0; j < equipPoints.Length; j++)
 		{
-			gameObject = m_equipPointGrid.GetChild(j).gameObject;
-			gameObject.SetActive(true);
-			equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(gameObject, true);
+			tableItemGo = m_equipPointGrid.GetChild(j).gameObject;
+			tableItemGo.SetActive(true);
+			equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(tableItemGo, true);
 			equipPointTableItem.EquipPoint = int.Parse(equipPoints[j]);
 			UIEventListener.Get(equipPointTableItem.gameObject).onClick = EquipPointTableItemOnClick;
 			equipPointTableItem.Selected = false;
@@ -443,7 +443,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		NGUITools.HideChildren(m_mainGrid, itemRoot02, 0);
 		NGUITools.HideChildren(m_subGrid, itemRoot03, 0);
 		SpringPanel.Begin(m_newScrollView.gameObject, m_orgScrollViewPos, 1000f);
-		GameObject gameObject = null;
+		GameObject mainTableItemGo = null;
 		GameObject jumpTabObj = null;
 		ShenZhuangEquipTypeItem shenZhuangEquipTypeItem = null;
 		int jumpMenPai = (EquipJumpParam > 0) ? (EquipJumpParam / 10000) : -1;
@@ -461,10 +461,10 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				List<int> menuItemIdList = GetMenuItemIdList(fb_EquipCompoundTypeShenZhuang);
 				if (menuItemIdList != null && menuItemIdList.Count > 0)
 				{
-					gameObject = NGUITools.GetChild(m_mainGrid.gameObject, itemRoot02, m_prfbMainTableItem);
-					gameObject.SetActive(true);
-					gameObject.name = i.ToString();
-					shenZhuangEquipTypeItem = CheckAndAddComp<ShenZhuangEquipTypeItem>(gameObject, true);
+					mainTableItemGo = NGUITools.GetChild(m_mainGrid.gameObject, itemRoot02, m_prfbMainTableItem);
+					mainTableItemGo.SetActive(true);
+					mainTableItemGo.name = i.ToString();
+					shenZhuangEquipTypeItem = CheckAndAddComp<ShenZhuangEquipTypeItem>(mainTableItemGo, true);
 					shenZhuangEquipTypeItem.Index = i;
 					shenZhuangEquipTypeItem.Selected = false;
 					shenZhuangEquipTypeItem.SetBgState(false);
@@ -476,14 +476,14 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 					shenZhuangEquipTypeItem.m_equipType = ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip;
 					shenZhuangEquipTypeItem.m_equipCompoundType = fb_EquipCompoundTypeShenZhuang;
 					shenZhuangEquipTypeItem.SetName(fb_EquipCompoundTypeShenZhuang.Name);
-					UIEventListener.Get(gameObject).onClick = MainTabSound;
+					UIEventListener.Get(mainTableItemGo).onClick = MainTabSound;
 					if (jumpTabObj == null)
 					{
-						jumpTabObj = gameObject;
+						jumpTabObj = mainTableItemGo;
 					}
 					if (fb_EquipCompoundTypeShenZhuang.MenPai == jumpMenPai && fb_EquipCompoundTypeShenZhuang.StarNum == jumpStarNum)
 					{
-						jumpTabObj = gameObject;
+						jumpTabObj = mainTableItemGo;
 					}
 				}
 			}
@@ -500,9 +500,9 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				List<int> unNormalItemList = GetUnNormalItemList(fb_ItemCompoundType, false);
 				if (unNormalItemList != null && unNormalItemList.Count > 0)
 				{
-					gameObject = NGUITools.GetChild(m_mainGrid.gameObject, itemRoot02, m_prfbMainTableItem);
-					gameObject.SetActive(true);
-					shenZhuangEquipTypeItem = CheckAndAddComp<ShenZhuangEquipTypeItem>(gameObject, true);
+					mainTableItemGo = NGUITools.GetChild(m_mainGrid.gameObject, itemRoot02, m_prfbMainTableItem);
+					mainTableItemGo.SetActive(true);
+					shenZhuangEquipTypeItem = CheckAndAddComp<ShenZhuangEquipTypeItem>(mainTableItemGo, true);
 					shenZhuangEquipTypeItem.Index = j;
 					shenZhuangEquipTypeItem.Selected = false;
 					shenZhuangEquipTypeItem.SetBgState(false);
@@ -528,13 +528,13 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 					{
 						shenZhuangEquipTypeItem.m_equipType = ShenZhuangEquipTypeItem.EEquipType.ShenZhuangRing;
 					}
-					gameObject.name = shenZhuangEquipTypeItem.Index.ToString();
+					mainTableItemGo.name = shenZhuangEquipTypeItem.Index.ToString();
 					shenZhuangEquipTypeItem.m_itemCompoundType = fb_ItemCompoundType;
 					shenZhuangEquipTypeItem.SetName(fb_ItemCompoundType.Name);
-					UIEventListener.Get(gameObject).onClick = MainTabSound;
+					UIEventListener.Get(mainTableItemGo).onClick = MainTabSound;
 					if (jumpTabObj == null)
 					{
-						jumpTabObj = gameObject;
+						jumpTabObj = mainTableItemGo;
 					}
 				}
 			}
@@ -806,7 +806,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		{
 			return;
 		}
-		GameObject gameObject = null;
+		GameObject subTableItemGo = null;
 		GameObject jumpItemObj = null;
 		NGUITools.HideChildren(m_subGrid, itemRoot03, 0);
 		if (vMainEquipTypeItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip)
@@ -816,17 +816,17 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			int i;
 			for (i = 0; i < lstItemId.Count; i++)
 			{
-				gameObject = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
+				subTableItemGo = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
 				if (jumpItemId == lstItemId[i])
 				{
-					jumpItemObj = gameObject;
+					jumpItemObj = subTableItemGo;
 				}
-				InitNormalSubGridItem(gameObject, lstItemId, i, false, bIsNormalGold);
+				InitNormalSubGridItem(subTableItemGo, lstItemId, i, false, bIsNormalGold);
 			}
 			if (lstItemId[lstItemId.Count - 1] < vMainEquipTypeItem.m_equipCompoundType.EquipGrade)
 			{
-				gameObject = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
-				InitNormalSubGridItem(gameObject, lstItemId, i, true, bIsNormalGold);
+				subTableItemGo = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
+				InitNormalSubGridItem(subTableItemGo, lstItemId, i, true, bIsNormalGold);
 			}
 		}
 		else if (vMainEquipTypeItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.HongMengWeapond || vMainEquipTypeItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangRing)
@@ -838,12 +838,12 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				FB_ItemCompoundBase compoundBase = FB_ItemCompoundBaseProvider.Instance.GetDataById(lstItemId[j]);
 				if (dataById != null && compoundBase != null)
 				{
-					gameObject = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
+					subTableItemGo = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
 					if (ItemJumpParam == compoundBase.ID)
 					{
-						jumpItemObj = gameObject;
+						jumpItemObj = subTableItemGo;
 					}
-					InitUnNormalSubGridItem(gameObject, j, false, compoundBase, dataById, vMainEquipTypeItem.m_equipType);
+					InitUnNormalSubGridItem(subTableItemGo, j, false, compoundBase, dataById, vMainEquipTypeItem.m_equipType);
 				}
 			}
 			List<int> unNormalItemList = GetUnNormalItemList(vMainEquipTypeItem.m_itemCompoundType, false);
@@ -853,8 +853,8 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				FB_ItemCompoundBase compoundBase = FB_ItemCompoundBaseProvider.Instance.GetDataById(unNormalItemList[j]);
 				if (dataById != null && compoundBase != null)
 				{
-					gameObject = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
-					InitUnNormalSubGridItem(gameObject, j, true, compoundBase, dataById, vMainEquipTypeItem.m_equipType);
+					subTableItemGo = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
+					InitUnNormalSubGridItem(subTableItemGo, j, true, compoundBase, dataById, vMainEquipTypeItem.m_equipType);
 				}
 			}
 		}
@@ -868,8 +868,8 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 					FB_ItemStepUpBase stepUpBase = FB_ItemStepUpBaseProvider.Instance.GetDataById(stepUpId);
 					if (stepUpBase != null)
 					{
-						gameObject = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
-						this.InitStepUpSubGridItem(gameObject, stepUpBase, vMainEquipTypeItem.m_equipType);
+						subTableItemGo = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
+						this.InitStepUpSubGridItem(subTableItemGo, stepUpBase, vMainEquipTypeItem.m_equipType);
 					}
 				}
 			}
@@ -1485,14 +1485,14 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			}
 		}
 		int countDiff = compoundIdList.Count - m_equipPointGrid.transform.childCount;
-		GameObject gameObject = null;
+		GameObject tableItemGo = null;
 		EquipPointTableItem equipPointTableItem = null;
 		if (countDiff > 0)
 		{
 			for (int j = 0; j < countDiff; j++)
 			{
-				gameObject = NGUITools.GetChild(m_equipPointGrid.gameObject, itemRoot01, m_prfbEquipPointTableItem);
-				equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(gameObject, true);
+				tableItemGo = NGUITools.GetChild(m_equipPointGrid.gameObject, itemRoot01, m_prfbEquipPointTableItem);
+				equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(tableItemGo, true);
 				UIEventListener.Get(equipPointTableItem.gameObject).onClick = ItemStepUpTableItemOnClick;
 			}
 		}
@@ -1509,9 +1509,9 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				int compoundID = compoundBase.CompoundID;
 				if (compoundID >= 0)
 				{
-					gameObject = m_equipPointGrid.GetChild(k).gameObject;
-					gameObject.SetActive(true);
-					equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(gameObject, true);
+					tableItemGo = m_equipPointGrid.GetChild(k).gameObject;
+					tableItemGo.SetActive(true);
+					equipPointTableItem = CheckAndAddComp<EquipPointTableItem>(tableItemGo, true);
 					UIEventListener.Get(equipPointTableItem.gameObject).onClick = ItemStepUpTableItemOnClick;
 					equipPointTableItem.Selected = false;
 					equipPointTableItem.ItemCompoundBaseId = compoundBaseId;
