@@ -88,11 +88,11 @@ public class EquipDecomposePanel : ComponentBase
 			this.m_rightBtnTxt.transform.localPosition = new Vector3(0f, 9f);
 			this.m_moneyContainer.transform.localPosition = new Vector3(-17f, -12f);
 			this.m_moneyContainer.SetActive(true);
-			FB_ClientConfig dataById = FB_ClientConfigProvider.Instance.GetDataById(22);
-			if (dataById != null)
+			FB_ClientConfig costConfig = FB_ClientConfigProvider.Instance.GetDataById(22);
+			if (costConfig != null)
 			{
-				this.m_moneyLabel.text = dataById.Param.ToString();
-				if (GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao() >= dataById.Param)
+				this.m_moneyLabel.text = costConfig.Param.ToString();
+				if (GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao() >= costConfig.Param)
 				{
 					UIManager.SetLabelColor(this.m_moneyLabel, "[39a947ff]");
 				}
@@ -129,8 +129,8 @@ public class EquipDecomposePanel : ComponentBase
 				uiitemCtrl.gameObject.SetActive(true);
 				CItem citem = new CItem();
 				citem.ItemId = shownItems[i];
-				FB_CommonItem dataById2 = FB_CommonItemProvider.Instance.GetDataById(this.m_equipItem.ItemId);
-				if (dataById2 != null)
+				FB_CommonItem equipCommonItem = FB_CommonItemProvider.Instance.GetDataById(this.m_equipItem.ItemId);
+				if (equipCommonItem != null)
 				{
 					if (this.m_equipItem.GetEquipAttrTab.JieLvl >= 6 && this.m_equipItem.GetEquipAttrTab.JieLvl <= 8)
 					{
@@ -138,7 +138,7 @@ public class EquipDecomposePanel : ComponentBase
 					}
 					else
 					{
-						citem.ItemCount = (int)EquipCompoundPanel.GetMatialNeedCount(dataById2);
+						citem.ItemCount = (int)EquipCompoundPanel.GetMatialNeedCount(equipCommonItem);
 					}
 				}
 				uiitemCtrl.ChangeItem(citem, this.m_BitNum);
@@ -148,11 +148,11 @@ public class EquipDecomposePanel : ComponentBase
 			{
 				child.transform.Find("SquareItemBig").gameObject.SetActive(false);
 				child.transform.Find("Item").gameObject.SetActive(false);
-				GameObject gameObject = child.transform.Find("FakeItem").gameObject;
-				UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.FakeItemOnClick);
+				GameObject fakeItemGo = child.transform.Find("FakeItem").gameObject;
+				UIEventListener.Get(fakeItemGo).onClick = new UIEventListener.VoidDelegate(this.FakeItemOnClick);
 				UIEventListener.Get(child.transform.Find("Item").gameObject).onClick = new UIEventListener.VoidDelegate(this.PlaySounds);
-				gameObject.SetActive(true);
-				GameObject starRoot = gameObject.transform.Find("Star").gameObject;
+				fakeItemGo.SetActive(true);
+				GameObject starRoot = fakeItemGo.transform.Find("Star").gameObject;
 				for (int j = 0; j < starRoot.transform.childCount; j++)
 				{
 					if (j < shownItems[i])
@@ -398,11 +398,11 @@ public class EquipDecomposePanel : ComponentBase
 	private void InitShenZhuangUI()
 	{
 		NGUITools.HideChildren(this.m_grid, this.itemRoot01, 0);
-		FB_ClientConfig dataById = FB_ClientConfigProvider.Instance.GetDataById(40002);
+		FB_ClientConfig shenZhuangConfig = FB_ClientConfigProvider.Instance.GetDataById(40002);
 		int shenZhuangItemId = -1;
-		if (dataById != null)
+		if (shenZhuangConfig != null)
 		{
-			shenZhuangItemId = dataById.Param;
+			shenZhuangItemId = shenZhuangConfig.Param;
 		}
 		int[] shownItems = new int[]
 		{
@@ -428,10 +428,10 @@ public class EquipDecomposePanel : ComponentBase
 				citem.ItemId = shownItems[i];
 				if (FB_CommonItemProvider.Instance.GetDataById(this.m_equipItem.ItemId) != null)
 				{
-					FB_ParamCollectionPublic dataById2 = FB_ParamCollectionPublicProvider.Instance.GetDataById(2);
-					if (dataById2 != null && this.m_equipItem.GetEquipAttrTab.JieLvl > 0)
+					FB_ParamCollectionPublic matialCountParams = FB_ParamCollectionPublicProvider.Instance.GetDataById(2);
+					if (matialCountParams != null && this.m_equipItem.GetEquipAttrTab.JieLvl > 0)
 					{
-						citem.ItemCount = (int)dataById2.GetParamList(this.m_equipItem.GetEquipAttrTab.JieLvl - 1);
+						citem.ItemCount = (int)matialCountParams.GetParamList(this.m_equipItem.GetEquipAttrTab.JieLvl - 1);
 					}
 				}
 				uiitemCtrl.ChangeItem(citem, this.m_BitNum);
@@ -441,11 +441,11 @@ public class EquipDecomposePanel : ComponentBase
 			{
 				child.transform.Find("SquareItemBig").gameObject.SetActive(false);
 				child.transform.Find("Item").gameObject.SetActive(false);
-				GameObject gameObject = child.transform.Find("FakeItem").gameObject;
-				UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.FakeItemOnClick);
+				GameObject fakeItemGo = child.transform.Find("FakeItem").gameObject;
+				UIEventListener.Get(fakeItemGo).onClick = new UIEventListener.VoidDelegate(this.FakeItemOnClick);
 				UIEventListener.Get(child.transform.Find("Item").gameObject).onClick = new UIEventListener.VoidDelegate(this.PlaySounds);
-				gameObject.SetActive(true);
-				GameObject starRoot = gameObject.transform.Find("Star").gameObject;
+				fakeItemGo.SetActive(true);
+				GameObject starRoot = fakeItemGo.transform.Find("Star").gameObject;
 				for (int j = 0; j < starRoot.transform.childCount; j++)
 				{
 					if (j < shownItems[i])
