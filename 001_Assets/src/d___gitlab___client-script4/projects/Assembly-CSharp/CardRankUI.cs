@@ -415,7 +415,7 @@ public class CardRankUI : ComponentBase
 		this.IsCanGetRankReward = false;
 		NGUITools.HideChildren(this.m_Grid, this.itemRoot04, 0);
 		List<FB_CardRankRewardBase> rewardTabs = new List<FB_CardRankRewardBase>();
-		FB_CardRankRewardBase fb_CardRankRewardBase = null;
+		FB_CardRankRewardBase claimableReward = null;
 		FB_KaiFuPaiHang rankConfig = FB_KaiFuPaiHangProvider.Instance.GetDataById(11);
 		if (rankConfig == null)
 		{
@@ -428,7 +428,7 @@ public class CardRankUI : ComponentBase
 				FB_CardRankRewardBase rewardBase = FB_CardRankRewardBaseProvider.Instance.GetDataById(rankConfig.GetTypeList(i));
 				if (this.GetTagStage(rewardBase, false) == 2)
 				{
-					fb_CardRankRewardBase = rewardBase;
+					claimableReward = rewardBase;
 				}
 				else
 				{
@@ -436,21 +436,21 @@ public class CardRankUI : ComponentBase
 				}
 			}
 		}
-		if (fb_CardRankRewardBase != null)
+		if (claimableReward != null)
 		{
-			rewardTabs.Insert(0, fb_CardRankRewardBase);
+			rewardTabs.Insert(0, claimableReward);
 		}
 		this.flag = true;
 		for (int j = 0; j < rewardTabs.Count; j++)
 		{
-			FB_CardRankRewardBase fb_CardRankRewardBase2 = rewardTabs[j];
-			int tagStage = this.GetTagStage(fb_CardRankRewardBase2, false);
+			FB_CardRankRewardBase rewardTab = rewardTabs[j];
+			int tagStage = this.GetTagStage(rewardTab, false);
 			if (tagStage == 2)
 			{
 				this.IsCanGetRankReward = true;
 			}
 			GameObject child = NGUITools.GetChild(this.m_Grid.gameObject, this.itemRoot04, this.m_Tag);
-			this.CheckAndAddComp<CardRankActivityTag>(child, true, null).Init(fb_CardRankRewardBase2, tagStage);
+			this.CheckAndAddComp<CardRankActivityTag>(child, true, null).Init(rewardTab, tagStage);
 		}
 		this.m_Grid.Reposition();
 		this.m_ScrollView.ResetPosition();
