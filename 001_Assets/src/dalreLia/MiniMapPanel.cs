@@ -424,9 +424,9 @@ public class MiniMapPanel : ComponentBase
 		{
 			if (m_lstMinimapData[i].Type == 0)
 			{
-				GameObject gameObject = NGUITools.GetChild(m_npcPointContainer, itemRoot03, m_prfbNpcPoint);
-				gameObject.GetComponent<UIWidget>().depth = pointDepth;
-				gameObject.transform.localPosition = WorldPositConvertToPanelLocalPosit(m_lstMinimapData[i].PosX, m_lstMinimapData[i].PosZ);
+				GameObject npcPointGo = NGUITools.GetChild(m_npcPointContainer, itemRoot03, m_prfbNpcPoint);
+				npcPointGo.GetComponent<UIWidget>().depth = pointDepth;
+				npcPointGo.transform.localPosition = WorldPositConvertToPanelLocalPosit(m_lstMinimapData[i].PosX, m_lstMinimapData[i].PosZ);
 			}
 		}
 	}
@@ -444,16 +444,16 @@ public class MiniMapPanel : ComponentBase
 		{
 			if (m_lstMinimapData[i].Type == 2)
 			{
-				GameObject gameObject = NGUITools.AddChild(m_transferPointContainer.gameObject, m_prfbTransfer, false);
-				gameObject.GetComponent<UIWidget>();
-				gameObject.GetComponent<UIWidget>().depth = m_pathPointContainer.GetComponent<UIWidget>().depth + 1;
-				UILabel component = gameObject.transform.Find("Label").GetComponent<UILabel>();
-				if ((bool)component)
+				GameObject transferPointGo = NGUITools.AddChild(m_transferPointContainer.gameObject, m_prfbTransfer, false);
+				transferPointGo.GetComponent<UIWidget>();
+				transferPointGo.GetComponent<UIWidget>().depth = m_pathPointContainer.GetComponent<UIWidget>().depth + 1;
+				UILabel nameLabel = transferPointGo.transform.Find("Label").GetComponent<UILabel>();
+				if ((bool)nameLabel)
 				{
-					component.depth = m_pathPointContainer.GetComponent<UIWidget>().depth + 1;
-					component.text = m_lstMinimapData[i].Name;
+					nameLabel.depth = m_pathPointContainer.GetComponent<UIWidget>().depth + 1;
+					nameLabel.text = m_lstMinimapData[i].Name;
 				}
-				gameObject.transform.localPosition = WorldPositConvertToPanelLocalPosit(m_lstMinimapData[i].PosX, m_lstMinimapData[i].PosZ);
+				transferPointGo.transform.localPosition = WorldPositConvertToPanelLocalPosit(m_lstMinimapData[i].PosX, m_lstMinimapData[i].PosZ);
 			}
 		}
 	}
@@ -468,10 +468,10 @@ public class MiniMapPanel : ComponentBase
 			{
 				continue;
 			}
-			GameObject gameObject = NGUITools.GetChild(m_monsterPointContainer.gameObject, itemRoot04, m_prfbChiefMonsterPoint);
-			gameObject.name = m_lstMinimapData[i].Id.ToString();
-			gameObject.GetComponent<UIWidget>().depth = pointDepth;
-			MonsterPoint monsterPoint = CheckAndAddComp<MonsterPoint>(gameObject);
+			GameObject monsterPointGo = NGUITools.GetChild(m_monsterPointContainer.gameObject, itemRoot04, m_prfbChiefMonsterPoint);
+			monsterPointGo.name = m_lstMinimapData[i].Id.ToString();
+			monsterPointGo.GetComponent<UIWidget>().depth = pointDepth;
+			MonsterPoint monsterPoint = CheckAndAddComp<MonsterPoint>(monsterPointGo);
 			monsterPoint.m_data = m_lstMinimapData[i];
 			m_monsterPointList.Add(monsterPoint);
 			UIManager.SetLabelColor(monsterPoint.m_nameLabel, MiniMapData.arrColor[m_lstMinimapData[i].Quality - 1]);
@@ -483,7 +483,7 @@ public class MiniMapPanel : ComponentBase
 			}
 			else if (m_lstMinimapData[i].ShowType == 1)
 			{
-				gameObject.GetComponent<UISprite>().enabled = false;
+				monsterPointGo.GetComponent<UISprite>().enabled = false;
 				monsterPoint.m_nameLabel.gameObject.SetActive(true);
 				monsterPoint.m_nameLabel.depth = pointDepth;
 				monsterPoint.m_nameLabel.text = m_lstMinimapData[i].Name;
@@ -507,14 +507,14 @@ public class MiniMapPanel : ComponentBase
 					spriteName = "Flag_Occupation";
 					break;
 				}
-				gameObject.GetComponent<UISprite>().spriteName = spriteName;
-				gameObject.GetComponent<UISprite>().MakePixelPerfect();
+				monsterPointGo.GetComponent<UISprite>().spriteName = spriteName;
+				monsterPointGo.GetComponent<UISprite>().MakePixelPerfect();
 				monsterPoint.m_nameLabel.gameObject.SetActive(false);
-				gameObject.GetComponent<UIWidget>().depth = pointDepth + 4;
+				monsterPointGo.GetComponent<UIWidget>().depth = pointDepth + 4;
 			}
 			else
 			{
-				gameObject.GetComponent<UISprite>().enabled = false;
+				monsterPointGo.GetComponent<UISprite>().enabled = false;
 				monsterPoint.m_nameLabel.gameObject.SetActive(false);
 				monsterPoint.m_effect.SetActive(false);
 				bool isTuTengActive = false;
@@ -541,7 +541,7 @@ public class MiniMapPanel : ComponentBase
 					monsterPoint.m_effect.SetActive(true);
 				}
 			}
-			gameObject.transform.localPosition = WorldPositConvertToPanelLocalPosit(m_lstMinimapData[i].PosX, m_lstMinimapData[i].PosZ);
+			monsterPointGo.transform.localPosition = WorldPositConvertToPanelLocalPosit(m_lstMinimapData[i].PosX, m_lstMinimapData[i].PosZ);
 		}
 	}
 
@@ -560,29 +560,29 @@ public class MiniMapPanel : ComponentBase
 	private void SetContainerSize()
 	{
 		m_mapBgLogicSprite = m_zoneMapBg.GetComponent<UITexture>();
-		BoxCollider component = m_zoneMapBg.GetComponent<BoxCollider>();
-		component.size = new Vector3(m_mapBgLogicSprite.width, m_mapBgLogicSprite.height, 1f);
-		component.transform.localPosition = m_zoneMapBg.transform.localPosition;
-		UISprite component2 = m_monsterPointContainer.GetComponent<UISprite>();
-		component2.width = m_mapBgLogicSprite.width;
-		component2.height = m_mapBgLogicSprite.height;
-		component2.transform.localPosition = Vector3.zero;
-		UISprite component3 = m_npcPointContainer.GetComponent<UISprite>();
-		component3.width = m_mapBgLogicSprite.width;
-		component3.height = m_mapBgLogicSprite.height;
-		component3.transform.localPosition = Vector3.zero;
-		UISprite component4 = m_transferPointContainer.GetComponent<UISprite>();
-		component4.width = m_mapBgLogicSprite.width;
-		component4.height = m_mapBgLogicSprite.height;
-		component4.transform.localPosition = Vector3.zero;
-		UISprite component5 = m_pathPointContainer.GetComponent<UISprite>();
-		component5.width = m_mapBgLogicSprite.width;
-		component5.height = m_mapBgLogicSprite.height;
-		component5.transform.localPosition = Vector3.zero;
-		UISprite component6 = m_teamerPointContainer.GetComponent<UISprite>();
-		component6.width = m_mapBgLogicSprite.width;
-		component6.height = m_mapBgLogicSprite.height;
-		component6.transform.localPosition = Vector3.zero;
+		BoxCollider bgCollider = m_zoneMapBg.GetComponent<BoxCollider>();
+		bgCollider.size = new Vector3(m_mapBgLogicSprite.width, m_mapBgLogicSprite.height, 1f);
+		bgCollider.transform.localPosition = m_zoneMapBg.transform.localPosition;
+		UISprite monsterContainerSprite = m_monsterPointContainer.GetComponent<UISprite>();
+		monsterContainerSprite.width = m_mapBgLogicSprite.width;
+		monsterContainerSprite.height = m_mapBgLogicSprite.height;
+		monsterContainerSprite.transform.localPosition = Vector3.zero;
+		UISprite npcContainerSprite = m_npcPointContainer.GetComponent<UISprite>();
+		npcContainerSprite.width = m_mapBgLogicSprite.width;
+		npcContainerSprite.height = m_mapBgLogicSprite.height;
+		npcContainerSprite.transform.localPosition = Vector3.zero;
+		UISprite transferContainerSprite = m_transferPointContainer.GetComponent<UISprite>();
+		transferContainerSprite.width = m_mapBgLogicSprite.width;
+		transferContainerSprite.height = m_mapBgLogicSprite.height;
+		transferContainerSprite.transform.localPosition = Vector3.zero;
+		UISprite pathContainerSprite = m_pathPointContainer.GetComponent<UISprite>();
+		pathContainerSprite.width = m_mapBgLogicSprite.width;
+		pathContainerSprite.height = m_mapBgLogicSprite.height;
+		pathContainerSprite.transform.localPosition = Vector3.zero;
+		UISprite teamerContainerSprite = m_teamerPointContainer.GetComponent<UISprite>();
+		teamerContainerSprite.width = m_mapBgLogicSprite.width;
+		teamerContainerSprite.height = m_mapBgLogicSprite.height;
+		teamerContainerSprite.transform.localPosition = Vector3.zero;
 		m_fHalfMapBgLogicWidth = m_mapBgLogicSprite.width / 2;
 		m_fHalfMapBgLogicHeight = m_mapBgLogicSprite.height / 2;
 	}
@@ -606,8 +606,8 @@ public class MiniMapPanel : ComponentBase
 
 	private Vector2 GetTouchPoint(UIWidget vWidget)
 	{
-		Vector3 vector = vWidget.transform.worldToLocalMatrix.MultiplyPoint(UICamera.lastHit.point);
-		return new Vector2(vector.x + vWidget.width / 2f, vector.y + vWidget.height / 2f);
+		Vector3 localHitPos = vWidget.transform.worldToLocalMatrix.MultiplyPoint(UICamera.lastHit.point);
+		return new Vector2(localHitPos.x + vWidget.width / 2f, localHitPos.y + vWidget.height / 2f);
 	}
 
 	public void OnDragStart()
@@ -678,26 +678,26 @@ public class MiniMapPanel : ComponentBase
 
 	private GameObject MakePathPoint(Vector3 pos, float angle, bool isLast)
 	{
-		GameObject gameObject = NGUITools.GetChild(m_pathPointContainer.gameObject, itemRoot01, m_prfbTruePathPoint);
-		CheckAndAddComp<TruePathPointData>(gameObject);
-		gameObject.GetComponent<UIWidget>().depth = m_pathPointContainer.GetComponent<UIWidget>().depth + 1;
-		gameObject.transform.localPosition = WorldPositConvertToPanelLocalPosit(pos.x, pos.z);
-		gameObject.transform.rotation = Quaternion.Euler(0f, 0f, angle);
+		GameObject pathPointGo = NGUITools.GetChild(m_pathPointContainer.gameObject, itemRoot01, m_prfbTruePathPoint);
+		CheckAndAddComp<TruePathPointData>(pathPointGo);
+		pathPointGo.GetComponent<UIWidget>().depth = m_pathPointContainer.GetComponent<UIWidget>().depth + 1;
+		pathPointGo.transform.localPosition = WorldPositConvertToPanelLocalPosit(pos.x, pos.z);
+		pathPointGo.transform.rotation = Quaternion.Euler(0f, 0f, angle);
 		if (isLast)
 		{
-			gameObject.name = (10000 + m_pathPointIndex).ToString();
-			gameObject.GetComponent<UISprite>().enabled = false;
-			gameObject.transform.Find("EndSprite").gameObject.SetActive(true);
-			gameObject.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+			pathPointGo.name = (10000 + m_pathPointIndex).ToString();
+			pathPointGo.GetComponent<UISprite>().enabled = false;
+			pathPointGo.transform.Find("EndSprite").gameObject.SetActive(true);
+			pathPointGo.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 		}
 		else
 		{
-			gameObject.GetComponent<UISprite>().enabled = true;
-			gameObject.transform.Find("EndSprite").gameObject.SetActive(false);
-			gameObject.name = m_pathPointIndex.ToString();
+			pathPointGo.GetComponent<UISprite>().enabled = true;
+			pathPointGo.transform.Find("EndSprite").gameObject.SetActive(false);
+			pathPointGo.name = m_pathPointIndex.ToString();
 		}
 		m_pathPointIndex++;
-		return gameObject;
+		return pathPointGo;
 	}
 
 	internal void DrawPathPoint()
@@ -706,53 +706,53 @@ public class MiniMapPanel : ComponentBase
 		DrawPathPoint(m_miniMapData.m_currentPathVectorPoint);
 	}
 
-	private void DrawPathPoint(List<Vector3> list)
+	private void DrawPathPoint(List<Vector3> pathPoints)
 	{
-		if (list == null || list.Count == 0)
+		if (pathPoints == null || pathPoints.Count == 0)
 		{
 			return;
 		}
 		NGUITools.HideChildren(m_pathPointContainer, itemRoot01, 0);
 		Vector3 to = Vector3.zero;
-		Vector3 vector = Vector3.zero;
+		Vector3 pathPoint = Vector3.zero;
 		Vector3 zero = Vector3.zero;
 		m_pathPointIndex = 0;
-		if (list.Count > 1)
+		if (pathPoints.Count > 1)
 		{
-			if (list.Count < m_miniMapData.m_intPathCount)
+			if (pathPoints.Count < m_miniMapData.m_intPathCount)
 			{
-				PatchPoints(ObjManager.Instance.MainPlayer.ObjTransform.position, list[0], list.Count == 1);
+				PatchPoints(ObjManager.Instance.MainPlayer.ObjTransform.position, pathPoints[0], pathPoints.Count == 1);
 			}
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < pathPoints.Count; i++)
 			{
-				vector = list[i];
+				pathPoint = pathPoints[i];
 				float deltaX;
 				float deltaZ;
 				bool isLast;
-				if (i != list.Count - 1)
+				if (i != pathPoints.Count - 1)
 				{
 					isLast = false;
-					zero = list[i + 1];
-					deltaX = zero.x - vector.x;
-					deltaZ = zero.z - vector.z;
+					zero = pathPoints[i + 1];
+					deltaX = zero.x - pathPoint.x;
+					deltaZ = zero.z - pathPoint.z;
 				}
 				else
 				{
 					isLast = true;
-					deltaX = vector.x - to.x;
-					deltaZ = vector.z - to.z;
+					deltaX = pathPoint.x - to.x;
+					deltaZ = pathPoint.z - to.z;
 				}
 				float angle = (Mathf.Atan2(deltaZ, deltaX) * 57.29578f + 360f) % 360f;
-				MakePathPoint(vector, angle, isLast);
-				if (i != list.Count - 1)
+				MakePathPoint(pathPoint, angle, isLast);
+				if (i != pathPoints.Count - 1)
 				{
-					PatchPoints(vector, zero, i + 1 == list.Count - 1);
+					PatchPoints(pathPoint, zero, i + 1 == pathPoints.Count - 1);
 				}
-				to = vector;
+				to = pathPoint;
 			}
 			return;
 		}
-		zero = list[0];
+		zero = pathPoints[0];
 		float playerDeltaX = zero.x - MainPlayer.ObjTransform.position.x;
 		float playerDeltaZ = zero.z - MainPlayer.ObjTransform.position.z;
 		float angle2 = (Mathf.Atan2(playerDeltaZ, playerDeltaX) * 57.29578f + 360f) % 360f;
@@ -762,7 +762,7 @@ public class MiniMapPanel : ComponentBase
 
 	private void PatchPoints(Vector3 currentPoint, Vector3 nextPoint, bool isNextPointLastPoint)
 	{
-		Vector3 vector = Vector3.zero;
+		Vector3 direction = Vector3.zero;
 		float distance = MyUtility.GetDistance2D(new Vector3(currentPoint.x, 0f, currentPoint.z), new Vector3(nextPoint.x, 0f, nextPoint.z));
 		float remainder = distance % PATH_POINT_SPACE;
 		int extraPoint = 0;
@@ -771,8 +771,8 @@ public class MiniMapPanel : ComponentBase
 			extraPoint = 1;
 		}
 		int pointCount = (int)(distance / PATH_POINT_SPACE) + extraPoint;
-		vector = (nextPoint - currentPoint).normalized;
-		Vector3 vector2 = Vector3.zero;
+		direction = (nextPoint - currentPoint).normalized;
+		Vector3 patchPoint = Vector3.zero;
 		Vector3 from = currentPoint;
 		float deltaX = nextPoint.x - currentPoint.x;
 		float angle = (Mathf.Atan2(nextPoint.z - currentPoint.z, deltaX) * 57.29578f + 360f) % 360f;
@@ -780,18 +780,18 @@ public class MiniMapPanel : ComponentBase
 		{
 			if (i == pointCount - 1)
 			{
-				vector2 = from + vector * (MyUtility.GetDistance2D(from, nextPoint) * 0.5f);
-				if (MyUtility.GetDistance2D(vector2, nextPoint) < MIN_DIST_BETWEEN_TOW_POINT)
+				patchPoint = from + direction * (MyUtility.GetDistance2D(from, nextPoint) * 0.5f);
+				if (MyUtility.GetDistance2D(patchPoint, nextPoint) < MIN_DIST_BETWEEN_TOW_POINT)
 				{
 					continue;
 				}
 			}
 			else
 			{
-				vector2 = currentPoint + vector * (PATH_POINT_SPACE * (float)i);
+				patchPoint = currentPoint + direction * (PATH_POINT_SPACE * (float)i);
 			}
-			MakePathPoint(vector2, angle, false);
-			from = vector2;
+			MakePathPoint(patchPoint, angle, false);
+			from = patchPoint;
 		}
 	}
 
@@ -910,9 +910,9 @@ public class MiniMapPanel : ComponentBase
 			NGUITools.HideChildren(m_monsterInfoGrid, itemRoot05, 0);
 			for (int i = 0; i < infoLineCount; i++)
 			{
-				GameObject gameObject = NGUITools.GetChild(m_monsterInfoGrid.gameObject, itemRoot05, m_prfbInfoLine);
-				gameObject.name = i.ToString();
-				gameObject.SetActive(true);
+				GameObject infoLineGo = NGUITools.GetChild(m_monsterInfoGrid.gameObject, itemRoot05, m_prfbInfoLine);
+				infoLineGo.name = i.ToString();
+				infoLineGo.SetActive(true);
 			}
 			if (dataById.YuanShenExp != -1)
 			{
@@ -978,10 +978,10 @@ public class MiniMapPanel : ComponentBase
 			m_monsterTipsSubBg.height = 86;
 			break;
 		}
-		Vector3 vector = UIRoot.list[0].transform.InverseTransformPoint(m_currentMonsterPoint.transform.position);
+		Vector3 monsterPointPos = UIRoot.list[0].transform.InverseTransformPoint(m_currentMonsterPoint.transform.position);
 		float offsetX = m_monsterTipsMainBg.width * 0.5f;
 		float offsetY = 0f;
-		if (vector.x < -150f)
+		if (monsterPointPos.x < -150f)
 		{
 			offsetX *= -1f;
 			offsetX += -50f;
@@ -990,7 +990,7 @@ public class MiniMapPanel : ComponentBase
 		{
 			offsetX -= 20f;
 		}
-		if (vector.y < -50f)
+		if (monsterPointPos.y < -50f)
 		{
 			offsetY = (float)(-m_monsterTipsMainBg.height) * 0.5f + 40f;
 		}
@@ -998,7 +998,7 @@ public class MiniMapPanel : ComponentBase
 		{
 			offsetY = (float)m_monsterTipsMainBg.height * 0.5f;
 		}
-		m_monsterTipsMainBg.transform.localPosition = new Vector3(vector.x - offsetX, vector.y - offsetY);
+		m_monsterTipsMainBg.transform.localPosition = new Vector3(monsterPointPos.x - offsetX, monsterPointPos.y - offsetY);
 	}
 
 	private PlayerData PlayerData
@@ -1033,10 +1033,10 @@ public class MiniMapPanel : ComponentBase
 	private void SetMonsterTipsLine(EInfoLineType nType, int nChildIndex, string sName, string sValue, int nQuality = -1)
 	{
 		Transform child = m_monsterInfoGrid.transform.GetChild(nChildIndex);
-		UILabel component = child.Find("NameLabel").GetComponent<UILabel>();
-		UILabel component2 = child.Find("ValueLabel").GetComponent<UILabel>();
-		component.text = sName;
-		component2.text = sValue;
+		UILabel nameLabel = child.Find("NameLabel").GetComponent<UILabel>();
+		UILabel valueLabel = child.Find("ValueLabel").GetComponent<UILabel>();
+		nameLabel.text = sName;
+		valueLabel.text = sValue;
 		switch (nType)
 		{
 		default:
@@ -1044,21 +1044,21 @@ public class MiniMapPanel : ComponentBase
 		case EInfoLineType.BlueEquip:
 			if (nQuality / 100 == 1)
 			{
-				UIManager.SetLabelColor(component, MiniMapData.arrColor[0]);
+				UIManager.SetLabelColor(nameLabel, MiniMapData.arrColor[0]);
 			}
 			else
 			{
-				UIManager.SetLabelColor(component, MiniMapData.arrColor[2]);
+				UIManager.SetLabelColor(nameLabel, MiniMapData.arrColor[2]);
 			}
 			break;
 		case EInfoLineType.PurPleEquip:
-			UIManager.SetLabelColor(component, MiniMapData.arrColor[3]);
+			UIManager.SetLabelColor(nameLabel, MiniMapData.arrColor[3]);
 			break;
 		case EInfoLineType.Exp:
-			UIManager.SetLabelColor(component, MiniMapData.arrColor[1]);
+			UIManager.SetLabelColor(nameLabel, MiniMapData.arrColor[1]);
 			break;
 		case EInfoLineType.HuaShenExp:
-			UIManager.SetLabelColor(component, MiniMapData.arrColor[3]);
+			UIManager.SetLabelColor(nameLabel, MiniMapData.arrColor[3]);
 			break;
 		}
 	}
@@ -1117,25 +1117,25 @@ public class MiniMapPanel : ComponentBase
 		{
 			return;
 		}
-		List<Transform> list = new List<Transform>();
+		List<Transform> pathPointTrs = new List<Transform>();
 		for (int i = 0; i < m_pathPointContainerTr.childCount; i++)
 		{
 			Transform child = m_pathPointContainerTr.GetChild(i);
-			list.Add(child);
+			pathPointTrs.Add(child);
 		}
 		bool restart = true;
 		while (restart)
 		{
 			restart = false;
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < pathPointTrs.Count; j++)
 			{
-				Transform transform = list[j];
-				if (Vector3.Distance(m_heroArrowTr.localPosition, transform.localPosition) < EAT_POINT_RANGE)
+				Transform pointTr = pathPointTrs[j];
+				if (Vector3.Distance(m_heroArrowTr.localPosition, pointTr.localPosition) < EAT_POINT_RANGE)
 				{
-					int currentIndex = int.Parse(transform.name);
-					NGUITools.HideChild(itemRoot01, transform.gameObject);
-					list.RemoveAt(j);
-					if (RemovePassOverPoint(list, currentIndex))
+					int currentIndex = int.Parse(pointTr.name);
+					NGUITools.HideChild(itemRoot01, pointTr.gameObject);
+					pathPointTrs.RemoveAt(j);
+					if (RemovePassOverPoint(pathPointTrs, currentIndex))
 					{
 						restart = true;
 						break;
@@ -1144,8 +1144,8 @@ public class MiniMapPanel : ComponentBase
 				}
 			}
 		}
-		list.Clear();
-		list = null;
+		pathPointTrs.Clear();
+		pathPointTrs = null;
 	}
 
 	private bool RemovePassOverPoint(List<Transform> arr, int currentIndex)
@@ -1157,11 +1157,11 @@ public class MiniMapPanel : ComponentBase
 		bool result = false;
 		for (int i = 0; i < arr.Count; i++)
 		{
-			Transform transform = arr[i];
-			if (int.Parse(transform.name) < currentIndex)
+			Transform pointTr = arr[i];
+			if (int.Parse(pointTr.name) < currentIndex)
 			{
 				result = true;
-				NGUITools.HideChild(itemRoot01, transform.gameObject);
+				NGUITools.HideChild(itemRoot01, pointTr.gameObject);
 				arr.RemoveAt(i);
 				i--;
 			}
@@ -1267,12 +1267,12 @@ public class MiniMapPanel : ComponentBase
 			{
 				continue;
 			}
-			Transform transform = m_sceneBtnContainer.transform.Find("Btn_" + fB_SceneClass.WorldMap);
-			if (transform == null)
+			Transform sceneBtnTr = m_sceneBtnContainer.transform.Find("Btn_" + fB_SceneClass.WorldMap);
+			if (sceneBtnTr == null)
 			{
 				continue;
 			}
-			SceneEnterBtn sceneEnterBtn = CheckAndAddComp<SceneEnterBtn>(transform.gameObject);
+			SceneEnterBtn sceneEnterBtn = CheckAndAddComp<SceneEnterBtn>(sceneBtnTr.gameObject);
 			sceneEnterBtn.SetCityName(fB_SceneClass.Name);
 			sceneEnterBtn.SetBossNum(GetFestivalBoss(fB_SceneClass.SceneID));
 			sceneEnterBtn.SetLevelLimit(fB_SceneClass.LevelRange);
@@ -1285,19 +1285,19 @@ public class MiniMapPanel : ComponentBase
 				if (GameManager.gameManager.RunningScene == fB_SceneClass.SceneID)
 				{
 					sceneEnterBtn.ShowCurrentSign(true);
-					Vector3 vector = UIRoot.list[0].transform.InverseTransformPoint(sceneEnterBtn.transform.position);
-					Vector3 vector2 = m_worldMapScrollView.panel.transform.localPosition;
-					vector2 -= new Vector3(vector.x, 0f);
-					if (vector2.x > 70f)
+					Vector3 btnPos = UIRoot.list[0].transform.InverseTransformPoint(sceneEnterBtn.transform.position);
+					Vector3 panelPos = m_worldMapScrollView.panel.transform.localPosition;
+					panelPos -= new Vector3(btnPos.x, 0f);
+					if (panelPos.x > 70f)
 					{
-						vector2 = new Vector3(70f, vector2.y);
+						panelPos = new Vector3(70f, panelPos.y);
 					}
-					if (vector2.x < -328f)
+					if (panelPos.x < -328f)
 					{
-						vector2 = new Vector3(-328f * (-vector.x / -328f - 1f), vector2.y);
+						panelPos = new Vector3(-328f * (-btnPos.x / -328f - 1f), panelPos.y);
 					}
-					m_worldMapScrollView.panel.transform.localPosition = vector2;
-					m_worldMapScrollView.panel.clipOffset = new Vector2(0f - vector2.x + 70f, 0f);
+					m_worldMapScrollView.panel.transform.localPosition = panelPos;
+					m_worldMapScrollView.panel.clipOffset = new Vector2(0f - panelPos.x + 70f, 0f);
 				}
 			}
 			else
@@ -1309,7 +1309,7 @@ public class MiniMapPanel : ComponentBase
 				if (isFirstLayerScene)
 				{
 					isFirstLayerScene = false;
-					InitChooseLayerPanel(fB_SceneClass.SceneID, transform);
+					InitChooseLayerPanel(fB_SceneClass.SceneID, sceneBtnTr);
 					UIEventListener.Get(sceneEnterBtn.gameObject).onClick = OnClickShowChooseBtn;
 				}
 			}
@@ -1439,7 +1439,7 @@ public class MiniMapPanel : ComponentBase
 
 	private List<FB_MiniMap> GetTargetListByType(MiniMapData.eZoneTargetType type)
 	{
-		List<FB_MiniMap> list = new List<FB_MiniMap>();
+		List<FB_MiniMap> targetList = new List<FB_MiniMap>();
 		for (int i = 0; i < m_lstMinimapData.Count; i++)
 		{
 			if (m_lstMinimapData[i].Type == (int)type)
@@ -1448,20 +1448,20 @@ public class MiniMapPanel : ComponentBase
 				{
 					if (m_lstMinimapData[i].ShowType != 2)
 					{
-						list.Add(m_lstMinimapData[i]);
+						targetList.Add(m_lstMinimapData[i]);
 					}
 					else if ((m_lstMinimapData[i].Scene == 981 || m_lstMinimapData[i].Scene == 982 || m_lstMinimapData[i].Scene == 985) && (m_lstMinimapData[i].RefreshLevel == -1 || m_lstMinimapData[i].RefreshLevel == GameManager.gameManager.PlayerDataPool.OtherWorldData.ShenYuLevel))
 					{
-						list.Add(m_lstMinimapData[i]);
+						targetList.Add(m_lstMinimapData[i]);
 					}
 				}
 				else
 				{
-					list.Add(m_lstMinimapData[i]);
+					targetList.Add(m_lstMinimapData[i]);
 				}
 			}
 		}
-		return list;
+		return targetList;
 	}
 
 	private void SetZoneTargetType(MiniMapData.eZoneTargetType type)
@@ -1477,10 +1477,10 @@ public class MiniMapPanel : ComponentBase
 		bool countChanged = countDiff != 0;
 		if (countDiff > 0)
 		{
-			GameObject gameObject = m_gridZoneTargets.gameObject;
+			GameObject gridGo = m_gridZoneTargets.gameObject;
 			for (int i = 0; i < countDiff; i++)
 			{
-				GameObject child = NGUITools.GetChild(gameObject, itemRoot02, m_prfbTargetItemObj);
+				GameObject child = NGUITools.GetChild(gridGo, itemRoot02, m_prfbTargetItemObj);
 				UIEventListener.Get(child).onClick = TargetItemOnClick;
 			}
 		}
@@ -1502,11 +1502,11 @@ public class MiniMapPanel : ComponentBase
 		int perfectGuaJiOffLineId = MiniMapData.GetPerfectGuaJiOffLineId();
 		m_autoSelectItem = null;
 		GameObject go = null;
-		Transform transform = m_gridZoneTargets.transform;
+		Transform gridTr = m_gridZoneTargets.transform;
 		for (int j = 0; j < targetListByType.Count; j++)
 		{
 			FB_MiniMap fB_MiniMap = targetListByType[j];
-			targetItemObj = transform.GetChild(j).gameObject;
+			targetItemObj = gridTr.GetChild(j).gameObject;
 			targetItemObj.transform.localPosition = new Vector3(0f, (float)(-j) * m_gridZoneTargets.cellHeight, 0f);
 			targetItemData = CheckAndAddComp<TargetItemData>(targetItemObj);
 			targetItemData.m_miniMapData = fB_MiniMap;
@@ -1698,13 +1698,13 @@ public class MiniMapPanel : ComponentBase
 	private void SwitchTab(ePanelIndex type)
 	{
 		SetActiveContentPanel(type);
-		GameObject gameObject = RightTabBtns.transform.Find(type.ToString()).gameObject;
-		if (gameObject != null)
+		GameObject tabGo = RightTabBtns.transform.Find(type.ToString()).gameObject;
+		if (tabGo != null)
 		{
-			ProUIButton component = gameObject.transform.Find("InactiveBtn").GetComponent<ProUIButton>();
-			if (component != null && component.onClickObj != null)
+			ProUIButton inactiveBtn = tabGo.transform.Find("InactiveBtn").GetComponent<ProUIButton>();
+			if (inactiveBtn != null && inactiveBtn.onClickObj != null)
 			{
-				component.onClickObj(component);
+				inactiveBtn.onClickObj(inactiveBtn);
 			}
 		}
 	}
