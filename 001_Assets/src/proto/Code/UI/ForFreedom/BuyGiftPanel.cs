@@ -72,112 +72,112 @@ public class BuyGiftPanel : ComponentBase
 
 	public void Init(int nItemId)
 	{
-		FB_CommonItem dataById = FB_CommonItemProvider.Instance.GetDataById(nItemId);
-		if (dataById == null)
+		FB_CommonItem giftItem = FB_CommonItemProvider.Instance.GetDataById(nItemId);
+		if (giftItem == null)
 		{
 			return;
 		}
-		m_commonTitle.SetTitle(dataById.Name);
-		FB_BagTreasure dataById2 = FB_BagTreasureProvider.Instance.GetDataById(nItemId);
+		m_commonTitle.SetTitle(giftItem.Name);
+		FB_BagTreasure bagTreasure = FB_BagTreasureProvider.Instance.GetDataById(nItemId);
 		int itemIndex = 0;
-		vCurTab = dataById2;
-		if (dataById2 == null)
+		vCurTab = bagTreasure;
+		if (bagTreasure == null)
 		{
 			return;
 		}
-		m_OldMoney.text = dataById2.GetParamList(1).ToString();
-		m_NowMoney.text = dataById2.GetParamList(0).ToString();
-		m_Label.text = StrDictionary.GetClientDictionaryString(58005, dataById2.GetParamList(0));
-		if (dataById2 == null || dataById2.BagType != 4)
+		m_OldMoney.text = bagTreasure.GetParamList(1).ToString();
+		m_NowMoney.text = bagTreasure.GetParamList(0).ToString();
+		m_Label.text = StrDictionary.GetClientDictionaryString(58005, bagTreasure.GetParamList(0));
+		if (bagTreasure == null || bagTreasure.BagType != 4)
 		{
 			return;
 		}
 		int itemCount = 0;
-		Transform transform = m_ItemRoot.transform;
-		for (int i = 0; i < dataById2.ItemListLength; i++)
+		Transform itemTemplatesTr = m_ItemRoot.transform;
+		for (int i = 0; i < bagTreasure.ItemListLength; i++)
 		{
-			if (dataById2.GetItemList(i) > 0)
+			if (bagTreasure.GetItemList(i) > 0)
 			{
 				itemCount++;
-				EItemClass itemClass = ItemTool.GetItemClass(dataById2.GetItemList(i));
-				GameObject gameObject = null;
+				EItemClass itemClass = ItemTool.GetItemClass(bagTreasure.GetItemList(i));
+				GameObject itemTemplate = null;
 				switch (itemClass)
 				{
 				case EItemClass.ShenShouEquip:
-					gameObject = transform.GetChild(1).gameObject;
+					itemTemplate = itemTemplatesTr.GetChild(1).gameObject;
 					break;
 				case EItemClass.SingleOptVessel:
-					gameObject = transform.GetChild(2).gameObject;
+					itemTemplate = itemTemplatesTr.GetChild(2).gameObject;
 					break;
 				case EItemClass.JieYuanItem:
-					gameObject = transform.GetChild(3).gameObject;
+					itemTemplate = itemTemplatesTr.GetChild(3).gameObject;
 					break;
 				default:
-					gameObject = transform.GetChild(0).gameObject;
+					itemTemplate = itemTemplatesTr.GetChild(0).gameObject;
 					break;
 				}
-				GameObject gridItem = NGUITools.AddChild(m_Grid.gameObject, gameObject, isActiveChild: false);
-				GameObject grid2Item = NGUITools.AddChild(m_Grid_2.gameObject, gameObject, isActiveChild: false);
+				GameObject gridItem = NGUITools.AddChild(m_Grid.gameObject, itemTemplate, isActiveChild: false);
+				GameObject grid2Item = NGUITools.AddChild(m_Grid_2.gameObject, itemTemplate, isActiveChild: false);
 				gridItem.SetActive(value: true);
 				grid2Item.SetActive(value: true);
 				switch (itemClass)
 				{
 				case EItemClass.ShenShouEquip:
 				{
-					this.CheckAndAddComp<ShenShouItemCtrl>(gridItem).SetItem(dataById2.GetItemList(i));
-					this.CheckAndAddComp<ShenShouItemCtrl>(grid2Item).SetItem(dataById2.GetItemList(i));
+					this.CheckAndAddComp<ShenShouItemCtrl>(gridItem).SetItem(bagTreasure.GetItemList(i));
+					this.CheckAndAddComp<ShenShouItemCtrl>(grid2Item).SetItem(bagTreasure.GetItemList(i));
 					break;
 				}
 				case EItemClass.SingleOptVessel:
 				{
 					BenYuanItemCtrl benYuanItemCtrl2 = this.CheckAndAddComp<BenYuanItemCtrl>(gridItem);
-					benYuanItemCtrl2.ChangeItem(dataById2.GetItemList(i));
+					benYuanItemCtrl2.ChangeItem(bagTreasure.GetItemList(i));
 					benYuanItemCtrl2.SetButtonOnBtnOnClic();
 					BenYuanItemCtrl benYuanItemCtrl3 = this.CheckAndAddComp<BenYuanItemCtrl>(grid2Item);
-					benYuanItemCtrl3.ChangeItem(dataById2.GetItemList(i));
+					benYuanItemCtrl3.ChangeItem(bagTreasure.GetItemList(i));
 					benYuanItemCtrl3.SetButtonOnBtnOnClic();
 					break;
 				}
 				case EItemClass.JieYuanItem:
 				{
-					this.CheckAndAddComp<JieYuanItemCtrl>(gridItem).ChangeItem(dataById2.GetItemList(i));
-					this.CheckAndAddComp<JieYuanItemCtrl>(grid2Item).ChangeItem(dataById2.GetItemList(i));
+					this.CheckAndAddComp<JieYuanItemCtrl>(gridItem).ChangeItem(bagTreasure.GetItemList(i));
+					this.CheckAndAddComp<JieYuanItemCtrl>(grid2Item).ChangeItem(bagTreasure.GetItemList(i));
 					break;
 				}
 				default:
 				{
 					CItem cItem = new CItem();
-					cItem.ItemId = dataById2.GetItemList(i);
-					UIItemCtrl uIItemCtrl = this.CheckAndAddComp<UIItemCtrl>(gridItem);
-					uIItemCtrl.ChangeItem(cItem, m_BitNum);
-					uIItemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
-					UIItemCtrl uIItemCtrl2 = this.CheckAndAddComp<UIItemCtrl>(grid2Item);
-					uIItemCtrl2.ChangeItem(cItem, m_BitNum);
-					uIItemCtrl2.SetBtnOnClickNoneBtnAndNoneGetPath();
+					cItem.ItemId = bagTreasure.GetItemList(i);
+					UIItemCtrl gridItemCtrl = this.CheckAndAddComp<UIItemCtrl>(gridItem);
+					gridItemCtrl.ChangeItem(cItem, m_BitNum);
+					gridItemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
+					UIItemCtrl grid2ItemCtrl = this.CheckAndAddComp<UIItemCtrl>(grid2Item);
+					grid2ItemCtrl.ChangeItem(cItem, m_BitNum);
+					grid2ItemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
 					break;
 				}
 				}
-				if (dataById2.GetItemNumList(i) > 1)
+				if (bagTreasure.GetItemNumList(i) > 1)
 				{
-					NGUITools.GetAndAddComponent<UILabel>(gridItem.transform.Find("ItemCountTxt/label")).text = dataById2.GetItemNumList(i).ToString();
-					NGUITools.GetAndAddComponent<UILabel>(grid2Item.transform.Find("ItemCountTxt/label")).text = dataById2.GetItemNumList(i).ToString();
+					NGUITools.GetAndAddComponent<UILabel>(gridItem.transform.Find("ItemCountTxt/label")).text = bagTreasure.GetItemNumList(i).ToString();
+					NGUITools.GetAndAddComponent<UILabel>(grid2Item.transform.Find("ItemCountTxt/label")).text = bagTreasure.GetItemNumList(i).ToString();
 				}
 				else
 				{
 					gridItem.transform.Find("ItemCountTxt/label").gameObject.SetActive(value: false);
 					grid2Item.transform.Find("ItemCountTxt/label").gameObject.SetActive(value: false);
 				}
-				FB_CommonItem dataById3 = FB_CommonItemProvider.Instance.GetDataById(dataById2.GetItemList(i));
-				FB_ShenShouEquipBase dataById4 = FB_ShenShouEquipBaseProvider.Instance.GetDataById(dataById2.GetItemList(i));
-				if (dataById3 == null && dataById4 != null)
+				FB_CommonItem rewardCommonItem = FB_CommonItemProvider.Instance.GetDataById(bagTreasure.GetItemList(i));
+				FB_ShenShouEquipBase rewardShenShouEquip = FB_ShenShouEquipBaseProvider.Instance.GetDataById(bagTreasure.GetItemList(i));
+				if (rewardCommonItem == null && rewardShenShouEquip != null)
 				{
-					_ = dataById4.Name;
-					_ = dataById4.Quality;
+					_ = rewardShenShouEquip.Name;
+					_ = rewardShenShouEquip.Quality;
 				}
-				else if (dataById3 != null)
+				else if (rewardCommonItem != null)
 				{
-					_ = dataById3.Name;
-					_ = dataById3.Quality;
+					_ = rewardCommonItem.Name;
+					_ = rewardCommonItem.Quality;
 				}
 				gridItem.name = itemIndex.ToString();
 				grid2Item.name = itemIndex.ToString();
