@@ -102,16 +102,16 @@ public class GCBroadCastAttrHandler
 				Obj_NPC obj_NPC = obj_Character as Obj_NPC;
 				if (obj_NPC != null && obj_NPC.RoleBaseData != null && obj_NPC.RoleBaseData.CanAttackFly && gC_BroadCastAttr.KillerObjIdSpecified)
 				{
-					Obj_Character obj_Character3 = Singleton<ObjManager>.Instance.FindObjCharacterInScene(gC_BroadCastAttr.KillerObjId);
+					Obj_Character killer = Singleton<ObjManager>.Instance.FindObjCharacterInScene(gC_BroadCastAttr.KillerObjId);
 					FB_SkillEx dataById = FB_SkillExProvider.Instance.GetDataById(gC_BroadCastAttr.SkillExId);
-					if (obj_Character3 != null && dataById != null)
+					if (killer != null && dataById != null)
 					{
 						bFly = (RandomHelper.Instance.Range(0, 10000) < dataById.AttackFlyRate);
 						if (bFly)
 						{
 							attackflySkillEx = dataById.AttackFlyTime;
 							flyRange = (float)dataById.AttackFlyRange / 1000f;
-							obj_Character.FaceTo(obj_Character3.ObjTransform.position);
+							obj_Character.FaceTo(killer.ObjTransform.position);
 						}
 					}
 				}
