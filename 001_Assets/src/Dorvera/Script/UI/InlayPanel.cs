@@ -401,21 +401,21 @@ public class InlayPanel : ComponentBase
 					}
 					continue;
 				}
-				int slotIndex2 = -1;
-				if (m_inlayData.IsHasMoreHighLvlToReplace(slotDiamondId, out slotIndex2))
+				int replaceSlotIndex = -1;
+				if (m_inlayData.IsHasMoreHighLvlToReplace(slotDiamondId, out replaceSlotIndex))
 				{
-					SlotItemInfo slotItemInfo2 = GetSlotItemInfo(m_equipList[k], l);
-					if (slotItemInfo2 != null)
+					SlotItemInfo hintSlot = GetSlotItemInfo(m_equipList[k], l);
+					if (hintSlot != null)
 					{
-						slotItemInfo2.ShowHint(true);
+						hintSlot.ShowHint(true);
 					}
 				}
 				else
 				{
-					SlotItemInfo slotItemInfo3 = GetSlotItemInfo(m_equipList[k], l);
-					if (m_inlayData.GetLevelUpDiamondDataByCurrId(slotDiamondId) == null && slotItemInfo3 != null)
+					SlotItemInfo hintSlot = GetSlotItemInfo(m_equipList[k], l);
+					if (m_inlayData.GetLevelUpDiamondDataByCurrId(slotDiamondId) == null && hintSlot != null)
 					{
-						slotItemInfo3.ShowHint(false);
+						hintSlot.ShowHint(false);
 					}
 				}
 			}
