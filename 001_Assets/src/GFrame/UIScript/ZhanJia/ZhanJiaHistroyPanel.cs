@@ -221,10 +221,10 @@ public class ZhanJiaHistroyPanel : ComponentBase
 		float attrRatio = (float)zhanJiaBase.AttrRatio / 10000f;
 		for (int i = 0; i < sMDShenWangEquip.Count; i++)
 		{
-			SMDShenWangEquip sMDShenWangEquip2 = sMDShenWangEquip[i];
-			if (sMDShenWangEquip2 != null)
+			SMDShenWangEquip seasonEquip = sMDShenWangEquip[i];
+			if (seasonEquip != null)
 			{
-				FB_ShenWangZhanJiaEquip equipTab = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(sMDShenWangEquip2.TabId);
+				FB_ShenWangZhanJiaEquip equipTab = FB_ShenWangZhanJiaEquipProvider.Instance.GetDataById(seasonEquip.TabId);
 				if (equipTab != null)
 				{
 					for (int j = 0; j < equipTab.AttrIdListLength; j++)
@@ -255,7 +255,7 @@ public class ZhanJiaHistroyPanel : ComponentBase
 						}
 					}
 				}
-				FB_ShenWangZhanJiaLegendAttr legendAttr = FB_ShenWangZhanJiaLegendAttrProvider.Instance.GetDataById(this.m_selectedSeasonId * 100000 + sMDShenWangEquip2.TabId);
+				FB_ShenWangZhanJiaLegendAttr legendAttr = FB_ShenWangZhanJiaLegendAttrProvider.Instance.GetDataById(this.m_selectedSeasonId * 100000 + seasonEquip.TabId);
 				if (legendAttr != null)
 				{
 					for (int l = 0; l < legendAttr.AttrIdListLength; l++)
@@ -282,7 +282,7 @@ public class ZhanJiaHistroyPanel : ComponentBase
 						}
 					}
 				}
-				int levelUpId = sMDShenWangEquip2.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 1, sMDShenWangEquip2.Component);
+				int levelUpId = seasonEquip.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 1, seasonEquip.Component);
 				FB_ShenWangZhanJiaMakeLevelUp makeLevelUp = FB_ShenWangZhanJiaMakeLevelUpProvider.Instance.GetDataById(levelUpId);
 				if (makeLevelUp != null)
 				{
@@ -314,7 +314,7 @@ public class ZhanJiaHistroyPanel : ComponentBase
 						}
 					}
 				}
-				int practiceLevelUpId = this.m_selectedSeasonId * 100000 + sMDShenWangEquip2.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 2, sMDShenWangEquip2.Component);
+				int practiceLevelUpId = this.m_selectedSeasonId * 100000 + seasonEquip.Component * 1000 + this.ZhanJiaData.GetLevelByComponent(this.m_selectedSeasonId, 2, seasonEquip.Component);
 				FB_ShenWangZhanJiaPracticeLevelUp practiceLevelUp = FB_ShenWangZhanJiaPracticeLevelUpProvider.Instance.GetDataById(practiceLevelUpId);
 				if (practiceLevelUp != null)
 				{
@@ -528,19 +528,19 @@ public class ZhanJiaHistroyPanel : ComponentBase
 		{
 			return -1;
 		}
-		SMDSeasonData sMDSeasonDataByGuid = this.ZhanJiaData.GetSMDSeasonDataByGuid(1, vItem1.Guid);
-		if (sMDSeasonDataByGuid == null)
+		SMDSeasonData firstSeasonData = this.ZhanJiaData.GetSMDSeasonDataByGuid(1, vItem1.Guid);
+		if (firstSeasonData == null)
 		{
 			return 1;
 		}
-		SMDSeasonData sMDSeasonDataByGuid2 = this.ZhanJiaData.GetSMDSeasonDataByGuid(1, vItem2.Guid);
-		if (sMDSeasonDataByGuid2 == null)
+		SMDSeasonData secondSeasonData = this.ZhanJiaData.GetSMDSeasonDataByGuid(1, vItem2.Guid);
+		if (secondSeasonData == null)
 		{
 			return -1;
 		}
-		if (sMDSeasonDataByGuid.SeasonId != sMDSeasonDataByGuid2.SeasonId)
+		if (firstSeasonData.SeasonId != secondSeasonData.SeasonId)
 		{
-			if (sMDSeasonDataByGuid.SeasonId > sMDSeasonDataByGuid2.SeasonId)
+			if (firstSeasonData.SeasonId > secondSeasonData.SeasonId)
 			{
 				return -1;
 			}
