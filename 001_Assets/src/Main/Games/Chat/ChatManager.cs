@@ -287,9 +287,9 @@ public class ChatManager
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
 		chatInfo.Init(vType, contents, name, url);
 		AddChatInfoToCache(chatInfo);
-		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
-		chatInfo2.Init(vType, contents, name, url);
-		m_MainChatBuffer.AddChatInfo(chatInfo2);
+		ChatInfo mainChatInfo = m_ChatInfoPool.Alloc();
+		mainChatInfo.Init(vType, contents, name, url);
+		m_MainChatBuffer.AddChatInfo(mainChatInfo);
 	}
 
 	public void AddChatMessageToCache(GC_ChatGetMsg vMsg, bool vIsMainPlayerSend, bool isRobot = false)
@@ -328,9 +328,9 @@ public class ChatManager
 			break;
 		case EChannalType.EChannalType_WorldShout:
 		{
-			ChatInfo chatInfo2 = AllocChatInfo();
-			chatInfo2.Init(chatInfo, false);
-			AddShoutMessage(chatInfo2);
+			ChatInfo shoutInfo = AllocChatInfo();
+			shoutInfo.Init(chatInfo, false);
+			AddShoutMessage(shoutInfo);
 			break;
 		}
 		case EChannalType.EChannalType_FriendSys:
@@ -339,10 +339,10 @@ public class ChatManager
 		}
 		if (eChannalType != EChannalType.EChannalType_FriendSys && eChannalType != EChannalType.EChannalType_Private && !string.IsNullOrEmpty(chatInfo.Contents))
 		{
-			ChatInfo chatInfo3 = m_ChatInfoPool.Alloc();
-			chatInfo3.Init(chatInfo, false);
-			chatInfo3.IsRobot = isRobot;
-			m_MainChatBuffer.AddChatInfo(chatInfo3);
+			ChatInfo mainChatInfo = m_ChatInfoPool.Alloc();
+			mainChatInfo.Init(chatInfo, false);
+			mainChatInfo.IsRobot = isRobot;
+			m_MainChatBuffer.AddChatInfo(mainChatInfo);
 		}
 		if (vIsMainPlayerSend)
 		{
@@ -578,9 +578,9 @@ public class ChatManager
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
 		chatInfo.Init(message, isUrl: true, (urlList.Count == 0) ? null : urlList);
 		AddChatInfoToCache(chatInfo);
-		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
-		chatInfo2.Init(chatInfo, false);
-		m_MainChatBuffer.AddChatInfo(chatInfo2);
+		ChatInfo mainChatInfo = m_ChatInfoPool.Alloc();
+		mainChatInfo.Init(chatInfo, false);
+		m_MainChatBuffer.AddChatInfo(mainChatInfo);
 		MyListPool<UrlData>.Recycle(urlList);
 	}
 	
@@ -618,9 +618,9 @@ public class ChatManager
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
 		chatInfo.Init(message, false, strUrl);
 		AddChatInfoToCache(chatInfo);
-		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
-		chatInfo2.Init(chatInfo, false);
-		m_MainChatBuffer.AddChatInfo(chatInfo2);
+		ChatInfo mainChatInfo = m_ChatInfoPool.Alloc();
+		mainChatInfo.Init(chatInfo, false);
+		m_MainChatBuffer.AddChatInfo(mainChatInfo);
 	}
 	
 	public void AddSystemShoutMessage(string strDic, ESystemMessageType type, string[] strParam = null, List<UrlData> strUrl = null)
@@ -672,19 +672,19 @@ public class ChatManager
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
 		chatInfo.Init(message, false, strUrl);
 		AddChatInfoToCache(chatInfo);
-		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
-		chatInfo2.Init(chatInfo, false);
-		m_MainChatBuffer.AddChatInfo(chatInfo2);
+		ChatInfo mainChatInfo = m_ChatInfoPool.Alloc();
+		mainChatInfo.Init(chatInfo, false);
+		m_MainChatBuffer.AddChatInfo(mainChatInfo);
 	}
 
 	public void AddMianSystemMsgByPlayMothod(ChatInfo chatInfo)
 	{
-		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
-		chatInfo2.Init(chatInfo, false);
-		AddChatInfoToCache(chatInfo2);
-		ChatInfo chatInfo3 = m_ChatInfoPool.Alloc();
-		chatInfo3.Init(chatInfo, false);
-		m_MainChatBuffer.AddChatInfo(chatInfo3);
+		ChatInfo cachedInfo = m_ChatInfoPool.Alloc();
+		cachedInfo.Init(chatInfo, false);
+		AddChatInfoToCache(cachedInfo);
+		ChatInfo mainChatInfo = m_ChatInfoPool.Alloc();
+		mainChatInfo.Init(chatInfo, false);
+		m_MainChatBuffer.AddChatInfo(mainChatInfo);
 	}
 
 	public void AddSystemShoutMessage(int nStrDicId, ESystemMessageType type, string[] strParam = null, List<UrlData> strUrl = null)
