@@ -634,8 +634,8 @@ public class KaiFuActivityUI : ComponentBase
 				}
 				if (awardType.ID != this.CanOpenIndexId)
 				{
-					GameObject child2 = NGUITools.GetChild(this.m_AwardGrid.gameObject, this.itemRoot04, this.m_AwardTag);
-					base.CheckAndAddComp<KaiFuActivityAwardInfo>(child2, true, null).Init(awardType, tagStage);
+					GameObject awardTagGo = NGUITools.GetChild(this.m_AwardGrid.gameObject, this.itemRoot04, this.m_AwardTag);
+					base.CheckAndAddComp<KaiFuActivityAwardInfo>(awardTagGo, true, null).Init(awardType, tagStage);
 				}
 			}
 		}
@@ -1135,8 +1135,8 @@ public class KaiFuActivityUI : ComponentBase
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
 		int tabIndex = -1;
-		GameObject go2 = go.transform.parent.gameObject;
-		if (!int.TryParse(go2.name, out tabIndex))
+		GameObject tabGo = go.transform.parent.gameObject;
+		if (!int.TryParse(tabGo.name, out tabIndex))
 		{
 			return;
 		}
@@ -1144,7 +1144,7 @@ public class KaiFuActivityUI : ComponentBase
 		{
 			UIManager.ShowUI(UIInfo.TipMessageBox, delegate(bool bSync, object[] vParam)
 			{
-				CEventManager.Instance.FireEvent<int>(EEventType.Event_OpenKaiFuActivityTip, int.Parse(go2.name), null);
+				CEventManager.Instance.FireEvent<int>(EEventType.Event_OpenKaiFuActivityTip, int.Parse(tabGo.name), null);
 			}, new object[0]);
 			return;
 		}
