@@ -119,12 +119,12 @@ public class FindRewardPanel : ComponentBase
 			FB_FindRewardBase dataById = FB_FindRewardBaseProvider.Instance.GetDataById(findList[i].BaseID);
 			if (dataById != null)
 			{
-				int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
-				int num = missionDataById / 100;
-				int findTimes = missionDataById % 100;
-				int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.VipMDId);
-				int num3 = missionDataById2 / 100;
-				int vipFindTimes = missionDataById2 % 100;
+				int findData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
+				int num = findData / 100;
+				int findTimes = findData % 100;
+				int vipFindData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.VipMDId);
+				int num3 = vipFindData / 100;
+				int vipFindTimes = vipFindData % 100;
 				if (num + num3 != 0 && findTimes + vipFindTimes != 0 && GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(21) < dataById.HighCost && GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(1) < dataById.HighCost && GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(2) >= dataById.LowCost)
 				{
 					return true;
@@ -215,12 +215,12 @@ public class FindRewardPanel : ComponentBase
 			{
 				continue;
 			}
-			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
-			int num = missionDataById / 100;
-			int findTimes = missionDataById % 100;
-			int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.VipMDId);
-			int num3 = missionDataById2 / 100;
-			int vipFindTimes = missionDataById2 % 100;
+			int findData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
+			int num = findData / 100;
+			int findTimes = findData % 100;
+			int vipFindData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.VipMDId);
+			int num3 = vipFindData / 100;
+			int vipFindTimes = vipFindData % 100;
 			if (num + num3 != 0 && findTimes + vipFindTimes != 0)
 			{
 				GameObject child = NGUITools.GetChild(m_FindGrid.gameObject, itemRoot01, m_FindRewardTag);
@@ -373,12 +373,12 @@ public class FindRewardPanel : ComponentBase
 			{
 				continue;
 			}
-			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)findRewardBase.MDId);
-			int num2 = missionDataById / 100;
-			int findTimes = missionDataById % 100;
-			int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)findRewardBase.VipMDId);
-			int num4 = missionDataById2 / 100;
-			int vipFindTimes = missionDataById2 % 100;
+			int findData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)findRewardBase.MDId);
+			int num2 = findData / 100;
+			int findTimes = findData % 100;
+			int vipFindData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)findRewardBase.VipMDId);
+			int num4 = vipFindData / 100;
+			int vipFindTimes = vipFindData % 100;
 			if (num2 + num4 != 0 && findTimes + vipFindTimes != 0)
 			{
 				int findCount = findTimes + vipFindTimes;
