@@ -512,8 +512,8 @@ public class LingGangSkillUI : ComponentBase
 			{
 				continue;
 			}
-			SMDLingGangSkillData skillDataById2 = LingGangData.GetSkillDataById(unlockSkillBase.ID);
-			unlockLevelSum += ((skillDataById2 != null) ? skillDataById2.Level : 0);
+			SMDLingGangSkillData unlockSkillData = LingGangData.GetSkillDataById(unlockSkillBase.ID);
+			unlockLevelSum += ((unlockSkillData != null) ? unlockSkillData.Level : 0);
 			switch (unlockSkillCount)
 			{
 			case 1:
@@ -570,14 +570,14 @@ public class LingGangSkillUI : ComponentBase
 		}
 		if (notLearned)
 		{
-			string descString = GetDescString(skillBase.MaxLevel, skillBase.StrDescId, descParams);
-			UIManager.SetLabel(m_maxLevelPanelDesc, descString);
+			string maxLevelDesc = GetDescString(skillBase.MaxLevel, skillBase.StrDescId, descParams);
+			UIManager.SetLabel(m_maxLevelPanelDesc, maxLevelDesc);
 			m_skillMaxDescScrollView.ResetPosition();
 		}
 		else
 		{
-			string descString2 = GetDescString(skillDataById.Level, skillBase.StrDescId, descParams);
-			UIManager.SetLabel(m_curLevelPanelDesc, descString2);
+			string curLevelDesc = GetDescString(skillDataById.Level, skillBase.StrDescId, descParams);
+			UIManager.SetLabel(m_curLevelPanelDesc, curLevelDesc);
 			m_skillCurDescScrollView.ResetPosition();
 		}
 		m_nextLevelPanelDesc.gameObject.SetActive(!isMaxLevel);
@@ -585,8 +585,8 @@ public class LingGangSkillUI : ComponentBase
 		if (!isMaxLevel)
 		{
 			int nextLevel = ((skillDataById != null) ? skillDataById.Level : 0) + 1;
-			string descString3 = GetDescString(nextLevel, skillBase.StrDescId, descParams);
-			UIManager.SetLabel(m_nextLevelPanelDesc, descString3);
+			string nextLevelDesc = GetDescString(nextLevel, skillBase.StrDescId, descParams);
+			UIManager.SetLabel(m_nextLevelPanelDesc, nextLevelDesc);
 			m_skillNextDescScrollView.ResetPosition();
 		}
 		m_redPointGo.SetActive(LingGangData.CanLevelUp(CurId, false));
