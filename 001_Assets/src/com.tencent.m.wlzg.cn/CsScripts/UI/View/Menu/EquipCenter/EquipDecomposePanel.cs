@@ -179,24 +179,24 @@ public class EquipDecomposePanel : ComponentBase
 		this.m_rightBtnTxt.transform.localPosition = new Vector3(0f, 0f);
 		this.m_moneyContainer.SetActive(false);
 		FB_ItemCompoundBase dataById = FB_ItemCompoundBaseProvider.Instance.GetDataById(vEquipItem.ItemId);
-		List<int> listInt = FBTools.GetListInt(new FBTools.DelegateGetListValue(dataById.GetRequireIDList), dataById.RequireIDListLength);
-		List<int> listInt2 = FBTools.GetListInt(new FBTools.DelegateGetListValue(dataById.GetRequireNumList), dataById.RequireNumListLength);
-		for (int i = 0; i < listInt.Count; i++)
+		List<int> requireIds = FBTools.GetListInt(new FBTools.DelegateGetListValue(dataById.GetRequireIDList), dataById.RequireIDListLength);
+		List<int> requireNums = FBTools.GetListInt(new FBTools.DelegateGetListValue(dataById.GetRequireNumList), dataById.RequireNumListLength);
+		for (int i = 0; i < requireIds.Count; i++)
 		{
-			if (listInt[i] != -1)
+			if (requireIds[i] != -1)
 			{
 				GameObject child = NGUITools.GetChild(this.m_grid.gameObject, this.itemRoot01, this.m_prfbItem);
 				child.SetActive(true);
-				child.name = listInt[i].ToString();
+				child.name = requireIds[i].ToString();
 				UIItemCtrl uiitemCtrl = this.CheckAndAddComp<UIItemCtrl>(child.transform.Find("SquareItemBig").gameObject, true, null);
 				child.transform.Find("FakeItem").gameObject.SetActive(false);
 				child.transform.Find("Item").gameObject.SetActive(false);
 				uiitemCtrl.gameObject.SetActive(true);
 				CItem citem = new CItem();
-				citem.ItemId = listInt[i];
+				citem.ItemId = requireIds[i];
 				if (FB_CommonItemProvider.Instance.GetDataById(this.m_equipItem.ItemId) != null)
 				{
-					citem.ItemCount = listInt2[i];
+					citem.ItemCount = requireNums[i];
 				}
 				uiitemCtrl.ChangeItem(citem, this.m_BitNum);
 				uiitemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
