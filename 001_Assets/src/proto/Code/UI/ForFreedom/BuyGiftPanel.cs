@@ -130,12 +130,12 @@ public class BuyGiftPanel : ComponentBase
 				}
 				case EItemClass.SingleOptVessel:
 				{
-					BenYuanItemCtrl benYuanItemCtrl2 = this.CheckAndAddComp<BenYuanItemCtrl>(gridItem);
-					benYuanItemCtrl2.ChangeItem(bagTreasure.GetItemList(i));
-					benYuanItemCtrl2.SetButtonOnBtnOnClic();
-					BenYuanItemCtrl benYuanItemCtrl3 = this.CheckAndAddComp<BenYuanItemCtrl>(grid2Item);
-					benYuanItemCtrl3.ChangeItem(bagTreasure.GetItemList(i));
-					benYuanItemCtrl3.SetButtonOnBtnOnClic();
+					BenYuanItemCtrl gridBenYuanCtrl = this.CheckAndAddComp<BenYuanItemCtrl>(gridItem);
+					gridBenYuanCtrl.ChangeItem(bagTreasure.GetItemList(i));
+					gridBenYuanCtrl.SetButtonOnBtnOnClic();
+					BenYuanItemCtrl grid2BenYuanCtrl = this.CheckAndAddComp<BenYuanItemCtrl>(grid2Item);
+					grid2BenYuanCtrl.ChangeItem(bagTreasure.GetItemList(i));
+					grid2BenYuanCtrl.SetButtonOnBtnOnClic();
 					break;
 				}
 				case EItemClass.JieYuanItem:
