@@ -195,7 +195,7 @@ public static class UIInfo
 	public const int FuLiPanel = 286;
 	// CloseUI(290): BuyGiftPanel.cs:201 BuyGiftPanel.OnClickClose -> BuyGiftPanel
 	public const int BuyGiftPanel = 290;
-	// ShowUI(291): Obj_OhterPlayer.cs:310 Obj_MainPlayer.UseItemByUseLogic -> SelectGiftPanel
+	// ShowUI(291): LogicObj/Obj_MainPlayer.cs:310 Obj_MainPlayer.UseItemByUseLogic -> SelectGiftPanel
 	public const int SelectGiftPanel = 291;
 	// ShowUI(292): GC_Function_Open_Handler.cs GC_SyncFunctionOpen_Handler.Execute (functions 60/140/42/43/44/64) -> Event_InitGetSkill -> TipGetSkillLogic (it closes itself as TipSkillPanel)
 	public const int TipGetSkillLogic = 292;
@@ -1115,7 +1115,7 @@ public static class UIInfo
 	public const int UI_QAndA = 47;
 	public const int UI_Survey = 3212;
 	public const int UIBattleList = 3213;
-	// ShowUI(238): Obj_OhterPlayer.cs:843 Obj_OtherPlayer.OnHitEquipRing -> UIEquipRing.OnOpenUI
+	// ShowUI(238): LogicObj/Obj_MainPlayer.cs:843 Obj_MainPlayer.EquipItemInBackPack -> UIEquipRing.OnOpenUI
 	public const int UIEquipRing = 238;
 	// HotFixStart's quit function (the Escape / back key) shows UIExitConfirm: the exit box ExitUI, which closes itself as 862
 	public const int UIExitConfirm = ExitUI;

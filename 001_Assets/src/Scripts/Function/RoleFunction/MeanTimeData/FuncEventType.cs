@@ -1,7 +1,7 @@
 // FuncEventType: enum, written from its uses in 4 files of the tree (FuncEventManager.FuncEventType hands EnterWuYanJue on as an int).
 // The event queue's one int: the same numbers as EFunEventType and EFunctionEventType (one number per event).
 // Values the code fixes:
-//   Event_Dead = 0: Obj_OhterPlayer.cs:52-54 raises the dead event (relive UI 75) as 0; FindEevtUnit.PlayerRelife ends it.
+//   Event_Dead = 0: LogicObj/Obj_MainPlayer.cs:52-54 raises the dead event (relive UI 75) as 0; FindEevtUnit.PlayerRelife ends it.
 //   FT_JoystickMove = 0: Obj_MainPlayer.cs:902-904 raises it where the relive UI opens: the dead event.
 //   Event_Pk = 2: TipPkState.cs:183 ends 2 on PK value 0 without the death-PK buff, as CheckPkState (EventQueueUILogic.cs:200-202).
 //   EnterWuYanJue = 2: the buff handlers queue it for the buff FB_ClientConfig 9 names, then check the PK state (Event_CheckPkState

@@ -1,7 +1,7 @@
 // EFunctionEventType: enum, written from its uses in 1 file of the tree (EventItem.cs, the event
 // queue's cells). The event queue's one int: the same numbers as EFunEventType and FuncEventType (one number per event).
 // Values the code fixes:
-//   EFET_CombatTraining = 0: the dead event (its cell opens relive UI 75 and closes the main UI, as Obj_OhterPlayer.cs:47-56 raising 0).
+//   EFET_CombatTraining = 0: the dead event (its cell opens relive UI 75 and closes the main UI, as LogicObj/Obj_MainPlayer.cs:47-56 raising 0).
 //   EFET_Wanted = 1: the temp bag event (its cell adds the temp bag effect and opens UI 81): GC_AddTmpItemHandler.cs:19-21
 //   and Obj_MainPlayer.cs:1032-1034 (Code_Design_Games) raise 1, GC_DeleteTmpItemHandler.cs:24-25 closes UI 81 and ends 1.
 //   EFET_WorldBoss = 2: the PK event (FuncEventType.Event_Pk): its cell (Icon_19) opens TipPkState (167), which ends 2 on PK value 0.
