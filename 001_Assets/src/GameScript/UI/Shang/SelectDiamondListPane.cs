@@ -96,12 +96,12 @@ public class SelectDiamondListPane : ComponentBase
         {
             if (m_backPack.ItemList[i].IsDiamond())
             {
-                cachedItems.Add(m_backPack.ItemList[i]); // 将钻石物品添加到缓存列表中
                 FB_DiamondBase fBDiamondBase = FB_DiamondBaseProvider.Instance.GetDataById(m_backPack.ItemList[i].ItemId);
                 if (fBDiamondBase != null)
                 {
                     if (fBDiamondBase.SetType == nDiamondSetType)
                     {
+                        cachedItems.Add(m_backPack.ItemList[i]); // 将钻石物品添加到缓存列表中
                         if (!Cache1.ContainsKey(m_backPack.ItemList[i].ItemId))
                         {
                             Cache1.Add(m_backPack.ItemList[i].ItemId, m_backPack.ItemList[i].ItemCount);
