@@ -1,4 +1,5 @@
 using System.Linq;
+using Shark;
 using UnityEngine;
 using Xunit;
 
@@ -164,6 +165,28 @@ public class P3BagTests
 		finally
 		{
 			World.Click(Tabs + "AllItemTab/InactiveBtn");
+			UIManager.CloseUI(UIInfo.BAG);
+		}
+	}
+
+	// An item description's line-break marker (#r) is shown as a line break in its tip.
+	[Fact]
+	public void TheItemTipShowsTheDescriptionsLineBreaks()
+	{
+		World.Enter();
+		FB_CommonItem pill = FB_CommonItemProvider.Instance.GetDataById(101000003);
+		string tips = pill.Tips;
+		pill.Tips = "使用后获得经验。#r每日可用";
+		try
+		{
+			World.Click(BagButton);
+			Assert.NotNull(World.WaitUI(UIInfo.BAG));
+			Assert.Equal("使用后获得经验。\n每日可用", World.Label(OpenTipOf(101000003), "Panel/Left/Explain/Explain/Desc"));
+		}
+		finally
+		{
+			pill.Tips = tips;
+			Input.Tap();
 			UIManager.CloseUI(UIInfo.BAG);
 		}
 	}

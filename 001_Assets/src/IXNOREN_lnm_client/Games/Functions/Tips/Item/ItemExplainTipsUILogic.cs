@@ -74,9 +74,8 @@ public class ItemExplainTipsUILogic : ComponentBase
                 tips += StrDictionary.GetClientDictionaryString(1770, vChange.MenPaiName);
         }
 
-        m_DescLab.text = tips;
-
         tips = tips.Replace("[43596b]", "[C4C4C4]").Replace("#r", "\n").Replace("\\n", "\n");
+        m_DescLab.text = tips;
         m_Height += m_DescLab.height;
         if (m_Height > 340)
         {
