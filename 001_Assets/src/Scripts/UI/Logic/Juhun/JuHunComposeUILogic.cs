@@ -591,9 +591,9 @@ internal class JuHunComposeUILogic : ComponentBase
             UIManager.SetLabel(TargetName, targetItem.Name);
             UIManager.SetLabel(TargetLevel, "Lv." + juHunLevelByExp);
             UIManager.SetLabelColorByQuality(TargetName, targetItem.Quality);
+            targetItemName.text = Utils.GetFellowNameColor(targetItem.Quality) + targetItem.Name;
         }
 
-        targetItemName.text = Utils.GetFellowNameColor(targetItem.Quality) + targetItem.Name;
         juhunTips.Init(item, out var limitLevel);
         var composeBtnType = 0;
         FB_JuHunAttr juHunAttrTab = FB_JuHunAttrProvider.Instance.GetDataById(dataById.CompoundID);
