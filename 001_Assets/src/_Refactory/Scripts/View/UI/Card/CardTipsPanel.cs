@@ -161,6 +161,7 @@ public class CardTipsPanel : ComponentBase
     /// </summary>
     private void InitGetPathList(FB_CardBase vCardBase)
     {
+        NGUITools.HideChildren(this._PathGrid, itemRoot02, 0);
         FB_GetPathInfo getPathInfoItem = FB_GetPathInfoProvider.Instance.GetDataById(vCardBase.GetWayStrId);
         if (getPathInfoItem == null)
         {
@@ -172,7 +173,6 @@ public class CardTipsPanel : ComponentBase
             List<int> pathList = PopTipItem.GetPathIdList(FBTools.GetListInt(getPathInfoItem.GetGetPathInfoIDList, getPathInfoItem.GetPathInfoIDListLength));
             if (pathList.Count > 0)
             {
-                NGUITools.HideChildren(this._PathGrid, itemRoot02, 0);
                 for (int i = 0; i < pathList.Count; i++)
                 {
                     FB_GetPathBase getPathBaseItem = FB_GetPathBaseProvider.Instance.GetDataById(pathList[i]);
