@@ -3,6 +3,7 @@ using Xunit;
 // Card collection: the menu's 卡牌 opens the card window (45) on its 星绘卷 tab (sub-panel 2001): the chapter's cards with the
 // server's pieces (青龙卡 "3/2", 白虎卡 "0/2"). A card opens the card training window (487); 激活 sends CG_Card_LevelUp_Ask and
 // the reply (GC_Update_Card_Data, level 1) turns it to 升级; with too few pieces left the button shows its tip, sends nothing.
+// Its tips button shows the card's details (CardTipsPanel).
 [Collection("network")]
 public class P4CardTests
 {
@@ -25,6 +26,10 @@ public class P4CardTests
 			World.Click("CardTrainPanel/LevelUpBtn");
 			Assert.Equal("CG_Card_LevelUp_Ask {\"cardsId\":[120000001],\"cardId\":120000001}", World.Sent("CG_Card_LevelUp_Ask"));
 			Assert.True(World.RunUntil(() => World.Label("CardTrainPanel/LevelUpBtn/Label") == "升级"));
+
+			World.Click("CardTrainPanel/TipsBtn");
+			Assert.Equal("青龙卡", World.Label("CardTrainPanel/TipsPanel/Name"));
+			World.Click("CardTrainPanel/TipsPanel/Mask");
 
 			World.Drain();
 			World.Click("CardTrainPanel/LevelUpBtn");
