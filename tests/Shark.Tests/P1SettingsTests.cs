@@ -137,4 +137,24 @@ public class P1SettingsTests
 			settings.RoleNum = roleNum;
 		}
 	}
+
+	// The display tab's players-shown buttons (RoleNum/0..3: none, few, some, many) set how many other players show.
+	[Fact]
+	public void TheDisplayTabsPlayerCountButtonSetsTheCount()
+	{
+		OpenSettings();
+		try
+		{
+			World.Click(Window + "/LeftBtns/DisplaySet");
+			World.Click(Window + "/DisplaySetPanel/RoleNum/0");
+			Assert.Equal(0, PlayerPreferenceData.SystemShowOtherPlayerCount);
+			World.Click(Window + "/DisplaySetPanel/RoleNum/3");
+			Assert.Equal(30, PlayerPreferenceData.SystemShowOtherPlayerCount);
+		}
+		finally
+		{
+			World.Click(Window + "/DisplaySetPanel/DefaultBtn");
+			UIManager.CloseUI(UIInfo.GameSetUpLogic);
+		}
+	}
 }
