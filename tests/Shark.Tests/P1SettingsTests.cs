@@ -157,4 +157,27 @@ public class P1SettingsTests
 			UIManager.CloseUI(UIInfo.GameSetUpLogic);
 		}
 	}
+
+	// With the advanced shielding on (its box's OK), picking a players-shown count turns the shielding off and
+	// applies the count picked.
+	[Fact]
+	public void APlayerCountPickedUnderTheShieldingIsApplied()
+	{
+		OpenSettings();
+		try
+		{
+			World.Click(Window + "/LeftBtns/DisplaySet");
+			World.Click(Window + "/DisplaySetPanel/SeniorShielding");
+			World.Click("MessageBox/OKBtn");
+			Assert.Equal(0, PlayerPreferenceData.SystemShowOtherPlayerCount);
+			World.Click(Window + "/DisplaySetPanel/RoleNum/3");
+			Assert.False(PlayerPreferenceData.SystemSeniorShielding);
+			Assert.Equal(30, PlayerPreferenceData.SystemShowOtherPlayerCount);
+		}
+		finally
+		{
+			World.Click(Window + "/DisplaySetPanel/DefaultBtn");
+			UIManager.CloseUI(UIInfo.GameSetUpLogic);
+		}
+	}
 }

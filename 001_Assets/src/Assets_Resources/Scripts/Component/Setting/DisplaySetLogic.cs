@@ -804,8 +804,8 @@ public class DisplaySetLogic : ComponentBase
         {
             return;
         }
-        RoleNumSetting(_subindex);
         if (_subindex != 0) this.CheckSeniorShielding();
+        RoleNumSetting(_subindex);
     }
 
     public void SetRoleNum_Hight()
