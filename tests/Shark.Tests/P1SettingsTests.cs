@@ -180,4 +180,25 @@ public class P1SettingsTests
 			UIManager.CloseUI(UIInfo.GameSetUpLogic);
 		}
 	}
+
+	// The players-shown count picked (the most, 30) is kept when the settings open again (the display tab reads it
+	// back from the saved count).
+	[Fact]
+	public void ThePlayerCountPickedStaysWhenTheSettingsOpenAgain()
+	{
+		OpenSettings();
+		try
+		{
+			World.Click(Window + "/LeftBtns/DisplaySet");
+			World.Click(Window + "/DisplaySetPanel/RoleNum/3");
+			UIManager.CloseUI(UIInfo.GameSetUpLogic);
+			OpenSettings();
+			Assert.Equal(30, PlayerPreferenceData.SystemShowOtherPlayerCount);
+		}
+		finally
+		{
+			World.Click(Window + "/DisplaySetPanel/DefaultBtn");
+			UIManager.CloseUI(UIInfo.GameSetUpLogic);
+		}
+	}
 }
