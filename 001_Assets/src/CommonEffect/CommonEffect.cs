@@ -46,12 +46,12 @@ public class CommonEffect : ComponentBase
 
     private void InitAttr()
     {
-        m_XList.Clear();
-        m_YList.Clear();
-        m_bList.Clear();
-        m_PosList.Clear();
         if (null == m_AttriList)
         {
+            m_XList.Clear();
+            m_YList.Clear();
+            m_bList.Clear();
+            m_PosList.Clear();
             m_AttriList = GetAttrList();
             m_fPolygonSpeed = 0.7f;
             // 前提是绕圆心是 1秒绕一周
