@@ -112,6 +112,7 @@ public class LoginData
             if (!string.IsNullOrEmpty(strLines[i]) && !strLines[i].StartsWith("#"))
             {
                 Tab_fwqlist sl = new Tab_fwqlist();
+                sl.Load(strLines[i]);
                 if (!ServerList.ContainsKey(sl.Id))
                 {
                     ServerList.Add(sl.Id, sl);
@@ -129,6 +130,7 @@ public class LoginData
             if (!string.IsNullOrEmpty(strLines[i]) && !strLines[i].StartsWith("#"))
             {
                 Tab_gonggao gg = new Tab_gonggao();
+                gg.Load(strLines[i]);
                 if (!NoticeList.ContainsKey(gg.ID))
                 {
                     NoticeList.Add(gg.ID, gg);
