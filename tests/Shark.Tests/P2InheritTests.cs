@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +46,37 @@ public class P2InheritTests
 		{
 			World.Send("GC_SyncFunctionOpen {\"FunctionOpenData\":\"" + System.Convert.ToBase64String(before) + "\"}");
 			UIManager.CloseUI(UIInfo.TheInherit);
+			World.Send("GC_GetInheritReward {\"InheritData\":{\"SectionId\":0,\"RewList\":[],\"MovStatu\":1,\"FirstMov\":true}}");
+		}
+	}
+
+	[Fact]
+	public void TheLastSectionDoneTellsTheServerAndStaysOnTheLastChapter()
+	{
+		World.Enter();
+		byte[] before = GameManager.gameManager.PlayerDataPool.FunctionOpen;
+		List<string> errors = new List<string>();
+		Application.LogCallback keep = (text, stack, type) => { if (text.Contains("Exception")) errors.Add(text); };
+		Application.logMessageReceived += keep;
+		try
+		{
+			byte[] open = (byte[])before.Clone();
+			open[503 / 8] = (byte)(open[503 / 8] | (1 << (503 % 8)));
+			World.Send("GC_SyncFunctionOpen {\"FunctionOpenData\":\"" + System.Convert.ToBase64String(open) + "\"}");
+			// the last section (14, its achievement 1002 drawn) with all five chapters' rewards taken
+			World.Send("GC_GetInheritReward {\"InheritData\":{\"SectionId\":14,\"RewList\":[1,2,3,4,5],\"MovStatu\":1,\"FirstMov\":true}}");
+			World.Click("UI_MainUI/Left/MissionShortUI/MissionAndTeam/Panel/MainPanel/MissionRoot/Inherit");
+			World.WaitUI(UIInfo.TheInherit);
+			Assert.Contains("\"SectionId\":15", World.Sent("CG_InheritRewAndState"));
+			// the server's answer comes back to the window, which stays on the last chapter
+			World.Send("GC_GetInheritReward {\"InheritData\":{\"SectionId\":15,\"RewList\":[1,2,3,4,5],\"MovStatu\":1,\"FirstMov\":true}}");
+			Assert.Empty(errors);
+		}
+		finally
+		{
+			Application.logMessageReceived -= keep;
+			UIManager.CloseUI(UIInfo.TheInherit);
+			World.Send("GC_SyncFunctionOpen {\"FunctionOpenData\":\"" + System.Convert.ToBase64String(before) + "\"}");
 			World.Send("GC_GetInheritReward {\"InheritData\":{\"SectionId\":0,\"RewList\":[],\"MovStatu\":1,\"FirstMov\":true}}");
 		}
 	}

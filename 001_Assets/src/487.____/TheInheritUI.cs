@@ -791,9 +791,7 @@ public partial class TheInheritUI : ComponentBase
                 //如果已经是最后一个区域。直接达成
                 chapterData = FB_TheInheritProvider.Instance.GetDataById(curChapter + 1);
                 if(chapterData == null)
-                {
-                    curChapter += 1;
-                    curInheritID += 1;
+                {//章节和传承Id停在最后一节,报给后台的节号越过表尾一格
                 }
                 else if (level >= chapterData.LevelLimit)
                 {//假如等级也达成要求，传承Id，和章节向前步进一格
@@ -804,10 +802,10 @@ public partial class TheInheritUI : ComponentBase
                 }
             }
 
-            GameManager.gameManager.PlayerDataPool.InheritData.SectionId = curChapter;
+            GameManager.gameManager.PlayerDataPool.InheritData.SectionId = chapterData == null ? curChapter + 1 : curChapter;
             CG_InheritRewAndState req = new CG_InheritRewAndState();
             req.Type = (int)REWAREANDSTATETYPE.SETP;
-            req.SectionId = curChapter;
+            req.SectionId = GameManager.gameManager.PlayerDataPool.InheritData.SectionId;
             NetworkSystem.Instance.SendMessage(req);
         }
         UpdateSkillState();
