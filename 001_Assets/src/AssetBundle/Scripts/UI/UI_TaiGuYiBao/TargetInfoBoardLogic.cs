@@ -68,6 +68,7 @@ public class TargetInfoBoardLogic : ComponentBase
         {
             vObj.BaseAttr.Level
         });
+        this.m_ImpactUI.Init(lstImpact);
     }
 
     private int m_ObjId = -1;
