@@ -113,7 +113,7 @@ public class TianFuData
         {
             return false;
         }
-        if (tf.MenPai > 0 && tf.MenPai != tf.MenPai)
+        if (tf.MenPai > 0 && tf.MenPai != GameManager.gameManager.PlayerDataPool.AttrData.MenPai)
         {
             return false;
         }
