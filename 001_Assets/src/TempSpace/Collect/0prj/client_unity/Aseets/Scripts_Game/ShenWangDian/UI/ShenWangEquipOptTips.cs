@@ -284,12 +284,14 @@ public class ShenWangEquipOptTips : ComponentBase
     {
         CEventManager.Instance.RegisterEvent<DreamLandOpt, int>(EEventType.Event_ShowShenWangEquipOptTips, Init);
         CEventManager.Instance.RegisterEvent(EEventType.Event_ShenWangEquipActive, UpdateAfterEquipUnlock);
+        CEventManager.Instance.RegisterEvent<int, int>(EEventType.Event_ShenWangEquipLevelUp, UpdateAfterUpStar);
     }
 
     public override void OnDisable()
     {
         CEventManager.Instance.UnRegisterEvent<DreamLandOpt, int>(EEventType.Event_ShowShenWangEquipOptTips, Init);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShenWangEquipActive, UpdateAfterEquipUnlock);
+        CEventManager.Instance.UnRegisterEvent<int, int>(EEventType.Event_ShenWangEquipLevelUp, UpdateAfterUpStar);
     }
 
     #endregion
