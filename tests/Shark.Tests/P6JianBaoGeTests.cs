@@ -86,4 +86,25 @@ public class P6JianBaoGeTests
 			World.Send("GC_Sync_MD {\"m_nIdx\":415,\"m_nData\":3}");
 		}
 	}
+
+	// a cross-server item (class KuaFu: 兽骨) in a draw's result is left out; the items beside it show, each with its star
+	[Fact]
+	public void ACrossServerItemDrawnIsLeftOutOfTheResult()
+	{
+		World.Enter();
+		World.Send("GC_JianBaoGe_Ret {\"Result\":1,\"ItemId\":[101000020,101000002],\"ItemCount\":[2,5]}");
+		World.WaitUI(UIInfo.JianBaoGeTip);
+		try
+		{
+			Transform grid = World.Find("JianBaoGeTip/ScrollView/Grid").transform;
+			Assert.True(World.RunUntil(() => grid.childCount > 0));
+			World.RunFrames(30);
+			Assert.Equal(1, grid.childCount);
+			Assert.Equal(101000002, grid.GetChild(0).GetComponentInChildren<UIItemCtrl>().Item.ItemId);
+		}
+		finally
+		{
+			World.Click("JianBaoGeTip/CloseBtn");
+		}
+	}
 }

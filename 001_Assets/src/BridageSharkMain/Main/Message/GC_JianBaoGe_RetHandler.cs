@@ -38,8 +38,8 @@ public class GC_JianBaoGe_RetHandler
                         vItem.ItemId = vMsg.ItemId[i];
                         vItem.ItemCount = vMsg.ItemCount[i];
                         vStarNum.Add(-1);
+                        vItemList.Add(vItem);
                     }
-                    vItemList.Add(vItem);
                 }
 
             }
