@@ -80,4 +80,42 @@ public class P5FlowerTests
 			World.RunFrames(2);
 		}
 	}
+
+	static string SendRet(string name, int count)
+	{
+		return "GC_SendFlower_Ret {\"Result\":0,\"FlowerCount\":" + count + ",\"FlowerId\":103050001,\"OtherName\":\"" + name + "\",\"OtherId\":200001}";
+	}
+
+	static string GetRet(string name, int count)
+	{
+		return "GC_GetFlower_Ret {\"SendplayerName\":\"" + name + "\",\"FlowerCount\":" + count + ",\"FlowerId\":103050001,\"SendplayerId\":200002}";
+	}
+
+	static bool Shows(string page)
+	{
+		return World.RunUntil(() => World.Find("FlowerMainUI/" + page)?.activeInHierarchy == true, 5);
+	}
+
+	// the result page, hidden by the receiving page, shows the next gift's result and its buttons still work
+	[Fact]
+	public void TheResultPageShowsAgainAfterTheReceivingPage()
+	{
+		World.Enter();
+		try
+		{
+			World.Send(SendRet("Qingyue", 1));
+			Assert.True(Shows("FlowerRet"));
+			World.Send(GetRet("Mochou", 3));
+			Assert.True(Shows("GetFlower"));
+			World.Send(SendRet("Yunhe", 2));
+			Assert.True(World.RunUntil(() => World.Label("FlowerMainUI/FlowerRet/Tips") == "你向Yunhe赠送了2朵玫瑰花，对方魅力增加20", 5));
+			World.Click("FlowerMainUI/FlowerRet/CloseBtn");
+			Assert.True(World.RunUntil(() => World.UI(UIInfo.FlowerMainUI) == null, 5));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.FlowerMainUI);
+			World.RunFrames(2);
+		}
+	}
 }

@@ -21,7 +21,7 @@ public class FLowerRet : ComponentBase
         m_UIList.m_lstUIButton[1].onClick.Add(new EventDelegate(SendFlowerBtn));
     }
 
-    public override void OnDisable()
+    public override void OnDestroy()
     {
         Tips = null;
 
@@ -39,11 +39,6 @@ public class FLowerRet : ComponentBase
         }
 
         m_UIList = null;
-    }
-
-    public override void OnDestroy()
-    {
-        OnDisable();
     }
 
     public void CloseBtn()
