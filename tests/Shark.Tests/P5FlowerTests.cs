@@ -118,4 +118,25 @@ public class P5FlowerTests
 			World.RunFrames(2);
 		}
 	}
+
+	// the receiving page, hidden by a gift's result, shows the next flowers received
+	[Fact]
+	public void TheReceivingPageShowsAgainAfterTheResultPage()
+	{
+		World.Enter();
+		try
+		{
+			World.Send(GetRet("Mochou", 3));
+			Assert.True(Shows("GetFlower"));
+			World.Send(SendRet("Qingyue", 1));
+			Assert.True(Shows("FlowerRet"));
+			World.Send(GetRet("Lanxi", 5));
+			Assert.True(World.RunUntil(() => World.Label("FlowerMainUI/GetFlower/Tips") == "Lanxi送给你5朵玫瑰花", 5));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.FlowerMainUI);
+			World.RunFrames(2);
+		}
+	}
 }

@@ -24,7 +24,7 @@ public class GetFlower : ComponentBase
         m_UIList.m_lstUIButton[3].onClick.Add(new EventDelegate(CloseBtn));
 
     }
-    public override void OnDisable()
+    public override void OnDestroy()
     {
         Tips = null;
         Close = null;
@@ -40,10 +40,6 @@ public class GetFlower : ComponentBase
             }
         }
         m_UIList = null;
-    }
-    public override void OnDestroy()
-    {
-        OnDisable();
     }
     public void ShowTips(string SendName, int count, int flowerId, bool isAnonymous, long SendId)
     {
