@@ -139,4 +139,24 @@ public class P5FlowerTests
 			World.RunFrames(2);
 		}
 	}
+
+	// the result page's send-again button shows the send page again, on the same friend
+	[Fact]
+	public void TheResultPagesSendAgainShowsTheSendPageOnTheFriend()
+	{
+		World.Enter();
+		try
+		{
+			World.Send(SendRet("Qingyue", 1));
+			Assert.True(Shows("FlowerRet"));
+			World.Click("FlowerMainUI/FlowerRet/SendBtn");
+			Assert.True(Shows("FlowerUI"));
+			Assert.Equal("Qingyue", World.Label(Send + "NameBtn/Label"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.FlowerMainUI);
+			World.RunFrames(2);
+		}
+	}
 }

@@ -88,6 +88,10 @@ public class FlowerUI : ComponentBase
     {
         //娉ㄩ舵扮浠惰吉
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_UpdateShopValue, UpdateValue);
+    }
+    public override void OnDestroy()
+    {
+        OnDisable();
         //娓氬归会
         for (int i = 0; i < 12; i++)
         {
@@ -122,10 +126,6 @@ public class FlowerUI : ComponentBase
         m_UIList = null;
         ItemCtrl = null;
         
-    }
-    public override void OnDestroy()
-    {
-        OnDisable();
     }
     private void InitClick()
     {
