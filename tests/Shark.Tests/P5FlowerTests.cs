@@ -159,4 +159,27 @@ public class P5FlowerTests
 			World.RunFrames(2);
 		}
 	}
+
+	// the flower window, hidden behind the friend window and shown again when that closes, still shows a gift's result
+	[Fact]
+	public void TheWindowShownAgainAfterTheFriendWindowShowsAResult()
+	{
+		World.Enter();
+		try
+		{
+			World.Send(GetRet("Mochou", 3));
+			Assert.True(Shows("GetFlower"));
+			World.Click("UI_MainUI/Bottom/SkillUI/SkillPanel/SkillPanel/Friend");
+			World.WaitUI(UIInfo.FriendNewUI);
+			World.Click("FriendNewUI/UICommonTitle/Close");
+			Assert.True(Shows("GetFlower"));
+			World.Send(SendRet("Qingyue", 1));
+			Assert.True(World.RunUntil(() => World.Label("FlowerMainUI/FlowerRet/Tips") == "你向Qingyue赠送了1朵玫瑰花，对方魅力增加10", 5));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.FlowerMainUI);
+			World.RunFrames(2);
+		}
+	}
 }

@@ -46,16 +46,16 @@ public class FlowerMainUI : ComponentBase
         CEventManager.Instance.UnRegisterEvent<string, long, int>(EEventType.Event_FlowerUIOpen, OnFlowerUI);
         CEventManager.Instance.UnRegisterEvent<string, int, int, long>(EEventType.Event_FlowerRetOpen, OnFlowerRet);
         CEventManager.Instance.UnRegisterEvent<string, int, int, bool, long>(EEventType.Event_GetFlowerOpen, OnGetFlower);
-
-        m_FlwoerUI = null;
-        m_FlowerRet = null;
-        m_GetFlower = null;
-        m_attrlist = null;
     }
 
     public override void OnDestroy()
     {
         OnDisable();
+
+        m_FlwoerUI = null;
+        m_FlowerRet = null;
+        m_GetFlower = null;
+        m_attrlist = null;
     }
 
     public void OnFlowerUI(string Name = null, long PlayerId = 0, int ItemId = 103050001)
