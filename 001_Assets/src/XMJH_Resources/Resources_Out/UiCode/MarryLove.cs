@@ -36,7 +36,7 @@ public class MarryLoveGift : ComponentBase
         {
             int shownCount = 0;
             Transform gridTrans = m_Gird.transform;
-            for (int i = 0; i < dataById.GetItemIDList(i); i++)
+            for (int i = 0; i < dataById.ItemIDListLength; i++)
             {
                 if (dataById.GetItemIDList(i) != -1)
                 {
