@@ -20,8 +20,8 @@ internal class AcDisShopUI : ComponentBase
 
     public override void Awake()
     {
-        InitInspector();
         InitVar();
+        InitInspector();
         CreateUpdateTimer(UpdateTimerType.OneThousand);
     }
 
