@@ -94,6 +94,19 @@ public class P1HudTests
 		Assert.True(World.RunUntil(() => (LabelOf("NoLimitUI/Bottom/ShoutMessageUI/Main/Panel/Label") ?? "").EndsWith("沙城见")));
 	}
 
+	// A play-method line (GC_SystemBroadcastMsg of type 6) shows on the no-limit UI with its glow (CommonEffect's
+	// EffectRoot); when the line goes after four seconds, its glow goes with it.
+	[Fact]
+	public void APlayMethodLinesGlowGoesWithTheLine()
+	{
+		World.Enter();
+		World.Send("GC_SystemBroadcastMsg {\"SystemType\":6,\"DicInfo\":\"通天塔已开启\"}");
+		Assert.True(World.RunUntil(() => World.Find("NoLimitUI/Top/PlayMethodMessageUI/Main/Effect/EffectRoot") != null));
+		UnityEngine.GameObject main = World.Find("NoLimitUI/Top/PlayMethodMessageUI/Main");
+		Assert.True(World.RunUntil(() => !main.activeSelf));
+		Assert.False(main.transform.Find("Effect/EffectRoot").gameObject.activeSelf);
+	}
+
 	static string LabelOf(string path)
 	{
 		UnityEngine.GameObject go = World.Find(path);
