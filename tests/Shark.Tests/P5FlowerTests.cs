@@ -160,6 +160,30 @@ public class P5FlowerTests
 		}
 	}
 
+	// the send page's count opens the number keyboard, whose keys write the count
+	[Fact]
+	public void TheCountsKeyboardSetsTheCount()
+	{
+		World.Enter();
+		try
+		{
+			World.Send(SendRet("Qingyue", 1));
+			Assert.True(Shows("FlowerRet"));
+			World.Click("FlowerMainUI/FlowerRet/SendBtn");
+			Assert.True(Shows("FlowerUI"));
+			World.Click(Send + "Count");
+			World.Click(Send + "KeyBoard/5");
+			Assert.Equal("5", World.Label(Send + "Count"));
+			World.Click(Send + "KeyBoard/Close");
+			Assert.Null(World.Find(Send + "KeyBoard"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.FlowerMainUI);
+			World.RunFrames(2);
+		}
+	}
+
 	// the flower window, hidden behind the friend window and shown again when that closes, still shows a gift's result
 	[Fact]
 	public void TheWindowShownAgainAfterTheFriendWindowShowsAResult()
