@@ -54,4 +54,27 @@ public class P7MiniGameTests
 			UIManager.CloseUI(UIInfo.ActivityUI);
 		}
 	}
+
+	// The level's time running out fails it: the failure (type 5) names the level played (index 1, 第2关), not the next.
+	[Fact]
+	public void TheLevelsTimeRunningOutSendsTheFailureOfThatLevel()
+	{
+		World.Enter();
+		OpenFromHall("限时拼图");
+		Assert.NotNull(World.WaitUI(UIInfo.PicturePuzzleUI));
+		try
+		{
+			Assert.True(World.RunUntil(() => World.Label("PicturePuzzleUI/Ready/Level") == "第2关"));
+			World.Drain();
+			World.Click("PicturePuzzleUI/Ready/StartBtn");
+			Assert.Contains("\"type\":4", World.Sent("CG_SMDPuzzleData"));
+			World.RunFrames(92 * 30);
+			Assert.Contains("\"type\":5,\"succeed\":0,\"index\":1,", World.Sent("CG_SMDPuzzleData"));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.PicturePuzzleUI);
+			UIManager.CloseUI(UIInfo.ActivityUI);
+		}
+	}
 }

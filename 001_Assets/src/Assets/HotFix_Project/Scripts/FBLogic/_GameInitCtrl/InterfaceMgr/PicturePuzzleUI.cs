@@ -203,10 +203,10 @@ public class PicturePuzzleUI : ComponentBase
             TimerManager.Inst.RemoveTimer(allTimeID);
             TimerManager.Inst.RemoveTimer(viewTimeID);
             originPictureObj.SetActive(false);
+            SendMsg(5);
             puzzleLevel++;
             puzzleState = 0;
             UpdateData();
-            SendMsg(5);
         }
     }
 
