@@ -141,4 +141,41 @@ public class P7ChiJiTests
 			World.Enter();
 		}
 	}
+
+	// In the battle's map (449), in a team: the server's answer to the map's teammate-position ask shows the teammate's point;
+// out of the team, the next answer hides it.
+	[Fact]
+	public void InATeamTheMapShowsTheTeammatesPoint()
+	{
+		const string Points = "KuaFuChiJiMapPanel/Zone/Map/Teamers/TeamerPoint_0/";
+		World.Enter();
+		try
+		{
+			EnterScene(1402);
+			Open();
+			World.Click("ChiJiMainUI/MatchPanel/MatchBtn");
+			Close();
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 600 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Send("GC_CREATE_PLAYER {\"serverId\":1,\"guid\":100001,\"sceneInst\":5,\"sceneClass\":600,\"dataId\":1,\"posX\":10.0,\"posZ\":20.0,\"name\":\"Lanxi\",\"nMenPai\":20,\"nLevel\":35}");
+			World.Send("GC_InitChiJiPlayerList {\"PlayerGuid\":[100001,100009],\"PlayerName\":[\"Lanxi\",\"Yunhe\"],\"PlayerCombatPower\":[1,1],\"PlayerWorldName\":[\"S1\",\"S1\"],\"PlayerKillNum\":[0,0],\"PlayerIsDie\":[false,false],\"PlayerIsRuMo\":[false,false]}");
+			Assert.True(World.RunUntil(() => World.Find("UI_MainUI/Top/TargetChiJi/MainUI/MapPanel/MapBtn") != null));
+			World.Send("GC_JoinTeam {\"TeamId\":12,\"LeaderGuid\":100009,\"TargetId\":0,\"MinLimit\":1,\"MaxLimit\":400,\"AutoMatch\":false,\"TeamShipId\":0,\"TeamMemData\":[{\"UserGuid\":100001,\"UserName\":\"Lanxi\",\"Level\":35,\"MenPai\":10,\"VipLvl\":0,\"SceneClassId\":600,\"SceneInstId\":5,\"OnLine\":true,\"CombatPower\":12000,\"Sex\":1},{\"UserGuid\":100009,\"UserName\":\"Yunhe\",\"Level\":40,\"MenPai\":30,\"VipLvl\":2,\"SceneClassId\":600,\"SceneInstId\":5,\"OnLine\":true,\"CombatPower\":15000,\"Sex\":1}]}");
+			World.Click("UI_MainUI/Top/TargetChiJi/MainUI/MapPanel/MapBtn");
+			Assert.NotNull(World.WaitUI(UIInfo.KuaFuChiJiMapPanel));
+			World.Sent("CG_RequestTeamerPosits");
+			World.Send("GC_RetTeamerPosits {\"Data\":[{\"UserGuid\":100009,\"IsLeader\":false,\"SceneId\":600,\"X\":30.0,\"Z\":40.0}]}");
+			Assert.True(World.RunUntil(() => World.Find(Points + "NormalTeamerIcon") != null && World.Find(Points + "LeaderTeamerIcon") == null));
+			// out of the team, the next answer hides it
+			World.Send("GC_DismissTeam {}");
+			World.Send("GC_RetTeamerPosits {\"Data\":[{\"UserGuid\":100009,\"IsLeader\":false,\"SceneId\":600,\"X\":30.0,\"Z\":40.0}]}");
+			Assert.True(World.RunUntil(() => World.Find(Points + "NormalTeamerIcon") == null));
+		}
+		finally
+		{
+			UIManager.CloseUI(UIInfo.KuaFuChiJiMapPanel);
+			World.Send("GC_DismissTeam {}");
+			EnterScene(10);
+			World.Enter();
+		}
+	}
 }

@@ -485,6 +485,10 @@ public class KuaFuChiJiMapPanel : ComponentBase
         }
 
         m_arrTeamerPoint = new TeamerPoint[3];
+        for (int i = 0; i < m_arrTeamerPoint.Length; i++)
+        {
+            m_arrTeamerPoint[i] = CheckAndAddComp<TeamerPoint>(m_teamerPointContainer.transform.Find("TeamerPoint_" + i).gameObject);
+        }
 
         HideAllTeamerPoints();
 
@@ -1562,6 +1566,10 @@ public class KuaFuChiJiMapPanel : ComponentBase
 
     void HideAllTeamerPoints()
     {
+        for (int i = 0; i < m_arrTeamerPoint.Length; i++)
+        {
+            m_arrTeamerPoint[i].HideAllIcon();
+        }
     }
 
     void CalcMapBoardSize()
