@@ -59,9 +59,13 @@ public class CopySceneEnterControlLogic : ComponentBase
 	//	唤天神殿 ------九霄天门
 		this.m_HuanTianShenDianPanel = this.CheckAndAddComp<HuanTianShenDianEnterPanelLogic>(attrList.m_lstGameObj[5], false);
 		this.m_HuanTianShenDianPanel.gameObject.SetActive(false);
+	//	神王游乐场 ------与唤天神殿同一页（HuanTianShenDianEnterPanelLogic 按活动 61 换上神王游乐场的图标）
+		this.m_ShenWangYouLeChangPanel = this.m_HuanTianShenDianPanel;
 	//	通天秘室 ------仙武论道   通天秘室入口与唤天神殿一样，显示掉落而无挑战次数。
 		this.m_TongTianMiShiPanel = this.CheckAndAddComp<HuanTianShenDianEnterPanelLogic>(attrList.m_lstGameObj[6], false);
 		this.m_TongTianMiShiPanel.gameObject.SetActive(false);
+		this.m_GuDiMiJingPanel = this.CheckAndAddComp<HuanTianShenDianEnterPanelLogic>(attrList.m_lstGameObj[8], false);
+		this.m_GuDiMiJingPanel.gameObject.SetActive(false);
 	//	聚宝副本 ------峥嵘之路
 		this.m_MoneyCopyScenePanel = this.CheckAndAddComp<MoneyCopySceneEnter>(attrList.m_lstGameObj[7], false);
 		this.m_MoneyCopyScenePanel.gameObject.SetActive(false);
