@@ -148,7 +148,11 @@ public class GCRetRequestCopySceneHandler
 		}
 		if (gcInfo.IdObj != -1)
 		{
-			Singleton<ObjManager>.GetInstance().FindObjCharacterInScene(gcInfo.IdObj);
+			Obj_Character npc = Singleton<ObjManager>.GetInstance().FindObjCharacterInScene(gcInfo.IdObj);
+			if (npc != null)
+			{
+				gc_DispatchEventList.npcId = npc.ServerID;
+			}
 		}
 		if (gcInfo.IdScript != -1)
 		{
@@ -161,5 +165,6 @@ public class GCRetRequestCopySceneHandler
 				strString = StrDictionary.GetClientDictionaryString(2030525, new object[0])
 			});
 		}
+		Shark.GCDispatchEventListHandler.Execute(gc_DispatchEventList);
 	}
 }
