@@ -80,7 +80,7 @@ public class P1SceneTests
 	}
 
 	// The target list's go-to button walks the role to the picked target (the NPC page's guard: AutoSearch, CG_MOVE,
-	// arrival, the NPC selected); none picked: tip 11005.
+	// arrival, the NPC selected, a copy-scene refusal shown in his dialog); none picked: tip 11005.
 	[Fact]
 	public void TheGoToButtonWalksToThePickedTarget()
 	{
@@ -106,6 +106,10 @@ public class P1SceneTests
 			Assert.Equal(1101, ObjManager.Instance.MainPlayer.SelectTarget.BaseAttr.RoleBaseID);
 			World.WaitUI(UIInfo.NpcDialogUI);
 			Assert.Equal("城门守卫", World.Label("NpcDialogUI/Anchor/BG_UI_NPCduihua_ani_01/kongzhi/BottomLeft/NpcInfo/Name"));
+			// a copy-scene request refused beside him (GC_RetRequestCopyScene): the reason is his text, the script a choice
+			World.Send("GC_RetRequestCopyScene {\"NotTeamLeader\":true,\"IdObj\":301,\"IdScript\":7001}");
+			Assert.True(World.RunUntil(() => World.Label("NpcDialogUI/Anchor/BG_UI_NPCduihua_ani_01/kongzhi/BottomLeft/NpcInfo/DefaultText") == StrDictionary.GetClientDictionaryString(8544) + "\n"));
+			Assert.Equal(StrDictionary.GetClientDictionaryString(2030525), World.Label("NpcDialogUI/Anchor/BG_UI_NPCduihua_ani_01/kongzhi/BottomRight/SectionBoard/Selections/0/Label"));
 			World.Click("NpcDialogUI/Anchor/BG_UI_NPCduihua_ani_01/kongzhi/CloseBtn");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.NpcDialogUI) == null));
 		}
