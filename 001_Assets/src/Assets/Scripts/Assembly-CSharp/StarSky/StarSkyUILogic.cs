@@ -714,7 +714,7 @@ public class StarSkyUILogic : ComponentBase
     void UpdateLevelUpPanel()
     {
         SetSkillDesc(CurDesc, CurSelectId, MenPai);
-        SetSkillDesc(NextDesc, CurSelectId, MenPai);
+        SetSkillDesc(NextDesc, CurSelectId, MenPai, 1);
         var skillEx = FB_SkillExProvider.Instance.GetDataById(StarSoulData.GetSkillExId(CurSelectId, MenPai));
         if (skillEx == null)
         {
@@ -774,10 +774,10 @@ public class StarSkyUILogic : ComponentBase
     /// <summary>
     /// 神通效果文字
     /// </summary>
-    void SetSkillDesc(Transform nTrans, int nId, int nMenPai)
+    void SetSkillDesc(Transform nTrans, int nId, int nMenPai, int nAddLevel = 0)
     {
         string desc = null;
-        int nSkillLvl = StarSoulData.GetSkillLevel(nId, nMenPai);
+        int nSkillLvl = StarSoulData.GetSkillLevel(nId, nMenPai) + nAddLevel;
         if (nSkillLvl<=0)
         {
             var skillEx1 = FB_SkillSkinBaseProvider.Instance.GetDataById(nId);
