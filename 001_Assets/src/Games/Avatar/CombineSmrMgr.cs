@@ -66,6 +66,7 @@ public class CombineSmrMgr : ComponentBase
 			if (mainPlayer != null)
 			{
 				BodyId = mainPlayer.ShowModelID;
+				HairId = mainPlayer.CurHairModelID;
 				AvatarColorInfos.AddRange(mainPlayer.RealAvatarColorInfos);
 			}
 		}
