@@ -321,4 +321,47 @@ public class P7DungeonTests
 			World.Enter();
 		}
 	}
+
+	// The copy scene's HUD panel, up since 杀狸除煞 (704), shows in 伐魔窟 (601, the cross-server window's siege page) with
+	// the boss up the copy scene's countdown: the server's time-only sync of the end (GC_SynCsData_Ask) sets it.
+	[Fact]
+	public void TheServersEndTimeSyncShowsTheCopySceneCountdown()
+	{
+		const string CountDown = "UI_MainUI/TopRight/MinMapUI/CopySceneRankUI/TopRight/Top/CopySceneRank/CopySceneCountDown/Panel/TimeLabel";
+		World.Enter();
+		BaseAttr attr = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr;
+		int level = attr.Level;
+		try
+		{
+			OpenEntry("杀狸除煞", "CopySceneEnterControlLogic/LiTian/");
+			World.Click("CopySceneEnterControlLogic/LiTian/Btn3");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.CopySceneId == 704 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Click("UI_MainUI/TopRight/MinMapUI/MiniMapPanel/Top/TopRightMenu/MenuRoot/KuaFu");
+			World.WaitUI(UIInfo.WorldServerUI);
+			Assert.True(World.RunUntil(() => World.Find("WorldServerUI/Tabs/Grid") != null && World.Find("WorldServerUI/Tabs/Grid").transform.childCount == 7));
+			World.Find("WorldServerUI/Tabs/Grid").transform.GetChild(6).gameObject.SendMessage("OnClick");
+			Assert.True(World.RunUntil(() => World.Find("WorldServerUI/MainPanel/DorveraFaMoKu/EnterBtn") != null));
+			attr.Level = 351;
+			World.Click("WorldServerUI/MainPanel/DorveraFaMoKu/EnterBtn");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 601 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Send("GC_BossGongChengInfo {\"NormalBossCount\":3,\"SmallBossCount\":5,\"ImpactCount\":2,\"MyDamage\":0,\"BossHp\":60}");
+			Assert.True(World.RunUntil(() => World.Find(CountDown) != null));
+			long end = ServerTimeHelper.CurServerTime + (10 * 60 + 30) * 1000L;
+			World.Send("GC_SynCsData_Ask {\"CsEndTime\":" + end + ",\"IsOnlySynTime\":true}");
+			Assert.True(World.RunUntil(() => World.Label(CountDown).StartsWith("10:")), "the countdown shows " + World.Label(CountDown));
+		}
+		finally
+		{
+			attr.Level = level;
+			World.Send("GC_SynCsData_Ask {\"CsEndTime\":0,\"IsOnlySynTime\":true}");
+			World.Send("GC_BossGongChengInfo {\"NormalBossCount\":0,\"SmallBossCount\":0,\"ImpactCount\":0,\"MyDamage\":0,\"BossHp\":0}");
+			UIManager.AddCacheUIInfoToUI(UIInfo.WorldServerUI, 0);
+			UIManager.CloseUI(UIInfo.WorldServerUI);
+			World.Send("GC_ENTER_SCENE {\"sceneclass\":10,\"sceneinst\":0,\"mainplayerserverid\":1,\"posX\":10.0,\"posZ\":20.0,\"sceneeffecttype\":0,\"isFlying\":false}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.RunningScene == 10 && World.UI(UIInfo.LoadingWindow) == null, 30));
+			World.Enter();
+		}
+	}
 }

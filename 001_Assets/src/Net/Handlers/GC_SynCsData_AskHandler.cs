@@ -12,6 +12,7 @@ public class GC_SynCsData_AskHandler
 			return;
 		}
 		PlayerData pool = GameManager.gameManager.PlayerDataPool;
+		pool.CurCopySceneEndTime = vMsg.CsEndTime * 10000L;
 		if (!vMsg.IsOnlySynTime)
 		{
 			pool.CopySceneStage = vMsg.CopySceneStage;
