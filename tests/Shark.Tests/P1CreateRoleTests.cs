@@ -1,3 +1,4 @@
+using Shark;
 using UnityEngine;
 using Xunit;
 
@@ -116,6 +117,29 @@ public class P1CreateRoleTests
 		Assert.Contains("\"FacePrefabId\":2102", sent);
 		Assert.Contains("\"FaceParam\":[4,-3,2,1,-4,3,0,5,3,-2]", sent);
 		Assert.Contains("\"HairId\":2102", sent);
+		// back into the world for the tests after this one
+		World.Enter();
+	}
+	// A role saved with its face (GC_CharList's KneadFaceFinalData): picking it in the role list shows its class's model
+	// dressed with that face (the knead-face data on show is the role's).
+	[Fact]
+	public void PickingARoleShowsItsModelWithTheRolesFace()
+	{
+		World.Enter();
+		GameManager.gameManager.BackToLogin();
+		GameObject login = null;
+		Assert.True(World.RunUntil(() => (login = UIManager.GetUIByUIInfo(UIInfo.LogOnUI)) != null
+			&& UIManager.GetUIByUIInfo(UIInfo.LoadingWindow) == null, 30));
+		World.RunFrames(160);
+		World.Click(login, "LoginMount/AfterLogin/EnterGameBtn");
+		GameObject roles = World.WaitUI(UIInfo.SelCharCreateSelectRoot);
+		World.Sent("Msg_CS_Ask_Login");
+		World.RunFrames(5);
+		World.Send("GC_CharList {\"IsNoChar\":false,\"ServerId\":1,\"CharLst\":[{\"CharGuid\":100011,\"CharName\":\"Lanxi\",\"CharLvl\":35,\"CharMenPai\":20,\"CharSex\":1,\"ChangeJobLevel\":0},"
+			+ "{\"CharGuid\":100012,\"CharName\":\"Yunmian\",\"CharLvl\":20,\"CharMenPai\":20,\"CharSex\":2,\"ChangeJobLevel\":0,\"KneadFaceFinalData\":{\"FacePrefabId\":2102,\"HairId\":-1}}]}");
+		Assert.Equal("Yunmian", World.Label(roles, "SelectPanel/Roles/Role1/Name"));
+		World.Click(roles, "SelectPanel/Roles/Role1");
+		Assert.Equal(2102, GameManager.gameManager.PlayerDataPool.KneadFaceData.m_KneadfaceFinalData?.FacePrefabId);
 		// back into the world for the tests after this one
 		World.Enter();
 	}

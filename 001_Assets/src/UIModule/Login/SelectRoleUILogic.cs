@@ -183,7 +183,8 @@ public class SelectRoleUILogic : ComponentBase
 		CheckAndAddComp<CreateRoleUILogic>(m_CreatePanel);
 	}
 
-	// Shows (or hides) the model of the FB_CreatePlayer entry createPlayerId, dressed with faceData when given;
+	// Shows (or hides) the model of the FB_CreatePlayer entry createPlayerId, dressed with faceData when given (the
+	// role's face becomes the knead-face data, KneadFaceData.ChangeMeshData);
 	// the model shown becomes Model. onShown runs once it is up. Only the one shown stays active.
 	public void SetRoleBackground(int createPlayerId, int backgroundId, SMDKneadFaceFinalData faceData, bool show, bool playAnim = false, Action onShown = null)
 	{
@@ -206,6 +207,10 @@ public class SelectRoleUILogic : ComponentBase
 			other.SetActive(other == model);
 		}
 		Model = model;
+		if (faceData != null)
+		{
+			GameManager.gameManager.PlayerDataPool.KneadFaceData.ChangeMeshData(faceData);
+		}
 		bPlayingAnim = false;
 		if (onShown != null)
 		{
