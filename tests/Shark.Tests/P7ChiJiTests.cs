@@ -116,6 +116,20 @@ public class P7ChiJiTests
 			Assert.NotNull(World.Find("KuaFuChiJiMapPanel/Zone/Map/Quan/Quan_2"));
 			World.Find("KuaFuChiJiMapPanel/CloseBtn").SendMessage("OnClick");
 			Assert.True(World.RunUntil(() => World.UI(UIInfo.KuaFuChiJiMapPanel) == null));
+			// with a scene effect shown by the server, the circle now (FB_ChiJiBase 1) stands at its centre and radius on
+			// its own root: the scene effects stay where they were
+			World.Send("GC_ShowScencGuidEffect {\"EffectIds\":[3000]}");
+			Assert.True(World.RunUntil(() => World.Find("SceneEffect") != null));
+			UnityEngine.Transform effects = World.Find("SceneEffect").transform;
+			UnityEngine.Vector3 at = effects.position;
+			World.Send("GC_UpdateChiJiSuoQuan {\"NowQuanId\":1,\"NextQuanId\":1,\"ServerTime\":0}");
+			Assert.True(World.RunUntil(() => GameManager.gameManager.PlayerDataPool.ChiJiNowQuanId == 1));
+			Assert.Equal(at, effects.position);
+			Assert.Equal(UnityEngine.Vector3.one, effects.localScale);
+			UnityEngine.Transform circle = World.Find("ChiJiSceneEffect").transform;
+			Assert.Equal(128f, circle.position.x);
+			Assert.Equal(128f, circle.position.z);
+			Assert.Equal(UnityEngine.Vector3.one * 100f, circle.localScale);
 
 			World.Send("GC_ShowChiJiEndPanel {\"Stage\":1,\"StartTime\":0,\"KillNum\":2,\"Rank\":4,\"bFlag\":false}");
 			Assert.NotNull(World.WaitUI(UIInfo.ChiJiEndUI));

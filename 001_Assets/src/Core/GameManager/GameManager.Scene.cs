@@ -10,9 +10,10 @@ using Shark;
 /// </summary>
 public partial class GameManager
 {
-	// 场景特效、相机特效挂在这两个物体的特效逻辑上（场景切换时随场景清掉）
+	// 场景特效、相机特效、吃鸡安全区挂在这三个物体的特效逻辑上（场景切换时随场景清掉）
 	private EffectLogic m_SceneEffectLogic;
 	private EffectLogic m_CameraEffectLogic;
+	private EffectLogic m_ChiJiEffectLogic;
 	private List<int> m_ShowingSceneEffects = new List<int>();
 
 	// 动态场景特效（FB_DymaticSceneEffect）的挂点
@@ -158,7 +159,7 @@ public partial class GameManager
 		{
 			return;
 		}
-		EffectLogic effectLogic = CheckEffectLogic(ref m_SceneEffectLogic, "SceneEffect", null);
+		EffectLogic effectLogic = CheckEffectLogic(ref m_ChiJiEffectLogic, "ChiJiSceneEffect", null);
 		Transform trans = effectLogic.transform;
 		trans.position = Games.Scene.ActiveScene.GetTerrainPosition(new Vector3(quan.PosX, 0f, quan.PosY));
 		trans.localScale = Vector3.one * quan.Radii;
@@ -237,6 +238,7 @@ public partial class GameManager
 		m_ShowingSceneEffects.Clear();
 		m_SceneEffectLogic = null;
 		m_CameraEffectLogic = null;
+		m_ChiJiEffectLogic = null;
 		m_DymaticEffectModels.Clear();
 		ObjManager.Instance.OnEnterScene();
 		if (RunningScene != (int)GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN)
