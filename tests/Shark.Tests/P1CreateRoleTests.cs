@@ -1,4 +1,3 @@
-using Shark;
 using UnityEngine;
 using Xunit;
 
